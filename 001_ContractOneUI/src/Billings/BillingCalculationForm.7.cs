@@ -1,0 +1,38 @@
+using ContractOne.Common.Catalogs;
+using ContractOne.Common.Localizations;
+using ContractOne.Common.Models;
+using ContractOne.Common.Results;
+using ContractOne.Domain.Loaders;
+using ContractOne.Domain.Managements.Billings;
+using ContractOne.Domain.Schema;
+using ContractOne.Domain.Services;
+using ContractOne.Loaders.Services;
+using ContractOne.Loaders.Views;
+using ContractOne.UI.Catalogs;
+using ContractOne.UI.Controls.Grids;
+using ContractOne.UI.Controls.Lookups;
+using ContractOne.UI.Controls.Tabs;
+using ContractOne.UI.Enumerators;
+using ContractOne.UI.ExtentionsUI;
+using ContractOne.UI.Managements.UserOptions;
+using DevExpress.XtraEditors;
+using Obberel.DI;
+using Obberel.UI;
+using System.Windows.Forms;
+
+namespace ContractOne.UI.Billings
+{
+    public partial class BillingCalculationForm : Obberel.UI.Form, IFormLanguage
+    {
+        #region "Localization"
+        /// <summary>
+        /// These static fields are translated once, when the class is first used, so a language
+        /// change made later in the session does not reach them. Each Portuguese literal is also
+        /// the lookup key that i18n() translates, so editing its text loses the translation.
+        /// </summary>
+        static string MessageDurationToAllow = "Tempo de execução da liberação:".i18n();
+        static string MessageDurationToBill = "Tempo de execução do faturamento:".i18n();
+        static string MessageDurationToCancel = "Tempo de execução do cancelamento:".i18n();
+        #endregion
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using ContractOne.UI.SupplyForms;
+using Obberel.UI;
+
+namespace ContractOne.UI
+{
+    public class SupplyMenuService
+    {
+        public SupplyMenuService(MenuItem pParentMenu)
+        {       
+        }
+
+        /// <summary>
+        /// Any failure in the form's constructor or Show is caught; only the inner exception is
+        /// shown, which may be null.
+        /// </summary>
+        private void ShowForm<T>(object sender, MenuEventArgs e) where T : Form, new()
+        {
+            try
+            {
+                new T().Show();
+            }
+            catch (Exception ex)
+            {
+                Program.ShowMessageError(ex.InnerException);
+            }
+        }
+    }
+}

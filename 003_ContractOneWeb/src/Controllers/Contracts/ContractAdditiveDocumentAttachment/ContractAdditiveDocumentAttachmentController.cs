@@ -1,0 +1,23 @@
+using ContractOne.Domain.Contracts.ContractAdditives;
+using Microsoft.AspNetCore.Mvc;
+
+namespace ContractOne.Web.Controllers.Contracts.ContractAdditiveDocumentAttachment;
+[Route("api/[controller]")]
+[ApiController]
+public class ContractAdditiveDocumentAttachmentController : ControllerBase
+{
+    private readonly IContractAdditiveDocumentAttachRepository _repository;
+
+    public ContractAdditiveDocumentAttachmentController(IContractAdditiveDocumentAttachRepository repository)
+    {
+        _repository = repository;
+    }
+
+
+    [HttpGet("GetByAdditiveDocumentId/{idAdditiveDocument}")]
+    public OkObjectResult GetByAdditiveDocumentId(int idAdditiveDocument)
+    {
+        var attachments = _repository.GetByAdditiveDocumentId(idAdditiveDocument);
+        return Ok(attachments);
+    }
+}

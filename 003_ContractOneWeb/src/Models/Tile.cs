@@ -1,0 +1,29 @@
+namespace ContractOne.Web.Models
+{
+    public class Tile
+    {
+
+        public string? icon { get; set; }
+
+        public string? type { get; set; }
+
+        public int number { get; set; }
+
+        public string? numberUnit { get; set; }
+
+        public string? title { get; set; }
+
+        public string? info { get; set; }
+
+        public string? infoState { get; set; }
+
+        public string? route { get; set; }
+
+        public bool HasNumericContent { get; set; }  
+
+        public Tile()
+        {
+            HasNumericContent = false;
+        }
+    }
+}

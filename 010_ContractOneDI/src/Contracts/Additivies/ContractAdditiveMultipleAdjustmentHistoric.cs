@@ -1,0 +1,99 @@
+using ContractOne.Common;
+using Obberel.DI;
+using System;
+using ContractOne.Common.Localizations;
+
+namespace ContractOne.DI.Contracts.Additivies;
+
+/// <summary>
+/// Log of bulk changes that failed for a contract: the contract, the error text and the date it was
+/// recorded.
+/// </summary>
+public class ContractAdditiveMultipleAdjustmentHistoric : TableAdapter
+{
+    #region Fields
+    private readonly TableAdapterField m_Id = new(FieldsName.Id,
+                                                  FieldsDescription.Id,
+                                                  System.Data.DbType.Int32,
+                                                  11,
+                                                  null,
+                                                  true,
+                                                  true);
+
+    private readonly TableAdapterField m_ContractId = new(FieldsName.ContractId,
+                                                  FieldsDescription.ContractId,
+                                                  System.Data.DbType.Int32);
+
+
+    /// <summary>
+    /// The error message column holds up to 1000 characters.
+    /// </summary>
+    private readonly TableAdapterField m_ErrorMessage = new(FieldsName.ErrorMessage,
+                                                    FieldsDescription.ErrorMessage, 1000);
+    private readonly TableAdapterField m_DateInclusao = new(FieldsName.DateInclusao,
+                                                     FieldsDescription.DateInclusao, System.Data.DbType.Date);
+    #endregion
+
+    public ContractAdditiveMultipleAdjustmentHistoric()
+        : base(ContractAdditiveMultipleAdjustmentHistoric.Definition.TableName, false)
+    {
+    }
+
+    #region Properties
+
+    public int Id
+    {
+        get { return m_Id.GetInt32(); }
+        set { m_Id.Value = value; }
+    }
+
+    /// <summary>
+    /// The column is declared Int32 but this property reads and writes it as bool, so ErrorMessage
+    /// and DateInclusao likewise go through GetInt32 whatever their declared column type.
+    /// </summary>
+    public bool ContractId
+    {
+        get { return m_ContractId.GetBool(); }
+        set { m_ContractId.Value = value; }
+    }
+
+    public int ErrorMessage
+    {
+        get { return m_ErrorMessage.GetInt32(); }
+        set { m_ErrorMessage.Value = value; }
+    }
+
+    public int DateInclusao
+    {
+        get { return m_DateInclusao.GetInt32(); }
+        set { m_DateInclusao.Value = value; }
+    }
+    #endregion
+
+    #region Definition
+    public struct Definition
+    {
+        public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName(nameof(ContractAdditiveMultipleAdjustmentHistoric));
+    }
+
+    public struct FieldsName
+    {
+        /// <summary>
+        /// These names are the column names in the table; renaming one breaks the match with
+        /// existing data.
+        /// </summary>
+        public static readonly string Id = "Id";
+        public static readonly string ContractId = "ContractId";
+        public static readonly string ErrorMessage = "ErrorMessage";
+        public static readonly string DateInclusao = "DateInclusao";
+    }
+
+    public struct FieldsDescription
+    {
+        public static readonly string Id = "Codigo".i18n();
+        public static readonly string ContractId = "Id do Contrato".i18n();
+        public static readonly string ErrorMessage = "Mensagem de Erro".i18n();
+        public static readonly string DateInclusao = "Data de Inclusão".i18n();
+    }
+    #endregion
+}

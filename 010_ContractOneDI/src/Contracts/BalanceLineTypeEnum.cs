@@ -1,0 +1,14 @@
+namespace ContractOne.DI.Contracts {
+    /// <summary>
+    /// Classifies balance lines. None (0) is what an unset field holds.
+    /// </summary>
+    public enum BalanceLineTypeEnum {
+        None = 0,
+        Contract = 1,
+        InitialMeasurement = 2,
+        Additive = 3,
+        Dissolution = 4,
+        Measurement = 5,
+        Billing = 6,
+    }
+}

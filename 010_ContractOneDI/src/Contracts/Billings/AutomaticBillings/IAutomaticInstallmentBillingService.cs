@@ -1,0 +1,13 @@
+using ContractOne.DI.PortalGraphQL;
+using Microsoft.Extensions.Logging;
+using Obberel.DI.Extentions;
+using System.Threading.Tasks;
+
+namespace ContractOne.DI.Contracts.Billings.AutomaticBillings {
+    /// <summary>
+    /// Runs automatic installment billing and returns a summary of the run.
+    /// </summary>
+    public interface IAutomaticInstallmentBillingService {
+        Task<AutomaticBillingSummary> Execute();
+    }
+}

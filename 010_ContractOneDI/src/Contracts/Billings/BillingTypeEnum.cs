@@ -1,0 +1,14 @@
+namespace ContractOne.DI.Contracts.Billings {
+
+    /// <summary>
+    /// None (0) is the default value when no billing type is set.
+    /// </summary>
+    public enum BillingTypeEnum {
+        None = 0,
+        Measurement = 1,
+        Installment = 2,
+        Recurrence = 3,
+        Calculation = 4,
+        MeasuredInstallment = 5,
+    }
+}

@@ -1,0 +1,22 @@
+using Obberel.DI.Mapping;
+using System.ComponentModel;
+
+namespace ContractOne.DI.Contracts.Billings {
+    /// <summary>
+    /// MinimumValue and DistributionInvestor take implicit values 5 and 6, so inserting a member
+    /// before them shifts both.
+    /// </summary>
+    public enum CalculationTypeEnum {
+        None = 0,
+        SpreadSheet = 1,
+        Report = 2,
+        Expression = 3,
+        ExpenseApportionment = 4,
+        MinimumValue,
+        /// <summary>
+        /// Display text for this member.
+        /// </summary>
+        [Description("Distribuição a Investidores")]
+        DistributionInvestor,
+    }
+}

@@ -1,0 +1,13 @@
+using Obberel.DI.Mapping;
+namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements {
+    /// <summary>
+    /// None (0) is the default value when no measurement status is set.
+    /// </summary>
+    public enum CondominiumMeasurementStatusEnum {
+        None = 0,
+        PartialAllowedProvisioned = 1,
+        Allowed = 2,
+        Provisioned = 3,
+        Canceled = 4,
+    }
+}

@@ -1,0 +1,16 @@
+using Obberel.DI.Mapping;
+
+namespace ContractOne.DI.Contracts.Billings {
+    /// <summary>
+    /// Implicit values from None (0) to Semester (6). The order fixes the stored numbers.
+    /// </summary>
+    public enum RecurrenceTypeEnum {
+        None,
+        NoRecurrence,
+        Monthly,
+        Yearly,
+        Bimonthly,
+        Trimester,
+        Semester
+    }
+}

@@ -1,0 +1,3 @@
+namespace ContractOne.DI.Contracts
+{
+}

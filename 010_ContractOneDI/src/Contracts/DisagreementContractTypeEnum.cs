@@ -1,0 +1,12 @@
+namespace ContractOne.DI.Contracts {
+
+    /// <summary>
+    /// None (0) is the default value when no disagreement type is set.
+    /// </summary>
+    public enum DisagreementContractTypeEnum {
+        None = 0,
+        Conclusion = 1,
+        Parcial = 2,
+        Total = 3,
+    }
+}

@@ -1,0 +1,11 @@
+namespace ContractOne.DI.Contracts.Drafts
+{
+    /// <summary>
+    /// Output format of a generated draft. Values are explicit numbers.
+    /// </summary>
+    public enum FileExtensionTypeEnum
+    {
+        Pdf = 1,
+        Rtf = 2
+    }
+}

@@ -1,0 +1,10 @@
+namespace ContractOne.DI.Contracts.Patrimony
+{
+    /// <summary>
+    /// Read access to stock assets.
+    /// </summary>
+    public interface IStockPatrimonyRepository
+    {
+        List<StockPatrimony> GetAll();
+    }
+}

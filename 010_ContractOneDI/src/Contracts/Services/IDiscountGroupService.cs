@@ -1,0 +1,8 @@
+namespace ContractOne.DI.Contracts.Services
+{
+    public interface IDiscountGroupService
+    {
+        DiscountGroup GetDefault();
+        DiscountGroup GetById(int id);
+    }
+}

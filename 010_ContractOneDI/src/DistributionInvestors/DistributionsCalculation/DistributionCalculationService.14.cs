@@ -1,0 +1,446 @@
+using ContractOne.Common.Extentions;
+using ContractOne.Common.Localizations;
+using ContractOne.Common.Sbo.Documents;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.DistributionInvestors.APIs.Contracts;
+using ContractOne.DI.DistributionInvestors.DistributionCalculationHists;
+using ContractOne.DI.DistributionInvestors.DistributionsCalculation.Exceptions;
+using ContractOne.DI.DistributionInvestors.DistributionsCalculationBeneficiaries;
+using ContractOne.DI.DistributionInvestors.DistributionsCalculationBeneficiariesHist;
+using ContractOne.DI.DistributionInvestors.DistributionsCalculationsReleases;
+using ContractOne.DI.DistributionInvestors.DistributionsCalculationsUnits;
+using ContractOne.DI.DistributionInvestors.DocumentsInvoices;
+using ContractOne.DI.DistributionInvestors.Sbo.Validations;
+using ContractOne.DI.DistributionInvestors.ReleaseTypes;
+using ContractOne.DI.Sbo;
+using ContractOne.DI.Sbo.BusinessPartnerBankAccounts;
+using ContractOne.DI.Sbo.UserFields;
+using ContractOne.DI.Undertakings.Products.UndertakingProducts;
+using ContractOne.Domain.Enums;
+using ContractOne.Domain.Settings.CompanySources;
+using Obberel.DI;
+using Obberel.Framework;
+using Newtonsoft.Json;
+using Obberel.DI.Database.Querys;
+using SAPbobsCOM;
+using System.Linq.Expressions;
+using ContractOne.Domain.Sbo.Documents.Exceptions;
+using ContractOne.Domain.ServiceLayer.Documents.Entities;
+using ContractOne.Domain.ServiceLayer.Paths.Enums;
+using ContractOne.Domain.ServiceLayer.ValueObjects;
+
+namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
+{
+    public partial class DistributionCalculationService : IDistributionCalculationService
+    {
+        /// <summary>
+        /// Executa a Liberação da apuração
+        /// </summary>
+        /// <param name="undertakingProductCalculationIds">Id da apuração da distribuição</param>
+        /// <param name="calculationParam">Parametros para consumir a HanaService para retornar os valores</param>
+        /// <param name="barraProgresso">Action para acompanhar o progresso (total, atual, i18n)</param>
+        /// <returns></returns>
+        public void ReleaseDistributionCalculations(List<int> undertakingProductCalculationIds, IDistributionCalculationParam calculationParam,
+            Action<int, int, string> barraProgresso = null)
+        {
+            List<Contract> contracts = BaseService.GetByIds<Contract>(undertakingProductCalculationIds);
+            List<ContractLine> contractLines = BaseService.GetByIds<ContractLine>(undertakingProductCalculationIds);
+            List<DistributionReleaseType> distributionReleaseTypes = BaseService.GetAll<DistributionReleaseType>();
+            DistributionReleaseType distributionReleaseTypeBaseShared = distributionReleaseTypes.FirstOrDefault(x => x.IsDistributionReleaseTypeBaseShared);
+            List<Classification> classifications = BaseService.GetByIds<Classification>(undertakingProductCalculationIds);
+
+            int progresso = 0;
+            var total = undertakingProductCalculationIds.Count;
+
+            foreach (int calculationId in undertakingProductCalculationIds)
+            {
+                var dist = _repository.GetByID(calculationId);
+
+                //Adiciona a distribuição no histórico
+                DistributionCalculationHist histDistribuicao = _distributionCalculationHistService.CreateDistributionCalculationHist(dist, "Liberação da apuração", eHistDistributionCalculationStatusEnum.PROCESSING);
+                // The history row is added with PROCESSING status before any work starts. It is
+                // set to success only at the end, so a failure leaves it in PROCESSING.
+                _distributionCalculationHistService.Add(histDistribuicao);
+
+                try
+                {
+                    barraProgresso?.Invoke(total, ++progresso, "Aguarde...Realizando a liberação da apuração [{0}] do contrato [{1} - {2}] na referencia [{3}]".i18n(dist.Id, dist.ContractId, dist.CardName, $"{dist.ReferenceDate:dd/MM/yyyy}"));
+                    var classification = classifications.FirstOrDefault(x => x.Id == dist.ClassificationId);
+                    // Beneficiaries of release type 6 are the payout lines; only those with a
+                    // value above zero get a document.
+                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryDistribution = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, new List<int> { 6 }, false, false, false);
+
+                    DistributionReleaseType releaseCalculationRend = GetDistributionReleaseTypeRent(distributionReleaseTypes, dist);
+
+                    var baseDistributions = GetBaseReleaseTypeOrders(distributionReleaseTypes, dist);
+                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryDeductions = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, baseDistributions, true, true, false); // Deductions
+                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryAccruals = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, baseDistributions, true, false, true); // Accruals
+
+                    ValidateReleaseTypesOfWithholdingTax(distributionsBeneficiaryDeductions, distributionReleaseTypes);
+                    ValidateReleaseTypesOfItem(distributionsBeneficiaryAccruals, distributionReleaseTypes);
+
+                    var contract = contracts.FirstOrDefault(c => c.Id == dist.ContractId);
+                    var contractLine = contractLines.FirstOrDefault(c => c.Id == dist.ContractLineId);
+
+                    using (var trans = TransManager.GetTrans())
+                    {
+                        // When NotCreateOrder is set, no orders are created, but the calculation
+                        // is still marked as Released.
+                        if (!calculationParam.NotCreateOrder)
+                        {
+                            var listOfOrders = new Dictionary<int, IDocumentParam>();
+                            // Lines with value zero or less are left out, so no order is created
+                            // for them and their OrderEntry stays unchanged.
+                            List<DistributionCalculationBeneficiary> distributionsBeneficiaryFiltered = distributionsBeneficiaryDistribution.Where(x => x.Value.Value > 0).ToList();
+
+                            var totalProgress = distributionsBeneficiaryFiltered.Count;
+                            var actualProgress = 0;
+
+                            // The base shared release of the calculation provides the units shown
+                            // in the progress message. When there is no such type, the unit is
+                            // null and its code is shown empty.
+                            DistributionCalculationRelease distributionReleaseBaseShared = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == distributionReleaseTypeBaseShared?.Id);
+                            distributionReleaseBaseShared?.FillDistributionCalculationsUnit();
+
+                            #region Adiciona as distribuição na lista de pedidos
+
+                            distributionsBeneficiaryFiltered.ForEach(calculationBeneficiary =>
+                            {
+                                DistributionCalculationUnit calculationUnit = distributionReleaseBaseShared?.DistributionCalculationsUnit.FirstOrDefault(x => x.Id == calculationBeneficiary.DistributionCalculationUnitId);
+
+                                List<DistributionCalculationBeneficiary> beneficiaryDeductions = distributionsBeneficiaryDeductions.Where(x => x.BeneficiaryId == calculationBeneficiary.BeneficiaryId).ToList();
+                                List<DistributionCalculationBeneficiary> beneficiaryAccruals = distributionsBeneficiaryAccruals.Where(x => x.BeneficiaryId == calculationBeneficiary.BeneficiaryId).ToList();
+
+                                barraProgresso?.Invoke(totalProgress, ++actualProgress, "Aguarde... Preparando o pedido da Unidade[{0}] e Beneficiário [{1} - {2}]".i18n(calculationUnit?.UndertakingProductCode,calculationBeneficiary.BeneficiaryCode,calculationBeneficiary.BeneficiaryName));
+
+                                //Cria Pedido
+                                var param = this.CreatePurchaseOrderOrPurchaseInvoices(BoObjectTypes.oPurchaseOrders, calculationBeneficiary, contract, contractLine, dist, beneficiaryDeductions, distributionReleaseTypes, classification, releaseCalculationRend, beneficiaryAccruals);
+                                param.UserFields.Add(UContractId, dist.ContractId);
+                                // The provision dates replace the document and tax dates set when
+                                // the order was built.
+                                if (calculationParam.UseDateForProvision)
+                                {
+                                    param.DocDate = calculationParam.DocDateProvision;
+                                    param.TaxDate = calculationParam.TaxDateProvision;
+                                }
+                                // The key is the beneficiary id, so a duplicate id in the filtered
+                                // list would throw on Add and abort the whole calculation.
+                                listOfOrders.Add(calculationBeneficiary.Id, param);//adicionar na lista para criar os pedidos em seguida
+                            });
+                            #endregion
+
+                            #region Cria os pedidos de compra no SAP e faz o update do DocEntry do Pedido na DistributionCalculationBeneficiary
+
+                            // The DI API transaction is opened only if none is active, so that all
+                            // purchase orders of this calculation are committed or rolled back
+                            // together with the status update.
+                            if (!Company.InTransaction)
+                                Company.StartTransaction();
+
+                            totalProgress = listOfOrders.Count;
+                            actualProgress = 0;
+
+                            foreach (var keyValuePair in listOfOrders)
+                            {
+                                barraProgresso?.Invoke(totalProgress, ++actualProgress, "Aguarde... Gerando o pedido do Beneficiário [{0} - {1}]".i18n(keyValuePair.Value.CardCode, keyValuePair.Value.CardName));
+                                IDocumentParam docparam = keyValuePair.Value;
+                                var xml = _distributionDocumentService.CreateDocumentXmlFile(docparam);
+                                var document = _distributionDocumentService.CreateDocument(docparam, xml);
+
+                                _sboRepository.Add(document, "Erro ao criar pedido de compra no SAP.");
+
+                                var docEntry = _sboRepository.GetNewObjectKey();
+
+                                var beneficiary = distributionsBeneficiaryDistribution.FirstOrDefault(x => x.Id == keyValuePair.Key);
+
+                                // An order already created in the ERP whose beneficiary is not
+                                // found is not linked back; the loop moves on.
+                                if (beneficiary == null)
+                                    continue;
+
+                                // OrderEntry and OrderType are what the distribution step later
+                                // uses to find the base orders.
+                                beneficiary.OrderEntry = docEntry;
+                                beneficiary.OrderType = Obberel.Framework.ConvertExtentions.To<int>(docparam.ObjType);
+
+                                beneficiary.UserChange = _userName;
+                                beneficiary.DateChange = DateTime.Now;
+                                beneficiary.StateRecord = eState.Update;
+
+                                beneficiary.Update();
+                            }
+                            #endregion
+                        } // Criar Pedido 
+
+                        // The status, user and date are written inside the same transaction as the
+                        // orders.
+                        dist.CalculationUser = _userName;
+                        dist.CalculationDate = DateTime.Now;
+                        dist.StateRecord = eState.Update;
+                        dist.StatusEnum = DistributionCalculationStatusEnum.Released;
+
+                        dist.Update();
+
+                        // The ERP commit happens before trans.Complete(). If the local transaction
+                        // fails after this point, the orders already committed in the ERP are not
+                        // undone by the catch, because InTransaction is false by then.
+                        if (Company.InTransaction)
+                            SboCompany.EndTransaction(BoWfTransOpt.wf_Commit);
+
+                        trans.Complete();
+
+                        histDistribuicao.Hist = "Liberação da apuração realizada com sucesso.".i18n();
+                        histDistribuicao.SetTypeSuccces();
+                        _distributionCalculationHistService.Update(histDistribuicao);
+                    } // Transaction
+                }
+                catch (Exception)
+                {
+                    // Rolls back only the DI API transaction; the exception is rethrown, so the
+                    // remaining calculations in the list are not processed.
+                    if (Company.InTransaction)
+                        SboCompany.EndTransaction(BoWfTransOpt.wf_RollBack);
+
+                    throw;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Executa a distribuição da apuração
+        /// </summary>
+        /// <param name="undertakingProductCalculationIds">Id da apuração da distribuição</param>
+        /// <param name="calculationParam">Parametros para consumir a HanaService para retornar os valores</param>
+        /// <param name="barraProgresso">Action para acompanhar o progresso (total, atual, i18n)</param>
+        /// <returns></returns>
+        public bool DistributionCalculations(List<int> undertakingProductCalculationIds, IDistributionCalculationParam calculationParam,
+            Action<int, int, string> barraProgresso = null)
+        {
+            List<DistributionCalculationStatusEnum> statusByPerformDistribution = [
+                DistributionCalculationStatusEnum.Released,
+                DistributionCalculationStatusEnum.DistributionReleasedWithError,
+                DistributionCalculationStatusEnum.Distributed,
+                DistributionCalculationStatusEnum.Error
+            ];
+            // The received list of ids is rebuilt from every calculation whose status is Released,
+            // DistributionReleasedWithError, Distributed or Error. Passing Distributed and Error
+            // here lets earlier runs be retried; already existing invoices are skipped further
+            // down.
+            undertakingProductCalculationIds = _repository.GetAll().Where(x => statusByPerformDistribution.Contains(x.StatusEnum)).Select(x => x.Id).ToList();
+
+            List<Contract> contracts = BaseService.GetByIds<Contract>(undertakingProductCalculationIds);
+            List<ContractLine> contractLines = BaseService.GetByIds<ContractLine>(undertakingProductCalculationIds);
+            List<DistributionReleaseType> distributionReleaseTypes = BaseService.GetAll<DistributionReleaseType>();
+            DistributionReleaseType distributionReleaseTypeBaseShared = distributionReleaseTypes.FirstOrDefault(x => x.IsDistributionReleaseTypeBaseShared);
+            List<Classification> classifications = BaseService.GetByIds<Classification>(undertakingProductCalculationIds);
+
+            // Checked once before the loop, because the result is the same for every invoice built
+            // below.
+            bool existsFieldUIbConta = UserFieldService.ExistsUserFieldOnTable((int)ContractOne.Common.Sbo.Documents.eDocObjectType.Pchase, UReportId);
+
+            List<ContractOne.Domain.Settings.CompanySources.CompanySourceCredentialDto> companySourceList = _distributionDocumentApiService.GetCompanySources();
+
+            // Payloads are saved only when both Debug and SaveServiceLayerPayload are enabled.
+            bool saveServiceLayerPayload = (_appSettings.Value.Debug && _appSettings.Value.SaveServiceLayerPayload) ? true : false;
+            string serviceLayerPayloadPaht = string.Empty;
+            // The folder is resolved two levels above the application base directory and then
+            // combined with the configured path.
+            if (saveServiceLayerPayload)
+                serviceLayerPayloadPaht = Path.Combine(new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Parent.FullName, _appSettings.Value.PayloadFolderPath);
+            bool throwException = false;
+
+            int progresso = 0;
+            var total = undertakingProductCalculationIds.Count;
+
+            // The same status filter as above is applied again against the repository. The loop
+            // processes those records, and total counts the ids collected before it.
+            foreach (var dist in _repository.GetAll().Where(x => statusByPerformDistribution.Contains(x.StatusEnum)))
+            {
+                //Adiciona a distribuição no histórico
+                DistributionCalculationHist histDistribuicao = _distributionCalculationHistService.CreateDistributionCalculationHist(dist, "Distribuição da apuração", eHistDistributionCalculationStatusEnum.PROCESSING);
+                _distributionCalculationHistService.Add(histDistribuicao);
+
+                try
+                {
+                    barraProgresso?.Invoke(total, ++progresso, "Aguarde... Realizando a distribuição da apuração [{0}] do contrato [{1} - {2}] na referência [{3}]".i18n(dist.Id, dist.ContractId, dist.CardName, $"{dist.ReferenceDate:dd/MM/yyyy}"));
+
+                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryDistribution = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, new List<int> { 6 }, false, false, false);
+
+                    // Distinct product ids of the payout lines, used to load their beneficiaries
+                    // in a single query.
+                    var undertakingProductDescFunds = distributionsBeneficiaryDistribution.GroupBy(x => x.UndertakingProductId).Select(x => x.FirstOrDefault().UndertakingProductId).ToList();
+                    List<UndertakingProductBeneficiary> undertakingProductBeneficiaries = GetUndertakingProductBeneficiaryBy(undertakingProductDescFunds);
+
+                    // Distinct business partner ids, so each partner's bank accounts are loaded
+                    // only once.
+                    List<int> cardCodes = undertakingProductBeneficiaries.GroupBy(x => x.BusinessPartnerId).Select(x => x.FirstOrDefault().BusinessPartnerId).ToList();
+                    List<BusinessPartnerBankAccount> businessPartnerBankAccounts = GetBusenessPartnerBankAccount(cardCodes);
+
+                    var classification = classifications.FirstOrDefault(x => x.Id == dist.ClassificationId);
+                    DistributionReleaseType releaseCalculationRend = GetDistributionReleaseTypeRent(distributionReleaseTypes, dist);
+
+                    var baseDistributions = GetBaseReleaseTypeOrders(distributionReleaseTypes, dist);
+                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryDeductions = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, baseDistributions, true, true, false); // Deductions
+                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryAccruals = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, baseDistributions, true, false, true); // Accruals
+
+                    ValidateReleaseTypesOfWithholdingTax(distributionsBeneficiaryDeductions, distributionReleaseTypes);
+                    ValidateReleaseTypesOfItem(distributionsBeneficiaryAccruals, distributionReleaseTypes);
+
+                    var contract = contracts.FirstOrDefault(c => c.Id == dist.ContractId);
+                    var contractLine = contractLines.FirstOrDefault(c => c.Id == dist.ContractLineId);
+
+                    var listInvoices = new Dictionary<int, IDocumentParam>();
+
+                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryFiltered = distributionsBeneficiaryDistribution.Where(x => x.Value.Value > 0).ToList();
+
+                    DistributionCalculationRelease distributionReleaseBaseShared = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == distributionReleaseTypeBaseShared?.Id);
+                    distributionReleaseBaseShared?.FillDistributionCalculationsUnit();
+
+                    var totalProgress = distributionsBeneficiaryFiltered.Count;
+                    var actualProgress = 0;
+
+                    // Only beneficiaries without an invoice are looked up in the orders. The
+                    // object type comes from the first beneficiary with an OrderType, and defaults
+                    // to purchase orders when none has one.
+                    var distributionBeneficiaryIds = distributionsBeneficiaryFiltered.Where(x => x.DocEntry == 0).Select(x => x.Id).ToList();
+                    var objType = distributionsBeneficiaryFiltered.FirstOrDefault(x => x.OrderType != 0)?.OrderType ?? ContractOne.Common.Extentions.ConvertExtentions.To<int>(BoObjectTypes.oPurchaseOrders);
+                    var orders = _distributionDocumentService.GetDocuments(objType, distributionBeneficiaryIds);
+
+                    distributionsBeneficiaryFiltered.ForEach(calculationBeneficiary =>
+                    {
+                        barraProgresso?.Invoke(totalProgress, ++actualProgress, "Aguarde... Preparando a Nota Fiscal da Unidade[{0}] e Beneficiário [{1} - {2}]".i18n(calculationBeneficiary.UndertakingProductCode, calculationBeneficiary.BeneficiaryCode, calculationBeneficiary.BeneficiaryName));
+
+                        DistributionCalculationUnit calculationUnit = distributionReleaseBaseShared?.DistributionCalculationsUnit.FirstOrDefault(x => x.Id == calculationBeneficiary.DistributionCalculationUnitId);
+
+                        List<DistributionCalculationBeneficiary> beneficiaryDeductions = distributionsBeneficiaryDeductions.Where(x => x.BeneficiaryId == calculationBeneficiary.BeneficiaryId).ToList();
+                        List<DistributionCalculationBeneficiary> beneficiaryAccruals = distributionsBeneficiaryAccruals.Where(x => x.BeneficiaryId == calculationBeneficiary.BeneficiaryId).ToList();
+                        // The orders are matched to the beneficiary through the blanket agreement
+                        // indicator, so docMap can hold several or no orders.
+                        List<DocumentMap> docMap = orders.Where(x => x.IndicatorBlanketAgreements == calculationBeneficiary.BlanketAgreement).ToList();
+                        UndertakingProductBeneficiary undertakingsProductsBeneficiary = undertakingProductBeneficiaries.Where(x => x.Id == calculationBeneficiary.UndertakingProductBeneficiaryId).FirstOrDefault();
+                        // When the beneficiary has no management account, 0 is used for the
+                        // lookup, so only a bank account with id 0 would match.
+                        BusinessPartnerBankAccount businessPartnerBankAccount = businessPartnerBankAccounts.FirstOrDefault(x => x.ManagementAccountId == (undertakingsProductsBeneficiary?.ManagementAccountId ?? 0));
+
+                        //Cria NF
+                        IDocumentParam param = CreateDocument(
+                            calculationBeneficiary, docMap, contract, contractLine,
+                            dist, beneficiaryDeductions, distributionReleaseTypes,
+                            classification, releaseCalculationRend, beneficiaryAccruals,
+                            calculationUnit, undertakingsProductsBeneficiary, businessPartnerBankAccount, existsFieldUIbConta);
+
+                        listInvoices.Add(calculationBeneficiary.Id, param);//adicionar na lista para criar as notas fiscais
+                    });
+
+                    totalProgress = listInvoices.Count;
+                    actualProgress = 0;
+                    bool completed = true;
+
+                    foreach (var keyValuePair in listInvoices)
+                    {
+                        barraProgresso?.Invoke(totalProgress, ++actualProgress, "Aguarde... Gerando a Nota Fiscal do Beneficiário [{0} - {1}]".i18n(keyValuePair.Value.CardCode, keyValuePair.Value.CardName));
+                        
+                        // Atualiza o número do documento DocEntry na tabela de DistributionCalculationBeneficiary.
+                        DistributionCalculationBeneficiary beneficiary = distributionsBeneficiaryDistribution.FirstOrDefault(x => x.Id == keyValuePair.Key);
+                        if (beneficiary == null)
+                            throw new Exception("Beneficiário da distribuição não encontrado.".i18n());
+
+                        IDocumentParam param = keyValuePair.Value;
+
+                        var body = _distributionDocumentService.CreateDocument(param);
+
+                        // Envia o body para 1 empresa Fonte (se existir)
+                        var companySource = companySourceList.FirstOrDefault(x => x.BranchId.ToInt() == param.BPL_IDAssignedToInvoice);
+                        var serviceLayerUserCredentials = companySource.ServiceLayerUserCredentials;
+
+                        int docEntryNFEntrada = 0;
+
+                        try
+                        {
+                            if (beneficiary.DocEntry != 0)
+                            {
+                                var docEntryTargetExists = _documentService.ActiveDocumentExistsAsync(serviceLayerUserCredentials, ServiceLayerPathEntities.PurchaseInvoice, beneficiary.DocEntry).Result;
+                                // A beneficiary that already holds a DocEntry is skipped when the
+                                // ERP still reports an active purchase invoice for it. This lets a
+                                // rerun after a partial failure create only the missing invoices
+                                // instead of duplicating those already posted.
+                                if (docEntryTargetExists)
+                                    continue;
+                            }
+
+                            var retornoTarget = _documentService.AddDocumentAsync(serviceLayerUserCredentials, body).Result; // N fiscal de entrada
+                            docEntryNFEntrada = ContractOne.Common.Extentions.ConvertExtentions.To<int>(retornoTarget.DocEntry);
+
+                            // consulta se o documento está criado
+                            var documentTargetExists = _documentService.DocumentExistAsync(serviceLayerUserCredentials, ServiceLayerPathEntities.PurchaseInvoice, docEntryNFEntrada).Result;
+                            if (!documentTargetExists)
+                                throw new DocumentNotFoundException(ContractOne.Common.Sbo.Documents.eDocObjectType.PchaseInvoices, docEntryNFEntrada);
+
+                            beneficiary.DocEntry = docEntryNFEntrada;
+                            beneficiary.DocType = ContractOne.Common.Extentions.ConvertExtentions.To<int>(param.ObjType);
+
+                            beneficiary.UserChange = _userName;
+                            beneficiary.DateChange = DateTime.Now;
+                            beneficiary.StateRecord = eState.Update;
+
+                            beneficiary.Update();
+                        }
+                        catch (Exception ex)
+                        {
+
+                            // The file name is based on the beneficiary id, so a new failure for
+                            // the same beneficiary overwrites its earlier payload file.
+                            string nameFile = "NOTA_" + beneficiary.Id + ".json";
+                            string errorMessage = ex.GetAllMessages("\n");
+                            var histDistribuicaoBeneficiaryHist = _distributionCalculationBeneficiaryHistService.CreateDistributionCalculationBeneficiaryHist(histDistribuicao.Id, beneficiary, errorMessage, docEntryNFEntrada);
+
+                            if (saveServiceLayerPayload)
+                            {
+                                histDistribuicaoBeneficiaryHist.PayloadPath = serviceLayerPayloadPaht;
+                                histDistribuicaoBeneficiaryHist.PayloadName = nameFile;
+                                histDistribuicaoBeneficiaryHist.PayloadExtension = ".json";
+                            }
+
+                            _distributionCalculationBeneficiaryHistService.Add(histDistribuicaoBeneficiaryHist);
+
+                            completed = false;
+
+                            // The payload is written after the history row is added, so the
+                            // history already points to this file name.
+                            if (saveServiceLayerPayload)
+                                SaveFile(JsonConvert.SerializeObject(body, Formatting.Indented), serviceLayerPayloadPaht, nameFile);
+                        }
+                    }
+
+                    // The calculation becomes Distributed only when every invoice in this run was
+                    // created or already existed. Otherwise IncompleteDistributionException sends
+                    // it to the outer catch, which marks the history as an error and leaves the
+                    // status unchanged.
+                    if (!completed)
+                        throw new IncompleteDistributionException();
+
+                    dist.CalculationUser = _userName;
+                    dist.CalculationDate = DateTime.Now;
+                    dist.StateRecord = eState.Update;
+                    dist.StatusEnum = DistributionCalculationStatusEnum.Distributed;
+
+                    dist.Update();
+
+                    histDistribuicao.Hist = "Distribuição da apuração realizada com sucesso.".i18n();
+                    histDistribuicao.SetTypeSuccces();
+                    _distributionCalculationHistService.Update(histDistribuicao);
+                }
+                catch (Exception ex)
+                {
+                    histDistribuicao.Hist = ex.Message;
+                    histDistribuicao.SetTypeError();
+                    _distributionCalculationHistService.Update(histDistribuicao);
+                    throwException = true;
+                }
+            }
+            // Returns true when at least one calculation failed, and false when all of them
+            // succeeded or when there was nothing to process.
+            return throwException;
+        }
+    } 
+}

@@ -1,0 +1,29 @@
+using ContractOne.DI.Commons.Mvvm;
+using System.ComponentModel;
+
+namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
+{
+    /// <summary>
+    /// Calculation lifecycle. Its numbers follow the steps: calculated, withholding tax, released,
+    /// distributed, then accounted as 7 after Canceled as 6.
+    /// </summary>
+    public enum DistributionCalculationStatusEnum
+    {
+        [Description("Não Informado")]
+        None = 0,
+        [Description("Aberta")]
+        Open = 1,
+        [Description("Calculada")]
+        Calculated = 2,
+        [Description("Calculada IRRF")]
+        CalculatedIrrf = 3,
+        [Description("Liberada")]
+        Released = 4,
+        [Description("Distribuída")]
+        Distributed = 5,
+        [Description("Cancelada")]
+        Canceled = 6,
+        [Description("Contabilizada")]
+        Accounted = 7
+    }
+}

@@ -1,0 +1,31 @@
+using ContractOne.DI.Commons.Mvvm;
+using System.ComponentModel;
+
+namespace ContractOne.DI.DistributionInvestors.ReleaseTypes
+{
+    /// <summary>
+    /// Where a release value comes from, such as manual entry, contract, accounting, a report, a
+    /// balance or a calculation.
+    /// </summary>
+    public enum ReleaseValueOriginEnum
+    {
+        [Description("Não Informado")]
+        None = 0,
+        [Description("Manual")]
+        Manual = 1,
+        [Description("Contrato")]
+        Contract = 2,
+        [Description("Título Ou Lançamento Contábil Manual")]
+        TitleOrLcm = 3,
+        [Description("Relatório Financeiro")]
+        FinancialReport = 4,
+        [Description("Saldo da Conta Contábil")]
+        AccountingAccountBalance = 5,
+        [Description("Base Calculada")]
+        CalculatedBase = 6,
+        [Description("Calculado")]
+        Calculated =7,
+        [Description("Base Anterior")]
+        PreviousBase = 8  
+    }
+}

@@ -1,0 +1,14 @@
+using Obberel.DI;
+using Obberel.DI.RepositoryPattern;
+using System.Linq.Expressions;
+
+namespace ContractOne.DI.Factory
+{
+    /// <summary>
+    /// Makes new data objects for the ContractOne repository.
+    /// </summary>
+    public interface IDBContractOneRepository 
+    {
+        TT CreateObject<TT>() where TT : DataObject, new();
+    }
+}

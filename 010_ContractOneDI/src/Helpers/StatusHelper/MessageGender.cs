@@ -1,0 +1,15 @@
+using ContractOne.DI.Commons;
+using Obberel.DI.Entities;
+using Obberel.DI.RepositoryPattern;
+
+namespace ContractOne.DI.Helpers.StatusHelper
+{
+    /// <summary>
+    /// Grammatical gender for Portuguese status messages.
+    /// </summary>
+    public enum MessageGender
+    {
+        Male = 0,
+        Female = 1
+    }
+}

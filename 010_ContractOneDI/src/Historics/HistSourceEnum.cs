@@ -1,0 +1,22 @@
+using ContractOne.DI.Commons.Mvvm;
+
+namespace ContractOne.DI.Historics
+{
+    /// <summary>
+    /// Screen or process that a history record came from.
+    /// </summary>
+    public enum HistSourceEnum
+    {
+        None = 0,
+        RequestPurchase = 1,
+        Approval = 2,
+        Quotation = 3,
+        Contract = 4,
+        UserFieldD = 5,
+        Classification = 6,
+        MeasurementAdjustment = 7,
+        Undertaking = 8,
+        MeasurementImport = 9,
+        MeasurementRelease = 10
+    }
+}

@@ -1,0 +1,11 @@
+namespace ContractOne.DI.Importations.ImportatinSheet;
+
+/// <summary>
+/// Which worksheet layout is read: a full import, or a reimport of only headers or only lines.
+/// </summary>
+public enum ImportSpreadSheetType
+{
+    ImportSheet,
+    ReimportHeader,
+    ReimportLine
+}

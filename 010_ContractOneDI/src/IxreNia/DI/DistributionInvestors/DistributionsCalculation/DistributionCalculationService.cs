@@ -1,0 +1,6 @@
+namespace IxreNia.DI.DistributionInvestors.DistributionsCalculation
+{
+    public partial class DistributionCalculationService : IDistributionCalculationService
+    {
+    }
+}

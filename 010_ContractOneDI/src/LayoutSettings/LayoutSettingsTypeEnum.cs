@@ -1,0 +1,7 @@
+namespace ContractOne.DI.LayoutSettings;
+
+public enum LayoutSettingsTypeEnum
+{
+    None                   = 0,
+    QuotationPrintLayout   = 1,
+}

@@ -1,0 +1,6 @@
+namespace ContractOne.DI.Migration;
+
+public interface IMigrationService
+{
+    void RunMigration();
+}

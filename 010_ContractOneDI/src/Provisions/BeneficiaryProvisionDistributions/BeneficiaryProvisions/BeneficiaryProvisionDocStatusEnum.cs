@@ -1,0 +1,10 @@
+namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryProvisions
+{
+    public enum BeneficiaryProvisionDocStatusEnum
+    {
+        None = 0,
+        Open = 1,
+        Canceled = 2,
+        Closed = 3
+    }
+}

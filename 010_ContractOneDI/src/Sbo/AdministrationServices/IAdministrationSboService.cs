@@ -1,0 +1,8 @@
+namespace ContractOne.DI.Sbo.AdministrationServices
+{
+    public interface IAdministrationSboService
+    {
+        AdministrationSbo GetAdministrationSbo(string companyDb);
+        short GetPercentDesc(string companyDb);
+    }
+}

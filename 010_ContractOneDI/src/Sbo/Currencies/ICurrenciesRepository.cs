@@ -1,0 +1,7 @@
+namespace ContractOne.DI.Sbo.Currencies
+{
+    public interface ICurrenciesRepository
+    {
+        bool ExistCurrencie(string currencie);
+    }
+}

@@ -1,0 +1,9 @@
+using Obberel.DI;
+
+namespace ContractOne.DI.Sbo.FinancialReportTemplates
+{
+    public interface IFinancialReportTemplateService
+    {
+        TableQuery GetFinancialReportTemplateTableQuery(string companyDb, string docType);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ContractOne.DI.Sbo.Interfaces
+{
+    public interface IPaymentTermService
+    {
+        bool ExistGroupNum(int groupNum);
+    }
+}

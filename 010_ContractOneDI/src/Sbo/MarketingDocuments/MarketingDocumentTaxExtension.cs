@@ -1,0 +1,10 @@
+namespace ContractOne.DI.Sbo.MarketingDocuments
+{
+    /// <summary>
+    /// Carries only Incoterms for the TaxExtension row.
+    /// </summary>
+    public class MarketingDocumentTaxExtension : IMarketingDocumentTaxExtension
+    {
+        public string Incoterms { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ContractOne.DI.Sbo.PaymentMethod
+{
+    public interface IPaymentMethodService
+    {
+        bool ExistPayMethod(string payMethCod);
+    }
+}

@@ -1,0 +1,13 @@
+namespace ContractOne.DI.Settings.EmailManagers
+{
+    /// <summary>
+    /// Kind of recipient an alert goes to.
+    /// </summary>
+    public enum EmailManagerSendUserTypeEnum
+    {
+        None = 0,
+        User = 1,
+        BusinessPartner = 2,
+        BusinessPartnerContact = 3
+    }
+}

@@ -1,0 +1,7 @@
+namespace ContractOne.DI.Settings.Projects
+{
+    public interface IProjectService
+    {
+        ProjectAdapter ExigaldeTra(string prjCode);
+    }
+}

@@ -1,0 +1,22 @@
+using Obberel.DI;
+
+namespace ContractOne.DI.Settings.Projects
+{
+    /// <summary>
+    /// Passes existence checks on to the repository; null means the project does not exist.
+    /// </summary>
+    public class ProjectService : IProjectService
+    {
+        private IProjectRepository _repository;
+
+        public ProjectService(IProjectRepository repository)
+        {
+            _repository = repository;
+        }
+
+        public ProjectAdapter ExigaldeTra(string prjCode)
+        {
+            return _repository.ExigaldeTra(prjCode);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using ContractOne.DI.Approvals;
+
+namespace ContractOne.DI.Settings.TaxModelUsers
+{
+    /// <summary>
+    /// Tax models per company source and usage, plus copying to other companies.
+    /// </summary>
+    public interface ITaxModelUserService
+    {
+        TaxModelUser GetTaxModelByUsege(int companySouceId, int usageId);
+        void AsserUsageIsNotEmpty(TaxModelUser modelByUsage, int companyId);
+        List<CompanySource> GetCompaniesCopyByTaxModelUser(int CompanySourceId);
+        /// <summary>
+        /// Copies are driven by an approval pattern and its list of copies.
+        /// </summary>
+        void CopyTaxModelUser(ApprovalPattern appPatternSource, List<ApprovalPatternCopy> appPatternsCopy);
+    }
+}

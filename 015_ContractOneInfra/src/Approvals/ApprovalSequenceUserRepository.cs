@@ -1,0 +1,23 @@
+using ContractOne.DI;
+using ContractOne.DI.Approvals;
+using ContractOne.DI.Approvals.Repositories;
+using Obberel.DI;
+
+namespace ContractOne.Infra.Approvals;
+
+public class ApprovalSequenceUserRepository : IApprovalSequenceUserRepository
+{
+    /// <summary>
+    /// Returns the users assigned to one approval sequence, unordered, or an empty list when it has
+    /// none.
+    /// </summary>
+    public List<ApprovalSequenceUser> GetBySequence(int sequenceId)
+    {
+        var sequenceUserCtn = Factory.DBContractOne.CreateObject<ApprovalSequenceUser>();
+
+        var query = new TableQuery(sequenceUserCtn);
+        query.Where.Add(new(sequenceUserCtn.Collumns[ApprovalSequenceUser.FieldsName.SequenceId], sequenceId));
+
+        return sequenceUserCtn.FillCollection<ApprovalSequenceUser>(query);
+    }
+}

@@ -1,0 +1,37 @@
+using ContractOne.Domain;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractProducts;
+using ContractOne.Domain.Helper;
+using ContractOne.Infra.BancoDeDados;
+using LinqToDB.Mapping;
+
+namespace ContractOne.Infra.Contracts.ContractLines;
+
+public class ContractProductRepository(IConnectionControl connectionControl) : BaseRepository<ContractProduct>(connectionControl),
+    IContractProductRepository
+{
+    /// <summary>
+    /// Unlike the other repositories' Add methods, this returns an int from the base Add.
+    /// </summary>
+    public int Add(ContractProduct contractProduct) => Add(contractProduct, null);
+
+    public List<ContractProduct> GetAll() => GetAll(null);
+
+    public ContractProduct GetByKey(int contractProductId) => GetRecordBy(x => x.Id == contractProductId);
+
+    public void Remove(ContractProduct contractLine) => Remove(null, [contractLine]);
+
+    public void Update(ContractProduct contractLine) => Update(contractLine, null);
+
+    protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)
+    {
+        var nomeObjeto = AddonHelper.AddonPrefix(nameof(ContractProduct));
+
+        // Id is both primary key and identity, so the database assigns it on insert and it keys
+        // lookups, updates and removes.
+        fluentMappingBuilder.Entity<ContractProduct>()
+            .HasTableName(nomeObjeto)
+            .HasPrimaryKey(x => x.Id)
+            .HasIdentity(x => x.Id);
+    }
+}

@@ -1,0 +1,45 @@
+using ContractOne.Domain;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractRepresentatives;
+using ContractOne.Infra.BancoDeDados;
+using LinqToDB.Mapping;
+using System.Collections.Generic;
+
+namespace ContractOne.Infra.Contracts.ContractRepresentatives
+{
+    /// <summary>
+    /// Repository for representatives linked to a contract; all operations go to the base class.
+    /// </summary>
+    public class ContractRepresentativeRepository : BaseRepository<ContractRepresentative>, IContractRepresentativeRepository
+    {
+        public ContractRepresentativeRepository(IConnectionControl connectionControl) : base(connectionControl)
+        {
+        }
+
+        public void Add(ContractRepresentative contractRepresentative)
+        {
+            base.Add(contractRepresentative, null);
+        }
+
+        public List<ContractRepresentative> GetAllContractRepresentativesByContractId(int contractId)
+        {
+            // Every representative row for the contract; an empty list when there are none.
+            return GetListBy(x => x.ContractId == contractId);
+        }
+
+        public void Remove(ContractRepresentative contractRepresentative)
+        {
+            // The base Remove takes the entity second, unlike Add and Update.
+            base.Remove(null, contractRepresentative);
+        }
+
+        public void Update(ContractRepresentative contractRepresentative)
+        {
+            base.Update(contractRepresentative, null);
+        }
+
+        protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)
+        {
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using ContractOne.Domain;
+using ContractOne.Domain.BusinessOne.DraftDocuments;
+using ContractOne.Infra.BancoDeDados;
+using LinqToDB.Mapping;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ContractOne.Infra.Contracts.Drafts
+{
+	/// <summary>
+	/// Reads draft documents. Only the read members return data.
+	/// </summary>
+	public class DraftDocumentRepository : BaseRepository<DraftDocument>, IDraftDocumentRepository
+	{
+		public DraftDocumentRepository(IConnectionControl connectionControl) : base(connectionControl)
+    {
+		}
+
+    public List<DraftDocument> GetAll()
+		{
+			return base.GetAll();
+		}
+
+		public DraftDocument GetById(int id)
+		{
+			return GetById( id, "" );
+		}
+
+		public int Create(DraftDocument draftDocument)
+		{
+			throw new NotImplementedException();
+		}
+
+		public DraftDocument Update(DraftDocument draftDocument)
+    {
+			throw new NotImplementedException();
+    }
+
+		public void Delete(DraftDocument draftDocument)
+    {
+			throw new NotImplementedException();
+    }
+
+		/// <summary>
+		/// Drafts with Type 1 are the ones treated as contract drafts by this repository.
+		/// </summary>
+		public List<DraftDocument> GetDraftDocumentOfContractType()
+		{
+			return Get( db => GetTable<DraftDocument>( db ).Where( draftDocument => draftDocument.Type == 1 ).ToList() );
+		}
+		/// <summary>
+		/// Filtering runs in memory after all contract-type drafts are loaded, and a null name
+		/// returns all of them. Stored names are lower-cased before the substring test, so the
+		/// argument must be lower case to match regardless of the stored casing.
+		/// </summary>
+		public List<DraftDocument> GetDraftDocumentOfContractTypeByName(string name)
+		{
+			return Get( db =>
+			{
+				List<DraftDocument> draftDocuments = GetDraftDocumentOfContractType();
+				if ( name == null )
+					return draftDocuments;
+				return draftDocuments.Where( draftDocument => draftDocument.Name.ToLower().Contains( name ) ).ToList();
+			} );
+		}
+
+		protected override void DefineMappingScheme( FluentMappingBuilder fluentMappingBuilder )
+		{
+		}
+	}
+}

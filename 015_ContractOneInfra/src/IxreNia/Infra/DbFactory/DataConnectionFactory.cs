@@ -1,0 +1,13 @@
+using LinqToDB;
+
+namespace IxreNia.Infra.DbFactory;
+
+/// <summary>
+/// Factory type with only an empty constructor; it holds no state.
+/// </summary>
+public class DataConnectionFactory
+{
+    public DataConnectionFactory()
+    {
+    }
+}

@@ -1,0 +1,68 @@
+using ContractOne.Domain;
+using ContractOne.Domain.ConexaoBanco;
+using ContractOne.Domain.Extensions;
+using ContractOne.Domain.Security.Settings.TaxModelUsers;
+using ContractOne.Domain.Settings.TaxModelUsers;
+using ContractOne.Infra.BancoDeDados;
+using LinqToDB.Data;
+using LinqToDB.Mapping;
+
+namespace ContractOne.Infra.Settings.TaxModelUsers;
+
+/// <summary>
+/// Repository for tax model usages, whose list view joins usage and sequence descriptions.
+/// </summary>
+public class TaxModelUserRepository(IConnectionControl connectionControl) : BaseRepository<TaxModelUser>(connectionControl), ITaxModelUserRepository
+{
+    /// <summary>
+    /// Both inner joins drop usages with no matching OUSG or ONFM row; ONFM is joined on the usage
+    /// ID, not on SeqCode.
+    /// </summary>
+    private string query => @$"
+
+            SELECT 
+	            [T1].[Id],
+	            [T1].[SapUseId],
+	            [T1].[SeqCode],
+	            [T2].[Usage] AS [SapUsageDescription],
+	            [T3].[NfmName] AS [SeqDecription]
+	            FROM [IV_C1_TaxModelUser] AS [T1]
+	            INNER JOIN [OUSG] AS [T2]
+		            ON [T2].[ID] = [T1].[SapUseId]
+	            INNER JOIN [ONFM] AS [T3]
+		            ON [T3].[AbsEntry] = [T2].[ID]
+		
+
+        ".ToSQLAnsi();
+    
+    public void Add(TaxModelUser taxModelUser) => Add(taxModelUser, null);
+
+    /// <summary>
+    /// Uses the joined query, so rows without matching usage or model data are left out.
+    /// </summary>
+    public List<TaxModelUser> GetAll() =>
+        Get(db => db.Query<TaxModelUser>(query).ToList());
+
+    /// <summary>
+    /// Reads the table directly, so the description columns from the list query are not filled
+    /// here.
+    /// </summary>
+    public TaxModelUser? GetById(int id) =>
+        GetRecordBy(x => x.Id == id);
+
+    public void Remove(TaxModelUser taxModelUser) => Remove(null, taxModelUser);
+
+    public void Update(TaxModelUser taxModelUser) => Update(taxModelUser, null);
+
+    /// <summary>
+    /// Returns null when no row matches this company source and usage pair.
+    /// </summary>
+    public TaxModelUser? GetByCompanySourceIdAndUsageId(int companySouceId, int usageId) =>
+        GetRecordBy(TaxModelUserFilter.GetByCompanySourceIdAndUsageId(companySouceId, usageId));
+
+
+    protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)
+    {
+        
+    }
+}

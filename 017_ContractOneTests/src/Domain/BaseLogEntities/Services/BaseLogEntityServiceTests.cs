@@ -1,0 +1,177 @@
+using System.Data;
+using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.BaseLogEntities;
+using ContractOne.Domain.BaseLogEntities.Enums;
+using ContractOne.Domain.BaseLogEntities.Services;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractLogs;
+using Moq;
+
+namespace ContractOne.Tests.Domain.BaseLogEntities.Services;
+
+/// <summary>
+/// The service takes the user from IConnectedUser and delegates creation to the factory and storage
+/// to the repository; these tests check that wiring and transaction handling.
+/// </summary>
+[TestFixture]
+public class BaseLogEntityServiceTests
+{
+    private Mock<IBaseLogEntityRepository> _baseLogEntityRepositoryMock;
+    private Mock<IBaseLogEntityFactory> _baseLogEntityFactoryMock;
+    private Mock<IConnectedUser> _connectedUserMock;
+
+    private const string NomeDeUsuario = "usuario.teste";
+
+    /// <summary>
+    /// Configura os mocks utilizados pelo serviço de logs.
+    /// O usuário autenticado é exposto pelo IConnectedUser, sem ponte estática.
+    /// </summary>
+    [SetUp]
+    public void Setup()
+    {
+        _baseLogEntityRepositoryMock = new Mock<IBaseLogEntityRepository>();
+        _baseLogEntityFactoryMock = new Mock<IBaseLogEntityFactory>();
+        _connectedUserMock = new Mock<IConnectedUser>();
+
+        // Every factory setup below matches on this exact name, so changing it here without
+        // updating the setups makes CreateLog return null.
+        _connectedUserMock.SetupGet(c => c.UserName).Returns(NomeDeUsuario);
+    }
+
+    /// <summary>
+    /// Monta a instância de SUT com os mocks injetados.
+    /// </summary>
+    private BaseLogEntityService CriaSut() =>
+        new BaseLogEntityService
+        (
+            _baseLogEntityRepositoryMock.Object,
+            _baseLogEntityFactoryMock.Object,
+            _connectedUserMock.Object
+        );
+
+    /// <summary>
+    /// Cria um log válido reutilizado pelos cenários de inclusão.
+    /// </summary>
+    private static ContractLog CriaLogValido() =>
+        new ContractLog
+        {
+            Id = 1,
+            InstanceLog = 1,
+            BaseIdLog = "1",
+            MachineLog = "MAQUINA1",
+            DateAddLog = new DateTime(2026, 9, 14),
+            UserNameLog = NomeDeUsuario
+        };
+
+    /// <summary>
+    /// Garante que a inclusão de log não altera a transação quando já existe transação externa.
+    /// </summary>
+    [Test]
+    public void Add_NaoDeveAlterarTransacao_QuandoJaExisteTransacaoExterna()
+    {
+        var sut = CriaSut();
+        var contrato = new Contract();
+
+        // With an outer transaction open the service must join it; beginning, committing or
+        // rolling back here would end or undo work owned by the caller.
+        _baseLogEntityRepositoryMock.SetupGet(c => c.ExternalTransactionExists).Returns(true);
+
+        // No factory setup here, so CreateLog returns the mock default of null; the test still
+        // requires no exception on that path.
+        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+
+        Assert.DoesNotThrow(() => act());
+        _baseLogEntityRepositoryMock.Verify(c => c.BeginTransaction(It.IsAny<IsolationLevel>()), Times.Never);
+        _baseLogEntityRepositoryMock.Verify(c => c.CommitTransaction(), Times.Never);
+        _baseLogEntityRepositoryMock.Verify(c => c.RollbackTransaction(), Times.Never);
+    }
+
+    /// <summary>
+    /// Garante que a inserção do log ocorre com a identificação do usuário autenticado.
+    /// </summary>
+    [Test]
+    public void Add_DeveUtilizarUsuarioAutenticado_QuandoCriaLog()
+    {
+        var sut = CriaSut();
+        var contrato = new Contract();
+        var logEsperado = CriaLogValido();
+
+        // The setup matches only the connected user's name and the Create action; a different user
+        // or action yields null and the Verify on InsertLog fails.
+        _baseLogEntityFactoryMock
+            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.Create))
+            .Returns(logEsperado);
+
+        sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+
+        // Verifying by the same instance proves the factory's log is inserted unchanged rather
+        // than rebuilt.
+        _baseLogEntityRepositoryMock.Verify(c => c.InsertLog(logEsperado), Times.Once);
+    }
+
+    /// <summary>
+    /// Garante que a inclusão do log não altera a transação quando já existe transação externa aberta.
+    /// </summary>
+    [Test]
+    public void Add_NaoDeveOperarTransacao_QuandoJaExisteTransacaoExterna()
+    {
+        var sut = CriaSut();
+        var contrato = new Contract();
+        var logEsperado = CriaLogValido();
+
+        _baseLogEntityRepositoryMock.SetupGet(c => c.ExternalTransactionExists).Returns(true);
+        _baseLogEntityFactoryMock
+            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.Create))
+            .Returns(logEsperado);
+
+        sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+
+        _baseLogEntityRepositoryMock.Verify(c => c.BeginTransaction(It.IsAny<IsolationLevel>()), Times.Never);
+        _baseLogEntityRepositoryMock.Verify(c => c.CommitTransaction(), Times.Never);
+        _baseLogEntityRepositoryMock.Verify(c => c.RollbackTransaction(), Times.Never);
+    }
+
+    /// <summary>
+    /// Garante que a inclusão de log não exige o contexto HTTP para identificar o usuário.
+    /// </summary>
+    [Test]
+    public void Add_NaoDeveExigirContextoHttp_QuandoUsuarioConectado()
+    {
+        var sut = CriaSut();
+        var contrato = new Contract();
+        var logEsperado = CriaLogValido();
+
+        _baseLogEntityFactoryMock
+            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.Create))
+            .Returns(logEsperado);
+
+        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+
+        Assert.DoesNotThrow(() => act());
+        // Exactly one read of UserName: the user comes from IConnectedUser alone, with no second
+        // lookup elsewhere.
+        _connectedUserMock.VerifyGet(c => c.UserName, Times.Once);
+    }
+
+    /// <summary>
+    /// Garante que a inclusão de log não cria contexto LINQ2DB internamente.
+    /// </summary>
+    [Test]
+    public void Add_NaoDeveCriarContextoLinq2DB_QuandoIncluiLog()
+    {
+        var sut = CriaSut();
+        var contrato = new Contract();
+        var logEsperado = CriaLogValido();
+
+        // Any-argument matchers isolate this test from the user name and action, so it only checks
+        // that insertion goes through the repository.
+        _baseLogEntityFactoryMock
+            .Setup(c => c.CreateLog<ContractLog, Contract>(It.IsAny<Contract>(), It.IsAny<string>(), It.IsAny<BaseLogEntityAction>()))
+            .Returns(logEsperado);
+
+        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+
+        Assert.DoesNotThrow(() => act());
+        _baseLogEntityRepositoryMock.Verify(c => c.InsertLog(logEsperado), Times.Once);
+    }
+}

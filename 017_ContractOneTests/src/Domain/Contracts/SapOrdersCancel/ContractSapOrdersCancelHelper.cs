@@ -1,0 +1,82 @@
+using ContractOne.Domain.Billings;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.ServiceLayer.Documents.Entities;
+using ContractOne.Domain.ServiceLayer.ValueObjects;
+
+namespace ContractOne.Tests.Domain.Contracts.SapOrdersCancel;
+
+/// <summary>
+/// Builds sample records that all belong to contract 1, so tests on one contract can combine them
+/// without setting ContractId.
+/// </summary>
+public class ContractSapOrdersCancelHelper
+{
+    public const int ContractId = 1;
+    /// <summary>
+    /// Document status and cancel flag strings as the Service Layer document entity carries them;
+    /// CriaPedidoSbo uses these for open, closed and cancelled orders.
+    /// </summary>
+    public const string DocumentStatusOpen = "bost_Open";
+    public const string DocumentStatusClosed = "bost_Close";
+    public const string CanceledYes = "Y";
+    public const string CanceledNo = "N";
+
+    public ServiceLayerUserCredentials CriaCredenciais()
+    {
+        return new ServiceLayerUserCredentials( usuario: "manager", senha: "senha" );
+    }
+
+    /// <summary>
+    /// Apportionment linked to a sales order; cancelado maps to MeasurementCancelled, otherwise
+    /// MeasurementMeasured. Default id 10 keeps it apart from the measurement default 20.
+    /// </summary>
+    public MeasurementApportionment CriaRateioComPedidoDeVenda(
+        int salesOrderDocEntry, 
+        PreInvoiceStatusEnum statusPreFatura = PreInvoiceStatusEnum.Released, 
+        bool cancelado = false,
+        int id = 10)
+    {
+        return new MeasurementApportionment
+        {
+            Id                  = id,
+            ContractId          = ContractId,
+            SalesOrderDocEntry  = salesOrderDocEntry,
+            PreInvoiceStatusEnum = statusPreFatura,
+            StatusEnum = cancelado 
+                ? MeasurementApportionmentStatusEnum.MeasurementCancelled 
+                : MeasurementApportionmentStatusEnum.MeasurementMeasured
+        };
+    }
+
+    /// <summary>
+    /// Measurement linked to a purchase order through PurchaseOrderId; cancelada maps to Cancelled,
+    /// otherwise Measured.
+    /// </summary>
+    public Measurement CriaMedicaoComPedidoDeCompra(
+        int purchaseOrderDocEntry, 
+        MeasurementStatusInvoiceEnum statusPedido = MeasurementStatusInvoiceEnum.Released, 
+        bool cancelada = false,
+        int id = 20)
+    {
+        return new Measurement
+        {
+            Id                      = id,
+            ContractId              = ContractId,
+            PurchaseOrderId         = purchaseOrderDocEntry,
+            StatusPurchaseOrderEnum = statusPedido,
+            StatusEnum              = cancelada 
+                ? MeasurementStatusEnum.Cancelled 
+                : MeasurementStatusEnum.Measured
+        };
+    }
+
+    public Document CriaPedidoSbo(bool aberto = true, bool cancelado = false)
+    {
+        return new Document
+        {
+            DocumentStatus = aberto    ? DocumentStatusOpen  : DocumentStatusClosed,
+            Cancelled      = cancelado ? CanceledYes : CanceledNo
+        };
+    }
+}

@@ -1,0 +1,271 @@
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingGroup;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingSimple;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingInstallmentParams;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.DocumentBillRuleParams;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
+using ContractOne.Domain.Exceptions;
+using ContractOne.Domain.ServiceLayer.Services.DocumentToLogistic;
+using ContractOne.Domain.Settings;
+using ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstallments.Helpers;
+
+using Moq;
+
+namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstallments
+{
+    /// <summary>
+    /// Tests for how Bill splits documents between the simple and group services according to
+    /// GroupInvoiceByCustomer and ConsiderParameterReleaseInstallment.
+    /// </summary>
+    [TestFixture]
+    public class BillingInstallmentServiceTests
+    {
+        private Mock<IBillingInstallmentSimpleService> _billingSimpleServiceMock;
+        private Mock<IBillingInstallmentGroupService> _billingGroupServiceMock;
+        private Mock<ISettingService> _settingServiceMock;
+        private DocumentToBillDtoHelper _helper;
+
+        [SetUp]
+        public void Setup()
+        {
+            _billingSimpleServiceMock = new Mock<IBillingInstallmentSimpleService>();
+            _billingGroupServiceMock = new Mock<IBillingInstallmentGroupService>();
+            _settingServiceMock = new Mock<ISettingService>();
+            _helper = new DocumentToBillDtoHelper();
+        }
+
+        /// <summary>
+        /// The service reads settings through ISettingService.Get, so every test sets up Get before
+        /// calling Bill.
+        /// </summary>
+        private BillingInstallmentService CriaSut() =>
+            new(_billingSimpleServiceMock.Object, _billingGroupServiceMock.Object, _settingServiceMock.Object);
+
+        /// <summary>
+        /// Both flags default to false, which is the simple-only routing case.
+        /// </summary>
+        private Setting CriaSetting(bool groupInvoiceByCustomer = false, bool considerParameterReleaseInstallment = false) =>
+            new()
+            {
+                GroupInvoiceByCustomer = groupInvoiceByCustomer,
+                ConsiderParameterReleaseInstallment = considerParameterReleaseInstallment
+            };
+
+        /// <summary>
+        /// An empty input must still give a non-null result with an empty list.
+        /// </summary>
+        [Test]
+        public async Task Bill_DeveRetornarRespostaVaziaQuandoNaoHaDocumentos()
+        {
+            _settingServiceMock.Setup(s => s.Get()).Returns(CriaSetting());
+
+            var sut = CriaSut();
+
+            var resultado = await sut.Bill([], null);
+
+            Assert.That(resultado.result, Is.Empty);
+        }
+
+        /// <summary>
+        /// With no documents, neither service may be called, even though settings are read.
+        /// </summary>
+        [Test]
+        public async Task Bill_NaoDeveChamarNenhumServicoQuandoListaVazia()
+        {
+            _settingServiceMock.Setup(s => s.Get()).Returns(CriaSetting());
+
+            var sut = CriaSut();
+
+            await sut.Bill([], null);
+
+            _billingSimpleServiceMock.Verify(
+                s => s.Bill(It.IsAny<DocumentToBillDto>(), It.IsAny<Setting>(), It.IsAny<BillingInstallmentParamBuilder>()),
+                Times.Never);
+            _billingGroupServiceMock.Verify(
+                s => s.Bill(It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<Setting>(), It.IsAny<BillingInstallmentParamBuilder>()),
+                Times.Never);
+        }
+
+        /// <summary>
+        /// When grouping by customer is off, each document is billed one at a time through the
+        /// simple service with the same Setting instance.
+        /// </summary>
+        [Test]
+        public async Task Bill_DeveChamarServicoSimpleQuandoGroupInvoiceByCustomerForFalso()
+        {
+            var setting = CriaSetting(groupInvoiceByCustomer: false);
+            _settingServiceMock.Setup(s => s.Get()).Returns(setting);
+
+            var documento = _helper.CriaDocumentoSimples();
+
+            _billingSimpleServiceMock
+                .Setup(s => s.Bill(documento, setting, It.IsAny<BillingInstallmentParamBuilder>()))
+                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+
+            var sut = CriaSut();
+
+            await sut.Bill([documento], null);
+
+            _billingSimpleServiceMock.Verify(
+                s => s.Bill(documento, setting, It.IsAny<BillingInstallmentParamBuilder>()),
+                Times.Once);
+        }
+
+        [Test]
+        public async Task Bill_NaoDeveChamarServicoGroupQuandoGroupInvoiceByCustomerForFalso()
+        {
+            _settingServiceMock.Setup(s => s.Get()).Returns(CriaSetting(groupInvoiceByCustomer: false));
+
+            var sut = CriaSut();
+
+            await sut.Bill([_helper.CriaDocumentoSimples()], null);
+
+            _billingGroupServiceMock.Verify(
+                s => s.Bill(It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<Setting>(), It.IsAny<BillingInstallmentParamBuilder>()),
+                Times.Never);
+        }
+
+        /// <summary>
+        /// With grouping on and the release parameter off, all documents go to the group service.
+        /// Only a non-null group is required, not its exact contents.
+        /// </summary>
+        [Test]
+        public async Task Bill_DeveChamarServicoGroupQuandoGroupInvoiceByCustomerVerdadeiroEConsiderParameterFalso()
+        {
+            var setting = CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: false);
+            _settingServiceMock.Setup(s => s.Get()).Returns(setting);
+
+            var documentos = new[] { _helper.CriaDocumentoSimples(), _helper.CriaDocumentoSimples() };
+
+            _billingGroupServiceMock
+                .Setup(s => s.Bill(
+                    It.Is<IEnumerable<DocumentToBillDto>>(g => g != null),
+                    setting,
+                    It.IsAny<BillingInstallmentParamBuilder>()))
+                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+
+            var sut = CriaSut();
+
+            await sut.Bill(documentos, null);
+
+            _billingGroupServiceMock.Verify(
+                s => s.Bill(
+                    It.Is<IEnumerable<DocumentToBillDto>>(g => g != null),
+                    setting,
+                    It.IsAny<BillingInstallmentParamBuilder>()),
+                Times.Once);
+        }
+
+        /// <summary>
+        /// Even a single document goes to the group service when grouping is on and the release
+        /// parameter is off.
+        /// </summary>
+        [Test]
+        public async Task Bill_NaoDeveChamarServicoSimpleQuandoGroupInvoiceByCustomerVerdadeiroEConsiderParameterFalso()
+        {
+            _settingServiceMock.Setup(s => s.Get()).Returns(CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: false));
+
+            var sut = CriaSut();
+
+            await sut.Bill([_helper.CriaDocumentoSimples()], null);
+
+            _billingSimpleServiceMock.Verify(
+                s => s.Bill(It.IsAny<DocumentToBillDto>(), It.IsAny<Setting>(), It.IsAny<BillingInstallmentParamBuilder>()),
+                Times.Never);
+        }
+
+        /// <summary>
+        /// With both flags on, the input is split: the first document is expected at the simple
+        /// service and the other two, as one group, at the group service.
+        /// </summary>
+        [Test]
+        public async Task Bill_DeveChamarAmbosOsServicosQuandoAmbosParametrosVerdadeiros()
+        {
+            var setting = CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: true);
+            _settingServiceMock.Setup(s => s.Get()).Returns(setting);
+
+            var documentoSimples = _helper.CriaDocumentoSimples();
+            var documentosAgrupados = new[] { _helper.CriaDocumentoSimples(), _helper.CriaDocumentoSimples() };
+            // The array is built as the simple document followed by the grouped ones, so the order
+            // of documents in the input is the order checked below.
+            var documentos = new DocumentToBillDto[1 + documentosAgrupados.Length];
+            documentos[0] = documentoSimples;
+            Array.Copy(documentosAgrupados, 0, documentos, 1, documentosAgrupados.Length);
+
+            _billingSimpleServiceMock
+                .Setup(s => s.Bill(documentoSimples, setting, It.IsAny<BillingInstallmentParamBuilder>()))
+                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+
+            // This setup matches the group argument by Moq's default equality against
+            // documentosAgrupados, so the service must pass something equal to that array.
+            _billingGroupServiceMock
+                .Setup(s => s.Bill(documentosAgrupados, setting, It.IsAny<BillingInstallmentParamBuilder>()))
+                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+
+            var sut = CriaSut();
+
+            await sut.Bill(documentos, null);
+
+            _billingSimpleServiceMock.Verify(
+                s => s.Bill(documentoSimples, setting, It.IsAny<BillingInstallmentParamBuilder>()),
+                Times.Once);
+            _billingGroupServiceMock.Verify(
+                s => s.Bill(documentosAgrupados, setting, It.IsAny<BillingInstallmentParamBuilder>()),
+                Times.Once);
+        }
+
+        /// <summary>
+        /// Grouping is on and the release parameter is off. The verify below expects the simple
+        /// service to be called with this exact builder instance.
+        /// </summary>
+        [Test]
+        public async Task BillByBusinessParam_DeveRotearDocumentosSimplesParaServicoSimple()
+        {
+            var setting = CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: false);
+            _settingServiceMock.Setup(s => s.Get()).Returns(setting);
+
+            var documento = _helper.CriaDocumentoSimples();
+            // The verify compares by reference, so the service must forward this builder object as
+            // it is.
+            var builder = new BillingInstallmentParamBuilder();
+
+            _billingSimpleServiceMock
+                .Setup(s => s.Bill(documento, setting, builder))
+                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+
+            var sut = CriaSut();
+
+            await sut.Bill([documento], null);
+
+            _billingSimpleServiceMock.Verify(
+                s => s.Bill(documento, setting, builder),
+                Times.Once);
+        }
+
+        /// <summary>
+        /// The verify below expects the group service to be called with this exact builder and any
+        /// non-null group.
+        /// </summary>
+        [Test]
+        public async Task BillByBusinessParam_DeveRotearDocumentosAgrupadosParaServicoGroup()
+        {
+            var setting = CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: false);
+            _settingServiceMock.Setup(s => s.Get()).Returns(setting);
+
+            var documentos = new[] { _helper.CriaDocumentoSimples(), _helper.CriaDocumentoSimples() };
+            var builder = new BillingInstallmentParamBuilder();
+
+            _billingGroupServiceMock
+                .Setup(s => s.Bill(It.Is<IEnumerable<DocumentToBillDto>>(g => g != null), setting, builder))
+                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+
+            var sut = CriaSut();
+
+            await sut.Bill(documentos, null);
+
+            _billingGroupServiceMock.Verify(
+                s => s.Bill(It.Is<IEnumerable<DocumentToBillDto>>(g => g != null), setting, builder),
+                Times.Once);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using ContractOne.Domain.Approvals;
+using ContractOne.Domain.Enums;
+using ContractOne.Domain.Exeptions;
+using System.Collections.Generic;
+
+namespace ContractOne.Business.Approvals.ApprovalFlowServices
+{
+    /// <summary>
+    /// Approval actions for measurements, including correction and sending into approval.
+    /// </summary>
+    public interface IApprovalFlowMeasurementService
+    {
+        DocumentApprovalException<ApprovalFlow> Approve(List<ApprovalFlow> lines, string userName, string comment);
+        DocumentApprovalException<ApprovalFlow> Disaprove(List<ApprovalFlow> lines, string userName, string message);
+        DocumentApprovalException<ApprovalFlow> Correction(List<ApprovalFlow> measurementsToDisaprove, string userName, string comment);
+        void SendDocToApproval(int docBaseId, int lineDoc, string userName, ContractTypeEnum contractType);
+    }
+}

@@ -1,0 +1,10 @@
+namespace ContractOne.Common.Exeptions
+{
+    public class UnauthorizedCompanyException : Exception
+    {
+        public UnauthorizedCompanyException(string message) : base(message)
+        {
+
+        }
+    }
+}

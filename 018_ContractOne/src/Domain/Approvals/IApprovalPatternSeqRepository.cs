@@ -1,0 +1,9 @@
+namespace ContractOne.Domain.Approvals;
+
+/// <summary>
+/// Persists one approval sequence step.
+/// </summary>
+public interface IApprovalPatternSeqRepository
+{
+    void Add(ApprovalPatternSeq approvalPatternSeq);
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace ContractOne.Domain.BusinessOne.ProductRevenueTypes
+{ public interface IProductRevenueTypeRepository
+    {
+        List<ProductRevenueType> GetAll();
+       
+    }
+}

@@ -1,0 +1,22 @@
+using ContractOne.Domain.Contracts.Disagreement;
+
+using static ContractOne.Domain.Contracts.Disagreement.DisagreementContractHistMessages;
+
+namespace ContractOne.Domain.Business_Contracts
+{
+    public class DisagreementContractHistService : IDisagreementContractHistService
+    {
+        private readonly IDisagreementContractHistRepository _disagreementContractHistRepository;
+
+        public DisagreementContractHistService(IDisagreementContractHistRepository disagreementContractHistRepository)
+        {
+            _disagreementContractHistRepository = disagreementContractHistRepository;
+        }
+
+        public void Add(DisagreementContractHist disagreementHist, string UserName)
+        {
+            disagreementHist.Validate(UserName);
+            _disagreementContractHistRepository.Add(disagreementHist);
+        }
+    }
+}

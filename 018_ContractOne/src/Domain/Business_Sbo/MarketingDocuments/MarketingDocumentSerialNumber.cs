@@ -1,0 +1,14 @@
+using ContractOne.Domain.Sap.Interface_Sbo.Entities_Sbo.MarketingDocuments;
+
+namespace ContractOne.Domain.Business_Sbo.MarketingDocuments
+{
+    /// <summary>
+    /// Serial number allocation for one document line, picked out by BaseLineNumber.
+    /// </summary>
+    public class MarketingDocumentSerialNumber: IMarketingDocumentSerialNumber
+    {
+        public int BaseLineNumber { get; set; }
+        public int SystemSerialNumber { get; set; }
+        public string InternalSerialNumber { get; set; }
+    }
+}

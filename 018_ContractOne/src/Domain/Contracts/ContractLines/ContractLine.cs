@@ -1,0 +1,977 @@
+using ContractOne.Common.Localizations;
+using ContractOne.Domain.Contracts.ContractLines.Apportionments;
+using ContractOne.Domain.Contracts.ContractLines.ContractLineNegotiations;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.Contracts.Readjustments;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Sbo.Items;
+using ContractOne.Domain.UserFieldsDoc;
+using LinqToDB.Mapping;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ContractOne.Domain.Contracts.ContractLines;
+
+[Table("IV_C1_ContractLine")]
+public class ContractLine
+{
+    // Construtores
+    public ContractLine()
+    {
+        // The collections start out empty rather than null, so the Any() calls in the validators
+        // work on a newly built line.
+        Installments = [];
+        Apportionments = [];
+        Negotiations = [];
+        UserFieldsTemp = [];
+        ItemToBillDTO = new ItemToBillDTO();
+    }
+
+    // Propriedades complexas
+    public List<Installment> Installments { get; set; }
+    public List<Apportionment> Apportionments { get; set; }
+    public List<ContractLineNegotiation> Negotiations { get; set; }
+
+    // Propriedades de persistência (Colunas do Banco de Dados)
+    [Column(IsPrimaryKey = true, IsIdentity = true)]
+    public int Id { get; set; }
+
+    [Column]
+    public int ContractId { get; set; }
+
+    [Column]
+    public int SourceId { get; set; }
+
+    [Column]
+    public int ContractAdditiveId { get; set; }
+
+    [Column]
+    public int ContractAdditiveLineId { get; set; }
+
+    [Column]
+    public int LineNum { get; set; }
+
+    [Column]
+    public string ItemCode { get; set; }
+
+    [Column]
+    public string ItemName { get; set; }
+
+    [Column]
+    public string MeasureUnitId { get; set; }
+
+    [Column]
+    public int MeasurementById { get; set; }
+
+    [Column]
+    public decimal Quantity { get; set; }
+
+    [Column]
+    public decimal PriceUnit { get; set; }
+
+    [Column]
+    public decimal LineTotal { get; set; }
+
+    [Column]
+    public decimal InicialBalanceQuantity { get; set; }
+
+    [Column]
+    public decimal InicialBalance { get; set; }
+
+    [Column]
+    public decimal QuantityBalance { get; set; }
+
+    [Column]
+    public decimal LineTotalBalance { get; set; }
+
+    [Column]
+    public decimal Guarantee { get; set; }
+
+    [Column]
+    public int UsageId { get; set; }
+
+    [Column]
+    public int BillingType { get; set; }
+
+    [Column]
+    public string ApportionmentEffectiveId { get; set; }
+
+    [Column]
+    public int SlpCode { get; set; }
+
+    [Column]
+    public int InstallmentsTotal { get; set; }
+
+    [Column]
+    public int RecurrenceType { get; set; }
+
+    [Column]
+    public DateTime DueDateBase { get; set; }
+
+    [Column]
+    public DateTime? BirthdayDate { get; set; }
+
+    [Column]
+    public bool Liberated { get; set; }
+
+    [Column]
+    public string Notes { get; set; }
+
+    [Column]
+    public decimal TaxRate { get; set; }
+
+    [Column]
+    public decimal TaxBase { get; set; }
+
+    [Column]
+    public decimal TaxCalcBase { get; set; }
+
+    [Column]
+    public decimal QuantityHired { get; set; }
+
+    [Column]
+    public string OcrCode { get; set; }
+
+    [Column]
+    public string OcrCode2 { get; set; }
+
+    [Column]
+    public string OcrCode3 { get; set; }
+
+    [Column]
+    public string OcrCode4 { get; set; }
+
+    [Column]
+    public string OcrCode5 { get; set; }
+
+    [Column]
+    public int TreeType { get; set; }
+
+    [Column]
+    public int QuotationLineNum { get; set; }
+
+    [Column]
+    public int GroupNum { get; set; }
+
+    [Column]
+    public string WhsCode { get; set; }
+
+    [Column]
+    public bool Delivered { get; set; }
+
+    [Column]
+    public string PrjCode { get; set; }
+
+    [Column]
+    public int FinancialIndexId { get; set; }
+
+    [Column]
+    public bool Readjusted { get; set; }
+
+    [Column]
+    public string Segment { get; set; }
+
+    [Column]
+    public decimal ParticipationPercent { get; set; }
+
+    [Column]
+    public bool ByParticipation { get; set; }
+
+    [Column]
+    public int ContractLineRefId { get; set; }
+
+    [Column]
+    public int DocumentLineSheetId { get; set; }
+
+    [Column]
+    public DateTime? DateBillingBase { get; set; }
+
+    [Column]
+    public int DisagreedStatusId { get; set; }
+
+    [Column]
+    public int LineProcessType { get; set; }
+
+    [Column]
+    public int ReadjustmentValueType { get; set; }
+
+    [Column]
+    public int UseListItems { get; set; }
+
+    [Column]
+    public int DueDateBaseDay { get; set; }
+
+    [Column]
+    public int DateBillingBaseDay { get; set; }
+
+    [Column]
+    public int CalculationTypeId { get; set; }
+
+    [Column]
+    public DateTime? ReferenceDate { get; set; }
+
+    [Column]
+    public bool Guaranteed { get; set; }
+
+    [Column]
+    public int GuaranteedSeq { get; set; }
+
+    [Column]
+    public bool ChargeNegativeBalance { get; set; }
+
+    [Column]
+    public bool Prorated { get; set; }
+
+    [Column]
+    public decimal ProratedBaseValue { get; set; }
+
+    [Column]
+    public int SaleRepRangeType { get; set; }
+
+    [Column]
+    public int SaleReportValueSource { get; set; }
+
+    public SaleReportValueSourceEnum SaleReportValueSourceEnum
+    {
+        get => (SaleReportValueSourceEnum)SaleReportValueSource;
+        set => SaleReportValueSource = (int)value;
+    }
+
+    [Column]
+    public decimal SaleReportValueBase { get; set; }
+
+    [Column]
+    public int ProductPriceSource { get; set; }
+
+    [Column]
+    public int GuaranteedMinimumType { get; set; }
+
+    [Column]
+    public decimal DistributionPercent { get; set; }
+
+    [Column]
+    public int CondominiumIndexTypeId { get; set; }
+
+    public CondominiumIndexTypeEnum CondominiumIndexTypeEnum
+    {
+        get => (CondominiumIndexTypeEnum)CondominiumIndexTypeId;
+        set => CondominiumIndexTypeId = (int)value;
+    }
+
+    [Column]
+    public decimal GrossUpPercent { get; set; }
+
+    [Column]
+    public decimal MonthlyLimit { get; set; }
+
+    [Column]
+    public bool HasParticipation { get; set; }
+
+    // Propriedades NOT COLUMN (Lógica/Transiente)
+    [NotColumn]
+    public LineSourceNum SourceEnum
+    {
+        get => (LineSourceNum)SourceId;
+        set => SourceId = (int)value;
+    }
+
+    [NotColumn]
+    public MeasurementByEnum MeasurementByEnum
+    {
+        get => (MeasurementByEnum)MeasurementById;
+        set => MeasurementById = (int)value;
+    }
+
+    [NotColumn]
+    public BillingTypeEnum BillingTypeEnum
+    {
+        get => (BillingTypeEnum)BillingType;
+        set => BillingType = (int)value;
+    }
+
+    [NotColumn]
+    public RecurrenceTypeEnum RecurrenceTypeEnum
+    {
+        get => (RecurrenceTypeEnum)RecurrenceType;
+        set => RecurrenceType = (int)value;
+    }
+
+    [NotColumn]
+    public DisagreementContractTypeEnum DisagreedStatusEnum
+    {
+        get => (DisagreementContractTypeEnum)DisagreedStatusId;
+        set => DisagreedStatusId = (int)value;
+    }
+
+    [NotColumn]
+    public LineProcessTypeEnum LineProcessTypeEnum
+    {
+        get => (LineProcessTypeEnum)LineProcessType;
+        set => LineProcessType = (int)value;
+    }
+
+    [NotColumn]
+    public ReadjustmentValueTypeEnum ReadjustmentValueTypeEnum
+    {
+        get => (ReadjustmentValueTypeEnum)ReadjustmentValueType;
+        set => ReadjustmentValueType = (int)value;
+    }
+
+    [NotColumn]
+    public CalculationTypeEnum CalculationTypeEnum
+    {
+        get => (CalculationTypeEnum)CalculationTypeId;
+        set => CalculationTypeId = (int)value;
+    }
+
+    [NotColumn]
+    public SaleRepRangeTypeEnum SaleRepRangeTypeEnum
+    {
+        get => (SaleRepRangeTypeEnum)SaleRepRangeType;
+        set => SaleRepRangeType = (int)value;
+    }
+
+    [NotColumn]
+    public ProductPriceSourceEnum ProductPriceSourceEnum
+    {
+        get => (ProductPriceSourceEnum)ProductPriceSource;
+        set => ProductPriceSource = (int)value;
+    }
+
+    [NotColumn]
+    public GuaranteedMinimumTypeEnum GuaranteedMinimumTypeEnum
+    {
+        get => (GuaranteedMinimumTypeEnum)GuaranteedMinimumType;
+        set => GuaranteedMinimumType = (int)value;
+    }
+
+    [NotColumn]
+    public List<UserFieldD> UserFieldsTemp { get; set; }
+
+    [NotColumn]
+    public ItemToBillDTO? ItemToBillDTO { get; set; }
+
+    // Métodos de Validação
+
+    public void ValidDueDateBase()
+    {
+        // An unset DateTime is equal to MinValue, so a due date that was never assigned is
+        // rejected.
+        if (DueDateBase == DateTime.MinValue)
+            throw new Exception(LanguageExtension.i18n("Vencimento base não informado"));
+    }
+
+    private void ValidBillingInstallment()
+    {
+        if (IsBillingByContract() || IsBillingByLineValue())
+        {
+            if (!Installments.Any())
+                throw new Exception(LanguageExtension.i18n(
+                    "Parcelas não definidas para tipo de faturamento selecionado no item {0}", new object[] { ItemName }));
+        }
+    }
+
+    public void VerifyTotalInstallments(decimal totalInstallments)
+    {
+        // The expected total is LineTotalBalance rounded to 6 decimals, while the argument is
+        // compared as given, so the caller has to sum installments at the same scale. For example,
+        // 1000.0000004 becomes 1000.000000 and matches a sum of 1000, but a sum of 999.999999
+        // still throws.
+        if (totalInstallments != Math.Round(LineTotalBalance, 6))
+            throw new Exception(LanguageExtension.i18n("Acumulado do total de parcelas é diferente do valor do item"));
+    }
+
+    public void ValidReadjustmentValueType(bool setNone)
+    {
+        if (!IsBillingByLineValue() && !IsReadjustmentValueTypeNone())
+        {
+            // With setNone the field is reset before the throw, so the line leaves in a valid
+            // state while the caller still gets the message. Without setNone the line keeps the
+            // rejected value.
+            if (setNone) ReadjustmentValueTypeEnum = ReadjustmentValueTypeEnum.None;
+            throw new Exception(LanguageExtension.i18n(
+                "Tipo do valor do reajuste não deve ser informado quando tipo de faturamento não for recorrente."));
+        }
+    }
+
+    public void ValidInitialBalance(decimal initialBalance)
+    {
+        var initialBalanceLimit = GetBalanceToValidMsrInitial();
+        if (initialBalance > initialBalanceLimit)
+            throw new Exception(
+                LanguageExtension.i18n("Valor da medição inicial não pode ser superior ao saldo da linha"));
+    }
+
+    public void ValidInitialBalanceQuantity(decimal initialBalanceQuantity)
+    {
+        var initialBalanceQuantityLimit = GetQuantityBalanceToValidMsrInitial();
+        if (initialBalanceQuantity > initialBalanceQuantityLimit)
+            throw new Exception(
+                LanguageExtension.i18n("Quantidade da medição inicial não pode ser superior ao saldo quantidade da linha"));
+    }
+
+    public decimal GetBalanceToValidMsrInitial()
+    {
+        // The limit for an initial measurement is one line total for Measurement and Installment
+        // billing, and one line total per installment for Recurrence and MeasuredInstallment. For
+        // example, LineTotal 500 and InstallmentsTotal 12 give 6000. Any other billing type,
+        // Calculation included, gives 0, so any positive initial balance is then rejected.
+        return BillingTypeEnum switch
+        {
+            BillingTypeEnum.Measurement => LineTotal,
+            BillingTypeEnum.Installment => LineTotal,
+            BillingTypeEnum.Recurrence => LineTotal * InstallmentsTotal,
+            BillingTypeEnum.MeasuredInstallment => LineTotal * InstallmentsTotal,
+            _ => decimal.Zero
+        };
+    }
+
+    public decimal GetQuantityBalanceToValidMsrInitial()
+    {
+        // This mirrors GetBalanceToValidMsrInitial but works in quantities. For example, Quantity
+        // 3 with 12 recurring installments allows up to 36.
+        return BillingTypeEnum switch
+        {
+            BillingTypeEnum.Measurement => Quantity,
+            BillingTypeEnum.Installment => Quantity,
+            BillingTypeEnum.Recurrence => Quantity * InstallmentsTotal,
+            BillingTypeEnum.MeasuredInstallment => Quantity * InstallmentsTotal,
+            _ => decimal.Zero
+        };
+    }
+
+    public bool IsSourceAdditive()
+    {
+        // A line counts as coming from an additive when either its source says so or it points at
+        // an additive id. Lines whose source was never set are still caught by the id check.
+        return SourceEnum == LineSourceNum.Additive || ContractAdditiveId != 0;
+    }
+
+    public bool IsLibered()
+    {
+        return Liberated;
+    }
+
+    public bool HasBalance()
+    {
+        return LineTotalBalance > 0;
+    }
+
+    private bool IsFirstDateLessOrEqualThanLastDate(DateTime firstDate, DateTime lastDate)
+    {
+        // Only calendar dates are compared, so two times on the same day count as equal.
+        return firstDate.Date <= lastDate.Date;
+    }
+
+    public bool IsDisagreementNone()
+    {
+        return DisagreedStatusEnum == DisagreementContractTypeEnum.None;
+    }
+
+    public bool IsDisagreementParcial()
+    {
+        return DisagreementContractTypeEnum.Parcial == DisagreedStatusEnum;
+    }
+
+    public bool IsDisagreementTotal()
+    {
+        return DisagreementContractTypeEnum.Total == DisagreedStatusEnum;
+    }
+
+    public bool IsDisagreementConclusion()
+    {
+        return DisagreementContractTypeEnum.Conclusion == DisagreedStatusEnum;
+    }
+
+    public bool IsDisagreementTotalOrConclusion()
+    {
+        var isTotal = IsDisagreementTotal();
+        var isConclusion = IsDisagreementConclusion();
+        return isTotal || isConclusion;
+    }
+
+    public bool IsDisagreementParcialOrNone()
+    {
+        var isParcial = IsDisagreementParcial();
+        var isNone = IsDisagreementNone();
+        return isParcial || isNone;
+    }
+
+    private bool InstallmentsIsGreaterOne()
+    {
+        return InstallmentsTotal > 1;
+    }
+
+    public bool IsNoRecurrence()
+    {
+        return RecurrenceTypeEnum == RecurrenceTypeEnum.NoRecurrence;
+    }
+
+    public bool IsToBilling()
+    {
+        // A line is billable whenever BillingType is not 0, including values that have no matching
+        // enum member.
+        return BillingTypeEnum != 0;
+    }
+
+    public bool IsBillingByMeasurement()
+    {
+        return BillingTypeEnum.Measurement == BillingTypeEnum;
+    }
+
+    public bool IsBillingByContract()
+    {
+        return BillingTypeEnum.Installment == BillingTypeEnum;
+    }
+
+    public bool IsBillingByCalculation()
+    {
+        return BillingTypeEnum.Calculation == BillingTypeEnum;
+    }
+
+    public bool IsBillingByRecurrence()
+    {
+        return BillingTypeEnum.Recurrence == BillingTypeEnum;
+    }
+
+    public bool IsBillingByMeasuredInstallment()
+    {
+        return BillingTypeEnum.MeasuredInstallment == BillingTypeEnum;
+    }
+
+    public bool IsBillingByLineValue()
+    {
+        // Recurrence and MeasuredInstallment share the rule that the limits are multiplied per
+        // installment, and they are the only types that may carry a readjustment value type.
+        return IsBillingByRecurrence() || IsBillingByMeasuredInstallment();
+    }
+
+    public bool IsSaleRepRangeTypeNone()
+    {
+        return SaleRepRangeTypeEnum == SaleRepRangeTypeEnum.None;
+    }
+
+    public bool IsSaleRepRangeTypeOneValueRange()
+    {
+        return SaleRepRangeTypeEnum.OneValueRange == SaleRepRangeTypeEnum;
+    }
+
+    public bool IsSaleRepRangeTypeEachValueRange()
+    {
+        return SaleRepRangeTypeEnum.EachValueRange == SaleRepRangeTypeEnum;
+    }
+
+    public bool IsSaleRepValueSourceNone()
+    {
+        return SaleReportValueSourceEnum == SaleReportValueSourceEnum.None;
+    }
+
+    public bool IsSaleRepValueSourcePercAboutSaleReport()
+    {
+        return SaleReportValueSourceEnum.PercentageAboutSaleReport == SaleReportValueSourceEnum;
+    }
+
+    public bool IsSaleRepValueSourceFixedValue()
+    {
+        return SaleReportValueSourceEnum.FixedValue == SaleReportValueSourceEnum;
+    }
+
+    public bool IsSaleRepValueSourceHighestValue()
+    {
+        return SaleReportValueSourceEnum.HighestValue == SaleReportValueSourceEnum;
+    }
+
+    public bool IsSaleRepValueSourceNone(SaleReportValueSourceEnum valueSource)
+    {
+        return valueSource == SaleReportValueSourceEnum.None;
+    }
+
+    public bool IsSaleRepValueSourcePercAboutSaleReport(SaleReportValueSourceEnum valueSource)
+    {
+        return SaleReportValueSourceEnum.PercentageAboutSaleReport == valueSource;
+    }
+
+    public bool IsSaleRepValueSourceFixedValue(SaleReportValueSourceEnum valueSource)
+    {
+        return SaleReportValueSourceEnum.FixedValue == valueSource;
+    }
+
+    public bool IsSaleRepValueSourceHighestValue(SaleReportValueSourceEnum valueSource)
+    {
+        return SaleReportValueSourceEnum.HighestValue == valueSource;
+    }
+
+    public bool IsNotMeasurementByQuantity()
+    {
+        return MeasurementByEnum != MeasurementByEnum.ByQuantity;
+    }
+
+    public bool IsMeasurementByValue()
+    {
+        return MeasurementByEnum.ByValue == MeasurementByEnum;
+    }
+
+    public bool IsMeasurementByQuantity()
+    {
+        return MeasurementByEnum.ByQuantity == MeasurementByEnum;
+    }
+
+    public bool IsPriceGuarantee()
+    {
+        return LineProcessTypeEnum == LineProcessTypeEnum.PriceGuarantee;
+    }
+
+    public bool IsPriceList()
+    {
+        return ReadjustmentValueTypeEnum == ReadjustmentValueTypeEnum.PriceList;
+    }
+
+    public bool IsReadjustmentValueTypeNone()
+    {
+        return ReadjustmentValueTypeEnum == ReadjustmentValueTypeEnum.None;
+    }
+
+    public bool IsValidLineToReadjust()
+    {
+        // Price-guarantee lines are never readjusted, and neither are lines with no remaining
+        // value balance.
+        return !IsPriceGuarantee() && LineTotalBalance > 0;
+    }
+
+    public bool IsCondominiumIndexTypeNone()
+    {
+        return CondominiumIndexTypeEnum == CondominiumIndexTypeEnum.None;
+    }
+
+    public bool IsCondominiumIndexTypeCommonCharges()
+    {
+        return CondominiumIndexTypeEnum.CommonCharges == CondominiumIndexTypeEnum;
+    }
+
+    public bool IsCondominiumIndexTypeCondominiumFee()
+    {
+        return CondominiumIndexTypeEnum.CondominiumFee == CondominiumIndexTypeEnum;
+    }
+
+    public void SetInitialBalanceZero()
+    {
+        decimal zero;
+        // Both initial balances are cleared together, because calculation billing rejects either
+        // one being non-zero.
+        InicialBalanceQuantity = zero = 0;
+        InicialBalance = zero;
+    }
+
+    public bool IsCalculationTypeNone()
+    {
+        return CalculationTypeEnum.None.Equals(CalculationTypeEnum);
+    }
+
+    public bool IsCalculationTypeSpreadSheet()
+    {
+        return CalculationTypeEnum.SpreadSheet.Equals(CalculationTypeEnum);
+    }
+
+    public bool IsCalculationTypeExpression()
+    {
+        return CalculationTypeEnum.Expression.Equals(CalculationTypeEnum);
+    }
+
+    public bool IsCalculationTypeReport()
+    {
+        return CalculationTypeEnum.Report.Equals(CalculationTypeEnum);
+    }
+
+    public bool IsCalculationTypeExpApportionment()
+    {
+        return CalculationTypeEnum.ExpenseApportionment.Equals(CalculationTypeEnum);
+    }
+
+    public bool IsCalculationTypeMinimumValue()
+    {
+        return CalculationTypeEnum.MinimumValue.Equals(CalculationTypeEnum);
+    }
+
+    public bool IsCalculationTypeDistributionInvestor()
+    {
+        return CalculationTypeEnum.DistributionInvestor.Equals(CalculationTypeEnum);
+    }
+
+    public bool IsProductPriceSourceNone()
+    {
+        return ProductPriceSourceEnum.None.Equals(ProductPriceSourceEnum);
+    }
+
+    public bool IsProductPriceSourceCalculationFactor()
+    {
+        return ProductPriceSourceEnum.CalculationFactor.Equals(ProductPriceSourceEnum);
+    }
+
+    public bool IsProductPriceSourceAreaTotal()
+    {
+        return ProductPriceSourceEnum.AreaTotal.Equals(ProductPriceSourceEnum);
+    }
+
+    public bool CanUseExpressionParam()
+    {
+        var isBillingByCalculation = IsBillingByCalculation();
+        var isCalculationTypeExpression = IsCalculationTypeExpression();
+        // The expression parameters here are negotiated limits, which require calculation billing
+        // with the Expression type and no charging of negative balance.
+        return isBillingByCalculation && isCalculationTypeExpression && !ChargeNegativeBalance;
+    }
+
+    public bool IsGuaranteedMinimumTypeNone()
+    {
+        return GuaranteedMinimumTypeEnum.None.Equals(GuaranteedMinimumTypeEnum);
+    }
+
+    public bool IsGuaranteedMinimumTypeMinimumValue()
+    {
+        return GuaranteedMinimumTypeEnum.MinimumValue.Equals(GuaranteedMinimumTypeEnum);
+    }
+
+    public void SetFieldsBillingByCalculation()
+    {
+        // The defaults below are applied only to calculation billing. They clear exactly what
+        // ValidBillingCalculation forbids, meaning initial measurement and an installment count,
+        // and set a recurrence that it requires. Running this before validation lets a line
+        // switched to Calculation pass those checks.
+        if (!IsBillingByCalculation()) return;
+        SetInitialBalanceZero();
+        InstallmentsTotal = 0;
+        // Monthly is forced because calculation billing must not be NoRecurrence.
+        RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly;
+    }
+
+    public void SetFieldsByCalculationType()
+    {
+        // The measurement mode is derived from the calculation type so that
+        // ValidBillingCalculation's pairing holds: SpreadSheet goes with quantity, while Report
+        // and Expression go with value. Other types, including ExpenseApportionment, leave the
+        // mode unchanged, and the validator still demands ByValue for ExpenseApportionment.
+        switch (CalculationTypeEnum)
+        {
+            case CalculationTypeEnum.None:
+                break;
+            case CalculationTypeEnum.SpreadSheet:
+                MeasurementByEnum = MeasurementByEnum.ByQuantity;
+                break;
+            case CalculationTypeEnum.Report:
+            case CalculationTypeEnum.Expression:
+                MeasurementByEnum = MeasurementByEnum.ByValue;
+                break;
+        }
+    }
+
+    public void ValidCalculationType(bool setNone)
+    {
+        // MinimumValue is allowed for installment billing only when the line is guaranteed. An
+        // unguaranteed installment line throws, and a guaranteed one returns without any further
+        // check.
+        if (IsBillingByContract() && IsCalculationTypeMinimumValue())
+        {
+            if (!Guaranteed)
+            {
+                if (setNone) CalculationTypeEnum = CalculationTypeEnum.None;
+                throw new Exception(LanguageExtension.i18n(
+                    "Tipo de cálculo \"Valor Mínimo\" disponível apenas para faturamento parcelado e garantido."));
+            }
+        }
+        else
+        {
+            // The description is read before any reset, so the message names the type the user
+            // picked rather than "Não Definido".
+            var calculationTypeDesc = GetCalculationTypeDesc();
+            if (IsBillingByCalculation() && IsCalculationTypeMinimumValue())
+            {
+                if (setNone) CalculationTypeEnum = CalculationTypeEnum.None;
+                throw new Exception(LanguageExtension.i18n(
+                    "Tipo de cálculo \"Valor Mínimo\" disponível apenas para faturamento parcelado."));
+            }
+
+            // Apart from the installment case above, only calculation billing may carry any
+            // calculation type other than None.
+            if (!IsBillingByCalculation() && !IsCalculationTypeNone())
+            {
+                if (setNone) CalculationTypeEnum = CalculationTypeEnum.None;
+                throw new Exception(LanguageExtension.i18n(
+                    "Tipo de cálculo {0} disponível apenas para faturamento calculado.", new object[] { calculationTypeDesc }));
+            }
+        }
+    }
+
+    public bool CanUseSaleRepRange()
+    {
+        if (IsBillingByCalculation() && IsCalculationTypeReport()) return true;
+        // Calculation ids that are not defined in CalculationTypeEnum count as user-defined.
+        // Sale-report ranges are allowed for these regardless of billing type.
+        return IsCalculationTypeManual();
+    }
+
+    public bool IsCalculationTypeManual()
+    {
+        // This uses a different check than ValidCalculationTypeFromSystem, which asks
+        // CalculationType.IsFromSystem instead.
+        var isSystem = Enum.IsDefined(typeof(CalculationTypeEnum), CalculationTypeId);
+        return !isSystem;
+    }
+
+    public void ValidSaleRepType()
+    {
+        if (!IsSaleRepRangeTypeNone() && !CanUseSaleRepRange())
+            throw new Exception(LanguageExtension.i18n(
+                "Tipo de intervalo de valor disponível apenas para itens faturados por \"Cálculo\" e tipo de cálculo \"Informativo de Venda\" ou definido pelo usuário."));
+    }
+
+    public void ValidNegotiatedLimit(bool isCustomerContract)
+    {
+        // Negotiations may have been replaced by null after construction, and null is treated the
+        // same as an empty list, which skips the checks.
+        if (Negotiations != null && Negotiations.Any())
+        {
+            if (!isCustomerContract)
+                throw new Exception(
+                    LanguageExtension.i18n("Definição de limite negociado disponível apenas para contratos de cliente."));
+
+            if (!CanUseExpressionParam())
+                throw new Exception(LanguageExtension.i18n(
+                    "Definição de limite negociado permitido apenas para faturamento calculado, com tipo de cálculo expressão e que não cobre saldo negativo"));
+        }
+    }
+
+    public void ValidGuaranteedMinimumType(GuaranteedMinimumTypeEnum guaranteedMinimumTypeEnum,
+        bool isCustomerContract)
+    {
+        // The type being validated is passed in rather than read from GuaranteedMinimumType, so a
+        // candidate value can be checked before it is assigned.
+        if (GuaranteedMinimumTypeEnum.MinimumValue.Equals(guaranteedMinimumTypeEnum))
+        {
+            if (!isCustomerContract)
+                throw new Exception(LanguageExtension.i18n(
+                    "Garantido mínimo (Valor mínimo) disponível apenas para contratos de cliente."));
+
+            var isBillByCalc = IsBillingByCalculation();
+            var isCalcTypeExpress = IsCalculationTypeExpression();
+            if (!isBillByCalc || !isCalcTypeExpress || !Guaranteed)
+                throw new Exception(LanguageExtension.i18n(
+                    "Garantido mínimo (Valor mínimo) disponível apenas para faturamento calculado e tipo de cálculo expressão garantido."));
+        }
+    }
+
+    public void ValidCalculationTypeFromSystem(bool isProviderContract)
+    {
+        if (isProviderContract && !CalculationType.IsFromSystem(CalculationTypeId))
+            throw new Exception(
+                LanguageExtension.i18n("Tipo de cálculo criado pelo usuário disponível apenas para contratos de cliente."));
+    }
+
+    public void ValidBillingCalculation(bool isCustomerContract)
+    {
+        // The checks below run in order, and the first failure throws, so only one message is
+        // reported at a time.
+        if (!IsBillingByCalculation()) return;
+        // Both the installment count and the installment list must be empty. A count of 0 with
+        // leftover installment rows still fails.
+        if (0.Equals(InstallmentsTotal) == false || Installments.Any())
+            throw new Exception(LanguageExtension.i18n("Faturamento por cálculo não pode ter parcelas"));
+        if (decimal.Zero.Equals(InicialBalance) == false || decimal.Zero.Equals(InicialBalanceQuantity) == false)
+            throw new Exception(LanguageExtension.i18n("Faturamento por cálculo não pode ter medição inicial"));
+        if (IsNoRecurrence()) throw new Exception(LanguageExtension.i18n("Faturamento por cálculo deve conter recorrência"));
+        if (IsCalculationTypeNone())
+            throw new Exception(
+                LanguageExtension.i18n("É necessário informar tipo de cálculo quando faturamento for calculado."));
+        if (IsCalculationTypeSpreadSheet())
+        {
+            if (!IsMeasurementByQuantity())
+                throw new Exception(LanguageExtension.i18n(
+                    "É necessário informar tipo de medição [Quantidade] quando tipo de cálculo for [Planilha]"));
+            if (decimal.Zero.Equals(PriceUnit))
+                throw new Exception(
+                    LanguageExtension.i18n("É necessário informar preço quando tipo de cálculo for planilha."));
+        }
+
+        if (IsCalculationTypeExpression())
+        {
+            if (!IsMeasurementByValue())
+                throw new Exception(LanguageExtension.i18n(
+                    "É necessário informar tipo de medição [Valor] quando tipo de cálculo for [Expressão]"));
+            if (decimal.Zero.Equals(PriceUnit))
+                throw new Exception(
+                    LanguageExtension.i18n("É necessário informar preço quando tipo de cálculo for expressão."));
+        }
+
+        if (IsCalculationTypeReport())
+        {
+            if (!IsMeasurementByValue())
+                throw new Exception(LanguageExtension.i18n(
+                    "É necessário informar tipo de medição [Valor] quando tipo de cálculo for [Informativo de Venda]"));
+            if (Quantity <= 0)
+                throw new Exception(LanguageExtension.i18n(
+                    "É necessário informar quantidade quando tipo de cálculo for informativo de venda."));
+        }
+
+        if (IsCalculationTypeExpApportionment())
+        {
+            if (!isCustomerContract)
+                throw new Exception(LanguageExtension.i18n(
+                    "Tipo de cálculo [Rateio de Despesas] disponível apenas para contratos de cliente"));
+            if (!IsMeasurementByValue())
+                throw new Exception(LanguageExtension.i18n(
+                    "É necessário informar tipo de medição [Valor] quando tipo de cálculo for [Rateio de Despesas]"));
+        }
+
+        // ReferenceDate is nullable. Here null equals not MinValue, so a null date passes and only
+        // an explicit MinValue is rejected.
+        if (DateTime.MinValue.Equals(ReferenceDate))
+            throw new Exception(LanguageExtension.i18n(
+                "É necessário informar vigência inicial quando o tipo de faturamento for cálculo"));
+    }
+
+    public void ValidGuaranteedFields(bool isCustomerContract)
+    {
+        if (Guaranteed)
+        {
+            if (!isCustomerContract) throw new Exception(LanguageExtension.i18n("Linha garantida disponível apenas para contratos de cliente."));
+            // Guaranteed lines are limited to customer contracts and must not use the sale-report
+            // calculation type.
+            if (IsCalculationTypeReport())
+                throw new Exception(LanguageExtension.i18n(
+                    "Linha com tipo de cálculo \"Informativo de Venda\" não pode ser \"Garantida\""));
+        }
+    }
+
+    public void ValidChargeNegativeBalance(bool isCustomerContract)
+    {
+        if (ChargeNegativeBalance)
+        {
+            if (!isCustomerContract)
+                throw new Exception(
+                    LanguageExtension.i18n("Parâmetro \"Cobrar saldo negativo\" disponível apenas para contratos de cliente."));
+            if (!Guaranteed)
+                throw new Exception(LanguageExtension.i18n(
+                    "Parâmetro \"Cobrar saldo negativo\" permitido apenas para itens garantidos"));
+            // The order of these checks means a supplier contract gets the customer-only message
+            // even when the other conditions also fail.
+            if (IsBillingByMeasurement())
+                throw new Exception(LanguageExtension.i18n(
+                    "Parâmetro \"Cobrar saldo negativo\" não é permitido para itens faturados por medição"));
+        }
+    }
+
+    public string GetCalculationTypeDesc()
+    {
+        // Types that have no entry here, including user-defined ids, are described as "Não
+        // Definido".
+        return CalculationTypeEnum switch
+        {
+            CalculationTypeEnum.SpreadSheet => LanguageExtension.i18n("Planilha"),
+            CalculationTypeEnum.Report => LanguageExtension.i18n("Informativo de Venda"),
+            CalculationTypeEnum.Expression => LanguageExtension.i18n("Expressão"),
+            CalculationTypeEnum.ExpenseApportionment => LanguageExtension.i18n("Rateio de Despesas"),
+            CalculationTypeEnum.MinimumValue => LanguageExtension.i18n("Valor Mínimo"),
+            _ => LanguageExtension.i18n("Não Definido")
+        };
+    }
+}

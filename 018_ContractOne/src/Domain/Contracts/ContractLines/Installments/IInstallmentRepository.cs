@@ -1,0 +1,28 @@
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using System.Linq.Expressions;
+
+namespace ContractOne.Domain.Contracts.ContractLines.Installments;
+
+/// <summary>
+/// Persistence of installments, including bulk status updates.
+/// </summary>
+public interface IInstallmentRepository
+{
+    Installment Get(int id);
+    DateTime GetDateBilling(int id);
+    List<Installment> GetInstalmentsByMeasurement(int measurementId);
+    List<Installment> GetInstalmentsByContractLine(int contractLine);
+    List<Installment> GetInstallmentsByMeasurementIds(IEnumerable<int> measurementIds);
+    List<Installment> GetByIds(IEnumerable<int> ids);
+    void Add(Installment installment);
+    void Update(Installment installment);
+    /// <summary>
+    /// Sets newStatus on the installments matching the expression and returns the affected row
+    /// count.
+    /// </summary>
+    int UpdateOpenedInstallmentStatus(Expression<Func<Installment, bool>> expression, InstallmentStatusEnum newStatus);
+    /// <summary>
+    /// Links an installment to a measurement; returns the affected row count.
+    /// </summary>
+    int UpdateInstallmentMeasurement(int installmentId, int measurementId);
+}

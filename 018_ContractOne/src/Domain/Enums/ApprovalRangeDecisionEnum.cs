@@ -1,0 +1,16 @@
+using System;
+
+namespace ContractOne.Domain.Enums
+{
+    /// <summary>
+    /// SendToApprovalFlow is 0, so an unset or default value means the request goes to the approval
+    /// flow.
+    /// </summary>
+    [Flags]
+    public enum ApprovalRangeDecisionEnum : byte
+    {
+        SendToApprovalFlow = 0,
+        Approve = 1,
+        Disapprove = 2
+    }
+}

@@ -1,0 +1,12 @@
+namespace ContractOne.Domain.Enums
+{
+    /// <summary>
+    /// Implicit numbering: BySeq is 0 and therefore the default for an unassigned value.
+    /// </summary>
+    public enum ApprovalRangeTypeEnum
+    {
+        BySeq,
+        Approve,
+        Disaprove
+    }
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel;
+
+namespace ContractOne.Domain.Enums
+{
+    /// <summary>
+    /// SQL_SERVER is 0 and is the default provider; the Description gives the display name.
+    /// </summary>
+    public enum DbProviderEnum
+    {
+        [Description("SQL Server")]
+        SQL_SERVER,
+        [Description("Hana")]
+        HANA,
+        [Description("Hana 2")]
+        HANA_2
+    }
+}

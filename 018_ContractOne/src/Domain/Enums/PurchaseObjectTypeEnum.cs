@@ -1,0 +1,18 @@
+namespace ContractOne.Domain.Enums
+{
+    /// <summary>
+    /// Values are SAP Business One object type codes, so they must keep these numbers. No member is
+    /// 0, so the default value is not a named member.
+    /// </summary>
+    public enum PurchaseObjectTypeEnum
+    {
+        oPurchaseOrders = 22,
+        oPurchaseRequest = 1470000113,
+        oPurchaseInvoices = 18,
+        oDraft = 112,
+        oPurchaseDownPayments = 204,
+        oQuotations = 23,
+        oOrders = 17,
+        oPurchaseQuotations = 540000006
+    }
+}

@@ -1,0 +1,11 @@
+namespace ContractOne.Domain.Measurements
+{
+    /// <summary>
+    /// Id and description lookup record.
+    /// </summary>
+    public class SaleRepRangeType
+    {
+        public int ID { get; set; }
+        public string Description { get; set; }
+    }
+}

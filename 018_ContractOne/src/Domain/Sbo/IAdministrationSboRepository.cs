@@ -1,0 +1,10 @@
+namespace ContractOne.Domain.Sbo
+{
+    /// <summary>
+    /// Reads the ERP administration settings.
+    /// </summary>
+    public interface IAdministrationSboRepository
+    {
+        AdministrationSbo GetAdministrationSbo();
+    }
+}

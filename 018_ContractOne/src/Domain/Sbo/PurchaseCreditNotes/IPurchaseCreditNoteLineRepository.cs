@@ -1,0 +1,9 @@
+namespace ContractOne.Domain.Sbo.PurchaseCreditNotes;
+
+/// <summary>
+/// True when a purchase credit note returns the document.
+/// </summary>
+public interface IPurchaseCreditNoteLineRepository
+{
+    bool ExistDevolution(int docEntry);
+}

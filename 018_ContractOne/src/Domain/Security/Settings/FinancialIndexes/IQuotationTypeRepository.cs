@@ -1,0 +1,9 @@
+namespace ContractOne.Domain.Security.Settings.FinancialIndexes;
+
+/// <summary>
+/// Read-only list of quotation types.
+/// </summary>
+public interface IQuotationTypeRepository
+{
+    List<QuotationType> GetAllQuotationTypes();
+}

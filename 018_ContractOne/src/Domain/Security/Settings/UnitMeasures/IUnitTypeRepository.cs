@@ -1,0 +1,6 @@
+namespace ContractOne.Domain.Security.Settings.UnitMeasures;
+
+public interface IUnitTypeRepository
+{
+    IEnumerable<UnitType> GetAll();
+}

@@ -1,0 +1,13 @@
+using ContractOne.Domain.Contracts;
+using System.Collections.Generic;
+
+namespace ContractOne.Domain.Services.Contracts
+{
+    /// <summary>
+    /// Builds the product list for a contract.
+    /// </summary>
+    public interface IContractProductService
+    {
+        List<ContractProduct> FillContractProducts(Domain.Contracts.Contract contract);
+    }
+}

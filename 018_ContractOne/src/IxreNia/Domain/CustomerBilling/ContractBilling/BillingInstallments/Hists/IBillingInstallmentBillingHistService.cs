@@ -1,0 +1,6 @@
+namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Hists;
+
+public interface IBillingInstallmentBillingHistService
+{
+    void SaveHist(SaveBillingHistContext context);
+}

@@ -1,0 +1,45 @@
+using IxreNia.Common.Sbo.MarketingDocuments;
+using IxreNia.Domain.Billings.BillingLines;
+using IxreNia.Domain.Billings.MeasurementApportionments;
+using IxreNia.Domain.Contracts;
+using IxreNia.Domain.Settings;
+
+namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
+
+/// <summary>
+/// Builds one invoice line per measurement apportionment, unlike the per-apportionment-line
+/// factory.
+/// </summary>
+public interface IInvoiceLineByMsrAppFac
+{
+    /// <summary>
+    /// The rate is passed down to SetValues to convert line amounts.
+    /// </summary>
+    void SetInvoiceLine(
+        IMarketingDocument document,
+        MeasurementApportionment msrApp,
+        Setting setting,
+        Contract contract,
+        BillingLine billingLine,
+        decimal rate);
+
+    void SetValues(
+        IMarketingDocumentLine documentLine,
+        MeasurementApportionment msrApp,
+        Contract contract,
+        Setting setting,
+        BillingLine billingLine,
+        decimal rate);
+
+    void SetLine(
+        IMarketingDocumentLine documentLine,
+        Setting setting,
+        MeasurementApportionment msrApp,
+        Contract contract);
+
+    void SetFieldsByContractLine(
+        IMarketingDocumentLine documentLine,
+        Setting setting,
+        MeasurementApportionment msrApp,
+        Contract contract);
+}

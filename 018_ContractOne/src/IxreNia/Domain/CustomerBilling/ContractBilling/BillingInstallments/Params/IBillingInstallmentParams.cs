@@ -1,0 +1,8 @@
+namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+
+public interface IBillingInstallmentParams
+{
+    IBillingCalcParams BillingCalcParams { get; }
+    bool NotGenerateDocSap { get; }
+    string SysCurrency { get; }
+}

@@ -1,0 +1,11 @@
+using IxreNia.Domain.Settings.Dtos;
+
+namespace IxreNia.Domain.CustomerBilling.ContractBilling;
+
+/// <summary>
+/// Writes a payload file for a billing run using the storage settings passed in.
+/// </summary>
+public interface IBillingInstallmentPayloadStorageService
+{
+    void SaveFile(PayloadStorageConfig payloadStorageConfig, string fileContent, string fileName);
+}

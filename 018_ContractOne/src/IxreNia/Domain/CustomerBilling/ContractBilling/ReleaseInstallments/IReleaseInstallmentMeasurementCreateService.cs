@@ -1,0 +1,32 @@
+using IxreNia.Domain.Billings.BillingCalculations;
+using IxreNia.Domain.Contracts;
+using IxreNia.Domain.Contracts.ContractLines;
+using IxreNia.Domain.Contracts.ContractLines.Installments;
+using IxreNia.Domain.Measurements;
+using IxreNia.Domain.Measurements.MeasurementLines;
+
+namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
+{
+    public interface IReleaseInstallmentMeasurementCreateService
+    {
+        /// <summary>
+        /// Create measurement and fill header.  
+        /// </summary>
+        Measurement CreateMeasurementAndFillHeader(Contract contract, List<Installment> installments, DateTime serverDate);
+        
+        /// <summary>
+        /// Create measurement and set its values.
+        /// </summary>
+        Measurement CreateMeasurementAndSetValues(Contract contract, List<Installment> installments, BillingCalculationProcess billingCalculationProcess, DateTime serverDate);
+
+        /// <summary>
+        /// Create measurement line and fill values. 
+        /// </summary>
+        MeasurementLine CreateMeasurementLineAndFill(Contract contract, ContractLine contractLine, BillingCalculationProcess billCalcProcess, Installment installment);
+
+        /// <summary>
+        /// Valid contract line balance values. 
+        /// </summary>
+        void ValidContractLineBalanceValues(ContractLine contractLine);
+    }
+}

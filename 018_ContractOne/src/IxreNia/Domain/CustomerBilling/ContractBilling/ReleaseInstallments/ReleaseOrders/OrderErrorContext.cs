@@ -1,0 +1,12 @@
+using IxreNia.Domain.Billings.MeasurementApportionments;
+using IxreNia.Domain.Settings.Dtos;
+
+namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+
+/// <summary>
+/// Carries everything the Service Layer failure path needs to record a history entry and store the
+/// payload.
+/// </summary>
+public record OrderErrorContext(PayloadStorageConfig PayloadStorageConfig, MeasurementApportionment MeasurementApportionment, string Extension, string FileName, string Payload)
+{
+}

@@ -1,0 +1,9 @@
+namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements.Hists;
+
+public interface IMeasurementHistPersistenceService
+{
+    /// <summary>
+    /// Saves measurement history from the given context.
+    /// </summary>
+    void SaveHist(SaveMeasurementHistContext context);
+}
