@@ -1,0 +1,10 @@
+#!/usr/bin/env bash
+# Builds everything and runs all tests (the README's test command).
+set -uo pipefail
+cd "$(dirname "$0")"
+[ -f stubs/db/setup.sh ] && { bash stubs/db/setup.sh || exit 1; }
+dotnet build ContractOne.slnx -v:q -clp:NoSummary || exit 1
+dotnet test ContractOne.slnx --no-build 2>&1 | tee /tmp/contractone-test.log
+rc=${PIPESTATUS[0]}
+grep -oE 'Failed: +[0-9]+, Passed: +[0-9]+' /tmp/contractone-test.log | awk '{f+=$2; p+=$4} END {printf "%d passed, %d failed\n", p, f}'
+exit $rc
