@@ -141,7 +141,7 @@ namespace ContractOne.Shared.Web.Admin.Repositories
         {
             // The delete rules run against a record that holds only the id. The delete itself does
             // not report whether the id existed.
-            _validator.ValidateAndThrowIfNeeded(new ServiceConnection() { Id = id }, ApplyTo.DELETE);
+            _validator.ValidateAndThrowIfNeeded(new ServiceConnection() { Id = id }, ApplyTo.Delete);
             using (LiteDatabase context = LiteDbHelper.GetDatabase())
             {
                 context.GetCollection<ServiceConnection>().Delete(id);
@@ -185,7 +185,7 @@ namespace ContractOne.Shared.Web.Admin.Repositories
         }
         public void Add(ServiceConnection connection)
         {
-            _validator.ValidateAndThrowIfNeeded(connection, ApplyTo.CREATE);
+            _validator.ValidateAndThrowIfNeeded(connection, ApplyTo.Post);
             // The connection is tested before anything is stored, so a record whose database or
             // SAP test fails is never saved. The test runs with the plaintext passwords.
             TestConnection(connection);
@@ -202,7 +202,7 @@ namespace ContractOne.Shared.Web.Admin.Repositories
         }
         public void Update(ServiceConnection connection)
         {
-            _validator.ValidateAndThrowIfNeeded(connection, ApplyTo.UPDATE);
+            _validator.ValidateAndThrowIfNeeded(connection, ApplyTo.Put);
             TestConnection(connection);
             using (LiteDatabase context = LiteDbHelper.GetDatabase())
             {

@@ -299,7 +299,7 @@ namespace ContractOne.Shared.Web.Admin.Repositories
 
         public void Update(Service service, WindowLoginDto windowLogin)
         {
-            _validator.ValidateAndThrowIfNeeded(service, ApplyTo.UPDATE);
+            _validator.ValidateAndThrowIfNeeded(service, ApplyTo.Put);
             TestHostAvailability(new TestServiceHostDto()
             {
                 Host = service.Host,
@@ -371,7 +371,7 @@ namespace ContractOne.Shared.Web.Admin.Repositories
         }
         public void Add(Service service)
         {
-            _validator.ValidateAndThrowIfNeeded(service, ApplyTo.CREATE);
+            _validator.ValidateAndThrowIfNeeded(service, ApplyTo.Post);
             TestHostAvailability(new TestServiceHostDto()
             {
                 Host = service.Host,
@@ -412,7 +412,7 @@ namespace ContractOne.Shared.Web.Admin.Repositories
         }
         public void Delete(string id)
         {
-            _validator.ValidateAndThrowIfNeeded(new Service() { Id = id }, ApplyTo.DELETE);
+            _validator.ValidateAndThrowIfNeeded(new Service() { Id = id }, ApplyTo.Delete);
             using (LiteDatabase context = LiteDbHelper.GetDatabase())
             {
                 ILiteCollection<Service> col = context.GetCollection<Service>();

@@ -11,11 +11,11 @@ namespace ContractOne.Shared.Web.Admin.Validations
         {
             // Rule sets are named after the ApplyTo values, so callers must pass the same strings
             // to select them.
-            RuleSet(Domain.Enums.ApplyTo.Insert.ToString(), () =>
+            RuleSet(Domain.Enums.ApplyTo.Post.ToString(), () =>
             {
                 ValidateOnInsert();
             });
-            RuleSet(Domain.Enums.ApplyTo.Update.ToString(), () =>
+            RuleSet(Domain.Enums.ApplyTo.Put.ToString(), () =>
             {
                 ValidateOnUpdate();
             });

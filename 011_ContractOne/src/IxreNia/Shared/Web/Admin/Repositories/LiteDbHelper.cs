@@ -1,6 +1,6 @@
 using LiteDB;
 
-namespace IxreNia.Shared.Web.Admin.Repositories;
+namespace ContractOne.Shared.Web.Admin.Repositories;
 
 public class LiteDbHelper
 {

@@ -1,4 +1,4 @@
-namespace IxreNia.Shared.Web.Admin.Requests
+namespace ContractOne.Shared.Web.Admin.Requests
 {
     /// <summary>
     /// Both values are nullable, so a request may omit paging entirely.

@@ -1,4 +1,4 @@
-namespace IxreNia.Shared.Web.Admin.Requests;
+namespace ContractOne.Shared.Web.Admin.Requests;
 
 /// <summary>
 /// Paging plus optional name, server and provider filters for connections.

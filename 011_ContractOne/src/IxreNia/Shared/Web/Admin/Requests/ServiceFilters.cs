@@ -1,4 +1,4 @@
-namespace IxreNia.Shared.Web.Admin.Requests;
+namespace ContractOne.Shared.Web.Admin.Requests;
 
 /// <summary>
 /// Adds an optional name filter to the paging fields.

@@ -1,4 +1,4 @@
-namespace IxreNia.Shared.Web.Admin.Requests
+namespace ContractOne.Shared.Web.Admin.Requests
 {
     /// <summary>
     /// Both fields are nullable, so callers must handle a missing host or port.

@@ -1,11 +1,11 @@
 using System;
-using IxreNia.Shared.Web.Admin.Models;
-using IxreNia.Shared.Web.Admin.Repositories;
+using ContractOne.Shared.Web.Admin.Models;
+using ContractOne.Shared.Web.Admin.Repositories;
 using FluentValidation;
-using IxreNia.Domain.Enums;
+using ContractOne.Domain.Enums;
 using System.Text.RegularExpressions;
 
-namespace IxreNia.Shared.Web.Admin.Validations;
+namespace ContractOne.Shared.Web.Admin.Validations;
 
 /// <summary>
 /// Rule sets are chosen by name at validation time; the three data sets use the ApplyTo enum names,
@@ -21,8 +21,8 @@ public class ServiceValidator : AbstractValidator<Service>
 
     public ServiceValidator()
     {
-        RuleSet(ApplyTo.Insert.ToString(), () => ValidateOnInsert());
-        RuleSet(ApplyTo.Update.ToString(), () => ValidateOnUpdate());
+        RuleSet(ApplyTo.Post.ToString(), () => ValidateOnInsert());
+        RuleSet(ApplyTo.Put.ToString(), () => ValidateOnUpdate());
         RuleSet(ApplyTo.Delete.ToString(), () => ValidateOnDelete());
         RuleSet(INSTALL_RULE_SET, () => ValidateOnInstall());
         RuleSet(STOP_RULE_SET, () => ValidateOnStop());

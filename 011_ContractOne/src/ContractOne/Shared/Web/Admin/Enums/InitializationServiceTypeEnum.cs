@@ -1,0 +1,7 @@
+namespace ContractOne.Shared.Web.Admin.Enums;
+
+public enum InitializationServiceTypeEnum
+{
+    MANUAL,
+    AUTOMATIC
+}

@@ -1,0 +1,6 @@
+namespace ContractOne.Shared.Web.Admin.Enums;
+
+public enum ServiceTypeEnum
+{
+    CONTRACTONE
+}
