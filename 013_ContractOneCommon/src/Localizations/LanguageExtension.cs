@@ -19,6 +19,8 @@ namespace ContractOne.Common.Localizations
             return string.IsNullOrEmpty(result) ? text : result;
         }
 
+        public static string i18n(this string text, CultureInfo culture) => LanguageService.i18n(text, culture);
+
         public static string i18n(this string text, params object[] parameters)
         {
             if (string.IsNullOrWhiteSpace(text)) return string.Empty;

@@ -1,6 +1,5 @@
 using ContractOne.Common.Extentions;
 using ContractOne.Common.Sbo.Documents;
-using ContractOne.Common.Sbo.MarketingDocuments.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -73,7 +72,7 @@ namespace ContractOne.Common.Sbo.MarketingDocuments
 
             // Item is treated as the default type, so DocType is written only for the other
             // document types.
-            if (document.BoDocumentTypesEnum != BoDocumentTypes.dDocument_Item)
+            if (document.BoDocumentTypesEnum != eDocType.eItem)
                 stringBuilder.AppendFormat("<{0}>{1}</{0}>", nameof(document.DocType), DocType.ToDocTypeString(document.BoDocumentTypesEnum));
 
             if (!string.IsNullOrEmpty(document.CardCode))

@@ -1,10 +1,8 @@
-using ContractOne.Domain.Extensions;
 using System;
-using ContractOne.Domain.Helper;
 
-namespace ContractOne.Domain.Verifications
+namespace ContractOne.Common.Verifications
 {
-    public static class Verify
+    public static partial class Verify
     {
         public const int ZERO = 0;
         public const int INT_ONE = 1;
@@ -79,7 +77,7 @@ namespace ContractOne.Domain.Verifications
 
         public static bool IsBrCompany()
         {
-            var companyLocalizationCodeValue = "";
+            var companyLocalizationCodeValue = _companyLocalizationCode;
 
             return "BR".Equals(companyLocalizationCodeValue);
         }
@@ -101,7 +99,7 @@ namespace ContractOne.Domain.Verifications
                 return "ERRO";
             }
 
-            var split = value.To<string>().Split('.');
+            var split = value.ToString().Split('.');
             return "." + split[1]; 
 
         }
@@ -113,7 +111,7 @@ namespace ContractOne.Domain.Verifications
                 return "ERRO";
             }
 
-            var split = value.To<string>().Split('.');
+            var split = value.ToString().Split('.');
             return split[0];
         }
 
