@@ -1,4 +1,5 @@
 using ContractOne.Domain.Extensions;
+using ContractOne.Domain.Security;
 using ContractOne.Shared.Web.Admin.Models;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Server.Kestrel.Https;
@@ -56,7 +57,10 @@ public class WebConfiguration
             {
                 // Builds configuration on the spot, so only sources added before this point shape
                 // the Service settings.
-                var service = configureKestrelUrlsAction(config.Build());
+                var configuration = config.Build();
+                // HS256 needs a key of at least 32 bytes: the settings carry it.
+                SecuritySettings.TokenSecret = configuration["SecuritySettings:TokenSecret"] ?? SecuritySettings.TokenSecret;
+                var service = configureKestrelUrlsAction(configuration);
                 if (service.UseSsl)
                 {
                     webHostCtx.ConfigureKestrel(listemOption =>
