@@ -12,7 +12,7 @@ namespace ContractOne.Web {
         /// </summary>
         public static void LoadAllRepositoriesFluentMapping(IServiceCollection services) {
             var serviceProvider = services.BuildServiceProvider();
-            FluentMappingBuilder fluentBuilder = MappingSchema.Default.GetFluentMappingBuilder();
+            FluentMappingBuilder fluentBuilder = new FluentMappingBuilder(MappingSchema.Default);
 
 
             Assembly ass = Assembly.Load("ContractOne.Infra");
@@ -48,6 +48,9 @@ namespace ContractOne.Web {
                     }
                 }
             }
+
+            // linq2db 4+ applies fluent mappings to the schema only on Build.
+            fluentBuilder.Build();
         }
     }
 }

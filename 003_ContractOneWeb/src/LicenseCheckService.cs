@@ -1,6 +1,5 @@
 using ContractOne.Domain;
 using LicenseControl.DI;
-using LicenseControl.DI.Repositorio;
 using System.Diagnostics;
 using System.Reflection;
 using LicenseControl.DI.Enums;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ContractOne.Domain.Classifications;
 using ContractOne.Domain.Common;
 using ContractOne.Domain.Services.Classifications;
-using ContractOne.Web.Filters.ModelFilter;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

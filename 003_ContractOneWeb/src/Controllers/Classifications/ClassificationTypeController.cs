@@ -1,4 +1,3 @@
-using ContractOne.Domain.BusinessOne.PaymentFlows;
 using ContractOne.Domain.Common;
 using ContractOne.Domain.Services;
 using ContractOne.Domain.Classifications;

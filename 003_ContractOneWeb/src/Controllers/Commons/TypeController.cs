@@ -1,5 +1,4 @@
 using ContractOne.Domain.Common;
-using ContractOne.Domain.Contracts.Additives;
 using ContractOne.Domain.Enums;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

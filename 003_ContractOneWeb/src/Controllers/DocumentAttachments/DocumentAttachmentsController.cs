@@ -2,7 +2,6 @@ using ContractOne.Domain;
 using ContractOne.Domain.Contracts.ContractDocuments;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exeptions;
-using ContractOne.Domain.Files;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Infra.Archives;

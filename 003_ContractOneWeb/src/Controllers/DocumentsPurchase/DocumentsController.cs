@@ -7,7 +7,6 @@ using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exceptions;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Services;
-using ContractOne.Domain.Services.BusinessOne;
 using ContractOne.Domain.Services.DocumentsPurchase;
 using ContractOne.Domain.Services.PurchaseInvoices;
 using ContractOne.Domain.Services.Sbo;

@@ -1,7 +1,4 @@
 using ContractOne.Domain.BusinessOne.Accounts;
-using ContractOne.Domain.Security.Authentication;
-using ContractOne.Domain.Services.Agents;
-using ContractOne.Infra.Services.Accounts;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System.Security.Claims;

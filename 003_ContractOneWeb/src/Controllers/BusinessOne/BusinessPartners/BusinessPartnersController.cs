@@ -1,6 +1,5 @@
 using ContractOne.Domain.BusinessOne.businessPartners;
 using ContractOne.Domain.Services;
-using ContractOne.Infra.Services;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.BusinessOne.BusinessPartners

@@ -1,6 +1,5 @@
 using ContractOne.Domain.BusinessOne.BusinessPlaces;
 using ContractOne.Domain.Security;
-using ContractOne.Domain.Security.Authentication;
 using ContractOne.Domain.Services;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -1,7 +1,5 @@
 using ContractOne.Domain.DocumentsNumberings;
-using ContractOne.Domain.Enum;
 using ContractOne.Domain.Services.DocumentsNumberings;
-using ContractOne.Domain.Settings.Modules.BusinessOne;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.BusinessOne.DocumentsNumberings;

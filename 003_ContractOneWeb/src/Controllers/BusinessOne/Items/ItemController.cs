@@ -1,6 +1,5 @@
 using ContractOne.Domain.BusinessOne.Items;
 using ContractOne.Web.Models;
-using ContractOne.Web.Models.Filters;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 

@@ -23,7 +23,7 @@ namespace ContractOne.Web.Controllers.BusinessOne.Measurement
             _measurementService = measurementService;
         }
         
-        [HttpGet("{UgpEntry}")]
+        [HttpGet("byGroup/{UgpEntry}")]
         public IActionResult GetAllByGroup(int ugpEntry)
         {
             var result = _measurementUnitRepository.All();

@@ -1,4 +1,3 @@
-using ContractOne.Domain.Services.Documents;
 using Microsoft.AspNetCore.Mvc;
 using ContractOne.Domain.BusinessOne.ContactPerson;
 

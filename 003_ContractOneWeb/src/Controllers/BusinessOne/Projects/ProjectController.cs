@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using ContractOne.Domain.BusinessOne.Documents;
 using ContractOne.Domain.BusinessOne.Projects;
 using ContractOne.Domain.Services;
 using ContractOne.Domain.Services.Projects;

@@ -1,5 +1,4 @@
 using ContractOne.Domain.Services.Warehouses;
-using ContractOne.Shared.Dto.Utility;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

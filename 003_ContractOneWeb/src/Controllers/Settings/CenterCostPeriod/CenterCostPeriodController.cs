@@ -40,7 +40,7 @@ public class CenterCostPeriodController : ControllerBase
     }
     
     [HttpGet]
-    [Route("{id}")]
+    [Route("{id:int}")]
     [Authorize]
     public IActionResult GetByKey(int id)
     {

@@ -41,7 +41,7 @@ public class CenterCostUserController : ControllerBase
     }
     
     [HttpGet]
-    [Route("{id}")]
+    [Route("{id:int}")]
     [Authorize]
     public IActionResult GetByKey(int id)
     {

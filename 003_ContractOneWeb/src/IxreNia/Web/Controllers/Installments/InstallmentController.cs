@@ -1,8 +1,8 @@
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
-using IxreNia.Domain.Contracts.ContractLines.Installments;
-using IxreNia.Domain.Services;
-using IxreNia.Domain.Services.Contracts;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.Services;
+using ContractOne.Domain.Services.Contracts;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 

@@ -1,7 +1,7 @@
-using IxreNia.Domain.BusinessOne.UserPermissions;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Services;
-using IxreNia.Domain.Services.Measurements;
+using ContractOne.Domain.BusinessOne.UserPermissions;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Services;
+using ContractOne.Domain.Services.Measurements;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http.Features;
 using Microsoft.AspNetCore.Mvc;

@@ -1,6 +1,6 @@
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Services;
-using IxreNia.Domain.Services.Measurements;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Services;
+using ContractOne.Domain.Services.Measurements;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 

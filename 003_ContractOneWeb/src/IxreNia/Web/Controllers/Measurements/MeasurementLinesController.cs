@@ -1,5 +1,5 @@
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Services.Measurements;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Services.Measurements;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 

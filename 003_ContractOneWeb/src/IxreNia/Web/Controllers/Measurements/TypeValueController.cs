@@ -1,5 +1,5 @@
-using IxreNia.Domain.Business_Measurements;
-using IxreNia.Domain.Measurements;
+using ContractOne.Domain.Business_Measurements;
+using ContractOne.Domain.Measurements;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System.Linq;

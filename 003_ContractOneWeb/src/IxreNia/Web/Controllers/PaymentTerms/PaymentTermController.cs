@@ -1,5 +1,5 @@
-using IxreNia.Domain.PaymentTerms;
-using IxreNia.Domain.Services.PaymentTerms;
+using ContractOne.Domain.PaymentTerms;
+using ContractOne.Domain.Services.PaymentTerms;
 using Microsoft.AspNetCore.Mvc;
 
 namespace IxreNia.Web.Controllers.PaymentTerms

@@ -1,5 +1,5 @@
-using IxreNia.Domain.Quotations;
-using IxreNia.Domain.Services.Quotations;
+using ContractOne.Domain.Quotations;
+using ContractOne.Domain.Services.Quotations;
 using Microsoft.AspNetCore.Mvc;
 
 namespace IxreNia.Web.Controllers.Quotation

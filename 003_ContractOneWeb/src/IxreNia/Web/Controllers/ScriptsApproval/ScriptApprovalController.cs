@@ -1,5 +1,5 @@
-using IxreNia.Domain.ScriptsApproval;
-using IxreNia.Domain.Services.ScriptsApproval;
+using ContractOne.Domain.ScriptsApproval;
+using ContractOne.Domain.Services.ScriptsApproval;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
