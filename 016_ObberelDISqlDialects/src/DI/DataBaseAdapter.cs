@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using Obberel.DI.SqlDialects;
+
+namespace Obberel.DI
+{
+    public delegate void DBEventHandler(object sender, DBEventArgs e);
+
+    /// <summary>
+    /// Sent around a database update: the version stored before it and the one being installed.
+    /// </summary>
+    public class DBEventArgs : EventArgs
+    {
+        public DBEventArgs(Version oldVersion, Version newVersion)
+        {
+            OldVersion = oldVersion;
+            NewVersion = newVersion;
+        }
+
+        public Version OldVersion { get; }
+        public Version NewVersion { get; }
+    }
+
+    /// <summary>
+    /// The version of an assembly's tables stored in a database: one row per installed version.
+    /// </summary>
+    public class AppVersion : TableAdapter
+    {
+        public const string TableNameDefault = "AppVersion";
+
+        private readonly TableAdapterField m_AssemblyName = new TableAdapterField("AssemblyName", "Assembly", 200) { IsKey = true };
+        private readonly TableAdapterField m_Version = new TableAdapterField("Version", "Versão", 50) { IsKey = true };
+        private readonly TableAdapterField m_DateAdd = new TableAdapterField("DateAdd", "Data", DbType.DateTime);
+
+        public AppVersion() : base(TableNameDefault, false)
+        {
+        }
+
+        public string AssemblyName { get { return m_AssemblyName.GetString(); } set { m_AssemblyName.Value = value; } }
+        public string Version { get { return m_Version.GetString(); } set { m_Version.Value = value; } }
+        public DateTime DateAdd { get { return m_DateAdd.GetDateTime(); } set { m_DateAdd.Value = value; } }
+    }
+
+    /// <summary>
+    /// The database of an add-on. Start connects, creates the database (schema) when missing, and,
+    /// when the assembly's version differs from the one stored, creates the tables of the
+    /// assembly's TableAdapters and adds their missing columns between OnBeforeUpdate and
+    /// OnAfterUpdate, then stores the new version.
+    /// </summary>
+    public class DataBaseAdapter
+    {
+        public string DataBaseName { get; set; }
+        public Assembly Assembly { get; set; }
+
+        public event DBEventHandler OnBeforeUpdate;
+        public event DBEventHandler OnAfterUpdate;
+
+        public void Start(ConnectionParameter connectionParameter, BackgroundWorker backgroundWorker = null)
+        {
+            var connection = Connection.Instance;
+            connection.ConnectionParameter = connectionParameter;
+            if (string.IsNullOrEmpty(DataBaseName))
+                DataBaseName = connectionParameter.CompanyDb;
+
+            var dialect = connection.Dialect;
+            if (connection.DontCreateDb)
+                dialect.SetDefaultDatabase(DataBaseName);
+            else
+                dialect.CreateDbIfDosentExists(DataBaseName);
+            dialect.CheckIfReadCommitedSnapshotEnabled(DataBaseName);
+
+            if (Assembly == null)
+                return;
+
+            CreateOrAlterTable(new AppVersion { DBName = DataBaseName });
+
+            var assemblyName = Assembly.GetName();
+            var newVersion = assemblyName.Version ?? new Version(0, 0, 0, 0);
+            var oldVersion = GetStoredVersion(assemblyName.Name);
+            if (oldVersion != null && oldVersion == newVersion)
+                return;
+
+            var args = new DBEventArgs(oldVersion ?? new Version(0, 0, 0, 0), newVersion);
+            OnBeforeUpdate?.Invoke(this, args);
+
+            var tables = GetTableAdapters().ToList();
+            for (var i = 0; i < tables.Count; i++)
+            {
+                CreateOrAlterTable(tables[i]);
+                if (backgroundWorker != null && backgroundWorker.WorkerReportsProgress)
+                    backgroundWorker.ReportProgress((i + 1) * 100 / tables.Count, tables[i].TableName);
+            }
+
+            new AppVersion
+            {
+                DBName = DataBaseName,
+                AssemblyName = assemblyName.Name,
+                Version = newVersion.ToString(),
+                DateAdd = GetServerDate()
+            }.Add();
+
+            OnAfterUpdate?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// The highest version stored for the assembly; null when none is.
+        /// </summary>
+        public Version GetStoredVersion(string assemblyName)
+        {
+            var appVersion = new AppVersion { DBName = DataBaseName };
+            var query = new TableQuery(appVersion);
+            query.Where.Add(new QueryParam(appVersion.Collumns["AssemblyName"], assemblyName));
+            return appVersion.FillCollection<AppVersion>(query)
+                .Select(c => System.Version.TryParse(c.Version, out var version) ? version : null)
+                .Where(c => c != null)
+                .OrderByDescending(c => c)
+                .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// An instance of each TableAdapter of the assembly that can be built without arguments and
+        /// names a table, in the database of this adapter.
+        /// </summary>
+        private IEnumerable<TableAdapter> GetTableAdapters()
+        {
+            Type[] types;
+            try
+            {
+                types = Assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                types = ex.Types.Where(t => t != null).ToArray();
+            }
+
+            var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var type in types.Where(t => typeof(TableAdapter).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters && t.GetConstructor(Type.EmptyTypes) != null))
+            {
+                TableAdapter table;
+                try
+                {
+                    table = (TableAdapter)Activator.CreateInstance(type);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+
+                if (string.IsNullOrEmpty(table.TableName) || table.TableFields.Count == 0 || !names.Add(table.TableName))
+                    continue;
+                table.DBName = DataBaseName;
+                yield return table;
+            }
+        }
+
+        /// <summary>
+        /// Creates the table when it does not exist; otherwise adds the columns it lacks.
+        /// </summary>
+        public void CreateOrAlterTable(TableAdapter table)
+        {
+            var generator = SqlDialectFactory.Generator;
+            var columns = Connection.Instance.ExistsColumns(table.DBName ?? DataBaseName, table.TableName);
+            if (columns.Count == 0)
+            {
+                Connection.Instance.SqlServerExecute(generator.GetCreateTable(table));
+                return;
+            }
+
+            foreach (var field in table.TableFields.Where(f => !columns.Contains(f.Name, StringComparer.OrdinalIgnoreCase)))
+                Connection.Instance.SqlServerExecute(generator.GetAddColumn(table, field));
+        }
+
+        /// <summary>
+        /// The date and time of the database server.
+        /// </summary>
+        public static DateTime GetServerDate()
+        {
+            var sql = Connection.Instance.IsHana ? "SELECT CURRENT_TIMESTAMP FROM DUMMY" : "SELECT GETDATE()";
+            return Connection.Instance.SqlExecuteScalar<DateTime>(sql);
+        }
+    }
+}

@@ -1,0 +1,390 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using Obberel.DI.SqlDialects;
+
+namespace Obberel.DI
+{
+    public delegate void TableAdapterEventHandler(object sender, TableAdapterEventArgs e);
+
+    /// <summary>
+    /// Sent with the events a TableAdapter raises around Add, Update and Remove.
+    /// </summary>
+    public class TableAdapterEventArgs : EventArgs
+    {
+        public TableAdapterEventArgs()
+        {
+        }
+
+        public TableAdapterEventArgs(TableAdapter table, eState stateRecord)
+        {
+            Table = table;
+            StateRecord = stateRecord;
+        }
+
+        public TableAdapter Table { get; set; }
+        public eState StateRecord { get; set; }
+        public string DBName => Table?.DBName;
+
+        /// <summary>
+        /// A before-handler sets it to stop the operation.
+        /// </summary>
+        public bool Cancel { get; set; }
+        public string Message { get; set; }
+    }
+
+    /// <summary>
+    /// Something stored in a database; DBName is the database (schema) it lives in.
+    /// </summary>
+    public abstract class DataObject
+    {
+        public string DBName { get; set; }
+    }
+
+    /// <summary>
+    /// The fields of a TableAdapter, found by name (ignoring case).
+    /// </summary>
+    public class TableAdapterFieldCollection : List<TableAdapterField>
+    {
+        public TableAdapterFieldCollection()
+        {
+        }
+
+        public TableAdapterFieldCollection(IEnumerable<TableAdapterField> fields) : base(fields)
+        {
+        }
+
+        public TableAdapterField this[string name]
+        {
+            get
+            {
+                var field = Find(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
+                if (field == null)
+                    throw new KeyNotFoundException($"Campo [{name}] não encontrado.");
+                return field;
+            }
+        }
+
+        public bool Contains(string name)
+        {
+            return Exists(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+    }
+
+    /// <summary>
+    /// A row of one table. The table's columns are the TableAdapterField fields the class declares;
+    /// Add, Update, Remove and Save write the row through the dialect of the connection, with the
+    /// values as parameters, and raise the before/after events; StateRecord tells what Save does.
+    /// </summary>
+    public class TableAdapter : DataObject
+    {
+        private static readonly ConcurrentDictionary<Type, FieldInfo[]> FieldsByType = new ConcurrentDictionary<Type, FieldInfo[]>();
+
+        private eState _stateRecord = eState.New;
+
+        public TableAdapter() : this(null, true)
+        {
+        }
+
+        /// <summary>
+        /// isCompanyTable tells whether the table belongs to the company (false: the add-on's own).
+        /// </summary>
+        public TableAdapter(string tableName, bool isCompanyTable = true)
+        {
+            TableName = tableName;
+            IsCompanyTable = isCompanyTable;
+            Collumns = new TableAdapterFieldCollection();
+            foreach (var fieldInfo in GetFieldInfos(GetType()))
+            {
+                var field = (TableAdapterField)fieldInfo.GetValue(this);
+                if (field == null)
+                    continue;
+                field.Owner = this;
+                Collumns.Add(field);
+            }
+        }
+
+        /// <summary>
+        /// A table of the given database, such as the company's own tables.
+        /// </summary>
+        public TableAdapter(string dbName, string tableName) : this(tableName, true)
+        {
+            DBName = dbName;
+        }
+
+        private static FieldInfo[] GetFieldInfos(Type type)
+        {
+            return FieldsByType.GetOrAdd(type, t =>
+            {
+                var chain = new List<Type>();
+                for (var current = t; current != null && current != typeof(TableAdapter); current = current.BaseType)
+                    chain.Insert(0, current);
+                return chain.SelectMany(c => c.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    .Where(f => f.FieldType == typeof(TableAdapterField))
+                    .ToArray();
+            });
+        }
+
+        public string TableName { get; set; }
+        public bool IsCompanyTable { get; set; }
+        public TableAdapterFieldCollection Collumns { get; }
+        public List<TableAdapterField> KeyFields => Collumns.Where(c => c.IsKey).ToList();
+
+        /// <summary>
+        /// The fields stored in the table (not the calculated ones).
+        /// </summary>
+        public List<TableAdapterField> TableFields => Collumns.Where(c => c.IsTableField).ToList();
+
+        public eState StateRecord
+        {
+            get { return _stateRecord; }
+            set { _stateRecord = value; }
+        }
+
+        /// <summary>
+        /// True while values read from the database are being set, so the row stays unchanged.
+        /// </summary>
+        internal bool Loading { get; set; }
+
+        public event TableAdapterEventHandler OnBeforeAdd;
+        public event TableAdapterEventHandler OnAfterAdd;
+        public event TableAdapterEventHandler OnBeforeUpdate;
+        public event TableAdapterEventHandler OnAfterUpdate;
+        public event TableAdapterEventHandler OnBeforeRemove;
+        public event TableAdapterEventHandler OnAfterRemove;
+
+        private bool Raise(TableAdapterEventHandler handler, eState state)
+        {
+            if (handler == null)
+                return true;
+            var args = new TableAdapterEventArgs(this, state);
+            handler(this, args);
+            return !args.Cancel;
+        }
+
+        private string DataBase => string.IsNullOrEmpty(DBName) ? Connection.Instance.ConnectionParameter.Database : DBName;
+
+        /// <summary>
+        /// Inserts the row; a key generated by the database is read back into its field.
+        /// </summary>
+        public virtual void Add()
+        {
+            if (!Raise(OnBeforeAdd, eState.New))
+                return;
+
+            var generator = SqlDialectFactory.Generator;
+            var statment = generator.GetInsertStatment(this);
+            Connection.Instance.SqlServerExecute(statment.Item1, statment.Item2);
+
+            var identity = Collumns.FirstOrDefault(c => c.AutoIncrement);
+            if (identity != null)
+            {
+                Loading = true;
+                try
+                {
+                    identity.Value = TableAdapterField.ConvertTo(
+                        Connection.Instance.Dialect.GetLastInsertId(DataBase, TableName, identity.Name),
+                        identity.DbType == DbType.Int64 ? typeof(long) : typeof(int));
+                }
+                finally
+                {
+                    Loading = false;
+                }
+            }
+
+            StateRecord = eState.None;
+            Raise(OnAfterAdd, eState.New);
+        }
+
+        /// <summary>
+        /// Writes every stored field of the row found by its key.
+        /// </summary>
+        public virtual void Update()
+        {
+            if (!Raise(OnBeforeUpdate, eState.Modify))
+                return;
+
+            var statment = SqlDialectFactory.Generator.GetUpdateStatment(this);
+            Connection.Instance.SqlServerExecute(statment.Item1, statment.Item2);
+
+            StateRecord = eState.None;
+            Raise(OnAfterUpdate, eState.Modify);
+        }
+
+        /// <summary>
+        /// Deletes the row found by its key.
+        /// </summary>
+        public virtual void Remove()
+        {
+            if (!Raise(OnBeforeRemove, eState.Remove))
+                return;
+
+            var statment = SqlDialectFactory.Generator.GetDeleteStatment(this);
+            Connection.Instance.SqlServerExecute(statment.Item1, statment.Item2);
+
+            StateRecord = eState.None;
+            Raise(OnAfterRemove, eState.Remove);
+        }
+
+        public void Delete()
+        {
+            Remove();
+        }
+
+        /// <summary>
+        /// Adds, updates or removes the row as its StateRecord says; an unchanged row is left alone.
+        /// </summary>
+        public virtual void Save()
+        {
+            switch (StateRecord)
+            {
+                case eState.New:
+                    Add();
+                    break;
+                case eState.Modify:
+                    Update();
+                    break;
+                case eState.Remove:
+                    Remove();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Saves each row of the list as its StateRecord says.
+        /// </summary>
+        public void SaveLines<T>(IList<T> lines) where T : TableAdapter
+        {
+            if (lines == null)
+                return;
+            foreach (var line in lines.ToList())
+                line.Save();
+        }
+
+        /// <summary>
+        /// Reads the row whose key is the value of the key fields; false when there is none.
+        /// </summary>
+        public bool GetByKey()
+        {
+            var query = new TableQuery(this);
+            foreach (var key in KeyFields)
+                query.Where.Add(new QueryParam(key, key.Value));
+            var statment = SqlDialectFactory.Generator.GetSelectStatment(query);
+            var table = Connection.Instance.SqlServerQuery(statment.Item1, statment.Item2);
+            if (table.Rows.Count == 0)
+                return false;
+            Fill(table.Rows[0]);
+            return true;
+        }
+
+        /// <summary>
+        /// Reads the row with the given key values, in the order of the key fields.
+        /// </summary>
+        public bool GetByKey(params object[] keys)
+        {
+            var keyFields = KeyFields;
+            for (var i = 0; i < keyFields.Count && i < keys.Length; i++)
+                keyFields[i].Value = keys[i];
+            return GetByKey();
+        }
+
+        /// <summary>
+        /// Takes the values of the row's columns that have a field of the same name; the row is
+        /// then unchanged.
+        /// </summary>
+        public void Fill(DataRow row)
+        {
+            Loading = true;
+            try
+            {
+                foreach (DataColumn column in row.Table.Columns)
+                {
+                    var field = Collumns.Find(c => string.Equals(c.ColumnName, column.ColumnName, StringComparison.OrdinalIgnoreCase))
+                                ?? Collumns.Find(c => string.Equals(c.Name, column.ColumnName, StringComparison.OrdinalIgnoreCase));
+                    field?.SetLoadedValue(row[column]);
+                }
+            }
+            finally
+            {
+                Loading = false;
+            }
+
+            StateRecord = eState.None;
+        }
+
+        /// <summary>
+        /// Runs the query and turns each row into a T: a TableAdapter is filled through its fields,
+        /// anything else through its writable properties of the same names.
+        /// </summary>
+        public List<T> FillCollection<T>(TableQuery query) where T : new()
+        {
+            var statment = SqlDialectFactory.Generator.GetSelectStatment(query);
+            var table = Connection.Instance.SqlServerQuery(statment.Item1, statment.Item2);
+            return Fill<T>(table, DBName);
+        }
+
+        public static List<T> Fill<T>(DataTable table, string dbName = null) where T : new()
+        {
+            var result = new List<T>();
+            var properties = typeof(T).GetProperties(BindingFlags.Instance | BindingFlags.Public)
+                .Where(p => p.CanWrite && p.GetIndexParameters().Length == 0)
+                .GroupBy(p => p.Name, StringComparer.OrdinalIgnoreCase)
+                .ToDictionary(g => g.Key, g => g.First(), StringComparer.OrdinalIgnoreCase);
+
+            foreach (DataRow row in table.Rows)
+            {
+                var item = new T();
+                if (item is TableAdapter adapter)
+                {
+                    if (dbName != null && adapter.DBName == null)
+                        adapter.DBName = dbName;
+                    adapter.Fill(row);
+                }
+                else
+                {
+                    foreach (DataColumn column in table.Columns)
+                    {
+                        if (!properties.TryGetValue(column.ColumnName, out var property))
+                            continue;
+                        var setter = property.GetSetMethod(true);
+                        if (setter == null)
+                            continue;
+                        setter.Invoke(item, new[] { TableAdapterField.ConvertTo(row[column], property.PropertyType) });
+                    }
+                }
+
+                result.Add(item);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Takes the values of the other row's fields of the same names, and its state.
+        /// </summary>
+        public void CopyBy(TableAdapter other)
+        {
+            if (other == null)
+                return;
+            Loading = true;
+            try
+            {
+                foreach (var field in other.Collumns)
+                {
+                    var mine = Collumns.Find(c => string.Equals(c.Name, field.Name, StringComparison.OrdinalIgnoreCase));
+                    mine?.SetLoadedValue(field.Value);
+                }
+            }
+            finally
+            {
+                Loading = false;
+            }
+
+            DBName = other.DBName ?? DBName;
+            StateRecord = other.StateRecord;
+        }
+    }
+}

@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Obberel.DI
+{
+    public enum eJoinRelationShip
+    {
+        Inner = 0,
+        Left = 1,
+        Right = 2,
+        InnerJoin = Inner,
+        LeftJoin = Left,
+        LeftOuterJoin = Left,
+    }
+
+    /// <summary>
+    /// One condition of a where: the field, how it compares and with what — values (sent as
+    /// parameters) or another column (Value1Column). Relationship joins it to the condition before.
+    /// </summary>
+    public class QueryParam
+    {
+        public QueryParam(TableAdapterField field)
+        {
+            Field = field;
+            Value1 = field?.Value;
+            AliasTableName = field?.AliasTableName;
+        }
+
+        public QueryParam(TableAdapterField field, object value) : this(field, eCondition.Equal, value)
+        {
+        }
+
+        public QueryParam(TableAdapterField field, eCondition condition, object value1, object value2 = null) : this(field)
+        {
+            Condition = condition;
+            Value1 = value1;
+            Value2 = value2;
+        }
+
+        public TableAdapterField Field { get; set; }
+        public eCondition Condition { get; set; } = eCondition.Equal;
+        public object Value1 { get; set; }
+        public object Value2 { get; set; }
+
+        public object Value
+        {
+            get { return Value1; }
+            set { Value1 = value; }
+        }
+
+        /// <summary>
+        /// Compares the field with this other column instead of with a value.
+        /// </summary>
+        public QueryParam Value1Column { get; set; }
+
+        public eRelationship Relationship { get; set; } = eRelationship.And;
+
+        public eRelationship RelationShip
+        {
+            get { return Relationship; }
+            set { Relationship = value; }
+        }
+
+        /// <summary>
+        /// The alias of the query's table the field is read from; found from the field's table when
+        /// empty.
+        /// </summary>
+        public string AliasTableName { get; set; }
+    }
+
+    /// <summary>
+    /// Conditions joined each to the one before by its Relationship; as a whole it is one
+    /// parenthesised condition, joined to the others of a query by Relationship.
+    /// </summary>
+    public class WhereCollection : List<QueryParam>
+    {
+        public WhereCollection()
+        {
+        }
+
+        public WhereCollection(params QueryParam[] queryParams) : base(queryParams)
+        {
+        }
+
+        public WhereCollection(IEnumerable<QueryParam> queryParams) : base(queryParams)
+        {
+        }
+
+        public eRelationship Relationship { get; set; } = eRelationship.And;
+    }
+
+    /// <summary>
+    /// A table (or query) joined to a TableQuery on the conditions of Where.
+    /// </summary>
+    public class Join
+    {
+        public Join(TableQuery tableQuery, WhereCollection where, eJoinRelationShip relationShip = eJoinRelationShip.Inner)
+        {
+            TableQuery = tableQuery;
+            Where = where ?? new WhereCollection();
+            RelationShip = relationShip;
+        }
+
+        public TableQuery TableQuery { get; set; }
+        public WhereCollection Where { get; set; }
+        public eJoinRelationShip RelationShip { get; set; }
+    }
+
+    public class OrderBy
+    {
+        public OrderBy(QueryParam queryParam, eOrder order = eOrder.ASC)
+        {
+            QueryParam = queryParam;
+            Order = order;
+        }
+
+        public QueryParam QueryParam { get; set; }
+        public eOrder Order { get; set; }
+    }
+
+    /// <summary>
+    /// A SELECT on a TableAdapter's table: the fields (all stored fields when none is added),
+    /// joins, where conditions, order, TOP and DISTINCT. SqlDialectFactory.Generator writes it.
+    /// </summary>
+    public class TableQuery
+    {
+        private static int _aliasCount;
+        private string _alias;
+
+        public TableQuery()
+        {
+        }
+
+        /// <summary>
+        /// isMain tells the query is the main one of a select, not one joined to it.
+        /// </summary>
+        public TableQuery(TableAdapter table, bool isMain = true, string alias = null)
+        {
+            Table = table;
+            IsMain = isMain;
+            _alias = alias;
+        }
+
+        public TableAdapter Table { get; set; }
+        public bool IsMain { get; set; }
+
+        public string Alias
+        {
+            get { return _alias ?? (_alias = "TQ" + System.Threading.Interlocked.Increment(ref _aliasCount)); }
+            set { _alias = value; }
+        }
+
+        public List<TableAdapterField> Fields { get; } = new List<TableAdapterField>();
+        public WhereCollection Where { get; set; } = new WhereCollection();
+        public List<WhereCollection> Wheres { get; } = new List<WhereCollection>();
+        public List<Join> Joins { get; } = new List<Join>();
+        public List<OrderBy> OrderBy { get; } = new List<OrderBy>();
+        public List<TableAdapterField> GroupBy { get; } = new List<TableAdapterField>();
+        public bool Distinct { get; set; }
+
+        /// <summary>
+        /// Reads only this many rows; 0 reads all.
+        /// </summary>
+        public int Top { get; set; }
+
+        /// <summary>
+        /// This query and the ones joined to it, at any depth.
+        /// </summary>
+        public IEnumerable<TableQuery> AllQueries()
+        {
+            yield return this;
+            foreach (var join in Joins)
+                foreach (var query in join.TableQuery.AllQueries())
+                    yield return query;
+        }
+    }
+}
