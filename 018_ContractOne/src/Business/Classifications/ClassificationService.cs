@@ -5,7 +5,7 @@ using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Services.Classifications;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using FluentValidation;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Services.Approvals.Documents;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Sbo;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Infra.Archives;
 using Microsoft.Extensions.DependencyInjection;
 using SAPbobsCOM;

@@ -4,7 +4,7 @@ using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.ContractLineBalances;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Services.Contracts;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 
 namespace ContractOne.Business.Contracts
 {

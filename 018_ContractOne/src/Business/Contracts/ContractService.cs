@@ -50,7 +50,7 @@ using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Measurements;
 using ContractOne.Domain.Services.Sbo.UserDataDefinitions;
 using ContractOne.Domain.Services.UploadFiles;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Infra.Archives;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json;

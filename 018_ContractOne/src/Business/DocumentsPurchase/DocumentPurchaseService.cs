@@ -41,7 +41,7 @@ using ContractOne.Domain.Services.Settings.Validation;
 using ContractOne.Domain.Taxes;
 using ContractOne.Domain.Users;
 using ContractOne.Domain.Utils;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Extensions;
 using SAPbobsCOM;
 using Exceptions = ContractOne.Domain.Exeptions.Exceptions;

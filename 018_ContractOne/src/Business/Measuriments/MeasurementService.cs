@@ -33,7 +33,7 @@ using ContractOne.Domain.Services.Measurements;
 using ContractOne.Domain.Services.PurchaseInvoices;
 using ContractOne.Domain.Services.Settings.Validation;
 using ContractOne.Domain.Services.Sbo.UserDataDefinitions;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Infra.Archives;
 using LinqToDB.Common;
 using Microsoft.AspNetCore.Http;

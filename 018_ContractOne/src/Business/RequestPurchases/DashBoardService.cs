@@ -18,7 +18,7 @@ using ContractOne.Domain.Services.Settings.Language;
 using ContractOne.Domain.Services.Tiles;
 using ContractOne.Domain.Services.Users;
 using ContractOne.Domain.Users;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Domain.WorkPlans;
 using ContractOne.Web.Models;
 using System;

@@ -2,7 +2,7 @@ using ContractOne.Domain.Contracts.ContractDocuments;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Services.Contracts;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Infra.Archives;
 using FluentValidation;
 

@@ -16,7 +16,7 @@ using ContractOne.Domain.Services;
 using ContractOne.Domain.Services.Classifications;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Sbo;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using ContractOne.Infra.Archives;
 using SAPbobsCOM;

@@ -3,7 +3,7 @@ using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Contracts.Lines;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Services.Contracts;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using FluentValidation;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Helper;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Domain.BusinessOne.Items;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Sbo.UserDataDefinitions;

@@ -3,7 +3,7 @@ using ContractOne.Domain.BusinessOne.CenterCosts.Distribuitions;
 using ContractOne.Domain.BusinessOne.FiscalUsages;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Security.Settings;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 
 namespace ContractOne.Domain.DocumentsPurchase
 {

@@ -2,7 +2,7 @@ using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Extensions;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using System;
 using System.Collections.Generic;
 using System.Linq;

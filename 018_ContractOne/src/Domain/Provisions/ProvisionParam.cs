@@ -1,6 +1,6 @@
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Security.Settings.TaxModelUsers;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 
 namespace ContractOne.Domain.Provisions;
 

@@ -19,7 +19,7 @@ using ContractOne.Domain.Security.Settings.Validations;
 using ContractOne.Domain.Services.Approvals.Documents;
 using ContractOne.Domain.Services.Readjustment;
 using ContractOne.Domain.Services.Users;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Contracts.ContractAdditives;
 using ContractOne.Domain.Contracts.Interfaces;

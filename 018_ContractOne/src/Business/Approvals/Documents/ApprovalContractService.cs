@@ -12,7 +12,7 @@ using ContractOne.Domain.Security.Settings.Validations;
 using ContractOne.Domain.Services.Approvals.Documents;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Settings.Validation;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using System;
 using System.Collections.Generic;
 using System.Linq;

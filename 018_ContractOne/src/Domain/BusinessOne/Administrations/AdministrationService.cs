@@ -1,4 +1,4 @@
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using System;
 
 namespace ContractOne.Domain.BusinessOne.Administrations

@@ -1,4 +1,4 @@
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 
 namespace ContractOne.Domain.Contracts.ContractAdditives
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Extensions;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using SAPbobsCOM;
 

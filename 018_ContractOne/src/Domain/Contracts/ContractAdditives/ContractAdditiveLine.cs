@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Domain.Sbo.UserDataDefinitions;
 using ContractOne.Domain.Contracts.ContractLines.Apportionments;
 using ContractOne.Domain.Contracts.ContractLines.ContractLineTrees;

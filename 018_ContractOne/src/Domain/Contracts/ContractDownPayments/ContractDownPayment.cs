@@ -1,6 +1,6 @@
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using System;
 using System.Collections.Generic;

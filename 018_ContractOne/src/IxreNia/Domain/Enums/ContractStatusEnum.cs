@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace IxreNia.Domain.Enums;
+namespace ContractOne.Domain.Enums;
 
 /// <summary>
 /// Stored as int; keep the numbers fixed. The Description strings are the Portuguese labels.

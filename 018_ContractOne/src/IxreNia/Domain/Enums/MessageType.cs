@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.Enums;
+namespace ContractOne.Domain.Enums;
 
 /// <summary>
 /// Error is 0, so an unset value reads as Error rather than None.

@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.Historics;
+namespace ContractOne.Domain.Historics;
 
 /// <summary>
 /// Stored as int; keep the numbers fixed.

@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.Integrity;
+namespace ContractOne.Domain.Integrity;
 
 /// <summary>
 /// Covariant in TT, so an ISboCompany of a derived type can be used where one of its base is

@@ -1,13 +1,13 @@
-namespace IxreNia.Business.Settings.UndertakingWarehouses
+namespace ContractOne.Business.Settings.UndertakingWarehouses
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using IxreNia.Domain;
-    using IxreNia.Domain.Enums;
-    using IxreNia.Domain.Exeptions;
-    using IxreNia.Domain.Security.Settings.UndertakingWarehouses;
-    using IxreNia.Domain.Services.Settings.UndertakingWarehouses;
+    using ContractOne.Domain;
+    using ContractOne.Domain.Enums;
+    using ContractOne.Domain.Exeptions;
+    using ContractOne.Domain.Security.Settings.UndertakingWarehouses;
+    using ContractOne.Domain.Services.Settings.UndertakingWarehouses;
 
     /// <summary>
     /// Every operation appends its messages to one response held by the instance, so a caller sees
@@ -16,17 +16,17 @@ namespace IxreNia.Business.Settings.UndertakingWarehouses
     public class UndertakingWarehouseService : IUndertakingWarehouseService
     {
         private IUndertakingWarehouseRepository _undertakingWarehouseRepository;
-        private IxreNiaResultResponse _ixreNiaResultResponse;
+        private ContractOneResultResponse _ixreNiaResultResponse;
 
         public UndertakingWarehouseService(IUndertakingWarehouseRepository undertakingWarehouse)
         {
             _undertakingWarehouseRepository = undertakingWarehouse;
             // Created once here and never reset, which is how SaveFromList and
             // saveFromListByProject gather the outcome of each item into a single reply.
-            _ixreNiaResultResponse = new IxreNiaResultResponse();
+            _ixreNiaResultResponse = new ContractOneResultResponse();
         }
 
-        public IxreNiaResultResponse Add(UndertakingWarehouse undertakingWarehouse)
+        public ContractOneResultResponse Add(UndertakingWarehouse undertakingWarehouse)
         {
             // A null item adds one error with an empty warehouse code and stops before validation
             // or any repository call.
@@ -70,7 +70,7 @@ namespace IxreNia.Business.Settings.UndertakingWarehouses
             return _ixreNiaResultResponse;
         }
 
-        public IxreNiaResultResponse Delete(UndertakingWarehouse undertakingWarehouse)
+        public ContractOneResultResponse Delete(UndertakingWarehouse undertakingWarehouse)
         {
             if (null == undertakingWarehouse)
             {
@@ -84,7 +84,7 @@ namespace IxreNia.Business.Settings.UndertakingWarehouses
             // error and skips the repository delete.
             var undertakingWarehouses = _undertakingWarehouseRepository.GetAll();
 
-            IxreNiaResultResponse ixreNiaResultResponse = new IxreNiaResultResponse();
+            ContractOneResultResponse ixreNiaResultResponse = new ContractOneResultResponse();
 
             if (!undertakingWarehouses.Any(c => c.Id == undertakingWarehouse.Id))
             {
@@ -156,7 +156,7 @@ namespace IxreNia.Business.Settings.UndertakingWarehouses
         /// absent from the list is deleted, a matching Id is updated and an unknown Id is added. An
         /// empty list therefore deletes every stored link.
         /// </summary>
-        public IxreNiaResultResponse SaveFromList(List<UndertakingWarehouse> undertakingWarehouses)
+        public ContractOneResultResponse SaveFromList(List<UndertakingWarehouse> undertakingWarehouses)
         {
             var undertakingWarehousesInDb = GetAll();
 
@@ -192,7 +192,7 @@ namespace IxreNia.Business.Settings.UndertakingWarehouses
         /// Id against every stored link, so a submitted Id that exists under another project is
         /// updated, not added.
         /// </summary>
-        public IxreNiaResultResponse saveFromListByProject(List<UndertakingWarehouse> undertakingWarehouses, string nomeDoProjeto)
+        public ContractOneResultResponse saveFromListByProject(List<UndertakingWarehouse> undertakingWarehouses, string nomeDoProjeto)
         {
             var undertakingWarehousesInDb = GetAll();
 
@@ -221,7 +221,7 @@ namespace IxreNia.Business.Settings.UndertakingWarehouses
             return _ixreNiaResultResponse;
         }
 
-        public IxreNiaResultResponse Update(UndertakingWarehouse undertakingWarehouse)
+        public ContractOneResultResponse Update(UndertakingWarehouse undertakingWarehouse)
         {
             if (null == undertakingWarehouse)
             {

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using IxreNia.Business.Approvals.ApprovalFlowServices;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.ContractModification;
-using IxreNia.Domain.Enums;
-using IxreNia.Domain.Security.Settings;
-using IxreNia.Domain.Services.Approvals.Documents;
+using ContractOne.Business.Approvals.ApprovalFlowServices;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractModification;
+using ContractOne.Domain.Enums;
+using ContractOne.Domain.Security.Settings;
+using ContractOne.Domain.Services.Approvals.Documents;
 
-namespace IxreNia.Domain.Business_Approvals.Documents
+namespace ContractOne.Domain.Business_Approvals.Documents
 {
     /// <summary>
     /// Approves or rejects a contract modification and cascades the same decision to each linked

@@ -1,12 +1,12 @@
 using System;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.Disagreement;
-using IxreNia.Domain.Enums;
-using IxreNia.Domain.Extensions;
-using IxreNia.Domain.Services.Approvals.Documents;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.Disagreement;
+using ContractOne.Domain.Enums;
+using ContractOne.Domain.Extensions;
+using ContractOne.Domain.Services.Approvals.Documents;
 using IxreNia.DI.Contracts;
 
-namespace IxreNia.Domain.Business_Approvals.Documents
+namespace ContractOne.Domain.Business_Approvals.Documents
 {
     /// <summary>
     /// Handles approval, rejection and correction of termination records, writing a history entry

@@ -1,12 +1,12 @@
 using System;
-using IxreNia.Domain.Approvals;
-using IxreNia.Domain.Enums;
-using IxreNia.Domain.Extensions;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Security.Settings;
-using IxreNia.Domain.Services.Approvals.Documents;
+using ContractOne.Domain.Approvals;
+using ContractOne.Domain.Enums;
+using ContractOne.Domain.Extensions;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Security.Settings;
+using ContractOne.Domain.Services.Approvals.Documents;
 
-namespace IxreNia.Domain.Business_Approvals.Documents
+namespace ContractOne.Domain.Business_Approvals.Documents
 {
     /// <summary>
     /// Approves or rejects measurement document attachments and lifts the document's payment block

@@ -1,6 +1,6 @@
-using IxreNia.Domain.Settings.Dtos;
+using ContractOne.Domain.Settings.Dtos;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling;
 
 /// <summary>
 /// Writes a payload file for a billing run using the storage settings passed in.

@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.Helpers.FileHelpers;
+namespace ContractOne.Domain.Helpers.FileHelpers;
 
 public interface IFileHelper
 {

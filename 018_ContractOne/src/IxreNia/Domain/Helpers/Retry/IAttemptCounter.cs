@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.Helpers.Retry
+namespace ContractOne.Domain.Helpers.Retry
 {
     /// <summary>
     /// Counts retry attempts up to MaxAttempts.

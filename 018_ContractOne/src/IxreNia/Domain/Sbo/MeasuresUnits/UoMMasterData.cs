@@ -1,6 +1,6 @@
 using LinqToDB.Mapping;
 
-namespace IxreNia.Domain.Sbo.MeasuresUnits;
+namespace ContractOne.Domain.Sbo.MeasuresUnits;
 
 /// <summary>
 /// Units of measure table; UomEntry is the key and is never generated here.

@@ -1,6 +1,6 @@
 using System.Linq.Expressions;
 
-namespace IxreNia.Domain.Sbo.MeasuresUnits;
+namespace ContractOne.Domain.Sbo.MeasuresUnits;
 
 public class UoMMasterDataFilter
 {

@@ -1,6 +1,6 @@
-using static IxreNia.Common.Localizations.LanguageExtension;
+using static ContractOne.Common.Localizations.LanguageExtension;
 
-namespace IxreNia.Domain.Sbo.MeasuresUnits;
+namespace ContractOne.Domain.Sbo.MeasuresUnits;
 
 public class UoMMasterDataService(IUoMMasterDataRepository uomMasterDataRepository) : IUoMMasterDataService
 {

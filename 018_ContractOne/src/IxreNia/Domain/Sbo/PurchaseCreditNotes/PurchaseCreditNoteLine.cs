@@ -1,7 +1,7 @@
-using IxreNia.Domain.Sbo.Documents;
+using ContractOne.Domain.Sbo.Documents;
 using LinqToDB.Mapping;
 
-namespace IxreNia.Domain.Sbo.PurchaseCreditNotes;
+namespace ContractOne.Domain.Sbo.PurchaseCreditNotes;
 
 /// <summary>
 /// Maps credit note lines to table RPC1; all columns come from the base Line class.

@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.Sbo.SboDiApi;
+namespace ContractOne.Domain.Sbo.SboDiApi;
 
 public static class SboDiDocumentExtensions
 {

@@ -1,13 +1,13 @@
-using IxreNia.Common.Extentions;
-using IxreNia.Domain.ApplicationContext;
-using IxreNia.Domain.Common;
-using IxreNia.Domain.Integrity;
-using IxreNia.Domain.Sbo.PurchaseCreditNotes;
-using IxreNia.Domain.Sbo.SboDiApi.Exceptions;
+using ContractOne.Common.Extentions;
+using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.Common;
+using ContractOne.Domain.Integrity;
+using ContractOne.Domain.Sbo.PurchaseCreditNotes;
+using ContractOne.Domain.Sbo.SboDiApi.Exceptions;
 using System.Runtime.InteropServices;
-using static IxreNia.Common.Localizations.LanguageExtension;
+using static ContractOne.Common.Localizations.LanguageExtension;
 
-namespace IxreNia.Domain.Sbo.SboDiApi;
+namespace ContractOne.Domain.Sbo.SboDiApi;
 
 public class SboDiService(IServerDate serverDate, IConnectedUser connectedUser, 
                           IConnectedSapCompany connectedSapCompany, ITransactionControl transactionControl, 

@@ -1,6 +1,6 @@
-using IxreNia.Domain.Exceptions;
+using ContractOne.Domain.Exceptions;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
 
 public interface IBillingInstallmentBase
 {
@@ -8,5 +8,5 @@ public interface IBillingInstallmentBase
     /// The progress callback takes an int and is invoked during billing; when notGenerateDocSap is
     /// true no SAP document is meant to be generated.
     /// </summary>
-    Task<IxreNiaResultResponse> Bill(Action<int> progressBarArgs, IEnumerable<DocumentToBillDto> msrAppsViewModels, bool notGenerateDocSap);
+    Task<ContractOneResultResponse> Bill(Action<int> progressBarArgs, IEnumerable<DocumentToBillDto> msrAppsViewModels, bool notGenerateDocSap);
 }

@@ -1,8 +1,8 @@
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using IxreNia.Domain.Settings;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+using ContractOne.Domain.Settings;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
 
 public interface IInvoiceProvisionHelper
 {

@@ -1,7 +1,7 @@
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.TransactionNotifications;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.TransactionNotifications;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 
 /// <summary>
 /// Applies the result of a release save to the apportionment.

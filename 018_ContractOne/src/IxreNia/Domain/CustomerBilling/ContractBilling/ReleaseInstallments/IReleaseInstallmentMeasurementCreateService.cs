@@ -1,11 +1,11 @@
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.ContractLines;
-using IxreNia.Domain.Contracts.ContractLines.Installments;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Measurements.MeasurementLines;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractLines;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Measurements.MeasurementLines;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 {
     public interface IReleaseInstallmentMeasurementCreateService
     {

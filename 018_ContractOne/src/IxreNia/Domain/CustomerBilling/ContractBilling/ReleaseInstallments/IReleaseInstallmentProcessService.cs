@@ -1,13 +1,13 @@
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
-using IxreNia.Domain.Contracts.ContractLines.Installments;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Settings;
-using IxreNia.Domain.Settings.Dtos;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Settings;
+using ContractOne.Domain.Settings.Dtos;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 {
     public interface IReleaseInstallmentProcessService
     {

@@ -1,13 +1,13 @@
-using IxreNia.Domain.Exceptions;
+using ContractOne.Domain.Exceptions;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 
 public interface IReleaseInstallmentService
 {
     /// <summary>
     /// sourceGroup selects the grouped release path instead of the simple one.
     /// </summary>
-    Task<IxreNiaResultResponse> AllowBilling(
+    Task<ContractOneResultResponse> AllowBilling(
         Action<int> progressBarArgs,
         IEnumerable<DocumentToAllowDto> documentToAllowDtos,
         bool sourceGroup);

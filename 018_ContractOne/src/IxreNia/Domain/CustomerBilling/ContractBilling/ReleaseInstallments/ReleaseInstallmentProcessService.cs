@@ -1,24 +1,24 @@
-using IxreNia.Common.Extensions;
-using IxreNia.Common.Sbo;
-using IxreNia.Domain.Additivies;
-using IxreNia.Domain.Billings;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.ContractLines.Installments;
-using IxreNia.Domain.Contracts.ContractLines.Installments.Exceptions;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Exceptions;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using IxreNia.Domain.Helpers.Retry;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Settings;
-using IxreNia.Domain.Settings.Dtos;
-using IxreNia.Domain.TransactionNotifications;
-using E = IxreNia.Common.Interfaces.Generic<string>;
+using ContractOne.Common.Extensions;
+using ContractOne.Common.Sbo;
+using ContractOne.Domain.Additivies;
+using ContractOne.Domain.Billings;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.Contracts.ContractLines.Installments.Exceptions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Exceptions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Domain.Helpers.Retry;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Settings;
+using ContractOne.Domain.Settings.Dtos;
+using ContractOne.Domain.TransactionNotifications;
+using E = ContractOne.Common.Interfaces.Generic<string>;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 
 /// <summary>
 /// Coordinates one release: closes installments, stores the measurement and its cost split, then

@@ -1,29 +1,29 @@
-using IxreNia.Common.Sbo;
-using IxreNia.Domain.Additivies.Validations;
-using IxreNia.Domain.Billings;
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Billings.BillingInstallments;
-using IxreNia.Domain.BusinessPartner.Validations;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.ContractLines.Installments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Exceptions;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Exceptions;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseReprocess;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
-using IxreNia.Domain.Documents.DocumentCalculations.Interfaces;
-using IxreNia.Domain.Exceptions;
-using IxreNia.Domain.Helpers.Retry;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Settings;
-using IxreNia.Domain.TaxSources.Validations;
-using IxreNia.Domain.TransactionNotifications;
-using E = IxreNia.Common.Interfaces.Generic<string>;
+using ContractOne.Common.Sbo;
+using ContractOne.Domain.Additivies.Validations;
+using ContractOne.Domain.Billings;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Billings.BillingInstallments;
+using ContractOne.Domain.BusinessPartner.Validations;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Exceptions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Exceptions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseReprocess;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
+using ContractOne.Domain.Documents.DocumentCalculations.Interfaces;
+using ContractOne.Domain.Exceptions;
+using ContractOne.Domain.Helpers.Retry;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Settings;
+using ContractOne.Domain.TaxSources.Validations;
+using ContractOne.Domain.TransactionNotifications;
+using E = ContractOne.Common.Interfaces.Generic<string>;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 {
 	/// <summary>
 	/// Dispatches documents to the release strategy that can handle them; the order of the injected
@@ -34,7 +34,7 @@ namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 	{
 		private readonly IEnumerable<IReleaseInstallmentStrategy> _strategies = strategies;
 
-		public async Task<IxreNiaResultResponse> AllowBilling(Action<int> progressBarArgs, IEnumerable<DocumentToAllowDto> documentToAllowDtos,
+		public async Task<ContractOneResultResponse> AllowBilling(Action<int> progressBarArgs, IEnumerable<DocumentToAllowDto> documentToAllowDtos,
 			bool sourceGroup)
 		{
 			// One calculation process is shared by every strategy in this call.
@@ -73,10 +73,10 @@ namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 			return documentsByStrategy;
 		}
 
-		private static async Task<IxreNiaResultResponse> ExecuteStrategies(Action<int> progressBarArgs,
+		private static async Task<ContractOneResultResponse> ExecuteStrategies(Action<int> progressBarArgs,
 			Dictionary<IReleaseInstallmentStrategy, List<DocumentToAllowDto>> documentsByStrategy, BillingCalculationProcess billingCalcProcess)
 		{
-			IxreNiaResultResponse response = new ();
+			ContractOneResultResponse response = new ();
 			// Strategies run one after another and their results are merged into a single
 			// response.
 			foreach (var (strategy, documents) in documentsByStrategy)

@@ -1,15 +1,15 @@
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
-using IxreNia.Domain.Exceptions;
-using IxreNia.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
+using ContractOne.Domain.Exceptions;
+using ContractOne.Domain.Billings.BillingCalculations;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements;
 
 public interface IReleaseMeasurementService
 {
     /// <summary>
     /// Releases measurements under the billing calculation process.
     /// </summary>
-    Task<IxreNiaResultResponse> AllowBill(
+    Task<ContractOneResultResponse> AllowBill(
         Action<int> progressBarArgs,
         IEnumerable<DocumentToAllowDto> documentToAllowDtos,
         BillingCalculationProcess billCalcProcess);

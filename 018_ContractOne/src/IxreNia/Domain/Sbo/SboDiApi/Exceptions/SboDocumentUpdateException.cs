@@ -1,6 +1,6 @@
-using static IxreNia.Common.Localizations.LanguageExtension;
+using static ContractOne.Common.Localizations.LanguageExtension;
 
-namespace IxreNia.Domain.Sbo.SboDiApi.Exceptions;
+namespace ContractOne.Domain.Sbo.SboDiApi.Exceptions;
 
 /// <summary>
 /// Raised when updating a document returns a non-zero result code.

@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.Sbo.SboDiApi.Exceptions;
+namespace ContractOne.Domain.Sbo.SboDiApi.Exceptions;
 
 /// <summary>
 /// Raised when a purchase invoice has a return that is not yet closed.

@@ -1,10 +1,10 @@
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Billings;
-using IxreNia.Domain.ServiceLayer.ValueObjects;
-using IxreNia.Domain.Settings;
-using IxreNia.Domain.Settings.Dtos;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Billings;
+using ContractOne.Domain.ServiceLayer.ValueObjects;
+using ContractOne.Domain.Settings;
+using ContractOne.Domain.Settings.Dtos;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingInvoices;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingInvoices;
 
 public interface IBillingInvoiceSlService
 {

@@ -1,11 +1,11 @@
-using IxreNia.Domain.Exceptions;
+using ContractOne.Domain.Exceptions;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingReprocess;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingReprocess;
 
 public interface IBillingInstallmentReprocessService
 {
     /// <summary>
     /// Rebills earlier billing runs identified only by their ids.
     /// </summary>
-    Task<IxreNiaResultResponse> Bill(Action<int> progressBarArgs, IEnumerable<int> billingIds);
+    Task<ContractOneResultResponse> Bill(Action<int> progressBarArgs, IEnumerable<int> billingIds);
 }

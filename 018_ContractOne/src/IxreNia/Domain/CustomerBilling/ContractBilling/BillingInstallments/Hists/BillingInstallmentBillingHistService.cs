@@ -1,6 +1,6 @@
-using IxreNia.Domain.Billings.BillingHists;
+using ContractOne.Domain.Billings.BillingHists;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Hists;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Hists;
 
 public class BillingInstallmentBillingHistService : IBillingInstallmentBillingHistService
 {

@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Hists;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Hists;
 
 public interface IBillingInstallmentBillingHistService
 {

@@ -1,11 +1,11 @@
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Billings.BillingLines;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Settings;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Billings.BillingLines;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Settings;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
 
 /// <summary>
 /// Builds invoice lines from apportionment lines, either grouped or one per line.

@@ -1,7 +1,7 @@
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Contracts.ContractLines;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Contracts.ContractLines;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
 
 public interface IInvoiceLineFacHelper
 {

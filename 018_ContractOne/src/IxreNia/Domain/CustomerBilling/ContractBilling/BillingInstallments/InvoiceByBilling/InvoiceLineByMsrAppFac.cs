@@ -1,15 +1,15 @@
 using System;
-using IxreNia.Common.Sbo;
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Billings.BillingLines;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.ContractLines;
-using IxreNia.Domain.Sbo.MeasuresUnits;
-using IxreNia.Domain.Settings;
-using IxreNia.Domain.UserFieldsDoc;
+using ContractOne.Common.Sbo;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Billings.BillingLines;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractLines;
+using ContractOne.Domain.Sbo.MeasuresUnits;
+using ContractOne.Domain.Settings;
+using ContractOne.Domain.UserFieldsDoc;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
 /// <summary>
 /// Builds one invoice line per measurement apportionment, taking values from the apportionment
 /// first and then from its contract line.

@@ -1,8 +1,8 @@
 using System;
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Contracts.ContractLines;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Contracts.ContractLines;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
 
 public class InvoiceLineFacHelper : IInvoiceLineFacHelper
 {

@@ -1,10 +1,10 @@
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Billings;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using IxreNia.Domain.Settings;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Billings;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+using ContractOne.Domain.Settings;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByDocument;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByDocument;
 
 /// <summary>
 /// Grouped variant of invoice-from-document, with the same signature as the single one.

@@ -1,6 +1,6 @@
-using IxreNia.Domain.Settings.TaxModelUsers;
+using ContractOne.Domain.Settings.TaxModelUsers;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
 
 /// <summary>
 /// Read-only values shared by one billing calculation.

@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
 
 /// <summary>
 /// Fluent builder for per-run billing parameters.

@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
 
 public interface IInstallmentHistPersistenceService
 {

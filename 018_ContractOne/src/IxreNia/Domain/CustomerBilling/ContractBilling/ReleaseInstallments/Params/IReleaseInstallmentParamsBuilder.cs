@@ -1,8 +1,8 @@
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Contracts.Classifications.DTOs;
-using IxreNia.Domain.Settings;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Contracts.Classifications.DTOs;
+using ContractOne.Domain.Settings;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Params;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Params;
 
 /// <summary>
 /// Fluent builder; the setters chain and Build returns the parameters.

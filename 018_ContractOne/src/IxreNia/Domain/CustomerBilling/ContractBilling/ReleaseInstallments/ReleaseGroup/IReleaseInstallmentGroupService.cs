@@ -1,21 +1,21 @@
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.Classifications.DTOs;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using IxreNia.Domain.Exceptions;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Settings;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.Classifications.DTOs;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Domain.Exceptions;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Settings;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup
 {
     public interface IReleaseInstallmentGroupService
     {
         /// <summary>
         /// Releases a group of installments under a single calculation process.
         /// </summary>
-        Task<IxreNiaResultResponse> AllowBill(
+        Task<ContractOneResultResponse> AllowBill(
             Action<int> progressBarArgs,
             IEnumerable<DocumentToAllowDto> installmentToAllowDtos,
             BillingCalculationProcess billCalcProcess);

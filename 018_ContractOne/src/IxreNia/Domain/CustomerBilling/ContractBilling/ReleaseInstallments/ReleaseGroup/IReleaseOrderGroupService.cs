@@ -1,7 +1,7 @@
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
 
 public interface IReleaseOrderGroupService
 {

@@ -1,12 +1,12 @@
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.Classifications.DTOs;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Settings;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.Classifications.DTOs;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Settings;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders
 {
     /// <summary>
     /// Fluent builder for release order parameters.

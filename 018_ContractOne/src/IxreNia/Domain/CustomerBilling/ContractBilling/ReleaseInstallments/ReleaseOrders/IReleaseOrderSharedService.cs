@@ -1,13 +1,13 @@
-using IxreNia.Common.Sbo.Documents;
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.ContractLines;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Measurements.MeasurementLines;
-using IxreNia.Domain.Sbo.Documents;
-using IxreNia.Domain.Settings;
+using ContractOne.Common.Sbo.Documents;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractLines;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Measurements.MeasurementLines;
+using ContractOne.Domain.Sbo.Documents;
+using ContractOne.Domain.Settings;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders
 {
     public interface IReleaseOrderSharedService
     {

@@ -1,10 +1,10 @@
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.ServiceLayer.ValueObjects;
-using IxreNia.Domain.Settings.Dtos;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.TransactionNotifications;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.ServiceLayer.ValueObjects;
+using ContractOne.Domain.Settings.Dtos;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.TransactionNotifications;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 
 public interface IReleaseOrderSlService
 {

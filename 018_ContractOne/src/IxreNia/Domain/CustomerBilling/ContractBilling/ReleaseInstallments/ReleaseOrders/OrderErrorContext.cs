@@ -1,7 +1,7 @@
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Settings.Dtos;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Settings.Dtos;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 
 /// <summary>
 /// Carries everything the Service Layer failure path needs to record a history entry and store the

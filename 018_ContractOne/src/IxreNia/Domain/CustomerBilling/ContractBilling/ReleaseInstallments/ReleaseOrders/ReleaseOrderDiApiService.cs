@@ -1,20 +1,20 @@
-using IxreNia.Common.Extentions;
-using IxreNia.Common.Sbo.Documents;
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.ApplicationContext;
-using IxreNia.Domain.Billings;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
-using IxreNia.Domain.Integrity;
-using IxreNia.Domain.Sbo;
-using IxreNia.Domain.Sbo.Documents;
-using IxreNia.Domain.Sbo.Documents.Exceptions;
-using IxreNia.Domain.Sbo.SboDiApi;
-using IxreNia.Domain.Settings.Dtos;
-using IxreNia.Domain.TransactionNotifications;
+using ContractOne.Common.Extentions;
+using ContractOne.Common.Sbo.Documents;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.Billings;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
+using ContractOne.Domain.Integrity;
+using ContractOne.Domain.Sbo;
+using ContractOne.Domain.Sbo.Documents;
+using ContractOne.Domain.Sbo.Documents.Exceptions;
+using ContractOne.Domain.Sbo.SboDiApi;
+using ContractOne.Domain.Settings.Dtos;
+using ContractOne.Domain.TransactionNotifications;
 using System;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 
 /// <summary>
 /// Creates sales orders through the DI API. The DI API objects must be used on an STA thread, and

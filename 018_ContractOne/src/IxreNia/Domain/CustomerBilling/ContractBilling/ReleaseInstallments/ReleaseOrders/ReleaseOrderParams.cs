@@ -1,13 +1,13 @@
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.Classifications.DTOs;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Settings;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.Classifications.DTOs;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Settings;
 using System;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 
 /// <summary>
 /// This is an immutable parameter bag. It can only be populated through ReleaseOrderParamsBuilder,

@@ -1,18 +1,18 @@
-using IxreNia.Common.Localizations;
-using IxreNia.Common.Sbo.Documents;
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using IxreNia.Domain.CustomerBilling.ContractBilling.Exceptions;
-using IxreNia.Domain.Sbo;
-using IxreNia.Domain.Sbo.Documents;
-using IxreNia.Domain.Sbo.Documents.Exceptions;
-using IxreNia.Domain.Sbo.Items;
-using IxreNia.Domain.Sbo.MeasuresUnits;
-using IxreNia.Domain.Settings;
-using IxreNia.Domain.UserFieldsDoc;
+using ContractOne.Common.Localizations;
+using ContractOne.Common.Sbo.Documents;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
+using ContractOne.Domain.Sbo;
+using ContractOne.Domain.Sbo.Documents;
+using ContractOne.Domain.Sbo.Documents.Exceptions;
+using ContractOne.Domain.Sbo.Items;
+using ContractOne.Domain.Sbo.MeasuresUnits;
+using ContractOne.Domain.Settings;
+using ContractOne.Domain.UserFieldsDoc;
 using System;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 
 public class ReleaseOrderSharedService : IReleaseOrderSharedService
 {

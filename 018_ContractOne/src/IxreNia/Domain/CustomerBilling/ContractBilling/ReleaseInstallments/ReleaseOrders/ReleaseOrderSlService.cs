@@ -1,25 +1,25 @@
-using IxreNia.Common.Extentions;
-using IxreNia.Common.Sbo.Documents;
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Billings;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
-using IxreNia.Domain.Sbo;
-using IxreNia.Domain.Sbo.Documents.Exceptions;
-using IxreNia.Domain.Sbo.SboDiApi;
-using IxreNia.Domain.ServiceLayer;
-using IxreNia.Domain.ServiceLayer.Documents.Services;
-using IxreNia.Domain.ServiceLayer.Interfaces;
-using IxreNia.Domain.ServiceLayer.Paths.Enums;
-using IxreNia.Domain.ServiceLayer.ValueObjects;
-using IxreNia.Domain.Settings.Dtos;
-using IxreNia.Domain.TransactionNotifications;
+using ContractOne.Common.Extentions;
+using ContractOne.Common.Sbo.Documents;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Billings;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
+using ContractOne.Domain.Sbo;
+using ContractOne.Domain.Sbo.Documents.Exceptions;
+using ContractOne.Domain.Sbo.SboDiApi;
+using ContractOne.Domain.ServiceLayer;
+using ContractOne.Domain.ServiceLayer.Documents.Services;
+using ContractOne.Domain.ServiceLayer.Interfaces;
+using ContractOne.Domain.ServiceLayer.Paths.Enums;
+using ContractOne.Domain.ServiceLayer.ValueObjects;
+using ContractOne.Domain.Settings.Dtos;
+using ContractOne.Domain.TransactionNotifications;
 using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;
-using Document = IxreNia.Domain.ServiceLayer.Documents.Entities.Document;
-using MeasurementApportionment = IxreNia.Domain.Billings.MeasurementApportionments.MeasurementApportionment;
+using Document = ContractOne.Domain.ServiceLayer.Documents.Entities.Document;
+using MeasurementApportionment = ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionment;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 
 /// <summary>
 /// Creates sales orders through the Service Layer. Each add is confirmed by reading the order back,

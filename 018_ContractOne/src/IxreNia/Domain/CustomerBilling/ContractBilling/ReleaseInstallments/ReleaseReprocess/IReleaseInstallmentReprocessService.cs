@@ -1,15 +1,15 @@
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
-using IxreNia.Domain.Exceptions;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
+using ContractOne.Domain.Exceptions;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseReprocess;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseReprocess;
 
 public interface IReleaseInstallmentReprocessService
 {
     /// <summary>
     /// Re-runs the release of installments.
     /// </summary>
-    Task<IxreNiaResultResponse> AllowBilling(
+    Task<ContractOneResultResponse> AllowBilling(
         Action<int> progressBarArgs,
         IEnumerable<DocumentToAllowDto> installmentToAllowDtos,
         BillingCalculationProcess billCalcProcess);

@@ -1,50 +1,50 @@
-using IxreNia.Common.Helpers;
-using IxreNia.Common.Localizations;
-using IxreNia.Common.Sbo;
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Billings.ApportionmentSettings.HeaderMsgApportionmentSettings.Dtos;
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Billings.BillingCalculations.BillingParamCalculations;
-using IxreNia.Domain.Billings.BillingReports;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Common;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.Classifications;
-using IxreNia.Domain.Contracts.Classifications.DTOs;
-using IxreNia.Domain.Contracts.ContractFoccoConnexos;
-using IxreNia.Domain.Contracts.ContractLines.Installments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using IxreNia.Domain.CustomerBilling.ContractBilling.Exceptions;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Validations;
-using IxreNia.Domain.Exceptions;
-using IxreNia.Domain.Helpers.Retry;
-using IxreNia.Domain.Integrity;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Measurements.MeasurementLines;
-using IxreNia.Domain.Sbo.Documents;
-using IxreNia.Domain.Sbo.Documents.Exceptions;
-using IxreNia.Domain.ServiceLayer.Exceptions;
-using IxreNia.Domain.Settings;
-using IxreNia.Domain.Settings.CompanySources;
-using IxreNia.Domain.Settings.Dtos;
-using IxreNia.Domain.TransactionNotifications;
+using ContractOne.Common.Helpers;
+using ContractOne.Common.Localizations;
+using ContractOne.Common.Sbo;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Billings.ApportionmentSettings.HeaderMsgApportionmentSettings.Dtos;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Billings.BillingCalculations.BillingParamCalculations;
+using ContractOne.Domain.Billings.BillingReports;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Common;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.Classifications;
+using ContractOne.Domain.Contracts.Classifications.DTOs;
+using ContractOne.Domain.Contracts.ContractFoccoConnexos;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Validations;
+using ContractOne.Domain.Exceptions;
+using ContractOne.Domain.Helpers.Retry;
+using ContractOne.Domain.Integrity;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Measurements.MeasurementLines;
+using ContractOne.Domain.Sbo.Documents;
+using ContractOne.Domain.Sbo.Documents.Exceptions;
+using ContractOne.Domain.ServiceLayer.Exceptions;
+using ContractOne.Domain.Settings;
+using ContractOne.Domain.Settings.CompanySources;
+using ContractOne.Domain.Settings.Dtos;
+using ContractOne.Domain.TransactionNotifications;
 using System.Transactions;
-using IxreNia.Common.Enums;
-using IxreNia.Common.Enums.SalesQuotation;
-using IxreNia.Common.Extentions;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.Builder;
-using IxreNia.Domain.Measurements.MeasurementLines.Validations;
-using static IxreNia.Common.Extentions.ConvertExtentions;
-using static IxreNia.Common.Extentions.StringExtentions;
-using static IxreNia.Common.Localizations.LanguageExtension;
+using ContractOne.Common.Enums;
+using ContractOne.Common.Enums.SalesQuotation;
+using ContractOne.Common.Extentions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.Builder;
+using ContractOne.Domain.Measurements.MeasurementLines.Validations;
+using static ContractOne.Common.Extentions.ConvertExtentions;
+using static ContractOne.Common.Extentions.StringExtentions;
+using static ContractOne.Common.Localizations.LanguageExtension;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseReprocess
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseReprocess
 {
     /// <summary>
     /// Reprocesses pending measurement apportionments into sales orders. Each one gets its own
@@ -107,9 +107,9 @@ namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Rel
 
         #region PUBLIC METHODS
 
-        public async Task<IxreNiaResultResponse> AllowBilling(Action<int> progressBarArgs, IEnumerable<DocumentToAllowDto> installmentToAllowDtos, BillingCalculationProcess billCalcProcess)
+        public async Task<ContractOneResultResponse> AllowBilling(Action<int> progressBarArgs, IEnumerable<DocumentToAllowDto> installmentToAllowDtos, BillingCalculationProcess billCalcProcess)
         {
-            var responses = new IxreNiaResultResponse();
+            var responses = new ContractOneResultResponse();
             // An empty input returns an empty response at once, before the loader caches are
             // cleared or the settings are read.
             if (!installmentToAllowDtos.Any()) return responses;
@@ -138,7 +138,7 @@ namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Rel
             return responses;
         }
 
-        private async Task ProcessAllowBillingReprocess(BillingCalculationProcess billCalcProcess, IxreNiaResultResponse responses, Setting setting
+        private async Task ProcessAllowBillingReprocess(BillingCalculationProcess billCalcProcess, ContractOneResultResponse responses, Setting setting
                                                         , PayloadStorageConfig payloadStorageConf, DocumentToAllowDto dto)
         {
             // A failing item never stops the loop: its error is written to the history and to the

@@ -1,13 +1,13 @@
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
-using IxreNia.Domain.Exceptions;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
+using ContractOne.Domain.Exceptions;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
 
 public interface IReleaseInstallmentSimpleService
 {
     /// <summary>
     /// Releases installments one by one, each with its own document.
     /// </summary>
-    Task<IxreNiaResultResponse> AllowBilling(Action<int> progressBarArgs, IEnumerable<DocumentToAllowDto> installmentToAllowDtos, BillingCalculationProcess billCalcProcess);
+    Task<ContractOneResultResponse> AllowBilling(Action<int> progressBarArgs, IEnumerable<DocumentToAllowDto> installmentToAllowDtos, BillingCalculationProcess billCalcProcess);
 }

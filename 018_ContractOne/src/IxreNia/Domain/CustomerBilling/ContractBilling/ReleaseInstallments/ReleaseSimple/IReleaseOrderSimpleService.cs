@@ -1,8 +1,8 @@
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using IxreNia.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
 {
     public interface IReleaseOrderSimpleService
     {

@@ -1,22 +1,22 @@
-using IxreNia.Common.Sbo;
-using IxreNia.Common.Sbo.Documents;
-using IxreNia.Common.Sbo.MarketingDocuments;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Contracts;
-using IxreNia.Domain.Contracts.ContractLines;
-using IxreNia.Domain.Contracts.ContractLines.Installments;
-using IxreNia.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
-using IxreNia.Domain.Measurements;
-using IxreNia.Domain.Measurements.MeasurementLines;
-using IxreNia.Domain.Sbo.Documents;
-using IxreNia.Domain.Settings;
-using IxreNia.Common.Extentions;
-using static IxreNia.Common.Extentions.ConvertExtentions;
-using static IxreNia.Common.Extentions.StringExtentions;
+using ContractOne.Common.Sbo;
+using ContractOne.Common.Sbo.Documents;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractLines;
+using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Measurements.MeasurementLines;
+using ContractOne.Domain.Sbo.Documents;
+using ContractOne.Domain.Settings;
+using ContractOne.Common.Extentions;
+using static ContractOne.Common.Extentions.ConvertExtentions;
+using static ContractOne.Common.Extentions.StringExtentions;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
 {
     /// <summary>
     /// Builds a sales order for one apportionment that has no child lines: one header, one service

@@ -1,7 +1,7 @@
-using IxreNia.Domain.Exceptions;
-using IxreNia.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Exceptions;
+using ContractOne.Domain.Billings.BillingCalculations;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
 
 public interface IReleaseInstallmentStrategy
 {
@@ -10,7 +10,7 @@ public interface IReleaseInstallmentStrategy
     /// </summary>
     bool CanHandle(DocumentToAllowDto document, bool sourceGroup);
     
-    Task<IxreNiaResultResponse> AllowBilling(
+    Task<ContractOneResultResponse> AllowBilling(
         Action<int> progressBarArgs,
         IEnumerable<DocumentToAllowDto> documents,
         BillingCalculationProcess billCalcProcess);

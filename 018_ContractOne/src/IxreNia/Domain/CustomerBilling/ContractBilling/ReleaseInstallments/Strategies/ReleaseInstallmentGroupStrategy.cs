@@ -1,9 +1,9 @@
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Exceptions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Exceptions;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
 
 public class ReleaseInstallmentGroupStrategy(IReleaseInstallmentGroupService service)
 	: IReleaseInstallmentStrategy
@@ -18,7 +18,7 @@ public class ReleaseInstallmentGroupStrategy(IReleaseInstallmentGroupService ser
 		document.IsReleaseInstallmentTypeGrouped() ||
 		(document.IsReleaseInstallmentTypeNone() && sourceGroup);
 
-    public async Task<IxreNiaResultResponse> AllowBilling(Action<int> progressBarArgs,
+    public async Task<ContractOneResultResponse> AllowBilling(Action<int> progressBarArgs,
 	    IEnumerable<DocumentToAllowDto> documents, BillingCalculationProcess billCalcProcess)
     {
 	    return await _service.AllowBill(progressBarArgs, documents, billCalcProcess);

@@ -1,9 +1,9 @@
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
-using IxreNia.Domain.Billings.BillingCalculations;
-using IxreNia.Domain.Exceptions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
+using ContractOne.Domain.Billings.BillingCalculations;
+using ContractOne.Domain.Exceptions;
 
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
 
 public class ReleaseInstallmentSimpleStrategy(IReleaseInstallmentSimpleService service)
 	: IReleaseInstallmentStrategy
@@ -18,7 +18,7 @@ public class ReleaseInstallmentSimpleStrategy(IReleaseInstallmentSimpleService s
 		document.IsReleaseInstallmentTypeSimple() ||
 		(document.IsReleaseInstallmentTypeNone() && !sourceGroup);
 
-    public async Task<IxreNiaResultResponse> AllowBilling(Action<int> progressBarArgs,
+    public async Task<ContractOneResultResponse> AllowBilling(Action<int> progressBarArgs,
 	    IEnumerable<DocumentToAllowDto> documents, BillingCalculationProcess billCalcProcess)
     {
 	    return await _service.AllowBilling(progressBarArgs, documents, billCalcProcess);

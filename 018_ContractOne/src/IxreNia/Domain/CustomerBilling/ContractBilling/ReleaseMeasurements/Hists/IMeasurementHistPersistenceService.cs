@@ -1,4 +1,4 @@
-namespace IxreNia.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements.Hists;
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements.Hists;
 
 public interface IMeasurementHistPersistenceService
 {
