@@ -2,6 +2,6 @@ namespace ContractOne.Shared.Web.Admin.Dtos;
 
 public class WindowLoginDto
 {
-    public string Usuario { get; set; }
-    public string Senha { get; set; }
+    public string? Usuario { get; set; }
+    public string? Senha { get; set; }
 }

@@ -1,3 +1,4 @@
+using ContractOne.Domain;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
 using ContractOne.Shared.Web.Admin.Dtos;
