@@ -8,7 +8,9 @@ namespace LicenseControl.DI.Enums
         None = 0,
         SqlServer2005 = 4,
         SqlServer2008 = 6,
-        Hana = 7
+        Hana = 7,
+        SQL2012 = 8,
+        SQL2017 = 9
     }
 
 }
