@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace ContractOne.Domain.Approvals
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     public class ApprovalLevel
     {
         /// <summary>

@@ -6,6 +6,7 @@ using ContractOne.Domain.Helper;
 
 namespace ContractOne.Domain.Approvals
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     /// <summary>
     /// One range of an approval pattern, matched by value bounds or by query, with the approval
     /// levels it triggers.

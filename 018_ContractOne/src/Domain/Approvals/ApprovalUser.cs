@@ -2,6 +2,7 @@ using ContractOne.Domain.Exeptions;
 
 namespace ContractOne.Domain.Approvals
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     public class ApprovalUser
     {
         public int Id { get; set; }

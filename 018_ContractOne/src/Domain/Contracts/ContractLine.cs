@@ -216,9 +216,9 @@ namespace ContractOne.Domain.Contracts
         /// Runs every check and gathers all messages instead of stopping at the first, so the
         /// caller sees every problem at once.
         /// </summary>
-        public Exceptions Validate()
+        public Exeptions.Exceptions Validate()
         {
-            Exceptions exceptions = new Exceptions();
+            Exeptions.Exceptions exceptions = new Exeptions.Exceptions();
             exceptions.JoinExceptions(CheckIfInitialMeasurementCantNotBeGreaterTheQuantity());
             exceptions.JoinExceptions(CheckIfInitialBalanceEqualZero());
             exceptions.JoinExceptions(CheckIfInitialBalanceIsNotNegativeNumber());
@@ -229,9 +229,9 @@ namespace ContractOne.Domain.Contracts
             return exceptions;
         }
 
-        private Exceptions CheckIfRecurringBillingOnlyValueMeasurementTypeAllowed()
+        private Exeptions.Exceptions CheckIfRecurringBillingOnlyValueMeasurementTypeAllowed()
         {
-            Exceptions exceptions = new Exceptions();
+            Exeptions.Exceptions exceptions = new Exeptions.Exceptions();
 
             if (!BillingType.Equals((int)BillingTypeEnum.RecurringBilling))
                 return exceptions;
@@ -246,9 +246,9 @@ namespace ContractOne.Domain.Contracts
 
         public bool IsLiberated() => Liberated == 1;
 
-        private Exceptions CheckIfBirtDayLineNotInformed()
+        private Exeptions.Exceptions CheckIfBirtDayLineNotInformed()
         {
-            Exceptions exceptions = new Exceptions();
+            Exeptions.Exceptions exceptions = new Exeptions.Exceptions();
 
             if (!BillingType.Equals((int)BillingTypeEnum.RecurringBilling))
                 return exceptions;
@@ -263,9 +263,9 @@ namespace ContractOne.Domain.Contracts
 
         public bool IsPriceGuarantee() => LineProcessType.Equals((int)CLLinePrecessTypeEnum.Warranty);
 
-        private Exceptions CheckIfInstallmentNotDefinedOfWithTypeOfRevenue()
+        private Exeptions.Exceptions CheckIfInstallmentNotDefinedOfWithTypeOfRevenue()
         {
-            Exceptions exceptions = new Exceptions();
+            Exeptions.Exceptions exceptions = new Exeptions.Exceptions();
 
             // Count() is never below zero, so this check never adds a message as written.
             if (BillingTypeIsCurrencyOrInstallment(BillingType) && Installments.Count() < 0)
@@ -274,9 +274,9 @@ namespace ContractOne.Domain.Contracts
             return exceptions;
         }
 
-        private Exceptions CheckIfInitialBalanceIsBiggerLineTotal()
+        private Exeptions.Exceptions CheckIfInitialBalanceIsBiggerLineTotal()
         {
-            Exceptions exceptions = new Exceptions();
+            Exeptions.Exceptions exceptions = new Exeptions.Exceptions();
 
             if(InicialBalance > LineTotal)
                 exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.InitialBalanceIsNotBiggerThenLineTotal)));
@@ -284,9 +284,9 @@ namespace ContractOne.Domain.Contracts
             return exceptions;
         }
 
-        private Exceptions CheckIfInitialBalanceIsNotNegativeNumber()
+        private Exeptions.Exceptions CheckIfInitialBalanceIsNotNegativeNumber()
         {
-            Exceptions exceptions = new Exceptions();
+            Exeptions.Exceptions exceptions = new Exeptions.Exceptions();
 
             if (InicialBalance < 0)
                 exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.InicialBalanceIsNotNevativeNumber)));
@@ -294,9 +294,9 @@ namespace ContractOne.Domain.Contracts
             return exceptions;
         }        
 
-        private Exceptions CheckIfInitialBalanceEqualZero()
+        private Exeptions.Exceptions CheckIfInitialBalanceEqualZero()
         {
-            Exceptions exceptions = new Exceptions();
+            Exeptions.Exceptions exceptions = new Exeptions.Exceptions();
 
             // Only a negative initial quantity is rejected here. Zero passes.
             if (InicialBalanceQuantity < 0)
@@ -305,9 +305,9 @@ namespace ContractOne.Domain.Contracts
             return exceptions;
         }
 
-        private Exceptions CheckIfInitialMeasurementCantNotBeGreaterTheQuantity()
+        private Exeptions.Exceptions CheckIfInitialMeasurementCantNotBeGreaterTheQuantity()
         {
-            return new Exceptions();            
+            return new Exeptions.Exceptions();            
         }
 
         private bool BillingTypeIsCurrencyOrInstallment(int billingType)

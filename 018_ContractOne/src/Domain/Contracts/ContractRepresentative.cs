@@ -14,9 +14,9 @@ namespace ContractOne.Domain.Contracts
         public string CardName { get; set; }
         public int Main { get; set; }
 
-        public Exceptions Validate()
+        public Exeptions.Exceptions Validate()
         {
-            Exceptions exceptions = new Exceptions();
+            Exeptions.Exceptions exceptions = new Exeptions.Exceptions();
             return exceptions;
         }
     }

@@ -7,6 +7,7 @@ using ContractOne.Common.Verifications;
 
 namespace ContractOne.Domain.DocumentsPurchase
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     public class DocumentPurchaseLine
     {
 

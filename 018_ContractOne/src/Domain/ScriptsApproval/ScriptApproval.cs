@@ -1,4 +1,5 @@
 namespace ContractOne.Domain.ScriptsApproval;
+using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
 
 using ContractOne.Domain.Exeptions;
 

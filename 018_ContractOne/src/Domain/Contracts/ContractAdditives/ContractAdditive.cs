@@ -9,6 +9,7 @@ using SAPbobsCOM;
 
 namespace ContractOne.Domain.Contracts.ContractAdditives
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     public class ContractAdditive
     {
         /// <summary>

@@ -3,6 +3,7 @@ using System;
 
 namespace ContractOne.Domain.Contracts.ContractAdditives
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     public class ContractAdditiveApportionment
     {
         private const int MAXALTERNATIVEITEMNAMELENGTH = 4000;

@@ -16,6 +16,7 @@ using ContractOne.Domain.Services;
 
 namespace ContractOne.Domain.Contracts.ContractAdditives
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     public class ContractAdditiveLine
 	{
         public List<UserFieldD> UserFields;

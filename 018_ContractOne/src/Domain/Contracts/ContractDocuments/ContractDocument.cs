@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace ContractOne.Domain.Contracts.ContractDocuments
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     /// <summary>
     /// Document that a contract requires; it holds attachments.
     /// </summary>

@@ -8,6 +8,7 @@ using ContractOne.Infra.Archives;
 
 namespace ContractOne.Domain.Contracts.ContractDocuments
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     /// <summary>
     /// Attachment of a contract document. Status follows the signing flow: Open, Sent, then Signed,
     /// Cancelled or Declined.

@@ -3,6 +3,7 @@ using System;
 
 namespace ContractOne.Domain.Contracts.ContractLineDeliverys
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     /// <summary>
     /// Delivery record linking a contract to a sales order on a date.
     /// </summary>

@@ -2,6 +2,7 @@ using ContractOne.Domain.Approvals;
 using ContractOne.Domain.Exeptions;
 
 namespace ContractOne.Domain.Services.Approvals;
+using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
 
 /// <summary>
 /// Approval patterns, with navigation by record.

@@ -3,6 +3,7 @@ using ContractOne.Domain.Exeptions;
 using System;
 
 namespace ContractOne.Domain.Services.Measurements;
+using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
 
 /// <summary>
 /// Item of a contract line, used in measurements and checked for unit and price before use.

@@ -2,6 +2,7 @@ using ContractOne.Domain.Exeptions;
 
 namespace ContractOne.Domain.Contracts.ContractLines.ContractLineTrees
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     /// <summary>
     /// Sub-item under a contract line. Validate gathers every failure instead of stopping at the
     /// first one.

@@ -1,4 +1,5 @@
 namespace ContractOne.Domain.Security.Settings.FinancialIndexes;
+using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
 
 using System;
 using System.Collections.Generic;

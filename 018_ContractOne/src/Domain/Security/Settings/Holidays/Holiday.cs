@@ -5,6 +5,7 @@ using ContractOne.Domain.Exeptions;
 
 namespace ContractOne.Domain.Security.Settings.Holidays
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     /// <summary>
     /// Holiday calendar for one Year whose lines must fall inside that year.
     /// </summary>

@@ -3,6 +3,7 @@ using ContractOne.Domain.Exeptions;
 
 namespace ContractOne.Domain.Security.Settings.Holidays
 {
+    using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
     public class HolidayLine
     {
         public int ID { get; set; }
