@@ -24,7 +24,9 @@ WHERE c.relkind IN ('r', 'p') AND n.nspname NOT LIKE 'pg\_%' AND n.nspname <> 'i
 -- column can be found by its COLUMN_ID as on HANA.
 CREATE OR REPLACE VIEW "TABLE_COLUMNS" AS
 SELECT n.nspname::varchar AS "SCHEMA_NAME", c.relname::varchar AS "TABLE_NAME", a.attname::varchar AS "COLUMN_NAME",
-       COALESCE(pg_get_serial_sequence(quote_ident(n.nspname) || '.' || quote_ident(c.relname), a.attname),
+       COALESCE((SELECT s.relname::text FROM pg_depend dp JOIN pg_class s ON s.oid = dp.objid
+                 WHERE dp.refobjid = c.oid AND dp.refobjsubid = a.attnum AND dp.classid = 'pg_class'::regclass
+                   AND s.relkind = 'S' AND dp.deptype IN ('a', 'i') LIMIT 1),
                 (c.oid::bigint * 10000 + a.attnum)::text) AS "COLUMN_ID",
        a.attnum::int AS "POSITION", upper(format_type(a.atttypid, NULL))::varchar AS "DATA_TYPE_NAME",
        CASE WHEN a.atttypmod > 4 AND a.atttypid IN (1043, 1042) THEN a.atttypmod - 4
@@ -101,4 +103,15 @@ CREATE OR REPLACE FUNCTION to_bigint(v anyelement) RETURNS bigint LANGUAGE sql I
 CREATE OR REPLACE FUNCTION to_decimal(v anyelement) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT v::text::numeric';
 CREATE OR REPLACE FUNCTION to_decimal(v anyelement, p int, s int) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT round(v::text::numeric, s)';
 CREATE OR REPLACE FUNCTION to_double(v anyelement) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT v::text::double precision';
+CREATE OR REPLACE FUNCTION round(v double precision, d integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT round(v::numeric, d)';
 CREATE OR REPLACE FUNCTION current_identity_value() RETURNS bigint LANGUAGE sql VOLATILE AS 'SELECT lastval()';
+
+-- HANA compares a text column with a number by converting the text.
+DO $$BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'varchar'::regtype AND casttarget = 'int4'::regtype) THEN
+    CREATE CAST (varchar AS integer) WITH INOUT AS IMPLICIT;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'varchar'::regtype AND casttarget = 'numeric'::regtype) THEN
+    CREATE CAST (varchar AS numeric) WITH INOUT AS IMPLICIT;
+  END IF;
+END$$;

@@ -1,0 +1,402 @@
+// Stand-in for SAP HANA's SQL dialect as the ERP code sends it: rewrites each HANA statement for PostgreSQL before it is handed on.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+
+namespace Sap.Data.Hana
+{
+    /// <summary>
+    /// Turns HANA SQL into PostgreSQL SQL: unquoted names fold to upper case as on HANA (and are quoted), TOP n becomes
+    /// LIMIT n, HANA types, DDL forms and sequence references get their PostgreSQL spelling, "?" and ":name" markers
+    /// become named parameters. HANA's catalog views and functions live in the database (schema "SYS").
+    /// </summary>
+    internal static class HanaSql
+    {
+        private static readonly HashSet<string> Keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "ADD", "ALL", "ALTER", "ALWAYS", "AND", "ANY", "AS", "ASC", "BEGIN", "BETWEEN", "BOTH", "BY", "CACHE", "CASCADE", "CASE",
+            "CHECK", "COLLATE", "COLUMN", "COMMENT", "COMMIT", "CONSTRAINT", "CREATE", "CROSS", "CURRENT", "CURRENT_DATE",
+            "CURRENT_SCHEMA", "CURRENT_TIME", "CURRENT_TIMESTAMP", "CURRENT_USER", "CYCLE", "DEFAULT", "DELETE", "DESC", "DISTINCT",
+            "DO", "DROP", "ELSE", "END", "ESCAPE", "EXCEPT", "EXISTS", "FALSE", "FETCH", "FIRST", "FOLLOWING", "FOR", "FOREIGN", "FROM",
+            "FULL", "GENERATED", "GLOBAL", "GRANT", "GROUP", "HAVING", "IDENTITY", "IF", "ILIKE", "IN", "INCREMENT", "INDEX", "INNER",
+            "INSERT", "INTERSECT", "INTERVAL", "INTO", "IS", "JOIN", "KEY", "LAST", "LATERAL", "LEADING", "LEFT", "LIKE", "LIMIT", "LOCAL",
+            "MAXVALUE", "MINVALUE", "NATURAL", "NEXT", "NO", "NOT", "NOWAIT", "NULL", "NULLS", "OF", "OFFSET", "ON", "ONLY", "OR",
+            "ORDER", "OUTER", "OVER", "PARTITION", "PRECEDING", "PRECISION", "PRIMARY", "PROCEDURE", "RANGE", "RECURSIVE", "REFERENCES",
+            "RELEASE", "RENAME", "REPLACE", "RESTRICT", "REVOKE", "RIGHT", "ROLLBACK", "ROW", "ROWS", "SAVEPOINT", "SCHEMA", "SELECT",
+            "SEQUENCE", "SESSION_USER", "SET", "SOME", "START", "TABLE", "TEMPORARY", "THEN", "TIES", "TO", "TRAILING", "TRANSACTION",
+            "TRUE", "TRUNCATE", "UNBOUNDED", "UNION", "UNIQUE", "UNKNOWN", "UPDATE", "USING", "VALUES", "VARYING", "VIEW", "WHEN",
+            "WHERE", "WITH", "WITHIN", "WORK", "ZONE", "TIME", "TIMESTAMP", "DATE", "YEAR", "MONTH", "DAY", "HOUR", "MINUTE", "SECOND",
+            "INT", "INTEGER", "SMALLINT", "BIGINT", "DECIMAL", "NUMERIC", "REAL", "FLOAT", "BOOLEAN", "VARCHAR", "CHAR", "CHARACTER",
+            "TEXT", "CAST", "MONEY", "UUID", "BYTEA", "EXTRACT", "FUNCTION", "RETURNS", "LANGUAGE", "TRIGGER", "MATCHED", "MERGE"
+        };
+
+        /// <summary>HANA type names and what PostgreSQL calls them.</summary>
+        private static readonly Dictionary<string, string> Types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "NVARCHAR", "VARCHAR" }, { "NCHAR", "CHAR" }, { "ALPHANUM", "VARCHAR" }, { "SHORTTEXT", "VARCHAR" },
+            { "NCLOB", "TEXT" }, { "CLOB", "TEXT" }, { "NTEXT", "TEXT" }, { "BLOB", "BYTEA" }, { "TINYINT", "SMALLINT" },
+            { "SECONDDATE", "TIMESTAMP" }, { "DATETIME", "TIMESTAMP" }, { "SMALLDECIMAL", "DECIMAL" }, { "BIT", "BOOLEAN" },
+            { "UNIQUEIDENTIFIER", "UUID" }
+        };
+
+        private enum Kind { Space, Word, Quoted, String, Number, Param, Symbol }
+
+        private sealed class Token
+        {
+            public Kind Kind;
+            public string Text;
+            public Token(Kind kind, string text) { Kind = kind; Text = text; }
+            public bool Is(string word) => Kind == Kind.Word && string.Equals(Text, word, StringComparison.OrdinalIgnoreCase);
+            public override string ToString() => Text;
+        }
+
+        /// <summary>
+        /// Rewrites <paramref name="sql"/>; <paramref name="positional"/> receives the parameter markers' names in order of
+        /// first appearance ("?" markers get p1, p2, ...), <paramref name="schema"/> the schema a SET SCHEMA statement selects (else null).
+        /// </summary>
+        public static string Translate(string sql, List<string> positional, out string schema)
+        {
+            schema = null;
+            var tokens = Tokenize(sql);
+            var output = new List<Token>();
+            var pendingLimit = new Dictionary<int, string>();
+            var depth = 0;
+
+            for (var i = 0; i < tokens.Count; i++)
+            {
+                var t = tokens[i];
+                var next = NextSignificant(tokens, i);
+                switch (t.Kind)
+                {
+                    case Kind.Param:
+                        if (t.Text == "?")
+                        {
+                            var name = "p" + (positional.Count + 1).ToString(CultureInfo.InvariantCulture);
+                            positional.Add(name);
+                            output.Add(new Token(Kind.Param, "@" + name));
+                        }
+                        else
+                        {
+                            var name = t.Text.Substring(1);
+                            if (!positional.Contains(name)) positional.Add(name);
+                            output.Add(new Token(Kind.Param, "@" + name));
+                        }
+                        continue;
+                    case Kind.Symbol:
+                        if (t.Text == "(") depth++;
+                        if (t.Text == ")" || t.Text == ";")
+                        {
+                            if (pendingLimit.TryGetValue(depth, out var limit))
+                            {
+                                output.Add(new Token(Kind.Word, " LIMIT " + limit + " "));
+                                pendingLimit.Remove(depth);
+                            }
+                            if (t.Text == ")") depth--;
+                        }
+                        output.Add(t);
+                        continue;
+                    case Kind.Word:
+                        break;
+                    default:
+                        output.Add(t);
+                        continue;
+                }
+
+                var word = t.Text;
+                var upper = word.ToUpperInvariant();
+                var previous = LastSignificant(output);
+
+                // SELECT [DISTINCT] TOP n  ->  SELECT [DISTINCT] ... LIMIT n at the end of that query level.
+                if (upper == "TOP" && previous != null && (previous.Is("SELECT") || previous.Is("DISTINCT")) && next >= 0 && tokens[next].Kind == Kind.Number)
+                {
+                    pendingLimit[depth] = tokens[next].Text;
+                    i = next;
+                    continue;
+                }
+
+                // schema.sequence.CURRVAL / NEXTVAL  ->  currval('schema.sequence')
+                if ((upper == "CURRVAL" || upper == "NEXTVAL") && previous != null && previous.Text == ".")
+                {
+                    var start = output.LastIndexOf(previous);
+                    while (start > 0 && (output[start - 1].Kind == Kind.Quoted || output[start - 1].Kind == Kind.Word || output[start - 1].Text == "."))
+                        start--;
+                    var name = new StringBuilder();
+                    for (var k = start; k < output.LastIndexOf(previous); k++) name.Append(output[k].Text);
+                    output.RemoveRange(start, output.Count - start);
+                    output.Add(new Token(Kind.Word, upper.ToLowerInvariant() + "('" + name.ToString().Replace("'", "''") + "')"));
+                    continue;
+                }
+
+                // SET SCHEMA x  ->  SET search_path
+                if (upper == "SCHEMA" && previous != null && previous.Is("SET") && next >= 0)
+                {
+                    var target = tokens[next];
+                    schema = target.Kind == Kind.Quoted ? Unquote(target.Text) : target.Text.ToUpperInvariant();
+                    output.Add(new Token(Kind.Word, "search_path TO " + Quote(schema) + ", \"SYS\", public"));
+                    i = next;
+                    continue;
+                }
+
+                // CREATE COLUMN TABLE / CREATE ROW TABLE  ->  CREATE TABLE
+                if ((upper == "COLUMN" || upper == "ROW") && previous != null && previous.Is("CREATE") && next >= 0 && tokens[next].Is("TABLE"))
+                    continue;
+
+                // RENAME COLUMN s.t.c TO n  ->  ALTER TABLE s.t RENAME COLUMN c TO n;  RENAME TABLE a TO b  ->  ALTER TABLE a RENAME TO b
+                if (upper == "RENAME" && previous == null && next >= 0 && (tokens[next].Is("COLUMN") || tokens[next].Is("TABLE")))
+                {
+                    var names = new List<string>();
+                    var k = NextSignificant(tokens, next);
+                    while (k >= 0 && !tokens[k].Is("TO"))
+                    {
+                        if (tokens[k].Text != ".") names.Add(Name(tokens[k]));
+                        k = NextSignificant(tokens, k);
+                    }
+                    if (k < 0) { output.Add(t); continue; }
+                    var isColumn = tokens[next].Is("COLUMN");
+                    var table = string.Join(".", names.GetRange(0, isColumn ? names.Count - 1 : names.Count));
+                    output.Add(new Token(Kind.Word, "ALTER TABLE " + table + (isColumn ? " RENAME COLUMN " + names[names.Count - 1] : " RENAME")));
+                    i = k - 1;
+                    continue;
+                }
+
+                // ALTER TABLE t ADD (c type, ...) / ALTER (c type) / DROP (c, ...)
+                if ((upper == "ADD" || upper == "ALTER" || upper == "DROP") && next >= 0 && tokens[next].Text == "(" && IsAlterTable(output))
+                {
+                    var close = Matching(tokens, next);
+                    var inner = tokens.GetRange(next + 1, close - next - 1);
+                    var parts = SplitTopLevel(inner);
+                    var sb = new StringBuilder();
+                    foreach (var part in parts)
+                    {
+                        if (sb.Length > 0) sb.Append(", ");
+                        var colName = Name(part[0]);
+                        var rest = Translate(Join(part, 1), positional, out _);
+                        if (upper == "ADD") sb.Append("ADD COLUMN ").Append(colName).Append(' ').Append(rest);
+                        else if (upper == "DROP") sb.Append("DROP COLUMN ").Append(colName);
+                        else sb.Append(AlterColumn(colName, rest));
+                    }
+                    output.Add(new Token(Kind.Word, sb.ToString()));
+                    i = close;
+                    continue;
+                }
+
+                // HANA types. VARBINARY(n) -> BYTEA; NVARCHAR(n) -> VARCHAR(n); DOUBLE -> DOUBLE PRECISION
+                if (upper == "VARBINARY")
+                {
+                    output.Add(new Token(Kind.Word, "BYTEA"));
+                    if (next >= 0 && tokens[next].Text == "(") i = Matching(tokens, next);
+                    continue;
+                }
+                if (Types.TryGetValue(upper, out var pgType) && !IsQualified(previous))
+                {
+                    output.Add(new Token(Kind.Word, pgType));
+                    continue;
+                }
+                if (upper == "DOUBLE" && !IsQualified(previous))
+                {
+                    output.Add(new Token(Kind.Word, next >= 0 && tokens[next].Is("PRECISION") ? "DOUBLE" : "DOUBLE PRECISION"));
+                    continue;
+                }
+                if (upper == "MINUS" && !IsQualified(previous)) { output.Add(new Token(Kind.Word, "EXCEPT")); continue; }
+                if (upper == "CURRENT_UTCTIMESTAMP") { output.Add(new Token(Kind.Word, "(now() AT TIME ZONE 'UTC')")); continue; }
+                if (upper == "CURRENT_UTCDATE") { output.Add(new Token(Kind.Word, "(now() AT TIME ZONE 'UTC')::date")); continue; }
+
+                // Function calls keep their name (HANA's functions are in the database); IFNULL is COALESCE.
+                var namesTable = previous != null && (previous.Is("INTO") || previous.Is("TABLE") || previous.Is("REFERENCES") || previous.Is("VIEW"));
+                if (next >= 0 && tokens[next].Text == "(" && !IsQualified(previous) && !namesTable)
+                {
+                    output.Add(new Token(Kind.Word, upper == "IFNULL" || upper == "ISNULL" ? "COALESCE" : word));
+                    continue;
+                }
+
+                if (Keywords.Contains(upper) && !IsQualified(previous))
+                {
+                    output.Add(t);
+                    continue;
+                }
+
+                // Any other unquoted name is folded to upper case, as HANA does, and quoted.
+                output.Add(new Token(Kind.Quoted, Quote(upper)));
+            }
+
+            if (pendingLimit.TryGetValue(0, out var last))
+                output.Add(new Token(Kind.Word, " LIMIT " + last));
+
+            return Join(output, 0);
+        }
+
+        private static string AlterColumn(string column, string definition)
+        {
+            var upper = definition.ToUpperInvariant();
+            var type = definition;
+            var notNull = upper.IndexOf(" NOT NULL", StringComparison.Ordinal);
+            var nullIdx = upper.IndexOf(" NULL", StringComparison.Ordinal);
+            var defaultIdx = upper.IndexOf(" DEFAULT ", StringComparison.Ordinal);
+            var cut = new[] { notNull, nullIdx, defaultIdx };
+            var end = type.Length;
+            foreach (var c in cut) if (c >= 0 && c < end) end = c;
+            type = type.Substring(0, end).Trim();
+            var sb = new StringBuilder("ALTER COLUMN " + column + " TYPE " + type + " USING " + column + "::" + type);
+            if (notNull >= 0) sb.Append(", ALTER COLUMN " + column + " SET NOT NULL");
+            else if (nullIdx >= 0) sb.Append(", ALTER COLUMN " + column + " DROP NOT NULL");
+            if (defaultIdx >= 0)
+            {
+                var dflt = definition.Substring(defaultIdx + 9).Trim();
+                var stop = dflt.ToUpperInvariant().IndexOf(" NOT NULL", StringComparison.Ordinal);
+                if (stop < 0) stop = dflt.ToUpperInvariant().IndexOf(" NULL", StringComparison.Ordinal);
+                if (stop >= 0) dflt = dflt.Substring(0, stop);
+                sb.Append(", ALTER COLUMN " + column + " SET DEFAULT " + dflt);
+            }
+            return sb.ToString();
+        }
+
+        private static bool IsAlterTable(List<Token> output)
+        {
+            var text = Join(output, 0).TrimStart();
+            return text.StartsWith("ALTER TABLE", StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static bool IsQualified(Token previous) => previous != null && previous.Text == ".";
+
+        private static string Name(Token t) => t.Kind == Kind.Quoted ? t.Text : Quote(t.Text.ToUpperInvariant());
+
+        private static string Quote(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
+
+        private static string Unquote(string quoted) => quoted.Substring(1, quoted.Length - 2).Replace("\"\"", "\"");
+
+        private static string Join(List<Token> tokens, int from)
+        {
+            var sb = new StringBuilder();
+            for (var i = from; i < tokens.Count; i++) sb.Append(tokens[i].Text);
+            return sb.ToString();
+        }
+
+        private static List<List<Token>> SplitTopLevel(List<Token> tokens)
+        {
+            var parts = new List<List<Token>>();
+            var current = new List<Token>();
+            var depth = 0;
+            foreach (var t in tokens)
+            {
+                if (t.Text == "(") depth++;
+                if (t.Text == ")") depth--;
+                if (t.Text == "," && depth == 0) { parts.Add(current); current = new List<Token>(); continue; }
+                if (current.Count == 0 && t.Kind == Kind.Space) continue;
+                current.Add(t);
+            }
+            if (current.Count > 0) parts.Add(current);
+            return parts;
+        }
+
+        private static int Matching(List<Token> tokens, int open)
+        {
+            var depth = 0;
+            for (var i = open; i < tokens.Count; i++)
+            {
+                if (tokens[i].Text == "(") depth++;
+                if (tokens[i].Text == ")" && --depth == 0) return i;
+            }
+            return tokens.Count - 1;
+        }
+
+        private static int NextSignificant(List<Token> tokens, int i)
+        {
+            for (var k = i + 1; k < tokens.Count; k++)
+                if (tokens[k].Kind != Kind.Space) return k;
+            return -1;
+        }
+
+        private static Token LastSignificant(List<Token> output)
+        {
+            for (var k = output.Count - 1; k >= 0; k--)
+                if (output[k].Kind != Kind.Space) return output[k];
+            return null;
+        }
+
+        private static List<Token> Tokenize(string sql)
+        {
+            var tokens = new List<Token>();
+            var i = 0;
+            while (i < sql.Length)
+            {
+                var c = sql[i];
+                var start = i;
+                if (char.IsWhiteSpace(c))
+                {
+                    while (i < sql.Length && char.IsWhiteSpace(sql[i])) i++;
+                    tokens.Add(new Token(Kind.Space, sql.Substring(start, i - start)));
+                }
+                else if (c == '-' && i + 1 < sql.Length && sql[i + 1] == '-')
+                {
+                    while (i < sql.Length && sql[i] != '\n') i++;
+                    tokens.Add(new Token(Kind.Space, sql.Substring(start, i - start)));
+                }
+                else if (c == '/' && i + 1 < sql.Length && sql[i + 1] == '*')
+                {
+                    var end = sql.IndexOf("*/", i + 2, StringComparison.Ordinal);
+                    i = end < 0 ? sql.Length : end + 2;
+                    tokens.Add(new Token(Kind.Space, sql.Substring(start, i - start)));
+                }
+                else if (c == '\'' || c == '"')
+                {
+                    i++;
+                    while (i < sql.Length)
+                    {
+                        if (sql[i] == c)
+                        {
+                            if (i + 1 < sql.Length && sql[i + 1] == c) { i += 2; continue; }
+                            i++;
+                            break;
+                        }
+                        i++;
+                    }
+                    tokens.Add(new Token(c == '\'' ? Kind.String : Kind.Quoted, sql.Substring(start, i - start)));
+                }
+                else if (char.IsDigit(c))
+                {
+                    while (i < sql.Length && (char.IsDigit(sql[i]) || sql[i] == '.')) i++;
+                    tokens.Add(new Token(Kind.Number, sql.Substring(start, i - start)));
+                }
+                else if (char.IsLetter(c) || c == '_' || c == '#' || c == '$')
+                {
+                    // N'...' is a string literal as it is.
+                    if ((c == 'N' || c == 'n') && i + 1 < sql.Length && sql[i + 1] == '\'')
+                    {
+                        i++;
+                        continue;
+                    }
+                    while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_' || sql[i] == '#' || sql[i] == '$')) i++;
+                    tokens.Add(new Token(Kind.Word, sql.Substring(start, i - start)));
+                }
+                else if (c == '?')
+                {
+                    i++;
+                    tokens.Add(new Token(Kind.Param, "?"));
+                }
+                else if (c == ':' && i + 1 < sql.Length && sql[i + 1] == '"' && !(i > 0 && sql[i - 1] == ':'))
+                {
+                    // :"name" is a named marker too
+                    var end = sql.IndexOf('"', i + 2);
+                    i = end < 0 ? sql.Length : end + 1;
+                    tokens.Add(new Token(Kind.Param, ":" + sql.Substring(start + 2, Math.Max(0, i - start - 3))));
+                }
+                else if ((c == ':' || c == '@') && i + 1 < sql.Length && (char.IsLetter(sql[i + 1]) || sql[i + 1] == '_')
+                         && !(i > 0 && sql[i - 1] == ':'))
+                {
+                    i++;
+                    while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_')) i++;
+                    tokens.Add(new Token(Kind.Param, sql.Substring(start, i - start)));
+                }
+                else
+                {
+                    i++;
+                    if ((c == '<' || c == '>' || c == '!' || c == '|' || c == ':') && i < sql.Length && (sql[i] == '=' || sql[i] == '>' || sql[i] == '|' || sql[i] == ':'))
+                        i++;
+                    tokens.Add(new Token(Kind.Symbol, sql.Substring(start, i - start)));
+                }
+            }
+            return tokens;
+        }
+    }
+}

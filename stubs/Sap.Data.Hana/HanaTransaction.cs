@@ -1,0 +1,50 @@
+// Stand-in for SAP's HANA client transaction (Sap.Data.Hana.HanaTransaction) used by the ERP code: a PostgreSQL transaction through Npgsql.
+using System.Data;
+using System.Data.Common;
+using Npgsql;
+
+namespace Sap.Data.Hana
+{
+    public sealed class HanaTransaction : DbTransaction
+    {
+        private readonly HanaConnection _connection;
+        internal NpgsqlTransaction Inner { get; }
+
+        internal HanaTransaction(HanaConnection connection, NpgsqlTransaction inner)
+        {
+            _connection = connection;
+            Inner = inner;
+        }
+
+        public new HanaConnection Connection => _connection;
+        protected override DbConnection DbConnection => _connection;
+        public override IsolationLevel IsolationLevel => Inner.IsolationLevel;
+
+        public override void Commit()
+        {
+            Inner.Commit();
+            Ended();
+        }
+
+        public override void Rollback()
+        {
+            Inner.Rollback();
+            Ended();
+        }
+
+        private void Ended()
+        {
+            if (_connection.Transaction == this) _connection.Transaction = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Inner.Dispose();
+                Ended();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
