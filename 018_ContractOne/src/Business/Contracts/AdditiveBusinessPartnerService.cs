@@ -2,15 +2,10 @@ using ContractOne.Domain;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractAdditives;
 using ContractOne.Domain.Contracts.ContractDownPayments;
-using ContractOne.Domain.Core.Shared.Structs;
-using ContractOne.Domain.Core.Shared.Structs.Filters;
-using ContractOne.Domain.Core.Shared.Structs.Filters.Common;
-using ContractOne.Domain.Filters;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Measurements;
 using ContractOne.Domain.Users;
-using ContractOne.Infra.Repository.Contracts;
 using System;
 
 namespace ContractOne.Business.Contracts

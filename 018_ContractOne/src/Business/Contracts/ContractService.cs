@@ -18,7 +18,6 @@ using ContractOne.Domain.Contracts.ContractAdditives;
 using ContractOne.Domain.Contracts.ContractAdditives.ContractAdditives;
 using ContractOne.Domain.Contracts.ContractDiscounts;
 using ContractOne.Domain.Contracts.ContractDocuments;
-using ContractOne.Domain.Contracts.ContractEstimates.ContractEstimateLines;
 using ContractOne.Domain.Contracts.ContractLineDeliverys;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.Apportionments;

@@ -7,8 +7,6 @@ using ContractOne.Domain;
 using System.Linq;
 using System.Collections.Generic;
 using System;
-using ContractOne.Domain.BusinessOne.PriceLists;
-using ContractOne.Infra.Repository.Contracts.ItemSales;
 
 namespace ContractOne.Business.Measurements
 {

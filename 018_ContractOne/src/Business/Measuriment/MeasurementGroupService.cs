@@ -4,7 +4,6 @@ using ContractOne.Domain.Services.Measurements;
 using ContractOne.Domain.Sbo;
 using SAPbobsCOM;
 using ContractOne.Domain.Exeptions;
-using ContractOne.Domain.Services.Company;
 using ContractOne.Domain.Company;
 using ContractOne.Domain.Extensions;
 

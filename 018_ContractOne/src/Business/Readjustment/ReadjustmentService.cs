@@ -3,7 +3,6 @@ using ContractOne.Domain.Contracts.ContractAdditives;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Readjustment;
-using ContractOne.Utils;
 
 namespace ContractOne.Business.Readjustment
 {

@@ -1,5 +1,4 @@
 using ContractOne.Domain;
-using ContractOne.Domain.Managers;
 using ContractOne.Domain.Services.WorkPlans;
 using ContractOne.Domain.WorkPlans;
 using System;

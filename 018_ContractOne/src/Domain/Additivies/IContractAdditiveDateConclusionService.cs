@@ -1,4 +1,3 @@
-using ContractOne.Domain.Contracts.ContractItems;
 
 namespace ContractOne.Domain.Additivies;
 

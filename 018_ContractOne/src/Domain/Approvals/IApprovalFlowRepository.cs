@@ -3,7 +3,6 @@ using ContractOne.Domain.Enums;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System;
-using static ContractOne.Domain.Enums.ContractEnum;
 using ContractOne.Domain;
 
 namespace ContractOne.Domain.Approvals

@@ -1,7 +1,6 @@
 using ContractOne.Domain.Classifications;
 using ContractOne.Domain.Enums;
 using FluentValidation;
-using static ContractOne.Domain.Classifications.ClassificationMessagens;
 
 namespace ContractOne.Domain.Business_Classifications
 {

@@ -1,6 +1,5 @@
 using ContractOne.Domain.Contracts.Disagreement;
 
-using static ContractOne.Domain.Contracts.Disagreement.DisagreementContractHistMessages;
 
 namespace ContractOne.Domain.Business_Contracts
 {

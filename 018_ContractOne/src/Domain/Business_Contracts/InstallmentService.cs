@@ -1,6 +1,5 @@
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
-using ContractOne.Domain.Contracts.Lines;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Common.Verifications;

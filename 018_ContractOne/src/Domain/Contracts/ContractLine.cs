@@ -14,9 +14,7 @@ using ContractOne.Domain.BusinessOne.Items;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Sbo.UserDataDefinitions;
 using ContractOne.Domain.Services.Measurements;
-using ContractOne.Domain.BusinessOne.BusinessPartners;
 using System.Dynamic;
-using ContractOne.Domain.Repository.Entities.Contract;
 
 namespace ContractOne.Domain.Contracts
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ContractOne.Domain.Security.Settings;
 using ObjectType = ContractOne.Domain.Enums.ObjectType;
 using ContractOne.Domain.Approvals;
-using ContractOne.Domain.Business_Sbo.RequestTemplateApprovals;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.BusinessOne.Items;

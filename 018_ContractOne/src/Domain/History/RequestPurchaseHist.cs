@@ -2,7 +2,6 @@ using ContractOne.Domain.DocumentsPurchase;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Security;
 using ContractOne.Domain.Extensions;
-using ContractOne.Domain.Sbo.Documents.ApprovalProcesses.Requests;
 
 namespace ContractOne.Domain.History
 {

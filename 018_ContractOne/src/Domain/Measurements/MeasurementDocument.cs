@@ -1,4 +1,3 @@
-using ContractOne.Domain.Security.Messages;
 
 namespace ContractOne.Domain.Measurements;
 

@@ -1,5 +1,4 @@
 using ContractOne.Domain.Enums;
-using ContractOne.Domain.Security.Messages;
 using System.Text.Json.Serialization;
 
 namespace ContractOne.Domain.Measurements;

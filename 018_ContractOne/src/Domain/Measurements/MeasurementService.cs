@@ -1,13 +1,11 @@
 using ContractOne.Common.Sbo;
 using ContractOne.Domain.Approvals;
-using ContractOne.Domain.ContractAccessories;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLineBalances;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Measurements.Exceptions;
 using ContractOne.Domain.Measurements.MeasurementDiscounts;
 using ContractOne.Domain.Measurements.MeasurementLines;
-using ContractOne.Domain.Measurements.MeasurementProductions;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
 using ContractOne.Domain.UserFieldsDoc.UserFieldDWithValueParams;
@@ -17,7 +15,6 @@ using System.Linq;
 
 
 using ContractOne.Domain.Measurements.DTOs;
-using ContractOne.Domain.Measurements.MeasurementDiscounts.DTOs;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.Domain.Measurements

@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using ContractOne.Domain.Enums;
-using ContractOne.Domain.Security.Messages;
 using ContractOne.Infra.Archives;
 
 namespace ContractOne.Domain.Quotations;

@@ -1,4 +1,3 @@
-using ContractOne.Domain.Security.Messages;
 using System.Text.Json.Serialization;
 
 namespace ContractOne.Domain.Quotations;

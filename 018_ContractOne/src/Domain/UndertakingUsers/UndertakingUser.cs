@@ -1,10 +1,7 @@
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Enums;
-using ContractOne.Domain.Settings.PaymentTermss;
 using System;
 using System.Collections.Generic;
-using System.Reflection.Metadata.Ecma335;
-using ContractOne.Domain.Utils;
 
 namespace ContractOne.Domain.UndertakingUsers
 {

@@ -1,12 +1,7 @@
 using ContractOne.Domain.Company;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Security.Settings;
-using ContractOne.Domain.Settings.PaymentTermss;
 using System;
-using ContractOne.Domain.Settings.AccessPlace;
-using ContractOne.Domain.Settings.DefaultPlaceSettings;
-using ContractOne.Domain.Settings.BoPlaces;
-using ContractOne.Domain.Company.ValueObject;
 
 namespace ContractOne.Domain.Users
 {

@@ -1,10 +1,6 @@
 using ContractOne.Domain.Company;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Helper;
-using ContractOne.Domain.Settings.AccessPlace;
-using ContractOne.Domain.Settings.DefaultPlaceSettings;
-using ContractOne.Domain.Settings.PaymentTermss;
-using ContractOne.Domain.Interfaces;
 
 
 namespace ContractOne.Domain.Users

@@ -1,5 +1,3 @@
-using ContractOne.Domain.ItemMasterData;
-using ContractOne.Domain.StockExpenseGroup;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,8 +8,6 @@ using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Business_Approvals.ApprovalFlowServices;
 using ContractOne.Domain.Services.Approvals.Documents;
-using ContractOne.Domain.Validators.ValidatorsServices;
-using ContractOne.Domain.ValueObjects.Integrations;
 using System;
 using System.Collections.Generic;
 using System.Linq;

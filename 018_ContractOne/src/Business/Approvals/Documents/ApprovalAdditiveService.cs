@@ -22,7 +22,6 @@ using ContractOne.Domain.Services.Users;
 using ContractOne.Common.Verifications;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Contracts.ContractAdditives;
-using ContractOne.Domain.Contracts.Interfaces;
 using ContractOne.Domain.Services.Measurements;
 using ContractOne.Infra.Archives;
 

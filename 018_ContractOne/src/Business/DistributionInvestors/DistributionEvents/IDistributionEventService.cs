@@ -1,4 +1,3 @@
-using ContractOne.Domain.DistributionInvestors.DistributionEvents;
 
 namespace ContractOne.Business.DistributionInvestors.DistributionEvents
 {

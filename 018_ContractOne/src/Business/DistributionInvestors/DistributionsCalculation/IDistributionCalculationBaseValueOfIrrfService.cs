@@ -1,4 +1,3 @@
-using ContractOne.Domain.DistributionInvestors.DistributionsCalculation;
 
 namespace ContractOne.Business.DistributionInvestors.DistributionsCalculation
 {

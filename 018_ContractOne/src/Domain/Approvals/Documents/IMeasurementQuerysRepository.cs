@@ -1,9 +1,5 @@
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Measurements;
-using ContractOne.Domain.Sql.Measurements;
-using ContractOne.Domain.Sql.Measurements.Complements.Enums;
-using ContractOne.Domain.Sql.Measurements.Complements.SqlOnIntegrationModels;
-using ContractOne.IoC;
 using LinqToDB;
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ContractOne.Domain.Actions;
-using ContractOne.Domain.BusinessOne.Db;
 using ContractOne.Domain.BusinessOne.Version;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exeptions;

@@ -6,7 +6,6 @@ using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Services;
 using ContractOne.Domain.Services.Approvals;
 using ContractOne.Domain.Services.Approvals.Documents;
-using ContractOne.Domain.Services.SapRepository;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using ContractOne.Domain.Approvals;
 using ContractOne.Domain.Exeptions;
-using ContractOne.Domain.Models.Paginate;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 

@@ -1,8 +1,4 @@
-using ContractOne.Domain.Business_Sbo.Commons;
-using ContractOne.Domain.DbLinqToContext;
-using ContractOne.Domain.Models.JsonCofigModels;
 using ContractOne.Domain.Sbo.Documents;
-using ContractOne.Domain.Settings.Sequences;
 using SAPbobsCOM;
 using System;
 using System.Collections.Generic;

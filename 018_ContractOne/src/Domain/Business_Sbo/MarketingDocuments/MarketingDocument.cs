@@ -1,4 +1,3 @@
-using ContractOne.Domain.Sap.Interface_Sbo.Entities_Sbo.MarketingDocuments;
 using System;
 using System.Collections.Generic;
 

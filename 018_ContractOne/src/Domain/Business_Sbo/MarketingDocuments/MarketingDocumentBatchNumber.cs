@@ -1,4 +1,3 @@
-using ContractOne.Domain.Sap.Interface_Sbo.Entities_Sbo.MarketingDocuments;
 
 namespace ContractOne.Domain.Business_Sbo.MarketingDocuments
 {

@@ -1,6 +1,3 @@
-using ContractOne.Common.Exceptions;
-using ContractOne.Common.Extensions;
-using ContractOne.Domain.Constants;
 using ContractOne.Domain.Enums;
 
 namespace ContractOne.Domain.Business_Sbo.UserDataDefinitions

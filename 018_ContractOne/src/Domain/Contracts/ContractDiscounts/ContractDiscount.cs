@@ -1,4 +1,3 @@
-using ContractOne.Common.Exceptions;
 using ContractOne.Common.Extentions;
 using ContractOne.Common.Localizations;
 using LinqToDB.Mapping;

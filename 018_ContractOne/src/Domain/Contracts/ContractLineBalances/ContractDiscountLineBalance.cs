@@ -1,7 +1,6 @@
 namespace ContractOne.Domain.Contracts.ContractLineBalances
 {
     using System;
-    using Common.Extentions;
     using LinqToDB.Mapping;
 
     /// <summary>

@@ -2,8 +2,6 @@ namespace ContractOne.Domain.Contracts.ContractLineBalances
 {
     using System;
     using System.Collections.Generic;
-    using Common.Extentions;
-    using Common.Localizations;
     using ContractLines;
     using Measurements.MeasurementLines;
     using Settings;

@@ -1,13 +1,9 @@
 using ContractOne.Common.Sbo;
 using ContractOne.Domain.Contracts.ContractLines.Exceptions;
-using ContractOne.Domain.Contracts.Measurements.MeasurementLines;
 using ContractOne.Domain.Measurements.MeasurementLineGuaranteeds;
-using ContractOne.Domain.Tools;
 using ContractOne.Domain.UserFieldsDoc;
 using System.Collections.Generic;
 using DEnum = ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum;
-using ContractOne.Domain.Contracts.Measurements;
-using ContractOne.Domain.Contracts.Measurements.MeasurementLines.Exceptions;
 
 namespace ContractOne.Domain.Contracts.ContractLines
 {

@@ -1,4 +1,3 @@
-using ContractOne.Common.Domain;
 using ContractOne.Common.Sbo;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Users;

@@ -1,8 +1,4 @@
-using ContractOne.Common.Extensions;
 using ContractOne.Common.Localizations;
-using ContractOne.Domain.CommercialConditions.Insurances;
-using ContractOne.Domain.ConsumptionMeasurement.ConsumptionValueRanges;
-using ContractOne.Domain.ContractItems;
 
 namespace ContractOne.Domain.CustomerBilling.BillingCalculations;
 

@@ -2,7 +2,6 @@ using System;
 using ContractOne.Domain.Contracts.ContractTaxes;
 using ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineTaxes;
 using LinqToDB.Mapping;
-using ContractOne.Common.Utils;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.Domain.Measurements.MeasurementTaxes

@@ -1,4 +1,3 @@
-using ContractOne.Domain.Enums.UserFields;
 
 namespace ContractOne.Domain.Sbo.UserDataDefinitions;
 

@@ -1,4 +1,3 @@
-using ContractOne.Domain.Enums.UserTables;
 
 namespace ContractOne.Domain.Sbo.UserDataDefinitions;
 public class UserTable

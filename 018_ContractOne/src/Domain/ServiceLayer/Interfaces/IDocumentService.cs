@@ -1,5 +1,4 @@
 using ContractOne.Domain.Sbo;
-using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.Paths.Enums;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
 

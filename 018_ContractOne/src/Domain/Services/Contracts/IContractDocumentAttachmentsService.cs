@@ -1,6 +1,5 @@
 using ContractOne.Domain.Contracts.ContractDocuments;
 using ContractOne.Domain.Exeptions;
-using ContractOne.Domain.Sbo.Adms;
 using System.Collections.Generic;
 
 namespace ContractOne.Domain.Services.Contracts

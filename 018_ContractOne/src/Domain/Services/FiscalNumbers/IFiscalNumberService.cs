@@ -1,5 +1,4 @@
 using ContractOne.Domain.BusinessOne.FiscalNumbers;
-using ContractOne.Domain.Sbo.FiscalNumbers;
 using System.Collections.Generic;
 
 namespace ContractOne.Domain.Services.FiscalNumbers

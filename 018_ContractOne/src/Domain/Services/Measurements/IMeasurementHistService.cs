@@ -1,5 +1,4 @@
 using ContractOne.Domain.Measurements;
-using ContractOne.Domain.Sbo.Adms;
 using System.Collections.Generic;
 
 namespace ContractOne.Domain.Services.Measurements

@@ -5,7 +5,6 @@ using ContractOne.Domain.Enums;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Sbo.UserDataDefinitions;
-using ContractOne.Domain.Settings.Users;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using ContractOne.Domain.BusinessOne.MeasurementUnits;
-using ContractOne.Domain.BusinessOne.Measurements;
 using System.Collections.Generic;
 
 namespace ContractOne.Domain.Services.Measurements

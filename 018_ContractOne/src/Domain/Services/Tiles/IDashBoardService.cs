@@ -1,4 +1,3 @@
-using ContractOne.Domain.Models;
 using ContractOne.Web.Models;
 
 namespace ContractOne.Domain.Services.Tiles

@@ -1,6 +1,3 @@
-using ContractOne.Domain.DefaultReasons;
-using ContractOne.Domain.Places;
-using ContractOne.Domain.Settings.DefaultPlaceSettings;
 using LinqToDB.Mapping;
 
 namespace ContractOne.Domain.Settings.DeafultReasons

@@ -1,4 +1,3 @@
-using ContractOne.Domain.Settings.DefaultPlaceSettings;
 using LinqToDB.Mapping;
 
 namespace ContractOne.Domain.Settings.TypesDocuments

@@ -1,4 +1,3 @@
-using ContractOne.Domain.Billings.BillingCalculationTypes;
 using System;
 
 

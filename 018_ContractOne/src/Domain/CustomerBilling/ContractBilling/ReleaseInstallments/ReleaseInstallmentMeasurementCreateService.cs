@@ -5,7 +5,6 @@ using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.Exceptions;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
-using ContractOne.Domain.Contracts.Dto;
 using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;

@@ -3,7 +3,6 @@ using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Exceptions;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 {

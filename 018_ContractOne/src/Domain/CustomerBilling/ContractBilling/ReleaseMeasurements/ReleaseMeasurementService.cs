@@ -3,7 +3,6 @@ using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Sbo;
 using ContractOne.Domain.Common;
-using ContractOne.Domain.Products;
 using ContractOne.Domain.Billings.BillingCalculations;
 using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Contracts;

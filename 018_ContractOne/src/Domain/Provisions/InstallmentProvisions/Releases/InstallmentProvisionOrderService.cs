@@ -3,7 +3,6 @@ using ContractOne.Common.Localizations;
 using ContractOne.Common.Sbo;
 using ContractOne.Common.Sbo.Documents;
 using ContractOne.Common.Sbo.MarketingDocuments;
-using ContractOne.Common.Sbo.Warehouses;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Measurements;

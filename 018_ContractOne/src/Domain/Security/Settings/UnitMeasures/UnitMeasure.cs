@@ -1,4 +1,3 @@
-using ContractOne.Domain.Core;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Extensions;

@@ -1,7 +1,6 @@
 using ContractOne.Common.Extentions;
 using ContractOne.Common.Sbo.Documents;
 using ContractOne.Common.Sbo.MarketingDocuments;
-using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.Paths.Enums;
 
 namespace ContractOne.Domain.ServiceLayer.Documents.Services

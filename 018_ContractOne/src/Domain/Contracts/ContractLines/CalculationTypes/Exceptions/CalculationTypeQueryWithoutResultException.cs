@@ -1,7 +1,6 @@
 namespace ContractOne.Domain.Contracts.ContractLines.CalculationTypes.Exceptions
 {
     using System;
-    using Common.Localizations;
 
     public class CalculationTypeQueryWithoutResultException : Exception
     {

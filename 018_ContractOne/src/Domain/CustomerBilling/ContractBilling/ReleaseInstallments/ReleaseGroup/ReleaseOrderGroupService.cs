@@ -1,4 +1,3 @@
-using ContractOne.Common.Exceptions;
 using ContractOne.Common.Extentions;
 using ContractOne.Common.Sbo;
 using ContractOne.Common.Sbo.Documents;
@@ -8,8 +7,6 @@ using ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportion
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
 using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements.Parameters;
-using ContractOne.Domain.CustomerBilling.ContractBilling.Services;
 using ContractOne.Domain.Sbo.BusinessPartners;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.Settings;

@@ -1,4 +1,3 @@
-using ContractOne.Domain.Contracts.ContractLines.Installments.Hist;
 using ContractOne.Domain.Historics;
 using ContractOne.Domain.Measurements.MeasurementHists;
 

@@ -1,5 +1,4 @@
 using ContractOne.Common.Extentions;
-using ContractOne.Domain.Contracts.ContractLines.Installments.Hist;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;

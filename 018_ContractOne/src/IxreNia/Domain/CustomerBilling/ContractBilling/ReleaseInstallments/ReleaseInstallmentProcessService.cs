@@ -1,4 +1,3 @@
-using ContractOne.Common.Extensions;
 using ContractOne.Common.Sbo;
 using ContractOne.Domain.Additivies;
 using ContractOne.Domain.Billings;
@@ -8,7 +7,6 @@ using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Contracts.ContractLines.Installments.Exceptions;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Exceptions;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 using ContractOne.Domain.Helpers.Retry;

@@ -1,25 +1,18 @@
 using ContractOne.Common.Sbo;
-using ContractOne.Domain.Additivies.Validations;
 using ContractOne.Domain.Billings;
 using ContractOne.Domain.Billings.BillingCalculations;
-using ContractOne.Domain.Billings.BillingInstallments;
-using ContractOne.Domain.BusinessPartner.Validations;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Exceptions;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Exceptions;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseReprocess;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Strategies;
-using ContractOne.Domain.Documents.DocumentCalculations.Interfaces;
 using ContractOne.Domain.Exceptions;
 using ContractOne.Domain.Helpers.Retry;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Settings;
-using ContractOne.Domain.TaxSources.Validations;
 using ContractOne.Domain.TransactionNotifications;
 using E = ContractOne.Common.Interfaces.Generic<string>;
 

@@ -13,7 +13,6 @@ using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.Settings;
 using ContractOne.Common.Extentions;
-using static ContractOne.Common.Extentions.ConvertExtentions;
 using static ContractOne.Common.Extentions.StringExtentions;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
