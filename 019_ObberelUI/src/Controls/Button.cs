@@ -1,0 +1,8 @@
+using DevExpress.XtraEditors;
+
+namespace Obberel.UI
+{
+    public class Button : SimpleButton
+    {
+    }
+}

@@ -1,0 +1,50 @@
+using DevExpress.XtraEditors;
+
+namespace Obberel.UI
+{
+    public class EditDateTime : DateEdit
+    {
+        public object DataSourceInformation { get; set; }
+    }
+
+    public class EditMemo : MemoEdit
+    {
+        public object DataSourceInformation { get; set; }
+    }
+
+    public class PictureBox : PictureEdit
+    {
+    }
+
+    public class ProgressBar : ProgressBarControl
+    {
+    }
+
+    /// <summary>A check box bound to a record field; boxes with the same GroupIndex exclude each other.</summary>
+    public class CheckBox : System.Windows.Forms.CheckBox
+    {
+        public object DataSourceInformation { get; set; }
+        public int GroupIndex { get; set; } = -1;
+
+        protected override void OnCheckedChanged(System.EventArgs e)
+        {
+            if (Checked && GroupIndex >= 0 && Parent != null)
+                foreach (var other in Parent.Controls)
+                    if (other is CheckBox box && box != this && box.GroupIndex == GroupIndex) box.Checked = false;
+            base.OnCheckedChanged(e);
+        }
+    }
+
+    /// <summary>An option of a group: RadioButton with the caption as its text.</summary>
+    public class OptionBtn : System.Windows.Forms.RadioButton
+    {
+        public object DataSourceInformation { get; set; }
+        public int GroupIndex { get; set; } = -1;
+
+        public string Caption
+        {
+            get => Text;
+            set => Text = value;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace Obberel.UI
+{
+    /// <summary>
+    /// A label tied to the field it names (LinkedTo): a click on it moves to that field. With a
+    /// LinkedObject it is a link that opens that record for the field's value in the client.
+    /// </summary>
+    public class StaticText : LabelControl
+    {
+        private BoLinkedObject? _linkedObject;
+
+        public Control LinkedTo { get; set; }
+
+        public BoLinkedObject LinkedObject
+        {
+            get => _linkedObject ?? 0;
+            set { _linkedObject = value; Cursor = Cursors.Hand; }
+        }
+
+        /// <summary>Space between the label and its field.</summary>
+        public int Spacing { get; set; }
+
+        public string EditorCaption { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (LinkedTo == null) return;
+            if (_linkedObject.HasValue)
+            {
+                var value = LinkedTo is BaseEdit edit ? edit.EditValue : LinkedTo.Text;
+                Application.GetInstance().PeformLinkedButton(this, new LinkedButtonEventArgs { LinkedObjectType = _linkedObject.Value, Values = { value } });
+            }
+            else
+                LinkedTo.Focus();
+        }
+    }
+}

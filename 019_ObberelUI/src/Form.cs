@@ -1,0 +1,71 @@
+using System;
+using System.Windows.Forms;
+using ContractOne.Common.Localizations;
+using Obberel.UI.Helpers;
+
+namespace Obberel.UI
+{
+    /// <summary>
+    /// Base of the add-on's screens: the screen's mode (what its OK button does), messages to the
+    /// user (error dialog, status bar) and the mode's caption on the OK button.
+    /// </summary>
+    public class Form : DevExpress.XtraEditors.XtraForm
+    {
+        public Form()
+        {
+            Font = Application.GetInstance().Font;
+        }
+
+        public BoFormMode FormMode { get; set; } = BoFormMode.fm_OK_MODE;
+
+        /// <summary>Shows the error in the error dialog; with writeLog it also goes to the log.</summary>
+        public void ShowMessageError(Exception exception, bool writeLog = true)
+        {
+            if (exception == null) return;
+            if (writeLog) System.Diagnostics.Trace.TraceError("{0}: {1}", Name, exception);
+            MessageExceptionForm.Show(exception);
+        }
+
+        /// <summary>Tells of a finished operation on the status bar.</summary>
+        public void ShowSucessfullMessage(string message)
+        {
+            SetTextOnStatusBar(message, BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Success);
+        }
+
+        public void SetTextOnStatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
+        {
+            Application.GetInstance().SetTextOnStatusBar(text, time, type);
+        }
+
+        public DialogResult MessageBox(string text, MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
+        {
+            return System.Windows.Forms.MessageBox.Show(this, text, Text, buttons, icon);
+        }
+
+        /// <summary>
+        /// Puts the screen in the mode given and shows on its OK button what the button will do:
+        /// add, update, find, or just close (OK).
+        /// </summary>
+        public void UpdateFormMode(System.Windows.Forms.Control okButton, BoFormMode mode)
+        {
+            FormMode = mode;
+            if (okButton == null) return;
+            switch (mode)
+            {
+                case BoFormMode.fm_ADD_MODE:
+                    okButton.Text = "&Adicionar".i18n();
+                    break;
+                case BoFormMode.fm_UPDATE_MODE:
+                case BoFormMode.fm_EDIT_MODE:
+                    okButton.Text = "&Atualizar".i18n();
+                    break;
+                case BoFormMode.fm_FIND_MODE:
+                    okButton.Text = "&Procurar".i18n();
+                    break;
+                default:
+                    okButton.Text = "&OK".i18n();
+                    break;
+            }
+        }
+    }
+}
