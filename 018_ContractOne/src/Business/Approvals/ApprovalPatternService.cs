@@ -5,6 +5,7 @@ using ContractOne.Domain.Services.Approvals;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IApprovalPatternService = ContractOne.Domain.Services.Approvals.IApprovalPatternService;
 
 namespace ContractOne.Business.Approvals
 {

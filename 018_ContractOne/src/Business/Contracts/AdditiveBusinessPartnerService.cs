@@ -7,6 +7,9 @@ using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Measurements;
 using ContractOne.Domain.Users;
 using System;
+using IContractDownPaymentRepository = ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository;
+using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
+using IMeasurementService = ContractOne.Domain.Services.Measurements.IMeasurementService;
 
 namespace ContractOne.Business.Contracts
 {

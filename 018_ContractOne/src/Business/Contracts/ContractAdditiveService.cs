@@ -17,6 +17,7 @@ using ContractOne.Common.Verifications;
 using ContractOne.Infra.Archives;
 using Microsoft.Extensions.DependencyInjection;
 using SAPbobsCOM;
+using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 
 namespace ContractOne.Business.Contracts
 {

@@ -27,6 +27,7 @@ using ContractOne.Domain.Services.Settings.Validation;
 using ContractOne.Domain.Users;
 using ContractOne.Common.Verifications;
 using SAPbobsCOM;
+using Document = ContractOne.Domain.Sbo.Documents.Document;
 using Exceptions = ContractOne.Domain.Exeptions.Exceptions;
 
 namespace ContractOne.Business.DocumentsPurchase

@@ -3,6 +3,7 @@ using ContractOne.Domain.Contracts.ContractAdditives;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Readjustment;
+using IInstallmentService = ContractOne.Domain.Services.Contracts.IInstallmentService;
 
 namespace ContractOne.Business.Readjustment
 {

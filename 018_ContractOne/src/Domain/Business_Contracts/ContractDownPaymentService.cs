@@ -25,6 +25,10 @@ using System.Linq;
 using System;
 using ContractOne.Domain.Sbo.ApprovalsSboRepository;
 using ContractOne.Domain.DocumentsPurchase;
+using ContractDownPayment = ContractOne.Domain.Contracts.ContractDownPayments.ContractDownPayment;
+using IContractDownPaymentRepository = ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository;
+using IContractDownPaymentService = ContractOne.Domain.Services.Contracts.IContractDownPaymentService;
+using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 
 namespace ContractOne.Domain.Business_Contracts
 {

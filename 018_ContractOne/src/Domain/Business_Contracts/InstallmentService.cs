@@ -7,6 +7,7 @@ using FluentValidation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IInstallmentService = ContractOne.Domain.Services.Contracts.IInstallmentService;
 
 namespace ContractOne.Domain.Business_Contracts
 {

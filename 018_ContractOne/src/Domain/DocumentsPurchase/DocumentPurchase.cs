@@ -9,6 +9,8 @@ using SAPbobsCOM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Project = ContractOne.Domain.BusinessOne.Projects.Project;
+using SourceApplicationEnum = ContractOne.Domain.Contracts.SourceApplicationEnum;
 
 namespace ContractOne.Domain.DocumentsPurchase
 {

@@ -8,6 +8,7 @@ using ContractOne.Domain.BusinessOne.Items;
 using SAPbobsCOM;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.BusinessOne.PurchaseInvoices;
+using Document = ContractOne.Domain.Sbo.Documents.Document;
 
 namespace ContractOne.Domain.DocumentsPurchase
 {

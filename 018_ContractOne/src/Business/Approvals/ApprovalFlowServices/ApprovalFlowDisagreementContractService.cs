@@ -11,6 +11,7 @@ using ContractOne.Domain.Services.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 
 namespace ContractOne.Business.Approvals.ApprovalFlowServices
 {

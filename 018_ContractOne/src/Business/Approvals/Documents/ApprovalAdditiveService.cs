@@ -24,6 +24,9 @@ using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Contracts.ContractAdditives;
 using ContractOne.Domain.Services.Measurements;
 using ContractOne.Infra.Archives;
+using ContractLine = ContractOne.Domain.Contracts.ContractLine;
+using IContractLineService = ContractOne.Domain.Services.Contracts.IContractLineService;
+using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 
 namespace ContractOne.Business.Approvals.Documents;
 

@@ -16,6 +16,7 @@ using ContractOne.Common.Verifications;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 
 namespace ContractOne.Business.Approvals.Documents
 {

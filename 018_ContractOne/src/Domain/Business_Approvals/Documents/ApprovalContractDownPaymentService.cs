@@ -5,6 +5,7 @@ using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Services.Approvals.Documents;
 using ContractOne.Domain.Enums;
 using System;
+using IContractDownPaymentRepository = ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository;
 
 namespace ContractOne.Domain.Business_Approvals.Documents
 {

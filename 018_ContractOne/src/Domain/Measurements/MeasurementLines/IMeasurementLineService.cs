@@ -3,6 +3,7 @@ using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.UserFieldsDoc;
 using ContractOne.Common.Sbo;
+using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 
 namespace ContractOne.Domain.Measurements.MeasurementLines;
 

@@ -1,6 +1,7 @@
 using System;
 using ContractOne.Domain.Security.Settings.TaxModelUsers;
 using ContractOne.Domain.Settings.TaxModelUsers;
+using TaxModelUser = ContractOne.Domain.Settings.TaxModelUsers.TaxModelUser;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments
 {

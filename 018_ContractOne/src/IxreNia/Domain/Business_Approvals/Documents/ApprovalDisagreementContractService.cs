@@ -5,6 +5,8 @@ using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Services.Approvals.Documents;
 using IxreNia.DI.Contracts;
+using DisagreementContract = ContractOne.Domain.Contracts.DisagreementContract;
+using IDisagreementContractRepository = ContractOne.Domain.Contracts.IDisagreementContractRepository;
 
 namespace ContractOne.Domain.Business_Approvals.Documents
 {

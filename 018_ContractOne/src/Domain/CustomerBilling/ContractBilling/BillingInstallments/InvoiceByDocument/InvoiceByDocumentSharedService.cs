@@ -8,6 +8,7 @@ using ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineTaxes;
 using ContractOne.Domain.Sbo.SboDiApi;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
+using IMeasurementLineTaxRepository = ContractOne.Domain.Measurements.IMeasurementLineTaxRepository;
 using IMarketingDocument = ContractOne.Common.Sbo.MarketingDocuments.IMarketingDocument;
 using IMarketingDocumentBatchNumber = ContractOne.Common.Sbo.MarketingDocuments.IMarketingDocumentBatchNumber;
 using IMarketingDocumentLine = ContractOne.Common.Sbo.MarketingDocuments.IMarketingDocumentLine;

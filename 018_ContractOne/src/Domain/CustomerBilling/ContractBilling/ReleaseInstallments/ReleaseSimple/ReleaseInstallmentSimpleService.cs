@@ -22,6 +22,7 @@ using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.Settings.Dtos;
+using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
 {

@@ -34,6 +34,7 @@ using ContractOne.Common.Enums;
 using ContractOne.Common.Extentions;
 using static ContractOne.Common.Extentions.StringExtentions;
 using static ContractOne.Common.Localizations.LanguageExtension;
+using IMeasurementLineService = ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineService;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseReprocess
 {
