@@ -2,6 +2,8 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Threading;
+using System.Threading.Tasks;
 using Npgsql;
 
 namespace Sap.Data.Hana
@@ -92,6 +94,19 @@ namespace Sap.Data.Hana
             var inner = isolationLevel == IsolationLevel.Unspecified ? Inner.BeginTransaction() : Inner.BeginTransaction(isolationLevel);
             Transaction = new HanaTransaction(this, inner);
             return Transaction;
+        }
+
+        // The asynchronous forms callers such as linq2db look up; they answer synchronously.
+        public ValueTask<DbTransaction> BeginTransactionAsync(CancellationToken cancellationToken = default)
+            => new ValueTask<DbTransaction>(BeginDbTransaction(IsolationLevel.Unspecified));
+
+        public ValueTask<DbTransaction> BeginTransactionAsync(IsolationLevel isolationLevel, CancellationToken cancellationToken = default)
+            => new ValueTask<DbTransaction>(BeginDbTransaction(isolationLevel));
+
+        public ValueTask DisposeAsync()
+        {
+            Dispose();
+            return default;
         }
 
         public new HanaCommand CreateCommand() => new HanaCommand { Connection = this };

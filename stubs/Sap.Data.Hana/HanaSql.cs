@@ -108,11 +108,16 @@ namespace Sap.Data.Hana
                 var previous = LastSignificant(output);
 
                 // SELECT [DISTINCT] TOP n  ->  SELECT [DISTINCT] ... LIMIT n at the end of that query level.
-                if (upper == "TOP" && previous != null && (previous.Is("SELECT") || previous.Is("DISTINCT")) && next >= 0 && tokens[next].Kind == Kind.Number)
+                if (upper == "TOP" && previous != null && (previous.Is("SELECT") || previous.Is("DISTINCT")) && next >= 0)
                 {
-                    pendingLimit[depth] = tokens[next].Text;
-                    i = next;
-                    continue;
+                    var count = tokens[next].Kind == Kind.Number || tokens[next].Kind == Kind.Param ? next
+                        : tokens[next].Text == "(" ? NextSignificant(tokens, next) : -1;
+                    if (count >= 0)
+                    {
+                        pendingLimit[depth] = Translate(tokens[count].Text, positional, out _);
+                        i = tokens[next].Text == "(" ? Matching(tokens, next) : count;
+                        continue;
+                    }
                 }
 
                 // schema.sequence.CURRVAL / NEXTVAL  ->  currval('schema.sequence')

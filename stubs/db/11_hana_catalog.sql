@@ -2,6 +2,14 @@
 -- Names are upper case as HANA folds unquoted names; the schema "SYS" is on every connection's search path.
 CREATE SCHEMA IF NOT EXISTS "SYS";
 SET search_path TO "SYS", public;
+DO $$
+DECLARE v record;
+BEGIN
+  FOR v IN SELECT c.relname FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
+           WHERE n.nspname = 'SYS' AND c.relkind = 'v' AND c.relname = lower(c.relname) LOOP
+    EXECUTE format('DROP VIEW "SYS".%I', v.relname);
+  END LOOP;
+END$$;
 
 CREATE TABLE IF NOT EXISTS "DUMMY" ("DUMMY" CHAR(1));
 INSERT INTO "DUMMY" SELECT 'X' WHERE NOT EXISTS (SELECT 1 FROM "DUMMY");
@@ -114,4 +122,17 @@ DO $$BEGIN
   IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'varchar'::regtype AND casttarget = 'numeric'::regtype) THEN
     CREATE CAST (varchar AS numeric) WITH INOUT AS IMPLICIT;
   END IF;
+END$$;
+
+-- Statements that reach PostgreSQL without the client's rewriting (the ODBC path) fold unquoted names to lower case:
+-- each view above also answers under its lower-case name, with lower-case columns.
+DO $$
+DECLARE v record; cols text;
+BEGIN
+  FOR v IN SELECT c.relname FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
+           WHERE n.nspname = 'SYS' AND c.relkind IN ('v', 'r') AND c.relname = upper(c.relname) LOOP
+    SELECT string_agg(format('%I AS %I', a.attname, lower(a.attname)), ', ' ORDER BY a.attnum) INTO cols
+    FROM pg_attribute a WHERE a.attrelid = format('"SYS".%I', v.relname)::regclass AND a.attnum > 0 AND NOT a.attisdropped;
+    EXECUTE format('CREATE OR REPLACE VIEW "SYS".%I AS SELECT %s FROM "SYS".%I', lower(v.relname), cols, v.relname);
+  END LOOP;
 END$$;
