@@ -1,0 +1,373 @@
+// Replacement for DevExpress (commercial, not served), on plain WinForms: written from its callers, not from DevExpress' source.
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
+    /// <summary>Skin settings: held, not drawn.</summary>
+    public class UserLookAndFeel
+    {
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+        public string SkinName { get; set; } = "";
+        public LookAndFeelStyle Style { get; set; }
+        public bool UseDefaultLookAndFeel { get; set; } = true;
+        public bool UseWindowsXPTheme { get; set; }
+        public void SetSkinStyle(string skinName) => SkinName = skinName;
+        public void SetFlatStyle() => Style = LookAndFeelStyle.Flat;
+    }
+    public class DefaultLookAndFeel : Component
+    {
+        public DefaultLookAndFeel() { }
+        public DefaultLookAndFeel(IContainer container) { container?.Add(this); }
+        public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum SplitFixedPanel { None, Panel1, Panel2 }
+    public enum SplitCollapsePanel { None, Panel1, Panel2 }
+    public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+
+    public class BaseButtonImageOptions
+    {
+        public Image Image { get; set; }
+        public Image LargeImage { get; set; }
+        public Utils.Svg.SvgImage SvgImage { get; set; }
+        public Size SvgImageSize { get; set; }
+        public ImageLocation Location { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public object ImageList { get; set; }
+        public Padding ImageToTextIndent { get; set; }
+        public ImageAlignToText ImageToTextAlignment { get; set; }
+    }
+
+    /// <summary>A push button; Appearance and ImageOptions apply to the WinForms Button.</summary>
+    public class SimpleButton : System.Windows.Forms.Button, ISupportInitialize
+    {
+        public SimpleButton() { }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
+        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public BaseButtonImageOptions ImageOptions { get; } = new BaseButtonImageOptions();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public ImageLocation ImageLocation { get; set; }
+        public bool AllowFocus { get => TabStop; set => TabStop = value; }
+        public bool AllowGlyphSkinning { get; set; }
+        public bool AutoWidthInLayoutControl { get; set; }
+        public string ToolTip { get; set; } = "";
+        public string ToolTipTitle { get; set; }
+        public ToolTipIconType ToolTipIconType { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public bool ShowFocusRectangle { get; set; }
+        public BorderStyles ButtonStyle { get; set; }
+        public PaintStyles PaintStyle { get; set; }
+        public new Image Image { get => ImageOptions.Image; set { ImageOptions.Image = value; base.Image = value; } }
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (base.Image == null && ImageOptions.Image != null) { base.Image = ImageOptions.Image; TextImageRelation = TextImageRelation.ImageBeforeText; }
+            if (Appearance.Options.UseFont && Appearance.Font != null) Font = Appearance.Font;
+            if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor;
+            if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor;
+            if (!string.IsNullOrEmpty(ToolTip)) Tip.SetToolTip(this, ToolTip);
+            else if (SuperTip != null) Tip.SetToolTip(this, SuperTip.ToString());
+        }
+        static readonly System.Windows.Forms.ToolTip Tip = new System.Windows.Forms.ToolTip();
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+    public enum PaintStyles { Default, Light }
+
+    /// <summary>A button with an arrow that opens its DropDownControl (a popup menu).</summary>
+    public class DropDownButton : SimpleButton
+    {
+        public object DropDownControl { get; set; }
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+        public bool ShowArrowButton { get; set; } = true;
+        public object MenuManager { get; set; }
+        public event EventHandler ArrowButtonClick;
+        protected override void OnCreateControl() { base.OnCreateControl(); if (!Text.EndsWith(" \u25BE")) Text += " \u25BE"; }
+        protected override void OnClick(EventArgs e)
+        {
+            if (DropDownControl != null && (DropDownArrowStyle == DropDownArrowStyle.SplitButton ? false : true) && ShowDropDown()) return;
+            base.OnClick(e);
+        }
+        public bool ShowDropDown()
+        {
+            ArrowButtonClick?.Invoke(this, EventArgs.Empty);
+            if (DropDownControl is XtraBars.PopupMenu pm) { pm.ShowPopup(PointToScreen(new Point(0, Height))); return true; }
+            if (DropDownControl is ContextMenuStrip cms) { cms.Show(this, new Point(0, Height)); return true; }
+            return false;
+        }
+        public void HideDropDown() { if (DropDownControl is XtraBars.PopupMenu pm) pm.HidePopup(); }
+    }
+    public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
+
+    /// <summary>A label; Appearance applies to it.</summary>
+    public class LabelControl : Label
+    {
+        public LabelControl() { AutoSize = true; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
+        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
+        public LabelAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; } }
+        LabelAutoSizeMode autoSizeMode;
+        public bool AllowHtmlString { get; set; }
+        public LabelLineOrientation LineOrientation { get; set; }
+        public bool LineVisible { get; set; }
+        public bool ShowLineShadow { get; set; }
+        public BaseButtonImageOptions ImageOptions { get; } = new BaseButtonImageOptions();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public bool UseMnemonic2 { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
+        public ImageAlignToText ImageAlignToText { get; set; }
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (Appearance.Options.UseFont && Appearance.Font != null) Font = Appearance.Font;
+            if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor;
+            if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor;
+            var h = Appearance.TextOptions.HAlignment;
+            TextAlign = h == HorzAlignment.Far ? ContentAlignment.MiddleRight : h == HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
+        }
+    }
+    public enum LabelLineOrientation { Default, Horizontal, Vertical }
+
+    /// <summary>A panel with a DevExpress border style.</summary>
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        public PanelControl() { }
+        public new BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; } }
+        BorderStyles borderStyle;
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public bool ShowCaption { get; set; }
+        public bool UseDisabledStatePainter { get; set; } = true;
+        public object ContentImage { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor;
+        }
+    }
+
+    /// <summary>A panel with a caption bar showing Text.</summary>
+    public class GroupControl : PanelControl
+    {
+        public GroupControl() { BorderStyle = BorderStyles.Simple; Padding = new Padding(2, 22, 2, 2); }
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public Locations CaptionLocation { get; set; }
+        public bool ShowCaption2 { get; set; } = true;
+        public Controls.ButtonPanel.ButtonCollection CustomHeaderButtons { get; } = new Controls.ButtonPanel.ButtonCollection();
+        public GroupElementLocation GroupStyle { get; set; }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var r = new Rectangle(0, 0, Width, 20);
+            using (var b = new SolidBrush(SystemColors.ControlLight)) e.Graphics.FillRectangle(b, r);
+            TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.Options.UseFont && AppearanceCaption.Font != null ? AppearanceCaption.Font : Font, new Rectangle(4, 0, Width - 8, 20), AppearanceCaption.Options.UseForeColor ? AppearanceCaption.ForeColor : ForeColor, TextFormatFlags.VerticalCenter);
+        }
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
+    }
+    public enum Locations { Default, Top, Bottom, Left, Right }
+    public enum GroupElementLocation { Default, AfterText, BeforeText }
+
+    /// <summary>One side of a SplitContainerControl.</summary>
+    public class SplitGroupPanel : PanelControl
+    {
+        public SplitGroupPanel() { Dock = DockStyle.Fill; BorderStyle = BorderStyles.NoBorder; }
+        public new BorderStyles BorderStyle { get => base.BorderStyle; set => base.BorderStyle = value; }
+    }
+
+    public class SplitGroupPanelCollapsedEventArgs : EventArgs
+    {
+        public SplitGroupPanelCollapsedEventArgs(bool collapsed) { Collapsed = collapsed; }
+        public bool Collapsed { get; }
+    }
+    public delegate void SplitGroupPanelCollapsedEventHandler(object sender, SplitGroupPanelCollapsedEventArgs e);
+
+    /// <summary>Two panels and a splitter, on a WinForms SplitContainer; Horizontal = side by side.</summary>
+    public class SplitContainerControl : ContainerControl, ISupportInitialize
+    {
+        readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+        bool horizontal = true, collapsed;
+        int splitterPosition = 100;
+        SplitFixedPanel fixedPanel = SplitFixedPanel.Panel1;
+        SplitPanelVisibility panelVisibility;
+        public SplitContainerControl()
+        {
+            Panel1 = new SplitGroupPanel { Name = "Panel1" };
+            Panel2 = new SplitGroupPanel { Name = "Panel2" };
+            split.Panel1.Controls.Add(Panel1);
+            split.Panel2.Controls.Add(Panel2);
+            Controls.Add(split);
+            Size = new Size(300, 200);
+            split.SplitterMoved += (s, e) => { splitterPosition = FixedPanel == SplitFixedPanel.Panel2 ? (horizontal ? split.Width : split.Height) - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance; SplitterPositionChanged?.Invoke(this, EventArgs.Empty); SplitterMoved?.Invoke(this, EventArgs.Empty); };
+        }
+        public SplitGroupPanel Panel1 { get; }
+        public SplitGroupPanel Panel2 { get; }
+        public bool Horizontal { get => horizontal; set { horizontal = value; Apply(); } }
+        public int SplitterPosition { get => splitterPosition; set { splitterPosition = value; Apply(); } }
+        public SplitFixedPanel FixedPanel { get => fixedPanel; set { fixedPanel = value; Apply(); } }
+        public SplitCollapsePanel CollapsePanel { get; set; }
+        public bool Collapsed { get => collapsed; set { if (collapsed == value) return; collapsed = value; Apply(); SplitGroupPanelCollapsed?.Invoke(this, new SplitGroupPanelCollapsedEventArgs(value)); } }
+        public SplitPanelVisibility PanelVisibility { get => panelVisibility; set { panelVisibility = value; Apply(); } }
+        public bool IsSplitterFixed { get => split.IsSplitterFixed; set => split.IsSplitterFixed = value; }
+        public bool ShowSplitGlyph { get; set; }
+        public bool ShowCaption { get; set; }
+        public bool AlwaysScrollActiveControlIntoView { get; set; }
+        public bool UseDisabledStatePainter { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public BorderStyles BorderStyle { get; set; }
+        public event SplitGroupPanelCollapsedEventHandler SplitGroupPanelCollapsed;
+        public event EventHandler SplitterPositionChanged;
+        public event EventHandler SplitterMoved;
+        public void SetPanelCollapsed(bool value) => Collapsed = value;
+        public int SplitterDistance => split.SplitterDistance;
+        bool initializing;
+        public void BeginInit() => initializing = true;
+        public void EndInit() { initializing = false; Apply(); }
+        protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); Apply(); }
+        void Apply()
+        {
+            if (initializing) return;
+            split.Orientation = horizontal ? Orientation.Vertical : Orientation.Horizontal;
+            split.FixedPanel = fixedPanel == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : fixedPanel == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
+            var collapse1 = panelVisibility == SplitPanelVisibility.Panel2 || (collapsed && CollapsePanel == SplitCollapsePanel.Panel1);
+            var collapse2 = panelVisibility == SplitPanelVisibility.Panel1 || (collapsed && CollapsePanel != SplitCollapsePanel.Panel1);
+            split.Panel1Collapsed = collapse1;
+            split.Panel2Collapsed = collapse2 && !collapse1;
+            int total = horizontal ? split.Width : split.Height;
+            if (total <= split.SplitterWidth + 2) return;
+            int d = fixedPanel == SplitFixedPanel.Panel2 ? total - splitterPosition - split.SplitterWidth : splitterPosition;
+            d = Math.Max(0, Math.Min(total - split.SplitterWidth - 1, d));
+            try { if (split.SplitterDistance != d) split.SplitterDistance = d; } catch (InvalidOperationException) { }
+        }
+    }
+
+    public class XtraForm : Form
+    {
+        public XtraForm() { }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public bool AllowFormSkin { get; set; }
+        public Image IconOptionsImage { get; set; }
+        public FormIconOptions IconOptions { get; } = new FormIconOptions();
+        public bool ShowMdiChildCaptionInParentTitle { get; set; }
+    }
+    public class FormIconOptions { public Icon Icon { get; set; } public Image Image { get; set; } public bool ShowIcon { get; set; } = true; }
+    public class XtraUserControl : UserControl
+    {
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+    public class XtraScrollableControl : ScrollableControl
+    {
+        public XtraScrollableControl() { AutoScroll = true; }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>Message box: the WinForms MessageBox, answering what the user picks.</summary>
+    public static class XtraMessageBox
+    {
+        public static bool AllowHtmlText { get; set; }
+        public static DialogResult Show(string text) => MessageBox.Show(text);
+        public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
+        public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+    }
+
+    /// <summary>List box of values; DataSource/DisplayMember/ValueMember as the WinForms ListBox.</summary>
+    public class ListBoxControl : ListBox, ISupportInitialize
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public bool HotTrackItems { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    /// <summary>A list of check boxes (Items with Value, Description and CheckState).</summary>
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+    {
+        public CheckedListBoxControl() { CheckOnClick = true; }
+        public new CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public bool HotTrackItems { get; set; }
+        bool syncing;
+        public void BeginInit() { }
+        public void EndInit() => Sync();
+        void Sync()
+        {
+            syncing = true;
+            try { base.Items.Clear(); foreach (var i in Items) base.Items.Add(i, i.CheckState); }
+            finally { syncing = false; }
+        }
+        protected override void OnCreateControl() { base.OnCreateControl(); Sync(); }
+        public void Refresh2() => Sync();
+        protected override void OnItemCheck(ItemCheckEventArgs ice)
+        {
+            if (!syncing && ice.Index >= 0 && ice.Index < Items.Count) Items[ice.Index].CheckState = ice.NewValue;
+            base.OnItemCheck(ice);
+        }
+        public void CheckAll() { foreach (var i in Items) i.CheckState = CheckState.Checked; Sync(); }
+        public void UnCheckAll() { foreach (var i in Items) i.CheckState = CheckState.Unchecked; Sync(); }
+        public new IEnumerable<CheckedListBoxItem> CheckedItems => Items.GetCheckedItems();
+        public object GetItemValue(int index) => index >= 0 && index < Items.Count ? Items[index].Value : null;
+        public CheckState GetItemCheckState2(int index) => Items[index].CheckState;
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls.ButtonPanel
+{
+    public class ButtonCollection : System.Collections.ObjectModel.Collection<object>
+    {
+        public void AddRange(object[] items) { foreach (var i in items) Add(i); }
+    }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    public enum ErrorType { Default, None, Information, Warning, Critical, User1 }
+    /// <summary>Error icons beside controls, on the WinForms ErrorProvider.</summary>
+    public class DXErrorProvider : Component, ISupportInitialize
+    {
+        readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+        readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
+        public DXErrorProvider() { }
+        public DXErrorProvider(IContainer container) { container?.Add(this); }
+        public ContainerControl ContainerControl { get => provider.ContainerControl; set => provider.ContainerControl = value; }
+        public bool HasErrors => errors.Values.Any(v => !string.IsNullOrEmpty(v));
+        public void SetError(Control control, string text) { errors[control] = text; provider.SetError(control, text); }
+        public void SetError(Control control, string text, ErrorType type) => SetError(control, text);
+        public string GetError(Control control) => errors.TryGetValue(control, out var t) ? t : "";
+        public void ClearErrors() { foreach (var c in errors.Keys.ToList()) provider.SetError(c, ""); errors.Clear(); }
+        public Control[] GetControlsWithError() => errors.Where(e => !string.IsNullOrEmpty(e.Value)).Select(e => e.Key).ToArray();
+        public void BeginInit() { }
+        public void EndInit() { }
+        protected override void Dispose(bool disposing) { if (disposing) provider.Dispose(); base.Dispose(disposing); }
+    }
+}

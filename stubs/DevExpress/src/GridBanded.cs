@@ -1,0 +1,137 @@
+// Replacement for DevExpress (commercial, not served), on plain WinForms: written from its callers, not from DevExpress' source.
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+    public class BandedGridColumn : GridColumn
+    {
+        GridBand ownerBand;
+        public GridBand OwnerBand { get => ownerBand; set { if (ownerBand == value) return; ownerBand?.Columns.Remove(this); ownerBand = value; if (value != null && !value.Columns.Contains(this)) value.Columns.Add(this); } }
+        internal void SetOwner(GridBand band) => ownerBand = band;
+        public int RowIndex { get; set; }
+        public int ColVIndex { get; set; } = -1;
+        public int RowCount { get; set; } = 1;
+        public bool AutoFillDown { get; set; }
+    }
+    public class BandedGridColumnCollection : GridColumnCollection
+    {
+        public BandedGridColumnCollection(ColumnView view) : base(view) { }
+        public new BandedGridColumn this[int index] => (BandedGridColumn)base[index];
+        public new BandedGridColumn this[string fieldName] => (BandedGridColumn)base[fieldName];
+        public void AddRange(BandedGridColumn[] columns) => base.AddRange(columns);
+        public new BandedGridColumn AddField(string fieldName) => (BandedGridColumn)base.AddField(fieldName);
+        public new BandedGridColumn AddVisible(string fieldName) => (BandedGridColumn)base.AddVisible(fieldName);
+        public new BandedGridColumn AddVisible(string fieldName, string caption) => (BandedGridColumn)base.AddVisible(fieldName, caption);
+        public new BandedGridColumn ColumnByFieldName(string fieldName) => (BandedGridColumn)base.ColumnByFieldName(fieldName);
+        public new BandedGridColumn ColumnByName(string name) => (BandedGridColumn)base.ColumnByName(name);
+    }
+    public class GridBandColumnCollection : System.Collections.ObjectModel.Collection<BandedGridColumn>
+    {
+        readonly GridBand band;
+        internal GridBandColumnCollection(GridBand band) { this.band = band; }
+        public void AddRange(BandedGridColumn[] columns) { foreach (var c in columns) Add(c); }
+        public int VisibleColumnCount => this.Count(c => c.Visible);
+        protected override void InsertItem(int index, BandedGridColumn item) { base.InsertItem(index, item); item.SetOwner(band); band.View?.OnColumnsChanged(); }
+        protected override void RemoveItem(int index) { this[index].SetOwner(null); base.RemoveItem(index); band.View?.OnColumnsChanged(); }
+    }
+    public class GridBandOptions
+    {
+        public bool AllowMove { get; set; } = true;
+        public bool AllowSize { get; set; } = true;
+        public bool AllowHotTrack { get; set; } = true;
+        public bool AllowPress { get; set; } = true;
+        public bool FixedWidth { get; set; }
+        public bool ShowCaption { get; set; } = true;
+        public bool ShowInCustomizationForm { get; set; } = true;
+    }
+    /// <summary>A band: a caption over a group of columns.</summary>
+    public class GridBand : Component
+    {
+        public GridBand() { Columns = new GridBandColumnCollection(this); Children = new GridBandCollection(null, this); }
+        public string Caption { get; set; } = "";
+        public string Name { get; set; } = "";
+        public string CustomizationCaption { get; set; } = "";
+        public bool Visible { get; set; } = true;
+        public int VisibleIndex { get; set; }
+        public int Width { get; set; } = 75;
+        public int MinWidth { get; set; }
+        public int RowCount { get; set; } = 1;
+        public object Tag { get; set; }
+        public FixedStyle Fixed { get; set; }
+        public string ToolTip { get; set; }
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public GridBandOptions OptionsBand { get; } = new GridBandOptions();
+        public GridBandColumnCollection Columns { get; }
+        public GridBandCollection Children { get; }
+        public GridBand ParentBand { get; internal set; }
+        public BandedGridView View { get; internal set; }
+        public bool HasChildren => Children.Count > 0;
+        public int Index => (ParentBand?.Children ?? View?.Bands)?.IndexOf(this) ?? -1;
+        public GridBandImageOptions ImageOptions { get; } = new GridBandImageOptions();
+        internal IEnumerable<BandedGridColumn> ShownColumns()
+        {
+            if (!Visible) yield break;
+            foreach (var b in Children) foreach (var c in b.ShownColumns()) yield return c;
+            foreach (var c in Columns.Where(c => c.Visible).Select((c, i) => (c, i)).OrderBy(x => x.c.ColVIndex < 0 ? x.i : x.c.ColVIndex).Select(x => x.c)) yield return c;
+        }
+        internal void SetView(BandedGridView v) { View = v; foreach (var b in Children) { b.ParentBand = this; b.SetView(v); } }
+    }
+    public class GridBandImageOptions { public Image Image { get; set; } public int ImageIndex { get; set; } = -1; }
+    public class GridBandCollection : System.Collections.ObjectModel.Collection<GridBand>
+    {
+        readonly BandedGridView view; readonly GridBand parent;
+        internal GridBandCollection(BandedGridView view, GridBand parent) { this.view = view; this.parent = parent; }
+        public void AddRange(GridBand[] bands) { foreach (var b in bands) Add(b); }
+        public GridBand AddBand(string caption) { var b = new GridBand { Caption = caption }; Add(b); return b; }
+        public GridBand this[string name] => this.FirstOrDefault(b => b.Name == name || b.Caption == name);
+        public int VisibleBandCount => this.Count(b => b.Visible);
+        public GridBand FirstVisibleBand => this.FirstOrDefault(b => b.Visible);
+        protected override void InsertItem(int index, GridBand item)
+        {
+            base.InsertItem(index, item);
+            item.ParentBand = parent;
+            item.SetView(view ?? parent?.View);
+            (view ?? parent?.View)?.OnColumnsChanged();
+        }
+    }
+    public class BandedGridOptionsView : GridOptionsView { }
+
+    /// <summary>A grid view whose columns sit under bands; shown as the bands' columns in band order.</summary>
+    public class BandedGridView : GridView
+    {
+        public BandedGridView() { Bands = new GridBandCollection(this, null); }
+        public BandedGridView(GridControl grid) : this() { GridControl = grid; }
+        protected override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
+        internal override GridColumn CreateColumn() => new BandedGridColumn();
+        public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
+        public GridBandCollection Bands { get; }
+        public int BandPanelRowHeight { get; set; } = -1;
+        public int MinBandPanelRowCount { get; set; } = 1;
+        public GridBand GetParentBand(GridBand band) => band?.ParentBand;
+        internal override IEnumerable<GridColumn> VisibleColumnsOrdered
+        {
+            get
+            {
+                if (Bands.Count == 0) return base.VisibleColumnsOrdered;
+                var shown = Bands.Select((b, i) => (b, i)).OrderBy(x => x.b.VisibleIndex).ThenBy(x => x.i).SelectMany(x => x.b.ShownColumns()).Cast<GridColumn>().ToList();
+                return shown;
+            }
+        }
+    }
+    public class AdvBandedGridView : BandedGridView
+    {
+        public AdvBandedGridView() { }
+        public AdvBandedGridView(GridControl grid) : base(grid) { }
+    }
+}
+namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
+{
+    public class BandedGridHitInfo : Grid.ViewInfo.GridHitInfo { public GridBand Band { get; set; } public bool InBand => Band != null; public bool InBandPanel2 => Band != null; }
+}

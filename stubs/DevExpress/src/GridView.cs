@@ -1,0 +1,701 @@
+// Replacement for DevExpress (commercial, not served), on plain WinForms: written from its callers, not from DevExpress' source.
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>The grid: shows its MainView over DataSource; holds the views and repository items the designer sets.</summary>
+    public class GridControl : Control, ISupportInitialize
+    {
+        public const int InvalidRowHandle = -2147483648;
+        public const int NewItemRowHandle = -2147483647;
+        public const int AutoFilterRowHandle = -2147483646;
+        object dataSource;
+        string dataMember = "";
+        BaseView mainView;
+        bool initializing;
+        public GridControl()
+        {
+            ViewCollection = new ViewRepositoryCollection(this);
+            Size = new Size(400, 200);
+        }
+        public ViewRepositoryCollection ViewCollection { get; }
+        public ViewRepositoryCollection Views => ViewCollection;
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public PersistentRepository ExternalRepository { get; set; }
+        public GridLevelTree LevelTree { get; } = new GridLevelTree { IsRootLevel = true };
+        public EmbeddedNavigator EmbeddedNavigator { get; } = new EmbeddedNavigator();
+        public bool UseEmbeddedNavigator { get; set; }
+        public bool ShowOnlyPredefinedDetails { get; set; }
+        public object MenuManager { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public bool UseDisabledStatePainter { get; set; } = true;
+        public Views.Base.BaseView DefaultView => MainView;
+        public Views.Base.BaseView FocusedView { get => MainView; set { } }
+        public BaseView KeyboardFocusView => MainView;
+        public object DataSource
+        {
+            get => dataSource;
+            set { dataSource = value; if (!initializing) OnDataSourceChanged(); DataSourceChanged2?.Invoke(this, EventArgs.Empty); }
+        }
+        public string DataMember { get => dataMember; set { dataMember = value ?? ""; if (!initializing) OnDataSourceChanged(); } }
+        void OnDataSourceChanged() => (mainView as BaseView)?.OnDataSourceChanged();
+        public BaseView MainView
+        {
+            get => mainView;
+            set
+            {
+                mainView = value;
+                if (value != null) { if (value.GridControl != this) value.GridControl = this; }
+                ShowView();
+                if (!initializing && value != null) value.OnDataSourceChanged();
+            }
+        }
+        void ShowView()
+        {
+            SuspendLayout();
+            Controls.Clear();
+            if (mainView != null)
+            {
+                var d = mainView.DisplayControl;
+                d.Dock = DockStyle.Fill;
+                d.Font = Font;
+                if (ContextMenuStrip != null) d.ContextMenuStrip = ContextMenuStrip;
+                Controls.Add(d);
+                if (mainView is Views.Grid.GridView gv)
+                {
+                    Controls.Add(gv.FooterPanel);
+                    Controls.Add(gv.CaptionLabel);
+                    gv.FooterPanel.BringToFront(); gv.CaptionLabel.SendToBack(); d.BringToFront();
+                }
+            }
+            ResumeLayout();
+        }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (mainView != null) mainView.DisplayControl.Font = Font; }
+        protected override void OnContextMenuStripChanged(EventArgs e) { base.OnContextMenuStripChanged(e); if (mainView != null) mainView.DisplayControl.ContextMenuStrip = ContextMenuStrip; }
+        public void BeginInit() => initializing = true;
+        public void EndInit()
+        {
+            initializing = false;
+            foreach (var v in ViewCollection) if (v.IsLoading) v.EndInit();
+            ShowView();
+            OnDataSourceChanged();
+        }
+        public void BeginUpdate() => mainView?.BeginUpdate();
+        public void EndUpdate() { mainView?.EndUpdate(); mainView?.RefreshData(); }
+        public void RefreshDataSource() { foreach (var v in ViewCollection) v.RefreshData(); }
+        public void ForceInitialize() { if (initializing) EndInit(); }
+        public BaseView CreateView(string name) => new Views.Grid.GridView(this);
+        public BaseView GetViewAt(Point p) => mainView;
+        public new bool Focus() { mainView?.Focus(); return base.Focus(); }
+        public event EventHandler DataSourceChanged2;
+        public event ViewOperationEventHandler ViewRegistered;
+        public event ViewFocusEventHandler FocusedViewChanged;
+        internal void RaiseClickFromView(EventArgs e) => OnClick(e);
+        internal void RaiseDoubleClickFromView(EventArgs e) => OnDoubleClick(e);
+        internal void RaiseMouseFromView(int kind, MouseEventArgs e) { if (kind == 0) OnMouseDown(e); else if (kind == 1) OnMouseUp(e); else OnMouseMove(e); }
+        internal void RaiseKeyFromView(KeyEventArgs e) => OnKeyDown(e);
+        internal void RaiseDragFromView(int kind, DragEventArgs e) { if (kind == 0) OnDragDrop(e); else if (kind == 1) OnDragEnter(e); else OnDragOver(e); }
+        public override bool AllowDrop { get => base.AllowDrop; set { base.AllowDrop = value; if (mainView != null) mainView.DisplayControl.AllowDrop = value; } }
+        // export and print of the main view
+        public void ExportToXlsx(string path) => (mainView as ColumnView)?.ExportToXlsx(path);
+        public void ExportToXlsx(string path, object options) => ExportToXlsx(path);
+        public void ExportToXls(string path) => (mainView as ColumnView)?.ExportToXls(path);
+        public void ExportToXls(string path, object options) => ExportToXls(path);
+        public void ExportToXlsx(System.IO.Stream stream) => (mainView as ColumnView)?.ExportToXlsx(stream);
+        public void ExportToXls(System.IO.Stream stream) => (mainView as ColumnView)?.ExportToXls(stream);
+        public void ExportToCsv(string path) => (mainView as ColumnView)?.ExportToCsv(path);
+        public void ExportToCsv(string path, object options) => ExportToCsv(path);
+        public void ExportToPdf(string path) => (mainView as ColumnView)?.ExportToPdf(path);
+        public void ExportToHtml(string path) => (mainView as ColumnView)?.ExportToHtml(path);
+        public void ExportToText(string path) => (mainView as ColumnView)?.ExportToText(path);
+        public bool IsPrintingAvailable => true;
+        /// <summary>Prints the main view's rows as a text table with the WinForms print dialog.</summary>
+        public void Print() { using (var d = new PrintDialog { Document = CreateDocument() }) if (d.ShowDialog() == DialogResult.OK) d.Document.Print(); }
+        public void ShowPrintPreview() { using (var p = new PrintPreviewDialog { Document = CreateDocument(), Width = 900, Height = 700 }) p.ShowDialog(); }
+        public void ShowRibbonPrintPreview() => ShowPrintPreview();
+        System.Drawing.Printing.PrintDocument CreateDocument()
+        {
+            var lines = Export.GridExporter.TextLines(mainView as ColumnView);
+            int next = 0;
+            var doc = new System.Drawing.Printing.PrintDocument();
+            doc.BeginPrint += (s, e) => next = 0;
+            doc.PrintPage += (s, e) =>
+            {
+                using (var f = new Font("Courier New", 8))
+                {
+                    float y = e.MarginBounds.Top, h = f.GetHeight(e.Graphics);
+                    while (next < lines.Count && y + h < e.MarginBounds.Bottom) { e.Graphics.DrawString(lines[next++], f, Brushes.Black, e.MarginBounds.Left, y); y += h; }
+                    e.HasMorePages = next < lines.Count;
+                }
+            };
+            return doc;
+        }
+    }
+    public class ViewOperationEventArgs : EventArgs { public ViewOperationEventArgs(BaseView view) { View = view; } public BaseView View { get; } }
+    public delegate void ViewOperationEventHandler(object sender, ViewOperationEventArgs e);
+    public class ViewFocusEventArgs : EventArgs { public BaseView View { get; set; } public BaseView PreviousView { get; set; } }
+    public delegate void ViewFocusEventHandler(object sender, ViewFocusEventArgs e);
+
+    /// <summary>A grid with a split: the callers read its Grid.</summary>
+    public class GridSplitContainer : XtraEditors.SplitContainerControl
+    {
+        GridControl grid;
+        public GridControl Grid { get => grid; set { grid = value; if (value != null) { value.Dock = DockStyle.Fill; Panel1.Controls.Add(value); } } }
+        public void Initialize() { }
+        public bool IsSplitViewVisible => false;
+        public void ShowSplitView() { }
+        public void HideSplitView() { }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    public enum NewItemRowPosition { None, Top, Bottom }
+    public enum GroupFooterShowMode { Hidden, VisibleIfExpanded, VisibleAlways }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum GridMenuType { User, Column, Group, Summary, Row, AutoFilter }
+    public enum GridDetailMode { Default, Classic, Embedded }
+
+    public class GridOptionsView : ColumnViewOptionsView
+    {
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowFooter { get; set; }
+        public bool ColumnAutoWidth { get; set; } = true;
+        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowIndicator { get; set; } = true;
+        public bool ShowDetailButtons { get; set; } = true;
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool RowAutoHeight { get; set; }
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowGroupedColumns { get; set; }
+        public bool ShowPreview { get; set; }
+        public bool ShowChildrenInGroupPanel { get; set; }
+        public bool AllowCellMerge { get; set; }
+        public bool AllowHtmlDrawHeaders { get; set; }
+        public bool AllowHtmlDrawGroups { get; set; }
+        public bool ShowErrorPanel2 { get; set; }
+        public DefaultBoolean ShowErrorPanel { get; set; }
+        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
+        public bool ShowEmptyPriorityRows { get; set; }
+        public int BestFitMaxRowCount { get; set; } = -1;
+        public int GroupDrawMode2 { get; set; }
+        public DefaultBoolean ShowHorizontalLines { get; set; }
+        public DefaultBoolean ShowVerticalLines { get; set; }
+        public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
+        public DefaultBoolean HeaderFilterButtonShowMode2 { get; set; }
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public GroupFooterShowMode GroupFooterShowMode { get; set; } = GroupFooterShowMode.VisibleIfExpanded;
+        public bool ShowBands { get; set; } = true;
+        public DefaultBoolean AllowHtmlDrawHeaders2 { get; set; }
+        public DefaultBoolean ShowFilterPanelMode2 { get; set; }
+        public bool ShowPreviewRowLines { get; set; }
+        public GroupDrawMode GroupDrawMode { get; set; }
+        public bool ShowFooter2 { get; set; }
+    }
+    public enum GroupDrawMode { Default, Standard, Office2003, Office }
+    public class GridOptionsDetail
+    {
+        public bool EnableMasterViewMode { get; set; } = true;
+        public bool ShowDetailTabs { get; set; } = true;
+        public bool AllowZoomDetail { get; set; } = true;
+        public bool SmartDetailExpand { get; set; } = true;
+        public bool AllowExpandEmptyDetails { get; set; }
+        public bool SmartDetailHeight { get; set; }
+        public bool AutoZoomDetail { get; set; }
+        public bool AllowOnlyOneMasterRowExpanded { get; set; }
+        public GridDetailMode DetailMode { get; set; }
+        public DefaultBoolean ShowEmbeddedDetailIndent { get; set; }
+        public bool ShowDetailTabsInNewLine { get; set; }
+    }
+    public class GridOptionsCustomization
+    {
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowColumnResizing { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowGroup { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowQuickHideColumns { get; set; } = true;
+        public bool AllowRowSizing { get; set; }
+        public bool AllowChangeColumnParent { get; set; }
+        public bool AllowBandMoving { get; set; } = true;
+        public bool AllowBandResizing { get; set; } = true;
+        public bool AllowChangeBandParent { get; set; }
+        public bool ShowBandsInCustomizationForm { get; set; } = true;
+        public bool CustomizationFormSearchBoxVisible { get; set; }
+        public bool AllowHideColumns2 { get; set; }
+    }
+    public class GridOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; } = true;
+        public bool EnableFooterMenu { get; set; } = true;
+        public bool EnableGroupPanelMenu { get; set; } = true;
+        public bool EnableGroupRowMenu { get; set; }
+        public bool ShowGroupSummaryEditorItem { get; set; }
+        public bool ShowAutoFilterRowItem { get; set; } = true;
+        public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
+        public bool ShowSplitItem { get; set; } = true;
+        public bool ShowAddNewSummaryItem2 { get; set; }
+        public DefaultBoolean ShowAddNewSummaryItem { get; set; }
+        public bool ShowConditionalFormattingItem { get; set; }
+        public bool ShowFooterItem { get; set; }
+        public bool ShowGroupSortSummaryItems { get; set; } = true;
+    }
+    public class GridOptionsHint { public bool ShowCellHints { get; set; } = true; public bool ShowColumnHeaderHints { get; set; } = true; public bool ShowFooterHints { get; set; } = true; public bool ShowBandHeaderHints { get; set; } = true; }
+    public class GridOptionsNavigation { public bool AutoFocusNewRow { get; set; } public bool EnterMoveNextColumn { get; set; } public bool AutoMoveRowFocus { get; set; } = true; public bool UseTabKey { get; set; } = true; public bool UseOfficePageNavigation { get; set; } = true; }
+    public class GridOptionsEditForm { public int EditFormColumnCount { get; set; } = 3; public DefaultBoolean ShowUpdateCancelPanel { get; set; } public DefaultBoolean ShowOnDoubleClick { get; set; } public DefaultBoolean ShowOnEnterKey { get; set; } public DefaultBoolean ShowOnF2Key { get; set; } public EditFormModifiedAction ActionOnModifiedRowChange { get; set; } public string FormCaptionFormat { get; set; } }
+    public enum EditFormModifiedAction { Default, Cancel, Save, Nothing }
+    public class GridOptionsSelection : ColumnViewOptionsSelection
+    {
+        GridMultiSelectMode mode;
+        public GridMultiSelectMode MultiSelectMode { get => mode; set { mode = value; Owner?.OnColumnsChanged(); } }
+        public int CheckBoxSelectorColumnWidth { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
+        public bool ShowCheckBoxSelectorInPrintExport2 { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInPrintExport { get; set; }
+        public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
+        public string CheckBoxSelectorField { get; set; }
+    }
+    public class GridViewAppearances
+    {
+        public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+        public AppearanceObject EvenRow { get; } = new AppearanceObject();
+        public AppearanceObject OddRow { get; } = new AppearanceObject();
+        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
+        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
+        public AppearanceObject GroupRow { get; } = new AppearanceObject();
+        public AppearanceObject GroupFooter { get; } = new AppearanceObject();
+        public AppearanceObject Empty { get; } = new AppearanceObject();
+        public AppearanceObject ViewCaption { get; } = new AppearanceObject();
+        public AppearanceObject FilterPanel { get; } = new AppearanceObject();
+        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
+        public AppearanceObject Preview { get; } = new AppearanceObject();
+        public AppearanceObject RowSeparator { get; } = new AppearanceObject();
+        public AppearanceObject HorzLine { get; } = new AppearanceObject();
+        public AppearanceObject VertLine { get; } = new AppearanceObject();
+        public AppearanceObject FixedLine { get; } = new AppearanceObject();
+        public AppearanceObject DetailTip { get; } = new AppearanceObject();
+        public AppearanceObject ColumnFilterButton { get; } = new AppearanceObject();
+        public AppearanceObject ColumnFilterButtonActive { get; } = new AppearanceObject();
+        public AppearanceObject CustomizationFormHint { get; } = new AppearanceObject();
+        public AppearanceObject GroupButton { get; } = new AppearanceObject();
+        public AppearanceObject BandPanel { get; } = new AppearanceObject();
+        public AppearanceObject HeaderPanelBackground { get; } = new AppearanceObject();
+        public AppearanceObject SelectedCell { get; } = new AppearanceObject();
+    }
+
+    /// <summary>The table view: rows and columns, footer summaries, row styles, custom drawing and the row/column menus.</summary>
+    public class GridView : ColumnView
+    {
+        internal readonly FlowLayoutPanel FooterPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Visible = false, WrapContents = true, BackColor = SystemColors.Control };
+        internal readonly Label CaptionLabel = new Label { Dock = DockStyle.Top, Visible = false, TextAlign = ContentAlignment.MiddleCenter, Height = 20 };
+        public GridView() { }
+        public GridView(GridControl grid) : this() { GridControl = grid; }
+        protected override ColumnViewOptionsSelection CreateOptionsSelection() => new GridOptionsSelection();
+        public new GridOptionsSelection OptionsSelection => (GridOptionsSelection)base.OptionsSelection;
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsHint OptionsHint { get; } = new GridOptionsHint();
+        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
+        public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
+        public string GroupPanelText { get; set; } = "";
+        public string NewItemRowText { get; set; } = "";
+        public int IndicatorWidth { get; set; } = -1;
+        public int RowHeight { get; set; } = -1;
+        public int FooterPanelHeight { get; set; } = -1;
+        public int ColumnPanelRowHeight { get; set; } = -1;
+        public int GroupRowHeight { get; set; } = -1;
+        public int RowSeparatorHeight { get; set; }
+        public int PreviewIndent { get; set; } = -1;
+        public int PreviewLineCount { get; set; } = -1;
+        public string PreviewFieldName { get; set; } = "";
+        public int HorzScrollStep { get; set; }
+        public ScrollVisibility HorzScrollVisibility { get; set; }
+        public ScrollVisibility VertScrollVisibility { get; set; }
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+        public int GroupCount => Columns.Count(c => c.GroupIndex >= 0);
+        public GridColumnReadOnlyCollection GroupedColumns => new GridColumnReadOnlyCollection(Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList());
+        public string GroupFormat { get; set; } = "";
+        public int LevelIndent { get; set; } = -1;
+        public string ChildGridLevelName => LevelName;
+        public void BestFitColumns() { Display.BestFitAll(); foreach (DataGridViewColumn dc in Display.Columns) if (dc.Tag is GridColumn c) c.Width = dc.Width; }
+        public void BestFitColumns(bool useRowsLimit) => BestFitColumns();
+        public void ExpandAllGroups() { }
+        public void CollapseAllGroups() { }
+        public void ExpandGroupRow(int rowHandle) { }
+        public void CollapseGroupRow(int rowHandle) { }
+        public bool GetRowExpanded(int rowHandle) => true;
+        public void SetRowExpanded(int rowHandle, bool expanded) { }
+        public int GetChildRowCount(int rowHandle) => 0;
+        public int GetChildRowHandle(int rowHandle, int childIndex) => GridControl.InvalidRowHandle;
+        public int GetParentRowHandle(int rowHandle) => GridControl.InvalidRowHandle;
+        public int GetRowLevel(int rowHandle) => 0;
+        public object GetGroupRowValue(int rowHandle) => null;
+        public object GetGroupRowValue(int rowHandle, GridColumn column) => null;
+        public string GetGroupRowDisplayText(int rowHandle) => "";
+        public void ExpandMasterRow(int rowHandle) => MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
+        public void ExpandMasterRow(int rowHandle, int relationIndex) => MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
+        public void CollapseMasterRow(int rowHandle) => MasterRowCollapsed?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
+        public void CollapseAllDetails() { }
+        public bool GetMasterRowExpanded(int rowHandle) => false;
+        public void SetMasterRowExpanded(int rowHandle, bool expand) { if (expand) ExpandMasterRow(rowHandle); }
+        public BaseView GetDetailView(int rowHandle, int relationIndex) => null;
+        public bool IsMasterRow(int rowHandle) => false;
+        public void ShowCustomization() { }
+        public void HideCustomization() { }
+        public void ShowFindPanel() { }
+        public void HideFindPanel() { }
+        public void ShowFilterEditor(GridColumn column) { }
+        public bool IsFindPanelVisible => false;
+        public bool IsEditFormVisible => false;
+        public void ShowEditForm() => ShowEditor();
+        public void CloseEditForm() => CloseEditor();
+        public override bool IsGroupRow(int rowHandle) => false;
+        public GridViewInfo GetViewInfo() => new GridViewInfo(this);
+        public object GetViewInfo2() => GetViewInfo();
+        /// <summary>What is under a point given in the grid control's coordinates.</summary>
+        public GridHitInfo CalcHitInfo(Point pt)
+        {
+            var info = new GridHitInfo { HitPoint = pt, View = this };
+            var d = Display;
+            var local = d.Parent != null ? d.Parent.PointToScreen(pt) : pt;
+            if (d.IsHandleCreated) local = d.PointToClient(local); else local = pt;
+            DataGridView.HitTestInfo ht;
+            try { ht = d.HitTest(local.X, local.Y); } catch { return info; }
+            info.Column = d.ColumnAt(ht.ColumnIndex);
+            switch (ht.Type)
+            {
+                case DataGridViewHitTestType.Cell: info.RowHandle = ht.RowIndex; info.HitTest = GridHitTest.RowCell; break;
+                case DataGridViewHitTestType.RowHeader: info.RowHandle = ht.RowIndex; info.HitTest = GridHitTest.RowIndicator; break;
+                case DataGridViewHitTestType.ColumnHeader: info.HitTest = GridHitTest.Column; break;
+                case DataGridViewHitTestType.TopLeftHeader: info.HitTest = GridHitTest.ColumnButton; break;
+                case DataGridViewHitTestType.None: info.HitTest = GridHitTest.EmptyRow; break;
+                default: info.HitTest = GridHitTest.None; break;
+            }
+            return info;
+        }
+        public GridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
+        public override void RefreshData() { base.RefreshData(); }
+
+        // ---- row styles and custom draw ----
+        internal void ApplyRowStyles(int rowHandle, GridColumn column, AppearanceObject a)
+        {
+            if (Appearance.Row.Options.UseBackColor || Appearance.Row.Options.UseForeColor || Appearance.Row.Options.UseFont) a.Assign(Appearance.Row);
+            var row = GetRow(rowHandle);
+            var value = GetRowCellValue(rowHandle, column);
+            foreach (var fc in FormatConditions)
+            {
+                if (!fc.ApplyToRow && fc.Column != null && fc.Column != column) continue;
+                var v = fc.Column != null ? GetRowCellValue(rowHandle, fc.Column) : value;
+                if (fc.Matches(v, row)) Merge(a, fc.Appearance);
+            }
+            if (RowStyle != null) { var e = new RowStyleEventArgs(rowHandle, a); RowStyle(this, e); }
+            if (RowCellStyle != null) { var e = new RowCellStyleEventArgs(rowHandle, column, value, a); RowCellStyle(this, e); }
+        }
+        static void Merge(AppearanceObject a, AppearanceObject b)
+        {
+            if (b.Options.UseBackColor || b.BackColor != Color.Empty) a.BackColor = b.BackColor;
+            if (b.Options.UseForeColor || b.ForeColor != Color.Empty) a.ForeColor = b.ForeColor;
+            if (b.Options.UseFont && b.Font != null) a.Font = b.Font;
+        }
+        internal bool HasCustomDrawCell => CustomDrawCell != null;
+        internal bool HasCustomDrawRowIndicator => CustomDrawRowIndicator != null;
+        internal void DrawCell(DataGridViewCellPaintingEventArgs e, GridColumn column)
+        {
+            var a = new AppearanceObject();
+            a.BackColor = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor;
+            a.ForeColor = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+            a.Font = e.CellStyle.Font;
+            var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, e.RowIndex, column, GetRowCellValue(e.RowIndex, column), Convert.ToString(e.FormattedValue), a);
+            CustomDrawCell(this, args);
+            if (args.Handled) { e.Handled = true; return; }
+            e.CellStyle.BackColor = a.BackColor; e.CellStyle.ForeColor = a.ForeColor; if (a.Font != null) e.CellStyle.Font = a.Font;
+            if (args.DisplayText != Convert.ToString(e.FormattedValue) && !(e.Value is bool))
+            {
+                e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                TextRenderer.DrawText(e.Graphics, args.DisplayText, e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, 0), a.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleRight ? TextFormatFlags.Right : TextFormatFlags.Left));
+                e.Handled = true;
+            }
+        }
+        internal void DrawRowIndicator(DataGridViewCellPaintingEventArgs e)
+        {
+            var info = new Views.Grid.ViewInfo.IndicatorObjectInfoArgs { RowHandle = e.RowIndex, DisplayText = "", Bounds = e.CellBounds };
+            var args = new RowIndicatorCustomDrawEventArgs(e.Graphics, e.CellBounds, e.RowIndex, info, Appearance.Row);
+            CustomDrawRowIndicator(this, args);
+            if (args.Handled) { e.Handled = true; return; }
+            if (!string.IsNullOrEmpty(info.DisplayText))
+            {
+                e.PaintBackground(e.CellBounds, false);
+                TextRenderer.DrawText(e.Graphics, info.DisplayText, e.CellStyle.Font, e.CellBounds, e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
+                e.Handled = true;
+            }
+        }
+        internal void RaiseRowClick(DataGridViewCellMouseEventArgs e, GridColumn column)
+        {
+            var hit = new GridHitInfo { RowHandle = e.RowIndex, Column = column, HitTest = e.ColumnIndex < 0 ? GridHitTest.RowIndicator : GridHitTest.RowCell, View = this };
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), e.RowIndex, column));
+            RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), e.RowIndex) { HitInfo = hit });
+        }
+        internal void RaiseColumnWidthChanged(GridColumn c) => ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(c));
+
+        // ---- popup menu ----
+        internal void ShowPopupMenu(Point p)
+        {
+            var hit = CalcHitInfo(Display.Parent != null ? Display.Parent.PointToClient(Display.PointToScreen(p)) : p);
+            var type = hit.InColumn ? GridMenuType.Column : hit.InRow ? GridMenuType.Row : GridMenuType.User;
+            var menu = type == GridMenuType.Column ? (Menu.GridViewMenu)new Menu.GridViewColumnMenu(this, hit.Column) : new Menu.GridViewMenu(this);
+            if (type == GridMenuType.Column && !OptionsMenu.EnableColumnMenu) return;
+            var e = new PopupMenuShowingEventArgs(menu, hit, type, p);
+            PopupMenuShowing?.Invoke(this, e);
+            if (!e.Allow || menu.Items.Count == 0 || !menu.Items.Any(i => i.Visible)) return;
+            menu.ToContextMenuStrip().Show(Display, p);
+        }
+
+        // ---- footer ----
+        internal override void UpdateFooter()
+        {
+            CaptionLabel.Visible = OptionsView.ShowViewCaption;
+            CaptionLabel.Text = ViewCaption;
+            FooterPanel.Visible = OptionsView.ShowFooter;
+            if (!OptionsView.ShowFooter) return;
+            FooterPanel.SuspendLayout();
+            FooterPanel.Controls.Clear();
+            foreach (var c in VisibleColumnsOrdered)
+                foreach (var s in c.Summary)
+                {
+                    if (s.SummaryType == Data.SummaryItemType.None) continue;
+                    s.SummaryValue = ComputeSummary(s, c);
+                    string text = s.GetDisplayText(s.SummaryValue, false);
+                    if (CustomDrawFooterCell != null)
+                    {
+                        using (var bmp = new Bitmap(1, 1)) using (var g = Graphics.FromImage(bmp))
+                        {
+                            var info = new Views.Grid.ViewInfo.FooterCellInfoArgs { DisplayText = text, Value = s.SummaryValue, SummaryItem = s };
+                            var ea = new FooterCellCustomDrawEventArgs(g, Rectangle.Empty, c, info, Appearance.FooterPanel);
+                            CustomDrawFooterCell(this, ea);
+                            text = info.DisplayText;
+                        }
+                    }
+                    FooterPanel.Controls.Add(new Label { AutoSize = true, Text = c.GetCaption() + ": " + text, Margin = new Padding(6, 3, 6, 3) });
+                }
+            FooterPanel.ResumeLayout();
+        }
+
+        public event RowClickEventHandler RowClick;
+        public event RowCellClickEventHandler RowCellClick;
+        public event RowCellStyleEventHandler RowCellStyle;
+        public event RowStyleEventHandler RowStyle;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
+        public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
+        public event RowCellCustomDrawEventHandler CustomDrawRowFooterCell;
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event CustomDrawEventHandler CustomDrawEmptyForeground;
+        public event CustomDrawEventHandler CustomDrawFooter;
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+        public event MasterRowCanExpandEventHandler MasterRowExpanding;
+        public event CustomMasterRowEventHandler MasterRowExpanded;
+        public event CustomMasterRowEventHandler MasterRowCollapsed;
+        public event MasterRowCanExpandEventHandler MasterRowCollapsing;
+        public event MasterRowEmptyEventHandler MasterRowEmpty;
+        public event MasterRowGetChildListEventHandler MasterRowGetChildList;
+        public event MasterRowGetRelationCountEventHandler MasterRowGetRelationCount;
+        public event MasterRowGetRelationNameEventHandler MasterRowGetRelationName;
+        public event ColumnEventHandler ColumnWidthChanged;
+        public event RowHeightEventHandler CalcRowHeight;
+        public event RowAllowEventHandler GroupRowExpanding;
+        public event RowEventHandler GroupRowExpanded;
+        public event RowAllowEventHandler GroupRowCollapsing;
+        public event RowEventHandler GroupRowCollapsed;
+        public event EventHandler TopRowChanged;
+        public event EventHandler LeftCoordChanged;
+        public event RowCellAlignmentEventHandler RowCellDefaultAlignment;
+        public event CalcPreviewTextEventHandler CalcPreviewText;
+        public event EventHandler ShowCustomizationForm;
+    }
+    public enum ScrollVisibility { Never, Always, Auto }
+
+    public class RowClickEventArgs : DXMouseEventArgs
+    {
+        public RowClickEventArgs(DXMouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+        public GridHitInfo HitInfo { get; internal set; }
+        public Point Location2 => Location;
+    }
+    public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
+    public class RowCellClickEventArgs : DXMouseEventArgs
+    {
+        public RowCellClickEventArgs(DXMouseEventArgs e, int rowHandle, GridColumn column) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; Column = column; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object CellValue => Column?.View?.GetRowCellValue(RowHandle, Column);
+    }
+    public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
+    public class RowCellStyleEventArgs : EventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue, AppearanceObject appearance) { RowHandle = rowHandle; Column = column; CellValue = cellValue; Appearance = appearance; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object CellValue { get; }
+        public AppearanceObject Appearance { get; }
+        public GridRowCellState State { get; set; }
+    }
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+    [Flags] public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, FocusedCell = 4, Dirty = 8, GridFocused = 16, Even = 32, Odd = 64 }
+    public class RowStyleEventArgs : EventArgs
+    {
+        public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
+        public int RowHandle { get; }
+        public AppearanceObject Appearance { get; }
+        public bool HighPriority { get; set; }
+        public GridRowCellState State { get; set; }
+    }
+    public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+    public class CustomDrawEventArgs : EventArgs
+    {
+        public CustomDrawEventArgs(Graphics g, Rectangle bounds, AppearanceObject appearance) { Graphics = g; Cache = new Utils.Drawing.GraphicsCache(g); Bounds = bounds; Appearance = appearance; }
+        public Graphics Graphics { get; }
+        public Utils.Drawing.GraphicsCache Cache { get; }
+        public Rectangle Bounds { get; }
+        public AppearanceObject Appearance { get; }
+        public bool Handled { get; set; }
+        public void DefaultDraw() => Handled = true;
+    }
+    public delegate void CustomDrawEventHandler(object sender, CustomDrawEventArgs e);
+    public class RowIndicatorCustomDrawEventArgs : CustomDrawEventArgs
+    {
+        public RowIndicatorCustomDrawEventArgs(Graphics g, Rectangle bounds, int rowHandle, ViewInfo.IndicatorObjectInfoArgs info, AppearanceObject appearance) : base(g, bounds, appearance) { RowHandle = rowHandle; Info = info; }
+        public int RowHandle { get; }
+        public ViewInfo.IndicatorObjectInfoArgs Info { get; }
+    }
+    public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
+    public class FooterCellCustomDrawEventArgs : CustomDrawEventArgs
+    {
+        public FooterCellCustomDrawEventArgs(Graphics g, Rectangle bounds, GridColumn column, ViewInfo.FooterCellInfoArgs info, AppearanceObject appearance) : base(g, bounds, appearance) { Column = column; Info = info; }
+        public GridColumn Column { get; }
+        public ViewInfo.FooterCellInfoArgs Info { get; }
+        public int RowHandle => GridControl.InvalidRowHandle;
+    }
+    public delegate void FooterCellCustomDrawEventHandler(object sender, FooterCellCustomDrawEventArgs e);
+    public class ColumnHeaderCustomDrawEventArgs : CustomDrawEventArgs
+    {
+        public ColumnHeaderCustomDrawEventArgs(Graphics g, Rectangle bounds, GridColumn column, AppearanceObject appearance) : base(g, bounds, appearance) { Column = column; }
+        public GridColumn Column { get; }
+    }
+    public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
+    public class RowObjectCustomDrawEventArgs : CustomDrawEventArgs
+    {
+        public RowObjectCustomDrawEventArgs(Graphics g, Rectangle bounds, int rowHandle, AppearanceObject appearance) : base(g, bounds, appearance) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+    }
+    public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
+    public class PopupMenuShowingEventArgs : EventArgs
+    {
+        public PopupMenuShowingEventArgs(Menu.GridViewMenu menu, GridHitInfo hitInfo, GridMenuType type, Point point) { Menu = menu; HitInfo = hitInfo; MenuType = type; Point = point; }
+        public Menu.GridViewMenu Menu { get; set; }
+        public GridHitInfo HitInfo { get; }
+        public GridMenuType MenuType { get; }
+        public Point Point { get; }
+        public bool Allow { get; set; } = true;
+        public bool Handled { get; set; }
+        public ColumnView View => HitInfo?.View;
+    }
+    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+    public class MasterRowCanExpandEventArgs : EventArgs
+    {
+        public MasterRowCanExpandEventArgs(int rowHandle, int relationIndex) { RowHandle = rowHandle; RelationIndex = relationIndex; }
+        public int RowHandle { get; }
+        public int RelationIndex { get; }
+        public bool Allow { get; set; } = true;
+    }
+    public delegate void MasterRowCanExpandEventHandler(object sender, MasterRowCanExpandEventArgs e);
+    public class CustomMasterRowEventArgs : EventArgs
+    {
+        public CustomMasterRowEventArgs(int rowHandle, int relationIndex) { RowHandle = rowHandle; RelationIndex = relationIndex; }
+        public int RowHandle { get; }
+        public int RelationIndex { get; }
+    }
+    public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);
+    public class MasterRowEmptyEventArgs : CustomMasterRowEventArgs { public MasterRowEmptyEventArgs(int h, int r) : base(h, r) { } public bool IsEmpty { get; set; } }
+    public delegate void MasterRowEmptyEventHandler(object sender, MasterRowEmptyEventArgs e);
+    public class MasterRowGetChildListEventArgs : CustomMasterRowEventArgs { public MasterRowGetChildListEventArgs(int h, int r) : base(h, r) { } public IList ChildList { get; set; } }
+    public delegate void MasterRowGetChildListEventHandler(object sender, MasterRowGetChildListEventArgs e);
+    public class MasterRowGetRelationCountEventArgs : EventArgs { public int RowHandle { get; set; } public int RelationCount { get; set; } }
+    public delegate void MasterRowGetRelationCountEventHandler(object sender, MasterRowGetRelationCountEventArgs e);
+    public class MasterRowGetRelationNameEventArgs : CustomMasterRowEventArgs { public MasterRowGetRelationNameEventArgs(int h, int r) : base(h, r) { } public string RelationName { get; set; } }
+    public delegate void MasterRowGetRelationNameEventHandler(object sender, MasterRowGetRelationNameEventArgs e);
+    public class RowHeightEventArgs : EventArgs { public int RowHandle { get; set; } public int RowHeight { get; set; } }
+    public delegate void RowHeightEventHandler(object sender, RowHeightEventArgs e);
+    public class RowAllowEventArgs : EventArgs { public int RowHandle { get; set; } public bool Allow { get; set; } = true; }
+    public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
+    public class RowCellAlignmentEventArgs : EventArgs { public int RowHandle { get; set; } public GridColumn Column { get; set; } public HorzAlignment HorzAlignment { get; set; } }
+    public delegate void RowCellAlignmentEventHandler(object sender, RowCellAlignmentEventArgs e);
+    public class CalcPreviewTextEventArgs : EventArgs { public int RowHandle { get; set; } public string PreviewText { get; set; } }
+    public delegate void CalcPreviewTextEventHandler(object sender, CalcPreviewTextEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public enum GridHitTest { None, Column, ColumnEdge, ColumnFilterButton, ColumnPanel, ColumnButton, RowIndicator, RowCell, Row, RowEdge, RowDetail, RowDetailIndent, RowPreview, RowFooter, RowGroupButton, RowGroupCheckSelector, GroupPanel, GroupPanelColumn, GroupPanelColumnFilterButton, Footer, FooterCell, EmptyRow, FilterPanel, CellButton, VScrollBar, HScrollBar, Band, BandEdge, BandPanel }
+    /// <summary>What a point of the grid falls on.</summary>
+    public class GridHitInfo
+    {
+        public GridHitTest HitTest { get; set; }
+        public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
+        public GridColumn Column { get; set; }
+        public Point HitPoint { get; set; }
+        public ColumnView View { get; set; }
+        public bool InRow => RowHandle != GridControl.InvalidRowHandle && (HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row);
+        public bool InRowCell => HitTest == GridHitTest.RowCell;
+        public bool InDataRow => InRow && RowHandle >= 0;
+        public bool InGroupRow => false;
+        public bool InColumn => HitTest == GridHitTest.Column;
+        public bool InColumnPanel => HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel;
+        public bool InGroupPanel => HitTest == GridHitTest.GroupPanel;
+        public bool InFooter => HitTest == GridHitTest.Footer || HitTest == GridHitTest.FooterCell;
+        public bool InFilterPanel => HitTest == GridHitTest.FilterPanel;
+        public bool IsValid => HitTest != GridHitTest.None;
+        public bool InBandPanel => HitTest == GridHitTest.BandPanel;
+        public bool InGroupColumn => false;
+        public bool InRowIndicator2 => HitTest == GridHitTest.RowIndicator;
+    }
+    public class GridViewInfo
+    {
+        readonly GridView view;
+        internal GridViewInfo(GridView view) { this.view = view; }
+        public GridHitInfo CalcHitInfo(Point p) => view.CalcHitInfo(p);
+        public Rectangle Bounds => view.Display.Bounds;
+        public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)
+        {
+            int ci = -1; foreach (DataGridViewColumn dc in view.Display.Columns) if (dc.Tag == column) ci = dc.Index;
+            try { return ci >= 0 && rowHandle >= 0 ? new GridCellInfo { RowHandle = rowHandle, Column = column, Bounds = view.Display.GetCellDisplayRectangle(ci, rowHandle, false) } : null; } catch { return null; }
+        }
+        public GridCellInfo GetGridCellInfo(GridHitInfo hit) => GetGridCellInfo(hit.RowHandle, hit.Column);
+    }
+    public class GridCellInfo { public int RowHandle { get; set; } public GridColumn Column { get; set; } public Rectangle Bounds { get; set; } public Rectangle CellValueRect => Bounds; }
+    public class IndicatorObjectInfoArgs { public int RowHandle { get; set; } public string DisplayText { get; set; } public Rectangle Bounds { get; set; } public int ImageIndex { get; set; } = -1; public bool IsRowIndicator => RowHandle >= 0; }
+    public class FooterCellInfoArgs { public string DisplayText { get; set; } public object Value { get; set; } public GridSummaryItem SummaryItem { get; set; } public Rectangle Bounds { get; set; } }
+}
