@@ -261,13 +261,14 @@ namespace ServiceLayerStandIn
         /// </summary>
         private static JObject ToJson(Dictionary<string, object> row, Dictionary<string, string> fields, ICollection<string> select)
         {
+            // Empty (NULL) fields are left out of the answer.
             var json = new JObject();
             foreach (var field in fields.GroupBy(f => f.Value, StringComparer.OrdinalIgnoreCase).Select(g => g.First()))
-                if (row.ContainsKey(field.Value) && (select == null || select.Contains(field.Key)))
-                    json[field.Key] = row[field.Value] == null ? JValue.CreateNull() : JToken.FromObject(FromColumn(field.Value, row[field.Value]));
+                if (row.TryGetValue(field.Value, out var value) && value != null && (select == null || select.Contains(field.Key)))
+                    json[field.Key] = JToken.FromObject(FromColumn(field.Value, value));
             foreach (var userField in row.Keys.Where(k => k.StartsWith("U_")))
-                if (select == null || select.Contains(userField))
-                    json[userField] = row[userField] == null ? JValue.CreateNull() : JToken.FromObject(row[userField]);
+                if (row[userField] != null && (select == null || select.Contains(userField)))
+                    json[userField] = JToken.FromObject(FromColumn(userField, row[userField]));
             return json;
         }
 
@@ -342,7 +343,7 @@ namespace ServiceLayerStandIn
                         json["Document_ApprovalRequests"] = new JArray(Rows(connection, null,
                                 "SELECT R.\"WtmCode\", R.\"Remarks\", T.\"Name\" FROM \"OWDD\" R LEFT JOIN \"OWTM\" T ON T.\"WtmCode\" = R.\"WtmCode\" WHERE R.\"DraftEntry\" = ? AND R.\"ObjType\" = ? AND R.\"IsDraft\" = ?",
                                 row["DocEntry"], Convert.ToString(row["ObjType"]), entity.Table == "ODRF" ? "Y" : "N")
-                            .Select(r => new JObject { ["ApprovalTemplatesID"] = JToken.FromObject(r["WtmCode"]), ["Remarks"] = r["Remarks"] == null ? JValue.CreateNull() : JToken.FromObject(r["Remarks"]), ["ApprovalTemplatesName"] = r["Name"] == null ? JValue.CreateNull() : JToken.FromObject(r["Name"]) }));
+                            .Select(r => new JObject { ["ApprovalTemplatesID"] = JToken.FromObject(r["WtmCode"]), ["Remarks"] = (string)r["Remarks"], ["ApprovalTemplatesName"] = (string)r["Name"] }));
                     items.Add(json);
                 }
 
