@@ -204,6 +204,14 @@ namespace Sap.Data.Hana
                     continue;
                 }
                 if (upper == "MINUS" && !IsQualified(previous)) { output.Add(new Token(Kind.Word, "EXCEPT")); continue; }
+                // HANA's CURRENT_TIMESTAMP and NOW() are timestamps without a time zone.
+                if (upper == "CURRENT_TIMESTAMP" && !IsQualified(previous)) { output.Add(new Token(Kind.Word, "LOCALTIMESTAMP")); continue; }
+                if (upper == "NOW" && next >= 0 && tokens[next].Text == "(" && !IsQualified(previous))
+                {
+                    output.Add(new Token(Kind.Word, "LOCALTIMESTAMP"));
+                    i = Matching(tokens, next);
+                    continue;
+                }
                 if (upper == "CURRENT_UTCTIMESTAMP") { output.Add(new Token(Kind.Word, "(now() AT TIME ZONE 'UTC')")); continue; }
                 if (upper == "CURRENT_UTCDATE") { output.Add(new Token(Kind.Word, "(now() AT TIME ZONE 'UTC')::date")); continue; }
 

@@ -90,6 +90,8 @@ CREATE OR REPLACE FUNCTION add_months(d timestamp, n numeric) RETURNS timestamp 
 CREATE OR REPLACE FUNCTION add_years(d timestamp, n numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT d + n * interval ''1 year''';
 CREATE OR REPLACE FUNCTION add_seconds(d timestamp, n numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT d + n * interval ''1 second''';
 CREATE OR REPLACE FUNCTION days_between(a timestamp, b timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT b::date - a::date';
+CREATE OR REPLACE FUNCTION months_between(a timestamp, b timestamp) RETURNS integer LANGUAGE sql IMMUTABLE
+  AS 'SELECT ((extract(year FROM b) - extract(year FROM a)) * 12 + extract(month FROM b) - extract(month FROM a))::int';
 CREATE OR REPLACE FUNCTION seconds_between(a timestamp, b timestamp) RETURNS bigint LANGUAGE sql IMMUTABLE AS 'SELECT extract(epoch FROM b - a)::bigint';
 CREATE OR REPLACE FUNCTION year(d timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(year FROM d)::int';
 CREATE OR REPLACE FUNCTION month(d timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(month FROM d)::int';
@@ -99,18 +101,28 @@ CREATE OR REPLACE FUNCTION weekday(d timestamp) RETURNS integer LANGUAGE sql IMM
 CREATE OR REPLACE FUNCTION last_day(d timestamp) RETURNS date LANGUAGE sql IMMUTABLE AS 'SELECT (date_trunc(''month'', d) + interval ''1 month - 1 day'')::date';
 CREATE OR REPLACE FUNCTION locate(s text, sub text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT strpos(s, sub)';
 CREATE OR REPLACE FUNCTION to_varchar(v anyelement) RETURNS varchar LANGUAGE sql IMMUTABLE AS 'SELECT v::varchar';
+CREATE OR REPLACE FUNCTION to_varchar(v text) RETURNS varchar LANGUAGE sql IMMUTABLE AS 'SELECT v::varchar';
 CREATE OR REPLACE FUNCTION to_varchar(v timestamp, f text) RETURNS varchar LANGUAGE sql IMMUTABLE AS 'SELECT to_char(v, f)';
+CREATE OR REPLACE FUNCTION to_varchar(v timestamptz, f text) RETURNS varchar LANGUAGE sql STABLE AS 'SELECT to_char(v, f)';
 CREATE OR REPLACE FUNCTION to_nvarchar(v anyelement) RETURNS varchar LANGUAGE sql IMMUTABLE AS 'SELECT v::varchar';
+CREATE OR REPLACE FUNCTION to_nvarchar(v text) RETURNS varchar LANGUAGE sql IMMUTABLE AS 'SELECT v::varchar';
 CREATE OR REPLACE FUNCTION to_nvarchar(v timestamp, f text) RETURNS varchar LANGUAGE sql IMMUTABLE AS 'SELECT to_char(v, f)';
+CREATE OR REPLACE FUNCTION to_nvarchar(v timestamptz, f text) RETURNS varchar LANGUAGE sql STABLE AS 'SELECT to_char(v, f)';
 CREATE OR REPLACE FUNCTION to_date(v text) RETURNS date LANGUAGE sql IMMUTABLE AS 'SELECT v::date';
 CREATE OR REPLACE FUNCTION to_date(v timestamp) RETURNS date LANGUAGE sql IMMUTABLE AS 'SELECT v::date';
 CREATE OR REPLACE FUNCTION to_timestamp(v text) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT v::timestamp';
-CREATE OR REPLACE FUNCTION to_int(v anyelement) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT v::text::numeric::int';
-CREATE OR REPLACE FUNCTION to_integer(v anyelement) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT v::text::numeric::int';
-CREATE OR REPLACE FUNCTION to_bigint(v anyelement) RETURNS bigint LANGUAGE sql IMMUTABLE AS 'SELECT v::text::numeric::bigint';
-CREATE OR REPLACE FUNCTION to_decimal(v anyelement) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT v::text::numeric';
-CREATE OR REPLACE FUNCTION to_decimal(v anyelement, p int, s int) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT round(v::text::numeric, s)';
-CREATE OR REPLACE FUNCTION to_double(v anyelement) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT v::text::double precision';
+CREATE OR REPLACE FUNCTION to_int(v numeric) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT v::int';
+CREATE OR REPLACE FUNCTION to_int(v text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT v::numeric::int';
+CREATE OR REPLACE FUNCTION to_integer(v numeric) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT v::int';
+CREATE OR REPLACE FUNCTION to_integer(v text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT v::numeric::int';
+CREATE OR REPLACE FUNCTION to_bigint(v numeric) RETURNS bigint LANGUAGE sql IMMUTABLE AS 'SELECT v::bigint';
+CREATE OR REPLACE FUNCTION to_bigint(v text) RETURNS bigint LANGUAGE sql IMMUTABLE AS 'SELECT v::numeric::bigint';
+CREATE OR REPLACE FUNCTION to_decimal(v numeric) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT v';
+CREATE OR REPLACE FUNCTION to_decimal(v text) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT v::numeric';
+CREATE OR REPLACE FUNCTION to_decimal(v numeric, p int, s int) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT round(v, s)';
+CREATE OR REPLACE FUNCTION to_decimal(v text, p int, s int) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT round(v::numeric, s)';
+CREATE OR REPLACE FUNCTION to_double(v numeric) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT v::double precision';
+CREATE OR REPLACE FUNCTION to_double(v text) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT v::double precision';
 CREATE OR REPLACE FUNCTION round(v double precision, d integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT round(v::numeric, d)';
 CREATE OR REPLACE FUNCTION current_identity_value() RETURNS bigint LANGUAGE sql VOLATILE AS 'SELECT lastval()';
 
