@@ -12,12 +12,14 @@ COMPANY=SBO_TEST_DEMO
 need=""
 command -v pg_ctlcluster >/dev/null || need="$need postgresql"
 [ -e /usr/lib/x86_64-linux-gnu/odbc/psqlodbcw.so ] || ls /usr/lib/*/odbc/psqlodbcw.so >/dev/null 2>&1 || need="$need odbc-postgresql"
-command -v odbcinst >/dev/null || need="$need unixodbc"
+command -v isql >/dev/null || need="$need unixodbc"
+command -v odbcinst >/dev/null || need="$need odbcinst"
 if [ -n "$need" ]; then
   export DEBIAN_FRONTEND=noninteractive
-  if ! apt-get install -y $need >/dev/null 2>&1; then
-    apt-get update >/dev/null
-    apt-get install -y $need >/dev/null
+  APT="apt-get -o DPkg::Lock::Timeout=600"
+  if ! $APT install -y $need >/dev/null 2>&1; then
+    $APT update >/dev/null
+    $APT install -y $need >/dev/null
   fi
 fi
 
@@ -51,11 +53,11 @@ done
 DRV=$(ls /usr/lib/*/odbc/psqlodbcw.so | head -1)
 for d in HDBODBC HDBODBC32; do
   printf '[%s]\nDescription=PostgreSQL ODBC driver under the HANA driver name\nDriver=%s\n' $d "$DRV" > /tmp/odbc_$d.ini
-  odbcinst -i -d -r -f /tmp/odbc_$d.ini >/dev/null 2>&1 || odbcinst -i -d -f /tmp/odbc_$d.ini >/dev/null
+  odbcinst -q -d -n $d >/dev/null 2>&1 || odbcinst -i -d -f /tmp/odbc_$d.ini >/dev/null
 done
 # psqlODBC reads the missing connection facts (server, port, database) from its default DSN section.
 printf '[PostgreSQL35W]\nDriver=HDBODBC\nServername=127.0.0.1\nPort=5432\nDatabase=%s\n' "$DB_NAME" > /tmp/odbc_dsn.ini
-odbcinst -i -s -l -r -f /tmp/odbc_dsn.ini >/dev/null 2>&1 || odbcinst -i -s -l -f /tmp/odbc_dsn.ini >/dev/null
+odbcinst -q -s -l -n PostgreSQL35W >/dev/null 2>&1 || odbcinst -i -s -l -f /tmp/odbc_dsn.ini >/dev/null
 
 cat <<EOF
 company database ready (PostgreSQL $VER, HANA stand-in)
