@@ -1,6 +1,6 @@
 using System;
 using LinqToDB.Data;
-using LinqToDB.Configuration;
+using LinqToDB;
 using System.Linq;
 using ContractOne.Domain.Extensions;
 
@@ -12,8 +12,8 @@ namespace ContractOne.Domain
     public class ContextoDoBanco: DataConnection
     {
         public IDbConnectionString DbConnectionString { get; set; }
-        public ContextoDoBanco(LinqToDBConnectionOptions<ContextoDoBanco> options, IDbConnectionString dbConnectionString) 
-            :base(options)
+        public ContextoDoBanco(DataOptions<ContextoDoBanco> options, IDbConnectionString dbConnectionString) 
+            :base(options.Options)
         {
             IsHana = base.DataProvider.Name.Contains("SapHana");
             base.CommandTimeout = 0;

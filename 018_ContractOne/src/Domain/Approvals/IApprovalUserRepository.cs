@@ -19,6 +19,6 @@ namespace ContractOne.Domain.Approvals
         /// <summary>
         /// Works out the approval code of a user for one approval place.
         /// </summary>
-        public string GetUserApprovalCode(Enums.ApprovalPlaceEnum place, string userCode);
+        public string GetUserApprovalCode(Approvals.ApprovalPlaceEnum place, string userCode);
     }
 }

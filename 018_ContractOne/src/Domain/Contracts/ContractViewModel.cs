@@ -194,7 +194,7 @@ public class ContractViewModel
     {
         // The ?? fallback lets callers enumerate without a null check even when BillingType was
         // never set.
-        get { return BillingType?.Select(x => (BillingTypeEnum) x).ToList() ?? new List<Enums.BillingTypeEnum>(); }
+        get { return BillingType?.Select(x => (BillingTypeEnum) x).ToList() ?? new List<Contracts.ContractLines.BillingTypeEnum>(); }
         // Assigning a list copies it into new int values, so later edits to the assigned list are
         // not seen here.
         set { BillingType = value?.Select(x => (int) x).ToList(); }

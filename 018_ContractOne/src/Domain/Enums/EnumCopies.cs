@@ -17,3 +17,6 @@ global using ObjectTypeDocumentEnum = ContractOne.Domain.Contracts.ObjectTypeDoc
 global using TypeValueEnum = ContractOne.Domain.Contracts.TypeValueEnum;
 global using MeasurementStatusEnum = ContractOne.Domain.Measurements.MeasurementStatusEnum;
 global using eYesNo = ContractOne.Common.Sbo.eYesNo;
+// Repeated the same way: IBillingCalcParams(Builder) stand beside BillingCalcParams in .Params.
+global using IBillingCalcParams = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingCalcParams;
+global using IBillingCalcParamsBuilder = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingCalcParamsBuilder;

@@ -6,7 +6,7 @@ using ContractOne.Common.Verifications;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static ContractOne.Domain.Measurements.MeasurementLineGuaranteeds;
+using ContractOne.Domain.Measurements.MeasurementLineGuaranteeds;
 
 namespace ContractOne.Domain.Measurements
 {

@@ -3,6 +3,7 @@ using log4net;
 using SAPbobsCOM;
 
 namespace ContractOne.Domain.Sbo;
+using Company = SAPbobsCOM.Company;
 
 public class SboCompany : IDisposable
 {

@@ -1,6 +1,7 @@
 using SAPbobsCOM;
 
 namespace ContractOne.Domain.Sbo;
+using Company = SAPbobsCOM.Company;
 
 /// <summary>
 /// Pools one Company per managed thread id; a released Company is handed to the next thread that

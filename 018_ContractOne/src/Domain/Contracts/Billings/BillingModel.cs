@@ -1,5 +1,6 @@
 using ContractOne.Domain.Contracts.Billings.BillingLines;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
 using ContractOne.Domain.Enums;
 using LinqToDB.Mapping;
 

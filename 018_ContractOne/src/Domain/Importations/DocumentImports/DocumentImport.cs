@@ -347,9 +347,9 @@ public class DocumentImport
     }
 
     [NotColumn]
-    public Enums.ContractTypeEnum ContractTypeEnum
+    public Contracts.ContractTypeEnum ContractTypeEnum
     {
-        get => (Enums.ContractTypeEnum) ContractTypeId;
+        get => (Contracts.ContractTypeEnum) ContractTypeId;
         set => ContractTypeId = (int) value;
     }
 
@@ -463,11 +463,11 @@ public class DocumentImport
 
     public bool IsContractTypeProvider()
     {
-        return ContractTypeEnum == Enums.ContractTypeEnum.Provider;
+        return ContractTypeEnum == Contracts.ContractTypeEnum.Provider;
     }
 
     public bool IsContractTypeCustomer()
     {
-        return ContractTypeEnum == Enums.ContractTypeEnum.Customer;
+        return ContractTypeEnum == Contracts.ContractTypeEnum.Customer;
     }
 }

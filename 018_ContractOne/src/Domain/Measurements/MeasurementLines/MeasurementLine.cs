@@ -14,7 +14,6 @@ using MeasurementLineNegotiations;
 using MeasurementLineSaleReportRanges;
 using MeasurementLineSaleReports;
 using MeasurementLineTaxes;
-using Extention;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 [Table(Name = "IV_C1_MeasurementLine")]

@@ -122,9 +122,9 @@ namespace ContractOne.Domain.Services.Contracts
         /// existOnSap tells whether the contract already exists in the ERP when its user fields are
         /// filled.
         /// </summary>
-        void FillUserFieldsTempInContract(Domain.Contracts.Contract contract, Domain.Enums.eYesNo existOnSap);
+        void FillUserFieldsTempInContract(Domain.Contracts.Contract contract, ContractOne.Common.Sbo.eYesNo existOnSap);
 
-        List<UserFieldD> GetUserFieldsFromContract(Domain.Contracts.Contract contract, Domain.Enums.eYesNo existOnSap);
+        List<UserFieldD> GetUserFieldsFromContract(Domain.Contracts.Contract contract, ContractOne.Common.Sbo.eYesNo existOnSap);
 
         bool CheckIfContractIsActive(int contractId);
 
