@@ -76,7 +76,7 @@ namespace Obberel.DI
             if (Assembly == null)
                 return;
 
-            CreateOrAlterTable(new AppVersion { DBName = DataBaseName });
+            new AppVersion { DBName = DataBaseName }.Create();
 
             var assemblyName = Assembly.GetName();
             var newVersion = assemblyName.Version ?? new Version(0, 0, 0, 0);
@@ -90,7 +90,7 @@ namespace Obberel.DI
             var tables = GetTableAdapters().ToList();
             for (var i = 0; i < tables.Count; i++)
             {
-                CreateOrAlterTable(tables[i]);
+                tables[i].Create();
                 if (backgroundWorker != null && backgroundWorker.WorkerReportsProgress)
                     backgroundWorker.ReportProgress((i + 1) * 100 / tables.Count, tables[i].TableName);
             }
@@ -155,23 +155,6 @@ namespace Obberel.DI
                 table.DBName = DataBaseName;
                 yield return table;
             }
-        }
-
-        /// <summary>
-        /// Creates the table when it does not exist; otherwise adds the columns it lacks.
-        /// </summary>
-        public void CreateOrAlterTable(TableAdapter table)
-        {
-            var generator = SqlDialectFactory.Generator;
-            var columns = Connection.Instance.ExistsColumns(table.DBName ?? DataBaseName, table.TableName);
-            if (columns.Count == 0)
-            {
-                Connection.Instance.SqlServerExecute(generator.GetCreateTable(table));
-                return;
-            }
-
-            foreach (var field in table.TableFields.Where(f => !columns.Contains(f.Name, StringComparer.OrdinalIgnoreCase)))
-                Connection.Instance.SqlServerExecute(generator.GetAddColumn(table, field));
         }
 
         /// <summary>

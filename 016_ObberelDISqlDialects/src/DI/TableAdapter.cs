@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -79,7 +80,7 @@ namespace Obberel.DI
     /// Add, Update, Remove and Save write the row through the dialect of the connection, with the
     /// values as parameters, and raise the before/after events; StateRecord tells what Save does.
     /// </summary>
-    public class TableAdapter : DataObject
+    public class TableAdapter : DataObject, INotifyPropertyChanged
     {
         private static readonly ConcurrentDictionary<Type, FieldInfo[]> FieldsByType = new ConcurrentDictionary<Type, FieldInfo[]>();
 
@@ -96,15 +97,62 @@ namespace Obberel.DI
         {
             TableName = tableName;
             IsCompanyTable = isCompanyTable;
-            Collumns = new TableAdapterFieldCollection();
+            _collumns = new TableAdapterFieldCollection();
+            CollectFields();
+        }
+
+        /// <summary>
+        /// Takes the declared fields into Collumns. Fields a constructor sets after the base one
+        /// are taken the next time Collumns is read.
+        /// </summary>
+        private void CollectFields()
+        {
+            var complete = true;
             foreach (var fieldInfo in GetFieldInfos(GetType()))
             {
                 var field = (TableAdapterField)fieldInfo.GetValue(this);
                 if (field == null)
+                {
+                    complete = false;
+                    continue;
+                }
+
+                if (field.Owner == this && _collumns.Contains(field))
                     continue;
                 field.Owner = this;
-                Collumns.Add(field);
+                _collumns.Add(field);
             }
+
+            _fieldsCollected = complete;
+        }
+
+        private readonly TableAdapterFieldCollection _collumns;
+        private bool _fieldsCollected;
+
+        public TableAdapterFieldCollection Collumns
+        {
+            get
+            {
+                if (!_fieldsCollected)
+                    CollectFields();
+                return _collumns;
+            }
+        }
+
+        /// <summary>
+        /// The names of the fields whose change raises PropertyChanged; every field's when null.
+        /// </summary>
+        public List<string> PropertyChangedNotify { get; set; }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        internal void OnFieldChanged(TableAdapterField field)
+        {
+            if (Loading || PropertyChanged == null)
+                return;
+            if (PropertyChangedNotify != null && !PropertyChangedNotify.Contains(field.Name))
+                return;
+            PropertyChanged(this, new PropertyChangedEventArgs(field.Name));
         }
 
         /// <summary>
@@ -130,7 +178,6 @@ namespace Obberel.DI
 
         public string TableName { get; set; }
         public bool IsCompanyTable { get; set; }
-        public TableAdapterFieldCollection Collumns { get; }
         public List<TableAdapterField> KeyFields => Collumns.Where(c => c.IsKey).ToList();
 
         /// <summary>
@@ -155,6 +202,24 @@ namespace Obberel.DI
         public event TableAdapterEventHandler OnAfterUpdate;
         public event TableAdapterEventHandler OnBeforeRemove;
         public event TableAdapterEventHandler OnAfterRemove;
+        public event TableAdapterEventHandler OnAfterCreate;
+
+        /// <summary>
+        /// Creates the table in DBName when it does not exist, or adds the columns it lacks;
+        /// DataBaseAdapter.Start calls it for every TableAdapter of the add-on. An adapter whose
+        /// table is not the add-on's overrides it with nothing.
+        /// </summary>
+        public virtual void Create()
+        {
+            var generator = SqlDialectFactory.Generator;
+            var columns = Connection.Instance.ExistsColumns(DataBase, TableName);
+            if (columns.Count == 0)
+                Connection.Instance.SqlServerExecute(generator.GetCreateTable(this));
+            else
+                foreach (var field in TableFields.Where(f => !columns.Contains(f.Name, StringComparer.OrdinalIgnoreCase)))
+                    Connection.Instance.SqlServerExecute(generator.GetAddColumn(this, field));
+            Raise(OnAfterCreate, eState.None);
+        }
 
         private bool Raise(TableAdapterEventHandler handler, eState state)
         {

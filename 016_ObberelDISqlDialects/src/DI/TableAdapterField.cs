@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Globalization;
 
@@ -13,15 +14,32 @@ namespace Obberel.DI
     {
         private object _value;
 
-        public TableAdapterField(string name, string description, DbType dbType, int size = 0, int precision = 0, bool isKey = false, bool autoIncrement = false)
+        public TableAdapterField()
+        {
+        }
+
+        /// <summary>
+        /// A column: its size (length of a text, digits of a number) and precision (decimal places),
+        /// whether it is (part of) the key and whether the database generates it. Callers name
+        /// the key and generated flags, the precision and the size in several ways: the later
+        /// parameters are those synonyms, and any of them set counts.
+        /// </summary>
+        public TableAdapterField(string name, string description = null, DbType dbType = DbType.String, int size = 0, int? precision = null, bool isKey = false, bool autoIncrement = false,
+            int length = 0, int qtdCaracteres = 0, object defaultValue = null, object def = null, object pValue = null, int scale = 0,
+            bool key = false, bool isPrimaryKey = false, bool primaryKey = false, bool pPrimaryKey = false,
+            bool autoNumeric = false, bool isIdentity = false, bool isAutoNumber = false, bool pIdentity = false, bool identityField = false,
+            bool autoincrement = false, bool isAutoIncrement = false, bool pDBGenereted = false,
+            bool isUnique = false, bool index = false, DbType? type = null, object value = null)
         {
             Name = name;
             Description = description;
-            DbType = dbType;
-            Size = size;
-            Precision = precision;
-            IsKey = isKey;
-            AutoIncrement = autoIncrement;
+            DbType = type ?? dbType;
+            Size = size != 0 ? size : length != 0 ? length : qtdCaracteres;
+            Precision = precision ?? (scale != 0 ? scale : TableAdapterField.ConvertTo<int>(defaultValue ?? def ?? pValue));
+            IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey;
+            AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
+                            || autoincrement || isAutoIncrement || pDBGenereted;
+            _value = value;
         }
 
         public TableAdapterField(string name, string description, DbType dbType, int size, int precision, TableAdapter owner)
@@ -33,8 +51,8 @@ namespace Obberel.DI
         /// <summary>
         /// A text column of the given length.
         /// </summary>
-        public TableAdapterField(string name, string description, int size = 0, int qtdCaracteres = 0)
-            : this(name, description, DbType.String, size != 0 ? size : qtdCaracteres)
+        public TableAdapterField(string name, string description, int size)
+            : this(name, description, DbType.String, size)
         {
         }
 
@@ -42,7 +60,7 @@ namespace Obberel.DI
         /// A copy of the field's definition, value and alias, belonging to the same table.
         /// </summary>
         public TableAdapterField(TableAdapterField field)
-            : this(field.Name, field.Description, field.DbType, field.Size, field.Precision, field.IsKey, field.AutoIncrement)
+            : this(field.Name, field.Description, field.DbType, field.Size, (int?)field.Precision, field.IsKey, field.AutoIncrement)
         {
             _value = field._value;
             DefaultValue = field.DefaultValue;
@@ -50,6 +68,7 @@ namespace Obberel.DI
             Alias = field.Alias;
             Owner = field.Owner;
             AliasTableName = field.AliasTableName;
+            _copy = true;
         }
 
         public string Name { get; set; }
@@ -79,6 +98,13 @@ namespace Obberel.DI
 
         public TableAdapter Owner { get; set; }
 
+        /// <summary>
+        /// Raised when Value is set (not when it is read from the database).
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private readonly bool _copy;
+
         public string ColumnName => string.IsNullOrEmpty(Alias) ? Name : Alias;
 
         public bool IsTableField => FieldType == eFieldType.TableField;
@@ -92,8 +118,18 @@ namespace Obberel.DI
             set
             {
                 _value = value is DBNull ? null : value;
-                if (Owner != null && Owner.StateRecord == eState.None && !Owner.Loading)
+                if (_copy || Owner == null)
+                {
+                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(Name));
+                    return;
+                }
+
+                if (Owner.Loading)
+                    return;
+                if (Owner.StateRecord == eState.None)
                     Owner.StateRecord = eState.Modify;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(Name));
+                Owner.OnFieldChanged(this);
             }
         }
 

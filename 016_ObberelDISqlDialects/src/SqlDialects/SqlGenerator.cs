@@ -210,7 +210,7 @@ namespace Obberel.DI.SqlDialects
             {
                 var param = where[i];
                 if (i > 0)
-                    sql.Append(param.Relationship == eRelationship.Or ? " OR " : " AND ");
+                    sql.Append(param.Relationship == eRelationship.Or ? " OR " : param.Relationship == eRelationship.Not ? " AND NOT " : " AND ");
                 sql.Append(Condition(queries, query, param, parameters));
             }
 
@@ -233,7 +233,6 @@ namespace Obberel.DI.SqlDialects
                 case eCondition.IsNotNull:
                     return column + " IS NOT NULL";
                 case eCondition.Like:
-                case eCondition.Contains:
                     return column + " LIKE " + (other ?? AddParameter(parameters, param.Field, "%" + Convert.ToString(param.Value1, CultureInfo.InvariantCulture) + "%", DbType.String));
                 case eCondition.In:
                 case eCondition.NotIn:
