@@ -18,6 +18,7 @@ namespace Sap.Data.Hana
     {
         private string _connectionString = string.Empty;
         private string _schema;
+        private string _initialSchema;
         internal NpgsqlConnection Inner { get; private set; }
         internal HanaTransaction Transaction { get; set; }
 
@@ -38,7 +39,8 @@ namespace Sap.Data.Hana
             {
                 _connectionString = value ?? string.Empty;
                 Inner?.Dispose();
-                Inner = new NpgsqlConnection(ToNpgsql(_connectionString, out _schema));
+                Inner = new NpgsqlConnection(ToNpgsql(_connectionString, out _initialSchema));
+                _schema = _initialSchema;
             }
         }
 
@@ -81,7 +83,9 @@ namespace Sap.Data.Hana
 
         public override void Close()
         {
+            // A pooled session goes back to the connection string's schema.
             Transaction = null;
+            _schema = _initialSchema;
             Inner?.Close();
         }
 
