@@ -65,18 +65,6 @@ namespace ServiceLayerStandIn
             public Dictionary<string, string> Fields;
         }
 
-        /// <summary>Document entities: header table, lines table and object type.</summary>
-        private static readonly Dictionary<string, Entity> Entities = new Dictionary<string, Entity>(StringComparer.OrdinalIgnoreCase)
-        {
-            { "Quotations", Doc("QUT", "23") }, { "Orders", Doc("RDR", "17") }, { "Invoices", Doc("INV", "13") },
-            { "DeliveryNotes", Doc("DLN", "15") }, { "Returns", Doc("RDN", "16") }, { "CreditNotes", Doc("RIN", "14") },
-            { "DownPayments", Doc("DPI", "203") }, { "PurchaseOrders", Doc("POR", "22") }, { "PurchaseInvoices", Doc("PCH", "18") },
-            { "PurchaseDeliveryNotes", Doc("PDN", "20") }, { "PurchaseReturns", Doc("RPD", "21") }, { "PurchaseCreditNotes", Doc("RPC", "19") },
-            { "PurchaseDownPayments", Doc("DPO", "204") }, { "PurchaseRequests", Doc("PRQ", "1470000113") },
-            { "PurchaseQuotations", Doc("PQT", "540000006") }, { "Drafts", Doc("DRF", "112") },
-            { "ApprovalTemplates", new Entity { Table = "OWTM", Key = "WtmCode", Fields = Map("Code=WtmCode", "Name=Name", "Remarks=Remarks", "IsActive=Active") } },
-        };
-
         private static readonly Dictionary<string, string> HeaderFields = Map(
             "DocEntry=DocEntry", "DocNum=DocNum", "DocType=DocType", "Cancelled=CANCELED", "DocumentStatus=DocStatus",
             "Confirmed=Confirmed", "DocDate=DocDate", "DocDueDate=DocDueDate", "TaxDate=TaxDate", "RequriedDate=ReqDate",
@@ -109,6 +97,18 @@ namespace ServiceLayerStandIn
             { "CANCELED", Map("tYES=Y", "tNO=N") }, { "Confirmed", Map("tYES=Y", "tNO=N") }, { "Printed", Map("tYES=Y", "tNO=N") },
             { "Handwrtten", Map("tYES=Y", "tNO=N") }, { "WtLiable", Map("tYES=Y", "tNO=N") }, { "Active", Map("tYES=Y", "tNO=N") },
             { "DocType", Map("dDocument_Items=I", "dDocument_Service=S") },
+        };
+
+        /// <summary>Entities (after the field maps they use): documents: header table, lines table and object type.</summary>
+        private static readonly Dictionary<string, Entity> Entities = new Dictionary<string, Entity>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "Quotations", Doc("QUT", "23") }, { "Orders", Doc("RDR", "17") }, { "Invoices", Doc("INV", "13") },
+            { "DeliveryNotes", Doc("DLN", "15") }, { "Returns", Doc("RDN", "16") }, { "CreditNotes", Doc("RIN", "14") },
+            { "DownPayments", Doc("DPI", "203") }, { "PurchaseOrders", Doc("POR", "22") }, { "PurchaseInvoices", Doc("PCH", "18") },
+            { "PurchaseDeliveryNotes", Doc("PDN", "20") }, { "PurchaseReturns", Doc("RPD", "21") }, { "PurchaseCreditNotes", Doc("RPC", "19") },
+            { "PurchaseDownPayments", Doc("DPO", "204") }, { "PurchaseRequests", Doc("PRQ", "1470000113") },
+            { "PurchaseQuotations", Doc("PQT", "540000006") }, { "Drafts", Doc("DRF", "112") },
+            { "ApprovalTemplates", new Entity { Table = "OWTM", Key = "WtmCode", Fields = Map("Code=WtmCode", "Name=Name", "Remarks=Remarks", "IsActive=Active") } },
         };
 
         private static Entity Doc(string code, string objType)
@@ -211,7 +211,7 @@ namespace ServiceLayerStandIn
                     options[Uri.UnescapeDataString(part.Substring(0, part.IndexOf('=')))] = Uri.UnescapeDataString(part.Substring(part.IndexOf('=') + 1));
 
             if (string.Equals(name, "ApprovalTemplatesService_GetApprovalTemplateList", StringComparison.OrdinalIgnoreCase))
-                return new JObject { ["ApprovalTemplatesParams"] = new JArray(Get(Entities["ApprovalTemplates"], null, new Dictionary<string, string> { ["$select"] = "Code,Name" })["value"]) };
+                return new JObject { ["ApprovalTemplatesParams"] = Get(Entities["ApprovalTemplates"], null, new Dictionary<string, string> { ["$select"] = "Code,Name" })["value"] };
 
             if (!Entities.TryGetValue(name, out var entity))
                 throw new ServiceLayerStoreException("-1", $"Unrecognized resource path [{name}]", 404);
