@@ -26,7 +26,7 @@ namespace Sap.Data.Hana
         public override bool IsClosed => _inner.IsClosed;
         public override int RecordsAffected => _inner.RecordsAffected;
 
-        public override bool GetBoolean(int ordinal) => _inner.GetBoolean(ordinal);
+        public override bool GetBoolean(int ordinal) => Convert.ToBoolean(_inner.GetValue(ordinal));
         public override byte GetByte(int ordinal) => _inner.GetByte(ordinal);
         public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) => _inner.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length);
         public override char GetChar(int ordinal) => _inner.GetString(ordinal)[0];

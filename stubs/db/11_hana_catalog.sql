@@ -148,3 +148,15 @@ BEGIN
     EXECUTE format('CREATE OR REPLACE VIEW "SYS".%I AS SELECT %s FROM "SYS".%I', lower(v.relname), cols, v.relname);
   END LOOP;
 END$$;
+
+-- The add-on keeps yes/no values in SMALLINT columns and hands them over as booleans: HANA converts between the two.
+CREATE OR REPLACE FUNCTION "SYS".boolean_to_smallint(b boolean) RETURNS smallint LANGUAGE sql IMMUTABLE AS 'SELECT (CASE WHEN b THEN 1 ELSE 0 END)::smallint';
+CREATE OR REPLACE FUNCTION "SYS".smallint_to_boolean(v smallint) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT v <> 0';
+DO $$BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'boolean'::regtype AND casttarget = 'int2'::regtype) THEN
+    CREATE CAST (boolean AS smallint) WITH FUNCTION "SYS".boolean_to_smallint(boolean) AS IMPLICIT;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'int2'::regtype AND casttarget = 'boolean'::regtype) THEN
+    CREATE CAST (smallint AS boolean) WITH FUNCTION "SYS".smallint_to_boolean(smallint) AS ASSIGNMENT;
+  END IF;
+END$$;
