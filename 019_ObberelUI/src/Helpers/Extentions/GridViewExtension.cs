@@ -1,0 +1,337 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using ContractOne.Common.Localizations;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using Obberel.DI;
+
+namespace Obberel.UI.Helpers.Extentions
+{
+    /// <summary>
+    /// Formats and reads the add-on's grids: captions and formats from the table's fields, texts
+    /// in place of codes (format parameters: column name to a map of code to text), which columns
+    /// show and which may be edited, the focused and selected rows, linked buttons in cells.
+    /// </summary>
+    public static class GridViewExtension
+    {
+        /// <summary>The colour of the focused and selected rows.</summary>
+        private static readonly Color SelectionColor = Color.FromArgb(244, 231, 156);
+
+        /// <summary>
+        /// A format parameter for the column given: every row of table T, its key field to the
+        /// text of its (first) value field.
+        /// </summary>
+        public static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(this DataBaseAdapter db,
+            string sourceColumnName, string elementKey, params string[] elementValue) where T : TableAdapter, new()
+        {
+            return CreateFormatGridParam(new T { DBName = db.DataBaseName }, sourceColumnName, elementKey, elementValue);
+        }
+
+        public static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(string companyDb,
+            string sourceColumnName, string elementKey, params string[] elementValue) where T : TableAdapter, new()
+        {
+            return CreateFormatGridParam(new T { DBName = companyDb }, sourceColumnName, elementKey, elementValue);
+        }
+
+        private static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(T table,
+            string sourceColumnName, string elementKey, string[] elementValue) where T : TableAdapter, new()
+        {
+            var valueField = elementValue.First();
+            var values = new Dictionary<object, string>();
+            foreach (var row in table.FillCollection<T>(new TableQuery(table)))
+            {
+                var key = row.Collumns[elementKey].Value;
+                if (key != null && !values.ContainsKey(key)) values.Add(key, row.Collumns[valueField].GetString());
+            }
+            return new KeyValuePair<string, Dictionary<object, string>>(sourceColumnName, values);
+        }
+
+        /// <summary>A format parameter for the column given from a map of code to text.</summary>
+        public static KeyValuePair<string, Dictionary<object, string>> CreateGridParam(this Dictionary<object, string> values, string sourceColumnName)
+        {
+            return new KeyValuePair<string, Dictionary<object, string>>(sourceColumnName, values);
+        }
+
+        /// <summary>Formats the grid for the fields of table T.</summary>
+        public static void FormatGrid<T>(this GridView view, DataBaseAdapter db, params KeyValuePair<string, Dictionary<object, string>>[] formats) where T : TableAdapter, new()
+        {
+            FormatGrid(view, new T { DBName = db.DataBaseName }.Collumns, formats);
+        }
+
+        /// <summary>
+        /// Gives each column of a field its caption (the field's description) and the format of
+        /// its type; a column named in a format parameter shows the parameter's text for its code.
+        /// </summary>
+        public static void FormatGrid(this GridView view, IEnumerable<TableAdapterField> fields, params KeyValuePair<string, Dictionary<object, string>>[] formats)
+        {
+            view.BeginUpdate();
+            try
+            {
+                if (view.Columns.Count == 0) view.PopulateColumns();
+                foreach (var field in fields ?? Enumerable.Empty<TableAdapterField>())
+                {
+                    var column = view.Columns[field.ColumnName];
+                    if (column == null) continue;
+                    if (!string.IsNullOrEmpty(field.Description)) column.Caption = field.Description;
+                    FormatColumn(column, field);
+                }
+                foreach (var format in formats ?? new KeyValuePair<string, Dictionary<object, string>>[0])
+                {
+                    var column = format.Key == null ? null : view.Columns[format.Key];
+                    if (column == null || format.Value == null) continue;
+                    var combo = new RepositoryItemImageComboBox();
+                    foreach (var item in format.Value)
+                        combo.Items.Add(new ImageComboBoxItem(item.Value.i18n(), item.Key));
+                    view.GridControl?.RepositoryItems.Add(combo);
+                    column.ColumnEdit = combo;
+                }
+                view.OptionsView.ColumnAutoWidth = false;
+            }
+            finally
+            {
+                view.EndUpdate();
+            }
+        }
+
+        private static void FormatColumn(GridColumn column, TableAdapterField field)
+        {
+            switch (field.DbType)
+            {
+                case DbType.Decimal:
+                case DbType.Double:
+                case DbType.Single:
+                case DbType.Currency:
+                case DbType.VarNumeric:
+                    column.DisplayFormat.FormatType = FormatType.Numeric;
+                    column.DisplayFormat.FormatString = "n" + (field.Precision > 0 ? field.Precision : 2);
+                    break;
+                case DbType.Date:
+                    column.DisplayFormat.FormatType = FormatType.DateTime;
+                    column.DisplayFormat.FormatString = "d";
+                    break;
+                case DbType.DateTime:
+                case DbType.DateTime2:
+                    column.DisplayFormat.FormatType = FormatType.DateTime;
+                    column.DisplayFormat.FormatString = "g";
+                    break;
+            }
+        }
+
+        /// <summary>Only the columns named show, in the order given.</summary>
+        public static void SetVisbleOnly(this GridView view, IEnumerable<string> fields)
+        {
+            var names = fields.ToList();
+            foreach (GridColumn column in view.Columns)
+                column.Visible = names.Contains(column.FieldName);
+            for (var i = 0; i < names.Count; i++)
+            {
+                var column = view.Columns[names[i]];
+                if (column != null) column.VisibleIndex = i;
+            }
+        }
+
+        /// <summary>Same as SetVisbleOnly: only the columns named show, in the order given.</summary>
+        public static void OrderByAndVisible(this GridView view, IEnumerable<string> fields) => SetVisbleOnly(view, fields);
+
+        public static void SetVisible(this GridView view, IEnumerable<string> fields, bool visible = true)
+        {
+            foreach (var name in fields)
+            {
+                var column = view.Columns[name];
+                if (column != null) column.Visible = visible;
+            }
+        }
+
+        public static void SetAllVisible(this GridView view, bool visible = true)
+        {
+            foreach (GridColumn column in view.Columns) column.Visible = visible;
+        }
+
+        /// <summary>Removes the columns named from the grid.</summary>
+        public static void RemoveColumns(this GridView view, IEnumerable<string> fields)
+        {
+            foreach (var name in fields.ToList())
+            {
+                var column = view.Columns[name];
+                if (column != null) view.Columns.Remove(column);
+            }
+        }
+
+        /// <summary>The grid becomes editable and the columns named may (or, with false, may not) be edited.</summary>
+        public static void SetEditable(this GridView view, IEnumerable<string> fields, bool editable = true)
+        {
+            view.OptionsBehavior.Editable = true;
+            foreach (var name in fields)
+            {
+                var column = view.Columns[name];
+                if (column == null) continue;
+                column.OptionsColumn.AllowEdit = editable;
+                column.OptionsColumn.ReadOnly = !editable;
+            }
+        }
+
+        /// <summary>Only the columns named may be edited.</summary>
+        public static void SetEditableOnly(this GridView view, IEnumerable<string> fields)
+        {
+            SetAllEditable(view, false);
+            SetEditable(view, fields);
+        }
+
+        /// <summary>Every column may (or may not) be edited.</summary>
+        public static void SetAllEditable(this GridView view, bool editable = true)
+        {
+            view.OptionsBehavior.Editable = true;
+            foreach (GridColumn column in view.Columns)
+            {
+                column.OptionsColumn.AllowEdit = editable;
+                column.OptionsColumn.ReadOnly = !editable;
+            }
+        }
+
+        public static void SetReadOnlyColumns(this GridView view, IEnumerable<string> fields, bool readOnly = true)
+        {
+            SetEditable(view, fields, !readOnly);
+        }
+
+        /// <summary>The columns named may not be edited and show so (grey).</summary>
+        public static void FormatColumnsForReadOnly(this GridView view, IEnumerable<string> fields)
+        {
+            foreach (var name in fields)
+            {
+                var column = view.Columns[name];
+                if (column == null) continue;
+                column.OptionsColumn.AllowEdit = false;
+                column.OptionsColumn.ReadOnly = true;
+                column.AppearanceCell.BackColor = SystemColors.Control;
+                column.AppearanceCell.Options.UseBackColor = true;
+            }
+        }
+
+        public static void FormatNumericColumn(this GridView view, string format, params string[] fields)
+        {
+            foreach (var name in fields)
+            {
+                var column = view.Columns[name];
+                if (column == null) continue;
+                column.DisplayFormat.FormatType = FormatType.Numeric;
+                column.DisplayFormat.FormatString = format;
+            }
+        }
+
+        public static void FormatDateColumn(this GridView view, string format, params string[] fields)
+        {
+            foreach (var name in fields)
+            {
+                var column = view.Columns[name];
+                if (column == null) continue;
+                column.DisplayFormat.FormatType = FormatType.DateTime;
+                column.DisplayFormat.FormatString = format;
+            }
+        }
+
+        /// <summary>A total of the column in the grid's footer.</summary>
+        public static void SetSummary(this GridView view, string field, SummaryItemType type = SummaryItemType.Sum, string format = "{0:n2}")
+        {
+            var column = view.Columns[field];
+            if (column == null) return;
+            view.OptionsView.ShowFooter = true;
+            column.Summary.Clear();
+            column.Summary.Add(new GridColumnSummaryItem(type, field, format));
+        }
+
+        public static void AddSumSummary(this GridView view, string field, string format) => SetSummary(view, field, SummaryItemType.Sum, format);
+
+        /// <summary>Adds an unbound check box column (caption given) to select rows with.</summary>
+        public static void SetSelectColumn(this GridView view, string fieldName, string caption)
+        {
+            var column = view.Columns[fieldName];
+            if (column == null)
+            {
+                column = new GridColumn { FieldName = fieldName, UnboundType = UnboundColumnType.Boolean };
+                view.Columns.Add(column);
+            }
+            column.Caption = caption;
+            column.Visible = true;
+            column.VisibleIndex = 0;
+            column.ColumnEdit = new RepositoryItemCheckEdit();
+            column.OptionsColumn.AllowEdit = true;
+            view.OptionsBehavior.Editable = true;
+        }
+
+        /// <summary>The row under the focus as T (null/default when none or of another type).</summary>
+        public static T GetSelected<T>(this GridView view)
+        {
+            return view.GetFocusedRow() is T row ? row : default;
+        }
+
+        /// <summary>The selected rows as T.</summary>
+        public static List<T> GetSelectedList<T>(this GridView view)
+        {
+            return view.GetSelectedRows().Where(view.IsDataRow).Select(view.GetRow).OfType<T>().ToList();
+        }
+
+        public static List<T> GetRowsSelected<T>(this GridView view) => GetSelectedList<T>(view);
+
+        /// <summary>The rows the grid shows (filtered and sorted) as a table.</summary>
+        public static DataTable ToTable(this GridView view)
+        {
+            var table = new DataTable();
+            var columns = view.VisibleColumns.ToList();
+            foreach (var column in columns)
+                table.Columns.Add(column.FieldName, column.ColumnType ?? typeof(object));
+            for (var handle = 0; handle < view.DataRowCount; handle++)
+                table.Rows.Add(columns.Select(c => view.GetRowCellValue(handle, c) ?? DBNull.Value).ToArray());
+            return table;
+        }
+
+        /// <summary>Colours the focused and selected rows.</summary>
+        public static void SetColors(this GridView view)
+        {
+            foreach (var appearance in new[] { view.Appearance.FocusedCell, view.Appearance.FocusedRow, view.Appearance.HideSelectionRow, view.Appearance.SelectedRow })
+            {
+                appearance.BackColor = SelectionColor;
+                appearance.ForeColor = Color.Black;
+            }
+        }
+
+        public static void SetColors(this GridControl grid)
+        {
+            if (grid.MainView is GridView view) SetColors(view);
+        }
+
+        /// <summary>
+        /// A button in the column's cells that opens, in the client, the record the cell holds.
+        /// </summary>
+        public static void SetLinkedButton(this GridColumn column, BoLinkedObject linkedObject)
+        {
+            SetLinkedButton(column, (s, e) =>
+            {
+                var value = column.View.GetFocusedRowCellValue(column);
+                if (value == null || value is DBNull || string.IsNullOrEmpty(value.ToString())) return;
+                Application.GetInstance().PeformLinkedButton(s, new LinkedButtonEventArgs { LinkedObjectType = linkedObject, Values = { value } });
+            }, false);
+        }
+
+        /// <summary>A button in the column's cells that runs the handler; with editable false the text can't be typed.</summary>
+        public static void SetLinkedButton(this GridColumn column, ButtonPressedEventHandler handler, bool editable = true)
+        {
+            var button = new RepositoryItemButtonEdit { TextEditStyle = editable ? TextEditStyles.Standard : TextEditStyles.DisableTextEditor };
+            button.Buttons.Clear();
+            button.Buttons.Add(new EditorButton(ButtonPredefines.Glyph) { Caption = "→" });
+            button.ButtonClick += handler;
+            column.View?.GridControl?.RepositoryItems.Add(button);
+            column.ColumnEdit = button;
+            column.OptionsColumn.AllowEdit = true;
+            column.View.OptionsBehavior.Editable = true;
+        }
+    }
+}
