@@ -1,0 +1,216 @@
+using System;
+using System.Data;
+using Obberel.DI;
+
+namespace Obberel.DI.B1.BusinessPartners
+{
+    /// <summary>
+    /// A business partner of the company (OCRD). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class BusinessPartner : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OCRD";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string CardName = "CardName";
+            public static readonly string CardFName = "CardFName";
+            public static readonly string CardType = "CardType";
+            public static readonly string Address = "Address";
+            public static readonly string BillToDef = "BillToDef";
+            public static readonly string ShipToDef = "ShipToDef";
+            public static readonly string Block = "Block";
+            public static readonly string City = "City";
+            public static readonly string CntctPrsn = "CntctPrsn";
+            public static readonly string Currency = "Currency";
+            public static readonly string E_Mail = "E_Mail";
+            public static readonly string ListNum = "ListNum";
+            public static readonly string SlpCode = "SlpCode";
+            public static readonly string State1 = "State1";
+            public static readonly string validFor = "validFor";
+        }
+
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsName.CardCode, 15) { IsKey = true };
+        private readonly TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, FieldsName.CardName, 100);
+        private readonly TableAdapterField m_CardFName = new TableAdapterField(FieldsName.CardFName, FieldsName.CardFName, 100);
+        private readonly TableAdapterField m_CardType = new TableAdapterField(FieldsName.CardType, FieldsName.CardType, 1);
+        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, FieldsName.Address, 100);
+        private readonly TableAdapterField m_BillToDef = new TableAdapterField(FieldsName.BillToDef, FieldsName.BillToDef, 50);
+        private readonly TableAdapterField m_ShipToDef = new TableAdapterField(FieldsName.ShipToDef, FieldsName.ShipToDef, 50);
+        private readonly TableAdapterField m_Block = new TableAdapterField(FieldsName.Block, FieldsName.Block, 100);
+        private readonly TableAdapterField m_City = new TableAdapterField(FieldsName.City, FieldsName.City, 100);
+        private readonly TableAdapterField m_CntctPrsn = new TableAdapterField(FieldsName.CntctPrsn, FieldsName.CntctPrsn, 90);
+        private readonly TableAdapterField m_Currency = new TableAdapterField(FieldsName.Currency, FieldsName.Currency, 3);
+        private readonly TableAdapterField m_E_Mail = new TableAdapterField(FieldsName.E_Mail, FieldsName.E_Mail, 100);
+        private readonly TableAdapterField m_ListNum = new TableAdapterField(FieldsName.ListNum, FieldsName.ListNum, DbType.Int32);
+        private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, FieldsName.SlpCode, DbType.Int32);
+        private readonly TableAdapterField m_State1 = new TableAdapterField(FieldsName.State1, FieldsName.State1, 3);
+        private readonly TableAdapterField m_validFor = new TableAdapterField(FieldsName.validFor, FieldsName.validFor, 1);
+
+        public BusinessPartner() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public BusinessPartner(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
+        public string CardName { get { return m_CardName.GetString(); } set { m_CardName.Value = value; } }
+        public string CardFName { get { return m_CardFName.GetString(); } set { m_CardFName.Value = value; } }
+        public string CardType { get { return m_CardType.GetString(); } set { m_CardType.Value = value; } }
+        public string Address { get { return m_Address.GetString(); } set { m_Address.Value = value; } }
+        public string BillToDef { get { return m_BillToDef.GetString(); } set { m_BillToDef.Value = value; } }
+        public string ShipToDef { get { return m_ShipToDef.GetString(); } set { m_ShipToDef.Value = value; } }
+        public string Block { get { return m_Block.GetString(); } set { m_Block.Value = value; } }
+        public string City { get { return m_City.GetString(); } set { m_City.Value = value; } }
+        public string CntctPrsn { get { return m_CntctPrsn.GetString(); } set { m_CntctPrsn.Value = value; } }
+        public string Currency { get { return m_Currency.GetString(); } set { m_Currency.Value = value; } }
+        public string E_Mail { get { return m_E_Mail.GetString(); } set { m_E_Mail.Value = value; } }
+        public int ListNum { get { return m_ListNum.GetInt32(); } set { m_ListNum.Value = value; } }
+        public int SlpCode { get { return m_SlpCode.GetInt32(); } set { m_SlpCode.Value = value; } }
+        public string State1 { get { return m_State1.GetString(); } set { m_State1.Value = value; } }
+        public string validFor { get { return m_validFor.GetString(); } set { m_validFor.Value = value; } }
+    }
+
+    /// <summary>
+    /// A contact person of a business partner (OCPR). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class BusinessPartnerContact : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OCPR";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string CntctCode = "CntctCode";
+            public static readonly string CardCode = "CardCode";
+            public static readonly string Name = "Name";
+            public static readonly string FirstName = "FirstName";
+            public static readonly string LastName = "LastName";
+            public static readonly string Title = "Title";
+            public static readonly string Address = "Address";
+            public static readonly string Tel1 = "Tel1";
+            public static readonly string Tel2 = "Tel2";
+            public static readonly string Cellolar = "Cellolar";
+            public static readonly string E_MailL = "E_MailL";
+            public static readonly string Active = "Active";
+        }
+
+        private readonly TableAdapterField m_CntctCode = new TableAdapterField(FieldsName.CntctCode, FieldsName.CntctCode, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsName.CardCode, 15);
+        private readonly TableAdapterField m_Name = new TableAdapterField(FieldsName.Name, FieldsName.Name, 50);
+        private readonly TableAdapterField m_FirstName = new TableAdapterField(FieldsName.FirstName, FieldsName.FirstName, 50);
+        private readonly TableAdapterField m_LastName = new TableAdapterField(FieldsName.LastName, FieldsName.LastName, 50);
+        private readonly TableAdapterField m_Title = new TableAdapterField(FieldsName.Title, FieldsName.Title, 10);
+        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, FieldsName.Address, 100);
+        private readonly TableAdapterField m_Tel1 = new TableAdapterField(FieldsName.Tel1, FieldsName.Tel1, 20);
+        private readonly TableAdapterField m_Tel2 = new TableAdapterField(FieldsName.Tel2, FieldsName.Tel2, 20);
+        private readonly TableAdapterField m_Cellolar = new TableAdapterField(FieldsName.Cellolar, FieldsName.Cellolar, 50);
+        private readonly TableAdapterField m_E_MailL = new TableAdapterField(FieldsName.E_MailL, FieldsName.E_MailL, 100);
+        private readonly TableAdapterField m_Active = new TableAdapterField(FieldsName.Active, FieldsName.Active, 1);
+
+        public BusinessPartnerContact() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public BusinessPartnerContact(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int CntctCode { get { return m_CntctCode.GetInt32(); } set { m_CntctCode.Value = value; } }
+        public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
+        public string Name { get { return m_Name.GetString(); } set { m_Name.Value = value; } }
+        public string FirstName { get { return m_FirstName.GetString(); } set { m_FirstName.Value = value; } }
+        public string LastName { get { return m_LastName.GetString(); } set { m_LastName.Value = value; } }
+        public string Title { get { return m_Title.GetString(); } set { m_Title.Value = value; } }
+        public string Address { get { return m_Address.GetString(); } set { m_Address.Value = value; } }
+        public string Tel1 { get { return m_Tel1.GetString(); } set { m_Tel1.Value = value; } }
+        public string Tel2 { get { return m_Tel2.GetString(); } set { m_Tel2.Value = value; } }
+        public string Cellolar { get { return m_Cellolar.GetString(); } set { m_Cellolar.Value = value; } }
+        public string E_MailL { get { return m_E_MailL.GetString(); } set { m_E_MailL.Value = value; } }
+        public string Active { get { return m_Active.GetString(); } set { m_Active.Value = value; } }
+    }
+
+    /// <summary>
+    /// An address of a business partner (CRD1). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class BusinessPartnerAddress : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "CRD1";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string Address = "Address";
+            public static readonly string AdresType = "AdresType";
+            public static readonly string AddrType = "AddrType";
+            public static readonly string Street = "Street";
+            public static readonly string StreetNo = "StreetNo";
+            public static readonly string Block = "Block";
+            public static readonly string Building = "Building";
+            public static readonly string City = "City";
+            public static readonly string County = "County";
+            public static readonly string State = "State";
+            public static readonly string Country = "Country";
+            public static readonly string ZipCode = "ZipCode";
+        }
+
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsName.CardCode, 15) { IsKey = true };
+        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, FieldsName.Address, 50) { IsKey = true };
+        private readonly TableAdapterField m_AdresType = new TableAdapterField(FieldsName.AdresType, FieldsName.AdresType, 1) { IsKey = true };
+        private readonly TableAdapterField m_AddrType = new TableAdapterField(FieldsName.AddrType, FieldsName.AddrType, 100);
+        private readonly TableAdapterField m_Street = new TableAdapterField(FieldsName.Street, FieldsName.Street, 100);
+        private readonly TableAdapterField m_StreetNo = new TableAdapterField(FieldsName.StreetNo, FieldsName.StreetNo, 100);
+        private readonly TableAdapterField m_Block = new TableAdapterField(FieldsName.Block, FieldsName.Block, 100);
+        private readonly TableAdapterField m_Building = new TableAdapterField(FieldsName.Building, FieldsName.Building, 100);
+        private readonly TableAdapterField m_City = new TableAdapterField(FieldsName.City, FieldsName.City, 100);
+        private readonly TableAdapterField m_County = new TableAdapterField(FieldsName.County, FieldsName.County, 100);
+        private readonly TableAdapterField m_State = new TableAdapterField(FieldsName.State, FieldsName.State, 3);
+        private readonly TableAdapterField m_Country = new TableAdapterField(FieldsName.Country, FieldsName.Country, 3);
+        private readonly TableAdapterField m_ZipCode = new TableAdapterField(FieldsName.ZipCode, FieldsName.ZipCode, 20);
+
+        public BusinessPartnerAddress() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public BusinessPartnerAddress(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
+        public string Address { get { return m_Address.GetString(); } set { m_Address.Value = value; } }
+        public string AdresType { get { return m_AdresType.GetString(); } set { m_AdresType.Value = value; } }
+        public string AddrType { get { return m_AddrType.GetString(); } set { m_AddrType.Value = value; } }
+        public string Street { get { return m_Street.GetString(); } set { m_Street.Value = value; } }
+        public string StreetNo { get { return m_StreetNo.GetString(); } set { m_StreetNo.Value = value; } }
+        public string Block { get { return m_Block.GetString(); } set { m_Block.Value = value; } }
+        public string Building { get { return m_Building.GetString(); } set { m_Building.Value = value; } }
+        public string City { get { return m_City.GetString(); } set { m_City.Value = value; } }
+        public string County { get { return m_County.GetString(); } set { m_County.Value = value; } }
+        public string State { get { return m_State.GetString(); } set { m_State.Value = value; } }
+        public string Country { get { return m_Country.GetString(); } set { m_Country.Value = value; } }
+        public string ZipCode { get { return m_ZipCode.GetString(); } set { m_ZipCode.Value = value; } }
+    }
+}

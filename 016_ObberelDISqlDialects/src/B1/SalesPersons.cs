@@ -1,0 +1,41 @@
+using System;
+using System.Data;
+using Obberel.DI;
+
+namespace Obberel.DI.B1.SalesPersons
+{
+    /// <summary>
+    /// A sales employee (OSLP). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class SalesPerson : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OSLP";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string SlpCode = "SlpCode";
+            public static readonly string SlpName = "SlpName";
+        }
+
+        private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, FieldsName.SlpCode, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_SlpName = new TableAdapterField(FieldsName.SlpName, FieldsName.SlpName, 155);
+
+        public SalesPerson() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public SalesPerson(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int SlpCode { get { return m_SlpCode.GetInt32(); } set { m_SlpCode.Value = value; } }
+        public string SlpName { get { return m_SlpName.GetString(); } set { m_SlpName.Value = value; } }
+    }
+}

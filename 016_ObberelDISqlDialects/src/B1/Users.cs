@@ -1,0 +1,59 @@
+using System;
+using System.Data;
+using Obberel.DI;
+
+namespace Obberel.DI.B1.Users
+{
+    /// <summary>
+    /// A user of the company (OUSR). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class User : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OUSR";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string USERID = "USERID";
+            public static readonly string USER_CODE = "USER_CODE";
+            public static readonly string U_NAME = "U_NAME";
+            public static readonly string Department = "Department";
+            public static readonly string GROUPS = "GROUPS";
+            public static readonly string Locked = "Locked";
+            public static readonly string SUPERUSER = "SUPERUSER";
+            public static readonly string E_Mail = "E_Mail";
+        }
+
+        private readonly TableAdapterField m_USERID = new TableAdapterField(FieldsName.USERID, FieldsName.USERID, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_USER_CODE = new TableAdapterField(FieldsName.USER_CODE, FieldsName.USER_CODE, 25);
+        private readonly TableAdapterField m_U_NAME = new TableAdapterField(FieldsName.U_NAME, FieldsName.U_NAME, 155);
+        private readonly TableAdapterField m_Department = new TableAdapterField(FieldsName.Department, FieldsName.Department, DbType.Int32);
+        private readonly TableAdapterField m_GROUPS = new TableAdapterField(FieldsName.GROUPS, FieldsName.GROUPS, DbType.Int32);
+        private readonly TableAdapterField m_Locked = new TableAdapterField(FieldsName.Locked, FieldsName.Locked, 1);
+        private readonly TableAdapterField m_SUPERUSER = new TableAdapterField(FieldsName.SUPERUSER, FieldsName.SUPERUSER, 1);
+        private readonly TableAdapterField m_E_Mail = new TableAdapterField(FieldsName.E_Mail, FieldsName.E_Mail, 100);
+
+        public User() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public User(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int USERID { get { return m_USERID.GetInt32(); } set { m_USERID.Value = value; } }
+        public string USER_CODE { get { return m_USER_CODE.GetString(); } set { m_USER_CODE.Value = value; } }
+        public string U_NAME { get { return m_U_NAME.GetString(); } set { m_U_NAME.Value = value; } }
+        public int Department { get { return m_Department.GetInt32(); } set { m_Department.Value = value; } }
+        public int GROUPS { get { return m_GROUPS.GetInt32(); } set { m_GROUPS.Value = value; } }
+        public string Locked { get { return m_Locked.GetString(); } set { m_Locked.Value = value; } }
+        public string SUPERUSER { get { return m_SUPERUSER.GetString(); } set { m_SUPERUSER.Value = value; } }
+        public string E_Mail { get { return m_E_Mail.GetString(); } set { m_E_Mail.Value = value; } }
+    }
+}
