@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Obberel.UI.Helpers
+{
+    /// <summary>
+    /// The list of records to choose one from: a filter box over the rows, double click or OK
+    /// chooses, Esc cancels.
+    /// </summary>
+    internal class ChooseFromListForm : System.Windows.Forms.Form
+    {
+        private readonly DataGridView _grid = new DataGridView
+        {
+            Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells,
+        };
+        private readonly TextBox _filter = new TextBox { Dock = DockStyle.Top };
+        private readonly DataView _rows;
+
+        private ChooseFromListForm(string title, DataTable table, IList<string> visibleColumns)
+        {
+            Text = title;
+            Size = new Size(640, 420);
+            StartPosition = FormStartPosition.CenterParent;
+            KeyPreview = true;
+            _rows = new DataView(table);
+            _grid.DataSource = _rows;
+            var ok = new System.Windows.Forms.Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Controls.Add(_grid);
+            Controls.Add(_filter);
+            Controls.Add(ok);
+            AcceptButton = ok;
+            _grid.DataBindingComplete += (s, e) =>
+            {
+                if (visibleColumns.Count == 0) return;
+                foreach (DataGridViewColumn column in _grid.Columns)
+                    column.Visible = visibleColumns.Contains(column.DataPropertyName);
+            };
+            _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) { DialogResult = DialogResult.OK; Close(); } };
+            _filter.TextChanged += (s, e) => _rows.RowFilter = Filter(table, _filter.Text);
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) { DialogResult = DialogResult.Cancel; Close(); } };
+        }
+
+        /// <summary>Rows with any text column containing the text typed.</summary>
+        private static string Filter(DataTable table, string text)
+        {
+            if (string.IsNullOrWhiteSpace(text)) return string.Empty;
+            var escaped = text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+            return string.Join(" OR ", table.Columns.Cast<DataColumn>()
+                .Select(c => $"CONVERT([{c.ColumnName.Replace("]", "\\]")}], 'System.String') LIKE '%{escaped}%'"));
+        }
+
+        private DataRow Chosen => _grid.CurrentRow?.DataBoundItem is DataRowView view ? view.Row : null;
+
+        /// <summary>Shows the rows and returns the one chosen (null when cancelled).</summary>
+        public static DataRow Choose(string title, DataTable table, IList<string> visibleColumns)
+        {
+            using (var form = new ChooseFromListForm(title, table, visibleColumns))
+                return form.ShowDialog() == DialogResult.OK ? form.Chosen : null;
+        }
+    }
+}

@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using Obberel.DI;
+using Obberel.DI.SqlDialects;
+
+namespace Obberel.UI.Helpers
+{
+    public delegate void ChooseFromListEventHandler(object sender, ChooseFromListEventArgs e);
+
+    /// <summary>Before the search (Cancel stops it) and after a record was chosen (Record).</summary>
+    public class ChooseFromListEventArgs : EventArgs
+    {
+        public DataRow Record { get; set; }
+        public List<DataRow> Records { get; set; } = new List<DataRow>();
+        public bool Cancel { get; set; }
+    }
+
+    /// <summary>
+    /// Fills a code field and its name field from the records of a query: what is typed in the
+    /// code field is looked up on leaving it (one match fills both); the field's button, or a
+    /// code that matches no single record, opens the list of records to choose from (filtered by
+    /// the text). Works on two editors or on two columns of a grid (the focused row's cells).
+    /// </summary>
+    public class ChooseFromListHelper
+    {
+        private readonly Control _codeControl;
+        private readonly Control _nameControl;
+        private readonly GridColumn _codeColumn;
+        private readonly GridColumn _nameColumn;
+        private readonly string _keyField;
+        private readonly string _descriptionField;
+        private readonly string _title;
+        private bool _filling;
+
+        public ChooseFromListHelper(Control codeControl, Control nameControl, TableQuery query, string keyField, string descriptionField, string title)
+        {
+            _codeControl = codeControl;
+            _nameControl = nameControl;
+            Query = query;
+            _keyField = keyField;
+            _descriptionField = descriptionField;
+            _title = title;
+            AttachEditor(codeControl, false);
+            AttachEditor(nameControl, true);
+        }
+
+        public ChooseFromListHelper(GridColumn codeColumn, GridColumn nameColumn, TableQuery query, string keyField, string descriptionField, string title)
+        {
+            _codeColumn = codeColumn;
+            _nameColumn = nameColumn;
+            Query = query;
+            _keyField = keyField;
+            _descriptionField = descriptionField;
+            _title = title;
+            AttachColumn(codeColumn, false);
+            AttachColumn(nameColumn, true);
+        }
+
+        /// <summary>The query of the records; BeforeTryGetRecord handlers may change it.</summary>
+        public TableQuery Query { get; set; }
+
+        /// <summary>The columns the list shows (all of the query when empty).</summary>
+        public List<string> VisbleColumns { get; } = new List<string>();
+
+        public event ChooseFromListEventHandler BeforeTryGetRecord;
+        public event ChooseFromListEventHandler AfterTryGetRecord;
+
+        private void AttachEditor(Control control, bool byDescription)
+        {
+            if (control is ButtonEdit buttonEdit)
+                buttonEdit.ButtonClick += (s, e) => TryGetRecord(TextOf(control), byDescription, true);
+            if (control is BaseEdit edit && !byDescription)
+                edit.Validating += (s, e) =>
+                {
+                    if (_filling || !edit.IsModified) return;
+                    edit.IsModified = false;
+                    if (string.IsNullOrWhiteSpace(TextOf(control))) SetValues(null);
+                    else TryGetRecord(TextOf(control), false, false);
+                };
+        }
+
+        private void AttachColumn(GridColumn column, bool byDescription)
+        {
+            if (column == null) return;
+            var button = new RepositoryItemButtonEdit();
+            button.ButtonClick += (s, e) =>
+            {
+                var text = Convert.ToString((s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column));
+                TryGetRecord(text, byDescription, true);
+            };
+            column.View?.GridControl?.RepositoryItems.Add(button);
+            column.ColumnEdit = button;
+        }
+
+        private static string TextOf(Control control) => control is BaseEdit edit ? Convert.ToString(edit.EditValue) : control?.Text;
+
+        /// <summary>
+        /// Looks the text up (by code, or by description); the list opens when asked, or when
+        /// the text matches no single record.
+        /// </summary>
+        private void TryGetRecord(string text, bool byDescription, bool openList)
+        {
+            var before = new ChooseFromListEventArgs();
+            BeforeTryGetRecord?.Invoke(this, before);
+            if (before.Cancel) return;
+
+            DataRow record = null;
+            if (!openList && !string.IsNullOrWhiteSpace(text))
+            {
+                var found = Search(text, byDescription ? _descriptionField : _keyField, byDescription ? eCondition.Like : eCondition.Equal);
+                if (found.Rows.Count == 1) record = found.Rows[0];
+            }
+            if (record == null)
+            {
+                var table = Search(text, _descriptionField, eCondition.Like);
+                if (table.Rows.Count == 0 && !string.IsNullOrWhiteSpace(text)) table = Search(null, null, eCondition.Like);
+                record = ChooseFromListForm.Choose(_title, table, VisbleColumns);
+            }
+            if (record == null) return;
+
+            SetValues(record);
+            AfterTryGetRecord?.Invoke(this, new ChooseFromListEventArgs { Record = record, Records = { record } });
+        }
+
+        /// <summary>The records of the query whose field is (or, for Like, contains) the text; all when no text.</summary>
+        private DataTable Search(string text, string fieldName, eCondition condition)
+        {
+            var field = string.IsNullOrWhiteSpace(text) || fieldName == null ? null : FindField(fieldName);
+            WhereCollection filter = null;
+            if (field != null)
+            {
+                object value = text.Trim();
+                if (condition == eCondition.Equal && field.DbType != DbType.String && field.DbType != DbType.AnsiString)
+                {
+                    try { value = TableAdapterField.ConvertTo(value, TypeOf(field.DbType)); }
+                    catch (Exception) { condition = eCondition.Like; }
+                }
+                filter = new WhereCollection(new QueryParam(field, condition, value));
+                Query.Wheres.Add(filter);
+            }
+            try
+            {
+                var statement = SqlDialectFactory.Generator.GetSelectStatment(Query);
+                return Obberel.DI.Connection.Instance.SqlServerQuery(statement.Item1, statement.Item2);
+            }
+            finally
+            {
+                if (filter != null) Query.Wheres.Remove(filter);
+            }
+        }
+
+        private TableAdapterField FindField(string name)
+        {
+            foreach (var query in Query.AllQueries())
+            {
+                var selected = query.Fields.FirstOrDefault(f => f.ColumnName == name || f.Name == name);
+                if (selected != null) return selected;
+                if (query.Table != null && query.Table.Collumns.Contains(name)) return query.Table.Collumns[name];
+            }
+            return null;
+        }
+
+        private static Type TypeOf(DbType type)
+        {
+            switch (type)
+            {
+                case DbType.Int16: return typeof(short);
+                case DbType.Int32: return typeof(int);
+                case DbType.Int64: return typeof(long);
+                case DbType.Decimal: case DbType.Currency: case DbType.VarNumeric: return typeof(decimal);
+                case DbType.Double: return typeof(double);
+                case DbType.Date: case DbType.DateTime: case DbType.DateTime2: return typeof(DateTime);
+                default: return typeof(string);
+            }
+        }
+
+        /// <summary>Puts the record's code and name in the fields (or the focused row's cells); null clears the name.</summary>
+        private void SetValues(DataRow record)
+        {
+            _filling = true;
+            try
+            {
+                var code = record == null ? null : Value(record, _keyField);
+                var name = record == null ? null : Value(record, _descriptionField);
+                if (_codeColumn != null)
+                {
+                    var view = _codeColumn.View;
+                    if (record != null) view.SetFocusedRowCellValue(_codeColumn, code);
+                    if (_nameColumn != null) view.SetFocusedRowCellValue(_nameColumn, name);
+                    return;
+                }
+                if (record != null) SetValue(_codeControl, code);
+                SetValue(_nameControl, name);
+            }
+            finally
+            {
+                _filling = false;
+            }
+        }
+
+        private static object Value(DataRow record, string field) => record.Table.Columns.Contains(field) && !(record[field] is DBNull) ? record[field] : null;
+
+        private static void SetValue(Control control, object value)
+        {
+            if (control is BaseEdit edit) { edit.EditValue = value; edit.IsModified = false; }
+            else if (control != null) control.Text = Convert.ToString(value);
+        }
+    }
+}
