@@ -77,7 +77,6 @@ namespace DevExpress.XtraGrid.Views.Tile.ViewInfo { internal static class Namesp
 namespace DevExpress.XtraLayout { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraNavBar { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraNavBar.NavBarItems { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraNavBar.ViewInfo { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraPrinting { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraPrinting.Preview { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraReports { internal static class NamespaceMarker { } }

@@ -6,13 +6,12 @@ namespace DevExpress.Data
     public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
     public enum ColumnSortOrder { None, Ascending, Descending }
     public enum CustomSummaryProcess { Start, Calculate, Finalize }
-    public enum CollectionChangeAction { Add, Remove, Refresh }
 
     public class SelectionChangedEventArgs : EventArgs
     {
         public SelectionChangedEventArgs() { }
-        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
-        public CollectionChangeAction Action { get; }
+        public SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
+        public System.ComponentModel.CollectionChangeAction Action { get; }
         public int ControllerRow { get; }
     }
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);

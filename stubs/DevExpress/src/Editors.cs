@@ -470,10 +470,11 @@ namespace DevExpress.XtraEditors
     public class ColorEdit : PopupBaseEdit
     {
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemColorEdit();
-        public Color Color { get => EditValue is Color c ? c : Color.Empty; set => EditValue = value; }
+        public Color Color { get => EditValue is Color c ? c : EditValue is int i ? Color.FromArgb(i) : Color.Empty; set => EditValue = ((RepositoryItemColorEdit)Properties).StoreColorAsInteger ? (object)value.ToArgb() : value; }
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); ((RepositoryItemColorEdit)Properties).RaiseColorChanged(this); }
         protected override Control CreatePopupControl()
         {
-            using (var d = new ColorDialog { Color = Color }) if (d.ShowDialog(this) == DialogResult.OK) SetEditValueFromUser(d.Color);
+            using (var d = new ColorDialog { Color = Color }) if (d.ShowDialog(this) == DialogResult.OK) SetEditValueFromUser(((RepositoryItemColorEdit)Properties).StoreColorAsInteger ? (object)d.Color.ToArgb() : d.Color);
             return null;
         }
     }
@@ -513,6 +514,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
         public int Position { get => EditValue == null ? 0 : Convert.ToInt32(EditValue); set => EditValue = Math.Max(Properties.Minimum, Math.Min(Properties.Maximum, value)); }
         public void PerformStep() => Position += Properties.Step;
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); Properties.RaisePositionChanged(this); }
         public void Increment(int value) => Position += value;
         public void Decrement(int value) => Position -= value;
         public void ResetText() { }

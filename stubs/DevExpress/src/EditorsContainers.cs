@@ -30,6 +30,7 @@ namespace DevExpress.LookAndFeel
 
 namespace DevExpress.XtraEditors
 {
+    public enum WaitAnimationOptions { Default, Panel, Indicator }
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
     public enum SplitFixedPanel { None, Panel1, Panel2 }
     public enum SplitCollapsePanel { None, Panel1, Panel2 }

@@ -22,6 +22,7 @@ namespace DevExpress.XtraEditors.Controls
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
     public enum SearchMode { OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
     public enum EditValueChangedFiringMode { Default, Buffered }
+    public enum ColorText { Native, Integer, Hex }
     public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
 
     /// <summary>A button of a ButtonEdit; Kind says what it draws.</summary>
@@ -277,4 +278,3 @@ namespace DevExpress.XtraEditors.Controls
     public enum ImageLayoutMode { Default, Stretch, ZoomInside, ZoomOutside, MiddleCenter, TopLeft, Squeeze }
 }
 
-namespace DevExpress.XtraEditors.Controls.ColorText.Native { internal static class NamespaceMarker { } }

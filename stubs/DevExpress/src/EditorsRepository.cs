@@ -34,6 +34,7 @@ namespace DevExpress.Data.Mask
 }
 namespace DevExpress.Data.Mask.Internal
 {
+    using DevExpress.Data.Mask;
     /// <summary>Named mask settings ("mask", "MaskManagerType", ...) as the newer designers write them.</summary>
     public class MaskSettings
     {
@@ -43,6 +44,18 @@ namespace DevExpress.Data.Mask.Internal
         public T Get<T>(string name, T defaultValue) => values.TryGetValue(name, out var v) && v is T t ? t : defaultValue;
         public Type MaskManagerType { get => Get("MaskManagerType") as Type; set => Set("MaskManagerType", value); }
         public string MaskExpression { get => Get("mask") as string; set => Set("mask", value); }
+        /// <summary>Sets the mask kind T and lets the caller fill its settings.</summary>
+        public void Configure<T>(Action<T> configure) where T : Settings, new()
+        {
+            var t = new T();
+            configure?.Invoke(t);
+            MaskManagerType = t.ManagerType;
+            if (t.MaskExpression != null) MaskExpression = t.MaskExpression;
+        }
+        public abstract class Settings { public string MaskExpression { get; set; } internal abstract Type ManagerType { get; } }
+        public class DateTime : Settings { internal override Type ManagerType => typeof(DateTimeMaskManager); }
+        public class Numeric : Settings { internal override Type ManagerType => typeof(NumericMaskManager); }
+        public class RegExp : Settings { internal override Type ManagerType => typeof(RegExpMaskManager); }
     }
 }
 
@@ -141,6 +154,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public MaskProperties Mask { get; } = new MaskProperties();
         public Data.Mask.Internal.MaskSettings MaskSettings { get; } = new Data.Mask.Internal.MaskSettings();
+        public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
         public int MaxLength { get; set; }
         public char PasswordChar { get; set; }
         public bool UseSystemPasswordChar { get; set; }
@@ -168,6 +182,7 @@ namespace DevExpress.XtraEditors.Repository
             var type = Mask.MaskType;
             var mgr = MaskSettings.MaskManagerType;
             if (mgr == typeof(Data.Mask.NumericMaskManager)) type = MaskType.Numeric;
+            if (mgr == typeof(Data.Mask.DateTimeMaskManager)) type = MaskType.DateTime;
             if (string.IsNullOrEmpty(text)) return type == MaskType.None || type == MaskType.RegEx || type == MaskType.Regular || type == MaskType.Simple ? text : null;
             if (type == MaskType.Numeric)
             {
@@ -185,6 +200,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get; set; }
+        public BorderStyles ButtonsStyle { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
         public RepositoryItemButtonEdit() { Buttons.Add(new EditorButton()); }
@@ -400,6 +416,8 @@ namespace DevExpress.XtraEditors.Repository
         public Color EndColor { get; set; }
         public ProgressViewStyle ProgressViewStyle { get; set; }
         public ProgressKind ProgressKind { get; set; }
+        public event EventHandler PositionChanged;
+        internal void RaisePositionChanged(object sender) => PositionChanged?.Invoke(sender, EventArgs.Empty);
         public override BaseEdit CreateEditor() => new ProgressBarControl();
     }
     public class RepositoryItemMarqueeProgressBar : RepositoryItemProgressBar { public int MarqueeAnimationSpeed { get; set; } = 100; }
@@ -445,6 +463,11 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {
+        public bool StoreColorAsInteger { get; set; }
+        public bool ShowColorDialog { get; set; } = true;
+        public ColorText ColorText { get; set; }
+        public event EventHandler ColorChanged;
+        internal void RaiseColorChanged(object sender) => ColorChanged?.Invoke(sender, EventArgs.Empty);
         public override BaseEdit CreateEditor() => new ColorEdit();
     }
     public class RepositoryItemImageEdit : RepositoryItemPopupBase { }

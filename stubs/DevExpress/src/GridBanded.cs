@@ -90,6 +90,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         internal GridBandCollection(BandedGridView view, GridBand parent) { this.view = view; this.parent = parent; }
         public void AddRange(GridBand[] bands) { foreach (var b in bands) Add(b); }
         public GridBand AddBand(string caption) { var b = new GridBand { Caption = caption }; Add(b); return b; }
+        public GridBand Add() { var b = new GridBand(); Add(b); return b; }
         public GridBand this[string name] => this.FirstOrDefault(b => b.Name == name || b.Caption == name);
         public int VisibleBandCount => this.Count(b => b.Visible);
         public GridBand FirstVisibleBand => this.FirstOrDefault(b => b.Visible);
@@ -115,6 +116,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public int BandPanelRowHeight { get; set; } = -1;
         public int MinBandPanelRowCount { get; set; } = 1;
         public GridBand GetParentBand(GridBand band) => band?.ParentBand;
+        public new ViewInfo.BandedGridHitInfo CalcHitInfo(Point pt)
+        {
+            var h = base.CalcHitInfo(pt);
+            var b = new ViewInfo.BandedGridHitInfo { HitTest = h.HitTest, RowHandle = h.RowHandle, Column = h.Column, HitPoint = h.HitPoint, View = this };
+            b.Band = (h.Column as BandedGridColumn)?.OwnerBand;
+            return b;
+        }
+        public new ViewInfo.BandedGridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
         internal override IEnumerable<GridColumn> VisibleColumnsOrdered
         {
             get

@@ -121,6 +121,10 @@ namespace DevExpress.XtraGrid.Columns
         public string GetTextCaption() => GetCaption();
         static string SplitName(string s) => System.Text.RegularExpressions.Regex.Replace(s ?? "", "(?<=[a-z])(?=[A-Z])", " ");
         public void BestFit() => View?.BestFitColumn(this);
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
+        /// <summary>Groups the view by this column (appends it to the grouped columns).</summary>
+        public void Group() { if (View == null || GroupIndex >= 0) return; GroupIndex = View.Columns.Count(c => c.GroupIndex >= 0); View.RefreshData(); }
+        public void UnGroup() { GroupIndex = -1; View?.RefreshData(); }
         public void ClearFilter() { FilterInfo = new GridColumnFilterInfo(); View?.RefreshData(); }
         internal void Changed() => View?.OnColumnChanged(this);
         public override string ToString() => GetCaption();
@@ -153,6 +157,7 @@ namespace DevExpress.XtraGrid.Columns
         public int IndexOf(GridColumn column) => List.IndexOf(column);
         public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => string.Equals(c.FieldName, fieldName, StringComparison.Ordinal)) ?? this.FirstOrDefault(c => string.Equals(c.FieldName, fieldName, StringComparison.OrdinalIgnoreCase));
         public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
+        public void ForEach(Action<GridColumn> action) { foreach (var c in this.ToList()) action(c); }
         public void BeginUpdate() => View.BeginUpdate();
         public void EndUpdate() => View.EndUpdate();
         protected override void OnInsertComplete(int index, object value) { ((GridColumn)value).View = View; View.OnColumnsChanged(); }
@@ -204,6 +209,7 @@ namespace DevExpress.XtraGrid
         public GridColumnSummaryItem(Data.SummaryItemType type) { SummaryType = type; }
         public GridColumnSummaryItem(Data.SummaryItemType type, string fieldName, string displayFormat) : base(type, fieldName, displayFormat) { }
         public GridColumnSummaryItem(Data.SummaryItemType type, string fieldName, string displayFormat, object tag) : base(type, fieldName, displayFormat) { Tag = tag; }
+        public GridColumnSummaryItem(Data.SummaryItemType type, Data.SummaryMode mode, string fieldName, string displayFormat) : base(type, fieldName, displayFormat) { Mode = mode; }
         public Columns.GridColumn Column { get; internal set; }
     }
     public class GridGroupSummaryItem : GridSummaryItem
@@ -287,7 +293,7 @@ namespace DevExpress.XtraGrid
         public void AddRange(BaseView[] views) { foreach (var v in views) if (!Contains(v)) Add(v); }
         protected override void InsertItem(int index, BaseView item) { base.InsertItem(index, item); if (item.GridControl == null) item.GridControl = owner; }
     }
-    public class EmbeddedNavigator { public bool Enabled { get; set; } = true; public NavigatorButtons Buttons { get; } = new NavigatorButtons(); public object TextStringFormat { get; set; } }
+    public class EmbeddedNavigator { public Padding Margin { get; set; } public bool Enabled { get; set; } = true; public NavigatorButtons Buttons { get; } = new NavigatorButtons(); public object TextStringFormat { get; set; } }
     public class NavigatorButtons
     {
         public NavigatorButton Append { get; } = new NavigatorButton(); public NavigatorButton Remove { get; } = new NavigatorButton();

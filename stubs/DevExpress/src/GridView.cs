@@ -204,6 +204,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowPreviewRowLines { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
         public bool ShowFooter2 { get; set; }
+        public XtraEditors.WaitAnimationOptions WaitAnimationOptions { get; set; }
     }
     public enum GroupDrawMode { Default, Standard, Office2003, Office }
     public class GridOptionsDetail
@@ -252,10 +253,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowConditionalFormattingItem { get; set; }
         public bool ShowFooterItem { get; set; }
         public bool ShowGroupSortSummaryItems { get; set; } = true;
+        public void Reset() { EnableColumnMenu = EnableFooterMenu = EnableGroupPanelMenu = true; EnableGroupRowMenu = false; }
     }
     public class GridOptionsHint { public bool ShowCellHints { get; set; } = true; public bool ShowColumnHeaderHints { get; set; } = true; public bool ShowFooterHints { get; set; } = true; public bool ShowBandHeaderHints { get; set; } = true; }
     public class GridOptionsNavigation { public bool AutoFocusNewRow { get; set; } public bool EnterMoveNextColumn { get; set; } public bool AutoMoveRowFocus { get; set; } = true; public bool UseTabKey { get; set; } = true; public bool UseOfficePageNavigation { get; set; } = true; }
-    public class GridOptionsEditForm { public int EditFormColumnCount { get; set; } = 3; public DefaultBoolean ShowUpdateCancelPanel { get; set; } public DefaultBoolean ShowOnDoubleClick { get; set; } public DefaultBoolean ShowOnEnterKey { get; set; } public DefaultBoolean ShowOnF2Key { get; set; } public EditFormModifiedAction ActionOnModifiedRowChange { get; set; } public string FormCaptionFormat { get; set; } }
+    public class GridOptionsEditForm { public int EditFormColumnCount { get; set; } = 3; public DefaultBoolean ShowUpdateCancelPanel { get; set; } public DefaultBoolean ShowOnDoubleClick { get; set; } public DefaultBoolean ShowOnEnterKey { get; set; } public DefaultBoolean ShowOnF2Key { get; set; } public EditFormModifiedAction ActionOnModifiedRowChange { get; set; } public string FormCaptionFormat { get; set; } public int PopupEditFormWidth { get; set; } = 500; }
     public enum EditFormModifiedAction { Default, Cancel, Save, Nothing }
     public class GridOptionsSelection : ColumnViewOptionsSelection
     {
@@ -340,6 +342,26 @@ namespace DevExpress.XtraGrid.Views.Grid
         public string GroupFormat { get; set; } = "";
         public int LevelIndent { get; set; } = -1;
         public string ChildGridLevelName => LevelName;
+        public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public ShowButtonModeEnum ShowButtonMode { get => OptionsView.ShowButtonMode; set => OptionsView.ShowButtonMode = value; }
+        public bool IsLastRow => FocusedRowHandle == RowCount - 1;
+        public bool IsFirstRow => FocusedRowHandle == 0;
+        /// <summary>Focuses the first row whose focused-column (or any shown column) text starts with text.</summary>
+        public void StartIncrementalSearch(string text)
+        {
+            var cols = FocusedColumn != null ? new[] { FocusedColumn } : VisibleColumnsOrdered.ToArray();
+            for (int h = 0; h < RowCount; h++)
+                if (cols.Any(c => (GetRowCellDisplayText(h, c) ?? "").StartsWith(text ?? "", StringComparison.CurrentCultureIgnoreCase))) { FocusedRowHandle = h; MakeRowVisible(h); return; }
+        }
+        public void StopIncrementalSearch() { }
+        public void UpdateGroupSummary() => UpdateFooter();
+        public int GetRelationCount(int rowHandle) => GridControl == null ? 0 : GridControl.LevelTree.Nodes.Count;
+        public int GetRelationIndex(int rowHandle, string relationName) { var n = GridControl?.LevelTree.Nodes; if (n == null) return -1; for (int i = 0; i < n.Count; i++) if (n[i].RelationName == relationName) return i; return -1; }
+        public string GetRelationName(int rowHandle, int relationIndex) { var n = GridControl?.LevelTree.Nodes; return n != null && relationIndex >= 0 && relationIndex < n.Count ? n[relationIndex].RelationName : ""; }
+        public void ExportToRtf(string path) { var lines = Export.GridExporter.TextLines(this); var sb = new System.Text.StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Courier New;}}\f0\fs16 "); foreach (var l in lines) { foreach (var ch in l) sb.Append(ch == '\\' || ch == '{' || ch == '}' ? "\\" + ch : ch > 127 ? "\\u" + (int)ch + "?" : ch.ToString()); sb.Append(@"\par "); } sb.Append("}"); System.IO.File.WriteAllText(path, sb.ToString()); }
+        public event EventHandler EndGrouping;
+        public event EventHandler StartGrouping;
+        public override void RefreshData() { base.RefreshData(); if (GroupCount > 0) { StartGrouping?.Invoke(this, EventArgs.Empty); EndGrouping?.Invoke(this, EventArgs.Empty); } }
         public void BestFitColumns() { Display.BestFitAll(); foreach (DataGridViewColumn dc in Display.Columns) if (dc.Tag is GridColumn c) c.Width = dc.Width; }
         public void BestFitColumns(bool useRowsLimit) => BestFitColumns();
         public void ExpandAllGroups() { }
@@ -397,7 +419,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return info;
         }
         public GridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
-        public override void RefreshData() { base.RefreshData(); }
 
         // ---- row styles and custom draw ----
         internal void ApplyRowStyles(int rowHandle, GridColumn column, AppearanceObject a)
@@ -594,7 +615,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
     public class FooterCellCustomDrawEventArgs : CustomDrawEventArgs
     {
-        public FooterCellCustomDrawEventArgs(Graphics g, Rectangle bounds, GridColumn column, ViewInfo.FooterCellInfoArgs info, AppearanceObject appearance) : base(g, bounds, appearance) { Column = column; Info = info; }
+        public FooterCellCustomDrawEventArgs(Graphics g, Rectangle bounds, GridColumn column, ViewInfo.FooterCellInfoArgs info, AppearanceObject appearance) : base(g, bounds, appearance) { Column = column; Info = info; info.Bounds = bounds; info.Graphics = g; }
+        public ViewInfo.FooterCellPainter Painter { get; } = new ViewInfo.FooterCellPainter();
         public GridColumn Column { get; }
         public ViewInfo.FooterCellInfoArgs Info { get; }
         public int RowHandle => GridControl.InvalidRowHandle;
@@ -697,5 +719,24 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     }
     public class GridCellInfo { public int RowHandle { get; set; } public GridColumn Column { get; set; } public Rectangle Bounds { get; set; } public Rectangle CellValueRect => Bounds; }
     public class IndicatorObjectInfoArgs { public int RowHandle { get; set; } public string DisplayText { get; set; } public Rectangle Bounds { get; set; } public int ImageIndex { get; set; } = -1; public bool IsRowIndicator => RowHandle >= 0; }
-    public class FooterCellInfoArgs { public string DisplayText { get; set; } public object Value { get; set; } public GridSummaryItem SummaryItem { get; set; } public Rectangle Bounds { get; set; } }
+    public class FooterCellInfoArgs
+    {
+        public string DisplayText { get; set; }
+        public object Value { get; set; }
+        public GridSummaryItem SummaryItem { get; set; }
+        public Rectangle Bounds { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject BackAppearance { get; } = new AppearanceObject();
+        internal Graphics Graphics;
+    }
+    /// <summary>Draws a footer cell: its background and its text.</summary>
+    public class FooterCellPainter
+    {
+        public void DrawObject(FooterCellInfoArgs info)
+        {
+            if (info?.Graphics == null || info.Bounds.IsEmpty) return;
+            using (var b = new SolidBrush(info.BackAppearance.Options.UseBackColor ? info.BackAppearance.BackColor : SystemColors.Control)) info.Graphics.FillRectangle(b, info.Bounds);
+            TextRenderer.DrawText(info.Graphics, info.DisplayText, info.BackAppearance.Font ?? Control.DefaultFont, info.Bounds, info.BackAppearance.Options.UseForeColor ? info.BackAppearance.ForeColor : SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Right);
+        }
+    }
 }

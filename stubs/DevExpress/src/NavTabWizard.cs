@@ -44,18 +44,19 @@ namespace DevExpress.XtraNavBar
         public event NavBarLinkEventHandler LinkPressed;
         internal void RaiseClicked(NavBarItemLink link) { var e = new NavBarLinkEventArgs(link); LinkPressed?.Invoke(this, e); LinkClicked?.Invoke(this, e); }
     }
-    public class NavBarSeparatorItem : NavBarItem { }
+    public class NavBarSeparatorItem : NavBarItem { public Size LargeImageSize { get; set; } public Size SmallImageSize { get; set; } }
     public class NavBarItemLink
     {
         public NavBarItemLink(NavBarItem item) { Item = item; item?.Links.Add(this); }
         public NavBarItem Item { get; }
         public NavBarItem ItemObj => Item;
         public NavBarGroup Group { get; internal set; }
+        public Image GetImage() => Item?.ImageOptions.SmallImage ?? Item?.ImageOptions.LargeImage;
         public string Caption => Item?.Caption;
         public bool Visible { get; set; } = true;
         public bool Enabled => Item?.Enabled ?? false;
         public NavBarControl NavBar => Group?.NavBar;
-        public void PerformClick() { Item?.RaiseClicked(this); Group?.NavBar?.RaiseLinkClicked(this); }
+        public void PerformClick() { Item?.RaiseClicked(this); Group?.NavBar?.RaiseLinkClicked(this); Group?.RaiseItemChanged(Item); }
     }
     public class NavLinkCollection : System.Collections.ObjectModel.Collection<NavBarItemLink>
     {
@@ -101,6 +102,10 @@ namespace DevExpress.XtraNavBar
         public NavBarControl NavBar { get; internal set; }
         public NavBarItemLink AddItem() => ItemLinks.AddItem();
         public Control ControlContainer { get; set; }
+        public int TopVisibleLinkIndex { get; set; }
+        /// <summary>Raised when a link of this group is clicked (the clicked item is the sender).</summary>
+        public event EventHandler ItemChanged;
+        internal void RaiseItemChanged(NavBarItem item) => ItemChanged?.Invoke(item, EventArgs.Empty);
     }
     public class NavBarGroupCollection : System.Collections.ObjectModel.Collection<NavBarGroup>
     {
@@ -204,6 +209,23 @@ namespace DevExpress.XtraNavBar
         public bool SkinExplorerBarViewScrollStyle2 { get; set; }
         public SkinExplorerBarViewScrollStyle SkinExplorerBarViewScrollStyle { get; set; }
         public int OptionsNavPaneExpandedWidth2 { get; set; }
+        public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public object ContentButtonHint { get; set; }
+        /// <summary>What is under a point (client coordinates): a link or a group header.</summary>
+        public ViewInfo.NavBarHitInfo CalcHitInfo(Point p)
+        {
+            var info = new ViewInfo.NavBarHitInfo { HitPoint = p };
+            var c = panel.GetChildAtPoint(panel.PointToClient(PointToScreen(p)));
+            if (c?.Tag is NavBarItemLink l) info.Link = l;
+            else if (c?.Tag is NavBarGroup g) info.Group = g;
+            return info;
+        }
+        public ViewInfo.NavBarViewInfo GetViewInfo() => new ViewInfo.NavBarViewInfo(this);
+        internal Rectangle LinkBounds(NavBarItemLink link)
+        {
+            foreach (Control c in panel.Controls) if (c.Tag == link) return RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
+            return Rectangle.Empty;
+        }
         public event NavBarLinkEventHandler LinkClicked;
         public event NavBarLinkEventHandler LinkPressed;
         public event NavBarGroupEventHandler ActiveGroupChanged;
@@ -248,7 +270,7 @@ namespace DevExpress.XtraNavBar
                 if (!open) continue;
                 foreach (var l in g.ItemLinks.Where(x => x.Visible && x.Item != null && x.Item.Visible))
                 {
-                    if (l.Item is NavBarSeparatorItem) { panel.Controls.Add(new Label { Height = 2, Width = w, BorderStyle = BorderStyle.Fixed3D, Margin = new Padding(8, 3, 2, 3) }); continue; }
+                    if (l.Item is NavBarSeparatorItem) { panel.Controls.Add(new Label { Height = 2, Width = w, BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D, Margin = new Padding(8, 3, 2, 3) }); continue; }
                     var link = new LinkLabel { Text = l.Item.Caption, Enabled = l.Item.Enabled, AutoSize = false, Width = w - 12, Height = 20, Margin = new Padding(14, 1, 2, 1), Tag = l, Image = l.Item.ImageOptions.SmallImage, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(l.Item.ImageOptions.SmallImage != null ? 18 : 0, 0, 0, 0) };
                     link.LinkBehavior = LinkBehavior.HoverUnderline;
                     link.LinkClicked += (s, e) => ((NavBarItemLink)((Control)s).Tag).PerformClick();
@@ -264,6 +286,26 @@ namespace DevExpress.XtraNavBar
     }
     [Flags] public enum DragDropFlags { None = 0, AllowDrag = 1, AllowDrop = 2, AllowOuterDrop = 4, Default = 7 }
     public enum SkinExplorerBarViewScrollStyle { Default, Buttons, ScrollBar }
+}
+
+namespace DevExpress.XtraNavBar.ViewInfo
+{
+    public class NavBarHitInfo
+    {
+        public Point HitPoint { get; set; }
+        public NavBarItemLink Link { get; set; }
+        public NavBarGroup Group { get; set; }
+        public bool InLink => Link != null;
+        public bool InGroup => Group != null;
+        public bool InGroupCaption => Group != null;
+    }
+    public class NavLinkInfoArgs { public NavBarItemLink Link { get; set; } public Rectangle Bounds { get; set; } }
+    public class NavBarViewInfo
+    {
+        readonly NavBarControl bar;
+        internal NavBarViewInfo(NavBarControl bar) { this.bar = bar; }
+        public NavLinkInfoArgs GetLinkInfo(NavBarItemLink link) => new NavLinkInfoArgs { Link = link, Bounds = bar.LinkBounds(link) };
+    }
 }
 
 namespace DevExpress.XtraTab
@@ -298,6 +340,7 @@ namespace DevExpress.XtraTab
         public SuperToolTip SuperTip { get; set; }
         public PageAppearance Appearance { get; } = new PageAppearance();
         public int TabPageWidth { get; set; }
+        public int MaxTabPageWidth { get; set; }
         public DefaultBoolean ShowCloseButton { get; set; }
         public XtraTabControl TabControl { get; internal set; }
         internal TabPage Host;

@@ -88,6 +88,8 @@ namespace DevExpress.Utils
     public class SerializableAppearanceObject : AppearanceObject { }
     public class AppearanceDefault : AppearanceObject
     {
+        public HorzAlignment HAlignment { get => TextOptions.HAlignment; set { TextOptions.HAlignment = value; Options.UseTextOptions = true; } }
+        public VertAlignment VAlignment { get => TextOptions.VAlignment; set { TextOptions.VAlignment = value; Options.UseTextOptions = true; } }
         public AppearanceDefault() { }
         public AppearanceDefault(Color foreColor, Color backColor) { ForeColor = foreColor; BackColor = backColor; }
     }
@@ -115,7 +117,7 @@ namespace DevExpress.Utils
     {
         public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
         public int MaxWidth { get; set; }
-        public bool AllowHtmlText { get; set; }
+        public DefaultBoolean AllowHtmlText { get; set; }
         public override string ToString() => string.Join(Environment.NewLine, Items.OfType<ToolTipItem>().Select(i => i.Text));
     }
 
@@ -170,8 +172,12 @@ namespace DevExpress.Utils
         public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
         public event EventHandler<ToolTipControllerShowEventArgs> BeforeShow;
+        readonly Dictionary<Control, string> titles = new Dictionary<Control, string>();
+        public string PaintStyleName { get; set; } = "";
         public void SetToolTip(Control control, string text) => tip.SetToolTip(control, text);
-        public void SetTitle(Control control, string title) { tip.ToolTipTitle = title; }
+        public string GetToolTip(Control control) => tip.GetToolTip(control);
+        public void SetTitle(Control control, string title) { titles[control] = title; tip.ToolTipTitle = title; }
+        public string GetTitle(Control control) => titles.TryGetValue(control, out var t) ? t : "";
         public void SetSuperTip(Control control, SuperToolTip superTip) => tip.SetToolTip(control, superTip?.ToString());
         public void SetToolTipIconType(Control control, ToolTipIconType type) { }
         public void SetAllowHtmlText(Control control, DefaultBoolean value) { }
