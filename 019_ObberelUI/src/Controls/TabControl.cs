@@ -1,0 +1,8 @@
+using DevExpress.XtraTab;
+
+namespace Obberel.UI
+{
+    public class TabControl : XtraTabControl
+    {
+    }
+}
