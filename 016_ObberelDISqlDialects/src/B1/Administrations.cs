@@ -20,8 +20,14 @@ namespace Obberel.DI.B1.Administrations
             public static readonly string PercentDec = "PercentDec";
         }
 
-        private readonly TableAdapterField m_CompnyName = new TableAdapterField(FieldsName.CompnyName, FieldsName.CompnyName, 100) { IsKey = true };
-        private readonly TableAdapterField m_PercentDec = new TableAdapterField(FieldsName.PercentDec, FieldsName.PercentDec, DbType.Int16);
+        public struct Description
+        {
+            public static readonly string CompnyName = "CompnyName";
+            public static readonly string PercentDec = "PercentDec";
+        }
+
+        private readonly TableAdapterField m_CompnyName = new TableAdapterField(FieldsName.CompnyName, Description.CompnyName, 100) { IsKey = true };
+        private readonly TableAdapterField m_PercentDec = new TableAdapterField(FieldsName.PercentDec, Description.PercentDec, DbType.Int16);
 
         public Administration() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

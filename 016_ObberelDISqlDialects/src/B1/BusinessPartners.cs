@@ -34,22 +34,42 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string validFor = "validFor";
         }
 
-        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsName.CardCode, 15) { IsKey = true };
-        private readonly TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, FieldsName.CardName, 100);
-        private readonly TableAdapterField m_CardFName = new TableAdapterField(FieldsName.CardFName, FieldsName.CardFName, 100);
-        private readonly TableAdapterField m_CardType = new TableAdapterField(FieldsName.CardType, FieldsName.CardType, 1);
-        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, FieldsName.Address, 100);
-        private readonly TableAdapterField m_BillToDef = new TableAdapterField(FieldsName.BillToDef, FieldsName.BillToDef, 50);
-        private readonly TableAdapterField m_ShipToDef = new TableAdapterField(FieldsName.ShipToDef, FieldsName.ShipToDef, 50);
-        private readonly TableAdapterField m_Block = new TableAdapterField(FieldsName.Block, FieldsName.Block, 100);
-        private readonly TableAdapterField m_City = new TableAdapterField(FieldsName.City, FieldsName.City, 100);
-        private readonly TableAdapterField m_CntctPrsn = new TableAdapterField(FieldsName.CntctPrsn, FieldsName.CntctPrsn, 90);
-        private readonly TableAdapterField m_Currency = new TableAdapterField(FieldsName.Currency, FieldsName.Currency, 3);
-        private readonly TableAdapterField m_E_Mail = new TableAdapterField(FieldsName.E_Mail, FieldsName.E_Mail, 100);
-        private readonly TableAdapterField m_ListNum = new TableAdapterField(FieldsName.ListNum, FieldsName.ListNum, DbType.Int32);
-        private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, FieldsName.SlpCode, DbType.Int32);
-        private readonly TableAdapterField m_State1 = new TableAdapterField(FieldsName.State1, FieldsName.State1, 3);
-        private readonly TableAdapterField m_validFor = new TableAdapterField(FieldsName.validFor, FieldsName.validFor, 1);
+        public struct Description
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string CardName = "CardName";
+            public static readonly string CardFName = "CardFName";
+            public static readonly string CardType = "CardType";
+            public static readonly string Address = "Address";
+            public static readonly string BillToDef = "BillToDef";
+            public static readonly string ShipToDef = "ShipToDef";
+            public static readonly string Block = "Block";
+            public static readonly string City = "City";
+            public static readonly string CntctPrsn = "CntctPrsn";
+            public static readonly string Currency = "Currency";
+            public static readonly string E_Mail = "E_Mail";
+            public static readonly string ListNum = "ListNum";
+            public static readonly string SlpCode = "SlpCode";
+            public static readonly string State1 = "State1";
+            public static readonly string validFor = "validFor";
+        }
+
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, 15) { IsKey = true };
+        private readonly TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, Description.CardName, 100);
+        private readonly TableAdapterField m_CardFName = new TableAdapterField(FieldsName.CardFName, Description.CardFName, 100);
+        private readonly TableAdapterField m_CardType = new TableAdapterField(FieldsName.CardType, Description.CardType, 1);
+        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, Description.Address, 100);
+        private readonly TableAdapterField m_BillToDef = new TableAdapterField(FieldsName.BillToDef, Description.BillToDef, 50);
+        private readonly TableAdapterField m_ShipToDef = new TableAdapterField(FieldsName.ShipToDef, Description.ShipToDef, 50);
+        private readonly TableAdapterField m_Block = new TableAdapterField(FieldsName.Block, Description.Block, 100);
+        private readonly TableAdapterField m_City = new TableAdapterField(FieldsName.City, Description.City, 100);
+        private readonly TableAdapterField m_CntctPrsn = new TableAdapterField(FieldsName.CntctPrsn, Description.CntctPrsn, 90);
+        private readonly TableAdapterField m_Currency = new TableAdapterField(FieldsName.Currency, Description.Currency, 3);
+        private readonly TableAdapterField m_E_Mail = new TableAdapterField(FieldsName.E_Mail, Description.E_Mail, 100);
+        private readonly TableAdapterField m_ListNum = new TableAdapterField(FieldsName.ListNum, Description.ListNum, DbType.Int32);
+        private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, Description.SlpCode, DbType.Int32);
+        private readonly TableAdapterField m_State1 = new TableAdapterField(FieldsName.State1, Description.State1, 3);
+        private readonly TableAdapterField m_validFor = new TableAdapterField(FieldsName.validFor, Description.validFor, 1);
 
         public BusinessPartner() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {
@@ -107,18 +127,34 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string Active = "Active";
         }
 
-        private readonly TableAdapterField m_CntctCode = new TableAdapterField(FieldsName.CntctCode, FieldsName.CntctCode, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsName.CardCode, 15);
-        private readonly TableAdapterField m_Name = new TableAdapterField(FieldsName.Name, FieldsName.Name, 50);
-        private readonly TableAdapterField m_FirstName = new TableAdapterField(FieldsName.FirstName, FieldsName.FirstName, 50);
-        private readonly TableAdapterField m_LastName = new TableAdapterField(FieldsName.LastName, FieldsName.LastName, 50);
-        private readonly TableAdapterField m_Title = new TableAdapterField(FieldsName.Title, FieldsName.Title, 10);
-        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, FieldsName.Address, 100);
-        private readonly TableAdapterField m_Tel1 = new TableAdapterField(FieldsName.Tel1, FieldsName.Tel1, 20);
-        private readonly TableAdapterField m_Tel2 = new TableAdapterField(FieldsName.Tel2, FieldsName.Tel2, 20);
-        private readonly TableAdapterField m_Cellolar = new TableAdapterField(FieldsName.Cellolar, FieldsName.Cellolar, 50);
-        private readonly TableAdapterField m_E_MailL = new TableAdapterField(FieldsName.E_MailL, FieldsName.E_MailL, 100);
-        private readonly TableAdapterField m_Active = new TableAdapterField(FieldsName.Active, FieldsName.Active, 1);
+        public struct Description
+        {
+            public static readonly string CntctCode = "CntctCode";
+            public static readonly string CardCode = "CardCode";
+            public static readonly string Name = "Name";
+            public static readonly string FirstName = "FirstName";
+            public static readonly string LastName = "LastName";
+            public static readonly string Title = "Title";
+            public static readonly string Address = "Address";
+            public static readonly string Tel1 = "Tel1";
+            public static readonly string Tel2 = "Tel2";
+            public static readonly string Cellolar = "Cellolar";
+            public static readonly string E_MailL = "E_MailL";
+            public static readonly string Active = "Active";
+        }
+
+        private readonly TableAdapterField m_CntctCode = new TableAdapterField(FieldsName.CntctCode, Description.CntctCode, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, 15);
+        private readonly TableAdapterField m_Name = new TableAdapterField(FieldsName.Name, Description.Name, 50);
+        private readonly TableAdapterField m_FirstName = new TableAdapterField(FieldsName.FirstName, Description.FirstName, 50);
+        private readonly TableAdapterField m_LastName = new TableAdapterField(FieldsName.LastName, Description.LastName, 50);
+        private readonly TableAdapterField m_Title = new TableAdapterField(FieldsName.Title, Description.Title, 10);
+        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, Description.Address, 100);
+        private readonly TableAdapterField m_Tel1 = new TableAdapterField(FieldsName.Tel1, Description.Tel1, 20);
+        private readonly TableAdapterField m_Tel2 = new TableAdapterField(FieldsName.Tel2, Description.Tel2, 20);
+        private readonly TableAdapterField m_Cellolar = new TableAdapterField(FieldsName.Cellolar, Description.Cellolar, 50);
+        private readonly TableAdapterField m_E_MailL = new TableAdapterField(FieldsName.E_MailL, Description.E_MailL, 100);
+        private readonly TableAdapterField m_Active = new TableAdapterField(FieldsName.Active, Description.Active, 1);
 
         public BusinessPartnerContact() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {
@@ -173,19 +209,36 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string ZipCode = "ZipCode";
         }
 
-        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsName.CardCode, 15) { IsKey = true };
-        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, FieldsName.Address, 50) { IsKey = true };
-        private readonly TableAdapterField m_AdresType = new TableAdapterField(FieldsName.AdresType, FieldsName.AdresType, 1) { IsKey = true };
-        private readonly TableAdapterField m_AddrType = new TableAdapterField(FieldsName.AddrType, FieldsName.AddrType, 100);
-        private readonly TableAdapterField m_Street = new TableAdapterField(FieldsName.Street, FieldsName.Street, 100);
-        private readonly TableAdapterField m_StreetNo = new TableAdapterField(FieldsName.StreetNo, FieldsName.StreetNo, 100);
-        private readonly TableAdapterField m_Block = new TableAdapterField(FieldsName.Block, FieldsName.Block, 100);
-        private readonly TableAdapterField m_Building = new TableAdapterField(FieldsName.Building, FieldsName.Building, 100);
-        private readonly TableAdapterField m_City = new TableAdapterField(FieldsName.City, FieldsName.City, 100);
-        private readonly TableAdapterField m_County = new TableAdapterField(FieldsName.County, FieldsName.County, 100);
-        private readonly TableAdapterField m_State = new TableAdapterField(FieldsName.State, FieldsName.State, 3);
-        private readonly TableAdapterField m_Country = new TableAdapterField(FieldsName.Country, FieldsName.Country, 3);
-        private readonly TableAdapterField m_ZipCode = new TableAdapterField(FieldsName.ZipCode, FieldsName.ZipCode, 20);
+        public struct Description
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string Address = "Address";
+            public static readonly string AdresType = "AdresType";
+            public static readonly string AddrType = "AddrType";
+            public static readonly string Street = "Street";
+            public static readonly string StreetNo = "StreetNo";
+            public static readonly string Block = "Block";
+            public static readonly string Building = "Building";
+            public static readonly string City = "City";
+            public static readonly string County = "County";
+            public static readonly string State = "State";
+            public static readonly string Country = "Country";
+            public static readonly string ZipCode = "ZipCode";
+        }
+
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, 15) { IsKey = true };
+        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, Description.Address, 50) { IsKey = true };
+        private readonly TableAdapterField m_AdresType = new TableAdapterField(FieldsName.AdresType, Description.AdresType, 1) { IsKey = true };
+        private readonly TableAdapterField m_AddrType = new TableAdapterField(FieldsName.AddrType, Description.AddrType, 100);
+        private readonly TableAdapterField m_Street = new TableAdapterField(FieldsName.Street, Description.Street, 100);
+        private readonly TableAdapterField m_StreetNo = new TableAdapterField(FieldsName.StreetNo, Description.StreetNo, 100);
+        private readonly TableAdapterField m_Block = new TableAdapterField(FieldsName.Block, Description.Block, 100);
+        private readonly TableAdapterField m_Building = new TableAdapterField(FieldsName.Building, Description.Building, 100);
+        private readonly TableAdapterField m_City = new TableAdapterField(FieldsName.City, Description.City, 100);
+        private readonly TableAdapterField m_County = new TableAdapterField(FieldsName.County, Description.County, 100);
+        private readonly TableAdapterField m_State = new TableAdapterField(FieldsName.State, Description.State, 3);
+        private readonly TableAdapterField m_Country = new TableAdapterField(FieldsName.Country, Description.Country, 3);
+        private readonly TableAdapterField m_ZipCode = new TableAdapterField(FieldsName.ZipCode, Description.ZipCode, 20);
 
         public BusinessPartnerAddress() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

@@ -24,12 +24,22 @@ namespace Obberel.DI.B1.BusinessPlaces
             public static readonly string Disabled = "Disabled";
         }
 
-        private readonly TableAdapterField m_BPLId = new TableAdapterField(FieldsName.BPLId, FieldsName.BPLId, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_BPLName = new TableAdapterField(FieldsName.BPLName, FieldsName.BPLName, 100);
-        private readonly TableAdapterField m_BPLFrName = new TableAdapterField(FieldsName.BPLFrName, FieldsName.BPLFrName, 100);
-        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, FieldsName.Address, 254);
-        private readonly TableAdapterField m_TaxIdNum = new TableAdapterField(FieldsName.TaxIdNum, FieldsName.TaxIdNum, 32);
-        private readonly TableAdapterField m_Disabled = new TableAdapterField(FieldsName.Disabled, FieldsName.Disabled, 1);
+        public struct Description
+        {
+            public static readonly string BPLId = "BPLId";
+            public static readonly string BPLName = "BPLName";
+            public static readonly string BPLFrName = "BPLFrName";
+            public static readonly string Address = "Address";
+            public static readonly string TaxIdNum = "TaxIdNum";
+            public static readonly string Disabled = "Disabled";
+        }
+
+        private readonly TableAdapterField m_BPLId = new TableAdapterField(FieldsName.BPLId, Description.BPLId, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_BPLName = new TableAdapterField(FieldsName.BPLName, Description.BPLName, 100);
+        private readonly TableAdapterField m_BPLFrName = new TableAdapterField(FieldsName.BPLFrName, Description.BPLFrName, 100);
+        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, Description.Address, 254);
+        private readonly TableAdapterField m_TaxIdNum = new TableAdapterField(FieldsName.TaxIdNum, Description.TaxIdNum, 32);
+        private readonly TableAdapterField m_Disabled = new TableAdapterField(FieldsName.Disabled, Description.Disabled, 1);
 
         public BusinessPlace() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

@@ -22,10 +22,18 @@ namespace Obberel.DI.B1.CenterCosts
             public static readonly string Active = "Active";
         }
 
-        private readonly TableAdapterField m_OcrCode = new TableAdapterField(FieldsName.OcrCode, FieldsName.OcrCode, 8) { IsKey = true };
-        private readonly TableAdapterField m_OcrName = new TableAdapterField(FieldsName.OcrName, FieldsName.OcrName, 30);
-        private readonly TableAdapterField m_DimCode = new TableAdapterField(FieldsName.DimCode, FieldsName.DimCode, DbType.Int32);
-        private readonly TableAdapterField m_Active = new TableAdapterField(FieldsName.Active, FieldsName.Active, 1);
+        public struct Description
+        {
+            public static readonly string OcrCode = "OcrCode";
+            public static readonly string OcrName = "OcrName";
+            public static readonly string DimCode = "DimCode";
+            public static readonly string Active = "Active";
+        }
+
+        private readonly TableAdapterField m_OcrCode = new TableAdapterField(FieldsName.OcrCode, Description.OcrCode, 8) { IsKey = true };
+        private readonly TableAdapterField m_OcrName = new TableAdapterField(FieldsName.OcrName, Description.OcrName, 30);
+        private readonly TableAdapterField m_DimCode = new TableAdapterField(FieldsName.DimCode, Description.DimCode, DbType.Int32);
+        private readonly TableAdapterField m_Active = new TableAdapterField(FieldsName.Active, Description.Active, 1);
 
         public CenterCostsCode() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

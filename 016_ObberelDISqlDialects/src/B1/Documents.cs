@@ -145,29 +145,56 @@ namespace Obberel.DI.B1.Documents
             public static readonly string GroupNum = "GroupNum";
         }
 
-        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, FieldsName.DocEntry, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_DocNum = new TableAdapterField(FieldsName.DocNum, FieldsName.DocNum, DbType.Int32);
-        private readonly TableAdapterField m_ObjType = new TableAdapterField(FieldsName.ObjType, FieldsName.ObjType, 20);
-        private readonly TableAdapterField m_CANCELED = new TableAdapterField(FieldsName.CANCELED, FieldsName.CANCELED, 1);
-        private readonly TableAdapterField m_DocStatus = new TableAdapterField(FieldsName.DocStatus, FieldsName.DocStatus, 1);
-        private readonly TableAdapterField m_DocDate = new TableAdapterField(FieldsName.DocDate, FieldsName.DocDate, DbType.DateTime);
-        private readonly TableAdapterField m_DocDueDate = new TableAdapterField(FieldsName.DocDueDate, FieldsName.DocDueDate, DbType.DateTime);
-        private readonly TableAdapterField m_TaxDate = new TableAdapterField(FieldsName.TaxDate, FieldsName.TaxDate, DbType.DateTime);
-        private readonly TableAdapterField m_CancelDate = new TableAdapterField(FieldsName.CancelDate, FieldsName.CancelDate, DbType.DateTime);
-        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsName.CardCode, 15);
-        private readonly TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, FieldsName.CardName, 100);
-        private readonly TableAdapterField m_DocTotal = new TableAdapterField(FieldsName.DocTotal, FieldsName.DocTotal, DbType.Decimal);
-        private readonly TableAdapterField m_DiscPrcnt = new TableAdapterField(FieldsName.DiscPrcnt, FieldsName.DiscPrcnt, DbType.Decimal);
-        private readonly TableAdapterField m_DocCur = new TableAdapterField(FieldsName.DocCur, FieldsName.DocCur, 3);
-        private readonly TableAdapterField m_BPLId = new TableAdapterField(FieldsName.BPLId, FieldsName.BPLId, DbType.Int32);
-        private readonly TableAdapterField m_BPLName = new TableAdapterField(FieldsName.BPLName, FieldsName.BPLName, 100);
-        private readonly TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, FieldsName.Comments, 254);
-        private readonly TableAdapterField m_Requester = new TableAdapterField(FieldsName.Requester, FieldsName.Requester, 25);
-        private readonly TableAdapterField m_ReqName = new TableAdapterField(FieldsName.ReqName, FieldsName.ReqName, 155);
-        private readonly TableAdapterField m_PeyMethod = new TableAdapterField(FieldsName.PeyMethod, FieldsName.PeyMethod, 15);
-        private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, FieldsName.Project, 20);
-        private readonly TableAdapterField m_PayToCode = new TableAdapterField(FieldsName.PayToCode, FieldsName.PayToCode, 50);
-        private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, FieldsName.GroupNum, DbType.Int32);
+        public struct Description
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string DocNum = "DocNum";
+            public static readonly string ObjType = "ObjType";
+            public static readonly string CANCELED = "CANCELED";
+            public static readonly string DocStatus = "DocStatus";
+            public static readonly string DocDate = "DocDate";
+            public static readonly string DocDueDate = "DocDueDate";
+            public static readonly string TaxDate = "TaxDate";
+            public static readonly string CancelDate = "CancelDate";
+            public static readonly string CardCode = "CardCode";
+            public static readonly string CardName = "CardName";
+            public static readonly string DocTotal = "DocTotal";
+            public static readonly string DiscPrcnt = "DiscPrcnt";
+            public static readonly string DocCur = "DocCur";
+            public static readonly string BPLId = "BPLId";
+            public static readonly string BPLName = "BPLName";
+            public static readonly string Comments = "Comments";
+            public static readonly string Requester = "Requester";
+            public static readonly string ReqName = "ReqName";
+            public static readonly string PeyMethod = "PeyMethod";
+            public static readonly string Project = "Project";
+            public static readonly string PayToCode = "PayToCode";
+            public static readonly string GroupNum = "GroupNum";
+        }
+
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, Description.DocEntry, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_DocNum = new TableAdapterField(FieldsName.DocNum, Description.DocNum, DbType.Int32);
+        private readonly TableAdapterField m_ObjType = new TableAdapterField(FieldsName.ObjType, Description.ObjType, 20);
+        private readonly TableAdapterField m_CANCELED = new TableAdapterField(FieldsName.CANCELED, Description.CANCELED, 1);
+        private readonly TableAdapterField m_DocStatus = new TableAdapterField(FieldsName.DocStatus, Description.DocStatus, 1);
+        private readonly TableAdapterField m_DocDate = new TableAdapterField(FieldsName.DocDate, Description.DocDate, DbType.DateTime);
+        private readonly TableAdapterField m_DocDueDate = new TableAdapterField(FieldsName.DocDueDate, Description.DocDueDate, DbType.DateTime);
+        private readonly TableAdapterField m_TaxDate = new TableAdapterField(FieldsName.TaxDate, Description.TaxDate, DbType.DateTime);
+        private readonly TableAdapterField m_CancelDate = new TableAdapterField(FieldsName.CancelDate, Description.CancelDate, DbType.DateTime);
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, 15);
+        private readonly TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, Description.CardName, 100);
+        private readonly TableAdapterField m_DocTotal = new TableAdapterField(FieldsName.DocTotal, Description.DocTotal, DbType.Decimal);
+        private readonly TableAdapterField m_DiscPrcnt = new TableAdapterField(FieldsName.DiscPrcnt, Description.DiscPrcnt, DbType.Decimal);
+        private readonly TableAdapterField m_DocCur = new TableAdapterField(FieldsName.DocCur, Description.DocCur, 3);
+        private readonly TableAdapterField m_BPLId = new TableAdapterField(FieldsName.BPLId, Description.BPLId, DbType.Int32);
+        private readonly TableAdapterField m_BPLName = new TableAdapterField(FieldsName.BPLName, Description.BPLName, 100);
+        private readonly TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, Description.Comments, 254);
+        private readonly TableAdapterField m_Requester = new TableAdapterField(FieldsName.Requester, Description.Requester, 25);
+        private readonly TableAdapterField m_ReqName = new TableAdapterField(FieldsName.ReqName, Description.ReqName, 155);
+        private readonly TableAdapterField m_PeyMethod = new TableAdapterField(FieldsName.PeyMethod, Description.PeyMethod, 15);
+        private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, Description.Project, 20);
+        private readonly TableAdapterField m_PayToCode = new TableAdapterField(FieldsName.PayToCode, Description.PayToCode, 50);
+        private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, Description.GroupNum, DbType.Int32);
 
         public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
         public int DocNum { get { return m_DocNum.GetInt32(); } set { m_DocNum.Value = value; } }
@@ -247,30 +274,58 @@ namespace Obberel.DI.B1.Documents
             public static readonly string FreeTxt = "FreeTxt";
         }
 
-        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, FieldsName.DocEntry, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_LineNum = new TableAdapterField(FieldsName.LineNum, FieldsName.LineNum, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, FieldsName.ItemCode, 50);
-        private readonly TableAdapterField m_Dscription = new TableAdapterField(FieldsName.Dscription, FieldsName.Dscription, 200);
-        private readonly TableAdapterField m_Quantity = new TableAdapterField(FieldsName.Quantity, FieldsName.Quantity, DbType.Decimal);
-        private readonly TableAdapterField m_PriceBefDi = new TableAdapterField(FieldsName.PriceBefDi, FieldsName.PriceBefDi, DbType.Decimal);
-        private readonly TableAdapterField m_DiscPrcnt = new TableAdapterField(FieldsName.DiscPrcnt, FieldsName.DiscPrcnt, DbType.Decimal);
-        private readonly TableAdapterField m_LineTotal = new TableAdapterField(FieldsName.LineTotal, FieldsName.LineTotal, DbType.Decimal);
-        private readonly TableAdapterField m_LineStatus = new TableAdapterField(FieldsName.LineStatus, FieldsName.LineStatus, 1);
-        private readonly TableAdapterField m_BaseType = new TableAdapterField(FieldsName.BaseType, FieldsName.BaseType, DbType.Int32);
-        private readonly TableAdapterField m_BaseEntry = new TableAdapterField(FieldsName.BaseEntry, FieldsName.BaseEntry, DbType.Int32);
-        private readonly TableAdapterField m_TargetType = new TableAdapterField(FieldsName.TargetType, FieldsName.TargetType, DbType.Int32);
-        private readonly TableAdapterField m_WhsCode = new TableAdapterField(FieldsName.WhsCode, FieldsName.WhsCode, 8);
-        private readonly TableAdapterField m_Usage = new TableAdapterField(FieldsName.Usage, FieldsName.Usage, DbType.Int32);
-        private readonly TableAdapterField m_TaxCode = new TableAdapterField(FieldsName.TaxCode, FieldsName.TaxCode, 8);
-        private readonly TableAdapterField m_CSTCode = new TableAdapterField(FieldsName.CSTCode, FieldsName.CSTCode, 6);
-        private readonly TableAdapterField m_CFOPCode = new TableAdapterField(FieldsName.CFOPCode, FieldsName.CFOPCode, 6);
-        private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, FieldsName.Project, 20);
-        private readonly TableAdapterField m_OcrCode = new TableAdapterField(FieldsName.OcrCode, FieldsName.OcrCode, 8);
-        private readonly TableAdapterField m_OcrCode2 = new TableAdapterField(FieldsName.OcrCode2, FieldsName.OcrCode2, 8);
-        private readonly TableAdapterField m_OcrCode3 = new TableAdapterField(FieldsName.OcrCode3, FieldsName.OcrCode3, 8);
-        private readonly TableAdapterField m_OcrCode4 = new TableAdapterField(FieldsName.OcrCode4, FieldsName.OcrCode4, 8);
-        private readonly TableAdapterField m_OcrCode5 = new TableAdapterField(FieldsName.OcrCode5, FieldsName.OcrCode5, 8);
-        private readonly TableAdapterField m_FreeTxt = new TableAdapterField(FieldsName.FreeTxt, FieldsName.FreeTxt, 100);
+        public struct Description
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string LineNum = "LineNum";
+            public static readonly string ItemCode = "ItemCode";
+            public static readonly string Dscription = "Dscription";
+            public static readonly string Quantity = "Quantity";
+            public static readonly string PriceBefDi = "PriceBefDi";
+            public static readonly string DiscPrcnt = "DiscPrcnt";
+            public static readonly string LineTotal = "LineTotal";
+            public static readonly string LineStatus = "LineStatus";
+            public static readonly string BaseType = "BaseType";
+            public static readonly string BaseEntry = "BaseEntry";
+            public static readonly string TargetType = "TargetType";
+            public static readonly string WhsCode = "WhsCode";
+            public static readonly string Usage = "Usage";
+            public static readonly string TaxCode = "TaxCode";
+            public static readonly string CSTCode = "CSTCode";
+            public static readonly string CFOPCode = "CFOPCode";
+            public static readonly string Project = "Project";
+            public static readonly string OcrCode = "OcrCode";
+            public static readonly string OcrCode2 = "OcrCode2";
+            public static readonly string OcrCode3 = "OcrCode3";
+            public static readonly string OcrCode4 = "OcrCode4";
+            public static readonly string OcrCode5 = "OcrCode5";
+            public static readonly string FreeTxt = "FreeTxt";
+        }
+
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, Description.DocEntry, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_LineNum = new TableAdapterField(FieldsName.LineNum, Description.LineNum, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, Description.ItemCode, 50);
+        private readonly TableAdapterField m_Dscription = new TableAdapterField(FieldsName.Dscription, Description.Dscription, 200);
+        private readonly TableAdapterField m_Quantity = new TableAdapterField(FieldsName.Quantity, Description.Quantity, DbType.Decimal);
+        private readonly TableAdapterField m_PriceBefDi = new TableAdapterField(FieldsName.PriceBefDi, Description.PriceBefDi, DbType.Decimal);
+        private readonly TableAdapterField m_DiscPrcnt = new TableAdapterField(FieldsName.DiscPrcnt, Description.DiscPrcnt, DbType.Decimal);
+        private readonly TableAdapterField m_LineTotal = new TableAdapterField(FieldsName.LineTotal, Description.LineTotal, DbType.Decimal);
+        private readonly TableAdapterField m_LineStatus = new TableAdapterField(FieldsName.LineStatus, Description.LineStatus, 1);
+        private readonly TableAdapterField m_BaseType = new TableAdapterField(FieldsName.BaseType, Description.BaseType, DbType.Int32);
+        private readonly TableAdapterField m_BaseEntry = new TableAdapterField(FieldsName.BaseEntry, Description.BaseEntry, DbType.Int32);
+        private readonly TableAdapterField m_TargetType = new TableAdapterField(FieldsName.TargetType, Description.TargetType, DbType.Int32);
+        private readonly TableAdapterField m_WhsCode = new TableAdapterField(FieldsName.WhsCode, Description.WhsCode, 8);
+        private readonly TableAdapterField m_Usage = new TableAdapterField(FieldsName.Usage, Description.Usage, DbType.Int32);
+        private readonly TableAdapterField m_TaxCode = new TableAdapterField(FieldsName.TaxCode, Description.TaxCode, 8);
+        private readonly TableAdapterField m_CSTCode = new TableAdapterField(FieldsName.CSTCode, Description.CSTCode, 6);
+        private readonly TableAdapterField m_CFOPCode = new TableAdapterField(FieldsName.CFOPCode, Description.CFOPCode, 6);
+        private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, Description.Project, 20);
+        private readonly TableAdapterField m_OcrCode = new TableAdapterField(FieldsName.OcrCode, Description.OcrCode, 8);
+        private readonly TableAdapterField m_OcrCode2 = new TableAdapterField(FieldsName.OcrCode2, Description.OcrCode2, 8);
+        private readonly TableAdapterField m_OcrCode3 = new TableAdapterField(FieldsName.OcrCode3, Description.OcrCode3, 8);
+        private readonly TableAdapterField m_OcrCode4 = new TableAdapterField(FieldsName.OcrCode4, Description.OcrCode4, 8);
+        private readonly TableAdapterField m_OcrCode5 = new TableAdapterField(FieldsName.OcrCode5, Description.OcrCode5, 8);
+        private readonly TableAdapterField m_FreeTxt = new TableAdapterField(FieldsName.FreeTxt, Description.FreeTxt, 100);
 
         public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
         public int LineNum { get { return m_LineNum.GetInt32(); } set { m_LineNum.Value = value; } }

@@ -22,10 +22,18 @@ namespace Obberel.DI.B1.Employees
             public static readonly string userId = "userId";
         }
 
-        private readonly TableAdapterField m_empID = new TableAdapterField(FieldsName.empID, FieldsName.empID, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_firstName = new TableAdapterField(FieldsName.firstName, FieldsName.firstName, 50);
-        private readonly TableAdapterField m_lastName = new TableAdapterField(FieldsName.lastName, FieldsName.lastName, 50);
-        private readonly TableAdapterField m_userId = new TableAdapterField(FieldsName.userId, FieldsName.userId, DbType.Int32);
+        public struct Description
+        {
+            public static readonly string empID = "empID";
+            public static readonly string firstName = "firstName";
+            public static readonly string lastName = "lastName";
+            public static readonly string userId = "userId";
+        }
+
+        private readonly TableAdapterField m_empID = new TableAdapterField(FieldsName.empID, Description.empID, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_firstName = new TableAdapterField(FieldsName.firstName, Description.firstName, 50);
+        private readonly TableAdapterField m_lastName = new TableAdapterField(FieldsName.lastName, Description.lastName, 50);
+        private readonly TableAdapterField m_userId = new TableAdapterField(FieldsName.userId, Description.userId, DbType.Int32);
 
         public Employee() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

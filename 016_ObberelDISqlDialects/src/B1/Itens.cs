@@ -29,17 +29,32 @@ namespace Obberel.DI.B1.Itens
             public static readonly string validFor = "validFor";
         }
 
-        private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, FieldsName.ItemCode, 50) { IsKey = true };
-        private readonly TableAdapterField m_ItemName = new TableAdapterField(FieldsName.ItemName, FieldsName.ItemName, 200);
-        private readonly TableAdapterField m_ItmsGrpCod = new TableAdapterField(FieldsName.ItmsGrpCod, FieldsName.ItmsGrpCod, DbType.Int32);
-        private readonly TableAdapterField m_DfltWH = new TableAdapterField(FieldsName.DfltWH, FieldsName.DfltWH, 8);
-        private readonly TableAdapterField m_InvntItem = new TableAdapterField(FieldsName.InvntItem, FieldsName.InvntItem, 1);
-        private readonly TableAdapterField m_PrchseItem = new TableAdapterField(FieldsName.PrchseItem, FieldsName.PrchseItem, 1);
-        private readonly TableAdapterField m_SellItem = new TableAdapterField(FieldsName.SellItem, FieldsName.SellItem, 1);
-        private readonly TableAdapterField m_ItemClass = new TableAdapterField(FieldsName.ItemClass, FieldsName.ItemClass, 1);
-        private readonly TableAdapterField m_MatGrp = new TableAdapterField(FieldsName.MatGrp, FieldsName.MatGrp, DbType.Int32);
-        private readonly TableAdapterField m_UgpEntry = new TableAdapterField(FieldsName.UgpEntry, FieldsName.UgpEntry, DbType.Int32);
-        private readonly TableAdapterField m_validFor = new TableAdapterField(FieldsName.validFor, FieldsName.validFor, 1);
+        public struct Description
+        {
+            public static readonly string ItemCode = "ItemCode";
+            public static readonly string ItemName = "ItemName";
+            public static readonly string ItmsGrpCod = "ItmsGrpCod";
+            public static readonly string DfltWH = "DfltWH";
+            public static readonly string InvntItem = "InvntItem";
+            public static readonly string PrchseItem = "PrchseItem";
+            public static readonly string SellItem = "SellItem";
+            public static readonly string ItemClass = "ItemClass";
+            public static readonly string MatGrp = "MatGrp";
+            public static readonly string UgpEntry = "UgpEntry";
+            public static readonly string validFor = "validFor";
+        }
+
+        private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, Description.ItemCode, 50) { IsKey = true };
+        private readonly TableAdapterField m_ItemName = new TableAdapterField(FieldsName.ItemName, Description.ItemName, 200);
+        private readonly TableAdapterField m_ItmsGrpCod = new TableAdapterField(FieldsName.ItmsGrpCod, Description.ItmsGrpCod, DbType.Int32);
+        private readonly TableAdapterField m_DfltWH = new TableAdapterField(FieldsName.DfltWH, Description.DfltWH, 8);
+        private readonly TableAdapterField m_InvntItem = new TableAdapterField(FieldsName.InvntItem, Description.InvntItem, 1);
+        private readonly TableAdapterField m_PrchseItem = new TableAdapterField(FieldsName.PrchseItem, Description.PrchseItem, 1);
+        private readonly TableAdapterField m_SellItem = new TableAdapterField(FieldsName.SellItem, Description.SellItem, 1);
+        private readonly TableAdapterField m_ItemClass = new TableAdapterField(FieldsName.ItemClass, Description.ItemClass, 1);
+        private readonly TableAdapterField m_MatGrp = new TableAdapterField(FieldsName.MatGrp, Description.MatGrp, DbType.Int32);
+        private readonly TableAdapterField m_UgpEntry = new TableAdapterField(FieldsName.UgpEntry, Description.UgpEntry, DbType.Int32);
+        private readonly TableAdapterField m_validFor = new TableAdapterField(FieldsName.validFor, Description.validFor, 1);
 
         public Item() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

@@ -24,12 +24,22 @@ namespace Obberel.DI.B1.Projects
             public static readonly string ValidTo = "ValidTo";
         }
 
-        private readonly TableAdapterField m_PrjCode = new TableAdapterField(FieldsName.PrjCode, FieldsName.PrjCode, 20) { IsKey = true };
-        private readonly TableAdapterField m_PrjName = new TableAdapterField(FieldsName.PrjName, FieldsName.PrjName, 100);
-        private readonly TableAdapterField m_Active = new TableAdapterField(FieldsName.Active, FieldsName.Active, 1);
-        private readonly TableAdapterField m_Locked = new TableAdapterField(FieldsName.Locked, FieldsName.Locked, 1);
-        private readonly TableAdapterField m_ValidFrom = new TableAdapterField(FieldsName.ValidFrom, FieldsName.ValidFrom, DbType.DateTime);
-        private readonly TableAdapterField m_ValidTo = new TableAdapterField(FieldsName.ValidTo, FieldsName.ValidTo, DbType.DateTime);
+        public struct Description
+        {
+            public static readonly string PrjCode = "PrjCode";
+            public static readonly string PrjName = "PrjName";
+            public static readonly string Active = "Active";
+            public static readonly string Locked = "Locked";
+            public static readonly string ValidFrom = "ValidFrom";
+            public static readonly string ValidTo = "ValidTo";
+        }
+
+        private readonly TableAdapterField m_PrjCode = new TableAdapterField(FieldsName.PrjCode, Description.PrjCode, 20) { IsKey = true };
+        private readonly TableAdapterField m_PrjName = new TableAdapterField(FieldsName.PrjName, Description.PrjName, 100);
+        private readonly TableAdapterField m_Active = new TableAdapterField(FieldsName.Active, Description.Active, 1);
+        private readonly TableAdapterField m_Locked = new TableAdapterField(FieldsName.Locked, Description.Locked, 1);
+        private readonly TableAdapterField m_ValidFrom = new TableAdapterField(FieldsName.ValidFrom, Description.ValidFrom, DbType.DateTime);
+        private readonly TableAdapterField m_ValidTo = new TableAdapterField(FieldsName.ValidTo, Description.ValidTo, DbType.DateTime);
 
         public ProjectCode() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

@@ -20,8 +20,14 @@ namespace Obberel.DI.B1.SalesPersons
             public static readonly string SlpName = "SlpName";
         }
 
-        private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, FieldsName.SlpCode, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_SlpName = new TableAdapterField(FieldsName.SlpName, FieldsName.SlpName, 155);
+        public struct Description
+        {
+            public static readonly string SlpCode = "SlpCode";
+            public static readonly string SlpName = "SlpName";
+        }
+
+        private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, Description.SlpCode, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_SlpName = new TableAdapterField(FieldsName.SlpName, Description.SlpName, 155);
 
         public SalesPerson() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

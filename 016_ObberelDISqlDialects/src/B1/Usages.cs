@@ -21,9 +21,16 @@ namespace Obberel.DI.B1.Usages
             public static readonly string Descr = "Descr";
         }
 
-        private readonly TableAdapterField m_ID = new TableAdapterField(FieldsName.ID, FieldsName.ID, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_Usage = new TableAdapterField(FieldsName.Usage, FieldsName.Usage, 100);
-        private readonly TableAdapterField m_Descr = new TableAdapterField(FieldsName.Descr, FieldsName.Descr, 254);
+        public struct Description
+        {
+            public static readonly string ID = "ID";
+            public static readonly string Usage = "Usage";
+            public static readonly string Descr = "Descr";
+        }
+
+        private readonly TableAdapterField m_ID = new TableAdapterField(FieldsName.ID, Description.ID, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_Usage = new TableAdapterField(FieldsName.Usage, Description.Usage, 100);
+        private readonly TableAdapterField m_Descr = new TableAdapterField(FieldsName.Descr, Description.Descr, 254);
 
         public Usage() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

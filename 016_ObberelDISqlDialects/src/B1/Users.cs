@@ -26,14 +26,26 @@ namespace Obberel.DI.B1.Users
             public static readonly string E_Mail = "E_Mail";
         }
 
-        private readonly TableAdapterField m_USERID = new TableAdapterField(FieldsName.USERID, FieldsName.USERID, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_USER_CODE = new TableAdapterField(FieldsName.USER_CODE, FieldsName.USER_CODE, 25);
-        private readonly TableAdapterField m_U_NAME = new TableAdapterField(FieldsName.U_NAME, FieldsName.U_NAME, 155);
-        private readonly TableAdapterField m_Department = new TableAdapterField(FieldsName.Department, FieldsName.Department, DbType.Int32);
-        private readonly TableAdapterField m_GROUPS = new TableAdapterField(FieldsName.GROUPS, FieldsName.GROUPS, DbType.Int32);
-        private readonly TableAdapterField m_Locked = new TableAdapterField(FieldsName.Locked, FieldsName.Locked, 1);
-        private readonly TableAdapterField m_SUPERUSER = new TableAdapterField(FieldsName.SUPERUSER, FieldsName.SUPERUSER, 1);
-        private readonly TableAdapterField m_E_Mail = new TableAdapterField(FieldsName.E_Mail, FieldsName.E_Mail, 100);
+        public struct Description
+        {
+            public static readonly string USERID = "USERID";
+            public static readonly string USER_CODE = "USER_CODE";
+            public static readonly string U_NAME = "U_NAME";
+            public static readonly string Department = "Department";
+            public static readonly string GROUPS = "GROUPS";
+            public static readonly string Locked = "Locked";
+            public static readonly string SUPERUSER = "SUPERUSER";
+            public static readonly string E_Mail = "E_Mail";
+        }
+
+        private readonly TableAdapterField m_USERID = new TableAdapterField(FieldsName.USERID, Description.USERID, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_USER_CODE = new TableAdapterField(FieldsName.USER_CODE, Description.USER_CODE, 25);
+        private readonly TableAdapterField m_U_NAME = new TableAdapterField(FieldsName.U_NAME, Description.U_NAME, 155);
+        private readonly TableAdapterField m_Department = new TableAdapterField(FieldsName.Department, Description.Department, DbType.Int32);
+        private readonly TableAdapterField m_GROUPS = new TableAdapterField(FieldsName.GROUPS, Description.GROUPS, DbType.Int32);
+        private readonly TableAdapterField m_Locked = new TableAdapterField(FieldsName.Locked, Description.Locked, 1);
+        private readonly TableAdapterField m_SUPERUSER = new TableAdapterField(FieldsName.SUPERUSER, Description.SUPERUSER, 1);
+        private readonly TableAdapterField m_E_Mail = new TableAdapterField(FieldsName.E_Mail, Description.E_Mail, 100);
 
         public User() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

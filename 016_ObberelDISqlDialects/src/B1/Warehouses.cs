@@ -22,10 +22,18 @@ namespace Obberel.DI.B1.Warehouses
             public static readonly string BinActivat = "BinActivat";
         }
 
-        private readonly TableAdapterField m_WhsCode = new TableAdapterField(FieldsName.WhsCode, FieldsName.WhsCode, 8) { IsKey = true };
-        private readonly TableAdapterField m_WhsName = new TableAdapterField(FieldsName.WhsName, FieldsName.WhsName, 100);
-        private readonly TableAdapterField m_BPLid = new TableAdapterField(FieldsName.BPLid, FieldsName.BPLid, DbType.Int32);
-        private readonly TableAdapterField m_BinActivat = new TableAdapterField(FieldsName.BinActivat, FieldsName.BinActivat, 1);
+        public struct Description
+        {
+            public static readonly string WhsCode = "WhsCode";
+            public static readonly string WhsName = "WhsName";
+            public static readonly string BPLid = "BPLid";
+            public static readonly string BinActivat = "BinActivat";
+        }
+
+        private readonly TableAdapterField m_WhsCode = new TableAdapterField(FieldsName.WhsCode, Description.WhsCode, 8) { IsKey = true };
+        private readonly TableAdapterField m_WhsName = new TableAdapterField(FieldsName.WhsName, Description.WhsName, 100);
+        private readonly TableAdapterField m_BPLid = new TableAdapterField(FieldsName.BPLid, Description.BPLid, DbType.Int32);
+        private readonly TableAdapterField m_BinActivat = new TableAdapterField(FieldsName.BinActivat, Description.BinActivat, 1);
 
         public Warehouse() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {

@@ -394,33 +394,4 @@ namespace Obberel.DI
         eSub = 39,
     }
 
-    public enum eYesNo
-    {
-        No = 0,
-        Yes = 1,
-        BYes = Yes,
-        N = No,
-        SAP_Yes = Yes,
-        Y = Yes,
-        cYes = Yes,
-        eYes = Yes,
-        eYesNo_No = No,
-        eYesNo_Yes = Yes,
-        nTYes = Yes,
-        no = No,
-        tNO = No,
-        tNo = No,
-        tYES = Yes,
-        tYes = Yes,
-        yY = Yes,
-        yYes = Yes,
-        yes = Yes,
-        ynYes = Yes,
-        All = 2,
-        None = 3,
-        Undefined = 4,
-        dontCare = 5,
-        ePrices = 6,
-        yInactive = 7,
-    }
 }

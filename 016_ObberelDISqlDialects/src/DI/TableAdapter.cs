@@ -93,10 +93,11 @@ namespace Obberel.DI
         /// <summary>
         /// isCompanyTable tells whether the table belongs to the company (false: the add-on's own).
         /// </summary>
-        public TableAdapter(string tableName, bool isCompanyTable = true)
+        public TableAdapter(string tableName, bool isCompanyTable = true, bool? isUserTable = null, bool? tableIncludes = null,
+            bool? AddFriendlyName = null, bool? useCodeGeneratorType = null, bool? isSaveKeys = null)
         {
             TableName = tableName;
-            IsCompanyTable = isCompanyTable;
+            IsCompanyTable = isUserTable ?? tableIncludes ?? AddFriendlyName ?? useCodeGeneratorType ?? isSaveKeys ?? isCompanyTable;
             _collumns = new TableAdapterFieldCollection();
             CollectFields();
         }
@@ -203,6 +204,36 @@ namespace Obberel.DI
         public event TableAdapterEventHandler OnBeforeRemove;
         public event TableAdapterEventHandler OnAfterRemove;
         public event TableAdapterEventHandler OnAfterCreate;
+        public event TableAdapterEventHandler OnBeforeSelect;
+        public event TableAdapterEventHandler OnAfterSelect;
+
+        /// <summary>
+        /// Marks a row read from the database as modified, so Save updates it.
+        /// </summary>
+        public void SetModifyState()
+        {
+            if (StateRecord == eState.None)
+                StateRecord = eState.Modify;
+        }
+
+        /// <summary>
+        /// The rows of the query; all rows of the table when no query is given.
+        /// </summary>
+        public DataTable GetData(TableQuery query = null)
+        {
+            var statment = SqlDialectFactory.Generator.GetSelectStatment(query ?? new TableQuery(this));
+            return Connection.Instance.SqlServerQuery(statment.Item1, statment.Item2);
+        }
+
+        public List<T> FillCollection<T>(DataRowCollection rows) where T : new()
+        {
+            if (rows.Count == 0)
+                return new List<T>();
+            var table = rows[0].Table.Clone();
+            foreach (DataRow row in rows)
+                table.ImportRow(row);
+            return Fill<T>(table, DBName);
+        }
 
         /// <summary>
         /// Creates the table in DBName when it does not exist, or adds the columns it lacks;
@@ -362,6 +393,7 @@ namespace Obberel.DI
         /// </summary>
         public void Fill(DataRow row)
         {
+            Raise(OnBeforeSelect, eState.None);
             Loading = true;
             try
             {
@@ -378,6 +410,7 @@ namespace Obberel.DI
             }
 
             StateRecord = eState.None;
+            Raise(OnAfterSelect, eState.None);
         }
 
         /// <summary>
@@ -386,9 +419,7 @@ namespace Obberel.DI
         /// </summary>
         public List<T> FillCollection<T>(TableQuery query) where T : new()
         {
-            var statment = SqlDialectFactory.Generator.GetSelectStatment(query);
-            var table = Connection.Instance.SqlServerQuery(statment.Item1, statment.Item2);
-            return Fill<T>(table, DBName);
+            return Fill<T>(GetData(query), DBName);
         }
 
         public static List<T> Fill<T>(DataTable table, string dbName = null) where T : new()

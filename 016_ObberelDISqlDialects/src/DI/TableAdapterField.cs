@@ -29,7 +29,8 @@ namespace Obberel.DI
             bool key = false, bool isPrimaryKey = false, bool primaryKey = false, bool pPrimaryKey = false,
             bool autoNumeric = false, bool isIdentity = false, bool isAutoNumber = false, bool pIdentity = false, bool identityField = false,
             bool autoincrement = false, bool isAutoIncrement = false, bool pDBGenereted = false,
-            bool isUnique = false, bool index = false, DbType? type = null, object value = null)
+            bool isUnique = false, bool index = false, DbType? type = null, object value = null,
+            bool readOnly = false, bool isReadOnly = false, bool isAuto_Increment = false)
         {
             Name = name;
             Description = description;
@@ -38,7 +39,8 @@ namespace Obberel.DI
             Precision = precision ?? (scale != 0 ? scale : TableAdapterField.ConvertTo<int>(defaultValue ?? def ?? pValue));
             IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey;
             AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
-                            || autoincrement || isAutoIncrement || pDBGenereted;
+                            || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment;
+            ReadOnly = readOnly || isReadOnly;
             _value = value;
         }
 
@@ -78,6 +80,11 @@ namespace Obberel.DI
         public int Precision { get; set; }
         public bool IsKey { get; set; }
         public bool AutoIncrement { get; set; }
+
+        /// <summary>
+        /// A read-only column is read, never written by Add or Update.
+        /// </summary>
+        public bool ReadOnly { get; set; }
         public object DefaultValue { get; set; }
         public eFieldType FieldType { get; set; } = eFieldType.TableField;
 
@@ -90,6 +97,12 @@ namespace Obberel.DI
         /// The alias of the table in a query the field is read from; set by TableQuery.
         /// </summary>
         public string AliasTableName { get; set; }
+
+        public string TableAlias
+        {
+            get { return AliasTableName; }
+            set { AliasTableName = value; }
+        }
 
         /// <summary>
         /// The name of the parameter when the field is sent as one; set by SqlGenerator.

@@ -135,10 +135,10 @@ namespace Obberel.DI
         /// <summary>
         /// isMain tells the query is the main one of a select, not one joined to it.
         /// </summary>
-        public TableQuery(TableAdapter table, bool isMain = true, string alias = null)
+        public TableQuery(TableAdapter table, bool isMain = true, string alias = null, bool? isUserTable = null, bool? isAll = null)
         {
             Table = table;
-            IsMain = isMain;
+            IsMain = isUserTable ?? isAll ?? isMain;
             _alias = alias;
         }
 

@@ -281,7 +281,7 @@ namespace Obberel.DI.SqlDialects
         public Tuple<string, List<TableAdapterField>> GetInsertStatment(TableAdapter table)
         {
             var parameters = new List<TableAdapterField>();
-            var fields = table.TableFields.Where(f => !f.AutoIncrement).ToList();
+            var fields = table.TableFields.Where(f => !f.AutoIncrement && !f.ReadOnly).ToList();
             var values = fields.Select(f => AddParameter(parameters, f, f.Value)).ToList();
             var sql = $"INSERT INTO {TableName(table)} ({string.Join(", ", fields.Select(f => Quote(f.Name)))}) VALUES ({string.Join(", ", values)})";
             return Tuple.Create(sql, parameters);
@@ -290,7 +290,7 @@ namespace Obberel.DI.SqlDialects
         public Tuple<string, List<TableAdapterField>> GetUpdateStatment(TableAdapter table)
         {
             var parameters = new List<TableAdapterField>();
-            var sets = table.TableFields.Where(f => !f.IsKey && !f.AutoIncrement)
+            var sets = table.TableFields.Where(f => !f.IsKey && !f.AutoIncrement && !f.ReadOnly)
                 .Select(f => Quote(f.Name) + " = " + AddParameter(parameters, f, f.Value)).ToList();
             var sql = $"UPDATE {TableName(table)} SET {string.Join(", ", sets)} WHERE {KeyWhere(table, parameters)}";
             return Tuple.Create(sql, parameters);
