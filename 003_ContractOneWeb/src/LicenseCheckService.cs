@@ -1,4 +1,5 @@
 using ContractOne.Domain;
+using DbConnectionString = LicenseControl.DI.Repositorio.DbConnectionString;
 using LicenseControl.DI;
 using System.Diagnostics;
 using System.Reflection;
