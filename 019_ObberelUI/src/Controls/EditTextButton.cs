@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using Obberel.DI.Validations;
 
 namespace Obberel.UI
 {
@@ -7,24 +6,13 @@ namespace Obberel.UI
     /// An edit field with a button at its right (used to open a choose-from-list). NonEditable
     /// leaves only the button to fill it; TipValidation restricts what may be typed.
     /// </summary>
-    public class EditTextButton : ButtonEdit
+    public partial class EditTextButton : ButtonEdit
     {
         private BoDataType _dataType = BoDataType.dt_SHORT_TEXT;
         private int _decimalPlaces = -1;
 
-        public EditTextButton()
-        {
-            KeyPress += (s, e) =>
-            {
-                if (char.IsControl(e.KeyChar)) return;
-                if (TipValidation == BoTypeValidation.OnlyLetters && !char.IsLetter(e.KeyChar) && !char.IsWhiteSpace(e.KeyChar)) e.Handled = true;
-                if (TipValidation == BoTypeValidation.OnlyNumbers && !char.IsDigit(e.KeyChar)) e.Handled = true;
-            };
-        }
-
         public object DataSourceInformation { get; set; }
         public string EditorCaption { get; set; }
-        public BoTypeValidation TipValidation { get; set; }
 
         public bool NonEditable
         {
