@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using ContractOne.Common.Verifications;
 using Obberel.UI;
 
@@ -9,7 +10,7 @@ namespace ContractOne.Common.Localizations
     {
         public static CultureInfo CultureInfo { get; set; }
 
-        public static string i18n(this string text)
+        public static string i18n(string text)
         {
             // Blank keys return an empty string without a resource lookup.
             if (string.IsNullOrWhiteSpace(text)) return string.Empty;
@@ -20,6 +21,15 @@ namespace ContractOne.Common.Localizations
         }
 
         public static string i18n(this string text, CultureInfo culture) => LanguageService.i18n(text, culture);
+
+        /// <summary>
+        /// For the callers that import this class with using static and call i18n(text, args...)
+        /// as a plain method (a using static import leaves extension methods out of plain calls).
+        /// </summary>
+        public static string i18n(string text, object parameter, params object[] parameters)
+        {
+            return text.i18n(parameters.Length == 0 && parameter is object[] array ? array : new[] { parameter }.Concat(parameters).ToArray());
+        }
 
         public static string i18n(this string text, params object[] parameters)
         {
