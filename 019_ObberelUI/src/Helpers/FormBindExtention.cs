@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Obberel.DI;
+
+namespace Obberel.UI.Helpers
+{
+    /// <summary>
+    /// Binds a screen's controls to a record's fields (field name to control): FillControls shows
+    /// the record in the controls, FillClass puts what the controls hold back in the record.
+    /// </summary>
+    public static class FormBindExtention
+    {
+        /// <summary>Shows each bound field in its control; the fields in ignoredFields are left out.</summary>
+        public static void FillControls(this IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record, IEnumerable<string> ignoredFields = null)
+        {
+            var ignored = new HashSet<string>(ignoredFields ?? Enumerable.Empty<string>());
+            foreach (var bind in binds)
+            {
+                if (ignored.Contains(bind.Key) || !record.Collumns.Contains(bind.Key)) continue;
+                var field = record.Collumns[bind.Key];
+                switch (bind.Value)
+                {
+                    case System.Windows.Forms.CheckBox check:
+                        check.Checked = field.GetBoolean();
+                        break;
+                    case RadioButton option:
+                        option.Checked = field.GetBoolean();
+                        break;
+                    case CheckEdit check:
+                        check.Checked = field.GetBoolean();
+                        break;
+                    case BaseEdit edit:
+                        edit.EditValue = field.Value;
+                        edit.IsModified = false;
+                        break;
+                    case Control control:
+                        control.Text = field.GetString();
+                        break;
+                }
+            }
+        }
+
+        /// <summary>Puts what each bound control holds in its field of the record.</summary>
+        public static void FillClass(this IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record)
+        {
+            foreach (var bind in binds)
+            {
+                if (!record.Collumns.Contains(bind.Key)) continue;
+                var field = record.Collumns[bind.Key];
+                object value;
+                switch (bind.Value)
+                {
+                    case System.Windows.Forms.CheckBox check:
+                        value = Flag(field, check.Checked);
+                        break;
+                    case RadioButton option:
+                        value = Flag(field, option.Checked);
+                        break;
+                    case CheckEdit check:
+                        value = Flag(field, check.Checked);
+                        break;
+                    case BaseEdit edit:
+                        value = edit.EditValue;
+                        break;
+                    default:
+                        value = bind.Value.Text;
+                        break;
+                }
+                if (!Equals(field.Value, value)) field.Value = value;
+            }
+        }
+
+        /// <summary>A yes/no as the field keeps it: "Y"/"N" in a text field, else a boolean.</summary>
+        private static object Flag(TableAdapterField field, bool value)
+        {
+            switch (field.DbType)
+            {
+                case DbType.String:
+                case DbType.AnsiString:
+                case DbType.StringFixedLength:
+                case DbType.AnsiStringFixedLength:
+                    return value ? "Y" : "N";
+                case DbType.Boolean:
+                    return value;
+                default:
+                    return value ? 1 : 0;
+            }
+        }
+    }
+}
