@@ -20,7 +20,8 @@ namespace Obberel.DI.B1.Users
             public static readonly string USER_CODE = "USER_CODE";
             public static readonly string U_NAME = "U_NAME";
             public static readonly string Department = "Department";
-            public static readonly string GROUPS = "GROUPS";
+            public static readonly string GROUPS = "Groups";
+            public static readonly string InternalK = "INTERNAL_K";
             public static readonly string Locked = "Locked";
             public static readonly string SUPERUSER = "SUPERUSER";
             public static readonly string E_Mail = "E_Mail";
@@ -33,6 +34,7 @@ namespace Obberel.DI.B1.Users
             public static readonly string U_NAME = "U_NAME";
             public static readonly string Department = "Department";
             public static readonly string GROUPS = "GROUPS";
+            public static readonly string InternalK = "InternalK";
             public static readonly string Locked = "Locked";
             public static readonly string SUPERUSER = "SUPERUSER";
             public static readonly string E_Mail = "E_Mail";
@@ -43,6 +45,7 @@ namespace Obberel.DI.B1.Users
         private readonly TableAdapterField m_U_NAME = new TableAdapterField(FieldsName.U_NAME, Description.U_NAME, 155);
         private readonly TableAdapterField m_Department = new TableAdapterField(FieldsName.Department, Description.Department, DbType.Int32);
         private readonly TableAdapterField m_GROUPS = new TableAdapterField(FieldsName.GROUPS, Description.GROUPS, DbType.Int32);
+        private readonly TableAdapterField m_InternalK = new TableAdapterField(FieldsName.InternalK, Description.InternalK, DbType.Int32);
         private readonly TableAdapterField m_Locked = new TableAdapterField(FieldsName.Locked, Description.Locked, 1);
         private readonly TableAdapterField m_SUPERUSER = new TableAdapterField(FieldsName.SUPERUSER, Description.SUPERUSER, 1);
         private readonly TableAdapterField m_E_Mail = new TableAdapterField(FieldsName.E_Mail, Description.E_Mail, 100);
@@ -64,6 +67,7 @@ namespace Obberel.DI.B1.Users
         public string U_NAME { get { return m_U_NAME.GetString(); } set { m_U_NAME.Value = value; } }
         public int Department { get { return m_Department.GetInt32(); } set { m_Department.Value = value; } }
         public int GROUPS { get { return m_GROUPS.GetInt32(); } set { m_GROUPS.Value = value; } }
+        public int InternalK { get { return m_InternalK.GetInt32(); } set { m_InternalK.Value = value; } }
         public string Locked { get { return m_Locked.GetString(); } set { m_Locked.Value = value; } }
         public string SUPERUSER { get { return m_SUPERUSER.GetString(); } set { m_SUPERUSER.Value = value; } }
         public string E_Mail { get { return m_E_Mail.GetString(); } set { m_E_Mail.Value = value; } }
