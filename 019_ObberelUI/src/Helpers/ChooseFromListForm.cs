@@ -18,7 +18,7 @@ namespace Obberel.UI.Helpers
             Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
             SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells,
         };
-        private readonly TextBox _filter = new TextBox { Dock = DockStyle.Top };
+        private readonly System.Windows.Forms.TextBox _filter = new System.Windows.Forms.TextBox { Dock = DockStyle.Top };
         private readonly DataView _rows;
 
         private ChooseFromListForm(string title, DataTable table, IList<string> visibleColumns)

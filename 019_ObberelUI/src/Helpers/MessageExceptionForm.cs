@@ -16,7 +16,7 @@ namespace Obberel.UI.Helpers
             Size = new Size(600, 360);
             StartPosition = FormStartPosition.CenterScreen;
             var message = new Label { Dock = DockStyle.Top, Height = 60, Padding = new Padding(8), Text = Messages(exception) };
-            var details = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Text = exception.ToString() };
+            var details = new System.Windows.Forms.TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Text = exception.ToString() };
             var ok = new System.Windows.Forms.Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
             Controls.Add(details);
             Controls.Add(message);
