@@ -49,42 +49,72 @@ namespace DevExpress.XtraEditors
         public ImageAlignToText ImageToTextAlignment { get; set; }
     }
 
-    /// <summary>A push button; Appearance and ImageOptions apply to the WinForms Button.</summary>
-    public class SimpleButton : System.Windows.Forms.Button, ISupportInitialize
+    /// <summary>A push button (a WinForms Button inside a BaseControl); Appearance and ImageOptions apply to it.</summary>
+    public class SimpleButton : BaseControl, IButtonControl
     {
-        public SimpleButton() { }
+        protected readonly System.Windows.Forms.Button Inner = new System.Windows.Forms.Button { Dock = DockStyle.Fill, UseVisualStyleBackColor = true };
+        public SimpleButton()
+        {
+            Size = new Size(75, 23);
+            Controls.Add(Inner);
+            SetStyle(ControlStyles.Selectable, true);
+            Inner.Click += (s, e) => OnClick(e);
+            Inner.MouseDown += (s, e) => OnMouseDown(e);
+            Inner.MouseUp += (s, e) => OnMouseUp(e);
+            Inner.MouseEnter += (s, e) => OnMouseEnter(e);
+            Inner.MouseLeave += (s, e) => OnMouseLeave(e);
+            Inner.KeyDown += (s, e) => OnKeyDown(e);
+            Inner.GotFocus += (s, e) => OnGotFocus(e);
+            Inner.LostFocus += (s, e) => OnLostFocus(e);
+        }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
         public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public BaseButtonImageOptions ImageOptions { get; } = new BaseButtonImageOptions();
-        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public ImageLocation ImageLocation { get; set; }
-        public bool AllowFocus { get => TabStop; set => TabStop = value; }
+        public bool AllowFocus { get => Inner.TabStop; set => Inner.TabStop = value; }
         public bool AllowGlyphSkinning { get; set; }
         public bool AutoWidthInLayoutControl { get; set; }
-        public string ToolTip { get; set; } = "";
-        public string ToolTipTitle { get; set; }
-        public ToolTipIconType ToolTipIconType { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public ToolTipController ToolTipController { get; set; }
         public bool ShowFocusRectangle { get; set; }
         public BorderStyles ButtonStyle { get; set; }
         public PaintStyles PaintStyle { get; set; }
-        public new Image Image { get => ImageOptions.Image; set { ImageOptions.Image = value; base.Image = value; } }
+        public DialogResult DialogResult { get; set; }
+        public Image Image { get => ImageOptions.Image ?? Inner.Image; set { ImageOptions.Image = value; Inner.Image = value; } }
+        public ContentAlignment ImageAlign { get => Inner.ImageAlign; set => Inner.ImageAlign = value; }
+        public ContentAlignment TextAlign { get => Inner.TextAlign; set => Inner.TextAlign = value; }
+        public TextImageRelation TextImageRelation { get => Inner.TextImageRelation; set => Inner.TextImageRelation = value; }
+        public bool AutoEllipsis { get => Inner.AutoEllipsis; set => Inner.AutoEllipsis = value; }
+        public AutoSizeMode AutoSizeMode { get; set; }
+        public FlatStyle FlatStyle { get => Inner.FlatStyle; set => Inner.FlatStyle = value; }
+        public bool UseVisualStyleBackColor { get => Inner.UseVisualStyleBackColor; set => Inner.UseVisualStyleBackColor = value; }
+        public ImageList ImageList { get => Inner.ImageList; set => Inner.ImageList = value; }
+        public int ImageIndex { get => Inner.ImageIndex; set => Inner.ImageIndex = value; }
+        public override string Text { get => Inner.Text; set { Inner.Text = value; base.Text = value; } }
+        public override string ToolTip { get => base.ToolTip; set { base.ToolTip = value; Tip.SetToolTip(Inner, value); } }
+        public void NotifyDefault(bool value) => Inner.NotifyDefault(value);
+        public void PerformClick() { if (Enabled) OnClick(EventArgs.Empty); }
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (DialogResult != DialogResult.None && FindForm() is Form f) f.DialogResult = DialogResult;
+        }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (!Inner.Focused) Inner.Focus(); }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Inner.Font = Font; }
+        protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); Inner.ForeColor = ForeColor; }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); Inner.BackColor = BackColor; }
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Inner.Enabled = Enabled; }
+        protected override void OnContextMenuStripChanged(EventArgs e) { base.OnContextMenuStripChanged(e); Inner.ContextMenuStrip = ContextMenuStrip; }
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            if (base.Image == null && ImageOptions.Image != null) { base.Image = ImageOptions.Image; TextImageRelation = TextImageRelation.ImageBeforeText; }
+            if (Inner.Image == null && ImageOptions.Image != null) { Inner.Image = ImageOptions.Image; Inner.TextImageRelation = TextImageRelation.ImageBeforeText; }
             if (Appearance.Options.UseFont && Appearance.Font != null) Font = Appearance.Font;
             if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor;
             if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor;
-            if (!string.IsNullOrEmpty(ToolTip)) Tip.SetToolTip(this, ToolTip);
-            else if (SuperTip != null) Tip.SetToolTip(this, SuperTip.ToString());
+            if (string.IsNullOrEmpty(ToolTip) && SuperTip != null) Tip.SetToolTip(Inner, SuperTip.ToString());
         }
         static readonly System.Windows.Forms.ToolTip Tip = new System.Windows.Forms.ToolTip();
-        public void BeginInit() { }
-        public void EndInit() { }
     }
     public enum PaintStyles { Default, Light }
 
@@ -96,12 +126,13 @@ namespace DevExpress.XtraEditors
         public bool ShowArrowButton { get; set; } = true;
         public object MenuManager { get; set; }
         public event EventHandler ArrowButtonClick;
-        protected override void OnCreateControl() { base.OnCreateControl(); if (!Text.EndsWith(" \u25BE")) Text += " \u25BE"; }
+        protected override void OnCreateControl() { base.OnCreateControl(); if (!Inner.Text.EndsWith(" \u25BE")) Inner.Text += " \u25BE"; }
         protected override void OnClick(EventArgs e)
         {
-            if (DropDownControl != null && (DropDownArrowStyle == DropDownArrowStyle.SplitButton ? false : true) && ShowDropDown()) return;
+            if (DropDownControl != null && DropDownArrowStyle != DropDownArrowStyle.SplitButton && ShowDropDown()) return;
             base.OnClick(e);
         }
+        public override string Text { get => base.Text?.Replace(" \u25BE", ""); set => base.Text = value; }
         public bool ShowDropDown()
         {
             ArrowButtonClick?.Invoke(this, EventArgs.Empty);
