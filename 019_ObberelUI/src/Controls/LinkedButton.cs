@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Obberel.UI.Helpers.Extentions;
 
 namespace Obberel.UI
 {
@@ -29,7 +30,7 @@ namespace Obberel.UI
         {
             base.OnClick(e);
             if (LinkedTo == null) return;
-            var value = LinkedTo is BaseEdit edit ? edit.EditValue : LinkedTo.Text;
+            var value = LinkedTo.GetValue();
             Application.GetInstance().PeformLinkedButton(this, new LinkedButtonEventArgs { LinkedObjectType = LinkedObjectType, Values = { value } });
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Obberel.UI.Helpers.Extentions;
 
 namespace Obberel.UI
 {
@@ -31,7 +32,7 @@ namespace Obberel.UI
             if (LinkedTo == null) return;
             if (_linkedObject.HasValue)
             {
-                var value = LinkedTo is BaseEdit edit ? edit.EditValue : LinkedTo.Text;
+                var value = LinkedTo.GetValue();
                 Application.GetInstance().PeformLinkedButton(this, new LinkedButtonEventArgs { LinkedObjectType = _linkedObject.Value, Values = { value } });
             }
             else

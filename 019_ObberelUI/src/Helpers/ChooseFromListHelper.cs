@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Obberel.UI.Helpers.Extentions;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using Obberel.DI;
@@ -98,7 +99,7 @@ namespace Obberel.UI.Helpers
             column.ColumnEdit = button;
         }
 
-        private static string TextOf(Control control) => control is BaseEdit edit ? Convert.ToString(edit.EditValue) : control?.Text;
+        private static string TextOf(Control control) => Convert.ToString(control.GetValue());
 
         /// <summary>
         /// Looks the text up (by code, or by description); the list opens when asked, or when
