@@ -204,6 +204,13 @@ namespace Obberel.DI
         public event TableAdapterEventHandler OnBeforeRemove;
         public event TableAdapterEventHandler OnAfterRemove;
         public event TableAdapterEventHandler OnAfterCreate;
+        private Logs.TableAdapterLog _tableAdapterLog;
+
+        /// <summary>
+        /// The history of this table's rows.
+        /// </summary>
+        public Logs.TableAdapterLog TableAdapterLog => _tableAdapterLog ?? (_tableAdapterLog = new Logs.TableAdapterLog(this));
+
         public event TableAdapterEventHandler OnBeforeSelect;
         public event TableAdapterEventHandler OnAfterSelect;
 
@@ -249,6 +256,7 @@ namespace Obberel.DI
             else
                 foreach (var field in TableFields.Where(f => !columns.Contains(f.Name, StringComparer.OrdinalIgnoreCase)))
                     Connection.Instance.SqlServerExecute(generator.GetAddColumn(this, field));
+            TableAdapterLog.Create();
             Raise(OnAfterCreate, eState.None);
         }
 
@@ -292,6 +300,7 @@ namespace Obberel.DI
             }
 
             StateRecord = eState.None;
+            TableAdapterLog.Write(false);
             Raise(OnAfterAdd, eState.New);
         }
 
@@ -307,6 +316,7 @@ namespace Obberel.DI
             Connection.Instance.SqlServerExecute(statment.Item1, statment.Item2);
 
             StateRecord = eState.None;
+            TableAdapterLog.Write(false);
             Raise(OnAfterUpdate, eState.Modify);
         }
 
@@ -322,6 +332,7 @@ namespace Obberel.DI
             Connection.Instance.SqlServerExecute(statment.Item1, statment.Item2);
 
             StateRecord = eState.None;
+            TableAdapterLog.Write(true);
             Raise(OnAfterRemove, eState.Remove);
         }
 

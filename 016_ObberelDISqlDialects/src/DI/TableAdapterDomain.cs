@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace Obberel.DI
+{
+    /// <summary>
+    /// A lookup table of the values of the enum T: ID (the value) and Description. Create makes
+    /// the table and then loads InicialValues, which the subclass fills in OnBeforeLoadValues:
+    /// missing rows are added, the descriptions of the others are brought up to date.
+    /// </summary>
+    public class TableAdapterDomain<T> : TableAdapter where T : struct
+    {
+        public struct FieldsName
+        {
+            public static readonly string ID = "ID";
+            public static readonly string Description = "Description";
+        }
+
+        private readonly TableAdapterField m_ID = new TableAdapterField(FieldsName.ID, "Código", DbType.Int32, 11, 0, true);
+        private readonly TableAdapterField m_Description = new TableAdapterField(FieldsName.Description, "Descrição", 254);
+
+        public TableAdapterDomain(string tableName) : base(tableName, false)
+        {
+        }
+
+        public T ID
+        {
+            get { return (T)Enum.ToObject(typeof(T), m_ID.GetInt32()); }
+            set { m_ID.Value = Convert.ToInt32(value); }
+        }
+
+        public string Description
+        {
+            get { return m_Description.GetString(); }
+            set { m_Description.Value = value; }
+        }
+
+        /// <summary>
+        /// The rows the table must hold; set by the OnBeforeLoadValues handlers.
+        /// </summary>
+        public List<TableAdapter> InicialValues { get; set; } = new List<TableAdapter>();
+
+        public event TableAdapterEventHandler OnBeforeLoadValues;
+
+        public override void Create()
+        {
+            base.Create();
+            LoadValues();
+        }
+
+        public void LoadValues()
+        {
+            OnBeforeLoadValues?.Invoke(this, new TableAdapterEventArgs(this, eState.New));
+            var stored = GetData().Rows.Cast<DataRow>()
+                .ToDictionary(r => TableAdapterField.ConvertTo<int>(r[FieldsName.ID]), r => Convert.ToString(r[FieldsName.Description]));
+            foreach (var value in InicialValues)
+            {
+                value.DBName = DBName;
+                var id = value.Collumns[FieldsName.ID].GetInt32();
+                if (!stored.TryGetValue(id, out var description))
+                {
+                    value.StateRecord = eState.New;
+                    value.Save();
+                }
+                else if (description != value.Collumns[FieldsName.Description].GetString())
+                {
+                    value.StateRecord = eState.Modify;
+                    value.Save();
+                }
+            }
+        }
+    }
+}
