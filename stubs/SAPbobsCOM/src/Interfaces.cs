@@ -224,6 +224,9 @@ namespace SAPbobsCOM
 
     public interface Documents : IDocuments { }
 
+    /// <summary>Named by callers (an alias in 010's ContractLine.cs); no members are called on it.</summary>
+    public interface Document { }
+
     public interface Currencies { }
 
     public interface Config { }
