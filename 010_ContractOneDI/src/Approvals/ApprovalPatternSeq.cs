@@ -2,7 +2,6 @@ using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Validations;
 using ContractOne.Domain.Approvals;
 using Obberel.DI;
 using Obberel.Framework;

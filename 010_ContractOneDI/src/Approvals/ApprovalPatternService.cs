@@ -1,7 +1,6 @@
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Notifications;
-using ContractOne.Common.Security;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Settings;

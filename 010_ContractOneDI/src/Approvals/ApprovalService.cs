@@ -1,17 +1,12 @@
 using ContractOne.Common.Enums;
-using ContractOne.Common.Enums.Approvals;
-using ContractOne.Common.Exceptions;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Models;
 using ContractOne.DI.Approvals.ApprovalSubstitutes;
 using ContractOne.DI.Approvals.Queries;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Contracts.Processes;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Migration.QueriesFormat;
-using ContractOne.DI.Repositories;
 using ContractOne.DI.Supply.Quotations;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;

@@ -1,5 +1,4 @@
 using ContractOne.Common;
-using ContractOne.DI.Common;
 using Obberel.DI;
 using System.Collections.Generic;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ContractOne.DI.Budget;
-using ContractOne.DI.Financial;
 
 namespace ContractOne.DI.Budget
 {

@@ -3,11 +3,8 @@ using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.ContractProducts;
-using ContractOne.DI.Contracts.Monitoring;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Services;
 using ContractOne.DI.Settings.Validations;
-using ContractOne.DI.Trackings;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
 using Obberel.Framework;
@@ -18,7 +15,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using ContractOne.DI.Contracts.Additivies;
-using ContractOne.DI.Undertakings.Medias.Medias.Domains;
 using Obberel.Attributes;
 
 namespace ContractOne.DI.Contracts

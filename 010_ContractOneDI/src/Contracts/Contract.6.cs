@@ -1,11 +1,7 @@
-using ContractOne.Common.Domains;
 using ContractOne.Common.Extentions;
 using ContractOne.DI.Contracts.Billings;
-using ContractOne.DI.Contracts.Billings.ContractFlow;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.Contracts.Delivery;
 using ContractOne.DI.Contracts.Services;
-using ContractOne.DI.Contracts.Services.DAO;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Importations;
 using ContractOne.DI.Sbo;

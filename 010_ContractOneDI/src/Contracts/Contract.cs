@@ -6,13 +6,9 @@ using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.ContractProducts;
 using ContractOne.DI.Contracts.ContractStatusChanges;
 using ContractOne.DI.Contracts.Queries;
-using ContractOne.DI.Currencies;
 using ContractOne.DI.Exceptions;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Impl.SqlServer.Contracts;
-using ContractOne.DI.Innovations.Domain;
-using ContractOne.DI.Logging;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.SettingViewModels;
@@ -32,9 +28,6 @@ using System.Dynamic;
 using System.Linq;
 
 using System.Text.RegularExpressions;
-using ContractOne.DI.Contracts.Measurements.Aggregations;
-using ContractOne.DI.ContractLines;
-using ContractOne.DI.Factory.Queries;
 using Obberel.DI.Extentions.EntityExtension.Aggregations;
 
 namespace ContractOne.DI.Contracts

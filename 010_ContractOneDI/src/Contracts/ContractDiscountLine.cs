@@ -1,7 +1,5 @@
 using ContractOne.Common;
 using static ContractOne.Common.Localizations.LanguageExtension;
-using ContractOne.DI.Contracts.DiscountGroups;
-using ContractOne.DI.Contracts.Installments;
 using Obberel.DI;
 using Obberel.Framework;
 using System;

@@ -116,7 +116,7 @@ namespace ContractOne.DI.Contracts
         public ContractDocument(ContractDocument pContractDocument) : this() => CopyBy(pContractDocument);
 
         public struct Definition {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("ContractDocument");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("ContractDocument");
         }
         public struct FieldsName 
         {

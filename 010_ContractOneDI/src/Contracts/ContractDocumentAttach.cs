@@ -19,7 +19,7 @@ namespace ContractOne.DI.Contracts
     {
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("ContractDocumentAttach");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("ContractDocumentAttach");
         }
         public struct FieldsName 
         {

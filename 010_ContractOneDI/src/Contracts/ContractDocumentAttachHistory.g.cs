@@ -4,10 +4,7 @@ using Obberel.DI;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.ServiceLayer.Interfaces;
 using ContractOne.DI.Sbo.ServiceLayer.B1Slayer;
-using ContractOne.DI.Sbo.Mappings;
-using ContractOne.DI.Sbo.Mappings.Interfaces;
 using B1SLayer;
 
 namespace ContractOne.DI.Contracts
@@ -109,7 +106,7 @@ namespace ContractOne.DI.Contracts
 
 		public struct Definition
 		{
-			public static readonly string TableName = Common.Prefix.DefaultTableName("ContractDocumentAttachHist");
+			public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractDocumentAttachHist");
 		}
 
 		public struct FieldsName

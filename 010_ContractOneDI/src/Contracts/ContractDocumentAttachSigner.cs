@@ -1,7 +1,6 @@
 #region Framework of TaskSAP
 
 using ContractOne.Common;
-using ContractOne.Common.Const;
 using ContractOne.Common.Extentions;
 using Obberel.DI;
 using System.Data;

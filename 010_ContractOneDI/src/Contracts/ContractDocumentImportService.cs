@@ -17,7 +17,6 @@ using ContractOne.DI.Settings.ClassificationsTypeDocuments;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.Domain.Ufs;
 using ContractOne.DI.UnitMeasures;
 using ContractOne.DI.Contracts.ContractLineSaleRepRanges;
 using ContractOne.DI.Factory;

@@ -1,7 +1,6 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Approvals;
-using ContractOne.DI.B1;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.ContractDownPayments;
 using ContractOne.DI.Contracts.Queries;

@@ -17,7 +17,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("ContractDownPaymentDocument");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("ContractDownPaymentDocument");
         }
         public struct FieldsName
         {

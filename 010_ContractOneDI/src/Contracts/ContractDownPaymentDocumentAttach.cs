@@ -18,7 +18,7 @@ namespace ContractOne.DI.Contracts
         #region Static Members
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("ContractDownPaymentDocumentAttach");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("ContractDownPaymentDocumentAttach");
 
         }
         public struct FieldsName

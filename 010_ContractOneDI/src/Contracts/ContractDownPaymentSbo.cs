@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using ContractOne.Common;
-using ContractOne.Common.Constants;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Factory;

@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Numbers;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Factory;
 using Obberel.DI;
@@ -31,7 +30,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("ContractGuaranteePaymentApprovalSequence");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("ContractGuaranteePaymentApprovalSequence");
         }
 
         public struct FieldsName

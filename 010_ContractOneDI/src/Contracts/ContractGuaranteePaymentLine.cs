@@ -34,7 +34,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("ContractGuaranteePaymentLine");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("ContractGuaranteePaymentLine");
         }
 
         public struct FieldsName

@@ -13,7 +13,7 @@ namespace ContractOne.DI.Contracts
         #region [Definitions]
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("ContractGuaranteePaymentLineOrigin");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("ContractGuaranteePaymentLineOrigin");
         }
         #endregion
 

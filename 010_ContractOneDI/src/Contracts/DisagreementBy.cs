@@ -1,5 +1,4 @@
 using Obberel.DI;
-using ContractOne.DI.Consts;
 using System.Collections.Generic;
 
 namespace ContractOne.DI.Contracts

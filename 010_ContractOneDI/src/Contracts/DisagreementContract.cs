@@ -1,7 +1,4 @@
-using ContractOne.Common.DTO.Filters;
-using ContractOne.Common.Extensions;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.UDTs.DoNotDelete;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
@@ -11,7 +8,6 @@ using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.Validations;
-using ContractOne.DI.Users.Alerts;
 using ContractOne.Domain.Measurements.Exceptions;
 using Obberel.Connection.DataAcess.Abstractions;
 using Obberel.DI;
@@ -1164,7 +1160,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = Common.Prefix.DefaultTableName("DisagreementContract");
+            public static readonly string TableName = Domain.Prefix.DefaultTableName("DisagreementContract");
         }
 
         #endregion

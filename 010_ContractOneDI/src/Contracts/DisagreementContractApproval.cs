@@ -5,7 +5,6 @@ using Obberel.Framework;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Approvals;
-using ContractOne.DI.Consts;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings;
 using SAPbobsCOM;

@@ -6,8 +6,6 @@ using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.NpColumns;
-using ContractOne.DI.NpTables;
 using ContractOne.DI.Settings;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;

@@ -27,7 +27,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("TypeValue");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("TypeValue");
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Data;
 
 using Obberel.Framework.Extensions;
 using static SAPbobsCOM.BoDataServerTypes;
-using ContractOne.DI.Sbo.Navigation;
 
 namespace ContractOne.DI.Helpers
 {

@@ -1,4 +1,3 @@
-using ContractOne.DI.Commons.Mvvm;
 
 namespace ContractOne.DI.Historics
 {

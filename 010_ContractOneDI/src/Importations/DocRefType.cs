@@ -30,7 +30,7 @@ namespace ContractOne.DI.Importations
             /// <summary>
             /// The table name passes through the common prefix helper.
             /// </summary>
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("DocRefType");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("DocRefType");
         }
     }
 }

@@ -1,12 +1,9 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.BusinessPartners;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Readjustment;
-using ContractOne.DI.ItemCost;
 using ContractOne.DI.UserFieldsDoc;
-using ContractOne.Domain.Costs;
 using Obberel.DI;
 using Obberel.DI.B1.Itens;
 using System;

@@ -1,4 +1,3 @@
-using ContractOne.DI.Importations.DTO;
 using Obberel.DI.RepositoryPattern;
 using System.Collections.Generic;
 

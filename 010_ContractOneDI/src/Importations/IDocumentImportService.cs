@@ -1,4 +1,3 @@
-using ContractOne.DI.Importations.DTO;
 using System.Collections.Generic;
 
 namespace ContractOne.DI.Importations

@@ -18,12 +18,9 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Sbo.PaymentMethod;
 using ContractOne.DI.Sbo.Usages;
 using ContractOne.DI.Sbo.WareHouse;
-using ContractOne.DI.Services.Importations;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.ClassificationsTypeDocuments;
 using ContractOne.DI.Settings.Projects;
-using ContractOne.DI.Settings.ProjectTables.Interface;
-using ContractOne.DI.Settings.ProjectTables.ProjectTable;
 using ContractOne.DI.Settings.Services;
 using ContractOne.DI.SalesPersons;
 using ContractOne.DI.UnitMeasures;
@@ -45,7 +42,6 @@ using Obberel.Framework;
 using Newtonsoft.Json;
 using Currencies = SAPbobsCOM.Currencies;
 using IItemService = ContractOne.DI.Sbo.Interfaces.IItemService;
-using ContractOne.DI.Sbo.Financals;
 
 namespace ContractOne.DI.Importations;
 

@@ -1,5 +1,4 @@
 using ContractOne.Common;
-using ContractOne.Common.Extensions;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;

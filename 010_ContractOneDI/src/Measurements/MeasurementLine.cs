@@ -12,7 +12,6 @@ using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Approvals;
-using ContractOne.DI.Billings;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
@@ -31,7 +30,6 @@ using ContractOne.DI.Undertakings.Products.UndertakingProducts;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
 using Obberel.Framework;
-using ContractOne.DI.Billings.ConstructionProgresses;
 
 namespace ContractOne.DI.Measurements
 {

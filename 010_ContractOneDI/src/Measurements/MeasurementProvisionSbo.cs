@@ -6,14 +6,11 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Queries;
-using ContractOne.DI.Contracts.Versions;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.Warehouses;
-using ContractOne.DI.Locations;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.AdministrationServices;
 using ContractOne.DI.Sbo.ApprovationSbo;
-using ContractOne.DI.Sbo.Documents;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.Settings;
@@ -21,7 +18,6 @@ using ContractOne.DI.UserFieldsDoc;
 using ContractOne.Domain;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.Sbo.SboDiApi;
-using DraftDocument;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;
 using Obberel.DI.B1.Itens;
@@ -74,7 +70,7 @@ namespace ContractOne.DI.Measurements
             oInv.UserFields.Fields.Item("U_MeasureId").Value = _measurement.Id;
             oInv.UserFields.Fields.Item("U_" + UserFieldsName.InstallmentId).Value = _measurement.InstallmetId;
             oInv.UserFields.Fields.Item("U_" + Measurement.FieldsName.TX_CodCei).Value = _measurement.TX_CodCei;
-            oInv.UserFields.Fields.Item(Common.Prefix.UserFieldName(UserFieldsName.CreatedBy)).Value = 1;
+            oInv.UserFields.Fields.Item(Domain.Prefix.UserFieldName(UserFieldsName.CreatedBy)).Value = 1;
             _sboRepository.SetType(oInv, DocumentSboTypeEnum.Provision);
 
             // Measurement attachments are added only when the document did not already inherit an

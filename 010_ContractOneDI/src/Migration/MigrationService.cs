@@ -7,7 +7,6 @@ using Microsoft.Extensions.Logging;
 using System;
 using ContractOne.Domain.ApplicationContext;
 using VersionTableInfoAttribute = FluentMigrator.Runner.VersionTableInfo.VersionTableMetaDataAttribute;
-using Prefix = ContractOne.Common.Prefix;
 
 namespace ContractOne.DI.Migration
 {

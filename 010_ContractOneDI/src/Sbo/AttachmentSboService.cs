@@ -1,5 +1,4 @@
 using ContractOne.DI.Archives;
-using ContractOne.DI.Sbo.Attachments;
 using ContractOne.DI.Sbo.Interfaces;
 using Obberel.DI;
 using Obberel.Framework;

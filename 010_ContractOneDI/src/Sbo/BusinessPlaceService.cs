@@ -1,4 +1,3 @@
-using ContractOne.DI.Sbo.BranchAssignments;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Sbo.Repositories;
 using Obberel.DI.B1.BusinessPlaces;

@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Tools;
 using ContractOne.DI.Settings.Projects;
 using Obberel.DI;
 using Obberel.DI.B1;

@@ -1,7 +1,6 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.IncomeStatement.AmortizationTypes;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings;

@@ -1,7 +1,6 @@
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Sbo.Repositories;
-using ContractOne.DI.Sbo.UserFields;
 using Obberel.DI;
 using SAPbobsCOM;
 using System.Collections.Generic;

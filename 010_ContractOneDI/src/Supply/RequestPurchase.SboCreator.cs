@@ -1,4 +1,3 @@
-using ContractOne.Common.IoC;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;

@@ -17,7 +17,6 @@ using System.Linq;
 using Document = Obberel.DI.B1.Documents.Document;
 
 using Line = Obberel.DI.B1.Documents.Line;
-using ContractOne.DI.Common.Helpers;
 using ContractOne.Common.Helpers;
 using ContractOne.DI.Supply;
 using static SAPbobsCOM.Config;

@@ -1,5 +1,5 @@
 using ContractOne.Common.Localizations;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.UnitMeasures;
 using Obberel.DI;

@@ -1,9 +1,7 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.EventsType;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Managers;
 using ContractOne.DI.Measurements;
 using Obberel.DI;
 using Obberel.DI.Database;

@@ -4,7 +4,6 @@ using Obberel.DI;
 using Obberel.Framework;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Models;
 using ContractOne.DI.Factory;
 
 namespace ContractOne.DI.Approvals.ApprovalSubstitutes

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Models;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Migration.QueriesFormat;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using ContractOne.Common.Commercial.OrderToPurchases.Tables;
-using ContractOne.Common.Supply.Approvals;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Historics;
 using ContractOne.DI.Supply.Quotations;

@@ -1,9 +1,6 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Models.MRP;
 using ContractOne.DI.Approvals.ApprovalSubstitutes;
 using ContractOne.DI.Helpers;
-using ContractOne.DI.Helpers.Filters;
-using ContractOne.DI.Managements.Tolerances;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Supply.Quotations;

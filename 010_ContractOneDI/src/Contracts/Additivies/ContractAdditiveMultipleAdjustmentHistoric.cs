@@ -73,7 +73,7 @@ public class ContractAdditiveMultipleAdjustmentHistoric : TableAdapter
     #region Definition
     public struct Definition
     {
-        public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName(nameof(ContractAdditiveMultipleAdjustmentHistoric));
+        public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName(nameof(ContractAdditiveMultipleAdjustmentHistoric));
     }
 
     public struct FieldsName

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Obberel.DI;
 using static ContractOne.DI.Contracts.Billings.BillingStatus.Definition;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using TAB = Obberel.DI.TableAdapter;
 
 namespace ContractOne.DI.Contracts.Billings;

@@ -4,7 +4,7 @@ using System.Data;
 using Obberel.DI;
 using static ContractOne.Common.Localizations.LanguageExtension;
 using static ContractOne.DI.Contracts.Billings.CalculationType.Definition;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using TAB = Obberel.DI.TableAdapter;
 using TAF = Obberel.DI.TableAdapterField;
 using static ContractOne.DI.Factory.DBContractOne;

@@ -1,4 +1,3 @@
-using ContractOne.DI.Contracts.ContractClassifications;
 using ContractOne.DI.Measurements;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Helpers.CommitHelpers;
 using ContractOne.DI.Helpers.DataTableFunctions;
 using ContractOne.DI.Helpers.DirectoryManagementHelper;
 using ContractOne.DI.Helpers.Events;

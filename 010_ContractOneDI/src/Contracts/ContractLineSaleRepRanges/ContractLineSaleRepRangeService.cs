@@ -7,9 +7,6 @@ using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges;
 using ContractOne.DI.Contracts.Contract;
-using ContractOne.DI.Contracts.LineQtdRanges;
-using ContractOne.DI.Contracts.LineQtdRanges.Repositories;
-using ContractOne.DI.Contracts.RevenueType;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
 

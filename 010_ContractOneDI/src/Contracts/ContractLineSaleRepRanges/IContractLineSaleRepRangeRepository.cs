@@ -1,6 +1,3 @@
-using ContractOne.DI.Contracts.ContractLines.Exceptions;
-using ContractOne.DI.Contracts.Revenues;
-using ContractOne.DI.Sbo.SaleRepRanges;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,3 @@
-using ContractOne.DI.Contracts.ContractLines.Exceptions;
-using ContractOne.DI.Contracts.Revenues;
 using System;
 using System.Collections.Generic;
 

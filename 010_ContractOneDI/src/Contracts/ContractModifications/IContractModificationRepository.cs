@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts.ContractModifications.ViewModels;
 

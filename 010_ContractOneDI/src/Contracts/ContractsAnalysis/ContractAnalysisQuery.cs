@@ -145,7 +145,7 @@ namespace ContractOne.DI.Contracts.ContractsAnalysis
         }
 
         /// <summary>
-        /// The column name gets the user-field prefix from Common.Prefix, and the description
+        /// The column name gets the user-field prefix from Domain.Prefix, and the description
         /// becomes the field's value. The table alias ties each field to T0 or T1.
         /// </summary>
         private IEnumerable<TableAdapterField> CreateFieldsFromUserFields(string tbAlias, IEnumerable<UserFieldD> userFields)
@@ -153,7 +153,7 @@ namespace ContractOne.DI.Contracts.ContractsAnalysis
             var fields = new List<TableAdapterField>();
             foreach (var uf in userFields)
             {
-                var field = new TableAdapterField(Common.Prefix.UserFieldName(uf.FieldName), uf.FieldDescription, uf.Type);
+                var field = new TableAdapterField(Domain.Prefix.UserFieldName(uf.FieldName), uf.FieldDescription, uf.Type);
                 field.TableAlias = tbAlias;
                 fields.Add(field);
             }

@@ -1,4 +1,3 @@
-using ContractOne.Common.Const;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Settings.SignProviders;
 using Obberel.DI;

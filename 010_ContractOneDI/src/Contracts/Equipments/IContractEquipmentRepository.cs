@@ -1,5 +1,4 @@
 using ContractOne.DI.Contracts.Equipments;
-using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Sbo.SerialNumbers;
 using System.Collections.Generic;
 

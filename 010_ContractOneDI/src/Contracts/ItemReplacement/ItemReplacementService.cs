@@ -9,7 +9,6 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.Sbo.SerialNumbers;
 using ContractOne.DI.Settings;
-using ContractOne.Domain.Entity;
 using ContractOne.Domain.Enums;
 using Obberel.DI;
 using Obberel.DI.B1;

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Application;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Archives;
 using ContractOne.DI.Contracts;

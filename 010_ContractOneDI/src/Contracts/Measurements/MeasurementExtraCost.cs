@@ -2,16 +2,9 @@ using System;
 using System.Data;
 using System.Text;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Variables;
-using ContractOne.DI.Contracts.Taxes;
 using Obberel.DI;
 using ContractOne.Common;
-using ContractOne.Common.Converters;
-using ContractOne.Common.Texts;
-using ContractOne.Common.Types;
-using ContractOne.Common.Utils;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
-using ContractOne.DI.Contracts.FixedAssets;
 using ContractOne.DI.ProductExtraCosts;
 using Obberel.DI.Migrations.Extensions;
 

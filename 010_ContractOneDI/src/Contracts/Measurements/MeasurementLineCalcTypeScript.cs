@@ -2,13 +2,8 @@ using System;
 using System.Data;
 using System.Text;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Contracts.Taxes;
 using Obberel.DI;
 using ContractOne.Common;
-using ContractOne.Common.Converters;
-using ContractOne.Common.Texts;
-using ContractOne.Common.Types;
-using ContractOne.Common.Utils;
 
 namespace ContractOne.DI.Contracts.Measurements
 {

@@ -11,7 +11,6 @@ using ContractOne.DI.Sbo.ApprovationSbo;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;
-using ContractOne.DI.WebApi.Interface;
 using Obberel.DI;
 using Obberel.DI.B1.NotaFiscal;
 using Obberel.DI.B1.SalesTaxCode;
@@ -24,7 +23,6 @@ using Array = System.Array;
 using Expression = Obberel.Framework.Expression;
 using Math = System.Math;
 using Obberel.DI.B1.Documents;
-using ContractOne.DI.Sbo.RetentionTaxLineSap;
 
 namespace ContractOne.DI.Contracts.Measurements
 {

@@ -1,7 +1,5 @@
-using ContractOne.DI.CheckDocuments;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Purchases;
 using ContractOne.DI.Sbo;
 using Obberel.DI;
 using Obberel.DI.B1;

@@ -1,8 +1,6 @@
-using ContractOne.Common.Domain.Entities;
 using ContractOne.Common.Localizations;
 using ContractOne.Domain;
 using ContractOne.DI.Contracts.Billings;
-using ContractOne.DI.Contracts.CommandsJobs;
 using ContractOne.DI.Contracts.FinancialIndexes;
 using ContractOne.DI.Contracts.Readjustment;
 using Obberel.DI;

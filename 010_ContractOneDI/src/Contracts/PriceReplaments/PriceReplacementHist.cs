@@ -33,7 +33,7 @@ public class PriceReplacementHist : TableAdapter
     /// </summary>
     public struct Definition
     {
-        public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("PriceReplacementHist");
+        public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("PriceReplacementHist");
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using ContractOne.Common.Compatibilities;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
@@ -12,7 +11,6 @@ using ContractOne.DI.Contracts.FinancialIndexes;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Contracts.Readjustment.AdditiveFactories;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Migration.QueriesFormat;

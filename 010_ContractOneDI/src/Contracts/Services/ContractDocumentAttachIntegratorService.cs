@@ -4,10 +4,7 @@ using Obberel.DI;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.ServiceLayer.Interfaces;
 using ContractOne.DI.Sbo.ServiceLayer.B1Slayer;
-using ContractOne.DI.Sbo.Mappings;
-using ContractOne.DI.Sbo.Mappings.Interfaces;
 using B1SLayer;
 
 namespace ContractOne.DI.Contracts.Services

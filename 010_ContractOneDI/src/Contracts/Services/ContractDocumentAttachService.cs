@@ -6,10 +6,7 @@ using ContractOne.DI.Archives.Repositories;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.ServiceLayer.Interfaces;
 using ContractOne.DI.Sbo.ServiceLayer.B1Slayer;
-using ContractOne.DI.Sbo.Mappings;
-using ContractOne.DI.Sbo.Mappings.Interfaces;
 using ContractOne.DI.Settings.SignProviders.Services;
 using B1SLayer;
 

@@ -1,7 +1,6 @@
 using Obberel.DI.B1;
 using Obberel.DI.B1.Itens;
 using B1SLayer;
-using ContractOne.Common.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,10 +4,7 @@ using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.ServiceLayer.Interfaces;
 using ContractOne.DI.Sbo.ServiceLayer.B1Slayer;
-using ContractOne.DI.Sbo.Mappings;
-using ContractOne.DI.Sbo.Mappings.Interfaces;
 
 namespace ContractOne.DI.Contracts.Services
 {

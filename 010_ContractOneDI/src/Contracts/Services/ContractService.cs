@@ -15,7 +15,7 @@ using ContractOne.DI.Sbo;
 using ContractOne.DI.Settings.Validations.UserValidation;
 using ContractOne.DI.UserFieldsDoc;
 using ContractOne.DI.UserFieldsDoc.Interfaces;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using static ContractOne.Common.Localizations.LanguageExtension;
 using ContractOne.Common.Verifications;
 using Obberel.DI;

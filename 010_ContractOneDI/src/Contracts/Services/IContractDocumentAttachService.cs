@@ -1,9 +1,4 @@
-using ContractOne.DI.Common.ExceptionsHelper;
-using ContractOne.DI.Contracts.Services.DTO;
-using ContractOne.DI.EndpointAccounting.Factories;
 using ContractOne.DI.Helpers;
-using ContractOne.DI.Helpers.ParameterHelpers.Inputs;
-using ContractOne.DI.Hubsoft;
 using ContractOne.DI.Settings;
 using Obberel.DI;
 using System;

@@ -1,14 +1,10 @@
-using ContractOne.DI.Common.ExceptionsHelper;
 using ContractOne.DI.Contracts.Additivies;
-using ContractOne.DI.Contracts.Representatives;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Importations;
 using ContractOne.DI.Importations.ImportatinSheet;
 using ContractOne.DI.Reports;
-using ContractOne.DI.Representatives;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Settings;
-using ContractOne.DI.Signers;
 using System;
 using System.Data;
 

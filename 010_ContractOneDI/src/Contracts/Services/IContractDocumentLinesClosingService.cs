@@ -1,5 +1,3 @@
-using ContractOne.DI.Common.ExceptionsHelper;
-using ContractOne.DI.Integrations.Sr.ServicesDTO;
 using ContractOne.DI.Settings;
 
 namespace ContractOne.DI.Contracts.Services

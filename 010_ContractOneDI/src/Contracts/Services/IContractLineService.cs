@@ -1,4 +1,3 @@
-using ContractOne.DI.Common.ExceptionsHelper;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Helpers.StatusHelper;

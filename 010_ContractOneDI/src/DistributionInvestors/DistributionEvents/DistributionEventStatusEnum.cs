@@ -1,4 +1,3 @@
-using ContractOne.DI.Commons.Mvvm;
 using System.ComponentModel;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionEvents

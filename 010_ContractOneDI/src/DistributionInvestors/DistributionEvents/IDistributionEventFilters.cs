@@ -1,6 +1,3 @@
-using ContractOne.DI.DistributionInvestors.ReleaseTypes.Services;
-using ContractOne.DI.DistributionInvestors.UndertakingsPeriodAndOwner.Services;
-using ContractOne.DI.Sbo.Cursors;
 using System;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionEvents

@@ -1,5 +1,5 @@
 using static ContractOne.Common.Localizations.LanguageExtension;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using System;
 using System.Data;
 

@@ -1,10 +1,7 @@
 using ContractOne.Common.Extentions;
-using ContractOne.Common.Models;
-using ContractOne.Common.Settings;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Settings.Exceptions;
 using ContractOne.Domain.Sbo;
-using ContractOne.Domain.Sbo.Exceptions;
 using ContractOne.DI.DistributionInvestors.AccountingScenarios;
 using ContractOne.DI.DistributionInvestors.DistributionsCalculation.Exceptions;
 using ContractOne.DI.DistributionInvestors.ReleaseTypes;
@@ -12,7 +9,6 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.FileHelpers;
 using ContractOne.DI.Migration.SBO;
 using ContractOne.DI.Sbo;
-using DraftDocument.DTO.Document;
 using Obberel.DI;
 using SAPbobsCOM;
 using System;
@@ -25,12 +21,9 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.ContractLineDistributionValues;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.Services;
-using ContractOne.DI.Sbo.HanasErrors;
 using System.Linq;
 using ContractOne.DI.Sbo.BusinessPartners;
 using ContractOne.DI.Sbo.BusinessPartnerBankAccounts;
-using ContractOne.DI.Sbo.Banks;
-using ContractOne.DI.Sbo.BanksAvailableBranch;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {

@@ -1,15 +1,8 @@
 using ContractOne.Domain;
-using ContractOne.Domain.Distributions;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Contracts.ContractFiscalPlace;
-using ContractOne.DI.Contracts.ContractIndices;
 using ContractOne.DI.Contracts.ContractLineDistributionValues;
 using ContractOne.DI.Contracts.ContractProducts;
-using ContractOne.DI.DistributionInvestors.DistributionCalculation;
-using ContractOne.DI.DistributionInvestors.DistributionCalculations;
-using ContractOne.DI.DistributionInvestors.DistributionTypes;
 using ContractOne.DI.DistributionInvestors.ReleaseTypes;
-using ContractOne.DI.Distributions;
 using ContractOne.DI.Undertakings;
 using Obberel.DI;
 using Obberel.DI.Attributes;

@@ -4,7 +4,6 @@ using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Interfaces.CalculationTypes;
-using ContractOne.DI.Contracts.ContractLines;
 using ContractOne.DI.Contracts.ContractProducts;
 using ContractOne.DI.DistributionInvestors.DistributionEvents;
 using ContractOne.DI.DistributionInvestors.ReleaseTypes;

@@ -1,8 +1,3 @@
-using ContractOne.Common.Notification;
-using ContractOne.DI.DistributionInvestors.Solicitations;
-using ContractOne.DI.DistributionInvestors.Solicitations.Filters;
-using ContractOne.DI.DistributionInvestors.Triggers;
-using ContractOne.DI.DistributionInvestors.Triggers.Filters;
 using ContractOne.DI.Factory;
 using Obberel.DI;
 using System;

@@ -1,16 +1,10 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Domain.ContractMonitorings;
-using ContractOne.Domain.DistributionInvestors.DistributionCalculations;
-using ContractOne.Domain.DistributionInvestors.DistributionCalculations.ValueObjects;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.DistributionInvestors.DistributionsCalculation.Queries;
-using ContractOne.DI.DistributionInvestors.DistributionsCalculation.ValueObjects;
 using ContractOne.DI.DistributionInvestors.ReleaseTypes;
 using ContractOne.DI.DistributionInvestors.TaxCodeDeterminations;
 using ContractOne.DI.DistributionInvestors.UndertakingsPeriodAndOwner;
-using ContractOne.DI.MonitorContracts;
 using ContractOne.DI.Security;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.ClassificationsProductTypes;

@@ -13,7 +13,6 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Migration.Integrity;
 using ContractOne.DI.Migration.SBO;
 using ContractOne.DI.Undertakings;
-using ContractOne.Common.Exceptions;
 using ContractOne.DI.Contracts.ContractLineDistributionValues;
 using ContractOne.DI.DistributionInvestors.DistributionEvents;
 using ContractOne.DI.Contracts.ContractProducts;
@@ -33,8 +32,6 @@ using ReleaseCalcMethodEnum = ContractOne.DI.DistributionInvestors.ReleaseTypes.
 using BaseReleaseTypeEnum = ContractOne.DI.DistributionInvestors.ReleaseTypes.BaseReleaseTypeEnum;
 using DistributionReleaseType = ContractOne.DI.DistributionInvestors.ReleaseTypes.DistributionReleaseType;
 using ReleaseType = ContractOne.DI.DistributionInvestors.ReleaseTypes.ReleaseType;
-using ContractOne.Common.Models.Documents;
-using ContractOne.DI.Uows.Interfaces.Budgets.Transactions;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {

@@ -1,13 +1,6 @@
-using ContractOne.DI.Common.ExceptionsHelper;
 using ContractOne.DI.DistributionInvestors.ReleaseTypes;
-using ContractOne.DI.DistributionInvestors.TaxCodeDeterminations.Actions;
-using ContractOne.DI.DistributionInvestors.TaxCodeDeterminations.Services;
-using ContractOne.DI.DistributionInvestors.UndertakingsPeriodAndOwner.Services;
-using ContractOne.DI.DistributionInvestors.Undertakings.UndertakingReleases;
-using ContractOne.DI.DistributionInvestors.Undertakings.UndertakingReleases.Services;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Sbo;
-using ContractOne.DI.Util.ExtensionMethods;
 using SAPbobsCOM;
 using System.Collections.Generic;
 

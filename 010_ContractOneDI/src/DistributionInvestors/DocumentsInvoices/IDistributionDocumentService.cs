@@ -1,6 +1,4 @@
-using ContractOne.DI.Common.ExceptionsHelper;
 using ContractOne.DI.DistributionInvestors.ReleaseTypes;
-using ContractOne.DI.DistributionInvestors.ReleaseTypes.Services;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.FileHelpers;
 using System.Collections.Generic;

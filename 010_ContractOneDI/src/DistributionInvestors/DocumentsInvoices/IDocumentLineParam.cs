@@ -1,4 +1,3 @@
-using ContractOne.Domain.ServiceLayer.Documents.Input;
 using System;
 using System.Collections.Generic;
 

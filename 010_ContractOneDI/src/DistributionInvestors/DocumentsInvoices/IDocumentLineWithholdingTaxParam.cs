@@ -1,4 +1,3 @@
-using ContractOne.Domain.ServiceLayer.Documents.Input;
 using System;
 
 namespace ContractOne.DI.DistributionInvestors.DocumentsInvoices

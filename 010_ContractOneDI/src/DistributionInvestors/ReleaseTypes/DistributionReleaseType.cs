@@ -18,7 +18,7 @@ namespace ContractOne.DI.DistributionInvestors.ReleaseTypes
     {
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("DistributionReleaseType");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("DistributionReleaseType");
         }
 
         #region FIELDS

@@ -1,8 +1,5 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.DistributionInvestors.ReleaseTypes;
-using ContractOne.DI.DistributionInvestors.ReleaseTypes.Services;
-using ContractOne.DI.DistributionInvestors.Undertakings.UndertakingReleases;
-using ContractOne.DI.DistributionInvestors.Undertakings.UndertakingReleases.Services;
 using ContractOne.DI.Sbo;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using ContractOne.DI.Commons;
 using Obberel.DI.Entities;
 using Obberel.DI.RepositoryPattern;
 

@@ -1,8 +1,6 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Agreements;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Crud;
 using ContractOne.DI.Undertakings.Products.ProductSaleReports;
 using Obberel.DI;
 using SAPbobsCOM;

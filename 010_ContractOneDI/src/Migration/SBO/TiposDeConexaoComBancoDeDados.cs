@@ -1,4 +1,3 @@
-using ContractOne.DI.Migration.Database;
 using System;
 using System.Configuration;
 using System.Linq;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Transactions;
 using Obberel.DI.Abstractions;
 using ContractOne.DI.Migration.Integrity;
-using ContractOne.DI.Migration.DAO;
 using System.Runtime.InteropServices;
 using static ContractOne.DI.Migration.SBO.ConsultasSbo;
 using SAPbobsCOM;

@@ -19,8 +19,6 @@ using ContractOne.DI.Importations.SpreadsSheets;
 using ContractOne.DI.Undertakings;
 using ContractOne.DI.Undertakings.Products.UndertakingProducts;
 using ContractOne.DI.UnitMeasures;
-using ContractOne.Domain.Entities;
-using ContractOne.Domain.ObjectValue;
 using static ContractOne.DI.Properties.Resources;
 
 namespace ContractOne.DI.ProductExtraCosts.Services

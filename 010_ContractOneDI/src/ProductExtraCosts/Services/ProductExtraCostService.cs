@@ -6,7 +6,6 @@ using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.AdapterHelper;
-using ContractOne.Domain.ObjectValue;
 using System;
 using System.Collections.Generic;
 

@@ -3,21 +3,12 @@ using Obberel.DI;
 using Obberel.Framework.Log;
 using Obberel.Framework.Reflection;
 using ContractOne.DI.Contracts;
-using ContractOne.Common.Functions;
 
 using ContractOne.DI.Provisions.RentMeasurements;
 using System.Data;
 using ContractOne.DI.Measurements;
-using ContractOne.Domain.Repository.Measurements;
 using static Obberel.DI.SqlInject.SqlInject;
-using ContractOne.Domain.Repository.Standard;
-using ContractOne.DI.BusinessPartners;
-using ContractOne.DI.Provisions.TaxForms;
-using ContractOne.DI.Universals.RangeTypes;
 using ContractOne.Common.Enums;
-using ContractOne.Domain.Persisters.Universals.RangeTypes;
-using ContractOne.Domain.Persisters.Universals.Taxes;
-using ContractOne.DI.Universals.Taxes;
 
 namespace ContractOne.DI.Provisions.RentDistributions
 {

@@ -2,7 +2,6 @@ using Obberel.DI;
 using Obberel.Framework.Log;
 using Obberel.Framework.Reflection;
 using ContractOne.DI.Contracts;
-using ContractOne.Common.Functions;
 using ContractOne.DI.Provisions.RentMeasurements;
 using ContractOne.DI.Measurements;
 namespace ContractOne.DI.Provisions.RentDistributions

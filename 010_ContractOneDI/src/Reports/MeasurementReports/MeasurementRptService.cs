@@ -1,6 +1,5 @@
 using ContractOne.DI.Helpers.DataTableFunctions;
 using ContractOne.DI.Migration.QueriesFormat;
-using ContractOne.DI.Migration.Table;
 using ContractOne.DI.Reports.Interfaces;
 using Obberel.DI;
 using System;

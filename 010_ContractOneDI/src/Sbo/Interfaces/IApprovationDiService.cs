@@ -1,4 +1,3 @@
-using ContractOne.DI.Resources.Lang;
 using ContractOne.DI.Sbo.ApprovationSbo;
 using SAPbobsCOM;
 using System.Reflection.Emit;

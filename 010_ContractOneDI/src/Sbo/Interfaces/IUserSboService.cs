@@ -1,4 +1,3 @@
-using ContractOne.DI.SignProviders;
 using ContractOne.DI.Sbo.UsersSbo;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using ContractOne.DI.Sbo.Users;
 using Obberel.DI;
 using System.Collections.Generic;
 using ContractOne.DI.Settings.SignProviders;

@@ -21,7 +21,7 @@ namespace ContractOne.DI.Settings.AlternativeNumbers
 
         public struct Definition
         {
-            public static string TableName = ContractOne.Common.Prefix.DefaultTableName(nameof(AlternativeNumberContract));
+            public static string TableName = ContractOne.Domain.Prefix.DefaultTableName(nameof(AlternativeNumberContract));
         }
 
         public AlternativeNumberContract() : base(Definition.TableName, true)

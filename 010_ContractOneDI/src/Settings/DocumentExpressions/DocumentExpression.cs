@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using ContractOne.Common;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Settings.Container;
 using ContractOne.DI.Settings.DocumentNumberSeries;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Settings.SystemSetting;
 using Obberel.DI;
 using Obberel.Framework;
 

@@ -3,7 +3,6 @@ using System.Data;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
-using ContractOne.DI.Businesses;
 using ContractOne.DI.Exceptions;
 using ContractOne.DI.Factory;
 using Obberel.DI;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ContractOne.DI.Businesses;
 using ContractOne.DI.Factory;
 using Obberel.DI;
 using Obberel.Framework;

@@ -1,6 +1,5 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Types;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;

@@ -118,7 +118,7 @@ namespace ContractOne.DI.Settings.DocumentsNumber
         {
             var query =
                 $@"SELECT * FROM [@{DocumentNumber.Definition.TableName}] 
-                           WHERE [{Common.Prefix.UserFieldName(DocumentNumber.FieldsName.ObjType)}] = {(int) objectType}";
+                           WHERE [{Domain.Prefix.UserFieldName(DocumentNumber.FieldsName.ObjType)}] = {(int) objectType}";
             query = QueriesFormat.SqlFormat.FormatQuery(query);
             DataTable dataTable = Connection.Instance.SqlServerQuery(query);
 
@@ -129,7 +129,7 @@ namespace ContractOne.DI.Settings.DocumentsNumber
         {
             var query =
                 $@"SELECT * FROM [@{DocumentNumber.Definition.TableName}] 
-                           WHERE [{Common.Prefix.UserFieldName(DocumentNumber.FieldsName.ObjType)}] = {(int) objectType} 
+                           WHERE [{Domain.Prefix.UserFieldName(DocumentNumber.FieldsName.ObjType)}] = {(int) objectType} 
                            AND [{DocumentNumber.FieldsName.Code}] <> '{code?.Replace("'", "''")}'";
             query = QueriesFormat.SqlFormat.FormatQuery(query);
             DataTable dataTable = Connection.Instance.SqlServerQuery(query);

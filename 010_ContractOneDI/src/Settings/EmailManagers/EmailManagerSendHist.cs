@@ -1,6 +1,5 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Enums;
 using Obberel.DI;
 using System;
 using System.Data;
@@ -154,7 +153,7 @@ namespace ContractOne.DI.Settings.EmailManagers
             /// Table name built through the shared prefix helper, so it carries the same prefix as
             /// the other ContractOne tables.
             /// </summary>
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("EmailManagerSendHist");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("EmailManagerSendHist");
         }
         /// <summary>
         /// Column names used in the database; renaming one changes the stored schema.

@@ -1,5 +1,4 @@
 using ContractOne.Common;
-using ContractOne.Domain.BusinessPartners;
 using Obberel.DI;
 using Obberel.Framework;
 using System.Collections.Generic;
@@ -34,7 +33,7 @@ namespace ContractOne.DI.Settings.EmailManagers
 
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("EmailManagerSendUserType");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("EmailManagerSendUserType");
         }
     }
 }

@@ -1,4 +1,3 @@
-using ContractOne.Common.CustomException;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Factory;

@@ -4,7 +4,6 @@ using Obberel.Framework;
 
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Migration.Adapters;
 using ContractOne.DI.Migration.SBO;
 using ContractOne.DI.Migration.QueriesFormat;
 
@@ -16,7 +15,6 @@ using System.Linq;
 using ContractOne.Common;
 using ContractOne.DI.Security;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Contracts.Projects;
 using ContractOne.DI.Settings.Emails;
 
 namespace ContractOne.DI.Settings.SettingEmail

@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.MyExceptions;
 using ContractOne.DI.Factory;
 using Obberel.DI;
 using Obberel.Framework.Mvvm;
@@ -17,7 +16,7 @@ namespace ContractOne.DI.Settings.SignProviders
         #region Struct.Fields.Setting
         public struct Definition
         {
-            public static readonly string TableName = Common.Prefix.DefaultTableName("SignProvider");
+            public static readonly string TableName = Domain.Prefix.DefaultTableName("SignProvider");
         }
 
         public struct FieldsName

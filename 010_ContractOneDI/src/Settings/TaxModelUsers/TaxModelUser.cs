@@ -2,7 +2,6 @@ using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Settings.CompanySources;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;
 using Obberel.DI.B1.Usages;

@@ -2,7 +2,6 @@ using Obberel.DI;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.Events;
-using ContractOne.DI.Settings.CompanySources;
 using System.Collections.Generic;
 using System.Linq;
 using Obberel.Framework;

@@ -1,7 +1,7 @@
 using Obberel.DI;
 using System;
 using System.Data;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 
 namespace ContractOne.DI.Settings.UserNotices
 {

@@ -1,6 +1,6 @@
 using Obberel.DI;
 using System.Collections.Generic;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using ContractOne.DI.Factory;
 
 namespace ContractOne.DI.Settings.Validations

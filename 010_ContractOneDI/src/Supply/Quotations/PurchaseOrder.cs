@@ -21,7 +21,7 @@ namespace ContractOne.DI.Supply.Quotations
             /// The table name is built through the shared prefix helper, so the physical name
             /// follows the add-on's table prefix, not the literal "PurchaseOrder".
             /// </summary>
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("PurchaseOrder");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("PurchaseOrder");
 
         }
 

@@ -12,7 +12,6 @@ using Obberel.Framework;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
-using ContractOne.DI.DocumentFields;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings;

@@ -1,12 +1,10 @@
 using ContractOne.Common;
 using Obberel.Framework;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Models;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.PurchaserOrders;
 using ContractOne.DI.Migration.SBO;
-using ContractOne.DI.Models;
 using ContractOne.DI.Security;
 using ContractOne.DI.Settings.Emails;
 using ContractOne.DI.Settings.SettingEmail;

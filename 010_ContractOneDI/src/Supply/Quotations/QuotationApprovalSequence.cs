@@ -1,4 +1,4 @@
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Factory;
 using Obberel.DI;

@@ -1,4 +1,4 @@
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using Obberel.DI;
 using System.Collections.Generic;
 

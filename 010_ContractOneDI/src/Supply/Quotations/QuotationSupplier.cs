@@ -1,11 +1,9 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
-using ContractOne.DI.B1.Items;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.PurchaserOrders;
 using ContractOne.DI.Settings;
-using ContractOne.DI.Supply.PurchasingRequest;
 using Obberel.DI;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.DI.B1.PaymentMethods;

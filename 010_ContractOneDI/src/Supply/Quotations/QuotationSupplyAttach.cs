@@ -1,4 +1,3 @@
-using ContractOne.Common.Enumerators;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Archives;
 using System;

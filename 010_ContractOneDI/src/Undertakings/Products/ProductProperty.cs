@@ -3,7 +3,7 @@ using System.Data;
 using Obberel.DI;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.DI.Undertakings.Products

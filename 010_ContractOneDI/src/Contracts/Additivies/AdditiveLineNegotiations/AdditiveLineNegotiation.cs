@@ -1,4 +1,3 @@
-using ContractOne.Contracts.Expense.ExpensesParams;
 using Obberel.DI;
 using System;
 using System.Collections.Generic;
@@ -198,7 +197,7 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineNegotiations
 
         public struct Definition
         {
-            public static readonly string TableName = Common.Prefix.DefaultTableName("AdditiveLineNegotiation");
+            public static readonly string TableName = Domain.Prefix.DefaultTableName("AdditiveLineNegotiation");
         }
 
         public struct FieldsName

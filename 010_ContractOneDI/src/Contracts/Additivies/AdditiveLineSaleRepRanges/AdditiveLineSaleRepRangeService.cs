@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ContractOne.Common.Verifications;
-using ContractOne.Contracts.Additives;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
-using ContractOne.Domain.Contracts.Additivies;
 
 namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
 {

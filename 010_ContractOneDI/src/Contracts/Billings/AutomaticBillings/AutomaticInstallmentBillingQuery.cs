@@ -1,4 +1,3 @@
-using ContractOne.Common.Extensions;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Billings.Services;
 using ContractOne.DI.Factory;

@@ -1,4 +1,3 @@
-using ContractOne.DI.PortalGraphQL;
 using Microsoft.Extensions.Logging;
 using Obberel.DI.Extentions;
 using System.Threading.Tasks;

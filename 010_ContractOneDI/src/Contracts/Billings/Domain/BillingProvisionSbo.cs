@@ -9,27 +9,21 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using ContractOne.DI.Contracts.Queries;
 using SAPbobsCOM;
-using ContractOne.Domain.Enum;
-using ContractOne.Domain.Base;
 using ContractOne.DI.Factory;
 using ContractOne.Common;
 using ContractOne.DI.Helpers;
 using Obberel.Framework;
 using Obberel.Infra.Data.Contracts.Repositories;
 using QueryHelpers = ContractOne.DI.Helpers.QueryHelpers;
-using ContractOne.DI.Contracts.Measurements.Repositories.Impl;
 using System.Globalization;
 using ContractOne.DI.Contracts.Billings.Services.InvoiceProvisions;
-using ContractOne.DI.Extensions.Settings;
 using Obberel.DI.B1;
 using ContractOne.DI.Measurements;
 using Obberel.DI.UserDefineds;
 using Obberel.DI;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Contracts.Measurements.Factories.Interface;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Helpers;
-using ContractOne.Common.Extensions;
 using ContractOne.DI.Migration.QueriesFormat;
 
 namespace ContractOne.DI.Contracts.Billings.Domain
@@ -526,8 +520,8 @@ namespace ContractOne.DI.Contracts.Billings.Domain
             invoice.SequenceCode = (int)_billing.SequenceCode; // SBO Brazil Localization
             invoice.SalesPersonCode = contract.SlpCode;
 
-            invoice.UserFields.Fields.Item(Common.Prefix.UserFieldName(QueryUserService.UserFieldsName.ContractId)).Value = contractId;
-            invoice.UserFields.Fields.Item(Common.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasureId)).Value = measurementId;
+            invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.ContractId)).Value = contractId;
+            invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasureId)).Value = measurementId;
 
             if(_billing.HeaderDiscPerc > decimal.Zero)
                 invoice.DiscountPercent = _billing.HeaderDiscPerc.To<double>();
@@ -535,9 +529,9 @@ namespace ContractOne.DI.Contracts.Billings.Domain
             // An InstallmentId or InstallmentSeq of 0 means none, and the user field is left
             // unset.
             if (decimal.Zero != installmentId)
-                invoice.UserFields.Fields.Item(Common.Prefix.UserFieldName(QueryUserService.UserFieldsName.InstallmentId)).Value = installmentId;
+                invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.InstallmentId)).Value = installmentId;
             if (decimal.Zero != installmentSeq)
-                invoice.UserFields.Fields.Item(Common.Prefix.UserFieldName(QueryUserService.UserFieldsName.InstallmentSeq)).Value = installmentSeq;
+                invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.InstallmentSeq)).Value = installmentSeq;
 
             // The "##" currency code leaves the document currency at its default.
             if ("##" != currency)
@@ -976,7 +970,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
         private void AddWithholdingTaxLine(Document_Lines invoiceLine, Document_Lines orderLine)
         {
             var measurementLineIdValue = orderLine.UserFields.Fields
-                                              .Item(Common.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasurementLineId))
+                                              .Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasurementLineId))
                                               .Value;
             // A null value counts as 0, meaning the line has no measurement line and gets no
             // withholding taxes.
@@ -1022,10 +1016,10 @@ namespace ContractOne.DI.Contracts.Billings.Domain
             var meldeVelFine = meldeVelFields.MeldeVelFine;
 
             if (!decimal.Zero.Equals(meldeVelInterest))
-                invoice.UserFields.Fields.Item(Common.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeldeVelInterest)).Value = meldeVelInterest.To<double>();
+                invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeldeVelInterest)).Value = meldeVelInterest.To<double>();
 
             if (!decimal.Zero.Equals(meldeVelFine))
-                invoice.UserFields.Fields.Item(Common.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeldeVelFine)).Value = meldeVelFine.To<double>();
+                invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeldeVelFine)).Value = meldeVelFine.To<double>();
         }
 
         private void SetItemFields(Documents document, BillingLine line)

@@ -1,9 +1,6 @@
 using ContractOne.DI.Contracts.Billings.Interfaces;
-using ContractOne.DI.Contracts.Items.Enuns;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Measurements.Enuns;
-using ContractOne.DI.MultiDb;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.ApprovationSbo;
 using ContractOne.DI.Sbo.BusinessPartners;

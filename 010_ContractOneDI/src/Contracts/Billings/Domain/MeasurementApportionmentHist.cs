@@ -3,14 +3,7 @@ using System.Data;
 using System.Text;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Bps.Documents;
-using ContractOne.DI.Clients;
-using ContractOne.DI.Clients.Domain;
-using ContractOne.DI.Clients.DTO;
-using ContractOne.DI.Contracts.Domain;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Measurements.Exceptions;
-using ContractOne.DI.Measurements.Messages;
 using ContractOne.DI.Settings;
 using Obberel.DI;
 

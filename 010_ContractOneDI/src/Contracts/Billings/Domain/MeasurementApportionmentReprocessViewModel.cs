@@ -1,6 +1,3 @@
-using ContractOne.Common.Generics;
-using ContractOne.DI.Clients.Domain;
-using ContractOne.DI.Contracts.Domain;
 using ContractOne.DI.Sbo;
 using Obberel.DI;
 using System;

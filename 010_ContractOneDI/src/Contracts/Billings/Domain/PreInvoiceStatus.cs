@@ -2,7 +2,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
 {
     using System.Collections.Generic;
     using ContractOne.Common.Localizations;
-    using ContractOne.Common.Prefix;
+    using static ContractOne.Domain.Prefix;
     using Obberel.DI;
 
     /// <summary>

@@ -4,7 +4,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
     using Obberel.DI;
 
     using ContractOne.Common.Localizations;
-    using ContractOne.Common.Prefix;
+    using static ContractOne.Domain.Prefix;
 
     /// <summary>
     /// Fixed lookup of installment-release types, stored as the integer values read by

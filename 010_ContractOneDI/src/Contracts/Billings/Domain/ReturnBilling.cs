@@ -6,7 +6,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
     using Obberel.DI;
 
     using ContractOne.Common.Localizations;
-    using ContractOne.Common.Prefix;
+    using static ContractOne.Domain.Prefix;
 
     /// <summary>
     /// Billing returned against a contract, linked to the billing number and the note entry it

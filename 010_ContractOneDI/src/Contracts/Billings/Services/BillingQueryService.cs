@@ -18,7 +18,6 @@ using ContractOne.DI.Measurements;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Settings;
 
-using ContractOne.Domain.Contracts.Billings.Services;
 
 namespace ContractOne.DI.Contracts.Billings.Services {
 

@@ -5,36 +5,28 @@ using Newtonsoft.Json.Linq;
 using SAPbobsCOM;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Models.Dto;
 using ContractOne.Common.Verifications;
 using ContractOne.Domain.Billings.Exceptions;
 using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
-using ContractOne.Domain.Exceptions.SboDiApi;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Billings.Interfaces;
-using ContractOne.DI.Contracts.Billings.Services.Exceptions;
 using ContractOne.DI.Contracts.Billings.Services.OrdersProvision;
 using ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Helpers;
 using ContractOne.DI.Contracts.Billings.Services.OrdersProvision.ServiceParams;
 using ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Services;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Queries;
-using ContractOne.DI.CustomViews;
-using ContractOne.DI.Domain.CustomerBilling.ReportDeductionCustomerRevenue.Services.NoteServices.Exceptions;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Helpers.QueryHelpers;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.QueryView;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.BusinessPartners;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.DocumentNumberSeries;
-using ContractOne.DI.Settings.DocumentNumberSeries.Services;
-using ContractOne.DI.Settings.Exceptions;
 using ContractOne.DI.Settings.Services;
 using ContractOne.DI.UserFieldsDoc;
 using System;
@@ -43,16 +35,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.InteropServices;
-using ContractOne.DI.Domain.DraftDocumentCustomer;
-using ContractOne.DI.Domain.DraftDocumentCustomer.Services;
 using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
 using ContractOne.Domain.Sbo.SboDiApi.Exceptions;
-using ContractOne.DI.Contracts.Billings.Services.Exceptions;
-using ContractOne.DI.Contracts.Billings.Services.Factories;
-using ContractOne.DI.Domain.ContractManagement.PcoSbo;
-using ContractOne.DI.Domain.CustomerBilling.MeasurementApportionmentProvision;
-using ContractOne.DI.Domain.CustomerBilling.MeasurementApportionmentProvision.Services;
-using ContractOne.DI.Domain.Robos.DocumentAllow.Notifs.Data.Dto;
 
 namespace ContractOne.DI.Contracts.Billings.Services
 {
@@ -1087,7 +1071,7 @@ namespace ContractOne.DI.Contracts.Billings.Services
                 if (userFieldD.Value.IsNull() || userFieldD.Value.To<string>().IsEmpty())
                     continue;
 
-                string fieldName = ContractOne.Common.Prefix.UserFieldName(userFieldD.FieldName);
+                string fieldName = ContractOne.Domain.Prefix.UserFieldName(userFieldD.FieldName);
                 salesOrdeLine.UserFields.Fields.Item(fieldName).Value = userFieldD.Value;
             }
         }

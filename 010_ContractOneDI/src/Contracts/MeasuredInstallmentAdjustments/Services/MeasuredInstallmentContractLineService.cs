@@ -1,10 +1,8 @@
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts.Additivies;
-using ContractOne.DI.Contracts.Additivies.Services;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Interfaces;
-using ContractOne.DI.Contracts.DisagreementAfterConclusion;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Contracts.Readjustment;

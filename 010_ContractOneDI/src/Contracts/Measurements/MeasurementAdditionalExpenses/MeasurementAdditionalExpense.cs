@@ -15,7 +15,7 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementAdditionalExpenses
     {
         public struct Definition
         {
-            public static readonly string TableName = ContractOne.Common.Prefix.DefaultTableName("MeasurementAdditionalExpense");
+            public static readonly string TableName = ContractOne.Domain.Prefix.DefaultTableName("MeasurementAdditionalExpense");
         }
 
         public struct FieldsName

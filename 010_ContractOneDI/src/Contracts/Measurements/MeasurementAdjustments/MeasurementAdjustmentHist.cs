@@ -1,4 +1,4 @@
-using ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using ContractOne.DI.Historics;
 using System.Data;
 

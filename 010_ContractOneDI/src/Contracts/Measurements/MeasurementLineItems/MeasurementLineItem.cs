@@ -1,6 +1,5 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts.ContractLineItems;
-using ContractOne.DI.Interfaces;
 using ContractOne.DI.Measurements;
 using Obberel.DI;
 using System;

@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Services;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using ContractOne.Common.Extentions;
 using ContractOne.DI.Archives;
-using ContractOne.DI.Contracts.Measurements.Contracts;
 using ContractOne.DI.Contracts.Measurements.MeasurementImports;
 using ContractOne.DI.Contracts.Measurements.Repositories;
 using ContractOne.DI.Contracts.Measurements.ViewModels.MeasurementImports;

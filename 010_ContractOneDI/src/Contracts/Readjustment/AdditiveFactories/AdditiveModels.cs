@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ContractOne.DI.Contracts.Additivies;
-using ContractOne.DI.Contracts.BusinessPartner.Queries;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.QueryHelpers;
-using ContractOne.DI.Helpers.TaxesServices.B1.Services;
 using ContractOne.DI.Migration;
 
 

@@ -1,8 +1,8 @@
-namespace IxreNia.DI.ProductExtraCosts
+namespace ContractOne.DI.ProductExtraCosts
 {
-    using IxreNia.Common;
-    using IxreNia.Common.Localizations;
-    using IxreNia.Common.Verifications;
+    using ContractOne.Common;
+    using ContractOne.Common.Localizations;
+    using ContractOne.Common.Verifications;
     using Obberel.DI;
 
     using System;

@@ -1,4 +1,4 @@
-namespace IxreNia.DI.ProductExtraCosts
+namespace ContractOne.DI.ProductExtraCosts
 {
     using System;
 

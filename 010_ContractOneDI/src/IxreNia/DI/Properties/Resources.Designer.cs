@@ -1,4 +1,4 @@
-namespace IxreNia.DI.Properties {
+namespace ContractOne.DI.Properties {
     using System;
     
     

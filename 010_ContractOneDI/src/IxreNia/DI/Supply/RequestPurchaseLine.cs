@@ -3,7 +3,7 @@ using Obberel.Framework;
 using System;
 using System.Data;
 
-namespace IxreNia.DI.Supply
+namespace ContractOne.DI.Supply
 {
     /// <summary>
     /// A requisition line stored in its own table. Each TableAdapterField below maps to one column,
@@ -18,7 +18,7 @@ namespace IxreNia.DI.Supply
             /// literal "RequestPurchaseLine". Use Definition.TableName anywhere the table is
             /// referenced.
             /// </summary>
-            public static readonly string TableName = Common.Prefix.DefaultTableName("RequestPurchaseLine");
+            public static readonly string TableName = Domain.Prefix.DefaultTableName("RequestPurchaseLine");
         }
 
         /// <summary>

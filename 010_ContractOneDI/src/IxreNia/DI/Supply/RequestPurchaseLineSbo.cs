@@ -1,12 +1,12 @@
-using IxreNia.Common;
-using IxreNia.Common.Localizations;
+using ContractOne.Common;
+using ContractOne.Common.Localizations;
 using Obberel.DI;
 using Obberel.DI.Core;
 using System;
 using System.Data;
 
 
-namespace IxreNia.DI.Supply
+namespace ContractOne.DI.Supply
 {
     /// <summary>
     /// This is a read model for requisition lines taken from the ERP, shown when building

@@ -1,6 +1,5 @@
 using System;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Helpers.Extensions;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryProvisions;
 using ContractOne.DI.Provisions.ContractProvisions;
 using ContractOne.DI.Provisions.ContractProvisions.Services;

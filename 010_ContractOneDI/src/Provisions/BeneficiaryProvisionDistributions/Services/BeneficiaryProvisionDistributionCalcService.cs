@@ -1,6 +1,5 @@
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Notifications;
-using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Validators;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryDistributions;
 using ContractOne.DI.Provisions.ContractProvisions;
 using System.Text;

@@ -1,13 +1,10 @@
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Notifications;
 using ContractOne.Common.Sbo.MarketingDocuments;
-using ContractOne.Common.Sbo.Mappers;
 using ContractOne.DI;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Contracts.Billings.Enums;
 using ContractOne.DI.Contracts.Billings.Interfaces;
 using ContractOne.DI.Helpers.AdapterHelper;
-using ContractOne.DI.Helpers.DTO;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Helpers.QueryHelpers;
 using ContractOne.DI.Contracts.Services;
@@ -15,7 +12,6 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings.Repositories;
 using ContractOne.DI.Contracts.Additivies;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Enums;
 using ContractOne.DI.Provisions.ContractProvisions;
 using ContractOne.DI.Provisions.Repositories;
 using ContractOne.DI.Measurements;
@@ -23,7 +19,6 @@ using ContractOne.DI.Contracts.Measurements.Services;
 using ContractOne.DI.UserFieldsDoc.Interfaces;
 using ContractOne.Domain;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Repositories;
-using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Resources.Enuns;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryProvisions;
 using ContractOne.Common.Localizations;
 using Obberel.DI;
@@ -36,7 +31,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryDistributions;
-using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services.Interfaces;
 using Microsoft.Extensions.Logging;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.TaxModelUsers;
@@ -44,9 +38,7 @@ using ContractOne.DI.Settings.Services;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Contracts.Measurements;
-using ContractOne.DI.Helpers.DTO.Request;
 using ContractOne.DI.Provisions.ContractProvisions.Services;
-using ContractOne.DI.Provisions.Helpers;
 
 namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
 {

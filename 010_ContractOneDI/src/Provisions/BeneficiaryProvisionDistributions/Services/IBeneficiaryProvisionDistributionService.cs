@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Provisions.ContractProvisions;
 using ContractOne.DI.Provisions.ContractProvisions.Services;
-using ContractOne.DI.Provisions.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

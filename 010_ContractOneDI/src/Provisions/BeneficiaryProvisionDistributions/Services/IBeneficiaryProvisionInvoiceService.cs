@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ContractOne.DI.Members;
 using ContractOne.Common.Sbo;
 using ContractOne.DI.Provisions.ContractProvisions.Services;
 using ContractOne.Common.Sbo.MarketingDocuments;

@@ -1,6 +1,5 @@
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Provisions.Services;
 using ContractOne.DI.Sbo.ApprovationSbo;
 using SAPbobsCOM;
 

@@ -1,9 +1,7 @@
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Members;
 using ContractOne.DI.Sbo.ApprovationSbo;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Provisions.Services;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;
 using System;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Provisions.Services;
 using ContractOne.DI.Sbo.ApprovationSbo;
 using Obberel.DI.B1.Documents;
 

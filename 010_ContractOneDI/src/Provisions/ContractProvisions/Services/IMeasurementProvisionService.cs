@@ -1,6 +1,5 @@
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Provisions.Services;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.TaxModelUsers;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Migration.QueriesFormat;
-using ContractOne.DI.PaymentMethods;
 using ContractOne.DI.Provisions.RentMeasurements.ViewModels;
 using Obberel.DI;
 

@@ -2,7 +2,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Factory;
-using ContractOne.DI.MailMessages;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Provisions.RentMeasurements;
 using ContractOne.DI.Provisions.RentMeasurements.Queries;

@@ -1,7 +1,5 @@
-using ContractOne.Common.Util;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings.Interfaces;
-using ContractOne.DI.Contracts.RentMeasurements.Entities;
 using Obberel.DI;
 using System;
 using System.Data;

@@ -1,6 +1,5 @@
 using ContractOne.Domain.Settings.Exceptions;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
-using ContractOne.Domain.Settings.ValueObjects;
 using ContractOne.DI.Security;
 using ContractOne.DI.Settings;
 using Obberel.DI;

@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Types;
 using Obberel.DI;
 using System.Data;
 using System.Text;

@@ -1,5 +1,5 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Extentions;

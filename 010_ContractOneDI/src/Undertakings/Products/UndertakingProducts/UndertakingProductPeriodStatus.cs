@@ -1,4 +1,4 @@
-using ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using Obberel.DI;
 using Obberel.Framework;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using Obberel.DI;
 using Obberel.Framework;
 using System;

@@ -1,8 +1,7 @@
 namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements
 {
-    using ContractOne.Common.Exceptions;
     using ContractOne.Common.Localizations;
-    using ContractOne.Common.Prefix;
+    using static ContractOne.Domain.Prefix;
     using ContractOne.Common.Verifications;
     using ContractOne.DI.Factory;
     using Obberel.DI;

@@ -9,12 +9,9 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations
     using ContractOne.Common.Notifications;
     using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
     using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
-    using ContractOne.DI.Contracts.Commercials.Domain;
-    using ContractOne.DI.Contracts.Commercials.Domain.Enums;
     using ContractOne.DI.Contracts.Measurements;
     using ContractOne.DI.Factory;
     using ContractOne.DI.Measurements;
-    using ContractOne.DI.Services.Services;
 
     using Obberel.DI;
 

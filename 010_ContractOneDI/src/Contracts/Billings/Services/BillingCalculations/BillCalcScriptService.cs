@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Notifications;
 using ContractOne.Common.Verifications;
-using ContractOne.DI.Contracts.Billings.CalculationTypes;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
 using ContractOne.DI.Contracts.Billings.Interfaces.CalculationTypes;

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Notifications;
-using ContractOne.Common.Validations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts.Additivies;
 using ContractOne.DI.Contracts.Billings.Domain;

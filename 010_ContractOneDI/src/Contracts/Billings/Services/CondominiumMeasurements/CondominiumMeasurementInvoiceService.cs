@@ -7,7 +7,6 @@ using ContractOne.DI.Settings;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Sbo.BillingSboServices;
-using ContractOne.Domain.Common.Constants.Integration;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements;

@@ -1,4 +1,4 @@
-namespace IxreNia.DI.DistributionInvestors.DistributionsCalculation
+namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {
     public partial class DistributionCalculationService : IDistributionCalculationService
     {

@@ -1,10 +1,10 @@
-using IxreNia.Common.Extentions;
-using IxreNia.Common.Localizations;
+using ContractOne.Common.Extentions;
+using ContractOne.Common.Localizations;
 using Obberel.DI;
 using SapHanaServiceLayerClient.Domain;
 using System.Collections.Generic;
 
-namespace IxreNia.DI.DistributionInvestors.DistributionsCalculation
+namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {
     /// <summary>
     /// Lookup table of calculation statuses, keyed by DistributionCalculationStatusEnum, so stored
@@ -15,7 +15,7 @@ namespace IxreNia.DI.DistributionInvestors.DistributionsCalculation
         #region Definições....:
         public struct Definition
         {
-            public static readonly string TableName = Common.Prefix.DefaultTableName("DistributionCalculationStatus");
+            public static readonly string TableName = Domain.Prefix.DefaultTableName("DistributionCalculationStatus");
         }
         #endregion
 

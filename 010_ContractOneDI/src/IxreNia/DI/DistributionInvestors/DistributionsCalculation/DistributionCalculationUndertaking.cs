@@ -1,10 +1,10 @@
-using IxreNia.Common.Localizations;
+using ContractOne.Common.Localizations;
 using Obberel.DI;
 using System;
 using System.Text;
-using static IxreNia.Common.Localizations.LanguageExtension;
+using static ContractOne.Common.Localizations.LanguageExtension;
 
-namespace IxreNia.DI.DistributionInvestors.DistributionsCalculation
+namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {
     /// <summary>
     /// One row per development within a calculation release, holding its base, share, deductions,
@@ -50,7 +50,7 @@ namespace IxreNia.DI.DistributionInvestors.DistributionsCalculation
         #region Definições....:
         public struct Definition
         {
-            public static readonly string TableName = Common.Prefix.DefaultTableName("DistributionCalculationUndertaking");
+            public static readonly string TableName = Domain.Prefix.DefaultTableName("DistributionCalculationUndertaking");
         }
 
         public struct FieldsName

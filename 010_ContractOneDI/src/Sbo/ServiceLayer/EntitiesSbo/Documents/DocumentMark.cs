@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Text.Json.Serialization;
 using ContractOne.DI.UserFieldsDoc;
-using ContractOne.DI.Sbo.Dtos;
-using ContractOne.DI.Sbo.Enums;
 using ContractOne.DI.Settings;
 
 namespace ContractOne.DI.Sbo.ServiceLayer.EntitiesSbo.Documents

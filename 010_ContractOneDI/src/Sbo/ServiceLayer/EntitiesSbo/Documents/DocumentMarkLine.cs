@@ -1,4 +1,3 @@
-using ContractOne.DI.Sbo.Dtos;
 using ContractOne.DI.UserFieldsDoc;
 using System.Collections.Generic;
 

@@ -4,7 +4,7 @@ using System;
 using System.Data;
 using System.Text;
 using static ContractOne.Common.Localizations.LanguageExtension;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 
 namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefinitions
 {

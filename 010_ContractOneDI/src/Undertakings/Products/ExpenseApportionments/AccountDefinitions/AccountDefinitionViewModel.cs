@@ -2,7 +2,7 @@ using Obberel.DI;
 using System;
 using System.Data;
 using static ContractOne.Common.Localizations.LanguageExtension;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 
 namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefinitions
 {

@@ -2,9 +2,6 @@
 
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
-using ContractOne.Common.Tables;
-using ContractOne.DI.AutoCommission;
-using ContractOne.DI.CalculationBilling;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Factory;

@@ -1,4 +1,3 @@
-using ContractOne.Common.Exceptions;
 using ContractOne.Common.Verifications;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;

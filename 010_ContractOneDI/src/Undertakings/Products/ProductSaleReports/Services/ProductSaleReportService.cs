@@ -1,6 +1,3 @@
-using ContractOne.Common.Enumerations;
-using ContractOne.Common.Enumerations.Undertakings.Products;
-using ContractOne.Common.Formatters;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
@@ -10,8 +7,6 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Queues.Services;
-using ContractOne.DI.Queues.Services.QueueProducts;
 using ContractOne.DI.Undertakings.Products;
 using ContractOne.DI.Undertakings.Products.ProductSaleReports;
 using Obberel.DI;

@@ -7,7 +7,6 @@ using ContractOne.Common.Verifications;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
 using ContractOne.Domain.Undertakings.Products.UndertakingProducts;
-using ContractOne.Domain.Undertakings.Products.UndertakingProducts.Contracts.Services;
 using Obberel.DI;
 namespace ContractOne.DI.Undertakings.Products.UndertakingProducts.Services
 {

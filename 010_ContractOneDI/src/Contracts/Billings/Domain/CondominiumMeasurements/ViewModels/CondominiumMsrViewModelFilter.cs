@@ -1,4 +1,3 @@
-using ContractOne.DI.Contracts.Basic.DataContracts.Contracts;
 using System;
 
 namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels

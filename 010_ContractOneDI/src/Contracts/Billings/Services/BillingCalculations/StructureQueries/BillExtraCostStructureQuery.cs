@@ -5,7 +5,6 @@ using Obberel.DI;
 using ContractOne.DI;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
-using ContractOne.DI.Contracts.Billings.Variables;
 using ContractOne.DI.Factory;
 using ContractOne.DI.ProductExtraCosts;
 

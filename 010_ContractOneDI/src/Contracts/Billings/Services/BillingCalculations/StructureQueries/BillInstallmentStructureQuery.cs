@@ -1,7 +1,6 @@
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
 using ContractOne.DI.Factory;
-using ContractOne.Domain.Contracts.Measurements;
 using Obberel.DI;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using ContractOne.DI.Contracts.SboApiXml;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings;
-using DraftDocument.Domain;
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;

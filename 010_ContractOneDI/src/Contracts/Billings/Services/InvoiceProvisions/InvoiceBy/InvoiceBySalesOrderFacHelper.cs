@@ -1,6 +1,5 @@
 using ContractOne.DI.Contracts.Billings.Interfaces.InvoiceBy;
 using ContractOne.DI.Contracts.Measurements;
-using ContractOne.DI.Enumerables;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Settings;
 using SAPbobsCOM;

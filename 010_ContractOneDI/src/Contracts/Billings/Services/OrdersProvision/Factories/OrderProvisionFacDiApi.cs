@@ -3,9 +3,6 @@
 using ContractOne.Common;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.Contracts.Contracts.Services;
-using ContractOne.DI.Contracts.Contracts.Services.ContractHelpers;
-using ContractOne.DI.Contracts.Contracts.Services.Factories;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.Interfaces;

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using ContractOne.Common;
-using ContractOne.Common.Extensions;
 using ContractOne.Common.Verifications;
 using ContractOne.DI;
 using ContractOne.DI.Contracts.Billings.Domain;

@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.ContractLineWeightDefs;
-using ContractOne.DI.Contracts.Measures;
 using ContractOne.DI.Factory;
 using Obberel.DI;
 using Obberel.DI.Validations.Extended.Extensions.Inspector;

@@ -1,4 +1,3 @@
-using ContractOne.DI.Contracts.Basic.DataContracts.Contracts;
 using ContractOne.Common.Localizations;
 using System.Data;
 using TableAdapter = Obberel.DI.TableAdapter;
