@@ -441,6 +441,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
         protected override void ApplyProperties() { base.ApplyProperties(); Box.ScrollBars = Properties.ScrollBars; Box.WordWrap = Properties.WordWrap; Box.AcceptsTab = Properties.AcceptsTab; }
         public string[] Lines { get => Box.Lines; set => Box.Lines = value; }
+        public DefaultBoolean UseOptimizedRendering { get; set; }
         public void AppendText(string text) { Box.AppendText(text); SetEditValueFromUser(Box.Text); }
     }
 
@@ -494,6 +495,8 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPictureEdit();
         public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)base.Properties;
         public Image Image { get => box.Image; set => EditValue = value; }
+        public event EventHandler ImageChanged;
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); ImageChanged?.Invoke(this, EventArgs.Empty); }
         public override void RefreshDisplay()
         {
             var v = EditValue;
@@ -514,6 +517,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
         public int Position { get => EditValue == null ? 0 : Convert.ToInt32(EditValue); set => EditValue = Math.Max(Properties.Minimum, Math.Min(Properties.Maximum, value)); }
         public void PerformStep() => Position += Properties.Step;
+        public bool ShowProgressInTaskBar { get; set; }
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); Properties.RaisePositionChanged(this); }
         public void Increment(int value) => Position += value;
         public void Decrement(int value) => Position -= value;

@@ -259,7 +259,10 @@ namespace DevExpress.XtraEditors
         public bool Collapsed { get => collapsed; set { if (collapsed == value) return; collapsed = value; Apply(); SplitGroupPanelCollapsed?.Invoke(this, new SplitGroupPanelCollapsedEventArgs(value)); } }
         public SplitPanelVisibility PanelVisibility { get => panelVisibility; set { panelVisibility = value; Apply(); } }
         public bool IsSplitterFixed { get => split.IsSplitterFixed; set => split.IsSplitterFixed = value; }
-        public bool ShowSplitGlyph { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        /// <summary>Vertical: the panels side by side (Horizontal = true); Horizontal: one above the other.</summary>
+        public Orientation Orientation { get => horizontal ? Orientation.Vertical : Orientation.Horizontal; set => Horizontal = value == Orientation.Vertical; }
+        public DefaultBoolean ShowSplitGlyph { get; set; }
         public bool ShowCaption { get; set; }
         public bool AlwaysScrollActiveControlIntoView { get; set; }
         public bool UseDisabledStatePainter { get; set; }

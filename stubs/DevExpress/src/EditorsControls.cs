@@ -83,7 +83,7 @@ namespace DevExpress.XtraEditors.Controls
     public class EditorButtonCollection : System.Collections.ObjectModel.Collection<EditorButton>
     {
         internal event EventHandler Changed;
-        public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) Add(b); }
+        public void AddRange(params EditorButton[] buttons) { foreach (var b in buttons) Add(b); }
         public EditorButton VisibleButton(int index) => this.Where(b => b.Visible).ElementAtOrDefault(index);
         protected override void InsertItem(int index, EditorButton item) { item.Collection = this; base.InsertItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(this, EventArgs.Empty); }

@@ -293,7 +293,7 @@ namespace DevExpress.XtraGrid
         public void AddRange(BaseView[] views) { foreach (var v in views) if (!Contains(v)) Add(v); }
         protected override void InsertItem(int index, BaseView item) { base.InsertItem(index, item); if (item.GridControl == null) item.GridControl = owner; }
     }
-    public class EmbeddedNavigator { public Padding Margin { get; set; } public bool Enabled { get; set; } = true; public NavigatorButtons Buttons { get; } = new NavigatorButtons(); public object TextStringFormat { get; set; } }
+    public class EmbeddedNavigator { public string Name { get; set; } public Padding Margin { get; set; } public bool Enabled { get; set; } = true; public NavigatorButtons Buttons { get; } = new NavigatorButtons(); public object TextStringFormat { get; set; } }
     public class NavigatorButtons
     {
         public NavigatorButton Append { get; } = new NavigatorButton(); public NavigatorButton Remove { get; } = new NavigatorButton();

@@ -201,7 +201,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowBands { get; set; } = true;
         public DefaultBoolean AllowHtmlDrawHeaders2 { get; set; }
         public DefaultBoolean ShowFilterPanelMode2 { get; set; }
-        public bool ShowPreviewRowLines { get; set; }
+        public DefaultBoolean ShowPreviewRowLines { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
         public bool ShowFooter2 { get; set; }
         public XtraEditors.WaitAnimationOptions WaitAnimationOptions { get; set; }

@@ -198,6 +198,10 @@ namespace DevExpress.XtraRichEdit.API.Native
     public class DocumentPosition
     {
         public DocumentPosition(int position) { ToInt = position; }
+        internal SubDocument Owner;
+        /// <summary>The (sub)document this position is in, for edits.</summary>
+        public SubDocument BeginUpdateDocument() { Owner?.BeginUpdate(); return Owner; }
+        public void EndUpdateDocument(SubDocument document) => document?.EndUpdate();
         public int ToInt { get; }
         int IntValue => ToInt;
         public override string ToString() => ToInt.ToString();
@@ -250,7 +254,10 @@ namespace DevExpress.XtraRichEdit.API.Native
         public string Text { get => Box.Text; set => Box.Text = value; }
         public string RtfText { get => Box.Rtf; set => Box.Rtf = value; }
         public virtual DocumentRange Range => new DocumentRange(0, Box.TextLength);
-        public DocumentPosition CreatePosition(int start) => new DocumentPosition(start);
+        public DocumentPosition CreatePosition(int start) => new DocumentPosition(start) { Owner = this };
+        public DocumentPosition CaretPosition => new DocumentPosition(Box.SelectionStart) { Owner = this };
+        public event EventHandler ModifiedChanged { add => Owner.ModifiedChanged += value; remove => Owner.ModifiedChanged -= value; }
+        public bool Modified { get => Box.Modified; set => Box.Modified = value; }
         public DocumentRange CreateRange(int start, int length) => new DocumentRange(start, length);
         public DocumentRange CreateRange(DocumentPosition start, int length) => new DocumentRange(start.ToInt, length);
         public string GetText(DocumentRange range) => range.Start.ToInt >= Box.TextLength ? "" : Box.Text.Substring(range.Start.ToInt, Math.Min(range.Length, Box.TextLength - range.Start.ToInt));

@@ -228,7 +228,7 @@ namespace DevExpress.Utils
     {
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
-        public List<Image> Images { get; } = new List<Image>();
+        public ImageCollectionImages Images { get; } = new ImageCollectionImages();
         public Size ImageSize { get; set; } = new Size(16, 16);
         public ImageCollectionStreamer ImageStream { get; set; }
         public Color TransparentColor { get; set; }
@@ -240,6 +240,14 @@ namespace DevExpress.Utils
     }
     [Serializable]
     public class ImageCollectionStreamer { }
+    /// <summary>The images of an ImageCollection, each with an optional key.</summary>
+    public class ImageCollectionImages : List<Image>
+    {
+        readonly Dictionary<int, string> keys = new Dictionary<int, string>();
+        public void SetKeyName(int index, string name) => keys[index] = name;
+        public Image this[string key] => keys.Where(k => k.Value == key).Select(k => k.Key < Count ? this[k.Key] : null).FirstOrDefault();
+        public string[] Keys => Enumerable.Range(0, Count).Select(i => keys.TryGetValue(i, out var k) ? k : "").ToArray();
+    }
 
     public class ContextButtonCollection : System.Collections.ObjectModel.Collection<object> { }
 }
