@@ -27,6 +27,7 @@ namespace ContractOne.Common.Sbo.MarketingDocuments
 		int BoDocumentTypes { get; }
 
 		eDocType BoDocumentTypesEnum { get; set; }
+		string DocType { get; }
 		string CardCode { get; set; }
 		string CardName { get; set; }
 		DateTime DocDueDate { get; set; }
@@ -73,6 +74,7 @@ namespace ContractOne.Common.Sbo.MarketingDocuments
 		string U_IB_Banco { get; set; }
 		string U_IB_Agencia { get; set; }
 		string U_IB_Conta { get; set; }
+		int U_CreatedBy { get; set; }
 
 		/// <summary>
 		/// Corrects rounding on the last line so the lines total expectedTotal.

@@ -32,6 +32,7 @@ using ContractOne.Domain.TransactionNotifications;
 using System.Transactions;
 using ContractOne.Common.Enums;
 using ContractOne.Common.Extentions;
+using static ContractOne.Common.Extentions.ConvertExtentions;
 using static ContractOne.Common.Extentions.StringExtentions;
 using static ContractOne.Common.Localizations.LanguageExtension;
 using IMeasurementLineService = ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineService;

@@ -13,6 +13,7 @@ using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.Settings;
 using ContractOne.Common.Extentions;
+using static ContractOne.Common.Extentions.ConvertExtentions;
 using static ContractOne.Common.Extentions.StringExtentions;
 using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;

@@ -1,0 +1,51 @@
+using System;
+using System.Globalization;
+
+namespace ContractOne.Common.Extentions
+{
+    /// <summary>
+    /// Converts a value read from the database, a form or the ERP (boxed number, text, DBNull) to
+    /// the type the caller needs, and numbers to the text the ERP's XML import reads.
+    /// </summary>
+    public static class ConvertExtentions
+    {
+        /// <summary>
+        /// Null, DBNull and blank text give default(T); enums take their name or number; text
+        /// numbers are read in the invariant culture first, then in the current one.
+        /// </summary>
+        public static T To<T>(this object value)
+        {
+            if (value == null || value is DBNull) return default;
+            if (value is T same) return same;
+
+            var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (type == typeof(string)) return (T)(object)Convert.ToString(value, CultureInfo.InvariantCulture);
+            if (value is string text)
+            {
+                text = text.Trim();
+                if (text.Length == 0) return default;
+                if (type.IsEnum) return (T)Enum.Parse(type, text, true);
+                if (type == typeof(bool)) return (T)(object)(text == "1" || text.Equals("Y", StringComparison.OrdinalIgnoreCase) || text.Equals("true", StringComparison.OrdinalIgnoreCase));
+                try { return (T)Convert.ChangeType(text, type, CultureInfo.InvariantCulture); }
+                catch (FormatException) { return (T)Convert.ChangeType(text, type, CultureInfo.CurrentCulture); }
+            }
+
+            if (type.IsEnum) return (T)Enum.ToObject(type, Convert.ToInt64(value, CultureInfo.InvariantCulture));
+            if (value is Enum) value = Convert.ToInt64(value, CultureInfo.InvariantCulture);
+            return (T)Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Invariant culture keeps "." as the decimal separator the XML import expects.
+        /// </summary>
+        public static string ConvertToDecimalXml(this decimal num)
+        {
+            return num.ToString(CultureInfo.InvariantCulture);
+        }
+
+        public static string ConvertToDecimalXml(this double num)
+        {
+            return num.ToString(CultureInfo.InvariantCulture);
+        }
+    }
+}
