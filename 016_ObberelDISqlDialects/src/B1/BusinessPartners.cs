@@ -266,4 +266,65 @@ namespace Obberel.DI.B1.BusinessPartners
         public string Country { get { return m_Country.GetString(); } set { m_Country.Value = value; } }
         public string ZipCode { get { return m_ZipCode.GetString(); } set { m_ZipCode.Value = value; } }
     }
+
+    /// <summary>
+    /// The tax ids of a business partner address (CRD7). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class BusinessPartnerFiscalID : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "CRD7";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string Address = "Address";
+            public static readonly string AddrType = "AddrType";
+            public static readonly string TaxId0 = "TaxId0";
+            public static readonly string TaxId1 = "TaxId1";
+            public static readonly string TaxId4 = "TaxId4";
+            public static readonly string TaxId5 = "TaxId5";
+        }
+
+        public struct Description
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string Address = "Address";
+            public static readonly string AddrType = "AddrType";
+            public static readonly string TaxId0 = "TaxId0";
+            public static readonly string TaxId1 = "TaxId1";
+            public static readonly string TaxId4 = "TaxId4";
+            public static readonly string TaxId5 = "TaxId5";
+        }
+
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, 15) { IsKey = true };
+        private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, Description.Address, 50) { IsKey = true };
+        private readonly TableAdapterField m_AddrType = new TableAdapterField(FieldsName.AddrType, Description.AddrType, 1) { IsKey = true };
+        private readonly TableAdapterField m_TaxId0 = new TableAdapterField(FieldsName.TaxId0, Description.TaxId0, 32);
+        private readonly TableAdapterField m_TaxId1 = new TableAdapterField(FieldsName.TaxId1, Description.TaxId1, 32);
+        private readonly TableAdapterField m_TaxId4 = new TableAdapterField(FieldsName.TaxId4, Description.TaxId4, 32);
+        private readonly TableAdapterField m_TaxId5 = new TableAdapterField(FieldsName.TaxId5, Description.TaxId5, 32);
+
+        public BusinessPartnerFiscalID() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public BusinessPartnerFiscalID(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
+        public string Address { get { return m_Address.GetString(); } set { m_Address.Value = value; } }
+        public string AddrType { get { return m_AddrType.GetString(); } set { m_AddrType.Value = value; } }
+        public string TaxId0 { get { return m_TaxId0.GetString(); } set { m_TaxId0.Value = value; } }
+        public string TaxId1 { get { return m_TaxId1.GetString(); } set { m_TaxId1.Value = value; } }
+        public string TaxId4 { get { return m_TaxId4.GetString(); } set { m_TaxId4.Value = value; } }
+        public string TaxId5 { get { return m_TaxId5.GetString(); } set { m_TaxId5.Value = value; } }
+    }
 }

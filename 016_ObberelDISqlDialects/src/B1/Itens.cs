@@ -80,4 +80,180 @@ namespace Obberel.DI.B1.Itens
         public int UgpEntry { get { return m_UgpEntry.GetInt32(); } set { m_UgpEntry.Value = value; } }
         public string validFor { get { return m_validFor.GetString(); } set { m_validFor.Value = value; } }
     }
+
+    /// <summary>
+    /// A price list (OPLN). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class PriceList : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OPLN";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string ListNum = "ListNum";
+            public static readonly string ListName = "ListName";
+        }
+
+        public struct Description
+        {
+            public static readonly string ListNum = "ListNum";
+            public static readonly string ListName = "ListName";
+        }
+
+        private readonly TableAdapterField m_ListNum = new TableAdapterField(FieldsName.ListNum, Description.ListNum, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_ListName = new TableAdapterField(FieldsName.ListName, Description.ListName, 32);
+
+        public PriceList() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public PriceList(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int ListNum { get { return m_ListNum.GetInt32(); } set { m_ListNum.Value = value; } }
+        public string ListName { get { return m_ListName.GetString(); } set { m_ListName.Value = value; } }
+    }
+
+    /// <summary>
+    /// An item group (OITB). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class ItemGroup : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OITB";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string ItmsGrpCod = "ItmsGrpCod";
+            public static readonly string ItmsGrpNam = "ItmsGrpNam";
+        }
+
+        public struct Description
+        {
+            public static readonly string ItmsGrpCod = "ItmsGrpCod";
+            public static readonly string ItmsGrpNam = "ItmsGrpNam";
+        }
+
+        private readonly TableAdapterField m_ItmsGrpCod = new TableAdapterField(FieldsName.ItmsGrpCod, Description.ItmsGrpCod, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_ItmsGrpNam = new TableAdapterField(FieldsName.ItmsGrpNam, Description.ItmsGrpNam, 20);
+
+        public ItemGroup() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public ItemGroup(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int ItmsGrpCod { get { return m_ItmsGrpCod.GetInt32(); } set { m_ItmsGrpCod.Value = value; } }
+        public string ItmsGrpNam { get { return m_ItmsGrpNam.GetString(); } set { m_ItmsGrpNam.Value = value; } }
+    }
+
+    /// <summary>
+    /// The price of an item in a price list (ITM1). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class ItemPrice : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "ITM1";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string ItemCode = "ItemCode";
+            public static readonly string PriceList = "PriceList";
+            public static readonly string Price = "Price";
+        }
+
+        public struct Description
+        {
+            public static readonly string ItemCode = "ItemCode";
+            public static readonly string PriceList = "PriceList";
+            public static readonly string Price = "Price";
+        }
+
+        private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, Description.ItemCode, 50) { IsKey = true };
+        private readonly TableAdapterField m_PriceList = new TableAdapterField(FieldsName.PriceList, Description.PriceList, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_Price = new TableAdapterField(FieldsName.Price, Description.Price, DbType.Decimal);
+
+        public ItemPrice() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public ItemPrice(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string ItemCode { get { return m_ItemCode.GetString(); } set { m_ItemCode.Value = value; } }
+        public int PriceList { get { return m_PriceList.GetInt32(); } set { m_PriceList.Value = value; } }
+        public decimal Price { get { return m_Price.GetDecimal(); } set { m_Price.Value = value; } }
+    }
+
+    /// <summary>
+    /// The stock of an item in a warehouse (OITW). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class ItemWareHouse : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OITW";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string ItemCode = "ItemCode";
+            public static readonly string WhsCode = "WhsCode";
+            public static readonly string OnHand = "OnHand";
+            public static readonly string IsCommited = "IsCommited";
+        }
+
+        public struct Description
+        {
+            public static readonly string ItemCode = "ItemCode";
+            public static readonly string WhsCode = "WhsCode";
+            public static readonly string OnHand = "OnHand";
+            public static readonly string IsCommited = "IsCommited";
+        }
+
+        private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, Description.ItemCode, 50) { IsKey = true };
+        private readonly TableAdapterField m_WhsCode = new TableAdapterField(FieldsName.WhsCode, Description.WhsCode, 8) { IsKey = true };
+        private readonly TableAdapterField m_OnHand = new TableAdapterField(FieldsName.OnHand, Description.OnHand, DbType.Decimal);
+        private readonly TableAdapterField m_IsCommited = new TableAdapterField(FieldsName.IsCommited, Description.IsCommited, DbType.Decimal);
+
+        public ItemWareHouse() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public ItemWareHouse(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string ItemCode { get { return m_ItemCode.GetString(); } set { m_ItemCode.Value = value; } }
+        public string WhsCode { get { return m_WhsCode.GetString(); } set { m_WhsCode.Value = value; } }
+        public decimal OnHand { get { return m_OnHand.GetDecimal(); } set { m_OnHand.Value = value; } }
+        public decimal IsCommited { get { return m_IsCommited.GetDecimal(); } set { m_IsCommited.Value = value; } }
+    }
 }
