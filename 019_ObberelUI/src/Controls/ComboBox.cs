@@ -107,6 +107,7 @@ namespace Obberel.UI
                     EditValue = ValidValues.FirstOrDefault(v => v.Description == Convert.ToString(value))?.Value;
                     break;
                 default:
+                    if (value is Enum) value = Convert.ToInt32(value);
                     var valid = ValidValues.FirstOrDefault(v => Equals(v.Value, value) || Convert.ToString(v.Value) == Convert.ToString(value));
                     EditValue = valid != null ? valid.Value : value;
                     break;

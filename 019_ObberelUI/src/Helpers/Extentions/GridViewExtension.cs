@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using ContractOne.Common.Localizations;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -90,7 +89,7 @@ namespace Obberel.UI.Helpers.Extentions
                     if (column == null || format.Value == null) continue;
                     var combo = new RepositoryItemImageComboBox();
                     foreach (var item in format.Value)
-                        combo.Items.Add(new ImageComboBoxItem(item.Value.i18n(), item.Key));
+                        combo.Items.Add(new ImageComboBoxItem(item.Value, item.Key));
                     view.GridControl?.RepositoryItems.Add(combo);
                     column.ColumnEdit = combo;
                 }
