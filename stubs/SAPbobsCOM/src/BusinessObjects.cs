@@ -193,6 +193,12 @@ namespace SAPbobsCOM
                 }
                 else Insert(Table.LinesTable, line);
             }
+            // lines deleted from the collection are deleted from the table
+            var kept = Lines.Filled.Select(l => l[Table.LineKey]).ToArray();
+            if (update)
+                Company.Execute($"DELETE FROM {Data.Quote(Table.LinesTable)} WHERE {Data.Quote(Table.Key)} = ?"
+                    + (kept.Length > 0 ? $" AND {Data.Quote(Table.LineKey)} NOT IN ({string.Join(", ", kept.Select(k => "?"))})" : string.Empty),
+                    new[] { Values[Table.Key] }.Concat(kept).ToArray());
         }
 
         /// <summary>Inserts the values the table has columns for.</summary>

@@ -108,26 +108,34 @@ namespace SAPbobsCOM
             var table = TableName(Convert.ToString(Values["TableID"]));
             var alias = Convert.ToString(Values["AliasID"]);
             if (Company.Columns(table).Count == 0) throw new InvalidOperationException($"Table {table} does not exist");
-            if (Company.Columns(table).ContainsKey("U_" + alias)) throw new InvalidOperationException($"Field U_{alias} already exists in {table}");
+            if (Registered(table, alias)) throw new InvalidOperationException($"Field U_{alias} already exists in {table}");
             Values["TableID"] = table;
-            Values["FieldID"] = Convert.ToInt32(Company.Scalar("SELECT COALESCE(MAX(\"FieldID\"), -1) + 1 FROM \"CUFD\" WHERE \"TableID\" = ?", table));
             Values["SizeID"] = Values.TryGetValue("EditSize", out var size) ? size : null;
             var sqlType = SqlType();
             var dflt = Values.TryGetValue("Dflt", out var d) && d != null && Convert.ToString(d).Length > 0 ? d : null;
-            foreach (var member in Family(table))
+            foreach (var type in new[] { "TypeID", "EditType" })
+                if (Values.TryGetValue(type, out var value) && value is Enum e) Values[type] = FieldCode(e);
+            foreach (var member in Family(table).OrderBy(t => t == table ? 1 : 0))
+            {
                 if (!Company.Columns(member).ContainsKey("U_" + alias))
                 {
                     Company.Execute($"ALTER TABLE {Data.Quote(member)} ADD COLUMN {Data.Quote("U_" + alias)} {sqlType}");
                     if (dflt != null) Company.Execute($"UPDATE {Data.Quote(member)} SET {Data.Quote("U_" + alias)} = ?", Data.ToDb(dflt));
                     Company.ForgetColumns(member);
                 }
-            foreach (var type in new[] { "TypeID", "EditType" })
-                if (Values.TryGetValue(type, out var value) && value is Enum e) Values[type] = FieldCode(e);
-            Insert("CUFD", Values);
-            WriteValidValues();
+                // every table of the family shows the field, so each gets its registration (the named table last: its values stay)
+                if (Registered(member, alias)) continue;
+                Values["TableID"] = member;
+                Values["FieldID"] = Convert.ToInt32(Company.Scalar("SELECT COALESCE(MAX(\"FieldID\"), -1) + 1 FROM \"CUFD\" WHERE \"TableID\" = ?", member));
+                Insert("CUFD", Values);
+                WriteValidValues();
+            }
             Loaded = true;
             Company.SetNewObject(Table.ObjectCode, Values["TableID"] + "\t" + Values["FieldID"]);
         }
+
+        private bool Registered(string table, string alias)
+            => Convert.ToInt32(Company.Scalar("SELECT COUNT(*) FROM \"CUFD\" WHERE \"TableID\" = ? AND \"AliasID\" = ?", table, alias)) > 0;
 
         private static string FieldCode(Enum value)
         {
@@ -179,14 +187,16 @@ namespace SAPbobsCOM
 
         internal override void Remove()
         {
-            base.Remove();
+            if (!Loaded) throw new InvalidOperationException("The field has not been read (GetByKey)");
             var table = Convert.ToString(Values["TableID"]);
-            Company.Execute("DELETE FROM \"UFD1\" WHERE \"TableID\" = ? AND \"FieldID\" = ?", Values["TableID"], Values["FieldID"]);
             foreach (var member in Family(table))
             {
+                Company.Execute("DELETE FROM \"UFD1\" WHERE \"TableID\" = ? AND \"FieldID\" IN (SELECT \"FieldID\" FROM \"CUFD\" WHERE \"TableID\" = ? AND \"AliasID\" = ?)", member, member, Values["AliasID"]);
+                Company.Execute("DELETE FROM \"CUFD\" WHERE \"TableID\" = ? AND \"AliasID\" = ?", member, Values["AliasID"]);
                 Company.Execute($"ALTER TABLE {Data.Quote(member)} DROP COLUMN IF EXISTS {Data.Quote("U_" + Values["AliasID"])}");
                 Company.ForgetColumns(member);
             }
+            Loaded = false;
         }
     }
 
