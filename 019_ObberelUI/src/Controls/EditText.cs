@@ -15,6 +15,19 @@ namespace Obberel.UI
         /// <summary>The record field the editor shows, when it is bound to one.</summary>
         public object DataSourceInformation { get; set; }
 
+        /// <summary>
+        /// The kind of record the field's value is the key of: a double click opens that record
+        /// in the client.
+        /// </summary>
+        public BoLinkedObject? LinkedObject { get; set; }
+
+        protected override void OnDoubleClick(System.EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (LinkedObject.HasValue && EditValue != null)
+                Application.GetInstance().PeformLinkedButton(this, new LinkedButtonEventArgs { LinkedObjectType = LinkedObject.Value, Values = { EditValue } });
+        }
+
         /// <summary>The name of the field for messages about it.</summary>
         public string EditorCaption { get; set; }
 

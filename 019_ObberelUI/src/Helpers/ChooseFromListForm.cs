@@ -21,13 +21,14 @@ namespace Obberel.UI.Helpers
         private readonly System.Windows.Forms.TextBox _filter = new System.Windows.Forms.TextBox { Dock = DockStyle.Top };
         private readonly DataView _rows;
 
-        private ChooseFromListForm(string title, DataTable table, IList<string> visibleColumns)
+        private ChooseFromListForm(string title, DataTable table, IList<string> visibleColumns, bool multiple)
         {
             Text = title;
             Size = new Size(640, 420);
             StartPosition = FormStartPosition.CenterParent;
             KeyPreview = true;
             _rows = new DataView(table);
+            _grid.MultiSelect = multiple;
             _grid.DataSource = _rows;
             var ok = new System.Windows.Forms.Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
             Controls.Add(_grid);
@@ -54,13 +55,14 @@ namespace Obberel.UI.Helpers
                 .Select(c => $"CONVERT([{c.ColumnName.Replace("]", "\\]")}], 'System.String') LIKE '%{escaped}%'"));
         }
 
-        private DataRow Chosen => _grid.CurrentRow?.DataBoundItem is DataRowView view ? view.Row : null;
+        private DataRow[] Chosen => _grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index)
+            .Select(r => r.DataBoundItem).OfType<DataRowView>().Select(v => v.Row).ToArray();
 
-        /// <summary>Shows the rows and returns the one chosen (null when cancelled).</summary>
-        public static DataRow Choose(string title, DataTable table, IList<string> visibleColumns)
+        /// <summary>Shows the rows and returns the ones chosen (none when cancelled).</summary>
+        public static DataRow[] Choose(string title, DataTable table, IList<string> visibleColumns, bool multiple)
         {
-            using (var form = new ChooseFromListForm(title, table, visibleColumns))
-                return form.ShowDialog() == DialogResult.OK ? form.Chosen : null;
+            using (var form = new ChooseFromListForm(title, table, visibleColumns, multiple))
+                return form.ShowDialog() == DialogResult.OK ? form.Chosen : new DataRow[0];
         }
     }
 }

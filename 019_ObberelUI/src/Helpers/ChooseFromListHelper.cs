@@ -18,7 +18,8 @@ namespace Obberel.UI.Helpers
     public class ChooseFromListEventArgs : EventArgs
     {
         public DataRow Record { get; set; }
-        public List<DataRow> Records { get; set; } = new List<DataRow>();
+        /// <summary>The records chosen (several when the list allows multiple selection).</summary>
+        public DataRow[] Records { get; set; } = new DataRow[0];
         public bool Cancel { get; set; }
     }
 
@@ -66,6 +67,9 @@ namespace Obberel.UI.Helpers
         /// <summary>The query of the records; BeforeTryGetRecord handlers may change it.</summary>
         public TableQuery Query { get; set; }
 
+        /// <summary>The list lets several records be chosen at once (AfterTryGetRecord gets them in Records).</summary>
+        public bool AllowSelectionsMultiples { get; set; }
+
         /// <summary>The columns the list shows (all of the query when empty).</summary>
         public List<string> VisbleColumns { get; } = new List<string>();
 
@@ -111,22 +115,22 @@ namespace Obberel.UI.Helpers
             BeforeTryGetRecord?.Invoke(this, before);
             if (before.Cancel) return;
 
-            DataRow record = null;
+            DataRow[] records = null;
             if (!openList && !string.IsNullOrWhiteSpace(text))
             {
                 var found = Search(text, byDescription ? _descriptionField : _keyField, byDescription ? eCondition.Like : eCondition.Equal);
-                if (found.Rows.Count == 1) record = found.Rows[0];
+                if (found.Rows.Count == 1) records = new[] { found.Rows[0] };
             }
-            if (record == null)
+            if (records == null)
             {
                 var table = Search(text, _descriptionField, eCondition.Like);
                 if (table.Rows.Count == 0 && !string.IsNullOrWhiteSpace(text)) table = Search(null, null, eCondition.Like);
-                record = ChooseFromListForm.Choose(_title, table, VisbleColumns);
+                records = ChooseFromListForm.Choose(_title, table, VisbleColumns, AllowSelectionsMultiples);
             }
-            if (record == null) return;
+            if (records.Length == 0) return;
 
-            SetValues(record);
-            AfterTryGetRecord?.Invoke(this, new ChooseFromListEventArgs { Record = record, Records = { record } });
+            SetValues(records[0]);
+            AfterTryGetRecord?.Invoke(this, new ChooseFromListEventArgs { Record = records[0], Records = records });
         }
 
         /// <summary>The records of the query whose field is (or, for Like, contains) the text; all when no text.</summary>
