@@ -17,7 +17,8 @@ namespace SAPbobsCOM
 
         internal override void Add()
         {
-            var name = Convert.ToString(Values["TableName"]).TrimStart('@');
+            // user table names are kept in upper case, as the callers look them up
+            var name = Convert.ToString(Values["TableName"]).TrimStart('@').ToUpperInvariant();
             Values["TableName"] = name;
             var type = (BoUTBTableType)Data.To(Get("TableType"), typeof(BoUTBTableType));
             var columns = type == BoUTBTableType.bott_Document
@@ -31,10 +32,12 @@ namespace SAPbobsCOM
             base.Add();
         }
 
+        internal override bool Read(object[] keys) => base.Read(new object[] { Convert.ToString(keys[0]).TrimStart('@').ToUpperInvariant() });
+
         internal override void Remove()
         {
             base.Remove();
-            var name = "@" + Convert.ToString(Values["TableName"]).TrimStart('@');
+            var name = "@" + Convert.ToString(Values["TableName"]).TrimStart('@').ToUpperInvariant();
             Company.Execute($"DROP TABLE IF EXISTS {Data.Quote(name)}");
             Company.Execute("DELETE FROM \"CUFD\" WHERE \"TableID\" = ?", name);
             Company.ForgetColumns(name);
@@ -77,7 +80,10 @@ namespace SAPbobsCOM
 
         /// <summary>The table a field goes to: user tables are "@NAME" whether or not the caller writes the "@".</summary>
         private string TableName(string table)
-            => !table.StartsWith("@", StringComparison.Ordinal) && Company.Columns(table).Count == 0 && Company.Columns("@" + table).Count > 0 ? "@" + table : table;
+        {
+            if (table.StartsWith("@", StringComparison.Ordinal)) return table.ToUpperInvariant();
+            return Company.Columns(table).Count == 0 && Company.Columns("@" + table.ToUpperInvariant()).Count > 0 ? "@" + table.ToUpperInvariant() : table;
+        }
 
         /// <summary>The tables that share a document table's user fields (all headers or all lines), else the table itself.</summary>
         private IEnumerable<string> Family(string table)
@@ -234,7 +240,7 @@ namespace SAPbobsCOM
 
         internal override void Add()
         {
-            Values["TableName"] = Convert.ToString(Values["TableName"]).TrimStart('@');
+            Values["TableName"] = Convert.ToString(Values["TableName"]).TrimStart('@').ToUpperInvariant();
             if (Company.Columns("@" + Values["TableName"]).Count == 0) throw new InvalidOperationException($"User table {Values["TableName"]} does not exist");
             base.Add();
             WriteChildren();
@@ -272,7 +278,7 @@ namespace SAPbobsCOM
         internal override object Invoke(string name, object[] args, Type returnType)
         {
             if (name != "Item") return base.Invoke(name, args, returnType);
-            var table = "@" + Convert.ToString(args[0]).TrimStart('@');
+            var table = "@" + Convert.ToString(args[0]).TrimStart('@').ToUpperInvariant();
             return DiProxy.Create<DiUserTable>(new RowObject(Company, new ObjectTable { Table = table, Key = "Code", TextKey = true, ObjectCode = table }));
         }
     }

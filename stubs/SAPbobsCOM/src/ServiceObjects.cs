@@ -222,9 +222,9 @@ namespace SAPbobsCOM
         {
             var udo = new RowObject(company, new ObjectTable { Table = "OUDO", Key = "Code", TextKey = true });
             if (!udo.Read(new object[] { code })) throw new InvalidOperationException($"User-defined object {code} is not registered");
-            var table = "@" + Convert.ToString(udo.Values["TableName"]).TrimStart('@');
+            var table = "@" + Convert.ToString(udo.Values["TableName"]).TrimStart('@').ToUpperInvariant();
             children = udo.Rows("SELECT \"TableName\" FROM \"UDO1\" WHERE \"Code\" = ? ORDER BY \"LineNum\"", code)
-                .Select(r => "@" + Convert.ToString(r["TableName"]).TrimStart('@')).ToList();
+                .Select(r => "@" + Convert.ToString(r["TableName"]).TrimStart('@').ToUpperInvariant()).ToList();
             var document = Convert.ToString(udo.Values["TYPE"]) == ((int)BoUDOObjType.boud_Document).ToString();
             return new ObjectTable { Table = table, Key = document ? "DocEntry" : "Code", TextKey = !document, ObjectCode = code };
         }
@@ -242,7 +242,7 @@ namespace SAPbobsCOM
             foreach (var child in children) _children[child] = new LineSet(company);
         }
 
-        private LineSet ChildSet(string table) => _children["@" + table.TrimStart('@')];
+        private LineSet ChildSet(string table) => _children["@" + table.TrimStart('@').ToUpperInvariant()];
 
         internal override object Invoke(string name, object[] args, Type returnType)
         {
