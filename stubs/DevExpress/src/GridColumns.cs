@@ -163,7 +163,7 @@ namespace DevExpress.XtraGrid.Columns
         protected override void OnInsertComplete(int index, object value) { ((GridColumn)value).View = View; View.OnColumnsChanged(); }
         protected override void OnRemoveComplete(int index, object value) { ((GridColumn)value).View = null; View.OnColumnsChanged(); }
         protected override void OnClearComplete() => View.OnColumnsChanged();
-        public new IEnumerator<GridColumn> GetEnumerator() => List.Cast<GridColumn>().GetEnumerator();
+        public new IEnumerator<GridColumn> GetEnumerator() => InnerList.Cast<GridColumn>().GetEnumerator();
         IEnumerator<GridColumn> IEnumerable<GridColumn>.GetEnumerator() => GetEnumerator();
     }
 
