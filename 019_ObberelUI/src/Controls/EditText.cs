@@ -12,6 +12,10 @@ namespace Obberel.UI
         private BoDataType _dataType = BoDataType.dt_SHORT_TEXT;
         private int _decimalPlaces = -1;
 
+        public EditText() { }
+
+        public EditText(System.ComponentModel.IContainer container) => container?.Add(this);
+
         /// <summary>The record field the editor shows, when it is bound to one.</summary>
         public object DataSourceInformation { get; set; }
 

@@ -4,6 +4,10 @@ namespace Obberel.UI
 {
     public class EditDateTime : DateEdit
     {
+        public EditDateTime() { }
+
+        public EditDateTime(System.ComponentModel.IContainer container) => container?.Add(this);
+
         public object DataSourceInformation { get; set; }
     }
 
@@ -23,6 +27,10 @@ namespace Obberel.UI
     /// <summary>A check box bound to a record field; boxes with the same GroupIndex exclude each other.</summary>
     public class CheckBox : System.Windows.Forms.CheckBox
     {
+        public CheckBox() { }
+
+        public CheckBox(System.ComponentModel.IContainer container) => container?.Add(this);
+
         public object DataSourceInformation { get; set; }
         public int GroupIndex { get; set; } = -1;
 

@@ -40,26 +40,26 @@ namespace Obberel.UI.Helpers
         private readonly string _title;
         private bool _filling;
 
-        public ChooseFromListHelper(Control codeControl, Control nameControl, TableQuery query, string keyField, string descriptionField, string title)
+        public ChooseFromListHelper(Control codeControl, Control nameControl, TableQuery query, string keyField, string descriptionField, string titulo)
         {
             _codeControl = codeControl;
             _nameControl = nameControl;
             Query = query;
             _keyField = keyField;
             _descriptionField = descriptionField;
-            _title = title;
+            _title = titulo;
             AttachEditor(codeControl, false);
             AttachEditor(nameControl, true);
         }
 
-        public ChooseFromListHelper(GridColumn codeColumn, GridColumn nameColumn, TableQuery query, string keyField, string descriptionField, string title)
+        public ChooseFromListHelper(GridColumn codeColumn, GridColumn nameColumn, TableQuery query, string keyField, string descriptionField, string titulo)
         {
             _codeColumn = codeColumn;
             _nameColumn = nameColumn;
             Query = query;
             _keyField = keyField;
             _descriptionField = descriptionField;
-            _title = title;
+            _title = titulo;
             AttachColumn(codeColumn, false);
             AttachColumn(nameColumn, true);
         }

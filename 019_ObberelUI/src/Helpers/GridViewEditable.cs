@@ -9,8 +9,6 @@ using Obberel.UI.Helpers.Extentions;
 
 namespace Obberel.UI.Helpers
 {
-    public delegate void GridViewEditableEventHandler(object sender, GridViewEditableEventArgs e);
-
     /// <summary>The line added, removed or changed; Cancel (on add and remove) undoes it.</summary>
     public class GridViewEditableEventArgs : EventArgs
     {
@@ -74,9 +72,9 @@ namespace Obberel.UI.Helpers
             }
         }
 
-        public event GridViewEditableEventHandler OnAddList;
-        public event GridViewEditableEventHandler OnRemoveList;
-        public event GridViewEditableEventHandler OnChangeList;
+        public event EventHandler<GridViewEditableEventArgs> OnAddList;
+        public event EventHandler<GridViewEditableEventArgs> OnRemoveList;
+        public event EventHandler OnChangeList;
 
         /// <summary>Shows Lines again (after it was changed or replaced), less the removed ones.</summary>
         public void FillAll()

@@ -101,7 +101,33 @@ namespace Obberel.UI.Helpers.Extentions
             }
         }
 
+        /// <summary>Gives each column of a field of table T its caption and the format of its type.</summary>
+        public static void FormatGrid<T>(this DevExpress.XtraTreeList.TreeList tree, string companyDb) where T : TableAdapter, new()
+        {
+            foreach (var field in new T { DBName = companyDb }.Collumns)
+            {
+                var column = tree.Columns[field.ColumnName];
+                if (column == null) continue;
+                if (!string.IsNullOrEmpty(field.Description)) column.Caption = field.Description;
+                var format = FormatOf(field);
+                if (format.Item1 != FormatType.None)
+                {
+                    column.Format.FormatType = format.Item1;
+                    column.Format.FormatString = format.Item2;
+                }
+            }
+        }
+
         private static void FormatColumn(GridColumn column, TableAdapterField field)
+        {
+            var format = FormatOf(field);
+            if (format.Item1 == FormatType.None) return;
+            column.DisplayFormat.FormatType = format.Item1;
+            column.DisplayFormat.FormatString = format.Item2;
+        }
+
+        /// <summary>The display format of a field's type: numbers with its decimal places, dates, date and time.</summary>
+        private static Tuple<FormatType, string> FormatOf(TableAdapterField field)
         {
             switch (field.DbType)
             {
@@ -110,18 +136,14 @@ namespace Obberel.UI.Helpers.Extentions
                 case DbType.Single:
                 case DbType.Currency:
                 case DbType.VarNumeric:
-                    column.DisplayFormat.FormatType = FormatType.Numeric;
-                    column.DisplayFormat.FormatString = "n" + (field.Precision > 0 ? field.Precision : 2);
-                    break;
+                    return Tuple.Create(FormatType.Numeric, "n" + (field.Precision > 0 ? field.Precision : 2));
                 case DbType.Date:
-                    column.DisplayFormat.FormatType = FormatType.DateTime;
-                    column.DisplayFormat.FormatString = "d";
-                    break;
+                    return Tuple.Create(FormatType.DateTime, "d");
                 case DbType.DateTime:
                 case DbType.DateTime2:
-                    column.DisplayFormat.FormatType = FormatType.DateTime;
-                    column.DisplayFormat.FormatString = "g";
-                    break;
+                    return Tuple.Create(FormatType.DateTime, "g");
+                default:
+                    return Tuple.Create(FormatType.None, string.Empty);
             }
         }
 
