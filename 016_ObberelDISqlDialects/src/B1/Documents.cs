@@ -1,51 +1,373 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using Obberel.DI;
 
 namespace Obberel.DI.B1.Documents
 {
     /// <summary>
-    /// A fiscal document number sequence (ONFN). The table is the company's own: it is read and written, never created.
+    /// The marketing documents of the company by their object type (the ERP's object codes).
+    /// Callers name the types in several ways; the synonyms share the value of the type they name.
     /// </summary>
-    public class NotaFiscalSequence : TableAdapter
+    public enum eDocumentObjectType
     {
-        public struct Definition
-        {
-            public static readonly string TableName = "ONFN";
-        }
+        None = 0,
+        oInvoices = 13,
+        oCreditNotes = 14,
+        oDeliveryNotes = 15,
+        oReturns = 16,
+        oOrders = 17,
+        oPurchaseInvoices = 18,
+        oPurchaseCreditNotes = 19,
+        oPurchaseDeliveryNotes = 20,
+        oPurchaseReturns = 21,
+        oPurchaseOrders = 22,
+        oQuotations = 23,
+        oDrafts = 112,
+        oDownPayments = 203,
+        oPurchaseDownPayments = 204,
+        oPurchaseQuotations = 540000006,
+        oContracts = 1250000025,
+        oPurchaseRequest = 1470000113,
+        CONTRACT = oContracts,
+        Contracts = oContracts,
+        DELIVERIES = oDeliveryNotes,
+        Delivery = oDeliveryNotes,
+        DownPaymentsPurchase = oPurchaseDownPayments,
+        DownPaymentsSales = oDownPayments,
+        DrafOrders = oDrafts,
+        Faturas = oInvoices,
+        INVOICES = oInvoices,
+        Invoice = oInvoices,
+        InvoiceEntrada = oPurchaseInvoices,
+        InvoiceSaida = oInvoices,
+        NF_Devolucao = oReturns,
+        NotaFiscalEntrada = oPurchaseInvoices,
+        OINV = oInvoices,
+        ORDERS = oOrders,
+        Order = oOrders,
+        Orders = oOrders,
+        PedidoCompras = oPurchaseOrders,
+        PurchaseInvoice = oPurchaseInvoices,
+        PurchaseOrder = oPurchaseOrders,
+        PurchaseOrders = oPurchaseOrders,
+        PurchaseQuotation = oPurchaseQuotations,
+        PurchaseQuotations = oPurchaseQuotations,
+        PurchaseRequest = oPurchaseRequest,
+        Purchase_Invoice = oPurchaseInvoices,
+        Purchase_Order = oPurchaseOrders,
+        Quotation = oQuotations,
+        QuotationEntrada = oPurchaseQuotations,
+        Quotations = oQuotations,
+        Returns = oReturns,
+        SaleOrder = oOrders,
+        SalesOrder = oOrders,
+        SalesQuotation = oQuotations,
+        doOrder = oOrders,
+        doPurchaseOrder = oPurchaseOrders,
+        doPurchaseQuotation = oPurchaseQuotations,
+        doPurchaseRequest = oPurchaseRequest,
+        doQuotation = oQuotations,
+        doStandardObj = None,
+        dot_Order = oOrders,
+        dot_PurchaseOrder = oPurchaseOrders,
+        dot_PurchaseQuotation = oPurchaseQuotations,
+        dot_PurchaseRequest = oPurchaseRequest,
+        dot_Quotation = oQuotations,
+        eDocumentObjectTypePurchaseRequest = oPurchaseRequest,
+        oInvoicesService = oInvoices,
+        oPurchaseInvoicesService = oPurchaseInvoices,
+        oQuotation = oQuotations,
+        orders = oOrders,
+        quotations = oQuotations,
+    }
 
+    public static class DocumentObjectTypeExtentions
+    {
+        /// <summary>
+        /// The three letters of the document's tables: O + code is the header, code + 1 the lines.
+        /// </summary>
+        public static string TableCode(this eDocumentObjectType type)
+        {
+            switch (type)
+            {
+                case eDocumentObjectType.oInvoices: return "INV";
+                case eDocumentObjectType.oCreditNotes: return "RIN";
+                case eDocumentObjectType.oDeliveryNotes: return "DLN";
+                case eDocumentObjectType.oReturns: return "RDN";
+                case eDocumentObjectType.oOrders: return "RDR";
+                case eDocumentObjectType.oPurchaseInvoices: return "PCH";
+                case eDocumentObjectType.oPurchaseCreditNotes: return "RPC";
+                case eDocumentObjectType.oPurchaseDeliveryNotes: return "PDN";
+                case eDocumentObjectType.oPurchaseReturns: return "RPD";
+                case eDocumentObjectType.oPurchaseOrders: return "POR";
+                case eDocumentObjectType.oQuotations: return "QUT";
+                case eDocumentObjectType.oDrafts: return "DRF";
+                case eDocumentObjectType.oDownPayments: return "DPI";
+                case eDocumentObjectType.oPurchaseDownPayments: return "DPO";
+                case eDocumentObjectType.oPurchaseQuotations: return "PQT";
+                case eDocumentObjectType.oPurchaseRequest: return "PRQ";
+                default: throw new ArgumentOutOfRangeException(nameof(type), type, "Tipo de documento sem tabela.");
+            }
+        }
+    }
+
+    /// <summary>
+    /// The header of a marketing document of the company (OINV, ORDR, OPOR...), with its lines.
+    /// The tables are the company's own: read and written, never created.
+    /// </summary>
+    public class Document : TableAdapter
+    {
         public struct FieldsName
         {
-            public static readonly string SeqCode = "SeqCode";
-            public static readonly string SeqName = "SeqName";
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string DocNum = "DocNum";
+            public static readonly string ObjType = "ObjType";
+            public static readonly string CANCELED = "CANCELED";
+            public static readonly string DocStatus = "DocStatus";
+            public static readonly string DocDate = "DocDate";
+            public static readonly string DocDueDate = "DocDueDate";
+            public static readonly string TaxDate = "TaxDate";
+            public static readonly string CancelDate = "CancelDate";
+            public static readonly string CardCode = "CardCode";
+            public static readonly string CardName = "CardName";
+            public static readonly string DocTotal = "DocTotal";
+            public static readonly string DiscPrcnt = "DiscPrcnt";
+            public static readonly string DocCur = "DocCur";
             public static readonly string BPLId = "BPLId";
+            public static readonly string BPLName = "BPLName";
+            public static readonly string Comments = "Comments";
+            public static readonly string Requester = "Requester";
+            public static readonly string ReqName = "ReqName";
+            public static readonly string PeyMethod = "PeyMethod";
+            public static readonly string Project = "Project";
+            public static readonly string PayToCode = "PayToCode";
+            public static readonly string GroupNum = "GroupNum";
         }
 
         public struct Description
         {
-            public static readonly string SeqCode = "SeqCode";
-            public static readonly string SeqName = "SeqName";
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string DocNum = "DocNum";
+            public static readonly string ObjType = "ObjType";
+            public static readonly string CANCELED = "CANCELED";
+            public static readonly string DocStatus = "DocStatus";
+            public static readonly string DocDate = "DocDate";
+            public static readonly string DocDueDate = "DocDueDate";
+            public static readonly string TaxDate = "TaxDate";
+            public static readonly string CancelDate = "CancelDate";
+            public static readonly string CardCode = "CardCode";
+            public static readonly string CardName = "CardName";
+            public static readonly string DocTotal = "DocTotal";
+            public static readonly string DiscPrcnt = "DiscPrcnt";
+            public static readonly string DocCur = "DocCur";
             public static readonly string BPLId = "BPLId";
+            public static readonly string BPLName = "BPLName";
+            public static readonly string Comments = "Comments";
+            public static readonly string Requester = "Requester";
+            public static readonly string ReqName = "ReqName";
+            public static readonly string PeyMethod = "PeyMethod";
+            public static readonly string Project = "Project";
+            public static readonly string PayToCode = "PayToCode";
+            public static readonly string GroupNum = "GroupNum";
         }
 
-        private readonly TableAdapterField m_SeqCode = new TableAdapterField(FieldsName.SeqCode, Description.SeqCode, DbType.Int32, isKey: true);
-        private readonly TableAdapterField m_SeqName = new TableAdapterField(FieldsName.SeqName, Description.SeqName, 100);
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, Description.DocEntry, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_DocNum = new TableAdapterField(FieldsName.DocNum, Description.DocNum, DbType.Int32);
+        private readonly TableAdapterField m_ObjType = new TableAdapterField(FieldsName.ObjType, Description.ObjType, 20);
+        private readonly TableAdapterField m_CANCELED = new TableAdapterField(FieldsName.CANCELED, Description.CANCELED, 1);
+        private readonly TableAdapterField m_DocStatus = new TableAdapterField(FieldsName.DocStatus, Description.DocStatus, 1);
+        private readonly TableAdapterField m_DocDate = new TableAdapterField(FieldsName.DocDate, Description.DocDate, DbType.DateTime);
+        private readonly TableAdapterField m_DocDueDate = new TableAdapterField(FieldsName.DocDueDate, Description.DocDueDate, DbType.DateTime);
+        private readonly TableAdapterField m_TaxDate = new TableAdapterField(FieldsName.TaxDate, Description.TaxDate, DbType.DateTime);
+        private readonly TableAdapterField m_CancelDate = new TableAdapterField(FieldsName.CancelDate, Description.CancelDate, DbType.DateTime);
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, 15);
+        private readonly TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, Description.CardName, 100);
+        private readonly TableAdapterField m_DocTotal = new TableAdapterField(FieldsName.DocTotal, Description.DocTotal, DbType.Decimal);
+        private readonly TableAdapterField m_DiscPrcnt = new TableAdapterField(FieldsName.DiscPrcnt, Description.DiscPrcnt, DbType.Decimal);
+        private readonly TableAdapterField m_DocCur = new TableAdapterField(FieldsName.DocCur, Description.DocCur, 3);
         private readonly TableAdapterField m_BPLId = new TableAdapterField(FieldsName.BPLId, Description.BPLId, DbType.Int32);
+        private readonly TableAdapterField m_BPLName = new TableAdapterField(FieldsName.BPLName, Description.BPLName, 100);
+        private readonly TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, Description.Comments, 254);
+        private readonly TableAdapterField m_Requester = new TableAdapterField(FieldsName.Requester, Description.Requester, 25);
+        private readonly TableAdapterField m_ReqName = new TableAdapterField(FieldsName.ReqName, Description.ReqName, 155);
+        private readonly TableAdapterField m_PeyMethod = new TableAdapterField(FieldsName.PeyMethod, Description.PeyMethod, 15);
+        private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, Description.Project, 20);
+        private readonly TableAdapterField m_PayToCode = new TableAdapterField(FieldsName.PayToCode, Description.PayToCode, 50);
+        private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, Description.GroupNum, DbType.Int32);
 
-        public NotaFiscalSequence() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
+        public int DocNum { get { return m_DocNum.GetInt32(); } set { m_DocNum.Value = value; } }
+        public string CANCELED { get { return m_CANCELED.GetString(); } set { m_CANCELED.Value = value; } }
+        public string DocStatus { get { return m_DocStatus.GetString(); } set { m_DocStatus.Value = value; } }
+        public DateTime DocDate { get { return m_DocDate.GetDateTime(); } set { m_DocDate.Value = value; } }
+        public DateTime DocDueDate { get { return m_DocDueDate.GetDateTime(); } set { m_DocDueDate.Value = value; } }
+        public DateTime TaxDate { get { return m_TaxDate.GetDateTime(); } set { m_TaxDate.Value = value; } }
+        public DateTime CancelDate { get { return m_CancelDate.GetDateTime(); } set { m_CancelDate.Value = value; } }
+        public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
+        public string CardName { get { return m_CardName.GetString(); } set { m_CardName.Value = value; } }
+        public decimal DocTotal { get { return m_DocTotal.GetDecimal(); } set { m_DocTotal.Value = value; } }
+        public decimal DiscPrcnt { get { return m_DiscPrcnt.GetDecimal(); } set { m_DiscPrcnt.Value = value; } }
+        public string DocCur { get { return m_DocCur.GetString(); } set { m_DocCur.Value = value; } }
+        public int BPLId { get { return m_BPLId.GetInt32(); } set { m_BPLId.Value = value; } }
+        public string BPLName { get { return m_BPLName.GetString(); } set { m_BPLName.Value = value; } }
+        public string Comments { get { return m_Comments.GetString(); } set { m_Comments.Value = value; } }
+        public string Requester { get { return m_Requester.GetString(); } set { m_Requester.Value = value; } }
+        public string ReqName { get { return m_ReqName.GetString(); } set { m_ReqName.Value = value; } }
+        public string PeyMethod { get { return m_PeyMethod.GetString(); } set { m_PeyMethod.Value = value; } }
+        public string Project { get { return m_Project.GetString(); } set { m_Project.Value = value; } }
+        public string PayToCode { get { return m_PayToCode.GetString(); } set { m_PayToCode.Value = value; } }
+        public int GroupNum { get { return m_GroupNum.GetInt32(); } set { m_GroupNum.Value = value; } }
+
+        public Document() : this(Connection.Instance.ConnectionParameter.CompanyDb, eDocumentObjectType.oInvoices)
         {
         }
 
-        public NotaFiscalSequence(string companyDb) : base(companyDb, Definition.TableName)
+        public Document(string companyDb, eDocumentObjectType documentObjectType) : base(companyDb, "O" + documentObjectType.TableCode())
         {
+            m_ObjType.Value = ((int)documentObjectType).ToString();
         }
 
         public override void Create()
         {
         }
 
-        public int SeqCode { get { return m_SeqCode.GetInt32(); } set { m_SeqCode.Value = value; } }
-        public string SeqName { get { return m_SeqName.GetString(); } set { m_SeqName.Value = value; } }
-        public int BPLId { get { return m_BPLId.GetInt32(); } set { m_BPLId.Value = value; } }
+        public eDocumentObjectType ObjType
+        {
+            get { return (eDocumentObjectType)m_ObjType.GetInt32(); }
+            set { m_ObjType.Value = ((int)value).ToString(); }
+        }
+
+        public List<Line> Lines { get; } = new List<Line>();
+    }
+
+    /// <summary>
+    /// A line of a marketing document of the company (INV1, RDR1, POR1...).
+    /// </summary>
+    public class Line : TableAdapter
+    {
+        public struct FieldsName
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string LineNum = "LineNum";
+            public static readonly string ItemCode = "ItemCode";
+            public static readonly string Dscription = "Dscription";
+            public static readonly string Quantity = "Quantity";
+            public static readonly string PriceBefDi = "PriceBefDi";
+            public static readonly string DiscPrcnt = "DiscPrcnt";
+            public static readonly string LineTotal = "LineTotal";
+            public static readonly string LineStatus = "LineStatus";
+            public static readonly string BaseType = "BaseType";
+            public static readonly string BaseEntry = "BaseEntry";
+            public static readonly string TargetType = "TargetType";
+            public static readonly string WhsCode = "WhsCode";
+            public static readonly string Usage = "Usage";
+            public static readonly string TaxCode = "TaxCode";
+            public static readonly string CSTCode = "CSTCode";
+            public static readonly string CFOPCode = "CFOPCode";
+            public static readonly string Project = "Project";
+            public static readonly string OcrCode = "OcrCode";
+            public static readonly string OcrCode2 = "OcrCode2";
+            public static readonly string OcrCode3 = "OcrCode3";
+            public static readonly string OcrCode4 = "OcrCode4";
+            public static readonly string OcrCode5 = "OcrCode5";
+            public static readonly string FreeTxt = "FreeTxt";
+        }
+
+        public struct Description
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string LineNum = "LineNum";
+            public static readonly string ItemCode = "ItemCode";
+            public static readonly string Dscription = "Dscription";
+            public static readonly string Quantity = "Quantity";
+            public static readonly string PriceBefDi = "PriceBefDi";
+            public static readonly string DiscPrcnt = "DiscPrcnt";
+            public static readonly string LineTotal = "LineTotal";
+            public static readonly string LineStatus = "LineStatus";
+            public static readonly string BaseType = "BaseType";
+            public static readonly string BaseEntry = "BaseEntry";
+            public static readonly string TargetType = "TargetType";
+            public static readonly string WhsCode = "WhsCode";
+            public static readonly string Usage = "Usage";
+            public static readonly string TaxCode = "TaxCode";
+            public static readonly string CSTCode = "CSTCode";
+            public static readonly string CFOPCode = "CFOPCode";
+            public static readonly string Project = "Project";
+            public static readonly string OcrCode = "OcrCode";
+            public static readonly string OcrCode2 = "OcrCode2";
+            public static readonly string OcrCode3 = "OcrCode3";
+            public static readonly string OcrCode4 = "OcrCode4";
+            public static readonly string OcrCode5 = "OcrCode5";
+            public static readonly string FreeTxt = "FreeTxt";
+        }
+
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, Description.DocEntry, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_LineNum = new TableAdapterField(FieldsName.LineNum, Description.LineNum, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, Description.ItemCode, 50);
+        private readonly TableAdapterField m_Dscription = new TableAdapterField(FieldsName.Dscription, Description.Dscription, 200);
+        private readonly TableAdapterField m_Quantity = new TableAdapterField(FieldsName.Quantity, Description.Quantity, DbType.Decimal);
+        private readonly TableAdapterField m_PriceBefDi = new TableAdapterField(FieldsName.PriceBefDi, Description.PriceBefDi, DbType.Decimal);
+        private readonly TableAdapterField m_DiscPrcnt = new TableAdapterField(FieldsName.DiscPrcnt, Description.DiscPrcnt, DbType.Decimal);
+        private readonly TableAdapterField m_LineTotal = new TableAdapterField(FieldsName.LineTotal, Description.LineTotal, DbType.Decimal);
+        private readonly TableAdapterField m_LineStatus = new TableAdapterField(FieldsName.LineStatus, Description.LineStatus, 1);
+        private readonly TableAdapterField m_BaseType = new TableAdapterField(FieldsName.BaseType, Description.BaseType, DbType.Int32);
+        private readonly TableAdapterField m_BaseEntry = new TableAdapterField(FieldsName.BaseEntry, Description.BaseEntry, DbType.Int32);
+        private readonly TableAdapterField m_TargetType = new TableAdapterField(FieldsName.TargetType, Description.TargetType, DbType.Int32);
+        private readonly TableAdapterField m_WhsCode = new TableAdapterField(FieldsName.WhsCode, Description.WhsCode, 8);
+        private readonly TableAdapterField m_Usage = new TableAdapterField(FieldsName.Usage, Description.Usage, DbType.Int32);
+        private readonly TableAdapterField m_TaxCode = new TableAdapterField(FieldsName.TaxCode, Description.TaxCode, 8);
+        private readonly TableAdapterField m_CSTCode = new TableAdapterField(FieldsName.CSTCode, Description.CSTCode, 6);
+        private readonly TableAdapterField m_CFOPCode = new TableAdapterField(FieldsName.CFOPCode, Description.CFOPCode, 6);
+        private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, Description.Project, 20);
+        private readonly TableAdapterField m_OcrCode = new TableAdapterField(FieldsName.OcrCode, Description.OcrCode, 8);
+        private readonly TableAdapterField m_OcrCode2 = new TableAdapterField(FieldsName.OcrCode2, Description.OcrCode2, 8);
+        private readonly TableAdapterField m_OcrCode3 = new TableAdapterField(FieldsName.OcrCode3, Description.OcrCode3, 8);
+        private readonly TableAdapterField m_OcrCode4 = new TableAdapterField(FieldsName.OcrCode4, Description.OcrCode4, 8);
+        private readonly TableAdapterField m_OcrCode5 = new TableAdapterField(FieldsName.OcrCode5, Description.OcrCode5, 8);
+        private readonly TableAdapterField m_FreeTxt = new TableAdapterField(FieldsName.FreeTxt, Description.FreeTxt, 100);
+
+        public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
+        public int LineNum { get { return m_LineNum.GetInt32(); } set { m_LineNum.Value = value; } }
+        public string ItemCode { get { return m_ItemCode.GetString(); } set { m_ItemCode.Value = value; } }
+        public string Dscription { get { return m_Dscription.GetString(); } set { m_Dscription.Value = value; } }
+        public decimal Quantity { get { return m_Quantity.GetDecimal(); } set { m_Quantity.Value = value; } }
+        public decimal PriceBefDi { get { return m_PriceBefDi.GetDecimal(); } set { m_PriceBefDi.Value = value; } }
+        public decimal DiscPrcnt { get { return m_DiscPrcnt.GetDecimal(); } set { m_DiscPrcnt.Value = value; } }
+        public decimal LineTotal { get { return m_LineTotal.GetDecimal(); } set { m_LineTotal.Value = value; } }
+        public string LineStatus { get { return m_LineStatus.GetString(); } set { m_LineStatus.Value = value; } }
+        public int BaseType { get { return m_BaseType.GetInt32(); } set { m_BaseType.Value = value; } }
+        public int BaseEntry { get { return m_BaseEntry.GetInt32(); } set { m_BaseEntry.Value = value; } }
+        public int TargetType { get { return m_TargetType.GetInt32(); } set { m_TargetType.Value = value; } }
+        public string WhsCode { get { return m_WhsCode.GetString(); } set { m_WhsCode.Value = value; } }
+        public int Usage { get { return m_Usage.GetInt32(); } set { m_Usage.Value = value; } }
+        public string TaxCode { get { return m_TaxCode.GetString(); } set { m_TaxCode.Value = value; } }
+        public string CSTCode { get { return m_CSTCode.GetString(); } set { m_CSTCode.Value = value; } }
+        public string CFOPCode { get { return m_CFOPCode.GetString(); } set { m_CFOPCode.Value = value; } }
+        public string Project { get { return m_Project.GetString(); } set { m_Project.Value = value; } }
+        public string OcrCode { get { return m_OcrCode.GetString(); } set { m_OcrCode.Value = value; } }
+        public string OcrCode2 { get { return m_OcrCode2.GetString(); } set { m_OcrCode2.Value = value; } }
+        public string OcrCode3 { get { return m_OcrCode3.GetString(); } set { m_OcrCode3.Value = value; } }
+        public string OcrCode4 { get { return m_OcrCode4.GetString(); } set { m_OcrCode4.Value = value; } }
+        public string OcrCode5 { get { return m_OcrCode5.GetString(); } set { m_OcrCode5.Value = value; } }
+        public string FreeTxt { get { return m_FreeTxt.GetString(); } set { m_FreeTxt.Value = value; } }
+
+        public Line() : this(Connection.Instance.ConnectionParameter.CompanyDb, eDocumentObjectType.oInvoices)
+        {
+        }
+
+        public Line(string companyDb, eDocumentObjectType documentObjectType) : base(companyDb, documentObjectType.TableCode() + "1")
+        {
+        }
+
+        public Line(Line line) : this(line.DBName, eDocumentObjectType.oInvoices)
+        {
+            TableName = line.TableName;
+            CopyBy(line);
+        }
+
+        public override void Create()
+        {
+        }
     }
 }
