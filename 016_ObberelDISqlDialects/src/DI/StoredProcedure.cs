@@ -16,7 +16,16 @@ namespace Obberel.DI
             ScriptNames = scriptNames ?? new string[0];
         }
 
+        public StoredProcedure(string procedureName, string scriptName) : this(procedureName, new[] { scriptName })
+        {
+        }
+
         public string[] ScriptNames { get; }
+
+        /// <summary>
+        /// The procedure is only created when missing, never replaced.
+        /// </summary>
+        public bool OnlyCreate { get; set; }
 
         public DataTable Result { get; private set; }
 

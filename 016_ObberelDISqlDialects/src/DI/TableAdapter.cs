@@ -179,6 +179,11 @@ namespace Obberel.DI
 
         public string TableName { get; set; }
         public bool IsCompanyTable { get; set; }
+
+        /// <summary>
+        /// The messages of the last validation of the row.
+        /// </summary>
+        public List<Log> LogCollection { get; set; } = new List<Log>();
         public List<TableAdapterField> KeyFields => Collumns.Where(c => c.IsKey).ToList();
 
         /// <summary>
