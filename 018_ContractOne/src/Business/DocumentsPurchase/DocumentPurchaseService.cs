@@ -13,7 +13,7 @@ using ContractOne.Domain.DocumentsPurchase;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Extensions;
-using ContractOne.Domain.LogSystem;
+using static ContractOne.Domain.LogSystem;
 using ContractOne.Domain.PaymentTerms;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.Sbo.ApprovalsSboRepository;

@@ -4,7 +4,7 @@ using ContractOne.Domain.BusinessOne.Employees;
 using ContractOne.Domain.BusinessOne.PurchaseInvoices;
 using ContractOne.Domain.DocumentsPurchase;
 using ContractOne.Domain.Exeptions;
-using ContractOne.Domain.LogSystem;
+using static ContractOne.Domain.LogSystem;
 using ContractOne.Domain.PurchaseOrders;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.Sbo.ApprovalsSboRepository;

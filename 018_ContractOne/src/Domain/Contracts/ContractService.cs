@@ -12,7 +12,7 @@ using ContractOne.Domain.Enums;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
-using ContractOne.Domain.UserFieldsDoc.UserFieldDWithValueParams;
+using static ContractOne.Domain.UserFieldsDoc.UserFieldDWithValueParams;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.Domain.Contracts

@@ -8,7 +8,7 @@ using ContractOne.Domain.Measurements.MeasurementDiscounts;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
-using ContractOne.Domain.UserFieldsDoc.UserFieldDWithValueParams;
+using static ContractOne.Domain.UserFieldsDoc.UserFieldDWithValueParams;
 using System;
 using System.Collections.Generic;
 using System.Linq;

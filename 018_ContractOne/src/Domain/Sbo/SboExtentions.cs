@@ -99,7 +99,7 @@ public static class SboExtentions
 
     public static object GetBusinessObject(this SboCompany sboCompany, ObjectType obtType)
     {
-        return sboCompany.Company.GetBusinessObject(obtType);
+        return sboCompany.Company.GetBusinessObject((SAPbobsCOM.BoObjectTypes)obtType);
     }
 
     public static object GetBusinessService(this SboCompany sboCompany, ServiceTypes serviceType)

@@ -6,7 +6,7 @@ using ContractOne.Domain;
 using ContractOne.Domain.Extensions;
 using LinqToDB;
 using LinqToDB.Data;
-using ContractOne.DI.DistributionInvestors.ReleaseTypes.BaseReleaseType;
+using static ContractOne.DI.DistributionInvestors.ReleaseTypes.BaseReleaseType;
 
 namespace ContractOne.Business.DistributionInvestors.DistributionsCalculation
 {

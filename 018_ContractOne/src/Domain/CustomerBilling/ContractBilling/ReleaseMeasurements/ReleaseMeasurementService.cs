@@ -15,7 +15,7 @@ using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.His
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements.Hists;
 using ContractOne.Domain.Exceptions;
 using ContractOne.Domain.Integrity;

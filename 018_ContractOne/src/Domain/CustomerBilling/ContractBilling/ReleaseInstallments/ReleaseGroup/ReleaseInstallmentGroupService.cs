@@ -12,7 +12,7 @@ using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
 using ContractOne.Domain.Settings.DocumentNumberSeries;
 using ContractOne.Domain.Settings.Dtos;
 using ContractOne.Domain.Settings.DocumentNumberSeries.Exceptions;

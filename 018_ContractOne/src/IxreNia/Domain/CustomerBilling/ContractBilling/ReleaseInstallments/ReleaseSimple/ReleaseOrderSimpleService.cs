@@ -7,7 +7,7 @@ using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Sbo.Documents;
