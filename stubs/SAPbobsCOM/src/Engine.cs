@@ -227,7 +227,6 @@ namespace SAPbobsCOM
         internal override object Child(string property, Type type)
         {
             // sub-collections (serial numbers, batches, withholding taxes) and user fields belong to the current line
-            var set = this;
             return Data.Create(type, new LineChild(this, property, type));
         }
 
