@@ -147,6 +147,23 @@ namespace Obberel.UI.Helpers.Extentions
             }
         }
 
+        /// <summary>Sets the column's width and the format of the type its values have (numbers, dates).</summary>
+        public static void FormatColumn(this GridColumn column, Type type, int width)
+        {
+            column.Width = width;
+            var underlying = Nullable.GetUnderlyingType(type) ?? type;
+            if (underlying == typeof(DateTime))
+            {
+                column.DisplayFormat.FormatType = FormatType.DateTime;
+                column.DisplayFormat.FormatString = "g";
+            }
+            else if (underlying == typeof(decimal) || underlying == typeof(double) || underlying == typeof(float))
+            {
+                column.DisplayFormat.FormatType = FormatType.Numeric;
+                column.DisplayFormat.FormatString = "n2";
+            }
+        }
+
         /// <summary>Only the columns named show, in the order given.</summary>
         public static void SetVisbleOnly(this GridView view, IEnumerable<string> fields)
         {
