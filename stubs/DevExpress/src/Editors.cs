@@ -226,6 +226,12 @@ namespace DevExpress.XtraEditors
                     Width = b.Width > 0 ? b.Width : 20, Height = Math.Max(18, Height - 2), Margin = Padding.Empty, TabStop = false
                 };
                 btn.Click += (s, e) => PerformClick((EditorButton)((Control)s).Tag);
+                if (b.Image == null)
+                {
+                    // The glyph is drawn centred: a narrow flat button would clip its text.
+                    var glyph = btn.Text; btn.Text = "";
+                    btn.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, glyph, btn.Font, btn.ClientRectangle, btn.Enabled ? SystemColors.ControlText : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
+                }
                 buttonPanel.Controls.Add(btn);
             }
         }

@@ -455,7 +455,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             e.CellStyle.BackColor = a.BackColor; e.CellStyle.ForeColor = a.ForeColor; if (a.Font != null) e.CellStyle.Font = a.Font;
             if (args.DisplayText != Convert.ToString(e.FormattedValue) && !(e.Value is bool))
             {
-                e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                using (var back = new SolidBrush((e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionBackColor : a.BackColor)) e.Graphics.FillRectangle(back, e.CellBounds);
+                e.Paint(e.CellBounds, DataGridViewPaintParts.Border);
                 TextRenderer.DrawText(e.Graphics, args.DisplayText, e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, 0), a.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleRight ? TextFormatFlags.Right : TextFormatFlags.Left));
                 e.Handled = true;
             }

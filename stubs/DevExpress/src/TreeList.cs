@@ -184,7 +184,7 @@ namespace DevExpress.XtraTreeList
     /// <summary>A tree of rows with columns, on a DataGridView: DataSource rows linked by KeyFieldName/ParentFieldName, or nodes appended.</summary>
     public class TreeList : Control, ISupportInitialize
     {
-        readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AllowUserToResizeRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, RowHeadersWidth = 24, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = SystemColors.Window, EditMode = DataGridViewEditMode.EditOnEnter };
+        readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AllowUserToResizeRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, RowHeadersWidth = 24, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = SystemColors.Window, EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2 };
         readonly List<TreeListNode> shown = new List<TreeListNode>();
         object dataSource;
         TreeListNode focused;
@@ -213,6 +213,20 @@ namespace DevExpress.XtraTreeList
             grid.DataError += (s, e) => { e.ThrowException = false; };
             grid.CellPainting += (s, e) =>
             {
+                if (e.ColumnIndex == 0 && e.RowIndex >= 0 && e.RowIndex < shown.Count && !(grid.Columns[0] is DataGridViewCheckBoxColumn))
+                {
+                    // The first column shows the level (indent) and the expand/collapse glyph before the text.
+                    var n = shown[e.RowIndex];
+                    bool sel = (e.State & DataGridViewElementStates.Selected) != 0;
+                    using (var back = new SolidBrush(sel ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) e.Graphics.FillRectangle(back, e.CellBounds);
+                    e.Paint(e.CellBounds, DataGridViewPaintParts.Border);
+                    int indent = Indent(n);
+                    var fore = sel ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+                    if (n.HasChildren) TextRenderer.DrawText(e.Graphics, n.Expanded ? "\u25BE" : "\u25B8", e.CellStyle.Font, new Rectangle(e.CellBounds.X + indent - 14, e.CellBounds.Y, 14, e.CellBounds.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
+                    TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, new Rectangle(e.CellBounds.X + indent, e.CellBounds.Y, Math.Max(0, e.CellBounds.Width - indent), e.CellBounds.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    e.Handled = true;
+                    return;
+                }
                 if (e.ColumnIndex >= 0 || e.RowIndex < 0 || CustomDrawNodeIndicator == null) return;
                 var a = new CustomDrawNodeIndicatorEventArgs(e.Graphics, e.CellBounds, shown[e.RowIndex]);
                 CustomDrawNodeIndicator(this, a);
@@ -424,9 +438,7 @@ namespace DevExpress.XtraTreeList
             var n = shown[e.RowIndex];
             if (!(grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
             {
-                var text = n.GetDisplayText(c);
-                if (e.ColumnIndex == 0) { text = new string(' ', 3 * n.Level) + (n.HasChildren ? (n.Expanded ? "\u25BE " : "\u25B8 ") : "   ") + text; }
-                e.Value = text; e.FormattingApplied = true;
+                e.Value = n.GetDisplayText(c); e.FormattingApplied = true;
             }
             var a = new AppearanceObject();
             foreach (var fc in FormatConditions)
