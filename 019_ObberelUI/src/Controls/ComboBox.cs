@@ -61,6 +61,23 @@ namespace Obberel.UI
 
         public object DataSourceInformation { get; set; }
 
+        /// <summary>The box's back colour (Transparent: the default one).</summary>
+        public System.Drawing.Color Color
+        {
+            get => Properties.Appearance.BackColor;
+            set
+            {
+                Properties.Appearance.BackColor = value;
+                Properties.Appearance.Options.UseBackColor = value != System.Drawing.Color.Transparent && !value.IsEmpty;
+            }
+        }
+
+        /// <summary>Designer settings of the combo's item source; kept as set.</summary>
+        public string BoolNotSet { get; set; }
+        public string DataMemberItems { get; set; }
+        public object UseComboBoxItemsControl { get; set; }
+        public object UseComboBoxBindItemsControl { get; set; }
+
         public ValidValues ValidValues { get; }
 
         public eShowTextCombo ShowTextCombo

@@ -34,6 +34,28 @@ namespace Obberel.UI
         public object DataSourceInformation { get; set; }
         public int GroupIndex { get; set; } = -1;
 
+        /// <summary>The editor settings: the values stored in a bound field when checked / unchecked / not set.</summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit Properties { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit { ValueChecked = null, ValueUnchecked = null };
+
+        /// <summary>The text a bound text field keeps when checked (empty: the field's own yes/no).</summary>
+        public string BoolTrue
+        {
+            get => Properties.ValueChecked as string ?? string.Empty;
+            set => Properties.ValueChecked = string.IsNullOrEmpty(value) ? null : value;
+        }
+
+        public string BoolFalse
+        {
+            get => Properties.ValueUnchecked as string ?? string.Empty;
+            set => Properties.ValueUnchecked = string.IsNullOrEmpty(value) ? null : value;
+        }
+
+        public string BoolNotSet
+        {
+            get => Properties.ValueGrayed as string ?? string.Empty;
+            set => Properties.ValueGrayed = string.IsNullOrEmpty(value) ? null : value;
+        }
+
         protected override void OnCheckedChanged(System.EventArgs e)
         {
             if (Checked && GroupIndex >= 0 && Parent != null)

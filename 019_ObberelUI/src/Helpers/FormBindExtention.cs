@@ -24,6 +24,9 @@ namespace Obberel.UI.Helpers
                 var field = record.Collumns[bind.Key];
                 switch (bind.Value)
                 {
+                    case CheckBox box when box.Properties.ValueChecked != null:
+                        box.Checked = Equals(field.GetString(), box.Properties.ValueChecked);
+                        break;
                     case System.Windows.Forms.CheckBox check:
                         check.Checked = field.GetBoolean();
                         break;
@@ -54,6 +57,9 @@ namespace Obberel.UI.Helpers
                 object value;
                 switch (bind.Value)
                 {
+                    case CheckBox box when box.Properties.ValueChecked != null:
+                        value = box.Checked ? box.Properties.ValueChecked : box.Properties.ValueUnchecked;
+                        break;
                     case System.Windows.Forms.CheckBox check:
                         value = Flag(field, check.Checked);
                         break;
