@@ -501,6 +501,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void OnColumnsChanged() { if (!IsUpdating) RebuildDisplayColumns(); }
         internal void OnColumnChanged(GridColumn c) { if (!IsUpdating) RebuildDisplayColumns(); }
         internal void OnColumnMoved(GridColumn c) { }
+        internal void OnColumnWidth(GridColumn c) { if (!IsUpdating) Display.SetColumnWidth(c); }
         protected override void OnEndUpdate() { RebuildDisplayColumns(); }
         internal void RebuildDisplayColumns() { Display.SyncColumns(); Display.SyncRows(); UpdateFooter(); }
         internal void BestFitColumn(GridColumn c) => Display.BestFit(c);

@@ -317,7 +317,7 @@ namespace DevExpress.XtraEditors
         protected override void OnBoxTextChanged() { SetEditValueFromUser(Box.Text); OnTextChanged(EventArgs.Empty); }
         protected override Control CreatePopupControl()
         {
-            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None, Font = Font };
+            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, Font = Font, BackColor = SystemColors.Window };
             foreach (var i in ListItems) list.Items.Add(i);
             list.Size = new Size(Math.Max(Width, 80), Math.Max(1, Math.Min(ListItems.Count, Properties.DropDownRows)) * list.ItemHeight + 4);
             list.SelectedIndex = Math.Min(SelectedIndex, list.Items.Count - 1);
@@ -353,7 +353,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreatePopupControl()
         {
             var rows = Properties.GetRows();
-            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None, Font = Font };
+            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, Font = Font, BackColor = SystemColors.Window };
             foreach (var r in rows) list.Items.Add(new RowItem(r, Convert.ToString(RepositoryItemLookUpEditBase.GetMember(r, string.IsNullOrEmpty(Properties.DisplayMember) ? Properties.ValueMember : Properties.DisplayMember))));
             list.Size = new Size(Math.Max(Width, Properties.PopupWidth > 0 ? Properties.PopupWidth : 80), Math.Max(1, Math.Min(rows.Count, Math.Max(Properties.DropDownRows, 7))) * list.ItemHeight + 4);
             var cur = GetSelectedDataRow();

@@ -81,7 +81,7 @@ namespace DevExpress.XtraGrid.Columns
             get => visibleIndex;
             set { visibleIndex = value; visible = value >= 0; View?.OnColumnMoved(this); Changed(); }
         }
-        public int Width { get => width; set { width = value; Changed(); } }
+        public int Width { get => width; set { width = value; View?.OnColumnWidth(this); } }
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }
         public int VisibleWidth => visible ? width : 0;

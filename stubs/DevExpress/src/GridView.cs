@@ -362,7 +362,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler EndGrouping;
         public event EventHandler StartGrouping;
         public override void RefreshData() { base.RefreshData(); if (GroupCount > 0) { StartGrouping?.Invoke(this, EventArgs.Empty); EndGrouping?.Invoke(this, EventArgs.Empty); } }
-        public void BestFitColumns() { Display.BestFitAll(); foreach (DataGridViewColumn dc in Display.Columns) if (dc.Tag is GridColumn c) c.Width = dc.Width; }
+        public void BestFitColumns() { Display.BestFitAll(); foreach (DataGridViewColumn dc in Display.Columns.Cast<DataGridViewColumn>().ToList()) if (dc.Tag is GridColumn c) c.Width = dc.Width; }
         public void BestFitColumns(bool useRowsLimit) => BestFitColumns();
         public void ExpandAllGroups() { }
         public void CollapseAllGroups() { }
