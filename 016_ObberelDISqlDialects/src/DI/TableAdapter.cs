@@ -435,10 +435,10 @@ namespace Obberel.DI
         /// </summary>
         public List<T> FillCollection<T>(TableQuery query) where T : new()
         {
-            return Fill<T>(GetData(query), DBName);
+            return Fill<T>(GetData(query), DBName, query.ParseNullToEmptyValue);
         }
 
-        public static List<T> Fill<T>(DataTable table, string dbName = null) where T : new()
+        public static List<T> Fill<T>(DataTable table, string dbName = null, bool parseNullToEmptyValue = false) where T : new()
         {
             var result = new List<T>();
             var properties = typeof(T).GetProperties(BindingFlags.Instance | BindingFlags.Public)
@@ -464,7 +464,10 @@ namespace Obberel.DI
                         var setter = property.GetSetMethod(true);
                         if (setter == null)
                             continue;
-                        setter.Invoke(item, new[] { TableAdapterField.ConvertTo(row[column], property.PropertyType) });
+                        var value = TableAdapterField.ConvertTo(row[column], property.PropertyType);
+                        if (value == null && parseNullToEmptyValue && property.PropertyType == typeof(string))
+                            value = string.Empty;
+                        setter.Invoke(item, new[] { value });
                     }
                 }
 

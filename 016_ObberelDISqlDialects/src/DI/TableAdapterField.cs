@@ -30,16 +30,16 @@ namespace Obberel.DI
             bool autoNumeric = false, bool isIdentity = false, bool isAutoNumber = false, bool pIdentity = false, bool identityField = false,
             bool autoincrement = false, bool isAutoIncrement = false, bool pDBGenereted = false,
             bool isUnique = false, bool index = false, DbType? type = null, object value = null,
-            bool readOnly = false, bool isReadOnly = false, bool isAuto_Increment = false)
+            bool readOnly = false, bool isReadOnly = false, bool isAuto_Increment = false, bool isKeyField = false, bool autoValue = false)
         {
             Name = name;
             Description = description;
             DbType = type ?? dbType;
             Size = size != 0 ? size : length != 0 ? length : qtdCaracteres;
             Precision = precision ?? (scale != 0 ? scale : TableAdapterField.ConvertTo<int>(defaultValue ?? def ?? pValue));
-            IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey;
+            IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey || isKeyField;
             AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
-                            || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment;
+                            || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue;
             ReadOnly = readOnly || isReadOnly;
             _value = value;
         }

@@ -88,6 +88,12 @@ namespace Obberel.DI
         }
 
         public eRelationship Relationship { get; set; } = eRelationship.And;
+
+        public eRelationship Relation
+        {
+            get { return Relationship; }
+            set { Relationship = value; }
+        }
     }
 
     /// <summary>
@@ -135,12 +141,45 @@ namespace Obberel.DI
         /// <summary>
         /// isMain tells the query is the main one of a select, not one joined to it.
         /// </summary>
-        public TableQuery(TableAdapter table, bool isMain = true, string alias = null, bool? isUserTable = null, bool? isAll = null)
+        public TableQuery(TableAdapter tableAdapter, bool isMain = true, string alias = null, bool? isUserTable = null, bool? isAll = null,
+            bool? joinAutomatic = null, bool? isHeader = null, bool? withStringQuery = null, bool? applyPermission = null,
+            bool? hasAliasList = null, bool? condition = null, string pTableAlias = null, string aliasTB = null,
+            string aliasName = null, string TableName = null, bool parseNullToEmpyVal = true)
         {
-            Table = table;
-            IsMain = isUserTable ?? isAll ?? isMain;
-            _alias = alias;
+            Table = tableAdapter;
+            IsMain = isUserTable ?? isAll ?? joinAutomatic ?? isHeader ?? withStringQuery ?? applyPermission ?? hasAliasList ?? condition ?? isMain;
+            _alias = alias ?? pTableAlias ?? aliasTB ?? aliasName ?? TableName;
+            ParseNullToEmptyValue = parseNullToEmpyVal;
         }
+
+        public TableQuery(TableAdapter tableAdapter, bool? combineObjects, string alias = null)
+            : this(tableAdapter, combineObjects ?? true, alias)
+        {
+        }
+
+        /// <summary>
+        /// A copy of the query (its lists are new lists holding the same items), to be extended.
+        /// </summary>
+        public TableQuery(TableQuery query)
+        {
+            Table = query.Table;
+            IsMain = query.IsMain;
+            _alias = query.Alias;
+            ParseNullToEmptyValue = query.ParseNullToEmptyValue;
+            Fields.AddRange(query.Fields);
+            Where = new WhereCollection(query.Where) { Relationship = query.Where.Relationship };
+            Wheres.AddRange(query.Wheres);
+            Joins.AddRange(query.Joins);
+            OrderBy.AddRange(query.OrderBy);
+            GroupBy.AddRange(query.GroupBy);
+            Distinct = query.Distinct;
+            Top = query.Top;
+        }
+
+        /// <summary>
+        /// When set, an empty text read into an object is "" instead of null.
+        /// </summary>
+        public bool ParseNullToEmptyValue { get; set; } = true;
 
         public TableAdapter Table { get; set; }
         public bool IsMain { get; set; }

@@ -88,21 +88,23 @@ namespace Obberel.DI.SqlDialects
             sql.Append(string.Join(", ", fields));
             sql.Append(" FROM ").Append(TableName(query.Table)).Append(' ').Append(Quote(query.Alias));
 
-            var where = new List<string>();
-            AppendJoins(queries, query, sql, parameters, where);
+            var joinWhere = new List<string>();
+            AppendJoins(queries, query, sql, parameters, joinWhere);
 
-            var conditions = Where(queries, query, query.Where, parameters);
-            if (conditions != null)
-                where.Insert(0, conditions);
+            // The query's own conditions, then each group joined to them by its Relationship.
+            var where = new StringBuilder(Where(queries, query, query.Where, parameters) ?? string.Empty);
             foreach (var group in query.Wheres)
             {
                 var groupSql = Where(queries, query, group, parameters);
-                if (groupSql != null)
-                    where.Add(groupSql);
+                if (groupSql == null)
+                    continue;
+                if (where.Length > 0)
+                    where.Append(group.Relationship == eRelationship.Or ? " OR " : " AND ");
+                where.Append(groupSql);
             }
 
-            if (where.Count > 0)
-                sql.Append(" WHERE ").Append(string.Join(" AND ", where));
+            if (where.Length > 0)
+                sql.Append(" WHERE ").Append(where);
 
             if (query.GroupBy.Count > 0)
                 sql.Append(" GROUP BY ").Append(string.Join(", ", query.GroupBy.Select(f => Column(queries, query, f, null))));
