@@ -2,7 +2,7 @@
 # Builds everything and runs all tests (the README's test command).
 set -uo pipefail
 cd "$(dirname "$0")"
-[ -f stubs/db/setup.sh ] && { bash stubs/db/setup.sh || exit 1; }
+bash stubs/db/setup.sh || exit 1
 dotnet build ContractOne.slnx -v:q -clp:NoSummary || exit 1
 dotnet test ContractOne.slnx --no-build 2>&1 | tee /tmp/contractone-test.log
 rc=${PIPESTATUS[0]}
