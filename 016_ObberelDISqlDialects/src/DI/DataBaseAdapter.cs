@@ -158,6 +158,28 @@ namespace Obberel.DI
         }
 
         /// <summary>
+        /// Adds the given columns to the table.
+        /// </summary>
+        public void AlterTable(TableAdapter table, List<TableAdapterField> fields)
+        {
+            var generator = SqlDialectFactory.Generator;
+            foreach (var field in fields)
+                Connection.Instance.SqlServerExecute(generator.GetAddColumn(table, field));
+        }
+
+        /// <summary>
+        /// The row of T with the given key, read from the connected database; an empty T when
+        /// there is none.
+        /// </summary>
+        public static T GetByKey<T>(object key) where T : TableAdapter, new()
+        {
+            var table = new T();
+            if (string.IsNullOrEmpty(table.DBName))
+                table.DBName = Connection.Instance.ConnectionParameter.CompanyDb;
+            return table.GetByKey(key) ? table : new T();
+        }
+
+        /// <summary>
         /// The date and time of the database server.
         /// </summary>
         public static DateTime GetServerDate()

@@ -24,7 +24,7 @@ namespace Obberel.DI
         /// the key and generated flags, the precision and the size in several ways: the later
         /// parameters are those synonyms, and any of them set counts.
         /// </summary>
-        public TableAdapterField(string name, string description = null, DbType dbType = DbType.String, int size = 0, int? precision = null, bool isKey = false, bool autoIncrement = false,
+        public TableAdapterField(string name, string description = null, DbType dbType = DbType.String, int size = 0, object precision = null, bool isKey = false, bool autoIncrement = false,
             int length = 0, int qtdCaracteres = 0, object defaultValue = null, object def = null, object pValue = null, int scale = 0,
             bool key = false, bool isPrimaryKey = false, bool primaryKey = false, bool pPrimaryKey = false,
             bool autoNumeric = false, bool isIdentity = false, bool isAutoNumber = false, bool pIdentity = false, bool identityField = false,
@@ -36,7 +36,16 @@ namespace Obberel.DI
             Description = description;
             DbType = type ?? dbType;
             Size = size != 0 ? size : length != 0 ? length : qtdCaracteres;
-            Precision = precision ?? (scale != 0 ? scale : TableAdapterField.ConvertTo<int>(defaultValue ?? def ?? pValue));
+            // A number in the fifth place (or named as a default) is the precision; anything else
+            // there is the column's default value.
+            var fifth = precision ?? defaultValue ?? def ?? pValue;
+            if (fifth is int || fifth is short || fifth is long)
+                Precision = scale != 0 ? scale : Convert.ToInt32(fifth);
+            else
+            {
+                Precision = scale;
+                DefaultValue = fifth;
+            }
             IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey || isKeyField;
             AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
                             || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue;
@@ -45,7 +54,7 @@ namespace Obberel.DI
         }
 
         public TableAdapterField(string name, string description, DbType dbType, int size, int precision, TableAdapter owner)
-            : this(name, description, dbType, size, precision)
+            : this(name, description, dbType, size, (object)precision)
         {
             Owner = owner;
         }
@@ -62,7 +71,7 @@ namespace Obberel.DI
         /// A copy of the field's definition, value and alias, belonging to the same table.
         /// </summary>
         public TableAdapterField(TableAdapterField field)
-            : this(field.Name, field.Description, field.DbType, field.Size, (int?)field.Precision, field.IsKey, field.AutoIncrement)
+            : this(field.Name, field.Description, field.DbType, field.Size, field.Precision, field.IsKey, field.AutoIncrement)
         {
             _value = field._value;
             DefaultValue = field.DefaultValue;

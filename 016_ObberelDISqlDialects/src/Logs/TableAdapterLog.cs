@@ -76,7 +76,7 @@ namespace Obberel.DI.Logs
             log.Collumns.Add(new TableAdapterField(FieldsName.UserNameLog, FieldsName.UserNameLog, 100));
             log.Collumns.Add(new TableAdapterField(FieldsName.WasDeletedLog, FieldsName.WasDeletedLog, DbType.Boolean));
             foreach (var field in Columns())
-                log.Collumns.Add(new TableAdapterField(field.Name, field.Description, field.DbType, field.Size, (int?)field.Precision) { Value = field.Value });
+                log.Collumns.Add(new TableAdapterField(field.Name, field.Description, field.DbType, field.Size, field.Precision) { Value = field.Value });
             return log;
         }
 
