@@ -582,8 +582,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public event DragObjectDropEventHandler DragObjectDrop;
         public event ColumnEventHandler ColumnChanged;
         public event EventHandler ColumnPositionChanged;
-        public event CustomRowCellEditEventHandler CustomRowCellEdit;
-        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+        public event Grid.CustomRowCellEditEventHandler CustomRowCellEdit;
+        public event Grid.CustomRowCellEditEventHandler CustomRowCellEditForEditing;
         internal bool RaiseShowingEditor() { var e = new CancelEventArgs(); ShowingEditor?.Invoke(this, e); return !e.Cancel; }
         internal void RaiseShownEditor() => ShownEditor?.Invoke(this, EventArgs.Empty);
         internal void RaiseHiddenEditor() => HiddenEditor?.Invoke(this, EventArgs.Empty);
@@ -606,8 +606,8 @@ namespace DevExpress.XtraGrid.Views.Base
         internal RepositoryItem GetCellEditor(int rowHandle, GridColumn column, bool forEditing)
         {
             var item = column.ColumnEdit;
-            if (CustomRowCellEdit != null) { var e = new CustomRowCellEditEventArgs(rowHandle, column, item); CustomRowCellEdit(this, e); item = e.RepositoryItem; }
-            if (forEditing && CustomRowCellEditForEditing != null) { var e = new CustomRowCellEditEventArgs(rowHandle, column, item); CustomRowCellEditForEditing(this, e); item = e.RepositoryItem; }
+            if (CustomRowCellEdit != null) { var e = new Grid.CustomRowCellEditEventArgs(rowHandle, column, item); CustomRowCellEdit(this, e); item = e.RepositoryItem; }
+            if (forEditing && CustomRowCellEditForEditing != null) { var e = new Grid.CustomRowCellEditEventArgs(rowHandle, column, item); CustomRowCellEditForEditing(this, e); item = e.RepositoryItem; }
             return item;
         }
         internal bool CanEditColumn(GridColumn c) => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;

@@ -36,7 +36,7 @@ namespace DevExpress.Data.Mask.Internal
 {
     using DevExpress.Data.Mask;
     /// <summary>Named mask settings ("mask", "MaskManagerType", ...) as the newer designers write them.</summary>
-    public class MaskSettings
+    public class MaskSettings<T>
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         public void Set(string name, object value) => values[name] = value;
@@ -44,6 +44,15 @@ namespace DevExpress.Data.Mask.Internal
         public T Get<T>(string name, T defaultValue) => values.TryGetValue(name, out var v) && v is T t ? t : defaultValue;
         public Type MaskManagerType { get => Get("MaskManagerType") as Type; set => Set("MaskManagerType", value); }
         public string MaskExpression { get => Get("mask") as string; set => Set("mask", value); }
+    }
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+    using DevExpress.Data.Mask;
+    /// <summary>The mask settings of a text editor.</summary>
+    public class MaskSettings : Data.Mask.Internal.MaskSettings<MaskType>
+    {
         /// <summary>Sets the mask kind T and lets the caller fill its settings.</summary>
         public void Configure<T>(Action<T> configure) where T : Settings, new()
         {
@@ -153,7 +162,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTextEdit : RepositoryItem
     {
         public MaskProperties Mask { get; } = new MaskProperties();
-        public Data.Mask.Internal.MaskSettings MaskSettings { get; } = new Data.Mask.Internal.MaskSettings();
+        public MaskSettings MaskSettings { get; } = new MaskSettings();
         public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
         public int MaxLength { get; set; }
         public char PasswordChar { get; set; }

@@ -347,12 +347,16 @@ namespace DevExpress.XtraGrid.Views.Base
         public void DefaultDraw() { Appearance.FillRectangle(Cache, Bounds); Appearance.DrawString(Cache, DisplayText, Bounds); Handled = true; }
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
     public class CustomRowCellEditEventArgs : EventArgs
     {
-        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem item) { RowHandle = rowHandle; Column = column; RepositoryItem = item; }
+        public CustomRowCellEditEventArgs(int rowHandle, Columns.GridColumn column, XtraEditors.Repository.RepositoryItem item) { RowHandle = rowHandle; Column = column; RepositoryItem = item; }
         public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public RepositoryItem RepositoryItem { get; set; }
+        public Columns.GridColumn Column { get; }
+        public XtraEditors.Repository.RepositoryItem RepositoryItem { get; set; }
     }
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 }
