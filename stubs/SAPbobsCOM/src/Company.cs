@@ -23,6 +23,7 @@ namespace SAPbobsCOM
         int UserSignature { get; }
         bool UseTrusted { get; set; }
         string LicenseServer { get; set; }
+        string SLDServer { get; set; }
         BoSuppLangs language { get; set; }
         bool XMLAsString { get; set; }
         BoXmlExportTypes XmlExportType { get; set; }
@@ -73,6 +74,7 @@ namespace SAPbobsCOM
         public int UserSignature { get; private set; }
         public bool UseTrusted { get; set; }
         public string LicenseServer { get; set; } = string.Empty;
+        public string SLDServer { get; set; } = string.Empty;
         public BoSuppLangs language { get; set; } = BoSuppLangs.ln_Portuguese_Br;
         public bool XMLAsString { get; set; }
         public BoXmlExportTypes XmlExportType { get; set; }
