@@ -125,6 +125,9 @@ namespace ContractOne.Common.Sbo.Documents
         /// <summary>
         /// Serviço
         /// </summary>
-        eService = 2
+        eService = 2,
+        // The same two types by the names of the document payloads.
+        dDocument_Items = eItem,
+        dDocument_Service = eService
     }
 }

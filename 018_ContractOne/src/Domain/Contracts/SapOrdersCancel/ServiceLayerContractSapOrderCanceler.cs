@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using ContractOne.Common.Localizations;
+using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.Interfaces;
 using ContractOne.Domain.ServiceLayer.Paths.Enums;
 using ContractOne.Domain.ServiceLayer.ValueObjects;

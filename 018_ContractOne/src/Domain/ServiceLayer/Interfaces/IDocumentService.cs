@@ -1,4 +1,5 @@
 using ContractOne.Domain.Sbo;
+using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.Paths.Enums;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
 

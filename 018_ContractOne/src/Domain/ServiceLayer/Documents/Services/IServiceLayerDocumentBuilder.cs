@@ -1,5 +1,6 @@
 using ContractOne.Domain.ServiceLayer.Paths.Enums;
 using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.ServiceLayer.Documents.Entities;
 
 namespace ContractOne.Domain.ServiceLayer.Documents.Services
 {

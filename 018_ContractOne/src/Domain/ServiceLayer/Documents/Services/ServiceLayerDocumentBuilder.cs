@@ -1,6 +1,7 @@
 using ContractOne.Common.Extentions;
 using ContractOne.Common.Sbo.Documents;
 using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.Paths.Enums;
 
 namespace ContractOne.Domain.ServiceLayer.Documents.Services
@@ -45,7 +46,7 @@ namespace ContractOne.Domain.ServiceLayer.Documents.Services
         private void SetDocument(Document document, IMarketingDocument marketingDocument)
         {
             // bodt_None means no type was chosen, so DocType is left for the server to decide.
-            if (marketingDocument.BoDocumentTypesEnum != BoDocumentTypesEnum.bodt_None)
+            if (marketingDocument.BoDocumentTypesEnum != eDocType.eNone)
                 document.DocType = DocType.ToDocTypeString(marketingDocument.BoDocumentTypesEnum);
 
             if (!string.IsNullOrEmpty(marketingDocument.CardCode))

@@ -1,3 +1,4 @@
+using ContractOne.Common.Localizations;
 namespace ContractOne.Domain.Contracts.ContractLines.CalculationTypes.Exceptions
 {
     using System;
