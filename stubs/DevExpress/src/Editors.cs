@@ -447,7 +447,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
         protected override void ApplyProperties() { base.ApplyProperties(); Box.ScrollBars = Properties.ScrollBars; Box.WordWrap = Properties.WordWrap; Box.AcceptsTab = Properties.AcceptsTab; }
         public string[] Lines { get => Box.Lines; set => Box.Lines = value; }
-        public DefaultBoolean UseOptimizedRendering { get; set; }
+        public bool UseOptimizedRendering { get; set; }
         public void AppendText(string text) { Box.AppendText(text); SetEditValueFromUser(Box.Text); }
     }
 

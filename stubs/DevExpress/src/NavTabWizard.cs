@@ -10,6 +10,15 @@ namespace DevExpress.XtraNavBar
     public enum NavBarViewKind { Default, ExplorerBar, SideBar, NavigationPane }
     public enum NavBarGroupStyle { Default, LargeIconsText, SmallIconsText, LargeIconsList, SmallIconsList, ControlContainer }
     public enum NavPaneState { Expanded, Collapsed }
+    public class NavBarHitInfo
+    {
+        public Point HitPoint { get; set; }
+        public NavBarItemLink Link { get; set; }
+        public NavBarGroup Group { get; set; }
+        public bool InLink => Link != null;
+        public bool InGroup => Group != null;
+        public bool InGroupCaption => Group != null;
+    }
 
     public class NavBarImageOptions { public Image SmallImage { get; set; } public Image LargeImage { get; set; } public int SmallImageIndex { get; set; } = -1; public int LargeImageIndex { get; set; } = -1; public Utils.Svg.SvgImage SvgImage { get; set; } public Size SvgImageSize { get; set; } }
 
@@ -212,9 +221,9 @@ namespace DevExpress.XtraNavBar
         public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public object ContentButtonHint { get; set; }
         /// <summary>What is under a point (client coordinates): a link or a group header.</summary>
-        public ViewInfo.NavBarHitInfo CalcHitInfo(Point p)
+        public NavBarHitInfo CalcHitInfo(Point p)
         {
-            var info = new ViewInfo.NavBarHitInfo { HitPoint = p };
+            var info = new NavBarHitInfo { HitPoint = p };
             var c = panel.GetChildAtPoint(panel.PointToClient(PointToScreen(p)));
             if (c?.Tag is NavBarItemLink l) info.Link = l;
             else if (c?.Tag is NavBarGroup g) info.Group = g;
@@ -290,15 +299,6 @@ namespace DevExpress.XtraNavBar
 
 namespace DevExpress.XtraNavBar.ViewInfo
 {
-    public class NavBarHitInfo
-    {
-        public Point HitPoint { get; set; }
-        public NavBarItemLink Link { get; set; }
-        public NavBarGroup Group { get; set; }
-        public bool InLink => Link != null;
-        public bool InGroup => Group != null;
-        public bool InGroupCaption => Group != null;
-    }
     public class NavLinkInfoArgs { public NavBarItemLink Link { get; set; } public Rectangle Bounds { get; set; } }
     public class NavBarViewInfo
     {

@@ -396,18 +396,23 @@ namespace DevExpress.Snap
 }
 namespace DevExpress.Snap.Extensions.UI { internal static class NamespaceMarker2 { } }
 
-namespace DevExpress.XtraReports.Design.Commands
+namespace DevExpress.Snap
 {
-    public class CommandSetItem { public CommandSetItem(System.ComponentModel.Design.CommandID id) { CommandID = id; } public System.ComponentModel.Design.CommandID CommandID { get; } public bool Supported { get; set; } = true; public bool Enabled { get; set; } = true; public bool Visible { get; set; } = true; }
+    using DevExpress.XtraReports.Design.Commands;
     /// <summary>Holds the editor's menu commands; subclasses change their status.</summary>
     public class MenuCommandHandler
     {
         protected readonly List<CommandSetItem> commands = new List<CommandSetItem> { new CommandSetItem(DataExplorerCommands.AddDataSource) };
-        readonly Snap.SnapControl control;
-        public MenuCommandHandler(Snap.SnapControl control) { this.control = control; }
+        readonly SnapControl control;
+        public MenuCommandHandler(SnapControl control) { this.control = control; }
         public virtual void UpdateCommandStatus() { }
         public void RegisterMenuCommands() { UpdateCommandStatus(); control.AddService(typeof(MenuCommandHandler), this); }
     }
+}
+
+namespace DevExpress.XtraReports.Design.Commands
+{
+    public class CommandSetItem { public CommandSetItem(System.ComponentModel.Design.CommandID id) { CommandID = id; } public System.ComponentModel.Design.CommandID CommandID { get; } public bool Supported { get; set; } = true; public bool Enabled { get; set; } = true; public bool Visible { get; set; } = true; }
 }
 
 namespace DevExpress.XtraBars.Ribbon
