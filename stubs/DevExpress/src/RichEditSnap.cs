@@ -394,7 +394,6 @@ namespace DevExpress.Snap
         public object DataSource { get => Document.DataSource; set => Document.DataSource = value; }
     }
 }
-namespace DevExpress.Snap.Extensions.UI { internal static class NamespaceMarker2 { } }
 
 namespace DevExpress.Snap
 {
