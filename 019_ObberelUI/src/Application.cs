@@ -120,19 +120,20 @@ namespace Obberel.UI
             ApplicationSAP.GetInstance().SAPApp.OpenForm((SAPbouiCOM.BoFormObjectEnum)(int)e.LinkedObjectType, key, string.Empty);
         }
 
-        /// <summary>The main window of a program that has none of its own: kept hidden.</summary>
+        /// <summary>
+        /// The main window of a program that has none of its own: the message loop runs on it, so
+        /// it is shown, but out of sight (no border, no taskbar entry, transparent, off screen).
+        /// </summary>
         private class HiddenMainForm : System.Windows.Forms.Form
         {
             public HiddenMainForm()
             {
                 ShowInTaskbar = false;
-                WindowState = System.Windows.Forms.FormWindowState.Minimized;
-            }
-
-            protected override void SetVisibleCore(bool value)
-            {
-                if (!IsHandleCreated) CreateHandle();
-                base.SetVisibleCore(false);
+                FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+                StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+                Location = new Point(-10000, -10000);
+                Size = new Size(1, 1);
+                Opacity = 0;
             }
         }
     }
