@@ -95,7 +95,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 Columns.Clear();
                 foreach (PropertyDescriptor p in ItemProperties)
                 {
-                    if (!p.IsBrowsable) continue;
+                    // Relations (child lists) are detail levels, not columns.
+                    if (!p.IsBrowsable || (typeof(IList).IsAssignableFrom(p.PropertyType) && !p.PropertyType.IsArray)) continue;
                     var c = CreateColumn(); c.FieldName = p.Name; c.Caption = p.DisplayName; Columns.Add(c); c.Visible = true;
                 }
             }

@@ -32,6 +32,19 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public PersistentRepository ExternalRepository { get; set; }
         public GridLevelTree LevelTree { get; } = new GridLevelTree { IsRootLevel = true };
+        readonly Panel detailHost = new Panel { Dock = DockStyle.Bottom, Height = 180, Visible = false };
+        readonly Splitter detailSplitter = new Splitter { Dock = DockStyle.Bottom, Visible = false };
+        /// <summary>Shows a detail view (under the main view) for the expanded master row.</summary>
+        internal void ShowDetail(ColumnView detail, Views.Grid.GridView master)
+        {
+            detailHost.Controls.Clear();
+            var d = detail.DisplayControl; d.Dock = DockStyle.Fill; d.Font = Font;
+            detailHost.Controls.Add(d);
+            if (detail is Views.Grid.GridView g) { detailHost.Controls.Add(g.FooterPanel); g.FooterPanel.BringToFront(); d.BringToFront(); }
+            detailHost.Height = Math.Max(80, Math.Min(Height / 2, master.DetailHeight > 0 ? master.DetailHeight : 180));
+            detailHost.Visible = detailSplitter.Visible = true;
+        }
+        internal void HideDetail(Views.Grid.GridView master) { detailHost.Controls.Clear(); detailHost.Visible = detailSplitter.Visible = false; }
         public EmbeddedNavigator EmbeddedNavigator { get; } = new EmbeddedNavigator();
         public bool UseEmbeddedNavigator { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
@@ -71,11 +84,13 @@ namespace DevExpress.XtraGrid
                 d.Font = Font;
                 if (ContextMenuStrip != null) d.ContextMenuStrip = ContextMenuStrip;
                 Controls.Add(d);
+                Controls.Add(detailSplitter);
+                Controls.Add(detailHost);
                 if (mainView is Views.Grid.GridView gv)
                 {
                     Controls.Add(gv.FooterPanel);
                     Controls.Add(gv.CaptionLabel);
-                    gv.FooterPanel.BringToFront(); gv.CaptionLabel.SendToBack(); d.BringToFront();
+                    gv.FooterPanel.BringToFront(); gv.CaptionLabel.SendToBack(); detailHost.SendToBack(); detailSplitter.BringToFront(); d.BringToFront();
                 }
             }
             ResumeLayout();
@@ -377,14 +392,58 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object GetGroupRowValue(int rowHandle) => null;
         public object GetGroupRowValue(int rowHandle, GridColumn column) => null;
         public string GetGroupRowDisplayText(int rowHandle) => "";
-        public void ExpandMasterRow(int rowHandle) => MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
-        public void ExpandMasterRow(int rowHandle, int relationIndex) => MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
-        public void CollapseMasterRow(int rowHandle) => MasterRowCollapsed?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
-        public void CollapseAllDetails() { }
-        public bool GetMasterRowExpanded(int rowHandle) => false;
-        public void SetMasterRowExpanded(int rowHandle, bool expand) { if (expand) ExpandMasterRow(rowHandle); }
-        public BaseView GetDetailView(int rowHandle, int relationIndex) => null;
-        public bool IsMasterRow(int rowHandle) => false;
+        // ---- master-detail: one expanded master row at a time; its detail (the level's view) is shown under the grid ----
+        int expandedRow = GridControl.InvalidRowHandle, expandedRelation = -1;
+        GridLevelNodeCollection Levels => ParentView == null ? GridControl?.LevelTree.Nodes : (ParentLevel?.Nodes);
+        internal GridLevelNode ParentLevel;
+        public void ExpandMasterRow(int rowHandle) => ExpandMasterRow(rowHandle, 0);
+        public void ExpandMasterRow(int rowHandle, int relationIndex)
+        {
+            var levels = Levels;
+            if (!IsValidRowHandle(rowHandle) || levels == null || relationIndex < 0 || relationIndex >= levels.Count || !OptionsDetail.EnableMasterViewMode) return;
+            var can = new MasterRowCanExpandEventArgs(rowHandle, relationIndex);
+            MasterRowExpanding?.Invoke(this, can);
+            if (!can.Allow) return;
+            var node = levels[relationIndex];
+            var detail = node.LevelTemplate as ColumnView;
+            if (detail == null) return;
+            var args = new MasterRowGetChildListEventArgs(rowHandle, relationIndex);
+            MasterRowGetChildList?.Invoke(this, args);
+            var child = args.ChildList ?? ChildList(GetRow(rowHandle), node.RelationName);
+            detail.ParentView = this;
+            detail.SourceRowHandle = rowHandle;
+            if (detail is GridView dg) dg.ParentLevel = node;
+            expandedRow = rowHandle; expandedRelation = relationIndex;
+            detail.SetOwnDataSource(child ?? new List<object>());
+            RootGrid?.ShowDetail(detail, this);
+            MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
+        }
+        GridControl RootGrid { get { BaseView v = this; while (v.ParentView != null) v = v.ParentView; return v.GridControl ?? GridControl; } }
+        static object ChildList(object row, string relation)
+        {
+            if (row is System.Data.DataRowView drv && drv.Row.Table.ChildRelations.Contains(relation)) return drv.CreateChildView(relation);
+            if (row is System.Data.DataRowView drv2 && drv2.Row.Table.ChildRelations.Count > 0 && string.IsNullOrEmpty(relation)) return drv2.CreateChildView(drv2.Row.Table.ChildRelations[0]);
+            return row == null || string.IsNullOrEmpty(relation) ? null : ColumnView.GetFieldValue(row, relation);
+        }
+        public void CollapseMasterRow(int rowHandle) => CollapseMasterRow(rowHandle, expandedRelation < 0 ? 0 : expandedRelation);
+        public void CollapseMasterRow(int rowHandle, int relationIndex)
+        {
+            if (rowHandle != expandedRow) return;
+            var can = new MasterRowCanExpandEventArgs(rowHandle, relationIndex);
+            MasterRowCollapsing?.Invoke(this, can);
+            if (!can.Allow) return;
+            expandedRow = GridControl.InvalidRowHandle; expandedRelation = -1;
+            RootGrid?.HideDetail(this);
+            MasterRowCollapsed?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
+        }
+        public void CollapseAllDetails() { if (expandedRow != GridControl.InvalidRowHandle) CollapseMasterRow(expandedRow); }
+        public bool GetMasterRowExpanded(int rowHandle) => rowHandle == expandedRow && rowHandle != GridControl.InvalidRowHandle;
+        public void SetMasterRowExpanded(int rowHandle, bool expand) { if (expand) ExpandMasterRow(rowHandle); else CollapseMasterRow(rowHandle); }
+        public void SetMasterRowExpanded(int rowHandle, int relationIndex, bool expand) { if (expand) ExpandMasterRow(rowHandle, relationIndex); else CollapseMasterRow(rowHandle, relationIndex); }
+        public BaseView GetDetailView(int rowHandle, int relationIndex) => GetMasterRowExpanded(rowHandle) && relationIndex == expandedRelation ? Levels?[relationIndex].LevelTemplate : null;
+        public BaseView GetVisibleDetailView(int rowHandle) => GetMasterRowExpanded(rowHandle) ? Levels?[expandedRelation].LevelTemplate : null;
+        public bool IsMasterRow(int rowHandle) => IsValidRowHandle(rowHandle) && OptionsDetail.EnableMasterViewMode && (Levels?.Count ?? 0) > 0;
+        internal void ToggleMasterRow(int rowHandle) { if (GetMasterRowExpanded(rowHandle)) CollapseMasterRow(rowHandle); else ExpandMasterRow(rowHandle, 0); }
         public void ShowCustomization() { }
         public void HideCustomization() { }
         public void ShowFindPanel() { }
