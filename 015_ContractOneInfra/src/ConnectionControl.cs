@@ -1,6 +1,6 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Sbo;
-using LinqToDB.Configuration;
+using LinqToDB;
 using LinqToDB.Data;
 using SAPbobsCOM;
 
@@ -93,23 +93,22 @@ public sealed class ConnectionControl : IConnectionControl
 
     private ContextoDoBanco GetNewConnection(string? dbName)
     {
-        var connBuilder = new LinqToDB.Configuration.LinqToDBConnectionOptionsBuilder();
         var dbConnectionString = GetDbConnectionStringBy(dbName);
 
-        ConfigureDbConnection(connBuilder, dbConnectionString);
+        var options = ConfigureDbConnection(new DataOptions(), dbConnectionString);
         
-        return new ContextoDoBanco(connBuilder.Build<ContextoDoBanco>(), dbConnectionString);
+        return new ContextoDoBanco(new DataOptions<ContextoDoBanco>(options), dbConnectionString);
     }
 
-    private static void ConfigureDbConnection(LinqToDB.Configuration.LinqToDBConnectionOptionsBuilder connBuilder, IDbConnectionString dbConnectionString)
+    private static DataOptions ConfigureDbConnection(DataOptions options, IDbConnectionString dbConnectionString)
     {
         if (dbConnectionString.IsHana())
         {
-            connBuilder.UseConnectionString("SapHana.Odbc", dbConnectionString.ConnectionString);
+            return options.UseConnectionString("SapHana.Odbc", dbConnectionString.ConnectionString);
         }
         else
         {
-            connBuilder.UseSqlServer(dbConnectionString.ConnectionString);
+            return options.UseSqlServer(dbConnectionString.ConnectionString);
         }
     }
 
@@ -174,11 +173,9 @@ public sealed class ConnectionControl : IConnectionControl
 
     public ContextoDoBanco GetConnectionBy(IDbConnectionString dbConnectionString)
     {
-        var connBuilder = new LinqToDB.Configuration.LinqToDBConnectionOptionsBuilder();
+        var options = ConfigureDbConnection(new DataOptions(), dbConnectionString);
 
-        ConfigureDbConnection(connBuilder, dbConnectionString);
-
-        return new ContextoDoBanco(connBuilder.Build<ContextoDoBanco>(), dbConnectionString);
+        return new ContextoDoBanco(new DataOptions<ContextoDoBanco>(options), dbConnectionString);
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 using LinqToDB;
 
-namespace IxreNia.Infra.DbFactory;
+namespace ContractOne.Infra.DbFactory;
 
 /// <summary>
 /// Factory type with only an empty constructor; it holds no state.

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using IxreNia.Domain.DocumentsNumberings;
-using IxreNia.Infra.BancoDeDados;
+using ContractOne.Domain.DocumentsNumberings;
+using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 
-namespace IxreNia.Infra.DocumentsNumberings;
+namespace ContractOne.Infra.DocumentsNumberings;
 
 /// <summary>
 /// Repository for document numbering records, filtered by object code through the base repository's

@@ -1,10 +1,10 @@
-using IxreNia.Domain;
-using IxreNia.Domain.Sbo.PurchaseCreditNotes;
-using IxreNia.Infra.BancoDeDados;
+using ContractOne.Domain;
+using ContractOne.Domain.Sbo.PurchaseCreditNotes;
+using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 
 
-namespace IxreNia.Infra.Sbo
+namespace ContractOne.Infra.Sbo
 {
     /// <summary>
     /// Credit note lines are only queried here, and the mapping scheme adds nothing, so the

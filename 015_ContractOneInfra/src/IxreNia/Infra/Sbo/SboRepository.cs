@@ -1,20 +1,20 @@
-using IxreNia.Domain;
-using IxreNia.Domain.Documents;
-using IxreNia.Domain.DocumentsPurchase;
-using IxreNia.Domain.Enums;
-using IxreNia.Domain.Exeptions;
-using IxreNia.Domain.Extensions;
-using IxreNia.Domain.Sbo;
-using IxreNia.Domain.Sbo.UserDataDefinitions;
-using IxreNia.Infra.BancoDeDados;
+using ContractOne.Domain;
+using ContractOne.Domain.Documents;
+using ContractOne.Domain.DocumentsPurchase;
+using ContractOne.Domain.Enums;
+using ContractOne.Domain.Exeptions;
+using ContractOne.Domain.Extensions;
+using ContractOne.Domain.Sbo;
+using ContractOne.Domain.Sbo.UserDataDefinitions;
+using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Mapping;
 using SAPbobsCOM;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;
-using static IxreNia.Domain.Cockpit.CockpitGlobal;
+using static ContractOne.Domain.Cockpit.CockpitGlobal;
 
-namespace IxreNia.Infra.Sbo
+namespace ContractOne.Infra.Sbo
 {
     /// <summary>
     /// Wraps DI API calls in connection transactions; each writing method calls Complete only after

@@ -1,11 +1,11 @@
-using IxreNia.Domain;
-using IxreNia.Domain.Extensions;
-using IxreNia.Domain.Sbo;
-using IxreNia.Infra.BancoDeDados;
+using ContractOne.Domain;
+using ContractOne.Domain.Extensions;
+using ContractOne.Domain.Sbo;
+using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Data;
 using LinqToDB.Mapping;
 
-namespace IxreNia.Infra.Sbo
+namespace ContractOne.Infra.Sbo
 {
     /// <summary>
     /// Reads the version from the CINF table with raw SQL, so the mapping scheme stays empty.

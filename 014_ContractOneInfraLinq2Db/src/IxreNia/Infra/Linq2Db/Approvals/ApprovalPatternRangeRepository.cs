@@ -1,11 +1,11 @@
-using IxreNia.Domain.ApplicationContext;
-using IxreNia.Domain.Approvals;
-using IxreNia.Domain.Approvals.Filters;
-using IxreNia.Domain.Integrity;
-using IxreNia.Infra.Linq2Db.Databases;
+using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.Approvals;
+using ContractOne.Domain.Approvals.Filters;
+using ContractOne.Domain.Integrity;
+using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB.Mapping;
 
-namespace IxreNia.Infra.Linq2Db.Approvals;
+namespace ContractOne.Infra.Linq2Db.Approvals;
 
 /// <summary>
 /// Repository for approval pattern ranges in the logged company's database; it only inserts.

@@ -1,16 +1,16 @@
-using IxreNia.Domain.ApplicationContext;
-using IxreNia.Domain.Approvals;
-using IxreNia.Domain.Approvals.Filters;
-using IxreNia.Domain.Common;
-using IxreNia.Domain.Companies;
-using IxreNia.Domain.Integrity;
-using IxreNia.Infra.Linq2Db.Databases;
+using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.Approvals;
+using ContractOne.Domain.Approvals.Filters;
+using ContractOne.Domain.Common;
+using ContractOne.Domain.Companies;
+using ContractOne.Domain.Integrity;
+using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB;
 using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace IxreNia.Infra.Linq2Db.Approvals;
+namespace ContractOne.Infra.Linq2Db.Approvals;
 
 /// <summary>
 /// Repository for users assigned to approval pattern levels and their substitutes.

@@ -1,10 +1,10 @@
-using IxreNia.Domain.BaseLogEntities;
+using ContractOne.Domain.BaseLogEntities;
 using LinqToDB;
 using System;
 using System.Linq;
 using System.Reflection;
 
-namespace IxreNia.Infra.Linq2Db.BaseLogEntities;
+namespace ContractOne.Infra.Linq2Db.BaseLogEntities;
 
 /// <summary>
 /// Reflection helpers over linq2db entity descriptors from the default mapping schema, used for

@@ -1,17 +1,17 @@
 using System.Linq;
 using LinqToDB;
-using IxreNia.Domain.BaseLogEntities;
-using IxreNia.Domain.Integrity;
-using IxreNia.Domain.ApplicationContext;
-using IxreNia.Domain.BaseLogEntities.DTOs;
-using IxreNia.Domain.BaseLogEntities.Filters;
+using ContractOne.Domain.BaseLogEntities;
+using ContractOne.Domain.Integrity;
+using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.BaseLogEntities.DTOs;
+using ContractOne.Domain.BaseLogEntities.Filters;
 using LinqToDB.Linq;
 using System.Linq.Expressions;
-using IxreNia.Infra.Linq2Db.Databases;
+using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB.Mapping;
 using System.Collections.Concurrent;
 
-namespace IxreNia.Infra.Linq2Db.BaseLogEntities;
+namespace ContractOne.Infra.Linq2Db.BaseLogEntities;
 
 /// <summary>
 /// Generic audit log repository; the entity type is chosen per call through the type parameter.

@@ -1,17 +1,17 @@
-using IxreNia.Common.Sbo.Documents;
-using IxreNia.Domain.ApplicationContext;
-using IxreNia.Domain.Billings.MeasurementApportionments;
-using IxreNia.Domain.Companies;
-using IxreNia.Domain.Integrity;
-using IxreNia.Domain.Sbo;
-using IxreNia.Domain.Sbo.Documents;
-using IxreNia.Infra.Linq2Db.Databases;
+using ContractOne.Common.Sbo.Documents;
+using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Companies;
+using ContractOne.Domain.Integrity;
+using ContractOne.Domain.Sbo;
+using ContractOne.Domain.Sbo.Documents;
+using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB;
 using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace IxreNia.Infra.Linq2Db.Billings;
+namespace ContractOne.Infra.Linq2Db.Billings;
 
 /// <summary>
 /// Repository for measurement apportionments; every query and write runs against the logged

@@ -1,10 +1,10 @@
-using IxreNia.Domain.ApplicationContext;
-using IxreNia.Domain.Billings.ReturnBillings;
-using IxreNia.Domain.Integrity;
-using IxreNia.Infra.Linq2Db.Databases;
+using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.Billings.ReturnBillings;
+using ContractOne.Domain.Integrity;
+using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB.Mapping;
 
-namespace IxreNia.Infra.Linq2Db.Billings;
+namespace ContractOne.Infra.Linq2Db.Billings;
 
 /// <summary>
 /// Repository for return billings, writing to the logged company's database; it only inserts.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SAPbobsCOM;
 
-namespace IxreNia.Infra.Data.UserDataDefinitions;
+namespace ContractOne.Infra.Data.UserDataDefinitions;
 
 /// <summary>
 /// Extension helpers over the DI API Company: they create business objects and turn a failed key

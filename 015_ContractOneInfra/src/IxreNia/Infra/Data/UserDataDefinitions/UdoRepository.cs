@@ -1,11 +1,11 @@
-using IxreNia.Domain;
-using IxreNia.Domain.Sbo;
-using IxreNia.Domain.Sbo.UserDataDefinitions;
-using IxreNia.Infra.BancoDeDados;
+using ContractOne.Domain;
+using ContractOne.Domain.Sbo;
+using ContractOne.Domain.Sbo.UserDataDefinitions;
+using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 using SAPbobsCOM;
 
-namespace IxreNia.Infra.Data.UserDataDefinitions;
+namespace ContractOne.Infra.Data.UserDataDefinitions;
 
 /// <summary>
 /// Creates, removes and looks up user-defined objects (UDOs) through UserObjectsMD, checking OUDO

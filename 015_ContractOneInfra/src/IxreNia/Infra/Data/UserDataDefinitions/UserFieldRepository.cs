@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using IxreNia.Domain;
-using IxreNia.Domain.Sbo;
-using IxreNia.Domain.Sbo.UserDataDefinitions;
-using IxreNia.Infra.BancoDeDados;
+using ContractOne.Domain;
+using ContractOne.Domain.Sbo;
+using ContractOne.Domain.Sbo.UserDataDefinitions;
+using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 using SAPbobsCOM;
 
-namespace IxreNia.Infra.Data.UserDataDefinitions
+namespace ContractOne.Infra.Data.UserDataDefinitions
 {
     /// <summary>
     /// Adds and removes user-defined fields through UserFieldsMD, using CUFD to check whether a

@@ -1,7 +1,7 @@
 using System;
 using SAPbobsCOM;
 
-namespace IxreNia.Infra.Data.UserDataDefinitions
+namespace ContractOne.Infra.Data.UserDataDefinitions
 {
 
     /// <summary>

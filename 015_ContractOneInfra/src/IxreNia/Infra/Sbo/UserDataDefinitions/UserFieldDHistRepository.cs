@@ -1,9 +1,9 @@
-using IxreNia.Domain;
-using IxreNia.Domain.Sbo.UserDataDefinitions;
-using IxreNia.Infra.BancoDeDados;
+using ContractOne.Domain;
+using ContractOne.Domain.Sbo.UserDataDefinitions;
+using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 
-namespace IxreNia.Infra.Sbo.UserDataDefinitions
+namespace ContractOne.Infra.Sbo.UserDataDefinitions
 {
     /// <summary>
     /// History rows for user fields; the null passed to the base methods stands in place of the

@@ -1,8 +1,8 @@
-using IxreNia.Domain;
-using IxreNia.Domain.Sbo.UserDataDefinitions;
+using ContractOne.Domain;
+using ContractOne.Domain.Sbo.UserDataDefinitions;
 using LinqToDB.Data;
 
-namespace IxreNia.Infra.Sbo.UserDataDefinitions
+namespace ContractOne.Infra.Sbo.UserDataDefinitions
 {
     /// <summary>
     /// Runs raw SQL on the shared connection instead of through BaseRepository, so no mapping is

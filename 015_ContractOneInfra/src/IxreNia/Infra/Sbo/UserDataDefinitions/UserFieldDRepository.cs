@@ -1,14 +1,14 @@
-using IxreNia.Domain;
-using IxreNia.Domain.Business_Sbo.UserDataDefinitions;
-using IxreNia.Domain.Enums;
-using IxreNia.Domain.Helper;
-using IxreNia.Domain.Sbo.UserDataDefinitions;
-using IxreNia.Infra.BancoDeDados;
+using ContractOne.Domain;
+using ContractOne.Domain.Business_Sbo.UserDataDefinitions;
+using ContractOne.Domain.Enums;
+using ContractOne.Domain.Helper;
+using ContractOne.Domain.Sbo.UserDataDefinitions;
+using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Mapping;
-using static IxreNia.Domain.Helper.AddonHelper;
+using static ContractOne.Domain.Helper.AddonHelper;
 
-namespace IxreNia.Infra.Sbo.UserDataDefinitions
+namespace ContractOne.Infra.Sbo.UserDataDefinitions
 {
     /// <summary>
     /// User field definitions stored in the add-on's own prefixed table with an identity Id.
