@@ -268,6 +268,47 @@ namespace Obberel.DI.B1.BusinessPartners
     }
 
     /// <summary>
+    /// A payment method allowed for a business partner (CRD2). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class BussinessPartnerPaymentMethod : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "CRD2";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string PymCode = "PymCode";
+        }
+
+        public struct Description
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string PymCode = "PymCode";
+        }
+
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, 15) { IsKey = true };
+        private readonly TableAdapterField m_PymCode = new TableAdapterField(FieldsName.PymCode, Description.PymCode, 15) { IsKey = true };
+
+        public BussinessPartnerPaymentMethod() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public BussinessPartnerPaymentMethod(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
+        public string PymCode { get { return m_PymCode.GetString(); } set { m_PymCode.Value = value; } }
+    }
+
+    /// <summary>
     /// The tax ids of a business partner address (CRD7). The table is the company's own: it is read and written, never created.
     /// </summary>
     public class BusinessPartnerFiscalID : TableAdapter

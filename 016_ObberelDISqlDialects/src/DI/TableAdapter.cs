@@ -262,7 +262,50 @@ namespace Obberel.DI
                 foreach (var field in TableFields.Where(f => !columns.Contains(f.Name, StringComparer.OrdinalIgnoreCase)))
                     Connection.Instance.SqlServerExecute(generator.GetAddColumn(this, field));
             TableAdapterLog.Create();
+            if (InicialValue || OnBeforeLoadValues != null)
+                LoadValues();
             Raise(OnAfterCreate, eState.None);
+        }
+
+        /// <summary>
+        /// When set, Create fills the table with InicialValues (set by the OnBeforeLoadValues
+        /// handlers), matched to the stored rows by the InicialFieldName column.
+        /// </summary>
+        public bool InicialValue { get; set; }
+
+        public string InicialFieldName { get; set; }
+
+        public List<TableAdapter> InicialValues { get; set; } = new List<TableAdapter>();
+
+        public event TableAdapterEventHandler OnBeforeLoadValues;
+
+        /// <summary>
+        /// Adds the initial rows the table lacks and brings the stored ones up to date.
+        /// </summary>
+        public void LoadValues()
+        {
+            OnBeforeLoadValues?.Invoke(this, new TableAdapterEventArgs(this, eState.New));
+            var keyName = InicialFieldName ?? KeyFields.FirstOrDefault()?.Name;
+            if (keyName == null || InicialValues == null)
+                return;
+            var stored = GetData().Rows.Cast<DataRow>().ToDictionary(r => Convert.ToString(r[keyName]), r => r);
+            foreach (var value in InicialValues)
+            {
+                value.DBName = DBName;
+                if (!stored.TryGetValue(value.Collumns[keyName].GetString(), out var row))
+                {
+                    value.StateRecord = eState.New;
+                    value.Save();
+                    continue;
+                }
+
+                var changed = value.TableFields.Any(f => row.Table.Columns.Contains(f.Name) && !Equals(Convert.ToString(row[f.Name]), f.GetString()));
+                if (changed)
+                {
+                    value.StateRecord = eState.Modify;
+                    value.Save();
+                }
+            }
         }
 
         private bool Raise(TableAdapterEventHandler handler, eState state)

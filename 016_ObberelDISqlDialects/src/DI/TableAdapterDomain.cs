@@ -8,7 +8,7 @@ namespace Obberel.DI
     /// <summary>
     /// A lookup table of the values of the enum T: ID (the value) and Description. Create makes
     /// the table and then loads InicialValues, which the subclass fills in OnBeforeLoadValues:
-    /// missing rows are added, the descriptions of the others are brought up to date.
+    /// missing rows are added, the others are brought up to date.
     /// </summary>
     public class TableAdapterDomain<T> : TableAdapter where T : struct
     {
@@ -23,6 +23,8 @@ namespace Obberel.DI
 
         public TableAdapterDomain(string tableName) : base(tableName, false)
         {
+            InicialValue = true;
+            InicialFieldName = FieldsName.ID;
         }
 
         public T ID
@@ -35,41 +37,6 @@ namespace Obberel.DI
         {
             get { return m_Description.GetString(); }
             set { m_Description.Value = value; }
-        }
-
-        /// <summary>
-        /// The rows the table must hold; set by the OnBeforeLoadValues handlers.
-        /// </summary>
-        public List<TableAdapter> InicialValues { get; set; } = new List<TableAdapter>();
-
-        public event TableAdapterEventHandler OnBeforeLoadValues;
-
-        public override void Create()
-        {
-            base.Create();
-            LoadValues();
-        }
-
-        public void LoadValues()
-        {
-            OnBeforeLoadValues?.Invoke(this, new TableAdapterEventArgs(this, eState.New));
-            var stored = GetData().Rows.Cast<DataRow>()
-                .ToDictionary(r => TableAdapterField.ConvertTo<int>(r[FieldsName.ID]), r => Convert.ToString(r[FieldsName.Description]));
-            foreach (var value in InicialValues)
-            {
-                value.DBName = DBName;
-                var id = value.Collumns[FieldsName.ID].GetInt32();
-                if (!stored.TryGetValue(id, out var description))
-                {
-                    value.StateRecord = eState.New;
-                    value.Save();
-                }
-                else if (description != value.Collumns[FieldsName.Description].GetString())
-                {
-                    value.StateRecord = eState.Modify;
-                    value.Save();
-                }
-            }
         }
     }
 }
