@@ -39,8 +39,10 @@ namespace DevExpress.XtraEditors
         public BaseEdit() { SetStyle(ControlStyles.Selectable, true); }
         protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
         public RepositoryItem Properties => properties ?? (properties = InitProperties(CreateRepositoryItem()));
-        RepositoryItem InitProperties(RepositoryItem item) { item.OwnerEdit = this; return item; }
-        internal void AttachRepositoryItem(RepositoryItem item) { properties = item; OnPropertiesChanged(); }
+        RepositoryItem InitProperties(RepositoryItem item) { item.OwnerEdit = this; item.Changed += OnItemChanged; return item; }
+        void OnItemChanged(object sender, EventArgs e) { if (!IsDisposed) OnPropertiesChanged(); }
+        internal void AttachRepositoryItem(RepositoryItem item) { if (properties != null) properties.Changed -= OnItemChanged; properties = item; item.Changed += OnItemChanged; OnPropertiesChanged(); }
+        protected override void Dispose(bool disposing) { if (disposing && properties != null) properties.Changed -= OnItemChanged; base.Dispose(disposing); }
         protected virtual void OnPropertiesChanged() { }
         public virtual string EditorTypeName => GetType().Name;
         [Bindable(true)]
@@ -428,6 +430,7 @@ namespace DevExpress.XtraEditors
                 box.ThreeState = Properties.AllowGrayed;
                 box.CheckState = Properties.IsChecked(EditValue) ? CheckState.Checked : (Properties.AllowGrayed && (EditValue == null || EditValue is DBNull || Equals(EditValue, Properties.ValueGrayed))) ? CheckState.Indeterminate : CheckState.Unchecked;
                 box.Text = Properties.Caption;
+                box.AutoCheck = !Properties.ReadOnly;
             }
             finally { Updating = false; }
         }

@@ -76,11 +76,13 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItem() { }
         public string Name { get; set; } = "";
         public bool AutoHeight { get; set; } = true;
-        public bool ReadOnly { get; set; }
+        bool _readOnly;
+        public bool ReadOnly { get => _readOnly; set { _readOnly = value; OnChanged(); } }
         public bool AllowFocused { get; set; } = true;
         public bool AllowMouseWheel { get; set; } = true;
         public object Tag { get; set; }
-        public string NullText { get; set; } = "";
+        string _nullText = "";
+        public string NullText { get => _nullText; set { _nullText = value; OnChanged(); } }
         public BorderStyles BorderStyle { get; set; }
         public AccessibleRole AccessibleRole { get; set; }
         public bool ExportMode { get; set; }
@@ -94,6 +96,9 @@ namespace DevExpress.XtraEditors.Repository
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
         public int EditValueChangedDelay { get; set; }
         public BaseEdit OwnerEdit { get; internal set; }
+        /// <summary>Raised when a setting the editor shows changes, so the editor redraws itself.</summary>
+        internal event EventHandler Changed;
+        protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
         public event EventHandler Click;
@@ -164,10 +169,14 @@ namespace DevExpress.XtraEditors.Repository
         public MaskProperties Mask { get; } = new MaskProperties();
         public MaskSettings MaskSettings { get; } = new MaskSettings();
         public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
-        public int MaxLength { get; set; }
-        public char PasswordChar { get; set; }
-        public bool UseSystemPasswordChar { get; set; }
-        public CharacterCasing CharacterCasing { get; set; }
+        int _maxLength;
+        public int MaxLength { get => _maxLength; set { _maxLength = value; OnChanged(); } }
+        char _passwordChar;
+        public char PasswordChar { get => _passwordChar; set { _passwordChar = value; OnChanged(); } }
+        bool _useSystemPasswordChar;
+        public bool UseSystemPasswordChar { get => _useSystemPasswordChar; set { _useSystemPasswordChar = value; OnChanged(); } }
+        CharacterCasing _characterCasing;
+        public CharacterCasing CharacterCasing { get => _characterCasing; set { _characterCasing = value; OnChanged(); } }
         public string NullValuePrompt { get; set; } = "";
         public bool NullValuePromptShowForEmptyValue { get; set; }
         public bool ShowNullValuePromptWhenFocused { get; set; }
@@ -208,7 +217,8 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
-        public TextEditStyles TextEditStyle { get; set; }
+        TextEditStyles _textEditStyle;
+        public TextEditStyles TextEditStyle { get => _textEditStyle; set { _textEditStyle = value; OnChanged(); } }
         public BorderStyles ButtonsStyle { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
@@ -355,7 +365,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class BaseRepositoryItemCheckEdit : RepositoryItem
     {
-        public string Caption { get; set; } = "";
+        string _caption = "";
+        public string Caption { get => _caption; set { _caption = value; OnChanged(); } }
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
         public object ValueGrayed { get; set; }
