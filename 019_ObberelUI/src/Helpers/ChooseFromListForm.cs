@@ -21,7 +21,7 @@ namespace Obberel.UI.Helpers
         private readonly System.Windows.Forms.TextBox _filter = new System.Windows.Forms.TextBox { Dock = DockStyle.Top };
         private readonly DataView _rows;
 
-        private ChooseFromListForm(string title, DataTable table, IList<string> visibleColumns, bool multiple)
+        private ChooseFromListForm(string title, DataTable table, IList<string> visibleColumns, bool multiple, IList<FormatConditionChoose> formats)
         {
             Text = title;
             Size = new Size(640, 420);
@@ -41,6 +41,16 @@ namespace Obberel.UI.Helpers
                 foreach (DataGridViewColumn column in _grid.Columns)
                     column.Visible = visibleColumns.Contains(column.DataPropertyName);
             };
+            _grid.RowPrePaint += (s, e) =>
+            {
+                if (!(_grid.Rows[e.RowIndex].DataBoundItem is DataRowView row)) return;
+                foreach (var format in formats.Where(f => table.Columns.Contains(f.FieldName) && f.Matches(row[f.FieldName])))
+                {
+                    var style = _grid.Rows[e.RowIndex].DefaultCellStyle;
+                    if (!format.BackColor.IsEmpty) style.BackColor = format.BackColor;
+                    if (!format.ForeColor.IsEmpty) style.ForeColor = format.ForeColor;
+                }
+            };
             _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) { DialogResult = DialogResult.OK; Close(); } };
             _filter.TextChanged += (s, e) => _rows.RowFilter = Filter(table, _filter.Text);
             KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) { DialogResult = DialogResult.Cancel; Close(); } };
@@ -59,9 +69,9 @@ namespace Obberel.UI.Helpers
             .Select(r => r.DataBoundItem).OfType<DataRowView>().Select(v => v.Row).ToArray();
 
         /// <summary>Shows the rows and returns the ones chosen (none when cancelled).</summary>
-        public static DataRow[] Choose(string title, DataTable table, IList<string> visibleColumns, bool multiple)
+        public static DataRow[] Choose(string title, DataTable table, IList<string> visibleColumns, bool multiple, IList<FormatConditionChoose> formats)
         {
-            using (var form = new ChooseFromListForm(title, table, visibleColumns, multiple))
+            using (var form = new ChooseFromListForm(title, table, visibleColumns, multiple, formats))
                 return form.ShowDialog() == DialogResult.OK ? form.Chosen : new DataRow[0];
         }
     }

@@ -12,7 +12,7 @@ using Obberel.DI.SqlDialects;
 
 namespace Obberel.UI.Helpers
 {
-    public delegate void ChooseFromListEventHandler(object sender, ChooseFromListEventArgs e);
+    public delegate void ChooseFromListHandler(object sender, ChooseFromListEventArgs e);
 
     /// <summary>Before the search (Cancel stops it) and after a record was chosen (Record).</summary>
     public class ChooseFromListEventArgs : EventArgs
@@ -39,6 +39,13 @@ namespace Obberel.UI.Helpers
         private readonly string _descriptionField;
         private readonly string _title;
         private bool _filling;
+
+        /// <summary>As below, the list colouring the rows that meet the formats given.</summary>
+        public ChooseFromListHelper(Control codeControl, Control nameControl, List<FormatConditionChoose> formats, TableQuery query, string keyField, string descriptionField, string titulo)
+            : this(codeControl, nameControl, query, keyField, descriptionField, titulo)
+        {
+            Formats = formats ?? new List<FormatConditionChoose>();
+        }
 
         public ChooseFromListHelper(Control codeControl, Control nameControl, TableQuery query, string keyField, string descriptionField, string titulo)
         {
@@ -70,11 +77,14 @@ namespace Obberel.UI.Helpers
         /// <summary>The list lets several records be chosen at once (AfterTryGetRecord gets them in Records).</summary>
         public bool AllowSelectionsMultiples { get; set; }
 
+        /// <summary>Colours of the list's rows.</summary>
+        public List<FormatConditionChoose> Formats { get; private set; } = new List<FormatConditionChoose>();
+
         /// <summary>The columns the list shows (all of the query when empty).</summary>
         public List<string> VisbleColumns { get; } = new List<string>();
 
-        public event ChooseFromListEventHandler BeforeTryGetRecord;
-        public event ChooseFromListEventHandler AfterTryGetRecord;
+        public event ChooseFromListHandler BeforeTryGetRecord;
+        public event ChooseFromListHandler AfterTryGetRecord;
 
         private void AttachEditor(Control control, bool byDescription)
         {
@@ -125,7 +135,7 @@ namespace Obberel.UI.Helpers
             {
                 var table = Search(text, _descriptionField, eCondition.Like);
                 if (table.Rows.Count == 0 && !string.IsNullOrWhiteSpace(text)) table = Search(null, null, eCondition.Like);
-                records = ChooseFromListForm.Choose(_title, table, VisbleColumns, AllowSelectionsMultiples);
+                records = ChooseFromListForm.Choose(_title, table, VisbleColumns, AllowSelectionsMultiples, Formats);
             }
             if (records.Length == 0) return;
 
