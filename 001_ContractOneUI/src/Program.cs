@@ -1,5 +1,4 @@
 using ContractOne.DI.Helpers;
-using ContractOne.Domain.User;
 using DevExpress.XtraSplashScreen;
 using log4net;
 using Obberel.DI.B1.Helpers;

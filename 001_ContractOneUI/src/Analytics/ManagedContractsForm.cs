@@ -22,7 +22,6 @@ using ContractOne.Common.Localizations;
 using ContractOne.DependencyInjection;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.UI;
-using ContractOne.UI.Menu;
 
 namespace ContractOne.UI.Analytics
 {

@@ -1,4 +1,3 @@
-using ContractOne.Common.Base;
 using ContractOne.DI;
 using ContractOne.DI.Approvals;
 using ContractOne.UI.ExtentionsUI;
@@ -16,7 +15,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Obberel.UI.Permissions;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Resources;
 using ContractOne.DI.Settings;
 using ContractOne.Common.Localizations;
 

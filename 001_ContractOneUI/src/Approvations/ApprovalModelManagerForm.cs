@@ -16,7 +16,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Obberel.DI;
 using Obberel.DI.B1.UserPermissions;
-using Obberel.DI.Queries;
 using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Extentions;

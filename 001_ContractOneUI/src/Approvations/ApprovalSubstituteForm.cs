@@ -17,7 +17,6 @@ using Obberel.DI.Logs;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Approvals.ApprovalSubstitutes;
 using Obberel.Framework;
-using Obberel.DI.Globalization;
 using Obberel.DI.B1.Departments;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.Common.Verifications;

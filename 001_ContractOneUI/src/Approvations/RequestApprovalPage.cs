@@ -1,10 +1,8 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Approvals.Queries;
-using ContractOne.DI.Dimensions.Sufix;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
-using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Supply;

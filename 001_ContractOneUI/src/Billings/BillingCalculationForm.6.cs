@@ -1,18 +1,10 @@
-using ContractOne.Common.CommonEnums;
 using ContractOne.Common.Notifications;
 using ContractOne.Common.Verifications;
-using ContractOne.DI.Business;
-using ContractOne.DI.Business.Responses;
-using ContractOne.DI.Contracts.Addendums.Services;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.Contracts.Billings.DTOs;
 using ContractOne.DI.Contracts.Billings.Interfaces;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
-using ContractOne.DI.Contracts.Billings.Interfaces.Installments;
-using ContractOne.DI.Contracts.Billings.Interfaces.Revenues;
 using ContractOne.DI.Contracts.Billings.Services;
-using ContractOne.DI.Contracts.Contracts.Parameters;
 using ContractOne.DI.Dates;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.Events;
@@ -35,9 +27,7 @@ using System.ComponentModel;
 using Obberel.DI;
 using Obberel.UI;
 using DevExpress.Data.Filtering;
-using ContractOne.DI.Contracts.ClosingReasonRequests.Services;
 using ContractOne.UI.Approvations;
-using ContractOne.DI.Contracts.BPPrjLevels.Services;
 using DevExpress.XtraGrid;
 using DevExpress.XtraReports.UI;
 

@@ -2,7 +2,6 @@ using ContractOne.DI;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Helpers.Extentions;
 using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Billings;

@@ -8,23 +8,16 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.DI;
-using ContractOne.DI.Based1;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors.Controls;
-using Obberel.DI.Pool;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
-using ContractOne.Common.Utilities;
-using ContractOne.Domain.Installment;
 using Microsoft.Extensions.DependencyInjection;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Data;
-using ContractOne.ApiClient.Services;
-using ContractOne.ApiClient;
-using ContractOne.UI.ContractOne.UI.WaitingForm;
 using Newtonsoft.Json;
 
 namespace ContractOne.UI.Billings

@@ -1,7 +1,6 @@
 using ContractOne.UI.Helpers;
 using log4net;
 using Microsoft.Extensions.DependencyInjection;
-using ContractOne.DataService.Contracts.Services;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
@@ -12,7 +11,6 @@ using Obberel.DI;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.DI.B1.UserPermissions;
 using Obberel.Framework;
-using Obberel.Infra.Services;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Permissions;

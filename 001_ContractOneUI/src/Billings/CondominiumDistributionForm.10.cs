@@ -1,6 +1,5 @@
 using ContractOne.Common.Localizations;
 using Obberel.UI;
-using ContractOne.Common.Models;
 
 namespace ContractOne.UI.Billings
 {

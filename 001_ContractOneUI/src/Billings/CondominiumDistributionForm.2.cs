@@ -2,20 +2,14 @@ using Obberel.DI;
 using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using Obberel.Properties;
 
 using ContractOne.Common;
 using ContractOne.Common.Extentions;
-using ContractOne.Common.Settings;
 
 using ContractOne.UI.Helpers;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Interfaces;
-using ContractOne.DI.Contracts.Billings.Dto.BillingCalculations;
-using ContractOne.DI.Contracts.Billings.Dto.BillingCalculations.Search;
-using ContractOne.DI.Contracts.Billings.Dto.CondominiumDistributions.Partial;
-using ContractOne.DI.Contracts.Billings.Dto.CondominiumDistributions;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumDistributions;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;

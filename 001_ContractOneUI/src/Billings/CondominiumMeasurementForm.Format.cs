@@ -1,13 +1,11 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements;
-using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.CondominiumMeasurementDetails;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels.CondominiumMeasurementDetails;
 using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Helpers.ThreadingExtensions;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Obberel.DI;

@@ -1,11 +1,8 @@
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements;
-using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.Entities;
-using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ModelData;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels;
 using ContractOne.DI.Contracts.Billings.Interfaces.CondominiumMeasurements.Queries;
 using ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements.Queries;
 using ContractOne.DI.Factory;
-using ContractOne.UI.Billings.CondominiumForms;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;

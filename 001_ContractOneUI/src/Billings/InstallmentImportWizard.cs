@@ -26,7 +26,6 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraWizard;
 using Obberel.UI.Helpers.Extentions;
-using ContractOne.UI.Framework;
 
 namespace ContractOne.UI.Billings
 {

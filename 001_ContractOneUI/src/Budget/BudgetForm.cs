@@ -8,7 +8,6 @@ using Obberel.Framework;
 using Obberel.UI.Helpers;
 using ContractOne.DI.Sbo;
 using Obberel.DI;
-using Obberel.DI.B1.PriceLists;
 using Obberel.UI.Helpers.Extentions;
 using ContractOne.DI.Factory;
 using PriceListService = ContractOne.DI.B1.Services.ContractOneListPricesService;
@@ -16,11 +15,8 @@ using B1Application = ContractOne.Common.B1Application;
 
 using ContractOne.Common.Localizations;
 using System.Data;
-using ContractOne.DI.Costs;
 using Obberel.UI;
 using Obberel.DI.B1.BusinessPartners;
-using ContractOne.DI.B1.Services;
-using ContractOne.DI.Projects;
 
 namespace ContractOne.UI.Budget
 {

@@ -1,6 +1,3 @@
-using ContractOne.App;
-using ContractOne.Common.Controls;
-using ContractOne.Common.Forms;
 using ContractOne.DI.Budget;
 using ContractOne.DI.Factory;
 using ContractOne.UI.Helpers;

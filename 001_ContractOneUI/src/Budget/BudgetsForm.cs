@@ -1,6 +1,5 @@
 using ContractOne.DI.Budget;
 using ContractOne.DI.Factory;
-using ContractOne.UI.Signatures.SignaturesAuthorizations;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;

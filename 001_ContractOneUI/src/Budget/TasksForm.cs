@@ -1,6 +1,3 @@
-using ContractOne.Common.Extensions;
-using ContractOne.Common.Language;
-using ContractOne.Common.Tools.DTO;
 using ContractOne.DI;
 using ContractOne.DI.Budget;
 using ContractOne.UI.Budget;
@@ -23,9 +20,7 @@ using Obberel.Framework;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraEditors.Repository;
 using ContractOne.DI.Factory;
-using ContractOne.Common.Tools.Extensions;
 using DevExpress.XtraGrid.Columns;
-using Obberel.DI.B1.PriceLists;
 using DevExpress.XtraTreeList.Columns;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid;

@@ -1,5 +1,4 @@
 using ContractOne.Common.Helpers;
-using ContractOne.Common.Interfaces.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.CondominiumStatements;
 using ContractOne.DI.CondominiumStatements.Services;

@@ -2,7 +2,6 @@ using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Utils;
 using ContractOne.DependencyInjection;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;

@@ -9,12 +9,9 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Additivies;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.FileHelpers;
-using ContractOne.DI.LinesOfBusiness;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.Repositories;
 using ContractOne.DI.UnitMeasures;
-using ContractOne.DI.WhsPriceLists;
-using ContractOne.DI.WritingOffs;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using DevExpress.XtraEditors;
@@ -35,12 +32,8 @@ using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 using TextBox = System.Windows.Forms.TextBox;
 using ContractOne.Common.Extentions;
 using DevExpress.XtraEditors.Repository;
-using ContractOne.UI.Helpers.Extentions;
-using ContractOne.DI.CalculatingDateFinals;
-using ContractOne.DI.Contracts.Sboing;
 using ProgressBar = DevExpress.XtraEditors.ProgressBarControl;
 using Task = System.Threading.Tasks.Task;
-using ContractOne.UI.Helpers.Sboing;
 
 namespace ContractOne.UI.Contracts;
 

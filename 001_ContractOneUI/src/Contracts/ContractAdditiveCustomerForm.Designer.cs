@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using ContractOne.UI._GridView;
 using ContractOne.UI.ExtentionsUI;
 
 namespace ContractOne.UI.Contracts

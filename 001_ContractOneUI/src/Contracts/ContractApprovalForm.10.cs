@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ContractOne.Common;
-using ContractOne.Domain.Models;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.DI;
 using Obberel.UI;

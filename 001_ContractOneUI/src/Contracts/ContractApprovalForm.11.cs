@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ContractOne.Domain.ContractAggregate;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using DevExpress.XtraEditors;
@@ -10,8 +9,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ContractOne.Common.Literals;
-using ContractOne.UI.Suppliers;
 
 namespace ContractOne.UI.Contracts
 {

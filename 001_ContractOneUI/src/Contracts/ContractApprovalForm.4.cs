@@ -4,7 +4,6 @@ using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
-using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;

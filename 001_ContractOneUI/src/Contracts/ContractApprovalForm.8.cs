@@ -1,14 +1,5 @@
 using ContractOne.Common;
-using ContractOne.Common.App;
-using ContractOne.Common.AppServices;
 using ContractOne.Common.Enums;
-using ContractOne.Common.Log;
-using ContractOne.DependencyInjection.App;
-using ContractOne.Domain.App.Models;
-using ContractOne.Domain.App.Services;
-using ContractOne.Domain.Authorization.Models;
-using ContractOne.Domain.Authorization.Services;
-using ContractOne.Domain.Model;
 using ContractOne.UI.ExtentionsUI;
 using DevExpress.Data;
 using DevExpress.Data.ExpressionEditor;

@@ -15,9 +15,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
-using ContractOne.DependencyInjection.UnityConfigurator;
 using Microsoft.Extensions.DependencyInjection;
-using ContractOne.Infra.DataBase;
 #endregion
 
 namespace ContractOne.UI.Contracts

@@ -14,7 +14,6 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.DI.B1.Counties;
-using Obberel.DI.B1.Serial_Lot_Numbers;
 using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers;

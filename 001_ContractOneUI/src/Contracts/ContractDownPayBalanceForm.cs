@@ -1,13 +1,11 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Measurements;
-using ContractOne.DI.Enums;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Mask;
 using Obberel.DI;
-using Obberel.DI.ObjectDomains;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using System;
@@ -17,7 +15,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
-using Obberel.DI.ObjectDomains.Values;
 using Obberel.UI.Helpers.Enums;
 
 namespace ContractOne.UI.Contracts

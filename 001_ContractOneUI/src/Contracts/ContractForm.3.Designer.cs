@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.XtraEditors;
 using Obberel.UI;
-using ContractOne.Business.Interface;
-using ContractOne.UI.Utils;
-using ContractOne.UI.Utils.SAPB1UserInterface.Wizard;
 using ContractOne.UI.ExtentionsUI;
 
 namespace ContractOne.UI.Contracts

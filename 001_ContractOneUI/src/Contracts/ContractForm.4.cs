@@ -1,12 +1,4 @@
-using ContractOne.Common.UI.MVC;
-using ContractOne.UI.Controls;
-using ContractOne.UI.Controls.Extensions.Controls;
-using ContractOne.UI.Controls.Extentions.Controls;
-using ContractOne.UI.Controls.Extentions.Messages;
-using ContractOne.UI.Controls.STAP.Layout;
-using ContractOne.UI.ContractSpecifications;
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.UI.Halcs;
 using DevExpress.ClipboardSource.SpreadsheetML;
 using DevExpress.Utils;
 using DevExpress.Utils.Extensions;

@@ -1,9 +1,3 @@
-using ContractOne.UI.ContractAdditives;
-using ContractOne.UI.CostEffectiveness;
-using ContractOne.UI.CostEffectiveness.CostEffectivenessMeasurements;
-using ContractOne.UI.CostEffectiveness.CostEffectivenessMeasurements.CostEffectivenessMeasurements;
-using ContractOne.UI.CostEffectiveness.CostEffectivenessService;
-using ContractOne.UI.Enum;
 using ContractOne.UI.Properties;
 
 using System.Collections.Generic;
@@ -20,13 +14,8 @@ using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraBars;
 using Microsoft.Extensions.DependencyInjection;
-using ContractOne.Domain.Source.Standard;
 using ContractOne.UI.ExtentionsUI;
-using Obberel.Common;
-using Obberel.Reports;
 using ContractOne.Infra.Settings;
-using ContractOne.Domain.Services.Source.Service;
-using ContractOne.UI.ServiceOrderRequest.ServiceRequest;
 using Obberel.UI;
 using Button = Obberel.UI.Button;
 using CheckBox = Obberel.UI.CheckBox;

@@ -6,27 +6,13 @@ using DevExpress.XtraGrid.Views.Grid;
 using ContractOne.UI.Properties;
 
 using ContractOne.Common.Enums;
-using ContractOne.Common.Extensions;
-using ContractOne.Common.Formats;
 using ContractOne.Common.Helpers;
 
 using ContractOne.DI;
 
-using ContractOne.Domain.Constracts;
-using ContractOne.Domain.Constracts.Additives;
-using ContractOne.Domain.Constracts.DownPayment;
-using ContractOne.Domain.Constracts.Disagreement;
-using ContractOne.Domain.Constracts.Measurement;
-using ContractOne.Domain.Constracts.Guarantee;
-using ContractOne.Domain.Constracts.Approval;
 
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.Common.Models.Otp;
-using ContractOne.UI.Authentication;
-using ContractOne.UI.OtpHelp;
-using ContractOne.Common.Constraints;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Messaging;
 
 namespace ContractOne.UI.Contracts
 {

@@ -1,12 +1,7 @@
 using Obberel.UI;
 using Obberel.UI.Controller.Form;
-using ContractOne.UI.PrintPreview;
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.UI.Controller.Forms;
-using ContractOne.Domain.BOLocalDatabase;
-using ContractOne.UI.Controller.UserControls;
 using Obberel.UI.Controller.Table;
-using ContractOne.UI.Controller.Forms.ContractManager;
 
 namespace ContractOne.UI.Contracts
 {

@@ -1,4 +1,3 @@
-using ContractOne.UI.Extentions;
 
 using DevExpress.LookAndFeel;
 using DevExpress.XtraGrid.Views.Grid;
@@ -8,7 +7,6 @@ using DevExpress.XtraEditors;
 using Obberel.UI;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using ContractOne.UI.Contracts.Signature;
 
 namespace ContractOne.UI.Contracts
 {

@@ -6,7 +6,6 @@ using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Readjustment;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo;
-using ContractOne.Infra.Interfaces;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.Helpers;

@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Printers;
 using ContractOne.DI.Contracts.Additivies;
 using ContractOne.DI.Contracts.Readjustment;
 using ContractOne.DI.Factory;

@@ -1,8 +1,6 @@
 using Obberel.UI;
 using ContractOne.DI.Contracts.ContractsAnalysis;
-using ContractOne.DI.Barred;
 using ContractOne.DI.Contracts;
-using ContractOne.UI.Forms.Others.SupplierBilling;
 using ContractOne.DI.Factory;
 using ContractOne.UI.Helpers;
 

@@ -1,6 +1,4 @@
-using ContractOne.DI.Barred;
 using ContractOne.DI.Contracts;
-using ContractOne.UI.Forms.Others.SupplierBilling;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.DI;

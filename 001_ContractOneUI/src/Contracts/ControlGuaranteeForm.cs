@@ -3,7 +3,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.ContractGuaranteePayments;
 using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Taxes;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.DI.B1.UserPermissions;
 using Obberel.UI;

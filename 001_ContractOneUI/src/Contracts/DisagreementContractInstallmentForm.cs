@@ -5,7 +5,6 @@ using ContractOne.DI.Factory;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using Obberel.DI;
-using Obberel.DI.Resolver;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using System;

@@ -29,7 +29,6 @@ using ContractOne.DependencyInjection;
 using ContractOne.UI.Contracts.ContractCompanySources;
 using ContractOne.DI.Archives;
 using ContractOne.DI.Dates;
-using ContractOne.UI.Utils;
 using ContractOne.DI;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Settings;

@@ -1,4 +1,3 @@
-using ContractOne.Contracts.MeasuredInstallmentAdjustments;
 using ContractOne.DI.Sbo;
 using ContractOne.UI.Helpers;
 using Obberel.Framework;
@@ -31,11 +30,9 @@ using ContractOne.DI.Settings.DefaultReasons;
 using ContractOne.UI.Approvations;
 using ContractOne.Common.Verifications;
 using Obberel.DI;
-using ContractOne.UI.UserPermissionMappings;
 using ContractOne.DI.Factory;
 using ContractOne.UI.Extensions;
 using ContractOne.Common.Localizations;
-using ContractOne.UI.Helpers.GridPreFix;
 using ContractOne.UI.ExtentionsUI;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraSplashScreen;

@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Obberel.DI;
 using Obberel.Framework;
-using Obberel.Framework.Extentions.Reflection;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using System;

@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Domain.Factories;
 using ContractOne.Domain.LayoutDefinitions;
 using ContractOne.DependencyInjection;
 using ContractOne.Domain.Sbo.Users;

@@ -14,7 +14,6 @@ using ContractOne.UI.Budget;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Contracts.Additivies;
 using ContractOne.UI.Supply;
-using ContractOne.UI.Supply.Requests;
 using ContractOne.UI.Undertakings;
 using ContractOne.UI.Undertakings.Products.ExpenseApportionments;
 using Obberel.Framework;
@@ -25,17 +24,9 @@ using ContractOne.DI.Measurements;
 using Obberel.DI;
 using ContractOne.Common.Localizations;
 using ContractOne.UI.Settings.DefaultReasons;
-using ContractOne.UI.Contracts.Debits;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;
-using ContractOne.UI.Supply.PurchaseDocument;
-using ContractOne.UI.Contracts.PaymentAnalysis;
 using ContractOne.UI.Measurements;
-using ContractOne.UI.Contracts.Daily;
-using ContractOne.DI.Contracts.Financial;
-using ContractOne.DI.Supply.Journals;
-using ContractOne.DI.Supply.Journals.Financials;
-using ContractOne.UI.Supply.Journals.Financials;
 using ContractOne.Common.Enums;
 
 namespace ContractOne.UI.Helpers

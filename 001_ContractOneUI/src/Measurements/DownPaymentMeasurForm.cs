@@ -1,7 +1,5 @@
-using ContractOne.Common.Constants;
 using ContractOne.Common.Extentions;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Settings;
 using ContractOne.Common.Verifications;
 using ContractOne.DependencyInjection;
 using ContractOne.DI.Contracts;

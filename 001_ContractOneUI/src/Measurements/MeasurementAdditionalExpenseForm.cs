@@ -11,7 +11,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Obberel.DI.B1.AdditionalExpenses;
 using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;

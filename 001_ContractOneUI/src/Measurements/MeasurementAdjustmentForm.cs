@@ -10,7 +10,6 @@ using Obberel.UI;
 using ContractOne.UI.Helpers;
 using Obberel.DI;
 using DevExpress.XtraGrid.Views.Grid;
-using ContractOne.UI.Helpers.Extentions;
 using ContractOne.DI.Contracts.Measurements.MeasurementAdjustments;
 using Obberel.DI.B1.UserPermissions;
 using ContractOne.Common.Localizations;

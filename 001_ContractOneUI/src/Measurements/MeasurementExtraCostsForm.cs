@@ -6,7 +6,6 @@ using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using Obberel.DI.B1.Items;
 using Obberel.DI.B1.Projects;
 using Obberel.DI.B1.Usages;
 using Obberel.UI;

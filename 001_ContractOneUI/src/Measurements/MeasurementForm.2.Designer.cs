@@ -1,10 +1,6 @@
 using ContractOne.Domain;
-using ContractOne.Domain.Entities;
 using ContractOne.UI;
-using ContractOne.UI.Comments;
-using ContractOne.UI.Documents;
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.UI.GenericForm;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
@@ -15,10 +11,8 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList.ViewInfo;
-using Obberel.Log4Net;
 using Obberel.UI;
 using Obberel.UI.Helpers;
-using Obberel.UI.Obberel;
 using System.Windows.Forms;
 using LogLevel = Obberel.Log4Net.LogLevel;
 

@@ -1,14 +1,10 @@
-using ContractOne.Common.Exceptions;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
-using ContractOne.DI.B1.CenterCosts.Dimension;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Exceptions;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
-using ContractOne.DI.Measurements.ReportedMeasurementWithCorrection;
-using ContractOne.DI.Measurements.ReportedMeasurementWithPendingCorrection;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Undertakings.Products.UndertakingProducts;
 using ContractOne.UI.Contracts;

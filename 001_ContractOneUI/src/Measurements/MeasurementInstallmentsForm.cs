@@ -8,7 +8,6 @@ using ContractOne.DI.Sbo;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Helpers.Extentions;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

@@ -1,4 +1,3 @@
-using ContractOne.DI.Basics;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Measurements.ViewModels;
@@ -11,8 +10,6 @@ using ContractOne.UI.Helpers;
 using ContractOne.UI.Extensions;
 using Obberel.DI;
 using Obberel.DI.Interfaces;
-using Obberel.DI.Sets;
-using Obberel.DI.SQLs;
 using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers;

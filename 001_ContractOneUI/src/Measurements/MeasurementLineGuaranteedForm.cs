@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Measurements.ViewModels;
-using ContractOne.DI.Entities.Measurements;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
 using ContractOne.UI.ExtentionsUI;

@@ -9,7 +9,7 @@ using ContractOne.UI.Helpers;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using Obberel.UI.Helpers.Extentions.GridViewExtension;
+using static Obberel.UI.Helpers.Extentions.GridViewExtension;
 using System.Collections.Generic;
 using System.Linq;
 

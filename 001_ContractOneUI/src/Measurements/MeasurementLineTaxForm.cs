@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using ContractOne.Common.Localizations;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ContractOne.UI.Helpers.Extentions;
 using Obberel.UI.Helpers.Extentions;
 using ContractOne.DI.Factory;
 

@@ -13,7 +13,6 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Migration;
 using ContractOne.DI.Migration.SBO;
 using ContractOne.DI.UserFieldsDoc;
-using ContractOne.DI.UserFieldsDoc.Validations;
 using ContractOne.UI.ExtentionsUI;
 using DevExpress.Charts.Native;
 using DevExpress.XtraEditors;
@@ -26,18 +25,11 @@ using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Helpers;
 using DevExpress.XtraGrid.Columns;
-using Obberel.Viewers;
-using ContractOne.DI.Migration.Entities;
-using ContractOne.Infra.DBConnection;
-using ContractOne.Common.Model;
-using ContractOne.DI.UserFieldsDoc.Entities;
 using ContractOne.DI.UserFieldsDoc.Interfaces;
 using ContractOne.DI.UserFieldsDoc.Repositories;
 using ContractOne.DI.UserFieldsDoc.Services;
 using Obberel.UI.Wizard;
 using ContractOne.DI;
-using ContractOne.DI.UserFieldsDoc.Helpers;
-using ContractOne.DI.UserFieldsDoc.DialogResults;
 
 namespace ContractOne.UI.Migration
 {

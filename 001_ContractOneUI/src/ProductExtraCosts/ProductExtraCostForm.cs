@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Models;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;

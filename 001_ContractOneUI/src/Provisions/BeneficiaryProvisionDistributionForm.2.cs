@@ -3,15 +3,11 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using ContractOne.Common.Functions;
-using ContractOne.Common.Localization;
-using ContractOne.Common.Settings;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryDistributions;
-using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryDistributions.GetData;
 using ContractOne.DI.Provisions.ContractProvisions;
 using ContractOne.DI.Settings;
 using ContractOne.UI.Helpers;
@@ -22,18 +18,8 @@ using Obberel.DI.B1.Projects;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Reporting.Viewer;
-using ContractOne.UI.Helpers.DocumentProcessHelpers;
-using Obberel.Common.Loggers;
-using ContractOne.UI.Helpers.DocumentProcessHelpers.BeneficiaryProvision;
-using Obberel.DI.B1.Items;
 using DevExpress.XtraGrid.Columns;
-using ContractOne.UI.Columns;
-using ContractOne.DI.Controls.Managers;
-using ContractOne.DI.Controls.Extensions;
-using Obberel.DI.B1.Providers;
 using Obberel.DI.B1.PaymentMethods;
-using ContractOne.UI.Providers;
-using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryDistributions.Settings;
 
 #endregion
 

@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ContractOne.Common.Models;
 
-using ContractOne.DI.Services.Interfaces;
 
 using ContractOne.DI.Helpers.Events;
 using ContractOne.UI.ExtentionsUI;
@@ -15,13 +13,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraSplashScreen;
 using ContractOne.Common.Enums;
 using ContractOne.DI.Helpers;
-using ContractOne.Common.Helpers.Excel;
 using DevExpress.XtraGrid;
-using ContractOne.DI.Interfaces;
-using ContractOne.UI.Services;
-using ContractOne.Common.Modules;
 
-using ContractOne.Domain.Models;
 using Obberel.UI;
 
 namespace ContractOne.UI.Provisions

@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Common.Localizations;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
@@ -8,7 +7,6 @@ using ContractOne.DI.Provisions.RentDistributions;
 using ContractOne.DI.Provisions.RentMeasurements.ViewModels;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Reports.RentMeasurements;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -1,17 +1,8 @@
-using ContractOne.Common.Clients.Api.Licenses.Models;
-using ContractOne.Common.Clients.CommonApi;
-using ContractOne.Common.Configurations;
 using ContractOne.Common.Helpers;
-using ContractOne.Common.Models.Errors;
 using ContractOne.Common.Notifications;
-using ContractOne.Common.Services.Html;
-using ContractOne.DependencyInjection.Instances;
 using ContractOne.DI;
-using ContractOne.DI.Approvations.Models;
-using ContractOne.DI.Approvations.Services;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
-using ContractOne.DI.Contracts.Billings.DataHelper;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Contracts.Billings.Interfaces;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
@@ -26,7 +17,6 @@ using ContractOne.UI.FormHelpers;
 using ContractOne.UI.Helpers;
 using ContractOne.UI.Properties;
 using DevExpress.XtraGrid;
-using Framework.Log;
 using DevExpress.XtraGrid.Views.Grid;
 using Obberel.Framework;
 using Obberel.UI;
@@ -41,11 +31,8 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ContractOne.DI.Licenses.Models;
-using ContractOne.DI.Licenses.Services;
 using ContractOne.DI.Settings.Services;
 using ContractOne.DI.Provisions.RentMeasurements.ViewModels;
-using ContractOne.UI.Billings.ReportDocViewers;
 
 namespace ContractOne.UI.Provisions;
 

@@ -1,9 +1,5 @@
-using ContractOne.Common.Environment;
 using ContractOne.DI.Contracts.Billings.Interfaces;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
-using ContractOne.DI.Contracts.Billings.VOs.BillingCalculations;
-using ContractOne.DI.Contracts.Contract.Interfaces;
-using ContractOne.DI.Contracts.Contract.Interfaces.Contracts;
 using ContractOne.DI.Provisions.RentDistributions.Services;
 using ContractOne.UI.Helpers;
 using DevExpress.Data;

@@ -1,6 +1,5 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Procurements;
 using ContractOne.DI.Provisions.RentMeasurements;
 using ContractOne.DI.Provisions.RentMeasurements.ViewModels;
 using ContractOne.UI.Helpers;

@@ -2,7 +2,6 @@ using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.Contracts.Helpers;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Sbo.Interfaces;

@@ -13,9 +13,7 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Settings.Services;
 using ContractOne.Common.Verifications;
 using ContractOne.Common.Helpers;
-using ContractOne.DI.MessageBroker;
 using ContractOne.UI.Helpers;
-using ContractOne.DI.Migrations;
 using System.Runtime.InteropServices;
 
 namespace ContractOne.UI.SboForms

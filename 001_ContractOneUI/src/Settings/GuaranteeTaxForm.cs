@@ -15,7 +15,6 @@ using ContractOne.DI.Factory;
 using Obberel.DI;
 using Obberel.DI.B1.UserPermissions;
 using Obberel.UI.Permissions;
-using ContractOne.UI.Settings.Includes;
 using ContractOne.Common.Localizations;
 
 namespace ContractOne.UI.Settings

@@ -1,13 +1,7 @@
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Custom;
-using ContractOne.DI.Emails;
-using ContractOne.DI.Master;
 using ContractOne.DI.Reports;
-using ContractOne.DI.Reports.Categories;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.SettingEmail;
-using ContractOne.DI.Settings.SettingReport;
-using ContractOne.UI.Custom;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.DI;
 using Obberel.UI;

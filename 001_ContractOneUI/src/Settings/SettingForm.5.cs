@@ -1,14 +1,11 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Settings;
-using ContractOne.Infra.Repositories.Setups;
 using ContractOne.DI.Settings.Emails;
 using ContractOne.DI.Settings.Emails.OAuth;
-using ContractOne.DI.Settings.Interfaces;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;
 using ContractOne.UI.Helpers;
 using ContractOne.UI.Settings.Emails;
-using ContractOne.UI.Settings.Setup;
 using Obberel.DI;
 using Obberel.Framework;
 using Obberel.UI;

@@ -1,12 +1,3 @@
-using ContractOne.Common.Constants;
-using ContractOne.Common.Interfaces;
-using ContractOne.Common.Languages;
-using ContractOne.Domain.BaseEntities;
-using ContractOne.Domain.Constants;
-using ContractOne.Domain.Entities;
-using ContractOne.Domain.Interfaces;
-using ContractOne.Domain.Models;
-using ContractOne.Infra.Queries;
 using ContractOne.UI.ExtentionsUI;
 using DevExpress.XtraTab;
 using System;
@@ -15,11 +6,9 @@ using ContractOne.Infra;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Windows.Forms;
 using Obberel.DI;
-using Obberel.DI.B1.Core;
 using SAPbobsCOM;
 using LinqToDB;
 using ContractOne.Common;
-using ContractOne.Domain.Parameters;
 using System.Text.Json;
 
 namespace ContractOne.UI.Settings

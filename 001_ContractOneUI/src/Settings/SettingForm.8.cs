@@ -1,8 +1,6 @@
 using ContractOne.Domain;
-using ContractOne.Domain.Entities;
 using ContractOne.Domain.Settings;
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.UI.Languages;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Obberel.UI;

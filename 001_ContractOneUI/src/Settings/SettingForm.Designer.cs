@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Obberel.UI;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using ContractOne.Domain.ModelTO;
 
 namespace ContractOne.UI.Settings
 {

@@ -1,10 +1,7 @@
-using ContractOne.UI.Extentions;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using ContractOne.Common.Enums;
-using ContractOne.Common.Structs;
 using ContractOne.Domain;
-using ContractOne.UI.Query;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

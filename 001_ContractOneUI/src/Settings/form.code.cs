@@ -2,24 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ContractOne.Common.Utilities;
-using ContractOne.Domain.AppMsg;
-using ContractOne.Domain.Arguments;
-using ContractOne.Domain.DTO;
-using ContractOne.Domain.Entities;
 using ContractOne.Domain.Enums;
-using ContractOne.Domain.Validator;
 using ContractOne.Infra;
-using ContractOne.Infra.Documentation;
-using ContractOne.Infra.Linq2Db.Repositories;
-using ContractOne.Infra.Models;
-using ContractOne.UI.AppCore;
-using ContractOne.UI.ComboContent;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.UI.Controls;
 using Obberel.UI.Data;
 using Obberel.UI.Data.Controls;
-using Obberel.Utilities;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace ContractOne.UI.Settings

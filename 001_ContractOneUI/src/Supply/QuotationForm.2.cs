@@ -1,16 +1,7 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.UiApplication.DataBases;
-using ContractOne.Common.UiApplication.Purchase.Quotations;
-using ContractOne.DI.Business.Purchase.Requests;
-using ContractOne.DI.Core.Customers;
-using ContractOne.DI.Core.Suppliers;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Supply.Quotations;
-using ContractOne.DI.Supply.Requests;
-using ContractOne.Domain.Services.Purchase.Quotations;
-using ContractOne.Domain.Services.UIServices;
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.UI.Supply.Requests;
 using DevExpress.Data;
 using DevExpress.Printing.Core;
 using DevExpress.Utils;

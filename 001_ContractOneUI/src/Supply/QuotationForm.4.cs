@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ContractOne.DI.Commons;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Supply.Quotations;
@@ -11,11 +10,8 @@ using Obberel.DI;
 using Obberel.Framework;
 using Obberel.UI;
 using ContractOne.Common.Helpers;
-using ContractOne.UI.Configuration.Integrations;
-using Obberel.DI.Query;
 using ContractOne.Common.Localizations;
 using ContractOne.DI;
-using ContractOne.DI.Helpers.Data;
 using ContractOne.DI.Helpers.Events;
 
 namespace ContractOne.UI.Supply {

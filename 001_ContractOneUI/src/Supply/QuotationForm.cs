@@ -17,15 +17,10 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraReports.Parameters;
-using Obberel.DI.Tasks;
 using Obberel.UI.Permissions;
-using ContractOne.Common.Linqs;
 using ContractOne.DI.Supply.Quotations;
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.UI.Utils;
 using ContractOne.DI.Supply;
-using ContractOne.DI.SAPB1.Services.Supply;
-using ContractOne.DI.API;
 
 namespace ContractOne.UI.Supply
 {

@@ -12,7 +12,6 @@ namespace ContractOne.UI.Supply
     using ContractOne.DI.Supply.Quotations;
     using ContractOne.Common.Verifications;
 
-    using Obberel.DI.B1.AdditionalExpenses;
 
     public partial class QuotationSupplierLineAddExpensesForm : Obberel.UI.Form
     {

@@ -11,7 +11,6 @@ using ContractOne.DI.Supply;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Supply.Requests;
 using Obberel.DI;
 using Obberel.DI.B1.Employees;
 using Obberel.DI.B1.Projects;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ContractOne.DI.B1.COMMON.CompanyIdLoaders;
-using ContractOne.DI.B1.COMMON;
 using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Counties;
@@ -12,7 +10,6 @@ using Obberel.DI.B1.Employees;
 using Obberel.DI.B1.States;
 using Obberel.UI;
 using ContractOne.DI.Factory;
-using Obberel.DI.Communication;
 using ContractOne.DI.Undertakings;
 using ContractOne.DI.Undertakings.Services;
 using ContractOne.DI.Undertakings.Products;
@@ -27,13 +24,9 @@ using ContractOne.UI;
 using ContractOne.UI.Helpers;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Extensions;
-using ContractOne.Common.Helpers.Extentions;
-using ContractOne.Domain.ConfigurationManagers;
 using ContractOne.Common.Localizations;
-using ContractOne.Models.Import;
 using ContractOne.DI.Undertakings.Products.UndertakingProducts;
 using ContractOne.UI.FormHelpers;
-using ContractOne.Undertakings;
 
 namespace ContractOne.UI.Undertakings
 {

@@ -3,7 +3,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Additivies;
 using ContractOne.DI.Contracts.Additivies.AdditiveLineNegotiations;
 using ContractOne.DI.Factory;
-using ContractOne.UI.Contracts.ExpressionParameters;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;
 using ContractOne.UI.Helpers;

@@ -1,10 +1,8 @@
-using ContractOne.UI.CustomStaticText;
 using DevExpress.XtraEditors;
 using System.Drawing;
 using System.Windows.Forms;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.UI;
-using ContractOne.UI.FormsUI;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Repository;

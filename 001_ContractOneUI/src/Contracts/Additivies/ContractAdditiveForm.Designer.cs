@@ -1,4 +1,3 @@
-using ContractOne.UI.Utils;
 using CrystalDecisions.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Docking;

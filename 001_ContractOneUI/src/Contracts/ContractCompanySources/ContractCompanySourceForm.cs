@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Log;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Factory;

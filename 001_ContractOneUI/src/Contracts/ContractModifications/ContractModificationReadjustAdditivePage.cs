@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obberel.DI;
-using Obberel.DI.Domains;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using DevExpress.XtraEditors;

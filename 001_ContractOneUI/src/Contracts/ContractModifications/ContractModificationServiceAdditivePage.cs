@@ -26,7 +26,6 @@ using ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.FinancialIndexes;
 using ContractOne.DI.Contracts.Readjustment;
-using ContractOne.DI.DefaultApps;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.FileHelpers;

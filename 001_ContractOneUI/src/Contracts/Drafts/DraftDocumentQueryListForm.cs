@@ -3,7 +3,6 @@ using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Drafts;
 using ContractOne.DI.Factory;
-using ContractOne.UI.DraftReportUI;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;
 using DevExpress.XtraGrid.Views.Base;

@@ -3,7 +3,6 @@ using ContractOne.Common.Verifications;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;
 using Obberel.DI;
-using Obberel.DI.Queries;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using System;

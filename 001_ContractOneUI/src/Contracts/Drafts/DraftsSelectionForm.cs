@@ -7,7 +7,6 @@ using ContractOne.DI.Contracts.Drafts.Interfaces;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Sbo.Repositories;
-using ContractOne.DI.Settings.CompanySettings;
 using ContractOne.DI.Settings.SignProviders;
 using ContractOne.DI.Settings.SignProviders.Repositories;
 using ContractOne.DI.Sbo.UsersSbo;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ContractOne.DI.Contracts;
-using ContractOne.Common.Exceptions;
 using ContractOne.Common.Verifications;
 using ContractOne.UI.Contracts.FinancialPages;
 using ContractOne.UI.Contracts.FinancialPages.FinancialPagesCustomer;

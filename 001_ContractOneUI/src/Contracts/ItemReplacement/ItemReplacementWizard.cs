@@ -1,5 +1,4 @@
 using ContractOne.UI.FormHelpers;
-using ContractOne.UI.Forms.Contracts.Contract;
 using DevExpress.XtraGrid.Columns;
 using Obberel.UI;
 using Obberel.UI.Permissions;

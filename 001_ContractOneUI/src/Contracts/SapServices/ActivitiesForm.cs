@@ -8,7 +8,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using Obberel.Framework;
 using Obberel.UI;
-using Obberel.UI.Helpers.Extentions.GridViewExtension;
+using static Obberel.UI.Helpers.Extentions.GridViewExtension;
 
 
 namespace ContractOne.UI.Contracts.SapServices

@@ -21,7 +21,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraEditors.Controls;
-using ContractOne.UI.Helpers.Queries;
 
 namespace ContractOne.UI.DistributionInvestors.AccountingScenarios
 {

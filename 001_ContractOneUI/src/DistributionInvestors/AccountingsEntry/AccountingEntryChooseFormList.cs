@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ContractOne.DI.Accountings;
 using ContractOne.DI.Sbo;
-using ContractOne.UI.Utils;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

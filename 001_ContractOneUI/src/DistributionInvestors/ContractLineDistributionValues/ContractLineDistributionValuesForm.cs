@@ -31,7 +31,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using Obberel.DI.B1.FinancialReportCategories;
-using ContractOne.DI.ConfigurationDb;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;

@@ -1,7 +1,5 @@
-using ContractOne.Common.Helpers.Statics;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.DistributionInvestors;
-using ContractOne.DI.DistributionInvestors.Distribution;
 using ContractOne.DI.DistributionInvestors.DistributionsCalculation;
 using ContractOne.DI.Reports.Rents;
 using ContractOne.DI.Reports.Rents.ExpectedRentRatio;
@@ -11,7 +9,6 @@ using ContractOne.UI.Helpers;
 using ContractOne.UI.ProgressBars;
 using ContractOne.UI.Properties;
 using ContractOne.UI.Reports;
-using ContractOne.UI.XtraReports.Rents;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraReports.UI;
 using Obberel.DI.B1.UserPermissions;

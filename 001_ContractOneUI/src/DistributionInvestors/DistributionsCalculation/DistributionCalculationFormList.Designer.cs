@@ -1,4 +1,3 @@
-using ContractOne.Common.Resources;
 using DevExpress.Utils.MVVM;
 using Obberel.UI;
 

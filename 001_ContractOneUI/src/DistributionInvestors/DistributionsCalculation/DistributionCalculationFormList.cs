@@ -1,8 +1,6 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.MessagesExtentions;
 using ContractOne.DI.DistributionInvestors.DistributionsCalculation;
 using ContractOne.DI.Factory;
-using ContractOne.UI.DistributionInvestors.Helpers;
 using ContractOne.UI.Helpers;
 using ContractOne.UI.ProgressBars;
 using DevExpress.XtraGrid.Views.Base;

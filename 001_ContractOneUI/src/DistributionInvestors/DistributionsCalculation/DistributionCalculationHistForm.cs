@@ -1,13 +1,8 @@
-using ContractOne.Common.Exceptions;
 using ContractOne.Common.Localizations;
 using ContractOne.DependencyInjection;
-using ContractOne.Domain.ContractsManagement.ReportsData;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.Exceptions;
 using ContractOne.DI;
-using ContractOne.DI.ContractsManagement.ContractFiles;
-using ContractOne.DI.ContractsManagement.ContractFilesMonitoring;
-using ContractOne.DI.ContractsManagement.Contracts;
 using ContractOne.DI.DistributionInvestors.DistributionsCalculation;
 using ContractOne.DI.Factory;
 using ContractOne.UI.Extensions;

@@ -4,24 +4,12 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
-using Common.Langs;
 
-using ContractOne.Antlr4.Context.LogicalMeasurements;
 using ContractOne.Common;
-using ContractOne.Common.Consts;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Budget;
-using ContractOne.DI.DataBases;
-using ContractOne.DI.DTO;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Importations.ImportatinSheet;
-using ContractOne.DI.Sap;
-using ContractOne.DI.Services;
-using ContractOne.DI.Services.ContractLog;
-using ContractOne.Domain.Linq2Db.Models;
-using ContractOne.Domain.ModelsExtended;
-using ContractOne.Domain.ModelView;
-using ContractOne.Infra.Linq2Db.Consts;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;
 using ContractOne.UI.Helpers;
@@ -37,7 +25,6 @@ using DevExpress.XtraWizard;
 using LicenseControlLib;
 
 using Obberel.Framework;
-using Obberel.Framework.OperationResult;
 using Obberel.UI;
 
 using SAPbobsCOM;
@@ -45,8 +32,6 @@ using SAPbobsCOM;
 using BoFormMode = Obberel.UI.BoFormMode;
 using static ContractOne.Common.Localizations.LanguageExtension;
 using ContractOne.DependencyInjection;
-using ContractOne.UI.Recurrency;
-using ContractOne.UI.Helper;
 using DevExpress.XtraReports;
 
 namespace ContractOne.UI.Importation.ImpotationSpreadSheet;

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Base;
 namespace ContractOne.UI.Measurements.PurchaseInvoices;
 
 using ContractOne.UI.Helpers;
-using Helpers.Extentions;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using System;

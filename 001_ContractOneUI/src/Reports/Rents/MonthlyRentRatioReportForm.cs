@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Reports.Rents;
 using ContractOne.DI.Reports.Rents.MonthlyRentRatio;
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.UI.XtraReports.Rents;
 using DevExpress.XtraReports.UI;
 using Obberel.DI;
 using Obberel.DI.B1.UserPermissions;

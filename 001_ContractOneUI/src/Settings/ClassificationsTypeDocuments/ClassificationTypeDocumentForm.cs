@@ -8,7 +8,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings.ClassificationsTypeDocuments;
 using ContractOne.DI.Settings.TypesOfDocuments;
-using ContractOne.DI.Workflow.ApprovalTemplates;
 using ContractOne.Infra.Settings;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Extensions;

@@ -12,7 +12,6 @@ using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.EmailManagers;
 using ContractOne.DI.Settings.Emails;
 using ContractOne.DI.Settings.UserNotices;
-using ContractOne.Infra.Linq2Db.EPR;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;

@@ -1,14 +1,10 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Reports;
-using ContractOne.Common.Security;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.DocumentNumberSeries;
 using ContractOne.DI.Settings.TaxModelUsers;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;
-using ContractOne.UI.Settings.Base;
-using ContractOne.UI.SettingsDefaultItems;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -29,9 +25,7 @@ using ContractOne.UI.Extensions;
 using Obberel.DI.B1;
 using static Obberel.UI.Permissions.Permission;
 using Obberel.UI.Permissions;
-using ContractOne.UI.SettingsDefaultItems.CostCenters;
 using ContractOne.DependencyInjection;
-using ContractOne.UI.Loggers;
 
 namespace ContractOne.UI.Settings.MarketingDocumentNumeration
 {

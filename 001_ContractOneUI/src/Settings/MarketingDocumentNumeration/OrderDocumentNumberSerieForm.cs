@@ -11,7 +11,6 @@ using Obberel.DI.B1.Usages;
 using DevExpress.XtraEditors.Repository;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.DI;
-using Obberel.DI.Foundation.Services;
 using Obberel.Framework;
 using DevExpress.XtraGrid.Columns;
 using ContractOne.DI.Settings;
@@ -25,7 +24,6 @@ using ContractOne.UI.Extensions;
 using ContractOne.Common.Localizations;
 using ContractOne.DependencyInjection;
 using ContractOne.Common.Verifications;
-using ContractOne.DI.B1;
 
 namespace ContractOne.UI.Settings.MarketingDocumentNumeration
 {

@@ -6,7 +6,6 @@ using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using DevExpress.XtraEditors.Repository;
 using Obberel.DI;
-using Obberel.DI.PrimitivesExtention;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ContractOne.Common.Extentions;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Contracts.Classification;
+using static ContractOne.DI.Contracts.Classification;
 using ContractOne.DI.Contracts.Drafts;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Factory;

@@ -16,8 +16,6 @@ using Obberel.DI.B1.Documents;
 using Obberel.DI.B1.Itens;
 using Obberel.DI.B1.Employees;
 using Obberel.Framework;
-using Obberel.Integration.Convert.Expression;
-using Obberel.Integration.Sql;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;

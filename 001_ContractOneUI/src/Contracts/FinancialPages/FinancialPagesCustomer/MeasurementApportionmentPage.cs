@@ -1,4 +1,3 @@
-using ContractOne.Common.CrossCutting;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;

@@ -1,4 +1,3 @@
-using ContractOne.Common.CrossCutting;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Services;

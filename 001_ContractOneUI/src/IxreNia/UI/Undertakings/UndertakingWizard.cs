@@ -1,26 +1,12 @@
-using IxreNia.UI.FormHelpers;
 using System.Windows.Forms;
 using Obberel.UI.Helpers.Extentions;
-using IxreNia.Common.Localizations;
-using IxreNia.UI.ExtentionsUI;
-using IxreNia.DI.Undertakings.Services;
-using IxreNia.DI.Undertakings.Products.UndertakingProducts.Services;
-using IxreNia.DI.Importations.SpreadsSheets;
 using DevExpress.XtraGrid.Columns;
-using IxreNia.DI.Undertakings;
-using IxreNia.DI.Helpers.DirectoryManagementHelper;
-using IxreNia.DI.Helpers.Events;
-using IxreNia.UI.Helpers;
 using DevExpress.XtraSplashScreen;
 using System;
 using System.Data;
 using System.Collections.Generic;
 using Obberel.DI;
-using IxreNia.DI.Factory;
-using IxreNia.UI.Extensions;
 using Obberel.Framework;
-using IxreNia.Common.Helpers;
-using IxreNia.DI.Budget;
 
 namespace IxreNia.UI.Undertakings
 {

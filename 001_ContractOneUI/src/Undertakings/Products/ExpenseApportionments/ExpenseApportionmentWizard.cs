@@ -10,7 +10,6 @@ using ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefiniti
 using ContractOne.UI.FormHelpers;
 using ContractOne.UI.Helpers;
 using ContractOne.DI.Undertakings.Products.ExpenseApportionments.Services;
-using ContractOne.UI.Helpers.Extentions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
 using Obberel.DI;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using ContractOne.Common.Constants;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Undertakings.Products.ProductExpenses;

@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Undertakings.Products.ProductSaleReports;
-using ContractOne.DI.Undertakings.Products.ProductSaleReports.Queries;
 using ContractOne.DI.Undertakings.Products.ProductSaleReports.Services;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;

@@ -8,18 +8,14 @@ using Obberel.UI.Bubble;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
 using Obberel.UI.Uploads;
-using ContractOne.Common.Configurations;
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Path;
 using ContractOne.Common.Verifications;
-using ContractOne.DI.BohEncoding.BohEncodings;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Undertakings.Products.UndertakingProducts;
 using ContractOne.Infra.Linq2Db;
 using ContractOne.UI.FormHelpers;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Messages;
 
 namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
 {

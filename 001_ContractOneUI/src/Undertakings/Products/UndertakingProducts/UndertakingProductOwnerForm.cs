@@ -1,11 +1,9 @@
 using ContractOne.Common.Localizations;
-using ContractOne.Common.Validations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.BusinessPartnerBankAccounts;
-using ContractOne.DI.Sbo.Constant.Bank;
 using ContractOne.DI.Sbo.Repositories;
 using ContractOne.DI.Undertakings.Products.UndertakingProducts;
 using ContractOne.DI.Undertakings.Products.UndertakingProducts.Services;

@@ -19,7 +19,6 @@ using ContractOne.UI.FormHelpers;
 using Obberel.Framework;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.DI.Sbo;
-using ContractOne.UI.Helpers.GridView;
 using Obberel.DI.B1.Itens;
 using Obberel.DI.B1.UserPermissions;
 using Obberel.DI.B1.ChartOfAccounts;
