@@ -56,6 +56,12 @@ namespace Obberel.DI
         public string DataBaseName { get; set; }
         public Assembly Assembly { get; set; }
 
+        /// <summary>
+        /// When set, Start only connects: the stored version is not compared and no table is
+        /// created or altered.
+        /// </summary>
+        public bool NotCheckVersion { get; set; }
+
         public event DBEventHandler OnBeforeUpdate;
         public event DBEventHandler OnAfterUpdate;
 
@@ -73,7 +79,7 @@ namespace Obberel.DI
                 dialect.CreateDbIfDosentExists(DataBaseName);
             dialect.CheckIfReadCommitedSnapshotEnabled(DataBaseName);
 
-            if (Assembly == null)
+            if (Assembly == null || NotCheckVersion)
                 return;
 
             new AppVersion { DBName = DataBaseName }.Create();
