@@ -4,7 +4,7 @@ using ContractOne.DI.Migration.SBO;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Itens;
 using Obberel.DI.B1.ProductTrees;
-using Obberel.DI.Connection;
+using static Obberel.DI.Connection;
 using Obberel.DI;
 using Obberel.Framework;
 using System.Collections.Generic;

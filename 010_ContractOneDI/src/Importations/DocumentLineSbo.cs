@@ -1,7 +1,7 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts.Billings;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;

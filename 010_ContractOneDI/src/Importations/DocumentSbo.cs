@@ -1,6 +1,6 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;

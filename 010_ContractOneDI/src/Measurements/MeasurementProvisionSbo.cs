@@ -12,7 +12,7 @@ using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.AdministrationServices;
 using ContractOne.DI.Sbo.ApprovationSbo;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;
 using ContractOne.Domain;

@@ -1,2 +1,5 @@
 // The table and field name prefixes the files name as ContractOne.Common.Prefix are ContractOne.Domain.Prefix.
 global using Prefix = ContractOne.Domain.Prefix;
+// Files that name the framework's table adapters and DbType without a using of their own.
+global using Obberel.DI;
+global using System.Data;

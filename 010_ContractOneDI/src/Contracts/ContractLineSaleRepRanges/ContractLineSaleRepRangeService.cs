@@ -6,7 +6,7 @@ using Obberel.DI;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges;
-using ContractOne.DI.Contracts.Contract;
+using static ContractOne.DI.Contracts.Contract;
 using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
 

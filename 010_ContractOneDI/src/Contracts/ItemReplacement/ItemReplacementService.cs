@@ -6,7 +6,7 @@ using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.Sbo.SerialNumbers;
 using ContractOne.DI.Settings;
 using ContractOne.Domain.Enums;

@@ -14,7 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static ContractOne.DI.Helpers.AdapterHelper;
+using ContractOne.DI.Helpers.AdapterHelper;
 
 namespace ContractOne.DI.Contracts.Measurements
 {

@@ -12,7 +12,7 @@ using ContractOne.DI.Provisions.ContractProvisions.Services;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.Validations;
 using ContractOne.DI.Sbo;
-using ContractOne.DI.Settings.Validations.UserValidation;
+using static ContractOne.DI.Settings.Validations.UserValidation;
 using ContractOne.DI.UserFieldsDoc;
 using ContractOne.DI.UserFieldsDoc.Interfaces;
 using static ContractOne.Domain.Prefix;

@@ -3,7 +3,7 @@ using SAPbobsCOM;
 using System;
 using FluentMigrator;
 using ContractOne.DI.Sbo;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 
 namespace ContractOne.DI.Migration.Migrations
 {

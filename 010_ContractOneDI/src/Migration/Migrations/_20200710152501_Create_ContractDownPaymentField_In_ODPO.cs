@@ -1,6 +1,6 @@
 using System;
 using ContractOne.DI.Migration.SBO;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using SAPbobsCOM;
 using FluentMigrator;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ContractOne.DI.Migration.SBO;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using SAPbobsCOM;
 using FluentMigrator;
 using ContractOne.DI.Sbo;

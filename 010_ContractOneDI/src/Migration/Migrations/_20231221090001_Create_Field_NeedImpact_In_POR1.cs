@@ -1,5 +1,5 @@
 using ContractOne.DI.Migration.SBO;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using FluentMigrator;
 using SAPbobsCOM;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo;
 using SAPbobsCOM;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 
 namespace ContractOne.DI.Contracts.Billings.Domain
 {

@@ -2,7 +2,7 @@ using ContractOne.Common.Localizations;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using static ContractOne.DI.Factory;
+using ContractOne.DI.Factory;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.TypesOfDocuments;
 using ContractOne.DI.Approvals.ApprovalSubstitutes;

@@ -5,7 +5,7 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Sbo.ApprovationSbo;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.UserFieldsDoc;
 using ContractOne.DI.UserFieldsDoc.Interfaces;
 using SAPbobsCOM;

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static ContractOne.DI.Factory;
+using ContractOne.DI.Factory;
 
 
 namespace ContractOne.DI.Undertakings.Products.ProductSaleReports

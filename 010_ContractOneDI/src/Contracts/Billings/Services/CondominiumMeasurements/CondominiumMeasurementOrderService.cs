@@ -9,7 +9,7 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI.B1.Documents;

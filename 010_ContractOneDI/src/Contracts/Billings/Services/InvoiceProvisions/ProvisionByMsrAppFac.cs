@@ -3,7 +3,7 @@ using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Helpers;
 using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Sbo.Interfaces;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UnitMeasures;
 using ContractOne.DI.UserFieldsDoc;

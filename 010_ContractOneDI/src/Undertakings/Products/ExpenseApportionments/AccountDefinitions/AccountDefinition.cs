@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 using static ContractOne.Common.Localizations.LanguageExtension;
 using static ContractOne.Domain.Prefix;
-using static ContractOne.DI.Factory;
+using ContractOne.DI.Factory;
 
 namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefinitions
 {

@@ -8,7 +8,7 @@ using System.Security.Principal;
 using System.Text;
 using static ContractOne.Common.Localizations.LanguageExtension;
 using static ContractOne.Domain.Prefix;
-using static ContractOne.DI.Factory;
+using ContractOne.DI.Factory;
 
 namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefinitions
 {

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static ContractOne.DI.Factory;
+using ContractOne.DI.Factory;
 using Obberel.DI;
 
 namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefinitions.Services
