@@ -12,12 +12,64 @@ namespace Obberel.UI.Helpers
     /// Binds a screen's controls to a record's fields (field name to control): FillControls shows
     /// the record in the controls, FillClass puts what the controls hold back in the record.
     /// </summary>
+    /// <summary>A bound control's value changed: the field it is bound to and its new value.</summary>
+    public class BindChangedValueEventArgs : EventArgs
+    {
+        public BindChangedValueEventArgs(string fieldName, object value)
+        {
+            FieldName = fieldName;
+            Value = value;
+        }
+
+        public string FieldName { get; }
+        public object Value { get; }
+    }
+
     public static class FormBindExtention
     {
+        /// <summary>Set while FillControls shows a record, so the values it puts are not taken for the user's.</summary>
+        [ThreadStatic]
+        private static bool _filling;
+
+        /// <summary>Runs the handler whenever the user changes the value of a bound control.</summary>
+        public static void OnChangeValue(this IEnumerable<KeyValuePair<string, Control>> binds, EventHandler<BindChangedValueEventArgs> handler)
+        {
+            foreach (var bind in binds.ToList())
+            {
+                var field = bind.Key;
+                var control = bind.Value;
+                EventHandler changed = (s, e) =>
+                {
+                    if (!_filling) handler(control, new BindChangedValueEventArgs(field, Helpers.Extentions.ControlExtension.GetValue(control)));
+                };
+                switch (control)
+                {
+                    case System.Windows.Forms.CheckBox check: check.CheckedChanged += changed; break;
+                    case RadioButton option: option.CheckedChanged += changed; break;
+                    case CheckEdit check: check.CheckedChanged += changed; break;
+                    case BaseEdit edit: edit.EditValueChanged += changed; break;
+                    default: control.TextChanged += changed; break;
+                }
+            }
+        }
+
         /// <summary>Shows each bound field in its control; the fields in ignoredFields are left out.</summary>
         public static void FillControls(this IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record, IEnumerable<string> ignoredFields = null)
         {
             var ignored = new HashSet<string>(ignoredFields ?? Enumerable.Empty<string>());
+            _filling = true;
+            try
+            {
+                FillControls(binds, record, ignored);
+            }
+            finally
+            {
+                _filling = false;
+            }
+        }
+
+        private static void FillControls(IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record, HashSet<string> ignored)
+        {
             foreach (var bind in binds)
             {
                 if (ignored.Contains(bind.Key) || !record.Collumns.Contains(bind.Key)) continue;
