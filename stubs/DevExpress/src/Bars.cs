@@ -176,6 +176,7 @@ namespace DevExpress.XtraBars
     {
         public LinkPersistInfo(BarItem item) { Item = item; }
         public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) { Item = item; PaintStyle = paintStyle; UserDefine = userDefine; }
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup, BarItemPaintStyle paintStyle) { Item = item; BeginGroup = beginGroup; PaintStyle = paintStyle; UserDefine = userDefine; }
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool visibleCustom, int width, Image glyph, BarItemPaintStyle paintStyle)
         { Item = item; BeginGroup = beginGroup; PaintStyle = paintStyle; UserDefine = userDefine; Width = width; Caption = caption; Visible = visible; }

@@ -661,12 +661,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetListSourceRow(int index) => index >= 0 && index < view.List.Count ? view.List[index] : null;
         public void RefreshData() => view.RefreshData();
         public Collection2 TotalSummary => new Collection2(view);
+        /// <summary>Recomputes the footer (the callers reach it by reflection after a cell change).</summary>
+        void CalcTotalSummaryItem(object item) => view.UpdateFooter();
         public class Collection2
         {
             readonly ColumnView view;
             internal Collection2(ColumnView view) { this.view = view; }
             public void Clear() { }
             public int Count => view.Columns.Sum(c => c.Summary.Count);
+            public GridSummaryItem this[int index] => view.Columns.SelectMany(c => c.Summary).ElementAtOrDefault(index);
         }
     }
 }

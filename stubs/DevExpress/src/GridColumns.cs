@@ -230,6 +230,8 @@ namespace DevExpress.XtraGrid
     {
         public StyleFormatCondition() { }
         public StyleFormatCondition(FormatConditionEnum condition, Columns.GridColumn column, object tag, object val1) { Condition = condition; Column = column; Tag = tag; Value1 = val1; }
+        /// <summary>The callers give two values and expect the whole row painted (status colours).</summary>
+        public StyleFormatCondition(FormatConditionEnum condition, Columns.GridColumn column, object tag, object val1, object val2) : this(condition, column, tag, val1, val2, true) { }
         public StyleFormatCondition(FormatConditionEnum condition, Columns.GridColumn column, object tag, object val1, object val2, bool applyToRow) : this(condition, column, tag, val1) { Value2 = val2; ApplyToRow = applyToRow; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public FormatConditionEnum Condition { get; set; }

@@ -522,7 +522,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         internal void DrawRowIndicator(DataGridViewCellPaintingEventArgs e)
         {
-            var info = new Views.Grid.ViewInfo.IndicatorObjectInfoArgs { RowHandle = e.RowIndex, DisplayText = "", Bounds = e.CellBounds };
+            var info = new Utils.Drawing.IndicatorObjectInfoArgs { RowHandle = e.RowIndex, DisplayText = "", Bounds = e.CellBounds };
             var args = new RowIndicatorCustomDrawEventArgs(e.Graphics, e.CellBounds, e.RowIndex, info, Appearance.Row);
             CustomDrawRowIndicator(this, args);
             if (args.Handled) { e.Handled = true; return; }
@@ -668,9 +668,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     public delegate void CustomDrawEventHandler(object sender, CustomDrawEventArgs e);
     public class RowIndicatorCustomDrawEventArgs : CustomDrawEventArgs
     {
-        public RowIndicatorCustomDrawEventArgs(Graphics g, Rectangle bounds, int rowHandle, ViewInfo.IndicatorObjectInfoArgs info, AppearanceObject appearance) : base(g, bounds, appearance) { RowHandle = rowHandle; Info = info; }
+        public RowIndicatorCustomDrawEventArgs(Graphics g, Rectangle bounds, int rowHandle, Utils.Drawing.IndicatorObjectInfoArgs info, AppearanceObject appearance) : base(g, bounds, appearance) { RowHandle = rowHandle; Info = info; }
         public int RowHandle { get; }
-        public ViewInfo.IndicatorObjectInfoArgs Info { get; }
+        public Utils.Drawing.IndicatorObjectInfoArgs Info { get; }
     }
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
     public class FooterCellCustomDrawEventArgs : CustomDrawEventArgs
@@ -778,7 +778,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridCellInfo GetGridCellInfo(GridHitInfo hit) => GetGridCellInfo(hit.RowHandle, hit.Column);
     }
     public class GridCellInfo { public int RowHandle { get; set; } public GridColumn Column { get; set; } public Rectangle Bounds { get; set; } public Rectangle CellValueRect => Bounds; }
-    public class IndicatorObjectInfoArgs { public int RowHandle { get; set; } public string DisplayText { get; set; } public Rectangle Bounds { get; set; } public int ImageIndex { get; set; } = -1; public bool IsRowIndicator => RowHandle >= 0; }
     public class FooterCellInfoArgs
     {
         public string DisplayText { get; set; }

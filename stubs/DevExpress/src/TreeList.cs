@@ -176,8 +176,9 @@ namespace DevExpress.XtraTreeList
     {
         public CustomDrawNodeIndicatorEventArgs(Graphics g, Rectangle bounds, TreeListNode node) { Graphics = g; Cache = new Utils.Drawing.GraphicsCache(g); Bounds = bounds; Node = node; }
         public Graphics Graphics { get; } public Utils.Drawing.GraphicsCache Cache { get; } public Rectangle Bounds { get; } public TreeListNode Node { get; }
-        public bool Handled { get; set; } public int ImageIndex { get; set; } = -1; public string DisplayText { get; set; }
-        public object ObjectArgs => this;
+        public bool Handled { get; set; }
+        public Utils.Drawing.IndicatorObjectInfoArgs Info { get; } = new Utils.Drawing.IndicatorObjectInfoArgs();
+        public object ObjectArgs => Info;
     }
     public delegate void CustomDrawNodeIndicatorEventHandler(object sender, CustomDrawNodeIndicatorEventArgs e);
 
@@ -229,8 +230,15 @@ namespace DevExpress.XtraTreeList
                 }
                 if (e.ColumnIndex >= 0 || e.RowIndex < 0 || CustomDrawNodeIndicator == null) return;
                 var a = new CustomDrawNodeIndicatorEventArgs(e.Graphics, e.CellBounds, shown[e.RowIndex]);
+                a.Info.RowHandle = e.RowIndex; a.Info.Bounds = e.CellBounds;
                 CustomDrawNodeIndicator(this, a);
-                if (a.Handled) e.Handled = true;
+                if (a.Handled) { e.Handled = true; return; }
+                if (!string.IsNullOrEmpty(a.Info.DisplayText))
+                {
+                    e.PaintBackground(e.CellBounds, false);
+                    TextRenderer.DrawText(e.Graphics, a.Info.DisplayText, e.CellStyle.Font, e.CellBounds, e.CellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                    e.Handled = true;
+                }
             };
             grid.MouseDown += (s, e) => OnMouseDown(Translate(e));
             grid.MouseUp += (s, e) => OnMouseUp(Translate(e));

@@ -134,6 +134,8 @@ namespace DevExpress.Utils
         public ToolTipControlInfo() { }
         public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
         public ToolTipControlInfo(object obj, string text, string title) : this(obj, text) { Title = title; }
+        public ToolTipControlInfo(object obj, string text, string title, bool immediateToolTip, ToolTipIconType iconType) : this(obj, text, title) { ImmediateToolTip = immediateToolTip; IconType = iconType; }
+        public bool ImmediateToolTip { get; set; }
         public object Object { get; set; }
         public string Text { get; set; }
         public string Title { get; set; }
@@ -275,4 +277,6 @@ namespace DevExpress.Utils.Drawing
         public void Dispose() { }
     }
     public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
+    /// <summary>What a row indicator shows: the handlers set DisplayText or ImageIndex.</summary>
+    public class IndicatorObjectInfoArgs { public int RowHandle { get; set; } public string DisplayText { get; set; } public Rectangle Bounds { get; set; } public int ImageIndex { get; set; } = -1; public bool IsRowIndicator => RowHandle >= 0; }
 }
