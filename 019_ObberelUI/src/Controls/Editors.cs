@@ -8,6 +8,16 @@ namespace Obberel.UI
 
         public EditDateTime(System.ComponentModel.IContainer container) => container?.Add(this);
 
+        /// <summary>As on EditText: the kind of record the value is the key of, opened on a double click.</summary>
+        public BoLinkedObject? LinkedObject { get; set; }
+
+        protected override void OnDoubleClick(System.EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (LinkedObject.HasValue && EditValue != null)
+                Application.GetInstance().PeformLinkedButton(this, new LinkedButtonEventArgs { LinkedObjectType = LinkedObject.Value, Values = { EditValue } });
+        }
+
         public object DataSourceInformation { get; set; }
     }
 
