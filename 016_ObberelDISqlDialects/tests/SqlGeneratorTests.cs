@@ -1,0 +1,104 @@
+using System.Data;
+using NUnit.Framework;
+using Obberel.DI;
+using Obberel.DI.SqlDialects;
+
+namespace Obberel.DI.Tests
+{
+    public class SampleRow : TableAdapter
+    {
+        public struct FieldsName
+        {
+            public static readonly string Id = "Id";
+            public static readonly string Name = "Name";
+            public static readonly string Amount = "Amount";
+            public static readonly string DateAdd = "DateAdd";
+            public static readonly string Active = "Active";
+            public static readonly string ParentId = "ParentId";
+        }
+
+        private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, "Id", DbType.Int32, 11, 0, true, true);
+        private TableAdapterField m_Name = new TableAdapterField(FieldsName.Name, "Nome", 100);
+        private TableAdapterField m_Amount = new TableAdapterField(FieldsName.Amount, "Valor", DbType.Decimal, 19, 6);
+        private TableAdapterField m_DateAdd = new TableAdapterField(FieldsName.DateAdd, "Data", DbType.DateTime);
+        private TableAdapterField m_Active = new TableAdapterField(FieldsName.Active, "Ativo", DbType.Boolean);
+        private TableAdapterField m_ParentId;
+
+        public int Added, Updated, Removed;
+
+        public SampleRow() : base("IV_TEST_SampleRow", false)
+        {
+            // Set after the base constructor, as some adapters do: the field is still taken in.
+            m_ParentId = new TableAdapterField(FieldsName.ParentId, "Pai", DbType.Int32);
+            OnBeforeAdd += (s, e) => { Added++; DateAdd = DataBaseAdapter.GetServerDate(); };
+            OnAfterUpdate += (s, e) => Updated++;
+            OnAfterRemove += (s, e) => Removed++;
+        }
+
+        public int Id { get => m_Id.GetInt32(); set => m_Id.Value = value; }
+        public string Name { get => m_Name.GetString(); set => m_Name.Value = value; }
+        public decimal Amount { get => m_Amount.GetDecimal(); set => m_Amount.Value = value; }
+        public DateTime DateAdd { get => m_DateAdd.GetDateTime(); set => m_DateAdd.Value = value; }
+        public bool Active { get => m_Active.GetBoolean(); set => m_Active.Value = value; }
+        public int ParentId { get => m_ParentId.GetInt32(); set => m_ParentId.Value = value; }
+    }
+
+    [TestFixture]
+    public class SqlGeneratorTests
+    {
+        [Test]
+        public void Fields_are_taken_from_the_declarations_including_those_set_in_the_constructor()
+        {
+            var row = new SampleRow();
+
+            Assert.That(row.Collumns.Select(c => c.Name), Is.EqualTo(new[] { "Id", "Name", "Amount", "DateAdd", "Active", "ParentId" }));
+            Assert.That(row.KeyFields.Single().Name, Is.EqualTo("Id"));
+            Assert.That(row.StateRecord, Is.EqualTo(eState.New));
+        }
+
+        [Test]
+        public void Select_on_sql_server_uses_brackets_parameters_and_top()
+        {
+            var row = new SampleRow { DBName = "DB1" };
+            var parent = new SampleRow { DBName = "DB1" };
+            var query = new TableQuery(row, true, "T0") { Top = 5 };
+            var parentQuery = new TableQuery(parent, false, "T1");
+            query.Fields.Add(row.Collumns[SampleRow.FieldsName.Name]);
+            query.Joins.Add(new Join(parentQuery, new WhereCollection(new QueryParam(row.Collumns[SampleRow.FieldsName.ParentId]) { Value1Column = new QueryParam(parent.Collumns[SampleRow.FieldsName.Id]) }), eJoinRelationShip.LeftJoin));
+            query.Where.Add(new QueryParam(row.Collumns[SampleRow.FieldsName.Amount], eCondition.GreaterEqual, 10m));
+            query.Where.Add(new QueryParam(row.Collumns[SampleRow.FieldsName.Name], eCondition.Like, "a'b") { Relationship = eRelationship.Or });
+
+            var statment = new SqlGenerator(DbServerType.SqlServer2008).GetSelectStatment(query);
+
+            Assert.That(statment.Item1, Is.EqualTo("SELECT TOP 5 [T0].[Name] AS [Name] FROM [DB1].dbo.[IV_TEST_SampleRow] [T0] LEFT JOIN [DB1].dbo.[IV_TEST_SampleRow] [T1] ON ([T0].[ParentId] = [T1].[Id]) WHERE ([T0].[Amount] >= @p0 OR [T0].[Name] LIKE @p1)"));
+            Assert.That(statment.Item2.Select(p => p.Value), Is.EqualTo(new object[] { 10m, "%a'b%" }));
+        }
+
+        [Test]
+        public void Insert_and_update_on_hana_quote_names_and_send_values_as_parameters()
+        {
+            var row = new SampleRow { DBName = "SCH", Name = "x", Amount = 2m, Id = 7 };
+            var generator = new SqlGenerator(DbServerType.HANA);
+
+            var insert = generator.GetInsertStatment(row);
+            var update = generator.GetUpdateStatment(row);
+
+            Assert.That(insert.Item1, Is.EqualTo("INSERT INTO \"SCH\".\"IV_TEST_SampleRow\" (\"Name\", \"Amount\", \"DateAdd\", \"Active\", \"ParentId\") VALUES (:p0, :p1, :p2, :p3, :p4)"));
+            Assert.That(update.Item1, Does.EndWith("WHERE \"Id\" = :p5"));
+            Assert.That(update.Item2.Last().Value, Is.EqualTo(7));
+        }
+
+        [Test]
+        public void Setting_a_value_of_a_read_row_marks_it_modified()
+        {
+            var row = new SampleRow { StateRecord = eState.None };
+            var notified = new List<string>();
+            row.PropertyChanged += (s, e) => notified.Add(e.PropertyName);
+
+            row.Amount = 3m;
+
+            Assert.That(row.StateRecord, Is.EqualTo(eState.Modify));
+            Assert.That(notified, Is.EqualTo(new[] { "Amount" }));
+        }
+    }
+}
