@@ -178,6 +178,7 @@ namespace DevExpress.XtraTreeList
         public Graphics Graphics { get; } public Utils.Drawing.GraphicsCache Cache { get; } public Rectangle Bounds { get; } public TreeListNode Node { get; }
         public bool Handled { get; set; }
         public Utils.Drawing.IndicatorObjectInfoArgs Info { get; } = new Utils.Drawing.IndicatorObjectInfoArgs();
+        public int ImageIndex { get => Info.ImageIndex; set => Info.ImageIndex = value; }
         public object ObjectArgs => Info;
     }
     public delegate void CustomDrawNodeIndicatorEventHandler(object sender, CustomDrawNodeIndicatorEventArgs e);
