@@ -13,9 +13,9 @@ namespace ContractOne.Domain
     /// Static guard helpers; the Assert methods throw ContractOneException with a localized
     /// message, the bool methods only report.
     /// </summary>
-    public class Validation
+    public static class Validation
     {
-        public static void AssertNotNull(object object1, MessageSystem message, params string[] parameters)
+        public static void AssertNotNull(this object object1, MessageSystem message, params string[] parameters)
         {
             if (object1 == null)
             {

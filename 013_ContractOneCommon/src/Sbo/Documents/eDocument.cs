@@ -87,7 +87,14 @@ namespace ContractOne.Common.Sbo.Documents
         /// Minutas
         /// </summary>
         [System.ComponentModel.Description("")]
-        oDrafts = 112
+        oDrafts = 112,
+
+        // The same types by the other names the callers use.
+        Quotation = oQuotations, Quotations = oQuotations, SalesQuotation = oQuotations, Oqut = oQuotations,
+        Order = oOrders, Orders = oOrders, SalesOrder = oOrders, SalesOrders = oOrders, Ordr = oOrders, MarketingOrder = oOrders, Document = oOrders, eDocObject_Order = oOrders,
+        Invoice = oInvoices, dot_Invoice = oInvoices, eDocObject_InvoiceType = oInvoices,
+        PurchaseOrder = oPurchaseOrders, PurchaseOrders = oPurchaseOrders, OC = oPurchaseOrders, PurchaseQuotation = oPurchaseQuotations, PurchaseRequest = oPurchaseRequest,
+        eDocObject_PreInvoice = oDrafts
     }
 
     /// <summary>

@@ -37,6 +37,7 @@ using ContractOne.Infra.Archives;
 using LinqToDB.Common;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Hosting;
+using static ContractOne.Domain.Extensions.ConvertionsExtensions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
