@@ -110,6 +110,8 @@ namespace SAPbouiCOM
         public Form OpenForm(BoFormObjectEnum formType, string objectKey, string formUID)
         {
             var form = Forms.Add((int)formType, formUID);
+            form.ObjectKey = objectKey;
+            Window?.ShowMessage($"{formType} [{objectKey}]", BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_None);
             var before = new ItemEvent { FormUID = form.UniqueID, FormType = form.Type, FormTypeCount = form.TypeCount, EventType = BoEventTypes.et_FORM_LOAD, BeforeAction = true };
             if (!RaiseItemEvent(form.UniqueID, before)) { Forms.Remove(form); return null; }
             RaiseItemEvent(form.UniqueID, new ItemEvent { FormUID = form.UniqueID, FormType = form.Type, FormTypeCount = form.TypeCount, EventType = BoEventTypes.et_FORM_LOAD, ActionSuccess = true });

@@ -70,6 +70,9 @@ namespace SAPbouiCOM
         public int Type { get; }
         public int TypeCount { get; }
         public string Title { get; set; }
+
+        /// <summary>The key of the record the form was opened on (OpenForm).</summary>
+        public string ObjectKey { get; internal set; }
         public Items Items { get; }
         public bool Frozen => _freeze > 0;
 
