@@ -134,6 +134,23 @@ namespace ContractOne.Infra.BancoDeDados
             }, null);
         }
 
+        public List<TModel> GetByIds(params int[] ids)
+        {
+            return Get(db =>
+            {
+                var chave = db.MappingSchema.GetEntityDescriptor(typeof(TModel)).Columns.First(c => c.IsPrimaryKey).MemberName;
+                return db.GetTable<TModel>().Where(f => ids.Contains(Sql.Property<int>(f, chave))).ToList();
+            }, null);
+        }
+        public List<TModel> GetByIds(params long[] ids)
+        {
+            return Get(db =>
+            {
+                var chave = db.MappingSchema.GetEntityDescriptor(typeof(TModel)).Columns.First(c => c.IsPrimaryKey).MemberName;
+                return db.GetTable<TModel>().Where(f => ids.Contains(Sql.Property<long>(f, chave))).ToList();
+            }, null);
+        }
+
         public List<TModel> GetAll(string dbName = null)
         {
             return GetListBy(dbName: dbName);
