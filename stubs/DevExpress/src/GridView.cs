@@ -536,8 +536,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseRowClick(DataGridViewCellMouseEventArgs e, GridColumn column)
         {
             var hit = new GridHitInfo { RowHandle = e.RowIndex, Column = column, HitTest = e.ColumnIndex < 0 ? GridHitTest.RowIndicator : GridHitTest.RowCell, View = this };
-            RowCellClick?.Invoke(this, new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), e.RowIndex, column));
-            RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), e.RowIndex) { HitInfo = hit });
+            // The cell's mouse position is made relative to the grid control.
+            Point p = Point.Empty;
+            try { var r = e.ColumnIndex >= 0 ? Display.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false) : Display.GetRowDisplayRectangle(e.RowIndex, false); p = Display.Parent != null ? Display.Parent.PointToClient(Display.PointToScreen(new Point(r.X + e.X, r.Y + e.Y))) : new Point(r.X + e.X, r.Y + e.Y); } catch { }
+            hit.HitPoint = p;
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta), e.RowIndex, column));
+            RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta), e.RowIndex) { HitInfo = hit });
         }
         internal void RaiseColumnWidthChanged(GridColumn c) => ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(c));
 
