@@ -44,4 +44,53 @@ namespace Obberel.DI.B1.Administrations
         public string CompnyName { get { return m_CompnyName.GetString(); } set { m_CompnyName.Value = value; } }
         public short PercentDec { get { return m_PercentDec.GetInt16(); } set { m_PercentDec.Value = value; } }
     }
+
+    /// <summary>
+    /// A currency of the company (OCRN). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public class Currency : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OCRN";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string CurrCode = "CurrCode";
+            public static readonly string CurrName = "CurrName";
+            public static readonly string DocCurrCod = "DocCurrCod";
+            public static readonly string Locked = "Locked";
+        }
+
+        public struct Description
+        {
+            public static readonly string CurrCode = "CurrCode";
+            public static readonly string CurrName = "CurrName";
+            public static readonly string DocCurrCod = "DocCurrCod";
+            public static readonly string Locked = "Locked";
+        }
+
+        private readonly TableAdapterField m_CurrCode = new TableAdapterField(FieldsName.CurrCode, Description.CurrCode, 3) { IsKey = true };
+        private readonly TableAdapterField m_CurrName = new TableAdapterField(FieldsName.CurrName, Description.CurrName, 20);
+        private readonly TableAdapterField m_DocCurrCod = new TableAdapterField(FieldsName.DocCurrCod, Description.DocCurrCod, 3);
+        private readonly TableAdapterField m_Locked = new TableAdapterField(FieldsName.Locked, Description.Locked, 1);
+
+        public Currency() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public Currency(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string CurrCode { get { return m_CurrCode.GetString(); } set { m_CurrCode.Value = value; } }
+        public string CurrName { get { return m_CurrName.GetString(); } set { m_CurrName.Value = value; } }
+        public string DocCurrCod { get { return m_DocCurrCod.GetString(); } set { m_DocCurrCod.Value = value; } }
+        public string Locked { get { return m_Locked.GetString(); } set { m_Locked.Value = value; } }
+    }
 }

@@ -481,6 +481,23 @@ namespace Obberel.DI
             return Fill<T>(GetData(query), DBName, query.ParseNullToEmptyValue);
         }
 
+        /// <summary>
+        /// Runs the query and turns each row into an adapter of this one's type.
+        /// </summary>
+        public List<TableAdapter> FillCollection(TableQuery query)
+        {
+            var result = new List<TableAdapter>();
+            foreach (DataRow row in GetData(query).Rows)
+            {
+                var item = (TableAdapter)Activator.CreateInstance(GetType());
+                item.DBName = DBName;
+                item.Fill(row);
+                result.Add(item);
+            }
+
+            return result;
+        }
+
         public static List<T> Fill<T>(DataTable table, string dbName = null, bool parseNullToEmptyValue = false) where T : new()
         {
             var result = new List<T>();
