@@ -44,7 +44,7 @@ namespace Obberel.UI
 
         /// <summary>
         /// Puts the screen in the mode given and shows on its OK button what the button will do:
-        /// add, update, find, or just close (OK).
+        /// insert, update, or just close (OK).
         /// </summary>
         public void UpdateFormMode(System.Windows.Forms.Control okButton, BoFormMode mode)
         {
@@ -53,14 +53,11 @@ namespace Obberel.UI
             switch (mode)
             {
                 case BoFormMode.fm_ADD_MODE:
-                    okButton.Text = "&Adicionar".i18n();
+                    okButton.Text = "&Inserir".i18n();
                     break;
                 case BoFormMode.fm_UPDATE_MODE:
                 case BoFormMode.fm_EDIT_MODE:
                     okButton.Text = "&Atualizar".i18n();
-                    break;
-                case BoFormMode.fm_FIND_MODE:
-                    okButton.Text = "&Procurar".i18n();
                     break;
                 default:
                     okButton.Text = "&OK".i18n();

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using ContractOne.Common.Localizations;
 
 namespace Obberel.UI
 {
@@ -12,7 +13,7 @@ namespace Obberel.UI
             StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
             Size = new Size(260, 70);
-            Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = "Aguarde..." });
+            Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = "Aguarde...".i18n() });
         }
     }
 }
