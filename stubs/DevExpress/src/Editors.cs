@@ -87,7 +87,7 @@ namespace DevExpress.XtraEditors
         public virtual void SelectAll() { }
         public void RefreshEditValue() => RefreshDisplay();
         public virtual void SendKey(object message, KeyEventArgs e) { }
-        public new string Text { get => GetText(); set => SetText(value); }
+        public override string Text { get => GetText(); set => SetText(value); }
         protected virtual string GetText() => Properties.GetDisplayText(Properties.DisplayFormat, Properties.RaiseFormat(this, EditValue));
         protected virtual void SetText(string value) => EditValue = value;
         public override string ToString() => Text;
@@ -132,7 +132,7 @@ namespace DevExpress.XtraEditors
             Host.Controls.Add(Box);
             Controls.Add(Host);
             Forward(Box);
-            Box.TextChanged += (s, e) => { if (!Updating) OnBoxTextChanged(); };
+            Box.TextChanged += (s, e) => { if (!Updating) OnBoxTextChanged(); OnTextChanged(EventArgs.Empty); };
             Box.GotFocus += (s, e) => { ShowEditText(); };
             Box.LostFocus += (s, e) => RefreshDisplay();
         }
@@ -142,7 +142,6 @@ namespace DevExpress.XtraEditors
         protected virtual void OnBoxTextChanged()
         {
             SetEditValueFromUser(Properties.ParseText(Box.Text));
-            OnTextChanged(EventArgs.Empty);
         }
         protected override void OnPropertiesChanged() { ApplyProperties(); RefreshDisplay(); }
         protected virtual void ApplyProperties()
@@ -316,7 +315,7 @@ namespace DevExpress.XtraEditors
         }
         protected virtual object ItemValue(object item) => item;
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); Properties.RaiseSelectedIndexChanged(this); }
-        protected override void OnBoxTextChanged() { SetEditValueFromUser(Box.Text); OnTextChanged(EventArgs.Empty); }
+        protected override void OnBoxTextChanged() => SetEditValueFromUser(Box.Text);
         protected override Control CreatePopupControl()
         {
             var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, Font = Font, BackColor = SystemColors.Window };
@@ -344,6 +343,9 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemLookUpEditBase Properties => (RepositoryItemLookUpEditBase)base.Properties;
         public event ProcessNewValueEventHandler ProcessNewValue { add => Properties.ProcessNewValue += value; remove => Properties.ProcessNewValue -= value; }
         protected override void OnBoxTextChanged() { }
+        /// <summary>The value is picked from the list: the text box only shows it.</summary>
+        protected override void ApplyProperties() { base.ApplyProperties(); Box.ReadOnly = true; Box.BackColor = Enabled && !Properties.ReadOnly ? SystemColors.Window : SystemColors.Control; }
+        public LookUpEditBase() { Box.Click += (s, e) => { if (!IsPopupOpen && !Properties.ReadOnly) ShowPopup(); }; }
         public object GetSelectedDataRow() => Properties.GetRowByKeyValue(EditValue);
         public object GetColumnValue(string fieldName) => RepositoryItemLookUpEditBase.GetMember(GetSelectedDataRow(), fieldName);
         public int ItemIndex

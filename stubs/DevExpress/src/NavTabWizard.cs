@@ -494,7 +494,7 @@ namespace DevExpress.XtraWizard
         public bool AllowCancel { get; set; } = true;
         public bool AllowFinish { get; set; } = true;
         public WizardControl Owner { get; internal set; }
-        public new string Text { get => base.Text; set { base.Text = value; Owner?.UpdateView(); } }
+        public override string Text { get => base.Text; set { base.Text = value; Owner?.UpdateView(); } }
         public event EventHandler PageInit;
         public event CancelEventHandler PageValidating2;
         public event WizardPageValidatingEventHandler PageValidating;
