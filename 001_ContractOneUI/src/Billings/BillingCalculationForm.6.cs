@@ -35,8 +35,6 @@ namespace ContractOne.UI.Billings
 {
     public partial class BillingCalculationForm : Obberel.UI.Form, IFormLanguage
     {
-        private static string MessageDurationToBill = LanguageExtension.i18n("Duração da liberação em faturamento: ");
-        private static string MessageDurationToCancel = LanguageExtension.i18n("Duração em cancelar: ");
 
         private void Bill()
         {

@@ -35,11 +35,7 @@ namespace ContractOne.UI.Billings
     {
         #region Services
 
-        private readonly IBillingInstallmentService _billingInstallmentService;
-        private readonly IBillingCancellation _billingCancellationService;
-        private readonly ISettingService _settingService;
         private readonly IAllowBillingService _allowBillingService;
-        private readonly IBillingInstallmentReprocessService _billingInstallmentReprocessService;
 
         #endregion
 

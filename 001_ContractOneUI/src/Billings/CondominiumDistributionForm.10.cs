@@ -15,5 +15,13 @@ namespace ContractOne.UI.Billings
 
         private static string MessageDurationToBill = "Tempo de execução do faturamento:".i18n();
         #endregion
+
+        private void SetTextDurationOfProcess(string message)
+        {
+            if (!ContractOne.Common.Verifications.Verify.IsValidDate(DurationOfProcess)) return;
+
+            var endDateDuration = Obberel.DI.DataBaseAdapter.GetServerDate().Subtract(DurationOfProcess);
+            SetTextOnStatusBar($"{message}{endDateDuration.ToString(@"hh\:mm\:ss")}", BoMessageTime.bmt_Long, BoStatusBarMessageType.smt_Success);
+        }
     }
 }

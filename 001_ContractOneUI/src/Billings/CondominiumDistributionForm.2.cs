@@ -42,16 +42,6 @@ namespace ContractOne.UI.Billings
     {
         #region Variables
 
-        /// <summary>
-        /// Format text with one placeholder, filled by SetTextDurationOfProcess when an allow run
-        /// fails. Keep the single {0} slot, or String.Format-style use throws.
-        /// </summary>
-        private static string MessageDurationToAllow = "Previsão autorizada na {0}...";
-        /// <summary>
-        /// Billing counterpart of MessageDurationToAllow. The bill handlers use it on failure, so
-        /// both keep the same one-placeholder shape.
-        /// </summary>
-        private static string MessageDurationToBill = "Provisão efetuada na {0}...";
 
         #endregion
 

@@ -4,15 +4,6 @@ namespace ContractOne.UI.Contracts
     {
         private System.ComponentModel.IContainer components = null;
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             splitClient = new Obberel.UI.SpliContainer();

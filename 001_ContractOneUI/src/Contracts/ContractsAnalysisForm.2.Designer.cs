@@ -292,18 +292,5 @@ namespace ContractOne.UI.Contracts
             var languageName = System.Globalization.CultureInfo.CurrentCulture.Name;
             dtBirthDay.Properties.Mask.EditMask = DateFormat.LocalizedDateFormat.ObterFormatoDeDataPara(languageName);
         }
-
-        /// <summary> 
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -27,8 +27,6 @@ namespace ContractOne.UI.Provisions
     {
         #region Properties (2)
 
-        private static string MessageDurationToAllow;
-        private static string MessageDurationToBill;
 
         #endregion Properties
 

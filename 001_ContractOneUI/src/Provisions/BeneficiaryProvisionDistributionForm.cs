@@ -54,8 +54,6 @@ namespace ContractOne.UI.Provisions
         private readonly IBeneficiaryProvisionDistributionService _distServ;
         private readonly IBeneficiaryProvisionDistributionCalcService _distCalcServ;
 
-        private static string MessageDurationToAllow;
-        private static string MessageDurationToBill;
 
         private DimensionService _dimensionService { get; }
         private CenterConstHelper _centerConstHelper { get; }

@@ -1331,12 +1331,8 @@ namespace ContractOne.UI.Provisions
         private Obberel.UI.StaticText lblEndDate;
         private Obberel.UI.EditDateTime txtStartDate;
         private Obberel.UI.StaticText staticText8;
-        private Obberel.UI.EditText txtPaymentMethodCode;
-        private Obberel.UI.EditTextButton txtBtnPaymentMethod;
         private Obberel.UI.LinkedButton lnkContract;
-        private Obberel.UI.EditText txtContractId;
         private Obberel.UI.StaticText staticText15;
-        private Obberel.UI.EditTextButton txtBtnContract;
         private Obberel.UI.LinkedButton lnkCardCode;
         private Obberel.UI.StaticText staticText7;
         private Obberel.UI.EditText txtProjectId;
@@ -1346,7 +1342,6 @@ namespace ContractOne.UI.Provisions
         private Obberel.UI.EditTextButton txtBtnCardCode;
         private Obberel.UI.SpliContainer spliContainer2;
         private Obberel.UI.SpliContainer spliContainer3;
-        private DevExpress.XtraNavBar.NavBarControl navBarControlProvision;
         private DevExpress.XtraNavBar.NavBarGroup navBarGroupInstallment;
         private DevExpress.XtraNavBar.NavBarItem navBarItemAllowInst;
         private DevExpress.XtraNavBar.NavBarItem navBarItemAllowInstGroup;

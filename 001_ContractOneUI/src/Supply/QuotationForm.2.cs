@@ -32,8 +32,6 @@ namespace ContractOne.UI.Supply
 {
     public partial class QuotationForm : Obberel.UI.Form, IFormLanguage
     {
-        public static readonly string[] _purchaseColumnNames;
-
         private GridBand AddBandSupplier(QuotationSupplier supplier)
         {
             GridBand bandSupplier = QuotationAdvBandedGridView.Bands.Add(

@@ -458,17 +458,5 @@ namespace ContractOne.UI.Supply
             }
         }
         #endregion
-
-        public static readonly string[] _purchaseColumnNames = new[]
-        {
-            QuotationLine.FieldsName.LastPrice,
-            QuotationLine.FieldsName.DocEntryLastPrice,
-            QuotationLine.FieldsName.BPLastPrice,
-            QuotationLine.FieldsName.DateLastPrice,
-            QuotationLine.FieldsName.IPILastPrice,
-            QuotationLine.FieldsName.IPIValLastPriceUn,
-            QuotationLine.FieldsName.LastPriceTotal,
-            QuotationLine.FieldsName.GroupNumLastPrice
-        };
     }
 }

@@ -293,74 +293,7 @@ namespace ContractOne.UI.Supply
         }
 
         #region Designer Functions
-        private System.ComponentModel.IContainer components = null;
 
-        private Obberel.UI.Button OKButton;
-        private Obberel.UI.Button cancelButton;
-        private Obberel.UI.EditText QuotationIdTxt;
-        private Obberel.UI.StaticText staticText4;
-        private Obberel.UI.StaticText staticText3;
-        private Obberel.UI.ComboBox QuotationStatusComboBox;
-        private Obberel.UI.EditDateTime dateLimitTxt;
-        private Obberel.UI.StaticText staticText2;
-        private Obberel.UI.TabControl tabControl1;
-        private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
-        private Obberel.UI.DataGrid QuotationGrid;
-        private AdvBandedGridView QuotationAdvBandedGridView;
-        private BandedGridColumn bandedGridColumn1;
-        private BandedGridColumn bandedGridColumn2;
-        private BandedGridColumn bandedGridColumn3;
-        private BandedGridColumn bandedGridColumn4;
-        private BandedGridColumn bandedGridColumn5;
-        private BandedGridColumn bandedGridColumn6;
-        private BandedGridColumn bandedGridColumn7;
-        private BandedGridColumn bandedGridColumn8;
-        private BandedGridColumn bandedGridColumn9;
-        private BandedGridColumn bandedGridColumn10;
-        private BandedGridColumn bandedGridColumn11;
-        private BandedGridColumn bandedGridColumn12;
-        private BandedGridColumn bandedGridColumn13;
-        private Obberel.UI.Button AddBusinessParnterButton;
-        private Obberel.UI.Button RemoveItemButton;
-        private Obberel.UI.Button NewItemButton;
-        private DevExpress.XtraTab.XtraTabPage xtraTabPage2;
-        private Obberel.UI.EditMemo commentsTxt;
-        private DevExpress.XtraTab.XtraTabPage xtraTabPage3;
-        private ContextMenuStrip ExportContextMenuStrip;
-        private ToolStripMenuItem ExportToolStripMenuItem;
-        private ToolStripMenuItem excelToolStripMenuItem;
-        private ToolStripMenuItem textToolStripMenuItem;
-        private ToolStripMenuItem bestOfferToolStripMenuItem;
-        private ToolStripMenuItem selectToolStripMenuItem;
-        private ToolStripMenuItem bestOfferSelectToolStripMenuItem;
-        private ToolStripMenuItem removeSupplierToolStripMenuItem;
-        private ToolStripMenuItem acceptAllByCurrentFornecMenu;
-        private ContextMenuStrip contextMenuStripRemove;
-        private ToolStripMenuItem removeItemMenuItem;
-        private ToolStripMenuItem removeSupplierButtonToolStripMenuItem;
-        private ToolStripMenuItem bestOfferByTotalOfSupplierMenuItem;
-        private ToolTipController toolTipController1;
-        private ToolStripMenuItem printToolStripMenuItem;
-        private PrintingSystem printingSystem1;
-        private PrintableComponentLink printableComponentLink1;
-        private ToolStripSeparator toolStripMenuItem1;
-        private ToolStripMenuItem adjustWidthColumnsToolStripMenuItem;
-        private Obberel.UI.Button selectButton;
-        private ContextMenuStrip SelectItensContextMenuStrip;
-        private ToolStripMenuItem bestOfferToolStripMenuItem1;
-        private ToolStripMenuItem selectBestOfferToolStripMenuItem;
-        private ToolStripMenuItem selectAllItensSupplierCurrentToolStripMenuItem;
-        private ToolStripMenuItem uncheckedAllItensToolStripMenuItem;
-        private Obberel.UI.CheckBox autoBestOferCheckBox;
-        private ToolStripMenuItem uncheckAllItensToolStripMenuItem;
-        private ToolStripMenuItem bestOfferBySupplierTotalToolStripMenuItem;
-        private Obberel.UI.EditText TotalApprovalsTxt;
-        private Obberel.UI.StaticText lblTotalApprovals;
-        private ToolStripSeparator toolStripMenuItem2;
-        private ToolStripMenuItem toolStripMenuItemBestFit;
-        private Obberel.UI.Button buttonAdjustColumns;
-        private Obberel.UI.CheckBox checkBoxLastPurchase;
-        private Obberel.UI.CheckBox checkBoxEconomicalPurchase;
         #endregion
     }
 }

@@ -28,12 +28,7 @@ namespace ContractOne.UI.Undertakings.Products.UndertakingProducts;
 public partial class ProductUnitForm : Obberel.UI.Form, IFormLanguage
 {
     #region Constants / Variables
-    private GridViewEditable<UndertakingProductPropertyQuantity> _gridViewEditPropertyQtd;
-    private Dictionary<object, string> _postableProducts;
 
-    private bool FocusedNodeChange;
-    private IUndertakingProductService _prodUnitService;
-    private ContractOne.DI.Undertakings.Undertaking _undertaking;
 
     #endregion
 
