@@ -89,6 +89,7 @@ namespace DevExpress.XtraGrid
                 if (mainView is Views.Grid.GridView gv)
                 {
                     Controls.Add(gv.FooterPanel);
+                    Controls.Add(gv.FindBox);
                     Controls.Add(gv.CaptionLabel);
                     gv.FooterPanel.BringToFront(); gv.CaptionLabel.SendToBack(); detailHost.SendToBack(); detailSplitter.BringToFront(); d.BringToFront();
                 }
@@ -324,7 +325,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         internal readonly FlowLayoutPanel FooterPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Visible = false, WrapContents = true, BackColor = SystemColors.Control };
         internal readonly Label CaptionLabel = new Label { Dock = DockStyle.Top, Visible = false, TextAlign = ContentAlignment.MiddleCenter, Height = 20 };
-        public GridView() { }
+        /// <summary>The find panel: its text filters the rows (FindFilterText).</summary>
+        internal readonly TextBox FindBox = new TextBox { Dock = DockStyle.Top, Visible = false };
+        bool findPanelShown;
+        public GridView() { FindBox.TextChanged += (s, e) => FindFilterText = FindBox.Text; }
         public GridView(GridControl grid) : this() { GridControl = grid; }
         protected override ColumnViewOptionsSelection CreateOptionsSelection() => new GridOptionsSelection();
         public new GridOptionsSelection OptionsSelection => (GridOptionsSelection)base.OptionsSelection;
@@ -446,10 +450,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void ToggleMasterRow(int rowHandle) { if (GetMasterRowExpanded(rowHandle)) CollapseMasterRow(rowHandle); else ExpandMasterRow(rowHandle, 0); }
         public void ShowCustomization() { }
         public void HideCustomization() { }
-        public void ShowFindPanel() { }
-        public void HideFindPanel() { }
+        public void ShowFindPanel() { findPanelShown = true; FindBox.Visible = true; FindBox.Focus(); }
+        public void HideFindPanel() { findPanelShown = false; FindBox.Visible = OptionsFind.AlwaysVisible; if (OptionsFind.ClearFindOnClose) FindBox.Text = ""; }
         public void ShowFilterEditor(GridColumn column) { }
-        public bool IsFindPanelVisible => false;
+        public bool IsFindPanelVisible => FindBox.Visible;
         public bool IsEditFormVisible => false;
         public void ShowEditForm() => ShowEditor();
         public void CloseEditForm() => CloseEditor();
@@ -562,6 +566,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void UpdateFooter()
         {
             CaptionLabel.Visible = OptionsView.ShowViewCaption;
+            FindBox.Visible = OptionsFind.AlwaysVisible || findPanelShown;
             CaptionLabel.Text = ViewCaption;
             FooterPanel.Visible = OptionsView.ShowFooter;
             if (!OptionsView.ShowFooter) return;
