@@ -2,11 +2,11 @@ namespace Obberel.UI
 {
     /// <summary>
     /// Languages of the ERP client, numbered as the client's Application.Language hands them
-    /// (cast to int); lt_* and ln_* name the same languages.
+    /// (cast to int; 29 is the add-on's default, Portuguese); lt_* and ln_* name the same languages.
     /// </summary>
     public enum BoLanguages
     {
-        ln_Portuguese_Br = 1,
+        ln_Portuguese_Br = 29,
         ln_English = 2,
         ln_Spanish = 3,
         ln_Spanish_La = 4,

@@ -28,7 +28,7 @@ namespace SAPbouiCOM
     /// <summary>Languages of the client; the add-on reads Application.Language as an int.</summary>
     public enum BoLanguages
     {
-        ln_Portuguese_Br = 1,
+        ln_Portuguese_Br = 29,
         ln_English = 2,
         ln_Spanish = 3,
         ln_Spanish_La = 4,
