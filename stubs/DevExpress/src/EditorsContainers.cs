@@ -127,9 +127,15 @@ namespace DevExpress.XtraEditors
         public object MenuManager { get; set; }
         public event EventHandler ArrowButtonClick;
         protected override void OnCreateControl() { base.OnCreateControl(); if (!Inner.Text.EndsWith(" \u25BE")) Inner.Text += " \u25BE"; }
+        public bool ActAsDropDown { get; set; }
+        int lastDownX = -1;
+        public DropDownButton() { Inner.MouseDown += (s, e) => lastDownX = e.X; }
+        /// <summary>The arrow part (the right end) opens the drop-down; the rest is a click, unless the button acts as a drop-down.</summary>
         protected override void OnClick(EventArgs e)
         {
-            if (DropDownControl != null && DropDownArrowStyle != DropDownArrowStyle.SplitButton && ShowDropDown()) return;
+            bool onArrow = lastDownX >= Width - 18;
+            lastDownX = -1;
+            if (DropDownControl != null && (ActAsDropDown || onArrow) && ShowDropDown()) return;
             base.OnClick(e);
         }
         public override string Text { get => base.Text?.Replace(" \u25BE", ""); set => base.Text = value; }
