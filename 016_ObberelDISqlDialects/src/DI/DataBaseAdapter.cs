@@ -164,6 +164,14 @@ namespace Obberel.DI
         }
 
         /// <summary>
+        /// A new object of this database.
+        /// </summary>
+        public T CreateObject<T>() where T : DataObject, new()
+        {
+            return new T { DBName = DataBaseName };
+        }
+
+        /// <summary>
         /// Adds the given columns to the table.
         /// </summary>
         public void AlterTable(TableAdapter table, List<TableAdapterField> fields)

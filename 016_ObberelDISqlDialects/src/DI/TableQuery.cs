@@ -184,6 +184,15 @@ namespace Obberel.DI
         public TableAdapter Table { get; set; }
         public bool IsMain { get; set; }
 
+        /// <summary>
+        /// The database (schema) of the query's table.
+        /// </summary>
+        public string DbName
+        {
+            get { return Table?.DBName; }
+            set { Table.DBName = value; }
+        }
+
         public string Alias
         {
             get { return _alias ?? (_alias = "TQ" + System.Threading.Interlocked.Increment(ref _aliasCount)); }
