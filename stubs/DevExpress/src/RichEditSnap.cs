@@ -127,7 +127,15 @@ namespace DevExpress.XtraRichEdit
         public void LoadDocument(Stream stream, DocumentFormat format)
         {
             var text = new StreamReader(stream, Encoding.UTF8).ReadToEnd();
-            if (format == DocumentFormat.Html) HtmlText = text;
+            if (text.StartsWith(NativeMarker))
+            {
+                // Native documents keep the exact text beside the RTF: an RTF reader that drops characters does not lose them.
+                var parts = text.Split(new[] { '\n' }, 3);
+                var plain = Encoding.UTF8.GetString(Convert.FromBase64String(parts.Length > 1 ? parts[1].Trim() : ""));
+                try { if (parts.Length > 2) Box.Rtf = parts[2]; } catch (ArgumentException) { }
+                if (Box.Text.Replace("\r", "") != plain.Replace("\r", "")) Box.Text = plain;
+            }
+            else if (format == DocumentFormat.Html) HtmlText = text;
             else if (text.TrimStart().StartsWith(@"{\rtf")) Box.Rtf = text;
             else Box.Text = text;
             Box.Modified = false;
@@ -143,9 +151,11 @@ namespace DevExpress.XtraRichEdit
                 case 3: case 5: Write(stream, HtmlText); break;
                 case 11: XtraPrinting.SimplePdf.Write(stream, Box.Lines); break;
                 case 4: case 12: case 13: case 14: WriteDocx(stream, Box.Lines); break;
+                case 100: Write(stream, NativeMarker + "\n" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Box.Text)) + "\n" + Box.Rtf); break;
                 default: Write(stream, Box.Rtf); break;
             }
         }
+        const string NativeMarker = "SNAP-DOCUMENT 1";
         static void Write(Stream s, string text) { var b = new UTF8Encoding(false).GetBytes(text ?? ""); s.Write(b, 0, b.Length); }
         static void WriteDocx(Stream stream, IEnumerable<string> lines)
         {
@@ -320,7 +330,7 @@ namespace DevExpress.Snap.Core.API
 {
     public static class SnapDocumentFormat
     {
-        public static readonly XtraRichEdit.DocumentFormat Snap = new XtraRichEdit.DocumentFormat(2);
+        public static readonly XtraRichEdit.DocumentFormat Snap = new XtraRichEdit.DocumentFormat(100);
         public static readonly XtraRichEdit.DocumentFormat Pdf = new XtraRichEdit.DocumentFormat(11);
     }
     public class DataFieldInfo
