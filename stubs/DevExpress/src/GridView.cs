@@ -118,7 +118,23 @@ namespace DevExpress.XtraGrid
         public event ViewFocusEventHandler FocusedViewChanged;
         internal void RaiseClickFromView(EventArgs e) => OnClick(e);
         internal void RaiseDoubleClickFromView(EventArgs e) => OnDoubleClick(e);
-        internal void RaiseMouseFromView(int kind, MouseEventArgs e) { if (kind == 0) OnMouseDown(e); else if (kind == 1) OnMouseUp(e); else OnMouseMove(e); }
+        internal void RaiseMouseFromView(int kind, MouseEventArgs e)
+        {
+            if (kind == 0) OnMouseDown(e); else if (kind == 1) OnMouseUp(e); else { OnMouseMove(e); ShowToolTipAt(e.Location); }
+        }
+        object toolTipObject;
+        /// <summary>Asks the tool tip controller what is under the mouse (GetActiveObjectInfo) and shows its text.</summary>
+        void ShowToolTipAt(Point p)
+        {
+            var ctl = ToolTipController;
+            if (ctl == null) return;
+            var info = ctl.RaiseGetActiveObjectInfo(this, p);
+            if (info == null) { if (toolTipObject != null) { toolTipObject = null; ctl.HideHint(); } return; }
+            if (Equals(info.Object, toolTipObject)) return;
+            toolTipObject = info.Object;
+            var text = string.IsNullOrEmpty(info.Title) ? info.Text : info.Title + Environment.NewLine + info.Text;
+            ctl.ShowHint(text ?? info.SuperTip?.ToString() ?? "", PointToScreen(new Point(p.X + 12, p.Y + 16)));
+        }
         internal void RaiseKeyFromView(KeyEventArgs e) => OnKeyDown(e);
         internal void RaiseDragFromView(int kind, DragEventArgs e) { if (kind == 0) OnDragDrop(e); else if (kind == 1) OnDragEnter(e); else OnDragOver(e); }
         public override bool AllowDrop { get => base.AllowDrop; set { base.AllowDrop = value; if (mainView != null) mainView.DisplayControl.AllowDrop = value; } }

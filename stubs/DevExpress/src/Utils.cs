@@ -187,7 +187,7 @@ namespace DevExpress.Utils
         public void ShowHint(string text, Point location)
         {
             var f = Form.ActiveForm;
-            if (f != null) tip.Show(text, f, f.PointToClient(location), 3000);
+            if (f != null) tip.Show(text, f, f.PointToClient(location), AutoPopDelay > 0 ? AutoPopDelay : 5000);
         }
         public void ShowHint(ToolTipControlInfo info) => ShowHint(info?.Text ?? info?.SuperTip?.ToString() ?? "");
         public void HideHint() { var f = Form.ActiveForm; if (f != null) tip.Hide(f); }
