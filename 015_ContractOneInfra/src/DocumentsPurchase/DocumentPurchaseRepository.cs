@@ -24,7 +24,7 @@ using ContractOne.Domain.Services.Settings.Validation;
 using ContractOne.Domain.Services.Validation;
 using ContractOne.Domain.Services.WhtsApp;
 using ContractOne.Domain.Users;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Infra.Archives;
 using ContractOne.Infra.DocumentsPurchases.Selects;
 using LinqToDB;

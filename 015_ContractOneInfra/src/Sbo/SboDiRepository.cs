@@ -9,6 +9,7 @@ using Obberel.Framework;
 using SAPbobsCOM;
 
 namespace ContractOne.Infra.Sbo;
+using Company = SAPbobsCOM.Company;
 
 /// <summary>
 /// Wraps the DI API company object for documents: creating, loading, adding, updating, cancelling

@@ -3,7 +3,7 @@ using ContractOne.Domain.BusinessOne.CenterCosts.Distribuitions;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Infra.BancoDeDados;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using LinqToDB;
 using LinqToDB.Mapping;
 using System.Collections.Generic;

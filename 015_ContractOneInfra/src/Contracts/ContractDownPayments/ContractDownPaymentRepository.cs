@@ -7,7 +7,7 @@ using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Helper;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.Sbo.ApprovalsSboRepository;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Data;

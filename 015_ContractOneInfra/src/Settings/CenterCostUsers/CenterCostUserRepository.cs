@@ -2,7 +2,7 @@ using ContractOne.Domain;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Security.Settings.CenterCostUsers;
-using ContractOne.Domain.Verifications;
+using ContractOne.Common.Verifications;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Data;
 using LinqToDB.Mapping;

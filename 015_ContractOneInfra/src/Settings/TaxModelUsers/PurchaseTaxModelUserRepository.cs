@@ -1,5 +1,4 @@
 using ContractOne.Domain;
-using ContractOne.Domain.ConexaoBanco;
 using ContractOne.Domain.Settings.TaxModelUsers;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;

@@ -1,5 +1,4 @@
 using ContractOne.Domain;
-using ContractOne.Domain.ConexaoBanco;
 using ContractOne.Domain.Helper;
 using ContractOne.Domain.Settings.TypesDocuments;
 using ContractOne.Infra.BancoDeDados;

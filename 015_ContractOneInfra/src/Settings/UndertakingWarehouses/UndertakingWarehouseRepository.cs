@@ -1,5 +1,4 @@
 using ContractOne.Domain;
-using ContractOne.Domain.ConexaoBanco;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Security.Settings.UndertakingWarehouses;
 using ContractOne.Infra.BancoDeDados;

@@ -1,5 +1,4 @@
 using ContractOne.Domain;
-using ContractOne.Domain.ConexaoBanco;
 using ContractOne.Domain.Security.Settings.UnitMeasures;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;

@@ -4,6 +4,7 @@ using System.Linq;
 using SAPbobsCOM;
 
 namespace ContractOne.Infra.Data.UserDataDefinitions;
+using Company = SAPbobsCOM.Company;
 
 /// <summary>
 /// Extension helpers over the DI API Company: they create business objects and turn a failed key
