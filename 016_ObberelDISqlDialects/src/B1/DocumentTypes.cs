@@ -1,12 +1,14 @@
 namespace Obberel.DI.B1.Documents
 {
     /// <summary>
-    /// The side of a transaction (sales or purchase) and whether a tax is included in the price.
+    /// Whether something takes part in a transaction (Including/NotIncluding), and the side of a
+    /// transaction (sales or purchase).
     /// </summary>
     public enum eTransactionType
     {
-        Including = 0,
-        NotIncluding = 1,
-        trPurchase = 2,
+        NotIncluding = 0,
+        Including = 1,
+        trSales = 2,
+        trPurchase = 3,
     }
 }

@@ -29,6 +29,8 @@ namespace Obberel.DI.B1.Documents
         oPurchaseQuotations = 540000006,
         oContracts = 1250000025,
         oPurchaseRequest = 1470000113,
+        oInvoicesService = 10013,
+        oPurchaseInvoicesService = 10018,
         CONTRACT = oContracts,
         Contracts = oContracts,
         DELIVERIES = oDeliveryNotes,
@@ -75,8 +77,6 @@ namespace Obberel.DI.B1.Documents
         dot_PurchaseRequest = oPurchaseRequest,
         dot_Quotation = oQuotations,
         eDocumentObjectTypePurchaseRequest = oPurchaseRequest,
-        oInvoicesService = oInvoices,
-        oPurchaseInvoicesService = oPurchaseInvoices,
         oQuotation = oQuotations,
         orders = oOrders,
         quotations = oQuotations,
@@ -85,18 +85,33 @@ namespace Obberel.DI.B1.Documents
     public static class DocumentObjectTypeExtentions
     {
         /// <summary>
+        /// The ERP's object code of the type; service invoices are invoices.
+        /// </summary>
+        public static int ObjectCode(this eDocumentObjectType type)
+        {
+            switch (type)
+            {
+                case eDocumentObjectType.oInvoicesService: return (int)eDocumentObjectType.oInvoices;
+                case eDocumentObjectType.oPurchaseInvoicesService: return (int)eDocumentObjectType.oPurchaseInvoices;
+                default: return (int)type;
+            }
+        }
+
+        /// <summary>
         /// The three letters of the document's tables: O + code is the header, code + 1 the lines.
         /// </summary>
         public static string TableCode(this eDocumentObjectType type)
         {
             switch (type)
             {
-                case eDocumentObjectType.oInvoices: return "INV";
+                case eDocumentObjectType.oInvoices:
+                case eDocumentObjectType.oInvoicesService: return "INV";
                 case eDocumentObjectType.oCreditNotes: return "RIN";
                 case eDocumentObjectType.oDeliveryNotes: return "DLN";
                 case eDocumentObjectType.oReturns: return "RDN";
                 case eDocumentObjectType.oOrders: return "RDR";
-                case eDocumentObjectType.oPurchaseInvoices: return "PCH";
+                case eDocumentObjectType.oPurchaseInvoices:
+                case eDocumentObjectType.oPurchaseInvoicesService: return "PCH";
                 case eDocumentObjectType.oPurchaseCreditNotes: return "RPC";
                 case eDocumentObjectType.oPurchaseDeliveryNotes: return "PDN";
                 case eDocumentObjectType.oPurchaseReturns: return "RPD";
@@ -108,6 +123,67 @@ namespace Obberel.DI.B1.Documents
                 case eDocumentObjectType.oPurchaseQuotations: return "PQT";
                 case eDocumentObjectType.oPurchaseRequest: return "PRQ";
                 default: throw new ArgumentOutOfRangeException(nameof(type), type, "Tipo de documento sem tabela.");
+            }
+        }
+    }
+
+    /// <summary>
+    /// What the code knows of each document type: its number, name, table suffix and side.
+    /// </summary>
+    public static class DocumentObjectType
+    {
+        public static int ToInt(eDocumentObjectType type) => (int)type;
+
+        public static int ToInt32(eDocumentObjectType type) => (int)type;
+
+        public static string GetTableNameSufix(eDocumentObjectType type) => type.TableCode();
+
+        /// <summary>
+        /// Purchase documents are purchase transactions, the others sales ones.
+        /// </summary>
+        public static eTransactionType GetDocTransactionType(eDocumentObjectType type)
+        {
+            switch (type)
+            {
+                case eDocumentObjectType.oPurchaseInvoices:
+                case eDocumentObjectType.oPurchaseInvoicesService:
+                case eDocumentObjectType.oPurchaseCreditNotes:
+                case eDocumentObjectType.oPurchaseDeliveryNotes:
+                case eDocumentObjectType.oPurchaseReturns:
+                case eDocumentObjectType.oPurchaseOrders:
+                case eDocumentObjectType.oPurchaseDownPayments:
+                case eDocumentObjectType.oPurchaseQuotations:
+                case eDocumentObjectType.oPurchaseRequest:
+                    return eTransactionType.trPurchase;
+                default:
+                    return eTransactionType.trSales;
+            }
+        }
+
+        public static string GetName(eDocumentObjectType type)
+        {
+            switch (type)
+            {
+                case eDocumentObjectType.oInvoices: return "Nota Fiscal de Saída";
+                case eDocumentObjectType.oInvoicesService: return "Nota Fiscal de Serviço de Saída";
+                case eDocumentObjectType.oCreditNotes: return "Devolução de Nota Fiscal de Saída";
+                case eDocumentObjectType.oDeliveryNotes: return "Entrega";
+                case eDocumentObjectType.oReturns: return "Devolução";
+                case eDocumentObjectType.oOrders: return "Pedido de Venda";
+                case eDocumentObjectType.oPurchaseInvoices: return "Nota Fiscal de Entrada";
+                case eDocumentObjectType.oPurchaseInvoicesService: return "Nota Fiscal de Serviço de Entrada";
+                case eDocumentObjectType.oPurchaseCreditNotes: return "Devolução de Nota Fiscal de Entrada";
+                case eDocumentObjectType.oPurchaseDeliveryNotes: return "Recebimento de Mercadorias";
+                case eDocumentObjectType.oPurchaseReturns: return "Devolução de Mercadorias";
+                case eDocumentObjectType.oPurchaseOrders: return "Pedido de Compra";
+                case eDocumentObjectType.oQuotations: return "Cotação de Venda";
+                case eDocumentObjectType.oDrafts: return "Esboço";
+                case eDocumentObjectType.oDownPayments: return "Adiantamento de Cliente";
+                case eDocumentObjectType.oPurchaseDownPayments: return "Adiantamento para Fornecedor";
+                case eDocumentObjectType.oPurchaseQuotations: return "Oferta de Compra";
+                case eDocumentObjectType.oContracts: return "Contrato";
+                case eDocumentObjectType.oPurchaseRequest: return "Solicitação de Compra";
+                default: return type.ToString();
             }
         }
     }
@@ -225,7 +301,7 @@ namespace Obberel.DI.B1.Documents
 
         public Document(string companyDb, eDocumentObjectType documentObjectType) : base(companyDb, "O" + documentObjectType.TableCode())
         {
-            m_ObjType.Value = ((int)documentObjectType).ToString();
+            m_ObjType.Value = documentObjectType.ObjectCode().ToString();
         }
 
         public override void Create()
@@ -235,7 +311,7 @@ namespace Obberel.DI.B1.Documents
         public eDocumentObjectType ObjType
         {
             get { return (eDocumentObjectType)m_ObjType.GetInt32(); }
-            set { m_ObjType.Value = ((int)value).ToString(); }
+            set { m_ObjType.Value = value.ObjectCode().ToString(); }
         }
 
         public List<Line> Lines { get; } = new List<Line>();
