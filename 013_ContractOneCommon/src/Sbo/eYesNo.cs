@@ -12,6 +12,8 @@ namespace ContractOne.Common.Sbo
         /// </summary>
         None = 0,
         Yes = 1,
-		No = 2
+		No = 2,
+		// The same values by the other names the callers use.
+		Y = Yes, tYES = Yes, eYesNo_Yes = Yes, tNO = No, eYesNo_No = No, Undefined = None
 	}
 }

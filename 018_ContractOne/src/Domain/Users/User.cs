@@ -1,3 +1,4 @@
+using ContractOne.Common.Sbo;
 using ContractOne.Domain.Company;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Security.Settings;

@@ -1,3 +1,4 @@
+using ContractOne.Common.Sbo;
 using System.Collections.Generic;
 using ContractOne.Domain.Enums;
 using LinqToDB.Mapping;
