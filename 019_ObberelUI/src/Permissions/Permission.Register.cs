@@ -1,12 +1,15 @@
 using System;
-using Obberel.DI.B1.UserPermissions;
 using SAPbobsCOM;
 
 namespace Obberel.UI.Permissions
 {
     public static partial class Permission
     {
-        /// <summary>Adds to the client's permission tree the entries of the tree given it lacks.</summary>
+        /// <summary>
+        /// Adds to the client's permission tree the entries of the tree given that it lacks, each
+        /// under its parent (each offering full, read-only or no authorization); entries already
+        /// there are left as they are.
+        /// </summary>
         public static void CheckForNewPermission(UserAutorizationTree tree)
         {
             Register(ApplicationSAP.GetInstance().CompanySbo, tree, null);
@@ -19,7 +22,7 @@ namespace Obberel.UI.Permissions
             {
                 permissionTree.PermissionID = node.AbsId;
                 permissionTree.Name = node.Name;
-                permissionTree.Options = (BoUPTOptions)(int)node.Options;
+                permissionTree.Options = BoUPTOptions.bou_FullReadNone;
                 if (parentId != null) permissionTree.ParentID = parentId;
                 if (permissionTree.Add() != 0)
                     throw new Exception($"Permissão [{node.AbsId}] não criada: {company.GetLastErrorDescription()}");
