@@ -266,7 +266,7 @@ namespace DevExpress.XtraEditors.Controls
         public ImageLayoutMode LayoutMode { get; set; }
         public bool AllowLooping { get; set; }
         public bool AnimationTime { get; set; }
-        public int CurrentImageIndex => current;
+        public int CurrentImageIndex { get => current; set { current = value; Show(); } }
         public Image CurrentImage => current >= 0 && current < Images.Count ? Images[current] : null;
         public void SetCurrentImageIndex(int index) { current = index; Show(); }
         public void SlideNext() { if (current < Images.Count - 1) current++; else if (AllowLooping) current = 0; Show(); }

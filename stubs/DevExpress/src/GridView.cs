@@ -269,6 +269,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowBandsInCustomizationForm { get; set; } = true;
         public bool CustomizationFormSearchBoxVisible { get; set; }
         public bool AllowHideColumns2 { get; set; }
+        public DefaultBoolean AllowMergedGrouping { get; set; }
     }
     public class GridOptionsMenu
     {
@@ -620,7 +621,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomDrawEventHandler CustomDrawEmptyForeground;
-        public event CustomDrawEventHandler CustomDrawFooter;
+        public event RowObjectCustomDrawEventHandler CustomDrawFooter;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event MasterRowCanExpandEventHandler MasterRowExpanding;
         public event CustomMasterRowEventHandler MasterRowExpanded;
