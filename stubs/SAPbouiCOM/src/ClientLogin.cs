@@ -6,7 +6,8 @@ namespace SAPbouiCOM
     /// <summary>
     /// Who is logged on to the client and to which company: read from the environment
     /// (SBO_SERVER, SBO_COMPANYDB, SBO_USER, SBO_PASSWORD, SBO_DBSERVERTYPE, SBO_DBUSER,
-    /// SBO_DBPASSWORD, SBO_LANGUAGE), with a local server as the default.
+    /// SBO_DBPASSWORD, SBO_LANGUAGE); the defaults are the local company database stand-in
+    /// (stubs/db) and its ERP user.
     /// </summary>
     internal class ClientLogin
     {
@@ -23,13 +24,13 @@ namespace SAPbouiCOM
         {
             return new ClientLogin
             {
-                Server = Read("SBO_SERVER", "127.0.0.1"),
-                CompanyDB = Read("SBO_COMPANYDB", "SBODEMO"),
+                Server = Read("SBO_SERVER", "127.0.0.1:5432"),
+                CompanyDB = Read("SBO_COMPANYDB", "SBO_TEST_DEMO"),
                 UserName = Read("SBO_USER", "manager"),
-                Password = Read("SBO_PASSWORD", ""),
+                Password = Read("SBO_PASSWORD", "manager"),
                 DbServerType = Read("SBO_DBSERVERTYPE", "dst_HANADB"),
-                DbUserName = Read("SBO_DBUSER", ""),
-                DbPassword = Read("SBO_DBPASSWORD", ""),
+                DbUserName = Read("SBO_DBUSER", "SYSTEM"),
+                DbPassword = Read("SBO_DBPASSWORD", "Manager1"),
                 Language = (BoLanguages)Enum.Parse(typeof(BoLanguages), Read("SBO_LANGUAGE", nameof(BoLanguages.ln_Portuguese_Br))),
             };
         }
