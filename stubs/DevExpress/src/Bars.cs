@@ -13,7 +13,6 @@ namespace DevExpress.XtraBars
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
     [Flags] public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8, KeyTip = 16 }
     public enum BarButtonStyle { Default, DropDown, Check, CheckDropDown }
-    public enum BarShortcut2 { None }
 
     public class BarItemImageOptions
     {
@@ -24,7 +23,6 @@ namespace DevExpress.XtraBars
         public Utils.Svg.SvgImage SvgImage { get; set; }
         public int ImageIndex { get; set; } = -1;
         public int LargeImageIndex { get; set; } = -1;
-        public bool AllowGlyphSkinning2 { get; set; }
     }
     public class ItemClickEventArgs : EventArgs
     {
@@ -56,7 +54,6 @@ namespace DevExpress.XtraBars
         public SuperToolTip SuperTip { get; set; }
         public BarShortcut ItemShortcut { get; set; }
         public BarItemPaintStyle PaintStyle { get; set; }
-        public AppearanceObject ItemAppearance2 { get; } = new AppearanceObject();
         public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
         public int Width { get; set; }
         public bool CausesValidation { get; set; }
@@ -125,7 +122,7 @@ namespace DevExpress.XtraBars
         public event ItemClickEventHandler CheckedChanged;
         internal override void OnClick(BarItemLink link) { Checked = !Checked; CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, link)); base.OnClick(link); }
     }
-    public class BarStaticItem : BarItem { public bool AutoSize2 { get; set; } public StringAlignment TextAlignment { get; set; } }
+    public class BarStaticItem : BarItem { public StringAlignment TextAlignment { get; set; } }
     public class BarHeaderItem : BarItem { }
     public class BarEditItem : BarItem
     {
@@ -234,7 +231,6 @@ namespace DevExpress.XtraBars
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
         public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
         public bool Visible { get; set; } = true;
-        public bool HideWhenMerging2 { get; set; }
         public DefaultBoolean HideWhenMerging { get; set; }
         public Point FloatLocation { get; set; }
         public Size FloatSize { get; set; }
@@ -338,7 +334,6 @@ namespace DevExpress.XtraBars
         public PopupMenu(BarManager manager) { Manager = manager; }
         public BarManager Manager { get; set; }
         public string Name { get; set; } = "";
-        public bool DrawMenuSideStrip2 { get; set; }
         public DefaultBoolean DrawMenuSideStrip { get; set; }
         public MenuDrawMode MenuDrawMode { get; set; }
         public string MenuCaption { get; set; } = "";
@@ -352,7 +347,6 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
         public event EventHandler CloseUp;
-        public event EventHandler Opening2;
         public void ShowPopup(Point screenPoint)
         {
             var e = new CancelEventArgs();

@@ -647,7 +647,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public string Expression => view.ActiveFilterString;
         public Data.Filtering.CriteriaOperator Criteria => view.ActiveFilterCriteria;
         public void NonColumnFilter(string filter) => view.ActiveFilterString = filter;
-        public string NonColumnFilter2 { get => view.ActiveFilterString; set => view.ActiveFilterString = value; }
     }
     /// <summary>What the callers read of the view's data controller.</summary>
     public class DataControllerStub
@@ -660,13 +659,13 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRow(int rowHandle) => view.GetRow(rowHandle);
         public object GetListSourceRow(int index) => index >= 0 && index < view.List.Count ? view.List[index] : null;
         public void RefreshData() => view.RefreshData();
-        public Collection2 TotalSummary => new Collection2(view);
+        public TotalSummaryItems TotalSummary => new TotalSummaryItems(view);
         /// <summary>Recomputes the footer (the callers reach it by reflection after a cell change).</summary>
         void CalcTotalSummaryItem(object item) => view.UpdateFooter();
-        public class Collection2
+        public class TotalSummaryItems
         {
             readonly ColumnView view;
-            internal Collection2(ColumnView view) { this.view = view; }
+            internal TotalSummaryItems(ColumnView view) { this.view = view; }
             public void Clear() { }
             public int Count => view.Columns.Sum(c => c.Summary.Count);
             public GridSummaryItem this[int index] => view.Columns.SelectMany(c => c.Summary).ElementAtOrDefault(index);

@@ -168,7 +168,6 @@ namespace DevExpress.XtraEditors
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public string ToolTip { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public bool UseMnemonic2 { get; set; }
         public new BorderStyles BorderStyle { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
         protected override void OnCreateControl()
@@ -209,7 +208,6 @@ namespace DevExpress.XtraEditors
         public GroupControl() { BorderStyle = BorderStyles.Simple; Padding = new Padding(2, 22, 2, 2); }
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public Locations CaptionLocation { get; set; }
-        public bool ShowCaption2 { get; set; } = true;
         public Controls.ButtonPanel.ButtonCollection CustomHeaderButtons { get; } = new Controls.ButtonPanel.ButtonCollection();
         public GroupElementLocation GroupStyle { get; set; }
         protected override void OnPaint(PaintEventArgs e)
@@ -368,7 +366,6 @@ namespace DevExpress.XtraEditors
             finally { syncing = false; }
         }
         protected override void OnCreateControl() { base.OnCreateControl(); Sync(); }
-        public void Refresh2() => Sync();
         protected override void OnItemCheck(ItemCheckEventArgs ice)
         {
             if (!syncing && ice.Index >= 0 && ice.Index < Items.Count) Items[ice.Index].CheckState = ice.NewValue;
@@ -378,7 +375,6 @@ namespace DevExpress.XtraEditors
         public void UnCheckAll() { foreach (var i in Items) i.CheckState = CheckState.Unchecked; Sync(); }
         public new IEnumerable<CheckedListBoxItem> CheckedItems => Items.GetCheckedItems();
         public object GetItemValue(int index) => index >= 0 && index < Items.Count ? Items[index].Value : null;
-        public CheckState GetItemCheckState2(int index) => Items[index].CheckState;
     }
 }
 

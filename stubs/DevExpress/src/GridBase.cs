@@ -108,18 +108,15 @@ namespace DevExpress.XtraGrid.Views.Base
         bool editable = true, readOnly;
         public bool Editable { get => editable; set { editable = value; Owner?.OnColumnsChanged(); } }
         public bool ReadOnly { get => readOnly; set { readOnly = value; Owner?.OnColumnsChanged(); } }
-        public bool AllowAddRows2 { get; set; }
         public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AutoSelectAllInEditor { get; set; } = true;
         public bool AutoExpandAllGroups { get; set; }
         public bool AllowIncrementalSearch { get; set; }
-        public bool AllowFixedGroups2 { get; set; }
         public DefaultBoolean AllowFixedGroups { get; set; }
         public bool AllowPartialRedrawOnScrolling { get; set; }
         public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
-        public bool EditorShowMode2 { get; set; }
         public Utils.EditorShowMode EditorShowMode { get; set; }
         public bool FocusLeaveOnTab { get; set; }
         public bool ImmediateUpdateRowPosition { get; set; } = true;
@@ -129,10 +126,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowValidationErrors { get; set; }
         public bool SummariesIgnoreNullValues { get; set; }
         public DefaultBoolean AllowSortAnimation { get; set; }
-        public bool AllowDeleteRows2 { get; set; }
-        public bool AllowPixelScrolling2 { get; set; }
         public DefaultBoolean AllowPixelScrolling { get; set; }
-        public bool AlignGroupSummaryInGroupRow2 { get; set; }
         public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
         public bool AutoCalcPreviewLineCount { get; set; }
         public Utils.CacheRowValuesMode CacheValuesOnRowUpdating { get; set; }
@@ -152,11 +146,8 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         internal ColumnView Owner;
         public bool ShowViewCaption { get; set; }
-        public bool ShowButtonMode2 { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
-        public bool ShowFilterPanel2 { get; set; }
         public Grid.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
-        public bool AnimationType2 { get; set; }
         public Utils.Drawing.ObjectState AnimationType { get; set; }
     }
     public class ColumnViewOptionsFilter

@@ -22,7 +22,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool ReadOnly { get => readOnly; set { readOnly = value; Owner?.Changed(); } }
         public bool AllowFocus { get; set; } = true;
         public bool AllowSort { get; set; } = true;
-        public DefaultBoolean AllowSort2 { get; set; }
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
@@ -96,7 +95,6 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public Data.UnboundColumnType UnboundType { get; set; }
         public string UnboundExpression { get; set; } = "";
-        public string UnboundDataType2 { get; set; }
         public Type UnboundDataType { get; set; }
         public bool IsUnbound => UnboundType != Data.UnboundColumnType.Bound || (View != null && !View.HasField(fieldName));
         public GridColumnSummaryItemCollection Summary { get; }
@@ -107,7 +105,6 @@ namespace DevExpress.XtraGrid.Columns
         public int SortIndex { get; set; } = -1;
         public Data.ColumnSortMode SortMode { get; set; }
         public int GroupIndex { get; set; } = -1;
-        public int GroupInterval2 { get; set; }
         public ColumnFilterMode FilterMode { get; set; }
         public object Tag { get; set; }
         public bool ReadOnly { get => OptionsColumn.ReadOnly; set => OptionsColumn.ReadOnly = value; }

@@ -58,7 +58,7 @@ namespace DevExpress.XtraGrid
         public object DataSource
         {
             get => dataSource;
-            set { dataSource = value; if (!initializing) OnDataSourceChanged(); DataSourceChanged2?.Invoke(this, EventArgs.Empty); }
+            set { dataSource = value; if (!initializing) OnDataSourceChanged(); DataSourceChanged?.Invoke(this, EventArgs.Empty); }
         }
         public string DataMember { get => dataMember; set { dataMember = value ?? ""; if (!initializing) OnDataSourceChanged(); } }
         void OnDataSourceChanged() => (mainView as BaseView)?.OnDataSourceChanged();
@@ -113,7 +113,7 @@ namespace DevExpress.XtraGrid
         public BaseView CreateView(string name) => new Views.Grid.GridView(this);
         public BaseView GetViewAt(Point p) => mainView;
         public new bool Focus() { mainView?.Focus(); return base.Focus(); }
-        public event EventHandler DataSourceChanged2;
+        public event EventHandler DataSourceChanged;
         public event ViewOperationEventHandler ViewRegistered;
         public event ViewFocusEventHandler FocusedViewChanged;
         internal void RaiseClickFromView(EventArgs e) => OnClick(e);
@@ -218,24 +218,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowCellMerge { get; set; }
         public bool AllowHtmlDrawHeaders { get; set; }
         public bool AllowHtmlDrawGroups { get; set; }
-        public bool ShowErrorPanel2 { get; set; }
         public DefaultBoolean ShowErrorPanel { get; set; }
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public bool ShowEmptyPriorityRows { get; set; }
         public int BestFitMaxRowCount { get; set; } = -1;
-        public int GroupDrawMode2 { get; set; }
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
-        public DefaultBoolean HeaderFilterButtonShowMode2 { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; } = GroupFooterShowMode.VisibleIfExpanded;
         public bool ShowBands { get; set; } = true;
-        public DefaultBoolean AllowHtmlDrawHeaders2 { get; set; }
-        public DefaultBoolean ShowFilterPanelMode2 { get; set; }
         public DefaultBoolean ShowPreviewRowLines { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
-        public bool ShowFooter2 { get; set; }
         public XtraEditors.WaitAnimationOptions WaitAnimationOptions { get; set; }
     }
     public enum GroupDrawMode { Default, Standard, Office2003, Office }
@@ -268,7 +262,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowChangeBandParent { get; set; }
         public bool ShowBandsInCustomizationForm { get; set; } = true;
         public bool CustomizationFormSearchBoxVisible { get; set; }
-        public bool AllowHideColumns2 { get; set; }
         public DefaultBoolean AllowMergedGrouping { get; set; }
     }
     public class GridOptionsMenu
@@ -281,7 +274,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRowItem { get; set; } = true;
         public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
         public bool ShowSplitItem { get; set; } = true;
-        public bool ShowAddNewSummaryItem2 { get; set; }
         public DefaultBoolean ShowAddNewSummaryItem { get; set; }
         public bool ShowConditionalFormattingItem { get; set; }
         public bool ShowFooterItem { get; set; }
@@ -299,7 +291,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int CheckBoxSelectorColumnWidth { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
-        public bool ShowCheckBoxSelectorInPrintExport2 { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInPrintExport { get; set; }
         public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
         public string CheckBoxSelectorField { get; set; }
@@ -476,7 +467,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void CloseEditForm() => CloseEditor();
         public override bool IsGroupRow(int rowHandle) => false;
         public GridViewInfo GetViewInfo() => new GridViewInfo(this);
-        public object GetViewInfo2() => GetViewInfo();
         /// <summary>What is under a point given in the grid control's coordinates.</summary>
         public GridHitInfo CalcHitInfo(Point pt)
         {
@@ -650,7 +640,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowClickEventArgs(DXMouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; }
         public int RowHandle { get; }
         public GridHitInfo HitInfo { get; internal set; }
-        public Point Location2 => Location;
     }
     public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
     public class RowCellClickEventArgs : DXMouseEventArgs
@@ -788,7 +777,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool IsValid => HitTest != GridHitTest.None;
         public bool InBandPanel => HitTest == GridHitTest.BandPanel;
         public bool InGroupColumn => false;
-        public bool InRowIndicator2 => HitTest == GridHitTest.RowIndicator;
     }
     public class GridViewInfo
     {

@@ -94,7 +94,6 @@ namespace DevExpress.XtraNavBar
         public bool Visible { get => visible; set { visible = value; NavBar?.Rebuild(); } }
         public NavBarGroupStyle GroupStyle { get; set; }
         public int GroupClientHeight { get; set; }
-        public bool DragDropFlags2 { get; set; }
         public Image SmallImage { get => ImageOptions.SmallImage; set => ImageOptions.SmallImage = value; }
         public Image LargeImage { get => ImageOptions.LargeImage; set => ImageOptions.LargeImage = value; }
         public NavBarImageOptions ImageOptions { get; } = new NavBarImageOptions();
@@ -104,9 +103,7 @@ namespace DevExpress.XtraNavBar
         public AppearanceObject AppearanceHotTracked { get; } = new AppearanceObject();
         public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public bool UseSmallImage { get; set; } = true;
-        public bool ShowIcons2 { get; set; }
         public DefaultBoolean ShowIcons { get; set; }
-        public bool SelectedLinkIndex2 { get; set; }
         public NavLinkCollection ItemLinks { get; }
         public NavBarControl NavBar { get; internal set; }
         public NavBarItemLink AddItem() => ItemLinks.AddItem();
@@ -205,9 +202,7 @@ namespace DevExpress.XtraNavBar
         public int ExplorerBarGroupOuterIndent { get; set; }
         public bool ShowGroupHint { get; set; } = true;
         public bool ShowLinkHint { get; set; } = true;
-        public bool ShowHintInterval2 { get; set; }
         public bool AllowSelectedLink { get; set; }
-        public bool ShowIcons2 { get; set; }
         public object SmallImages { get; set; }
         public object LargeImages { get; set; }
         public object MenuManager { get; set; }
@@ -215,9 +210,7 @@ namespace DevExpress.XtraNavBar
         public NavBarItemLink SelectedLink { get; set; }
         public DragDropFlags DragDropFlags { get; set; }
         public bool StoreDefaultPaintStyleName { get; set; }
-        public bool SkinExplorerBarViewScrollStyle2 { get; set; }
         public SkinExplorerBarViewScrollStyle SkinExplorerBarViewScrollStyle { get; set; }
-        public int OptionsNavPaneExpandedWidth2 { get; set; }
         public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public object ContentButtonHint { get; set; }
         /// <summary>What is under a point (client coordinates): a link or a group header.</summary>
@@ -252,7 +245,6 @@ namespace DevExpress.XtraNavBar
         public void BeginUpdate() => initializing = true;
         public void EndUpdate() => EndInit();
         public void ResetStyles() { }
-        public void ResetPaintStyle2() { }
         bool Pane => PaintStyleKind == NavBarViewKind.NavigationPane;
         internal void Rebuild()
         {
@@ -372,7 +364,6 @@ namespace DevExpress.XtraTab
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
     public class TabPageCancelEventArgs : CancelEventArgs { public TabPageCancelEventArgs(XtraTabPage page, int index) { Page = page; PageIndex = index; } public XtraTabPage Page { get; } public int PageIndex { get; } }
     public delegate void TabPageCancelEventHandler(object sender, TabPageCancelEventArgs e);
-    public class TabControlAppearance { public AppearanceObject PageHeader2 { get; } = new AppearanceObject(); }
 
     /// <summary>Tab pages on a WinForms TabControl; hidden pages (PageVisible = false) have no tab.</summary>
     public class XtraTabControl : Control, ISupportInitialize
@@ -438,7 +429,6 @@ namespace DevExpress.XtraTab
         public XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public object Images { get; set; }
         public int TabPageWidth { get; set; }
-        public bool Transition2 { get; set; }
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event TabPageCancelEventHandler Selecting;
@@ -477,7 +467,6 @@ namespace DevExpress.XtraTab
             }
             finally { syncing = false; }
         }
-        public XtraTabPage CalcHitInfo2(Point p) { for (int i = 0; i < tabs.TabCount; i++) if (tabs.GetTabRect(i).Contains(p)) return TabPages.FirstOrDefault(x => x.Host == tabs.TabPages[i]); return null; }
     }
 }
 
@@ -496,7 +485,6 @@ namespace DevExpress.XtraWizard
         public WizardControl Owner { get; internal set; }
         public override string Text { get => base.Text; set { base.Text = value; Owner?.UpdateView(); } }
         public event EventHandler PageInit;
-        public event CancelEventHandler PageValidating2;
         public event WizardPageValidatingEventHandler PageValidating;
         public event EventHandler PageCommit;
         public event EventHandler PageRollback;
@@ -504,10 +492,8 @@ namespace DevExpress.XtraWizard
         internal void RaiseInit() => PageInit?.Invoke(this, EventArgs.Empty);
         internal void RaiseCommit() => PageCommit?.Invoke(this, EventArgs.Empty);
         internal void RaiseRollback() => PageRollback?.Invoke(this, EventArgs.Empty);
-        public void SetValid2() { }
     }
-    public class WizardPageValidatingEventArgs : EventArgs { public WizardPageValidatingEventArgs(Direction d) { Direction = d; } public Direction Direction { get; } public bool Valid { get; set; } = true; public string ErrorText { get; set; } = ""; public ErrorIconType2 ErrorIconType { get; set; } }
-    public enum ErrorIconType2 { None }
+    public class WizardPageValidatingEventArgs : EventArgs { public WizardPageValidatingEventArgs(Direction d) { Direction = d; } public Direction Direction { get; } public bool Valid { get; set; } = true; public string ErrorText { get; set; } = ""; }
     public delegate void WizardPageValidatingEventHandler(object sender, WizardPageValidatingEventArgs e);
     public class WizardPage : BaseWizardPage
     {
@@ -598,8 +584,6 @@ namespace DevExpress.XtraWizard
         public bool AllowAutoScaling { get; set; }
         public DefaultBoolean AllowTransitionAnimation { get; set; }
         public DefaultBoolean AllowPagePadding { get; set; }
-        public Size MinimumSize2 { get; set; }
-        public AppearanceObject Appearance2 { get; } = new AppearanceObject();
         public WizardAppearanceCollection Appearance { get; } = new WizardAppearanceCollection();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public bool ShowBackButton { get => back.Visible; set => back.Visible = value; }

@@ -99,7 +99,6 @@ namespace DevExpress.XtraRichEdit
         public void AddService(Type type, object service) => services[type] = service;
         public void RemoveService(Type type) => services.Remove(type);
         public T GetService<T>() where T : class => services.TryGetValue(typeof(T), out var s) ? (T)s : null;
-        public object GetService2(Type type) => services.TryGetValue(type, out var s) ? s : null;
         void RunHighlight()
         {
             if (!(GetService<Services.ISyntaxHighlightService>() is Services.ISyntaxHighlightService h)) return;
@@ -232,11 +231,10 @@ namespace DevExpress.XtraRichEdit.API.Native
         public Color? BackColor { get; set; }
         public bool? Bold { get; set; }
         public bool? Italic { get; set; }
-        public bool? Underline2 { get; set; }
         public string FontName { get; set; }
         public float? FontSize { get; set; }
     }
-    public class SyntaxHighlightProperties { public Color? ForeColor { get; set; } public Color? BackColor { get; set; } public bool? Bold2 { get; set; } }
+    public class SyntaxHighlightProperties { public Color? ForeColor { get; set; } public Color? BackColor { get; set; } }
     public class SyntaxHighlightToken
     {
         public SyntaxHighlightToken(int start, int length, SyntaxHighlightProperties properties) { Start = start; Length = length; Properties = properties; }
@@ -432,11 +430,11 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl() { Dock = DockStyle.Top; Height = 24; }
         public List<RibbonPage> Pages { get; } = new List<RibbonPage>();
         public RibbonPage SelectedPage { get; set; }
-        public BarItems2 Items { get; } = new BarItems2();
+        public RibbonBarItems Items { get; } = new RibbonBarItems();
         public int MaxItemId { get; set; }
         public object ApplicationButtonDropDownControl { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public class BarItems2 : List<BarItem> { public void AddRange(BarItem[] items) => base.AddRange(items); }
+    public class RibbonBarItems : List<BarItem> { public void AddRange(BarItem[] items) => base.AddRange(items); }
 }

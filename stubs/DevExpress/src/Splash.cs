@@ -69,7 +69,6 @@ namespace DevExpress.XtraSplashScreen
         public SplashScreenManager(Form parentForm, Type splashFormType, bool useFadeIn, bool useFadeOut) { parent = parentForm; formType = splashFormType; }
         public SplashScreenManager(Form parentForm, Type splashFormType, bool useFadeIn, bool useFadeOut, bool allowGlowEffect) : this(parentForm, splashFormType, useFadeIn, useFadeOut) { }
         public static SplashScreenManager Default => defaultManager ?? (defaultManager = new SplashScreenManager());
-        public static void ActivateParentOnSplashFormClosing2() { }
         public bool IsSplashFormVisible => shown != null && !shown.IsDisposed && shown.Visible;
         public int ClosingDelay { get; set; }
         public SplashFormStartPosition SplashFormStartPosition { get; set; }
@@ -77,7 +76,6 @@ namespace DevExpress.XtraSplashScreen
         public Type ActiveSplashFormType => formType;
         public object ActiveSplashFormTypeInfo { get; set; }
         public Form ParentForm { get => parent; set => parent = value; }
-        public bool ShowInTaskbar2 { get; set; }
         public static void ShowForm(Type formType) => ShowForm(null, formType, true, true, true);
         public static void ShowForm(Type formType, bool useFadeIn, bool useFadeOut) => ShowForm(null, formType, useFadeIn, useFadeOut, true);
         public static void ShowForm(Form parentForm, Type formType) => ShowForm(parentForm, formType, true, true, true);

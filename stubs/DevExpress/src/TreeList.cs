@@ -119,7 +119,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode FirstNode => this.FirstOrDefault();
         public TreeListNode LastNode => this.LastOrDefault();
         public TreeListNode Add(object[] values) => tree.AppendNode(values, parent);
-        public void Remove2(TreeListNode node) => Remove(node);
     }
 }
 
