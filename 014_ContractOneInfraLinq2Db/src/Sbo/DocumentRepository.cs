@@ -6,8 +6,9 @@ using ContractOne.Infra.Linq2Db.Databases;
 using ContractOne.Common.Sbo.Documents;
 using LinqToDB.Data;
 using LinqToDB.Mapping;
-using ContractOne.Infra.Linq2Db.Databases.Queries;
 using ContractOne.Common.Extentions;
+using ContractOne.Domain.Extensions;
+using LinqToDB;
 
 namespace ContractOne.Infra.Linq2Db.Sbo
 {

@@ -1,6 +1,5 @@
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Approvals;
-using ContractOne.Domain.Approvals.Filters;
 using ContractOne.Domain.Integrity;
 using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB.Mapping;
