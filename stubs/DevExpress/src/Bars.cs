@@ -19,7 +19,6 @@ namespace DevExpress.XtraBars
         public Image Image { get; set; }
         public Image LargeImage { get; set; }
         public Image SmallImage { get; set; }
-        public Image DisabledImage { get; set; }
         public Utils.Svg.SvgImage SvgImage { get; set; }
         public int ImageIndex { get; set; } = -1;
         public int LargeImageIndex { get; set; } = -1;
@@ -49,15 +48,11 @@ namespace DevExpress.XtraBars
         public BarItemVisibility Visibility { get => visibility; set { visibility = value; Changed(); } }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public Image Glyph { get => ImageOptions.Image; set => ImageOptions.Image = value; }
-        public Image LargeGlyph { get => ImageOptions.LargeImage; set => ImageOptions.LargeImage = value; }
         public int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
         public SuperToolTip SuperTip { get; set; }
-        public BarShortcut ItemShortcut { get; set; }
         public BarItemPaintStyle PaintStyle { get; set; }
-        public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
         public int Width { get; set; }
         public bool CausesValidation { get; set; }
-        public bool AllowRightClickInMenu { get; set; } = true;
         public event ItemClickEventHandler ItemClick;
         public event ItemClickEventHandler ItemPress;
         internal event EventHandler ChangedInternal;
@@ -105,10 +100,7 @@ namespace DevExpress.XtraBars
         public bool Down { get; set; }
         public bool ActAsDropDown { get; set; }
         public object DropDownControl { get; set; }
-        public bool DropDownEnabled { get; set; } = true;
-        public bool AllowAllUp { get; set; }
         public int GroupIndex { get; set; }
-        public bool RememberLastCommand { get; set; }
         internal override void OnClick(BarItemLink link)
         {
             if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown) Down = !Down;
@@ -122,13 +114,12 @@ namespace DevExpress.XtraBars
         public event ItemClickEventHandler CheckedChanged;
         internal override void OnClick(BarItemLink link) { Checked = !Checked; CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, link)); base.OnClick(link); }
     }
-    public class BarStaticItem : BarItem { public StringAlignment TextAlignment { get; set; } }
+    public class BarStaticItem : BarItem { }
     public class BarHeaderItem : BarItem { }
     public class BarEditItem : BarItem
     {
         public XtraEditors.Repository.RepositoryItem Edit { get; set; }
         public object EditValue { get; set; }
-        public int EditWidth { get; set; }
         public event EventHandler EditValueChanged;
     }
 
@@ -210,12 +201,6 @@ namespace DevExpress.XtraBars
         public bool MultiLine { get; set; }
         public bool DrawDragBorder { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
-        public bool DrawBorder { get; set; } = true;
-        public bool AllowRename { get; set; }
-        public bool DisableClose { get; set; }
-        public bool DisableCustomization { get; set; }
-        public bool RotateWhenVertical { get; set; } = true;
-        public bool DrawSizeGrip { get; set; }
     }
     /// <summary>A tool bar: shown as a ToolStrip in the dock control of its DockStyle.</summary>
     public class Bar
@@ -232,8 +217,6 @@ namespace DevExpress.XtraBars
         public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
         public bool Visible { get; set; } = true;
         public DefaultBoolean HideWhenMerging { get; set; }
-        public Point FloatLocation { get; set; }
-        public Size FloatSize { get; set; }
         public BarOptions OptionsBar { get; } = new BarOptions();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarItemLinkCollection ItemLinks => LinksPersistInfo.Links;
@@ -261,7 +244,6 @@ namespace DevExpress.XtraBars
         public void AddRange(BarItem[] items) { foreach (var i in items) Add(i); }
         protected override void InsertItem(int index, BarItem item) { if (Contains(item)) return; item.Manager = item.Manager ?? manager; base.InsertItem(index, item); }
         public BarItem this[string name] => this.FirstOrDefault(i => i.Name == name);
-        public BarItem FindById(int id) => this.FirstOrDefault(i => i.Id == id);
     }
     public class BarDockControls : System.Collections.ObjectModel.Collection<BarDockControl>
     {
@@ -278,16 +260,10 @@ namespace DevExpress.XtraBars
         public BarItems Items { get; }
         public BarDockControls DockControls { get; } = new BarDockControls();
         public int MaxItemId { get; set; }
-        public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
         public object Images { get; set; }
         public object LargeImages { get; set; }
-        public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
-        public bool AllowShowToolbarsPopup { get; set; } = true;
-        public bool ShowFullMenus { get; set; }
-        public bool ShowScreenTipsInToolbars { get; set; } = true;
-        public bool AllowItemAnimatedHighlighting { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public ToolTipController ToolTipController { get; set; }
         public Docking.DockManager DockManager { get; set; }
@@ -300,8 +276,6 @@ namespace DevExpress.XtraBars
         public void BeginUpdate() { }
         public void EndUpdate() => Layout();
         public void ForceInitialize() => Layout();
-        public int GetNewItemId() => MaxItemId++;
-        public void SetPopupContextMenu(Control control, PopupMenu menu) { if (control != null) control.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) menu?.ShowPopup(control.PointToScreen(e.Location)); }; }
         void Layout()
         {
             foreach (var b in Bars)
@@ -336,13 +310,11 @@ namespace DevExpress.XtraBars
         public string Name { get; set; } = "";
         public DefaultBoolean DrawMenuSideStrip { get; set; }
         public MenuDrawMode MenuDrawMode { get; set; }
-        public string MenuCaption { get; set; } = "";
         public bool ShowCaption { get; set; }
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarItemLinkCollection ItemLinks => LinksPersistInfo.Links;
         public BarItemLink AddItem(BarItem item) => LinksPersistInfo.AddItem(item);
         public void AddItems(BarItem[] items) { foreach (var i in items) AddItem(i); }
-        public void ClearLinks() { LinksPersistInfo.Clear(); LinksPersistInfo.Links.Clear(); }
         public bool Visible => strip != null && strip.Visible;
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;

@@ -45,7 +45,6 @@ namespace DevExpress.XtraGrid.Views.Base
         protected virtual ColumnViewOptionsSelection CreateOptionsSelection() => new ColumnViewOptionsSelection();
         public ColumnViewOptionsSelection OptionsSelection => optionsSelection ?? (optionsSelection = CreateOptionsSelection());
         public StyleFormatConditionCollection FormatConditions { get; } = new StyleFormatConditionCollection();
-        public GridFormatRuleCollection FormatRules { get; } = new GridFormatRuleCollection();
         public virtual GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
         public override object DataSource => ownDataSource ?? base.DataSource;
         internal void SetOwnDataSource(object ds) { ownDataSource = ds; OnDataSourceChanged(); }
@@ -245,22 +244,16 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         internal int DataIndex(int rowHandle) => rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : -1;
         internal virtual IEnumerable<GridColumn> VisibleColumnsOrdered => Columns.Where(c => c.Visible).Select((c, i) => (c, i)).OrderBy(x => x.c.VisibleIndex).ThenBy(x => x.i).Select(x => x.c);
-        public GridColumn[] VisibleColumnsArray => VisibleColumnsOrdered.ToArray();
         public GridColumnReadOnlyCollection VisibleColumns => new GridColumnReadOnlyCollection(VisibleColumnsOrdered.ToList());
-        public GridColumn GetVisibleColumn(int index) => VisibleColumnsOrdered.ElementAtOrDefault(index);
 
         public int RowCount => rows.Count;
         public int DataRowCount => rows.Count;
         public bool IsEmpty => rows.Count == 0;
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < rows.Count;
         public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
-        public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
-        public bool IsFilterRow(int rowHandle) => rowHandle == GridControl.AutoFilterRowHandle;
         public virtual bool IsGroupRow(int rowHandle) => false;
         public int GetRowHandle(int listSourceIndex) => rows.IndexOf(listSourceIndex) is int h && h >= 0 ? h : GridControl.InvalidRowHandle;
         public int GetDataSourceRowIndex(int rowHandle) => DataIndex(rowHandle);
-        public int GetVisibleIndex(int rowHandle) => rowHandle;
-        public int GetVisibleRowHandle(int visibleIndex) => visibleIndex >= 0 && visibleIndex < rows.Count ? visibleIndex : GridControl.InvalidRowHandle;
         public virtual object GetRow(int rowHandle) { int i = DataIndex(rowHandle); return i >= 0 ? list[i] : null; }
         public DataRow GetDataRow(int rowHandle) => GetRow(rowHandle) is DataRowView v ? v.Row : GetRow(rowHandle) as DataRow;
         public object GetFocusedRow() => GetRow(focused);
@@ -280,7 +273,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
         public string GetFocusedRowCellDisplayText(GridColumn column) => GetRowCellDisplayText(focused, column);
         public string GetFocusedRowCellDisplayText(string fieldName) => GetRowCellDisplayText(focused, fieldName);
-        public string GetFocusedDisplayText() => GetRowCellDisplayText(focused, FocusedColumn);
         internal string GetDisplayTextByIndex(int dataIndex, GridColumn column, int rowHandle = int.MinValue)
         {
             if (column == null) return "";
@@ -313,7 +305,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object FocusedValue => GetRowCellValue(focused, FocusedColumn);
         public void SetFocusedValue(object value) => SetRowCellValue(focused, FocusedColumn, value);
         public object EditingValue { get => ActiveEditor != null ? ActiveEditor.EditValue : FocusedValue; set { if (ActiveEditor != null) ActiveEditor.EditValue = value; else SetFocusedValue(value); } }
-        public bool EditingValueModified => ActiveEditor?.IsModified ?? false;
 
         // ---- focus and selection ----
         public int FocusedRowHandle { get => focused; set => SetFocus(value, false); }
@@ -366,26 +357,15 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void ToggleCheckSelection(int rowHandle, bool value) { if (value) SelectRow(rowHandle); else UnselectRow(rowHandle); }
         internal void OnDisplaySelectionChanged() => SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1));
         internal bool IsDataIndexSelected(int dataIndex) => selected.Contains(dataIndex);
-        public void MoveFirst() => FocusedRowHandle = 0;
-        public void MoveLast() => FocusedRowHandle = rows.Count - 1;
-        public void MoveNext() { if (focused < rows.Count - 1) FocusedRowHandle = focused + 1; }
-        public void MovePrev() { if (focused > 0) FocusedRowHandle = focused - 1; }
-        public void MoveBy(int delta) => FocusedRowHandle = Math.Max(0, Math.Min(rows.Count - 1, focused + delta));
-        public int TopRowIndex { get => Display.FirstDisplayedScrollingRowIndexSafe; set => Display.FirstDisplayedScrollingRowIndexSafe = value; }
         public void MakeRowVisible(int rowHandle) => Display.MakeRowVisible(rowHandle);
         public void MakeRowVisible(int rowHandle, bool invalidate) => Display.MakeRowVisible(rowHandle);
-        public void MakeColumnVisible(GridColumn column) { }
         public override void Focus() => Display.FocusSafe();
         public bool IsEditing => Display.IsCurrentCellInEditMode;
         public BaseEdit ActiveEditor => Display.ActiveEditor;
         public void ShowEditor() => Display.BeginEditSafe();
-        public void ShowEditorByKey(KeyEventArgs e) => ShowEditor();
-        public void ShowEditorByMouse() => ShowEditor();
         public void HideEditor() => Display.CancelEditSafe();
         public void CloseEditor() => Display.EndEditSafe();
         public bool PostEditor() { Display.CommitSafe(); return true; }
-        public bool UpdateCurrentRow() { Display.EndEditSafe(); return ValidateCurrentRow(); }
-        public bool ValidateEditor() { Display.CommitSafe(); return true; }
         bool ValidateCurrentRow()
         {
             if (ValidateRow == null || !IsValidRowHandle(focused)) return true;
@@ -400,12 +380,9 @@ namespace DevExpress.XtraGrid.Views.Base
             return e.Valid;
         }
         internal void OnRowLeaving() => ValidateCurrentRow();
-        public bool HasColumnErrors => columnErrors.Count > 0;
         readonly Dictionary<(int, GridColumn), string> columnErrors = new Dictionary<(int, GridColumn), string>();
         public void SetColumnError(GridColumn column, string errorText) { int i = DataIndex(focused); if (string.IsNullOrEmpty(errorText)) columnErrors.Remove((i, column)); else columnErrors[(i, column)] = errorText; Display.InvalidateRowSafe(focused); }
         public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType type) => SetColumnError(column, errorText);
-        public string GetColumnError(GridColumn column) => columnErrors.TryGetValue((DataIndex(focused), column), out var t) ? t : "";
-        public void ClearColumnErrors() { columnErrors.Clear(); Display.InvalidateSafe(); }
         internal string GetCellError(int dataIndex, GridColumn column) => columnErrors.TryGetValue((dataIndex, column), out var t) ? t : null;
 
         // ---- rows added/deleted ----
@@ -441,25 +418,19 @@ namespace DevExpress.XtraGrid.Views.Base
         public void RefreshRow(int rowHandle) { Display.InvalidateRowSafe(rowHandle); UpdateFooter(); }
         public void RefreshRowCell(int rowHandle, GridColumn column) => Display.InvalidateRowSafe(rowHandle);
         public void InvalidateRow(int rowHandle) => Display.InvalidateRowSafe(rowHandle);
-        public void InvalidateRowCell(int rowHandle, GridColumn column) => Display.InvalidateRowSafe(rowHandle);
         public override void Invalidate() => Display.InvalidateSafe();
-        public void BeginSort() => BeginUpdate();
-        public void EndSort() { EndUpdate(); RefreshData(); }
         public void ClearSorting() { foreach (var c in Columns) c.SortOrder = Data.ColumnSortOrder.None; RefreshData(); }
-        public GridColumnSortInfoCollection SortInfo => new GridColumnSortInfoCollection(this);
         public GridColumn[] SortedColumns => Columns.Where(c => c.SortOrder != Data.ColumnSortOrder.None).ToArray();
 
         // ---- filters ----
         string findFilterText = "";
         public string FindFilterText { get => findFilterText; set { findFilterText = value ?? ""; if (!IsUpdating) RefreshData(); } }
-        public void ApplyFindFilter(string text) => FindFilterText = text;
         Data.Filtering.CriteriaOperator activeFilterCriteria;
         public Data.Filtering.CriteriaOperator ActiveFilterCriteria { get => activeFilterCriteria; set { activeFilterCriteria = value; if (!IsUpdating) { RefreshData(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); } } }
         public string ActiveFilterString { get => ReferenceEquals(activeFilterCriteria, null) ? "" : activeFilterCriteria.ToString(); set => ActiveFilterCriteria = string.IsNullOrEmpty(value) ? null : Data.Filtering.CriteriaOperator.Parse(value); }
         public bool ActiveFilterEnabled { get; set; } = true;
         public ViewFilter ActiveFilter => new ViewFilter(this);
         public void ClearColumnsFilter() { ActiveFilterCriteria = null; }
-        public void ClearFindFilter() => FindFilterText = "";
 
         // ---- summaries ----
         internal virtual void UpdateFooter() { }
@@ -495,7 +466,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
         public void UpdateTotalSummary() => UpdateFooter();
-        public void UpdateSummary() => UpdateFooter();
         public DataControllerStub DataController => new DataControllerStub(this);
 
         // ---- columns shown ----
@@ -572,7 +542,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event EventHandler ColumnFilterChanged;
-        public event EventHandler RowCountChanged;
         public event InitNewRowEventHandler InitNewRow;
         public event RowObjectEventHandler RowDeleting;
         public event RowObjectEventHandler RowDeleted;
@@ -632,7 +601,6 @@ namespace DevExpress.XtraGrid.Views.Base
         internal GridColumnSortInfoCollection(ColumnView view) { this.view = view; }
         public void Clear() => view.ClearSorting();
         public void Add(GridColumn column, Data.ColumnSortOrder order) { column.SortIndex = view.Columns.Count(c => c.SortOrder != Data.ColumnSortOrder.None); column.SortOrder = order; }
-        public void ClearAndAddRange(GridColumnSortInfo[] infos) { view.BeginUpdate(); try { foreach (var c in view.Columns) c.SortOrder = Data.ColumnSortOrder.None; foreach (var i in infos) Add(i.Column, i.SortOrder); } finally { view.EndUpdate(); } view.RefreshData(); }
         public int Count => view.SortedColumns.Length;
         public IEnumerator<GridColumnSortInfo> GetEnumerator() => view.SortedColumns.Select(c => new GridColumnSortInfo(c, c.SortOrder)).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -645,19 +613,13 @@ namespace DevExpress.XtraGrid.Views.Base
         public void Clear() => view.ActiveFilterCriteria = null;
         public bool IsEmpty => ReferenceEquals(view.ActiveFilterCriteria, null);
         public string Expression => view.ActiveFilterString;
-        public Data.Filtering.CriteriaOperator Criteria => view.ActiveFilterCriteria;
-        public void NonColumnFilter(string filter) => view.ActiveFilterString = filter;
     }
     /// <summary>What the callers read of the view's data controller.</summary>
     public class DataControllerStub
     {
         readonly ColumnView view;
         internal DataControllerStub(ColumnView view) { this.view = view; }
-        public int VisibleListSourceRowCount => view.RowCount;
-        public int ListSourceRowCount => view.List.Count;
-        public IList ListSource => view.List;
         public object GetRow(int rowHandle) => view.GetRow(rowHandle);
-        public object GetListSourceRow(int index) => index >= 0 && index < view.List.Count ? view.List[index] : null;
         public void RefreshData() => view.RefreshData();
         public TotalSummaryItems TotalSummary => new TotalSummaryItems(view);
         /// <summary>Recomputes the footer (the callers reach it by reflection after a cell change).</summary>

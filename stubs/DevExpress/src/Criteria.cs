@@ -14,7 +14,6 @@ namespace DevExpress.Data.Filtering
     {
         public static CriteriaOperator Parse(string text, params object[] parameters) => string.IsNullOrWhiteSpace(text) ? null : new Parser(text, parameters).ParseAll();
         public static string ToString(CriteriaOperator op) => ReferenceEquals(op, null) ? "" : op.ToString();
-        public static bool ReferenceEqualsNull(CriteriaOperator op) => ReferenceEquals(op, null);
         public static CriteriaOperator And(params CriteriaOperator[] ops) => new GroupOperator(GroupOperatorType.And, ops.Where(o => !ReferenceEquals(o, null)));
         public static CriteriaOperator Or(params CriteriaOperator[] ops) => new GroupOperator(GroupOperatorType.Or, ops.Where(o => !ReferenceEquals(o, null)));
         public abstract CriteriaOperator Accept(Helpers.ClientCriteriaVisitorBase visitor);

@@ -25,9 +25,7 @@ namespace DevExpress.Data
         public int RowHandle { get; }
         public object FieldValue { get; }
         public bool IsTotalSummary { get; }
-        public bool IsGroupSummary => !IsTotalSummary;
         public object TotalValue { get; set; }
-        public bool TotalValueReady { get; set; }
         public object GetValue(string fieldName) => Row is System.Data.DataRowView v ? v[fieldName] : Row?.GetType().GetProperty(fieldName)?.GetValue(Row);
         public object Row { get; set; }
     }

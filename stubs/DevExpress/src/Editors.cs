@@ -23,8 +23,6 @@ namespace DevExpress.XtraEditors
         public string ToolTipTitle { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public bool AllowHtmlTextInToolTip { get; set; }
-        public object StyleController { get; set; }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
     }
@@ -57,7 +55,6 @@ namespace DevExpress.XtraEditors
                 OnEditValueChanged();
             }
         }
-        public object OldEditValue => oldEditValue;
         public bool IsModified { get; set; }
         public bool EnterMoveNextControl { get; set; }
         public bool InplaceType { get; internal set; }
@@ -66,7 +63,6 @@ namespace DevExpress.XtraEditors
         public string ErrorText { get => errorText; set { errorText = value; ErrorIcon.SetError(this, value); } }
         string errorText = "";
         static readonly ErrorProvider ErrorIcon = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
-        public ErrorType ErrorIconType { get; set; }
         public BorderStyles BorderStyle { get => Properties.BorderStyle; set => Properties.BorderStyle = value; }
         /// <summary>Sets the value as the user would: raises EditValueChanging (which may cancel) and then EditValueChanged.</summary>
         protected void SetEditValueFromUser(object value)
@@ -83,10 +79,8 @@ namespace DevExpress.XtraEditors
         }
         public virtual void RefreshDisplay() { }
         public virtual void Reset() => EditValue = null;
-        public virtual bool DoValidate() { var e = new CancelEventArgs(); OnValidating(e); if (!e.Cancel) OnValidated(EventArgs.Empty); return !e.Cancel; }
         public virtual void SelectAll() { }
         public void RefreshEditValue() => RefreshDisplay();
-        public virtual void SendKey(object message, KeyEventArgs e) { }
         public override string Text { get => GetText(); set => SetText(value); }
         protected virtual string GetText() => Properties.GetDisplayText(Properties.DisplayFormat, Properties.RaiseFormat(this, EditValue));
         protected virtual void SetText(string value) => EditValue = value;
@@ -138,7 +132,6 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
-        public TextBox MaskBox => Box;
         protected virtual void OnBoxTextChanged()
         {
             SetEditValueFromUser(Properties.ParseText(Box.Text));
@@ -290,7 +283,6 @@ namespace DevExpress.XtraEditors
             if (e.AcceptValue) SetEditValueFromUser(e.Value);
         }
         public virtual void ClosePopup() { if (drop != null) { var d = drop; drop = null; d.Close(); } }
-        public void CancelPopup() => ClosePopup();
         public void RefreshEditValue() => RefreshDisplay();
     }
 
@@ -347,7 +339,6 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties() { base.ApplyProperties(); Box.ReadOnly = true; Box.BackColor = Enabled && !Properties.ReadOnly ? SystemColors.Window : SystemColors.Control; }
         public LookUpEditBase() { Box.Click += (s, e) => { if (!IsPopupOpen && !Properties.ReadOnly) ShowPopup(); }; }
         public object GetSelectedDataRow() => Properties.GetRowByKeyValue(EditValue);
-        public object GetColumnValue(string fieldName) => RepositoryItemLookUpEditBase.GetMember(GetSelectedDataRow(), fieldName);
         public int ItemIndex
         {
             get { var r = Properties.GetRows(); var row = GetSelectedDataRow(); return row == null ? -1 : r.IndexOf(row); }
@@ -516,7 +507,6 @@ namespace DevExpress.XtraEditors
         }
         protected override void OnPropertiesChanged() => RefreshDisplay();
         protected override void OnCreateControl() { base.OnCreateControl(); RefreshDisplay(); }
-        public void LoadImage() { using (var d = new OpenFileDialog()) if (d.ShowDialog(this) == DialogResult.OK) Image = Image.FromFile(d.FileName); }
     }
 
     /// <summary>A progress bar; Position is the EditValue.</summary>
@@ -527,12 +517,9 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemProgressBar();
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
         public int Position { get => EditValue == null ? 0 : Convert.ToInt32(EditValue); set => EditValue = Math.Max(Properties.Minimum, Math.Min(Properties.Maximum, value)); }
-        public void PerformStep() => Position += Properties.Step;
         public bool ShowProgressInTaskBar { get; set; }
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); Properties.RaisePositionChanged(this); }
         public void Increment(int value) => Position += value;
-        public void Decrement(int value) => Position -= value;
-        public void ResetText() { }
         public override void RefreshDisplay()
         {
             bar.Minimum = Properties.Minimum; bar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);

@@ -16,9 +16,6 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "";
         public LookAndFeelStyle Style { get; set; }
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public void SetSkinStyle(string skinName) => SkinName = skinName;
-        public void SetFlatStyle() => Style = LookAndFeelStyle.Flat;
     }
     public class DefaultLookAndFeel : Component
     {
@@ -45,7 +42,6 @@ namespace DevExpress.XtraEditors
         public ImageLocation Location { get; set; }
         public int ImageIndex { get; set; } = -1;
         public object ImageList { get; set; }
-        public Padding ImageToTextIndent { get; set; }
         public ImageAlignToText ImageToTextAlignment { get; set; }
     }
 
@@ -74,9 +70,6 @@ namespace DevExpress.XtraEditors
         public BaseButtonImageOptions ImageOptions { get; } = new BaseButtonImageOptions();
         public ImageLocation ImageLocation { get; set; }
         public bool AllowFocus { get => Inner.TabStop; set => Inner.TabStop = value; }
-        public bool AllowGlyphSkinning { get; set; }
-        public bool AutoWidthInLayoutControl { get; set; }
-        public bool ShowFocusRectangle { get; set; }
         public BorderStyles ButtonStyle { get; set; }
         public PaintStyles PaintStyle { get; set; }
         public DialogResult DialogResult { get; set; }
@@ -123,7 +116,6 @@ namespace DevExpress.XtraEditors
     {
         public object DropDownControl { get; set; }
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
-        public bool ShowArrowButton { get; set; } = true;
         public object MenuManager { get; set; }
         public event EventHandler ArrowButtonClick;
         protected override void OnCreateControl() { base.OnCreateControl(); if (!Inner.Text.EndsWith(" \u25BE")) Inner.Text += " \u25BE"; }
@@ -146,7 +138,6 @@ namespace DevExpress.XtraEditors
             if (DropDownControl is ContextMenuStrip cms) { cms.Show(this, new Point(0, Height)); return true; }
             return false;
         }
-        public void HideDropDown() { if (DropDownControl is XtraBars.PopupMenu pm) pm.HidePopup(); }
     }
     public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
 
@@ -160,10 +151,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public LabelAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; } }
         LabelAutoSizeMode autoSizeMode;
-        public bool AllowHtmlString { get; set; }
-        public LabelLineOrientation LineOrientation { get; set; }
-        public bool LineVisible { get; set; }
-        public bool ShowLineShadow { get; set; }
         public BaseButtonImageOptions ImageOptions { get; } = new BaseButtonImageOptions();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public string ToolTip { get; set; }
@@ -192,7 +179,6 @@ namespace DevExpress.XtraEditors
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public bool ShowCaption { get; set; }
         public bool UseDisabledStatePainter { get; set; } = true;
-        public object ContentImage { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
         protected override void OnCreateControl()
@@ -207,8 +193,6 @@ namespace DevExpress.XtraEditors
     {
         public GroupControl() { BorderStyle = BorderStyles.Simple; Padding = new Padding(2, 22, 2, 2); }
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public Locations CaptionLocation { get; set; }
-        public Controls.ButtonPanel.ButtonCollection CustomHeaderButtons { get; } = new Controls.ButtonPanel.ButtonCollection();
         public GroupElementLocation GroupStyle { get; set; }
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -268,7 +252,6 @@ namespace DevExpress.XtraEditors
         public Orientation Orientation { get => horizontal ? Orientation.Vertical : Orientation.Horizontal; set => Horizontal = value == Orientation.Vertical; }
         public DefaultBoolean ShowSplitGlyph { get; set; }
         public bool ShowCaption { get; set; }
-        public bool AlwaysScrollActiveControlIntoView { get; set; }
         public bool UseDisabledStatePainter { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
@@ -304,10 +287,7 @@ namespace DevExpress.XtraEditors
         public XtraForm() { }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowFormSkin { get; set; }
-        public Image IconOptionsImage { get; set; }
         public FormIconOptions IconOptions { get; } = new FormIconOptions();
-        public bool ShowMdiChildCaptionInParentTitle { get; set; }
     }
     public class FormIconOptions { public Icon Icon { get; set; } public Image Image { get; set; } public bool ShowIcon { get; set; } = true; }
     public class XtraUserControl : UserControl
@@ -374,7 +354,6 @@ namespace DevExpress.XtraEditors
         public void CheckAll() { foreach (var i in Items) i.CheckState = CheckState.Checked; Sync(); }
         public void UnCheckAll() { foreach (var i in Items) i.CheckState = CheckState.Unchecked; Sync(); }
         public new IEnumerable<CheckedListBoxItem> CheckedItems => Items.GetCheckedItems();
-        public object GetItemValue(int index) => index >= 0 && index < Items.Count ? Items[index].Value : null;
     }
 }
 
@@ -397,12 +376,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public DXErrorProvider() { }
         public DXErrorProvider(IContainer container) { container?.Add(this); }
         public ContainerControl ContainerControl { get => provider.ContainerControl; set => provider.ContainerControl = value; }
-        public bool HasErrors => errors.Values.Any(v => !string.IsNullOrEmpty(v));
         public void SetError(Control control, string text) { errors[control] = text; provider.SetError(control, text); }
         public void SetError(Control control, string text, ErrorType type) => SetError(control, text);
         public string GetError(Control control) => errors.TryGetValue(control, out var t) ? t : "";
-        public void ClearErrors() { foreach (var c in errors.Keys.ToList()) provider.SetError(c, ""); errors.Clear(); }
-        public Control[] GetControlsWithError() => errors.Where(e => !string.IsNullOrEmpty(e.Value)).Select(e => e.Key).ToArray();
         public void BeginInit() { }
         public void EndInit() { }
         protected override void Dispose(bool disposing) { if (disposing) provider.Dispose(); base.Dispose(disposing); }

@@ -44,7 +44,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public bool IsLeft { get; set; }
-        public bool IsDefaultButton { get; set; }
         public object Tag { get; set; }
         public string ToolTip { get; set; } = "";
         public SuperToolTip SuperTip { get; set; }
@@ -84,7 +83,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         internal event EventHandler Changed;
         public void AddRange(params EditorButton[] buttons) { foreach (var b in buttons) Add(b); }
-        public EditorButton VisibleButton(int index) => this.Where(b => b.Visible).ElementAtOrDefault(index);
         protected override void InsertItem(int index, EditorButton item) { item.Collection = this; base.InsertItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(this, EventArgs.Empty); }
         protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(this, EventArgs.Empty); }
@@ -209,7 +207,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public void AddRange(LookUpColumnInfo[] items) { foreach (var i in items) Add(i); }
         public LookUpColumnInfo this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
-        public int VisibleCount => this.Count(c => c.Visible);
     }
     public class CheckedListBoxItem
     {
@@ -265,10 +262,8 @@ namespace DevExpress.XtraEditors.Controls
         public List<Image> Images { get; } = new List<Image>();
         public ImageLayoutMode LayoutMode { get; set; }
         public bool AllowLooping { get; set; }
-        public bool AnimationTime { get; set; }
         public int CurrentImageIndex { get => current; set { current = value; Show(); } }
         public Image CurrentImage => current >= 0 && current < Images.Count ? Images[current] : null;
-        public void SetCurrentImageIndex(int index) { current = index; Show(); }
         public void SlideNext() { if (current < Images.Count - 1) current++; else if (AllowLooping) current = 0; Show(); }
         public void SlidePrev() { if (current > 0) current--; else if (AllowLooping) current = Images.Count - 1; Show(); }
         void Show() { box.Image = CurrentImage; box.SizeMode = LayoutMode == ImageLayoutMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Zoom; }

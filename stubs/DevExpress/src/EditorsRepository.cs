@@ -19,8 +19,6 @@ namespace DevExpress.XtraEditors.Mask
         public bool ShowPlaceHolders { get; set; } = true;
         public bool SaveLiteral { get; set; } = true;
         public bool IgnoreMaskBlank { get; set; } = true;
-        public bool BeepOnError { get; set; }
-        public char PlaceHolder { get; set; } = '_';
         public AutoCompleteType AutoComplete { get; set; }
         public System.Globalization.CultureInfo Culture { get; set; }
     }
@@ -78,14 +76,12 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoHeight { get; set; } = true;
         bool _readOnly;
         public bool ReadOnly { get => _readOnly; set { _readOnly = value; OnChanged(); } }
-        public bool AllowFocused { get; set; } = true;
         public bool AllowMouseWheel { get; set; } = true;
         public object Tag { get; set; }
         string _nullText = "";
         public string NullText { get => _nullText; set { _nullText = value; OnChanged(); } }
         public BorderStyles BorderStyle { get; set; }
         public AccessibleRole AccessibleRole { get; set; }
-        public bool ExportMode { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
@@ -94,7 +90,6 @@ namespace DevExpress.XtraEditors.Repository
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
-        public int EditValueChangedDelay { get; set; }
         public BaseEdit OwnerEdit { get; internal set; }
         /// <summary>Raised when a setting the editor shows changes, so the editor redraws itself.</summary>
         internal event EventHandler Changed;
@@ -182,10 +177,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowNullValuePromptWhenFocused { get; set; }
         public ShowNullValuePromptOptions ShowNullValuePrompt { get; set; }
         public Color NullValuePromptForeColor { get; set; }
-        public bool HideSelection { get; set; } = true;
-        public bool AllowNullInput { get; set; } = true;
         public bool ShowMenu { get; set; } = true;
-        public bool ValidateOnEnterKey { get; set; }
         public Controls.ContextImageOptions ContextImageOptions { get; } = new Controls.ContextImageOptions();
         public override BaseEdit CreateEditor() => new TextEdit();
         public override string GetDisplayText(FormatInfo format, object editValue)
@@ -235,11 +227,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemPopupBase() { Buttons.Clear(); Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
         public bool ShowDropDown { get; set; } = true;
-        public PopupBorderStyles PopupBorderStyle { get; set; }
         public Size PopupFormSize { get; set; }
-        public Size PopupFormMinSize { get; set; }
         public bool CloseOnOuterMouseClick { get; set; } = true;
-        public ShowDropDown ShowDropDownMode { get; set; }
         public event CancelEventHandler QueryPopUp;
         public event EventHandler Popup;
         public event CloseUpEventHandler CloseUp;
@@ -257,7 +246,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool Sorted { get; set; }
         public bool ImmediatePopup { get; set; }
         public bool AutoComplete { get; set; } = true;
-        public bool CaseSensitiveSearch { get; set; }
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
         public override BaseEdit CreateEditor() => new ComboBoxEdit();
@@ -285,12 +273,10 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
         public int DropDownRows { get; set; } = 7;
-        public TextEditStyles TextEditStyleLookup { get; set; }
         public bool ShowFooter { get; set; }
         public bool ShowHeader { get; set; } = true;
         public int PopupWidth { get; set; }
         public bool ImmediatePopup { get; set; }
-        public bool AutoSearchColumnIndex { get; set; }
         public SearchMode SearchMode { get; set; }
         public event ProcessNewValueEventHandler ProcessNewValue;
         internal IList GetRows()
@@ -314,8 +300,6 @@ namespace DevExpress.XtraEditors.Repository
         }
         internal static object Norm(object v) => v == null || v is DBNull ? null : (v is IConvertible && !(v is string) && !(v is DateTime) && !(v is bool) ? (object)Convert.ToDecimal(v) : v);
         public object GetKeyValue(int index) { var r = GetRows(); return index >= 0 && index < r.Count ? GetMember(r[index], ValueMember) : null; }
-        public object GetDataSourceValue(string fieldName, int index) { var r = GetRows(); return index >= 0 && index < r.Count ? GetMember(r[index], fieldName) : null; }
-        public object GetDisplayValueByKeyValue(object keyValue) => GetMember(GetRowByKeyValue(keyValue), DisplayMember);
         public override string GetDisplayText(FormatInfo format, object editValue)
         {
             var row = GetRowByKeyValue(editValue);
@@ -327,7 +311,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-        public bool ShowLines { get; set; } = true;
         public BestFitMode BestFitMode { get; set; }
         public int GetDataSourceRowIndex(string fieldName, object value)
         {
@@ -353,10 +336,6 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
         public DateTime NullDate { get; set; } = DateTime.MinValue;
-        public bool ShowClear { get; set; } = true;
-        public bool ShowToday { get; set; } = true;
-        public bool VistaDisplayMode { get; set; }
-        public bool VistaEditTime { get; set; }
         public bool VistaCalendarViewStyle { get; set; }
         public CalendarView CalendarView { get; set; }
         public DateOnError DateOnError { get; set; }
@@ -371,11 +350,8 @@ namespace DevExpress.XtraEditors.Repository
         public object ValueUnchecked { get; set; } = false;
         public object ValueGrayed { get; set; }
         public bool AllowGrayed { get; set; }
-        public CheckStyles CheckStyle { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
-        public bool FullFocusRect { get; set; }
         public event EventHandler CheckedChanged;
-        public event CancelEventHandler QueryCheckStateByValue;
         internal void RaiseCheckedChanged(object sender) => CheckedChanged?.Invoke(sender, EventArgs.Empty);
         internal bool IsChecked(object v) => v != null && !(v is DBNull) && (Equals(v, ValueChecked) || (v is bool b && b) || (ValueChecked != null && Convert.ToString(v) == Convert.ToString(ValueChecked)));
         public override string GetDisplayText(FormatInfo format, object editValue) => IsChecked(editValue) ? "Checked" : "Unchecked";
@@ -389,7 +365,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool WordWrap { get; set; } = true;
         public bool AcceptsReturn { get; set; } = true;
         public bool AcceptsTab { get; set; }
-        public int LinesCount { get; set; }
         public override BaseEdit CreateEditor() => new MemoEdit();
     }
     public class RepositoryItemMemoExEdit : RepositoryItemPopupBase
@@ -405,7 +380,6 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MinValue { get; set; }
         public decimal MaxValue { get; set; }
         public decimal Increment { get; set; } = 1;
-        public bool IsFloatValue { get; set; } = true;
         public override BaseEdit CreateEditor() => new SpinEdit();
     }
     public class RepositoryItemCalcEdit : RepositoryItemPopupBase
@@ -418,8 +392,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public PictureSizeMode SizeMode { get; set; }
         public bool ShowMenu { get; set; } = true;
-        public bool ShowZoomSubMenu { get; set; }
-        public HorzAlignment PictureAlignment { get; set; }
         public PictureStoreMode PictureStoreMode { get; set; }
         public override BaseEdit CreateEditor() => new PictureEdit();
         public override string GetDisplayText(FormatInfo format, object editValue) => "";
@@ -433,14 +405,13 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowTitle { get; set; }
         public bool PercentView { get; set; } = true;
         public Color StartColor { get; set; }
-        public Color EndColor { get; set; }
         public ProgressViewStyle ProgressViewStyle { get; set; }
         public ProgressKind ProgressKind { get; set; }
         public event EventHandler PositionChanged;
         internal void RaisePositionChanged(object sender) => PositionChanged?.Invoke(sender, EventArgs.Empty);
         public override BaseEdit CreateEditor() => new ProgressBarControl();
     }
-    public class RepositoryItemMarqueeProgressBar : RepositoryItemProgressBar { public int MarqueeAnimationSpeed { get; set; } = 100; }
+    public class RepositoryItemMarqueeProgressBar : RepositoryItemProgressBar { }
 
     /// <summary>Check-box list in a drop-down; the value is the checked values joined by SeparatorChar.</summary>
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
@@ -450,10 +421,7 @@ namespace DevExpress.XtraEditors.Repository
         public object DataSource { get; set; }
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
-        public bool SelectAllItemVisible { get; set; } = true;
-        public string SelectAllItemCaption { get; set; } = "(Select All)";
         public bool ShowButtons { get; set; } = true;
-        public bool ShowAllItemVisible { get; set; }
         public CheckedListBoxItemCollection GetItems() => Items;
         public override BaseEdit CreateEditor() => new CheckedComboBoxEdit();
     }
@@ -462,7 +430,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public bool SingleClick { get; set; }
         public string Caption { get; set; }
-        public Color LinkColor { get; set; }
         public event OpenLinkEventHandler OpenLink;
         internal void RaiseOpenLink(object sender, object value) => OpenLink?.Invoke(sender, new OpenLinkEventArgs(value));
         public override BaseEdit CreateEditor() => new HyperLinkEdit();

@@ -18,7 +18,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public int RowIndex { get; set; }
         public int ColVIndex { get; set; } = -1;
         public int RowCount { get; set; } = 1;
-        public bool AutoFillDown { get; set; }
     }
     public class BandedGridColumnCollection : GridColumnCollection
     {
@@ -37,7 +36,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         readonly GridBand band;
         internal GridBandColumnCollection(GridBand band) { this.band = band; }
         public void AddRange(BandedGridColumn[] columns) { foreach (var c in columns) Add(c); }
-        public int VisibleColumnCount => this.Count(c => c.Visible);
         protected override void InsertItem(int index, BandedGridColumn item) { base.InsertItem(index, item); item.SetOwner(band); band.View?.OnColumnsChanged(); }
         protected override void RemoveItem(int index) { this[index].SetOwner(null); base.RemoveItem(index); band.View?.OnColumnsChanged(); }
     }
@@ -45,8 +43,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowHotTrack { get; set; } = true;
-        public bool AllowPress { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
@@ -67,7 +63,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public FixedStyle Fixed { get; set; }
         public string ToolTip { get; set; }
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
-        public GridBandOptions OptionsBand { get; } = new GridBandOptions();
         public GridBandColumnCollection Columns { get; }
         public GridBandCollection Children { get; }
         public GridBand ParentBand { get; internal set; }
@@ -89,11 +84,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         readonly BandedGridView view; readonly GridBand parent;
         internal GridBandCollection(BandedGridView view, GridBand parent) { this.view = view; this.parent = parent; }
         public void AddRange(GridBand[] bands) { foreach (var b in bands) Add(b); }
-        public GridBand AddBand(string caption) { var b = new GridBand { Caption = caption }; Add(b); return b; }
         public GridBand Add() { var b = new GridBand(); Add(b); return b; }
         public GridBand this[string name] => this.FirstOrDefault(b => b.Name == name || b.Caption == name);
-        public int VisibleBandCount => this.Count(b => b.Visible);
-        public GridBand FirstVisibleBand => this.FirstOrDefault(b => b.Visible);
         protected override void InsertItem(int index, GridBand item)
         {
             base.InsertItem(index, item);
@@ -113,9 +105,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         internal override GridColumn CreateColumn() => new BandedGridColumn();
         public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
         public GridBandCollection Bands { get; }
-        public int BandPanelRowHeight { get; set; } = -1;
-        public int MinBandPanelRowCount { get; set; } = 1;
-        public GridBand GetParentBand(GridBand band) => band?.ParentBand;
         public new ViewInfo.BandedGridHitInfo CalcHitInfo(Point pt)
         {
             var h = base.CalcHitInfo(pt);

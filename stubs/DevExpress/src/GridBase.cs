@@ -27,36 +27,26 @@ namespace DevExpress.XtraGrid.Views.Base
         public string ViewCaption { get; set; } = "";
         public object Tag { get; set; }
         public int DetailHeight { get; set; } = 350;
-        public int DetailLevel => 0;
-        public bool IsDetailView => ParentView != null;
         public BaseView ParentView { get; internal set; }
         public int SourceRowHandle { get; internal set; } = GridControl.InvalidRowHandle;
         public bool IsLoading => Initializing;
         public string PaintStyleName { get; set; } = "";
         public bool Editable => !(this is ColumnView cv) || cv.OptionsBehavior.Editable;
         public virtual object DataSource => GridControl?.DataSource;
-        public bool IsFocusedView => GridControl?.FocusedView == this;
         public virtual void BeginUpdate() => UpdateCount++;
         public virtual void EndUpdate() { if (UpdateCount > 0) UpdateCount--; if (UpdateCount == 0) OnEndUpdate(); }
-        public virtual void CancelUpdate() { if (UpdateCount > 0) UpdateCount--; }
-        public void BeginDataUpdate() => BeginUpdate();
-        public void EndDataUpdate() { EndUpdate(); RefreshData(); }
         public bool IsUpdating => UpdateCount > 0 || Initializing;
         protected virtual void OnEndUpdate() { }
         public virtual void BeginInit() { Initializing = true; }
         public virtual void EndInit() { Initializing = false; OnEndUpdate(); }
         public abstract void RefreshData();
-        public virtual void LayoutChanged() => OnEndUpdate();
         public virtual void Invalidate() { }
         public virtual void Focus() { }
         public virtual void PopulateColumns() { }
         public virtual void SaveLayoutToStream(System.IO.Stream stream) { }
         public virtual void RestoreLayoutFromStream(System.IO.Stream stream) { }
-        public void SaveLayoutToXml(string path) { using (var s = System.IO.File.Create(path)) SaveLayoutToStream(s); }
-        public void RestoreLayoutFromXml(string path) { if (System.IO.File.Exists(path)) using (var s = System.IO.File.OpenRead(path)) RestoreLayoutFromStream(s); }
         public void SaveLayoutToRegistry(string path) { }
         public void RestoreLayoutFromRegistry(string path) { }
-        public OptionsLayoutGrid OptionsLayout { get; } = new OptionsLayoutGrid();
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event MouseEventHandler MouseDown;
@@ -94,11 +84,9 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public bool StoreAllOptions { get; set; }
         public bool StoreAppearance { get; set; }
-        public bool StoreDataSettings { get; set; } = true;
-        public bool StoreVisualOptions { get; set; } = true;
         public OptionsLayoutColumns Columns { get; } = new OptionsLayoutColumns();
     }
-    public class OptionsLayoutColumns { public bool StoreAllOptions { get; set; } public bool AddNewColumns { get; set; } = true; public bool RemoveOldColumns { get; set; } = true; public bool StoreAppearance { get; set; } }
+    public class OptionsLayoutColumns { public bool StoreAllOptions { get; set; } public bool StoreAppearance { get; set; } }
 
     public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedCell, ShowForFocusedRow, ShowOnlyInEditor }
 
@@ -112,24 +100,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public DefaultBoolean AllowDeleteRows { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AutoSelectAllInEditor { get; set; } = true;
-        public bool AutoExpandAllGroups { get; set; }
         public bool AllowIncrementalSearch { get; set; }
-        public DefaultBoolean AllowFixedGroups { get; set; }
-        public bool AllowPartialRedrawOnScrolling { get; set; }
-        public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
         public Utils.EditorShowMode EditorShowMode { get; set; }
-        public bool FocusLeaveOnTab { get; set; }
         public bool ImmediateUpdateRowPosition { get; set; } = true;
-        public bool KeepFocusedRowOnUpdate { get; set; } = true;
-        public bool SmartVertScrollBar { get; set; } = true;
-        public bool AutoUpdateTotalSummary { get; set; } = true;
-        public bool AllowValidationErrors { get; set; }
-        public bool SummariesIgnoreNullValues { get; set; }
-        public DefaultBoolean AllowSortAnimation { get; set; }
-        public DefaultBoolean AllowPixelScrolling { get; set; }
-        public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
-        public bool AutoCalcPreviewLineCount { get; set; }
-        public Utils.CacheRowValuesMode CacheValuesOnRowUpdating { get; set; }
     }
     public class ColumnViewOptionsSelection
     {
@@ -148,31 +121,16 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ShowViewCaption { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public Grid.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
-        public Utils.Drawing.ObjectState AnimationType { get; set; }
     }
     public class ColumnViewOptionsFilter
     {
-        public bool AllowFilterEditor { get; set; } = true;
-        public bool AllowMRUFilterList { get; set; } = true;
-        public bool AllowColumnMRUFilterList { get; set; } = true;
-        public bool ShowAllTableValuesInFilterPopup { get; set; }
-        public bool UseNewCustomFilterDialog { get; set; }
-        public bool AllowFilterIncrementalSearch { get; set; } = true;
-        public DefaultBoolean ShowCustomFunctions { get; set; }
-        public Data.Filtering.FilterCondition DefaultFilterEditorView { get; set; }
     }
     public class ColumnViewOptionsFind
     {
         public bool AlwaysVisible { get; set; }
-        public bool AllowFindPanel { get; set; } = true;
         public bool ShowCloseButton { get; set; } = true;
-        public bool ShowFindButton { get; set; } = true;
-        public bool ShowClearButton { get; set; } = true;
         public string FindNullPrompt { get; set; } = "";
-        public int FindDelay { get; set; } = 1000;
-        public string FindFilterColumns { get; set; } = "*";
         public Data.Filtering.FilterCondition Condition { get; set; }
-        public bool HighlightFindResults { get; set; } = true;
         public bool ClearFindOnClose { get; set; } = true;
         public FindMode FindMode { get; set; }
     }
@@ -181,20 +139,8 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public bool AutoWidth { get; set; } = true;
         public bool PrintPreview { get; set; }
-        public bool PrintHeader { get; set; } = true;
-        public bool PrintFooter { get; set; } = true;
-        public bool PrintGroupFooter { get; set; } = true;
-        public bool ExpandAllDetails { get; set; }
-        public bool PrintDetails { get; set; }
-        public bool PrintHorzLines { get; set; } = true;
-        public bool PrintVertLines { get; set; } = true;
-        public bool PrintSelectedRowsOnly { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
-        public bool UsePrintStyles { get; set; } = true;
-        public bool ShowPrintExportProgress { get; set; } = true;
-        public bool AllowMultilineHeaders { get; set; }
-        public bool PrintFilterInfo { get; set; }
     }
 
     // Event arguments and delegates of the column views.
@@ -245,12 +191,10 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public CustomColumnDisplayTextEventArgs(int rowHandle, GridColumn column, object value, string text, int listSourceRowIndex) { RowHandle = rowHandle; Column = column; Value = value; DisplayText = text; ListSourceRowIndex = listSourceRowIndex; }
         public int RowHandle { get; }
-        public int GroupRowHandle => RowHandle;
         public int ListSourceRowIndex { get; }
         public GridColumn Column { get; }
         public object Value { get; }
         public string DisplayText { get; set; }
-        public bool IsForGroupRow => false;
     }
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
     public class CustomColumnDataEventArgs : EventArgs
@@ -261,7 +205,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Row { get; }
         public object Value { get; set; }
         public bool IsGetData { get; }
-        public bool IsSetData => !IsGetData;
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
     public class ValidateRowEventArgs : EventArgs

@@ -25,15 +25,10 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
-        public DefaultBoolean AllowGroupBy { get; set; }
-        public bool AllowShowHide { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; } = true;
-        public bool AllowMerge { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
-        public bool ShowInExpressionEditor { get; set; } = true;
-        public bool Printable { get; set; } = true;
         public bool TabStop { get; set; } = true;
         public bool ImmediateUpdateRowPosition { get; set; }
         public bool AllowCellMerge { get; set; }
@@ -41,12 +36,8 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumnFilter
     {
         public bool AllowFilter { get; set; } = true;
-        public bool AllowAutoFilter { get; set; } = true;
         public FilterPopupMode FilterPopupMode { get; set; }
         public AutoFilterCondition AutoFilterCondition { get; set; }
-        public bool ImmediateUpdateAutoFilter { get; set; } = true;
-        public bool ShowEmptyDateFilter { get; set; }
-        public DefaultBoolean ShowBlanksFilterItems { get; set; }
     }
 
     /// <summary>A grid column: FieldName names the row's property/field; Caption, Visible/VisibleIndex, Width, ColumnEdit, DisplayFormat shape the cell.</summary>
@@ -83,9 +74,7 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get => width; set { width = value; View?.OnColumnWidth(this); } }
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }
-        public int VisibleWidth => visible ? width : 0;
         public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
-        public int ColumnHandle => AbsoluteIndex;
         public RepositoryItem ColumnEdit { get => columnEdit; set { columnEdit = value; Changed(); } }
         public RepositoryItem RealColumnEdit => columnEdit;
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
@@ -105,24 +94,18 @@ namespace DevExpress.XtraGrid.Columns
         public int SortIndex { get; set; } = -1;
         public Data.ColumnSortMode SortMode { get; set; }
         public int GroupIndex { get; set; } = -1;
-        public ColumnFilterMode FilterMode { get; set; }
         public object Tag { get; set; }
         public bool ReadOnly { get => OptionsColumn.ReadOnly; set => OptionsColumn.ReadOnly = value; }
         public Type ColumnType => View?.GetColumnType(this) ?? typeof(object);
         public Image Image { get; set; }
         public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();
-        public StringAlignment ImageAlignment { get; set; }
-        public bool ShowUnboundExpressionMenu { get; set; }
         public GridColumnFilterInfo FilterInfo { get; set; } = new GridColumnFilterInfo();
         public string GetCaption() => string.IsNullOrEmpty(caption) ? SplitName(fieldName) : caption;
-        public string GetTextCaption() => GetCaption();
         static string SplitName(string s) => System.Text.RegularExpressions.Regex.Replace(s ?? "", "(?<=[a-z])(?=[A-Z])", " ");
         public void BestFit() => View?.BestFitColumn(this);
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         /// <summary>Groups the view by this column (appends it to the grouped columns).</summary>
         public void Group() { if (View == null || GroupIndex >= 0) return; GroupIndex = View.Columns.Count(c => c.GroupIndex >= 0); View.RefreshData(); }
-        public void UnGroup() { GroupIndex = -1; View?.RefreshData(); }
-        public void ClearFilter() { FilterInfo = new GridColumnFilterInfo(); View?.RefreshData(); }
         internal void Changed() => View?.OnColumnChanged(this);
         public override string ToString() => GetCaption();
     }
@@ -198,7 +181,6 @@ namespace DevExpress.XtraGrid
             var f = string.IsNullOrEmpty(DisplayFormat) ? "{0}" : (DisplayFormat.Contains("{") ? DisplayFormat : "{0:" + DisplayFormat + "}");
             try { return string.Format(f, value); } catch (FormatException) { return Convert.ToString(value); }
         }
-        public string GetDefaultDisplayFormat() => "{0}";
     }
     public class GridColumnSummaryItem : GridSummaryItem
     {
@@ -292,7 +274,7 @@ namespace DevExpress.XtraGrid
         public void AddRange(BaseView[] views) { foreach (var v in views) if (!Contains(v)) Add(v); }
         protected override void InsertItem(int index, BaseView item) { base.InsertItem(index, item); if (item.GridControl == null) item.GridControl = owner; }
     }
-    public class EmbeddedNavigator { public string Name { get; set; } public Padding Margin { get; set; } public bool Enabled { get; set; } = true; public NavigatorButtons Buttons { get; } = new NavigatorButtons(); public object TextStringFormat { get; set; } }
+    public class EmbeddedNavigator { public string Name { get; set; } public Padding Margin { get; set; } public bool Enabled { get; set; } = true; public NavigatorButtons Buttons { get; } = new NavigatorButtons(); }
     public class NavigatorButtons
     {
         public NavigatorButton Append { get; } = new NavigatorButton(); public NavigatorButton Remove { get; } = new NavigatorButton();

@@ -10,7 +10,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         XtraGrid.Views.Grid.GridView view;
         public XtraGrid.Views.Grid.GridView View { get => view ?? (view = new XtraGrid.Views.Grid.GridView()); set => view = value; }
-        public XtraGrid.Views.Grid.GridView PopupView => View;
         public override BaseEdit CreateEditor() => new GridLookUpEdit();
     }
     public class RepositoryItemSearchLookUpEdit : RepositoryItemGridLookUpEdit

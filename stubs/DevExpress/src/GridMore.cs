@@ -120,7 +120,6 @@ namespace DevExpress.XtraGrid.Localization
                 default: return System.Text.RegularExpressions.Regex.Replace(id.ToString(), "(?<=[a-z])(?=[A-Z])", " ");
             }
         }
-        public static GridLocalizer CreateDefaultLocalizer() => new GridLocalizer();
     }
     public class GridResLocalizer : GridLocalizer { }
 }

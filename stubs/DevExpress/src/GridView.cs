@@ -30,7 +30,6 @@ namespace DevExpress.XtraGrid
         public ViewRepositoryCollection ViewCollection { get; }
         public ViewRepositoryCollection Views => ViewCollection;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-        public PersistentRepository ExternalRepository { get; set; }
         public GridLevelTree LevelTree { get; } = new GridLevelTree { IsRootLevel = true };
         readonly Panel detailHost = new Panel { Dock = DockStyle.Bottom, Height = 180, Visible = false };
         readonly Splitter detailSplitter = new Splitter { Dock = DockStyle.Bottom, Visible = false };
@@ -46,15 +45,12 @@ namespace DevExpress.XtraGrid
         }
         internal void HideDetail(Views.Grid.GridView master) { detailHost.Controls.Clear(); detailHost.Visible = detailSplitter.Visible = false; }
         public EmbeddedNavigator EmbeddedNavigator { get; } = new EmbeddedNavigator();
-        public bool UseEmbeddedNavigator { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
         public object MenuManager { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public bool UseDisabledStatePainter { get; set; } = true;
         public Views.Base.BaseView DefaultView => MainView;
         public Views.Base.BaseView FocusedView { get => MainView; set { } }
-        public BaseView KeyboardFocusView => MainView;
         public object DataSource
         {
             get => dataSource;
@@ -110,12 +106,8 @@ namespace DevExpress.XtraGrid
         public void EndUpdate() { mainView?.EndUpdate(); mainView?.RefreshData(); }
         public void RefreshDataSource() { foreach (var v in ViewCollection) v.RefreshData(); }
         public void ForceInitialize() { if (initializing) EndInit(); }
-        public BaseView CreateView(string name) => new Views.Grid.GridView(this);
-        public BaseView GetViewAt(Point p) => mainView;
         public new bool Focus() { mainView?.Focus(); return base.Focus(); }
         public event EventHandler DataSourceChanged;
-        public event ViewOperationEventHandler ViewRegistered;
-        public event ViewFocusEventHandler FocusedViewChanged;
         internal void RaiseClickFromView(EventArgs e) => OnClick(e);
         internal void RaiseDoubleClickFromView(EventArgs e) => OnDoubleClick(e);
         internal void RaiseMouseFromView(int kind, MouseEventArgs e)
@@ -150,11 +142,9 @@ namespace DevExpress.XtraGrid
         public void ExportToPdf(string path) => (mainView as ColumnView)?.ExportToPdf(path);
         public void ExportToHtml(string path) => (mainView as ColumnView)?.ExportToHtml(path);
         public void ExportToText(string path) => (mainView as ColumnView)?.ExportToText(path);
-        public bool IsPrintingAvailable => true;
         /// <summary>Prints the main view's rows as a text table with the WinForms print dialog.</summary>
         public void Print() { using (var d = new PrintDialog { Document = CreateDocument() }) if (d.ShowDialog() == DialogResult.OK) d.Document.Print(); }
         public void ShowPrintPreview() { using (var p = new PrintPreviewDialog { Document = CreateDocument(), Width = 900, Height = 700 }) p.ShowDialog(); }
-        public void ShowRibbonPrintPreview() => ShowPrintPreview();
         System.Drawing.Printing.PrintDocument CreateDocument()
         {
             var lines = Export.GridExporter.TextLines(mainView as ColumnView);
@@ -175,7 +165,7 @@ namespace DevExpress.XtraGrid
     }
     public class ViewOperationEventArgs : EventArgs { public ViewOperationEventArgs(BaseView view) { View = view; } public BaseView View { get; } }
     public delegate void ViewOperationEventHandler(object sender, ViewOperationEventArgs e);
-    public class ViewFocusEventArgs : EventArgs { public BaseView View { get; set; } public BaseView PreviousView { get; set; } }
+    public class ViewFocusEventArgs : EventArgs { public BaseView View { get; set; } }
     public delegate void ViewFocusEventHandler(object sender, ViewFocusEventArgs e);
 
     /// <summary>A grid with a split: the callers read its Grid.</summary>
@@ -184,9 +174,6 @@ namespace DevExpress.XtraGrid
         GridControl grid;
         public GridControl Grid { get => grid; set { grid = value; if (value != null) { value.Dock = DockStyle.Fill; Panel1.Controls.Add(value); } } }
         public void Initialize() { }
-        public bool IsSplitViewVisible => false;
-        public void ShowSplitView() { }
-        public void HideSplitView() { }
     }
 }
 
@@ -212,22 +199,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceOddRow { get; set; }
         public bool RowAutoHeight { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
-        public bool ShowGroupedColumns { get; set; }
         public bool ShowPreview { get; set; }
-        public bool ShowChildrenInGroupPanel { get; set; }
         public bool AllowCellMerge { get; set; }
-        public bool AllowHtmlDrawHeaders { get; set; }
-        public bool AllowHtmlDrawGroups { get; set; }
-        public DefaultBoolean ShowErrorPanel { get; set; }
-        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
-        public bool ShowEmptyPriorityRows { get; set; }
-        public int BestFitMaxRowCount { get; set; } = -1;
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; } = GroupFooterShowMode.VisibleIfExpanded;
-        public bool ShowBands { get; set; } = true;
         public DefaultBoolean ShowPreviewRowLines { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
         public XtraEditors.WaitAnimationOptions WaitAnimationOptions { get; set; }
@@ -240,12 +218,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowZoomDetail { get; set; } = true;
         public bool SmartDetailExpand { get; set; } = true;
         public bool AllowExpandEmptyDetails { get; set; }
-        public bool SmartDetailHeight { get; set; }
-        public bool AutoZoomDetail { get; set; }
-        public bool AllowOnlyOneMasterRowExpanded { get; set; }
-        public GridDetailMode DetailMode { get; set; }
-        public DefaultBoolean ShowEmbeddedDetailIndent { get; set; }
-        public bool ShowDetailTabsInNewLine { get; set; }
     }
     public class GridOptionsCustomization
     {
@@ -256,12 +228,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowSort { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
         public bool AllowRowSizing { get; set; }
-        public bool AllowChangeColumnParent { get; set; }
-        public bool AllowBandMoving { get; set; } = true;
-        public bool AllowBandResizing { get; set; } = true;
-        public bool AllowChangeBandParent { get; set; }
-        public bool ShowBandsInCustomizationForm { get; set; } = true;
-        public bool CustomizationFormSearchBoxVisible { get; set; }
         public DefaultBoolean AllowMergedGrouping { get; set; }
     }
     public class GridOptionsMenu
@@ -271,18 +237,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableGroupPanelMenu { get; set; } = true;
         public bool EnableGroupRowMenu { get; set; }
         public bool ShowGroupSummaryEditorItem { get; set; }
-        public bool ShowAutoFilterRowItem { get; set; } = true;
-        public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
-        public bool ShowSplitItem { get; set; } = true;
-        public DefaultBoolean ShowAddNewSummaryItem { get; set; }
-        public bool ShowConditionalFormattingItem { get; set; }
-        public bool ShowFooterItem { get; set; }
-        public bool ShowGroupSortSummaryItems { get; set; } = true;
         public void Reset() { EnableColumnMenu = EnableFooterMenu = EnableGroupPanelMenu = true; EnableGroupRowMenu = false; }
     }
-    public class GridOptionsHint { public bool ShowCellHints { get; set; } = true; public bool ShowColumnHeaderHints { get; set; } = true; public bool ShowFooterHints { get; set; } = true; public bool ShowBandHeaderHints { get; set; } = true; }
-    public class GridOptionsNavigation { public bool AutoFocusNewRow { get; set; } public bool EnterMoveNextColumn { get; set; } public bool AutoMoveRowFocus { get; set; } = true; public bool UseTabKey { get; set; } = true; public bool UseOfficePageNavigation { get; set; } = true; }
-    public class GridOptionsEditForm { public int EditFormColumnCount { get; set; } = 3; public DefaultBoolean ShowUpdateCancelPanel { get; set; } public DefaultBoolean ShowOnDoubleClick { get; set; } public DefaultBoolean ShowOnEnterKey { get; set; } public DefaultBoolean ShowOnF2Key { get; set; } public EditFormModifiedAction ActionOnModifiedRowChange { get; set; } public string FormCaptionFormat { get; set; } public int PopupEditFormWidth { get; set; } = 500; }
+    public class GridOptionsHint { public bool ShowFooterHints { get; set; } = true; }
+    public class GridOptionsNavigation { public bool EnterMoveNextColumn { get; set; } }
+    public class GridOptionsEditForm { public int PopupEditFormWidth { get; set; } = 500; }
     public enum EditFormModifiedAction { Default, Cancel, Save, Nothing }
     public class GridOptionsSelection : ColumnViewOptionsSelection
     {
@@ -290,10 +249,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridMultiSelectMode MultiSelectMode { get => mode; set { mode = value; Owner?.OnColumnsChanged(); } }
         public int CheckBoxSelectorColumnWidth { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
-        public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
-        public DefaultBoolean ShowCheckBoxSelectorInPrintExport { get; set; }
-        public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
-        public string CheckBoxSelectorField { get; set; }
     }
     public class GridViewAppearances
     {
@@ -307,25 +262,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject OddRow { get; } = new AppearanceObject();
         public AppearanceObject FooterPanel { get; } = new AppearanceObject();
         public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-        public AppearanceObject GroupRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupFooter { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
         public AppearanceObject FilterPanel { get; } = new AppearanceObject();
-        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
         public AppearanceObject Preview { get; } = new AppearanceObject();
-        public AppearanceObject RowSeparator { get; } = new AppearanceObject();
-        public AppearanceObject HorzLine { get; } = new AppearanceObject();
-        public AppearanceObject VertLine { get; } = new AppearanceObject();
-        public AppearanceObject FixedLine { get; } = new AppearanceObject();
-        public AppearanceObject DetailTip { get; } = new AppearanceObject();
         public AppearanceObject ColumnFilterButton { get; } = new AppearanceObject();
-        public AppearanceObject ColumnFilterButtonActive { get; } = new AppearanceObject();
-        public AppearanceObject CustomizationFormHint { get; } = new AppearanceObject();
-        public AppearanceObject GroupButton { get; } = new AppearanceObject();
         public AppearanceObject BandPanel { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanelBackground { get; } = new AppearanceObject();
-        public AppearanceObject SelectedCell { get; } = new AppearanceObject();
     }
 
     /// <summary>The table view: rows and columns, footer summaries, row styles, custom drawing and the row/column menus.</summary>
@@ -348,31 +290,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
-        public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
         public string GroupPanelText { get; set; } = "";
-        public string NewItemRowText { get; set; } = "";
         public int IndicatorWidth { get; set; } = -1;
         public int RowHeight { get; set; } = -1;
         public int FooterPanelHeight { get; set; } = -1;
-        public int ColumnPanelRowHeight { get; set; } = -1;
-        public int GroupRowHeight { get; set; } = -1;
-        public int RowSeparatorHeight { get; set; }
-        public int PreviewIndent { get; set; } = -1;
-        public int PreviewLineCount { get; set; } = -1;
         public string PreviewFieldName { get; set; } = "";
-        public int HorzScrollStep { get; set; }
-        public ScrollVisibility HorzScrollVisibility { get; set; }
-        public ScrollVisibility VertScrollVisibility { get; set; }
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         public int GroupCount => Columns.Count(c => c.GroupIndex >= 0);
-        public GridColumnReadOnlyCollection GroupedColumns => new GridColumnReadOnlyCollection(Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList());
-        public string GroupFormat { get; set; } = "";
-        public int LevelIndent { get; set; } = -1;
-        public string ChildGridLevelName => LevelName;
         public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get => OptionsView.ShowButtonMode; set => OptionsView.ShowButtonMode = value; }
         public bool IsLastRow => FocusedRowHandle == RowCount - 1;
-        public bool IsFirstRow => FocusedRowHandle == 0;
         /// <summary>Focuses the first row whose focused-column (or any shown column) text starts with text.</summary>
         public void StartIncrementalSearch(string text)
         {
@@ -380,11 +307,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             for (int h = 0; h < RowCount; h++)
                 if (cols.Any(c => (GetRowCellDisplayText(h, c) ?? "").StartsWith(text ?? "", StringComparison.CurrentCultureIgnoreCase))) { FocusedRowHandle = h; MakeRowVisible(h); return; }
         }
-        public void StopIncrementalSearch() { }
         public void UpdateGroupSummary() => UpdateFooter();
         public int GetRelationCount(int rowHandle) => GridControl == null ? 0 : GridControl.LevelTree.Nodes.Count;
         public int GetRelationIndex(int rowHandle, string relationName) { var n = GridControl?.LevelTree.Nodes; if (n == null) return -1; for (int i = 0; i < n.Count; i++) if (n[i].RelationName == relationName) return i; return -1; }
-        public string GetRelationName(int rowHandle, int relationIndex) { var n = GridControl?.LevelTree.Nodes; return n != null && relationIndex >= 0 && relationIndex < n.Count ? n[relationIndex].RelationName : ""; }
         public void ExportToRtf(string path) { var lines = Export.GridExporter.TextLines(this); var sb = new System.Text.StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Courier New;}}\f0\fs16 "); foreach (var l in lines) { foreach (var ch in l) sb.Append(ch == '\\' || ch == '{' || ch == '}' ? "\\" + ch : ch > 127 ? "\\u" + (int)ch + "?" : ch.ToString()); sb.Append(@"\par "); } sb.Append("}"); System.IO.File.WriteAllText(path, sb.ToString()); }
         public event EventHandler EndGrouping;
         public event EventHandler StartGrouping;
@@ -393,17 +318,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void BestFitColumns(bool useRowsLimit) => BestFitColumns();
         public void ExpandAllGroups() { }
         public void CollapseAllGroups() { }
-        public void ExpandGroupRow(int rowHandle) { }
-        public void CollapseGroupRow(int rowHandle) { }
-        public bool GetRowExpanded(int rowHandle) => true;
-        public void SetRowExpanded(int rowHandle, bool expanded) { }
-        public int GetChildRowCount(int rowHandle) => 0;
-        public int GetChildRowHandle(int rowHandle, int childIndex) => GridControl.InvalidRowHandle;
-        public int GetParentRowHandle(int rowHandle) => GridControl.InvalidRowHandle;
-        public int GetRowLevel(int rowHandle) => 0;
         public object GetGroupRowValue(int rowHandle) => null;
         public object GetGroupRowValue(int rowHandle, GridColumn column) => null;
-        public string GetGroupRowDisplayText(int rowHandle) => "";
         // ---- master-detail: one expanded master row at a time; its detail (the level's view) is shown under the grid ----
         int expandedRow = GridControl.InvalidRowHandle, expandedRelation = -1;
         GridLevelNodeCollection Levels => ParentView == null ? GridControl?.LevelTree.Nodes : (ParentLevel?.Nodes);
@@ -448,23 +364,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             RootGrid?.HideDetail(this);
             MasterRowCollapsed?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
         }
-        public void CollapseAllDetails() { if (expandedRow != GridControl.InvalidRowHandle) CollapseMasterRow(expandedRow); }
         public bool GetMasterRowExpanded(int rowHandle) => rowHandle == expandedRow && rowHandle != GridControl.InvalidRowHandle;
         public void SetMasterRowExpanded(int rowHandle, bool expand) { if (expand) ExpandMasterRow(rowHandle); else CollapseMasterRow(rowHandle); }
         public void SetMasterRowExpanded(int rowHandle, int relationIndex, bool expand) { if (expand) ExpandMasterRow(rowHandle, relationIndex); else CollapseMasterRow(rowHandle, relationIndex); }
         public BaseView GetDetailView(int rowHandle, int relationIndex) => GetMasterRowExpanded(rowHandle) && relationIndex == expandedRelation ? Levels?[relationIndex].LevelTemplate : null;
-        public BaseView GetVisibleDetailView(int rowHandle) => GetMasterRowExpanded(rowHandle) ? Levels?[expandedRelation].LevelTemplate : null;
         public bool IsMasterRow(int rowHandle) => IsValidRowHandle(rowHandle) && OptionsDetail.EnableMasterViewMode && (Levels?.Count ?? 0) > 0;
         internal void ToggleMasterRow(int rowHandle) { if (GetMasterRowExpanded(rowHandle)) CollapseMasterRow(rowHandle); else ExpandMasterRow(rowHandle, 0); }
-        public void ShowCustomization() { }
-        public void HideCustomization() { }
-        public void ShowFindPanel() { findPanelShown = true; FindBox.Visible = true; FindBox.Focus(); }
-        public void HideFindPanel() { findPanelShown = false; FindBox.Visible = OptionsFind.AlwaysVisible; if (OptionsFind.ClearFindOnClose) FindBox.Text = ""; }
-        public void ShowFilterEditor(GridColumn column) { }
-        public bool IsFindPanelVisible => FindBox.Visible;
-        public bool IsEditFormVisible => false;
-        public void ShowEditForm() => ShowEditor();
-        public void CloseEditForm() => CloseEditor();
         public override bool IsGroupRow(int rowHandle) => false;
         public GridViewInfo GetViewInfo() => new GridViewInfo(this);
         /// <summary>What is under a point given in the grid control's coordinates.</summary>
@@ -607,31 +512,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
         public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
-        public event RowCellCustomDrawEventHandler CustomDrawRowFooterCell;
-        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
-        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
-        public event CustomDrawEventHandler CustomDrawEmptyForeground;
         public event RowObjectCustomDrawEventHandler CustomDrawFooter;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event MasterRowCanExpandEventHandler MasterRowExpanding;
         public event CustomMasterRowEventHandler MasterRowExpanded;
         public event CustomMasterRowEventHandler MasterRowCollapsed;
         public event MasterRowCanExpandEventHandler MasterRowCollapsing;
-        public event MasterRowEmptyEventHandler MasterRowEmpty;
         public event MasterRowGetChildListEventHandler MasterRowGetChildList;
-        public event MasterRowGetRelationCountEventHandler MasterRowGetRelationCount;
-        public event MasterRowGetRelationNameEventHandler MasterRowGetRelationName;
         public event ColumnEventHandler ColumnWidthChanged;
-        public event RowHeightEventHandler CalcRowHeight;
-        public event RowAllowEventHandler GroupRowExpanding;
-        public event RowEventHandler GroupRowExpanded;
-        public event RowAllowEventHandler GroupRowCollapsing;
-        public event RowEventHandler GroupRowCollapsed;
-        public event EventHandler TopRowChanged;
         public event EventHandler LeftCoordChanged;
-        public event RowCellAlignmentEventHandler RowCellDefaultAlignment;
-        public event CalcPreviewTextEventHandler CalcPreviewText;
-        public event EventHandler ShowCustomizationForm;
     }
     public enum ScrollVisibility { Never, Always, Auto }
 
@@ -666,7 +555,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
-        public bool HighPriority { get; set; }
         public GridRowCellState State { get; set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
@@ -740,7 +628,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public delegate void MasterRowEmptyEventHandler(object sender, MasterRowEmptyEventArgs e);
     public class MasterRowGetChildListEventArgs : CustomMasterRowEventArgs { public MasterRowGetChildListEventArgs(int h, int r) : base(h, r) { } public IList ChildList { get; set; } }
     public delegate void MasterRowGetChildListEventHandler(object sender, MasterRowGetChildListEventArgs e);
-    public class MasterRowGetRelationCountEventArgs : EventArgs { public int RowHandle { get; set; } public int RelationCount { get; set; } }
+    public class MasterRowGetRelationCountEventArgs : EventArgs { public int RowHandle { get; set; } }
     public delegate void MasterRowGetRelationCountEventHandler(object sender, MasterRowGetRelationCountEventArgs e);
     public class MasterRowGetRelationNameEventArgs : CustomMasterRowEventArgs { public MasterRowGetRelationNameEventArgs(int h, int r) : base(h, r) { } public string RelationName { get; set; } }
     public delegate void MasterRowGetRelationNameEventHandler(object sender, MasterRowGetRelationNameEventArgs e);
@@ -750,7 +638,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
     public class RowCellAlignmentEventArgs : EventArgs { public int RowHandle { get; set; } public GridColumn Column { get; set; } public HorzAlignment HorzAlignment { get; set; } }
     public delegate void RowCellAlignmentEventHandler(object sender, RowCellAlignmentEventArgs e);
-    public class CalcPreviewTextEventArgs : EventArgs { public int RowHandle { get; set; } public string PreviewText { get; set; } }
+    public class CalcPreviewTextEventArgs : EventArgs { public int RowHandle { get; set; } }
     public delegate void CalcPreviewTextEventHandler(object sender, CalcPreviewTextEventArgs e);
 }
 
@@ -767,16 +655,10 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public ColumnView View { get; set; }
         public bool InRow => RowHandle != GridControl.InvalidRowHandle && (HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row);
         public bool InRowCell => HitTest == GridHitTest.RowCell;
-        public bool InDataRow => InRow && RowHandle >= 0;
-        public bool InGroupRow => false;
         public bool InColumn => HitTest == GridHitTest.Column;
         public bool InColumnPanel => HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel;
-        public bool InGroupPanel => HitTest == GridHitTest.GroupPanel;
-        public bool InFooter => HitTest == GridHitTest.Footer || HitTest == GridHitTest.FooterCell;
-        public bool InFilterPanel => HitTest == GridHitTest.FilterPanel;
         public bool IsValid => HitTest != GridHitTest.None;
         public bool InBandPanel => HitTest == GridHitTest.BandPanel;
-        public bool InGroupColumn => false;
     }
     public class GridViewInfo
     {

@@ -16,8 +16,6 @@ namespace DevExpress.XtraNavBar
         public NavBarItemLink Link { get; set; }
         public NavBarGroup Group { get; set; }
         public bool InLink => Link != null;
-        public bool InGroup => Group != null;
-        public bool InGroupCaption => Group != null;
     }
 
     public class NavBarImageOptions { public Image SmallImage { get; set; } public Image LargeImage { get; set; } public int SmallImageIndex { get; set; } = -1; public int LargeImageIndex { get; set; } = -1; public Utils.Svg.SvgImage SvgImage { get; set; } public Size SvgImageSize { get; set; } }
@@ -48,7 +46,6 @@ namespace DevExpress.XtraNavBar
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public NavBarControl NavBar { get; internal set; }
         public List<NavBarItemLink> Links { get; } = new List<NavBarItemLink>();
-        public bool IsSeparator() => this is NavBarSeparatorItem;
         public event NavBarLinkEventHandler LinkClicked;
         public event NavBarLinkEventHandler LinkPressed;
         internal void RaiseClicked(NavBarItemLink link) { var e = new NavBarLinkEventArgs(link); LinkPressed?.Invoke(this, e); LinkClicked?.Invoke(this, e); }
@@ -58,7 +55,6 @@ namespace DevExpress.XtraNavBar
     {
         public NavBarItemLink(NavBarItem item) { Item = item; item?.Links.Add(this); }
         public NavBarItem Item { get; }
-        public NavBarItem ItemObj => Item;
         public NavBarGroup Group { get; internal set; }
         public Image GetImage() => Item?.ImageOptions.SmallImage ?? Item?.ImageOptions.LargeImage;
         public string Caption => Item?.Caption;
@@ -74,7 +70,6 @@ namespace DevExpress.XtraNavBar
         public void AddRange(NavBarItemLink[] links) { foreach (var l in links) Add(l); }
         public NavBarItemLink Add(NavBarItem item) { var l = new NavBarItemLink(item); Add(l); return l; }
         public NavBarItemLink AddItem() { var i = new NavBarItem(); group.NavBar?.Items.Add(i); return Add(i); }
-        public int VisibleLinkCount => this.Count(l => l.Visible && l.Item.Visible);
         protected override void InsertItem(int index, NavBarItemLink item) { item.Group = group; base.InsertItem(index, item); group.NavBar?.Rebuild(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); group.NavBar?.Rebuild(); }
         protected override void ClearItems() { base.ClearItems(); group.NavBar?.Rebuild(); }
@@ -93,17 +88,13 @@ namespace DevExpress.XtraNavBar
         public bool Expanded { get => expanded; set { if (expanded == value) return; expanded = value; NavBar?.Rebuild(); if (value) NavBar?.RaiseGroupExpanded(this); else NavBar?.RaiseGroupCollapsed(this); } }
         public bool Visible { get => visible; set { visible = value; NavBar?.Rebuild(); } }
         public NavBarGroupStyle GroupStyle { get; set; }
-        public int GroupClientHeight { get; set; }
         public Image SmallImage { get => ImageOptions.SmallImage; set => ImageOptions.SmallImage = value; }
         public Image LargeImage { get => ImageOptions.LargeImage; set => ImageOptions.LargeImage = value; }
         public NavBarImageOptions ImageOptions { get; } = new NavBarImageOptions();
         public SuperToolTip SuperTip { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceBackground { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHotTracked { get; } = new AppearanceObject();
         public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
-        public bool UseSmallImage { get; set; } = true;
-        public DefaultBoolean ShowIcons { get; set; }
         public NavLinkCollection ItemLinks { get; }
         public NavBarControl NavBar { get; internal set; }
         public NavBarItemLink AddItem() => ItemLinks.AddItem();
@@ -151,15 +142,6 @@ namespace DevExpress.XtraNavBar
     {
         public int ExpandedWidth { get; set; }
         public NavPaneState NavPaneState { get; set; }
-        public bool ShowOverflowPanel { get; set; } = true;
-        public bool ShowExpandButton { get; set; } = true;
-        public bool ShowOverflowButton { get; set; } = true;
-        public bool ShowGroupImageInHeader { get; set; }
-        public bool AllowOptionsMenuItem { get; set; }
-        public int MaxPopupFormWidth { get; set; }
-        public DefaultBoolean ShowSplitter { get; set; }
-        public DefaultBoolean ShowHeaderText { get; set; }
-        public DefaultBoolean ShowGroupsInExpandedState { get; set; }
     }
     public class NavBarViewInfoRegistrator { }
     public class NavBarAppearances
@@ -196,18 +178,10 @@ namespace DevExpress.XtraNavBar
         public OptionsNavPane OptionsNavPane { get; } = new OptionsNavPane();
         public NavBarAppearances Appearance { get; } = new NavBarAppearances();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
-        public int NavigationPaneGroupClientHeight { get; set; }
-        public int NavigationPaneMaxVisibleGroups { get; set; } = -1;
-        public int ExplorerBarGroupInterval { get; set; }
-        public int ExplorerBarGroupOuterIndent { get; set; }
-        public bool ShowGroupHint { get; set; } = true;
-        public bool ShowLinkHint { get; set; } = true;
-        public bool AllowSelectedLink { get; set; }
         public object SmallImages { get; set; }
         public object LargeImages { get; set; }
         public object MenuManager { get; set; }
         public ToolTipController ToolTipController { get; set; }
-        public NavBarItemLink SelectedLink { get; set; }
         public DragDropFlags DragDropFlags { get; set; }
         public bool StoreDefaultPaintStyleName { get; set; }
         public SkinExplorerBarViewScrollStyle SkinExplorerBarViewScrollStyle { get; set; }
@@ -236,7 +210,6 @@ namespace DevExpress.XtraNavBar
         public event NavBarGroupCancelEventHandler GroupExpanding;
         public event NavBarGroupCancelEventHandler GroupCollapsing;
         public event EventHandler NavPaneStateChanged;
-        public event EventHandler NavPaneMinimizedGroupFormShowing;
         internal void RaiseLinkClicked(NavBarItemLink link) { var e = new NavBarLinkEventArgs(link); LinkPressed?.Invoke(this, e); LinkClicked?.Invoke(this, e); }
         internal void RaiseGroupExpanded(NavBarGroup g) => GroupExpanded?.Invoke(this, new NavBarGroupEventArgs(g));
         internal void RaiseGroupCollapsed(NavBarGroup g) => GroupCollapsed?.Invoke(this, new NavBarGroupEventArgs(g));
@@ -244,7 +217,6 @@ namespace DevExpress.XtraNavBar
         public void EndInit() { initializing = false; Rebuild(); }
         public void BeginUpdate() => initializing = true;
         public void EndUpdate() => EndInit();
-        public void ResetStyles() { }
         bool Pane => PaintStyleKind == NavBarViewKind.NavigationPane;
         internal void Rebuild()
         {
@@ -310,9 +282,6 @@ namespace DevExpress.XtraTab
     public class PageAppearance
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
-        public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-        public AppearanceObject HeaderDisabled { get; } = new AppearanceObject();
-        public AppearanceObject HeaderHotTracked { get; } = new AppearanceObject();
         public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
     public class XtraTabPageImageOptions { public Image Image { get; set; } public int ImageIndex { get; set; } = -1; public Utils.Svg.SvgImage SvgImage { get; set; } }
@@ -328,7 +297,6 @@ namespace DevExpress.XtraTab
         public Image Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
         public XtraTabPageImageOptions ImageOptions { get; } = new XtraTabPageImageOptions();
         public string Tooltip { get; set; } = "";
-        public string TooltipTitle { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public PageAppearance Appearance { get; } = new PageAppearance();
         public int TabPageWidth { get; set; }
@@ -419,9 +387,7 @@ namespace DevExpress.XtraTab
         public TabOrientation HeaderOrientation { get; set; }
         public DefaultBoolean ShowTabHeader { get => showTabHeader; set { showTabHeader = value; ApplyHeader(); } }
         public DefaultBoolean MultiLine { get => tabs.Multiline ? DefaultBoolean.True : DefaultBoolean.Default; set => tabs.Multiline = value == DefaultBoolean.True; }
-        public DefaultBoolean ShowHeaderFocus { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
-        public TabPageImagePosition PageImagePosition { get; set; }
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
@@ -432,7 +398,6 @@ namespace DevExpress.XtraTab
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event TabPageCancelEventHandler Selecting;
-        public event EventHandler CloseButtonClick;
         public void BeginInit() { }
         public void EndInit() => SyncPages();
         protected override void OnControlAdded(ControlEventArgs e)
@@ -574,24 +539,13 @@ namespace DevExpress.XtraWizard
         public string NextText { get => next.Text; set => next.Text = value; }
         public string PreviousText { get => back.Text; set => back.Text = value; }
         public string FinishText { get => finish.Text; set => finish.Text = value; }
-        public string HelpText { get; set; }
         public string Title { get; set; } = "";
         public WizardStyle WizardStyle { get; set; }
         public Image Image { get; set; }
-        public Image HeaderImage { get; set; }
-        public int ImageWidth { get; set; }
         public ImageLayout ImageLayout { get; set; }
-        public bool AllowAutoScaling { get; set; }
-        public DefaultBoolean AllowTransitionAnimation { get; set; }
-        public DefaultBoolean AllowPagePadding { get; set; }
         public WizardAppearanceCollection Appearance { get; } = new WizardAppearanceCollection();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
-        public bool ShowBackButton { get => back.Visible; set => back.Visible = value; }
         public bool ShowCancelButton { get => cancel.Visible; set => cancel.Visible = value; }
-        public bool ShowHelpButton { get; set; }
-        public bool ShowFinishButton { get => finish.Visible; set => finish.Visible = value; }
-        public bool UseCancelButton { get; set; } = true;
-        public bool UseAcceptButton { get; set; } = true;
         public NavigationMode NavigationMode { get; set; }
         public System.Windows.Forms.Button NextButton => next;
         public System.Windows.Forms.Button PrevButton => back;
@@ -619,7 +573,6 @@ namespace DevExpress.XtraWizard
         public event WizardCommandButtonClickEventHandler PrevClick;
         public event CancelEventHandler FinishClick;
         public event CancelEventHandler CancelClick;
-        public event EventHandler HelpClick;
         public event WizardCustomizeCommandButtonsEventHandler CustomizeCommandButtons;
         public void SetNextPage() => Move(Direction.Forward);
         public void SetPreviousPage() => Move(Direction.Backward);
@@ -673,7 +626,6 @@ namespace DevExpress.XtraWizard
         }
         public void BeginInit() => initializing = true;
         public void EndInit() { initializing = false; UpdateView(); }
-        public void RefreshButtons() => UpdateView();
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);

@@ -44,8 +44,6 @@ namespace DevExpress.XtraRichEdit
     public class RichEditControlOptions
     {
         public RulerOptions HorizontalRuler { get; } = new RulerOptions();
-        public RulerOptions VerticalRuler { get; } = new RulerOptions();
-        public DocumentCapabilitiesOptions DocumentCapabilities { get; } = new DocumentCapabilitiesOptions();
     }
     public class DocumentCapabilitiesOptions { public DevExpress.XtraRichEdit.DocumentCapability Fields { get; set; } public DocumentCapability Tables { get; set; } }
     public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
@@ -111,7 +109,6 @@ namespace DevExpress.XtraRichEdit
             int start = Box.SelectionStart, len = Box.SelectionLength;
             try { paint(); } finally { Box.Select(start, len); highlighting = was; }
         }
-        public void CreateNewDocument() { Box.Clear(); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
         public bool LoadDocument()
         {
             using (var d = new OpenFileDialog { Filter = "Rich Text (*.rtf)|*.rtf|Text (*.txt)|*.txt|All files|*.*" })
@@ -248,9 +245,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal Field(DocumentRange range, DocumentRange codeRange, string code) { Range = range; CodeRange = codeRange; Code = code; }
         public DocumentRange Range { get; }
         public DocumentRange CodeRange { get; }
-        public DocumentRange ResultRange => Range;
         internal string Code { get; }
-        public bool ShowCodes { get; set; }
     }
     public class FieldCollection : System.Collections.ObjectModel.ReadOnlyCollection<Field> { public FieldCollection(IList<Field> l) : base(l) { } }
     /// <summary>The editor's text seen as a document: ranges, text edits, character colours.</summary>
@@ -262,7 +257,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         public string Text { get => Box.Text; set => Box.Text = value; }
         public string RtfText { get => Box.Rtf; set => Box.Rtf = value; }
         public virtual DocumentRange Range => new DocumentRange(0, Box.TextLength);
-        public DocumentPosition CreatePosition(int start) => new DocumentPosition(start) { Owner = this };
         public DocumentPosition CaretPosition => new DocumentPosition(Box.SelectionStart) { Owner = this };
         public event EventHandler ModifiedChanged { add => Owner.ModifiedChanged += value; remove => Owner.ModifiedChanged -= value; }
         public bool Modified { get => Box.Modified; set => Box.Modified = value; }
@@ -355,7 +349,6 @@ namespace DevExpress.Snap.Core.API
         internal SnapList(SnapDocument header, SnapDocument rowTemplate, string dataSourceName) { ListHeader = header; RowTemplate = rowTemplate; DataSourceName = dataSourceName; }
         public SnapDocument ListHeader { get; }
         public SnapDocument RowTemplate { get; }
-        public SnapDocument ListFooter { get; }
         public string DataSourceName { get; set; }
         public string Name { get; set; }
         public void BeginUpdate() { }
@@ -432,7 +425,6 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPage SelectedPage { get; set; }
         public RibbonBarItems Items { get; } = new RibbonBarItems();
         public int MaxItemId { get; set; }
-        public object ApplicationButtonDropDownControl { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -37,11 +37,7 @@ namespace DevExpress.XtraWaitForm
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDescription { get; } = new AppearanceObject();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
-        public int AnimationSpeed { get; set; }
-        public bool AnimationToTextDistance { get; set; }
-        public int ImageHorzOffset { get; set; }
         public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
-        public WaitingAnimatorType WaitAnimationType { get; set; }
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
@@ -72,10 +68,6 @@ namespace DevExpress.XtraSplashScreen
         public bool IsSplashFormVisible => shown != null && !shown.IsDisposed && shown.Visible;
         public int ClosingDelay { get; set; }
         public SplashFormStartPosition SplashFormStartPosition { get; set; }
-        public Point SplashFormLocation { get; set; }
-        public Type ActiveSplashFormType => formType;
-        public object ActiveSplashFormTypeInfo { get; set; }
-        public Form ParentForm { get => parent; set => parent = value; }
         public static void ShowForm(Type formType) => ShowForm(null, formType, true, true, true);
         public static void ShowForm(Type formType, bool useFadeIn, bool useFadeOut) => ShowForm(null, formType, useFadeIn, useFadeOut, true);
         public static void ShowForm(Form parentForm, Type formType) => ShowForm(parentForm, formType, true, true, true);

@@ -80,8 +80,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public bool Focused => TreeList?.FocusedNode == this;
         public TreeListNode FirstNode => Nodes.FirstOrDefault();
         public TreeListNode LastNode => Nodes.LastOrDefault();
-        public TreeListNode PrevNode => (ParentNode?.Nodes ?? TreeList.Nodes).ElementAtOrDefault((ParentNode?.Nodes ?? TreeList.Nodes).IndexOf(this) - 1);
-        public TreeListNode NextNode => (ParentNode?.Nodes ?? TreeList.Nodes).ElementAtOrDefault((ParentNode?.Nodes ?? TreeList.Nodes).IndexOf(this) + 1);
         public object GetValue(object columnOrField)
         {
             var col = columnOrField as TreeListColumn ?? (columnOrField is int i ? TreeList.Columns.ElementAtOrDefault(i) : null);
@@ -108,7 +106,6 @@ namespace DevExpress.XtraTreeList.Nodes
         }
         public void ExpandAll() { expanded = true; foreach (var n in Nodes) n.ExpandAll(); TreeList?.Rebuild(); }
         public void CollapseAll() { expanded = false; foreach (var n in Nodes) n.CollapseAll(); TreeList?.Rebuild(); }
-        public bool HasAsParent(TreeListNode node) { for (var p = ParentNode; p != null; p = p.ParentNode) if (p == node) return true; return false; }
         internal IEnumerable<TreeListNode> Descendants() { foreach (var n in Nodes) { yield return n; foreach (var d in n.Descendants()) yield return d; } }
     }
     public class TreeListNodes : System.Collections.ObjectModel.Collection<TreeListNode>
@@ -143,8 +140,8 @@ namespace DevExpress.XtraTreeList
 {
     public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedCell, ShowForFocusedRow, ShowOnlyInEditor }
     public enum HitInfoType { None, Cell, Button, Column, ColumnEdge, Empty, RowIndicator, Row, StateImage, SelectImage, Band }
-    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } public bool DragNodes { get; set; } public bool AllowExpandOnDblClick { get; set; } = true; public bool EnableFiltering { get; set; } public bool AutoPopulateColumns { get; set; } = true; public bool PopulateServiceColumns { get; set; } public bool ImmediateEditor { get; set; } = true; public bool AllowIncrementalSearch { get; set; } }
-    public class TreeListOptionsView { public bool AutoWidth { get; set; } = true; public bool ShowIndicator { get; set; } = true; public bool ShowColumns { get; set; } = true; public bool ShowHorzLines { get; set; } = true; public bool ShowVertLines { get; set; } = true; public bool ShowCheckBoxes { get; set; } public bool ShowButtons { get; set; } = true; public bool ShowRoot { get; set; } = true; public bool EnableAppearanceEvenRow { get; set; } public bool ShowSummaryFooter { get; set; } public bool ShowAutoFilterRow { get; set; } public bool ShowFocusedFrame { get; set; } = true; }
+    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } public bool DragNodes { get; set; } public bool AllowExpandOnDblClick { get; set; } = true; public bool AutoPopulateColumns { get; set; } = true; public bool AllowIncrementalSearch { get; set; } }
+    public class TreeListOptionsView { public bool AutoWidth { get; set; } = true; public bool ShowIndicator { get; set; } = true; public bool ShowColumns { get; set; } = true; public bool ShowButtons { get; set; } = true; public bool EnableAppearanceEvenRow { get; set; } public bool ShowAutoFilterRow { get; set; } }
     public class TreeListOptionsSelection { public bool MultiSelect { get; set; } public bool EnableAppearanceFocusedCell { get; set; } = true; public bool EnableAppearanceFocusedRow { get; set; } = true; public bool InvertSelection { get; set; } }
     public class TreeListAppearanceCollection
     {
@@ -267,19 +264,15 @@ namespace DevExpress.XtraTreeList
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public string KeyFieldName { get; set; } = "ID";
         public string ParentFieldName { get; set; } = "ParentID";
-        public object RootValue { get; set; } = 0;
         public int IndicatorWidth { get => grid.RowHeadersWidth; set { if (value > 3) grid.RowHeadersWidth = value; } }
         public int RowHeight { get; set; } = -1;
         public string DataMember { get; set; } = "";
         public object MenuManager { get; set; }
         public ToolTipController ToolTipController { get; set; }
-        public object SelectImageList { get; set; }
-        public object StateImageList { get; set; }
         public object DataSource { get => dataSource; set { dataSource = value; if (updates == 0) LoadData(); } }
         public TreeListColumn FocusedColumn { get; set; }
         public TreeListNode FocusedNode { get => focused; set => SetFocused(value, true); }
         public object EditingValue => grid.IsCurrentCellInEditMode ? grid.CurrentCell?.EditedFormattedValue : FocusedNode?.GetValue(FocusedColumn);
-        public int AllNodesCount => AllNodes().Count();
         public IEnumerable<TreeListNode> AllNodes() { foreach (var n in Nodes) { yield return n; foreach (var d in n.Descendants()) yield return d; } }
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
@@ -287,9 +280,6 @@ namespace DevExpress.XtraTreeList
         public event CellValueChangedEventHandler CellValueChanging;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event CustomDrawNodeIndicatorEventHandler CustomDrawNodeIndicator;
-        public event NodeEventHandler AfterExpand;
-        public event NodeEventHandler AfterCollapse;
-        public event NodeEventHandler AfterCheckNode;
         void SetFocused(TreeListNode node, bool sync)
         {
             if (node == focused) return;
@@ -311,8 +301,6 @@ namespace DevExpress.XtraTreeList
         public void EndInit() { if (updates > 0) updates--; if (updates == 0) LoadData(); }
         public void BeginUpdate() => updates++;
         public void EndUpdate() { if (updates > 0) updates--; if (updates == 0) Rebuild(); }
-        public void BeginUnboundLoad() => updates++;
-        public void EndUnboundLoad() => EndUpdate();
         public void RefreshDataSource() => LoadData();
         public void ForceInitialize() => LoadData();
         public void PopulateColumns()
@@ -365,16 +353,12 @@ namespace DevExpress.XtraTreeList
             return n;
         }
         public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, FindNodeByID(parentNodeId));
-        public void DeleteNode(TreeListNode node) { (node.ParentNode?.Nodes ?? Nodes).Remove(node); if (node == focused) focused = null; Rebuild(); }
-        public void ClearNodes() { Nodes.Clear(); focused = null; Rebuild(); }
-        public void MoveNode(TreeListNode node, TreeListNode newParent) { (node.ParentNode?.Nodes ?? Nodes).Remove(node); node.ParentNode = newParent; (newParent?.Nodes ?? Nodes).Add(node); Rebuild(); }
         public TreeListNode FindNodeByID(int id) => AllNodes().FirstOrDefault(n => n.Id == id);
         public TreeListNode FindNodeByKeyID(object keyID) => FindNodeByFieldValue(KeyFieldName, keyID);
         public TreeListNode FindNodeByFieldValue(string fieldName, object cellValue) => AllNodes().FirstOrDefault(n => Equals(Norm(n.GetValue(fieldName)), Norm(cellValue)));
         public object GetDataRecordByNode(TreeListNode node) => node?.Row;
         public object GetFocusedRow() => focused?.Row;
         public object GetRow(int nodeId) => FindNodeByID(nodeId)?.Row;
-        public TreeListNode GetNodeAt(Point p) => CalcHitInfo(p).Node;
         public void ExpandAll() { foreach (var n in AllNodes()) SetExpanded(n, true); Rebuild(); }
         public void CollapseAll() { foreach (var n in AllNodes()) SetExpanded(n, false); Rebuild(); }
         static void SetExpanded(TreeListNode n, bool v) => n.SetExpandedSilently(v);
@@ -383,7 +367,6 @@ namespace DevExpress.XtraTreeList
         public void CloseEditor() => PostEditor();
         public void ShowEditor() { try { grid.BeginEdit(true); } catch { } }
         public void HideEditor() { try { grid.CancelEdit(); } catch { } }
-        public void SetFocusedNode(TreeListNode node) => FocusedNode = node;
         public void ExportToXls(string path) => ExportTo(path, false);
         public void ExportToXlsx(string path) => ExportTo(path, true);
         void ExportTo(string path, bool xlsx)

@@ -38,7 +38,6 @@ namespace DevExpress.Utils
         public VertAlignment VAlignment { get; set; }
         public WordWrap WordWrap { get; set; }
         public Trimming Trimming { get; set; }
-        public HKeyPrefix HotkeyPrefix { get; set; }
     }
     public enum HKeyPrefix { Default, None, Show, Hide }
 
@@ -110,8 +109,6 @@ namespace DevExpress.Utils
     public class ToolTipItemCollection : System.Collections.ObjectModel.Collection<BaseToolTipItem>
     {
         public ToolTipItem Add(string text) { var i = new ToolTipItem { Text = text }; Add(i); return i; }
-        public ToolTipTitleItem AddTitle(string text) { var i = new ToolTipTitleItem { Text = text }; Add(i); return i; }
-        public void AddSeparator() => Add(new ToolTipSeparatorItem());
     }
     public class SuperToolTip
     {
@@ -164,16 +161,12 @@ namespace DevExpress.Utils
         public int AutoPopDelay { get => tip.AutoPopDelay; set => tip.AutoPopDelay = value; }
         public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
         public int ReshowDelay { get => tip.ReshowDelay; set => tip.ReshowDelay = value; }
-        public bool Rounded { get; set; }
-        public bool ShowBeak { get; set; }
         public ToolTipType ToolTipType { get; set; }
         public ToolTipIconType IconType { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
         public bool KeepWhileHovered { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-        public event EventHandler<ToolTipControllerShowEventArgs> BeforeShow;
         readonly Dictionary<Control, string> titles = new Dictionary<Control, string>();
         public string PaintStyleName { get; set; } = "";
         public void SetToolTip(Control control, string text) => tip.SetToolTip(control, text);
@@ -231,12 +224,9 @@ namespace DevExpress.Utils
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
         public ImageCollectionImages Images { get; } = new ImageCollectionImages();
-        public Size ImageSize { get; set; } = new Size(16, 16);
         public ImageCollectionStreamer ImageStream { get; set; }
-        public Color TransparentColor { get; set; }
         public void AddImage(Image image) => Images.Add(image);
         public void AddImage(Image image, string name) => Images.Add(image);
-        public void InsertGalleryImage(string name, string path, Image image, int index) => Images.Insert(Math.Min(index, Images.Count), image);
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -266,7 +256,6 @@ namespace DevExpress.Utils.Drawing
         public GraphicsCache(Graphics g) { Graphics = g; }
         public GraphicsCache(System.Windows.Forms.PaintEventArgs e) { Graphics = e.Graphics; }
         public Graphics Graphics { get; }
-        public Brush GetSolidBrush(Color c) => new SolidBrush(c);
         public Pen GetPen(Color c) => new Pen(c);
         public Pen GetPen(Color c, int width) => new Pen(c, width);
         public void FillRectangle(Brush b, Rectangle r) => Graphics.FillRectangle(b, r);
