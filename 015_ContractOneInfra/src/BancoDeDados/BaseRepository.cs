@@ -18,6 +18,12 @@ namespace ContractOne.Infra.BancoDeDados
             this.connectionControl = connectionControl;
         }
 
+        /// <summary>
+        /// Joins (or opens) the unit of work of the connection control; the caller completes it
+        /// and disposes it, as with IConnectionControl.StartTrans.
+        /// </summary>
+        protected IConnectionControl StartTrans(string dbName = null) => connectionControl.StartTrans(dbName);
+
         protected TReturn Get<TReturn>(Func<ContextoDoBanco, TReturn> insideBanco, string dbName = null)
         {
             lock (Locker)
