@@ -82,7 +82,6 @@ namespace DevExpress.XtraBars
             i.DisplayStyle = i.Image != null && PaintStyle == BarItemPaintStyle.Standard && !inMenu && !string.IsNullOrEmpty(Caption) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.ImageAndText;
         }
     }
-    public class BarItemAppearances { public AppearanceObject Normal { get; } = new AppearanceObject(); public AppearanceObject Hovered { get; } = new AppearanceObject(); public AppearanceObject Pressed { get; } = new AppearanceObject(); public AppearanceObject Disabled { get; } = new AppearanceObject(); }
     public class BarShortcut
     {
         public BarShortcut() { }
@@ -113,14 +112,6 @@ namespace DevExpress.XtraBars
         public bool Checked { get; set; }
         public event ItemClickEventHandler CheckedChanged;
         internal override void OnClick(BarItemLink link) { Checked = !Checked; CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, link)); base.OnClick(link); }
-    }
-    public class BarStaticItem : BarItem { }
-    public class BarHeaderItem : BarItem { }
-    public class BarEditItem : BarItem
-    {
-        public XtraEditors.Repository.RepositoryItem Edit { get; set; }
-        public object EditValue { get; set; }
-        public event EventHandler EditValueChanged;
     }
 
     /// <summary>A bar item with a sub-menu of links.</summary>
@@ -298,7 +289,6 @@ namespace DevExpress.XtraBars
         public BarDockControl() { Size = Size.Empty; }
     }
 
-    public class PopupMenuEventArgs : CancelEventArgs { }
     /// <summary>A context menu of bar items; ShowPopup shows it as a ContextMenuStrip.</summary>
     public class PopupMenu : Component
     {

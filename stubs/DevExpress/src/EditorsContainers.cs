@@ -167,7 +167,6 @@ namespace DevExpress.XtraEditors
             TextAlign = h == HorzAlignment.Far ? ContentAlignment.MiddleRight : h == HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
         }
     }
-    public enum LabelLineOrientation { Default, Horizontal, Vertical }
 
     /// <summary>A panel with a DevExpress border style.</summary>
     public class PanelControl : Panel, ISupportInitialize
@@ -203,7 +202,6 @@ namespace DevExpress.XtraEditors
         }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
     }
-    public enum Locations { Default, Top, Bottom, Left, Right }
     public enum GroupElementLocation { Default, AfterText, BeforeText }
 
     /// <summary>One side of a SplitContainerControl.</summary>
@@ -290,11 +288,6 @@ namespace DevExpress.XtraEditors
         public FormIconOptions IconOptions { get; } = new FormIconOptions();
     }
     public class FormIconOptions { public Icon Icon { get; set; } public Image Image { get; set; } public bool ShowIcon { get; set; } = true; }
-    public class XtraUserControl : UserControl
-    {
-        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
     public class XtraScrollableControl : ScrollableControl
     {
         public XtraScrollableControl() { AutoScroll = true; }
@@ -318,15 +311,6 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
     }
 
-    /// <summary>List box of values; DataSource/DisplayMember/ValueMember as the WinForms ListBox.</summary>
-    public class ListBoxControl : ListBox, ISupportInitialize
-    {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
-        public bool HotTrackItems { get; set; }
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
 
     /// <summary>A list of check boxes (Items with Value, Description and CheckState).</summary>
     public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
@@ -359,10 +343,6 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls.ButtonPanel
 {
-    public class ButtonCollection : System.Collections.ObjectModel.Collection<object>
-    {
-        public void AddRange(object[] items) { foreach (var i in items) Add(i); }
-    }
 }
 
 namespace DevExpress.XtraEditors.DXErrorProvider

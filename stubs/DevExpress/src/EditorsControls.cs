@@ -10,13 +10,11 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines { Glyph = -5, Combo = 0, Close, Right, Left, Up, Down, Ellipsis, Delete, OK, Plus, Minus, Redo, Undo, SpinUp, SpinDown, SpinRight, SpinLeft, DropDown, Search, Clear, Separator }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
-    public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D }
     public enum ShowDropDown { SingleClick, DoubleClick, Never }
     public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
     public enum PictureStoreMode { Default, Image, ByteArray }
     public enum ProgressViewStyle { Broken, Solid }
     public enum ProgressKind { Horizontal, Vertical }
-    public enum CheckStyles { Standard, Radio, UserDefined }
     public enum CalendarView { Default, Classic, Vista, TouchUI }
     public enum DateOnError { Today, NullDate, Undo }
     public enum BestFitMode { None, BestFit, BestFitResizePopup }

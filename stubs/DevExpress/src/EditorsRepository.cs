@@ -62,7 +62,6 @@ namespace DevExpress.XtraEditors.Mask
         public abstract class Settings { public string MaskExpression { get; set; } internal abstract Type ManagerType { get; } }
         public class DateTime : Settings { internal override Type ManagerType => typeof(DateTimeMaskManager); }
         public class Numeric : Settings { internal override Type ManagerType => typeof(NumericMaskManager); }
-        public class RegExp : Settings { internal override Type ManagerType => typeof(RegExpMaskManager); }
     }
 }
 
@@ -367,12 +366,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool AcceptsTab { get; set; }
         public override BaseEdit CreateEditor() => new MemoEdit();
     }
-    public class RepositoryItemMemoExEdit : RepositoryItemPopupBase
-    {
-        public bool ShowIcon { get; set; }
-        public ScrollBars ScrollBars { get; set; }
-        public override BaseEdit CreateEditor() => new MemoEdit();
-    }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
@@ -381,11 +374,6 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MaxValue { get; set; }
         public decimal Increment { get; set; } = 1;
         public override BaseEdit CreateEditor() => new SpinEdit();
-    }
-    public class RepositoryItemCalcEdit : RepositoryItemPopupBase
-    {
-        public int Precision { get; set; } = 6;
-        public override BaseEdit CreateEditor() => new TextEdit();
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem
@@ -457,7 +445,6 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseColorChanged(object sender) => ColorChanged?.Invoke(sender, EventArgs.Empty);
         public override BaseEdit CreateEditor() => new ColorEdit();
     }
-    public class RepositoryItemImageEdit : RepositoryItemPopupBase { }
 
     /// <summary>The repository items a grid owns.</summary>
     public class RepositoryItemCollection : System.Collections.ObjectModel.Collection<RepositoryItem>

@@ -39,14 +39,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         protected override void InsertItem(int index, BandedGridColumn item) { base.InsertItem(index, item); item.SetOwner(band); band.View?.OnColumnsChanged(); }
         protected override void RemoveItem(int index) { this[index].SetOwner(null); base.RemoveItem(index); band.View?.OnColumnsChanged(); }
     }
-    public class GridBandOptions
-    {
-        public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
-        public bool FixedWidth { get; set; }
-        public bool ShowCaption { get; set; } = true;
-        public bool ShowInCustomizationForm { get; set; } = true;
-    }
     /// <summary>A band: a caption over a group of columns.</summary>
     public class GridBand : Component
     {
@@ -94,7 +86,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             (view ?? parent?.View)?.OnColumnsChanged();
         }
     }
-    public class BandedGridOptionsView : GridOptionsView { }
 
     /// <summary>A grid view whose columns sit under bands; shown as the bands' columns in band order.</summary>
     public class BandedGridView : GridView

@@ -80,13 +80,6 @@ namespace DevExpress.XtraGrid.Views.Base
         internal abstract Control DisplayControl { get; }
         internal virtual void OnDataSourceChanged() { }
     }
-    public class OptionsLayoutGrid
-    {
-        public bool StoreAllOptions { get; set; }
-        public bool StoreAppearance { get; set; }
-        public OptionsLayoutColumns Columns { get; } = new OptionsLayoutColumns();
-    }
-    public class OptionsLayoutColumns { public bool StoreAllOptions { get; set; } public bool StoreAppearance { get; set; } }
 
     public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedCell, ShowForFocusedRow, ShowOnlyInEditor }
 
@@ -251,12 +244,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Row { get; }
     }
     public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
-    public class RowEventArgs : EventArgs
-    {
-        public RowEventArgs(int rowHandle) { RowHandle = rowHandle; }
-        public int RowHandle { get; }
-    }
-    public delegate void RowEventHandler(object sender, RowEventArgs e);
     public class DragObjectDropEventArgs : EventArgs
     {
         public DragObjectDropEventArgs(object dragObject, object dropInfo) { DragObject = dragObject; DropInfo = dropInfo; }
@@ -298,6 +285,5 @@ namespace DevExpress.XtraGrid.Views.Grid
 namespace DevExpress.Utils
 {
     public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused, DoubleClick }
-    public enum CacheRowValuesMode { Disabled, CacheAll }
 }
 namespace DevExpress.Data.Filtering { public enum FilterCondition { Default, Contains, StartsWith, Like, Equals } }

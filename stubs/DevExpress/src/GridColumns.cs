@@ -11,7 +11,6 @@ namespace DevExpress.XtraGrid.Columns
 {
     public enum FixedStyle { None, Left, Right }
     public enum FilterPopupMode { Default, List, CheckedList, Date, DateSmart, DateAlt, Excel }
-    public enum ColumnFilterMode { Value, DisplayText }
     public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith, EndsWith }
 
     public class OptionsColumn
@@ -249,7 +248,6 @@ namespace DevExpress.XtraGrid
     {
         public void AddRange(StyleFormatCondition[] items) { foreach (var i in items) Add(i); }
     }
-    public class GridFormatRuleCollection : System.Collections.ObjectModel.Collection<object> { }
 
     /// <summary>A level of the grid's master-detail tree: RelationName and the view that shows it.</summary>
     public class GridLevelNode

@@ -121,7 +121,6 @@ namespace DevExpress.XtraGrid.Localization
             }
         }
     }
-    public class GridResLocalizer : GridLocalizer { }
 }
 
 namespace DevExpress.XtraGrid.Menu

@@ -163,10 +163,6 @@ namespace DevExpress.XtraGrid
             return doc;
         }
     }
-    public class ViewOperationEventArgs : EventArgs { public ViewOperationEventArgs(BaseView view) { View = view; } public BaseView View { get; } }
-    public delegate void ViewOperationEventHandler(object sender, ViewOperationEventArgs e);
-    public class ViewFocusEventArgs : EventArgs { public BaseView View { get; set; } }
-    public delegate void ViewFocusEventHandler(object sender, ViewFocusEventArgs e);
 
     /// <summary>A grid with a split: the callers read its Grid.</summary>
     public class GridSplitContainer : XtraEditors.SplitContainerControl
@@ -185,7 +181,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
     public enum ShowFilterPanelMode { Default, ShowAlways, Never }
     public enum GridMenuType { User, Column, Group, Summary, Row, AutoFilter }
-    public enum GridDetailMode { Default, Classic, Embedded }
 
     public class GridOptionsView : ColumnViewOptionsView
     {
@@ -242,7 +237,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsHint { public bool ShowFooterHints { get; set; } = true; }
     public class GridOptionsNavigation { public bool EnterMoveNextColumn { get; set; } }
     public class GridOptionsEditForm { public int PopupEditFormWidth { get; set; } = 500; }
-    public enum EditFormModifiedAction { Default, Cancel, Save, Nothing }
     public class GridOptionsSelection : ColumnViewOptionsSelection
     {
         GridMultiSelectMode mode;
@@ -568,7 +562,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Handled { get; set; }
         public void DefaultDraw() => Handled = true;
     }
-    public delegate void CustomDrawEventHandler(object sender, CustomDrawEventArgs e);
     public class RowIndicatorCustomDrawEventArgs : CustomDrawEventArgs
     {
         public RowIndicatorCustomDrawEventArgs(Graphics g, Rectangle bounds, int rowHandle, Utils.Drawing.IndicatorObjectInfoArgs info, AppearanceObject appearance) : base(g, bounds, appearance) { RowHandle = rowHandle; Info = info; }
@@ -585,12 +578,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle => GridControl.InvalidRowHandle;
     }
     public delegate void FooterCellCustomDrawEventHandler(object sender, FooterCellCustomDrawEventArgs e);
-    public class ColumnHeaderCustomDrawEventArgs : CustomDrawEventArgs
-    {
-        public ColumnHeaderCustomDrawEventArgs(Graphics g, Rectangle bounds, GridColumn column, AppearanceObject appearance) : base(g, bounds, appearance) { Column = column; }
-        public GridColumn Column { get; }
-    }
-    public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
     public class RowObjectCustomDrawEventArgs : CustomDrawEventArgs
     {
         public RowObjectCustomDrawEventArgs(Graphics g, Rectangle bounds, int rowHandle, AppearanceObject appearance) : base(g, bounds, appearance) { RowHandle = rowHandle; }
@@ -624,22 +611,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RelationIndex { get; }
     }
     public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);
-    public class MasterRowEmptyEventArgs : CustomMasterRowEventArgs { public MasterRowEmptyEventArgs(int h, int r) : base(h, r) { } public bool IsEmpty { get; set; } }
-    public delegate void MasterRowEmptyEventHandler(object sender, MasterRowEmptyEventArgs e);
     public class MasterRowGetChildListEventArgs : CustomMasterRowEventArgs { public MasterRowGetChildListEventArgs(int h, int r) : base(h, r) { } public IList ChildList { get; set; } }
     public delegate void MasterRowGetChildListEventHandler(object sender, MasterRowGetChildListEventArgs e);
-    public class MasterRowGetRelationCountEventArgs : EventArgs { public int RowHandle { get; set; } }
-    public delegate void MasterRowGetRelationCountEventHandler(object sender, MasterRowGetRelationCountEventArgs e);
-    public class MasterRowGetRelationNameEventArgs : CustomMasterRowEventArgs { public MasterRowGetRelationNameEventArgs(int h, int r) : base(h, r) { } public string RelationName { get; set; } }
-    public delegate void MasterRowGetRelationNameEventHandler(object sender, MasterRowGetRelationNameEventArgs e);
-    public class RowHeightEventArgs : EventArgs { public int RowHandle { get; set; } public int RowHeight { get; set; } }
-    public delegate void RowHeightEventHandler(object sender, RowHeightEventArgs e);
-    public class RowAllowEventArgs : EventArgs { public int RowHandle { get; set; } public bool Allow { get; set; } = true; }
-    public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
-    public class RowCellAlignmentEventArgs : EventArgs { public int RowHandle { get; set; } public GridColumn Column { get; set; } public HorzAlignment HorzAlignment { get; set; } }
-    public delegate void RowCellAlignmentEventHandler(object sender, RowCellAlignmentEventArgs e);
-    public class CalcPreviewTextEventArgs : EventArgs { public int RowHandle { get; set; } }
-    public delegate void CalcPreviewTextEventHandler(object sender, CalcPreviewTextEventArgs e);
 }
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo

@@ -277,7 +277,6 @@ namespace DevExpress.XtraTab
     public enum TabHeaderLocation { Top, Bottom, Left, Right }
     public enum TabOrientation { Default, Horizontal, Vertical }
     public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InAllTabPagesAndTabControlHeader, InTabControlHeader, InActiveTabPageAndTabControlHeader, InActiveTabPageHeaderAndOnMouseHover }
-    public enum TabPageImagePosition { Near, Center, Far, None }
 
     public class PageAppearance
     {

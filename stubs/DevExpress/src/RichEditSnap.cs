@@ -45,8 +45,6 @@ namespace DevExpress.XtraRichEdit
     {
         public RulerOptions HorizontalRuler { get; } = new RulerOptions();
     }
-    public class DocumentCapabilitiesOptions { public DevExpress.XtraRichEdit.DocumentCapability Fields { get; set; } public DocumentCapability Tables { get; set; } }
-    public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
 
     /// <summary>A text editor on a RichTextBox: Text/RtfText, the Document API over it, services, load and save in the formats asked.</summary>
     public class RichEditControl : Control

@@ -45,7 +45,6 @@ namespace DevExpress.XtraWaitForm
             if (AppearanceDescription.Options.UseFont && AppearanceDescription.Font != null) description.Font = AppearanceDescription.Font;
         }
     }
-    public enum WaitingAnimatorType { Default, Bar, Line, Ring }
 }
 
 namespace DevExpress.XtraSplashScreen

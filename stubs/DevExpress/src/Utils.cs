@@ -39,7 +39,6 @@ namespace DevExpress.Utils
         public WordWrap WordWrap { get; set; }
         public Trimming Trimming { get; set; }
     }
-    public enum HKeyPrefix { Default, None, Show, Hide }
 
     public class AppearanceOptions
     {
@@ -118,14 +117,6 @@ namespace DevExpress.Utils
         public override string ToString() => string.Join(Environment.NewLine, Items.OfType<ToolTipItem>().Select(i => i.Text));
     }
 
-    public class ToolTipControllerShowEventArgs : EventArgs
-    {
-        public string ToolTip { get; set; }
-        public string Title { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public ToolTipIconType IconType { get; set; }
-        public ToolTipType ToolTipType { get; set; }
-    }
     public class ToolTipControlInfo
     {
         public ToolTipControlInfo() { }
@@ -241,7 +232,6 @@ namespace DevExpress.Utils
         public string[] Keys => Enumerable.Range(0, Count).Select(i => keys.TryGetValue(i, out var k) ? k : "").ToArray();
     }
 
-    public class ContextButtonCollection : System.Collections.ObjectModel.Collection<object> { }
 }
 
 namespace DevExpress.Utils.Appearance { public class ToolTipAppearance : DevExpress.Utils.AppearanceObject { } }
@@ -265,7 +255,6 @@ namespace DevExpress.Utils.Drawing
         public void DrawImage(Image i, Rectangle r) => Graphics.DrawImage(i, r);
         public void Dispose() { }
     }
-    public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
     /// <summary>What a row indicator shows: the handlers set DisplayText or ImageIndex.</summary>
     public class IndicatorObjectInfoArgs { public int RowHandle { get; set; } public string DisplayText { get; set; } public Rectangle Bounds { get; set; } public int ImageIndex { get; set; } = -1; public bool IsRowIndicator => RowHandle >= 0; }
 }
