@@ -301,8 +301,10 @@ namespace ContractOne.Infra.Contracts.ContractDownPayments
             {
                 // The SBO document mappings are bound to the down payment table names on this
                 // connection before querying, so the shared document types read those tables here.
-                DocumentSbo.DefineMappingScheme(db.GetFluentMappingBuilder(), TableNameSapEnum.Downpayment.GetEnumDescription());
-                DocumentLineSbo.DefineMappingScheme(db.GetFluentMappingBuilder(), TableNameSapEnum.BDownPayment.GetEnumDescription());
+                var mappingBuilder = new FluentMappingBuilder(new MappingSchema());
+                DocumentSbo.DefineMappingScheme(mappingBuilder, TableNameSapEnum.Downpayment.GetEnumDescription());
+                DocumentLineSbo.DefineMappingScheme(mappingBuilder, TableNameSapEnum.BDownPayment.GetEnumDescription());
+                db.AddMappingSchema(mappingBuilder.Build().MappingSchema);
 
                 ITable<DocumentSbo> table = GetTable<DocumentSbo>(db); //ODPO
                 ITable<DocumentLineSbo> tableLine = GetTable<DocumentLineSbo>(db); //RPC1
