@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Accountings
     /// <summary>
     /// A journal entry (OJDT). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class JournalEntries : TableAdapter
+    public partial class JournalEntries : TableAdapter
     {
         public struct Definition
         {
@@ -72,7 +72,7 @@ namespace Obberel.DI.B1.Accountings
     /// <summary>
     /// A line of a journal entry (JDT1). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class JournalEntryLine : TableAdapter
+    public partial class JournalEntryLine : TableAdapter
     {
         public struct Definition
         {

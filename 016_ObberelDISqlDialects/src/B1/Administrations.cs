@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Administrations
     /// <summary>
     /// The company administration settings (OADM). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class Administration : TableAdapter
+    public partial class Administration : TableAdapter
     {
         public struct Definition
         {
@@ -48,7 +48,7 @@ namespace Obberel.DI.B1.Administrations
     /// <summary>
     /// A currency of the company (OCRN). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class Currency : TableAdapter
+    public partial class Currency : TableAdapter
     {
         public struct Definition
         {

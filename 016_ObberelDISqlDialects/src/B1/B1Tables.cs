@@ -7,7 +7,7 @@ namespace Obberel.DI.B1
     /// <summary>
     /// The master data of a serial number (OSRN). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class SerialMasterData : TableAdapter
+    public partial class SerialMasterData : TableAdapter
     {
         public struct Definition
         {

@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.BusinessPartners
     /// <summary>
     /// A business partner of the company (OCRD). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class BusinessPartner : TableAdapter
+    public partial class BusinessPartner : TableAdapter
     {
         public struct Definition
         {
@@ -104,7 +104,7 @@ namespace Obberel.DI.B1.BusinessPartners
     /// <summary>
     /// A contact person of a business partner (OCPR). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class BusinessPartnerContact : TableAdapter
+    public partial class BusinessPartnerContact : TableAdapter
     {
         public struct Definition
         {
@@ -185,7 +185,7 @@ namespace Obberel.DI.B1.BusinessPartners
     /// <summary>
     /// An address of a business partner (CRD1). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class BusinessPartnerAddress : TableAdapter
+    public partial class BusinessPartnerAddress : TableAdapter
     {
         public struct Definition
         {
@@ -270,7 +270,7 @@ namespace Obberel.DI.B1.BusinessPartners
     /// <summary>
     /// A payment method allowed for a business partner (CRD2). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class BussinessPartnerPaymentMethod : TableAdapter
+    public partial class BussinessPartnerPaymentMethod : TableAdapter
     {
         public struct Definition
         {
@@ -311,7 +311,7 @@ namespace Obberel.DI.B1.BusinessPartners
     /// <summary>
     /// The tax ids of a business partner address (CRD7). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class BusinessPartnerFiscalID : TableAdapter
+    public partial class BusinessPartnerFiscalID : TableAdapter
     {
         public struct Definition
         {

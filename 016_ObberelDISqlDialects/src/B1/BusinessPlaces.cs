@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.BusinessPlaces
     /// <summary>
     /// A branch of the company (OBPL). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class BusinessPlace : TableAdapter
+    public partial class BusinessPlace : TableAdapter
     {
         public struct Definition
         {

@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.CenterCosts
     /// <summary>
     /// A cost centre (distribution rule) of a dimension (OOCR). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class CenterCostsCode : TableAdapter
+    public partial class CenterCostsCode : TableAdapter
     {
         public struct Definition
         {

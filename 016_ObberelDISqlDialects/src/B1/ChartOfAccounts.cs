@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.ChartOfAccounts
     /// <summary>
     /// An account of the chart of accounts (OACT). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class ChartOfAccount : TableAdapter
+    public partial class ChartOfAccount : TableAdapter
     {
         public struct Definition
         {

@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Counties
     /// <summary>
     /// A county (municipality) (OCNT). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class County : TableAdapter
+    public partial class County : TableAdapter
     {
         public struct Definition
         {

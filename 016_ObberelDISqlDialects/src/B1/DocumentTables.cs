@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Documents
     /// <summary>
     /// A fiscal document number sequence (ONFN). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class NotaFiscalSequence : TableAdapter
+    public partial class NotaFiscalSequence : TableAdapter
     {
         public struct Definition
         {

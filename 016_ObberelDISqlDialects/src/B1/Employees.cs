@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Employees
     /// <summary>
     /// An employee (OHEM). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class Employee : TableAdapter
+    public partial class Employee : TableAdapter
     {
         public struct Definition
         {

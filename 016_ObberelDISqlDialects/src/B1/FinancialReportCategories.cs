@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.FinancialReportCategories
     /// <summary>
     /// A category of a financial report template (OFRC). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class FinancialReportCategories : TableAdapter
+    public partial class FinancialReportCategories : TableAdapter
     {
         public struct Definition
         {

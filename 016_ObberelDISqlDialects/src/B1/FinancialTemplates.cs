@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.FinancialTemplates
     /// <summary>
     /// A financial report template (OFRT). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class FinancialReportTemplate : TableAdapter
+    public partial class FinancialReportTemplate : TableAdapter
     {
         public struct Definition
         {

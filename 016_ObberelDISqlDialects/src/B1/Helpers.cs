@@ -75,3 +75,19 @@ namespace Obberel.DI.B1.Helpers
         }
     }
 }
+
+namespace Obberel.DI.B1.BusinessPartners
+{
+    public partial class BussinessPartnerPaymentMethod
+    {
+        /// <summary>
+        /// The payment methods allowed for the business partner.
+        /// </summary>
+        public System.Collections.Generic.List<BussinessPartnerPaymentMethod> GetByCardCode(string cardCode)
+        {
+            var query = new TableQuery(this);
+            query.Where.Add(new QueryParam(Collumns[FieldsName.CardCode], cardCode));
+            return FillCollection<BussinessPartnerPaymentMethod>(query);
+        }
+    }
+}

@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Itens
     /// <summary>
     /// An item of the company (OITM). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class Item : TableAdapter
+    public partial class Item : TableAdapter
     {
         public struct Definition
         {
@@ -84,7 +84,7 @@ namespace Obberel.DI.B1.Itens
     /// <summary>
     /// A price list (OPLN). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class PriceList : TableAdapter
+    public partial class PriceList : TableAdapter
     {
         public struct Definition
         {
@@ -125,7 +125,7 @@ namespace Obberel.DI.B1.Itens
     /// <summary>
     /// An item group (OITB). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class ItemGroup : TableAdapter
+    public partial class ItemGroup : TableAdapter
     {
         public struct Definition
         {
@@ -166,7 +166,7 @@ namespace Obberel.DI.B1.Itens
     /// <summary>
     /// The price of an item in a price list (ITM1). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class ItemPrice : TableAdapter
+    public partial class ItemPrice : TableAdapter
     {
         public struct Definition
         {
@@ -211,7 +211,7 @@ namespace Obberel.DI.B1.Itens
     /// <summary>
     /// The stock of an item in a warehouse (OITW). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class ItemWareHouse : TableAdapter
+    public partial class ItemWareHouse : TableAdapter
     {
         public struct Definition
         {

@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.PaymentMethods
     /// <summary>
     /// A payment method (OPYM). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class PaymentMethod : TableAdapter
+    public partial class PaymentMethod : TableAdapter
     {
         public struct Definition
         {

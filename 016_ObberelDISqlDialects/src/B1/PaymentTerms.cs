@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.PaymentTerms
     /// <summary>
     /// A payment term (OCTG). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class PaymentTerm : TableAdapter
+    public partial class PaymentTerm : TableAdapter
     {
         public struct Definition
         {

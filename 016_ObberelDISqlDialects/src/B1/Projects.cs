@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Projects
     /// <summary>
     /// A project of the company (OPRJ). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class ProjectCode : TableAdapter
+    public partial class ProjectCode : TableAdapter
     {
         public struct Definition
         {

@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.SalesPersons
     /// <summary>
     /// A sales employee (OSLP). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class SalesPerson : TableAdapter
+    public partial class SalesPerson : TableAdapter
     {
         public struct Definition
         {

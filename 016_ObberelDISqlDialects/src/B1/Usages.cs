@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Usages
     /// <summary>
     /// A usage (purpose of a document line) (OUSG). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class Usage : TableAdapter
+    public partial class Usage : TableAdapter
     {
         public struct Definition
         {

@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Users
     /// <summary>
     /// A user of the company (OUSR). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class User : TableAdapter
+    public partial class User : TableAdapter
     {
         public struct Definition
         {

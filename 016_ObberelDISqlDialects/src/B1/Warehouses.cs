@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.Warehouses
     /// <summary>
     /// A warehouse of the company (OWHS). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class Warehouse : TableAdapter
+    public partial class Warehouse : TableAdapter
     {
         public struct Definition
         {

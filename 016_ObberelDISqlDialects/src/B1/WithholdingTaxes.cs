@@ -7,7 +7,7 @@ namespace Obberel.DI.B1.WithholdingTaxes
     /// <summary>
     /// A withholding tax (OWHT). The table is the company's own: it is read and written, never created.
     /// </summary>
-    public class WithholdingTax : TableAdapter
+    public partial class WithholdingTax : TableAdapter
     {
         public struct Definition
         {

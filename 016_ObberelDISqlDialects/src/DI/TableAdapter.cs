@@ -481,23 +481,6 @@ namespace Obberel.DI
             return Fill<T>(GetData(query), DBName, query.ParseNullToEmptyValue);
         }
 
-        /// <summary>
-        /// Runs the query and turns each row into an adapter of this one's type.
-        /// </summary>
-        public List<TableAdapter> FillCollection(TableQuery query)
-        {
-            var result = new List<TableAdapter>();
-            foreach (DataRow row in GetData(query).Rows)
-            {
-                var item = (TableAdapter)Activator.CreateInstance(GetType());
-                item.DBName = DBName;
-                item.Fill(row);
-                result.Add(item);
-            }
-
-            return result;
-        }
-
         public static List<T> Fill<T>(DataTable table, string dbName = null, bool parseNullToEmptyValue = false) where T : new()
         {
             var result = new List<T>();
@@ -537,6 +520,11 @@ namespace Obberel.DI
             return result;
         }
 
+        public void CopyBy<T>(T other) where T : TableAdapter
+        {
+            CopyBy((TableAdapter)other);
+        }
+
         /// <summary>
         /// Takes the values of the other row's fields of the same names, and its state.
         /// </summary>
@@ -560,6 +548,26 @@ namespace Obberel.DI
 
             DBName = other.DBName ?? DBName;
             StateRecord = other.StateRecord;
+        }
+    }
+
+    public static class TableAdapterExtentions
+    {
+        /// <summary>
+        /// Runs the query and turns each row into an adapter of the table's own type.
+        /// </summary>
+        public static List<T> FillCollection<T>(this T table, TableQuery query) where T : TableAdapter
+        {
+            var result = new List<T>();
+            foreach (DataRow row in table.GetData(query).Rows)
+            {
+                var item = (T)Activator.CreateInstance(table.GetType());
+                item.DBName = table.DBName;
+                item.Fill(row);
+                result.Add(item);
+            }
+
+            return result;
         }
     }
 }

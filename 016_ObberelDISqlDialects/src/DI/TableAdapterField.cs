@@ -30,7 +30,7 @@ namespace Obberel.DI
             bool autoNumeric = false, bool isIdentity = false, bool isAutoNumber = false, bool pIdentity = false, bool identityField = false,
             bool autoincrement = false, bool isAutoIncrement = false, bool pDBGenereted = false,
             bool isUnique = false, bool index = false, DbType? type = null, object value = null,
-            bool readOnly = false, bool isReadOnly = false, bool isAuto_Increment = false, bool isKeyField = false, bool autoValue = false)
+            bool readOnly = false, bool isReadOnly = false, bool isAuto_Increment = false, bool isKeyField = false, bool autoValue = false, bool autoInc = false)
         {
             Name = name;
             Description = description;
@@ -48,7 +48,7 @@ namespace Obberel.DI
             }
             IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey || isKeyField;
             AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
-                            || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue;
+                            || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue || autoInc;
             ReadOnly = readOnly || isReadOnly;
             _value = value;
         }
