@@ -16,6 +16,7 @@ using ContractOne.UI.ProductExtraCosts;
 using ContractOne.UI.Provisions;
 using ContractOne.UI.Settings;
 using ContractOne.UI.Settings.DefaultReasons;
+using ContractOne.UI.Settings.Holiday;
 using ContractOne.UI.Undertakings.Products;
 using ContractOne.UI.Contracts.PriceReplacements;
 using ContractOne.UI.Measurements;
