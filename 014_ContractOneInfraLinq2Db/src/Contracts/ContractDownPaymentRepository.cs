@@ -1,8 +1,6 @@
 using System.Linq;
-using ContractOne.Common.Extensions;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Contracts;
-using ContractOne.Domain.Correspondences;
 using ContractOne.Domain.Integrity;
 using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB;

@@ -1,4 +1,4 @@
-using ContractOne.Common.Sbo.BusinessPartners;
+using LinqToDB;
 using ContractOne.Common.Sbo.Documents;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
