@@ -387,6 +387,29 @@ namespace DevExpress.Snap
     /// <summary>The Snap editor: a rich edit control whose document holds data sources and Snap fields.</summary>
     public class SnapControl : XtraRichEdit.RichEditControl
     {
+        /// <summary>The right-click menu lists the fields of the data sources; picking one inserts it at the caret.</summary>
+        public SnapControl()
+        {
+            var menu = new ContextMenuStrip();
+            menu.Opening += (s, e) =>
+            {
+                menu.Items.Clear();
+                foreach (var source in Document.DataSources)
+                {
+                    var item = new ToolStripMenuItem(source.DataSourceName);
+                    var list = source.DataSource is System.Data.DataTable dt ? dt.DefaultView : source.DataSource as IList;
+                    if (list != null)
+                        foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(list))
+                        {
+                            var path = source.DataSourceName + "." + p.Name;
+                            item.DropDownItems.Add(p.DisplayName, null, (s2, e2) => Document.CreateSnText(Document.CaretPosition, path));
+                        }
+                    menu.Items.Add(item);
+                }
+                e.Cancel = menu.Items.Count == 0;
+            };
+            Box.ContextMenuStrip = menu;
+        }
         protected override Document CreateDocument() => new Core.API.SnapDocument(this);
         public new Core.API.SnapDocument Document => (Core.API.SnapDocument)base.Document;
         public bool ShowFieldCodes { get; set; }
