@@ -314,6 +314,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (handle == focused && !force) return;
             int prev = focused;
             focused = handle;
+            // A BindingSource follows the focused row, as bound controls beside the grid expect.
+            if (List is BindingSource bs && DataIndex(handle) >= 0 && bs.Position != DataIndex(handle)) bs.Position = DataIndex(handle);
             Display.SyncFocus();
             if (prev != focused || force)
             {
