@@ -15,7 +15,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using ContractOne.DI.Contracts.Additivies;
-using Obberel.Attributes;
 
 namespace ContractOne.DI.Contracts
 {

@@ -14,7 +14,6 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
-using Obberel.DI.B1.UserFields;
 using Obberel.Framework;
 using SAPbobsCOM;
 using System;

@@ -19,10 +19,8 @@ using ContractOne.DI.Settings.SettingViewModels;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
 using Obberel.DI.B1.BusinessPartners;
-using Obberel.DI.B1.OCRDin;
 using Obberel.DI.B1.Projects;
 using Obberel.DI.B1.Users;
-using Obberel.DI.Interfaces;
 using Obberel.Framework;
 using User = Obberel.DI.B1.Users.User;
 

@@ -12,7 +12,6 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Administrations;
 using Obberel.DI.B1.Documents;
-using Obberel.DI.B1.Services;
 using Obberel.Framework;
 using SAPbobsCOM;
 using System;

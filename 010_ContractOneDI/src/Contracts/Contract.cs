@@ -14,7 +14,6 @@ using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.SettingViewModels;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
-using Obberel.DI.Extentions.EntityExtension;
 using Obberel.Framework;
 using SAPbobsCOM;
 using System;
@@ -28,7 +27,6 @@ using System.Dynamic;
 using System.Linq;
 
 using System.Text.RegularExpressions;
-using Obberel.DI.Extentions.EntityExtension.Aggregations;
 
 namespace ContractOne.DI.Contracts
 {

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using Obberel.DI.B1.Users;
 using ContractOne.DI.Approvals;
-using Obberel.DI.B1.Database;
 using ContractOne.DI.Factory;
 using Obberel.Framework;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;
-using Obberel.DI.Validators;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings.ClassificationsUsers;

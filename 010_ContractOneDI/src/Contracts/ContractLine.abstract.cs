@@ -3,7 +3,6 @@ using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Migration.SBO;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Itens;
-using Obberel.DI.B1.ProductTrees;
 using static Obberel.DI.Connection;
 using Obberel.DI;
 using Obberel.Framework;

@@ -9,7 +9,6 @@ using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.Validations;
 using ContractOne.Domain.Measurements.Exceptions;
-using Obberel.Connection.DataAcess.Abstractions;
 using Obberel.DI;
 using Obberel.DI.B1.Users;
 using Obberel.Framework;

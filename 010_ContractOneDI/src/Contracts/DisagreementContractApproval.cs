@@ -1,6 +1,5 @@
 using Obberel.DI;
 using Obberel.DI.B1.Users;
-using Obberel.DI.Conditions;
 using Obberel.Framework;
 using ContractOne.Common;
 using ContractOne.Common.Localizations;

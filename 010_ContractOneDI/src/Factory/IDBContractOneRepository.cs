@@ -1,5 +1,4 @@
 using Obberel.DI;
-using Obberel.DI.RepositoryPattern;
 using System.Linq.Expressions;
 
 namespace ContractOne.DI.Factory

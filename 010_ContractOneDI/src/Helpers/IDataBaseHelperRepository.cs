@@ -1,8 +1,6 @@
-using Obberel.DI.RepositoryPattern;
 using System;
 using System.Data;
 
-using Obberel.Framework.Extensions;
 using static SAPbobsCOM.BoDataServerTypes;
 
 namespace ContractOne.DI.Helpers

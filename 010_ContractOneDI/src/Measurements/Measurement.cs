@@ -33,7 +33,6 @@ using ContractOne.DI.Undertakings.Products.UndertakingProducts;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
 using Obberel.DI.B1.Users;
-using Obberel.DI.Migration.SBO;
 using Obberel.Framework;
 using System;
 using System.Collections.Concurrent;

@@ -21,8 +21,6 @@ using ContractOne.Domain.Sbo.SboDiApi;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;
 using Obberel.DI.B1.Itens;
-using Obberel.DI.B1.NotaFiscal;
-using Obberel.DI.B1.SalesTaxCode;
 using Obberel.DI.B1.WithholdingTaxes;
 using Obberel.DI.B1.Helpers;
 using Obberel.Framework;

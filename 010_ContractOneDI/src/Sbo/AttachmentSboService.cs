@@ -2,7 +2,6 @@ using ContractOne.DI.Archives;
 using ContractOne.DI.Sbo.Interfaces;
 using Obberel.DI;
 using Obberel.Framework;
-using Obberel.Framework.Data;
 using SAPbobsCOM;
 
 namespace ContractOne.DI.Sbo

@@ -3,7 +3,6 @@ using Obberel.DI;
 using Obberel.DI.B1.Employees;
 using Obberel.DI.B1.Helpers;
 using Obberel.DI.B1.Users;
-using Obberel.Framework.Di.Exceptions;
 
 namespace ContractOne.DI.Sbo
 {

@@ -7,7 +7,6 @@ using ContractOne.DI.Settings;
 using ContractOne.DI.UnitMeasures;
 using Obberel.DI;
 using Obberel.DI.B1;
-using Obberel.DI.B1.Contracts;
 using SAPbobsCOM;
 using System;
 using Microsoft.Data.SqlClient;

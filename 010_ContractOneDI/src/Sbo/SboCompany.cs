@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Microsoft.Data.SqlClient;
 using Obberel.DI;
 using Obberel.DI.B1;
-using Obberel.DI.B1.Contracts;
 using SAPbobsCOM;
 using ContractOne.DI.Settings;
 

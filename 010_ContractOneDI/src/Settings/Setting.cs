@@ -11,8 +11,6 @@ using ContractOne.DI.Settings.Emails;
 using ContractOne.DI.Undertakings.Products.ProductSaleReports;
 using Obberel.DI;
 using Obberel.DI.B1;
-using Obberel.DI.B1.PurchaseOrders;
-using Obberel.DI.B1.StoresLocations;
 using Item = Obberel.DI.B1.Itens.Item;
 using Obberel.Framework;
 using System.Linq;

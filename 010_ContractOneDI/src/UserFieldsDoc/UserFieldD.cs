@@ -15,7 +15,6 @@ using ContractOne.DI.Measurements;
 using ContractOne.DI.Migration.Integrity;
 using ContractOne.DI.Migration.SBO;
 using ContractOne.DI.Sbo;
-using Obberel.DB;
 using Obberel.DI;
 // ReSharper disable InconsistentNaming
 

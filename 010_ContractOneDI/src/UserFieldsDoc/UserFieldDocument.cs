@@ -2,7 +2,6 @@ using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Factory;
 using Obberel.DI;
-using Obberel.DI.Database;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
 using Obberel.DI;
-using Obberel.DI.Database;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,9 +1,7 @@
 using System.Data;
 using ContractOne.DI.Supply;
 using Obberel.DI;
-using Obberel.DI.Expressions;
 using Obberel.Framework;
-using Obberel.Framework.Factories;
 using ContractOne.DI.Historics;
 
 namespace ContractOne.DI.Approvals.Documents

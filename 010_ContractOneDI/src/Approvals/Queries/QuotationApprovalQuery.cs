@@ -6,8 +6,6 @@ using ContractOne.DI.Settings;
 using ContractOne.DI.Supply.Quotations;
 using Obberel.DI;
 using Obberel.DI.B1.Projects;
-using Obberel.DI.B1.UserApprovals;
-using Obberel.DI.SapB1.Item.FinanceParameters;
 using Obberel.Framework;
 using System;
 using System.Collections.Generic;

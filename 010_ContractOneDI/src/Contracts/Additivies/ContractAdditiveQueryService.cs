@@ -10,7 +10,6 @@ using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Settings;
 using Obberel.DI;
 using Obberel.DI.B1.BusinessPartners;
-using Obberel.DI.B1.EnumsAndConsts;
 using Obberel.DI.B1.Projects;
 using Obberel.Framework;
 using System;

@@ -1,4 +1,3 @@
-using Obberel.DI.Mapping;
 
 namespace ContractOne.DI.Contracts.Billings {
     /// <summary>

@@ -1,4 +1,3 @@
-using Obberel.DI.Mapping;
 using System.ComponentModel;
 
 namespace ContractOne.DI.Contracts.Billings {

@@ -7,7 +7,6 @@ using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Importations.SpreadsSheets;
 using ContractOne.DI.UnitMeasures;
 using Obberel.Framework;
-using Obberel.Framework.Functions;
 using Obberel.DI;
 
 using System;

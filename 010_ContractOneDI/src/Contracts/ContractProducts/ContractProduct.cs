@@ -1,4 +1,3 @@
-using Obberel.DI.SqlBuilder;
 using System;
 using System.Data;
 using ContractOne.Common;

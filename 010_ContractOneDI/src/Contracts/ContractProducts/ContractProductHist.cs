@@ -1,7 +1,6 @@
 using ContractOne.Common;
 using ContractOne.DI.Historics;
 using Obberel.DI;
-using Obberel.DI.SqlBuilder;
 using System;
 using System.Data;
 using System.Text;

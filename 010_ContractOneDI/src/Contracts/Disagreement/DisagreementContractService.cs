@@ -9,8 +9,6 @@ using ContractOne.DI.Settings.ClassificationsUsers;
 using ContractOne.DI.Settings.Services;
 using ContractOne.DI.Settings.Validations;
 using Obberel.DI;
-using Obberel.DI.B1.Documents.ApGroups;
-using Obberel.Framework.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Data;

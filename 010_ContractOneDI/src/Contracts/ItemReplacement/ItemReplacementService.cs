@@ -13,7 +13,6 @@ using ContractOne.Domain.Enums;
 using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Documents;
-using Obberel.DI.B1.TransactionLog;
 using Obberel.Framework;
 using SAPbobsCOM;
 using System;

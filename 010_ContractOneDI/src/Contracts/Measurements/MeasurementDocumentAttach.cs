@@ -10,7 +10,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Exceptions;
 using ContractOne.DI.Settings;
 using Obberel.DI;
-using Obberel.DI.Cache;
 using Obberel.Framework;
 using SapHanaServiceLayerClient.Domain;
 

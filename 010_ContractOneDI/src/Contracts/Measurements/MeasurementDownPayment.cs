@@ -5,7 +5,6 @@ using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Measurements;
 using Obberel.DI;
-using Obberel.DI.Cache;
 
 namespace ContractOne.DI.Contracts.Measurements
 {

@@ -6,7 +6,6 @@ using Obberel.DI;
 using ContractOne.Common;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.ProductExtraCosts;
-using Obberel.DI.Migrations.Extensions;
 
 namespace ContractOne.DI.Contracts.Measurements
 {

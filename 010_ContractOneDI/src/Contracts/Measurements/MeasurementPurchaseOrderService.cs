@@ -12,8 +12,6 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
-using Obberel.DI.B1.NotaFiscal;
-using Obberel.DI.B1.SalesTaxCode;
 using Obberel.DI.B1.WithholdingTaxes;
 using Obberel.DI.B1.Helpers;
 using ContractOne.DI.Contracts.Measurements.MeasurementAdditionalExpenses;

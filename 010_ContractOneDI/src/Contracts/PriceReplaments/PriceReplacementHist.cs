@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using ContractOne.Common.Localizations;
 using Obberel.DI;
-using Obberel.DI.Helpers;
 
 namespace ContractOne.DI.Contracts.PriceReplaments;
 

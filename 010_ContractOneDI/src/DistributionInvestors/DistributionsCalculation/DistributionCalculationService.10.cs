@@ -10,7 +10,6 @@ using ContractOne.DI.Settings;
 using ContractOne.Domain;
 using Microsoft.Data.SqlClient;
 using Obberel.DI;
-using Obberel.DI.B1.ItemGroups;
 using Obberel.DI.B1.Itens;
 using Obberel.Framework;
 using SAPbobsCOM;

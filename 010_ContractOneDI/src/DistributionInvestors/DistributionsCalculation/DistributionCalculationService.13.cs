@@ -11,7 +11,6 @@ using ContractOne.DI.DistributionInvestors.ReleaseTypes;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings.ClassificationsProductTypes;
 using ContractOne.DI.Undertakings.Products.UndertakingProducts;
-using Obberel.DB;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation;

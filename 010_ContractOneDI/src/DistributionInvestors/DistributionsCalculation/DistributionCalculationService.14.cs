@@ -13,7 +13,6 @@ using ContractOne.Domain.Settings.CompanySources;
 using Obberel.DI;
 using Obberel.Framework;
 using Newtonsoft.Json;
-using Obberel.DI.Database.Querys;
 using SAPbobsCOM;
 using System.Linq.Expressions;
 using ContractOne.Domain.Sbo.Documents.Exceptions;

@@ -5,8 +5,6 @@ using ContractOne.DI.Contracts.ContractProducts;
 using ContractOne.DI.DistributionInvestors.ReleaseTypes;
 using ContractOne.DI.Undertakings;
 using Obberel.DI;
-using Obberel.DI.Attributes;
-using Obberel.Framework.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.DistributionInvestors.DistributionsCalculation;
 using ContractOne.DI.DistributionInvestors.TaxCodeDeterminations;
 using Obberel.DI;
-using Obberel.DI.Data;
 using Obberel.Framework;
 using Newtonsoft.Json;
 using SapHanaServiceLayerClient.Hana.Login;

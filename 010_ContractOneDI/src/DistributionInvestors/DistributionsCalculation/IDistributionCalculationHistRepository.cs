@@ -1,4 +1,3 @@
-using Obberel.DI.RepositoryPattern;
 using System.Collections.Generic;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation

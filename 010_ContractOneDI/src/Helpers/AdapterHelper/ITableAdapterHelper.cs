@@ -1,5 +1,4 @@
 using Obberel.DI;
-using Obberel.DI.RepositoryPattern;
 using System.Collections.Generic;
 
 namespace ContractOne.DI.Helpers.AdapterHelper

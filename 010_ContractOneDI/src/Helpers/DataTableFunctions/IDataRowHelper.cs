@@ -1,4 +1,3 @@
-using Obberel.Core.DataTypes;
 using Obberel.DI;
 
 namespace ContractOne.DI.Helpers.DataTableFunctions

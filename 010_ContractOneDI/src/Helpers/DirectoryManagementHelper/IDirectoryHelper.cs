@@ -1,4 +1,3 @@
-using Obberel.DI.RepositoryPattern;
 
 namespace ContractOne.DI.Helpers.DirectoryManagementHelper
 {

@@ -1,4 +1,3 @@
-using Obberel.DI.RepositoryPattern;
 using SAPbobsCOM;
 using System;
 

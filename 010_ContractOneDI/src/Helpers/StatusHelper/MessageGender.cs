@@ -1,5 +1,3 @@
-using Obberel.DI.Entities;
-using Obberel.DI.RepositoryPattern;
 
 namespace ContractOne.DI.Helpers.StatusHelper
 {

@@ -1,5 +1,4 @@
 using Obberel.DI;
-using Obberel.DI.B1.Configurations;
 using Obberel.DI.B1.Warehouses;
 using Obberel.Framework;
 using System.Collections.Generic;

@@ -21,19 +21,25 @@ public interface IMigrationInfoSbo
     /// Subscrição da classe que vai executar a migration
     /// </summary>
     MigrationSbo Migration { get; }
+}
 
+/// <summary>
+/// GetName as an extension: netstandard2.0 has no default interface members.
+/// </summary>
+public static class MigrationInfoSboExtensions
+{
     /// <summary>
     /// Nome da migration formado pela versão e pelo nome da classe da migration
     /// </summary>
-    public string GetName()
+    public static string GetName(this IMigrationInfoSbo migrationInfo)
     {
         // A class name ending in "Migration", in any letter case, loses those 9 letters: for
         // example version 20240101000000 and class AddFieldMigration give
         // "20240101000000_AddField".
-        var name = GetType().Name;
+        var name = migrationInfo.GetType().Name;
         name = name.EndsWith("migration", StringComparison.InvariantCultureIgnoreCase)
-                   ? $"{Version}_{name.Substring(0, name.Length - 9)}"
-                   : $"{Version}_{name}";
+                   ? $"{migrationInfo.Version}_{name.Substring(0, name.Length - 9)}"
+                   : $"{migrationInfo.Version}_{name}";
 
         return name;
     }

@@ -3,12 +3,11 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Migration.Integrity;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.UserFieldsDoc;
-using Obberel.DI.Abstractions;
 using SAPbobsCOM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static ContractOne.DI.Migration.SBO.ConsultasSbo;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 namespace ContractOne.DI.Migration.SBO
 {

@@ -3,10 +3,9 @@ using ContractOne.DI.Migration.SBO;
 using System;
 using System.Collections.Generic;
 using System.Transactions;
-using Obberel.DI.Abstractions;
 using ContractOne.DI.Migration.Integrity;
 using System.Runtime.InteropServices;
-using static ContractOne.DI.Migration.SBO.ConsultasSbo;
+using static ContractOne.Domain.Sbo.SboExtentions;
 using SAPbobsCOM;
 
 namespace ContractOne.DI.Migration.SBO

@@ -6,8 +6,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 
-using static ContractOne.DI.Migration.SBO.ConsultasSbo;
-using Obberel.DI.Abstractions;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 namespace ContractOne.DI.Migration.SBO
 {

@@ -1,7 +1,5 @@
 using System;
 using Obberel.DI;
-using Obberel.Framework.Log;
-using Obberel.Framework.Reflection;
 using ContractOne.DI.Contracts;
 
 using ContractOne.DI.Provisions.RentMeasurements;

@@ -1,6 +1,4 @@
 using Obberel.DI;
-using Obberel.Framework.Log;
-using Obberel.Framework.Reflection;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Provisions.RentMeasurements;
 using ContractOne.DI.Measurements;

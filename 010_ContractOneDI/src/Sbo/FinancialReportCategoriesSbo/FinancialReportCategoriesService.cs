@@ -1,5 +1,4 @@
 using Obberel.DI;
-using Obberel.DI.B1.FinancialReportCategories;
 
 namespace ContractOne.DI.Sbo.FinancialReportCategoriesSbo
 {

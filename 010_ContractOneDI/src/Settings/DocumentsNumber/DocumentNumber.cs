@@ -4,7 +4,6 @@ using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
 using Obberel.DI;
-using Obberel.DI.Extensions;
 using SAPbobsCOM;
 using System.Data;
 

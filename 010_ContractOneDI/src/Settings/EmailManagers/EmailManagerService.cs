@@ -9,7 +9,6 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.Framework;
-using Obberel.Framework.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Factory;
 using Obberel.DI;
-using Obberel.Framework.Mvvm;
 using System;
 using System.Data;
 

@@ -1,5 +1,4 @@
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using Obberel.DI.Extentions;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.Logging;
-using Obberel.DI.Extentions;
 using System.Threading.Tasks;
 
 namespace ContractOne.DI.Contracts.Billings.AutomaticBillings {

@@ -1,7 +1,6 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using Obberel.DI;
-using Obberel.DI.Core;
 using System;
 using System.Data;
 

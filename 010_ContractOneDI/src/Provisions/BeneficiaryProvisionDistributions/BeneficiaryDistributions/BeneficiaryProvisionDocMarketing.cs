@@ -4,7 +4,6 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Beneficiar
     using ContractOne.DI.Contracts;
     using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryProvisions;
     using Obberel.DI;
-    using Obberel.DI.Mapping.MappingAttributes;
     using System;
     using System.Data;
 

@@ -11,7 +11,6 @@ namespace ContractOne.DI.Provisions.ContractProvisions.Services
     using Contracts.Measurements.Services;
     using Contracts.Services;
     using Factory;
-    using Helpers.AdapterHelper;
     using Helpers.Events;
     using Measurements;
     using Obberel.DI;

@@ -13,8 +13,6 @@ using ContractOne.DI.Sbo.ApprovationSbo;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.Domain;
 using Obberel.DI.B1.Documents;
-using Obberel.DI.B1.NotaFiscal;
-using Obberel.DI.B1.SalesTaxCode;
 using Obberel.Framework;
 using SAPbobsCOM;
 using DocumentObjectType = Obberel.DI.B1.Documents.DocumentObjectType;

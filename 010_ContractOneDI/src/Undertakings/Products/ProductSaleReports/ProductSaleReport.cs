@@ -9,7 +9,6 @@ using System.Text;
 using ContractOne.DI.Archives;
 using ContractOne.Common;
 using ContractOne.DI.Factory;
-using Obberel.DI.Xml;
 
 #endregion
 

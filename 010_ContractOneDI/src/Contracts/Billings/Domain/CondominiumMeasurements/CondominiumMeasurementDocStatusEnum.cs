@@ -1,4 +1,3 @@
-using Obberel.DI.Mapping;
 namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements {
     /// <summary>
     /// Closed is 3 and Canceled is 2. Do not compare by order.

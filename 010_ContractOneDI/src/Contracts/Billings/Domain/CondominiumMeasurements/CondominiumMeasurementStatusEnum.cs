@@ -1,4 +1,3 @@
-using Obberel.DI.Mapping;
 namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements {
     /// <summary>
     /// None (0) is the default value when no measurement status is set.

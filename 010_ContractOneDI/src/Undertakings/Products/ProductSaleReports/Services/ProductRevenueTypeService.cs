@@ -2,7 +2,6 @@ using ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges;
 using ContractOne.DI.Contracts.ContractLineSaleRepRanges;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Undertakings.Products.ProductSaleReports.Repositories;
-using Obberel.DI.Pagination;
 using System;
 
 namespace ContractOne.DI.Undertakings.Products.ProductSaleReports.Services

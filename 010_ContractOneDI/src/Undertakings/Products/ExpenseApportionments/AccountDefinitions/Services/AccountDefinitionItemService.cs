@@ -3,7 +3,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.ContractLineWeightDefs;
 using ContractOne.DI.Factory;
 using Obberel.DI;
-using Obberel.DI.Validations.Extended.Extensions.Inspector;
 
 namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefinitions.Services;
 

@@ -3,7 +3,6 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Settings;
 using Obberel.DI;
-using Obberel.DI.Action;
 using System.Data;
 using System.Linq;
 using static ContractOne.DI.Undertakings.Products.Items.ItemTypes.ItemType;
