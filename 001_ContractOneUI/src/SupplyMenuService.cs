@@ -1,5 +1,4 @@
 using System;
-using ContractOne.UI.SupplyForms;
 using Obberel.UI;
 
 namespace ContractOne.UI
