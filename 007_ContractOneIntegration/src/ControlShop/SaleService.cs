@@ -14,11 +14,17 @@ namespace ContractOne.Integration.ControlShop
     public class SaleService : ISaleService
     {
         /// <summary>
-        /// A new client is created on every call and is never closed here.
+        /// A new client is created on every call and is never closed here. The CONTROLSHOP_URL
+        /// setting gives the service's address (a local stand-in, e.g.
+        /// "http://127.0.0.1:5083/ReportXRM.asmx"); without it the endpoint comes from the
+        /// application's configuration.
         /// </summary>
         private ReportXRMSoapClient GetClient()
         {
-            var client = new ReportXRMSoapClient();
+            var url = Environment.GetEnvironmentVariable("CONTROLSHOP_URL");
+            var client = string.IsNullOrWhiteSpace(url)
+                ? new ReportXRMSoapClient()
+                : new ReportXRMSoapClient(new System.ServiceModel.BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new System.ServiceModel.EndpointAddress(url));
             if (client.State != System.ServiceModel.CommunicationState.Opened)
                 client.Open();
             return client;

@@ -16,6 +16,12 @@ public class SignProviderPlugSignRepository : ISignProviderPlugSignRepository, I
 {
     private readonly IServiceRestClient _serviceRestClient;
 
+    /// <summary>
+    /// The service's API address; the PLUGSIGN_BASEURL setting replaces it (a local stand-in,
+    /// e.g. "http://127.0.0.1:5082/api/").
+    /// </summary>
+    static string BaseUrl => Environment.GetEnvironmentVariable("PLUGSIGN_BASEURL") ?? "https://inventsign.com.br/api/";
+
     public SignProviderPlugSignRepository(IServiceRestClient serviceRestClient)
     {
         _serviceRestClient = serviceRestClient;
@@ -25,7 +31,7 @@ public class SignProviderPlugSignRepository : ISignProviderPlugSignRepository, I
     {
         // signingKey and docId are not used; the file is fetched by documentKey alone, so an empty
         // key hits the bare download path.
-        var response = _serviceRestClient.Get<RestRequest>("https://inventsign.com.br/api/files/download/" + documentKey, new Dictionary<ParameterType, List<KeyValuePair<string, object>>>
+        var response = _serviceRestClient.Get<RestRequest>(BaseUrl + "files/download/" + documentKey, new Dictionary<ParameterType, List<KeyValuePair<string, object>>>
         {
             {
                 ParameterType.HttpHeader,
@@ -49,7 +55,7 @@ public class SignProviderPlugSignRepository : ISignProviderPlugSignRepository, I
     /// </summary>
     public string GetEnvelopeStatus(SignProvider signProvider, string signingKey)
     {
-        var response = _serviceRestClient.Get<RestRequest>("https://inventsign.com.br/api/requests/" + signingKey, new Dictionary<ParameterType, List<KeyValuePair<string, object>>>
+        var response = _serviceRestClient.Get<RestRequest>(BaseUrl + "requests/" + signingKey, new Dictionary<ParameterType, List<KeyValuePair<string, object>>>
         {
             {
                 ParameterType.HttpHeader,
@@ -106,7 +112,7 @@ public class SignProviderPlugSignRepository : ISignProviderPlugSignRepository, I
     /// </summary>
     RestResponse Post(string name, List<string> emails, string message, string archive, string authorization)
     {
-        var url = "https://inventsign.com.br/api/files/upload/requests";
+        var url = BaseUrl + "files/upload/requests";
         var client = new RestClient(url);
         var request = new RestRequest()
         {

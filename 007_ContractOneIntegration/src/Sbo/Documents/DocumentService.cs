@@ -10,7 +10,7 @@ using ContractOne.Domain.Sbo;
 using ContractOne.Integration.Sbo.Connections;
 using ContractOne.Integration.Sbo.Connections.Exceptions;
 using System.Net.Http;
-using ContractOne.DI.Sbo.QueryUserService;
+using static ContractOne.DI.Sbo.QueryUserService;
 
 namespace ContractOne.Integration.Sbo.Documents;
 
