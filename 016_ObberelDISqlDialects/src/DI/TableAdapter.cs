@@ -84,7 +84,7 @@ namespace Obberel.DI
     {
         private static readonly ConcurrentDictionary<Type, FieldInfo[]> FieldsByType = new ConcurrentDictionary<Type, FieldInfo[]>();
 
-        private eState _stateRecord = eState.New;
+        private eState _stateRecord = eState.Add;
 
         public TableAdapter() : this(null, true)
         {
@@ -397,6 +397,7 @@ namespace Obberel.DI
             switch (StateRecord)
             {
                 case eState.New:
+                case eState.Add:
                     Add();
                     break;
                 case eState.Modify:
