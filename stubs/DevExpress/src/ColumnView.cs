@@ -82,6 +82,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (e.ListChangedType == ListChangedType.ItemChanged) { Display.InvalidateSafe(); UpdateFooter(); return; }
             if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged) return;
             if (UpdateCount > 0) return;
+            if (Display.Pushing) { Display.AfterNewRowAdded(); return; }
             RefreshData();
         }
         internal PropertyDescriptorCollection ItemProperties => list == null ? PropertyDescriptorCollection.Empty : ListBindingHelper.GetListItemProperties(list);
@@ -327,7 +328,46 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void OnDisplayFocus(int handle, GridColumn column)
         {
             if (column != null && column != focusedColumn) { var p = focusedColumn; focusedColumn = column; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(p, column)); }
+            if (HasNewItemRow && handle == rows.Count) handle = GridControl.NewItemRowHandle;
+            if (handle == GridControl.NewItemRowHandle)
+            {
+                if (focused == handle) return;
+                int prev = focused; focused = handle;
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, focused));
+                return;
+            }
             if (handle != focused) SetFocus(handle, false);
+        }
+        /// <summary>An empty row at the bottom where a new line is typed (NewItemRowPosition set, grid editable, list can grow).</summary>
+        internal bool HasNewItemRow => this is Grid.GridView gv && gv.OptionsView.NewItemRowPosition != Grid.NewItemRowPosition.None && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly
+            && list != null && (List is IBindingList bl ? bl.AllowNew : !(List.IsFixedSize || List.IsReadOnly));
+        /// <summary>A value typed in the new item row: adds the item to the list, raises InitNewRow, sets the value.</summary>
+        internal void PushNewRowValue(GridColumn column, object value)
+        {
+            int before = rows.Count;
+            object item = null;
+            BeginUpdate();
+            try
+            {
+                if (List is IBindingList bl && bl.AllowNew) item = bl.AddNew();
+                else
+                {
+                    var t = List.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0];
+                    if (t != null && t.GetConstructor(Type.EmptyTypes) != null) { item = Activator.CreateInstance(t); List.Add(item); }
+                }
+            }
+            finally { UpdateCount--; }
+            if (item == null) return;
+            RebuildRows();
+            int h = IndexOfRow(item);
+            if (h < 0) return;
+            int prev = focused; focused = h;
+            InitNewRow?.Invoke(this, new InitNewRowEventArgs(h));
+            SetValueByIndex(DataIndex(h), column, value);
+            (item as IEditableObject)?.EndEdit();
+            if (prev != focused) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, focused));
+            RaiseCellValueChanged(h, column);
+            Display.AfterNewRowAdded();
         }
         public GridColumn FocusedColumn
         {

@@ -117,6 +117,7 @@ namespace DevExpress.XtraGrid.Localization
                 case GridStringId.MenuColumnFindFilterShow: return "Show Find Panel";
                 case GridStringId.MenuColumnColumnCustomization: return "Column Chooser";
                 case GridStringId.GridGroupPanelText: return "Drag a column header here to group by that column";
+                case GridStringId.GridNewRowText: return "Click here to add a new row";
                 default: return System.Text.RegularExpressions.Regex.Replace(id.ToString(), "(?<=[a-z])(?=[A-Z])", " ");
             }
         }

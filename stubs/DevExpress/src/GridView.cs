@@ -285,6 +285,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public string GroupPanelText { get; set; } = "";
+        public string NewItemRowText { get; set; } = "";
         public int IndicatorWidth { get; set; } = -1;
         public int RowHeight { get; set; } = -1;
         public int FooterPanelHeight { get; set; } = -1;
