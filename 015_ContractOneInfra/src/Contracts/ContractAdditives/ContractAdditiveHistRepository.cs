@@ -1,6 +1,5 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Contracts.ContractAdditives;
-using ContractOne.Domain.Contracts.Measurements;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Helper;
 using ContractOne.Infra.BancoDeDados;
