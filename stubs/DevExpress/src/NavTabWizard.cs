@@ -218,9 +218,20 @@ namespace DevExpress.XtraNavBar
         public void BeginUpdate() => initializing = true;
         public void EndUpdate() => EndInit();
         bool Pane => PaintStyleKind == NavBarViewKind.NavigationPane;
+        bool rebuildQueued;
+        /// <summary>Changes are shown once, after the code that makes them (captions set one by one) has run.</summary>
         internal void Rebuild()
         {
             if (initializing) return;
+            if (!IsHandleCreated) { rebuildQueued = true; return; }
+            if (rebuildQueued) return;
+            rebuildQueued = true;
+            BeginInvoke(new Action(RebuildNow));
+        }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (rebuildQueued) BeginInvoke(new Action(RebuildNow)); }
+        void RebuildNow()
+        {
+            rebuildQueued = false;
             panel.SuspendLayout();
             panel.Controls.Clear();
             int w = Math.Max(50, panel.ClientSize.Width - 6);
@@ -255,7 +266,7 @@ namespace DevExpress.XtraNavBar
             panel.ResumeLayout();
         }
         static readonly System.Windows.Forms.ToolTip Tip = new System.Windows.Forms.ToolTip();
-        protected override void OnCreateControl() { base.OnCreateControl(); Rebuild(); }
+        protected override void OnCreateControl() { base.OnCreateControl(); RebuildNow(); }
     }
     [Flags] public enum DragDropFlags { None = 0, AllowDrag = 1, AllowDrop = 2, AllowOuterDrop = 4, Default = 7 }
     public enum SkinExplorerBarViewScrollStyle { Default, Buttons, ScrollBar }
