@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace ContractOne.Common.Extentions
 {
@@ -13,7 +15,11 @@ namespace ContractOne.Common.Extentions
         /// Null, DBNull and blank text give default(T); enums take their name or number; text
         /// numbers are read in the invariant culture first, then in the current one.
         /// </summary>
-        public static T To<T>(this object value)
+        /// <remarks>
+        /// The unused params array makes this the weaker overload: a file that also imports the
+        /// framework's Obberel.Framework.To&lt;T&gt; gets that one instead of an ambiguity.
+        /// </remarks>
+        public static T To<T>(this object value, params object[] unused)
         {
             if (value == null || value is DBNull) return default;
             if (value is T same) return same;
@@ -36,14 +42,22 @@ namespace ContractOne.Common.Extentions
         }
 
         /// <summary>
+        /// Null or no items; weaker than the framework's IsEmpty in the same way as To.
+        /// </summary>
+        public static bool IsEmpty<T>(this IEnumerable<T> items, params object[] unused)
+        {
+            return items == null || !items.Any();
+        }
+
+        /// <summary>
         /// Invariant culture keeps "." as the decimal separator the XML import expects.
         /// </summary>
-        public static string ConvertToDecimalXml(this decimal num)
+        public static string ConvertToDecimalXml(this decimal num, params object[] unused)
         {
             return num.ToString(CultureInfo.InvariantCulture);
         }
 
-        public static string ConvertToDecimalXml(this double num)
+        public static string ConvertToDecimalXml(this double num, params object[] unused)
         {
             return num.ToString(CultureInfo.InvariantCulture);
         }

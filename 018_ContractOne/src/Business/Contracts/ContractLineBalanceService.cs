@@ -5,7 +5,6 @@ using ContractOne.Domain.Contracts.ContractLines.ContractLineBalances;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Common.Verifications;
-using ContractLine = ContractOne.Domain.Contracts.ContractLine;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 
 namespace ContractOne.Business.Contracts

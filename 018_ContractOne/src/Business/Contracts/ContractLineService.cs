@@ -3,7 +3,6 @@ using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Services.Contracts;
-using ContractLine = ContractOne.Domain.Contracts.ContractLine;
 using IContractLineService = ContractOne.Domain.Services.Contracts.IContractLineService;
 
 namespace ContractOne.Business.Contracts

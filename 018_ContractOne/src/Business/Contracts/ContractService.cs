@@ -60,7 +60,6 @@ using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
-using ContractLine = ContractOne.Domain.Contracts.ContractLine;
 using ContractRepresentative = ContractOne.Domain.Contracts.ContractRepresentative;
 using IContractLineService = ContractOne.Domain.Services.Contracts.IContractLineService;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;

@@ -43,7 +43,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using ContractLine = ContractOne.Domain.Contracts.ContractLine;
 using IContractDownPaymentRepository = ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 using IMeasurementService = ContractOne.Domain.Services.Measurements.IMeasurementService;

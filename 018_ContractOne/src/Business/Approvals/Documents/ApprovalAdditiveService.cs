@@ -24,7 +24,6 @@ using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Contracts.ContractAdditives;
 using ContractOne.Domain.Services.Measurements;
 using ContractOne.Infra.Archives;
-using ContractLine = ContractOne.Domain.Contracts.ContractLine;
 using IContractLineService = ContractOne.Domain.Services.Contracts.IContractLineService;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 

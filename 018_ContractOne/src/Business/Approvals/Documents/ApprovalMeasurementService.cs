@@ -29,7 +29,6 @@ using ContractOne.Domain.Services.Settings.Validation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ContractLine = ContractOne.Domain.Contracts.ContractLine;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 
 namespace ContractOne.Business.Approvals.Documents

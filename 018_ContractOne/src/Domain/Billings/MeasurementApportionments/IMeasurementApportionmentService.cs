@@ -4,7 +4,6 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Settings;
 using System.ComponentModel;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.Billings.MeasurementApportionments;
 

@@ -11,7 +11,6 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Sbo.BusinessPartners;
 using ContractOne.Domain.Settings;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.Billings.MeasurementApportionments;
 

@@ -8,8 +8,6 @@ using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.DI.Contracts.Billings.Domain;
 using System;
 using System.Collections.Generic;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 using Installment = ContractOne.Domain.Contracts.ContractLines.Installments.Installment;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling

@@ -6,7 +6,6 @@ using ContractOne.Domain.Contracts.Classifications;
 using ContractOne.Domain.Settings;
 using System;
 using System.Collections.Generic;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling
 {

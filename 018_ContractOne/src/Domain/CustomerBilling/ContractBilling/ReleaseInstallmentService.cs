@@ -20,9 +20,7 @@ using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Settings;
 using static ContractOne.Common.Localizations.LanguageExtension;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 using IMeasurementLineService = ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineService;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 using Installment = ContractOne.Domain.Contracts.ContractLines.Installments.Installment;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling

@@ -3,7 +3,6 @@ using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.UserFieldsDoc;
 using ContractOne.Common.Sbo;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 
 namespace ContractOne.Domain.Measurements.MeasurementLines;
 

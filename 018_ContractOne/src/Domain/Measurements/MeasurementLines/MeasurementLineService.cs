@@ -4,7 +4,6 @@ using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Measurements.MeasurementLines.Exceptions;
 using ContractOne.Domain.UserFieldsDoc;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 
 namespace ContractOne.Domain.Measurements.MeasurementLines;
 

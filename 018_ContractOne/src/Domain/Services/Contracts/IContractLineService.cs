@@ -8,19 +8,19 @@ namespace ContractOne.Domain.Services.Contracts
     /// </summary>
     public interface IContractLineService
     {
-        Domain.Contracts.ContractLine GetContractLineById(int id);
+        Domain.Contracts.ContractLines.ContractLine GetContractLineById(int id);
 
-        bool IsBillingByCalculation(Domain.Contracts.ContractLine contractLine);
+        bool IsBillingByCalculation(Domain.Contracts.ContractLines.ContractLine contractLine);
 
         /// <summary>
         /// IsDisagreementTotalOrConclusion and IsDisagreementParcialOrNone split the line's
         /// disagreement states into two groups.
         /// </summary>
-        bool IsDisagreementTotalOrConclusion(Domain.Contracts.ContractLine contractLine);
+        bool IsDisagreementTotalOrConclusion(Domain.Contracts.ContractLines.ContractLine contractLine);
 
-        bool IsDisagreementParcialOrNone(Domain.Contracts.ContractLine contractLine);
+        bool IsDisagreementParcialOrNone(Domain.Contracts.ContractLines.ContractLine contractLine);
 
-        void Update(Domain.Contracts.ContractLine contractLine);
+        void Update(Domain.Contracts.ContractLines.ContractLine contractLine);
 
         /// <summary>
         /// Both the id and the result are nullable, so callers must handle a missing balance.

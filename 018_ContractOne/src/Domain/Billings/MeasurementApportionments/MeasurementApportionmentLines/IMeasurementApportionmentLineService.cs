@@ -2,7 +2,6 @@ using ContractOne.Domain.Contracts.ContractLines.Apportionments;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Settings;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
 

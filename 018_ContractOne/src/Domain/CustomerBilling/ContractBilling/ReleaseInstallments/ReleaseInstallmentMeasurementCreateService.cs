@@ -12,9 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ContractOne.Domain.ApplicationContext;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 using IMeasurementLineService = ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineService;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;

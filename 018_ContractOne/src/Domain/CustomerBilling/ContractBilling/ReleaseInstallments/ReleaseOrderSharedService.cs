@@ -12,8 +12,6 @@ using ContractOne.Domain.Sbo.Items;
 using ContractOne.Domain.Sbo.MeasuresUnits;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 {

@@ -7,7 +7,6 @@ using ContractOne.Domain.Contracts.ContractRepresentatives;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using IMeasurementLineService = ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineService;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.Provisions.InstallmentProvisions.Releases;
 

@@ -9,7 +9,6 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.UserFieldsDoc;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.Provisions.InstallmentProvisions.Releases;
 

@@ -27,7 +27,6 @@ using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.Common;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
 

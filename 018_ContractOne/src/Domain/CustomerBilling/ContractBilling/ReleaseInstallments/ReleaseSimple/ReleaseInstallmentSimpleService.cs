@@ -22,7 +22,6 @@ using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.Settings.Dtos;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
 {

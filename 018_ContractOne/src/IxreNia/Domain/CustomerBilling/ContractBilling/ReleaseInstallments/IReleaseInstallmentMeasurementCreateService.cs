@@ -4,8 +4,6 @@ using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 {

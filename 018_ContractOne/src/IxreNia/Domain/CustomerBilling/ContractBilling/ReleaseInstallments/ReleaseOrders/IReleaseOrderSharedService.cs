@@ -6,8 +6,6 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.Settings;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders
 {

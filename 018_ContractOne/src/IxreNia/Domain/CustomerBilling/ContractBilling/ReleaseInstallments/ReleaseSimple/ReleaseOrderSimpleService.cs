@@ -15,8 +15,6 @@ using ContractOne.Domain.Settings;
 using ContractOne.Common.Extentions;
 using static ContractOne.Common.Extentions.ConvertExtentions;
 using static ContractOne.Common.Extentions.StringExtentions;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
 {

@@ -1,0 +1,4 @@
+// ContractLine and MeasurementLine stand twice too: the fuller copies beside their lines, with the
+// tests and the billing code, are built; the older ones in Contracts/ and Measurements/ are not.
+global using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
+global using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
