@@ -18,45 +18,8 @@ namespace ContractOne.DI.Contracts
     /// DocEntrySbo record which source document it is linked to, and the Is/Has helpers below read
     /// only those two values.
     /// </summary>
-    public class Contract : TableAdapter
+    public partial class Contract : TableAdapter
     {
-        public List<UserFieldD> UserFields { get; set; }
-        public int SlpCode { get; set; }
-        public short GroupNum { get; set; }
-        public int Id { get; set; }
-        public string AlternateNumber { get; set; }
-        public int ClassificationId { get; set; }
-        public string CardCode { get; set; }
-        public string CardName { get; set; }
-        public DateTime DateStart { get; set; }
-        public DateTime DateEnd { get; set; }
-        public DateTime DateConclusion { get; set; }
-        public decimal Balance { get; set; }
-        public string Comments { get; set; }
-        public decimal DocTotal { get; set; }
-        public int EngineerId { get; set; }
-        public string OcrCode { get; set; }
-        public string OcrCode2 { get; set; }
-        public string OcrCode3 { get; set; }
-        public string OcrCode4 { get; set; }
-        public string OcrCode5 { get; set; }
-        public string ProjectId { get; set; }
-        public bool ProBonoRelationShip { get; set; }
-        public bool ExpensesRefund { get; set; }
-        public string Fine { get; set; }
-        public bool AllowAdvance { get; set; }
-        public bool Royalties { get; set; }
-        public string ObjectOfTheContract { get; set; }
-        public string RoyaltiesDesc { get; set; }
-        public string Header { get; set; }
-        public string Footer { get; set; }
-        public string Currency { get; set; }
-        public string PaymentMethod { get; set; }
-        public BoObjectTypes ObjTypeSboEnum { get; set; }
-        public int DocEntrySbo { get; set; }
-        public ObservableCollection<ContractLine> Lines { get; set; }
-        public List<ContractDocument> Documents { get; set; }
-
         public bool ContainsData()
         {
             return Id != 0;

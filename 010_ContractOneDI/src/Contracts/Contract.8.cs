@@ -13,7 +13,6 @@ using Obberel.DI.B1.BusinessPartners;
 using SAPbobsCOM;
 using System;
 using System.Linq;
-using static ContractOne.DI.Contracts.KM.PartnerNKM;
 
 namespace ContractOne.DI.Contracts
 {

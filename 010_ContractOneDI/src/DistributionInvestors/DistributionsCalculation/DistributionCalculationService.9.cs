@@ -14,8 +14,6 @@ using SAPbobsCOM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static ContractOne.DI.DistributionInvestors.PaymentOrders.PaymentGeneratedDocumentType;
-using static ContractOne.DI.DistributionInvestors.PaymentOrders.PaymentOrderContract;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {

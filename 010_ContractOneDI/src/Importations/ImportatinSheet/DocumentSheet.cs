@@ -7,7 +7,6 @@ using SAPbobsCOM;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using static ContractOne.DI.Importations.ImportatinSheet.RepositoryDocImp;
 
 namespace ContractOne.DI.Importations.ImportatinSheet
 {

@@ -18,7 +18,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static ContractOne.Common.Constantes;
 
 namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations
 {

@@ -5,7 +5,6 @@ using ContractOne.DI.Settings;
 using Obberel.DI;
 using System.Data;
 using System.Linq;
-using static ContractOne.DI.Undertakings.Products.Items.ItemTypes.ItemType;
 
 namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefinitions.Services
 {
