@@ -51,6 +51,18 @@ namespace ContractOne.Infra.Sbo
         }
 
         /// <summary>
+        /// Withdraws the approval request through the DI API approval requests service, so the
+        /// system applies its own cancellation rules; failures surface as exceptions.
+        /// </summary>
+        public void CancelApprovalRequest(int wddCode)
+        {
+            var approvalRequestsService = _sboCompany.Company.GetCompanyService().GetBusinessService(SAPbobsCOM.ServiceTypes.ApprovalRequestsService) as SAPbobsCOM.ApprovalRequestsService;
+            var approvalRequestParams = approvalRequestsService.GetDataInterface(SAPbobsCOM.ApprovalRequestsServiceDataInterfaces.arsApprovalRequestParams) as SAPbobsCOM.ApprovalRequestParams;
+            approvalRequestParams.Code = wddCode;
+            approvalRequestsService.CancelApprovalRequest(approvalRequestParams);
+        }
+
+        /// <summary>
         /// Maps the two entity types onto the approval and draft tables; without this the join
         /// above has no table to read.
         /// </summary>

@@ -39,7 +39,7 @@ namespace ContractOne.Infra.Settings.CenterCostPeriods
             return Get<CenterCostPeriod>(db => db.Query<CenterCostPeriod>(sql.ToSQLAnsi()).FirstOrDefault());
         }
 
-        public List<CenterCostPeriod> GetAllByPeriodCode(string PeriodCode)
+        public List<CenterCostPeriod> GetAllByUserCode(string PeriodCode)
         {
             var tecSetting = _settingsRepository.GetSetting();
             var sql = $@"
