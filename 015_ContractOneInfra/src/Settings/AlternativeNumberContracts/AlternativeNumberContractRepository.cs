@@ -1,5 +1,6 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Enums;
+using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Security.Settings.AlternativeNumberContracts;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
