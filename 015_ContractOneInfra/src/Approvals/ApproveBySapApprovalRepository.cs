@@ -9,6 +9,7 @@ using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Mapping;
 using SAPbobsCOM;
+using Document = ContractOne.Domain.Sbo.Documents.Document;
 using System.Collections.Generic;
 using System.Linq;
 
