@@ -21,7 +21,7 @@ namespace ContractOne.DI.Contracts
             /// The physical table name comes from DefaultTableName, so the logical name here is not
             /// necessarily the name in the database.
             /// </summary>
-            public static readonly string TableName = DefaultTableName(@"ContractEquipment");
+            public static readonly string TableName = Prefix.DefaultTableName(@"ContractEquipment");
         }
 
         /// <summary>

@@ -3,3 +3,5 @@ global using Prefix = ContractOne.Domain.Prefix;
 // Files that name the framework's table adapters and DbType without a using of their own.
 global using Obberel.DI;
 global using System.Data;
+// Its extension form ("name".UserFieldName()), as the files call it with ContractOne.Common in scope.
+global using static ContractOne.Domain.Prefix;

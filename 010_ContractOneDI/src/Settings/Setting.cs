@@ -27,7 +27,7 @@ namespace ContractOne.DI.Settings
         //Nome tabela no banco de dados
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("Setting");
+            public static readonly string TableName = Prefix.DefaultTableName("Setting");
         }
 
         //Nome dos campos no banco de dados

@@ -12,7 +12,7 @@ namespace ContractOne.DI.UnitMeasures
 
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("UnitMeasure");
+            public static readonly string TableName = Prefix.DefaultTableName("UnitMeasure");
         }
 
         public struct FieldsName

@@ -30,6 +30,6 @@ public class BillingStatus : TableAdapterDomain<BillingStatusEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = DefaultTableName(nameof(BillingStatus));
+        public static readonly string TableName = Prefix.DefaultTableName(nameof(BillingStatus));
     }
 }

@@ -32,6 +32,6 @@ public class BillingType : TableAdapterDomain<BillingTypeEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = DefaultTableName(nameof(BillingType));
+        public static readonly string TableName = Prefix.DefaultTableName(nameof(BillingType));
     }
 }

@@ -132,7 +132,7 @@ public class CalculationType : TAB
 
     public struct Definition
     {
-        public static readonly string TableName = DefaultTableName(nameof(CalculationType));
+        public static readonly string TableName = Prefix.DefaultTableName(nameof(CalculationType));
     }
 
     public struct FieldsName

@@ -306,9 +306,9 @@ namespace ContractOne.DI.Contracts.Services
 
             foreach (var uf in listOfUserFields.Where(c => c.OnSap))
             {
-                if (userFields.Columns.Contains(UserFieldName(uf.FieldName)) &&
-                    !Verify.IsNullOrDbNull(userFields.Rows[0][UserFieldName(uf.FieldName)]))
-                    uf.Value = userFields.Rows[0][UserFieldName(uf.FieldName)];
+                if (userFields.Columns.Contains(Prefix.UserFieldName(uf.FieldName)) &&
+                    !Verify.IsNullOrDbNull(userFields.Rows[0][Prefix.UserFieldName(uf.FieldName)]))
+                    uf.Value = userFields.Rows[0][Prefix.UserFieldName(uf.FieldName)];
             }
 
             contract.UserFieldsTemp.Clear();

@@ -18,7 +18,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
             /// <summary>
             /// Nome da tabela no banco de dados.
             /// </summary>
-            public static readonly string TableName = DefaultTableName("DistributionCalculationAccounting");
+            public static readonly string TableName = Prefix.DefaultTableName("DistributionCalculationAccounting");
         }
 
         /// <summary>

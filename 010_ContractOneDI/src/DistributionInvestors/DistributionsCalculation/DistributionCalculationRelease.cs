@@ -141,7 +141,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
             /// The table name is derived from the class name. Renaming the class changes the table
             /// it maps to.
             /// </summary>
-            public static readonly string TableName = DefaultTableName(nameof(DistributionCalculationRelease));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(DistributionCalculationRelease));
         }
 
         /// <summary>

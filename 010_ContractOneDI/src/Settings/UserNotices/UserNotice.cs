@@ -45,7 +45,7 @@ namespace ContractOne.DI.Settings.UserNotices
         /// </summary>
         public struct Definition
         {
-            public static string TableName = DefaultTableName("UserNotice");
+            public static string TableName = Prefix.DefaultTableName("UserNotice");
         }
 
         public struct FieldsName

@@ -83,7 +83,7 @@ namespace ContractOne.DI.Settings.Validations
 
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("ValidationPlace");
+            public static readonly string TableName = Prefix.DefaultTableName("ValidationPlace");
         }
     }
 }

@@ -19,7 +19,7 @@ namespace ContractOne.DI.Supply.Quotations
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName(nameof(QuotationApprovalSequence));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(QuotationApprovalSequence));
         }
 
         public struct FieldsName

@@ -14,7 +14,7 @@ namespace ContractOne.DI.Supply.Quotations
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName(nameof(QuotationContactPerson));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(QuotationContactPerson));
         }
 
         public struct FieldsName

@@ -12,7 +12,7 @@ namespace ContractOne.DI.Supply.Quotations
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName(nameof(QuotationDestinationDocType));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(QuotationDestinationDocType));
         }
 
         public QuotationDestinationDocType() : base(Definition.TableName)

@@ -56,7 +56,7 @@ namespace ContractOne.DI.Undertakings.Products
 
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("ProductActivityGroup");
+            public static readonly string TableName = Prefix.DefaultTableName("ProductActivityGroup");
         }
 
         public struct FieldsName

@@ -61,7 +61,7 @@ namespace ContractOne.DI.Undertakings.Products
 
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("ProductArea");
+            public static readonly string TableName = Prefix.DefaultTableName("ProductArea");
         }
 
         public struct FieldsName

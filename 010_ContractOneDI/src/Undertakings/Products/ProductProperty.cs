@@ -51,7 +51,7 @@ namespace ContractOne.DI.Undertakings.Products
 
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("ProductProperty");
+            public static readonly string TableName = Prefix.DefaultTableName("ProductProperty");
         }
 
         public struct FieldsName

@@ -13,7 +13,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("PreInvoiceStatus");
+            public static readonly string TableName = Prefix.DefaultTableName("PreInvoiceStatus");
         }
 
         public PreInvoiceStatus() : base(Definition.TableName) => OnBeforeLoadValues += PreInvoiceStatus_OnBeforeLoadValues;

@@ -14,7 +14,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("ReleaseInstallmentType");
+            public static readonly string TableName = Prefix.DefaultTableName("ReleaseInstallmentType");
         }
 
         public ReleaseInstallmentType() : base(Definition.TableName) => OnBeforeLoadValues += ReleaseInstallmentType_OnBeforeLoadValues;

@@ -16,7 +16,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("ReturnBilling");
+            public static readonly string TableName = Prefix.DefaultTableName("ReturnBilling");
         }
 
         public struct FieldsName

@@ -17,7 +17,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("CondominiumMeasurement");
+            public static readonly string TableName = Prefix.DefaultTableName("CondominiumMeasurement");
         }
 
         public struct FieldsName

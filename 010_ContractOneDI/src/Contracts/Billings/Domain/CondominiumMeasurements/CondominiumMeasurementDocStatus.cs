@@ -12,7 +12,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("CondominiumMeasurementDocStatus");
+            public static readonly string TableName = Prefix.DefaultTableName("CondominiumMeasurementDocStatus");
         }
 
         public CondominiumMeasurementDocStatus() : base(Definition.TableName) => OnBeforeLoadValues += CondominiumMeasurementDocStatus_OnBeforeLoadValues;

@@ -19,7 +19,7 @@ namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefi
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("AccountDefinition");
+            public static readonly string TableName = Prefix.DefaultTableName("AccountDefinition");
         }
 
         public struct FieldsName

@@ -20,7 +20,7 @@ namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefi
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("AccountDefinitionItem");
+            public static readonly string TableName = Prefix.DefaultTableName("AccountDefinitionItem");
         }
 
         public struct FieldsName

@@ -16,7 +16,7 @@ namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefi
     {
         public struct Definition
         {
-            public static readonly string TableName = DefaultTableName("AccountDefinitionItemLine");
+            public static readonly string TableName = Prefix.DefaultTableName("AccountDefinitionItemLine");
         }
 
         public struct FieldsName
