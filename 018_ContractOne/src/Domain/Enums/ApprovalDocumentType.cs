@@ -1,4 +1,5 @@
 using ContractOne.Domain.Extensions;
+using Obberel.DI;
 
 namespace ContractOne.Domain.Enums;
 

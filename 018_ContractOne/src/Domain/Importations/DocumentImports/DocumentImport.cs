@@ -362,9 +362,9 @@ public class DocumentImport
     }
 
     [NotColumn]
-    public Common.Enums.ProductSaleReportTypeEnum ProductSaleReportTypeEnum
+    public ContractOne.Common.Enums.ProductSaleReportTypeEnum ProductSaleReportTypeEnum
     {
-        get => (Common.Enums.ProductSaleReportTypeEnum) ProductSaleReportType;
+        get => (ContractOne.Common.Enums.ProductSaleReportTypeEnum) ProductSaleReportType;
         set => ProductSaleReportType = (int) value;
     }
 

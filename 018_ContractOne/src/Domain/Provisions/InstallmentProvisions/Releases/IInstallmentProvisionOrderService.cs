@@ -7,7 +7,7 @@ namespace ContractOne.Domain.Provisions.InstallmentProvisions.Releases;
 /// </summary>
 public interface IInstallmentProvisionOrderService
 {
-    Common.Sbo.MarketingDocuments.IMarketingDocument CreatePurchaseOrder(
+    ContractOne.Common.Sbo.MarketingDocuments.IMarketingDocument CreatePurchaseOrder(
         InstallmentProvisionReleaseContext context,
         Measurements.Measurement measurement,
         int bplId);

@@ -4,7 +4,7 @@ using ContractOne.Domain.Contracts.Disagreement;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Services.Approvals.Documents;
-using IxreNia.DI.Contracts;
+using ContractOne.DI.Contracts;
 using DisagreementContract = ContractOne.Domain.Contracts.DisagreementContract;
 using IDisagreementContractRepository = ContractOne.Domain.Contracts.IDisagreementContractRepository;
 

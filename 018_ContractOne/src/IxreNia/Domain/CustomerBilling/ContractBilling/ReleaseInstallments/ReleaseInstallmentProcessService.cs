@@ -14,7 +14,6 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.Dtos;
 using ContractOne.Domain.TransactionNotifications;
-using E = ContractOne.Common.Interfaces.Generic<string>;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 

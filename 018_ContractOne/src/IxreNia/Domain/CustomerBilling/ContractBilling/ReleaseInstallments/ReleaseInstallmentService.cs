@@ -14,7 +14,6 @@ using ContractOne.Domain.Helpers.Retry;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.TransactionNotifications;
-using E = ContractOne.Common.Interfaces.Generic<string>;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
 {

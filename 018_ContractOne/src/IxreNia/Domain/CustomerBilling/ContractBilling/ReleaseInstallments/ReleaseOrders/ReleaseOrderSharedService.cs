@@ -40,8 +40,8 @@ public class ReleaseOrderSharedService : IReleaseOrderSharedService
 
         // The key is captured so the exception can report which DocEntry was not found.
         var contractDocEntry = contract.DocEntrySbo;
-        var quotation = _documentService.GetByKey(contract.DocEntrySbo, Common.Sbo.Documents.eDocObjectType.Quotation)
-            ?? throw new DocumentNotFoundException(Common.Sbo.Documents.eDocObjectType.Quotation, contractDocEntry);
+        var quotation = _documentService.GetByKey(contract.DocEntrySbo, ContractOne.Common.Sbo.Documents.eDocObjectType.Quotation)
+            ?? throw new DocumentNotFoundException(ContractOne.Common.Sbo.Documents.eDocObjectType.Quotation, contractDocEntry);
         // Lines and the tax extension are loaded separately and are not filled by GetByKey.
         _documentService.FillLines(quotation);
         _documentService.FillTaxExtension(quotation);
@@ -52,9 +52,9 @@ public class ReleaseOrderSharedService : IReleaseOrderSharedService
     /// Builds the localized comment text. Document types cite only the contract, and every other
     /// type cites the billing and contract followed by a newline.
     /// </summary>
-    public string GetComments(Common.Sbo.Documents.eDocObjectType objectType, int contractId, int billingId = 0)
+    public string GetComments(ContractOne.Common.Sbo.Documents.eDocObjectType objectType, int contractId, int billingId = 0)
     {
-        return objectType == Common.Sbo.Documents.eDocObjectType.Document
+        return objectType == ContractOne.Common.Sbo.Documents.eDocObjectType.Document
            ? "Baseado no Contrato [{0}]".i18n(contractId)
            : "Baseado no Faturamento[{0}] do Contrato [{1}]{2}".i18n(billingId, contractId, Environment.NewLine);
     }
