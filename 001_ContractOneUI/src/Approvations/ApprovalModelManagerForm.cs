@@ -123,7 +123,7 @@ namespace ContractOne.UI.Approvations
 
         private void FormatGrids()
         {
-            var db = new Factory.DBContractOne();
+            var db = new DI.Factory.DBContractOne();
             FormatRange(db);
             FormatSeq();
             FormatSeqUser();
@@ -715,7 +715,7 @@ namespace ContractOne.UI.Approvations
 
         #endregion
 
-        private void FormatRange(Factory.DBContractOne db)
+        private void FormatRange(DI.Factory.DBContractOne db)
         {
             SetGridRange(db);
             this.viewAppRange.Columns[ApprovalPatternRange.FieldsName.Description].SetLinkedButton(lnkQuery_OnClick);
@@ -727,7 +727,7 @@ namespace ContractOne.UI.Approvations
                 SetGridRangeVisibleAndEdit();
         }
 
-        private void SetGridRange(Factory.DBContractOne db)
+        private void SetGridRange(DI.Factory.DBContractOne db)
         {
             var range = GridViewExtensionAdapter.CreateFormatGridParam<ApprovalRangeType>(db, ApprovalPatternRange.FieldsName.ApprovalRangeTypeId, TableAdapterDomain<ApprovalRangeTypeEnum>.FieldsName.ID, TableAdapterDomain<ApprovalRangeTypeEnum>.FieldsName.Description);
             var ct = GridViewExtensionAdapter.CreateFormatGridParam<ContractType>(db, Contract.FieldsName.ContractTypeId,

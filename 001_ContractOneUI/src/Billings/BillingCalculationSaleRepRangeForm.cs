@@ -14,7 +14,7 @@ public partial class BillingCalculationSaleRepRangeForm : Obberel.UI.Form
 		BillingCalculation billCalc)
 	{
 		InitializeComponent();
-		var db = new Factory.DBContractOne();
+		var db = new DI.Factory.DBContractOne();
 		var companyDb = Program.GetCompanyDb();
 		var ext = new GridViewExtensionsHelper(companyDb);
 		// Grid columns are set up before the data is bound, so FillGrid's fitting sees the final
@@ -28,7 +28,7 @@ public partial class BillingCalculationSaleRepRangeForm : Obberel.UI.Form
 
 	#region Format
 
-	private void FormatGrid(Factory.DBContractOne db, GridViewExtensionsHelper ext)
+	private void FormatGrid(DI.Factory.DBContractOne db, GridViewExtensionsHelper ext)
 	{
 		var visibleFields = new List<string>
 		{
@@ -55,7 +55,7 @@ public partial class BillingCalculationSaleRepRangeForm : Obberel.UI.Form
 			BillingCalculationSaleReportRange.FieldsName.Percent, BillingCalculationSaleReportRange.FieldsName.Total);
 	}
 
-	private void FormatControls(Factory.DBContractOne db, BillingCalculation billCalc)
+	private void FormatControls(DI.Factory.DBContractOne db, BillingCalculation billCalc)
 	{
 		// billCalc must not be null here; its enum values preselect the disabled combos, so the
 		// user only sees them.

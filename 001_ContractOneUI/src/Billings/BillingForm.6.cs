@@ -35,7 +35,6 @@ namespace ContractOne.UI.Billings
     {
         #region Services
 
-        private readonly IAllowBillingService _allowBillingService;
 
         #endregion
 

@@ -18,8 +18,6 @@ using Obberel.UI.Helpers.Extentions;
 using static ContractOne.DI.Contracts.BillingContentG.BillingContentHelper;
 using static ContractOne.DI.Contracts.ExpansionsGA.Implementations.ExpansionHelper;
 using static ContractOne.UI.Extensions.GridViewExtensionAdapter;
-using BtnEnv = ContractOne.UI.Controllers.Billings.CondominiumDistributionController.ActionsEnv;
-using CondominiumMeasurementController = ContractOne.UI.Controllers.Billings.CondominiumDistributionController;
 
 namespace ContractOne.UI.Billings;
 public partial class CondominiumDistributionForm : Obberel.UI.Form

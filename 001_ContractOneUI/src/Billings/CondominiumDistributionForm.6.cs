@@ -14,7 +14,6 @@ using ContractOne.DI.Contracts.Billings;
 using Exception = System.Exception;
 using ContractOne.Common.Extentions;
 using Obberel.Framework.Exceptions;
-using SaveMode = ContractOne.UI.Hosting.Events.Enums.SaveMode;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumDistributions;
 using ContractOne.DI.Contracts.Measurements;
 using Obberel.Framework;

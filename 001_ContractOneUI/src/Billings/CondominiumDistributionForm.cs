@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using ContractOne.Common.Helpers;
 using ContractOne.DependencyInjection;
 using ContractOne.DI.Contracts.Billings;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;

@@ -9,6 +9,7 @@ using DevExpress.XtraNavBar;
 using Obberel.DI;
 using Obberel.DI.B1.UserPermissions;
 using Obberel.UI;
+using DataGrid = Obberel.UI.DataGrid;
 using Obberel.UI.Permissions;
 using System;
 using System.Collections.Generic;

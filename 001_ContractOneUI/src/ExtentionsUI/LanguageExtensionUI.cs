@@ -19,7 +19,7 @@ namespace ContractOne.UI.ExtentionsUI
     /// </summary>
     public static class LanguageExtensionUI
     {
-        private static string Translate(string text)
+        internal static string Translate(string text)
         {
             if (string.IsNullOrWhiteSpace(text)) return text;
             try

@@ -16,14 +16,14 @@ using System.Linq;
 
 namespace ContractOne.UI.Settings;
 
-public class ColorConfForm : UI.Form, IFormLanguage
+public class ColorConfForm : Obberel.UI.Form, IFormLanguage
 {
     #region Controls        
 
-    private UI.DataGrid dataGridColorConf;
+    private Obberel.UI.DataGrid dataGridColorConf;
     private GridView gridViewColorConf;
-    private UI.Button buttonOK;
-    private UI.Button buttonCancelar;
+    private Obberel.UI.Button buttonOK;
+    private Obberel.UI.Button buttonCancelar;
     private System.ComponentModel.IContainer components = null;
 
     #endregion 

@@ -15,6 +15,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Obberel.Framework;
 using Obberel.UI;
+using DataGrid = Obberel.UI.DataGrid;
 using Obberel.UI.Helpers.Extentions;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.DI.B1.Projects;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using ContractOne.DependencyInjection;
 using ContractOne.DI.Factory;
 using ContractOne.DI.LayoutSettings;

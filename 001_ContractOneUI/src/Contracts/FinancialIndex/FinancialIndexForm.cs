@@ -9,6 +9,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using Obberel.DI;
 using Obberel.Framework;
 using Obberel.UI;
+using DataGrid = Obberel.UI.DataGrid;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using System;

@@ -18,7 +18,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using static ContractOne.Common.Localizations.LanguageExtension;
-using CM = ContractOne.UI.ControlManager.ControlManager;
 using Form = Obberel.UI.Form;
 using GroupBox = Obberel.UI.GroupBox;
 using Button = Obberel.UI.Button;

@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+using DataGrid = Obberel.UI.DataGrid;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Approvals;

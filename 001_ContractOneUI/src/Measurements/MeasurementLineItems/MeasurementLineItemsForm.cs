@@ -1,5 +1,7 @@
 #region
 
+using System.Windows.Forms;
+
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DependencyInjection;

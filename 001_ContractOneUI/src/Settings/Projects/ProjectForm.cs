@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.ComponentModel;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Dates;

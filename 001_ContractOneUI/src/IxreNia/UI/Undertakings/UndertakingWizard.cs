@@ -7,6 +7,7 @@ using System.Data;
 using System.Collections.Generic;
 using Obberel.DI;
 using Obberel.Framework;
+using DBIxreNia = ContractOne.DI.Factory.DBContractOne;
 
 namespace IxreNia.UI.Undertakings
 {
