@@ -1,0 +1,30 @@
+#nullable enable
+using System.Collections.Generic;
+using ContractOne.Common.Helpers;
+using ContractOne.DependencyInjection;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.Settings.Services;
+using Obberel.UI;
+
+namespace ContractOne.UI.SboForms
+{
+    /// <summary>
+    /// Created once at start: follows the client's cash flow form (and the branch selection it
+    /// opens) through the client's item and progress bar events.
+    /// </summary>
+    public partial class CashFlowForm
+    {
+        public CashFlowForm()
+        {
+            _application = ApplicationSAP.GetInstance().SAPApp;
+            _companyDb = Program.GetCompanyDb();
+            _percCalculator = new PercentageCalculator();
+            _companySourceService = AppContractOneKernel.Resolve<ICompanySourceService>(this);
+            _settingService = AppContractOneKernel.Resolve<ISettingService>(this);
+            CompanySourceIds = new List<CashFlowCompanySourceId>();
+
+            _application.ItemEvent += SAPApp_ItemEvent;
+            _application.ProgressBarEvent += SBO_Application_ProgressBarEvent;
+        }
+    }
+}
