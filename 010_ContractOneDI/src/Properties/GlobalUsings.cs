@@ -5,3 +5,8 @@ global using Obberel.DI;
 global using System.Data;
 // Its extension form ("name".UserFieldName()), as the files call it with ContractOne.Common in scope.
 global using static ContractOne.Domain.Prefix;
+// Translation ("text".i18n(), i18n("text"), Localizations.LanguageExtension) and Fmt, as files call them with no using of their own.
+global using ContractOne.Common.Localizations;
+global using static ContractOne.Common.Localizations.LanguageExtension;
+global using ContractOne.Common.Extentions;
+global using Localizations = ContractOne.Common.Localizations;
