@@ -1,3 +1,4 @@
+using ContractOne.UI.XtraReports.Contract;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts;

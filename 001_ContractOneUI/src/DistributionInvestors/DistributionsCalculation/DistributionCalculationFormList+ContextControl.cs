@@ -1,3 +1,4 @@
+using ContractOne.UI.XtraReports.Rents;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.DistributionInvestors;
 using ContractOne.DI.DistributionInvestors.DistributionsCalculation;
