@@ -1,5 +1,6 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Business_Sbo.UserDataDefinitions;
+using ContractOne.Domain.Approvals;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Helper;
 using ContractOne.Domain.Sbo.UserDataDefinitions;
@@ -113,7 +114,7 @@ namespace ContractOne.Infra.Sbo.UserDataDefinitions
         {
             // The table name is built by AddonPrefix from the class name, so renaming UserFieldD
             // changes the table it maps to.
-            string tableName = AddonPrefix(nameof(UserFieldD));
+            string tableName = AddonHelper.AddonPrefix(nameof(UserFieldD));
 
             // The enum properties are ignored because they have no columns; mapping them would
             // make inserts and selects reference missing columns.
