@@ -5,6 +5,7 @@ using ContractOne.Infra.BancoDeDados;
 using ContractOne.Web.Models.Setting.FieldsSetting;
 using LinqToDB.Mapping;
 using System.Text;
+using LinqToDB.Data;
 
 namespace ContractOne.Infra.Settings
 {

@@ -3,6 +3,7 @@ using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 using ContractOne.Domain;
 using ContractOne.Domain.Extensions;
+using LinqToDB.Data;
 
 namespace ContractOne.Infra.UndertakingUsers
 {

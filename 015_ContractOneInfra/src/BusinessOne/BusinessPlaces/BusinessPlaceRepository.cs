@@ -5,6 +5,7 @@ using ContractOne.Domain.Extensions;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Mapping;
+using LinqToDB.Data;
 
 namespace ContractOne.Infra.BusinessOne.BusinessPlaces
 {

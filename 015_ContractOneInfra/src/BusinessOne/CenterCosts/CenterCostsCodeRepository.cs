@@ -8,6 +8,7 @@ using LinqToDB;
 using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
+using LinqToDB.Data;
 
 
 namespace ContractOne.Infra.BusinessOne.CenterCosts

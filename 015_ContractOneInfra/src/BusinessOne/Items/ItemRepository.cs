@@ -7,6 +7,7 @@ using System.Linq;
 using ContractOne.Domain.BusinessOne.Items;
 using ContractOne.Infra.BancoDeDados;
 using ContractOne.Domain;
+using ContractOne.Domain.Extensions;
 using static ContractOne.Domain.Extensions.ConvertionsExtensions;
 
 namespace ContractOne.Infra.BusinessOne.Items

@@ -5,6 +5,7 @@ using ContractOne.Domain.Helper;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Mapping;
+using LinqToDB.Data;
 
 namespace ContractOne.Infra.BusinessOne.ProductSaleReports;
 

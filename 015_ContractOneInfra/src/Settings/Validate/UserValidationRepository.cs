@@ -6,6 +6,7 @@ using ContractOne.Domain.Helper;
 using ContractOne.Domain.Security.Settings.Validations;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
+using LinqToDB.Data;
 
 namespace ContractOne.Infra.Settings.Validate
 {
