@@ -34,6 +34,14 @@ namespace ContractOne.UI.ExtentionsUI
 
         public static void SetText(this Control control) => control.Text = Translate(control.Text);
 
+        /// <summary>The control's text and the texts of all the controls inside it.</summary>
+        public static void SetTextOfAll(this Control control)
+        {
+            control.SetText();
+            foreach (Control child in control.Controls)
+                child.SetTextOfAll();
+        }
+
         public static void SetText(this ToolStripItem item) => item.Text = Translate(item.Text);
 
         public static void SetText(this BarItem item) => item.Caption = Translate(item.Caption);
