@@ -28,7 +28,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Dynamic;
 using System.Linq;
-using Document = SAPbobsCOM.Document;
 
 namespace ContractOne.DI.Contracts
 {

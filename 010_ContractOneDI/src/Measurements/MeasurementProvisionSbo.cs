@@ -35,6 +35,7 @@ using System.Linq.Expressions;
 using B1BusinessPlaces = Obberel.DI.B1.BusinessPlaces;
 using B1Warehouses = Obberel.DI.B1.Warehouses;
 using TableAdapterField = Obberel.DI.TableAdapterField;
+using Document = Obberel.DI.B1.Documents.Document;
 namespace ContractOne.DI.Measurements
 {
     public class MeasurementProvisionSbo

@@ -15,6 +15,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Document = Obberel.DI.B1.Documents.Document;
 
 namespace ContractOne.DI.Measurements
 {

@@ -5,6 +5,7 @@ using ContractOne.DI.Migration.SBO;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;
 using SAPbobsCOM;
+using Document = Obberel.DI.B1.Documents.Document;
 
 namespace ContractOne.DI.Sbo
 {

@@ -3,6 +3,7 @@ using SAPbobsCOM;
 using Obberel.DI.B1.Documents;
 using Obberel.Framework;
 using ContractOne.DI.Sbo;
+using Document = Obberel.DI.B1.Documents.Document;
 
 namespace ContractOne.DI.Contracts.SboApiXml
 {

@@ -10,6 +10,7 @@ using Obberel.DI;
 using Obberel.DI.B1.Documents;
 using Obberel.Framework;
 using SAPbobsCOM;
+using Document = Obberel.DI.B1.Documents.Document;
 
 namespace ContractOne.DI.Settings.DocumentsNumber
 {

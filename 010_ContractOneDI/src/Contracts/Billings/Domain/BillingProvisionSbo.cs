@@ -23,6 +23,7 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Helpers;
 using ContractOne.DI.Migration.QueriesFormat;
+using Document = Obberel.DI.B1.Documents.Document;
 
 namespace ContractOne.DI.Contracts.Billings.Domain
 {

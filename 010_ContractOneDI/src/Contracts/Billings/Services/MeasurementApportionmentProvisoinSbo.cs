@@ -16,6 +16,7 @@ using ContractOne.Common.Verifications;
 using Obberel.DI.B1.Documents;
 using Obberel.Framework;
 using SAPbobsCOM;
+using Document = Obberel.DI.B1.Documents.Document;
 
 namespace ContractOne.DI.Contracts.Billings.Services
 {

@@ -17,6 +17,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Document = Obberel.DI.B1.Documents.Document;
 
 #endregion
 

@@ -17,6 +17,7 @@ using Obberel.DI;
 using Obberel.DI.B1.Documents;
 using Obberel.Framework;
 using SAPbobsCOM;
+using Document = Obberel.DI.B1.Documents.Document;
 
 namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Factories;
 
