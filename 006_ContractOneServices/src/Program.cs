@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
-using ContractOne.Common.Constants;
-using ContractOne.Common.Crypto;
+
+
 using ContractOne.Services.Configuration;
 
 namespace ContractOne.Services

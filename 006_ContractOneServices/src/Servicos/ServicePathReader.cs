@@ -65,7 +65,7 @@ namespace ContractOne.Services.Servicos
                     if (!finished)
                     {
                         // tenta matar processo que travou
-                        try { proc.Kill(true); } catch { }
+                        try { proc.Kill(); } catch { }
                         if (Log.IsWarnEnabled) Log.Warn("Tempo limite ao executar 'sc qc' para o serviço " + serviceName);
                         return null;
                     }

@@ -1,8 +1,8 @@
-using IxreNia.Services.Properties;
+using ContractOne.Services.Properties;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 
-namespace IxreNia.Services.Forms
+namespace ContractOne.Services.Forms
 {
     partial class TelaDeAdministracaoDosServicos
     {
@@ -155,7 +155,7 @@ namespace IxreNia.Services.Forms
             // 
             this.entityImagePic.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             this.entityImagePic.Cursor = System.Windows.Forms.Cursors.Default;
-            this.entityImagePic.EditValue = global::IxreNia.Services.Properties.Resources.contract_preto;
+            this.entityImagePic.EditValue = global::ContractOne.Services.Properties.Resources.contract_preto;
             this.entityImagePic.Location = new System.Drawing.Point(593, 10);
             this.entityImagePic.Name = "entityImagePic";
             this.entityImagePic.Properties.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
@@ -452,7 +452,7 @@ namespace IxreNia.Services.Forms
             this.Controls.Add(this.paginasDeAdminTabControl);
             this.Controls.Add(this.statusDoServicoStatic);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.IconOptions.Icon = global::IxreNia.Services.Properties.Resources.IxreNiaIcon;
+            this.IconOptions.Icon = global::ContractOne.Services.Properties.Resources.IxreNiaIcon;
             this.IconOptions.ShowIcon = false;
             this.Name = "TelaDeAdministracaoDosServicos";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

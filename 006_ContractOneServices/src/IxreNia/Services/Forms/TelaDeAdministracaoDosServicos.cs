@@ -7,24 +7,24 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using IxreNia.Services.Common;
-using IxreNia.Services.Configuration;
-using IxreNia.Services.Log;
-using IxreNia.Services.Properties;
-using IxreNia.Services.Servicos;
+
+using ContractOne.Services.Configuration;
+using ContractOne.Services.Log;
+using ContractOne.Services.Properties;
+using ContractOne.Services.Servicos;
 using DevExpress.Utils;
 using Obberel.DI;
 using Obberel.Framework;
 using Obberel.UI.Helpers.Extentions;
 
-namespace IxreNia.Services.Forms
+namespace ContractOne.Services.Forms
 {
     public partial class TelaDeAdministracaoDosServicos : Obberel.UI.Form
     {
         #region Variaveis
 
         private readonly ILog _log = LogFactory.GetLog<TelaDeAdministracaoDosServicos>();
-        private readonly DefinicaoDeServico _ixreNiaMonitorService = IxreNiaServiceMonitor.DefinicaoDeServico;
+        private readonly DefinicaoDeServico _ixreNiaMonitorService = ContractOneServiceMonitor.DefinicaoDeServico;
         private readonly Dictionary<string, Obberel.UI.StaticText> _controlesDosServicos = new Dictionary<string, Obberel.UI.StaticText>();
         #endregion
 
