@@ -4,7 +4,6 @@ using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Bil
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 using ContractOne.DependencyInjection;
 using Obberel.DI;
-using ContractOne.Services.Automations;
 using ContractOne.Services.Servicos;
 using System;
 using System.ComponentModel;

@@ -18,7 +18,6 @@ using ContractOne.Infra.Contracts;
 using ContractOne.Infra.Helpers;
 using ContractOne.Infra.Settings;
 using ContractOne.Infra.Settings.SignProviders;
-using ContractOne.Services.Aplicacao;
 using ContractOne.Services.Configuration;
 using log4net;
 using log4net.Core;
