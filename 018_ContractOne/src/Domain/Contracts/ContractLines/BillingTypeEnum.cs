@@ -23,5 +23,8 @@ public enum BillingTypeEnum
     Calculation = 4,
 
     [Description("Parcelado Medido")]
-    MeasuredInstallment = 5
+    MeasuredInstallment = 5,
+
+    // The same types by the names the additive lines use.
+    Empty = None, Intra = Installment, ByRecurrence = Recurrence, ByMeasuredInstallment = MeasuredInstallment
 }
