@@ -2,6 +2,7 @@ using System;
 using ContractOne.Common.Extentions;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
+using ContractOne.Domain.Sbo.Extencoes;
 using SAPbobsCOM;
 
 namespace ContractOne.Infra.Linq2Db.Databases;

@@ -1,3 +1,4 @@
+using LinqToDB;
 using ContractOne.Common.Sbo.Documents;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
