@@ -33,5 +33,11 @@ namespace ContractOne.Services.ControleDeTelas.Extensoes
             }
         }
 
+        /// <summary>
+        /// An image written as Base64 text (e.g. a button glyph held in the code).
+        /// </summary>
+        public static System.Drawing.Image Base64ToImage(this string base64) =>
+            string.IsNullOrEmpty(base64) ? null : System.Convert.FromBase64String(base64).ByteArrayToImage();
+
     }
 }
