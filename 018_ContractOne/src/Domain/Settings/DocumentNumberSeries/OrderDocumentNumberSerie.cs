@@ -1,4 +1,5 @@
 using ContractOne.Common.Verifications;
+using ContractOne.Domain.Sbo.Usages;
 using ContractOne.Domain.Settings.DocumentNumberSeries.Exceptions;
 using LinqToDB.Mapping;
 
