@@ -55,7 +55,7 @@ public class ApprovalPattern : TableAdapter
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("ApprovalPattern");
+        public static readonly string TableName = Prefix.DefaultTableName("ApprovalPattern");
     }
 
     private readonly TableAdapterField m_Id = new(FieldsName.Id, FieldsDescription.Id, DbType.Int32, 11, 0, true, true);

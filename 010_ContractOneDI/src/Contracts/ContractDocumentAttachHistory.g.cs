@@ -106,7 +106,7 @@ namespace ContractOne.DI.Contracts
 
 		public struct Definition
 		{
-			public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractDocumentAttachHist");
+			public static readonly string TableName = Prefix.DefaultTableName("ContractDocumentAttachHist");
 		}
 
 		public struct FieldsName

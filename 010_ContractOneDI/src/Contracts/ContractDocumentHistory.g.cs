@@ -82,7 +82,7 @@ namespace ContractOne.DI.Contracts
 
 		public struct Definition
 		{
-			public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractDocumentHist");
+			public static readonly string TableName = Prefix.DefaultTableName("ContractDocumentHist");
 		}
 
 		public struct FieldsName

@@ -20,7 +20,7 @@ namespace ContractOne.DI.Contracts
         #region Static Members
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractDownPaymentApprovalSequence");
+            public static readonly string TableName = Prefix.DefaultTableName("ContractDownPaymentApprovalSequence");
         }
         public struct FieldsName
         {

@@ -607,7 +607,7 @@ namespace ContractOne.DI.Contracts
 
 		public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractGuaranteePayment");
+            public static readonly string TableName = Prefix.DefaultTableName("ContractGuaranteePayment");
         }
 
         public struct FieldsName

@@ -658,7 +658,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractLineBalance");
+            public static readonly string TableName = Prefix.DefaultTableName("ContractLineBalance");
         }
 
         public struct FieldsName

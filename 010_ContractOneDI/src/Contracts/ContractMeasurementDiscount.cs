@@ -121,7 +121,7 @@ public class ContractMeasurementDiscount : TableAdapter
     #region [ STRUCT ]
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractMeasurementDiscount");
+        public static readonly string TableName = Prefix.DefaultTableName("ContractMeasurementDiscount");
     }
 
     public struct FieldsName

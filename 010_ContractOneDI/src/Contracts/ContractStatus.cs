@@ -39,7 +39,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName(nameof(ContractStatus));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(ContractStatus));
         }
     }
 

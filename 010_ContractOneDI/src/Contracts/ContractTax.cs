@@ -94,7 +94,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName(nameof(ContractTax));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(ContractTax));
         }
 
         public struct FieldsName

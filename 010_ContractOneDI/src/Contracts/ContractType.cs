@@ -27,7 +27,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName(nameof(ContractType));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(ContractType));
         }
     }
 }

@@ -1159,7 +1159,7 @@ namespace ContractOne.DI.Contracts
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("DisagreementContract");
+            public static readonly string TableName = Prefix.DefaultTableName("DisagreementContract");
         }
 
         #endregion

@@ -28,6 +28,6 @@ public class ExpParamNegotiationType : TableAdapterDomain<ExpParamNegotiationTyp
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("ExpParamNegotiationType");
+        public static readonly string TableName = Prefix.DefaultTableName("ExpParamNegotiationType");
     }
 }

@@ -25,6 +25,6 @@ public class GuaranteedMinimumType : TableAdapterDomain<GuaranteedMinimumTypeEnu
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("GuaranteedMinimumType");
+        public static readonly string TableName = Prefix.DefaultTableName("GuaranteedMinimumType");
     }
 }

@@ -28,6 +28,6 @@ public class GuaranteedType : TableAdapterDomain<GuaranteedTypeEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("GuaranteedType");
+        public static readonly string TableName = Prefix.DefaultTableName("GuaranteedType");
     }
 }

@@ -34,6 +34,6 @@ public class LineProcessType : TableAdapterDomain<LineProcessTypeEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("LineProcessType");
+        public static readonly string TableName = Prefix.DefaultTableName("LineProcessType");
     }
 }

@@ -33,6 +33,6 @@ public class LineSource : TableAdapterDomain<LineSourceNum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("LineSource");
+        public static readonly string TableName = Prefix.DefaultTableName("LineSource");
     }
 }

@@ -32,6 +32,6 @@ public class MeasurementBy : TableAdapterDomain<MeasurementByEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("MeasurementBy");
+        public static readonly string TableName = Prefix.DefaultTableName("MeasurementBy");
     }
 }

@@ -27,6 +27,6 @@ public class MinimumValueType : TableAdapterDomain<MinimumValueTypeEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("MinimumValueType");
+        public static readonly string TableName = Prefix.DefaultTableName("MinimumValueType");
     }
 }

@@ -171,6 +171,6 @@ public class ObjectTypeDocument : TableAdapterDomain<ObjectTypeDocumentEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("ObjectTypeDocument");
+        public static readonly string TableName = Prefix.DefaultTableName("ObjectTypeDocument");
     }
 }

@@ -29,6 +29,6 @@ public class PartnerSource : TableAdapterDomain<PartnerSourceEnum>
     /// </summary>
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("MeasurementPartnerType");
+        public static readonly string TableName = Prefix.DefaultTableName("MeasurementPartnerType");
     }
 }

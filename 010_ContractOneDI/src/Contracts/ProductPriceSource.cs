@@ -26,6 +26,6 @@ public class ProductPriceSource : TableAdapterDomain<ProductPriceSourceEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("ProductPriceSource");
+        public static readonly string TableName = Prefix.DefaultTableName("ProductPriceSource");
     }
 }

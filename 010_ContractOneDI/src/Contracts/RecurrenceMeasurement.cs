@@ -31,6 +31,6 @@ public class RecurrenceMeasurement : TableAdapterDomain<RecurrenceMeasurementEnu
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("RecurrenceMeasurement");
+        public static readonly string TableName = Prefix.DefaultTableName("RecurrenceMeasurement");
     }
 }

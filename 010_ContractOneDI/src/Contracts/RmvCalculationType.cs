@@ -28,6 +28,6 @@ public class RmvCalculationType : TableAdapterDomain<RmvCalculationTypeEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("RmvCalculationType");
+        public static readonly string TableName = Prefix.DefaultTableName("RmvCalculationType");
     }
 }

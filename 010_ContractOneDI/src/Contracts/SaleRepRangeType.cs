@@ -26,6 +26,6 @@ public class SaleRepRangeType : TableAdapterDomain<SaleRepRangeTypeEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("SaleRepRangeType");
+        public static readonly string TableName = Prefix.DefaultTableName("SaleRepRangeType");
     }
 }

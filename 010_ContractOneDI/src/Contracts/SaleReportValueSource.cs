@@ -28,6 +28,6 @@ public class SaleReportValueSource : TableAdapterDomain<SaleReportValueSourceEnu
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("SaleReportValueSource");
+        public static readonly string TableName = Prefix.DefaultTableName("SaleReportValueSource");
     }
 }

@@ -27,6 +27,6 @@ public class SourceApplication : TableAdapterDomain<SourceApplicationEnum>
 
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("SourceApplication");
+        public static readonly string TableName = Prefix.DefaultTableName("SourceApplication");
     }
 }

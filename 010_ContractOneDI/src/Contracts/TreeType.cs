@@ -12,7 +12,7 @@ public class TreeType : TableAdapterDomain<BoItemTreeTypesEnum>
     /// No Definition struct here; the table name is built inline, so other code cannot reference it
     /// by constant.
     /// </summary>
-    public TreeType() : base(Domain.Prefix.DefaultTableName("TreeType"))
+    public TreeType() : base(Prefix.DefaultTableName("TreeType"))
     {
 
         OnBeforeLoadValues += TreeType_OnBeforeLoadValues;

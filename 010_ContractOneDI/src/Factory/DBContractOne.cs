@@ -386,7 +386,7 @@ public class DBContractOne : DataBaseAdapter
 
     public void SetCultureInfo(int language)
     {
-        Verify.SetCultureInfo(language.GetCultureInfo());
+        Verify.SetCultureInfo(LanguageExtension.GetCultureInfo(language));
     }
         
     public static string AmbienteSuffix = string.Empty;

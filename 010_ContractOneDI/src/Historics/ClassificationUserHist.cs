@@ -28,7 +28,7 @@ namespace ContractOne.DI.Historics
         #region Structs
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("ClassificationUserHist");
+            public static readonly string TableName = Prefix.DefaultTableName("ClassificationUserHist");
         }
 
         public struct FieldsName

@@ -29,7 +29,7 @@ namespace ContractOne.DI.Historics
         #region Structs
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractAdditiveHist");
+            public static readonly string TableName = Prefix.DefaultTableName("ContractAdditiveHist");
         }
 
         public struct FieldsName

@@ -28,7 +28,7 @@ namespace ContractOne.DI.Holiday
             /// <summary>
             /// Nome da tabela física no banco de dados
             /// </summary>
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("Holiday");
+            public static readonly string TableName = Prefix.DefaultTableName("Holiday");
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace ContractOne.DI.Holiday
             /// <summary>
             /// Nome da tabela física no banco de dados
             /// </summary>
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("HolidayLine");
+            public static readonly string TableName = Prefix.DefaultTableName("HolidayLine");
         }
 
         /// <summary>

@@ -69,7 +69,7 @@ namespace ContractOne.DI.Measurements
             oInv.UserFields.Fields.Item("U_MeasureId").Value = _measurement.Id;
             oInv.UserFields.Fields.Item("U_" + UserFieldsName.InstallmentId).Value = _measurement.InstallmetId;
             oInv.UserFields.Fields.Item("U_" + Measurement.FieldsName.TX_CodCei).Value = _measurement.TX_CodCei;
-            oInv.UserFields.Fields.Item(Domain.Prefix.UserFieldName(UserFieldsName.CreatedBy)).Value = 1;
+            oInv.UserFields.Fields.Item(Prefix.UserFieldName(UserFieldsName.CreatedBy)).Value = 1;
             _sboRepository.SetType(oInv, DocumentSboTypeEnum.Provision);
 
             // Measurement attachments are added only when the document did not already inherit an

@@ -41,7 +41,7 @@ namespace ContractOne.DI.Sbo
             /// The table name comes from the shared prefix helper applied to the class name, so
             /// renaming the class changes the table name.
             /// </summary>
-            public static readonly string TableName = Domain.Prefix.DefaultTableName(nameof(DocumentSboType));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(DocumentSboType));
         }
     }
 }

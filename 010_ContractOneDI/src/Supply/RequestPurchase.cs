@@ -19,7 +19,7 @@ namespace ContractOne.DI.Supply
     {
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("RequestPurchase");
+            public static readonly string TableName = Prefix.DefaultTableName("RequestPurchase");
         }
         public struct FieldsName
         {

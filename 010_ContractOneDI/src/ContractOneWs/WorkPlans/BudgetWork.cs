@@ -12,11 +12,11 @@ namespace ContractOne.DI.ContractOneWs.WorkPlans
     public class BudgetWork : TableAdapter
     {
         /// <summary>
-        /// The table name is built by Domain.Prefix.DefaultTableName, so the stored name is not
+        /// The table name is built by Prefix.DefaultTableName, so the stored name is not
         /// literally "BudgetWork"; look it up through Definition.TableName.
         /// </summary>
         public struct Definition {
-            public static String TableName = Domain.Prefix.DefaultTableName("BudgetWork");
+            public static String TableName = Prefix.DefaultTableName("BudgetWork");
         }
         /// <summary>
         /// These strings are the column names in the table; renaming one changes the schema the

@@ -14,7 +14,7 @@ namespace ContractOne.DI.ContractOneWs.WorkPlans
             /// Built through the same prefix helper as the header, so both tables share one naming
             /// rule.
             /// </summary>
-            public static String TableName = Domain.Prefix.DefaultTableName("BudgetWorkLine");
+            public static String TableName = Prefix.DefaultTableName("BudgetWorkLine");
         }
         public struct FieldsName {
 			public static readonly String Id = "Id";

@@ -15,7 +15,7 @@ namespace ContractOne.DI.ContractOneWs.WorkPlans
             /// <summary>
             /// Stored under the prefixed name from DefaultTableName, not the bare word.
             /// </summary>
-            public static String TableName = Domain.Prefix.DefaultTableName("WorkPlan");
+            public static String TableName = Prefix.DefaultTableName("WorkPlan");
         }
         /// <summary>
         /// Column names; unlike BudgetWork there is no Name or date columns, and Comments takes

@@ -12,7 +12,7 @@ namespace ContractOne.DI.ContractOneWs.WorkPlans
     public class WorkPlanLine : TableAdapter
     {
         public struct Definition {
-            public static String TableName = Domain.Prefix.DefaultTableName("WorkPlanLine");
+            public static String TableName = Prefix.DefaultTableName("WorkPlanLine");
         }
         /// <summary>
         /// ValueAproved is spelled with one p; the column name must stay as written to match the

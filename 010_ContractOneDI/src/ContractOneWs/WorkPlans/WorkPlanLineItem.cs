@@ -11,7 +11,7 @@ namespace ContractOne.DI.ContractOneWs.WorkPlans
     public class WorkPlanLineItem : TableAdapter
     {
         public struct Definition {
-            public static String TableName = Domain.Prefix.DefaultTableName("WorkPlanLineItem");
+            public static String TableName = Prefix.DefaultTableName("WorkPlanLineItem");
         }
         /// <summary>
         /// Column names; Justification and Description are 250 characters, the widest text fields

@@ -8,7 +8,7 @@ public class ContractAdditiveReadjust : TableAdapter, IContractAdditiveLine
 {
     public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("ContractAdditiveReadjust");
+            public static readonly string TableName = Prefix.DefaultTableName("ContractAdditiveReadjust");
         }
 
     public struct FieldsName

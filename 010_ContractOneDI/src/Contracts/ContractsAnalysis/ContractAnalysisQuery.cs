@@ -153,7 +153,7 @@ namespace ContractOne.DI.Contracts.ContractsAnalysis
             var fields = new List<TableAdapterField>();
             foreach (var uf in userFields)
             {
-                var field = new TableAdapterField(Domain.Prefix.UserFieldName(uf.FieldName), uf.FieldDescription, uf.Type);
+                var field = new TableAdapterField(Prefix.UserFieldName(uf.FieldName), uf.FieldDescription, uf.Type);
                 field.TableAlias = tbAlias;
                 fields.Add(field);
             }

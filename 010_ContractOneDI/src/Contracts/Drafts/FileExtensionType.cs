@@ -20,7 +20,7 @@ public class FileExtensionType : TableAdapterDomain<FileExtensionTypeEnum>
         /// Portuguese: Nome do table, sem os prefixo da soluções 'COne_SBOCOMP_'<br/>
         /// English: Table name, without prefixes of solutions 'COne_SBOCOMP_'
         /// </summary>
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("FileExtensionType");
+        public static readonly string TableName = Prefix.DefaultTableName("FileExtensionType");
     }
 
     #endregion Table

@@ -38,10 +38,10 @@ public class MeasurementLineSaleReportRange : TableAdapter
     public struct Definition
     {
         /// <summary>
-        /// The physical table name comes from Domain.Prefix.DefaultTableName, so it differs from
+        /// The physical table name comes from Prefix.DefaultTableName, so it differs from
         /// the bare class name.
         /// </summary>
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("MeasurementLineSaleReportRange");
+        public static readonly string TableName = Prefix.DefaultTableName("MeasurementLineSaleReportRange");
     }
     /// <summary>
     /// Column names as stored; renaming one changes the schema and breaks rows already saved.

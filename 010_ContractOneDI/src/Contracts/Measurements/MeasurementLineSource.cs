@@ -10,7 +10,7 @@ public class MeasurementLineSource : TableAdapterDomain<MeasurementLineSourceEnu
 {
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("MeasurementLineSource");
+        public static readonly string TableName = Prefix.DefaultTableName("MeasurementLineSource");
     }
     public MeasurementLineSource() : base(Definition.TableName)
     {

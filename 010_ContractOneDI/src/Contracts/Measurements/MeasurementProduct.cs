@@ -11,7 +11,7 @@ public class MeasurementProduct : TableAdapter
 {
     public struct Definition
     {
-        public static readonly string TableName = Domain.Prefix.DefaultTableName("MeasurementProduct");
+        public static readonly string TableName = Prefix.DefaultTableName("MeasurementProduct");
     }
     public struct FieldsName
     {

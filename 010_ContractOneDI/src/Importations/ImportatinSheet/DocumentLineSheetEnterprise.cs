@@ -62,7 +62,7 @@ namespace ContractOne.DI.Importations.ImportatinSheet
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("DocumentLineSheetEnterprise");
+            public static readonly string TableName = Prefix.DefaultTableName("DocumentLineSheetEnterprise");
         }
 
         public struct FieldsName

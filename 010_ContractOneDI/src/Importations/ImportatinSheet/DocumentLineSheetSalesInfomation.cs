@@ -27,7 +27,7 @@ namespace ContractOne.DI.Importations.ImportatinSheet
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("DocumentLineSheetSalesInfomation");
+            public static readonly string TableName = Prefix.DefaultTableName("DocumentLineSheetSalesInfomation");
         }
 
         public struct FieldsName

@@ -32,7 +32,7 @@ namespace ContractOne.DI.Importations.ImportatinSheet
         #region
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("SheetDataHist");
+            public static readonly string TableName = Prefix.DefaultTableName("SheetDataHist");
         }
 
         public struct FieldsName

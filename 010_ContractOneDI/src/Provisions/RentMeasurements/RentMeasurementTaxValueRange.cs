@@ -210,7 +210,7 @@ namespace ContractOne.DI.Provisions.RentMeasurements
             /// The table name is built from the class name, so renaming the class points the
             /// adapter at a different table.
             /// </summary>
-            public static readonly string TableName = Domain.Prefix.DefaultTableName(nameof(RentMeasurementTaxValueRange));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(RentMeasurementTaxValueRange));
         }
 
         /// <summary>

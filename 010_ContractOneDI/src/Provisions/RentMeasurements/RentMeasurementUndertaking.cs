@@ -201,7 +201,7 @@ namespace ContractOne.DI.Provisions.RentMeasurements
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName(nameof(RentMeasurementUndertaking));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(RentMeasurementUndertaking));
         }
 
         public struct FieldsName

@@ -119,7 +119,7 @@ namespace ContractOne.DI.Settings.DocumentsNumber
         {
             var query =
                 $@"SELECT * FROM [@{DocumentNumber.Definition.TableName}] 
-                           WHERE [{Domain.Prefix.UserFieldName(DocumentNumber.FieldsName.ObjType)}] = {(int) objectType}";
+                           WHERE [{Prefix.UserFieldName(DocumentNumber.FieldsName.ObjType)}] = {(int) objectType}";
             query = QueriesFormat.SqlFormat.FormatQuery(query);
             DataTable dataTable = Connection.Instance.SqlServerQuery(query);
 
@@ -130,7 +130,7 @@ namespace ContractOne.DI.Settings.DocumentsNumber
         {
             var query =
                 $@"SELECT * FROM [@{DocumentNumber.Definition.TableName}] 
-                           WHERE [{Domain.Prefix.UserFieldName(DocumentNumber.FieldsName.ObjType)}] = {(int) objectType} 
+                           WHERE [{Prefix.UserFieldName(DocumentNumber.FieldsName.ObjType)}] = {(int) objectType} 
                            AND [{DocumentNumber.FieldsName.Code}] <> '{code?.Replace("'", "''")}'";
             query = QueriesFormat.SqlFormat.FormatQuery(query);
             DataTable dataTable = Connection.Instance.SqlServerQuery(query);

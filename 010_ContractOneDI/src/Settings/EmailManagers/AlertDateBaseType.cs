@@ -39,7 +39,7 @@ namespace ContractOne.DI.Settings.EmailManagers
 
         public new struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("AlertDateBaseType");
+            public static readonly string TableName = Prefix.DefaultTableName("AlertDateBaseType");
         }
     }
 }

@@ -56,7 +56,7 @@ namespace ContractOne.DI.Settings.EmailManagers
 
         public new struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("EmailManager");
+            public static readonly string TableName = Prefix.DefaultTableName("EmailManager");
         }
 
         public new struct FieldsName

@@ -40,7 +40,7 @@ namespace ContractOne.DI.Settings.EmailManagers
 
         public new struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("EmailManagerCompany");
+            public static readonly string TableName = Prefix.DefaultTableName("EmailManagerCompany");
         }
 
         public new struct FieldsName

@@ -15,7 +15,7 @@ namespace ContractOne.DI.Settings.SignProviders
         #region Struct.Fields.Setting
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("SignProvider");
+            public static readonly string TableName = Prefix.DefaultTableName("SignProvider");
         }
 
         public struct FieldsName

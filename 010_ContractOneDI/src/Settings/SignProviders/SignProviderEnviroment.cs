@@ -11,7 +11,7 @@ namespace ContractOne.DI.Settings.SignProviders
     {
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("SignProviderEnviroment");
+            public static readonly string TableName = Prefix.DefaultTableName("SignProviderEnviroment");
         }
 
         public SignProviderEnviroment() : base(Definition.TableName)

@@ -16,7 +16,7 @@ namespace  ContractOne.DI.Settings.SignProviders
     {
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("SignProviderRequest");
+            public static readonly string TableName = Prefix.DefaultTableName("SignProviderRequest");
         }
 
         public struct FieldsName

@@ -15,7 +15,7 @@ namespace ContractOne.DI.Settings.SignProviders
     {
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("SignProviderRequestItem");
+            public static readonly string TableName = Prefix.DefaultTableName("SignProviderRequestItem");
         }
 
         public struct FieldsName

@@ -172,10 +172,10 @@ namespace ContractOne.DI.Supply.Quotations
                 sboDocument.TaxExtension.Incoterms = purchaseOrder.Incoterms.ToString(CultureInfo.InvariantCulture);
 
             sboDocument.UserFields.Fields
-                .Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.QuotationId))
+                .Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.QuotationId))
                 .Value = purchaseOrder.QuotationId;
             sboDocument.UserFields.Fields
-                .Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.PurchaseOrderId))
+                .Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.PurchaseOrderId))
                 .Value = purchaseOrder.Id;
 
             bool isFirstItem = true;
@@ -297,16 +297,16 @@ namespace ContractOne.DI.Supply.Quotations
             sboDocument.Comments = GetComments(purchaseOrder);
 
             sboDocument.UserFields.Fields
-                .Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.QuotationId))
+                .Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.QuotationId))
                 .Value = purchaseOrder.QuotationId;
             sboDocument.UserFields.Fields
-                .Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.PurchaseOrderId))
+                .Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.PurchaseOrderId))
                 .Value = purchaseOrder.Id;
 
             // Flags the document as a freight order so it can be told apart from the main order,
             // which references the same quotation.
             sboDocument.UserFields.Fields
-                .Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.IsFreightOrder))
+                .Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.IsFreightOrder))
                 .Value = PurchaseOrderSbo.IS_FREIGHT_ORDER_YES;
 
             if (purchaseOrder.GroupNum != 0)

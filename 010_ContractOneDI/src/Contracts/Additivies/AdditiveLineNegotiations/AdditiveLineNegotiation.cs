@@ -197,7 +197,7 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineNegotiations
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("AdditiveLineNegotiation");
+            public static readonly string TableName = Prefix.DefaultTableName("AdditiveLineNegotiation");
         }
 
         public struct FieldsName

@@ -222,7 +222,7 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("AdditiveLineSaleRepRange");
+            public static readonly string TableName = Prefix.DefaultTableName("AdditiveLineSaleRepRange");
         }
 
         public struct FieldsName

@@ -519,8 +519,8 @@ namespace ContractOne.DI.Contracts.Billings.Domain
             invoice.SequenceCode = (int)_billing.SequenceCode; // SBO Brazil Localization
             invoice.SalesPersonCode = contract.SlpCode;
 
-            invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.ContractId)).Value = contractId;
-            invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasureId)).Value = measurementId;
+            invoice.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.ContractId)).Value = contractId;
+            invoice.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasureId)).Value = measurementId;
 
             if(_billing.HeaderDiscPerc > decimal.Zero)
                 invoice.DiscountPercent = _billing.HeaderDiscPerc.To<double>();
@@ -528,9 +528,9 @@ namespace ContractOne.DI.Contracts.Billings.Domain
             // An InstallmentId or InstallmentSeq of 0 means none, and the user field is left
             // unset.
             if (decimal.Zero != installmentId)
-                invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.InstallmentId)).Value = installmentId;
+                invoice.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.InstallmentId)).Value = installmentId;
             if (decimal.Zero != installmentSeq)
-                invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.InstallmentSeq)).Value = installmentSeq;
+                invoice.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.InstallmentSeq)).Value = installmentSeq;
 
             // The "##" currency code leaves the document currency at its default.
             if ("##" != currency)
@@ -969,7 +969,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
         private void AddWithholdingTaxLine(Document_Lines invoiceLine, Document_Lines orderLine)
         {
             var measurementLineIdValue = orderLine.UserFields.Fields
-                                              .Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasurementLineId))
+                                              .Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasurementLineId))
                                               .Value;
             // A null value counts as 0, meaning the line has no measurement line and gets no
             // withholding taxes.
@@ -1015,10 +1015,10 @@ namespace ContractOne.DI.Contracts.Billings.Domain
             var meldeVelFine = meldeVelFields.MeldeVelFine;
 
             if (!decimal.Zero.Equals(meldeVelInterest))
-                invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeldeVelInterest)).Value = meldeVelInterest.To<double>();
+                invoice.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.MeldeVelInterest)).Value = meldeVelInterest.To<double>();
 
             if (!decimal.Zero.Equals(meldeVelFine))
-                invoice.UserFields.Fields.Item(Domain.Prefix.UserFieldName(QueryUserService.UserFieldsName.MeldeVelFine)).Value = meldeVelFine.To<double>();
+                invoice.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.MeldeVelFine)).Value = meldeVelFine.To<double>();
         }
 
         private void SetItemFields(Documents document, BillingLine line)

@@ -36,7 +36,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
     {
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName(nameof(Installment));
+            public static readonly string TableName = Prefix.DefaultTableName(nameof(Installment));
         }
 
         public struct FieldsName

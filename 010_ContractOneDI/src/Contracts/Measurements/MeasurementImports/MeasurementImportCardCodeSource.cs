@@ -30,7 +30,7 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementImports
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("MeasurementImportCardCodeSource");
+            public static readonly string TableName = Prefix.DefaultTableName("MeasurementImportCardCodeSource");
         }
 
         public struct EnumDescription

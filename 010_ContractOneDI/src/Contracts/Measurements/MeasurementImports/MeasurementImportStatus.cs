@@ -31,7 +31,7 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementImports
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("MeasurementImportStatus");
+            public static readonly string TableName = Prefix.DefaultTableName("MeasurementImportStatus");
         }
     }
 }

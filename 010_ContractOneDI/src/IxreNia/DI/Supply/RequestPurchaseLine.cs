@@ -18,7 +18,7 @@ namespace ContractOne.DI.Supply
             /// literal "RequestPurchaseLine". Use Definition.TableName anywhere the table is
             /// referenced.
             /// </summary>
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("RequestPurchaseLine");
+            public static readonly string TableName = Prefix.DefaultTableName("RequestPurchaseLine");
         }
 
         /// <summary>

@@ -406,8 +406,8 @@ namespace ContractOne.DI.Provisions.ContractProvisions.Services
             // Only fields flagged OnSap are copied, and only when the contract row has the column
             // with a non-null value. Otherwise the field keeps its default value.
             foreach (var userField in userFields.Where(c => c.OnSap))
-                if (contractDataUserFields.Columns.Contains(Domain.Prefix.UserFieldName(userField.FieldName)) && !Verify.IsNullOrDbNull(contractDataUserFields.Rows[0][Domain.Prefix.UserFieldName(userField.FieldName)]))
-                    userField.Value = contractDataUserFields.Rows[0][Domain.Prefix.UserFieldName(userField.FieldName)];
+                if (contractDataUserFields.Columns.Contains(Prefix.UserFieldName(userField.FieldName)) && !Verify.IsNullOrDbNull(contractDataUserFields.Rows[0][Prefix.UserFieldName(userField.FieldName)]))
+                    userField.Value = contractDataUserFields.Rows[0][Prefix.UserFieldName(userField.FieldName)];
 
             return userFields;
         }

@@ -22,7 +22,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements
 
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("CondominiumMeasurementLine");
+            public static readonly string TableName = Prefix.DefaultTableName("CondominiumMeasurementLine");
         }
         public struct FieldsName
         {

@@ -11,7 +11,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements
     {
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("CondominiumMeasurementLineSource");
+            public static readonly string TableName = Prefix.DefaultTableName("CondominiumMeasurementLineSource");
         }
 
         public struct EnumDescription

@@ -15,7 +15,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
         #region Definições....:
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("DistributionCalculationStatus");
+            public static readonly string TableName = Prefix.DefaultTableName("DistributionCalculationStatus");
         }
         #endregion
 

@@ -50,7 +50,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
         #region Definições....:
         public struct Definition
         {
-            public static readonly string TableName = Domain.Prefix.DefaultTableName("DistributionCalculationUndertaking");
+            public static readonly string TableName = Prefix.DefaultTableName("DistributionCalculationUndertaking");
         }
 
         public struct FieldsName
