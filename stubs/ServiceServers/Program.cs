@@ -1,10 +1,12 @@
-// Starts the local stand-ins for the outside servers the services call (price-index data service, SMTP) on 127.0.0.1.
+// Starts the local stand-ins for the outside servers the services call (price-index data service, SMTP, web-hook relay) on 127.0.0.1.
 using ServiceServers;
 
-// Arguments (all optional): price-index port (5081), SMTP port (2525), data folder (the data folder beside the program).
+// Arguments (all optional): price-index port (5081), SMTP port (2525), web-hook relay port (5082),
+// data folder (the data folder beside the program).
 var httpPort = args.Length > 0 ? int.Parse(args[0]) : 5081;
 var smtpPort = args.Length > 1 ? int.Parse(args[1]) : 2525;
-var dataFolder = args.Length > 2 ? args[2] : Path.Combine(AppContext.BaseDirectory, "data");
+var relayPort = args.Length > 2 ? int.Parse(args[2]) : 5082;
+var dataFolder = args.Length > 3 ? args[3] : Path.Combine(AppContext.BaseDirectory, "data");
 
 using var cancel = new CancellationTokenSource();
 Console.CancelKeyPress += (_, e) => { e.Cancel = true; cancel.Cancel(); };
@@ -12,4 +14,5 @@ AppDomain.CurrentDomain.ProcessExit += (_, _) => cancel.Cancel();
 
 await Task.WhenAll(
     new PriceIndexServer(Path.Combine(dataFolder, "price-indexes.json")).RunAsync($"http://127.0.0.1:{httpPort}/", cancel.Token),
-    new SmtpServer(Path.Combine(dataFolder, "mail")).RunAsync(smtpPort, cancel.Token));
+    new SmtpServer(Path.Combine(dataFolder, "mail")).RunAsync(smtpPort, cancel.Token),
+    new WebHookRelayServer(Path.Combine(dataFolder, "webhook-messages.json")).RunAsync($"http://127.0.0.1:{relayPort}/", cancel.Token));
