@@ -30,19 +30,15 @@ public class BatchNumberTests
         Assert.That(sut.BaseTypeEnum,
             Is.EqualTo(eDocObjectType.oOrders));
 
-        // StatusEnum and DirectionEnum are asserted against BaseType, not Status or Direction, so
-        // this test pins them to the same backing field; changing that mapping breaks these
-        // asserts.
+        // StatusEnum and DirectionEnum write through to their own columns, Status and Direction.
         sut.StatusEnum = BatchNumberStatusType.Released;
-        Assert.That(sut.BaseType,
+        Assert.That(sut.Status,
             Is.EqualTo((int)BatchNumberStatusType.Released));
         Assert.That(sut.StatusEnum,
             Is.EqualTo(BatchNumberStatusType.Released));
 
-        // This last assignment leaves BaseType holding the In value, overwriting the earlier order
-        // and status values.
         sut.DirectionEnum = BatchNumberDirectionType.In;
-        Assert.That(sut.BaseType,
+        Assert.That(sut.Direction,
             Is.EqualTo((int)BatchNumberDirectionType.In));
         Assert.That(sut.DirectionEnum,
             Is.EqualTo(BatchNumberDirectionType.In));

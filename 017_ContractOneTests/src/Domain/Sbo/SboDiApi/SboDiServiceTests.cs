@@ -233,7 +233,7 @@ namespace ContractOne.Tests.Domain.Sbo.SboDiApi
             Assert.That(ex!.Message, Does.StartWith("Mensagem customizada"));
         }
 
-        [Test]
+        [Test, Platform("Win", Reason = "Marshal.ReleaseComObject throws ArgumentException for a non-COM object only on Windows")]
         public void AddDocument_Dynamic_DeveCalcularODocEntry_QuandoSucesso()
         {
             object document = new Mock<IDocuments>().Object;
