@@ -147,18 +147,19 @@ namespace ContractOne.DependencyInjection.Modules
             services.AddScoped<IBillingInstallmentService, BillingInstallmentService>();
             // The params types are registered as scoped services rather than created with new.
             // Services that take them within one scope share one instance, and values written by
-            // one are visible to the others until the scope ends.
-            services.AddScoped<IBillingCalcParams, BillingCalcParams>();
+            // one are visible to the others until the scope ends. Their constructors are private:
+            // each instance is the one its builder hands out.
+            services.AddScoped<IBillingCalcParams>(provider => provider.GetRequiredService<IBillingCalcParamsBuilder>().Build());
             // The builder is a nested type of BillingCalcParams and is bound to its own interface.
             // Consumers in one scope therefore share one builder instance, and state set on it by
             // one service is seen by the others in that scope.
             services.AddScoped<IBillingCalcParamsBuilder, BillingCalcParams.BillingCalcParamsBuilder>();
-            services.AddScoped<IBillingInstallmentParams, BillingInstallmentParams>();
+            services.AddScoped<IBillingInstallmentParams>(provider => new BillingInstallmentParams.BillingInstallmentParamBuilder().Build());
             services.AddScoped<IInvoiceByBillingFac, InvoiceByBillingFac>();
             services.AddScoped<IInvoiceLineByMsrAppFac, InvoiceLineByMsrAppFac>();
             services.AddScoped<IInvoiceLineByMsrAppLineFac, InvoiceLineByMsrAppLineFac>();
             services.AddScoped<IInvoiceLineFacHelper, InvoiceLineFacHelper>();
-            services.AddScoped<IReleaseInstallmentParams, ReleaseInstallmentParams>();
+            services.AddScoped<IReleaseInstallmentParams>(provider => new ReleaseInstallmentParams.ReleaseInstallmentParamsBuilder().Build());
             // The entity loader is transient, so every consumer gets a fresh loader. Loaded state
             // is therefore not shared across services in the same scope the way the scoped params
             // objects are.
@@ -177,7 +178,7 @@ namespace ContractOne.DependencyInjection.Modules
             services.AddScoped<IBillingInstallmentPayloadStorageService, BillingInstallmentPayloadStorageService>();
             services.AddScoped<IBillingInvoiceSlService, BillingInvoiceSlService>();
             services.AddScoped<IInvoiceProvisionHelper, InvoiceProvisionHelper>();
-            services.AddScoped<IReleaseOrderParams, ReleaseOrderParams>();
+            services.AddScoped<IReleaseOrderParams>(provider => new ReleaseOrderParams.ReleaseOrderParamsBuilder().Build());
             services.AddScoped<IReleaseOrderSharedService, ReleaseOrderSharedService>();
             services.AddScoped<IReleaseOrderDiApiService, ReleaseOrderDiApiService>();
             services.AddScoped<IInvoiceByDocumentCreateService, InvoiceByDocumentCreateService>();
