@@ -180,7 +180,7 @@ namespace IxreNia.Web.Controllers.Measurements
         [Authorize]
         [HttpGet]
         [Route("PaymentMeasurementProvisioning")]
-        public IActionResult PaymentMeasurementProvisioning(Domain.BusinessOne.PurchaseInvoices.PurchaseInvoice purchaseInvoice)
+        public IActionResult PaymentMeasurementProvisioning(ContractOne.Domain.BusinessOne.PurchaseInvoices.PurchaseInvoice purchaseInvoice)
         {
             var currentUser = _userSession.GetUserClaims();
             var result = _measurementService.PaymentMeasurementProvisioning(purchaseInvoice, currentUser.UserName);
@@ -267,7 +267,7 @@ namespace IxreNia.Web.Controllers.Measurements
         [HttpGet("permissions/add")]
         public IActionResult HasPermissionToAdd()
         {
-            var result = _permissionSbo.HasPermission(Domain.Authorizations.Security.MeasurementAdd, PermissionType.Insert);
+            var result = _permissionSbo.HasPermission(ContractOne.Domain.Authorizations.Security.MeasurementAdd, PermissionType.Insert);
             return Ok(result);
         }
 }
