@@ -12,6 +12,9 @@ namespace ContractOne.Domain.Enums
         [Description("Hana")]
         HANA,
         [Description("Hana 2")]
-        HANA_2
+        HANA_2,
+
+        // The same providers by the names the connection string uses (HanaDB is HANA 2).
+        SqlServer = SQL_SERVER, HanaDI = HANA, HanaDB = HANA_2
     }
 }
