@@ -22,6 +22,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using static Obberel.UI.Helpers.GridViewEditable<ContractOne.DI.Undertakings.Products.UndertakingProducts.UndertakingProductPropertyQuantity>;
+using CellValueChangedEventArgs = DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs;
 
 namespace ContractOne.UI.Undertakings.Products.UndertakingProducts;
 
