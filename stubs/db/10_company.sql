@@ -26,7 +26,6 @@ CREATE TABLE IF NOT EXISTS "OUSR" ("USERID" INTEGER PRIMARY KEY, "USER_CODE" VAR
 INSERT INTO "OUSR" VALUES (1, 'manager', 'Manager', encode(sha256('manager'::bytea), 'hex'), 'Y', 'manager@example.com', 'N', -2, -2, 0, NULL, 29, 1),
   (2, 'buyer', 'Comprador', encode(sha256('buyer'::bytea), 'hex'), 'N', 'buyer@example.com', 'N', -2, -2, 0, NULL, 29, 2)
   ON CONFLICT DO NOTHING;
-CREATE TABLE IF NOT EXISTS "OUSG" ("USERID" INTEGER, "GroupId" INTEGER);
 CREATE TABLE IF NOT EXISTS "USR3" ("UserLink" INTEGER, "PermId" VARCHAR(20), "Permission" CHAR(1));
 CREATE TABLE IF NOT EXISTS "USR6" ("UserCode" VARCHAR(25), "BPLId" INTEGER);
 INSERT INTO "USR6" SELECT 'manager', 1 WHERE NOT EXISTS (SELECT 1 FROM "USR6");
@@ -255,8 +254,27 @@ CREATE TABLE IF NOT EXISTS "OLGT" ("UnitCode" VARCHAR(10) PRIMARY KEY, "UnitName
 CREATE TABLE IF NOT EXISTS "ODMC" ("Code" VARCHAR(20) PRIMARY KEY, "Name" VARCHAR(100));
 CREATE TABLE IF NOT EXISTS "OSRQ" ("AbsEntry" INTEGER PRIMARY KEY, "Code" VARCHAR(20), "Name" VARCHAR(100));
 CREATE TABLE IF NOT EXISTS "SINF" ("Code" INTEGER PRIMARY KEY, "Name" VARCHAR(100));
-CREATE TABLE IF NOT EXISTS "WHT1" ("CardCode" VARCHAR(15), "WTCode" VARCHAR(4));
-CREATE TABLE IF NOT EXISTS "WHT3" ("WTCode" VARCHAR(4), "Type" VARCHAR(10));
+-- Withholding taxes: rates by date (WHT1) and value ranges (WHT3). An earlier shape of these tables (and of OUSG) held
+-- other columns and no rows: it is replaced.
+DO $$BEGIN
+  IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND table_name = 'WHT1' AND column_name = 'CardCode') THEN
+    DROP TABLE "WHT1";
+  END IF;
+  IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND table_name = 'WHT3' AND column_name = 'Type') THEN
+    DROP TABLE "WHT3";
+  END IF;
+  IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND table_name = 'OUSG' AND column_name = 'USERID') THEN
+    DROP TABLE "OUSG";
+  END IF;
+END$$;
+CREATE TABLE IF NOT EXISTS "WHT1" ("WTCode" VARCHAR(4), "LineNum" INTEGER, "EffecDate" TIMESTAMP, "Rate" DECIMAL(19,6), "LogInstanc" INTEGER DEFAULT 0,
+  PRIMARY KEY ("WTCode", "LineNum"));
+CREATE TABLE IF NOT EXISTS "WHT3" ("AbsId" INTEGER PRIMARY KEY, "WTCode" VARCHAR(4), "LineNum" INTEGER, "SeqNum" INTEGER, "EfctFrom" TIMESTAMP,
+  "ValueFrom" DECIMAL(19,6), "Deduct" DECIMAL(19,6), "Rate" DECIMAL(19,6), "WTCur" VARCHAR(3), "LogInstanc" INTEGER DEFAULT 0);
+-- Usages of document lines (the fiscal purpose of a line: sale, purchase, service...)
+CREATE TABLE IF NOT EXISTS "OUSG" ("ID" INTEGER PRIMARY KEY, "Usage" VARCHAR(100), "Descr" VARCHAR(254));
+INSERT INTO "OUSG" VALUES (9, 'Venda', 'Venda de mercadorias'), (12, 'Compra', 'Compra de mercadorias'), (16, 'Servico', 'Prestacao de servicos')
+  ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS "NFN1" ("ObjectCode" VARCHAR(20), "DocSubType" VARCHAR(2), "SeqCode" INTEGER, "SeqName" VARCHAR(20), "Model" INTEGER,
   "InitialNum" INTEGER, "NextNum" INTEGER, "LastNum" INTEGER, "Locked" CHAR(1) DEFAULT 'N', "SeriesStr" VARCHAR(3), "EnvTypeNFe" INTEGER, "IsDigital" CHAR(1) DEFAULT 'N',
   PRIMARY KEY ("ObjectCode", "DocSubType", "SeqCode"));
