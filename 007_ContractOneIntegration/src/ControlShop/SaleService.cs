@@ -1,10 +1,8 @@
 using System;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.XmlHelpers;
-using ContractOne.DI.Integration.Model;
 using ContractOne.Integration.ServiceControlShop;
 using Obberel.DI;
-using Obberel.DI.Config;
 
 namespace ContractOne.Integration.ControlShop
 {

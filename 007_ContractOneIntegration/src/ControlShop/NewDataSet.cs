@@ -1,4 +1,4 @@
-namespace ContractOne.Integration.ServiceControlShop {
+namespace ContractOne.Integration.ControlShop {
     using System.Xml.Serialization;
 
     /// <summary>
