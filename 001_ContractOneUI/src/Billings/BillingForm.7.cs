@@ -13,7 +13,6 @@ using ContractOne.UI.ExtentionsUI;
 using ContractOne.DI.Settings.Services;
 using DataTable = System.Data.DataTable;
 using ContractOne.DI.Contracts.Billings;
-using Payment = ContractOne.DI.Payments.Payment;
 using System.Data.Common;
 using System.Data.SqlClient;
 using Obberel.DI.B1.UserPermissions;

@@ -11,7 +11,6 @@ using static ContractOne.Domain.Constants.PaymentTypesIds;
 using static ContractOne.UI.Helpers.DialogAlerts;
 using static ContractOne.Domain.Constants.UpdatePartialFatType;
 using static ContractOne.Domain.Constants.StatusImportType;
-using EnumStatusPayment = ContractOne.Services.ServiceProcessPayment.Enums.EnumStatusPayment;
 using ContractOne.DI.Dates;
 using static ContractOne.Services.EnumModuleExecution;
 using DevExpress.XtraBars.Alerter;

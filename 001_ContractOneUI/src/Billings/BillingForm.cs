@@ -35,7 +35,6 @@ using Obberel.UI.Helpers.Extentions;
 using SAPbobsCOM;
 using System.Data.Common;
 using ContractOne.Infra.Linq2Db;
-using System.Net.Http.Json;
 using System.Text.Json;
 using HttpMethod = System.Net.Http.HttpMethod;
 using DevExpress.XtraReports.UI;

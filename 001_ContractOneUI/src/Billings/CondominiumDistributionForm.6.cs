@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using System.Data;
 using DevExpress.XtraEditors;
-using CondominiumMsrPartialClassEnum = ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels.CondominiumMsrPartialClassEnum;
 using System.Collections.Generic;
 using ContractOne.UI.Billings;
 using Obberel.UI.Helpers.Extentions;

@@ -29,7 +29,6 @@ using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumDistributions;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels;
-using DistributionCut = ContractOne.DI.Contracts.Billings.Domain.CondominiumDistributions.DistributionCut;
 using ContractOne.UI.Helpers;
 using ContractOne.UI.FormHelpers;
 using ContractOne.Common.Enums;

@@ -10,8 +10,6 @@ using ContractOne.DI.Sbo;
 using Obberel.DI;
 using Obberel.UI.Helpers.Extentions;
 using ContractOne.DI.Factory;
-using PriceListService = ContractOne.DI.B1.Services.ContractOneListPricesService;
-using B1Application = ContractOne.Common.B1Application;
 
 using ContractOne.Common.Localizations;
 using System.Data;

@@ -24,7 +24,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using DocumentSbo = ContractOne.DI.Sbo.Service.Adapters.DocumentSbo;
 
 
 namespace ContractOne.UI.Contracts

@@ -33,7 +33,6 @@ using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using SAPbobsCOM;
 using BoFormMode = Obberel.UI.BoFormMode;
-using ClassificationCode = ContractOne.DI.Contracts.ClassificationCode.ClassificationCode;
 using Contract = ContractOne.DI.Contracts.Contract;
 using Extentions = Obberel.UI.Helpers.Extentions;
 using GridViewExtension = Obberel.UI.Helpers.Extentions.GridViewExtension;

@@ -32,7 +32,6 @@ using ContractOne.UI.Contracts;
 using ContractOne.UI.Extensions;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
-using DocType = ContractOne.DI.Enums.DocType;
 
 namespace ContractOne.UI.Contracts
 {

@@ -21,7 +21,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using MultiGridHelper = ContractOne.UI.ExtentionsUI.MultiGridHelper;
 
 namespace ContractOne.UI.Contracts
 {

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ContractOne.Domain;
 using ContractOne.Domain.Extensions;
-using Error = Obberel.Framework.Error;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Obberel.UI;
@@ -16,7 +15,6 @@ using DevExpress.XtraBars;
 using Obberel.DI.B1;
 using Form = Obberel.UI.Form;
 using Microsoft.Extensions.DependencyInjection;
-using NPagoExtension = ContractOne.Domain.Extensions.Contract.NPagoExtension;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 

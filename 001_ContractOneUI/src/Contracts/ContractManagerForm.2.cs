@@ -32,7 +32,6 @@ using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using Obberel.Framework;
 using Obberel.Framework.Helpers;
-using ExceptionRetry = Obberel.Framework.ExceptionRetry;
 using Obberel.Framework.Exceptions;
 using Obberel.UI;
 using Obberel.UI.Attributes;

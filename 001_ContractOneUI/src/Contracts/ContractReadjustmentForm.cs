@@ -45,9 +45,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Bosr = ContractOne.Common.Constants.BoSystemRelations;
 
-using BoYes = ContractOne.Common.Constants.BoYes;
 using CustomButton = DevExpress.XtraEditors.Controls.Button;
 using DataBaseAdapter = ContractOne.DI.Factory.DBContractOne;
 using DateEdit = DevExpress.XtraEditors.DateEdit;

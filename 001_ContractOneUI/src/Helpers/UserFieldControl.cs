@@ -14,7 +14,6 @@ using Obberel.DI;
 using Obberel.UI;
 using DevExpress.Utils;
 using ContractOne.UI.Migration;
-using UserFieldQueryChooseHelper = ContractOne.UI.Migration.UserFieldQueryChooseHelper;
 using Obberel.UI.Helpers;
 using Form = Obberel.UI.Form;
 

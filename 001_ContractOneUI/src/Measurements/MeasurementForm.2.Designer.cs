@@ -14,7 +14,6 @@ using DevExpress.XtraTreeList.ViewInfo;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using System.Windows.Forms;
-using LogLevel = Obberel.Log4Net.LogLevel;
 
 namespace ContractOne.UI.Measurements
 {

@@ -37,11 +37,9 @@ using System.Drawing;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using Microsoft.Extensions.DependencyInjection;
-using ProceduresTypeEnum = ContractOne.DI.Contracts.Billings.ProceduresTypeEnum;
 
 
 
-using ProceduresTypeEnumDI = ContractOne.DI.Contracts.Billings.ProceduresTypeEnum;
 using DevExpress.XtraEditors.Repository;
 using static ContractOne.DI.Utils.ObjectsUtil;
 using static ContractOne.Common.Localizations.LanguageExtension;

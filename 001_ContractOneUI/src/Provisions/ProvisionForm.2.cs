@@ -29,7 +29,6 @@ using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
 using DI = Obberel.DI.B1;
-using GridHitInfo = Obberel.UI.Helpers.GridHitInfo;
 
 namespace ContractOne.UI.Provisions
 {

@@ -26,7 +26,6 @@ using Obberel.DI;
 using Obberel.UI;
 using Obberel.Framework;
 using Obberel.UI.Helpers.Extentions;
-using DateExtension = ContractOne.Common.Miscellaneous.DateExtension;
 using ContractOne.DI.Contracts.Billings.Exceptions;
 using static ContractOne.Common.Localizations.LanguageExtension;
 

@@ -21,7 +21,6 @@ using Application = Obberel.UI.Application;
 using Button = Obberel.UI.Button;
 using Cursors = System.Windows.Forms.Cursors;
 using Form = Obberel.UI.Form;
-using Settings = Obberel.DI.Properties.Settings;
 
 namespace ContractOne.UI.DistributionInvestors.AccountingScenarios;
 

@@ -12,7 +12,6 @@ using Obberel.Framework;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
 using ContractOne.Common;
-using AccessPermissionService = ContractOne.Common.Security.AccessPermissionService;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
