@@ -215,6 +215,19 @@ namespace Sap.Data.Hana
                 if (upper == "CURRENT_UTCTIMESTAMP") { output.Add(new Token(Kind.Word, "(now() AT TIME ZONE 'UTC')")); continue; }
                 if (upper == "CURRENT_UTCDATE") { output.Add(new Token(Kind.Word, "(now() AT TIME ZONE 'UTC')::date")); continue; }
 
+                // JSON_TABLE(json, '$..[*]' COLUMNS (c type PATH '$..', ...))  ->  a subquery over jsonb_array_elements
+                if (upper == "JSON_TABLE" && next >= 0 && tokens[next].Text == "(" && !IsQualified(previous))
+                {
+                    var close = Matching(tokens, next);
+                    var table = JsonTable(tokens.GetRange(next + 1, close - next - 1), positional);
+                    if (table != null)
+                    {
+                        output.Add(new Token(Kind.Word, table));
+                        i = close;
+                        continue;
+                    }
+                }
+
                 // Function calls keep their name (HANA's functions are in the database); IFNULL is COALESCE.
                 var namesTable = previous != null && (previous.Is("INTO") || previous.Is("TABLE") || previous.Is("REFERENCES") || previous.Is("VIEW"));
                 if (next >= 0 && tokens[next].Text == "(" && !IsQualified(previous) && !namesTable)
@@ -237,6 +250,43 @@ namespace Sap.Data.Hana
                 output.Add(new Token(Kind.Word, " LIMIT " + last));
 
             return Join(output, 0);
+        }
+
+        /// <summary>
+        /// The inside of JSON_TABLE(...) as a PostgreSQL subquery: one row per element of the array the row path names,
+        /// one column per COLUMNS entry, read from the element by its PATH. Null when the form is not one it knows.
+        /// </summary>
+        private static string JsonTable(List<Token> inner, List<string> positional)
+        {
+            var parts = SplitTopLevel(inner);
+            if (parts.Count != 2) return null;
+            var rest = parts[1].FindAll(t => t.Kind != Kind.Space);
+            if (rest.Count < 3 || rest[0].Kind != Kind.String || !rest[1].Is("COLUMNS") || rest[2].Text != "(") return null;
+            var rowPath = Unquote(rest[0].Text);
+            if (!rowPath.EndsWith("[*]", StringComparison.Ordinal)) return null;
+            var start = parts[1].IndexOf(rest[2]);
+            var columns = SplitTopLevel(parts[1].GetRange(start + 1, Matching(parts[1], start) - start - 1));
+            var select = new StringBuilder();
+            foreach (var column in columns)
+            {
+                var words = column.FindAll(t => t.Kind != Kind.Space);
+                var path = words.FindIndex(t => t.Is("PATH"));
+                if (path < 2 || path + 1 >= words.Count || words[path + 1].Kind != Kind.String) return null;
+                var type = Translate(Join(column.GetRange(column.IndexOf(words[1]), column.IndexOf(words[path]) - column.IndexOf(words[1])), 0), positional, out _);
+                if (select.Length > 0) select.Append(", ");
+                select.Append("CAST(jt.value #>> '").Append(JsonPath(Unquote(words[path + 1].Text))).Append("' AS ").Append(type.Trim())
+                      .Append(") AS ").Append(Name(words[0]));
+            }
+            var json = Translate(Join(parts[0], 0), positional, out _);
+            return "(SELECT " + select + " FROM jsonb_array_elements(CAST(" + json + " AS jsonb) #> '"
+                   + JsonPath(rowPath.Substring(0, rowPath.Length - 3)) + "') AS jt)";
+        }
+
+        /// <summary>A JSON path of members ($.a.b) as a PostgreSQL path array ({a,b}).</summary>
+        private static string JsonPath(string path)
+        {
+            var members = path.TrimStart('$').Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+            return "{" + string.Join(",", members).Replace("'", "''") + "}";
         }
 
         private static string AlterColumn(string column, string definition)
