@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace Sap.Data.Hana
@@ -81,10 +82,11 @@ namespace Sap.Data.Hana
             string sql;
             string schema = null;
             if (CommandType == CommandType.StoredProcedure)
-                sql = "CALL " + CommandText + "(" + string.Join(", ", ParameterMarkers()) + ")";
+                sql = HanaSql.Translate("CALL " + CommandText + "(" + string.Join(", ", ParameterMarkers()) + ")", positional, out schema);
             else
                 sql = HanaSql.Translate(CommandText, positional, out schema);
             if (schema != null) _connection.SchemaChanged(schema);
+            sql = CallToSelect(sql);
 
             var cmd = new NpgsqlCommand(sql, _connection.Inner) { CommandTimeout = CommandTimeout };
             var transaction = Transaction ?? _connection.Transaction;
@@ -96,15 +98,41 @@ namespace Sap.Data.Hana
             for (var i = 0; i < _parameters.Count; i++)
             {
                 var p = _parameters[i];
+                if (p.Direction == ParameterDirection.ReturnValue) continue;
                 var name = !byName && i < positional.Count ? positional[i] : p.BareName;
                 cmd.Parameters.Add(p.ToNpgsql(string.IsNullOrEmpty(name) ? "p" + (i + 1) : name));
             }
             return cmd;
         }
 
+        private static readonly Regex Call = new Regex(@"^\s*\{?\s*CALL\s+((?:""((?:[^""]|"""")+)""\.)?""((?:[^""]|"""")+)"")\s*(\(.*\))?\s*\}?\s*;?\s*$",
+            RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+        /// <summary>
+        /// A HANA procedure hands back its result sets from CALL. In PostgreSQL that is a function returning rows
+        /// (SELECT * FROM f(...)); a PostgreSQL procedure keeps CALL.
+        /// </summary>
+        private string CallToSelect(string sql)
+        {
+            var m = Call.Match(sql);
+            if (!m.Success) return sql;
+            string kind;
+            using (var look = new NpgsqlCommand("SELECT p.prokind::text FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace"
+                + " WHERE p.proname = @name AND (n.nspname = @schema OR @schema = '' AND n.nspname = ANY (current_schemas(false)))"
+                + " ORDER BY array_position(current_schemas(false), n.nspname::name) LIMIT 1", _connection.Inner))
+            {
+                look.Parameters.AddWithValue("name", m.Groups[3].Value.Replace("\"\"", "\""));
+                look.Parameters.AddWithValue("schema", m.Groups[2].Success ? m.Groups[2].Value.Replace("\"\"", "\"") : string.Empty);
+                kind = look.ExecuteScalar() as string;
+            }
+            var arguments = m.Groups[4].Success ? m.Groups[4].Value : "()";
+            return kind == "f" ? "SELECT * FROM " + m.Groups[1].Value + arguments : "CALL " + m.Groups[1].Value + arguments;
+        }
+
         private IEnumerable<string> ParameterMarkers()
         {
-            for (var i = 0; i < _parameters.Count; i++) yield return "?";
+            foreach (HanaParameter p in _parameters)
+                if (p.Direction != ParameterDirection.ReturnValue) yield return "?";
         }
 
         private T Run<T>(Func<NpgsqlCommand, T> run, bool release = true)

@@ -15,7 +15,7 @@ namespace Sap.Data.Hana
     {
         private static readonly HashSet<string> Keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
-            "ADD", "ALL", "ALTER", "ALWAYS", "AND", "ANY", "AS", "ASC", "BEGIN", "BETWEEN", "BOTH", "BY", "CACHE", "CASCADE", "CASE",
+            "ADD", "ALL", "ALTER", "ALWAYS", "CALL", "AND", "ANY", "AS", "ASC", "BEGIN", "BETWEEN", "BOTH", "BY", "CACHE", "CASCADE", "CASE",
             "CHECK", "COLLATE", "COLUMN", "COMMENT", "COMMIT", "CONSTRAINT", "CREATE", "CROSS", "CURRENT", "CURRENT_DATE",
             "CURRENT_SCHEMA", "CURRENT_TIME", "CURRENT_TIMESTAMP", "CURRENT_USER", "CYCLE", "DEFAULT", "DELETE", "DESC", "DISTINCT",
             "DO", "DROP", "ELSE", "END", "ESCAPE", "EXCEPT", "EXISTS", "FALSE", "FETCH", "FIRST", "FOLLOWING", "FOR", "FOREIGN", "FROM",
