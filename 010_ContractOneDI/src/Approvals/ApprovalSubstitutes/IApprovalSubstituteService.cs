@@ -7,7 +7,7 @@ namespace ContractOne.DI.Approvals.ApprovalSubstitutes
     /// <summary>
     /// Contract for substitute approver lookup, query building and saving of substitution periods.
     /// </summary>
-    public interface IApprovalSubstituteService
+    public partial interface IApprovalSubstituteService
     {
         TableAdapterField GetAppSubstituteQueryField(ApprovalPlaceEnum place, string userCode, string tableFlowAlias);
         void AddUserNameCondition(TableQuery query, ApprovalPatternSeqUser seqUser, string userName);

@@ -16,7 +16,7 @@ namespace ContractOne.DI.Sbo.ServiceLayer.B1Slayer
         /// </summary>
         public void ValidatePrerequisites(ContractOne.DI.Settings.Setting setting)
         {
-            ArgumentNullException.ThrowIfNull(setting, nameof(setting));
+            if (setting == null) throw new ArgumentNullException(nameof(setting));
             EnsureServiceLayerIsEnabled(setting);
         }
 
@@ -26,7 +26,7 @@ namespace ContractOne.DI.Sbo.ServiceLayer.B1Slayer
         /// </summary>
         public global::B1SLayer.SLConnection CreateConnection(ContractOne.DI.Settings.Setting setting, ContractOne.DI.Settings.CompanySource companySource)
         {
-            ArgumentNullException.ThrowIfNull(companySource, nameof(companySource));
+            if (companySource == null) throw new ArgumentNullException(nameof(companySource));
             var credentials = CreateUserCredentials(companySource);
             var companyDb = Connection.Instance.ConnectionParameter.CompanyDb;
 
