@@ -61,9 +61,9 @@ namespace ContractOne.Services
         [STAThread]
         static void Main(string[] arg)
         {
-            // Only a service started by the service control manager is non-interactive, so a
-            // console or double-click launch never reaches ExecuteService.
-            if (Environment.UserInteractive)
+            // A service started by the service control manager is non-interactive. Mono reports every
+            // process as non-interactive, so the stand-alone switches are also recognised by name.
+            if (Environment.UserInteractive || arg.Any(a => a is "--install" or "--uninstall" or "--admin"))
             {
                 ExecutarStandAlone(arg);
             }
