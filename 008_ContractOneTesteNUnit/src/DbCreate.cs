@@ -13,16 +13,18 @@ namespace ContractOneTesteNUnit;
 [SetUpFixture]
 public class DbCreate
 {
-    [SetUp]
+    [OneTimeSetUp]
     public void RunBeforeAnyTests()
     {
         Console.WriteLine("Inicio");
-        Connection.Instance.ConnectionParameter.Server = "sqlhost.example";
-        Connection.Instance.ConnectionParameter.DBUser = "sa";
-        Connection.Instance.ConnectionParameter.DBPassword = "<db-password>";
+        // linq2db finds the HANA client by its provider name, which .NET does not register by itself
+        System.Data.Common.DbProviderFactories.RegisterFactory("Sap.Data.Hana", Sap.Data.Hana.HanaFactory.Instance);
+        Connection.Instance.ConnectionParameter.Server = DbServer;
+        Connection.Instance.ConnectionParameter.DBUser = "SYSTEM";
+        Connection.Instance.ConnectionParameter.DBPassword = "Manager1";
         Connection.Instance.ConnectionParameter.CompanyDb = DatabaseName;
         Connection.Instance.ConnectionParameter.UserName = "manager";
-        Connection.Instance.ConnectionParameter.Password = "<sap-password>";
+        Connection.Instance.ConnectionParameter.Password = "manager";
         Connection.Instance.ConnectionParameter.DbServerType = DbServerType.Hana;
 
         ConnectSap();
@@ -48,7 +50,7 @@ public class DbCreate
 
 
 
-    [TearDown]
+    [OneTimeTearDown]
     public void RunAfterAnyTests()
     {
         Console.WriteLine("Término");

@@ -33,6 +33,9 @@ namespace ContractOneTesteNUnit;
 public abstract class TestBase
 {
     public static string DatabaseName = "SBO_TEST_DEMO";
+    // The company database and the DI API on this machine: both stand-ins serve HANA (9) only.
+    public static string DbServer = "127.0.0.1:5432";
+    public static int ServerType = (int)DbServerType.Hana;
 
     [SetUp]
     public void ContractSetupBase()
@@ -175,9 +178,9 @@ public abstract class TestBase
             CompanyName = "DEMO IMOVEIS",
             CompanyDb = DatabaseName,
             UserName = "manager",
-            Password = "<sap-password>",
+            Password = "manager",
             BusinessPlaceId = 3,
-            ServerType = 6
+            ServerType = ServerType
         });
         setting.Add();
     }
@@ -197,7 +200,7 @@ public abstract class TestBase
             
             company =
                 SboCompany.GetDiCompany(
-                    new CompanySource() {CompanyDb = x.CompanyDb, Password = x.Password, UserName = x.UserName,ServerType = 11}, true);
+                    new CompanySource() {CompanyDb = x.CompanyDb, Password = x.Password, UserName = x.UserName,ServerType = ServerType}, true);
             SboCompany.Initialize(company);
         }
         else
