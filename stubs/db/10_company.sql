@@ -245,7 +245,13 @@ CREATE TABLE IF NOT EXISTS "OVPM" ("DocEntry" INTEGER PRIMARY KEY, "DocNum" INTE
 CREATE TABLE IF NOT EXISTS "ORCT" ("DocEntry" INTEGER PRIMARY KEY, "DocNum" INTEGER, "DocDate" TIMESTAMP, "CardCode" VARCHAR(15), "DocTotal" DECIMAL(19,6), "Canceled" CHAR(1) DEFAULT 'N');
 CREATE TABLE IF NOT EXISTS "OADP" ("PrintId" VARCHAR(20) PRIMARY KEY, "Descr" VARCHAR(100), "AttachPath" VARCHAR(254));
 INSERT INTO "OADP" VALUES ('1', 'Geral', '/tmp/attachments/') ON CONFLICT DO NOTHING;
-CREATE TABLE IF NOT EXISTS "OAAR" ("AbsEntry" INTEGER PRIMARY KEY, "Code" VARCHAR(20), "Name" VARCHAR(100));
+-- Substitute authorizers of approvals (an earlier shape of this table held other columns and no rows: it is replaced)
+DO $$BEGIN
+  IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND table_name = 'OAAR' AND column_name = 'Code') THEN
+    DROP TABLE "OAAR";
+  END IF;
+END$$;
+CREATE TABLE IF NOT EXISTS "OAAR" ("AuthrID" INTEGER, "SubsttID" INTEGER, "FromDate" TIMESTAMP, "ToDate" TIMESTAMP, "Active" CHAR(1) DEFAULT 'Y');
 CREATE TABLE IF NOT EXISTS "OCNT" ("AbsId" INTEGER PRIMARY KEY, "Code" VARCHAR(20), "Name" VARCHAR(100), "State" VARCHAR(3), "Country" VARCHAR(3), "IbgeCode" VARCHAR(20));
 INSERT INTO "OCNT" VALUES (1, '3550308', 'Sao Paulo', 'SP', 'BR', '3550308'), (2, '3304557', 'Rio de Janeiro', 'RJ', 'BR', '3304557') ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS "OCCT" ("AbsEntry" INTEGER PRIMARY KEY, "Code" VARCHAR(20), "Descr" VARCHAR(100));
