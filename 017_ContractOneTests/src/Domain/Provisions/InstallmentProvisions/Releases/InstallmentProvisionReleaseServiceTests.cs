@@ -28,6 +28,7 @@ using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.Settings.Dtos;
 using ContractOne.Domain.Settings.IntegrationSetting;
 using ContractOne.Common.Helpers;
+using Moq;
 
 namespace ContractOne.Tests.Domain.Provisions.InstallmentProvisions.Releases;
 
