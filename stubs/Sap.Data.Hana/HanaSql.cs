@@ -58,7 +58,7 @@ namespace Sap.Data.Hana
         public static string Translate(string sql, List<string> positional, out string schema)
         {
             schema = null;
-            var tokens = Tokenize(sql);
+            var tokens = UpdateFrom(Tokenize(sql));
             var output = new List<Token>();
             var pendingLimit = new Dictionary<int, string>();
             var depth = 0;
@@ -250,6 +250,104 @@ namespace Sap.Data.Hana
                 output.Add(new Token(Kind.Word, " LIMIT " + last));
 
             return Join(output, 0);
+        }
+
+        /// <summary>
+        /// UPDATE a SET a.c = .. FROM t a [INNER JOIN u b ON ..] [WHERE ..], where the target is an alias the FROM clause
+        /// declares, becomes UPDATE t a SET c = .. [FROM u b] WHERE (on-conditions) AND (..). Other forms stay as they are.
+        /// </summary>
+        private static List<Token> UpdateFrom(List<Token> tokens)
+        {
+            var sig = new List<int>();
+            for (var k = 0; k < tokens.Count; k++) if (tokens[k].Kind != Kind.Space) sig.Add(k);
+            if (sig.Count < 6 || !tokens[sig[0]].Is("UPDATE") || !tokens[sig[2]].Is("SET")) return tokens;
+            var target = Name(tokens[sig[1]]);
+            int from = -1, where = -1, depth = 0;
+            foreach (var k in sig)
+            {
+                if (tokens[k].Text == "(") depth++;
+                else if (tokens[k].Text == ")") depth--;
+                else if (depth == 0 && from < 0 && tokens[k].Is("FROM")) from = k;
+                else if (depth == 0 && from >= 0 && where < 0 && tokens[k].Is("WHERE")) where = k;
+            }
+            if (from < 0) return tokens;
+            var end = where < 0 ? tokens.Count : where;
+
+            // The FROM clause's items: table, alias and the ON condition of an inner join.
+            var items = new List<(string Table, string Alias, string On)>();
+            var conditions = new List<string>();
+            var k2 = from + 1;
+            while (k2 < end)
+            {
+                var words = new List<Token>();
+                while (k2 < end && tokens[k2].Kind == Kind.Space) k2++;
+                if (k2 >= end) break;
+                if (tokens[k2].Text == ",") { k2++; continue; }
+                if (tokens[k2].Is("INNER")) { k2++; continue; }
+                if (tokens[k2].Is("LEFT") || tokens[k2].Is("RIGHT") || tokens[k2].Is("FULL") || tokens[k2].Is("CROSS")) return tokens;
+                if (tokens[k2].Is("JOIN")) { k2++; continue; }
+                // table [AS] alias
+                var table = new StringBuilder();
+                while (k2 < end && (tokens[k2].Kind == Kind.Word || tokens[k2].Kind == Kind.Quoted || tokens[k2].Text == ".")
+                       && !(tokens[k2].Kind == Kind.Word && Keywords.Contains(tokens[k2].Text)))
+                {
+                    table.Append(tokens[k2].Text);
+                    k2++;
+                    if (k2 < end && tokens[k2].Kind == Kind.Space && !(k2 + 1 < end && tokens[k2 + 1].Text == ".")) break;
+                }
+                while (k2 < end && tokens[k2].Kind == Kind.Space) k2++;
+                if (k2 < end && tokens[k2].Is("AS")) k2++;
+                while (k2 < end && tokens[k2].Kind == Kind.Space) k2++;
+                string alias = null;
+                if (k2 < end && (tokens[k2].Kind == Kind.Quoted || tokens[k2].Kind == Kind.Word && !Keywords.Contains(tokens[k2].Text)))
+                    alias = tokens[k2++].Text;
+                if (table.Length == 0 || alias == null) return tokens;
+                while (k2 < end && tokens[k2].Kind == Kind.Space) k2++;
+                string on = null;
+                if (k2 < end && tokens[k2].Is("ON"))
+                {
+                    var start = ++k2;
+                    var d = 0;
+                    while (k2 < end && !(d == 0 && (tokens[k2].Text == "," || tokens[k2].Is("INNER") || tokens[k2].Is("JOIN")
+                                                    || tokens[k2].Is("LEFT") || tokens[k2].Is("RIGHT") || tokens[k2].Is("FULL") || tokens[k2].Is("CROSS"))))
+                    {
+                        if (tokens[k2].Text == "(") d++;
+                        if (tokens[k2].Text == ")") d--;
+                        k2++;
+                    }
+                    on = Join(tokens.GetRange(start, k2 - start), 0).Trim();
+                    conditions.Add("(" + on + ")");
+                }
+                items.Add((table.ToString(), alias, on));
+            }
+            var own = items.FindIndex(x => Name(Tokenize(x.Alias)[0]) == target);
+            if (own < 0) return tokens;
+
+            // SET a.c = ..  ->  SET c = ..
+            var set = new StringBuilder();
+            depth = 0;
+            for (var k = sig[2] + 1; k < from; k++)
+            {
+                var t = tokens[k];
+                if (t.Text == "(") depth++;
+                if (t.Text == ")") depth--;
+                var n1 = NextSignificant(tokens, k);
+                if (depth == 0 && (t.Kind == Kind.Word || t.Kind == Kind.Quoted) && Name(t) == target && n1 >= 0 && tokens[n1].Text == "."
+                    && (LastSignificant(tokens.GetRange(0, k)) is Token before) && (before.Is("SET") || before.Text == ","))
+                {
+                    k = n1;
+                    continue;
+                }
+                set.Append(t.Text);
+            }
+            var sb = new StringBuilder("UPDATE " + items[own].Table + " " + items[own].Alias + " SET " + set.ToString().Trim());
+            var others = items.FindAll(x => x.Alias != items[own].Alias);
+            if (others.Count > 0) sb.Append(" FROM " + string.Join(", ", others.ConvertAll(x => x.Table + " " + x.Alias)));
+            var rest = where < 0 ? null : Join(tokens.GetRange(where + 1, tokens.Count - where - 1), 0).Trim();
+            if (rest != null && rest.EndsWith(";")) rest = rest.Substring(0, rest.Length - 1);
+            if (rest != null) conditions.Add("(" + rest + ")");
+            if (conditions.Count > 0) sb.Append(" WHERE " + string.Join(" AND ", conditions));
+            return Tokenize(sb.ToString());
         }
 
         /// <summary>
