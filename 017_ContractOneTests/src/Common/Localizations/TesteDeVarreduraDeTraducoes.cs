@@ -24,8 +24,7 @@ namespace ContractOne.Tests.Common.Localizations
             // Resource-level gaps and code-level Missing failures are merged so each culture/key
             // pair is reported once.
             var missing = LocalizationAudit.MergeMissing(
-                LocalizationAudit.FindAllMissing(
-                    Path.Combine(projectRoot, "src", "ContractOne.Common", "Localizations")),
+                LocalizationAudit.FindAllMissing(LocalizationScanner.ResourceDirectory(projectRoot)),
                 result.Failures
                     .Where(f => f.Kind == TranslationVerifier.FailureKind.Missing)
                     .Select(f => (f.Culture, f.Key)));
@@ -50,7 +49,7 @@ namespace ContractOne.Tests.Common.Localizations
         {
             for (var directory = new DirectoryInfo(TestContext.CurrentContext.TestDirectory); directory != null; directory = directory.Parent)
             {
-                if (Directory.Exists(Path.Combine(directory.FullName, "src", "ContractOne.Common", "Localizations"))) return directory.FullName;
+                if (Directory.Exists(LocalizationScanner.ResourceDirectory(directory.FullName))) return directory.FullName;
             }
 
             // Reached only when no ancestor contains the resources, such as when running from a

@@ -55,8 +55,9 @@ internal static class LocalizationScanner
 	internal static ScanResult Scan(string repositoryRoot)
 	{
 		string root = Path.GetFullPath(repositoryRoot);
-		string sourceRoot = Path.Combine(root, "src");
-		string resourceDirectory = Path.Combine(sourceRoot, "ContractOne.Common", "Localizations");
+		// A checkout of numbered part folders keeps the sources in the parts, not under src.
+		string sourceRoot = Directory.Exists(Path.Combine(root, "src")) ? Path.Combine(root, "src") : root;
+		string resourceDirectory = ResourceDirectory(root);
 		string[] cultures = ["pt-BR", "en-US", "es-ES", "es-419", "fr-FR"];
 		Dictionary<string, Dictionary<string, string[]>> resources = [];
 		// Case-insensitive to match resource lookup. Keys differing only in case merge under the
@@ -208,6 +209,11 @@ internal static class LocalizationScanner
 		}
 	}
 
+	internal static string ResourceDirectory(string root) =>
+		Directory.Exists(Path.Combine(root, "src", "ContractOne.Common", "Localizations"))
+			? Path.Combine(root, "src", "ContractOne.Common", "Localizations")
+			: Path.Combine(root, "013_ContractOneCommon", "src", "Localizations");
+
 	// Prunes at directory level: build and test folders are never enumerated.
 	private static IEnumerable<string> EnumerateSourceFiles(string directory)
 	{
@@ -218,7 +224,7 @@ internal static class LocalizationScanner
 			switch (Path.GetFileName(child))
 			{
 				// Matched by folder name at any depth.
-				case "bin" or "obj" or "ContractOne.Tests": continue;
+				case "bin" or "obj" or "ContractOne.Tests" or "017_ContractOneTests": continue;
 				default:
 					foreach (string file in EnumerateSourceFiles(child))
 						yield return file;
