@@ -7,6 +7,7 @@ using ContractOne.DI.Approvals;
 using ContractOne.DI.Approvals.ApprovalSubstitutes;
 using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Factory;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Migration.QueriesFormat;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;

@@ -14,7 +14,7 @@ namespace ContractOne.DI.Contracts
     /// </summary>
     public class ContractGuaranteePaymentQueryService
     {
-        public static System.Data.DataTable GetByFilter(Helpers.Filters.FiltersContractApproval filter, string userName)
+        public static System.Data.DataTable GetByFilter(FiltersContractApproval filter, string userName)
         {
             ContractGuaranteePayment contractGuaranteePayment = DBContractOne.CreateObject<ContractGuaranteePayment>();
             TableQuery _query = new TableQuery(contractGuaranteePayment, true, "T0");

@@ -1,6 +1,7 @@
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Factory;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.ClassificationsUsers;
 using Obberel.DI;

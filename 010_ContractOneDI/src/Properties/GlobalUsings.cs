@@ -10,3 +10,6 @@ global using ContractOne.Common.Localizations;
 global using static ContractOne.Common.Localizations.LanguageExtension;
 global using ContractOne.Common.Extentions;
 global using Localizations = ContractOne.Common.Localizations;
+// Users of the ERP and the contract approval list filter, as ContractOne.Domain holds them.
+global using UserSbo = ContractOne.Domain.Sbo.Users.UserSbo;
+global using FiltersContractApproval = ContractOne.Domain.Helper.FiltersContractApproval;

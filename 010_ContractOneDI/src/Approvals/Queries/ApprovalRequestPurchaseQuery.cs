@@ -7,6 +7,7 @@ using Obberel.DI;
 using ContractOne.DI.Factory;
 using Obberel.DI.B1.Projects;
 using ContractOne.DI.Helpers;
+using ContractOne.DI.Helpers.Filters;
 using System.Linq;
 
 namespace ContractOne.DI.Approvals.Queries

@@ -1,6 +1,7 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Approvals.ApprovalSubstitutes;
 using ContractOne.DI.Helpers;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Supply.Quotations;

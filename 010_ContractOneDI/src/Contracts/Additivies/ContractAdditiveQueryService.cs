@@ -6,6 +6,7 @@ using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.AdapterHelper;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Settings;
 using Obberel.DI;

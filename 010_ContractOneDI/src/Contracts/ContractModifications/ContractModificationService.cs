@@ -9,6 +9,7 @@ using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Exceptions;
 using ContractOne.DI.Helpers;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Settings.ClassificationsUsers;
 using ContractOne.Domain.Measurements.Exceptions;
 using Obberel.DI;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts.ContractModifications.ViewModels;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ContractOne.DI.Contracts.Additivies;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts.ContractModifications.ViewModels;
 

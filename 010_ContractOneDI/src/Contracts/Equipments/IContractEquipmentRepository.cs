@@ -1,4 +1,5 @@
 using ContractOne.DI.Contracts.Equipments;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Sbo.SerialNumbers;
 using System.Collections.Generic;
 

@@ -4,6 +4,7 @@ using ContractOne.DI.Approvals.ApprovalSubstitutes;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
+using ContractOne.DI.Helpers.Filters;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Sbo;
