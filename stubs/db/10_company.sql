@@ -22,7 +22,7 @@ INSERT INTO "ADM1" VALUES (1, 'Rua Um, 100', 'Sao Paulo', 'SP', '01000-000', 'BR
 -- Users, user groups, employees. PASSWORD holds the lower-case hex SHA-256 of the user's password.
 CREATE TABLE IF NOT EXISTS "OUSR" ("USERID" INTEGER PRIMARY KEY, "USER_CODE" VARCHAR(25) UNIQUE, "U_NAME" VARCHAR(155),
   "PASSWORD" VARCHAR(254), "SUPERUSER" CHAR(1) DEFAULT 'N', "E_Mail" VARCHAR(100), "Locked" CHAR(1) DEFAULT 'N',
-  "Department" SMALLINT, "Branch" SMALLINT, "Groups" INTEGER, "DfltsGroup" VARCHAR(20), "Language" INTEGER, "INTERNAL_K" INTEGER);
+  "Department" SMALLINT, "Branch" SMALLINT, "GROUPS" INTEGER, "DfltsGroup" VARCHAR(20), "Language" INTEGER, "INTERNAL_K" INTEGER);
 INSERT INTO "OUSR" VALUES (1, 'manager', 'Manager', encode(sha256('manager'::bytea), 'hex'), 'Y', 'manager@example.com', 'N', -2, -2, 0, NULL, 29, 1),
   (2, 'buyer', 'Comprador', encode(sha256('buyer'::bytea), 'hex'), 'N', 'buyer@example.com', 'N', -2, -2, 0, NULL, 29, 2)
   ON CONFLICT DO NOTHING;

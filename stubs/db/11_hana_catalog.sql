@@ -36,7 +36,9 @@ SELECT n.nspname::varchar AS "SCHEMA_NAME", c.relname::varchar AS "TABLE_NAME", 
                  WHERE dp.refobjid = c.oid AND dp.refobjsubid = a.attnum AND dp.classid = 'pg_class'::regclass
                    AND s.relkind = 'S' AND dp.deptype IN ('a', 'i') LIMIT 1),
                 (c.oid::bigint * 10000 + a.attnum)::text) AS "COLUMN_ID",
-       a.attnum::int AS "POSITION", upper(format_type(a.atttypid, NULL))::varchar AS "DATA_TYPE_NAME",
+       a.attnum::int AS "POSITION", CASE format_type(a.atttypid, NULL) WHEN 'character varying' THEN 'NVARCHAR' WHEN 'character' THEN 'NCHAR'
+         WHEN 'text' THEN 'CLOB' WHEN 'numeric' THEN 'DECIMAL' WHEN 'timestamp without time zone' THEN 'TIMESTAMP'
+         WHEN 'double precision' THEN 'DOUBLE' WHEN 'bytea' THEN 'BLOB' ELSE upper(format_type(a.atttypid, NULL)) END::varchar AS "DATA_TYPE_NAME",
        CASE WHEN a.atttypmod > 4 AND a.atttypid IN (1043, 1042) THEN a.atttypmod - 4
             WHEN a.atttypid = 1700 AND a.atttypmod > 4 THEN (a.atttypmod - 4) >> 16 END AS "LENGTH",
        CASE WHEN a.atttypid = 1700 AND a.atttypmod > 4 THEN (a.atttypmod - 4) & 65535 END AS "SCALE",

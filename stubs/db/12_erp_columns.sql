@@ -53,3 +53,19 @@ INSERT INTO "OEXD" VALUES (1, 'Frete') ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS "DPI15" ("DocEntry" INTEGER PRIMARY KEY, "PaidNet" DECIMAL(19,6) DEFAULT 0, "PaidNetFc" DECIMAL(19,6) DEFAULT 0,
   "DpApplNet" DECIMAL(19,6) DEFAULT 0, "DpApplNetF" DECIMAL(19,6) DEFAULT 0);
 CREATE TABLE IF NOT EXISTS "DPO15" (LIKE "DPI15" INCLUDING ALL);
+
+-- The user's group column is GROUPS, as the licence library, the users' repositories and the user mapping read it;
+-- "Groups" follows it for the data framework's user adapter, which names it so.
+DO $$BEGIN
+  IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND table_name = 'OUSR' AND column_name = 'Groups'
+             AND is_generated = 'NEVER') THEN
+    ALTER TABLE "OUSR" RENAME COLUMN "Groups" TO "GROUPS";
+  END IF;
+END$$;
+ALTER TABLE "OUSR" ADD COLUMN IF NOT EXISTS "Groups" INTEGER GENERATED ALWAYS AS ("GROUPS") STORED;
+
+-- The county (OCNT.Code) of the company's and the branches' addresses
+ALTER TABLE "ADM1" ADD COLUMN IF NOT EXISTS "County" VARCHAR(100);
+ALTER TABLE "OBPL" ADD COLUMN IF NOT EXISTS "County" VARCHAR(100);
+UPDATE "ADM1" SET "County" = '3550308' WHERE "County" IS NULL AND "City" = 'Sao Paulo';
+UPDATE "OBPL" SET "County" = '3550308' WHERE "County" IS NULL AND "City" = 'Sao Paulo';
