@@ -70,7 +70,9 @@ namespace Sap.Data.Hana
                 switch (t.Kind)
                 {
                     case Kind.Param:
-                        if (t.Text == "?")
+                        if (t.Text[0] == '$')
+                            output.Add(t);
+                        else if (t.Text == "?")
                         {
                             var name = "p" + (positional.Count + 1).ToString(CultureInfo.InvariantCulture);
                             positional.Add(name);
@@ -106,6 +108,9 @@ namespace Sap.Data.Hana
                 var word = t.Text;
                 var upper = word.ToUpperInvariant();
                 var previous = LastSignificant(output);
+
+                // x::type (PostgreSQL's cast, as an ODBC driver types its markers) keeps the type's name.
+                if (previous != null && previous.Text == "::") { output.Add(t); continue; }
 
                 // SELECT [DISTINCT] TOP n  ->  SELECT [DISTINCT] ... LIMIT n at the end of that query level.
                 if (upper == "TOP" && previous != null && (previous.Is("SELECT") || previous.Is("DISTINCT")) && next >= 0)
@@ -518,6 +523,13 @@ namespace Sap.Data.Hana
                 {
                     while (i < sql.Length && (char.IsDigit(sql[i]) || sql[i] == '.')) i++;
                     tokens.Add(new Token(Kind.Number, sql.Substring(start, i - start)));
+                }
+                else if (c == '$' && i + 1 < sql.Length && char.IsDigit(sql[i + 1]))
+                {
+                    // $1, $2 ...: PostgreSQL's own markers (as an ODBC driver sends them) stay as they are.
+                    i++;
+                    while (i < sql.Length && char.IsDigit(sql[i])) i++;
+                    tokens.Add(new Token(Kind.Param, sql.Substring(start, i - start)));
                 }
                 else if (char.IsLetter(c) || c == '_' || c == '#' || c == '$')
                 {

@@ -59,9 +59,22 @@ done
 printf '[PostgreSQL35W]\nDriver=HDBODBC\nServername=127.0.0.1\nPort=5432\nDatabase=%s\n' "$DB_NAME" > /tmp/odbc_dsn.ini
 odbcinst -q -s -l -n PostgreSQL35W >/dev/null 2>&1 || odbcinst -i -s -l -f /tmp/odbc_dsn.ini >/dev/null
 
+# The HANA server's SQL port for the ODBC path: a gateway that rewrites HANA statements for PostgreSQL
+# (stubs/Sap.Data.Hana/Gateway). The ODBC driver reaches it when PGHOST=127.0.0.1 PGPORT=30015 are set.
+GW_DIR="$HERE/../Sap.Data.Hana/Gateway"
+GW_DLL="$GW_DIR/bin/Debug/net10.0/HanaOdbcGateway.dll"
+if ! (exec 3<>/dev/tcp/127.0.0.1/30015) 2>/dev/null; then
+  if [ ! -e "$GW_DLL" ] || [ -n "$(find "$GW_DIR/.." -name '*.cs' -not -path '*/obj/*' -newer "$GW_DLL" | head -1)" ]; then
+    for i in 1 2 3; do dotnet build "$GW_DIR/HanaOdbcGateway.csproj" -v:q -clp:NoSummary >/tmp/hana-odbc-gateway-build.log 2>&1 && break; sleep 3; done
+  fi
+  setsid nohup dotnet "$GW_DLL" 30015 127.0.0.1 5432 >/tmp/hana-odbc-gateway.log 2>&1 < /dev/null &
+  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/30015) 2>/dev/null && break; sleep 0.5; done
+fi
+
 cat <<EOF
 company database ready (PostgreSQL $VER, HANA stand-in)
   host: 127.0.0.1  port: 5432  user: $DB_USER  password: $DB_PASSWORD  database: $DB_NAME
   company schema: $COMPANY  common schema: SBOCOMMON  ERP user: manager / manager
   HANA server string: 127.0.0.1:5432   ODBC driver: {HDBODBC}
+  ODBC path through the HANA gateway: export PGHOST=127.0.0.1 PGPORT=30015 (gateway log: /tmp/hana-odbc-gateway.log)
 EOF
