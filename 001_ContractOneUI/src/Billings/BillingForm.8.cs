@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Obberel.UI;
 using static ContractOne.Domain.Constants.PaymentTypesIds;
-using static ContractOne.UI.Helpers.DialogAlerts;
 using static ContractOne.Domain.Constants.UpdatePartialFatType;
 using static ContractOne.Domain.Constants.StatusImportType;
 using ContractOne.DI.Dates;

@@ -16,8 +16,6 @@ using System.Runtime.Versioning;
 using static ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.CondominiumMeasurementStatus;
 using static ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels.CondominiumMsrViewModelFilter;
 using static ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels.CondominiumMsrViewModelFilter.FieldsName;
-using static ContractOne.UI.Helpers.CharacterInsertionLeft;
-using static ContractOne.UI.Helpers.CharacterInsertionRight;
 
 namespace ContractOne.UI.Billings
 {

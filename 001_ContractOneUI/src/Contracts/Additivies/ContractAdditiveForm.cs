@@ -19,7 +19,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Obberel.DI;
 using Obberel.UI;
 using SAPbobsCOM;
-using static ContractOne.UI.Util;
 
 namespace ContractOne.UI.Contracts.Additivies
 {
