@@ -234,7 +234,9 @@ namespace Sap.Data.Hana
                 }
 
                 // Function calls keep their name (HANA's functions are in the database); IFNULL is COALESCE.
-                var namesTable = previous != null && (previous.Is("INTO") || previous.Is("TABLE") || previous.Is("REFERENCES") || previous.Is("VIEW"));
+                // A procedure after CALL and a table function after FROM/JOIN are names (folded as HANA folds them).
+                var namesTable = previous != null && (previous.Is("INTO") || previous.Is("TABLE") || previous.Is("REFERENCES") || previous.Is("VIEW")
+                                                      || previous.Is("CALL") || previous.Is("FROM") || previous.Is("JOIN"));
                 if (next >= 0 && tokens[next].Text == "(" && !IsQualified(previous) && !namesTable)
                 {
                     output.Add(new Token(Kind.Word, upper == "IFNULL" || upper == "ISNULL" ? "COALESCE" : word));
