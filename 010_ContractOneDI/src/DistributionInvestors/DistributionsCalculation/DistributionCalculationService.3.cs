@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using ContractLineDistributionValues = ContractOne.DI.Contracts.ContractLineDistributionValues;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {
