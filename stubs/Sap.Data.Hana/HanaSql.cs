@@ -234,9 +234,10 @@ namespace Sap.Data.Hana
                 }
 
                 // Function calls keep their name (HANA's functions are in the database); IFNULL is COALESCE.
-                // A procedure after CALL and a table function after FROM/JOIN are names (folded as HANA folds them).
+                // A procedure after CALL, or after SELECT * FROM (an ODBC driver's form of a call), is a name (folded as HANA folds it).
                 var namesTable = previous != null && (previous.Is("INTO") || previous.Is("TABLE") || previous.Is("REFERENCES") || previous.Is("VIEW")
-                                                      || previous.Is("CALL") || previous.Is("FROM") || previous.Is("JOIN"));
+                                                      || previous.Is("CALL")
+                                                      || previous.Is("FROM") && LastSignificant(output.GetRange(0, output.LastIndexOf(previous)))?.Text == "*");
                 if (next >= 0 && tokens[next].Text == "(" && !IsQualified(previous) && !namesTable)
                 {
                     output.Add(new Token(Kind.Word, upper == "IFNULL" || upper == "ISNULL" ? "COALESCE" : word));
