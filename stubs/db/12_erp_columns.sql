@@ -112,3 +112,7 @@ BEGIN
     EXECUTE format('CREATE TABLE IF NOT EXISTS %I ("DocEntry" INTEGER, "ObjType" VARCHAR(20), "LogInstanc" INTEGER, "RefType" INTEGER, "LineNum" INTEGER, "RefDocEntr" INTEGER, "RefDocNum" INTEGER, "RefObjType" INTEGER, "AccessKey" VARCHAR(254), "IssueDate" TIMESTAMP, "IssuerCNPJ" VARCHAR(254), "IssuerCode" VARCHAR(254), "Model" VARCHAR(254), "Series" VARCHAR(254), "Number" INTEGER, "RefAccKey" VARCHAR(254))', k || '21');
   END LOOP;
 END $$;
+
+-- Journal entry header columns the accounting entries' query reads
+ALTER TABLE "OJDT" ADD COLUMN IF NOT EXISTS "BatchNum" INTEGER, ADD COLUMN IF NOT EXISTS "Ref2" VARCHAR(100),
+  ADD COLUMN IF NOT EXISTS "CreateDate" TIMESTAMP, ADD COLUMN IF NOT EXISTS "DataSource" CHAR(1);
