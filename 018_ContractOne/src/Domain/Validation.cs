@@ -114,7 +114,7 @@ namespace ContractOne.Domain
         /// Non-null values are cast straight to DateTime; a boxed value of any other type throws
         /// InvalidCastException.
         /// </summary>
-        public static void AssertIsNotInvalidDate(object value, MessageSystem message=MessageSystem.InvalidDate)
+        public static void AssertIsNotInvalidDate(this object value, MessageSystem message=MessageSystem.InvalidDate)
         {
             AssertNotNull(value, message);
 

@@ -1,3 +1,4 @@
+using static ContractOne.Common.Extentions.CharacterExtentions;
 using ContractOne.Domain;
 using ContractOne.Domain.Company;
 using ContractOne.Domain.Exeptions;

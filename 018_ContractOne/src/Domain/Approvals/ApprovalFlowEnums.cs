@@ -65,5 +65,8 @@ public enum ApprovalPlaceEnum
     /// Values are persisted; add new places with new numbers only.
     /// </summary>
     [Description("Alteração Contratual")]
-    ContractModification = 10
+    ContractModification = 10,
+
+    // the older callers name the undefined place so
+    INVALIDO = None
 }

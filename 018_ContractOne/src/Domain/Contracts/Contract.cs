@@ -167,6 +167,7 @@ public class Contract
     public bool ContractGroupingParameter { get; set; }
     [Column]
     public bool AccountsForParticipation { get; set; }
+    public bool IsAccountsForParticipation() => AccountsForParticipation;
     [Column]
     public bool BillinginSystemCurrency { get; set; }
     [Column]

@@ -15,6 +15,7 @@ using ContractOne.Domain.UserFieldsDoc;
 using static ContractOne.Domain.UserFieldsDoc.UserFieldDWithValueParams;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
+using UserFieldDocumentLineTypeEnum = ContractOne.Domain.UserFieldsDoc.UserFieldDocumentLineTypeEnum;
 namespace ContractOne.Domain.Contracts
 {
 	public class ContractService : IContractService

@@ -11,6 +11,9 @@ namespace ContractOne.Domain.Enums
         Additive,
         Dissolution,
         Measurement,
-        Billing
+        Billing,
+        SalesOrder,
+        Default = None,
+        InitialBalance = InitialMeasurement
     }
 }

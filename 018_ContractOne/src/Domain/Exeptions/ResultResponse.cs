@@ -25,6 +25,12 @@ public class ResultResponse
         group = groupResult;
     }
 
+    public ResultResponse(string typeResult, string titleResult)
+    {
+        type = typeResult;
+        title = titleResult;
+    }
+
     public string type { get; set; }
     public string title { get; set; }
     public string description { get; set; }

@@ -54,5 +54,4 @@ public static class ConvertionsExtensions
 
     public static bool IsEmpty<T>(this IEnumerable<T> items) => items == null || !items.Any();
 
-    public static string Fmt(this string format, params object[] args) => string.Format(format, args);
 }

@@ -1,3 +1,5 @@
+using ContractOne.Domain.Extensions;
+
 namespace ContractOne.Domain.Contracts.ContractLineBalances
 {
     using System;

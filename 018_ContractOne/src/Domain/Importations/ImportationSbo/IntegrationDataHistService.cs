@@ -29,7 +29,7 @@ namespace ContractOne.Domain.Importations.ImportationSbo
         /// </summary>
         public void ValidateDates(DateTime startDate, DateTime endDate)
         {
-            var exceptions = new Exceptions();
+            var exceptions = new Exeptions.Exceptions();
 
             // MinValue stands for an unset date here; the order of start and end is not checked.
             if (startDate == DateTime.MinValue)

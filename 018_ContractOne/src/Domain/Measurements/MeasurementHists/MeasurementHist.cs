@@ -29,4 +29,19 @@ public class MeasurementHist : HistoricAbstract
             throw new ArgumentException(message);
         }
     }
+
+    /// <summary>
+    /// Stamps the entry before checking the source, so an entry rejected for having no source has
+    /// already been changed.
+    /// </summary>
+    public void Validate(string UserName)
+    {
+        DateAdd = DateTime.Now;
+        this.UserName = UserName;
+        MachineName = Environment.MachineName;
+        if (SourceEnum == HistSourceEnum.None)
+        {
+            throw new Exception(MessageService.Message(MessageSystem.HistWithNoSource));
+        }
+    }
 }

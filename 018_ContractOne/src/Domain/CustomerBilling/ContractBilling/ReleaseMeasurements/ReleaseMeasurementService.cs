@@ -29,7 +29,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using IMeasurementLineService = ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineService;
-using IReleaseOrderParamsBuilder = ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.IReleaseOrderParamsBuilder;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements;
 
