@@ -254,11 +254,22 @@ END$$;
 CREATE TABLE IF NOT EXISTS "OAAR" ("AuthrID" INTEGER, "SubsttID" INTEGER, "FromDate" TIMESTAMP, "ToDate" TIMESTAMP, "Active" CHAR(1) DEFAULT 'Y');
 CREATE TABLE IF NOT EXISTS "OCNT" ("AbsId" INTEGER PRIMARY KEY, "Code" VARCHAR(20), "Name" VARCHAR(100), "State" VARCHAR(3), "Country" VARCHAR(3), "IbgeCode" VARCHAR(20));
 INSERT INTO "OCNT" VALUES (1, '3550308', 'Sao Paulo', 'SP', 'BR', '3550308'), (2, '3304557', 'Rio de Janeiro', 'RJ', 'BR', '3304557') ON CONFLICT DO NOTHING;
-CREATE TABLE IF NOT EXISTS "OCCT" ("AbsEntry" INTEGER PRIMARY KEY, "Code" VARCHAR(20), "Descr" VARCHAR(100));
 CREATE TABLE IF NOT EXISTS "OCRB" ("CardCode" VARCHAR(15), "BankCode" VARCHAR(30), "Account" VARCHAR(50), "Branch" VARCHAR(50), "AbsEntry" INTEGER PRIMARY KEY);
 CREATE TABLE IF NOT EXISTS "OLGT" ("UnitCode" VARCHAR(10) PRIMARY KEY, "UnitName" VARCHAR(100));
 CREATE TABLE IF NOT EXISTS "ODMC" ("Code" VARCHAR(20) PRIMARY KEY, "Name" VARCHAR(100));
-CREATE TABLE IF NOT EXISTS "OSRQ" ("AbsEntry" INTEGER PRIMARY KEY, "Code" VARCHAR(20), "Name" VARCHAR(100));
+-- Serial numbers' quantities by warehouse (an earlier shape of this table, and of OCCT, held other columns and no rows)
+DO $$BEGIN
+  IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND table_name = 'OSRQ' AND column_name = 'Code') THEN
+    DROP TABLE "OSRQ";
+  END IF;
+  IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND table_name = 'OCCT' AND column_name = 'Code') THEN
+    DROP TABLE "OCCT";
+  END IF;
+END$$;
+CREATE TABLE IF NOT EXISTS "OSRQ" ("AbsEntry" INTEGER PRIMARY KEY, "ItemCode" VARCHAR(50), "SysNumber" INTEGER, "WhsCode" VARCHAR(8),
+  "Quantity" DECIMAL(19,6) DEFAULT 0, "CommitQty" DECIMAL(19,6) DEFAULT 0, "CountQty" DECIMAL(19,6) DEFAULT 0);
+-- Cost centre types
+CREATE TABLE IF NOT EXISTS "OCCT" ("CctCode" VARCHAR(8) PRIMARY KEY, "CctName" VARCHAR(30));
 CREATE TABLE IF NOT EXISTS "SINF" ("Code" INTEGER PRIMARY KEY, "Name" VARCHAR(100));
 -- Withholding taxes: rates by date (WHT1) and value ranges (WHT3). An earlier shape of these tables (and of OUSG) held
 -- other columns and no rows: it is replaced.
