@@ -181,7 +181,7 @@ namespace ContractOne.UI.Settings
             this.Controls.Add(this.btnRemove);
             this.KeyPreview = true;
             this.Name = "DocumentsNumberForm";
-            this.Text = i18n("Numeração de Documentos");
+            this.Text = "Numeração de Documentos";
             ((System.ComponentModel.ISupportInitialize)(this.grdList)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.viewList)).EndInit();
             this.ResumeLayout(false);
