@@ -135,6 +135,7 @@ namespace ContractOne.Common.Sbo.Documents
         eService = 2,
         // The same two types by the names of the document payloads.
         dDocument_Items = eItem,
-        dDocument_Service = eService
+        dDocument_Service = eService,
+        Service = eService, eDocType_Item = eItem
     }
 }

@@ -80,7 +80,7 @@ namespace ContractOne.Business.Contracts
         /// </summary>
         public decimal? GetContractLineQuantityBalance(int? contractLineId)
         {
-            return _contractLineRepository.GetContractLineQuantityBalance(contractLineId);
+            return _contractLineRepository.GetContractLineQuantityBalance(contractLineId ?? 0);
         }
         public decimal GetContractLinesSum(int contractId)
         {

@@ -56,7 +56,7 @@ namespace ContractOne.Business.UploadFiles
 
         public void SaveFileOnWebRoot(IFormFile file, string rootDirectory)
         {
-            var baseDirectory = Path.TrimEndingDirectorySeparator(Path.GetFullPath(Path.Combine(_environment.WebRootPath, rootDirectory))) + Path.DirectorySeparatorChar;
+            var baseDirectory = Path.GetFullPath(Path.Combine(_environment.WebRootPath, rootDirectory)).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             var filePath = Path.GetFullPath(Path.Combine(_environment.WebRootPath, rootDirectory + "/" + file.FileName));
             if (!filePath.StartsWith(baseDirectory, StringComparison.Ordinal))
                 throw new Exception(MessageService.Message(MessageSystem.FileNotSet));

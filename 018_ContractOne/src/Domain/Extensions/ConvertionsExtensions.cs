@@ -54,4 +54,6 @@ public static class ConvertionsExtensions
 
     public static bool IsEmpty<T>(this IEnumerable<T> items) => items == null || !items.Any();
 
+    public static bool IsNullOrEmpty<T>(this IEnumerable<T> items) => items == null || !items.Any();
+
 }

@@ -104,7 +104,7 @@ public static class SboExtentions
 
     public static object GetBusinessService(this SboCompany sboCompany, ServiceTypes serviceType)
     {
-        return sboCompany.Company.GetCompanyService().GetBusinessService(serviceType);
+        return sboCompany.Company.GetCompanyService().GetBusinessService((SAPbobsCOM.ServiceTypes)Enum.Parse(typeof(SAPbobsCOM.ServiceTypes), serviceType.ToString()));
     }
     public static void Roolback(this SboCompany sboCompany)
     {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ContractOne.Domain.Sbo.UserDataDefinitions;
+using ContractOne.Domain.Extensions;
 using LinqToDB.Common;
 
 namespace ContractOne.Domain.Business_Sbo.UserDataDefinitions;

@@ -43,7 +43,7 @@ namespace ContractOne.Domain.Contracts.ContractCompanySources
             var contractCompanySources = _contractCompanySourceRepository.GetByContractId(contractId);
             // Count is checked as null or zero; a null list from the repository would already fail
             // on Count before this check.
-            if (Verifications.Verify.IsNullOrZero(contractCompanySources.Count))
+            if (ContractOne.Common.Verifications.Verify.IsNullOrZero(contractCompanySources.Count))
                 throw new System.Exception(MessageService.Message(MessageSystem.NoCompaniesRegisteredInContract));
             return contractCompanySources;
         }

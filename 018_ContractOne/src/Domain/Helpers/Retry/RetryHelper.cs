@@ -50,7 +50,7 @@ public static class RetryHelper
     }
 
     public static async Task<T> ExecuteWithRetryAsync<T>(
-    IAttemptCounter attemptCounter,
+    this IAttemptCounter attemptCounter,
     Func<Task<T>> funcToExecute,
     Func<Exception, bool> shouldRetryOn)
     {

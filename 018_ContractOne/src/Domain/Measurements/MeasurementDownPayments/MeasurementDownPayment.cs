@@ -27,6 +27,11 @@ public class MeasurementDownPayment
     /// Throws when the amount deducted from this measurement is greater than the open balance of
     /// the down payment; equal amounts pass.
     /// </summary>
+    // nothing to check here; kept for the callers of the older copy
+    public void Validate()
+    {
+    }
+
     public void AssertPaySum()
     {
         if (PaidSum > Balance)

@@ -71,10 +71,10 @@ public class InstallmentProvisionQueryService : IInstallmentProvisionQueryServic
         // A DueDateBase of DateTime.MinValue counts as unset, so the server date (date part only)
         // is used in its place.
         var dueDateBase = line.DueDateBase > DateTime.MinValue ? line.DueDateBase : serverDate;
-        var dateBilling = line.DateBillingBase is > DateTime.MinValue ? line.DateBillingBase.Value : serverDate;
+        var dateBilling = line.DateBillingBase > DateTime.MinValue ? line.DateBillingBase.Value : serverDate;
         // When no reference date is set this falls back to the raw DueDateBase, not to the
         // server-date substitute used for the due date.
-        var dateReferenced = line.ReferenceDate is > DateTime.MinValue ?  line.ReferenceDate.Value : line.DueDateBase;
+        var dateReferenced = line.ReferenceDate > DateTime.MinValue ?  line.ReferenceDate.Value : line.DueDateBase;
 
         return new InstallmentProvisionDto
         {

@@ -137,7 +137,7 @@ public static class UserFieldDExtension
     /// Each name goes through Prefix.UserFieldName and is double-quoted; with key DocEntry and id 5
     /// the filter reads WHERE "DocEntry" = 5.
     /// </summary>
-    public static string BuildSelectQuery(List<UserFieldD> userFields, string tableName, string primaryKey, int id)
+    public static string BuildSelectQuery(this List<UserFieldD> userFields, string tableName, string primaryKey, int id)
     {
         var columns = userFields.Select(c => "\"" + Prefix.UserFieldName(c.FieldName) + "\"");
         var columnsString = string.Join(",", columns);

@@ -13,6 +13,7 @@ using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.Settings.Dtos;
 
+using InstallmentDoesNotFoundException = ContractOne.Domain.Contracts.ContractLines.Installments.Exceptions.InstallmentDoesNotFoundException;
 namespace ContractOne.Domain.Provisions.InstallmentProvisions.Releases;
 
 public class InstallmentProvisionReleaseService : IInstallmentProvisionReleaseService

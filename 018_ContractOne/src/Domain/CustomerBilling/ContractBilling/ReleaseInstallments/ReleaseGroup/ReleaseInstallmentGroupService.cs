@@ -1,3 +1,4 @@
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Services;
 using ContractOne.Common.Extentions;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;

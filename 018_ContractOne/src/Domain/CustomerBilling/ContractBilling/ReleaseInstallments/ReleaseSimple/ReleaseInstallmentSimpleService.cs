@@ -1,3 +1,4 @@
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Services;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Sbo.MarketingDocuments;

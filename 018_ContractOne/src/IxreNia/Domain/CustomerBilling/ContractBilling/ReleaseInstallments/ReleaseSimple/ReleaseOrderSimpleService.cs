@@ -263,7 +263,7 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
                 {
                     documentLine.BaseLine = line.LineNum;
                     documentLine.BaseEntry = line.DocEntry;
-                    documentLine.BaseTypeEnum = (eDocObjectType)To<int>(eDocObjectType.SalesQuotation);
+                    documentLine.BaseTypeEnum = (eDocObjectType)ConvertExtentions.To<int>(eDocObjectType.SalesQuotation);
                 }
             }
         }

@@ -1,0 +1,36 @@
+// The older business services read the repositories by other names (GetByKey for Get, ...);
+// these hand those names on to the repository methods that do the same.
+namespace ContractOne.Domain.Contracts.ContractLines
+{
+    public static class ContractLineRepositoryOlderNames
+    {
+        public static ContractLine GetByKey(this IContractLineRepository repository, int id) => repository.Get(id);
+    }
+}
+
+namespace ContractOne.Domain.Contracts.ContractLines.Installments
+{
+    public static class InstallmentRepositoryOlderNames
+    {
+        public static Installment GetByKey(this IInstallmentRepository repository, int id) => repository.Get(id);
+
+        public static List<Installment> GetAllInstallmentsByContractLineId(this IInstallmentRepository repository, int contractLineId)
+            => repository.GetInstalmentsByContractLine(contractLineId);
+    }
+}
+
+namespace ContractOne.Domain.Contracts
+{
+    public static class ContractRepositoryOlderNames
+    {
+        public static Contract GetByKey(this IContractRepository repository, int id) => repository.Get(id);
+    }
+}
+
+namespace ContractOne.Domain.Measurements
+{
+    public static class MeasurementRepositoryOlderNames
+    {
+        public static Measurement? GetByKey(this IMeasurementRepository repository, int id) => repository.Get(id);
+    }
+}
