@@ -45,6 +45,10 @@ namespace DraftDocuments.Documents.Enums
         [Description("Microsoft Word XML Macro-Enabled Document format")]
         FlatOpcMacroEnabled = 18,
         [Description("Office Open XML Macro-Enabled Template format")]
-        FlatOpcMacroEnabledTemplate = 19
+        FlatOpcMacroEnabledTemplate = 19,
+        [Description("PDF format as Base64 text")]
+        PdfBase64 = 20,
+        [Description("OpenXML format (.docx) as Base64 text")]
+        DocxBase64 = 21
     }
 }
