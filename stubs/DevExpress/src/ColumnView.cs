@@ -304,6 +304,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(focused, column, value);
         public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(focused, fieldName, value);
         public object FocusedValue => GetRowCellValue(focused, FocusedColumn);
+        public object GetFocusedValue() => FocusedValue;
         public void SetFocusedValue(object value) => SetRowCellValue(focused, FocusedColumn, value);
         public object EditingValue { get => ActiveEditor != null ? ActiveEditor.EditValue : FocusedValue; set { if (ActiveEditor != null) ActiveEditor.EditValue = value; else SetFocusedValue(value); } }
 
