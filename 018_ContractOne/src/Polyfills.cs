@@ -1,5 +1,5 @@
 // What netstandard2.0 lacks and the code of this part uses: the index/range types behind
-// text[..n] / text[2..], and string.Split with a string separator.
+// text[..n] / text[2..], string.Split with a string separator, Dictionary.GetValueOrDefault.
 using System.Collections.Generic;
 
 namespace System
@@ -49,6 +49,9 @@ namespace System
 
 internal static class StringSplitPolyfill
 {
+    public static TValue GetValueOrDefault<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default)
+        => dictionary.TryGetValue(key, out var value) ? value : defaultValue;
+
     public static string[] Split(this string value, string separator, int count = int.MaxValue, StringSplitOptions options = StringSplitOptions.None)
         => value.Split(new[] { separator }, count, options);
 }

@@ -48,6 +48,14 @@ namespace ContractOne.Domain
             AssertNotIsLessThanOrEqualZero(object1, message);
         }
 
+        /// <summary>
+        /// A value of another type is checked by its text.
+        /// </summary>
+        public static void AssertIsNotNullOrEmpty(object value, MessageSystem message)
+        {
+            AssertIsNotNullOrEmpty(value?.ToString(), message);
+        }
+
         public static void AssertIsNotNullOrEmpty(string value, MessageSystem message)
         {
             if (string.IsNullOrEmpty(value))

@@ -31,7 +31,7 @@ namespace ContractOne.Business.Readjustment
 
             var installments = _installmentRepository.GetAllInstallmentsByContractLineId(additiveLine.ContractLineId);
             var totalOpenInstallments = installments
-                .Where(c => c.IsOpen)
+                .Where(c => c.IsOpen())
                 .Sum(c => c.DocTotal);
 
             // This is the difference between the new value and what is still open over all open
@@ -67,7 +67,7 @@ namespace ContractOne.Business.Readjustment
                 .Where(c =>
                 {
                     // Installments with a zero or negative value are never recalculated.
-                    if (c.IsOpen && c.DocTotal > 0)
+                    if (c.IsOpen() && c.DocTotal > 0)
                     {
                         // A null birthdayDate compares false under lifted DateTime? comparison, so
                         // no installment is selected.
@@ -84,7 +84,7 @@ namespace ContractOne.Business.Readjustment
         public List<Installment> GetInstallmentsToUpdate(List<Installment> installments)
         {
             var filteredInstallments = installments
-                .Where(c => c.IsOpen && c.DocTotal > 0)
+                .Where(c => c.IsOpen() && c.DocTotal > 0)
                 .ToList();
 
             return filteredInstallments;

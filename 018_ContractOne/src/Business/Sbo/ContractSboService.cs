@@ -214,7 +214,7 @@ namespace ContractOne.Business.Sbo
         /// </summary>
         private IEnumerable<IGrouping<int, ContractLine>> GetContractLineNotDeliveryGroupedAdditive(Domain.Contracts.Contract contract)
         {
-            var grouped = contract.Lines.Where(c => c.IsSourceAdditive() && c.Delivered == 0)
+            var grouped = contract.Lines.Where(c => c.IsSourceAdditive() && !c.Delivered)
                 .GroupBy(c => c.ContractAdditiveId);
             return grouped;
         }

@@ -131,6 +131,7 @@ public class Contract
     public string? Currency { get; set; }
     [Column]
     public bool CloseWhenBalanceIsZero { get; set; }
+    public bool IsCloseWhenBalanceIsZero() => CloseWhenBalanceIsZero;
     [Column]
     public string? PaymentMethod { get; set; }
     [Column]
@@ -285,6 +286,9 @@ public class Contract
 
     public bool HasSalesQuotationAtached()
         => HasDocumentAtached() && IsSalesQuotation();
+
+    public bool HasDeliveryInTheContract()
+        => Deliveries != null && Deliveries.Any();
 
     public bool HasSalesOrderAtached()
         => HasDocumentAtached() && IsSalesOrder();

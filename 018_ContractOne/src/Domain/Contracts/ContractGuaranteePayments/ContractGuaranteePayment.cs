@@ -54,6 +54,13 @@ namespace ContractOne.Domain.Contracts.ContractGuaranteePayments
 
         [Column] public int ApprovalBy { get; set; }
 
+        [LinqToDB.Mapping.NotColumn]
+        public ContractOne.DI.Contracts.SourceApplicationEnum ApprovalByEnum
+        {
+            get => (ContractOne.DI.Contracts.SourceApplicationEnum)ApprovalBy;
+            set => ApprovalBy = (int)value;
+        }
+
         [Column] public int TypeDocumentId { get; set; }
 
         #endregion

@@ -38,8 +38,8 @@ namespace ContractOne.Domain.Contracts.SapOrdersCancel
 
 		private static ServiceLayerPathEntities GetPathEntity(SapOrderType orderType) =>
 			orderType == SapOrderType.Sales
-				? ServiceLayerPathEntities.ORDERS
-				: ServiceLayerPathEntities.PURCHASEORDERS;
+				? ServiceLayerPathEntities.Orders
+				: ServiceLayerPathEntities.PurchaseOrders;
 
 		/// <summary>
 		/// An order counts as open only while its status is bost_Open and it is not flagged as

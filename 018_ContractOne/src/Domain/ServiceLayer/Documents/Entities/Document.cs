@@ -44,6 +44,8 @@ public class Document : MapPath
     public DateTime? TaxDate { get; set; }
     public double? DiscountPercent { get; set; }
     public string Comments { get; set; }
+    public string DocumentStatus { get; set; }
+    public string Cancelled { get; set; }
     public string Confirmed { get; set; }
     public string Pick { get; set; }
     public string Reserve { get; set; }
