@@ -21,6 +21,13 @@ namespace Obberel.UI
             set { _linkedObject = value; Cursor = Cursors.Hand; }
         }
 
+        /// <summary>The same link, named by the data layer's kind of record.</summary>
+        public Obberel.DI.Services.BoLinkedObject LinkType
+        {
+            get => (Obberel.DI.Services.BoLinkedObject)LinkedObject;
+            set => LinkedObject = (BoLinkedObject)value;
+        }
+
         /// <summary>Space between the label and its field.</summary>
         public int Spacing { get; set; }
 

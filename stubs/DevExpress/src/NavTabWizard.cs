@@ -459,6 +459,8 @@ namespace DevExpress.XtraWizard
         public bool AllowFinish { get; set; } = true;
         public WizardControl Owner { get; internal set; }
         public override string Text { get => base.Text; set { base.Text = value; Owner?.UpdateView(); } }
+        string description = "";
+        public string DescriptionText { get => description; set { description = value ?? ""; Owner?.UpdateView(); } }
         public event EventHandler PageInit;
         public event WizardPageValidatingEventHandler PageValidating;
         public event EventHandler PageCommit;
@@ -472,8 +474,6 @@ namespace DevExpress.XtraWizard
     public delegate void WizardPageValidatingEventHandler(object sender, WizardPageValidatingEventArgs e);
     public class WizardPage : BaseWizardPage
     {
-        string description = "";
-        public string DescriptionText { get => description; set { description = value ?? ""; Owner?.UpdateView(); } }
     }
     public class WelcomeWizardPage : BaseWizardPage
     {

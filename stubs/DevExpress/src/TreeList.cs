@@ -88,6 +88,7 @@ namespace DevExpress.XtraTreeList.Nodes
             var v = XtraGrid.Views.Base.ColumnView.GetFieldValue(Row, field);
             return v is DBNull ? null : v;
         }
+        public object this[object columnOrField] { get => GetValue(columnOrField); set => SetValue(columnOrField, value); }
         public string GetDisplayText(object columnOrField)
         {
             var col = columnOrField as TreeListColumn ?? TreeList.Columns[Convert.ToString(columnOrField)];

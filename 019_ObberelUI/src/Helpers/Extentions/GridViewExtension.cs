@@ -35,6 +35,13 @@ namespace Obberel.UI.Helpers.Extentions
             return CreateFormatGridParam(new T { DBName = db.DataBaseName }, sourceColumnName, elementKey, elementValue);
         }
 
+        /// <summary>As above, called on the grid whose column it formats.</summary>
+        public static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(this GridView view, DataBaseAdapter db,
+            string sourceColumnName, string elementKey, params string[] elementValue) where T : TableAdapter, new()
+        {
+            return CreateFormatGridParam<T>(db, sourceColumnName, elementKey, elementValue);
+        }
+
         public static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(string companyDb,
             string sourceColumnName, string elementKey, params string[] elementValue) where T : TableAdapter, new()
         {
@@ -115,6 +122,26 @@ namespace Obberel.UI.Helpers.Extentions
                     column.Format.FormatType = format.Item1;
                     column.Format.FormatString = format.Item2;
                 }
+            }
+        }
+
+        /// <summary>
+        /// A column per field of table T (those the tree has not yet), with its caption and format;
+        /// a column named in a format parameter shows the parameter's text for its code.
+        /// </summary>
+        public static void FormatGrid<T>(this DevExpress.XtraTreeList.TreeList tree, DataBaseAdapter db, params KeyValuePair<string, Dictionary<object, string>>[] formats) where T : TableAdapter, new()
+        {
+            foreach (var field in new T { DBName = db.DataBaseName }.Collumns)
+                if (tree.Columns[field.ColumnName] == null) tree.Columns.AddVisible(field.ColumnName);
+            FormatGrid<T>(tree, db.DataBaseName);
+            foreach (var format in formats ?? new KeyValuePair<string, Dictionary<object, string>>[0])
+            {
+                var column = format.Key == null ? null : tree.Columns[format.Key];
+                if (column == null || format.Value == null) continue;
+                var combo = new RepositoryItemImageComboBox();
+                foreach (var item in format.Value)
+                    combo.Items.Add(new ImageComboBoxItem(item.Value, item.Key));
+                column.ColumnEdit = combo;
             }
         }
 
@@ -331,6 +358,21 @@ namespace Obberel.UI.Helpers.Extentions
             return table;
         }
 
+        /// <summary>A right-click menu on the grid that saves its rows to an Excel or PDF file.</summary>
+        public static void CreateMenuExport(this GridView view)
+        {
+            var menu = new System.Windows.Forms.ContextMenuStrip();
+            void Add(string text, string filter, Action<string> export) =>
+                menu.Items.Add(text, null, (s, e) =>
+                {
+                    using (var dialog = new System.Windows.Forms.SaveFileDialog { Filter = filter })
+                        if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) export(dialog.FileName);
+                });
+            Add("Excel", "Excel (*.xlsx)|*.xlsx", view.ExportToXlsx);
+            Add("PDF", "PDF (*.pdf)|*.pdf", view.ExportToPdf);
+            if (view.GridControl != null) view.GridControl.ContextMenuStrip = menu;
+        }
+
         /// <summary>Colours the focused and selected rows.</summary>
         public static void SetColors(this GridView view)
         {
@@ -358,6 +400,11 @@ namespace Obberel.UI.Helpers.Extentions
                 Application.GetInstance().PeformLinkedButton(s, new LinkedButtonEventArgs { LinkedObjectType = linkedObject, Values = { value } });
             }, false);
         }
+
+        /// <summary>As the column's SetLinkedButton, called on the grid of the column.</summary>
+        public static void SetLinkedButton(this GridView view, GridColumn column, BoLinkedObject linkedObject) => SetLinkedButton(column, linkedObject);
+
+        public static void SetLinkedButton(this GridView view, GridColumn column, ButtonPressedEventHandler handler, bool editable = true) => SetLinkedButton(column, handler, editable);
 
         /// <summary>A button in the column's cells that runs the handler; with editable false the text can't be typed.</summary>
         public static void SetLinkedButton(this GridColumn column, ButtonPressedEventHandler handler, bool editable = true)
