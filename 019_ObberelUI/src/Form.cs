@@ -18,12 +18,16 @@ namespace Obberel.UI
 
         public BoFormMode FormMode { get; set; } = BoFormMode.fm_OK_MODE;
 
-        /// <summary>Shows the error in the error dialog; with writeLog it also goes to the log.</summary>
-        public void ShowMessageError(Exception exception, bool writeLog = true)
+        /// <summary>
+        /// Shows the error in the error dialog (with showMessageBox false, on the status bar instead);
+        /// with writeLog it also goes to the log.
+        /// </summary>
+        public void ShowMessageError(Exception exception, bool writeLog = true, bool showMessageBox = true)
         {
             if (exception == null) return;
             if (writeLog) System.Diagnostics.Trace.TraceError("{0}: {1}", Name, exception);
-            MessageExceptionForm.Show(exception);
+            if (showMessageBox) MessageExceptionForm.Show(exception);
+            else SetTextOnStatusBar(exception.Message);
         }
 
         /// <summary>Tells of a finished operation on the status bar.</summary>

@@ -52,6 +52,11 @@ namespace Obberel.UI.Helpers
             FillAll();
         }
 
+        /// <summary>No lines yet: Lines is set (and FillAll called) later.</summary>
+        public GridViewEditable(GridView view) : this(view, new List<T>())
+        {
+        }
+
         public GridView GridView { get; }
 
         /// <summary>Every line, with its state.</summary>

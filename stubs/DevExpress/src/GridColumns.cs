@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get => allowEdit; set { allowEdit = value; Owner?.Changed(); } }
         public bool ReadOnly { get => readOnly; set { readOnly = value; Owner?.Changed(); } }
         public bool AllowFocus { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
+        public Utils.DefaultBoolean AllowSort { get; set; } = Utils.DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool AllowGroup { get; set; } = true;

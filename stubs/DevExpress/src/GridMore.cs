@@ -148,7 +148,7 @@ namespace DevExpress.XtraGrid.Menu
         {
             Column = column;
             if (column == null) return;
-            if (view.OptionsCustomization.AllowSort && column.OptionsColumn.AllowSort)
+            if (view.OptionsCustomization.AllowSort && column.OptionsColumn.AllowSort != Utils.DefaultBoolean.False)
             {
                 CreateMenuItem(Localization.GridStringId.MenuColumnSortAscending, (s, e) => Sort(Data.ColumnSortOrder.Ascending));
                 CreateMenuItem(Localization.GridStringId.MenuColumnSortDescending, (s, e) => Sort(Data.ColumnSortOrder.Descending));
