@@ -1,0 +1,74 @@
+using ContractOne.Common.Extentions;
+using ContractOne.Common.Sbo.Documents;
+using ContractOne.Common.Sbo.MarketingDocuments;
+using ContractOne.Domain.Billings;
+using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Hists;
+using ContractOne.Domain.Sbo;
+using ContractOne.Domain.Sbo.Documents.Exceptions;
+using ContractOne.Domain.ServiceLayer.Documents.Services;
+using ContractOne.Domain.ServiceLayer.Interfaces;
+using ContractOne.Domain.ServiceLayer.Paths.Enums;
+using ContractOne.Domain.ServiceLayer.ValueObjects;
+using ContractOne.Domain.Settings;
+using ContractOne.Domain.Settings.Dtos;
+using Newtonsoft.Json;
+using System;
+using System.Threading.Tasks;
+
+namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingInvoices;
+
+/// <summary>
+/// Creates the billing's document through the Service Layer, the same way the release orders are
+/// created: looked up first by integration key, read back after the add, and on failure the billing
+/// history and the JSON payload are stored before the error goes on.
+/// </summary>
+public class BillingInvoiceSlService : IBillingInvoiceSlService
+{
+    private readonly IDocumentService _documentService;
+    private readonly IServiceLayerDocumentBuilder _serviceLayerDocumentBuilder;
+    private readonly IBillingInstallmentBillingHistService _billingInstallmentBillingHistService;
+    private readonly IBillingInstallmentPayloadStorageService _billingInstallmentPayloadStorageService;
+
+    public BillingInvoiceSlService(IDocumentService documentService, IServiceLayerDocumentBuilder serviceLayerDocumentBuilder, IBillingInstallmentBillingHistService billingInstallmentBillingHistService, IBillingInstallmentPayloadStorageService billingInstallmentPayloadStorageService)
+    {
+        _documentService = documentService;
+        _serviceLayerDocumentBuilder = serviceLayerDocumentBuilder;
+        _billingInstallmentBillingHistService = billingInstallmentBillingHistService;
+        _billingInstallmentPayloadStorageService = billingInstallmentPayloadStorageService;
+    }
+
+    public async Task<int> SaveSapDocument(IMarketingDocument marketingDocument, Billing billing, PayloadStorageConfig payloadStorageConfig, ServiceLayerUserCredentials serviceLayerUserCredentials, Setting setting)
+    {
+        var pathEntity = GetPathEntity(marketingDocument.BoObjectTypesEnum);
+
+        var existingDocEntry = await _documentService.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(serviceLayerUserCredentials, pathEntity, marketingDocument.U_C1_IntegrationKey, DocumentSboTypeEnum.Invoice).ConfigureAwait(false);
+        if (existingDocEntry != 0) return existingDocEntry;
+
+        var document = _serviceLayerDocumentBuilder.CreateDocument(marketingDocument, pathEntity);
+        var fileName = $"{DocObjectType.GetName(marketingDocument.BoObjectTypesEnum)}_{DateTime.UtcNow:yyyyMMddHHmmss}.json";
+        var payload = JsonConvert.SerializeObject(document, Formatting.Indented);
+
+        try
+        {
+            var addedDocument = await _documentService.AddDocumentAsync(serviceLayerUserCredentials, document).ConfigureAwait(false);
+            var docEntry = addedDocument.DocEntry.To<int>();
+
+            if (!await _documentService.DocumentExistAsync(serviceLayerUserCredentials, pathEntity, docEntry).ConfigureAwait(false))
+                throw new DocumentNotFoundException(marketingDocument.BoObjectTypesEnum, docEntry);
+
+            return docEntry;
+        }
+        catch (Exception ex)
+        {
+            _billingInstallmentBillingHistService.SaveHist(new SaveBillingHistContext(billing.Id, ex.GetAllMessages("\n")));
+            _billingInstallmentPayloadStorageService.SaveFile(payloadStorageConfig, payload, fileName);
+            throw;
+        }
+    }
+
+    /// <summary>
+    /// The billing makes deliveries or invoices; any other type goes to the invoices.
+    /// </summary>
+    private static ServiceLayerPathEntities GetPathEntity(eDocObjectType docObjectType) =>
+        docObjectType == eDocObjectType.oDeliveryNotes ? ServiceLayerPathEntities.DeliveryNotes : ServiceLayerPathEntities.Invoices;
+}
