@@ -154,12 +154,12 @@ namespace ContractOne.DependencyInjection.Modules
             // Consumers in one scope therefore share one builder instance, and state set on it by
             // one service is seen by the others in that scope.
             services.AddScoped<IBillingCalcParamsBuilder, BillingCalcParams.BillingCalcParamsBuilder>();
-            services.AddScoped<IBillingInstallmentParams>(provider => new BillingInstallmentParams.BillingInstallmentParamBuilder().Build());
-            services.AddScoped<IInvoiceByBillingFac, InvoiceByBillingFac>();
-            services.AddScoped<IInvoiceLineByMsrAppFac, InvoiceLineByMsrAppFac>();
+            services.AddScoped<ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingInstallmentParams>(provider => new BillingInstallmentParams.BillingInstallmentParamBuilder().Build());
+            services.AddScoped<ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.IInvoiceByBillingFac, InvoiceByBillingFac>();
+            services.AddScoped<ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.IInvoiceLineByMsrAppFac, InvoiceLineByMsrAppFac>();
             services.AddScoped<IInvoiceLineByMsrAppLineFac, InvoiceLineByMsrAppLineFac>();
-            services.AddScoped<IInvoiceLineFacHelper, InvoiceLineFacHelper>();
-            services.AddScoped<IReleaseInstallmentParams>(provider => new ReleaseInstallmentParams.ReleaseInstallmentParamsBuilder().Build());
+            services.AddScoped<ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.IInvoiceLineFacHelper, ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.InvoiceLineFacHelper>();
+            services.AddScoped<ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Params.IReleaseInstallmentParams>(provider => new ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Params.ReleaseInstallmentParams.ReleaseInstallmentParamsBuilder().Build());
             // The entity loader is transient, so every consumer gets a fresh loader. Loaded state
             // is therefore not shared across services in the same scope the way the scoped params
             // objects are.
@@ -179,7 +179,7 @@ namespace ContractOne.DependencyInjection.Modules
             services.AddScoped<IBillingInvoiceSlService, BillingInvoiceSlService>();
             services.AddScoped<IInvoiceProvisionHelper, InvoiceProvisionHelper>();
             services.AddScoped<IReleaseOrderParams>(provider => new ReleaseOrderParams.ReleaseOrderParamsBuilder().Build());
-            services.AddScoped<IReleaseOrderSharedService, ReleaseOrderSharedService>();
+            services.AddScoped<ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.IReleaseOrderSharedService, ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrderSharedService>();
             services.AddScoped<IReleaseOrderDiApiService, ReleaseOrderDiApiService>();
             services.AddScoped<IInvoiceByDocumentCreateService, InvoiceByDocumentCreateService>();
             services.AddScoped<IInvoiceByDocumentGroupCreateService, InvoiceByDocumentGroupCreateService>();
@@ -204,7 +204,7 @@ namespace ContractOne.DependencyInjection.Modules
         {
             services.AddScoped<IBillingService, BillingService>();
             services.AddScoped<IBillingHistService, BillingHistService>();
-            services.AddScoped<IBillingLineService, BillingLineService>();
+            services.AddScoped<ContractOne.Domain.Billings.BillingLines.IBillingLineService, BillingLineService>();
             services.AddScoped<IMeasurementApportionmentService, MeasurementApportionmentService>();
             services.AddScoped<IMeasurementApportionmentLineService, MeasurementApportionmentLineService>();
             services.AddScoped<IMeasurementApportionmentHistService, MeasurementApportionmentHistService>();

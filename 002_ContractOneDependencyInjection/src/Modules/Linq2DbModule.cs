@@ -157,7 +157,7 @@ public static class Linq2DbModule
     services.AddScoped<ICalculationTypeRepository, CalculationTypeRepository>();
     services.AddScoped<ContractOne.Domain.Contracts.ContractLines.Apportionments.IApportionmentRepository, ContractOne.Infra.Linq2Db.Contracts.ApportionmentRepository>();
     services.AddScoped<ContractOne.Domain.Contracts.ContractLineBalances.IContractLineBalanceRepository, ContractOne.Infra.Linq2Db.Contracts.ContractLineBalanceRepository>();
-    services.AddScoped<IContractDiscountLineBalanceRepository, ContractDiscountLineBalanceRepository>();
+    services.AddScoped<ContractOne.Domain.Contracts.ContractLineBalances.IContractDiscountLineBalanceRepository, ContractDiscountLineBalanceRepository>();
     services.AddScoped<IContractUndertakingRepository, ContractUndertakingRepository>();
     services.AddScoped<IContractProductRepository, ContractProductRepository>();
     services.AddScoped<IContractLineDeliveryRepository, ContractLineDeliveryRepository>();
@@ -172,10 +172,10 @@ public static class Linq2DbModule
   private static void BindsMeasurement(this IServiceCollection services)
   {
     services.AddScoped<IMeasurementRepository, MeasurementRepository>();
-    services.AddScoped<IMeasurementLineRepository, MeasurementLineRepository>();
-    services.AddScoped<IMeasurementDownPaymentRepository, MeasurementDownPaymentRepository>();
-    services.AddScoped<IMeasurementLineTaxRepository, MeasurementLineTaxRepository>();
-    services.AddScoped<IMeasurementHistRepository, MeasurementHistRepository>();
+    services.AddScoped<ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineRepository, MeasurementLineRepository>();
+    services.AddScoped<ContractOne.Domain.Measurements.MeasurementDownPayments.IMeasurementDownPaymentRepository, MeasurementDownPaymentRepository>();
+    services.AddScoped<ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineTaxes.IMeasurementLineTaxRepository, MeasurementLineTaxRepository>();
+    services.AddScoped<ContractOne.Domain.Measurements.MeasurementHists.IMeasurementHistRepository, MeasurementHistRepository>();
   }
 
   private static void BindsSetting(this IServiceCollection services)
@@ -221,7 +221,7 @@ public static class Linq2DbModule
 
   private static void BindsUndertaking(this IServiceCollection services)
   {
-    services.AddScoped<IUndertakingProductRepository, UndertakingProductRepository>();
+    services.AddScoped<ContractOne.Domain.Undertakings.Products.UndertakingProducts.IUndertakingProductRepository, UndertakingProductRepository>();
   }
 
   private static void BindsUserField(this IServiceCollection services)
@@ -236,7 +236,7 @@ public static class Linq2DbModule
 
   private static void BindDisagreementContract(this IServiceCollection services)
   {
-    services.AddScoped<IDisagreementContractRepository, DisagreementContractRepository>();
+    services.AddScoped<ContractOne.Domain.Contracts.Disagreement.IDisagreementContractRepository, DisagreementContractRepository>();
   }
 
   private static void BindStockPatrimony(this IServiceCollection services)
