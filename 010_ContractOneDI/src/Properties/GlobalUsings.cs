@@ -13,3 +13,5 @@ global using Localizations = ContractOne.Common.Localizations;
 // Users of the ERP and the contract approval list filter, as ContractOne.Domain holds them.
 global using UserSbo = ContractOne.Domain.Sbo.Users.UserSbo;
 global using FiltersContractApproval = ContractOne.Domain.Helper.FiltersContractApproval;
+// The query result holders, as files name them (AdapterHelper.TableAdapterInt) with only ContractOne.DI.Helpers in scope.
+global using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;

@@ -11,6 +11,7 @@ namespace ContractOne.DI.Provisions.ContractProvisions.Services
     using Contracts.Measurements.Services;
     using Contracts.Services;
     using Factory;
+    using Helpers.AdapterHelper;
     using Helpers.Events;
     using Measurements;
     using Obberel.DI;
