@@ -41,6 +41,26 @@ namespace Obberel.UI
             Application.GetInstance().SetTextOnStatusBar(text, time, type);
         }
 
+        /// <summary>Asks the question (Yes/No); true when the user answers Yes.</summary>
+        public bool ConfirmQuertion(string question)
+        {
+            return System.Windows.Forms.MessageBox.Show(this, question, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        /// <summary>Closes the screen; while it holds changes not yet saved (add or update mode) it asks first.</summary>
+        public void ConfirmAndClose()
+        {
+            if ((FormMode == BoFormMode.fm_ADD_MODE || FormMode == BoFormMode.fm_UPDATE_MODE)
+                && !ConfirmQuertion("Dados não gravados serão perdidos! Continuar mesmo assim?".i18n()))
+                return;
+            Close();
+        }
+
+        public void SetShowInTaskBar(bool show)
+        {
+            ShowInTaskbar = show;
+        }
+
         public DialogResult MessageBox(string text, MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
         {
             return System.Windows.Forms.MessageBox.Show(this, text, Text, buttons, icon);

@@ -361,7 +361,7 @@ namespace Obberel.UI.Helpers.Extentions
         /// <summary>A right-click menu on the grid that saves its rows to an Excel or PDF file.</summary>
         public static void CreateMenuExport(this GridView view)
         {
-            var menu = new System.Windows.Forms.ContextMenuStrip();
+            var menu = view.GridControl?.ContextMenuStrip ?? new System.Windows.Forms.ContextMenuStrip();
             void Add(string text, string filter, Action<string> export) =>
                 menu.Items.Add(text, null, (s, e) =>
                 {
@@ -371,6 +371,18 @@ namespace Obberel.UI.Helpers.Extentions
             Add("Excel", "Excel (*.xlsx)|*.xlsx", view.ExportToXlsx);
             Add("PDF", "PDF (*.pdf)|*.pdf", view.ExportToPdf);
             if (view.GridControl != null) view.GridControl.ContextMenuStrip = menu;
+        }
+
+        /// <summary>A right-click item that removes the focused row, then runs the handler.</summary>
+        public static void IncludeRemoveMenu(this GridView view, EventHandler removed)
+        {
+            var menu = view.GridControl.ContextMenuStrip ??= new System.Windows.Forms.ContextMenuStrip();
+            menu.Items.Add("Remover Linha", null, (s, e) =>
+            {
+                if (!view.IsDataRow(view.FocusedRowHandle)) return;
+                view.DeleteRow(view.FocusedRowHandle);
+                removed?.Invoke(view, EventArgs.Empty);
+            });
         }
 
         /// <summary>Colours the focused and selected rows.</summary>
