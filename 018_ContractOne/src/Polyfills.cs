@@ -1,5 +1,6 @@
 // What netstandard2.0 lacks and the code of this part uses: the index/range types behind
-// text[..n] / text[2..], string.Split with a string separator, Dictionary.GetValueOrDefault.
+// text[..n] / text[2..], string.Split with a string separator, Dictionary.GetValueOrDefault,
+// KeyValuePair deconstruction.
 using System.Collections.Generic;
 
 namespace System
@@ -49,6 +50,12 @@ namespace System
 
 internal static class StringSplitPolyfill
 {
+    public static void Deconstruct<TKey, TValue>(this KeyValuePair<TKey, TValue> pair, out TKey key, out TValue value)
+    {
+        key = pair.Key;
+        value = pair.Value;
+    }
+
     public static TValue GetValueOrDefault<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default)
         => dictionary.TryGetValue(key, out var value) ? value : defaultValue;
 

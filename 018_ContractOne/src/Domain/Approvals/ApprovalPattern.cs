@@ -48,6 +48,8 @@ namespace ContractOne.Domain.Approvals
             || IsPlaceMeasurement()
             || IsPlaceMeasurementDocuments()
             || IsPlaceContractModification();
+        public bool IsByRangeValues() => HasRange;
+        public bool IsByQuery() => HasQuery;
         public bool IsPlaceContract() => ApprovalPlaceEnum.Contract == PlaceEnum;
         public bool IsPlaceMeasurement() => ApprovalPlaceEnum.Measurement == PlaceEnum;
         public bool IsPlaceContractAdditive() => ApprovalPlaceEnum.ContractAdditive == PlaceEnum;

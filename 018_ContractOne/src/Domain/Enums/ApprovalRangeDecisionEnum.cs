@@ -11,6 +11,9 @@ namespace ContractOne.Domain.Enums
     {
         SendToApprovalFlow = 0,
         Approve = 1,
-        Disapprove = 2
+        Disapprove = 2,
+        // the names the older approval range uses
+        APROVACAO_EM_FLUXO = SendToApprovalFlow,
+        APROVAR_E_FINALIZAR = Approve
     }
 }

@@ -7,6 +7,8 @@ namespace ContractOne.Domain.Enums
     {
         BySeq,
         Approve,
-        Disaprove
+        Disaprove,
+        // the older name of the range that goes through its levels in sequence
+        INTELIGENTE = BySeq
     }
 }
