@@ -199,7 +199,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
-        public NewItemRowPosition NewItemRowPosition { get; set; }
+        NewItemRowPosition newItemRowPosition;
+        public NewItemRowPosition NewItemRowPosition { get => newItemRowPosition; set { newItemRowPosition = value; Owner?.OnColumnsChanged(); } }
         public GroupFooterShowMode GroupFooterShowMode { get; set; } = GroupFooterShowMode.VisibleIfExpanded;
         public DefaultBoolean ShowPreviewRowLines { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
@@ -272,7 +273,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The find panel: its text filters the rows (FindFilterText).</summary>
         internal readonly TextBox FindBox = new TextBox { Dock = DockStyle.Top, Visible = false };
         bool findPanelShown;
-        public GridView() { FindBox.TextChanged += (s, e) => FindFilterText = FindBox.Text; }
+        public GridView() { OptionsView.Owner = this; FindBox.TextChanged += (s, e) => FindFilterText = FindBox.Text; }
         public GridView(GridControl grid) : this() { GridControl = grid; }
         protected override ColumnViewOptionsSelection CreateOptionsSelection() => new GridOptionsSelection();
         public new GridOptionsSelection OptionsSelection => (GridOptionsSelection)base.OptionsSelection;
