@@ -1965,7 +1965,7 @@ namespace ContractOne.Business.Contracts
             }
         }
 
-        public void Deduct(ContractOne.Domain.Measurements.MeasurementDiscount pMeasurementDiscount)
+        public void Deduct(ContractOne.Domain.Measurements.MeasurementDiscounts.MeasurementDiscount pMeasurementDiscount)
         {
             var lBalanceDdiscount = new ContractDiscountLineBalance();
             var lContractDiscount = _contractDiscountRepository.GetByKey(pMeasurementDiscount.ContractDiscountId);
