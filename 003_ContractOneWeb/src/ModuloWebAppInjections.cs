@@ -3,7 +3,9 @@ using ContractOne.Business.AccountingDeterminations;
 using ContractOne.Business.Accountings;
 using ContractOne.Business.Approvals;
 using ContractOne.Business.Approvals.ApprovalFlowServices;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.Approvals.Documents;
+#endif
 using ContractOne.Business.Business_Measurements;
 using ContractOne.Business.CenterCostPeriods;
 using ContractOne.Business.CenterCosts;
@@ -11,19 +13,27 @@ using ContractOne.Business.CenterCostUsers;
 using ContractOne.Business.Classifications;
 using ContractOne.Business.Contracts;
 using ContractOne.Business.DocumentsNumberings;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.DocumentsPurchase;
+#endif
 using ContractOne.Business.FIscalNumbers;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.Historic;
+#endif
 using ContractOne.Business.Measuriment;
 using ContractOne.Business.Measuriments;
 using ContractOne.Business.Measurements;
 using ContractOne.Business.ProductSaleReportsStatus;
 using ContractOne.Business.ProjectsService;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.PurchaseInvoices;
 using ContractOne.Business.PurchaseOrders;
+#endif
 using ContractOne.Business.Quotations;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.Readjustment;
 using ContractOne.Business.RequestPurchases;
+#endif
 using ContractOne.Business.Sbo;
 using ContractOne.Business.Sbo.Budgets;
 using ContractOne.Business.Sbo.UserDataDefinitions;
@@ -54,7 +64,9 @@ using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
 using ContractOne.Domain.Business_Approvals;
 using ContractOne.Domain.Business_Approvals.ApprovalFlowServices;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Domain.Business_Approvals.Documents;
+#endif
 using ContractOne.Domain.Business_ClassificationProvisionTypes;
 using ContractOne.Domain.Business_Classifications;
 using ContractOne.Domain.Business_Contracts;
@@ -193,7 +205,9 @@ using ContractOne.Domain.Services.Projects;
 using ContractOne.Domain.Services.PurchaseInvoices;
 using ContractOne.Domain.Services.PurchaseOrders;
 using ContractOne.Domain.Services.Quotations;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Domain.Services.Readjustment;
+#endif
 using ContractOne.Domain.Services.Sbo;
 using ContractOne.Domain.Services.Sbo.UserDataDefinitions;
 using ContractOne.Domain.Services.ScriptsApproval;
@@ -231,7 +245,9 @@ using ContractOne.Infra.BusinessOne.AdditionalExpenses;
 using ContractOne.Infra.BusinessOne.Administrations;
 using ContractOne.Infra.BusinessOne.BusinessPartners;
 using ContractOne.Infra.BusinessOne.BusinessPlaces;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.BusinessOne.CenterCosts;
+#endif
 using ContractOne.Infra.BusinessOne.ConditionsPayments;
 using ContractOne.Infra.BusinessOne.Counties;
 using ContractOne.Infra.BusinessOne.Countries;
@@ -269,11 +285,17 @@ using ContractOne.Infra.Contracts.ContractLineDeliverys;
 using ContractOne.Infra.Contracts.ContractLines;
 using ContractOne.Infra.Contracts.ContractLines.Apportionments;
 using ContractOne.Infra.Contracts.ContractLines.ContractLineBalances;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Contracts.ContractLines.ContractLineItems;
+#endif
 using ContractOne.Infra.Contracts.ContractLines.ContractLineTrees;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Contracts.ContractLines.Installments;
+#endif
 using ContractOne.Infra.Contracts.ContractModifications;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Contracts.ContractRepresentatives;
+#endif
 using ContractOne.Infra.Contracts.ContractsStatus;
 using ContractOne.Infra.Contracts.ContractTaxs;
 using ContractOne.Infra.Contracts.ContractTypes;
@@ -286,7 +308,9 @@ using ContractOne.Infra.Contracts.ObjectTypeDocuments;
 using ContractOne.Infra.Contracts.Readjustments;
 using ContractOne.Infra.Contracts.RecurrenceTypes;
 using ContractOne.Infra.Data.UserDataDefinitions;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.DocumentsPurchase;
+#endif
 using ContractOne.Infra.FiscalModels;
 using ContractOne.Infra.FiscalNumbers;
 using ContractOne.Infra.FiscalUsages;
@@ -294,11 +318,15 @@ using ContractOne.Infra.Importations;
 using ContractOne.Infra.Measurements;
 using ContractOne.Infra.PaymentTerms;
 using ContractOne.Infra.PeaplePersons;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Projects;
 using ContractOne.Infra.PurchaseInvoices;
+#endif
 using ContractOne.Infra.PurchaseOrders;
 using ContractOne.Infra.Quotations;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.RequestPurchases;
+#endif
 using ContractOne.Infra.Sbo;
 using ContractOne.Infra.ScriptsApproval;
 using ContractOne.Infra.Settings;
@@ -317,7 +345,9 @@ using ContractOne.Infra.Settings.TaxModelUsers;
 using ContractOne.Infra.Settings.TypesDocuments;
 using ContractOne.Infra.Settings.UndertakingWarehouses;
 using ContractOne.Infra.Settings.UnitMeasures;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Settings.Validate;
+#endif
 using ContractOne.Infra.UndertakingUsers;
 using ContractOne.Infra.UnitMeasurements;
 using ContractOne.Infra.Users;
@@ -390,7 +420,9 @@ namespace ContractOne.Web{
         private static void RegisterValidators(IServiceCollection services){
             services.AddValidatorsFromAssemblyContaining<ServiceConnectionValidator>();
             services.AddValidatorsFromAssemblyContaining<ServiceValidator>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<DefaultReasonValidator>();
+#endif
             // The validator is keyed on the whole list of attachment results rather than on a
             // single item, so consumers must request
             // IValidator<List<ContractDocumentAttachResult>>.
@@ -409,31 +441,45 @@ namespace ContractOne.Web{
             // captures for the shared SboCompany.
             services.AddScoped<IConnectionControl,ConnectionControl>();
             services.AddScoped<IAdministrationRepository,AdministrationRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ISettingRepository,SettingRepository>();
             services.AddScoped<IDocumentPurchaseRepository,DocumentPurchaseRepository>();
             services.AddScoped<IDimensionRepository,DimensionRepository>();
+#endif
             services.AddScoped<ICompanySourceRepository,CompanySourceRepository>();
             services.AddScoped<IItemRepository,ItemRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ICenterCostsCodeRepository,CenterCostsCodeRepository>();
             services.AddScoped<IProjectRepository,ProjectRepository>();
             services.AddScoped<IMeasurementUnitRepository,MeasurementUnitRepository>();
             services.AddScoped<IMeasurementUnitGroupRepository,MeasurementUnitGroupRepository>();
+#endif
             services.AddScoped<ILengthMeasureRepository,LengthMeasureRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUoMGroupDefinitionRepository,UoMGroupDefinitionRepository>();
             services.AddScoped<IContractRepository, ContractRepository>();
+#endif
             services.AddScoped<IEmployeeRepository,EmployeeRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalPatternRepository,ApprovalPatternRepository>();
-            services.AddScoped<IUserRepository,UserRepository>();
+#endif
+            services.AddScoped<ContractOne.Domain.Users.IUserRepository,ContractOne.Infra.Users.UserRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalFlowRepository,ApprovalFlowRepository>();
             services.AddScoped<IRequestPurchaseHistoricRepository,RequestPurchaseHistoricRepository>();
             services.AddScoped<ISboRepository,SboRepository>();
             services.AddScoped<IDocumentNumberRepository,DocumentNumberRepository>();
+#endif
             services.AddScoped<IUserSettingsRepository,UserSettingsRepository>();
             services.AddScoped<IBudgetWorkRepository,BudgetWorkRepository>();
             services.AddScoped<IWorkPlanRepository,WorkPlanRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IArchiveRepository,ArchiveRepository>();
+#endif
             services.AddScoped<IScriptApprovalRepository,ScriptApprovalRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalSboRepository,ApprovalRepository>();
+#endif
             services.AddScoped<IScriptApprovalQuery,ScriptApprovalQuery>();
             services.AddScoped<IBusinessPartnerRepository,BusinessPartnerRepository>();
             services.AddScoped<IAlertMessageRepository,AlertMessageRepository>();
@@ -442,14 +488,18 @@ namespace ContractOne.Web{
             services.AddScoped<IFiscalModelRepository,FiscalModelRepository>();
             services.AddScoped<IFiscalNumberRepository,FiscalNumberRepository>();
             services.AddScoped<IFiscalUsageRepository,FiscalUsageRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IDocumentsNumberingRepository,DocumentsNumberingsRepository>();
             services.AddScoped<IApproveBySapApprovalRepository,ApproveBySapApprovalRepository>();
+#endif
             services.AddScoped<IAllowedMarketingDocumentsRepository,AllowedMarketingDocumentsRepository>();
             services.AddScoped<ICompanyDataBaseRepository,CompanyDataBaseRepository>();
             services.AddScoped<IClassificationRepository,ClassificationRepository>();
             services.AddScoped<IClassificationTypeRepository,ClassificationTypeRepository>();
             services.AddScoped<IClassificationProvisionTypeRepository,ClassificationProvisionTypeRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IClassificationUserRepository,ClassificationUserRepository>();
+#endif
             services.AddScoped<IUnitMeasureRepository,UnitMeasureRepository>();
             services.AddScoped<IUnitTypeRepository,UnitTypeRepository>();
             services.AddScoped<IGuaranteeTaxRepository,GuaranteeTaxRepository>();
@@ -472,7 +522,9 @@ namespace ContractOne.Web{
             services.AddScoped<ITaxCodeRepository,TaxCodeRepository>();
             services.AddScoped<IHolidayRepository,HolidayRepository>();
             services.AddScoped<IHolidayLineRepository,HolidayLineRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ITaxModelUserRepository,TaxModelUserRepository>();
+#endif
             services.AddScoped<IUndertakingUserRepository,UndertakingUserRepository>();
             services.AddScoped<IFinancialIndexRepository,FinancialIndexRepository>();
             services.AddScoped<IFinancialIndexQuotationRepository,FinancialIndexQuotationRepository>();
@@ -489,45 +541,66 @@ namespace ContractOne.Web{
             services.AddScoped<IAdditionalExpenseRepository,AdditionalExpenseRepository>();
             services.AddScoped<IAlternativeNumberContractRepository,AlternativeNumberContractRepository>();
             services.AddScoped<IObjectTypeDocumentRepository,ObjectTypeDocumentRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractLineRepository,ContractLineRepository>();
             services.AddScoped<IContractAdditiveRepository,ContractAdditiveRepository>();
+#endif
             services.AddScoped<IContractTaxRepository,ContractTaxRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDiscountRepository,ContractDiscountRepository>();
+#endif
             services.AddScoped<IContractDocumentRepository,ContractDocumentRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDocumentAttachRepository, ContractDocumentAttachRepository>();
+#endif
             services.AddScoped<IContractLineDeliveryRepository,ContractLineDeliveryRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractRepresentativeRepository,ContractRepresentativeRepository>();
             services.AddScoped<IContractAdditiveLineRepository,ContractAdditiveLineRepository>();
+#endif
             services.AddScoped<IContractAdditiveApportionmentRepository,ContractAdditiveApportionmentRepository>();
             services.AddScoped<IContractLineBalanceRepository,ContractLineBalanceRepository>();
             services.AddScoped<ISalesPersonRepository,SalesPersonRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IInstallmentRepository,InstallmentRepository>();
+#endif
             services.AddScoped<IProductTreeRepository,ProductTreeRepository>();
             services.AddScoped<IContractLineTreeRepository, ContractLineTreeRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApportionmentRepository, ApportionmentRepository>();
             services.AddScoped<IApprovalRangeRepository, ApprovalRangeRepository>();
+#endif
             services.AddScoped<IApprovalLevelRepository,ApprovalLevelRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalUserRepository,ApprovalUserRepository>();
+#endif
             // IApprovalFlowRepository is also registered above, so this later entry is the one
             // resolved.
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalFlowRepository,ApprovalFlowRepository>();
+#endif
             services.AddScoped<ICurrenciesRepository,CurrenciesRepository>();
             services.AddScoped<IPaymentMethodsRepository,PaymentMethodsRepository>();
             services.AddScoped<IConditionPaymentRepository,ConditionPaymentRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ITableUserRepository,UserTableRepository>();
             services.AddScoped<IUserFieldRepository,UserFieldRepository>();
+#endif
             services.AddScoped<ICustomLanguageRepository,CustomLanguageRepository>();
             services.AddScoped<IDocumentTempRepository, DocumentTempRepository>();
             services.AddScoped<IBusinessPlaceRepository,BusinessPlaceRepository>();
             services.AddScoped<IAdministrationArchiveRepository, AdministrationArchiveRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalSequenceRepository,ApprovalSequenceRepository>();
             services.AddScoped<IApprovalSequenceUserRepository,ApprovalSequenceUserRepository>();
             services.AddScoped<IContractAdditiveDateConclusionRepository,ContractAdditiveDateConclusionRepository>();
+#endif
             // IAdministrationRepository is also registered above, so this later entry is the one
             // resolved.
             services.AddScoped<IAdministrationRepository,AdministrationRepository>();
             services.AddScoped<IContractDiscountLineBalanceRepository,ContractDiscountLineBalanceRepository>();
             services.AddScoped<IContractHistRepository,ContractHistRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementDiscountRepository,MeasurementDiscountRepository>();
             services.AddScoped<IMeasurementDocumentAttachRepository,MeasurementDocumentAttachRepository>();
             services.AddScoped<IMeasurementDocumentRepository,MeasurementDocumentRepository>();
@@ -538,24 +611,33 @@ namespace ContractOne.Web{
             services.AddScoped<IMeasurementLineTaxRepository,MeasurementLineTaxRepository>();
             services.AddScoped<IMeasurementRepository,MeasurementRepository>();
             services.AddScoped<IMeasurementTaxRepository,MeasurementTaxRepository>();
+#endif
             services.AddScoped<IPurchaseOrderLineRepository,PurchaseOrderLineRepository>();
             services.AddScoped<IPurchaseOrderRepository,PurchaseOrderRepository>();
             services.AddScoped<IQuotationLineItensRepository,QuotationLineItensRepository>();
             services.AddScoped<IQuotationLineRepository,QuotationLineRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IQuotationRepository,QuotationRepository>();
             services.AddScoped<IQuotationSupplierLineRepository,QuotationSupplierLineRepository>();
+#endif
             services.AddScoped<IQuotationSupplierRepository,QuotationSupplierRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractSboRepository,ContractSboRepository>();
             services.AddScoped<IUserFieldDHistRepository,UserFieldDHistRepository>();
             services.AddScoped<IUserFieldDRepository,UserFieldDRepository>();
             services.AddScoped<IUserValidationRepository,UserValidationRepository>();
             services.AddScoped<IQuotationSupplyAttachRepository,QuotationSupplyAttachRepository>();
+#endif
             services.AddScoped<IDefaultReasonRepository,DefaultReasonRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDownPaymentRepository,ContractDownPaymentRepository>();
+#endif
             services.AddScoped<IAccountRepository,AccountRepository>();
             services.AddScoped<IBudgetRepository,BudgetRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IPurchaseInvoiceRepository,PurchaseInvoiceRepository>();
             services.AddScoped<IMeasurementQuerysRepository,MeasurementQuerysRepository>();
+#endif
             services.AddScoped<IContractAdditiveHistRepository,ContractAdditiveHistRepository>();
             services.AddScoped<IAdditiveLineSaleRepRangeRepository, AdditiveLineSaleRepRangeRepository>();
             services.AddScoped<IAdditiveLineNegotiationRepository,AdditiveLineNegotiationRepository>();
@@ -563,12 +645,18 @@ namespace ContractOne.Web{
             services.AddScoped<IContractAdditiveLineItemRepository,ContractAdditiveLineItemRepository>();
             services.AddScoped<IContractDownPaymentSequenceRepository,ContractDownPaymentSequenceRepository>();
             services.AddScoped<IDisagreementContractApprovalRepository,DisagreementContractApprovalRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IDisagreementContractRepository,DisagreementContractRepository>();
+#endif
             services.AddScoped<IUndertakingProductRepository,UndertakingProductRepository>();
             services.AddScoped<IDisagreementContractLineRepository,DisagreementContractLineRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractProductRepository,ContractProductRepository>();
+#endif
             services.AddScoped<IContractGuaranteePaymentSequenceRepository,ContractGuaranteePaymentSequenceRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractGuaranteePaymentRepository,ContractGuaranteePaymentRepository>();
+#endif
             services.AddScoped<IContractAdditiveMultipleAdjustmentRepository, ContractAdditiveMultipleAdjustmentRepository>();
             services.AddScoped<IAdditiveBusinessPartnerRepository,AdditiveBusinessPartnerRepository>();
             services.AddScoped<IProductSaleReportRepository,ProductSaleReportRepository>();
@@ -576,11 +664,17 @@ namespace ContractOne.Web{
             services.AddScoped<IProductRevenueTypeRepository,ProductRevenueTypeRepository>();
             services.AddScoped<ICenterCostUserRepository,CenterCostUserRepository>();
             services.AddScoped<ICenterCostPeriodRepository,CenterCostPeriodRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractAdditiveDocumentAttachRepository,ContractAdditiveDocumentAttachRepository >();
+#endif
             services.AddScoped<IPurchaseSettingsRepository,PurchaseSettingsRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractLineItemRepository,ContractLineItemRepository>();
+#endif
             services.AddScoped<IApprovalSubstituteCredentialRepository,ApprovalSubstituteCredentialRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractMeasurementDiscountRepository,ContractMeasurementDiscountRepository>();
+#endif
             // Registered by concrete type only. Consumers, including RegisterConnection, must
             // request the class itself.
             services.AddScoped<WindowServiceConnectionRepository>();
@@ -589,7 +683,9 @@ namespace ContractOne.Web{
             services.AddScoped<IDraftDocumentRepository,DraftDocumentRepository>();
             services.AddScoped<IQuotationSupplierLineAdditionalExpensesRepository,QuotationSupplierLineAdditionalExpensesRepository>();
             services.AddScoped<IDisagreementContractHistRepository,DisagreementContractHistRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUserFieldDLinkedTableRepository,UserFieldDLinkedTableRepository>();
+#endif
             services.AddScoped<IDisagreementContractLineInstallmentsRepository,DisagreementContractLineInstallmentsRepository>();
             services.AddScoped<IContractAdditiveDocumentRepository,ContractAdditiveDocumentRepository>();
             services.AddScoped<IDisagreementContractDocument,DisagremeentContractDocumentRepository>();
@@ -597,29 +693,43 @@ namespace ContractOne.Web{
             services.AddScoped<ITypeDocumentRepository,TypeDocumentRepository>();
             services.AddScoped<ITypeDocumentService,TypeDocumentService>();
             services.AddScoped<ITypeValueRepository,TypeValueRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractModificationRepository,ContractModificationRepository>();
+#endif
             services.AddScoped<IContractModificationLineRepository,ContractModificationLineRepository>();
             services.AddScoped<IPaymentTermRepository,PaymentTermsRepository>();
             services.AddScoped<IMeasurementApportionmentLineRepository,MeasurementApportionmentLineRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementApportionmentRepository,MeasurementApportionmentRepository>();
+#endif
             services.AddScoped<IContractDownPaymentDocumentRepository,ContractDownPaymentDocumentRepository>();
             services.AddScoped<IContractDownPaymentDocumentAttachRepository,ContractDownPaymentDocumentAttachRepository>();
             // IDimensionRepository is also registered above, so this later entry is the one
             // resolved.
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IDimensionRepository,DimensionRepository>();
+#endif
             services.AddScoped<IPurchaseTaxModelUserRepository,PurchaseTaxModelUserRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IBillingRepository,BillingRepository>();
+#endif
             services.AddScoped<IUoMMasterDataRepository,UoMMasterDataRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ISboDiRepository,SboDiRepository>();
             services.AddScoped<IDocumentRepository,DocumentRepository>();
+#endif
             services.AddScoped<IPurchaseCreditNoteLineRepository,PurchaseCreditNoteLineRepository>();
             services.AddScoped<IDocumentImportRepository,DocumentImportRepository>();
             services.AddScoped<IIntegrationDataHistRepository,IntegrationDataHistRepository>();
 
             services.AddScoped<IAuthorizationGroupRepository,AuthorizationGroupRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IGroupAuthorizationRepository,GroupAuthorizationRepository>();
+#endif
             services.AddScoped<IGroupUserAssociationRepository,GroupUserAssociationRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUserAuthorizationRepository,UserAuthorizationRepository>();
+#endif
             services.AddScoped<IUserAuthorizationTreeRepository,UserAuthorizationTreeRepository>();
             services.AddScoped<IPermissionSbo,PermissionSbo>();
             services.AddScoped<IServerInfoRepository,ServerInfoRepository>();
@@ -633,8 +743,10 @@ namespace ContractOne.Web{
             // distinct instances within one scope, depending on which type is requested.
             services.AddScoped<ContractService>();
             services.AddScoped<TypeValueService>();
-            services.AddScoped<IContractDownPaymentService, ContractDownPaymentService>();
+            services.AddScoped<ContractOne.Domain.Contracts.IContractDownPaymentService, ContractDownPaymentService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalFlowDocService, ApprovalFlowDocService>();
+#endif
 
             services.AddScoped< IAlternativeNumberContractService,  AlternativeNumberContractService>();
             services.AddScoped< IUploadFilesService,  UploadFilesService>();
@@ -643,42 +755,58 @@ namespace ContractOne.Web{
             services.AddScoped< IApprovalSequenceService,  ApprovalSequenceService>();
             services.AddScoped< IMeasurementHistService,  MeasurementHistService>();
             services.AddScoped< IQuotationService,  QuotationService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IContractSboService,  ContractSboService>();
+#endif
             services.AddScoped< IUserFieldDHistService,  UserFieldDHistService>();
             services.AddScoped< IUserValidationService, UserValidationService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalMeasurementService, ApprovalMeasurementService>();
             services.AddScoped<IApprovalFlowMeasurementService,  ApprovalFlowMeasurementService>();
             services.AddScoped<IApprovalFlowContractService,  ApprovalFlowContractService>();
             services.AddScoped< IApprovalFlowAdditiveService,  ApprovalFlowAdditiveService>();
+#endif
             services.AddScoped< IMeasurementUnitService,  MeasurementUnitService>();
             // Two unrelated IBudgetService interfaces exist in different namespaces. The full
             // names keep each bound to its own implementation; see also 642.
             services.AddScoped< ContractOne.Domain.Sbo.IBudgetService,  BudgetServiceService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IPurchaseInvoiceService,  PurchaseInvoiceService>();
             services.AddScoped< IContractLineBalanceService,  ContractLineBalanceService>();
             services.AddScoped< IReadjustmentService,  ReadjustmentService>();
-            services.AddScoped< IInstallmentService,  InstallmentService>();
+#endif
+            services.AddScoped< ContractOne.Domain.Contracts.ContractLines.Installments.IInstallmentService,  InstallmentService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IAdditiveLineSaleRepRangeService,  AdditiveLineSaleRepRangeService>();
             services.AddScoped< IAdditiveLineNegotiationService,  AdditiveLineNegotiationService>();
+#endif
             services.AddScoped< IContractAdditiveLineService,  ContractAddiviteLineService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalFlowContractDownPaymentService,  ApprovalFlowContractDownPaymentService>();
             services.AddScoped< IApprovalFlowDisagreementContractService,  ApprovalFlowDisagreementContractService>();
+#endif
             services.AddScoped< IUndertakingProductService,  UndertakingProductService>();
             services.AddScoped< IAccountingEntryService,  AccountingEntryService>();
-            services.AddScoped< IAccountingDeterminationService,  AccountingDeterminationService>();
+            services.AddScoped< ContractOne.Business.AccountingDeterminations.IAccountingDeterminationService,  AccountingDeterminationService>();
             services.AddScoped< ICenterCostPeriodService,  CenterCostPeriodService>();
             services.AddScoped< IProductSaleReportService,  ProductSaleReportService>();
             services.AddScoped< IProductSaleReportStatusService,  ProductSaleReportStatusService>();
             services.AddScoped< ICenterCostUserService,  CenterCostUserService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IAdditiveBusinessPartnerService,  AdditiveBusinessPartnerService>();
-            services.AddScoped< IDisagreementContractService,  DisagreementContractService>();
-            services.AddScoped< IContractProductService,  ContractProductService>();
+#endif
+            services.AddScoped< ContractOne.Domain.Contracts.Disagreement.IDisagreementContractService,  ContractOne.Domain.Contracts.Disagreement.DisagreementContractService>();
+            services.AddScoped< ContractOne.Domain.Contracts.ContractProducts.IContractProductService,  ContractProductService>();
             services.AddScoped< IApprovalFlowContractGuaranteePaymentService,  ApprovalFlowContractGuaranteePaymentService>();
-            services.AddScoped< IContractLineService,  ContractLineService>();
+            services.AddScoped< ContractOne.Domain.Contracts.ContractLines.IContractLineService,  ContractOne.Domain.Contracts.ContractLines.ContractLineService>();
             services.AddScoped< IWarehouseService,  WarehouseService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IDashBoardService,  DashBoardService>();
+#endif
             services.AddScoped< IUserService,  UserService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IHistoricService,  HistoricService>();
+#endif
             services.AddScoped< IDocumentNumberService, DocumentNumberService>();
             services.AddScoped<  ContractOne.Domain.Services.WorkPlans.IBudgetService,  BudgetService>();
             services.AddScoped< ContractOne.Domain.Services.IRubricaService.IRubricaService,  RubricaService>();
@@ -687,9 +815,11 @@ namespace ContractOne.Web{
             services.AddScoped<  IScriptApprovalService,  ScriptApprovalService>();
             services.AddScoped<  ISettingsService,  SettingsService>();
             services.AddScoped<IPurchaseSettingsService, PurchaseSettingsService>();
-            services.AddScoped<IMeasurementService,  MeasurementService>();
+            services.AddScoped<ContractOne.Domain.Measurements.IMeasurementService,  MeasurementService>();
             services.AddScoped<  IMeasurementGroupService,  MeasurementGroupService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<  IMessageAlertService,  AlertMessageService>();
+#endif
             services.AddScoped< IFiscalNumberService,  FiscalNumberService>();
             services.AddScoped< IDocumentsNumberingService,  DocumentsNumberingService>();
             services.AddScoped< IAllowedMarketingDocumentsService, AllowedMarketingDocumentsService>();
@@ -703,30 +833,40 @@ namespace ContractOne.Web{
             services.AddScoped<  ISettingTaxPartnerService,  SettingTaxPartnerService>();
             services.AddScoped< IDiscountGroupService,  DiscountGroupService>();
             services.AddScoped<  IHolidayService,  HolidayService>();
-            services.AddScoped< ITaxModelUserService,  TaxModelUserService>();
+            services.AddScoped< ContractOne.Domain.Settings.TaxModelUsers.ITaxModelUserService,  ContractOne.Domain.Settings.TaxModelUsers.TaxModelUserService>();
             services.AddScoped<  IUndertakingUserService,  UndertakingUserService>();
             services.AddScoped< IFinancialIndexService,  FinancialIndexService>();
             services.AddScoped< IUndertakingWarehouseService,  UndertakingWarehouseService>();
-            services.AddScoped<  IApprovalPatternService,  ApprovalPatternService>();
+            services.AddScoped<  ContractOne.Domain.Approvals.IApprovalPatternService,  ApprovalPatternService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalAdditiveService,  ApprovalAdditiveService>();
+#endif
             services.AddScoped< IContractService,  ContractService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
+#endif
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<  IDocumentPurchaseService,  DocumentPurchaseService>();
             services.AddScoped< IApprovalDocumentService,  ApprovalDocumentService>();
             services.AddScoped< IPurchaseOrderService,  PurchaseOrderService>();
             services.AddScoped< IApprovalContractService,  ApprovalContractService>();
             services.AddScoped< IContractAdditiveService,  ContractAdditiveService>();
+#endif
             services.AddScoped<IApprovalSubstituteCredentialService,ApprovalSubstituteCredentialService>();
             services.AddScoped<IQuotationSupplierLineAdditionalExpensesService,QuotationSupplierLineAdditionalExpensesService>();
             services.AddScoped< IBalanceService,  BalanceDatasService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalFlowMeasurementDocumentService, ApprovalFlowMeasurementDocumentService>();
             services.AddScoped<IApprovalMeasurementDocumentService, ApprovalMeasurementDocumentService>();
             services.AddScoped<IApprovalContractModificationService, ApprovalContractModificationService>();
             services.AddScoped<IApprovalFlowContractModificationService,  ApprovalFlowContractModificationService>();
+#endif
             services.AddScoped< IMeasurementLinesService,  MeasurementLinesService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalDisagreementContractService,  ApprovalDisagreementContractService>();
             services.AddScoped<IDisagreementContractHistService,  DisagreementContractHistService>();
+#endif
             services.AddScoped<IUserFieldDLinkedTableService,  UserFieldDLinkedTableService>();
             services.AddScoped< IContractMeasurementDiscountService,  ContractMeasurementDiscountService>();
             services.AddScoped< IApprovalRangeService,  ApprovalRangeService>();
@@ -737,28 +877,42 @@ namespace ContractOne.Web{
             services.AddScoped<IDimensionService,  DimensionService>();
             services.AddScoped< IMarketingDocumentService,  MarketingDocumentService>();
             services.AddScoped<   IMeasurementDownPaymentService,  MeasurementDownPaymentService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IContractDocumentAttachmentsService,  ContractDocumentAttachmentService>();
+#endif
             services.AddScoped< IApportionmentService,  ApportionmentService>();
             services.AddScoped<  IBusinessPartnerService,  BusinessPartnerService>();
             services.AddScoped< IMeasurementApportionmentLineService,  MeasurementApportionmentLineService>();
             services.AddScoped< IMeasurementApportionmentService,  MeasurementApportionmentService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IReleaseInstallmentParamsBuilder, ReleaseInstallmentParamsBuilder >();
+#endif
             services.AddScoped< IReleaseInstallmentService, ReleaseInstallmentService >();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IMeasurementLineService, MeasurementLineService >();
             services.AddScoped< IApprovalContractDownPaymentService, ApprovalContractDownPaymentService >();
             services.AddScoped< IDefaultReasonService, DefaultReasonService >();
+#endif
             services.AddScoped< IPurchaseTaxModelUserService, PurchaseTaxModelUserService >();
             services.AddScoped< IBillingLineService, BillingLineService >();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IBillingCalcParamsBuilder, BillingCalcParamsBuilder >();
+#endif
             services.AddScoped< IBillingInstallmentService, BillingInstallmentService >();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IInvoiceByBillingFac, InvoiceByBillingFac >();
             services.AddScoped< IInvoiceLineByMsrAppFac, InvoiceLineByMsrAppFac >();
             services.AddScoped< IInvoiceLineByMsrAppLineFac, InvoiceLineByMsrAppLineFac >();
+#endif
             services.AddScoped< IInvoiceLineFacHelper, InvoiceLineFacHelper >();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IBillingInstallmentParamBuilder, BillingInstallmentParamBuilder >();
+#endif
             services.AddScoped< IItemService, ItemService >();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IBillingService, BillingService >();
             services.AddScoped< IUserFieldDWithValueParamsBuilder, UserFieldDWithValueParamsBuilder >();
+#endif
             services.AddScoped< IUoMMasterDataService, UoMMasterDataService>();
             services.AddScoped< ISboDiService, SboDiService>();
             services.AddScoped< IDocumentService,DocumentService>();

@@ -12,6 +12,8 @@ namespace ContractOne.Web;
 
 public class Program {
     public static void Main(string[] args) {
+        // linq2db's SapHana.Native provider looks the HANA client up among the registered factories.
+        System.Data.Common.DbProviderFactories.RegisterFactory("Sap.Data.Hana", Sap.Data.Hana.HanaFactory.Instance);
         try {
             // Any start-up failure is rethrown as ExceptionWithLog so it reaches the Windows
             // service log instead of ending the process silently.
