@@ -46,6 +46,43 @@ namespace Obberel.DI.B1.Administrations
     }
 
     /// <summary>
+    /// The company address settings, the extension of the administration (ADM1). The table is the company's own: it is read and written, never created.
+    /// </summary>
+    public partial class AdministrationExtension : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "ADM1";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string Code = "Code";
+        }
+
+        public struct Description
+        {
+            public static readonly string Code = "Code";
+        }
+
+        private readonly TableAdapterField m_Code = new TableAdapterField(FieldsName.Code, Description.Code, DbType.Int32, isKey: true);
+
+        public AdministrationExtension() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public AdministrationExtension(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int Code { get { return m_Code.GetInt32(); } set { m_Code.Value = value; } }
+    }
+
+    /// <summary>
     /// A currency of the company (OCRN). The table is the company's own: it is read and written, never created.
     /// </summary>
     public partial class Currency : TableAdapter

@@ -73,6 +73,15 @@ namespace Obberel.DI.B1.Helpers
             var administration = new Administration(companyDb);
             return administration.FillCollection<Administration>(new TableQuery(administration)).FirstOrDefault() ?? administration;
         }
+
+        /// <summary>
+        /// The company's address settings; an empty object when there are none.
+        /// </summary>
+        public static AdministrationExtension GetAdministrationExtension(string companyDb)
+        {
+            var extension = new AdministrationExtension(companyDb);
+            return extension.FillCollection<AdministrationExtension>(new TableQuery(extension)).FirstOrDefault() ?? extension;
+        }
     }
 }
 

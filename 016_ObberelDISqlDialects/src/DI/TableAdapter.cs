@@ -38,11 +38,24 @@ namespace Obberel.DI
     }
 
     /// <summary>
+    /// Sent when the StateRecord of a TableAdapter changes; StateRecord is the new state.
+    /// </summary>
+    public class ChangeStateEventArgs : EventArgs
+    {
+        public ChangeStateEventArgs(eState stateRecord)
+        {
+            StateRecord = stateRecord;
+        }
+
+        public eState StateRecord { get; }
+    }
+
+    /// <summary>
     /// Something stored in a database; DBName is the database (schema) it lives in.
     /// </summary>
     public abstract class DataObject
     {
-        public string DBName { get; set; }
+        public virtual string DBName { get; set; }
     }
 
     /// <summary>
@@ -194,8 +207,19 @@ namespace Obberel.DI
         public eState StateRecord
         {
             get { return _stateRecord; }
-            set { _stateRecord = value; }
+            set
+            {
+                if (_stateRecord == value)
+                    return;
+                _stateRecord = value;
+                OnStateRecordChanged?.Invoke(this, new ChangeStateEventArgs(value));
+            }
         }
+
+        /// <summary>
+        /// Raised when StateRecord takes another value (a row marked modified or removed, read or saved).
+        /// </summary>
+        public event EventHandler<ChangeStateEventArgs> OnStateRecordChanged;
 
         /// <summary>
         /// True while values read from the database are being set, so the row stays unchanged.
