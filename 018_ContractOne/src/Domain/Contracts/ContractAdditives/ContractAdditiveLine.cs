@@ -554,7 +554,7 @@ namespace ContractOne.Domain.Contracts.ContractAdditives
 			// This adds installments until a due date passes BirthdayDate, comparing from the
 			// first hour of the due date. When BirthdayDate is null, the lifted comparison is
 			// false, no installment is added and InstallmentsTotal stays as it was.
-			while (installment.DueDate.Value.FirstHour() <= BirthdayDate)
+			while (installment.DueDate.FirstHour() <= BirthdayDate)
 			{
 				installmentList.Add(installment);
 				installment = installment.GetNextInstallment(this);

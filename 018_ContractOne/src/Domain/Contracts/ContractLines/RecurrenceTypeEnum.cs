@@ -10,6 +10,10 @@ public enum RecurrenceTypeEnum
     [Description("Indefinida")]
     None = 0,
 
+    /// <summary>The name older callers use for None (no recurrence chosen).</summary>
+    [Description("Indefinida")]
+    Empty = None,
+
     [Description("Não se aplica")]
     NoRecurrence = 1,
 

@@ -1,4 +1,6 @@
 using ContractOne.Common.Localizations;
+using ContractOne.Common.Verifications;
+using ContractOne.Domain.Contracts.ContractAdditives;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Measurements.MeasurementLineGuaranteeds;
 using LinqToDB.Mapping;
@@ -186,5 +188,134 @@ namespace ContractOne.Domain.Contracts.ContractLines.Installments
         /// </summary>
         private void SetCanceled() =>
             InstallmentStatusEnum = InstallmentStatusEnum.Canceled;
+
+        private DateTime _dueDateBase = DateTime.MinValue;
+        private DateTime _dateBillingBase = DateTime.MinValue;
+
+        public Installment GetNextInstallment(ContractAdditiveLine line)
+        {
+            // The next installment copies this one and then recomputes its dates from the line
+            // bases. It does not use this installment's dates.
+            var nextInstallment = (Installment)MemberwiseClone();
+            nextInstallment.GuaranteedsMinimum = new List<MeasurementLineGuaranteed>();
+            nextInstallment._dueDateBase = line.DueDateBase ?? DateTime.MinValue;
+            nextInstallment._dateBillingBase = GetDateBillingBase(line);
+            nextInstallment.Sequence = Sequence + 1;
+            nextInstallment.RefresInstallmentDate();
+            nextInstallment.RefreshInstallmentDateTerms(line.ReferenceDate ?? DateTime.MinValue);
+            // The copy must not inherit the invoice or measurement link of the installment it was
+            // copied from.
+            nextInstallment.DocEntry = 0;
+            nextInstallment.MeasurementId = 0;
+
+            return nextInstallment;
+        }
+
+        /// <summary>
+        /// Without a valid billing base, the billing date tracks the due date.
+        /// </summary>
+        private static DateTime GetDateBillingBase(ContractAdditiveLine line)
+            => (line.DateBillingBase ?? DateTime.MinValue).IsValidDate() ? line.DateBillingBase.Value : line.DueDateBase ?? DateTime.MinValue;
+
+        public void SetDocTotalOfLastInstallment(ContractAdditiveLine line)
+        {
+            // MinimumValue follows the adjusted total, so participation can never charge less than
+            // the closing amount.
+            DocTotal = CalcDocTotalOfLastInstallment(line, DocTotal);
+            MinimumValue = DocTotal;
+        }
+
+        /// <summary>
+        /// The last installment absorbs the rounding left by the earlier ones, assuming every
+        /// earlier installment had the same docTotal.
+        /// </summary>
+        private decimal CalcDocTotalOfLastInstallment(ContractAdditiveLine line, decimal docTotal)
+            => Math.Round(line.LineTotalBalance, 6) - (docTotal * (Sequence - 1));
+
+        public void RefreshInstallmentDateTerms(DateTime dateTerm)
+        {
+            // An invalid term date leaves both reference dates as they were.
+            if (!dateTerm.IsValidDate())
+                return;
+
+            ReferenceDateInitial = GetNextInstallmentDueDate(dateTerm, Sequence, RecurrenceTypeEnum);
+            ReferenceDateFinal = GetNextInstallmentDueDate(dateTerm.AddMonths(1), Sequence, RecurrenceTypeEnum);
+        }
+
+        private void RefresInstallmentDate()
+        {
+            DueDate = GetNextInstallmentDueDate(_dueDateBase, Sequence, RecurrenceTypeEnum).Date;
+            DateBilling = GetNextInstallmentDueDate(_dateBillingBase, Sequence, RecurrenceTypeEnum).Date;
+        }
+
+        /// <summary>
+        /// Sequence 1 returns baseDate unchanged and each later sequence adds whole periods to the
+        /// same base, so the day does not drift.
+        /// </summary>
+        public DateTime GetNextInstallmentDueDate(DateTime baseDate, int sequence, RecurrenceTypeEnum recurrenceTypeEnum)
+        {
+            switch (recurrenceTypeEnum)
+            {
+                case RecurrenceTypeEnum.None:
+                    return baseDate;
+                case RecurrenceTypeEnum.NoRecurrence:
+                case RecurrenceTypeEnum.Monthly:
+                    return baseDate.AddMonths(sequence - 1);
+                case RecurrenceTypeEnum.Yearly:
+                    return baseDate.AddYears(sequence - 1);
+                case RecurrenceTypeEnum.Bimonthly:
+                    return baseDate.AddMonths((sequence - 1) * 2);
+                case RecurrenceTypeEnum.Trimester:
+                    return baseDate.AddMonths((sequence - 1) * 3);
+                case RecurrenceTypeEnum.Semester:
+                    return baseDate.AddMonths((sequence - 1) * 6);
+                default:
+                    return baseDate;
+            }
+        }
+
+        public void FillByContractLine(ContractAdditiveLine line)
+        {
+            ItemCode = line.ItemCode;
+            ItemName = line.ItemName;
+            WhsCode = line.WhsCode;
+            SetOpen();
+            BillingTypeEnum = line.BillingTypeEnum;
+            RecurrenceTypeEnum = line.RecurrenceTypeEnum;
+            _dueDateBase = line.DueDateBase ?? DateTime.MinValue;
+            _dateBillingBase = GetDateBillingBase(line);
+            Sequence = 1;
+            SourceId = line.SourceId;
+            // Sequence must already be 1 here, since GetInstallmentValue tests it to decide
+            // whether this is the last installment.
+            DocTotal = GetInstallmentValue(line);
+            MinimumValue = DocTotal;
+            RefresInstallmentDate();
+            RefreshInstallmentDateTerms(line.ReferenceDate ?? DateTime.MinValue);
+        }
+
+        /// <summary>
+        /// Recurrence and measured-installment billing charge the full line total on every
+        /// installment; installment billing splits the remaining balance (rounded to 6 places, the
+        /// last one closing it); single-recurrence lines or lines with no count take the whole balance.
+        /// </summary>
+        public decimal GetInstallmentValue(ContractAdditiveLine line)
+        {
+            if (IsBillingByLineValue())
+            {
+                return line.LineTotal;
+            }
+            else if (!IsUniqueRecurrence() && (decimal)line.InstallmentsTotal > 0)
+            {
+                decimal installmentValue = Math.Round(line.LineTotalBalance / (decimal)line.InstallmentsTotal, 6);
+
+                if (Sequence.Equals(line.InstallmentsTotal))
+                    return CalcDocTotalOfLastInstallment(line, installmentValue);
+                else
+                    return installmentValue;
+            }
+
+            return line.LineTotalBalance;
+        }
     }
 }
