@@ -413,11 +413,13 @@ namespace ContractOne.DI.IndiceDePrecos
 
         /// <summary>
         /// Builds the JSON endpoint for a series, e.g. series 433 gives
-        /// ".../bcdata.sgs.433/dados?formato=json".
+        /// ".../bcdata.sgs.433/dados?formato=json", on the server named by the PriceIndexServiceUrl
+        /// app setting when there is one.
         /// </summary>
         private string ObtainPriceIndexEndpointBy(int series)
         {
-            return string.Format("https://api.bcb.gov.br/dados/serie/bcdata.sgs.{0}/dados?formato=json", series);
+            var server = System.Configuration.ConfigurationManager.AppSettings["PriceIndexServiceUrl"] ?? "https://api.bcb.gov.br";
+            return string.Format(server.TrimEnd('/') + "/dados/serie/bcdata.sgs.{0}/dados?formato=json", series);
         }
     }
 }

@@ -36,6 +36,8 @@ using B1BusinessPlaces = Obberel.DI.B1.BusinessPlaces;
 using B1Warehouses = Obberel.DI.B1.Warehouses;
 using TableAdapterField = Obberel.DI.TableAdapterField;
 using Document = Obberel.DI.B1.Documents.Document;
+using AdministrationSbo = ContractOne.DI.Sbo.AdministrationServices.AdministrationSbo;
+using ISboRepository = ContractOne.DI.Sbo.Interfaces.ISboRepository;
 namespace ContractOne.DI.Measurements
 {
     public class MeasurementProvisionSbo
@@ -392,7 +394,7 @@ namespace ContractOne.DI.Measurements
             invoice.Lines.LineTotal = Math.Round(invoice.Lines.LineTotal + difference, 2);
         }
 
-        private void CreateAdditionalExpenses(Documents document, List<MeasurementAdditionalExpenses.MeasurementAdditionalExpense> additionalExpenses, Contract contract)
+        private void CreateAdditionalExpenses(Documents document, List<Contracts.Measurements.MeasurementAdditionalExpenses.MeasurementAdditionalExpense> additionalExpenses, Contract contract)
         {
             // The first expense uses the document's existing row. Each later expense adds a new
             // row first.

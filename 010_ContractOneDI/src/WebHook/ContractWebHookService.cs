@@ -23,7 +23,8 @@ namespace ContractOne.DI.WebHook
     {
         private readonly ISettingService _settingService;
         private readonly IUserFieldHelper _userFieldHelper;
-        private const string _baseUrl = "https://webhook-relay.example/api/receive/";
+        // The relay's address comes from the WebHookRelayUrl app setting when there is one.
+        private static readonly string _baseUrl = System.Configuration.ConfigurationManager.AppSettings["WebHookRelayUrl"] ?? "https://webhook-relay.example/api/receive/";
         public ContractWebHookService(
             ISettingService settingService,
             IUserFieldHelper userFieldHelper)

@@ -99,5 +99,19 @@ namespace ContractOne.DI.Approvals.Documents {
             this.AddHist("O documento foi atualizado para pendente de correção", docId);
             doc.Update();
         }
+
+        // Approved as a whole document: the line-level members the flow calls only for supply
+        // documents (quotations, requisitions) are not implemented, as in ApprovalMeasurementService.
+        public void CorrectionDoc(int lines, string pUserName, string pComment) => throw new NotImplementedException();
+        public IEnumerable<int> GetLineIds(int docId) => throw new NotImplementedException();
+        public void ReopenDocumment(int pDocId) => throw new NotImplementedException();
+        public void SetAllLinesToApprove(int docBaseId, string message) => throw new NotImplementedException();
+        public void SetDocToPartialApproved(int docBaseId, string userName, string comments) => throw new NotImplementedException();
+        public void SetLineToCancel(int docId, int docLineId) => throw new NotImplementedException();
+        public void SetLineToPending(int docId, int lineId) => throw new NotImplementedException();
+        public bool WasAllLinesApproved(int docBaseId) => throw new NotImplementedException();
+        public bool WasAllLinesDisapproved(int docBaseId) => throw new NotImplementedException();
+        public bool WasAllLinesFinished(int docBaseId) => throw new NotImplementedException();
+        public bool WasAnyLineApproved(int docBaseId) => throw new NotImplementedException();
     }
 }

@@ -264,5 +264,11 @@ namespace ContractOne.DI.Approvals.Documents
             requestPurchase.Update();
             AddHist(comments ?? "A requisição foi atualizada para aprovada", docBaseId);
         }
+
+        // Requisitions have no value range and are never reopened or sent back as a whole (quotation
+        // members), so these members, as in ApprovalMeasurementService, are not implemented.
+        public void CorrectionDoc(int lines, string pUserName, string pComment) => throw new NotImplementedException();
+        public decimal GetTotalForAprove(int docBaseId) => throw new NotImplementedException();
+        public void ReopenDocumment(int pDocId) => throw new NotImplementedException();
     }
 }

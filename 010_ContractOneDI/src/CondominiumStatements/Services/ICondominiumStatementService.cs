@@ -10,7 +10,7 @@ namespace ContractOne.DI.CondominiumStatements.Services {
         /// <summary>
         /// Checks the stored status of the statement with this id against the given status.
         /// </summary>
-        bool IsStatus(int id, CondominiumStatementStatus status);
+        bool IsStatus(int id, CondominiumStatementEnum status);
         /// <summary>
         /// List overload. Callers with a single statement can use the next overload instead.
         /// </summary>

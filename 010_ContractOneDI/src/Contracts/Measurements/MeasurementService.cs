@@ -16,7 +16,6 @@ using ContractOne.DI.Measurements;
 using ContractOne.Common;
 using ContractOne.Common.Verifications;
 using ContractOne.Common.Extentions;
-using static ContractOne.DI.Contracts.Measurements.Repositories.MeasurementRepository;
 using ContractOne.DI.Contracts.Measurements.Repositories;
 using ContractOne.DI.Sbo.Repositories;
 using ContractOne.DI.Helpers.AdapterHelper;

@@ -14,6 +14,7 @@ using Obberel.Framework;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CompanySource = ContractOne.DI.Settings.CompanySource;
 #nullable enable
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation;
 

@@ -51,7 +51,7 @@ using Obberel.DI.B1.Warehouses;
 using Obberel.Framework;
 using OfficeOpenXml;
 using static ContractOne.Common.Localizations.LanguageExtension;
-using static ContractOne.DI.Importations.ImportatinSheet.ValidImportationContractFields;
+using static ContractOne.DI.Importations.ValidImportationContractFields;
 
 namespace ContractOne.DI.Importations.ImportatinSheet
 {

@@ -12,8 +12,8 @@ namespace ContractOne.DI.Settings.TaxModelUsers
         void AsserUsageIsNotEmpty(TaxModelUser modelByUsage, int companyId);
         List<CompanySource> GetCompaniesCopyByTaxModelUser(int CompanySourceId);
         /// <summary>
-        /// Copies are driven by an approval pattern and its list of copies.
+        /// Copies the tax model to the given companies.
         /// </summary>
-        void CopyTaxModelUser(ApprovalPattern appPatternSource, List<ApprovalPatternCopy> appPatternsCopy);
+        void CopyTaxModelUser(TaxModelUser taxModelUser, List<CompanySource> companies);
     }
 }

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using ReleaseInstallmentTypeEnum = ContractOne.Domain.Billings.ReleaseInstallmentTypeEnum;
 
 namespace ContractOne.DI.Contracts.Billings.AutomaticBillings;
 

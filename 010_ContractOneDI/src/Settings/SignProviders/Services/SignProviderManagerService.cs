@@ -6,6 +6,7 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Archives;
 using System.Collections.Generic;
 using ContractOne.DI.Sbo.UsersSbo;
+using ContractOne.DI.Contracts;
 
 namespace ContractOne.DI.Settings.SignProviders.Services
 {
