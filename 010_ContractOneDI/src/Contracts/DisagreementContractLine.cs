@@ -11,6 +11,7 @@ using Obberel.DI;
 using Obberel.DI.B1.Documents;
 using Obberel.Framework;
 using DbType = System.Data.DbType;
+using Installment = ContractOne.DI.Contracts.Billings.Domain.Installment;
 
 namespace ContractOne.DI.Contracts
 {

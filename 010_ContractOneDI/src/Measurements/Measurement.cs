@@ -44,6 +44,7 @@ using System.Linq;
 using System.Text;
 using ContractOne.DI.Accountings;
 using ContractOne.DI.Supply.Quotations;
+using QueryHelpers = ContractOne.DI.Helpers.QueryHelpers;
 
 namespace ContractOne.DI.Measurements
 {

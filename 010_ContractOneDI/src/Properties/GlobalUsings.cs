@@ -15,3 +15,5 @@ global using UserSbo = ContractOne.Domain.Sbo.Users.UserSbo;
 global using FiltersContractApproval = ContractOne.Domain.Helper.FiltersContractApproval;
 // The query result holders, as files name them (AdapterHelper.TableAdapterInt) with only ContractOne.DI.Helpers in scope.
 global using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
+// The culture type, where a file imports System.Globalization and the culture property of LanguageExtension (using static above) is in scope too.
+global using CultureInfo = System.Globalization.CultureInfo;

@@ -36,9 +36,10 @@ public static class ConvertToSboXmlExtentions
 
     /// <summary>
     /// Quotes are not escaped, so the result is only valid as element text and not inside
-    /// attributes.
+    /// attributes. A plain static method: the extension form, which the files import too, is
+    /// ContractOne.Common.Extentions.StringExtentions.EncodeXml.
     /// </summary>
-    public static string EncodeXml(this string value)
+    public static string EncodeXml(string value)
     {
         return value
             .Replace("&", "&amp;")

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ReleaseInstallmentTypeEnum = ContractOne.Domain.Billings.ReleaseInstallmentTypeEnum;
+using QueryHelpers = ContractOne.DI.Helpers.QueryHelpers;
 
 namespace ContractOne.DI.Contracts.Billings.AutomaticBillings;
 

@@ -17,6 +17,7 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Settings;
+using Installment = ContractOne.DI.Contracts.Billings.Domain.Installment;
 
 
 namespace ContractOne.DI.Contracts.Billings.Services {

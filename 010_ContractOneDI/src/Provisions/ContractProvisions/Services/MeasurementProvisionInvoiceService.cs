@@ -16,6 +16,7 @@ using Obberel.DI.B1.Documents;
 using Obberel.Framework;
 using SAPbobsCOM;
 using DocumentObjectType = Obberel.DI.B1.Documents.DocumentObjectType;
+using Defaults = ContractOne.Domain.Consts;
 
 namespace ContractOne.DI.Provisions.ContractProvisions.Services
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
+using PrefixApp = ContractOne.Domain.Prefix;
 
 namespace ContractOne.DI.Undertakings.Products.UndertakingProducts
 {

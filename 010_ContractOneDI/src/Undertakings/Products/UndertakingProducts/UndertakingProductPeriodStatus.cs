@@ -3,6 +3,7 @@ using Obberel.DI;
 using Obberel.Framework;
 using System.Collections.Generic;
 using System.ComponentModel;
+using PrefixApp = ContractOne.Domain.Prefix;
 
 namespace ContractOne.DI.Undertakings.Products.UndertakingProducts
 {

@@ -5,6 +5,7 @@ using Obberel.Framework;
 using System;
 using System.ComponentModel;
 using System.Data;
+using PrefixApp = ContractOne.Domain.Prefix;
 
 namespace ContractOne.DI.Undertakings.Products.UndertakingProducts
 {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Text;
+using PrefixApp = ContractOne.Domain.Prefix;
 
 namespace ContractOne.DI.Undertakings.Products.UndertakingProducts
 {

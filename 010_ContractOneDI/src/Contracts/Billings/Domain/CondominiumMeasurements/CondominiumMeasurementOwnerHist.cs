@@ -2,6 +2,7 @@ using ContractOne.Common;
 using ContractOne.DI.Helpers;
 using Obberel.DI;
 using System;
+using QueryHelpers = ContractOne.DI.Helpers.QueryHelpers;
 
 namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements
 {

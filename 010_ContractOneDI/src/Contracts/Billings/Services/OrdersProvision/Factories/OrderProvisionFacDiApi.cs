@@ -18,6 +18,7 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Document = Obberel.DI.B1.Documents.Document;
+using QueryHelpers = ContractOne.DI.Helpers.QueryHelpers;
 
 #endregion
 
