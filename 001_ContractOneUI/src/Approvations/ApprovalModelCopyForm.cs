@@ -17,6 +17,7 @@ using static ContractOne.DI.Factory.DBContractOne;
 using static ContractOne.UI.Helpers.GetSelectedsHelper;
 using static ContractOne.DependencyInjection.AppContractOneKernel;
 using ContractOne.DI.Helpers.Events;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Approvations
 {

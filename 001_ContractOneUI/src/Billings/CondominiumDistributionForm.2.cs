@@ -30,7 +30,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraNavBar.ViewInfo;
 using DevExpress.XtraEditors.Controls;
-using ButtonPanel = DevExpress.XtraNavBar.ButtonPanel;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraRichEdit.Import.Rtf.Style;
 using DevExpress.XtraGrid;

@@ -23,7 +23,6 @@ using ContractOne.UI.Properties;
 using ContractOne.UI.Reports;
 using Obberel.UI;
 using SAPbobsCOM;
-using ProgressBar = DevExpress.XtraEditors.ProgressBar;
 using ContractOne.UI.Helpers;
 using ContractOne.Domain.Contracts.ContractModification;
 namespace ContractOne.UI.Contracts

@@ -46,7 +46,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CustomButton = DevExpress.XtraEditors.Controls.Button;
 using DataBaseAdapter = ContractOne.DI.Factory.DBContractOne;
 using DateEdit = DevExpress.XtraEditors.DateEdit;
 using Item = Obberel.DI.B1.Itens.Item;

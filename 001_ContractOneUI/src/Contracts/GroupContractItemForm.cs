@@ -14,6 +14,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Contracts
 {

@@ -40,6 +40,7 @@ using System.Data;
 using Obberel.UI;
 using DevExpress.Utils;
 using Obberel.DI.B1.UserPermissions;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Contracts
 {

@@ -44,6 +44,8 @@ namespace ContractOne.UI.ExtentionsUI
 
         public static void SetText(this ToolStripItem item) => item.Text = Translate(item.Text);
 
+        public static void SetText(this DevExpress.Utils.ToolTipItem item) => item.Text = Translate(item.Text);
+
         public static void SetText(this BarItem item) => item.Caption = Translate(item.Caption);
 
         public static void SetText(this NavBarItem item) => item.Caption = Translate(item.Caption);
@@ -64,6 +66,12 @@ namespace ContractOne.UI.ExtentionsUI
 
         public static void SetCaption(this NavBarGroup group) => group.Caption = Translate(group.Caption);
 
+        public static void SetHint(this NavBarItem item) => item.Hint = Translate(item.Hint);
+
+        public static void SetCaption(this DevExpress.XtraWaitForm.ProgressPanel panel) => panel.Caption = Translate(panel.Caption);
+
+        public static void SetDescription(this DevExpress.XtraWaitForm.ProgressPanel panel) => panel.Description = Translate(panel.Description);
+
         public static void SetToolTip(this BaseControl control) => control.ToolTip = Translate(control.ToolTip);
 
         public static void SetToolTip(this GridColumn column) => column.ToolTip = Translate(column.ToolTip);
@@ -71,16 +79,6 @@ namespace ContractOne.UI.ExtentionsUI
         public static void SetToolTip(this GridBand band) => band.ToolTip = Translate(band.ToolTip);
 
         public static void SetGroupPanelText(this GridView view) => view.GroupPanelText = Translate(view.GroupPanelText);
-
-        /// <summary>The texts of the menu the grid shows on right click.</summary>
-        public static void LocalizePopUpMenu(this GridView view)
-        {
-            view.PopupMenuShowing += (sender, e) =>
-            {
-                foreach (var item in e.Menu.Items)
-                    item.Caption = Translate(item.Caption);
-            };
-        }
 
         public static void SetCancelText(this WizardControl wizard) => wizard.CancelText = Translate(wizard.CancelText);
 
@@ -91,5 +89,15 @@ namespace ContractOne.UI.ExtentionsUI
         public static void SetFinishtText(this WizardControl wizard) => wizard.FinishText = Translate(wizard.FinishText);
 
         public static void SetDescription(this BaseWizardPage page) => page.DescriptionText = Translate(page.DescriptionText);
+
+        public static void SetDescriptionText(this BaseWizardPage page) => page.SetDescription();
+
+        public static void SetIntroductionText(this WelcomeWizardPage page) => page.IntroductionText = Translate(page.IntroductionText);
+
+        public static void SetProceedText(this WelcomeWizardPage page) => page.ProceedText = Translate(page.ProceedText);
+
+        public static void SetProceedText(this CompletionWizardPage page) => page.ProceedText = Translate(page.ProceedText);
+
+        public static void SetFinishText(this CompletionWizardPage page) => page.FinishText = Translate(page.FinishText);
     }
 }

@@ -12,6 +12,7 @@ using Obberel.UI.Helpers;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Logs
 {

@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Views.Base;
 using static Obberel.UI.Helpers.Extentions.GridViewExtension;
 using System.Collections.Generic;
 using System.Linq;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Measurements
 {

@@ -13,6 +13,7 @@ using System.Drawing;
 using DevExpress.XtraEditors.Controls;
 using ContractOne.DI.Factory;
 using System.Linq;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Settings;
 

@@ -10,6 +10,7 @@ using Obberel.DI;
 using Obberel.Framework;
 using Obberel.UI;
 using System;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Settings
 {

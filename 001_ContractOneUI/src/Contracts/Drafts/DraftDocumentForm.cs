@@ -20,6 +20,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Contracts.Drafts
 {

@@ -8,6 +8,7 @@ using DevExpress.XtraGrid.Columns;
 using Obberel.Framework;
 using Obberel.UI;
 using static Obberel.UI.Helpers.Extentions.GridViewExtension;
+using Obberel.UI.Helpers.Extentions;
 
 
 namespace ContractOne.UI.Contracts.SapServices

@@ -18,7 +18,6 @@ using Control = System.Windows.Forms.Control;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 using EditDateTime = Obberel.UI.EditDateTime;
 using Application = Obberel.UI.Application;
-using BaseButton = DevExpress.XtraEditors.BaseButton;
 using BaseEdit = DevExpress.XtraEditors.BaseEdit;
 using ContractOne.UI.ExtentionsUI;
 using Image = System.Drawing.Image;

@@ -11,6 +11,7 @@ using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using System.Text.RegularExpressions;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Settings.AlternativeNumbers
 {

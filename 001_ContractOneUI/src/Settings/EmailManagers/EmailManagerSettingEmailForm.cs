@@ -19,6 +19,7 @@ using Button = Obberel.UI.Button;
 using ComboBox = Obberel.UI.ComboBox;
 using GroupBox = Obberel.UI.GroupBox;
 using CheckBox = Obberel.UI.CheckBox;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Settings.EmailManagers {
     public class EmailManagerSettingEmailForm : Form, IFormLanguage {

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using Obberel.DI;
 using Obberel.Framework;
 using DBIxreNia = ContractOne.DI.Factory.DBContractOne;
+using ContractOne.UI.Extensions;
 
 namespace IxreNia.UI.Undertakings
 {

@@ -13,6 +13,7 @@ using System;
 using System.Linq;
 using static ContractOne.UI.Helpers.DateTimeHelpers;
 using static Obberel.UI.Helpers.Extentions.GridViewExtension;
+using Obberel.UI.Helpers.Extentions;
 
 namespace ContractOne.UI.Undertakings.Products.ProductExpenses
 {
