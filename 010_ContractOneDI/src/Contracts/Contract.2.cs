@@ -119,7 +119,7 @@ namespace ContractOne.DI.Contracts
                     continue;
 
                 field.Value = currentColumn.Value;
-                UserFieldItems[Prefix.UserFieldName(field.FieldName)] = currentColumn.Value;
+                ((IDictionary<string, object>)UserFieldItems)[Prefix.UserFieldName(field.FieldName)] = currentColumn.Value;
             }
         }
 

@@ -13,6 +13,7 @@ using ContractOne.DI.Sbo.AdministrationServices;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.TypesOfDocuments;
 using Obberel.Framework;
+using ContractOne.DI.Migration;
 
 namespace ContractOne.DI.Factory;
 

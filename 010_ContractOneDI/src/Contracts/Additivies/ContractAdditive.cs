@@ -33,6 +33,7 @@ using System.Text;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Contracts.Additivies.AdditiveBusinessPartners;
+using BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum;
 
 namespace ContractOne.DI.Contracts.Additivies
 {

@@ -10,5 +10,9 @@ namespace ContractOne.DI.Contracts.Billings {
         Recurrence = 3,
         Calculation = 4,
         MeasuredInstallment = 5,
+        // The same types by the names some callers use: no billing type means the line is not billed.
+        NotBilling = None,
+        NoBillType = None,
+        Recurrent = Recurrence,
     }
 }
