@@ -5,6 +5,17 @@ using Obberel.DI;
 namespace Obberel.DI.B1.Itens
 {
     /// <summary>
+    /// The class of an item: a service or a material (a product, a resource of a budget).
+    /// </summary>
+    public enum ItemClassType
+    {
+        None = 0,
+        Service = 1,
+        Product = 2,
+        Resource = Product,
+    }
+
+    /// <summary>
     /// An item of the company (OITM). The table is the company's own: it is read and written, never created.
     /// </summary>
     public partial class Item : TableAdapter
@@ -75,7 +86,18 @@ namespace Obberel.DI.B1.Itens
         public string InvntItem { get { return m_InvntItem.GetString(); } set { m_InvntItem.Value = value; } }
         public string PrchseItem { get { return m_PrchseItem.GetString(); } set { m_PrchseItem.Value = value; } }
         public string SellItem { get { return m_SellItem.GetString(); } set { m_SellItem.Value = value; } }
-        public string ItemClass { get { return m_ItemClass.GetString(); } set { m_ItemClass.Value = value; } }
+        /// <summary>
+        /// Stored as the class's code: 1 a service, 2 a material.
+        /// </summary>
+        public ItemClassType ItemClass
+        {
+            get
+            {
+                var code = m_ItemClass.GetString();
+                return code == "1" ? ItemClassType.Service : code == "2" ? ItemClassType.Product : ItemClassType.None;
+            }
+            set { m_ItemClass.Value = value == ItemClassType.None ? null : ((int)value).ToString(); }
+        }
         public int MatGrp { get { return m_MatGrp.GetInt32(); } set { m_MatGrp.Value = value; } }
         public int UgpEntry { get { return m_UgpEntry.GetInt32(); } set { m_UgpEntry.Value = value; } }
         public string validFor { get { return m_validFor.GetString(); } set { m_validFor.Value = value; } }

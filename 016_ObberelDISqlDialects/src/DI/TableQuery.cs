@@ -31,6 +31,13 @@ namespace Obberel.DI
         {
         }
 
+        /// <summary>
+        /// A condition on a column of the query's table named by its name and type.
+        /// </summary>
+        public QueryParam(string fieldName, System.Data.DbType dbType, object value) : this(new TableAdapterField(fieldName, null, dbType), value)
+        {
+        }
+
         public QueryParam(TableAdapterField field, eCondition condition, object value1, object value2 = null) : this(field)
         {
             Condition = condition;
