@@ -17,10 +17,12 @@ namespace ContractOne.Domain.Business_Approvals.Documents
 
         public ApprovalContractDownPaymentService(
             ISettingRepository settingRepository,
-            IContractDownPaymentRepository contractDownPaymentRepository)
+            IContractDownPaymentRepository contractDownPaymentRepository,
+            IContractRepository contractRepository)
         {
             _settingRepository = settingRepository;
             _contractDownPaymentRepository = contractDownPaymentRepository;
+            _contractRepository = contractRepository;
         }
 
         public ApprovalPlaceEnum Place => ApprovalPlaceEnum.DownPayment;
@@ -49,6 +51,36 @@ namespace ContractOne.Domain.Business_Approvals.Documents
         public decimal GetTotalForAprove(int docBaseId)
         {
             return 0;
+        }
+
+        /// <summary>
+        /// A down payment has no lines: a line decision is the decision on the whole document.
+        /// </summary>
+        public void SetLineToApproved(int docId, int odcLineId, decimal quantityApproved, string userName, string comments)
+            => SetDocToApproved(docId, userName, comments);
+
+        public void SetLineToDisaprove(int docId, int doLineId, string userName, string message)
+            => SetDocToDisaproved(docId, userName, message);
+
+        public void SetDocToApproved(int docBaseId, string userName, string comments)
+            => SetStatus(docBaseId, ContractStatusEnum.Approved);
+
+        public void SetDocToDisaproved(int docBaseId, string userName, string comments)
+            => SetStatus(docBaseId, ContractStatusEnum.Disapproved);
+
+        public void SetDocToInApproving(int docId, string userName)
+            => SetStatus(docId, ContractStatusEnum.PendingApproval);
+
+        private void SetStatus(int docId, ContractStatusEnum status)
+        {
+            var contractDownPayment = _contractDownPaymentRepository.GetByKey(docId);
+
+            if (contractDownPayment == null)
+                throw new Exception(MessageService.Message(MessageSystem.AdvanceNotFound, docId.ToString()));
+
+            contractDownPayment.StatusEnum = status;
+            contractDownPayment.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
+            _contractDownPaymentRepository.Update(contractDownPayment);
         }
     }
 }

@@ -107,5 +107,33 @@ namespace ContractOne.Domain.Business_Approvals.Documents
             disargemente.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
             _disagreementContractRepository.Update(disargemente);            
         }
+
+        public int GetCompanyId(int docId) => GetByKey(docId).CompanyId;
+
+        public decimal GetTotalForAprove(int docBaseId) => GetByKey(docBaseId).DocTotal;
+
+        public void SetDocToInApproving(int docId, string userName)
+        {
+            var disargemente = GetByKey(docId);
+            disargemente.StatusId = (int)ContractStatusEnum.PendingApproval;
+            _disagreementContractRepository.Update(disargemente);
+        }
+
+        public void SetDocToDisaproved(int docBaseId, string userName, string comments)
+            => SetLineToDisaprove(docBaseId, 0, userName, comments);
+
+        public void Disapprove(DisagreementContract disagreementContract)
+        {
+            disagreementContract.StatusId = (int)ContractStatusEnum.Disapproved;
+            disagreementContract.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
+            _disagreementContractRepository.Update(disagreementContract);
+        }
+
+        public void SetDocToApprovedMeasurement(int docBaseId, string userName, string comments)
+            => SetLineToApproved(docBaseId, userName, comments);
+
+        private DisagreementContract GetByKey(int docId)
+            => _disagreementContractRepository.GetByKey(docId)
+               ?? throw new Exception(MessageService.Message(MessageSystem.MeasurementNotFound, docId.ToString()));
     }
 }
