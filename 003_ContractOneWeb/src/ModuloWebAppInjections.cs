@@ -441,8 +441,8 @@ namespace ContractOne.Web{
             // captures for the shared SboCompany.
             services.AddScoped<IConnectionControl,ConnectionControl>();
             services.AddScoped<IAdministrationRepository,AdministrationRepository>();
+            services.AddScoped<ContractOne.Domain.Security.Settings.ISettingRepository,ContractOne.Infra.Security.Settings.SettingRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<ISettingRepository,SettingRepository>();
             services.AddScoped<IDocumentPurchaseRepository,DocumentPurchaseRepository>();
             services.AddScoped<IDimensionRepository,DimensionRepository>();
 #endif
@@ -457,8 +457,8 @@ namespace ContractOne.Web{
             services.AddScoped<ILengthMeasureRepository,LengthMeasureRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUoMGroupDefinitionRepository,UoMGroupDefinitionRepository>();
-            services.AddScoped<IContractRepository, ContractRepository>();
 #endif
+            services.AddScoped<ContractOne.Domain.Contracts.IContractRepository, ContractOne.Infra.DomainContracts.ContractRepository>();
             services.AddScoped<IEmployeeRepository,EmployeeRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalPatternRepository,ApprovalPatternRepository>();
@@ -841,7 +841,7 @@ namespace ContractOne.Web{
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalAdditiveService,  ApprovalAdditiveService>();
 #endif
-            services.AddScoped< IContractService,  ContractService>();
+            services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractService>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
 #endif
