@@ -30,6 +30,85 @@ namespace ContractOne.DI.Contracts.Additivies
 {
     public class ContractAdditiveLine : TableAdapter
     {
+        // The line's columns, as its properties, FieldsName and FieldsDescription name them.
+        private readonly TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, DbType.Int32, 11, 0, true, true);
+        private readonly TableAdapterField m_AdditiveByParticipation = new TableAdapterField(FieldsName.AdditiveByParticipation, FieldsDescription.AdditiveByParticipation, DbType.Boolean);
+        private readonly TableAdapterField m_AdditiveLineRefId = new TableAdapterField(FieldsName.AdditiveLineRefId, FieldsDescription.AdditiveLineRefId, DbType.Int32);
+        private readonly TableAdapterField m_AdditiveLineTotal = new TableAdapterField(FieldsName.AdditiveLineTotal, FieldsDescription.AdditiveLineTotal, DbType.Decimal, 16, 6);
+        private readonly TableAdapterField m_AdditiveNewQuantityBalance = new TableAdapterField(FieldsName.AdditiveNewQuantityBalance, FieldsDescription.AdditiveNewQuantityBalance, DbType.Decimal, 16, 6);
+        private readonly TableAdapterField m_AdditiveNewTotalBalance = new TableAdapterField(FieldsName.AdditiveNewTotalBalance, FieldsDescription.AdditiveNewTotalBalance, DbType.Decimal, 16, 6);
+        private readonly TableAdapterField m_AdditivePercent = new TableAdapterField(FieldsName.AdditivePercent, FieldsDescription.AdditivePercent, DbType.Decimal, 16, 6);
+        private readonly TableAdapterField m_AdditivePriceUnit = new TableAdapterField(FieldsName.AdditivePriceUnit, FieldsDescription.AdditivePriceUnit, DbType.Decimal, 16, 6);
+        private readonly TableAdapterField m_AdditiveQuantity = new TableAdapterField(FieldsName.AdditiveQuantity, FieldsDescription.AdditiveQuantity, DbType.Decimal, 16, 6);
+        private readonly TableAdapterField m_ApportionmentEffectiveId = new TableAdapterField(FieldsName.ApportionmentEffectiveId, FieldsDescription.ApportionmentEffectiveId, 200);
+        private readonly TableAdapterField m_AutomaticBilling = new TableAdapterField(FieldsName.AutomaticBilling, FieldsDescription.AutomaticBilling, DbType.Boolean);
+        private readonly TableAdapterField m_BillingType = new TableAdapterField(FieldsName.BillingType, FieldsDescription.BillingType, DbType.Int32);
+        private readonly TableAdapterField m_BirthdayDate = new TableAdapterField(FieldsName.BirthdayDate, FieldsDescription.BirthdayDate, DbType.Date);
+        private readonly TableAdapterField m_ByParticipation = new TableAdapterField(FieldsName.ByParticipation, FieldsDescription.ByParticipation, DbType.Boolean);
+        private readonly TableAdapterField m_CalculationTypeId = new TableAdapterField(FieldsName.CalculationTypeId, FieldsDescription.CalculationTypeId, DbType.Int32);
+        private readonly TableAdapterField m_ChargeNegativeBalance = new TableAdapterField(FieldsName.ChargeNegativeBalance, FieldsDescription.ChargeNegativeBalance, DbType.Boolean);
+        private readonly TableAdapterField m_CondominiumIndexTypeId = new TableAdapterField(FieldsName.CondominiumIndexTypeId, FieldsDescription.CondominiumIndexTypeId, DbType.Int32);
+        private readonly TableAdapterField m_ContractAdditiveFatherId = new TableAdapterField(FieldsName.ContractAdditiveFatherId, FieldsDescription.ContractAdditiveFatherId, DbType.Int32);
+        private readonly TableAdapterField m_ContractAdditiveId = new TableAdapterField(FieldsName.ContractAdditiveId, FieldsDescription.ContractAdditiveId, DbType.Int32);
+        private readonly TableAdapterField m_ContractId = new TableAdapterField(FieldsName.ContractId, FieldsDescription.ContractId, DbType.Int32);
+        private readonly TableAdapterField m_ContractLineId = new TableAdapterField(FieldsName.ContractLineId, FieldsDescription.ContractLineId, DbType.Int32);
+        private readonly TableAdapterField m_DateBillingBase = new TableAdapterField(FieldsName.DateBillingBase, FieldsDescription.DateBillingBase, DbType.Date);
+        private readonly TableAdapterField m_DateBillingBaseDay = new TableAdapterField(FieldsName.DateBillingBaseDay, FieldsDescription.DateBillingBaseDay, DbType.Int32);
+        private readonly TableAdapterField m_DueDate = new TableAdapterField(FieldsName.DueDate, FieldsDescription.DueDate, DbType.DateTime);
+        private readonly TableAdapterField m_DueDateBaseDay = new TableAdapterField(FieldsName.DueDateBaseDay, FieldsDescription.DueDateBaseDay, DbType.Int32);
+        private readonly TableAdapterField m_FinancialIndexId = new TableAdapterField(FieldsName.FinancialIndexId, FieldsDescription.FinancialIndexId, DbType.Int32);
+        private readonly TableAdapterField m_GenerateReadjustmentDiff = new TableAdapterField(FieldsName.GenerateReadjustmentDiff, FieldsDescription.GenerateReadjustmentDiff, DbType.Boolean);
+        private readonly TableAdapterField m_GrossUpPercent = new TableAdapterField(FieldsName.GrossUpPercent, FieldsDescription.GrossUpPercent, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_Guaranteed = new TableAdapterField(FieldsName.Guaranteed, FieldsDescription.Guaranteed, DbType.Boolean);
+        private readonly TableAdapterField m_GuaranteedMinimumType = new TableAdapterField(FieldsName.GuaranteedMinimumType, FieldsDescription.GuaranteedMinimumType, DbType.Int32);
+        private readonly TableAdapterField m_GuaranteedSeq = new TableAdapterField(FieldsName.GuaranteedSeq, FieldsDescription.GuaranteedSeq, DbType.Int32);
+        private readonly TableAdapterField m_InstallmentsTotal = new TableAdapterField(FieldsName.InstallmentsTotal, FieldsDescription.InstallmentsTotal, DbType.Int32);
+        private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, FieldsDescription.ItemCode, 40);
+        private readonly TableAdapterField m_ItemName = new TableAdapterField(FieldsName.ItemName, FieldsDescription.ItemName, 200);
+        private readonly TableAdapterField m_LineProcessType = new TableAdapterField(FieldsName.LineProcessType, FieldsDescription.LineProcessType, DbType.Int32);
+        private readonly TableAdapterField m_LineTotal = new TableAdapterField(FieldsName.LineTotal, FieldsDescription.LineTotal, DbType.Decimal);
+        private readonly TableAdapterField m_LineTotalBalance = new TableAdapterField(FieldsName.LineTotalBalance, FieldsDescription.LineTotalBalance, DbType.Decimal);
+        private readonly TableAdapterField m_MeasureUnitId = new TableAdapterField(FieldsName.MeasureUnitId, FieldsDescription.MeasureUnitId, 20);
+        private readonly TableAdapterField m_MeasurementById = new TableAdapterField(FieldsName.MeasurementById, FieldsDescription.MeasurementById, DbType.Int32);
+        private readonly TableAdapterField m_MinimumValue = new TableAdapterField(FieldsName.MinimumValue, FieldsDescription.MinimumValue, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_MinimumValueTypeId = new TableAdapterField(FieldsName.MinimumValueTypeId, FieldsDescription.MinimumValueTypeId, DbType.Int32);
+        private readonly TableAdapterField m_Notes = new TableAdapterField(FieldsName.Notes, FieldsDescription.Notes, 200);
+        private readonly TableAdapterField m_OcrCode = new TableAdapterField(FieldsName.OcrCode, FieldsDescription.OcrCode, 10);
+        private readonly TableAdapterField m_OcrCode2 = new TableAdapterField(FieldsName.OcrCode2, FieldsDescription.OcrCode2, 10);
+        private readonly TableAdapterField m_OcrCode3 = new TableAdapterField(FieldsName.OcrCode3, FieldsDescription.OcrCode3, 10);
+        private readonly TableAdapterField m_OcrCode4 = new TableAdapterField(FieldsName.OcrCode4, FieldsDescription.OcrCode4, 10);
+        private readonly TableAdapterField m_OcrCode5 = new TableAdapterField(FieldsName.OcrCode5, FieldsDescription.OcrCode5, 10);
+        private readonly TableAdapterField m_ParticipationPercent = new TableAdapterField(FieldsName.ParticipationPercent, FieldsDescription.ParticipationPercent, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_PercentageApplied = new TableAdapterField(FieldsName.PercentageApplied, FieldsDescription.PercentageApplied, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_PriceUnit = new TableAdapterField(FieldsName.PriceUnit, FieldsDescription.PriceUnit, DbType.Decimal);
+        private readonly TableAdapterField m_PrjCode = new TableAdapterField(FieldsName.PrjCode, FieldsDescription.PrjCode, 20);
+        private readonly TableAdapterField m_ProductPriceSource = new TableAdapterField(FieldsName.ProductPriceSource, FieldsDescription.ProductPriceSource, DbType.Int32);
+        private readonly TableAdapterField m_Prorated = new TableAdapterField(FieldsName.Prorated, FieldsDescription.Prorated, DbType.Boolean);
+        private readonly TableAdapterField m_ProratedBaseValue = new TableAdapterField(FieldsName.ProratedBaseValue, FieldsDescription.ProratedBaseValue, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_Quantity = new TableAdapterField(FieldsName.Quantity, FieldsDescription.Quantity, DbType.Decimal);
+        private readonly TableAdapterField m_QuantityBalance = new TableAdapterField(FieldsName.QuantityBalance, FieldsDescription.QuantityBalance, DbType.Decimal);
+        private readonly TableAdapterField m_QuantityHired = new TableAdapterField(FieldsName.QuantityHired, FieldsDescription.QuantityHired, DbType.Decimal);
+        private readonly TableAdapterField m_QuotationLineNum = new TableAdapterField(FieldsName.QuotationLineNum, FieldsDescription.QuotationLineNum, DbType.Int32);
+        private readonly TableAdapterField m_ReadJustmentApplied = new TableAdapterField(FieldsName.ReadJustmentApplied, FieldsDescription.ReadJustmentApplied, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_ReadJustmentValue = new TableAdapterField(FieldsName.ReadJustmentValue, FieldsDescription.ReadJustmentValue, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_Readjustment = new TableAdapterField(FieldsName.Readjustment, FieldsDescription.Readjustment, DbType.Boolean);
+        private readonly TableAdapterField m_ReadjustmentValueType = new TableAdapterField(FieldsName.ReadjustmentValueType, FieldsDescription.ReadjustmentValueType, DbType.Int32);
+        private readonly TableAdapterField m_RecurrenceType = new TableAdapterField(FieldsName.RecurrenceType, FieldsDescription.RecurrenceType, DbType.Int32);
+        private readonly TableAdapterField m_ReferenceDate = new TableAdapterField(FieldsName.ReferenceDate, FieldsDescription.ReferenceDate, DbType.DateTime);
+        private readonly TableAdapterField m_SaleRepRangeType = new TableAdapterField(FieldsName.SaleRepRangeType, FieldsDescription.SaleRepRangeType, DbType.Int32);
+        private readonly TableAdapterField m_SaleReportValueBase = new TableAdapterField(FieldsName.SaleReportValueBase, FieldsDescription.SaleReportValueBase, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_SaleReportValueSource = new TableAdapterField(FieldsName.SaleReportValueSource, FieldsDescription.SaleReportValueSource, DbType.Int32);
+        private readonly TableAdapterField m_Segment = new TableAdapterField(FieldsName.Segment, FieldsDescription.Segment, DbType.String, 12, "", false, false);
+        private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, FieldsDescription.SlpCode, DbType.Int32);
+        private readonly TableAdapterField m_SourceId = new TableAdapterField(FieldsName.SourceId, FieldsDescription.SourceId, DbType.Int32);
+        private readonly TableAdapterField m_SuggestedPercentage = new TableAdapterField(FieldsName.SuggestedPercentage, FieldsDescription.SuggestedPercentage, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_SuggestedReadJustment = new TableAdapterField(FieldsName.SuggestedReadJustment, FieldsDescription.SuggestedReadJustment, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_TaxRate = new TableAdapterField(FieldsName.TaxRate, FieldsDescription.TaxRate, DbType.Decimal);
+        private readonly TableAdapterField m_TypeId = new TableAdapterField(FieldsName.TypeId, FieldsDescription.TypeId, DbType.Int32);
+        private readonly TableAdapterField m_UsageId = new TableAdapterField(FieldsName.UsageId, FieldsDescription.UsageId, DbType.Int32);
+        private readonly TableAdapterField m_UseListItems = new TableAdapterField(FieldsName.UseListItems, FieldsDescription.UseListItems, DbType.Int32);
+        private readonly TableAdapterField m_WhsCode = new TableAdapterField(FieldsName.WhsCode, FieldsDescription.WhsCode, 20);
+
         #region Constructor
         public ContractAdditiveLine() : base(Definition.TableName, true)
         {
