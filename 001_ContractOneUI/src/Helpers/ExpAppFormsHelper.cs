@@ -7,9 +7,9 @@ using ContractOne.DI.Undertakings.Products.ExpenseApportionments;
 
 namespace ContractOne.UI.Helpers;
 
-public class ExpAppFormsHelper
+public static class ExpAppFormsHelper
 {
-    public static void FormatAppItemColor(GridView view)
+    public static void FormatAppItemColor(this GridView view)
     {
         var formatConditionVermelhoNaoAplicada = new StyleFormatCondition(FormatConditionEnum.Greater, view.Columns[ExpenseApportionmentItem.FieldsName.TransferPercentNotApplied], null, decimal.Zero);
         var formatConditionVerdeNaoAplicada = new StyleFormatCondition(FormatConditionEnum.Equal, view.Columns[ExpenseApportionmentItem.FieldsName.TransferPercentNotApplied], null, decimal.Zero);

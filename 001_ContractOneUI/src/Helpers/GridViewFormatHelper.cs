@@ -44,7 +44,7 @@ using static Obberel.Framework.ConvertExtentions;
 
 namespace ContractOne.UI.Helpers
 {
-    internal class GridViewFormatHelper
+    internal static class GridViewFormatHelper
     {
         public static IClassificationService GetClassificationService()
         {
@@ -1236,7 +1236,7 @@ namespace ContractOne.UI.Helpers
             return seqCodeSources;
         }
 
-        internal static void FormatAdditiveColors(DevExpress.XtraGrid.Views.Grid.GridView gridViewAdditive)
+        internal static void FormatAdditiveColors(this DevExpress.XtraGrid.Views.Grid.GridView gridViewAdditive)
         {
             Dictionary<ContractStatusEnum, Scenario> listStatusColorConfig = new Dictionary<ContractStatusEnum, Scenario>();
             listStatusColorConfig.Add(ContractStatusEnum.New, Scenario.StatusNewAdd);
@@ -1434,7 +1434,7 @@ namespace ContractOne.UI.Helpers
             }
         }
 
-        internal static void FormatServiceColor(DevExpress.XtraGrid.Views.Grid.GridView gridViewToFormat)
+        internal static void FormatServiceColor(this DevExpress.XtraGrid.Views.Grid.GridView gridViewToFormat)
         {
             // Rows whose SourceId equals 1 get blue text, and rows whose SourceId equals 2 get
             // bold green text. The trailing true applies the style to the entire row, not just the
@@ -1557,7 +1557,7 @@ namespace ContractOne.UI.Helpers
             }
         }
 
-        public static void SetSummary(DevExpress.XtraGrid.Views.Grid.GridView view, string columnName, DevExpress.Data.SummaryItemType type, string format)
+        public static void SetSummary(DevExpress.XtraGrid.Views.Grid.GridView view, string columnName, DevExpress.Data.SummaryItemType type = DevExpress.Data.SummaryItemType.Sum, string format = "{0:n2}")
         {
             view.Columns[columnName].SummaryItem.SummaryType = type;
             view.Columns[columnName].SummaryItem.DisplayFormat = format;
@@ -1570,7 +1570,7 @@ namespace ContractOne.UI.Helpers
             view.Columns[columnName].Summary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] { new DevExpress.XtraGrid.GridColumnSummaryItem(type, mode, columnName, format) });
         }
 
-        public static void AddGridColumn(DevExpress.XtraGrid.Views.Grid.GridView view, string fieldName, string caption)
+        public static void AddGridColumn(this DevExpress.XtraGrid.Views.Grid.GridView view, string fieldName, string caption)
         {
             DevExpress.XtraGrid.Columns.GridColumn gridColumn = new DevExpress.XtraGrid.Columns.GridColumn()
             {
@@ -1688,7 +1688,7 @@ namespace ContractOne.UI.Helpers
             columnTax.ColumnEdit = repositoryLookUp;
         }
 
-        public static void FormatColumnMessage(DevExpress.XtraGrid.Views.Grid.GridView gridViewReason, string fieldName, bool readOnly = true)
+        public static void FormatColumnMessage(this DevExpress.XtraGrid.Views.Grid.GridView gridViewReason, string fieldName, bool readOnly = true)
         {
             DevExpress.XtraGrid.Columns.GridColumn message = gridViewReason.Columns[fieldName];
             message.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
@@ -1698,7 +1698,7 @@ namespace ContractOne.UI.Helpers
             message.OptionsColumn.ReadOnly = readOnly;
         }
 
-        public static void SetFocusedRowHandle(DevExpress.XtraGrid.Views.Grid.GridView view, int rowHandle)
+        public static void SetFocusedRowHandle(this DevExpress.XtraGrid.Views.Grid.GridView view, int rowHandle)
         {
             if (Decimal.Zero.Equals(rowHandle)) return;
 

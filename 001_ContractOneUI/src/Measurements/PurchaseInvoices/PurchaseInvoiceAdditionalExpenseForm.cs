@@ -41,8 +41,8 @@ namespace ContractOne.UI.Measurements.PurchaseInvoices
             viewAdditiontalExpenses.SetVisbleOnly(fieldsVisbles);
             // Percent shows four decimals and LineTotal six, with group separators. For example,
             // under en-US, 12.5 displays as 12.5000 and 1234.5 as 1,234.500000.
-            GridViewFormatHelper.FormatNumericColumn(viewAdditiontalExpenses, "n4", [MeasurementAdditionalExpense.FieldsName.Percent]);
-            GridViewFormatHelper.FormatNumericColumn(viewAdditiontalExpenses, "n6", [MeasurementAdditionalExpense.FieldsName.LineTotal]);
+            GridViewFormatHelper.FormatNumericColumn(viewAdditiontalExpenses, "n4", MeasurementAdditionalExpense.FieldsName.Percent);
+            GridViewFormatHelper.FormatNumericColumn(viewAdditiontalExpenses, "n6", MeasurementAdditionalExpense.FieldsName.LineTotal);
         }
 
         private void FillGrid(List<CreateMeasurementAdditionalExpenseCommand> additionalExpenses)
