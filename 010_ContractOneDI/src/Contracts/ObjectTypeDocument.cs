@@ -19,7 +19,7 @@ public class ObjectTypeDocument : TableAdapterDomain<ObjectTypeDocumentEnum>
     /// </summary>
     private readonly string tableContract = Contract.Definition.TableName;
     private readonly string tableAdditive = ContractAdditive.Definition.TableName;
-    private readonly string tableMeasurement = Measurements.Measurement.Definition.TableName;
+    private readonly string tableMeasurement = DI.Measurements.Measurement.Definition.TableName;
     private readonly string tableDisagreement = DisagreementContract.Definition.TableName;
     private readonly string tableRequestPurchase = Supply.RequestPurchase.Definition.TableName;
     private readonly string tableDownPayment = ContractDownPayment.Definition.TableName;

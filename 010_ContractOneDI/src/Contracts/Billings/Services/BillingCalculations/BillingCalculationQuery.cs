@@ -82,27 +82,27 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations
         public List<MeasurementWaitingAllowSaleReport> GetMsrWaitingAllowSaleReports(BillingFilters filters)
         {
             MeasurementWaitingAllowSaleReport msrWaitingReport = DBContractOne.CreateObject<MeasurementWaitingAllowSaleReport>();
-            Measurements.Measurement msr = DBContractOne.CreateObject<Measurements.Measurement>();
+            DI.Measurements.Measurement msr = DBContractOne.CreateObject<DI.Measurements.Measurement>();
             Contract cnt = DBContractOne.CreateObject<Contract>();
             TableQuery tb = new TableQuery(msr, true, "T0");
             TableQuery tbCnt = new TableQuery(cnt, false, "T1");
 
             tb.Joins.Add(new Join(tbCnt, new WhereCollection(new QueryParam(cnt.Collumns[Contract.FieldsName.Id])
             {
-                Value1Column = new QueryParam(msr.Collumns[Measurements.Measurement.FieldsName.ContractId])
+                Value1Column = new QueryParam(msr.Collumns[DI.Measurements.Measurement.FieldsName.ContractId])
             })));
 
             #region Filters
 
-            tb.Where.Add(new QueryParam(msr.Collumns[Measurements.Measurement.FieldsName.StatusId], eCondition.Equal, Measurements.MeasurementStatusEnum.BillingAllowed));
-            tb.Where.Add(new QueryParam(msr.Collumns[Measurements.Measurement.FieldsName.GuaranteedNegativeStatus], eCondition.Equal, GuaranteedNegativeStatusEnum.WaitingAllowSalesOrder));
+            tb.Where.Add(new QueryParam(msr.Collumns[DI.Measurements.Measurement.FieldsName.StatusId], eCondition.Equal, DI.Measurements.MeasurementStatusEnum.BillingAllowed));
+            tb.Where.Add(new QueryParam(msr.Collumns[DI.Measurements.Measurement.FieldsName.GuaranteedNegativeStatus], eCondition.Equal, GuaranteedNegativeStatusEnum.WaitingAllowSalesOrder));
             tb.Where.Add(new QueryParam(cnt.Collumns[Contract.FieldsName.ContractTypeId], eCondition.Equal, ContractTypeEnum.Customer));
             tb.Where.Add(new QueryParam(cnt.Collumns[Contract.FieldsName.ContractStatusId], eCondition.Equal, ContractStatusEnum.Active));
 
             // Zero or empty filter values mean that filter is not applied.
-            if (filters.CompanyId > 0) tb.Where.Add(new QueryParam(msr.Collumns[Measurements.Measurement.FieldsName.CompanyId], eCondition.Equal, filters.CompanyId));
-            if (!string.IsNullOrEmpty(filters.CardCode)) tb.Where.Add(new QueryParam(msr.Collumns[Measurements.Measurement.FieldsName.CardCode], eCondition.Equal, filters.CardCode));
-            if (filters.ContractId > 0) tb.Where.Add(new QueryParam(msr.Collumns[Measurements.Measurement.FieldsName.ContractId], filters.ContractId));
+            if (filters.CompanyId > 0) tb.Where.Add(new QueryParam(msr.Collumns[DI.Measurements.Measurement.FieldsName.CompanyId], eCondition.Equal, filters.CompanyId));
+            if (!string.IsNullOrEmpty(filters.CardCode)) tb.Where.Add(new QueryParam(msr.Collumns[DI.Measurements.Measurement.FieldsName.CardCode], eCondition.Equal, filters.CardCode));
+            if (filters.ContractId > 0) tb.Where.Add(new QueryParam(msr.Collumns[DI.Measurements.Measurement.FieldsName.ContractId], filters.ContractId));
             // Dates filter the measurement only when the date type is "DueDate". Any other date
             // type returns measurements regardless of date.
             if (IsDateTypeDueDate(filters.DateType))

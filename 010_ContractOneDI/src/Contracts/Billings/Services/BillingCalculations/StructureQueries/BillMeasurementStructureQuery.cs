@@ -42,7 +42,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
             var objBill = DBContractOne.CreateObject<BillingCalculation>();
             var objMeasurement = DBContractOne.CreateObject<Measurement>();
             var objContract = DBContractOne.CreateObject<ContractOne.DI.Contracts.Contract>();
-            var objClassification = DBContractOne.CreateObject<ContractOne.DI.Contracts.Classifications.Classification>();
+            var objClassification = DBContractOne.CreateObject<ContractOne.DI.Contracts.Classification>();
 
             // Aliases T0, T1 and T2 are the prefixes the join and calculated-field SQL refer to;
             // T0 is also read back through tbQry.Alias below.
@@ -53,7 +53,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
             // These aliases are set on the shared column objects before they are added to the
             // field list, so the selected columns come out under the BillingCalculation names.
             objMeasurement.Collumns[Measurement.FieldsName.Id].Alias = BillingCalculation.FieldsName.DocId;
-            objClassification.Collumns[ContractOne.DI.Contracts.Classifications.Classification.FieldsName.TypeId].Alias = BillingCalculation.FieldsName.ClassificationType;
+            objClassification.Collumns[ContractOne.DI.Contracts.Classification.FieldsName.TypeId].Alias = BillingCalculation.FieldsName.ClassificationType;
             objMeasurement.Collumns[Measurement.FieldsName.DiscPrcnt].Alias = BillingCalculation.FieldsName.DiscPercent;
 
             tbQry.Fields.Add(objMeasurement.Collumns[Measurement.FieldsName.Id]);
@@ -61,8 +61,8 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
             tbQry.Fields.Add(objMeasurement.Collumns[Measurement.FieldsName.ContractId]);
             tbQry.Fields.Add(objContract.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ClassificationId]);
             tbQry.Fields.Add(objContract.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ProductSaleReportType]);
-            tbQry.Fields.Add(objClassification.Collumns[ContractOne.DI.Contracts.Classifications.Classification.FieldsName.TypeId]);
-            tbQry.Fields.Add(objClassification.Collumns[ContractOne.DI.Contracts.Classifications.Classification.FieldsName.ClassificationProvisionType]);
+            tbQry.Fields.Add(objClassification.Collumns[ContractOne.DI.Contracts.Classification.FieldsName.TypeId]);
+            tbQry.Fields.Add(objClassification.Collumns[ContractOne.DI.Contracts.Classification.FieldsName.ClassificationProvisionType]);
             tbQry.Fields.Add(objMeasurement.Collumns[Measurement.FieldsName.CardCode]);
             tbQry.Fields.Add(objMeasurement.Collumns[Measurement.FieldsName.CardName]);
             tbQry.Fields.Add(objMeasurement.Collumns[Measurement.FieldsName.TaxTotal]);
@@ -100,7 +100,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
             tbQry.Joins.Add(new Join(tbQryContract, new WhereCollection(qryWhereContract)));
             tbQry.Joins.Add(new Join(tbQryClassification, new WhereCollection(new QueryParam(objContract.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ClassificationId])
             {
-                Value1Column = new QueryParam(objClassification.Collumns[ContractOne.DI.Contracts.Classifications.Classification.FieldsName.Id])
+                Value1Column = new QueryParam(objClassification.Collumns[ContractOne.DI.Contracts.Classification.FieldsName.Id])
             })));
 
             // Only approved measurements whose source is Medicao and whose contract is active are
