@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Project = ContractOne.Domain.BusinessOne.Projects.Project;
-using SourceApplicationEnum = ContractOne.Domain.Contracts.SourceApplicationEnum;
 
 namespace ContractOne.Domain.DocumentsPurchase
 {

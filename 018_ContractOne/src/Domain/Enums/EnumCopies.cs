@@ -20,3 +20,4 @@ global using eYesNo = ContractOne.Common.Sbo.eYesNo;
 // Repeated the same way: IBillingCalcParams(Builder) stand beside BillingCalcParams in .Params.
 global using IBillingCalcParams = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingCalcParams;
 global using IBillingCalcParamsBuilder = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingCalcParamsBuilder;
+global using SourceApplicationEnum = ContractOne.Domain.Contracts.SourceApplicationEnum;

@@ -231,7 +231,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                 var guaranteePayment = GetContractGuaranteePayment(approvalFlow);
                 guaranteePayment.StatusId = ContractStatusEnum.Approved.To<int>();
                 guaranteePayment.DateUpdate = DateTime.Now;
-                guaranteePayment.ApprovalByEnum=DI.Contracts.SourceApplicationEnum.ContractWeb;
+                guaranteePayment.ApprovalByEnum=SourceApplicationEnum.ContractWeb;
                 _ContractGuaranteePaymentRepository.Update(guaranteePayment);
 
                 var guaranteePaymentApprovalSequence = GetApprovalSequenceId(id);
@@ -253,7 +253,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             var guaranteePayment = GetContractGuaranteePayment(approvalFlow);
             guaranteePayment.StatusId = ContractStatusEnum.Disapproved.To<int>();
             guaranteePayment.DateUpdate = DateTime.Now;
-            guaranteePayment.ApprovalByEnum = DI.Contracts.SourceApplicationEnum.ContractWeb;
+            guaranteePayment.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
             _ContractGuaranteePaymentRepository.Update(guaranteePayment);
 
             var guaranteePaymentApprovalSequence = GetApprovalSequenceId(id);

@@ -389,7 +389,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             contract.ContractStatusEnum = ContractStatusEnum.Disagreement;
             // Setting the Disagreement status also sets the contract's creation source to
             // ContractWeb.
-            contract.CreatedByEnum = ContractOne.DI.Contracts.SourceApplicationEnum.ContractWeb;
+            contract.CreatedByEnum = SourceApplicationEnum.ContractWeb;
         }
         private void UpdateStatusLineDisagreement(Contract contract, DisagreementContract disagreementContract)
         {

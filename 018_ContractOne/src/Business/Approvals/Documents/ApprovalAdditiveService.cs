@@ -159,7 +159,7 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
         // sales order.
         UpdateContract(contractAdditive, contract);
         contractAdditive.StatusEnum = ContractStatusEnum.Approved;
-        contractAdditive.ApprovalByEnum = DI.Contracts.SourceApplicationEnum.ContractWeb;
+        contractAdditive.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
         CloseDocAndInsertSalesOrder(contractAdditive, contract);
         CheckIfNeedDocument(contractAdditive);
         // The contract is saved here, before the loop below points each amendment line at its new
@@ -384,7 +384,7 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
     public void Disapprove(ContractAdditive contractAdditive)
     {
         contractAdditive.StatusEnum = ContractStatusEnum.Disapproved;
-        contractAdditive.ApprovalByEnum = DI.Contracts.SourceApplicationEnum.ContractWeb;
+        contractAdditive.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
         AppendBalanceContractLineAndDiscount(contractAdditive);
         // Disapproving or returning an amendment reactivates the contract only when it is closed.
         ActiveContractIfIsClosed(contractAdditive);
@@ -469,7 +469,7 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
         }
         UpdateContract(additive, contract);
         additive.StatusEnum = ContractStatusEnum.Approved;
-        additive.ApprovalByEnum = DI.Contracts.SourceApplicationEnum.ContractWeb;
+        additive.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
         CloseDocAndInsertSalesOrder(additive, contract);
         CheckIfNeedDocument(additive);
         _contractService.Update(contract, false);

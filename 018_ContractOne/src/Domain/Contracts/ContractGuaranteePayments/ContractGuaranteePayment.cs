@@ -55,9 +55,9 @@ namespace ContractOne.Domain.Contracts.ContractGuaranteePayments
         [Column] public int ApprovalBy { get; set; }
 
         [LinqToDB.Mapping.NotColumn]
-        public ContractOne.DI.Contracts.SourceApplicationEnum ApprovalByEnum
+        public SourceApplicationEnum ApprovalByEnum
         {
-            get => (ContractOne.DI.Contracts.SourceApplicationEnum)ApprovalBy;
+            get => (SourceApplicationEnum)ApprovalBy;
             set => ApprovalBy = (int)value;
         }
 
