@@ -32,6 +32,8 @@ namespace Obberel.DI.B1.Itens
             public static readonly string ItmsGrpCod = "ItmsGrpCod";
             public static readonly string DfltWH = "DfltWH";
             public static readonly string InvntItem = "InvntItem";
+            public static readonly string BuyUnitMsr = "BuyUnitMsr";
+            public static readonly string InvntryUom = "InvntryUom";
             public static readonly string PrchseItem = "PrchseItem";
             public static readonly string SellItem = "SellItem";
             public static readonly string ItemClass = "ItemClass";
@@ -47,6 +49,8 @@ namespace Obberel.DI.B1.Itens
             public static readonly string ItmsGrpCod = "ItmsGrpCod";
             public static readonly string DfltWH = "DfltWH";
             public static readonly string InvntItem = "InvntItem";
+            public static readonly string BuyUnitMsr = "BuyUnitMsr";
+            public static readonly string InvntryUom = "InvntryUom";
             public static readonly string PrchseItem = "PrchseItem";
             public static readonly string SellItem = "SellItem";
             public static readonly string ItemClass = "ItemClass";
@@ -60,6 +64,8 @@ namespace Obberel.DI.B1.Itens
         private readonly TableAdapterField m_ItmsGrpCod = new TableAdapterField(FieldsName.ItmsGrpCod, Description.ItmsGrpCod, DbType.Int32);
         private readonly TableAdapterField m_DfltWH = new TableAdapterField(FieldsName.DfltWH, Description.DfltWH, 8);
         private readonly TableAdapterField m_InvntItem = new TableAdapterField(FieldsName.InvntItem, Description.InvntItem, 1);
+        private readonly TableAdapterField m_BuyUnitMsr = new TableAdapterField(FieldsName.BuyUnitMsr, Description.BuyUnitMsr, 100);
+        private readonly TableAdapterField m_InvntryUom = new TableAdapterField(FieldsName.InvntryUom, Description.InvntryUom, 100);
         private readonly TableAdapterField m_PrchseItem = new TableAdapterField(FieldsName.PrchseItem, Description.PrchseItem, 1);
         private readonly TableAdapterField m_SellItem = new TableAdapterField(FieldsName.SellItem, Description.SellItem, 1);
         private readonly TableAdapterField m_ItemClass = new TableAdapterField(FieldsName.ItemClass, Description.ItemClass, 1);
@@ -84,6 +90,8 @@ namespace Obberel.DI.B1.Itens
         public int ItmsGrpCod { get { return m_ItmsGrpCod.GetInt32(); } set { m_ItmsGrpCod.Value = value; } }
         public string DfltWH { get { return m_DfltWH.GetString(); } set { m_DfltWH.Value = value; } }
         public string InvntItem { get { return m_InvntItem.GetString(); } set { m_InvntItem.Value = value; } }
+        public string BuyUnitMsr { get { return m_BuyUnitMsr.GetString(); } set { m_BuyUnitMsr.Value = value; } }
+        public string InvntryUom { get { return m_InvntryUom.GetString(); } set { m_InvntryUom.Value = value; } }
         public string PrchseItem { get { return m_PrchseItem.GetString(); } set { m_PrchseItem.Value = value; } }
         public string SellItem { get { return m_SellItem.GetString(); } set { m_SellItem.Value = value; } }
         /// <summary>

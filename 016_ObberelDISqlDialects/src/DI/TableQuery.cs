@@ -34,7 +34,8 @@ namespace Obberel.DI
         /// <summary>
         /// A condition on a column of the query's table named by its name and type.
         /// </summary>
-        public QueryParam(string fieldName, System.Data.DbType dbType, object value) : this(new TableAdapterField(fieldName, null, dbType), value)
+        public QueryParam(string fieldName, System.Data.DbType dbType, object value, eCondition condition = eCondition.Equal)
+            : this(new TableAdapterField(fieldName, null, dbType), condition, value)
         {
         }
 
@@ -86,11 +87,7 @@ namespace Obberel.DI
         {
         }
 
-        public WhereCollection(params QueryParam[] queryParams) : base(queryParams)
-        {
-        }
-
-        public WhereCollection(IEnumerable<QueryParam> queryParams) : base(queryParams)
+        public WhereCollection(QueryParam queryParam, params QueryParam[] queryParams) : base(new[] { queryParam }.Concat(queryParams))
         {
         }
 
@@ -174,11 +171,13 @@ namespace Obberel.DI
             _alias = query.Alias;
             ParseNullToEmptyValue = query.ParseNullToEmptyValue;
             Fields.AddRange(query.Fields);
-            Where = new WhereCollection(query.Where) { Relationship = query.Where.Relationship };
+            Where = new WhereCollection { Relationship = query.Where.Relationship };
+            Where.AddRange(query.Where);
             Wheres.AddRange(query.Wheres);
             Joins.AddRange(query.Joins);
             OrderBy.AddRange(query.OrderBy);
             GroupBy.AddRange(query.GroupBy);
+            InternalQuery.AddRange(query.InternalQuery);
             Distinct = query.Distinct;
             Top = query.Top;
         }
@@ -213,6 +212,12 @@ namespace Obberel.DI
         public List<OrderBy> OrderBy { get; } = new List<OrderBy>();
         public List<TableAdapterField> GroupBy { get; } = new List<TableAdapterField>();
         public bool Distinct { get; set; }
+
+        /// <summary>
+        /// When it holds queries, the query reads from their rows (all of them, one query after the
+        /// other) instead of from a table: its fields are their columns, named as they select them.
+        /// </summary>
+        public List<TableQuery> InternalQuery { get; } = new List<TableQuery>();
 
         /// <summary>
         /// Reads only this many rows; 0 reads all.

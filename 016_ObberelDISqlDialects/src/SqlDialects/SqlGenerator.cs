@@ -86,7 +86,12 @@ namespace Obberel.DI.SqlDialects
             }
 
             sql.Append(string.Join(", ", fields));
-            sql.Append(" FROM ").Append(TableName(query.Table)).Append(' ').Append(Quote(query.Alias));
+            sql.Append(" FROM ");
+            if (query.InternalQuery.Count > 0)
+                sql.Append('(').Append(string.Join(" UNION ALL ", query.InternalQuery.Select(q => GetSelect(q, parameters)))).Append(')');
+            else
+                sql.Append(TableName(query.Table));
+            sql.Append(' ').Append(Quote(query.Alias));
 
             var joinWhere = new List<string>();
             AppendJoins(queries, query, sql, parameters, joinWhere);
@@ -172,8 +177,18 @@ namespace Obberel.DI.SqlDialects
             return query.Alias;
         }
 
+        /// <summary>
+        /// The field is a column of the rows of the query's internal queries, named as they select it.
+        /// </summary>
+        private static bool FromInternalQuery(List<TableQuery> queries, TableQuery query, TableAdapterField field, string aliasTableName)
+        {
+            return query.InternalQuery.Count > 0 && AliasOf(queries, query, field, aliasTableName) == query.Alias;
+        }
+
         private string Column(List<TableQuery> queries, TableQuery query, TableAdapterField field, string aliasTableName)
         {
+            if (FromInternalQuery(queries, query, field, aliasTableName))
+                return Quote(query.Alias) + "." + Quote(field.ColumnName);
             if (!field.IsTableField)
                 return Quote(field.ColumnName);
             return Quote(AliasOf(queries, query, field, aliasTableName)) + "." + Quote(field.Name);
@@ -181,7 +196,7 @@ namespace Obberel.DI.SqlDialects
 
         private string FieldSelect(List<TableQuery> queries, TableQuery query, TableAdapterField field)
         {
-            if (field.IsTableField)
+            if (field.IsTableField || FromInternalQuery(queries, query, field, null))
                 return Column(queries, query, field, null) + " AS " + Quote(field.ColumnName);
             return Literal(field.Value) + " AS " + Quote(field.ColumnName);
         }
