@@ -613,7 +613,7 @@ namespace ContractOne.UI.Contracts
                 // message.
                 if (contract == null) return;
 
-                var control = new ContractOne.UI.Logs.ChangeLogForm(new TableAdapterLog(contract));
+                var control = new Obberel.UI.Helpers.Extentions.ChangeLogForm(new TableAdapterLog(contract));
                 control.ShowDialog(this);
             }
             catch (Exception ex)

@@ -231,7 +231,7 @@ namespace ContractOne.UI.Contracts
                     return;
 
                 var logs = new Obberel.DI.Logs.TableAdapterLog(measurement);
-                var logForm = new Logs.ChangeLogForm(logs);
+                var logForm = new Obberel.UI.Helpers.Extentions.ChangeLogForm(logs);
                 // The log window is modeless, so several can be open at once beside this form.
                 logForm.Show();
             }
@@ -257,7 +257,7 @@ namespace ContractOne.UI.Contracts
                     return;
 
                 Obberel.DI.Logs.TableAdapterLog logs = new Obberel.DI.Logs.TableAdapterLog(msrLine);
-                var logForm = new Logs.ChangeLogForm(logs);
+                var logForm = new Obberel.UI.Helpers.Extentions.ChangeLogForm(logs);
                 logForm.Show();
             }
             catch (Exception ex)

@@ -99,7 +99,7 @@ namespace ContractOne.UI.Migration
             SetVisibleProgress(true);
             // Pumps pending messages so the labels repaint between steps, but queued clicks can
             // also run here.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         private void button1_Click(object sender, EventArgs e)
