@@ -100,5 +100,41 @@ namespace Obberel.DI.Tests
             Assert.That(row.StateRecord, Is.EqualTo(eState.Modify));
             Assert.That(notified, Is.EqualTo(new[] { "Amount" }));
         }
+
+        [Test]
+        public void A_query_over_internal_queries_reads_their_rows_one_after_the_other()
+        {
+            var first = new SampleRow();
+            var second = new SampleRow();
+            var firstQuery = new TableQuery(first, false, "T0");
+            firstQuery.Fields.Add(first.Collumns[SampleRow.FieldsName.Name]);
+            firstQuery.Where.Add(new QueryParam(first.Collumns[SampleRow.FieldsName.Id], 1));
+            var secondQuery = new TableQuery(second, false, "T1");
+            secondQuery.Fields.Add(second.Collumns[SampleRow.FieldsName.Name]);
+            var query = new TableQuery { Alias = "ROWS" };
+            query.Fields.Add(new TableAdapterField(SampleRow.FieldsName.Name));
+            query.InternalQuery.Add(firstQuery);
+            query.InternalQuery.Add(secondQuery);
+            query.Where.Add(new QueryParam(SampleRow.FieldsName.Name, DbType.String, "x"));
+
+            var statment = new SqlGenerator(DbServerType.HANA).GetSelectStatment(query);
+
+            Assert.That(statment.Item1, Is.EqualTo("SELECT \"ROWS\".\"Name\" AS \"Name\" FROM (SELECT \"T0\".\"Name\" AS \"Name\" FROM \"IV_TEST_SampleRow\" \"T0\" WHERE (\"T0\".\"Id\" = :p0) UNION ALL SELECT \"T1\".\"Name\" AS \"Name\" FROM \"IV_TEST_SampleRow\" \"T1\") \"ROWS\" WHERE (\"ROWS\".\"Name\" = :p1)"));
+            Assert.That(statment.Item2.Select(p => p.Value), Is.EqualTo(new object[] { 1, "x" }));
+        }
+
+        [Test]
+        public void A_change_of_state_is_told_once()
+        {
+            var row = new SampleRow { StateRecord = eState.None };
+            var states = new List<eState>();
+            row.OnStateRecordChanged += (s, e) => states.Add(e.StateRecord);
+
+            row.Amount = 3m;
+            row.Amount = 4m;
+            row.StateRecord = eState.Remove;
+
+            Assert.That(states, Is.EqualTo(new[] { eState.Modify, eState.Remove }));
+        }
     }
 }
