@@ -30,6 +30,11 @@ namespace ContractOne.Domain.Settings
         public bool ConsiderDueDateOnReleaseInstGroup { get; set; }
         public bool ConsiderParameterReleaseInstallment { get; set; }
         public bool ContractForceDisapprovalReason { get; set; }
+        public bool AdditiveForceDisapprovalReason { get; set; }
+        public bool DownPayForceDisapprovalReason { get; set; }
+        public bool DisagreementForceDisapprovalReason { get; set; }
+        public bool MsrForceDisapprovalReason { get; set; }
+        public bool? ReleaseDeliveryWhenApprovingContract { get; set; }
         public string CustomerUsageName { get; set; }
         public bool DateDeliveryByLeadTime { get; set; }
         public int DimensionForBudgetPlanIntegration { get; set; }

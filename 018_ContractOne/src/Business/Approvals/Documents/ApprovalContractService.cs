@@ -172,9 +172,9 @@ namespace ContractOne.Business.Approvals.Documents
         {
             var contract = _contractService.GetByKey(docId);
 
-            if (contract.ContractStatusId == (int)ContractStatusEnum.InApproving) return;
+            if (contract.ContractStatusId == (int)ContractStatusEnum.PendingApproval) return;
 
-            contract.ContractStatusId = (int)ContractStatusEnum.InApproving;
+            contract.ContractStatusId = (int)ContractStatusEnum.PendingApproval;
 
             _contractService.Update(contract);
 
@@ -279,7 +279,7 @@ namespace ContractOne.Business.Approvals.Documents
         {
             var contract = _contractService.GetByKey(approvalFlow.DocId);
 
-            contract.ContractStatusId = (int)ContractStatusEnum.SentToCorrection;
+            contract.ContractStatusId = (int)ContractStatusEnum.PendingCorrection;
 
             // Installments go back to InApproving so they can be approved again once the contract
             // has been corrected.
@@ -321,10 +321,10 @@ namespace ContractOne.Business.Approvals.Documents
 
             // Only a contract that is waiting for approval can be sent to correction. Any other
             // status throws, and nothing is saved or logged.
-            if (contract.ContractStatusId != (int)ContractStatusEnum.InApproving)
+            if (contract.ContractStatusId != (int)ContractStatusEnum.PendingApproval)
                 throw new Exception(MessageService.Message(MessageSystem.CantSendContractToCorrection));
 
-            contract.ContractStatusId = (short)ContractStatusEnum.SentToCorrection;
+            contract.ContractStatusId = (short)ContractStatusEnum.PendingCorrection;
 
             ContractHist history = new()
             {
