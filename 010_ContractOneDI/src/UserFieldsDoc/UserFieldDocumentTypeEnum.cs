@@ -12,4 +12,12 @@ namespace ContractOne.DI.UserFieldsDoc
         Contract = ApprovalPlaceEnum.Contract,
         ContractLine = ApprovalPlaceEnum.Contract
     }
+
+    /// <summary>
+    /// The same document type by the name the additive's line user fields use (fixed contracts).
+    /// </summary>
+    public enum DocumentTypeSbo
+    {
+        ContractFixed = ApprovalPlaceEnum.Contract
+    }
 }

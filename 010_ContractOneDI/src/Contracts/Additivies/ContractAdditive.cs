@@ -34,6 +34,9 @@ using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Contracts.Additivies.AdditiveBusinessPartners;
 using BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum;
+using ContractOne.Common.Verifications;
+using RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum;
+using InstallmentStatusEnum = ContractOne.DI.Contracts.Billings.InstallmentStatusEnum;
 
 namespace ContractOne.DI.Contracts.Additivies
 {
@@ -1112,7 +1115,7 @@ namespace ContractOne.DI.Contracts.Additivies
                             if (tableAdapterField == null)
                                 continue;
 
-                            contractLine.UserFieldItems[Prefix.UserFieldName(item.FieldName)] = tableAdapterField.Value;
+                            ((IDictionary<string, object>)contractLine.UserFieldItems)[Prefix.UserFieldName(item.FieldName)] = tableAdapterField.Value;
                             contractLine.Collumns[Prefix.UserFieldName(item.FieldName)].Value = tableAdapterField.Value;
                         }
 
@@ -2185,7 +2188,7 @@ namespace ContractOne.DI.Contracts.Additivies
                 if (tableAdapterField == null)
                     continue;
 
-                contractLine.UserFieldItems[Prefix.UserFieldName(item.FieldName)] = tableAdapterField.Value;
+                ((IDictionary<string, object>)contractLine.UserFieldItems)[Prefix.UserFieldName(item.FieldName)] = tableAdapterField.Value;
                 item.Value = tableAdapterField.Value;
             }
         }
