@@ -7,12 +7,12 @@ namespace ContractOne.Web {
     public class FluentMapLoader {
         /// <summary>
         /// Runs DefineMappingScheme on every concrete, non-generic class in ContractOne.Infra whose
-        /// base type implements IDefineMappingScheme, all against the shared default mapping
-        /// schema.
+        /// base type implements IDefineMappingScheme, all against the mapping schema the
+        /// connections of ContractOne.Infra use.
         /// </summary>
         public static void LoadAllRepositoriesFluentMapping(IServiceCollection services) {
             var serviceProvider = services.BuildServiceProvider();
-            FluentMappingBuilder fluentBuilder = new FluentMappingBuilder(MappingSchema.Default);
+            FluentMappingBuilder fluentBuilder = new FluentMappingBuilder(ContractOne.Infra.ConnectionControl.RepositoriesMappingSchema);
 
 
             Assembly ass = Assembly.Load("ContractOne.Infra");

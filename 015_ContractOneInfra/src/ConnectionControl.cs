@@ -2,6 +2,7 @@ using ContractOne.Domain;
 using ContractOne.Domain.Sbo;
 using LinqToDB;
 using LinqToDB.Data;
+using LinqToDB.Mapping;
 using SAPbobsCOM;
 
 namespace ContractOne.Infra;
@@ -100,8 +101,17 @@ public sealed class ConnectionControl : IConnectionControl
         return new ContextoDoBanco(new DataOptions<ContextoDoBanco>(options), dbConnectionString);
     }
 
+    /// <summary>
+    /// The repositories' fluent mapping (built at start by the web API's FluentMapLoader). linq2db 6
+    /// keeps what a connection saw of MappingSchema.Default, so a connection opened while the
+    /// mapping is still being defined would never see the rest; a schema of its own is seen whole
+    /// once built.
+    /// </summary>
+    public static MappingSchema RepositoriesMappingSchema { get; } = new MappingSchema();
+
     private static DataOptions ConfigureDbConnection(DataOptions options, IDbConnectionString dbConnectionString)
     {
+        options = options.UseMappingSchema(RepositoriesMappingSchema);
         if (dbConnectionString.IsHana())
         {
             return options.UseConnectionString("SapHana.Odbc", dbConnectionString.ConnectionString);
