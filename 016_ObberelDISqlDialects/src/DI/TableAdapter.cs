@@ -86,6 +86,14 @@ namespace Obberel.DI
         {
             return Exists(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
         }
+
+        /// <summary>
+        /// Adds the field as read from the query of the given alias, named alias in the result.
+        /// </summary>
+        public void Add(TableAdapterField field, string aliasTableName, string alias)
+        {
+            Add(new TableAdapterField(field) { AliasTableName = aliasTableName, Alias = alias });
+        }
     }
 
     /// <summary>
@@ -240,6 +248,26 @@ namespace Obberel.DI
         /// </summary>
         public Logs.TableAdapterLog TableAdapterLog => _tableAdapterLog ?? (_tableAdapterLog = new Logs.TableAdapterLog(this));
 
+        private bool _autoLog = true;
+
+        /// <summary>
+        /// When false, Add, Update and Remove write no row to the log (bulk changes).
+        /// </summary>
+        public void SetAutoLog(bool autoLog)
+        {
+            _autoLog = autoLog;
+        }
+
+        public TableAdapterField GetTableField(string name)
+        {
+            return Collumns[name];
+        }
+
+        public bool IsEqualStateRecord(eState state)
+        {
+            return StateRecord == state;
+        }
+
         public event TableAdapterEventHandler OnBeforeSelect;
         public event TableAdapterEventHandler OnAfterSelect;
 
@@ -372,7 +400,8 @@ namespace Obberel.DI
             }
 
             StateRecord = eState.None;
-            TableAdapterLog.Write(false);
+            if (_autoLog)
+                TableAdapterLog.Write(false);
             Raise(OnAfterAdd, eState.New);
         }
 
@@ -388,7 +417,8 @@ namespace Obberel.DI
             Connection.Instance.SqlServerExecute(statment.Item1, statment.Item2);
 
             StateRecord = eState.None;
-            TableAdapterLog.Write(false);
+            if (_autoLog)
+                TableAdapterLog.Write(false);
             Raise(OnAfterUpdate, eState.Modify);
         }
 
@@ -404,7 +434,8 @@ namespace Obberel.DI
             Connection.Instance.SqlServerExecute(statment.Item1, statment.Item2);
 
             StateRecord = eState.None;
-            TableAdapterLog.Write(true);
+            if (_autoLog)
+                TableAdapterLog.Write(true);
             Raise(OnAfterRemove, eState.Remove);
         }
 
@@ -504,6 +535,14 @@ namespace Obberel.DI
         public List<T> FillCollection<T>(TableQuery query) where T : new()
         {
             return Fill<T>(GetData(query), DBName, query.ParseNullToEmptyValue);
+        }
+
+        /// <summary>
+        /// Fills from the rows given; from the rows of the query when none are given.
+        /// </summary>
+        public List<T> FillCollection<T>(TableQuery query, DataTable data) where T : new()
+        {
+            return Fill<T>(data ?? GetData(query), DBName, query.ParseNullToEmptyValue);
         }
 
         public static List<T> Fill<T>(DataTable table, string dbName = null, bool parseNullToEmptyValue = false) where T : new()

@@ -205,7 +205,7 @@ namespace Obberel.DI
             set { _alias = value; }
         }
 
-        public List<TableAdapterField> Fields { get; } = new List<TableAdapterField>();
+        public TableAdapterFieldCollection Fields { get; } = new TableAdapterFieldCollection();
         public WhereCollection Where { get; set; } = new WhereCollection();
         public List<WhereCollection> Wheres { get; } = new List<WhereCollection>();
         public List<Join> Joins { get; } = new List<Join>();
