@@ -54,14 +54,14 @@ public class ObjectTypeDocument : TableAdapterDomain<ObjectTypeDocumentEnum>
         UserFieldRepository repository = new(transaction);
 
         // Enum values turned to int so they can be written to the column.
-        var valueObjectTypeContract = To<int>(ObjectTypeDocumentEnum.Contract);
-        var valueObjectTypeAdditive = To<int>(ObjectTypeDocumentEnum.ContractAdditive);
-        var valueObjectTypeMeasurement = To<int>(ObjectTypeDocumentEnum.Measurement);
-        var valueObjectTypeDisagreement = To<int>(ObjectTypeDocumentEnum.DisagreementContract);
-        var valueObjectTypeRequestPurchase = To<int>(ObjectTypeDocumentEnum.RequestPurchase);
-        var valueObjectTypeDownPayment = To<int>(ObjectTypeDocumentEnum.DownPayment);
-        var valueObjectTypeQuotation = To<int>(ObjectTypeDocumentEnum.Quotation);
-        var valueObjectTypeGuaranteePayment = To<int>(ObjectTypeDocumentEnum.GuaranteePayment);
+        var valueObjectTypeContract = Obberel.Framework.ConvertExtentions.To<int>(ObjectTypeDocumentEnum.Contract);
+        var valueObjectTypeAdditive = Obberel.Framework.ConvertExtentions.To<int>(ObjectTypeDocumentEnum.ContractAdditive);
+        var valueObjectTypeMeasurement = Obberel.Framework.ConvertExtentions.To<int>(ObjectTypeDocumentEnum.Measurement);
+        var valueObjectTypeDisagreement = Obberel.Framework.ConvertExtentions.To<int>(ObjectTypeDocumentEnum.DisagreementContract);
+        var valueObjectTypeRequestPurchase = Obberel.Framework.ConvertExtentions.To<int>(ObjectTypeDocumentEnum.RequestPurchase);
+        var valueObjectTypeDownPayment = Obberel.Framework.ConvertExtentions.To<int>(ObjectTypeDocumentEnum.DownPayment);
+        var valueObjectTypeQuotation = Obberel.Framework.ConvertExtentions.To<int>(ObjectTypeDocumentEnum.Quotation);
+        var valueObjectTypeGuaranteePayment = Obberel.Framework.ConvertExtentions.To<int>(ObjectTypeDocumentEnum.GuaranteePayment);
 
         // Each call passes a table and column, the type value and "0"; the method name says it
         // targets rows whose id is not zero.

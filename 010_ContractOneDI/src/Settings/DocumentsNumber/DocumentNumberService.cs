@@ -11,6 +11,7 @@ using Obberel.DI.B1.Documents;
 using Obberel.Framework;
 using SAPbobsCOM;
 using Document = Obberel.DI.B1.Documents.Document;
+using QueriesFormat = ContractOne.DI.Migration.QueriesFormat;
 
 namespace ContractOne.DI.Settings.DocumentsNumber
 {
