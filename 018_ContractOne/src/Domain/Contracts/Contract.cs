@@ -177,6 +177,18 @@ public class Contract
     public int CreatedBy { get; set; }
     [Column]
     public int ApprovalBy { get; set; }
+    [NotColumn]
+    public SourceApplicationEnum CreatedByEnum
+    {
+        get => (SourceApplicationEnum)CreatedBy;
+        set => CreatedBy = (int)value;
+    }
+    [NotColumn]
+    public SourceApplicationEnum ApprovalByEnum
+    {
+        get => (SourceApplicationEnum)ApprovalBy;
+        set => ApprovalBy = (int)value;
+    }
     /// <summary>
     /// Holds user-field values in memory only; they are not stored in this table.
     /// </summary>
@@ -234,6 +246,9 @@ public class Contract
 
     public bool IsClosed()
         => ContractStatusEnum == ContractStatusEnum.Closed;
+
+    public void SetActive()
+        => ContractStatusEnum = ContractStatusEnum.Active;
 
     /// <summary>
     /// Throws unless the status is exactly Active, including when it is Approved.

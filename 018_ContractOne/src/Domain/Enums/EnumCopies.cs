@@ -21,3 +21,4 @@ global using eYesNo = ContractOne.Common.Sbo.eYesNo;
 global using IBillingCalcParams = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingCalcParams;
 global using IBillingCalcParamsBuilder = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingCalcParamsBuilder;
 global using SourceApplicationEnum = ContractOne.Domain.Contracts.SourceApplicationEnum;
+global using MeasurementDocumentAttachApprovalStatusEnum = ContractOne.Domain.Measurements.MeasurementDocuments.MeasurementDocumentAttachApprovalStatusEnum;

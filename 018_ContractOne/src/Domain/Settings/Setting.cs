@@ -6,7 +6,7 @@ namespace ContractOne.Domain.Settings
     /// <summary>
     /// The add-on's settings record (one row of the Setting table), as the domain services read it.
     /// </summary>
-    public class Setting
+    public class Setting : ContractOne.Domain.Security.Settings.ISetting
     {
         public bool ActivateContractWhenApproving { get; set; }
         public bool ActivateCustomerCntWhenApproving { get; set; }

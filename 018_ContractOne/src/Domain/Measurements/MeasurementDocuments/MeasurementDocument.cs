@@ -45,4 +45,17 @@ public class MeasurementDocument
         if (Received && NeedAttach && Attachments.IsEmpty())
             throw new ArgumentException("O anexo é obrigatório na entrega do documento.".i18n());
     }
+
+    public bool IsNeedAttach() => NeedAttach;
+
+    public bool IsReceived() => Received;
+
+    public bool IsNeedAttachInTheLastMeasurement() => NeedAttachInTheLastMeasurement;
+
+    public bool IsPaymentBlock() => PaymentBlock;
+
+    /// <summary>
+    /// Clears the block.
+    /// </summary>
+    public void SetPaymentBlock() => PaymentBlock = false;
 }

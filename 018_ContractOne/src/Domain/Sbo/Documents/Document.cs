@@ -50,6 +50,22 @@ public class Document
         set => DocStatus = value.ToDocStatusString();
     }
     
+    /// <summary>
+    /// The approval request the document waits on (ERP approval: request code, draft key,
+    /// process and the date the request was made); not columns of the document table.
+    /// </summary>
+    [NotColumn]
+    public int WddCode { get; set; }
+
+    [NotColumn]
+    public int draftKey { get; set; }
+
+    [NotColumn]
+    public int ProcessId { get; set; }
+
+    [NotColumn]
+    public DateTime DateAdd { get; set; }
+
     [Column(IsPrimaryKey = true)]
     public int DocEntry { get; set; }
     
