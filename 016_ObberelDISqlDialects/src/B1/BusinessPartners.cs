@@ -16,6 +16,8 @@ namespace Obberel.DI.B1.BusinessPartners
 
         public struct FieldsName
         {
+            public static readonly string GroupNum = "GroupNum";
+            public static readonly string PymCode = "PymCode";
             public static readonly string CardCode = "CardCode";
             public static readonly string CardName = "CardName";
             public static readonly string CardFName = "CardFName";
@@ -36,6 +38,8 @@ namespace Obberel.DI.B1.BusinessPartners
 
         public struct Description
         {
+            public static readonly string GroupNum = "GroupNum";
+            public static readonly string PymCode = "PymCode";
             public static readonly string CardCode = "CardCode";
             public static readonly string CardName = "CardName";
             public static readonly string CardFName = "CardFName";
@@ -70,6 +74,8 @@ namespace Obberel.DI.B1.BusinessPartners
         private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, Description.SlpCode, DbType.Int32);
         private readonly TableAdapterField m_State1 = new TableAdapterField(FieldsName.State1, Description.State1, 3);
         private readonly TableAdapterField m_validFor = new TableAdapterField(FieldsName.validFor, Description.validFor, 1);
+        private readonly TableAdapterField m_PymCode = new TableAdapterField(FieldsName.PymCode, Description.PymCode, 15);
+        private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, Description.GroupNum, DbType.Int32);
 
         public BusinessPartner() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {
@@ -99,6 +105,8 @@ namespace Obberel.DI.B1.BusinessPartners
         public int SlpCode { get { return m_SlpCode.GetInt32(); } set { m_SlpCode.Value = value; } }
         public string State1 { get { return m_State1.GetString(); } set { m_State1.Value = value; } }
         public string validFor { get { return m_validFor.GetString(); } set { m_validFor.Value = value; } }
+        public string PymCode { get { return m_PymCode.GetString(); } set { m_PymCode.Value = value; } }
+        public int GroupNum { get { return m_GroupNum.GetInt32(); } set { m_GroupNum.Value = value; } }
     }
 
     /// <summary>

@@ -16,6 +16,7 @@ namespace Obberel.DI.B1.BusinessPlaces
 
         public struct FieldsName
         {
+            public static readonly string DflWhs = "DflWhs";
             public static readonly string BPLId = "BPLId";
             public static readonly string BPLName = "BPLName";
             public static readonly string BPLFrName = "BPLFrName";
@@ -26,6 +27,7 @@ namespace Obberel.DI.B1.BusinessPlaces
 
         public struct Description
         {
+            public static readonly string DflWhs = "DflWhs";
             public static readonly string BPLId = "BPLId";
             public static readonly string BPLName = "BPLName";
             public static readonly string BPLFrName = "BPLFrName";
@@ -40,6 +42,7 @@ namespace Obberel.DI.B1.BusinessPlaces
         private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, Description.Address, 254);
         private readonly TableAdapterField m_TaxIdNum = new TableAdapterField(FieldsName.TaxIdNum, Description.TaxIdNum, 32);
         private readonly TableAdapterField m_Disabled = new TableAdapterField(FieldsName.Disabled, Description.Disabled, 1);
+        private readonly TableAdapterField m_DflWhs = new TableAdapterField(FieldsName.DflWhs, Description.DflWhs, 8);
 
         public BusinessPlace() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {
@@ -59,5 +62,6 @@ namespace Obberel.DI.B1.BusinessPlaces
         public string Address { get { return m_Address.GetString(); } set { m_Address.Value = value; } }
         public string TaxIdNum { get { return m_TaxIdNum.GetString(); } set { m_TaxIdNum.Value = value; } }
         public string Disabled { get { return m_Disabled.GetString(); } set { m_Disabled.Value = value; } }
+        public string DflWhs { get { return m_DflWhs.GetString(); } set { m_DflWhs.Value = value; } }
     }
 }

@@ -49,6 +49,17 @@ namespace Obberel.Framework
         }
     }
 
+    public static class StringFormatExtentions
+    {
+        /// <summary>
+        /// The text with its {0}, {1}... replaced by the values.
+        /// </summary>
+        public static string FormatStr(this string text, params object[] values)
+        {
+            return string.Format(text, values);
+        }
+    }
+
     public static class DateTimeExtentions
     {
         /// <summary>
