@@ -5,6 +5,7 @@ using Obberel.Framework;
 using Obberel.DI.B1.Itens;
 using System.Data;
 using ContractOne.Common;
+using ConvertExtentions = Obberel.Framework.ConvertExtentions;
 
 
 namespace ContractOne.DI.Budget

@@ -2,6 +2,7 @@ using Obberel.DI;
 using ContractOne.Common;
 using Obberel.Framework;
 using System.Data;
+using ConvertExtentions = Obberel.Framework.ConvertExtentions;
 
 namespace ContractOne.DI.Budget
 {

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ContractOne.DI.Migration.QueriesFormat;
+using ConvertExtentions = Obberel.Framework.ConvertExtentions;
 
 namespace ContractOne.DI.Contracts
 {

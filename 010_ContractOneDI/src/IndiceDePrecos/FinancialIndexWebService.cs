@@ -235,7 +235,7 @@ namespace ContractOne.DI.IndiceDePrecos
             CultureInfo culture = new CultureInfo(name: "en-US", useUserOverride: false);
             // Reverses "dd/MM/yyyy" into "yyyy-MM-dd", e.g. "01/03/2024" becomes "2024-03-01",
             // then parses it with a fixed culture.
-            string data = string.Join("-", response.Data.Split('/').Reverse());
+            string data = string.Join("-", Enumerable.Reverse(response.Data.Split('/')));
             DateTime date = DateTime.ParseExact(data, "yyyy-MM-dd", culture);
 
             // The value is stored as returned, with no rounding to the index's decimal places.

@@ -45,6 +45,7 @@ using System.Text;
 using ContractOne.DI.Accountings;
 using ContractOne.DI.Supply.Quotations;
 using QueryHelpers = ContractOne.DI.Helpers.QueryHelpers;
+using ContractOne.DI.Migration.SBO;
 
 namespace ContractOne.DI.Measurements
 {

@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using ConvertExtentions = Obberel.Framework.ConvertExtentions;
 
 namespace ContractOne.DI.Contracts.Additivies
 {

@@ -1,3 +1,5 @@
+using ContractOne.DI.Factory;
+
 namespace ContractOne.DI.Contracts.Additivies;
 
 /// <summary>

@@ -12,7 +12,7 @@ namespace ContractOne.DI.Contracts.Billings;
 /// </summary>
 public class BillingStatus : TableAdapterDomain<BillingStatusEnum>
 {
-    public BillingStatus() : base(TableName)
+    public BillingStatus() : base(Definition.TableName)
     {
         OnBeforeLoadValues += BillingStatus_OnBeforeLoadValues;
     }

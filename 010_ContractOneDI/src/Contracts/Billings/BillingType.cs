@@ -25,7 +25,7 @@ public class BillingType : TableAdapterDomain<BillingTypeEnum>
         };
     }
 
-    public BillingType() : base(TableName)
+    public BillingType() : base(Definition.TableName)
     {
         OnBeforeLoadValues += BillingType_OnBeforeLoadValues;
     }

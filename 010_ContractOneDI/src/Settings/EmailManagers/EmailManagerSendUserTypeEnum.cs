@@ -8,6 +8,8 @@ namespace ContractOne.DI.Settings.EmailManagers
         None = 0,
         User = 1,
         BusinessPartner = 2,
-        BusinessPartnerContact = 3
+        BusinessPartnerContact = 3,
+        // An ERP user who signs a document as its approver (sign providers).
+        Approver = 4
     }
 }
