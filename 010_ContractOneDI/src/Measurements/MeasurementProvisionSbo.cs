@@ -38,6 +38,8 @@ using TableAdapterField = Obberel.DI.TableAdapterField;
 using Document = Obberel.DI.B1.Documents.Document;
 using AdministrationSbo = ContractOne.DI.Sbo.AdministrationServices.AdministrationSbo;
 using ISboRepository = ContractOne.DI.Sbo.Interfaces.ISboRepository;
+using SboCompany = ContractOne.DI.Sbo.SboCompany;
+using Installment = Obberel.DI.B1.Documents.Installment;
 namespace ContractOne.DI.Measurements
 {
     public class MeasurementProvisionSbo

@@ -15,6 +15,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Helpers
     using Obberel.Framework;
     using SapHanaServiceLayerClient.Domain.B1;
     using SAPbobsCOM;
+    using Installment = ContractOne.DI.Contracts.Billings.Domain.Installment;
           
     public class ProvisionHelper : IProvisionHelper
     {
