@@ -764,6 +764,11 @@ namespace ContractOne.Business.Measuriments
         /// Reloads the saved measurement so only the purchase order reference changes on the stored
         /// row.
         /// </summary>
+        public void Update(Measurement measurement)
+        {
+            _measurementRepository.Update(measurement);
+        }
+
         public void UpdateMeasurementPurchaseOrderId(int docId, ResultDocument purchaseOrder)
         {
             var measurement = _measurementRepository.GetByKey(docId);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ContractOne.Domain.Contracts.Disagreement;
 
 
@@ -17,5 +18,13 @@ namespace ContractOne.Domain.Business_Contracts
             disagreementHist.Validate(UserName);
             _disagreementContractHistRepository.Add(disagreementHist);
         }
+
+        public void Remove(DisagreementContractHist disagreementHist) => _disagreementContractHistRepository.Remove(disagreementHist);
+
+        public void Update(DisagreementContractHist disagreementHist) => _disagreementContractHistRepository.Update(disagreementHist);
+
+        public DisagreementContractHist GetByKey(int id) => _disagreementContractHistRepository.GetByKey(id);
+
+        public List<DisagreementContractHist> GetAll() => _disagreementContractHistRepository.GetAll();
     }
 }
