@@ -32,7 +32,7 @@ namespace Obberel.DI.B1.BusinessPartners
         /// <summary>
         /// The stored letter of the kind; empty for all kinds.
         /// </summary>
-        public static string ToStringEnum(eCardType cardType)
+        public static string ToStringEnum(this eCardType cardType)
         {
             switch (cardType)
             {

@@ -19,6 +19,14 @@ namespace Obberel.Framework
             return TableAdapterField.ConvertTo<T>(value);
         }
 
+        public static int ToInt(this object value) => value.To<int>();
+
+        public static int ToInteger(this object value) => value.To<int>();
+
+        public static int ToInt32(this object value) => value.To<int>();
+
+        public static decimal ToDecimal(this object value) => value.To<decimal>();
+
         public static bool IsEmpty<T>(this IEnumerable<T> items)
         {
             return items == null || !items.Any();
