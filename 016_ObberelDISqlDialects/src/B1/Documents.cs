@@ -196,6 +196,8 @@ namespace Obberel.DI.B1.Documents
     {
         public struct FieldsName
         {
+            public static readonly string NumAtCard = "NumAtCard";
+            public static readonly string SlpCode = "SlpCode";
             public static readonly string DocEntry = "DocEntry";
             public static readonly string DocNum = "DocNum";
             public static readonly string ObjType = "ObjType";
@@ -223,6 +225,8 @@ namespace Obberel.DI.B1.Documents
 
         public struct Description
         {
+            public static readonly string NumAtCard = "NumAtCard";
+            public static readonly string SlpCode = "SlpCode";
             public static readonly string DocEntry = "DocEntry";
             public static readonly string DocNum = "DocNum";
             public static readonly string ObjType = "ObjType";
@@ -271,6 +275,8 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, Description.Project, 20);
         private readonly TableAdapterField m_PayToCode = new TableAdapterField(FieldsName.PayToCode, Description.PayToCode, 50);
         private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, Description.GroupNum, DbType.Int32);
+        private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, Description.SlpCode, DbType.Int32);
+        private readonly TableAdapterField m_NumAtCard = new TableAdapterField(FieldsName.NumAtCard, Description.NumAtCard, 100);
 
         public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
         public int DocNum { get { return m_DocNum.GetInt32(); } set { m_DocNum.Value = value; } }
@@ -294,6 +300,8 @@ namespace Obberel.DI.B1.Documents
         public string Project { get { return m_Project.GetString(); } set { m_Project.Value = value; } }
         public string PayToCode { get { return m_PayToCode.GetString(); } set { m_PayToCode.Value = value; } }
         public int GroupNum { get { return m_GroupNum.GetInt32(); } set { m_GroupNum.Value = value; } }
+        public int SlpCode { get { return m_SlpCode.GetInt32(); } set { m_SlpCode.Value = value; } }
+        public string NumAtCard { get { return m_NumAtCard.GetString(); } set { m_NumAtCard.Value = value; } }
 
         public Document() : this(Connection.Instance.ConnectionParameter.CompanyDb, eDocumentObjectType.oInvoices)
         {
@@ -315,6 +323,90 @@ namespace Obberel.DI.B1.Documents
         }
 
         public List<Line> Lines { get; } = new List<Line>();
+
+        private DocumentTaxExtension _taxExtension;
+
+        /// <summary>
+        /// The tax extension of the document (its table ending in 12); empty until FillTaxExtension reads it.
+        /// </summary>
+        public DocumentTaxExtension TaxExtension
+        {
+            get { return _taxExtension ?? (_taxExtension = new DocumentTaxExtension(DBName, ObjType)); }
+            set { _taxExtension = value; }
+        }
+
+        /// <summary>
+        /// Reads the lines of the document into Lines; replace empties Lines first.
+        /// </summary>
+        public void FillLines(bool replace)
+        {
+            var line = new Line(DBName, ObjType);
+            var query = new TableQuery(line);
+            query.Where.Add(new QueryParam(line.Collumns[Line.FieldsName.DocEntry], DocEntry));
+            query.OrderBy.Add(new OrderBy(new QueryParam(line.Collumns[Line.FieldsName.LineNum])));
+            if (replace)
+                Lines.Clear();
+            foreach (DataRow row in line.GetData(query).Rows)
+            {
+                var read = new Line(DBName, ObjType);
+                read.Fill(row);
+                Lines.Add(read);
+            }
+        }
+
+        /// <summary>
+        /// Reads the tax extension of the document into TaxExtension.
+        /// </summary>
+        public void FillTaxExtension()
+        {
+            TaxExtension = new DocumentTaxExtension(DBName, ObjType);
+            TaxExtension.GetByKey(DocEntry);
+        }
+    }
+
+    /// <summary>
+    /// The tax extension of a marketing document of the company (INV12, RDR12, QUT12...): the main
+    /// usage and the incoterms. The tables are the company's own: read and written, never created.
+    /// </summary>
+    public class DocumentTaxExtension : TableAdapter
+    {
+        public struct FieldsName
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string MainUsage = "MainUsage";
+            public static readonly string Incoterms = "Incoterms";
+        }
+
+        public struct Description
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string MainUsage = "MainUsage";
+            public static readonly string Incoterms = "Incoterms";
+        }
+
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, Description.DocEntry, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_MainUsage = new TableAdapterField(FieldsName.MainUsage, Description.MainUsage, 11);
+        private readonly TableAdapterField m_Incoterms = new TableAdapterField(FieldsName.Incoterms, Description.Incoterms, 254);
+
+        public DocumentTaxExtension(string companyDb, eDocumentObjectType documentObjectType) : base(companyDb, documentObjectType.TableCode() + "12")
+        {
+        }
+
+        /// <summary>
+        /// A copy of the tax extension of another document.
+        /// </summary>
+        public DocumentTaxExtension(DocumentTaxExtension taxExtension) : base(taxExtension.DBName, taxExtension.TableName)
+        {
+            CopyBy(taxExtension);
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
+        public string MainUsage { get { return m_MainUsage.GetString(); } set { m_MainUsage.Value = value; } }
+        public string Incoterms { get { return m_Incoterms.GetString(); } set { m_Incoterms.Value = value; } }
     }
 
     /// <summary>
@@ -324,6 +416,9 @@ namespace Obberel.DI.B1.Documents
     {
         public struct FieldsName
         {
+            public static readonly string AcctCode = "AcctCode";
+            public static readonly string BaseLine = "BaseLine";
+            public static readonly string Price = "Price";
             public static readonly string DocEntry = "DocEntry";
             public static readonly string LineNum = "LineNum";
             public static readonly string ItemCode = "ItemCode";
@@ -352,6 +447,9 @@ namespace Obberel.DI.B1.Documents
 
         public struct Description
         {
+            public static readonly string AcctCode = "AcctCode";
+            public static readonly string BaseLine = "BaseLine";
+            public static readonly string Price = "Price";
             public static readonly string DocEntry = "DocEntry";
             public static readonly string LineNum = "LineNum";
             public static readonly string ItemCode = "ItemCode";
@@ -402,6 +500,9 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_OcrCode4 = new TableAdapterField(FieldsName.OcrCode4, Description.OcrCode4, 8);
         private readonly TableAdapterField m_OcrCode5 = new TableAdapterField(FieldsName.OcrCode5, Description.OcrCode5, 8);
         private readonly TableAdapterField m_FreeTxt = new TableAdapterField(FieldsName.FreeTxt, Description.FreeTxt, 100);
+        private readonly TableAdapterField m_Price = new TableAdapterField(FieldsName.Price, Description.Price, DbType.Decimal);
+        private readonly TableAdapterField m_BaseLine = new TableAdapterField(FieldsName.BaseLine, Description.BaseLine, DbType.Int32);
+        private readonly TableAdapterField m_AcctCode = new TableAdapterField(FieldsName.AcctCode, Description.AcctCode, 15);
 
         public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
         public int LineNum { get { return m_LineNum.GetInt32(); } set { m_LineNum.Value = value; } }
@@ -427,6 +528,9 @@ namespace Obberel.DI.B1.Documents
         public string OcrCode4 { get { return m_OcrCode4.GetString(); } set { m_OcrCode4.Value = value; } }
         public string OcrCode5 { get { return m_OcrCode5.GetString(); } set { m_OcrCode5.Value = value; } }
         public string FreeTxt { get { return m_FreeTxt.GetString(); } set { m_FreeTxt.Value = value; } }
+        public decimal Price { get { return m_Price.GetDecimal(); } set { m_Price.Value = value; } }
+        public int BaseLine { get { return m_BaseLine.GetInt32(); } set { m_BaseLine.Value = value; } }
+        public string AcctCode { get { return m_AcctCode.GetString(); } set { m_AcctCode.Value = value; } }
 
         public Line() : this(Connection.Instance.ConnectionParameter.CompanyDb, eDocumentObjectType.oInvoices)
         {
