@@ -13,11 +13,11 @@ namespace ContractOne.DI.Helpers.Events
         public bool ShowPressBar { get; set; }
         public string TextOnStatusBar { get; set; }
 
-        public ProcessDocumentsArgs(int percent, string description = "", bool showPressBar = true, string textOnStatusBar = "")
+        public ProcessDocumentsArgs(int percentProcessed, string description = "", bool showProgressBar = true, string textOnStatusBar = "")
         {
-            Percent = percent;
+            Percent = percentProcessed;
             Description = description;
-            ShowPressBar = showPressBar;
+            ShowPressBar = showProgressBar;
             TextOnStatusBar = textOnStatusBar;
         }
     }

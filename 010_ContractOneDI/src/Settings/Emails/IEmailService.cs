@@ -12,7 +12,7 @@ namespace ContractOne.DI.Settings.Emails
         /// Overloads without a setting use the stored mail setting; the others use the one passed
         /// in.
         /// </summary>
-        void SendMail(string emailTo, string subject, string message, bool htmlBody);
+        void SendMail(string emailTo, string subject, string message, bool htmlBody = true);
         void SendMail(string emailTo, string subject, string message, bool htmlBody, ContractOne.DI.Settings.SettingEmail.SettingEmail emailSetting);
         /// <summary>
         /// The callback runs when the asynchronous send ends.
