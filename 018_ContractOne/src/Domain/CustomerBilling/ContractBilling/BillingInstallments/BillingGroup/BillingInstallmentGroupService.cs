@@ -23,6 +23,9 @@ using System.Linq;
 using System.Threading.Tasks;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingGroup;
+// The Params builder is the one this service hands on; the older copy in the parent namespace would hide it.
+using IBillingInstallmentParamBuilder = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingInstallmentParamBuilder;
+using IBillingInstallmentParams = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingInstallmentParams;
 
 public class BillingInstallmentGroupService : IBillingInstallmentGroupService
 {
@@ -96,6 +99,24 @@ public class BillingInstallmentGroupService : IBillingInstallmentGroupService
         response.result.AddRange((await BillByContractParameter(progressBarArgs, msrAppsViewModels, billingInstallmentParamBuilder, setting)).result);
         response.result.AddRange((await BillByParams(progressBarArgs, msrAppsViewModels, billingInstallmentParamBuilder, setting)).result);
         return response;
+    }
+
+    /// <summary>
+    /// The interface's synchronous entry points: the group builder's parameters are handed on to
+    /// the installment builder that the billing below uses.
+    /// </summary>
+    void IBillingInstallmentGroupService.BillByContractParameter(Action<int> progressBarArgs, IEnumerable<DocumentToBillDto> msrApportionments, IBillingInstallmentGroupParamBuilder billingInstallmentParamBuilder, Setting setting)
+        => BillByContractParameter(progressBarArgs, msrApportionments, ToInstallmentParamBuilder(billingInstallmentParamBuilder), setting).GetAwaiter().GetResult();
+
+    void IBillingInstallmentGroupService.BillByParams(Action<int> progressBarArgs, IEnumerable<DocumentToBillDto> msrApportionments, IBillingInstallmentGroupParamBuilder billingInstallmentParamBuilder, Setting setting)
+        => BillByParams(progressBarArgs, msrApportionments, ToInstallmentParamBuilder(billingInstallmentParamBuilder), setting).GetAwaiter().GetResult();
+
+    private static IBillingInstallmentParamBuilder ToInstallmentParamBuilder(IBillingInstallmentGroupParamBuilder groupParamBuilder)
+    {
+        var groupParams = groupParamBuilder.Build();
+        return new BillingInstallmentParams.BillingInstallmentParamBuilder()
+            .SetBillingCalcParams(groupParams.BillingCalcParams)
+            .SetNotGenerateDocSap(groupParams.NotGenerateDocSap);
     }
 
     private async Task<ContractOneResultResponse> BillByContractParameter(Action<int> progressBarArgs,

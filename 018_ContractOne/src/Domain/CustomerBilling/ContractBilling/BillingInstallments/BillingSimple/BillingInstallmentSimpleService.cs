@@ -27,6 +27,9 @@ using System.Linq;
 using System.Threading.Tasks;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingSimple;
+// The Params builder is the one this service hands on; the older copy in the parent namespace would hide it.
+using IBillingInstallmentParamBuilder = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingInstallmentParamBuilder;
+using IBillingInstallmentParams = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingInstallmentParams;
 
 public class BillingInstallmentSimpleService : IBillingInstallmentSimpleService, IBillingInstallmentBase
 {
@@ -103,6 +106,21 @@ public class BillingInstallmentSimpleService : IBillingInstallmentSimpleService,
                                                                                                      .SetSysCurrency(sysCurrency);
 
         return await BillInstallments(progressBarArgs, msrAppsViewModels, billingInstallmentParamBuilder);
+    }
+
+    /// <summary>
+    /// The interface's synchronous entry point: the documents of every group are billed as Bill
+    /// does, with the simple builder's parameters and the system currency.
+    /// </summary>
+    void IBillingInstallmentSimpleService.BillInstallments(Action<int> progressBarArgs, IEnumerable<IGrouping<int, DocumentToBillDto>> msrAppViewModelGroupeds, IBillingInstallmentSimpleParamBuilder billingInstallmentParamBuilder)
+    {
+        var simpleParams = billingInstallmentParamBuilder.Build();
+        IBillingInstallmentParamBuilder installmentParamBuilder = new BillingInstallmentParams.BillingInstallmentParamBuilder()
+            .SetBillingCalcParams(simpleParams.BillingCalcParams)
+            .SetNotGenerateDocSap(simpleParams.NotGenerateDocSap)
+            .SetSysCurrency(_administrationSboService.GetAdministrationSbo().SysCurrncy);
+
+        BillInstallments(progressBarArgs, msrAppViewModelGroupeds.SelectMany(c => c), installmentParamBuilder).GetAwaiter().GetResult();
     }
 
     private async Task<ContractOneResultResponse> BillInstallments(
