@@ -1,6 +1,7 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI;
 using ContractOne.DI.Budget;
+using Task = ContractOne.DI.Budget.Task;
 using ContractOne.DI.Settings;
 using ContractOne.UI.Helpers;
 using DevExpress.XtraEditors;

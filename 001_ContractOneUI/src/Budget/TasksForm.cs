@@ -1,5 +1,6 @@
 using ContractOne.DI;
 using ContractOne.DI.Budget;
+using Task = ContractOne.DI.Budget.Task;
 using ContractOne.UI.Budget;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.Helpers;
