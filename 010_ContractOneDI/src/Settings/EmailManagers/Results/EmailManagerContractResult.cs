@@ -107,13 +107,14 @@ public class EmailManagerContractResult : TableAdapter
     /// </summary>
     public string ReplaceTags(string template)
     {
+        if (string.IsNullOrEmpty(template)) return string.Empty;
         return template.Replace($"[{FieldsName.ContractId}]", ContractId.ToString())
             .Replace($"[{FieldsName.AlternativeNumber}]", AlternativeNumber)
             .Replace($"[{FieldsName.CardCode}]", CardCode)
             .Replace($"[{FieldsName.CardName}]", CardName)
             .Replace($"[{FieldsName.DateStart}]", DateStart)
             .Replace($"[{FieldsName.DateEnd}]", DateEnd)
-            .Replace($"[{FieldsName.CompanyId}]", CompanyId.ToString())
+            .Replace($"[{FieldsName.CompanyId}]", CompanyId.ToString("D4"))
             .Replace($"[{FieldsName.CompanyName}]", CompanyName);
     }
 
