@@ -46,7 +46,7 @@ public class BillingInstallmentSapGenerationService : IBillingInstallmentSapGene
     /// When no SAP document is to be generated, the billing is only marked payment provisioned. No
     /// document is created, and installments and apportionments are left untouched.
     /// </summary>
-    public async Task ProcessBillingBySapGenerationRule(IBillingInstallmentParams billingInstallmentParams,
+    public async Task ProcessBillingBySapGenerationRule(Params.IBillingInstallmentParams billingInstallmentParams,
         Billing billing, IBillingInstallmentSapGenerationService.SapBillingContext sapBillingContext)
     {
         if (billingInstallmentParams.NotGenerateDocSap)
@@ -59,7 +59,7 @@ public class BillingInstallmentSapGenerationService : IBillingInstallmentSapGene
             .ConfigureAwait(false);
     }
 
-    private async Task ProcessBillingWithSapDocument(IBillingInstallmentParams billingInstallmentParams,
+    private async Task ProcessBillingWithSapDocument(Params.IBillingInstallmentParams billingInstallmentParams,
         Billing billing, IBillingInstallmentSapGenerationService.SapBillingContext sapBillingContext)
     {
         // The document is built once, outside the retry, so every attempt saves the same document.
@@ -93,7 +93,7 @@ public class BillingInstallmentSapGenerationService : IBillingInstallmentSapGene
     /// Complete, for example by an exception, disposes the scope without completing it.
     /// </summary>
     private void UpdateBillingAndRelatedDataAfterInvoice(List<MeasurementApportionment> measurementApportionments,
-        IBillingInstallmentParams billingInstallmentParams, Billing billing, IEnumerable<int> measurementIds)
+        Params.IBillingInstallmentParams billingInstallmentParams, Billing billing, IEnumerable<int> measurementIds)
     {
         using ITransactionControl transaction = _transactionControl.StartTrans();
 
@@ -112,7 +112,7 @@ public class BillingInstallmentSapGenerationService : IBillingInstallmentSapGene
         _billingService.Update(billing);
     }
 
-    private void UpdateInstallmentsDocEntry(IBillingInstallmentParams billingInstallmentParams,
+    private void UpdateInstallmentsDocEntry(Params.IBillingInstallmentParams billingInstallmentParams,
         int docEntry, IEnumerable<int> measurementIds)
     {
         // Repeats the NotGenerateDocSap check even though this path is reached only when it is

@@ -19,7 +19,7 @@ public interface IBillingInstallmentSapGenerationService
     /// <summary>
     /// Proceesa o faturamento de acordo com a regra de processamento.
     /// </summary>
-    Task ProcessBillingBySapGenerationRule(IBillingInstallmentParams billingInstallmentParams, Billing billing, SapBillingContext sapBillingContext);
+    Task ProcessBillingBySapGenerationRule(Params.IBillingInstallmentParams billingInstallmentParams, Billing billing, SapBillingContext sapBillingContext);
 
     /// <summary>
     /// MeasurementIds and MeasurementApportionments travel together; the apportionments are a
