@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 
@@ -60,6 +61,17 @@ namespace ContractOne.Common.Extentions
         public static string ConvertToDecimalXml(this double num, params object[] unused)
         {
             return num.ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The value's [Description] text, else its name (the number for a value the enum does not
+        /// declare).
+        /// </summary>
+        public static string GetEnumDescription<T>(this T value) where T : Enum
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var description = field?.GetCustomAttributes(typeof(DescriptionAttribute), false).OfType<DescriptionAttribute>().FirstOrDefault();
+            return description?.Description ?? value.ToString();
         }
     }
 }
