@@ -168,6 +168,26 @@ namespace Obberel.DI
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// The names of the fields whose change raises PropertyChanging; every field's when null.
+        /// </summary>
+        public List<string> PropertyChangingNotify { get; set; }
+
+        /// <summary>
+        /// Raised with the field as sender before a field takes a value set on it; the field's
+        /// ValueNew is the value being set.
+        /// </summary>
+        public event PropertyChangingEventHandler PropertyChanging;
+
+        internal void OnFieldChanging(TableAdapterField field)
+        {
+            if (Loading || PropertyChanging == null)
+                return;
+            if (PropertyChangingNotify != null && !PropertyChangingNotify.Contains(field.Name))
+                return;
+            PropertyChanging(field, new PropertyChangingEventArgs(field.Name));
+        }
+
         internal void OnFieldChanged(TableAdapterField field)
         {
             if (Loading || PropertyChanged == null)
@@ -263,6 +283,11 @@ namespace Obberel.DI
             return Collumns[name];
         }
 
+        public bool IsModifyState()
+        {
+            return StateRecord == eState.Modify;
+        }
+
         public bool IsEqualStateRecord(eState state)
         {
             return StateRecord == state;
@@ -287,6 +312,35 @@ namespace Obberel.DI
         {
             var statment = SqlDialectFactory.Generator.GetSelectStatment(query ?? new TableQuery(this));
             return Connection.Instance.SqlServerQuery(statment.Item1, statment.Item2);
+        }
+
+        /// <summary>
+        /// Adds this table's fields to the query's columns; on HANA the memo columns (size 4000) are
+        /// read cast to NVARCHAR(4000) and the flags cast to BOOLEAN, under their own names.
+        /// </summary>
+        public void FormatFieldsBlob<T>(TableQuery query) where T : TableAdapter
+        {
+            var generator = SqlDialectFactory.Generator;
+            var isHana = Connection.Instance.IsHana;
+            foreach (var column in Collumns)
+            {
+                string cast = null;
+                if (isHana && column.IsTableField && column.Size == 4000)
+                    cast = "NVARCHAR(4000)";
+                else if (isHana && column.IsTableField && column.DbType == DbType.Boolean)
+                    cast = "BOOLEAN";
+                if (cast == null)
+                {
+                    query.Fields.Add(column);
+                    continue;
+                }
+
+                query.Fields.Add(new TableAdapterField(column.Name, column.Description, column.DbType)
+                {
+                    FieldType = eFieldType.eQuery,
+                    Value = $"CAST({generator.Quote(query.Alias)}.{generator.Quote(column.Name)} AS {cast})"
+                });
+            }
         }
 
         public List<T> FillCollection<T>(DataRowCollection rows) where T : new()
@@ -314,7 +368,7 @@ namespace Obberel.DI
                 foreach (var field in TableFields.Where(f => !columns.Contains(f.Name, StringComparer.OrdinalIgnoreCase)))
                     Connection.Instance.SqlServerExecute(generator.GetAddColumn(this, field));
             TableAdapterLog.Create();
-            if (InicialValue || OnBeforeLoadValues != null)
+            if (InicialValue || OnBeforeLoadValues != null || OnAfterLoadValues != null)
                 LoadValues();
             Raise(OnAfterCreate, eState.None);
         }
@@ -332,6 +386,11 @@ namespace Obberel.DI
         public event TableAdapterEventHandler OnBeforeLoadValues;
 
         /// <summary>
+        /// Raised by LoadValues once the initial rows are stored.
+        /// </summary>
+        public event TableAdapterEventHandler OnAfterLoadValues;
+
+        /// <summary>
         /// Adds the initial rows the table lacks and brings the stored ones up to date.
         /// </summary>
         public void LoadValues()
@@ -339,7 +398,10 @@ namespace Obberel.DI
             OnBeforeLoadValues?.Invoke(this, new TableAdapterEventArgs(this, eState.New));
             var keyName = InicialFieldName ?? KeyFields.FirstOrDefault()?.Name;
             if (keyName == null || InicialValues == null)
+            {
+                Raise(OnAfterLoadValues, eState.None);
                 return;
+            }
             var stored = GetData().Rows.Cast<DataRow>().ToDictionary(r => Convert.ToString(r[keyName]), r => r);
             foreach (var value in InicialValues)
             {
@@ -358,6 +420,8 @@ namespace Obberel.DI
                     value.Save();
                 }
             }
+
+            Raise(OnAfterLoadValues, eState.None);
         }
 
         private bool Raise(TableAdapterEventHandler handler, eState state)

@@ -139,6 +139,22 @@ namespace Obberel.DI
             get { return _value ?? DefaultValue; }
             set
             {
+                if (!_copy && Owner != null && !Owner.Loading && !_changing)
+                {
+                    _valueNew = value;
+                    _changing = true;
+                    try
+                    {
+                        Owner.OnFieldChanging(this);
+                    }
+                    finally
+                    {
+                        _changing = false;
+                    }
+
+                    value = _valueNew;
+                }
+
                 _value = value is DBNull ? null : value;
                 if (_copy || Owner == null)
                 {
@@ -155,10 +171,24 @@ namespace Obberel.DI
             }
         }
 
+        private bool _changing;
+        private object _valueNew;
+
         /// <summary>
-        /// The value the field had before it was last set; used by history records.
+        /// While the owner's PropertyChanging handlers run, the value being set (a handler may
+        /// replace it, or throw to keep the old value); otherwise the value.
         /// </summary>
-        public object ValueNew => Value;
+        public object ValueNew
+        {
+            get { return _changing ? _valueNew : Value; }
+            set
+            {
+                if (_changing)
+                    _valueNew = value;
+                else
+                    Value = value;
+            }
+        }
 
         internal void SetLoadedValue(object value)
         {
