@@ -16,7 +16,7 @@ namespace ContractOne.Common.Extentions
             Converters = { new JsonStringEnumConverter(JsonNamingPolicy.CamelCase) }
         };
 
-        public static T DeserializeCamelCase<T>(string json)
+        public static T DeserializeCamelCase<T>(this string json)
         {
             // A null json string throws ArgumentNullException; the literal "null" yields
             // default(T).
