@@ -18,16 +18,19 @@ namespace Obberel.DI.B1.Administrations
         {
             public static readonly string CompnyName = "CompnyName";
             public static readonly string PercentDec = "PercentDec";
+            public static readonly string TreePricOn = "TreePricOn";
         }
 
         public struct Description
         {
             public static readonly string CompnyName = "CompnyName";
             public static readonly string PercentDec = "PercentDec";
+            public static readonly string TreePricOn = "TreePricOn";
         }
 
         private readonly TableAdapterField m_CompnyName = new TableAdapterField(FieldsName.CompnyName, Description.CompnyName, 100) { IsKey = true };
         private readonly TableAdapterField m_PercentDec = new TableAdapterField(FieldsName.PercentDec, Description.PercentDec, DbType.Int16);
+        private readonly TableAdapterField m_TreePricOn = new TableAdapterField(FieldsName.TreePricOn, Description.TreePricOn, 1);
 
         public Administration() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {
@@ -43,6 +46,15 @@ namespace Obberel.DI.B1.Administrations
 
         public string CompnyName { get { return m_CompnyName.GetString(); } set { m_CompnyName.Value = value; } }
         public short PercentDec { get { return m_PercentDec.GetInt16(); } set { m_PercentDec.Value = value; } }
+
+        /// <summary>
+        /// Whether a product tree's price is taken from the tree (Y) or from its components; stored as Y/N.
+        /// </summary>
+        public eYesNo TreePricOn
+        {
+            get { return YesNoClass.ToYesNoEnum(m_TreePricOn.GetString()); }
+            set { m_TreePricOn.Value = value.ToYesNoString(); }
+        }
     }
 
     /// <summary>

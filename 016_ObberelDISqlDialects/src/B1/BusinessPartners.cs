@@ -22,6 +22,8 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string CardName = "CardName";
             public static readonly string CardFName = "CardFName";
             public static readonly string CardType = "CardType";
+            public static readonly string GroupCode = "GroupCode";
+            public static readonly string CmpPrivate = "CmpPrivate";
             public static readonly string Address = "Address";
             public static readonly string BillToDef = "BillToDef";
             public static readonly string ShipToDef = "ShipToDef";
@@ -44,6 +46,8 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string CardName = "CardName";
             public static readonly string CardFName = "CardFName";
             public static readonly string CardType = "CardType";
+            public static readonly string GroupCode = "GroupCode";
+            public static readonly string CmpPrivate = "CmpPrivate";
             public static readonly string Address = "Address";
             public static readonly string BillToDef = "BillToDef";
             public static readonly string ShipToDef = "ShipToDef";
@@ -62,6 +66,8 @@ namespace Obberel.DI.B1.BusinessPartners
         private readonly TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, Description.CardName, 100);
         private readonly TableAdapterField m_CardFName = new TableAdapterField(FieldsName.CardFName, Description.CardFName, 100);
         private readonly TableAdapterField m_CardType = new TableAdapterField(FieldsName.CardType, Description.CardType, 1);
+        private readonly TableAdapterField m_GroupCode = new TableAdapterField(FieldsName.GroupCode, Description.GroupCode, DbType.Int32);
+        private readonly TableAdapterField m_CmpPrivate = new TableAdapterField(FieldsName.CmpPrivate, Description.CmpPrivate, 1);
         private readonly TableAdapterField m_Address = new TableAdapterField(FieldsName.Address, Description.Address, 100);
         private readonly TableAdapterField m_BillToDef = new TableAdapterField(FieldsName.BillToDef, Description.BillToDef, 50);
         private readonly TableAdapterField m_ShipToDef = new TableAdapterField(FieldsName.ShipToDef, Description.ShipToDef, 50);
@@ -93,6 +99,8 @@ namespace Obberel.DI.B1.BusinessPartners
         public string CardName { get { return m_CardName.GetString(); } set { m_CardName.Value = value; } }
         public string CardFName { get { return m_CardFName.GetString(); } set { m_CardFName.Value = value; } }
         public string CardType { get { return m_CardType.GetString(); } set { m_CardType.Value = value; } }
+        public int GroupCode { get { return m_GroupCode.GetInt32(); } set { m_GroupCode.Value = value; } }
+        public string CmpPrivate { get { return m_CmpPrivate.GetString(); } set { m_CmpPrivate.Value = value; } }
         public string Address { get { return m_Address.GetString(); } set { m_Address.Value = value; } }
         public string BillToDef { get { return m_BillToDef.GetString(); } set { m_BillToDef.Value = value; } }
         public string ShipToDef { get { return m_ShipToDef.GetString(); } set { m_ShipToDef.Value = value; } }
