@@ -113,9 +113,13 @@ namespace Obberel.DI
 
         /// <summary>
         /// isCompanyTable tells whether the table belongs to the company (false: the add-on's own).
+        /// isMultiDbSupport (the table stands in each company's database), preventDadaBaseLoad and
+        /// UserField change nothing here: the database is the DBName the caller sets, and an adapter
+        /// reads nothing until it is asked to.
         /// </summary>
         public TableAdapter(string tableName, bool isCompanyTable = true, bool? isUserTable = null, bool? tableIncludes = null,
-            bool? AddFriendlyName = null, bool? useCodeGeneratorType = null, bool? isSaveKeys = null)
+            bool? AddFriendlyName = null, bool? useCodeGeneratorType = null, bool? isSaveKeys = null,
+            bool isMultiDbSupport = false, bool preventDadaBaseLoad = true, bool UserField = false)
         {
             TableName = tableName;
             IsCompanyTable = isUserTable ?? tableIncludes ?? AddFriendlyName ?? useCodeGeneratorType ?? isSaveKeys ?? isCompanyTable;
