@@ -417,6 +417,7 @@ namespace Obberel.DI.B1.Documents
         public struct FieldsName
         {
             public static readonly string AcctCode = "AcctCode";
+            public static readonly string ObjType = "ObjType";
             public static readonly string BaseLine = "BaseLine";
             public static readonly string Price = "Price";
             public static readonly string DocEntry = "DocEntry";
@@ -448,6 +449,7 @@ namespace Obberel.DI.B1.Documents
         public struct Description
         {
             public static readonly string AcctCode = "AcctCode";
+            public static readonly string ObjType = "ObjType";
             public static readonly string BaseLine = "BaseLine";
             public static readonly string Price = "Price";
             public static readonly string DocEntry = "DocEntry";
@@ -503,6 +505,7 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_Price = new TableAdapterField(FieldsName.Price, Description.Price, DbType.Decimal);
         private readonly TableAdapterField m_BaseLine = new TableAdapterField(FieldsName.BaseLine, Description.BaseLine, DbType.Int32);
         private readonly TableAdapterField m_AcctCode = new TableAdapterField(FieldsName.AcctCode, Description.AcctCode, 15);
+        private readonly TableAdapterField m_ObjType = new TableAdapterField(FieldsName.ObjType, Description.ObjType, 20);
 
         public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
         public int LineNum { get { return m_LineNum.GetInt32(); } set { m_LineNum.Value = value; } }
@@ -532,12 +535,27 @@ namespace Obberel.DI.B1.Documents
         public int BaseLine { get { return m_BaseLine.GetInt32(); } set { m_BaseLine.Value = value; } }
         public string AcctCode { get { return m_AcctCode.GetString(); } set { m_AcctCode.Value = value; } }
 
+        /// <summary>
+        /// The kind of the document the line belongs to.
+        /// </summary>
+        public eDocumentObjectType ObjType
+        {
+            get { return (eDocumentObjectType)m_ObjType.GetInt32(); }
+            set { m_ObjType.Value = value.ObjectCode().ToString(); }
+        }
+
+        /// <summary>
+        /// The withholding taxes of the line, given to the document when it is added.
+        /// </summary>
+        public List<DocumentWithholdingTax> WithholdingTaxes { get; } = new List<DocumentWithholdingTax>();
+
         public Line() : this(Connection.Instance.ConnectionParameter.CompanyDb, eDocumentObjectType.oInvoices)
         {
         }
 
         public Line(string companyDb, eDocumentObjectType documentObjectType) : base(companyDb, documentObjectType.TableCode() + "1")
         {
+            m_ObjType.Value = documentObjectType.ObjectCode().ToString();
         }
 
         public Line(Line line) : this(line.DBName, eDocumentObjectType.oInvoices)
