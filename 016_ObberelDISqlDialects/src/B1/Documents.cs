@@ -221,6 +221,14 @@ namespace Obberel.DI.B1.Documents
             public static readonly string Project = "Project";
             public static readonly string PayToCode = "PayToCode";
             public static readonly string GroupNum = "GroupNum";
+            public static readonly string PaidSum = "PaidSum";
+            public static readonly string DocTotalFC = "DocTotalFC";
+            public static readonly string DiscSum = "DiscSum";
+            public static readonly string SeqCode = "SeqCode";
+            public static readonly string SeriesStr = "SeriesStr";
+            public static readonly string Serial = "Serial";
+            public static readonly string ShipToCode = "ShipToCode";
+            public static readonly string Model = "Model";
         }
 
         public struct Description
@@ -250,6 +258,14 @@ namespace Obberel.DI.B1.Documents
             public static readonly string Project = "Project";
             public static readonly string PayToCode = "PayToCode";
             public static readonly string GroupNum = "GroupNum";
+            public static readonly string PaidSum = "PaidSum";
+            public static readonly string DocTotalFC = "DocTotalFC";
+            public static readonly string DiscSum = "DiscSum";
+            public static readonly string SeqCode = "SeqCode";
+            public static readonly string SeriesStr = "SeriesStr";
+            public static readonly string Serial = "Serial";
+            public static readonly string ShipToCode = "ShipToCode";
+            public static readonly string Model = "Model";
         }
 
         private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, Description.DocEntry, DbType.Int32, isKey: true);
@@ -275,6 +291,14 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, Description.Project, 20);
         private readonly TableAdapterField m_PayToCode = new TableAdapterField(FieldsName.PayToCode, Description.PayToCode, 50);
         private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, Description.GroupNum, DbType.Int32);
+        private readonly TableAdapterField m_PaidSum = new TableAdapterField(FieldsName.PaidSum, Description.PaidSum, DbType.Decimal);
+        private readonly TableAdapterField m_DocTotalFC = new TableAdapterField(FieldsName.DocTotalFC, Description.DocTotalFC, DbType.Decimal);
+        private readonly TableAdapterField m_DiscSum = new TableAdapterField(FieldsName.DiscSum, Description.DiscSum, DbType.Decimal);
+        private readonly TableAdapterField m_SeqCode = new TableAdapterField(FieldsName.SeqCode, Description.SeqCode, DbType.Int32);
+        private readonly TableAdapterField m_SeriesStr = new TableAdapterField(FieldsName.SeriesStr, Description.SeriesStr, 3);
+        private readonly TableAdapterField m_Serial = new TableAdapterField(FieldsName.Serial, Description.Serial, DbType.Int32);
+        private readonly TableAdapterField m_ShipToCode = new TableAdapterField(FieldsName.ShipToCode, Description.ShipToCode, 50);
+        private readonly TableAdapterField m_Model = new TableAdapterField(FieldsName.Model, Description.Model, DbType.Int32);
         private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, Description.SlpCode, DbType.Int32);
         private readonly TableAdapterField m_NumAtCard = new TableAdapterField(FieldsName.NumAtCard, Description.NumAtCard, 100);
 
@@ -300,6 +324,14 @@ namespace Obberel.DI.B1.Documents
         public string Project { get { return m_Project.GetString(); } set { m_Project.Value = value; } }
         public string PayToCode { get { return m_PayToCode.GetString(); } set { m_PayToCode.Value = value; } }
         public int GroupNum { get { return m_GroupNum.GetInt32(); } set { m_GroupNum.Value = value; } }
+        public decimal PaidSum { get { return m_PaidSum.GetDecimal(); } set { m_PaidSum.Value = value; } }
+        public decimal DocTotalFC { get { return m_DocTotalFC.GetDecimal(); } set { m_DocTotalFC.Value = value; } }
+        public decimal DiscSum { get { return m_DiscSum.GetDecimal(); } set { m_DiscSum.Value = value; } }
+        public int SeqCode { get { return m_SeqCode.GetInt32(); } set { m_SeqCode.Value = value; } }
+        public string SeriesStr { get { return m_SeriesStr.GetString(); } set { m_SeriesStr.Value = value; } }
+        public int Serial { get { return m_Serial.GetInt32(); } set { m_Serial.Value = value; } }
+        public string ShipToCode { get { return m_ShipToCode.GetString(); } set { m_ShipToCode.Value = value; } }
+        public int Model { get { return m_Model.GetInt32(); } set { m_Model.Value = value; } }
         public int SlpCode { get { return m_SlpCode.GetInt32(); } set { m_SlpCode.Value = value; } }
         public string NumAtCard { get { return m_NumAtCard.GetString(); } set { m_NumAtCard.Value = value; } }
 
