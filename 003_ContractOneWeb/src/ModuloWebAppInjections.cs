@@ -904,7 +904,7 @@ namespace ContractOne.Web{
             services.AddScoped< IInvoiceLineByMsrAppFac, InvoiceLineByMsrAppFac >();
             services.AddScoped< IInvoiceLineByMsrAppLineFac, InvoiceLineByMsrAppLineFac >();
 #endif
-            services.AddScoped< IInvoiceLineFacHelper, InvoiceLineFacHelper >();
+            services.AddScoped< ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.IInvoiceLineFacHelper, ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.InvoiceLineFacHelper >();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IBillingInstallmentParamBuilder, BillingInstallmentParamBuilder >();
 #endif
