@@ -568,8 +568,8 @@ namespace ContractOne.Web{
             services.AddScoped<IContractLineTreeRepository, ContractLineTreeRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApportionmentRepository, ApportionmentRepository>();
-            services.AddScoped<IApprovalRangeRepository, ApprovalRangeRepository>();
 #endif
+            services.AddScoped<IApprovalRangeRepository, ApprovalRangeRepository>();
             services.AddScoped<IApprovalLevelRepository,ApprovalLevelRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalUserRepository,ApprovalUserRepository>();
@@ -723,13 +723,9 @@ namespace ContractOne.Web{
             services.AddScoped<IIntegrationDataHistRepository,IntegrationDataHistRepository>();
 
             services.AddScoped<IAuthorizationGroupRepository,AuthorizationGroupRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IGroupAuthorizationRepository,GroupAuthorizationRepository>();
-#endif
             services.AddScoped<IGroupUserAssociationRepository,GroupUserAssociationRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUserAuthorizationRepository,UserAuthorizationRepository>();
-#endif
             services.AddScoped<IUserAuthorizationTreeRepository,UserAuthorizationTreeRepository>();
             services.AddScoped<IPermissionSbo,PermissionSbo>();
             services.AddScoped<IServerInfoRepository,ServerInfoRepository>();
