@@ -286,4 +286,47 @@ namespace Obberel.DI.B1.Itens
         public decimal OnHand { get { return m_OnHand.GetDecimal(); } set { m_OnHand.Value = value; } }
         public decimal IsCommited { get { return m_IsCommited.GetDecimal(); } set { m_IsCommited.Value = value; } }
     }
+
+    /// <summary>
+    /// A product tree of the company (OITT): Code is the item the tree makes, TreeType its kind
+    /// and Qauntity (the ERP's spelling) the quantity it makes. The table is the company's own:
+    /// it is read, never created.
+    /// </summary>
+    public class ProductTree : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "OITT";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string Code = "Code";
+            public static readonly string TreeType = "TreeType";
+            public static readonly string Qauntity = "Qauntity";
+        }
+
+        public struct Description
+        {
+            public static readonly string Code = "Code";
+            public static readonly string TreeType = "TreeType";
+            public static readonly string Qauntity = "Qauntity";
+        }
+
+        private readonly TableAdapterField m_Code = new TableAdapterField(FieldsName.Code, Description.Code, 50) { IsKey = true };
+        private readonly TableAdapterField m_TreeType = new TableAdapterField(FieldsName.TreeType, Description.TreeType, 1);
+        private readonly TableAdapterField m_Qauntity = new TableAdapterField(FieldsName.Qauntity, Description.Qauntity, DbType.Decimal);
+
+        public ProductTree(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string Code { get { return m_Code.GetString(); } set { m_Code.Value = value; } }
+        public string TreeType { get { return m_TreeType.GetString(); } set { m_TreeType.Value = value; } }
+        public decimal Qauntity { get { return m_Qauntity.GetDecimal(); } set { m_Qauntity.Value = value; } }
+    }
 }
