@@ -136,5 +136,25 @@ namespace Obberel.DI.Tests
 
             Assert.That(states, Is.EqualTo(new[] { eState.Modify, eState.Remove }));
         }
+    
+        [Test]
+        public void A_changing_handler_sees_the_new_value_and_may_replace_or_refuse_it()
+        {
+            var row = new SampleRow { Amount = 1m, PropertyChangingNotify = new List<string> { SampleRow.FieldsName.Amount } };
+            row.PropertyChanging += (s, e) =>
+            {
+                var field = (TableAdapterField)s;
+                var value = Convert.ToDecimal(field.ValueNew);
+                if (value < 0)
+                    throw new ArgumentException();
+                if (value > 10)
+                    field.ValueNew = 10m;
+            };
+
+            row.Amount = 20m;
+            Assert.That(row.Amount, Is.EqualTo(10m));
+            Assert.Throws<ArgumentException>(() => row.Amount = -1m);
+            Assert.That(row.Amount, Is.EqualTo(10m));
+        }
     }
 }
