@@ -229,6 +229,7 @@ namespace Obberel.DI.B1.Documents
             public static readonly string Serial = "Serial";
             public static readonly string ShipToCode = "ShipToCode";
             public static readonly string Model = "Model";
+            public static readonly string Installmnt = "Installmnt";
         }
 
         public struct Description
@@ -291,6 +292,7 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, Description.Project, 20);
         private readonly TableAdapterField m_PayToCode = new TableAdapterField(FieldsName.PayToCode, Description.PayToCode, 50);
         private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, Description.GroupNum, DbType.Int32);
+        private readonly TableAdapterField m_Installmnt = new TableAdapterField(FieldsName.Installmnt, FieldsName.Installmnt, DbType.Int32);
         private readonly TableAdapterField m_PaidSum = new TableAdapterField(FieldsName.PaidSum, Description.PaidSum, DbType.Decimal);
         private readonly TableAdapterField m_DocTotalFC = new TableAdapterField(FieldsName.DocTotalFC, Description.DocTotalFC, DbType.Decimal);
         private readonly TableAdapterField m_DiscSum = new TableAdapterField(FieldsName.DiscSum, Description.DiscSum, DbType.Decimal);
@@ -324,6 +326,7 @@ namespace Obberel.DI.B1.Documents
         public string Project { get { return m_Project.GetString(); } set { m_Project.Value = value; } }
         public string PayToCode { get { return m_PayToCode.GetString(); } set { m_PayToCode.Value = value; } }
         public int GroupNum { get { return m_GroupNum.GetInt32(); } set { m_GroupNum.Value = value; } }
+        public int Installmnt { get { return m_Installmnt.GetInt32(); } set { m_Installmnt.Value = value; } }
         public decimal PaidSum { get { return m_PaidSum.GetDecimal(); } set { m_PaidSum.Value = value; } }
         public decimal DocTotalFC { get { return m_DocTotalFC.GetDecimal(); } set { m_DocTotalFC.Value = value; } }
         public decimal DiscSum { get { return m_DiscSum.GetDecimal(); } set { m_DiscSum.Value = value; } }
@@ -355,6 +358,11 @@ namespace Obberel.DI.B1.Documents
         }
 
         public List<Line> Lines { get; } = new List<Line>();
+
+        /// <summary>
+        /// The installments of the document, given to the document when it is added.
+        /// </summary>
+        public List<Installment> Installments { get; set; } = new List<Installment>();
 
         private DocumentTaxExtension _taxExtension;
 
@@ -594,6 +602,48 @@ namespace Obberel.DI.B1.Documents
         {
             TableName = line.TableName;
             CopyBy(line);
+        }
+
+        public override void Create()
+        {
+        }
+    }
+
+    /// <summary>
+    /// An installment of a marketing document of the company (INV6, PCH6...).
+    /// </summary>
+    public class Installment : TableAdapter
+    {
+        public struct FieldsName
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string InstlmntID = "InstlmntID";
+            public static readonly string DueDate = "DueDate";
+            public static readonly string InstPrcnt = "InstPrcnt";
+            public static readonly string InsTotal = "InsTotal";
+            public static readonly string WTSum = "WTSum";
+        }
+
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, FieldsName.DocEntry, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_InstlmntID = new TableAdapterField(FieldsName.InstlmntID, FieldsName.InstlmntID, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_DueDate = new TableAdapterField(FieldsName.DueDate, FieldsName.DueDate, DbType.DateTime);
+        private readonly TableAdapterField m_InstPrcnt = new TableAdapterField(FieldsName.InstPrcnt, FieldsName.InstPrcnt, DbType.Decimal);
+        private readonly TableAdapterField m_InsTotal = new TableAdapterField(FieldsName.InsTotal, FieldsName.InsTotal, DbType.Decimal);
+        private readonly TableAdapterField m_WTSum = new TableAdapterField(FieldsName.WTSum, FieldsName.WTSum, DbType.Decimal);
+
+        public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
+        public int InstlmntID { get { return m_InstlmntID.GetInt32(); } set { m_InstlmntID.Value = value; } }
+        public DateTime DueDate { get { return m_DueDate.GetDateTime(); } set { m_DueDate.Value = value; } }
+        public decimal InstPrcnt { get { return m_InstPrcnt.GetDecimal(); } set { m_InstPrcnt.Value = value; } }
+        public decimal InsTotal { get { return m_InsTotal.GetDecimal(); } set { m_InsTotal.Value = value; } }
+        public decimal WTSum { get { return m_WTSum.GetDecimal(); } set { m_WTSum.Value = value; } }
+
+        public Installment() : this(Connection.Instance.ConnectionParameter.CompanyDb, eDocumentObjectType.oInvoices)
+        {
+        }
+
+        public Installment(string companyDb, eDocumentObjectType documentObjectType) : base(companyDb, documentObjectType.TableCode() + "6")
+        {
         }
 
         public override void Create()
