@@ -364,6 +364,16 @@ namespace Obberel.DI.B1.Documents
         /// </summary>
         public List<Installment> Installments { get; set; } = new List<Installment>();
 
+        /// <summary>
+        /// The down payments the document draws (its table ending in 9), given to the document when it is added.
+        /// </summary>
+        public List<DocumentDownPaymentsToDraw> DownPaymentsToDraw { get; } = new List<DocumentDownPaymentsToDraw>();
+
+        /// <summary>
+        /// The additional expenses of the document (its table ending in 3), given to the document when it is added.
+        /// </summary>
+        public List<DocumentAdditionalExpenses> Expenses { get; } = new List<DocumentAdditionalExpenses>();
+
         private DocumentTaxExtension _taxExtension;
 
         /// <summary>
@@ -484,6 +494,9 @@ namespace Obberel.DI.B1.Documents
             public static readonly string OcrCode4 = "OcrCode4";
             public static readonly string OcrCode5 = "OcrCode5";
             public static readonly string FreeTxt = "FreeTxt";
+            public static readonly string TreeType = "TreeType";
+            public static readonly string UomCode = "UomCode";
+            public static readonly string unitMsr = "unitMsr";
         }
 
         public struct Description
@@ -546,6 +559,9 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_BaseLine = new TableAdapterField(FieldsName.BaseLine, Description.BaseLine, DbType.Int32);
         private readonly TableAdapterField m_AcctCode = new TableAdapterField(FieldsName.AcctCode, Description.AcctCode, 15);
         private readonly TableAdapterField m_ObjType = new TableAdapterField(FieldsName.ObjType, Description.ObjType, 20);
+        private readonly TableAdapterField m_TreeType = new TableAdapterField(FieldsName.TreeType, FieldsName.TreeType, DbType.Int32);
+        private readonly TableAdapterField m_UomCode = new TableAdapterField(FieldsName.UomCode, FieldsName.UomCode, 20);
+        private readonly TableAdapterField m_unitMsr = new TableAdapterField(FieldsName.unitMsr, FieldsName.unitMsr, 100);
 
         public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
         public int LineNum { get { return m_LineNum.GetInt32(); } set { m_LineNum.Value = value; } }
@@ -574,6 +590,12 @@ namespace Obberel.DI.B1.Documents
         public decimal Price { get { return m_Price.GetDecimal(); } set { m_Price.Value = value; } }
         public int BaseLine { get { return m_BaseLine.GetInt32(); } set { m_BaseLine.Value = value; } }
         public string AcctCode { get { return m_AcctCode.GetString(); } set { m_AcctCode.Value = value; } }
+        /// <summary>
+        /// The item tree type of the line (ItemTreeType).
+        /// </summary>
+        public int TreeType { get { return m_TreeType.GetInt32(); } set { m_TreeType.Value = value; } }
+        public string UomCode { get { return m_UomCode.GetString(); } set { m_UomCode.Value = value; } }
+        public string unitMsr { get { return m_unitMsr.GetString(); } set { m_unitMsr.Value = value; } }
 
         /// <summary>
         /// The kind of the document the line belongs to.
@@ -607,6 +629,94 @@ namespace Obberel.DI.B1.Documents
         public override void Create()
         {
         }
+    }
+
+    /// <summary>
+    /// A down payment drawn by a marketing document of the company (INV9, PCH9...): the down payment's
+    /// entry and the amount drawn. The tables are the company's own: read and written, never created.
+    /// </summary>
+    public class DocumentDownPaymentsToDraw : TableAdapter
+    {
+        public struct FieldsName
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string BaseAbs = "BaseAbs";
+            public static readonly string DrawnSum = "DrawnSum";
+            public static readonly string DrawnSumFc = "DrawnSumFc";
+        }
+
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, FieldsName.DocEntry, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_BaseAbs = new TableAdapterField(FieldsName.BaseAbs, FieldsName.BaseAbs, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_DrawnSum = new TableAdapterField(FieldsName.DrawnSum, FieldsName.DrawnSum, DbType.Decimal);
+        private readonly TableAdapterField m_DrawnSumFc = new TableAdapterField(FieldsName.DrawnSumFc, FieldsName.DrawnSumFc, DbType.Decimal);
+
+        public DocumentDownPaymentsToDraw(string companyDb, eDocumentObjectType documentObjectType) : base(companyDb, documentObjectType.TableCode() + "9")
+        {
+        }
+
+        /// <summary>
+        /// A copy of the down payment drawn by another document.
+        /// </summary>
+        public DocumentDownPaymentsToDraw(DocumentDownPaymentsToDraw downPayment) : base(downPayment.DBName, downPayment.TableName)
+        {
+            CopyBy(downPayment);
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
+        public int BaseAbs { get { return m_BaseAbs.GetInt32(); } set { m_BaseAbs.Value = value; } }
+        public decimal DrawnSum { get { return m_DrawnSum.GetDecimal(); } set { m_DrawnSum.Value = value; } }
+        public decimal DrawnSumFc { get { return m_DrawnSumFc.GetDecimal(); } set { m_DrawnSumFc.Value = value; } }
+    }
+
+    /// <summary>
+    /// An additional expense of a marketing document of the company (INV3, PCH3...). The tables are the
+    /// company's own: read and written, never created.
+    /// </summary>
+    public class DocumentAdditionalExpenses : TableAdapter
+    {
+        public struct FieldsName
+        {
+            public static readonly string DocEntry = "DocEntry";
+            public static readonly string LineNum = "LineNum";
+            public static readonly string ExpnsCode = "ExpnsCode";
+            public static readonly string LineTotal = "LineTotal";
+            public static readonly string Comments = "Comments";
+            public static readonly string Project = "Project";
+        }
+
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, FieldsName.DocEntry, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_LineNum = new TableAdapterField(FieldsName.LineNum, FieldsName.LineNum, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_ExpnsCode = new TableAdapterField(FieldsName.ExpnsCode, FieldsName.ExpnsCode, DbType.Int32);
+        private readonly TableAdapterField m_LineTotal = new TableAdapterField(FieldsName.LineTotal, FieldsName.LineTotal, DbType.Decimal);
+        private readonly TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, FieldsName.Comments, 254);
+        private readonly TableAdapterField m_Project = new TableAdapterField(FieldsName.Project, FieldsName.Project, 20);
+
+        public DocumentAdditionalExpenses(string companyDb, eDocumentObjectType documentObjectType) : base(companyDb, documentObjectType.TableCode() + "3")
+        {
+        }
+
+        /// <summary>
+        /// A copy of the additional expense of another document.
+        /// </summary>
+        public DocumentAdditionalExpenses(DocumentAdditionalExpenses expense) : base(expense.DBName, expense.TableName)
+        {
+            CopyBy(expense);
+        }
+
+        public override void Create()
+        {
+        }
+
+        public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
+        public int LineNum { get { return m_LineNum.GetInt32(); } set { m_LineNum.Value = value; } }
+        public int ExpnsCode { get { return m_ExpnsCode.GetInt32(); } set { m_ExpnsCode.Value = value; } }
+        public decimal LineTotal { get { return m_LineTotal.GetDecimal(); } set { m_LineTotal.Value = value; } }
+        public string Comments { get { return m_Comments.GetString(); } set { m_Comments.Value = value; } }
+        public string Project { get { return m_Project.GetString(); } set { m_Project.Value = value; } }
     }
 
     /// <summary>

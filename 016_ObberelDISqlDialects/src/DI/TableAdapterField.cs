@@ -68,6 +68,14 @@ namespace Obberel.DI
         }
 
         /// <summary>
+        /// A text column of the given length with its default value.
+        /// </summary>
+        public TableAdapterField(string name, string description, int size, object defaultValue)
+            : this(name, description, DbType.String, size, defaultValue)
+        {
+        }
+
+        /// <summary>
         /// A copy of the field's definition, value and alias, belonging to the same table.
         /// </summary>
         public TableAdapterField(TableAdapterField field)
