@@ -89,7 +89,10 @@ namespace Obberel.DI.B1.Itens
         public string ItemName { get { return m_ItemName.GetString(); } set { m_ItemName.Value = value; } }
         public int ItmsGrpCod { get { return m_ItmsGrpCod.GetInt32(); } set { m_ItmsGrpCod.Value = value; } }
         public string DfltWH { get { return m_DfltWH.GetString(); } set { m_DfltWH.Value = value; } }
-        public string InvntItem { get { return m_InvntItem.GetString(); } set { m_InvntItem.Value = value; } }
+        /// <summary>
+        /// Whether the item is kept in stock ("Y"/"N" as stored).
+        /// </summary>
+        public eYesNo InvntItem { get { return YesNoClass.ToYesNoEnum(m_InvntItem.GetString()); } set { m_InvntItem.Value = value.ToYesNoString(); } }
         public string BuyUnitMsr { get { return m_BuyUnitMsr.GetString(); } set { m_BuyUnitMsr.Value = value; } }
         public string InvntryUom { get { return m_InvntryUom.GetString(); } set { m_InvntryUom.Value = value; } }
         public string PrchseItem { get { return m_PrchseItem.GetString(); } set { m_PrchseItem.Value = value; } }
