@@ -14,7 +14,6 @@ using Obberel.DI.B1.Itens;
 using Obberel.Framework;
 using SAPbobsCOM;
 using BoYesNoEnum = SAPbobsCOM.BoYesNoEnum;
-using UomCodes = ContractOne.DI.Contracts.Enums.UomCodes;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {
