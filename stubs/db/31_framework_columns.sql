@@ -21,3 +21,5 @@ ALTER TABLE "OVPM" ADD COLUMN IF NOT EXISTS "PaidSum" NUMERIC(19,6) DEFAULT 0, A
 -- Profit centers (Obberel.DI.B1.ProfitCenters) and item material groups (Obberel.DI.B1.Itens.ItemMaterialGroup).
 ALTER TABLE "OPRC" ADD COLUMN IF NOT EXISTS "ValidTo" TIMESTAMP;
 CREATE TABLE IF NOT EXISTS "OMGP" ("AbsEntry" INTEGER PRIMARY KEY, "Descrip" VARCHAR(100));
+-- Withholding taxes (Obberel.DI.B1.WithholdingTaxes): effective date and the percentage of the base amount.
+ALTER TABLE "OWHT" ADD COLUMN IF NOT EXISTS "EffecDate" TIMESTAMP, ADD COLUMN IF NOT EXISTS "PrctBsAmnt" DECIMAL(19,6) DEFAULT 100;

@@ -21,6 +21,9 @@ namespace Obberel.DI.B1.WithholdingTaxes
             public static readonly string Rate = "Rate";
             public static readonly string Category = "Category";
             public static readonly string Inactive = "Inactive";
+            public static readonly string EffecDate = "EffecDate";
+            public static readonly string PrctBsAmnt = "PrctBsAmnt";
+            public static readonly string Account = "Account";
         }
 
         public struct Description
@@ -30,6 +33,9 @@ namespace Obberel.DI.B1.WithholdingTaxes
             public static readonly string Rate = "Rate";
             public static readonly string Category = "Category";
             public static readonly string Inactive = "Inactive";
+            public static readonly string EffecDate = "EffecDate";
+            public static readonly string PrctBsAmnt = "PrctBsAmnt";
+            public static readonly string Account = "Account";
         }
 
         private readonly TableAdapterField m_WTCode = new TableAdapterField(FieldsName.WTCode, Description.WTCode, 4) { IsKey = true };
@@ -37,6 +43,9 @@ namespace Obberel.DI.B1.WithholdingTaxes
         private readonly TableAdapterField m_Rate = new TableAdapterField(FieldsName.Rate, Description.Rate, DbType.Decimal);
         private readonly TableAdapterField m_Category = new TableAdapterField(FieldsName.Category, Description.Category, 1);
         private readonly TableAdapterField m_Inactive = new TableAdapterField(FieldsName.Inactive, Description.Inactive, 1);
+        private readonly TableAdapterField m_EffecDate = new TableAdapterField(FieldsName.EffecDate, FieldsName.EffecDate, DbType.DateTime);
+        private readonly TableAdapterField m_PrctBsAmnt = new TableAdapterField(FieldsName.PrctBsAmnt, FieldsName.PrctBsAmnt, DbType.Decimal);
+        private readonly TableAdapterField m_Account = new TableAdapterField(FieldsName.Account, FieldsName.Account, 15);
 
         public WithholdingTax() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {
@@ -55,5 +64,11 @@ namespace Obberel.DI.B1.WithholdingTaxes
         public decimal Rate { get { return m_Rate.GetDecimal(); } set { m_Rate.Value = value; } }
         public string Category { get { return m_Category.GetString(); } set { m_Category.Value = value; } }
         public string Inactive { get { return m_Inactive.GetString(); } set { m_Inactive.Value = value; } }
+        public DateTime EffecDate { get { return m_EffecDate.GetDateTime(); } set { m_EffecDate.Value = value; } }
+        /// <summary>
+        /// The percentage of the base amount the tax applies to.
+        /// </summary>
+        public decimal PrctBsAmnt { get { return m_PrctBsAmnt.GetDecimal(); } set { m_PrctBsAmnt.Value = value; } }
+        public string Account { get { return m_Account.GetString(); } set { m_Account.Value = value; } }
     }
 }
