@@ -571,8 +571,11 @@ namespace Obberel.DI.B1.Documents
         public decimal PriceBefDi { get { return m_PriceBefDi.GetDecimal(); } set { m_PriceBefDi.Value = value; } }
         public decimal DiscPrcnt { get { return m_DiscPrcnt.GetDecimal(); } set { m_DiscPrcnt.Value = value; } }
         public decimal LineTotal { get { return m_LineTotal.GetDecimal(); } set { m_LineTotal.Value = value; } }
-        public string LineStatus { get { return m_LineStatus.GetString(); } set { m_LineStatus.Value = value; } }
-        public int BaseType { get { return m_BaseType.GetInt32(); } set { m_BaseType.Value = value; } }
+        public eDocStatus LineStatus { get { return DocStatus.ToDocStatusEnum(m_LineStatus.GetString()); } set { m_LineStatus.Value = DocStatus.ToDocStatusString(value); } }
+        /// <summary>
+        /// The kind of the document the line was copied from (its object code; -1 when none).
+        /// </summary>
+        public eDocumentObjectType BaseType { get { return (eDocumentObjectType)m_BaseType.GetInt32(); } set { m_BaseType.Value = (int)value; } }
         public int BaseEntry { get { return m_BaseEntry.GetInt32(); } set { m_BaseEntry.Value = value; } }
         public int TargetType { get { return m_TargetType.GetInt32(); } set { m_TargetType.Value = value; } }
         public string WhsCode { get { return m_WhsCode.GetString(); } set { m_WhsCode.Value = value; } }
