@@ -193,7 +193,7 @@ namespace ContractOne.Web.Controllers.Approvals
         [HttpPost]
         [Route("approvalFlowHistory")]
         [Authorize]
-        public IActionResult ApprovalFlow(int docId, Domain.Enums.ApprovalPlaceEnum place)
+        public IActionResult ApprovalFlow(int docId, Domain.Approvals.ApprovalPlaceEnum place)
         {
             if (docId == 0)
             {

@@ -11,8 +11,8 @@ namespace ContractOne.Web.Controllers.Approvals
     [Route("api/approvalPattern")]
     public class ApprovalPatternController : ControllerBase
     {
-        private IApprovalPatternService _approvalPatternService;
-        public ApprovalPatternController(IApprovalPatternService approvalPatternService)
+        private ContractOne.Domain.Services.Approvals.IApprovalPatternService _approvalPatternService;
+        public ApprovalPatternController(ContractOne.Domain.Services.Approvals.IApprovalPatternService approvalPatternService)
         {
             _approvalPatternService = approvalPatternService;
         }

@@ -32,7 +32,7 @@ namespace ContractOne.Web.Controllers.Approvals
                                    IDocumentPurchaseRepository documentPurchaseRepository,
                                    IEmployeeRepository employeeRepository,
                                    IApprovalPatternRepository approvalPatternRepository,
-                                   IApprovalPatternService approvalPatternService,
+                                   ContractOne.Domain.Services.Approvals.IApprovalPatternService approvalPatternService,
                                    IApprovalFlowService approvalFlowService,
                                    UserSession userSession)
         {

@@ -14,10 +14,10 @@ namespace ContractOne.Web.Controllers.Contracts;
 public class ContractController : ControllerBase
 {
     private readonly IContractRepository _contractRepository;
-    private readonly IContractService _contractService;
+    private readonly ContractOne.Domain.Services.Contracts.IContractService _contractService;
     private readonly IPermissionSbo _permissionSbo;
 
-    public ContractController(IContractRepository contractRepository, IContractService contractService, IPermissionSbo permissionSbo)
+    public ContractController(IContractRepository contractRepository, ContractOne.Domain.Services.Contracts.IContractService contractService, IPermissionSbo permissionSbo)
     {
         _contractRepository = contractRepository;
         _contractService = contractService;

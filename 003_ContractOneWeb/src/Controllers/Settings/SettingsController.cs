@@ -1,4 +1,5 @@
 using ContractOne.Domain.Security.Settings;
+using Setting = ContractOne.Domain.Settings.Setting;
 using ContractOne.Infra.Archives;
 using ContractOne.Web.Models.Setting.FieldsSetting;
 using Microsoft.AspNetCore.Authorization;

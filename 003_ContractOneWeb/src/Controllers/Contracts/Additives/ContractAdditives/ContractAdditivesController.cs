@@ -17,7 +17,6 @@ using ContractOne.Domain.Company;
 using static ContractOne.Domain.Common.TypeDescription;
 using ContractOne.Domain.Common;
 using ContractOne.Domain.BusinessOne.Accounts;
-using static ContractOne.Domain.FileManager.FileManagerDto;
 using ContractOne.Domain.BusinessOne.Projects;
 
 namespace ContractOne.Web.Controllers.Contracts.Additives.ContractAdditives

@@ -17,13 +17,13 @@ namespace IxreNia.Web.Controllers.Installments
         private readonly IReleaseInstallmentService _releaseInstallmentService;
         private readonly IBillingInstallmentService _billingInstallmentService;
         private readonly UserSession _userSession;
-        private readonly IInstallmentService _iInstallmentService;
+        private readonly ContractOne.Domain.Services.Contracts.IInstallmentService _iInstallmentService;
 
         public InstallmentController(IInstallmentRepository repository,
             IReleaseInstallmentService releaseInstallmentService,
             IBillingInstallmentService billingInstallmentService,
             UserSession userSession,
-            IInstallmentService installmentService)
+            ContractOne.Domain.Services.Contracts.IInstallmentService installmentService)
         {
             _repository = repository;
             _releaseInstallmentService = releaseInstallmentService;

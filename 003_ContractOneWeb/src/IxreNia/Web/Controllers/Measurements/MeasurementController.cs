@@ -13,11 +13,11 @@ namespace IxreNia.Web.Controllers.Measurements
 
     public class MeasurementController : ControllerBase
     {
-        private readonly IMeasurementService _measurementService;
+        private readonly ContractOne.Domain.Services.Measurements.IMeasurementService _measurementService;
         private readonly UserSession _userSession;
         private readonly IPermissionSbo _permissionSbo;
 
-        public MeasurementController(IMeasurementService measurementService, UserSession userSession , IPermissionSbo  permissionSbo)
+        public MeasurementController(ContractOne.Domain.Services.Measurements.IMeasurementService measurementService, UserSession userSession , IPermissionSbo  permissionSbo)
         {
             _measurementService = measurementService;
             _userSession = userSession;
