@@ -23,3 +23,12 @@ ALTER TABLE "OPRC" ADD COLUMN IF NOT EXISTS "ValidTo" TIMESTAMP;
 CREATE TABLE IF NOT EXISTS "OMGP" ("AbsEntry" INTEGER PRIMARY KEY, "Descrip" VARCHAR(100));
 -- Withholding taxes (Obberel.DI.B1.WithholdingTaxes): effective date and the percentage of the base amount.
 ALTER TABLE "OWHT" ADD COLUMN IF NOT EXISTS "EffecDate" TIMESTAMP, ADD COLUMN IF NOT EXISTS "PrctBsAmnt" DECIMAL(19,6) DEFAULT 100;
+-- Tax code and CFOP determinations (Obberel.DI.B1.Documents.TaxCodeDetermination, CfopDetermination): an empty criterion
+-- stands for any value; TransType 2 is sales, 3 purchase. One row each side as a default.
+CREATE TABLE IF NOT EXISTS "OTCD" ("Code" INTEGER PRIMARY KEY, "TransType" INTEGER, "Usage" INTEGER, "CardCode" VARCHAR(15), "ItemCode" VARCHAR(50),
+  "State" VARCHAR(3), "WhsCode" VARCHAR(8), "BPLId" INTEGER, "TaxCode" VARCHAR(8));
+CREATE TABLE IF NOT EXISTS "OCFD" ("Code" INTEGER PRIMARY KEY, "TransType" INTEGER, "Usage" INTEGER, "TaxCode" VARCHAR(8), "ItemCode" VARCHAR(50),
+  "CFOPCode" VARCHAR(6), "CstForIcms" VARCHAR(6));
+INSERT INTO "OSTC" ("Code", "Name", "Rate") VALUES ('ISENTO', 'Isento', 0) ON CONFLICT DO NOTHING;
+INSERT INTO "OTCD" ("Code", "TransType", "TaxCode") VALUES (1, 2, 'ISENTO'), (2, 3, 'ISENTO') ON CONFLICT DO NOTHING;
+INSERT INTO "OCFD" ("Code", "TransType", "CFOPCode", "CstForIcms") VALUES (1, 2, '5102', '00'), (2, 3, '1102', '00') ON CONFLICT DO NOTHING;
