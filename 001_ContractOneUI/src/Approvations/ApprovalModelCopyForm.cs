@@ -1,5 +1,5 @@
 using ContractOne.DI.Approvals;
-using ContractOne.DI.Dates;
+using ContractOne.Common.Localizations;
 using ContractOne.DI.Settings;
 using ContractOne.UI.FormHelpers;
 using DevExpress.XtraSplashScreen;

@@ -3,7 +3,6 @@ using ContractOne.DependencyInjection;
 using ContractOne.DI;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Sbo.Repositories;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Extensions;

@@ -3,7 +3,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Settings;

@@ -5,7 +5,6 @@ using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Billings.Interfaces;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
 using ContractOne.DI.Contracts.Billings.Services;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Settings;

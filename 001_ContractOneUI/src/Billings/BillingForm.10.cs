@@ -10,7 +10,6 @@ using ContractOne.DI;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Helpers.Events;

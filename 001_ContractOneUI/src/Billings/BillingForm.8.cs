@@ -10,7 +10,7 @@ using Obberel.UI;
 using static ContractOne.Domain.Constants.PaymentTypesIds;
 using static ContractOne.Domain.Constants.UpdatePartialFatType;
 using static ContractOne.Domain.Constants.StatusImportType;
-using ContractOne.DI.Dates;
+using ContractOne.Common.Localizations;
 using static ContractOne.Services.EnumModuleExecution;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors.Repository;

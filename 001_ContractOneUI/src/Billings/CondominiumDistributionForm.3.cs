@@ -7,7 +7,6 @@ using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels;
 using ContractOne.DI.Contracts.ContractLineNegotiations;
 using ContractOne.DI.Contracts.Measurements;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.ProductExtraCosts;
 using ContractOne.DI.Settings.DocumentExpressions;

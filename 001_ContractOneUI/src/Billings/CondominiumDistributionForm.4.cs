@@ -11,7 +11,6 @@ using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumDistributions;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo;
 using ContractOne.UI.Helpers;

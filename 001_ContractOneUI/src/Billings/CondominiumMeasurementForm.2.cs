@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModel
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels.CondominiumMeasurementDetails;
 using ContractOne.DI.Contracts.Billings.Interfaces.CondominiumMeasurements.Queries;
 using ContractOne.DI.Contracts.Billings.Services;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Undertakings;

@@ -2,7 +2,7 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels.CondominiumMeasurementDetails;
-using ContractOne.DI.Dates;
+using ContractOne.Common.Localizations;
 using ContractOne.DI.Factory;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.Helpers;

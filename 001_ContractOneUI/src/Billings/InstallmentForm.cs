@@ -5,7 +5,6 @@ using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Billings.Interfaces;
 using ContractOne.DI.Contracts.Billings.Services;
 using ContractOne.DI.Contracts.Drafts;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo.AdministrationServices;
 using ContractOne.DI.Settings;

@@ -35,7 +35,7 @@ public partial class InstallmentHistForm : Obberel.UI.Form
         // The column is looked up by field name, so CreatedAt must already exist as a grid column
         // at this point or this line throws.
         viewInstallmentHist.Columns[InstallmentHist.FieldsName.CreatedAt].DisplayFormat.FormatString =
-            DI.Dates.LocalizedDateFormat.ObterFormatoDeDataEHoraPara(CultureInfo.CurrentCulture.Name);
+            ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataEHoraPara(CultureInfo.CurrentCulture.Name);
 
         viewInstallmentHist.CreateMenuExportLocalized();
         viewInstallmentHist.FormatColumnMessage(InstallmentHist.FieldsName.Hist, true);

@@ -43,7 +43,7 @@ namespace ContractOne.UI.Billings
                 MeasurementApportionmentHist.FieldsName.PayloadExtension,
             });
 
-            viewMeasurementApportionmentHist.Columns[MeasurementApportionmentHist.FieldsName.CreatedAt].DisplayFormat.FormatString = ContractOne.DI.Dates.LocalizedDateFormat.ObterFormatoDeDataEHoraPara(System.Globalization.CultureInfo.CurrentCulture.Name);
+            viewMeasurementApportionmentHist.Columns[MeasurementApportionmentHist.FieldsName.CreatedAt].DisplayFormat.FormatString = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataEHoraPara(System.Globalization.CultureInfo.CurrentCulture.Name);
 
             viewMeasurementApportionmentHist.CreateMenuExportLocalized();
 

@@ -39,7 +39,7 @@ namespace ContractOne.UI.Billings
 
             // This key comes from HistoricAbstract and must equal
             // MeasurementHist.FieldsName.DateAdd in the list above, or the column lookup fails.
-            viewMeasurementHist.Columns[HistoricAbstract.FieldsName.DateAdd].DisplayFormat.FormatString = ContractOne.DI.Dates.LocalizedDateFormat.ObterFormatoDeDataEHoraPara(System.Globalization.CultureInfo.CurrentCulture.Name);
+            viewMeasurementHist.Columns[HistoricAbstract.FieldsName.DateAdd].DisplayFormat.FormatString = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataEHoraPara(System.Globalization.CultureInfo.CurrentCulture.Name);
             viewMeasurementHist.CreateMenuExportLocalized();
 
             GridViewFormatHelper.FormatColumnMessage(viewMeasurementHist, MeasurementHist.FieldsName.Hist);

@@ -14,7 +14,6 @@ using ContractOne.UI.FormHelpers;
 using ContractOne.UI.FormHelpers.SyntaxHighlight;
 using System.Globalization;
 using ContractOne.UI.ExtentionsUI;
-using ContractOne.DI.Dates;
 using ContractOne.Common.Localizations;
 using Obberel.DI.SqlDialects;
 

@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI.CondominiumStatements;
 using ContractOne.DI.CondominiumStatements.Services;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Undertakings;
 using ContractOne.UI.Extensions;

@@ -5,7 +5,6 @@ using ContractOne.DI.Contracts.Additivies;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.FinancialIndexes;
 using ContractOne.DI.Contracts.Services;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Settings;

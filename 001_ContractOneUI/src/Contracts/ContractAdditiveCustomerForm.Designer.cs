@@ -52,7 +52,7 @@ namespace ContractOne.UI.Contracts
             LanguageExtensionUI.SetText(barButtonItemQuotation);
             LanguageExtensionUI.SetText(cmdCancel);
             var culture = CultureInfo.CurrentCulture.Name;
-            var mask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(culture);
+            var mask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(culture);
             txtDocDate.Properties.Mask.EditMask = mask;
             Extensions.GridViewExtensionLanguage.LocalizePopUpMenu(gridViewLines);
         }

@@ -127,7 +127,7 @@ namespace ContractOne.UI.Contracts
             ExtentionsUI.LanguageExtensionUI.SetCaption(barButtonPurchaseRequest);
 
             //-> Set formato da data
-            dtCreateDate.Properties.Mask.EditMask = ContractOne.DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(culture);
+            dtCreateDate.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(culture);
         }
 
         private void SetTextButtonTranslation(Obberel.UI.Button pButton, Obberel.UI.BoFormMode pBoFormMode)

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts.Readjustment;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.UI.ExtentionsUI;
 using System;

@@ -9,7 +9,7 @@ using Obberel.DI.B1.UserPermissions;
 using Obberel.Framework;
 using Obberel.UI.Permissions;
 using ContractDI = ContractOne.DI.Contracts;
-using DateFormat = ContractOne.DI.Dates;
+using DateFormat = ContractOne.Common.Localizations;
 
 namespace ContractOne.UI.Contracts
 {

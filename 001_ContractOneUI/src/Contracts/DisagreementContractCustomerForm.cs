@@ -1317,7 +1317,7 @@ namespace ContractOne.UI.Contracts
             string culture = System.Globalization.CultureInfo.CurrentCulture.Name;
             // The date mask follows the current culture and replaces the fixed day/month/year
             // pattern set in the designer.
-            cboDateDisagreement.Properties.Mask.EditMask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(culture);
+            cboDateDisagreement.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(culture);
         }
 
         private void SetTextButtonTranslation(Obberel.UI.Button pButton, BoFormMode pBoFormMode)

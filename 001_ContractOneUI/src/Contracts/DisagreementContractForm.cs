@@ -4,7 +4,6 @@ using ContractOne.DI.Archives;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Disagreement;
 using ContractOne.DI.Contracts.Disagreement.Events;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.FileHelpers;
 using ContractOne.DI.Settings;

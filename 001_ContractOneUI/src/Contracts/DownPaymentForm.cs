@@ -28,7 +28,6 @@ using ContractOne.DI.Sbo.Repositories;
 using ContractOne.DependencyInjection;
 using ContractOne.UI.Contracts.ContractCompanySources;
 using ContractOne.DI.Archives;
-using ContractOne.DI.Dates;
 using ContractOne.DI;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Settings;

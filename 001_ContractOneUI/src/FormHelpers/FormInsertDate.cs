@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Dates;
 using ContractOne.UI.ExtentionsUI;
 using Obberel.Framework;
 using Obberel.UI;

@@ -18,7 +18,6 @@ using ContractOne.DI.Helpers.Events;
 using ContractOne.UI.ExtentionsUI;
 using DevExpress.XtraGrid.Views.Base;
 using Obberel.DI.B1.Documents;
-using ContractOne.DI.Dates;
 using Obberel.UI.Helpers.Extentions;
 using ContractOne.DependencyInjection;
 using ContractOne.DI.Settings;

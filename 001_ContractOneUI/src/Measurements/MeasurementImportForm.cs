@@ -32,7 +32,6 @@ using Obberel.DI.B1.Itens;
 using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using ContractOne.DI.Dates;
 using DevExpress.Data.Mask;
 using DevExpress.XtraEditors.Repository;
 using ContractOne.DI.Contracts.Measurements.ViewModels.MeasurementImports;

@@ -447,8 +447,8 @@ namespace ContractOne.UI.Measurements
             // The date masks follow the current culture. This replaces the fixed day/month/year
             // regex that the designer sets.
             var cultureName = System.Globalization.CultureInfo.CurrentCulture.Name;
-            txtStartDate.Properties.Mask.EditMask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(cultureName);
-            txtEndDate.Properties.Mask.EditMask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(cultureName);
+            txtStartDate.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(cultureName);
+            txtEndDate.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(cultureName);
 
         }
         #endregion

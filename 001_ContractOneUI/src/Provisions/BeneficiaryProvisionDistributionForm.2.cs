@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Dates;
+using ContractOne.Common.Localizations;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryDistributions;

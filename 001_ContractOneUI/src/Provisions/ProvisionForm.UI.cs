@@ -1,5 +1,4 @@
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Helpers.Events;
 using ContractOne.DI.Provisions.ContractProvisions.Services;
 using ContractOne.UI.ExtentionsUI;

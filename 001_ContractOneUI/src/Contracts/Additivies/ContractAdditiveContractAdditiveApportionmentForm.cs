@@ -978,7 +978,7 @@ namespace ContractOne.UI.Contracts.Additivies
             string tag = System.Globalization.CultureInfo.CurrentCulture.Name;
             // The date mask follows the current culture and replaces the fixed day/month/year
             // pattern set in the designer.
-            txtEffective.Properties.MaskSettings.Set("mask", DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(tag));
+            txtEffective.Properties.MaskSettings.Set("mask", ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(tag));
         }
 
         private void SetTextButtonTranslation(Obberel.UI.Button pButton, Obberel.UI.BoFormMode pBoFormMode)

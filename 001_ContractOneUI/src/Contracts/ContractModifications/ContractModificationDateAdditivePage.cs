@@ -121,10 +121,10 @@ namespace ContractOne.UI.Contracts.ContractModifications
 
             LanguageExtensionUI.SetText(_mainForm.lbDescriptionAdditiveDate);
 
-            dtNewDateEnd.Properties.Mask.EditMask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(_cultura);
-            dtOldDateEnd.Properties.Mask.EditMask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(_cultura);
-            dtNewConclusionDate.Properties.Mask.EditMask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(_cultura);
-            dtOldConslusionDate.Properties.Mask.EditMask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(_cultura);
+            dtNewDateEnd.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(_cultura);
+            dtOldDateEnd.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(_cultura);
+            dtNewConclusionDate.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(_cultura);
+            dtOldConslusionDate.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(_cultura);
 
         }
     }

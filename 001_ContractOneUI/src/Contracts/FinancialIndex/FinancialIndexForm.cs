@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI;
 using ContractOne.DI.Contracts.FinancialIndexes;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.ExtentionsUI;
@@ -568,7 +567,7 @@ namespace ContractOne.UI.Contracts.FinancialIndex
             // the current culture. SetDefaultValues writes today's date with ToShortDateString,
             // which uses the same culture.
             var culture = System.Globalization.CultureInfo.CurrentCulture.Name;
-            txtDate.Properties.Mask.EditMask = ContractOne.DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(culture);
+            txtDate.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(culture);
         }
 
         protected override void Dispose(bool disposing)

@@ -3,7 +3,6 @@ using ContractOne.Common.Verifications;
 using ContractOne.DI;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Contracts.Measurements.MeasurementAdditionalExpenses;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.Validations;
 using ContractOne.DI.Measurements;
