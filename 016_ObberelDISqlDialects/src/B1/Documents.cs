@@ -35,6 +35,7 @@ namespace Obberel.DI.B1.Documents
         Contracts = oContracts,
         DELIVERIES = oDeliveryNotes,
         Delivery = oDeliveryNotes,
+        DownPayment = oDownPayments,
         DownPaymentsPurchase = oPurchaseDownPayments,
         DownPaymentsSales = oDownPayments,
         DrafOrders = oDrafts,

@@ -120,7 +120,7 @@ namespace SAPbobsCOM
     public interface DiTaxExtension
     {
         string Incoterms { get; set; }
-        string MainUsage { get; set; }
+        int MainUsage { get; set; }
     }
 
     public interface DiDownPaymentsToDraw : DiLines

@@ -22,4 +22,6 @@ public enum ReleaseInstallmentTypeEnum
 
     [Description("Parcial")]
     Partial = 3,
+
+    Null = None,
 }
