@@ -9,6 +9,7 @@ using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
 using ContractOne.Common;
+using ContractOne.Domain;
 using ContractOne.Common.Sbo.Documents;
 
 namespace ContractOne.Infra.Linq2Db.Contracts
@@ -57,7 +58,7 @@ namespace ContractOne.Infra.Linq2Db.Contracts
                 // The shared Line mapping is pointed at the delivery note tables before querying,
                 // so the same Line type reads delivery lines here rather than another document
                 // type.
-                Line.DefineMappingScheme(CreateMappingFromFluentMappingBuilder(_loggedCompany.CompanyDb, db), eDocObjectType.DoDeliveryNotes);
+                Line.DefineMappingScheme(CreateMappingFromFluentMappingBuilder(_loggedCompany.CompanyDb, db), eDocObjectType.oDeliveryNotes);
 
                 // True only when some delivery line based on this sales order still has open
                 // quantity above zero and an open line status; lines with zero open quantity count
@@ -76,7 +77,7 @@ namespace ContractOne.Infra.Linq2Db.Contracts
             {
                 // Document is mapped to the sales order tables so the join below compares delivery
                 // sales order ids with order entries.
-                Document.DefineMappingScheme(CreateMappingFromFluentMappingBuilder(_loggedCompany.CompanyDb, db), eDocObjectType.DoOrders);
+                Document.DefineMappingScheme(CreateMappingFromFluentMappingBuilder(_loggedCompany.CompanyDb, db), eDocObjectType.oOrders);
 
                 var deliverys = db.GetTable<ContractLineDelivery>();
                 var orders = db.GetTable<Document>();

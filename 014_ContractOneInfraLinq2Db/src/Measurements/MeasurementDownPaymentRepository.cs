@@ -39,10 +39,9 @@ namespace ContractOne.Infra.Linq2Db.Measurements
 
                 // A document counts as foreign currency only when its foreign-currency total is
                 // nonzero; documents not found in this table are never flagged.
-                var foreignCurrencyDocEntries = GetTable<CustomerDownPaymentSbo>(db)
+                var foreignCurrencyDocEntries = new HashSet<int>(GetTable<CustomerDownPaymentSbo>(db)
                     .Where(d => docEntries.Contains(d.DocEntry) && d.DocTotalFC != 0)
-                    .Select(d => d.DocEntry)
-                    .ToHashSet();
+                    .Select(d => d.DocEntry));
 
                 // Every row gets the flag set, so rows whose document is absent or has a zero
                 // foreign total end up false.

@@ -1,4 +1,5 @@
 using ContractOne.Common.Extentions;
+using ContractOne.Domain.Extensions;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Sbo.BusinessPlaces;

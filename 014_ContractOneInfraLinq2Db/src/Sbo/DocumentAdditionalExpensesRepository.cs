@@ -3,6 +3,7 @@ using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Infra.Linq2Db.Databases;
+using LinqToDB;
 using LinqToDB.Data;
 using LinqToDB.Mapping;
 

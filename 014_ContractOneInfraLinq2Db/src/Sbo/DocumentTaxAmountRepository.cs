@@ -1,5 +1,3 @@
-using ContractOne.Common.Sbo.BusinessPartners;
-using ContractOne.Common.Sbo.DocumentsTotals;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Sbo.Documents;
