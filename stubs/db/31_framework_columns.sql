@@ -32,3 +32,6 @@ CREATE TABLE IF NOT EXISTS "OCFD" ("Code" INTEGER PRIMARY KEY, "TransType" INTEG
 INSERT INTO "OSTC" ("Code", "Name", "Rate") VALUES ('ISENTO', 'Isento', 0) ON CONFLICT DO NOTHING;
 INSERT INTO "OTCD" ("Code", "TransType", "TaxCode") VALUES (1, 2, 'ISENTO'), (2, 3, 'ISENTO') ON CONFLICT DO NOTHING;
 INSERT INTO "OCFD" ("Code", "TransType", "CFOPCode", "CstForIcms") VALUES (1, 2, '5102', '00'), (2, 3, '1102', '00') ON CONFLICT DO NOTHING;
+-- Branches a business partner is assigned to (Obberel.DI.B1.BusinessPartners.BusinessPartnerBranchAssignmentItem): every partner to every branch.
+CREATE TABLE IF NOT EXISTS "CRD8" ("CardCode" VARCHAR(15), "BPLId" INTEGER, "DisabledBP" CHAR(1) DEFAULT 'N', PRIMARY KEY ("CardCode", "BPLId"));
+INSERT INTO "CRD8" ("CardCode", "BPLId") SELECT "CardCode", "BPLId" FROM "OCRD" CROSS JOIN "OBPL" ON CONFLICT DO NOTHING;

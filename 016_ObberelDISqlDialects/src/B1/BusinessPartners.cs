@@ -384,4 +384,43 @@ namespace Obberel.DI.B1.BusinessPartners
         public string TaxId4 { get { return m_TaxId4.GetString(); } set { m_TaxId4.Value = value; } }
         public string TaxId5 { get { return m_TaxId5.GetString(); } set { m_TaxId5.Value = value; } }
     }
+
+    /// <summary>
+    /// A branch a business partner is assigned to (CRD8). The table is the company's own: it is read and
+    /// written, never created.
+    /// </summary>
+    public partial class BusinessPartnerBranchAssignmentItem : TableAdapter
+    {
+        public struct Definition
+        {
+            public static readonly string TableName = "CRD8";
+        }
+
+        public struct FieldsName
+        {
+            public static readonly string CardCode = "CardCode";
+            public static readonly string BPLId = "BPLId";
+            public static readonly string DisabledBP = "DisabledBP";
+        }
+
+        private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsName.CardCode, 15) { IsKey = true };
+        private readonly TableAdapterField m_BPLId = new TableAdapterField(FieldsName.BPLId, FieldsName.BPLId, DbType.Int32, isKey: true);
+        private readonly TableAdapterField m_DisabledBP = new TableAdapterField(FieldsName.DisabledBP, FieldsName.DisabledBP, 1);
+
+        public BusinessPartnerBranchAssignmentItem() : this(Connection.Instance.ConnectionParameter.CompanyDb)
+        {
+        }
+
+        public BusinessPartnerBranchAssignmentItem(string companyDb) : base(companyDb, Definition.TableName)
+        {
+        }
+
+        public override void Create()
+        {
+        }
+
+        public string CardCode { get { return m_CardCode.GetString(); } set { m_CardCode.Value = value; } }
+        public int BPLId { get { return m_BPLId.GetInt32(); } set { m_BPLId.Value = value; } }
+        public string DisabledBP { get { return m_DisabledBP.GetString(); } set { m_DisabledBP.Value = value; } }
+    }
 }
