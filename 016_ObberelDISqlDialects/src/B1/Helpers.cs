@@ -26,6 +26,15 @@ namespace Obberel.DI.B1.Helpers
             return GetAllBy(table, new KeyValuePair<string, object>(fieldName, value)).FirstOrDefault();
         }
 
+        /// <summary>
+        /// Every record of the table in the company.
+        /// </summary>
+        public static List<T> GetAll<T>(string companyDb) where T : TableAdapter, new()
+        {
+            var table = new T { DBName = companyDb };
+            return table.FillCollection<T>(new TableQuery(table));
+        }
+
         public static User GetUser(string userCode, string companyDb)
         {
             return GetBy(new User(companyDb), User.FieldsName.USER_CODE, userCode);
