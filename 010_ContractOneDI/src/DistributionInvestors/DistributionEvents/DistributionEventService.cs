@@ -52,7 +52,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionEvents
                 case DistributionEventOriginEnum.Spreadsheet:
                     return GetNewDistributioEventsByFile(parameter);
 
-                case DistributionEventOriginEnum.ManualEntry:
+                case DistributionEventOriginEnum.Manual:
                 case DistributionEventOriginEnum.AccountingEntry:
                     return ([GetNewDistributioEventByValue(parameter)], null);
 
@@ -168,7 +168,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionEvents
         {
             // When several undertakings share a code, the first one returned is used.
             var undertakingTemp = DBContractOne.GetAll<Undertaking>(
-                new(Undertaking.FieldsName.Code, parameter.UndertakingCode))?.FirstOrDefault();
+                new KeyValuePair<string, object>(Undertaking.FieldsName.Code, parameter.UndertakingCode))?.FirstOrDefault();
             if (undertakingTemp == null || undertakingTemp.Id <= 0)
             {
                 throw new Exception(i18n("Erro: Não foi encontrado nenhum Empreendimento com o codigo [{0}].", parameter.UndertakingCode));
@@ -188,7 +188,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionEvents
             // An import is recognised by its file name stored as an event description. Any event
             // whose description equals the file name, including a hand-typed one, blocks the
             // import.
-            var listDistributionEvents = DBContractOne.GetAll<DistributionEvent>(new(DistributionEvent.FieldsName.Description, fileName));
+            var listDistributionEvents = DBContractOne.GetAll<DistributionEvent>(new KeyValuePair<string, object>(DistributionEvent.FieldsName.Description, fileName));
             if (listDistributionEvents.Any())
             {
                 throw new Exception(i18n("O arquivo já foi importado: [{0}].", parameter.SpreadsheetFilePath ?? string.Empty));
@@ -228,7 +228,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionEvents
         {
             return contract.Lines.FirstOrDefault(x =>
                 x.CalculationTypeEnum == CalculationTypeEnum.DistributionInvestor
-                && x.DisagreedStatusEnum == DisagreedStatusEnum.NotDisagreed
+                && x.DisagreedStatusEnum == DisagreementContractTypeEnum.None
                 && x.ReferenceDate <= parameter.ReferenceDate.LastDayOfMonth());
         }
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 namespace ContractOne.DI.DistributionInvestors.DistributionEvents
 {
     /// <summary>
-    /// Event lifecycle states. Canceled is 9, not 5, so code must compare by name and not by order.
+    /// Event lifecycle states. Canceled is 9, after Error, so code must compare by name and not by order.
     /// </summary>
     public enum DistributionEventStatusEnum
     {
@@ -17,6 +17,8 @@ namespace ContractOne.DI.DistributionInvestors.DistributionEvents
         InCalculation = 3,
         [Description("Apurado")]
         Accurate = 4,
+        [Description("Erro")]
+        Error = 5,
         [Description("Cancelado")]
         Canceled = 9
     }

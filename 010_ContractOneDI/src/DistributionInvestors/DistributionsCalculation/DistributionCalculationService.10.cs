@@ -388,7 +388,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                 barraProgresso?.Invoke(total, progresso, "Aguarde... Desfazendo a liberação da apuração [{0}] do contrato [{1} - {2}] com a referência [{3}].".i18n(dist.Id, dist.ContractId, dist.CardName, $@"{dist.ReferenceDate:dd/MM/yyyy}"));
                 try
                 {
-                    var distCalcBeneficiaries = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, new List<int> { ReleaseTypeEnum.IrrfDistribution.To<int>() });
+                    var distCalcBeneficiaries = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, new List<int> { BaseReleaseTypeEnum.DistributionBaseShared.To<int>() });
                     // Only beneficiaries that actually have an order or invoice need cancelling;
                     // the rest are left as they are.
                     var onlyBeneficiaries = distCalcBeneficiaries.Where(x => x.OrderEntry > 0 || x.DocEntry > 0).ToList();

@@ -370,7 +370,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
             // Undertaking values are computed before the release base totals, which are derived
             // from them.
             CalculateDistributionReleaseUndertaking(contract, calculation, contractLine);
-            CalculateDistributionReleaseBaseTotal(calculation, contract, contractLine:contractLine);
+            CalculateDistributionReleaseBaseTotal(calculation, contract, null, contractLine);
         }
 
         #endregion

@@ -3,21 +3,22 @@ using System;
 using System.Linq;
 using Obberel.DI;
 using ContractOne.Domain;
+using ContractOne.DI.DistributionInvestors.ReleaseTypes;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {
     public partial class DistributionCalculationService : IDistributionCalculationService
     {
         /// <summary>
-        /// Rolls beneficiary amounts up to each unit of the DistributionCalculationTotal release,
+        /// Rolls beneficiary amounts up to each unit of the shared distribution base release,
         /// then unit values up to the calculation itself. With no totals release, unit work is
         /// skipped and the calculation totals become zero.
         /// </summary>
         private static void UpdateTotalDistributionCalculationValues(DistributionCalculation dist)
         {
-            var release = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == (int)DistributionReleaseType.CalculationRelease);
-            var distcalc = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == (int)DistributionReleaseType.Calculation);
-            var totals = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == (int)DistributionReleaseType.DistributionCalculationTotal);
+            var release = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == (int)BaseReleaseTypeEnum.AccountingBase);
+            var distcalc = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == (int)BaseReleaseTypeEnum.CalculatedBase);
+            var totals = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == (int)BaseReleaseTypeEnum.DistributionBaseShared);
             // Lines are loaded before reading units; without this the unit list may be empty and
             // every total would come out zero.
             totals?.FillLines();
@@ -57,7 +58,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
             var taxValue = totals?.DistributionCalculationsUnit?.Sum(x => x.DistributionTaxAmount);
             var taxBaseValue = totals?.DistributionCalculationsUnit?.Sum(x => x.DistributionTaxBase);
 
-            // Base comes from the CalculationRelease entry and percent from the Calculation entry;
+            // Base comes from the accounting base entry and percent from the calculated base entry;
             // either missing yields zero.
             dist.CalculationBase = release?.Accumulated ?? 0;
             dist.DistributionPercent = distcalc?.DistributionPercent ?? 0;

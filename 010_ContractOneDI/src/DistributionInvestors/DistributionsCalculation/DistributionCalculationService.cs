@@ -135,9 +135,9 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
             }
             else
             {
-                // When the active filter is off, only finished or divided contract statuses are
-                // selected, not every other status.
-                List<int> StatusNotDivOrAct4Cal = new List<int>() { Contracts.ContractStatusEnum.PassDividedFinish.To<int>(), Contracts.ContractStatusEnum.EndNegative.To<int>(), Contracts.ContractStatusEnum.EndPositive.To<int>() };
+                // When the active filter is off, only closed contracts are selected, not every
+                // other status.
+                List<int> StatusNotDivOrAct4Cal = new List<int>() { Contracts.ContractStatusEnum.Closed.To<int>() };
                 tableQueryContract.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], eCondition.In, StatusNotDivOrAct4Cal));
             }
 
@@ -221,7 +221,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
             // Only approved event lines are loaded, matched on the last moment of the reference
             // month, which is the same instant for every date in that month. The list is kept in a
             // field for use by the calculation helpers.
-            _distributionEventsLines = DBContractOne.GetAll<DistributionEventLine>(new KeyValuePair<string, object>(DistributionEventLine.FieldsName.ReferenceDate, parameters.ReferenceDate.LastDayOfMonth().LastHour()), new KeyValuePair<string, object>(DistributionEventLine.FieldsName.LineStatus, ContractOne.DI.LineStatusEnum.Approved.To<int>())).ToList();
+            _distributionEventsLines = DBContractOne.GetAll<DistributionEventLine>(new KeyValuePair<string, object>(DistributionEventLine.FieldsName.ReferenceDate, parameters.ReferenceDate.LastDayOfMonth().LastHour()), new KeyValuePair<string, object>(DistributionEventLine.FieldsName.LineStatus, DistributionEventStatusEnum.Released.To<int>())).ToList();
             int progresso = 0;
             int total = contracts.Count;
             contracts.ForEach(actualContract =>
