@@ -75,7 +75,7 @@ namespace ContractOne.Tests.Domain.Analytics
         /// <summary>
         /// All selects neither customer nor provider.
         /// </summary>
-        [TestCase(ContractTypeEnum.All, false, false)]
+        [TestCase(ContractTypeEnum.None, false, false)]
         [TestCase(ContractTypeEnum.Customer, true, false)]
         [TestCase(ContractTypeEnum.Provider, false, true)]
         public void AnalyticsFilter_IdentificaTipoSelecionado(ContractTypeEnum type, bool customer, bool provider)

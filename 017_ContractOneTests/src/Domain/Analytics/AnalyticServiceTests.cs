@@ -218,7 +218,7 @@ namespace ContractOne.Tests.Domain.Analytics
             });
         }
 
-        [TestCase(ContractTypeEnum.Both, 1, 1)]
+        [TestCase(ContractTypeEnum.None, 1, 1)]
         [TestCase(ContractTypeEnum.Customer, 1, 0)]
         [TestCase(ContractTypeEnum.Provider, 0, 1)]
         public void GetAnalytics_ConsultaApenasOTipoFinanceiroSelecionado(

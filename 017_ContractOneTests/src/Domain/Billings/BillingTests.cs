@@ -72,7 +72,7 @@ public class BillingTests
     /// Only PaymentProvisioned counts as provisioned; each other status is listed so that a new
     /// match on it fails here.
     /// </summary>
-    [TestCase(BillingStatusEnum.Digitation, false)]
+    [TestCase(BillingStatusEnum.None, false)]
     [TestCase(BillingStatusEnum.WaitingBilling, false)]
     [TestCase(BillingStatusEnum.PaymentProvisioned, true)]
     [TestCase(BillingStatusEnum.Canceled, false)]
@@ -99,7 +99,7 @@ public class BillingTests
     /// <summary>
     /// Only Canceled reports true, which guards against a check that matches more than one status.
     /// </summary>
-    [TestCase(BillingStatusEnum.Digitation, false)]
+    [TestCase(BillingStatusEnum.None, false)]
     [TestCase(BillingStatusEnum.WaitingBilling, false)]
     [TestCase(BillingStatusEnum.PaymentProvisioned, false)]
     [TestCase(BillingStatusEnum.Canceled, true)]

@@ -45,7 +45,7 @@ namespace ContractOne.Tests.Domain.Contracts
 		/// Each case gives the expected customer and provider flags. None must be neither, so the
 		/// two checks are not simply opposites.
 		/// </summary>
-		[TestCase(ContractTypeEnum.Contractor, true, false)]
+		[TestCase(ContractTypeEnum.Customer, true, false)]
 		[TestCase(ContractTypeEnum.Provider, false, true)]
 		[TestCase(ContractTypeEnum.None, false, false)]
 		public void TipoDeContrato_DeveIdentificarClienteOuFornecedor_QuandoTipoForDefinido(
@@ -85,7 +85,7 @@ namespace ContractOne.Tests.Domain.Contracts
 		[TestCase(ContractStatusEnum.Closed)]
 		public void Status_DeveIdentificarApenasOProprioStatus_QuandoStatusForDefinido(ContractStatusEnum status)
 		{
-			var contrato = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Contractor, status, true);
+			var contrato = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Customer, status, true);
 			var resultados = new Dictionary<ContractStatusEnum, bool>
 			{
 				[ContractStatusEnum.Active] = contrato.IsActived(),
@@ -118,7 +118,7 @@ namespace ContractOne.Tests.Domain.Contracts
 		[Test]
 		public void CheckIfWasActived_NaoDeveLancarExcecao_QuandoContratoEstiverAtivo()
 		{
-			var contrato = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Contractor, ContractStatusEnum.Active, true);
+			var contrato = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Customer, ContractStatusEnum.Active, true);
 
 			Assert.DoesNotThrow(() => contrato.CheckIfWasActived());
 		}
@@ -128,7 +128,7 @@ namespace ContractOne.Tests.Domain.Contracts
 		{
 			// The id 12 is unusual so the message check below can confirm the contract id appears
 			// in the exception text.
-			var contrato = ContractProcessHelper.CriaContrato(12, ContractTypeEnum.Contractor, ContractStatusEnum.Blocked, true);
+			var contrato = ContractProcessHelper.CriaContrato(12, ContractTypeEnum.Customer, ContractStatusEnum.Blocked, true);
 
 			var ex = Assert.Throws<ContractNotActivedException>(() => contrato.CheckIfWasActived());
 

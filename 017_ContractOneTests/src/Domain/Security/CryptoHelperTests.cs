@@ -1,6 +1,5 @@
 using System;
 using ContractOne.Domain.Security;
-using ContractOne.Domain.Security.Exeptions;
 using NUnit.Framework;
 
 namespace ContractOne.Tests.Domain.Security;

@@ -163,11 +163,11 @@ public class SettingsDataAndFiltersTests
     }
 
     [TestCase(DocumentExpressionLineSourceEnum.None, "Não Definido")]
-    [TestCase(DocumentExpressionLineSourceEnum.ProductRebate, "Encargo de Produto")]
+    [TestCase(DocumentExpressionLineSourceEnum.ProductCharge, "Encargo de Produto")]
     [TestCase(DocumentExpressionLineSourceEnum.ContractLine, "Linha do Contrato")]
     [TestCase(DocumentExpressionLineTypeEnum.None, "Não Definido")]
     [TestCase(DocumentExpressionLineTypeEnum.Value, "Valor")]
-    [TestCase(DocumentExpressionLineTypeEnum.Sum, "Somatório")]
+    [TestCase(DocumentExpressionLineTypeEnum.Summation, "Somatório")]
     public void Enum_DevePossuirDescricao_QuandoValorForDefinido(Enum sut, string descricaoEsperada)
     {
         // The description is read from the enum field by name, so renaming a member keeps the test

@@ -101,9 +101,9 @@ public class UserFieldDServiceTests
             Times.Once);
     }
 
-    [TestCase(eYesNo.dontCare)]
-    [TestCase(eYesNo.yes)]
-    [TestCase(eYesNo.no)]
+    [TestCase(eYesNo.None)]
+    [TestCase(eYesNo.Yes)]
+    [TestCase(eYesNo.No)]
     public void GetUserFieldsWithValue_DevePreencherValoresPeloNome_QuandoReceberBuilderEFiltroSap(eYesNo onSap)
     {
         UserFieldDWithValueParams parameters = CreateParameters();
@@ -132,10 +132,10 @@ public class UserFieldDServiceTests
 
         // dontCare must call the overload without the bool and the other values must call the one
         // with it; the strict mock throws on the wrong overload.
-        if (onSap == eYesNo.dontCare)
+        if (onSap == eYesNo.None)
             _repository.Setup(r => r.GetUserFieldsDBy(parameters.Place, parameters.LineType)).Returns(fields);
         else
-            _repository.Setup(r => r.GetUserFieldsDBy(parameters.Place, parameters.LineType, onSap == eYesNo.yes)).Returns(fields);
+            _repository.Setup(r => r.GetUserFieldsDBy(parameters.Place, parameters.LineType, onSap == eYesNo.Yes)).Returns(fields);
         // All three columns go into one query against the first field's table, "ORDR"; the
         // "IGNORADA" table on the second field is not used.
         _repository
@@ -161,10 +161,10 @@ public class UserFieldDServiceTests
         _repository.Verify(
             r => r.GetUserFieldColumns("SELECT \"U_Codigo\",\"U_Descricao\",\"U_Ausente\" FROM \"ORDR\" WHERE \"DocEntry\" = 42;"),
             Times.Once);
-        if (onSap == eYesNo.dontCare)
+        if (onSap == eYesNo.None)
             _repository.Verify(r => r.GetUserFieldsDBy(parameters.Place, parameters.LineType), Times.Once);
         else
-            _repository.Verify(r => r.GetUserFieldsDBy(parameters.Place, parameters.LineType, onSap == eYesNo.yes), Times.Once);
+            _repository.Verify(r => r.GetUserFieldsDBy(parameters.Place, parameters.LineType, onSap == eYesNo.Yes), Times.Once);
         // Ensures GetUserFieldsWithValue queries once for definitions and once for values, with no
         // extra repository calls.
         _repository.VerifyNoOtherCalls();

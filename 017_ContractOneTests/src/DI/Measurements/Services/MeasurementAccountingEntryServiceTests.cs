@@ -4,14 +4,8 @@ using System.Reflection;
 using ContractOne.DI.Accountings;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Measurements.Services;
-using ContractOne.DI.Local;
 using ContractOne.DI.Measurements;
-using ContractOne.Domain.Contracts.Repositories;
-using ContractOne.Domain.Logging;
 using ContractOne.Domain.Measurements.Exceptions;
-using ContractOne.Domain.Measurements.Services;
-using ContractOne.Domain.System;
-using ContractOne.Domain.System.SAP;
 using NUnit.Framework;
 
 namespace ContractOne.Tests.DI.Measurements.Services

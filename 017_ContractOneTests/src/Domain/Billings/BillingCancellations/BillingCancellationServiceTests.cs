@@ -137,7 +137,7 @@ public class BillingCancellationServiceTests
 
     #region Helpers de fixtures
 
-    private Billing CriaFaturamento(int id, int docEntry = 0, BillingStatusEnum status = BillingStatusEnum.Issued)
+    private Billing CriaFaturamento(int id, int docEntry = 0, BillingStatusEnum status = BillingStatusEnum.WaitingBilling)
     {
         var billing = new Billing
         {
@@ -165,10 +165,10 @@ public class BillingCancellationServiceTests
     private MeasurementApportionment CriaPreFatura(
         int id,
         int measurementId,
-        MeasurementApportionmentStatusEnum status = MeasurementApportionmentStatusEnum.Faturada,
+        MeasurementApportionmentStatusEnum status = MeasurementApportionmentStatusEnum.BillingAllowed,
         int salesOrderDocEntry = 0,
         int billingId = 0,
-        PreInvoiceStatusEnum preInvoiceStatus = PreInvoiceStatusEnum.Formada)
+        PreInvoiceStatusEnum preInvoiceStatus = PreInvoiceStatusEnum.Approved)
     {
         var apportionment = new MeasurementApportionment
         {
@@ -198,7 +198,7 @@ public class BillingCancellationServiceTests
     [Test]
     public void CancelBillings_DeveMarcarFaturamentoComoCancelado_QuandoFaturamentoForCancelado()
     {
-        var billing = CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.Issued);
+        var billing = CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.WaitingBilling);
 
         var sut = CriaSut();
         sut.CancelBillings([1], Justificativa, null);
@@ -212,17 +212,17 @@ public class BillingCancellationServiceTests
     [Test]
     public void CancelBillings_DeveLancarExcecao_QuandoNaoHouverPreFaturaComOPedidoDaLinha()
     {
-        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.Issued);
+        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.WaitingBilling);
         CriaLinhaFaturamento(1, measurementId: 30, salesOrderDocEntry: 555);
 
         // Existe PP da mesma medição, mas vinculado a um pedido diferente do da linha.
         CriaPreFatura(
             id: 10,
             measurementId: 30,
-            status: MeasurementApportionmentStatusEnum.Faturada,
+            status: MeasurementApportionmentStatusEnum.BillingAllowed,
             salesOrderDocEntry: 999,
             billingId: 1,
-            preInvoiceStatus: PreInvoiceStatusEnum.Formada
+            preInvoiceStatus: PreInvoiceStatusEnum.Approved
         );
 
         var sut = CriaSut();
@@ -232,17 +232,17 @@ public class BillingCancellationServiceTests
     [Test]
     public void CancelBillings_DeveCancelarPreFaturasPendentesDaMedicao_QuandoFaturamentoForCancelado()
     {
-        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.Issued);
+        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.WaitingBilling);
         CriaLinhaFaturamento(1, measurementId: 30, salesOrderDocEntry: 0);
 
         // PP da mesma medição, sem pedido e sem vínculo com o faturamento.
         var pendente = CriaPreFatura(
             id: 11,
             measurementId: 30,
-            status: MeasurementApportionmentStatusEnum.Faturada,
+            status: MeasurementApportionmentStatusEnum.BillingAllowed,
             salesOrderDocEntry: 0,
             billingId: 0,
-            preInvoiceStatus: PreInvoiceStatusEnum.Formada
+            preInvoiceStatus: PreInvoiceStatusEnum.Approved
         );
 
         var sut = CriaSut();
@@ -255,20 +255,20 @@ public class BillingCancellationServiceTests
     public void CancelBillings_DeveCancelarOutraPreFaturaDaMesmaMedicaoNaoAtingidaPeloCancelamentoDoPedidoEspecifico_QuandoFaturamentoForCancelado()
     {
         // Outro faturamento, já cancelado, com PP vinculado ao mesmo pedido da linha.
-        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.Issued);
+        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.WaitingBilling);
         CriaLinhaFaturamento(1, measurementId: 30, salesOrderDocEntry: 555);
         CriaFaturamento(2, docEntry: 8475, status: BillingStatusEnum.Canceled);
-        CriaPreFatura(10, measurementId: 30, status: MeasurementApportionmentStatusEnum.Faturada, salesOrderDocEntry: 555,
-            billingId: 2, preInvoiceStatus: PreInvoiceStatusEnum.Formada);
+        CriaPreFatura(10, measurementId: 30, status: MeasurementApportionmentStatusEnum.BillingAllowed, salesOrderDocEntry: 555,
+            billingId: 2, preInvoiceStatus: PreInvoiceStatusEnum.Approved);
 
         // Segunda PP da mesma medição, sem pedido e não atrelada ao faturamento a cancelar.
         var outraPendente = CriaPreFatura(
             id: 11,
             measurementId: 30,
-            status: MeasurementApportionmentStatusEnum.Faturada,
+            status: MeasurementApportionmentStatusEnum.BillingAllowed,
             salesOrderDocEntry: 0,
             billingId: 0,
-            preInvoiceStatus: PreInvoiceStatusEnum.Formada
+            preInvoiceStatus: PreInvoiceStatusEnum.Approved
         );
 
         var sut = CriaSut();
@@ -282,7 +282,7 @@ public class BillingCancellationServiceTests
     {
         // A transação legada (SAP e banco) deve ser efetivada antes da transação do Linq2Db.
         var ordem = new List<string>();
-        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.Issued);
+        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.WaitingBilling);
         CriaLinhaFaturamento(1, measurementId: 30, salesOrderDocEntry: 0);
 
         _legacyTransactionMock.Setup(t => t.Complete()).Callback(() => ordem.Add("legado (SAP e banco)"));
@@ -301,7 +301,7 @@ public class BillingCancellationServiceTests
     public void CancelBillings_NaoDeveEfetivarNenhumaTransacao_QuandoCancelamentoLegadoDaMedicaoFalhar()
     {
         // Se o cancelamento legado da medição falhar, nenhuma transação pode ser efetivada.
-        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.Issued);
+        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.WaitingBilling);
         CriaLinhaFaturamento(1, measurementId: 30, salesOrderDocEntry: 0);
 
         // Only measurement 30 throws, and it throws mid-item, so this checks that a failure after
@@ -324,8 +324,8 @@ public class BillingCancellationServiceTests
     [Test]
     public void CancelBillings_DeveUsarUmaTransacaoPorItem_QuandoHouverMaisDeUmSelecionado()
     {
-        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.Issued);
-        CriaFaturamento(2, docEntry: 8475, status: BillingStatusEnum.Issued);
+        CriaFaturamento(1, docEntry: 8474, status: BillingStatusEnum.WaitingBilling);
+        CriaFaturamento(2, docEntry: 8475, status: BillingStatusEnum.WaitingBilling);
 
         var sut = CriaSut();
         // The billings have no lines, so only the transaction handling is under test. Two items
@@ -342,8 +342,8 @@ public class BillingCancellationServiceTests
     {
         // DocEntry 0 keeps these billings away from any invoice dependency, so only the progress
         // callback is checked.
-        CriaFaturamento(1, docEntry: 0, status: BillingStatusEnum.Issued);
-        CriaFaturamento(2, docEntry: 0, status: BillingStatusEnum.Issued);
+        CriaFaturamento(1, docEntry: 0, status: BillingStatusEnum.WaitingBilling);
+        CriaFaturamento(2, docEntry: 0, status: BillingStatusEnum.WaitingBilling);
         // Progress is asked for with the 1-based position and the total: item 1 of 2 gives 50,
         // item 2 of 2 gives 100. Any other arguments return the mock default of 0 and fail the
         // assertion.
@@ -387,7 +387,7 @@ public class BillingCancellationServiceTests
         var liberada = CriaPreFatura(
             id: 11,
             measurementId: 31,
-            status: MeasurementApportionmentStatusEnum.Faturada
+            status: MeasurementApportionmentStatusEnum.BillingAllowed
         );
 
         var sut = CriaSut();
@@ -412,7 +412,7 @@ public class BillingCancellationServiceTests
         CriaPreFatura(
             id: 11,
             measurementId: 31,
-            status: MeasurementApportionmentStatusEnum.Faturada
+            status: MeasurementApportionmentStatusEnum.BillingAllowed
         );
 
         var sut = CriaSut();

@@ -389,8 +389,8 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
         }
 
         [TestCase(BillingTypeEnum.Installment)]
-        [TestCase(BillingTypeEnum.InstallmentByAmount)]
-        [TestCase(BillingTypeEnum.ActionBilling)]
+        [TestCase(BillingTypeEnum.Recurrence)]
+        [TestCase(BillingTypeEnum.MeasuredInstallment)]
         public void CreateMsrApportionmentToAllow_DeveUsarQuantidadeUmEPrecoIgualAoTotal_QuandoFaturamentoParceladoNaoConsiderarQuantidadeCalculada(BillingTypeEnum tipoFaturamento)
         {
             var linha = CriaLinhaDaMedicao(tipoFaturamento);
@@ -485,7 +485,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
         [Test]
         public void FillMeasurementApportionmentToAllowGroup_DeveAplicarDescontoDeCabecalhoDaMedicao_QuandoOrigemForMedicao()
         {
-            var medicao = CriaMedicao(MeasurementSourceEnum.Measurement);
+            var medicao = CriaMedicao(MeasurementSourceEnum.Medicao);
             var msrApportionment = new MeasurementApportionment { ValueProvision = 500m };
 
             var result = PreencheRateioParaLiberacaoAgrupada(medicao, msrApportionment: msrApportionment);
@@ -528,7 +528,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
         [Test]
         public void FillMeasurementApportionmentToAllowGroup_DeveGerarPedidoParaProprietarioComParceiroDaMedicao_QuandoGarantidoForDoProprietario()
         {
-            var medicao = CriaMedicao(MeasurementSourceEnum.Measurement);
+            var medicao = CriaMedicao(MeasurementSourceEnum.Medicao);
             medicao.GuaranteedTypeEnum = GuaranteedTypeEnum.Owner;
             medicao.CardCode = ClienteDoContrato;
 
@@ -550,7 +550,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
         [Test]
         public void FillMeasurementApportionmentToAllowGroup_DeveGerarPedidoParaProprietarioEBuscarMoedaDoParceiro_QuandoOrigemDoParceiroForProprietario()
         {
-            var medicao = CriaMedicao(MeasurementSourceEnum.Measurement);
+            var medicao = CriaMedicao(MeasurementSourceEnum.Medicao);
             medicao.PartnerSourceEnum = PartnerSourceEnum.Owner;
             _businessPartnerServiceMock.Setup(s => s.GetBusinessPartnerDto("C0099"))
                 .Returns(new BusinessPartnerDto { CardCode = "C0099", Currency = "US$" });
@@ -571,7 +571,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
         [Test]
         public void FillMeasurementApportionmentToAllowGroup_DeveUsarParceiroDaMedicao_QuandoMedicaoUtilizarParceiroProprio()
         {
-            var medicao = CriaMedicao(MeasurementSourceEnum.Measurement);
+            var medicao = CriaMedicao(MeasurementSourceEnum.Medicao);
             medicao.UsePartnerFromMeasurement = true;
             _businessPartnerServiceMock.Setup(s => s.GetBusinessPartnerDto("C0099"))
                 .Returns(new BusinessPartnerDto { CardCode = "C0099", Currency = "EUR" });
@@ -592,7 +592,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
         [Test]
         public void FillMeasurementApportionmentToAllowGroup_DeveUsarParceiroDoRateio_QuandoMedicaoNaoUtilizarParceiroProprio()
         {
-            var medicao = CriaMedicao(MeasurementSourceEnum.Measurement);
+            var medicao = CriaMedicao(MeasurementSourceEnum.Medicao);
             var rateio = CriaRateio("C0002", "US$");
 
             var result = PreencheRateioParaLiberacaoAgrupada(medicao, rateio);
@@ -643,7 +643,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
             // Every creation in these tests uses a measurement whose source is a measurement and a
             // contract for customer C0001 in the contract currency.
             return _sut.CreateMsrApportionmentToAllow(
-                CriaMedicao(MeasurementSourceEnum.Measurement),
+                CriaMedicao(MeasurementSourceEnum.Medicao),
                 linha,
                 rateio ?? CriaRateio(),
                 CriaContrato(),
@@ -673,7 +673,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
             return msrApportioment;
         }
 
-        private static Measurement CriaMedicao(MeasurementSourceEnum origem = MeasurementSourceEnum.Measurement)
+        private static Measurement CriaMedicao(MeasurementSourceEnum origem = MeasurementSourceEnum.Medicao)
         {
             return new Measurement
             {

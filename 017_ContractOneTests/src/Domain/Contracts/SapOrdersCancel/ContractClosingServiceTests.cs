@@ -5,7 +5,6 @@ using ContractOne.Domain.Contracts.Disagreement;
 using ContractOne.Domain.Contracts.SapOrdersCancel;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Integrity;
-using ContractOne.Domain.Persons.Entities;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.CompanySources;

@@ -33,7 +33,7 @@ public class ContractSapOrdersCancelHelper
     /// </summary>
     public MeasurementApportionment CriaRateioComPedidoDeVenda(
         int salesOrderDocEntry, 
-        PreInvoiceStatusEnum statusPreFatura = PreInvoiceStatusEnum.Released, 
+        PreInvoiceStatusEnum statusPreFatura = PreInvoiceStatusEnum.Approved, 
         bool cancelado = false,
         int id = 10)
     {
@@ -55,7 +55,7 @@ public class ContractSapOrdersCancelHelper
     /// </summary>
     public Measurement CriaMedicaoComPedidoDeCompra(
         int purchaseOrderDocEntry, 
-        MeasurementStatusInvoiceEnum statusPedido = MeasurementStatusInvoiceEnum.Released, 
+        MeasurementStatusInvoiceEnum statusPedido = MeasurementStatusInvoiceEnum.Approved, 
         bool cancelada = false,
         int id = 20)
     {

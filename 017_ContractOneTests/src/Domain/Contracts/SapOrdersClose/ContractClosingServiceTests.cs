@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using ContractOne.Domain.Billings;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.Disagreement;
-using ContractOne.Domain.Contracts.SapOrdersClose;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.ValueObjects;

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using ContractOne.Domain.Billings;
 using ContractOne.Domain.Billings.MeasurementApportionments;
-using ContractOne.Domain.Contracts.SapOrdersClose;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
 using NUnit.Framework;

@@ -17,7 +17,7 @@ public class MeasurementDiscountTests
         int contractDiscountId = 1,
         int discountGroupId = 1,
         string description = "Desconto",
-        TypeValueEnum tipoValor = TypeValueEnum.Valor,
+        TypeValueEnum tipoValor = TypeValueEnum.Value,
         decimal discValue = 10m,
         decimal docTotal = 100m) =>
         new()
@@ -128,9 +128,9 @@ public class MeasurementDiscountTests
         // A contract discount id of 0 means the discount is not tied to a contract; such a
         // discount may only be of type Valor.
         var sut = CriaMeasurementDiscount(contractDiscountId: 0,
-            tipoValor: TypeValueEnum.Percentual);
+            tipoValor: TypeValueEnum.Percentage);
 
-        var ex = Assert.Catch<Exception>(() => sut.CheckDiscountType(TypeValueEnum.Percentual));
+        var ex = Assert.Catch<Exception>(() => sut.CheckDiscountType(TypeValueEnum.Percentage));
 
         Assert.That(ex.Message,
             Is.EqualTo("Desconto desvinculado ao contrato só pode ser do tipo Valor.".i18n()));
@@ -141,17 +141,17 @@ public class MeasurementDiscountTests
     {
         // Even when linked to a contract, passing Percentual here is expected to raise
         // ArgumentException.
-        var sut = CriaMeasurementDiscount(tipoValor: TypeValueEnum.Percentual);
+        var sut = CriaMeasurementDiscount(tipoValor: TypeValueEnum.Percentage);
 
-        Assert.Throws<ArgumentException>(() => sut.CheckDiscountType(TypeValueEnum.Percentual));
+        Assert.Throws<ArgumentException>(() => sut.CheckDiscountType(TypeValueEnum.Percentage));
     }
 
     [Test]
     public void CheckDiscountType_NaoDeveLancarExcecao_QuandoTipoForValor()
     {
-        var sut = CriaMeasurementDiscount(tipoValor: TypeValueEnum.Valor);
+        var sut = CriaMeasurementDiscount(tipoValor: TypeValueEnum.Value);
 
-        Assert.DoesNotThrow(() => sut.CheckDiscountType(TypeValueEnum.Valor));
+        Assert.DoesNotThrow(() => sut.CheckDiscountType(TypeValueEnum.Value));
     }
 
     [Test]
@@ -189,7 +189,7 @@ public class MeasurementDiscountTests
     {
         // Percentual applies DiscValue as a percentage of DocTotal: 10% of 200 gives 20.
         var sut = CriaMeasurementDiscount(
-            tipoValor: TypeValueEnum.Percentual,
+            tipoValor: TypeValueEnum.Percentage,
             discValue: 10m,
             docTotal: 200m);
 
@@ -203,7 +203,7 @@ public class MeasurementDiscountTests
     {
         // Valor returns DiscValue unchanged; DocTotal does not affect it.
         var sut = CriaMeasurementDiscount(
-            tipoValor: TypeValueEnum.Valor,
+            tipoValor: TypeValueEnum.Value,
             discValue: 35m,
             docTotal: 200m);
 
@@ -229,7 +229,7 @@ public class MeasurementDiscountTests
     public void GetDiscTotal_DeveCalcularPercentualSobreOTotalDoDocumento_QuandoTipoForPercentual()
     {
         var sut = CriaMeasurementDiscount(
-            tipoValor: TypeValueEnum.Percentual,
+            tipoValor: TypeValueEnum.Percentage,
             discValue: 10m,
             docTotal: 200m);
 
@@ -243,7 +243,7 @@ public class MeasurementDiscountTests
     public void GetDiscTotal_DeveRetornarOProprioValor_QuandoTipoForValor()
     {
         var sut = CriaMeasurementDiscount(
-            tipoValor: TypeValueEnum.Valor,
+            tipoValor: TypeValueEnum.Value,
             discValue: 35m,
             docTotal: 200m);
 
@@ -268,7 +268,7 @@ public class MeasurementDiscountTests
     public void RefreshTotal_DeveAtualizarDiscTotal_QuandoTipoForPercentual()
     {
         var sut = CriaMeasurementDiscount(
-            tipoValor: TypeValueEnum.Percentual,
+            tipoValor: TypeValueEnum.Percentage,
             discValue: 10m,
             docTotal: 200m);
 
@@ -282,7 +282,7 @@ public class MeasurementDiscountTests
     public void RefreshTotal_DeveAtualizarDiscTotal_QuandoTipoForValor()
     {
         var sut = CriaMeasurementDiscount(
-            tipoValor: TypeValueEnum.Valor,
+            tipoValor: TypeValueEnum.Value,
             discValue: 35m,
             docTotal: 200m);
 
@@ -296,8 +296,8 @@ public class MeasurementDiscountTests
     /// Only None counts as unset; both real types must report false.
     /// </summary>
     [TestCase(TypeValueEnum.None, true)]
-    [TestCase(TypeValueEnum.Percentual, false)]
-    [TestCase(TypeValueEnum.Valor, false)]
+    [TestCase(TypeValueEnum.Percentage, false)]
+    [TestCase(TypeValueEnum.Value, false)]
     public void IsTypeNone_DeveIndicarSeOTipoNaoForDefinido_QuandoTipoForAvaliado(
         TypeValueEnum tipo,
         bool esperado)

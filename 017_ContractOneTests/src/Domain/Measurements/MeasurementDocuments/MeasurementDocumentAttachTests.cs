@@ -80,8 +80,8 @@ public class MeasurementDocumentAttachTests
     /// Only None counts as "no contract type"; both customer and vendor contracts return false.
     /// </summary>
     [TestCase(ContractTypeEnum.None, true)]
-    [TestCase(ContractTypeEnum.CustomerContract, false)]
-    [TestCase(ContractTypeEnum.VendorContract, false)]
+    [TestCase(ContractTypeEnum.Customer, false)]
+    [TestCase(ContractTypeEnum.Provider, false)]
     public void IsContractTypeNone_DeveIndicarSeOTipoDeContratoNaoForDefinido_QuandoTipoForAvaliado(
         ContractTypeEnum tipo,
         bool esperado)

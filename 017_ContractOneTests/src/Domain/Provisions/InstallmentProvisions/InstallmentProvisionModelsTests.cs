@@ -40,12 +40,12 @@ public class InstallmentProvisionModelsTests
     }
 
     /// <summary>
-    /// Only RecurringSchedule with calculation type 100 counts as a calculation script; the same
-    /// type under SpotCalculated, or another type under RecurringSchedule, must not.
+    /// Only Calculation with calculation type 100 counts as a calculation script; the same
+    /// type under Recurrence, or another type under Calculation, must not.
     /// </summary>
-    [TestCase(BillingTypeEnum.SpotCalculated, 100, false)]
-    [TestCase(BillingTypeEnum.RecurringSchedule, 3, false)]
-    [TestCase(BillingTypeEnum.RecurringSchedule, 100, true)]
+    [TestCase(BillingTypeEnum.Recurrence, 100, false)]
+    [TestCase(BillingTypeEnum.Calculation, 3, false)]
+    [TestCase(BillingTypeEnum.Calculation, 100, true)]
     public void IsCalculationScript_DeveIndicarConsultaDoUsuario_SomenteQuandoFaturamentoForCalculadoComTipoDoUsuario(
         BillingTypeEnum faturamento,
         int tipoCalculo,

@@ -85,13 +85,13 @@ namespace ContractOne.Tests.Domain.Sbo.BusinessPartners
         }
 
         /// <summary>
-        /// Maps the stored integer onto ReleaseInstallmentTypeEnum: 0 is
-        /// AfterApprovalPaymentDriven, 1 DueDatePaymentDriven and 2 DueDateMonthly. Reordering the
+        /// Maps the stored integer onto ReleaseInstallmentTypeEnum: 0 is None,
+        /// 1 Simple and 2 Grouped. Reordering the
         /// enum members breaks this mapping.
         /// </summary>
-        [TestCase(0, ReleaseInstallmentTypeEnum.AfterApprovalPaymentDriven)]
-        [TestCase(1, ReleaseInstallmentTypeEnum.DueDatePaymentDriven)]
-        [TestCase(2, ReleaseInstallmentTypeEnum.DueDateMonthly)]
+        [TestCase(0, ReleaseInstallmentTypeEnum.None)]
+        [TestCase(1, ReleaseInstallmentTypeEnum.Simple)]
+        [TestCase(2, ReleaseInstallmentTypeEnum.Grouped)]
         public void GetReleaseInstallmentType_DeveConverterValorDoParceiro_QuandoRepositorioRetornarTipo(int valorNoParceiro, ReleaseInstallmentTypeEnum tipoEsperado)
         {
             // Arrange

@@ -1,4 +1,3 @@
-using ContractOne.Common.Consts;
 using ContractOne.Domain.Sbo.Items;
 
 namespace ContractOne.Tests.Domain.Sbo.Items;

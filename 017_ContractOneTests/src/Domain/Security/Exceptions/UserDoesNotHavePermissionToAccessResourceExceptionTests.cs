@@ -1,4 +1,3 @@
-using ContractOne.Domain.Security.Exceptions;
 using NUnit.Framework;
 
 namespace ContractOne.Tests.Domain.Security.Exceptions;

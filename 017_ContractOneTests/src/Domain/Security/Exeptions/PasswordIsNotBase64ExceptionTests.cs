@@ -1,5 +1,4 @@
 using System;
-using ContractOne.Domain.Security.Exeptions;
 using NUnit.Framework;
 
 namespace ContractOne.Tests.Domain.Security.Exeptions;

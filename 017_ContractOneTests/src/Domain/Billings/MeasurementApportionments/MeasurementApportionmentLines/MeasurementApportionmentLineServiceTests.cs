@@ -300,8 +300,8 @@ public class MeasurementApportionmentLineServiceTests
     }
 
     [TestCase(BillingTypeEnum.Installment)]
-    [TestCase(BillingTypeEnum.InstallmentWithContractExtension)]
-    [TestCase(BillingTypeEnum.AutomaticExtension)]
+    [TestCase(BillingTypeEnum.Recurrence)]
+    [TestCase(BillingTypeEnum.MeasuredInstallment)]
     public void
         CreateMeasurementApportionmentLineToAllow_DeveUsarQuantidadeUmEPrecoIgualAoTotal_QuandoFaturamentoParceladoNaoConsiderarQuantidadeCalculada(
             BillingTypeEnum tipoFaturamento) {

@@ -188,7 +188,7 @@ public class MeasurementApportionmentLineTests
         Assert.That(result, Is.EqualTo(esperado));
     }
 
-    [TestCase(BillingTypeEnum.Measurements, true)]
+    [TestCase(BillingTypeEnum.Measurement, true)]
     [TestCase(BillingTypeEnum.Installment, false)]
     [TestCase(default(BillingTypeEnum), false)]
     public void IsBillingMeasurement_DeveIndicarFaturamentoPorMedicao_QuandoTipoDeFaturamentoForInformado(

@@ -1,6 +1,5 @@
 using Moq;
 using ContractOne.Domain.Billings.BillingHists;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Contents;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Hists;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstallments;

@@ -1,10 +1,10 @@
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingInstallmentParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingInstallmentParams;
 using ContractOne.Domain.Billings;
 
 using Moq;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
 using ContractOne.Domain.Settings.Dtos;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
 using ContractOne.Domain.Settings;

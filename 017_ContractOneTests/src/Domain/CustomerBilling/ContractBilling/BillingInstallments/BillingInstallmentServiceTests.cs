@@ -1,11 +1,9 @@
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingGroup;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingSimple;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingInstallmentParams;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.DocumentBillRuleParams;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingInstallmentParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
 using ContractOne.Domain.Exceptions;
-using ContractOne.Domain.ServiceLayer.Services.DocumentToLogistic;
 using ContractOne.Domain.Settings;
 using ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstallments.Helpers;
 

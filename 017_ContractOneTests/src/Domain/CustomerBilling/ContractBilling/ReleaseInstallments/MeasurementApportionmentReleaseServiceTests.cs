@@ -30,12 +30,12 @@ public class MeasurementApportionmentReleaseServiceTests
         new(_measurementApportionmentServiceMock.Object);
 
     /// <summary>
-    /// Defaults give a valid return, entry 1 with status Generated; tests override only the value
+    /// Defaults give a valid return, entry 1 with status Approved; tests override only the value
     /// they assert on.
     /// </summary>
     private Mock<IProcessAuthorizationAlternativeReturn> CriaProcessAuthReturn(
         int docEntry = 1,
-        PreInvoiceStatusEnum preInvoiceStatus = PreInvoiceStatusEnum.Generated)
+        PreInvoiceStatusEnum preInvoiceStatus = PreInvoiceStatusEnum.Approved)
     {
         // Only the two getters read by the copy are set up; any other member returns Moq's
         // default.
@@ -67,7 +67,7 @@ public class MeasurementApportionmentReleaseServiceTests
     }
 
     /// <summary>
-    /// Generated matches the helper default, so this test still passes if the status is never taken
+    /// Approved matches the helper default, so this test still passes if the status is never taken
     /// from the return.
     /// </summary>
     [Test]
@@ -77,7 +77,7 @@ public class MeasurementApportionmentReleaseServiceTests
         var measurementApportionment = new MeasurementApportionment();
         var processAuthReturn = CriaProcessAuthReturn(
             docEntry: 1,
-            preInvoiceStatus: PreInvoiceStatusEnum.Generated);
+            preInvoiceStatus: PreInvoiceStatusEnum.Approved);
         var sut = CriaSut();
 
         // act
@@ -85,7 +85,7 @@ public class MeasurementApportionmentReleaseServiceTests
 
         // assert
         Assert.That(measurementApportionment.PreInvoiceStatusEnum,
-                    Is.EqualTo(PreInvoiceStatusEnum.Generated));
+                    Is.EqualTo(PreInvoiceStatusEnum.Approved));
     }
 
     /// <summary>
@@ -99,7 +99,7 @@ public class MeasurementApportionmentReleaseServiceTests
         var measurementApportionment = new MeasurementApportionment();
         var processAuthReturn = CriaProcessAuthReturn(
             docEntry: 100,
-            preInvoiceStatus: PreInvoiceStatusEnum.Generated);
+            preInvoiceStatus: PreInvoiceStatusEnum.Approved);
         var sut = CriaSut();
 
         // act

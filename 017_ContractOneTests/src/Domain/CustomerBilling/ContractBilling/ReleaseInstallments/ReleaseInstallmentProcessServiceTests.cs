@@ -1,13 +1,11 @@
 using ContractOne.Domain.Additivies;
 using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
-using ContractOne.Domain.Cancellations.Requests.Cancellations;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.Exceptions;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Period;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Helpers.Retry;

@@ -1,14 +1,8 @@
-using Common.Settings.Models.Common.Settings.Models;
 using ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Helpers;
-using ContractOne.Domain.Authorizations.Enums;
 using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Dtos;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
-using ContractOne.Domain.Integrations.Abstractions;
-using ContractOne.Domain.Integrations.Constants;
-using ContractOne.Domain.Integrations.Ctw.Models;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.Settings.Dtos;

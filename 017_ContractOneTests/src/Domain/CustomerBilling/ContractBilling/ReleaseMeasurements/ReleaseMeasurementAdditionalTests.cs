@@ -5,13 +5,9 @@ using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Rel
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseMeasurements;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.Classifications.DTOs;
-using ContractOne.Domain.Costs.ContractClassificationResults;
-using ContractOne.Domain.Costs.ContractClassificationResults.ContractCostGenerations;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Measurements;
-using ContractOne.Domain.Measurements.Actives;
 using ContractOne.Domain.Measurements.MeasurementLines;
-using ContractOne.Domain.Misc.Queries;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Helpers;

@@ -17,7 +17,7 @@ public class MeasurementLineExpressionFieldTests
     {
         return new MeasurementLineExpressionField
         {
-            SourceEnum = DocumentExpressionLineSourceEnum.Expense,
+            SourceEnum = DocumentExpressionLineSourceEnum.ContractLine,
             DocFieldName = "PriceUnit",
             DocFieldDescription = "Preço unitário",
             DocValue = 10m
@@ -87,11 +87,11 @@ public class MeasurementLineExpressionFieldTests
 
     /// <summary>
     /// Only None reports an undefined source; every real source, including ProductCharge and
-    /// Expense, does not.
+    /// ContractLine, does not.
     /// </summary>
     [TestCase(DocumentExpressionLineSourceEnum.None, true)]
     [TestCase(DocumentExpressionLineSourceEnum.ProductCharge, false)]
-    [TestCase(DocumentExpressionLineSourceEnum.Expense, false)]
+    [TestCase(DocumentExpressionLineSourceEnum.ContractLine, false)]
     public void IsSourceNone_DeveIndicarLocalNaoDefinido_QuandoLocalForInformado(DocumentExpressionLineSourceEnum local, bool esperado)
     {
         var sut = new MeasurementLineExpressionField

@@ -3,7 +3,6 @@ using ContractOne.Common.Helpers;
 using ContractOne.Domain.Billings;
 using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Common;
-using ContractOne.Domain.Common.ValueObjects;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.CustomerBilling.ContractBilling;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ContractOne.Common.Functions;
 using ContractOne.Common.Sbo.MarketingDocuments;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Billings;
@@ -11,7 +10,6 @@ using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.Sbo.SboDiApi;
 using ContractOne.Domain.Settings.Dtos;
-using ContractOne.Domain.Shared;
 using ContractOne.Infra;
 using Moq;
 using NUnit.Framework;

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using ContractOne.Common.Sbo.MarketingDocuments;
 using ContractOne.Common.Helpers;
 using ContractOne.Domain.Billings;
-using ContractOne.Domain.Billings.DocTypes;
 using ContractOne.Domain.Billings.BillingLines;
 using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Common;

@@ -1,6 +1,6 @@
 using System;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstallments.Helpers;
 

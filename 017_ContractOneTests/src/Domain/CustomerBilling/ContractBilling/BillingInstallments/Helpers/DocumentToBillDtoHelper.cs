@@ -10,7 +10,7 @@ public class DocumentToBillDtoHelper
     /// U_ReleaseInstallment stores the enum as its int value, so the DTO mirrors how the release
     /// type is persisted; grouping is off by default.
     /// </summary>
-    public DocumentToBillDto CriaDocumentoToBillDtoValido(ReleaseInstallmentTypeEnum tipoLiberacao = ReleaseInstallmentTypeEnum.separada, string cardCode = "C001")
+    public DocumentToBillDto CriaDocumentoToBillDtoValido(ReleaseInstallmentTypeEnum tipoLiberacao = ReleaseInstallmentTypeEnum.Simple, string cardCode = "C001")
     {
         return new DocumentToBillDto
         {
@@ -33,6 +33,6 @@ public class DocumentToBillDtoHelper
     
     public DocumentToBillDto CriaDocumentoToBillDtoSimples(string cardCode = "C001")
     {
-        return CriaDocumentoToBillDtoValido(ReleaseInstallmentTypeEnum.separada, cardCode);
+        return CriaDocumentoToBillDtoValido(ReleaseInstallmentTypeEnum.Simple, cardCode);
     }
 }

@@ -13,7 +13,7 @@ using ContractOne.Domain.CustomerBilling.ContractBilling;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByDocument;
-using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
+using static ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
 using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Settings;

@@ -66,7 +66,7 @@ public class InvoiceLineByMsrAppLineFacTests
     /// PriceUnit is derived as total / quantity, and set to zero when the quantity is zero, so
     /// building a zero-quantity line does not divide by zero.
     /// </summary>
-    private static MeasurementApportionmentLine CriaLinha(string ocrCode = "CC1", decimal quantidade = 2m, decimal total = 20m, BillingTypeEnum tipo = BillingTypeEnum.Measure)
+    private static MeasurementApportionmentLine CriaLinha(string ocrCode = "CC1", decimal quantidade = 2m, decimal total = 20m, BillingTypeEnum tipo = BillingTypeEnum.Measurement)
     {
         return new MeasurementApportionmentLine
         {

@@ -1,9 +1,7 @@
 using ContractOne.Common.Sbo.MarketingDocuments;
-using ContractOne.Common.Sbo.UnitOfMeasurements;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
-using ContractOne.Domain.Products;
 using NUnit.Framework;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;

@@ -1,5 +1,3 @@
-using ContractOne.Common.Bases;
-using ContractOne.Common.ModelServiceBases.CommandProcessor;
 using ContractOne.Domain.Billings;
 using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Contracts;

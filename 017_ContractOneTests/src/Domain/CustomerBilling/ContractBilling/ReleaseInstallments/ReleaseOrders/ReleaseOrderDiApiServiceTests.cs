@@ -1,4 +1,3 @@
-using ContractOne.Common.MessageCenter;
 using ContractOne.Common.Sbo.Documents;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Billings;

@@ -3,7 +3,6 @@ using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.Classifications.DTOs;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
-using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Acknowledgments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Settings;

@@ -1,6 +1,5 @@
 using ContractOne.Common.Sbo.MarketingDocuments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
-using ContractOne.Domain.Intercompanies;
 using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.Documents.Services;
 using ContractOne.Domain.ServiceLayer.Interfaces;
@@ -9,7 +8,6 @@ using ContractOne.Domain.ServiceLayer.ValueObjects;
 using ContractOne.Domain.CustomerBilling.ContractBilling;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Hists;
 using ContractOne.Domain.Settings.Dtos;
-using ContractOne.Domain.Sbo.ChartOfAccounts;
 using Moq;
 using NUnit.Framework;
 using ContractOne.Domain.Billings.MeasurementApportionments;
