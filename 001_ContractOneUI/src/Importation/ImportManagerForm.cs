@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts.Billings;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Importations;
 using ContractOne.DI.Importations.ImportationSbo;

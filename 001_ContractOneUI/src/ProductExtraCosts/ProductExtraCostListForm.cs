@@ -1,6 +1,6 @@
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Dates;
+using ContractOne.Common.Localizations;
 using ContractOne.DI.ProductExtraCosts;
 using ContractOne.DI.ProductExtraCosts.Services;
 using ContractOne.DI.Sbo;
@@ -26,7 +26,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using static ContractOne.UI.ExtentionsUI.LanguageExtensionUI;
-using static Obberel.DI.B1.UserPermissions.RegisterSecurityPermissions.Permission;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.UI.ProductExtraCosts

@@ -11,7 +11,6 @@ using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Extensions;
 using Obberel.UI.Helpers;
 using System.Windows.Forms;
-using Security = ContractOne.UI.Settings.Includes.Security;
 using ContractOne.Common.Localizations;
 
 namespace ContractOne.UI.Settings

@@ -13,6 +13,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using Obberel.DI;
+using Obberel.DI.B1.AdditionalExpenses;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.DI.B1.BusinessPlaces;
 using Obberel.DI.B1.Warehouses;

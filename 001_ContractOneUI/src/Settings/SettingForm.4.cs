@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList.Nodes;
 using ContractOne.Common.Localizations;
-using static ContractOne.DI.Patterns.AntiCorruption.UserField.UserFieldCodes;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.AlternativeNumbers;
@@ -33,7 +32,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Windows.Forms;
 
-using static ContractOne.Infra.ExceptionHandler;
 
 namespace ContractOne.UI.Settings
 {

@@ -168,9 +168,9 @@ namespace ContractOne.UI.Settings
 
         private void FillDefaultServerByProvider()
         {
-            // Nothing is filled for password authentication or the Custom provider, which has no
-            // defaults.
-            if (!UseEmailOAuth2 || EmailOAuthProvider.Custom.Equals(SelectedEmailProvider))
+            // Nothing is filled for password authentication or while no provider is chosen, which
+            // has no defaults.
+            if (!UseEmailOAuth2 || EmailOAuthProvider.None.Equals(SelectedEmailProvider))
                 return;
             var provider = OAuthProviderFactory.Create(SelectedEmailProvider);
             string currentHost = editTextSmtp.Text;
@@ -222,9 +222,9 @@ namespace ContractOne.UI.Settings
 
         private void ValidateBeforeConsent()
         {
-            // Custom has no OAuth endpoints to consent against, so a concrete provider is
+            // No provider has no OAuth endpoints to consent against, so a concrete provider is
             // required.
-            if (EmailOAuthProvider.Custom.Equals(SelectedEmailProvider))
+            if (EmailOAuthProvider.None.Equals(SelectedEmailProvider))
                 throw new Exception("Selecione o provedor antes de conectar a conta.".i18n());
             if (string.IsNullOrEmpty(editTextOAuthClientId.Text))
                 throw new Exception("Informe o Client ID antes de conectar a conta.".i18n());

@@ -29,7 +29,6 @@ using SAPbobsCOM;
 using ContractOne.DI;
 using DevExpress.XtraReports.UI;
 using Obberel.UI.Reports;
-using form = ContractOne.DI.Contracts.Forms;
 using ContractOne.UI.Helpers;
 using Obberel.UI.Controls;
 using Obberel.DI.B1.Projects;

@@ -21,6 +21,8 @@ using Microsoft.Win32;
 using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
+using StringAlignment = System.Drawing.StringAlignment;
 using ContractOne.Common.Localizations;
 using System.Collections.Generic;
 using DevExpress.XtraSplashScreen;

@@ -18,6 +18,7 @@ using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
 using System.Data;
+using Control = System.Windows.Forms.Control;
 
 namespace ContractOne.UI.Undertakings
 {

@@ -550,10 +550,10 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
             // The culture name picks the date mask, so date entry follows the user's regional
             // format.
             var formatDateLocalized = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
-            this.txtStartDate.Properties.EditMask = ContractOne.DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(formatDateLocalized);
-            this.txtEndDate.Properties.EditMask = ContractOne.DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(formatDateLocalized);
-            this.dateIndiceStart.Properties.EditMask = ContractOne.DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(formatDateLocalized);
-            this.dateIndiceEnd.Properties.EditMask = ContractOne.DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(formatDateLocalized);
+            this.txtStartDate.Properties.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(formatDateLocalized);
+            this.txtEndDate.Properties.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(formatDateLocalized);
+            this.dateIndiceStart.Properties.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(formatDateLocalized);
+            this.dateIndiceEnd.Properties.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(formatDateLocalized);
         }
 
         #region This methods is for wait form

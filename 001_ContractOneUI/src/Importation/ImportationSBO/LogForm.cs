@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using ContractOne.Common.Localizations;
 using Obberel.UI.Helpers.Extentions;
 using DevExpress.Utils;
-using ContractOne.DI.Dates;
 using Form = Obberel.UI.Form;
 using Button = Obberel.UI.Button;
 using GroupBox = Obberel.UI.GroupBox;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.EmailManagers;

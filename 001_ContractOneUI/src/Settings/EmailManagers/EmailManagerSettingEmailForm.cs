@@ -721,7 +721,7 @@ namespace ContractOne.UI.Settings.EmailManagers {
 
             comboOAuthProvider.FillValuesBy(new Dictionary<object, string> {
                 { (int)EmailOAuthProvider.Google, "Google" },
-                { (int)EmailOAuthProvider.Microsoft365, "Microsoft 365" }
+                { (int)EmailOAuthProvider.Microsoft, "Microsoft 365" }
             }, _setting.OAuthProvider);
         }
 
@@ -773,7 +773,7 @@ namespace ContractOne.UI.Settings.EmailManagers {
             editTextPassword.Enabled = !oAuth2;
             staticTextSenha.Enabled = !oAuth2;
 
-            bool azure = EmailOAuthProvider.Microsoft365.Equals(SelectedProvider);
+            bool azure = EmailOAuthProvider.Microsoft.Equals(SelectedProvider);
 
             staticTextTenantId.Visible = azure;
             editTextTenantId.Visible = azure;

@@ -109,9 +109,9 @@ namespace ContractOne.UI.Settings.Emails {
                 {"code_challenge",CreateChallenge(codeVerifier)},
                 {"code_challenge_method","S256"}
             };
-            // Gmail needs offline access and a forced consent screen to return a refresh token;
+            // Google needs offline access and a forced consent screen to return a refresh token;
             // other providers only get an account picker.
-            if(EmailOAuthProvider.Gmail.Equals(provider.Provider)) {
+            if(EmailOAuthProvider.Google.Equals(provider.Provider)) {
                 query.Add("access_type","offline");
                 query.Add("prompt","consent");
             } else

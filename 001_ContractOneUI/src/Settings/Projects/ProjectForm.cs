@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using ContractOne.Common.Localizations;
-using ContractOne.DI.Dates;
 using ContractOne.DI.Settings.Projects;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;

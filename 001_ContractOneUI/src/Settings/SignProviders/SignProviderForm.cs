@@ -21,7 +21,6 @@ namespace ContractOne.UI.Settings.SignProviders
     using Obberel.UI.Helpers;
     using Obberel.UI.Helpers.Extentions;
     using ContractOne.Common.Localizations;
-    using ContractOne.DI.Dates;
     using System;
     using System.Collections.Generic;
     using System.Linq;

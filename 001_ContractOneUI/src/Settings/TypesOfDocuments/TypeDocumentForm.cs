@@ -21,7 +21,6 @@ using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
-using Security = DI.B1.Security;
 
 namespace ContractOne.UI.Settings.TypesOfDocuments
 {
