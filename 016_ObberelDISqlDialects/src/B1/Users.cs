@@ -25,6 +25,7 @@ namespace Obberel.DI.B1.Users
             public static readonly string Locked = "Locked";
             public static readonly string SUPERUSER = "SUPERUSER";
             public static readonly string E_Mail = "E_Mail";
+            public static readonly string FontSize = "FontSize";
         }
 
         public struct Description
@@ -38,6 +39,7 @@ namespace Obberel.DI.B1.Users
             public static readonly string Locked = "Locked";
             public static readonly string SUPERUSER = "SUPERUSER";
             public static readonly string E_Mail = "E_Mail";
+            public static readonly string FontSize = "FontSize";
         }
 
         private readonly TableAdapterField m_USERID = new TableAdapterField(FieldsName.USERID, Description.USERID, DbType.Int32, isKey: true);
@@ -49,6 +51,8 @@ namespace Obberel.DI.B1.Users
         private readonly TableAdapterField m_Locked = new TableAdapterField(FieldsName.Locked, Description.Locked, 1);
         private readonly TableAdapterField m_SUPERUSER = new TableAdapterField(FieldsName.SUPERUSER, Description.SUPERUSER, 1);
         private readonly TableAdapterField m_E_Mail = new TableAdapterField(FieldsName.E_Mail, Description.E_Mail, 100);
+        /// <summary>The user's font size in the client (1 to 10; 0 when not set).</summary>
+        private readonly TableAdapterField m_FontSize = new TableAdapterField(FieldsName.FontSize, Description.FontSize, DbType.Int32);
 
         public User() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {
@@ -71,5 +75,6 @@ namespace Obberel.DI.B1.Users
         public string Locked { get { return m_Locked.GetString(); } set { m_Locked.Value = value; } }
         public string SUPERUSER { get { return m_SUPERUSER.GetString(); } set { m_SUPERUSER.Value = value; } }
         public string E_Mail { get { return m_E_Mail.GetString(); } set { m_E_Mail.Value = value; } }
+        public int FontSize { get { return m_FontSize.GetInt32(); } set { m_FontSize.Value = value; } }
     }
 }
