@@ -81,7 +81,7 @@ namespace ContractOne.DI.Contracts
             contract.GroupNum = documentImport.GroupNum;
             contract.ClassificationId = documentImport.Classification;
             // Sales imports always create customer contracts, whatever the import says.
-            contract.ContractTypeId = (int)ContractTypeEnum.Sale;
+            contract.ContractTypeId = (int)ContractTypeEnum.Customer;
             contract.AlternateNumber = documentImport.ContractOriginId;
             contract.PaymentMethod = documentImport.PayMethod;
             contract.Comments = documentImport.Comments;
@@ -639,9 +639,9 @@ namespace ContractOne.DI.Contracts
 
             // The non-short-circuit & still gives a plain AND. Reactivation is chosen only for a
             // Disagreement contract when isCreatingAdditives is set, and every other case is
-            // Signalling.
-            if (contract.ContractStatusEnum == ContractStatusEnum.Disagreement & isCreatingAdditives) additive.TypeId = (int)ContractAdditiveTypeEnum.Reactivation;
-            else additive.TypeId = (int)ContractAdditiveTypeEnum.Signalling;
+            // Service.
+            if (contract.ContractStatusEnum == ContractStatusEnum.Disagreement & isCreatingAdditives) additive.TypeId = (int)ContractAdditiveTypeEnum.ReactivationAdditive;
+            else additive.TypeId = (int)ContractAdditiveTypeEnum.Service;
 
             additive.FillByContract(contract);
             // FillByContract copies the contract, and its lines are dropped here, so the additive

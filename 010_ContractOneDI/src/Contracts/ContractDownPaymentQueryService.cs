@@ -62,7 +62,7 @@ namespace ContractOne.DI.Contracts
             }
 
             // AllStatus turns the status filter off; any other value must match exactly.
-            if (filter.StatusId != (int)ContractStatusEnum.AllStatus)
+            if (filter.StatusId != (int)ContractStatusEnum.None)
             {
                 query.Where.Add(new QueryParam(
                     contractDownPayment.Collumns[ContractDownPayment.FieldsName.StatusId],
@@ -296,7 +296,7 @@ namespace ContractOne.DI.Contracts
                          AND NOT EXISTS (SELECT 1
                                         FROM [IV_C1_MeasurementDownPayment] AS [MDPPROV1]
                                         INNER JOIN [IV_C1_Measurement] AS [MS] ON MS.[Id] = MDPPROV1.[MeasurId]
-                                        AND MS.[StatusId] NOT IN ({(int)ContractStatusEnum.Reproved},{(int)ContractStatusEnum.Canceled},{(int)ContractStatusEnum.Removed})
+                                        AND MS.[StatusId] NOT IN ({(int)DI.Measurements.MeasurementStatusEnum.PendingApproved},{(int)DI.Measurements.MeasurementStatusEnum.Approved},{(int)DI.Measurements.MeasurementStatusEnum.PendingCorrection})
                                         AND MDPSUM1.[MeasurId] = MDPPROV1.[MeasurId]))
 	                , 0)";
         }

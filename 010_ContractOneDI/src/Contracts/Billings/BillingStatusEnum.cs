@@ -7,6 +7,7 @@ namespace ContractOne.DI.Contracts.Billings {
         None = 0,
         WaitingBilling = 1,
         PaymentProvisioned = 5,
-        Canceled = 6
+        Canceled = 6,
+        Authorized = PaymentProvisioned
     }
 }

@@ -23,7 +23,7 @@ public class CalculationType : TAB
     private readonly TAF m_Description = new(FieldsName.Description, FieldsDescription.Description, 200);
     private readonly TAF m_Query = new(FieldsName.Query, FieldsDescription.Query, 4000);
 
-    public CalculationType() : base(TableName, true)
+    public CalculationType() : base(Definition.TableName, true)
     {
         OnAfterCreate += CalculationType_OnAfterCreate;
     }
@@ -50,11 +50,11 @@ public class CalculationType : TAB
             { CalculationTypeEnum.DistributionInvestor, "Distribuição a Investidores" },
         };
 
-        foreach (var (key, calcType) in defaultCalculationType)
+        foreach (var pair in defaultCalculationType)
         {
             CalculationType calcDefault = CreateObject<CalculationType>();
-            calcDefault.ID = (int)key;
-            calcDefault.Description = calcType;
+            calcDefault.ID = (int)pair.Key;
+            calcDefault.Description = pair.Value;
             calcDefault.Add();
         }
     }

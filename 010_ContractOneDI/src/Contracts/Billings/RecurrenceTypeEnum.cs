@@ -10,6 +10,9 @@ namespace ContractOne.DI.Contracts.Billings {
         Yearly,
         Bimonthly,
         Trimester,
-        Semester
+        Semester,
+        Dated = NoRecurrence,
+        Quarterly = Trimester,
+        SemiAnnual = Semester
     }
 }

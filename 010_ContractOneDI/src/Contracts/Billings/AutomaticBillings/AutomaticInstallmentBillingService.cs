@@ -102,7 +102,7 @@ public class AutomaticInstallmentBillingService : IAutomaticInstallmentBillingSe
         var response = await _releaseInstallmentService.AllowBilling(
             NoProgress,
             new[] { document },
-            normalBilling: false);
+            sourceGroup: false);
 
         if (response.HasError())
         {
@@ -128,7 +128,7 @@ public class AutomaticInstallmentBillingService : IAutomaticInstallmentBillingSe
             return;
         }
 
-        var response = await _billingInstallmentSimpleService.Bill(NoProgress, documents, normalBilling: false);
+        var response = await _billingInstallmentSimpleService.Bill(NoProgress, documents, notGenerateDocSap: false);
         if (response.HasError())
         {
             summary.Failed++;
@@ -153,7 +153,7 @@ public class AutomaticInstallmentBillingService : IAutomaticInstallmentBillingSe
     private static string GetErrors(ContractOne.Domain.Exceptions.ContractOneResultResponse response)
     {
         var errors = response.result
-            .Where(r => r.type == ContractOne.Domain.Enums.MessageType.ERROR.ToString())
+            .Where(r => r.type == ContractOne.Domain.Enums.MessageType.Error.ToString())
             .Select(r => r.description ?? r.title);
 
         return string.Join(" | ", errors);

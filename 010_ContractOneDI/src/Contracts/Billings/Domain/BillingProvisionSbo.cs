@@ -980,7 +980,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain
 
             var first = true;
             var taxes = DBContractOne.GetAll<MeasurementLineTax>(
-                new(MeasurementLineTax.FieldsName.MeasurementLineId, measurementLineId));
+                new KeyValuePair<string, object>(MeasurementLineTax.FieldsName.MeasurementLineId, measurementLineId));
 
             foreach (var measurementTax in taxes)
             {

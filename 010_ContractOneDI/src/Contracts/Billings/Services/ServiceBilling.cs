@@ -1017,7 +1017,7 @@ namespace ContractOne.DI.Contracts.Billings.Services
             // measurement is loaded once per installment, even when installments share a
             // measurement.
             var listMsrIds = msrApprotionmentList
-                .Where(c => c.StatusId == (int)MeasurementInstallmentStatusEnum.Billed)
+                .Where(c => c.StatusId == (int)MeasurementApportionmentStatusEnum.PaymentProvisioned)
                 .Select(x => DBContractOne.GetByKey<Measurement>(x.MeasurementId))
                 .ToList();
             
@@ -1027,7 +1027,7 @@ namespace ContractOne.DI.Contracts.Billings.Services
         private void SetProvision(List<dynamic> msrApprotionmentList)
         {
             var listMsrIds = msrApprotionmentList
-                .Where(c => c.StatusId == (int)MeasurementInstallmentStatusEnum.Billed)
+                .Where(c => c.StatusId == (int)MeasurementApportionmentStatusEnum.PaymentProvisioned)
                 .Select(x => DBContractOne.GetByKey<Measurement>(x.MeasurementId))
                 .ToList();
 
@@ -1263,7 +1263,7 @@ namespace ContractOne.DI.Contracts.Billings.Services
 
             // Only the Allowed status counts as open. A missing row throws an exception instead of
             // returning false.
-            return ((int)MeasurementInstallmentStatusEnum.Allowed) == result.IntColumn;
+            return ((int)MeasurementApportionmentStatusEnum.BillingAllowed) == result.IntColumn;
         }
 
         public Contract GetContractWihtLines(int contractId)

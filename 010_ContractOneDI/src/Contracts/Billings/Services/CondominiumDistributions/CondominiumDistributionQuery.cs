@@ -210,7 +210,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumDistributions
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.DistributionPrct]) { FieldType = eFieldType.Int, Value = ONE_HUNDRED });
 			// SourceId marks these rows as extra cost, so later steps can tell them apart from
 			// Principal rows in the same list.
-			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.SourceId]) { FieldType = eFieldType.Int, Value = Convert.ToInt32(CondominiumDistribution.SourceEnum.ExtraCost) });
+			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.SourceId]) { FieldType = eFieldType.Int, Value = Convert.ToInt32(CondominiumMeasurementLineSourceEnum.ExtraCost) });
 			// The columns fixed at zero have no source in these tables. They only keep the row
 			// shape equal to the other branches, and their values are worked out later.
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.CondominiumIndexTypeId]) { FieldType = eFieldType.Int, Value = 0 });
@@ -322,7 +322,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumDistributions
 			selectCont.Fields.Add(undProd.Collumns[UndertakingProduct.FieldsName.CommonCharges]);
 			selectCont.Fields.Add(undProd.Collumns[UndertakingProduct.FieldsName.CondominiumFee]);
 
-			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.SourceId]) { FieldType = eFieldType.Int, Value = Convert.ToInt32(CondominiumDistribution.SourceEnum.Principal) });
+			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.SourceId]) { FieldType = eFieldType.Int, Value = Convert.ToInt32(CondominiumMeasurementLineSourceEnum.ContractLine) });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.DistributionValue]) { FieldType = eFieldType.Int, Value = 0M });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.BaseValue]) { FieldType = eFieldType.Int, Value = 0M });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.CalculationIndex]) { FieldType = eFieldType.Int, Value = 0M });
@@ -554,7 +554,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumDistributions
 			// The extra cost is not split across undertakings, so DistributionPrct is 100. Only
 			// the owner participation varies.
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.DistributionPrct]) { FieldType = eFieldType.Int, Value = ONE_HUNDRED });
-			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.SourceId]) { FieldType = eFieldType.Int, Value = Convert.ToInt32(CondominiumDistribution.SourceEnum.ExtraCost) });
+			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.SourceId]) { FieldType = eFieldType.Int, Value = Convert.ToInt32(CondominiumMeasurementLineSourceEnum.ExtraCost) });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.CondominiumIndexTypeId]) { FieldType = eFieldType.Int, Value = 0 });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.DistributionValue]) { FieldType = eFieldType.Int, Value = 0M });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.BaseValue]) { FieldType = eFieldType.Int, Value = 0M });
@@ -665,7 +665,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumDistributions
 			AddCardNameByBusinessPartner(selectCont, $"{selectUndProdOwner.Alias}.\"{UndertakingProductOwner.FieldsName.CardCode}\"");
 			selectCont.Fields.Add(undProdOwner.Collumns[UndertakingProductOwner.FieldsName.PercentageParticipationProduct]);
 
-			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.SourceId]) { FieldType = eFieldType.Int, Value = Convert.ToInt32(CondominiumDistribution.SourceEnum.Principal) });
+			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.SourceId]) { FieldType = eFieldType.Int, Value = Convert.ToInt32(CondominiumMeasurementLineSourceEnum.ContractLine) });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.DistributionValue]) { FieldType = eFieldType.Int, Value = 0M });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.BaseValue]) { FieldType = eFieldType.Int, Value = 0M });
 			selectCont.Fields.Add(new TableAdapterField(dist.Collumns[CondominiumDistribution.FieldsName.CalculationIndex]) { FieldType = eFieldType.Int, Value = 0M });

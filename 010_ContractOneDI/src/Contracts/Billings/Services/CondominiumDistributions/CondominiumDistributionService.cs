@@ -385,7 +385,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumDistributions
             // undertaking, product and owner, so the number of orders per measurement depends on
             // the classification provision type.
             var ownerGroup = condMsr.IsClassificationProvisionTypeCentralized() ?
-                condMsr.OwnersTemp.GroupBy(c => c.CardCode) : 
+                condMsr.OwnersTemp.GroupBy(c => (object)c.CardCode) : 
                 condMsr.OwnersTemp.AsQueryable().GroupBy(GetGroupedCondMsrOwnerToAllowOrderSprayed());
 
             foreach (var group in ownerGroup)
@@ -831,7 +831,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumDistributions
             var ownersByMsr = GetMsrOwnersByDistributions(distributions);
 
             var ownerGroup = docToAllow.CondominiumMeasurement.IsClassificationProvisionTypeCentralized() ?
-                ownersByMsr.GroupBy(c => c.CardCode) :
+                ownersByMsr.GroupBy(c => (object)c.CardCode) :
                 ownersByMsr.AsQueryable().GroupBy(GetGroupedCondMsrOwnerToAllowOrderSprayed());
 
             // Unlike full release, all orders of one measurement and its allowed flag share one

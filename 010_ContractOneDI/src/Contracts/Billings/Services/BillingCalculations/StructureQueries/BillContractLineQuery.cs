@@ -1,8 +1,10 @@
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
+using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements;
 using ContractOne.DI.Contracts.Billings.Interfaces.BillingCalculations;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Migration.QueriesFormat;
+using ContractOne.DI.ProductExtraCosts;
 using Obberel.DI;
 using Obberel.Framework;
 using System;
@@ -380,11 +382,11 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
                             INNER JOIN[{MeasurementLine.Definition.TableName}] LN ON MSR.[{Measurement.FieldsName.Id}] = LN.[{MeasurementLine.FieldsName.MeasurementId}]
                             WHERE
                             (
-                             MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.Generated}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.Released}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.BillingGenerated}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.BillingReleased}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.BillingCancelled}
+                             MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.PendingApproved}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.Approved}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.PaymentProvisioned}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.BillingAllowed}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.WaitingRelease}
                             )
                             AND MSR.[{Measurement.FieldsName.ContractId}] = {tbAlias}.[{ContractLineAbstract.FieldsName.ContractId}]
                             AND LN.[{MeasurementLine.FieldsName.ContractLineId}] = {tbAlias}.[{ContractLineAbstract.FieldsName.Id}]
@@ -403,11 +405,11 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
                             INNER JOIN[{MeasurementLine.Definition.TableName}] LN ON MSR.[{Measurement.FieldsName.Id}] = LN.[{MeasurementLine.FieldsName.MeasurementId}]
                             WHERE
                             (
-                             MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.Generated}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.Released}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.BillingGenerated}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.BillingReleased}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.BillingCancelled}
+                             MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.PendingApproved}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.Approved}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.PaymentProvisioned}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.BillingAllowed}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(int)MeasurementStatusEnum.WaitingRelease}
                             )
                             AND MSR.[{Measurement.FieldsName.ContractId}] = {tbAlias}.[{ContractLineAbstract.FieldsName.ContractId}]
                             AND LN.[{MeasurementLine.FieldsName.ContractLineId}] = {tbAlias}.[{ContractLineAbstract.FieldsName.Id}]
@@ -448,8 +450,8 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
             tbQry.Fields.Add(new TableAdapterField(billCalc.Collumns[BillingCalculation.FieldsName.GrossUpValue]) { FieldType = eFieldType.Query, Value = decimal.Zero });
             tbQry.Fields.Add(new TableAdapterField(billCalc.Collumns[BillingCalculation.FieldsName.DocTotalToAllow]) { FieldType = eFieldType.Query, Value = decimal.Zero });
             tbQry.Fields.Add(new TableAdapterField(billCalc.Collumns[BillingCalculation.FieldsName.AllowBillType]) { FieldType = eFieldType.Query, Value = (int)BillingTypeEnum.NoBillType });
-            tbQry.Fields.Add(new TableAdapterField(billCalc.Collumns[BillingCalculation.FieldsName.CondominiumMeasurementLineSource]) { FieldType = eFieldType.Query, Value = (int)CondominiumMeasurementLineSource.Fraction });
-            tbQry.Fields.Add(new TableAdapterField(billCalc.Collumns[BillingCalculation.FieldsName.ExtraCostType]) { FieldType = eFieldType.Query, Value = (int)ContractExtraHighCostTypeEnum.Default });
+            tbQry.Fields.Add(new TableAdapterField(billCalc.Collumns[BillingCalculation.FieldsName.CondominiumMeasurementLineSource]) { FieldType = eFieldType.Query, Value = (int)CondominiumMeasurementLineSourceEnum.ContractLine });
+            tbQry.Fields.Add(new TableAdapterField(billCalc.Collumns[BillingCalculation.FieldsName.ExtraCostType]) { FieldType = eFieldType.Query, Value = (int)ProductExtraCostTypeEnum.None });
         }
     }
 }

@@ -51,7 +51,7 @@ public class InvoiceBySalesOrderFacHelper : IInvoiceBySalesOrderFacHelper
         StringBuilder stringBuilder = new StringBuilder();
         stringBuilder.Append("<?xml version='1.0' encoding='UTF-16'?>");
         stringBuilder.AppendFormat("<BOM><BO><AdmInfo><Object>{0}</Object><Version>2</Version></AdmInfo>",
-            (int)SboDocumentType.OrdersSales);
+            (int)BoObjectTypes.oOrders);
         stringBuilder.Append("<Documents>");
         stringBuilder.Append("<row>");
 
@@ -147,7 +147,7 @@ public class InvoiceBySalesOrderFacHelper : IInvoiceBySalesOrderFacHelper
     public void SetInvoice(StringBuilder stringBuilder, Documents salesOrder, Billing billing, Setting setting)
     {
         stringBuilder.Append("<?xml version='1.0' encoding='UTF-16'?>");
-        stringBuilder.AppendFormat("<BOM><BO><AdmInfo><Object>{0}</Object><Version>2</Version></AdmInfo>", (int) SboDocumentType.Invoice);
+        stringBuilder.AppendFormat("<BOM><BO><AdmInfo><Object>{0}</Object><Version>2</Version></AdmInfo>", (int) BoObjectTypes.oInvoices);
         stringBuilder.Append("<Documents>");
         stringBuilder.Append("<row>");
         stringBuilder.AppendFormat("<{0}>{1}</{0}>", "CardCode", salesOrder.CardCode.EncodeXml());
@@ -198,7 +198,7 @@ public class InvoiceBySalesOrderFacHelper : IInvoiceBySalesOrderFacHelper
         {
             salesOrder.Lines.SetCurrentLine(index);
             stringBuilder.Append("<row>");
-            stringBuilder.AppendFormat("<{0}>{1}</{0}>", "BaseType", (int) SboDocumentType.OrdersSales);
+            stringBuilder.AppendFormat("<{0}>{1}</{0}>", "BaseType", (int) BoObjectTypes.oOrders);
             stringBuilder.AppendFormat("<{0}>{1}</{0}>", "BaseEntry", salesOrder.Lines.DocEntry);
             stringBuilder.AppendFormat("<{0}>{1}</{0}>", "BaseLine", salesOrder.Lines.LineNum);
             stringBuilder.AppendFormat("<{0}>{1}</{0}>", "ItemCode", salesOrder.Lines.ItemCode.EncodeXml());
