@@ -1,7 +1,10 @@
+extern alias DomainAssembly;
 using ContractOne.Domain;
 using ContractOne.Domain.AlertMessage;
 using ContractOne.Domain.Approvals;
 using ContractOne.Domain.Approvals.ApprovalSubstitutes;
+using ApprovalSubstitute = ContractOne.Domain.Approvals.ApprovalSubstitutes.ApprovalSubstitute;
+using ApprovalSubstitutePlace = ContractOne.Domain.Approvals.ApprovalSubstitutes.ApprovalSubstitutePlace;
 using ContractOne.Domain.BusinessOne.Files;
 using ContractOne.Domain.BusinessOne.MeasurementUnits;
 using ContractOne.Domain.BusinessOne.PurchaseInvoices;
@@ -27,9 +30,14 @@ using ContractOne.Domain.DistributionInvestors.TaxCodeDeterminations;
 using ContractOne.Domain.Helper;
 using ContractOne.Domain.History;
 using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Measurements.MeasurementDiscounts;
+using ContractOne.Domain.Measurements.MeasurementDocuments;
+using ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineTaxes;
+using ContractOne.Domain.Measurements.MeasurementTaxes;
 using ContractOne.Domain.Quotations;
 using ContractOne.Domain.Users;
 using ContractOne.Domain.Security.Settings;
+using Setting = ContractOne.Domain.Settings.Setting;
 using ContractOne.Domain.Security.Settings.AlternativeNumberContracts;
 using ContractOne.Domain.Security.Settings.BranchItemGroups;
 using ContractOne.Domain.Security.Settings.CenterCostPeriods;
@@ -122,11 +130,11 @@ namespace ContractOne.Infra
 
             // ERP tables such as this one are mapped without a key or identity, so the mapping
             // adds no key of its own for them.
-            var PurchaseInvoiceItem = "PCH1";
+            var purchaseInvoiceItem = "PCH1";
 
             fluentMappingBuilder
-                .Entity<PurchaseInvoiceItem>()
-                .HasTableName(PurchaseInvoiceItem);
+                .Entity<PurchaseInvoiceLine>()
+                .HasTableName(purchaseInvoiceItem);
 
             #endregion
 
@@ -149,13 +157,13 @@ namespace ContractOne.Infra
             //Sp's
             var distributionSpName = AddonHelper.AddonPrefix("GetDistributionAccountBalance");
             fluentMappingBuilder
-                .Entity<GetDistributionAccountBalance>()
+                .Entity<DomainAssembly::ContractOne.DI.DistributionInvestors.StoredProcedures.GetDistributionAccountBalance>()
                 .HasTableName(distributionSpName)
                 .HasPrimaryKey(x => x.Account, -1);
 
             var distributionReportSpName = AddonHelper.AddonPrefix("GetDistributionFinancialReportBalance");
             fluentMappingBuilder
-                .Entity<GetDistributionFinancialReportBalance>()
+                .Entity<DomainAssembly::ContractOne.DI.DistributionInvestors.StoredProcedures.GetDistributionFinancialReportBalance>()
                 .HasTableName(distributionReportSpName)
                 .HasPrimaryKey(x => x.ReportId, -1);
 
@@ -641,9 +649,7 @@ namespace ContractOne.Infra
                 .HasTableName(measurementDiscount)
                 .HasPrimaryKey(x => x.Id, -1)
                 .HasIdentity(x => x.Id)
-                .Ignore(x => x.TypeEnum, -1)
-                .Ignore(x => x.DiscountGroupDescription, -1)
-                .Ignore(x => x.TypeDescription, -1);
+                .Ignore(x => x.TypeEnum, -1);
 
             var measurementDocument = AddonHelper.AddonPrefix("MeasurementDocument");
             fluentMappingBuilder
@@ -673,8 +679,7 @@ namespace ContractOne.Infra
                 .Entity<MeasurementLineTax>()
                 .HasTableName(measurementLineTax)
                 .HasPrimaryKey(x => x.Id, -1)
-                .HasIdentity(x => x.Id)
-                .Ignore(x => x.MeasurementId, -1);
+                .HasIdentity(x => x.Id);
 
             var measurementStatus = AddonHelper.AddonPrefix("MeasurementStatus");
             fluentMappingBuilder
