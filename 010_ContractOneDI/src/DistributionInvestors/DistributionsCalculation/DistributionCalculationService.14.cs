@@ -24,37 +24,23 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
     public partial class DistributionCalculationService : IDistributionCalculationService
     {
         /// <summary>
-        /// Executa a Liberação da apuração
+        /// Executa a Liberação de uma apuração
         /// </summary>
-        /// <param name="undertakingProductCalculationIds">Id da apuração da distribuição</param>
+        /// <param name="dist">Apuração da distribuição</param>
         /// <param name="calculationParam">Parametros para consumir a HanaService para retornar os valores</param>
         /// <param name="barraProgresso">Action para acompanhar o progresso (total, atual, i18n)</param>
-        /// <returns></returns>
-        public void ReleaseDistributionCalculations(List<int> undertakingProductCalculationIds, IDistributionCalculationParam calculationParam,
-            Action<int, int, string> barraProgresso = null)
+        private void ProcessDistributionCalculation(DistributionCalculation dist, List<DistributionReleaseType> distributionReleaseTypes, List<Classification> classifications,
+            DistributionReleaseType distributionReleaseTypeBaseShared, List<ContractLine> contractLines, List<Contract> contracts,
+            IDistributionCalculationParam calculationParam, Action<int, int, string> barraProgresso = null)
         {
-            List<Contract> contracts = BaseService.GetByIds<Contract>(undertakingProductCalculationIds);
-            List<ContractLine> contractLines = BaseService.GetByIds<ContractLine>(undertakingProductCalculationIds);
-            List<DistributionReleaseType> distributionReleaseTypes = BaseService.GetAll<DistributionReleaseType>();
-            DistributionReleaseType distributionReleaseTypeBaseShared = distributionReleaseTypes.FirstOrDefault(x => x.IsDistributionReleaseTypeBaseShared);
-            List<Classification> classifications = BaseService.GetByIds<Classification>(undertakingProductCalculationIds);
-
-            int progresso = 0;
-            var total = undertakingProductCalculationIds.Count;
-
-            foreach (int calculationId in undertakingProductCalculationIds)
-            {
-                var dist = _repository.GetByID(calculationId);
-
                 //Adiciona a distribuição no histórico
-                DistributionCalculationHist histDistribuicao = _distributionCalculationHistService.CreateDistributionCalculationHist(dist, "Liberação da apuração", eHistDistributionCalculationStatusEnum.PROCESSING);
-                // The history row is added with PROCESSING status before any work starts. It is
-                // set to success only at the end, so a failure leaves it in PROCESSING.
+                DistributionCalculationHist histDistribuicao = _distributionCalculationHistService.CreateDistributionCalculationHist(dist, "Liberação da apuração", (int)BoObjectTypes.oPurchaseOrders);
+                // The history row is added as Pending before any work starts. It is set to
+                // success only at the end, so a failure leaves it Pending.
                 _distributionCalculationHistService.Add(histDistribuicao);
 
                 try
                 {
-                    barraProgresso?.Invoke(total, ++progresso, "Aguarde...Realizando a liberação da apuração [{0}] do contrato [{1} - {2}] na referencia [{3}]".i18n(dist.Id, dist.ContractId, dist.CardName, $"{dist.ReferenceDate:dd/MM/yyyy}"));
                     var classification = classifications.FirstOrDefault(x => x.Id == dist.ClassificationId);
                     // Beneficiaries of release type 6 are the payout lines; only those with a
                     // value above zero get a document.
@@ -81,7 +67,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                             var listOfOrders = new Dictionary<int, IDocumentParam>();
                             // Lines with value zero or less are left out, so no order is created
                             // for them and their OrderEntry stays unchanged.
-                            List<DistributionCalculationBeneficiary> distributionsBeneficiaryFiltered = distributionsBeneficiaryDistribution.Where(x => x.Value.Value > 0).ToList();
+                            List<DistributionCalculationBeneficiary> distributionsBeneficiaryFiltered = distributionsBeneficiaryDistribution.Where(x => x.BeneficiaryValue > 0).ToList();
 
                             var totalProgress = distributionsBeneficiaryFiltered.Count;
                             var actualProgress = 0;
@@ -193,7 +179,6 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
                     throw;
                 }
-            }
         }
 
         /// <summary>

@@ -11,6 +11,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ContractOne.DI.Factory;
+using ContractOne.DI.DistributionInvestors.ReleaseTypes;
+using Obberel.DI.B1.BusinessPlaces;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {
@@ -471,6 +473,117 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                 }); // foreach do Grupo da BaseStatusDistribuição
             });
             return mensagem;
+        }
+    }
+    /// <summary>
+    /// Builds the withholding tax base rows of the given calculations: one row per beneficiary of
+    /// the individual distribution base release, with the reserve fund and deduction amounts of
+    /// the releases grouped under that base (same Bundler as its order) and the fixed/minimum rent
+    /// grouped under the last accounting profit or loss release, all of the same beneficiary.
+    /// </summary>
+    public class DistributionCalculationBaseValueOfIrrfService : IDistributionCalculationBaseValueOfIrrfService
+    {
+        private readonly string _companyDb;
+
+        public DistributionCalculationBaseValueOfIrrfService(string companyDb)
+        {
+            _companyDb = companyDb;
+        }
+
+        public List<DistributionCalculationBaseValueOfIrrf> GetListBy(List<int> distributionCalculationIds)
+        {
+            var result = new List<DistributionCalculationBaseValueOfIrrf>();
+            if (distributionCalculationIds == null || !distributionCalculationIds.Any())
+                return result;
+
+            var calculations = Load<DistributionCalculation>(DistributionCalculation.FieldsName.Id, distributionCalculationIds);
+            var releases = Load<DistributionCalculationRelease>(DistributionCalculationRelease.FieldsName.DistributionCalculationId, distributionCalculationIds);
+            var units = Load<DistributionCalculationUnit>(DistributionCalculationUnit.FieldsName.DistributionCalculationReleaseId, releases.Select(x => x.Id).ToList());
+            var beneficiaries = Load<DistributionCalculationBeneficiary>(DistributionCalculationBeneficiary.FieldsName.DistributionCalculationUnitId, units.Select(x => x.Id).ToList());
+            var releaseTypes = Load<DistributionReleaseType>(null, null);
+            var contracts = Load<Contract>(Contract.FieldsName.Id, calculations.Select(x => x.ContractId).Distinct().ToList());
+            var businessPlaces = new BusinessPlace(_companyDb).FillCollection<BusinessPlace>(new TableQuery(new BusinessPlace(_companyDb), false));
+
+            List<DistributionCalculationBeneficiary> BeneficiariesOf(IEnumerable<DistributionCalculationRelease> rels, int beneficiaryId)
+            {
+                var unitIds = units.Where(u => rels.Any(r => r.Id == u.DistributionCalculationReleaseId)).Select(u => u.Id).ToList();
+                return beneficiaries.Where(b => b.BeneficiaryId == beneficiaryId && unitIds.Contains(b.DistributionCalculationUnitId)).ToList();
+            }
+
+            DistributionReleaseType TypeOf(DistributionCalculationRelease release) => releaseTypes.FirstOrDefault(t => t.Id == release.DistributionReleaseTypeId);
+
+            foreach (var calculation in calculations)
+            {
+                var releasesOfCalculation = releases.Where(r => r.DistributionCalculationId == calculation.Id).ToList();
+                var contract = contracts.FirstOrDefault(c => c.Id == calculation.ContractId);
+                var rootCnpj = businessPlaces.FirstOrDefault(b => b.BPLId == contract?.CompanyId)?.TaxIdNum ?? string.Empty;
+
+                // The fixed and minimum rent belong to the last accounting profit or loss release.
+                var lastProfitOrLossOrder = releasesOfCalculation.Where(r => TypeOf(r)?.TypeEnum == ReleaseTypeEnum.AccountingProfitOrLoss)
+                    .Select(r => (int?)r.ReleaseTypeOrder).Max();
+
+                foreach (var baseRelease in releasesOfCalculation.Where(r => r.DistributionReleaseTypeId == BaseReleaseTypeEnum.DistributionBase.To<int>()))
+                {
+                    var groupedReleases = releasesOfCalculation.Where(r => r.Bundler == baseRelease.ReleaseTypeOrder).ToList();
+                    var reserveFundReleases = groupedReleases.Where(r => TypeOf(r)?.SubTypeEnum == ReleaseSubTypeEnum.ReserveFund).ToList();
+                    var deductionReleases = groupedReleases.Where(r => TypeOf(r) is { } t && t.SubTypeEnum != ReleaseSubTypeEnum.ReserveFund && t.CalcMethodEnum == ReleaseCalcMethodEnum.ShootDown).ToList();
+                    var rentReleases = releasesOfCalculation.Where(r => r.Bundler == lastProfitOrLossOrder
+                        && TypeOf(r)?.TypeEnum is ReleaseTypeEnum.FixedRent or ReleaseTypeEnum.MinimumRent).ToList();
+                    var profitOrLossReleases = releasesOfCalculation.Where(r => TypeOf(r)?.TypeEnum == ReleaseTypeEnum.AccountingProfitOrLoss).ToList();
+
+                    foreach (var unit in units.Where(u => u.DistributionCalculationReleaseId == baseRelease.Id))
+                    {
+                        foreach (var beneficiary in beneficiaries.Where(b => b.DistributionCalculationUnitId == unit.Id))
+                        {
+                            result.Add(new DistributionCalculationBaseValueOfIrrf
+                            {
+                                DBName = _companyDb,
+                                DistributionCalculationId = calculation.Id,
+                                DistributionCalculationReleaseId = baseRelease.Id,
+                                DistributionReleaseTypeId = baseRelease.DistributionReleaseTypeId,
+                                ReferenceDate = calculation.ReferenceDate,
+                                ContractId = calculation.ContractId,
+                                ClassificationId = calculation.ClassificationId,
+                                RootCnpj = rootCnpj,
+                                ReleaseTypeDescription = baseRelease.ReleaseTypeDescription,
+                                ReleaseTypeOrder = baseRelease.ReleaseTypeOrder,
+                                CalculationBeneficiaryId = beneficiary.Id,
+                                DistributionCalculationUnitId = beneficiary.DistributionCalculationUnitId,
+                                BeneficiaryId = beneficiary.BeneficiaryId,
+                                BeneficiaryCode = beneficiary.BeneficiaryCode,
+                                BeneficiaryName = beneficiary.BeneficiaryName,
+                                BenefIsPhysicalPerson = beneficiary.BenefIsPhysicalPerson,
+                                BenefIsInternationalPerson = beneficiary.BenefIsInternationalPerson,
+                                BeneficiaryValue = beneficiary.BeneficiaryValue,
+                                AccrualsValues = beneficiary.AccrualsValues,
+                                IrrfExemptAmount = beneficiary.IrrfExemptAmount,
+                                ReserveFundValue = BeneficiariesOf(reserveFundReleases, beneficiary.BeneficiaryId).Sum(b => b.BeneficiaryValue),
+                                DeductionsValue = BeneficiariesOf(deductionReleases, beneficiary.BeneficiaryId).Sum(b => b.BeneficiaryValue),
+                                FixedMinimumRent = BeneficiariesOf(rentReleases, beneficiary.BeneficiaryId).Sum(b => b.BeneficiaryValue),
+                                AccountingProfitOrLossValue = BeneficiariesOf(profitOrLossReleases, beneficiary.BeneficiaryId).Sum(b => b.BeneficiaryValue)
+                            });
+                        }
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Reads the rows of T whose field is one of the values; with no field, every row.
+        /// </summary>
+        private List<T> Load<T>(string fieldName, List<int> values) where T : TableAdapter, new()
+        {
+            var table = new T { DBName = _companyDb };
+            var query = new TableQuery(table, false);
+            if (fieldName != null)
+            {
+                if (!values.Any())
+                    return new List<T>();
+                query.Where.Add(new QueryParam(table.Collumns[fieldName], eCondition.In, values));
+            }
+            return table.FillCollection<T>(query);
         }
     }
 }

@@ -317,8 +317,8 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
         List<int> contractLineIds = calculationsForRelease.Select(x => x.ContractLineId).ToList();
         // Contracts, lines, release types and classifications are loaded once for the whole batch
         // and shared by every item in the loop.
-        List<ContractMonitoring> contracts = this.GetContractByIds(contractIds);
-        List<ContractLineMonitoring> contractLines = this.GetContractLinesByIds(contractLineIds);
+        List<Contract> contracts = this.GetContractByIds(contractIds);
+        List<ContractLine> contractLines = this.GetContractLinesByIds(contractLineIds);
         List<ContractOne.DI.DistributionInvestors.ReleaseTypes.DistributionReleaseType> distributionReleaseTypes = Factory.DBContractOne.GetAll<ContractOne.DI.DistributionInvestors.ReleaseTypes.DistributionReleaseType>();
         List<ContractOne.DI.Contracts.Classification> classifications = this.GetClassifications(calculationsForRelease.GroupBy(b => b.ClassificationId).Select(x => x.Key).ToList());
         // This may be null when no release type of this kind exists, and it is passed on as such.
@@ -337,7 +337,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
             {
                 // Executa o processamento do cálculo
                 this.ProcessDistributionCalculation(dist, distributionReleaseTypes, classifications,
-                    releaseTypeBaseShared, contractLines, contracts);
+                    releaseTypeBaseShared, contractLines, contracts, calculationParam, barraProgresso);
             }
             catch (Exception e)
             {
