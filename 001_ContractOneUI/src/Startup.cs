@@ -15,6 +15,7 @@ using ContractOne.Domain.Settings.Dtos;
 using ContractOne.UI.SboForms;
 using ContractOne.DependencyInjection;
 using ContractOne.Infra.Linq2Db.Databases;
+using ContractOne.Infra.Linq2Db.Integrity;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using LicenseControlLib;

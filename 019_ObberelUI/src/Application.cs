@@ -32,8 +32,10 @@ namespace Obberel.UI
         /// <summary>The company the client is logged on to (user, database, server).</summary>
         public SAPbouiCOM.Company Company => ApplicationSAP.GetInstance().Company;
 
-        /// <summary>The font the add-on's screens use.</summary>
-        public Font Font { get; set; } = System.Windows.Forms.Control.DefaultFont;
+        private Font _font;
+
+        /// <summary>The font the add-on's screens use; unless set, the program's default font (WindowsFormsSettings).</summary>
+        public Font Font { get => _font ?? DevExpress.XtraEditors.WindowsFormsSettings.DefaultFont; set => _font = value; }
 
         public string ID => AddonIdentiers.FirstOrDefault();
 

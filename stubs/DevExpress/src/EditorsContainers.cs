@@ -288,6 +288,8 @@ namespace DevExpress.XtraEditors
         public FormIconOptions IconOptions { get; } = new FormIconOptions();
     }
     public class FormIconOptions { public Icon Icon { get; set; } public Image Image { get; set; } public bool ShowIcon { get; set; } = true; }
+    /// <summary>Settings of the whole program's controls: the font the screens take when they are created.</summary>
+    public static class WindowsFormsSettings { public static Font DefaultFont { get; set; } = Control.DefaultFont; }
     public class XtraScrollableControl : ScrollableControl
     {
         public XtraScrollableControl() { AutoScroll = true; }

@@ -6,7 +6,7 @@ namespace SAPbouiCOM
     /// <summary>
     /// Who is logged on to the client and to which company: read from the environment
     /// (SBO_SERVER, SBO_COMPANYDB, SBO_USER, SBO_PASSWORD, SBO_DBSERVERTYPE, SBO_DBUSER,
-    /// SBO_DBPASSWORD, SBO_LANGUAGE); the defaults are the local company database stand-in
+    /// SBO_DBPASSWORD, SBO_LANGUAGE, SBO_INSTALLATIONID, SBO_SYSTEMID); the defaults are the local company database stand-in
     /// (stubs/db) and its ERP user.
     /// </summary>
     internal class ClientLogin
@@ -19,6 +19,9 @@ namespace SAPbouiCOM
         public string DbUserName { get; private set; }
         public string DbPassword { get; private set; }
         public BoLanguages Language { get; private set; }
+        /// <summary>The installation and system numbers of the client's licence (blank when not given).</summary>
+        public string InstallationId { get; private set; }
+        public string SystemId { get; private set; }
 
         public static ClientLogin FromEnvironment()
         {
@@ -32,6 +35,8 @@ namespace SAPbouiCOM
                 DbUserName = Read("SBO_DBUSER", "SYSTEM"),
                 DbPassword = Read("SBO_DBPASSWORD", "Manager1"),
                 Language = (BoLanguages)Enum.Parse(typeof(BoLanguages), Read("SBO_LANGUAGE", nameof(BoLanguages.ln_Portuguese_Br))),
+                InstallationId = Read("SBO_INSTALLATIONID", string.Empty),
+                SystemId = Read("SBO_SYSTEMID", string.Empty),
             };
         }
 

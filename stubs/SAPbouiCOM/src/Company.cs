@@ -14,6 +14,8 @@ namespace SAPbouiCOM
         public string DatabaseName => _login.CompanyDB;
         public string ServerName => _login.Server;
         public string UserName => _login.UserName;
+        public string InstallationId => _login.InstallationId;
+        public string SystemId => _login.SystemId;
 
         /// <summary>
         /// The context a DI API company takes in SetSboLoginContext to log on as the client's user:
