@@ -72,6 +72,8 @@ namespace ContractOne.DI.Importations
             public static readonly string AllowAdvance = "U_AllowAdvance";
             public static readonly string Royalties = "U_Royalties";
             public static readonly string RoyaltiesDesc = "U_RoyaltiesDesc";
+            public static readonly string Header = "Header";
+            public static readonly string Footer = "Footer";
         }
 
         public struct FieldsDescription
@@ -111,6 +113,8 @@ namespace ContractOne.DI.Importations
         private TableAdapterField m_AllowAdvance = new TableAdapterField(FieldName.AllowAdvance, FieldsDescription.AllowAdvance, 1);
         private TableAdapterField m_Royalties = new TableAdapterField(FieldName.Royalties, FieldsDescription.Royalties, 1);
         private TableAdapterField m_RoyaltiesDesc = new TableAdapterField(FieldName.RoyaltiesDesc, FieldsDescription.RoyaltiesDesc, 4000);
+        private TableAdapterField m_Header = new TableAdapterField(FieldName.Header, FieldName.Header, System.Data.DbType.String);
+        private TableAdapterField m_Footer = new TableAdapterField(FieldName.Footer, FieldName.Footer, System.Data.DbType.String);
 
         #endregion
 
@@ -204,6 +208,24 @@ namespace ContractOne.DI.Importations
         {
             get { return m_RoyaltiesDesc.GetString(); }
             set { m_RoyaltiesDesc.Value = value; }
+        }
+
+        /// <summary>
+        /// Opening remarks of the document
+        /// </summary>
+        public string Header
+        {
+            get { return m_Header.GetString(); }
+            set { m_Header.Value = value; }
+        }
+
+        /// <summary>
+        /// Closing remarks of the document
+        /// </summary>
+        public string Footer
+        {
+            get { return m_Footer.GetString(); }
+            set { m_Footer.Value = value; }
         }
 
         #endregion

@@ -15,6 +15,10 @@ namespace ContractOne.DI.Importations
 
         SalesOrder = 4,
 
-        WebHook = 5
+        WebHook = 5,
+
+        ContractsEntryCustomer = 6,
+
+        ContractsEntryProvider = 7
     }
 }

@@ -23,8 +23,8 @@ namespace ContractOne.DI.IndiceDePrecos
             try
             {
                 var restClient = new RestClient(ObterEndpointIndicePrecoPor(SerieIpca));
-                var restRequest = new RestRequest(Method.GET);
-                IRestResponse<List<IndiceDeCotacaoFinanceiroResponse>> response = restClient.Get<List<IndiceDeCotacaoFinanceiroResponse>>(restRequest);
+                var restRequest = new RestRequest("", Method.Get);
+                RestResponse<List<IndiceDeCotacaoFinanceiroResponse>> response = restClient.ExecuteGet<List<IndiceDeCotacaoFinanceiroResponse>>(restRequest);
                 SalvarIndicesDeCotacaoQueNaoContemNoBancoPor(IndiceIpca, response?.Data);
             }
             catch (Exception ex)
@@ -40,8 +40,8 @@ namespace ContractOne.DI.IndiceDePrecos
             try
             {
                 var restClient = new RestClient(ObterEndpointIndicePrecoPor(SerieIgpm));
-                var restRequest = new RestRequest(Method.GET);
-                IRestResponse<List<IndiceDeCotacaoFinanceiroResponse>> response = restClient.Get<List<IndiceDeCotacaoFinanceiroResponse>>(restRequest);
+                var restRequest = new RestRequest("", Method.Get);
+                RestResponse<List<IndiceDeCotacaoFinanceiroResponse>> response = restClient.ExecuteGet<List<IndiceDeCotacaoFinanceiroResponse>>(restRequest);
                 SalvarIndicesDeCotacaoQueNaoContemNoBancoPor(IndiceIgpm, response?.Data);
             }
             catch (Exception ex)

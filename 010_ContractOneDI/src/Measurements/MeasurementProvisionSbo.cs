@@ -38,6 +38,7 @@ using TableAdapterField = Obberel.DI.TableAdapterField;
 using Document = Obberel.DI.B1.Documents.Document;
 using AdministrationSbo = ContractOne.DI.Sbo.AdministrationServices.AdministrationSbo;
 using ISboRepository = ContractOne.DI.Sbo.Interfaces.ISboRepository;
+using DocumentSboTypeEnum = ContractOne.DI.Sbo.DocumentSboTypeEnum;
 using SboCompany = ContractOne.DI.Sbo.SboCompany;
 using Installment = Obberel.DI.B1.Documents.Installment;
 namespace ContractOne.DI.Measurements
@@ -180,7 +181,7 @@ namespace ContractOne.DI.Measurements
                 oInv.DiscountPercent = _doc.DiscPrcnt.To<double>();
 
             // The model is sent as its numeric id, formatted with the invariant culture.
-            oInv.SequenceModel = DocumentModelID.ToInt32(_doc.Model)
+            oInv.SequenceModel = _doc.Model
                 .ToString(CultureInfo.InvariantCulture);
 
             // A missing access-key user field surfaces as a localized error that explains the

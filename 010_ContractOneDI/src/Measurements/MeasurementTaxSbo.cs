@@ -255,7 +255,7 @@ namespace ContractOne.DI.Measurements
                 return;
             }
 
-            _sboRepository.AddCancellation(BoObjectTypes.oPurchaseInvoices, docEntry, "Não foi possível criar documento de cancelamento.", FillByLastCancelDataByBase: false);
+            _sboRepository.AddCancellation(BoObjectTypes.oPurchaseInvoices, docEntry, "Não foi possível criar documento de cancelamento.", cancelOnDocDate: false);
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace ContractOne.DI.Sbo
         {
             var fullFolder = Path.GetFullPath(folder);
             var fullPath = Path.GetFullPath(Path.Combine(fullFolder, fileName));
-            var prefix = Path.EndsInDirectorySeparator(fullFolder) ? fullFolder : fullFolder + Path.DirectorySeparatorChar;
+            var prefix = fullFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? fullFolder : fullFolder + Path.DirectorySeparatorChar;
 
             if (!fullPath.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
                 throw new InvalidOperationException($"Nome de arquivo inválido: {fileName}");

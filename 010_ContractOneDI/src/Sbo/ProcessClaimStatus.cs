@@ -20,10 +20,10 @@ namespace ContractOne.DI.Sbo
             // has a description.
             InicialValues = new List<TableAdapter>()
             {
-                new ProcessClaimStatus() { ID = Domain.Common.Processing.ProcessClaimStatus.NotFound, Description = "Não Definido" },
-                new ProcessClaimStatus() { ID = Domain.Common.Processing.ProcessClaimStatus.WaitingSap, Description = "Aguardando Processamento" },
-                new ProcessClaimStatus() { ID = Domain.Common.Processing.ProcessClaimStatus.InProgress, Description = "Em Processamento" },
-                new ProcessClaimStatus() { ID = Domain.Common.Processing.ProcessClaimStatus.CompletedSap, Description = "Processado" }
+                new ProcessClaimStatus() { ID = Domain.Common.Processing.ProcessClaimStatus.NotDefined, Description = "Não Definido" },
+                new ProcessClaimStatus() { ID = Domain.Common.Processing.ProcessClaimStatus.AwaitingProcessing, Description = "Aguardando Processamento" },
+                new ProcessClaimStatus() { ID = Domain.Common.Processing.ProcessClaimStatus.Processing, Description = "Em Processamento" },
+                new ProcessClaimStatus() { ID = Domain.Common.Processing.ProcessClaimStatus.Processed, Description = "Processado" }
             };
         }
 

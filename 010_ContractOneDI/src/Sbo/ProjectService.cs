@@ -52,7 +52,7 @@ namespace ContractOne.DI.Sbo
 
             var response = project.FillCollection<ProjectCode>(query);
             // ToDictionary throws if two projects share a PrjCode.
-            return response.ToDictionary(c => c.PrjCode, c => c.PrjName); ;
+            return response.ToDictionary<ProjectCode, object, string>(c => c.PrjCode, c => c.PrjName); ;
         }
 
         public List<ProjectCode> GetProjects(eYesNo active, bool validDate)

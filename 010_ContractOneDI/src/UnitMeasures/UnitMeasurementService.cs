@@ -118,7 +118,7 @@ namespace ContractOne.DI.UnitMeasures
         }
 
         public UnitMeasure GetUnitMeasure(string unitMsrSymbol)
-            => DBContractOne.GetAll<UnitMeasure>(new(UnitMeasure.FieldsName.Symbol, unitMsrSymbol)).FirstOrDefault();
+            => DBContractOne.GetAll<UnitMeasure>(new KeyValuePair<string, object>(UnitMeasure.FieldsName.Symbol, unitMsrSymbol)).FirstOrDefault();
 
         private List<UnitMeasure> GetUnitsByUnitMeasurement()
         {

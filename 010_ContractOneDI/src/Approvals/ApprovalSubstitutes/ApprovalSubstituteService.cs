@@ -8,6 +8,7 @@ using ContractOne.DI.Extentions;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Migration.QueriesFormat;
 using Obberel.DI;
+using Obberel.DI.B1.Departments;
 using Obberel.DI.B1.Users;
 using Obberel.Framework;
 

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using Obberel.DI;
+using Obberel.DI.SqlDialects;
 using SAPbobsCOM;
 
 namespace ContractOne.DI.Helpers.ConnectionHelper

@@ -8,6 +8,7 @@ using ContractOne.DI.UserFieldsDoc;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;
 using SAPbobsCOM;
+using Document = Obberel.DI.B1.Documents.Document;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,6 +6,7 @@ using ContractOne.DI.Contracts.Additivies;
 using ContractOne.DI.Contracts.ContractLineItems;
 using CGV_Measurements = ContractOne.DI.Contracts.Measurements.MeasurementLineItems;
 using ContractOne.DI.Budget;
+using Task = ContractOne.DI.Budget.Task;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Importations;
 using IP_ImportationSheetService = ContractOne.DI.Importations.ImportatinSheet;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ContractOne.DI.Migration;
 using ContractOne.DI.Migration.QueriesFormat;
 using SAPbobsCOM;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 namespace ContractOne.DI.Migration.SBO
 {

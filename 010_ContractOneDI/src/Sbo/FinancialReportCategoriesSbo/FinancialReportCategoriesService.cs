@@ -1,4 +1,5 @@
 using Obberel.DI;
+using Obberel.DI.B1.FinancialReportCategories;
 
 namespace ContractOne.DI.Sbo.FinancialReportCategoriesSbo
 {

@@ -1,5 +1,6 @@
 using ContractOne.DI.Sbo.FinancialReportTemplates;
 using Obberel.DI;
+using Obberel.DI.B1.FinancialTemplates;
 
 namespace ContractOne.DI.Sbo.FinancialReportTemplates
 {

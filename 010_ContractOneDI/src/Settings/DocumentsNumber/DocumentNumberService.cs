@@ -201,7 +201,7 @@ namespace ContractOne.DI.Settings.DocumentsNumber
         {
             var companyDb = Connection.Instance.ConnectionParameter.CompanyDb;
 
-            var document = new Document(companyDb, objType);
+            var document = new Document(companyDb, (eDocumentObjectType)objType);
             var tableQuery = new TableQuery(document);
 
             // The column is added to the adapter at run time so the where clause can refer to it.

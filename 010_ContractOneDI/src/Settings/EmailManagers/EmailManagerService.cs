@@ -87,7 +87,7 @@ namespace ContractOne.DI.Settings.EmailManagers
         public List<EmailManager> GetActives()
         {
             // Only templates marked Inactive.No are returned. The send run works only on these.
-            return DBContractOne.GetAll<EmailManager>(new KeyValuePair<string, object>(EmailManager.FieldsName.Inactive, (int)Inactive.No));
+            return DBContractOne.GetAll<EmailManager>(new KeyValuePair<string, object>(EmailManager.FieldsName.Inactive, (int)eYesNo.No));
         }
 
         public List<EmailManager> GetAll(DateTime startDate, DateTime endDate)
@@ -1476,7 +1476,7 @@ namespace ContractOne.DI.Settings.EmailManagers
                            INNER JOIN [{Contracts.Contract.Definition.TableName}] C ON C.[{Contracts.Contract.FieldsName.Id}] = L.[{Contracts.ContractLineAbstract.FieldsName.ContractId}]
                            INNER JOIN [{CompanySource.Definition.TableName}] S ON S.[{CompanySource.FieldsName.Id}] = C.[{Contracts.Contract.FieldsName.CompanyId}]
                            INNER JOIN [{FinancialIndex.Definition.TableName}] F ON F.[{FinancialIndex.FieldsName.ID}] = L.[{Contracts.ContractLineAbstract.FieldsName.FinancialIndexId}]
-                           WHERE (L.[{Contracts.ContractLineAbstract.FieldsName.Readjusted}] = {(int)Readjusted.No} OR L.[{Contracts.ContractLineAbstract.FieldsName.Readjusted}] IS NULL)
+                           WHERE (L.[{Contracts.ContractLineAbstract.FieldsName.Readjusted}] = {(int)eYesNo.No} OR L.[{Contracts.ContractLineAbstract.FieldsName.Readjusted}] IS NULL)
                              AND L.[{Contracts.ContractLineAbstract.FieldsName.BirthdayDate}] < '{currentDate.Date.ToString(GetDateDataBaseFormat())}'
                              AND C.[{Contracts.Contract.FieldsName.ContractStatusId}] = {(int)ContractStatusEnum.Active}
                              {branchFilter}

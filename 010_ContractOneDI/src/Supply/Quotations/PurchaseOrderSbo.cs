@@ -353,7 +353,7 @@ namespace ContractOne.DI.Supply.Quotations
             var businessPartner = new BusinessPartner(companyDb);
             businessPartner.GetByKey(cardCode);
 
-            if (businessPartner.CardType != eCardType.cSupplier)
+            if (businessPartner.CardType != eCardType.cSupplier.ToStringEnum())
                 throw new Exception($"Parceiro de negócios não é um fornecedor [{companyDb}] - [{cardCode}]");
         }
 

@@ -2,6 +2,8 @@ using Obberel.DI;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.DI.B1.CenterCosts;
 using Obberel.DI.B1.Counties;
+using Obberel.DI.B1.Countries;
+using Obberel.DI.B1.States;
 using Obberel.DI.B1.Projects;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo;

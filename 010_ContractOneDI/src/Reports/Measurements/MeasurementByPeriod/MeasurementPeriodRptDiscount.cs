@@ -81,8 +81,8 @@ namespace ContractOne.DI.Reports.Measurements.MeasurementByPeriod
         /// </summary>
         public List<MeasurementDiscount> GetPreviousDiscounts(MeasurementPeriodRptParam msrParam)
         {
-            var viewIgnoredStatuses = new List<int>() { (int)Contracts.MeasurementStatusEnum.WaitingForApproval, (int)Contracts.MeasurementStatusEnum.Disapproved
-                , (int)Contracts.MeasurementStatusEnum.WaitingForGeneration, (int)Contracts.MeasurementStatusEnum.GenerationIntegrated
+            var viewIgnoredStatuses = new List<int>() { (int)MeasurementStatusEnum.PendingApproved, (int)MeasurementStatusEnum.Disapproved
+                , (int)MeasurementStatusEnum.PendingDocument, (int)MeasurementStatusEnum.PreliminaryMeasurment
             };
             MeasurementDiscount attributes = DBContractOne.CreateObject<MeasurementDiscount>();
             Measurement attributesMsr = DBContractOne.CreateObject<Measurement>();

@@ -7,6 +7,7 @@ using ContractOne.DI.Migration.QueriesFormat;
 using Obberel.DI;
 using ContractOne.DI.Reports.Interfaces;
 using ContractOne.DI.Reports.Rents.ExpectedRentRatio;
+using ContractOne.DI.DistributionInvestors.DistributionsCalculation;
 using static Obberel.DI.Connection;
 
 namespace ContractOne.DI.Reports.Rents.ProvisionedRentPaymentRatio
@@ -23,8 +24,8 @@ namespace ContractOne.DI.Reports.Rents.ProvisionedRentPaymentRatio
         /// </summary>
         public readonly int[] PROVISIONED_STATUSES =
          {
-            (int)DistributionStatus.DISTRIBUICAO_CONTABILIZADA,
-            (int)DistributionStatus.DISTRIBUIDO
+            (int)DistributionCalculationStatusEnum.Accounted,
+            (int)DistributionCalculationStatusEnum.Distributed
         };
         /// <summary>
         /// This is the release type of the income tax base lines. The queries keep only units of

@@ -64,7 +64,7 @@ namespace ContractOne.DI.Settings.SignProviders.Services
 
                 Logger.Debug("Verificando status do envelope (transação docusign)");
                 string envelopeStatus = _signProviderIntegrationRepository.GetEnvelopeStatus(provider, firstIntegrationApproval.DocumentIntegrationId);
-                if (DocuSignEnumsHelper.ToDocStatusEnum(envelopeStatus) != EnveloperStatusEnum.Completed)
+                if (DocuSignEnumsHelper.ToDocStatusEnum(envelopeStatus) != eDocuSignEnvelopeStatus.Completed)
                 {
                     Logger.Debug("Envelope não está com status completo....");
                     // break, not continue: the first incomplete envelope stops checking of later
@@ -101,7 +101,7 @@ namespace ContractOne.DI.Settings.SignProviders.Services
                 try
                 {
                     string envelopeStatus = _signProviderIntegrationRepository.GetEnvelopeStatus(provider, firstIntegrationApproval.DocumentIntegrationId);
-                    if (DocuSignEnumsHelper.ToDocStatusEnum(envelopeStatus) != EnveloperStatusEnum.Completed)
+                    if (DocuSignEnumsHelper.ToDocStatusEnum(envelopeStatus) != eDocuSignEnvelopeStatus.Completed)
                     {
                         Logger.Debug("Envelope não está com status completo....");
                         continue;

@@ -160,7 +160,7 @@ namespace ContractOne.DI.Undertakings.Products.ProductSaleReports
             this.Attchments.ForEach(c => c.ProductSaleReportId = this.Id);
             // Only attachments whose StateRecord is not None are sent to SaveLines, so unchanged
             // rows are skipped.
-            base.SaveLines<ProductSaleReportAtach>(this.Attchments.Where(c => c.StateRecord != StateRecord.None));
+            base.SaveLines<ProductSaleReportAtach>(this.Attchments.Where(c => c.StateRecord != eState.None).ToList());
         }
 
         private void ProductSaleReportLine_OnBeforeAdd(object sender, TableAdapterEventArgs e)
