@@ -353,7 +353,7 @@ public class ImportationService(
         var contractId = contract.Id;
         Logger.Debug("Criando aditivo para contrato Nº {0}".i18n(contractId));
 
-        var additive = service.CreateAdditiveFromDocImport(docImport, contractId, onlyAdd: false, createDocImport: false);
+        var additive = service.CreateAdditiveFromDocImport(docImport, contractId, isCreatingAdditives: false, isFromSpreadsheet: false);
         // Webhook amendments skip the linked-document checks. Other sources must not already be
         // linked to either an amendment or a contract.
         if (!docImport.IsSourceWebHook())
@@ -447,10 +447,10 @@ public class ImportationService(
     private ContractTypeEnum GetContractType(DocumentImport docImport)
     {
         // An explicit contract type wins; otherwise sale documents become Customer and purchase
-        // documents Supplier.
+        // documents Provider.
         if (docImport.ContractTypeEnum != ContractTypeEnum.None)
             return docImport.ContractTypeEnum;
-        return docImport.IsDocumentSale() ? ContractTypeEnum.Customer : ContractTypeEnum.Supplier;
+        return docImport.IsDocumentSale() ? ContractTypeEnum.Customer : ContractTypeEnum.Provider;
     }
 
     public void ReimportDocuments(List<DocumentImport> documents, string? companyDb)
