@@ -725,7 +725,7 @@ namespace ContractOne.DI.Contracts
         private static Dictionary<object, string> ConvertUserFieldValueToDictionary(List<UserFieldValuesDefinition> fieldValues)
         {
             // ToDictionary throws if two definitions share the same FldValue.
-            return fieldValues.ToDictionary(c => c.FldValue, c => c.Descr);
+            return fieldValues.ToDictionary(c => (object)c.FldValue, c => c.Descr);
         }
 
         /// <summary>

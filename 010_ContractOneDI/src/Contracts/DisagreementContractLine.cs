@@ -131,7 +131,7 @@ namespace ContractOne.DI.Contracts
 
             // Read before the balances below are refreshed; its decimal-balance tolerance widens
             // the value check for installment and recurrent billing.
-            var setting = ValuesToConsiderLow.ValueToConsiderLow.GetValueToConsiderLow();
+            var setting = Settings.ValuesToConsiderLow.ValueToConsiderLow.GetValueToConsiderLow();
 
             // Refreshing the totals from the live contract line first means every check below
             // compares the incoming value against the current balance, not a stale copy.

@@ -69,7 +69,7 @@ namespace ContractOne.DI.Contracts.Disagreement
             });
 
 
-           this.SaveLines( this.Attachments.Where(c=> !status.Contains(c.StateRecord)));
+           this.SaveLines( this.Attachments.Where(c=> !status.Contains(c.StateRecord)).ToList());
         }
 
         private void DisagreementDocument_OnBeforeSave(object Sender, TableAdapterEventArgs e)

@@ -16,7 +16,7 @@ namespace ContractOne.DI.Contracts.Drafts
     /// </summary>
     public class DraftDocument : TableAdapter
     {
-        private TableAdapterField m_ID = new TableAdapterField(FieldsName.Id, Description.Id, DbType.Int32, 11, 0, true, isKey: true);
+        private TableAdapterField m_ID = new TableAdapterField(FieldsName.Id, Description.Id, DbType.Int32, 11, 0, true, true);
         private TableAdapterField m_Name = new TableAdapterField(FieldsName.Name, Description.Name, 200);
         private TableAdapterField m_ArchiveID = new TableAdapterField(FieldsName.ArchiveId, Description.ArchiveId, DbType.Int32);
         private TableAdapterField m_Type = new TableAdapterField(FieldsName.Type, Description.Type, DbType.Int32);

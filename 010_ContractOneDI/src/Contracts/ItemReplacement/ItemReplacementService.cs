@@ -21,6 +21,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using BoYesNoEnum = SAPbobsCOM.BoYesNoEnum;
 
 namespace ContractOne.DI.Contracts.ItemReplacement;
 

@@ -158,7 +158,7 @@ namespace ContractOne.DI.Contracts.Readjustment
             qParam4.Value1Column = new QueryParam(contractRepresentative.Collumns[ContractRepresentative.FieldsName.ContractId]);
             var wParam2 = new WhereCollection(qParam4);
             wParam2.Add(new QueryParam(contractRepresentative.Collumns[ContractRepresentative.FieldsName.Main], Obberel.DI.eCondition.Equal, 1));
-            tbQryContract.Joins.Add(new Join(tbQryRepresentative, new WhereCollection(wParam2)));
+            tbQryContract.Joins.Add(new Join(tbQryRepresentative, wParam2));
             tbQryContract.Joins.Last().RelationShip = Obberel.DI.eJoinRelationShip.LeftJoin;
 
 
@@ -835,7 +835,7 @@ namespace ContractOne.DI.Contracts.Readjustment
             qParam3.Value1Column = new QueryParam(contractRepresentative.Collumns[ContractRepresentative.FieldsName.ContractId]);
             var wParam3 = new WhereCollection(qParam3);
             wParam3.Add(new QueryParam(contractRepresentative.Collumns[ContractRepresentative.FieldsName.Main], Obberel.DI.eCondition.Equal, 1));
-            tbQryAdditiveLine.Joins.Add(new Join(tbQryRepresentative, new WhereCollection(wParam3)));
+            tbQryAdditiveLine.Joins.Add(new Join(tbQryRepresentative, wParam3));
             tbQryAdditiveLine.Joins.Last().RelationShip = Obberel.DI.eJoinRelationShip.LeftJoin;
 
             QueryParam qParam4 = new QueryParam(contract.Collumns[Contract.FieldsName.CardCode]);

@@ -31,16 +31,16 @@ public class DraftContractService(IDraftContractRepository draftDocumentReposito
         var signersFields = GetFieldsSigners();
         var contactPerson = GetFieldsContactPerson();
         
-        tableSnap.SetDescriptionFields(draftContractDesFields);
+        tableSnap.SetDescriptionFields(draftContractDesFields, DraftDocuments.Documents.Enums.LineLevelType.Header);
 
         // Here installments are registered at the Child level, while the overload that takes a
         // document registers them as SubChild; the two snapshots differ in that level.
-        tableSnap.SetDescriptionFields(linesDesFields, DraftDocuments.Documents.Enums.LineLevelType.Child);
-        tableSnap.SetDescriptionFields(installmentDesFields, DraftDocuments.Documents.Enums.LineLevelType.Child);
+        tableSnap.SetDescriptionFields(linesDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
+        tableSnap.SetDescriptionFields(installmentDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
         
-        tableSnap.SetDescriptionFields(addressFields, DraftDocuments.Documents.Enums.LineLevelType.Child);
-        tableSnap.SetDescriptionFields(signersFields, DraftDocuments.Documents.Enums.LineLevelType.Child);
-        tableSnap.SetDescriptionFields(contactPerson, DraftDocuments.Documents.Enums.LineLevelType.Child);
+        tableSnap.SetDescriptionFields(addressFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
+        tableSnap.SetDescriptionFields(signersFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
+        tableSnap.SetDescriptionFields(contactPerson, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
 
         return tableSnap;
     }
@@ -68,16 +68,16 @@ public class DraftContractService(IDraftContractRepository draftDocumentReposito
         var signersFields = GetFieldsSigners();
         var contactPerson = GetFieldsContactPerson();
         
-        tableSnap.SetDescriptionFields(draftContractDesFields);
+        tableSnap.SetDescriptionFields(draftContractDesFields, DraftDocuments.Documents.Enums.LineLevelType.Header);
 
-        tableSnap.SetDescriptionFields(linesDesFields, DraftDocuments.Documents.Enums.LineLevelType.Child);
+        tableSnap.SetDescriptionFields(linesDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
         // Installments are registered one level below the lines, since FillInstallment gathers
         // them from each line.
-        tableSnap.SetDescriptionFields(installmentDesFields, DraftDocuments.Documents.Enums.LineLevelType.SubChild);
+        tableSnap.SetDescriptionFields(installmentDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelTwo);
         
-        tableSnap.SetDescriptionFields(addressFields, DraftDocuments.Documents.Enums.LineLevelType.Child);
-        tableSnap.SetDescriptionFields(signersFields, DraftDocuments.Documents.Enums.LineLevelType.Child);
-        tableSnap.SetDescriptionFields(contactPerson, DraftDocuments.Documents.Enums.LineLevelType.Child);
+        tableSnap.SetDescriptionFields(addressFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
+        tableSnap.SetDescriptionFields(signersFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
+        tableSnap.SetDescriptionFields(contactPerson, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
 
         return tableSnap;
     }

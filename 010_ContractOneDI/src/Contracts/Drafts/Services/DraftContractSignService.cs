@@ -49,9 +49,9 @@ namespace ContractOne.DI.Contracts.Drafts.Services
 
             // Signers and installments are both registered at Detail level; the draft-level list
             // names the two collections, and each Detail set describes one of them.
-            tableSnap.SetDescriptionFields(DraftFields, DraftDocuments.Documents.Enums.LineLevelType.Document);
-            tableSnap.SetDescriptionFields(fieldsSigners, DraftDocuments.Documents.Enums.LineLevelType.Detail);
-            tableSnap.SetDescriptionFields(fieldsInstallment, DraftDocuments.Documents.Enums.LineLevelType.Detail);
+            tableSnap.SetDescriptionFields(DraftFields, DraftDocuments.Documents.Enums.LineLevelType.Header);
+            tableSnap.SetDescriptionFields(fieldsSigners, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
+            tableSnap.SetDescriptionFields(fieldsInstallment, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
             return tableSnap;
         }
         /// <summary>
@@ -77,9 +77,9 @@ namespace ContractOne.DI.Contracts.Drafts.Services
             var fieldsSigners = GetFieldsSigners();
             var fieldsInstallment = GetFieldsInstallment();
 
-            tableSnap.SetDescriptionFields(DraftFields, DraftDocuments.Documents.Enums.LineLevelType.Document);
-            tableSnap.SetDescriptionFields(fieldsSigners, DraftDocuments.Documents.Enums.LineLevelType.Detail);
-            tableSnap.SetDescriptionFields(fieldsInstallment, DraftDocuments.Documents.Enums.LineLevelType.Detail);
+            tableSnap.SetDescriptionFields(DraftFields, DraftDocuments.Documents.Enums.LineLevelType.Header);
+            tableSnap.SetDescriptionFields(fieldsSigners, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
+            tableSnap.SetDescriptionFields(fieldsInstallment, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
             return tableSnap;
         }
 

@@ -22,7 +22,7 @@ namespace ContractOne.DI.Contracts.Drafts.Services
                 DataSourceDisplayName = "Parcela",
             };
             var fieldsInstallment = GetFieldsInstallment();
-            tableSnap.SetDescriptionFields(fieldsInstallment, DraftDocuments.Documents.Enums.LineLevelType.Document);
+            tableSnap.SetDescriptionFields(fieldsInstallment, DraftDocuments.Documents.Enums.LineLevelType.Header);
             return tableSnap;
         }
         /// <summary>
@@ -39,7 +39,7 @@ namespace ContractOne.DI.Contracts.Drafts.Services
                 DataSourceDisplayName = "Parcela",
             };
             var fieldsInstallment = GetFieldsInstallment();
-            tableSnap.SetDescriptionFields(fieldsInstallment, DraftDocuments.Documents.Enums.LineLevelType.Document);
+            tableSnap.SetDescriptionFields(fieldsInstallment, DraftDocuments.Documents.Enums.LineLevelType.Header);
             return tableSnap;
 
         }

@@ -14,7 +14,7 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementAdjustments
         public struct Definition
         {
             /* Tabela usada para armazenar os históricos da medição */
-            public static readonly string TableName = TableAdapterExtension.DefaultTableName("MeasurementAdjustmentHist");
+            public static readonly string TableName = Prefix.DefaultTableName("MeasurementAdjustmentHist");
         }
 
         public struct FieldsName

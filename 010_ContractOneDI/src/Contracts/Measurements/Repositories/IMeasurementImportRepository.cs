@@ -15,12 +15,12 @@ public interface IMeasurementImportRepository
     /// Checked before importing so the same file name is not imported twice.
     /// </summary>
     bool ExistMeasurementImportWithFileName(string fileName);
-    MsrImportContractViewModel GetContractViewModel(string companyDb, string cnpj, ContractTypeEnum contractType);
+    MsrImportContractViewModel GetContractViewModel(string companyDb, string cnpj, ContractTypeEnum contractType = ContractTypeEnum.None);
     /// <summary>
     /// Same lookup as GetContractViewModel, but matched through the contract representative instead
     /// of the contract itself.
     /// </summary>
-    MsrImportContractViewModel GetContractViewModelByRepresentative(string companyDb, string cnpj, ContractTypeEnum contractType);
+    MsrImportContractViewModel GetContractViewModelByRepresentative(string companyDb, string cnpj, ContractTypeEnum contractType = ContractTypeEnum.None);
     MsrImportContractLineViewModel GetContractLineViewModel(int contractId, string itemCodeDefault);
     List<MeasurementImportViewModel> GetMeasurementImportViewModels(DateTime startDate, DateTime endDate, MeasurementImportStatusEnum status);
     List<MeasurementImportLineHist> GetMsrImportLineHistByMsrImportLineId(int msrImportLineId);

@@ -151,11 +151,9 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Beneficiar
         /// </summary>
         public void Validate()
         {
-            // BeneficiaryProvisionBenefId holds an int and 0.M() yields the zero used for the
-            // comparison. Equals compares values only when both sides have the same type.
-            if (0.M().Equals(BeneficiaryProvisionBenefId)) throw new Exception("Código da distribuição do produto não informado");
+            if (0.Equals(BeneficiaryProvisionBenefId)) throw new Exception("Código da distribuição do produto não informado");
             if (string.IsNullOrEmpty(CardCode)) throw new Exception("Código do beneficiário/parceiro não informado");
-            if (0.M().Equals(PercentageParticipation)) throw new Exception("% de participação não informado");
+            if (0M.Equals(PercentageParticipation)) throw new Exception("% de participação não informado");
         }
 
         public struct Definition

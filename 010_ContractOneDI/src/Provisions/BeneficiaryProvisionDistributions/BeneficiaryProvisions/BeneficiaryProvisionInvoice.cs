@@ -103,9 +103,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Beneficiar
         /// </summary>
         public void Validate()
         {
-            // Equals compares values only when the types match, the same pattern used in the
-            // history record.
-            if (0.M().Equals(DocEntry)) throw new Exception("Nº do pedido não informado");
+            if (0.Equals(DocEntry)) throw new Exception("Nº do pedido não informado");
             if (string.IsNullOrEmpty(CardCode)) throw new Exception("Parceiro não informado");
         }
 

@@ -791,30 +791,29 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
         {
             // Starts every phase at 0 percent; SetOnEndProcessDoc always reports 100.
             OnStartProcessDoc?.Invoke(this, new ProcessDocumentsArgs(
-                  PercCompleted: 0,
-                  Description: description,
-                  ShowProgressBar: showProgressBar,
-                  TextOnStatusBar: "") { });
+                  percentProcessed: 0,
+                  description: description,
+                  showProgressBar: showProgressBar,
+                  textOnStatusBar: "") { });
         }
 
         public void SetOnEndProcessDoc(string description = "", bool showProgressBar = true)
         {
             OnEndProcessDoc?.Invoke(this, new ProcessDocumentsArgs(
-                PercCompleted: 100,
-                Description: description,
-                ShowProgressBar: showProgressBar,
-                TextOnStatusBar: "") { });
+                percentProcessed: 100,
+                description: description,
+                showProgressBar: showProgressBar,
+                textOnStatusBar: "") { });
         }
         public void SetOnProcessDoc(int percent,
                                                    bool showProgressBar = true,
                                                    string textOnStatusBar = "")
         {
-            // textOnStatusBar is accepted but an empty status text is always sent.
             OnProcessDoc?.Invoke(this, new ProcessDocumentsArgs(
-                 PercCompleted: percent,
-                 Description: "",
-                 ShowProgressBar: showProgressBar,
-                 TextOnStatusBar: "") { });
+                 percentProcessed: percent,
+                 description: "",
+                 showProgressBar: showProgressBar,
+                 textOnStatusBar: textOnStatusBar) { });
         }
         #endregion
     }

@@ -88,8 +88,8 @@ public class InstallmentProvisionOrderService(
         stringBuilder.Append($@"<{UserFieldsName.ContractId.PrefixUserField()}>{measurement.ContractId}</{UserFieldsName.ContractId.PrefixUserField()}>");
         stringBuilder.Append($@"<{UserFieldsName.InstallmentId.PrefixUserField()}>{measurement.InstallmetId}</{UserFieldsName.InstallmentId.PrefixUserField()}>");
         stringBuilder.Append($@"<{Measurement.FieldsName.TX_CodCei.PrefixUserField()}>{measurement.TX_CodCei.EncodeXml()}</{Measurement.FieldsName.TX_CodCei.PrefixUserField()}>");
-        stringBuilder.Append($@"<{UserFieldsName.DocumentSboType.PrefixUserField()}>{(int)DocumentCategoryEnum.Installment}</{UserFieldsName.DocumentSboType.PrefixUserField()}>");
-        stringBuilder.Append($@"<{Prefix.UserFieldName(UserFieldsName.CreatedBy)}>{(int)CreatedByType.Contract}</{Prefix.UserFieldName(UserFieldsName.CreatedBy)}>");
+        stringBuilder.Append($@"<{UserFieldsName.DocumentSboType.PrefixUserField()}>{(int)Sbo.DocumentSboTypeEnum.PreProvision}</{UserFieldsName.DocumentSboType.PrefixUserField()}>");
+        stringBuilder.Append($@"<{Prefix.UserFieldName(UserFieldsName.CreatedBy)}>{(int)SourceApplicationEnum.ContractPlus}</{Prefix.UserFieldName(UserFieldsName.CreatedBy)}>");
 
         // Contract-level user fields are appended inside the header row, after the fixed tracking
         // fields.
