@@ -4,9 +4,12 @@ using Obberel.DI;
 namespace ContractOne.Domain.Enums;
 
 /// <summary>
-/// Has no members of its own; all behaviour comes from
+/// Only names its table; all behaviour comes from
 /// TableAdapterDomain&lt;ApprovalDocumentTypeEnum&gt;.
 /// </summary>
 public class ApprovalDocumentType : TableAdapterDomain<ApprovalDocumentTypeEnum>
 {
+    public ApprovalDocumentType() : base(Prefix.DefaultTableName("ApprovalDocumentType"))
+    {
+    }
 }

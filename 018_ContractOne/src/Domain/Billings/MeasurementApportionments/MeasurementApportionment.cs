@@ -189,6 +189,12 @@ public class MeasurementApportionment
     [NotColumn]
     public bool GenerateSalesOrderToOwner { get; set; }
 
+    /// <summary>
+    /// Taken from the contract's classification (future delivery invoice) and carried to the billing.
+    /// </summary>
+    [NotColumn]
+    public bool FutureDeliveyInvoice { get; set; }
+
     [NotColumn]
     public string PrjCode { get; set; }
     

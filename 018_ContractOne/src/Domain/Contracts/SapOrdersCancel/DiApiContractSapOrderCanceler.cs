@@ -38,7 +38,7 @@ namespace ContractOne.Domain.Contracts.SapOrdersCancel
 			_documentService.EnsureSTAThread();
 
 			SAPbobsCOM.ICompany company = _transactionControl
-				.Company<SAPbobsCOM.ICompany>(_connectedSapCompany, _connectedUser, throwIfNoAccess: false);
+				.Company<SAPbobsCOM.ICompany>(_connectedSapCompany, _connectedUser, openTransaction: false);
 
 			SAPbobsCOM.BoObjectTypes objectType = orderType == SapOrderType.Sales
 				? SAPbobsCOM.BoObjectTypes.oOrders

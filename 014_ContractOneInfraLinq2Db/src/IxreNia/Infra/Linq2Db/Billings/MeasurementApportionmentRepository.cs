@@ -1,7 +1,6 @@
 using ContractOne.Common.Sbo.Documents;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Billings.MeasurementApportionments;
-using ContractOne.Domain.Companies;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.Sbo.Documents;
@@ -116,21 +115,21 @@ public class MeasurementApportionmentRepository(
     }
 
     /// <summary>
-    /// Conditional update: only a row still InProgress moves to ProvisionAllowed, so a repeated or
-    /// stale call changes nothing.
+    /// Conditional update: only a row still released for billing (BillingAllowed) moves to
+    /// PaymentProvisioned, so a repeated or stale call changes nothing.
     /// </summary>
     public int UpdateToProvisionAllowedMeasurementApportionment(MeasurementApportionment measurementApportionment)
     {
         return Execute(_loggedCompany.CompanyDb, db =>
         {
             var query = GetTable<MeasurementApportionment>(db)
-                .Where(x => x.Id == measurementApportionment.Id && x.StatusId == (int)MeasurementApportionmentStatusEnum.InProgress)
+                .Where(x => x.Id == measurementApportionment.Id && x.StatusId == (int)MeasurementApportionmentStatusEnum.BillingAllowed)
                 .Set(x => x.BillingId, measurementApportionment.BillingId)
-                .Set(x => x.StatusId, (int)MeasurementApportionmentStatusEnum.ProvisionAllowed)
+                .Set(x => x.StatusId, (int)MeasurementApportionmentStatusEnum.PaymentProvisioned)
                 .Update();
             
             // Number of rows updated; 0 means the apportionment was missing or no longer
-            // InProgress.
+            // released for billing.
             return query;
         });
     }

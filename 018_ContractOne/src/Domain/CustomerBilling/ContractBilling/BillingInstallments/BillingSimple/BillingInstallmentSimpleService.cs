@@ -262,8 +262,8 @@ public class BillingInstallmentSimpleService : IBillingInstallmentSimpleService,
             // rethrown so the caller logs it as a per-document error.
             _measurementApportionmentHistPersistenceService.SaveHist(
                 new SaveMeasurementApportionmentHistContext(
-                    msrApId: msrAppViewModel.Id,
-                    exceptionMessage: ex.GetAllMessages("\n")));
+                    msrAppViewModel.Id,
+                    ex.GetAllMessages("\n")));
             throw;
         }
     }
@@ -287,8 +287,8 @@ public class BillingInstallmentSimpleService : IBillingInstallmentSimpleService,
             // added in the earlier transaction.
             _billingInstallmentBillingHistService.SaveHist(
                 new SaveBillingHistContext(
-                    billingId: billing.Id,
-                    exceptionMessage: ex.GetAllMessages("\n")));
+                    billing.Id,
+                    ex.GetAllMessages("\n")));
             throw;
         }
     }
