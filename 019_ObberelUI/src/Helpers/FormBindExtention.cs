@@ -53,6 +53,19 @@ namespace Obberel.UI.Helpers
             }
         }
 
+        /// <summary>
+        /// Tells each bound control which field of the record it shows (its DataSourceInformation),
+        /// for the controls that have one; fields the record lacks are skipped.
+        /// </summary>
+        public static void SetDataSourceInformation(this IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record)
+        {
+            foreach (var bind in binds)
+            {
+                if (bind.Value == null || !record.Collumns.Contains(bind.Key)) continue;
+                bind.Value.GetType().GetProperty("DataSourceInformation")?.SetValue(bind.Value, record.Collumns[bind.Key]);
+            }
+        }
+
         /// <summary>Shows each bound field in its control; the fields in ignoredFields are left out.</summary>
         public static void FillControls(this IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record, IEnumerable<string> ignoredFields = null)
         {
