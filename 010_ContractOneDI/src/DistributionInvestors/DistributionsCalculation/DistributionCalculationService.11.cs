@@ -24,12 +24,14 @@ using ContractOne.DI.Settings.Services;
 using System.Linq;
 using ContractOne.DI.Sbo.BusinessPartners;
 using ContractOne.DI.Sbo.BusinessPartnerBankAccounts;
+using SboCompany = ContractOne.DI.Sbo.SboCompany;
 
 namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 {
     public partial class DistributionCalculationService : IDistributionCalculationService
     {
         #region [ Actions ]
+#if false // A repeat of PerformDistributionOfDistributionCalculations on members this project does not have; the copy built is in part 14.
         /// <summary>
         /// Creates one purchase invoice per Released calculation, using the Service Layer first and
         /// the DI API as a fallback, and then marks the calculation as Distributed or Accounted.
@@ -429,6 +431,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
             return await Task.FromResult(string.Empty);
         }
+#endif
 
         private void SaveFile(string fileContent, string folderPath, string fileName)
         {
@@ -732,10 +735,104 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
         }
 
         /// <summary>
-        /// Builds accounting items per undertaking and per accounting scenario of the contract
-        /// line, and adjusts each undertaking's share so that rounding differences are absorbed.
-        /// The prejudice list is returned empty.
+        /// Builds, for each undertaking of the contract, the journal entry of the accounting
+        /// scenario whose type matches the undertaking's result (profit or loss, accounting or
+        /// financial), and the prejudice records of the undertakings with an accounting or
+        /// financial loss, dated at the end of the month after the reference date.
         /// </summary>
+        private Tuple<List<IDistributionAccounting>, List<DistributionCalculationPrejudice>> GetDistributionAccounting(IDistributionCalculationParam calculationParam, List<Contract> contracts, DistributionCalculation distribution, List<ContractLine> contractLines, List<ContractLineDistributionAccounting> listContractLineDistributionAccountings, List<AccountingScenario> listAccountingScenario)
+        {
+            var contract = contracts.FirstOrDefault(c => c.Id == distribution.ContractId) ?? new Contract();
+            var contractLine = contractLines.FirstOrDefault(c => c.Id == distribution.ContractLineId) ?? new ContractLine();
+
+            var scenarioIdsOfContractLine = listContractLineDistributionAccountings.Where(x => x.ContractLineId == distribution.ContractLineId).Select(x => x.AccountingScenarioId).ToList();
+            var accountingScenarioOfDistribution = listAccountingScenario.Where(x => scenarioIdsOfContractLine.Contains(x.Id)).ToList();
+
+            if (!accountingScenarioOfDistribution.Any())
+            {
+                throw new Exception(LanguageExtension.i18n("Nenhum cenário de contabilização encontrado vinculado na linha do contrato [{0}], para contabilização da apuração Nº [{1}]", contract.Id, distribution.Id));
+            }
+
+            contractLine.FillDistributionValues();
+            contract.FillContractUndertakings();
+            distribution.FillDistributionCalculationsRelease();
+
+            var undertakings = GetUndertakings(contract);
+
+            var releaseTypeFixedRentIds = DBContractOne
+                .GetAll<DistributionReleaseType>(new KeyValuePair<string, object>(DistributionReleaseType.FieldsName.Type, ReleaseTypeEnum.FixedRent.To<int>()))
+                .Select(x => x.Id).ToList();
+
+            var distributionReleaseAccountingProfitOrLoss = distribution.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == BaseReleaseTypeEnum.AccountingProfitOrLoss.To<int>());
+            var distributionReleaseFinancialProfitOrLoss = distribution.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == BaseReleaseTypeEnum.FinancialProfitOrLoss.To<int>());
+            var distributionReleaseFixedRent = distribution.DistributionCalculationsRelease.FirstOrDefault(x => releaseTypeFixedRentIds.Contains(x.DistributionReleaseTypeId));
+
+            var distributionAccountings = new List<IDistributionAccounting>();
+            var listDistributionCalculationPrejudice = new List<DistributionCalculationPrejudice>();
+
+            // The undertaking index follows the same numbering as the release values: 1-based,
+            // counting only the contract undertakings that are found.
+            var underIndex = 0;
+            contract.Undertakings.ForEach(under =>
+            {
+                var undertaking = undertakings.FirstOrDefault(x => x.Id == under.UndertakingId);
+                if (undertaking == null) return;
+
+                var scenarioType = GetScenarioTypeOfDistribution(distribution, ++underIndex);
+                var scenario = accountingScenarioOfDistribution.FirstOrDefault(x => x.TypeEnum == scenarioType);
+                if (scenario == null)
+                    throw new Exception(LanguageExtension.i18n("Não foi encontrato o cenário de contabilização do tipo [{0}] vinculado na linha do contrato [{1}], para contabilização do empreendimento[{2} - {3}] da apuração Nº [{4}]",
+                        scenarioType.GetEnumDescription(), contract.Id, undertaking.Code, undertaking.Name, distribution.Id));
+
+                scenario.FillLines();
+
+                // The loss is dated on the last day of the month after the reference date.
+                var prejudiceDate = distribution.ReferenceDate.AddMonths(1).LastDayOfMonth().LastHour();
+
+                // Accounting loss: the fixed rent of the undertaking is added to its result.
+                var profitValue = GetUndertakingCalculatedValue(distributionReleaseAccountingProfitOrLoss, underIndex);
+                var prejudiceFixedRent = distributionReleaseFixedRent != null ? GetUndertakingCalculatedValue(distributionReleaseFixedRent, underIndex) : 0;
+                if (distributionReleaseAccountingProfitOrLoss?.Accumulated < 0)
+                {
+                    profitValue += prejudiceFixedRent;
+                    if (Math.Abs(profitValue) > 0)
+                        listDistributionCalculationPrejudice.Add(CreatePrejudice(distribution, contractLine, under.UndertakingId, distributionReleaseAccountingProfitOrLoss, profitValue, prejudiceDate, ReleaseTypeEnum.AccountingLossPastPeriods));
+                }
+
+                // Financial loss.
+                var prejudiceFinancial = GetUndertakingCalculatedValue(distributionReleaseFinancialProfitOrLoss, underIndex);
+                if (distributionReleaseFinancialProfitOrLoss?.Accumulated < 0 && Math.Abs(prejudiceFinancial) > 0)
+                    listDistributionCalculationPrejudice.Add(CreatePrejudice(distribution, contractLine, under.UndertakingId, distributionReleaseFinancialProfitOrLoss, prejudiceFinancial, prejudiceDate, ReleaseTypeEnum.FinancialLossPastPeriods));
+
+                distributionAccountings.Add(GetDistributionAccounting(distribution, scenario, contract, contractLine, calculationParam, underIndex, under));
+            });
+
+            return new Tuple<List<IDistributionAccounting>, List<DistributionCalculationPrejudice>>(distributionAccountings, listDistributionCalculationPrejudice);
+        }
+
+        /// <summary>
+        /// A prejudice of the undertaking, on the release type of past-period losses of the given
+        /// kind configured on the contract line.
+        /// </summary>
+        private DistributionCalculationPrejudice CreatePrejudice(DistributionCalculation distribution, ContractLine contractLine, int undertakingId,
+            DistributionCalculationRelease release, decimal value, DateTime referenceDate, ReleaseTypeEnum priorLossType)
+        {
+            var distributionReleaseType = GetReleaseTypeOfPriorLoss(contractLine, undertakingId, priorLossType);
+
+            var distributionCalculationPrejudice = DBContractOne.CreateObject<DistributionCalculationPrejudice>();
+            distributionCalculationPrejudice.DistributionCalculationReleaseId = release.Id;
+            distributionCalculationPrejudice.PrejudiceValue = value;
+            distributionCalculationPrejudice.Description = $"{distributionReleaseType.Name} - {distribution.ReferenceDate:dd/MM/yyyy}";
+            distributionCalculationPrejudice.ReferenceDate = referenceDate;
+            distributionCalculationPrejudice.DistributionReleaseTypeId = distributionReleaseType.Id;
+            distributionCalculationPrejudice.ContractLineId = contractLine.Id;
+            distributionCalculationPrejudice.ContractId = contractLine.ContractId;
+            distributionCalculationPrejudice.UndertakingId = undertakingId;
+
+            return distributionCalculationPrejudice;
+        }
+
+#if false // A repeat of GetDistributionAccounting on members this project does not have; the copy built is the one above.
         private Tuple<List<IDistributionAccounting>, List<DistributionCalculationPrejudice>> GetDistributionAccounting(IDistributionCalculationParam calculationParam, List<Contract> contracts, DistributionCalculation distribution, List<ContractLine> contractLines, List<ContractLineDistributionAccounting> listContractLineDistributionAccountings, List<AccountingScenario> listAccountingScenario)
         {
             var contract = contracts.FirstOrDefault(c => c.Id == distribution.ContractId) ?? new Contract();
@@ -1059,6 +1156,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
             return new Tuple<List<IDistributionAccounting>, List<DistributionCalculationPrejudice>>(distributionAccountings, listDistributionCalculationPrejudice);
         }
+#endif
         #endregion
     }
 }

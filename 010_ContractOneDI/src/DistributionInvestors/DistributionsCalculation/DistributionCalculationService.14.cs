@@ -182,57 +182,52 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
         }
 
         /// <summary>
-        /// Executa a distribuição da apuração
+        /// Executa a distribuição das apurações
         /// </summary>
-        /// <param name="undertakingProductCalculationIds">Id da apuração da distribuição</param>
+        /// <param name="distributionCalculations">Apurações da distribuição</param>
         /// <param name="calculationParam">Parametros para consumir a HanaService para retornar os valores</param>
         /// <param name="barraProgresso">Action para acompanhar o progresso (total, atual, i18n)</param>
         /// <returns></returns>
-        public bool DistributionCalculations(List<int> undertakingProductCalculationIds, IDistributionCalculationParam calculationParam,
+        public async Task<string> PerformDistributionOfDistributionCalculations(List<DistributionCalculation> distributionCalculations, IDistributionCalculationParam calculationParam,
             Action<int, int, string> barraProgresso = null)
         {
+            if (!distributionCalculations.Any())
+                throw new Exception("Selecione as apurações que deseja distribuir!".i18n());
+
             List<DistributionCalculationStatusEnum> statusByPerformDistribution = [
                 DistributionCalculationStatusEnum.Released,
-                DistributionCalculationStatusEnum.DistributionReleasedWithError,
-                DistributionCalculationStatusEnum.Distributed,
-                DistributionCalculationStatusEnum.Error
+                DistributionCalculationStatusEnum.Distributed
             ];
-            // The received list of ids is rebuilt from every calculation whose status is Released,
-            // DistributionReleasedWithError, Distributed or Error. Passing Distributed and Error
-            // here lets earlier runs be retried; already existing invoices are skipped further
-            // down.
-            undertakingProductCalculationIds = _repository.GetAll().Where(x => statusByPerformDistribution.Contains(x.StatusEnum)).Select(x => x.Id).ToList();
+            // Only the selected calculations whose status is Released or Distributed are
+            // processed. Passing Distributed here lets earlier runs be retried; already existing
+            // invoices are skipped further down.
+            var distributionByPerformDistribution = distributionCalculations.Where(x => statusByPerformDistribution.Contains(x.StatusEnum)).ToList();
 
-            List<Contract> contracts = BaseService.GetByIds<Contract>(undertakingProductCalculationIds);
-            List<ContractLine> contractLines = BaseService.GetByIds<ContractLine>(undertakingProductCalculationIds);
-            List<DistributionReleaseType> distributionReleaseTypes = BaseService.GetAll<DistributionReleaseType>();
-            DistributionReleaseType distributionReleaseTypeBaseShared = distributionReleaseTypes.FirstOrDefault(x => x.IsDistributionReleaseTypeBaseShared);
-            List<Classification> classifications = BaseService.GetByIds<Classification>(undertakingProductCalculationIds);
+            List<Contract> contracts = GetContractByIds(distributionByPerformDistribution.Select(x => x.ContractId).ToList());
+            List<ContractLine> contractLines = GetContractLinesByIds(distributionByPerformDistribution.Select(x => x.ContractLineId).ToList());
+            List<DistributionReleaseType> distributionReleaseTypes = DBContractOne.GetAll<DistributionReleaseType>();
+            DistributionReleaseType distributionReleaseTypeBaseShared = distributionReleaseTypes.FirstOrDefault(x => x.TypeEnum == ReleaseTypeEnum.DistributionBaseShared);
+            List<Classification> classifications = GetClassifications(distributionByPerformDistribution.GroupBy(b => b.ClassificationId).Select(x => x.Key).ToList());
 
             // Checked once before the loop, because the result is the same for every invoice built
             // below.
-            bool existsFieldUIbConta = UserFieldService.ExistsUserFieldOnTable((int)ContractOne.Common.Sbo.Documents.eDocObjectType.Pchase, UReportId);
+            bool existsFieldUIbConta = _userFieldRepository.ColumnExists(TableOpch, UIbAliasConta);
 
-            List<ContractOne.Domain.Settings.CompanySources.CompanySourceCredentialDto> companySourceList = _distributionDocumentApiService.GetCompanySources();
+            List<ContractOne.Domain.Settings.CompanySources.CompanySourceCredentialDto> companySourceList = GetServiceLayerUserCredentials(contracts.GroupBy(c => c.CompanyId).Select(x => x.Key).ToList());
 
-            // Payloads are saved only when both Debug and SaveServiceLayerPayload are enabled.
-            bool saveServiceLayerPayload = (_appSettings.Value.Debug && _appSettings.Value.SaveServiceLayerPayload) ? true : false;
-            string serviceLayerPayloadPaht = string.Empty;
-            // The folder is resolved two levels above the application base directory and then
-            // combined with the configured path.
-            if (saveServiceLayerPayload)
-                serviceLayerPayloadPaht = Path.Combine(new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Parent.FullName, _appSettings.Value.PayloadFolderPath);
+            // Payloads are saved only when the settings ask for it, into the configured folder.
+            Setting setting = _settingService.Get();
+            bool saveServiceLayerPayload = setting.SaveServiceLayerPayload;
+            string serviceLayerPayloadPaht = setting.ServiceLayerPayloadPath;
             bool throwException = false;
 
             int progresso = 0;
-            var total = undertakingProductCalculationIds.Count;
+            var total = distributionByPerformDistribution.Count;
 
-            // The same status filter as above is applied again against the repository. The loop
-            // processes those records, and total counts the ids collected before it.
-            foreach (var dist in _repository.GetAll().Where(x => statusByPerformDistribution.Contains(x.StatusEnum)))
+            foreach (var dist in distributionByPerformDistribution)
             {
                 //Adiciona a distribuição no histórico
-                DistributionCalculationHist histDistribuicao = _distributionCalculationHistService.CreateDistributionCalculationHist(dist, "Distribuição da apuração", eHistDistributionCalculationStatusEnum.PROCESSING);
+                DistributionCalculationHist histDistribuicao = _distributionCalculationHistService.CreateDistributionCalculationHist(dist, "Distribuição da apuração", (int)BoObjectTypes.oPurchaseInvoices);
                 _distributionCalculationHistService.Add(histDistribuicao);
 
                 try
@@ -413,9 +408,12 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                     throwException = true;
                 }
             }
-            // Returns true when at least one calculation failed, and false when all of them
-            // succeeded or when there was nothing to process.
-            return throwException;
+            // Any failed calculation (its history holds the error) ends the run with
+            // IncompleteDistributionException after the others were processed.
+            if (throwException)
+                throw new IncompleteDistributionException();
+
+            return await Task.FromResult(string.Empty);
         }
     } 
 }
