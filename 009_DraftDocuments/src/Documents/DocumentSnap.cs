@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+#if NETFRAMEWORK
 using DevExpress.XtraRichEdit;
+#endif
 using DraftDocuments.Documents.Enums;
 using DraftDocuments.Events;
 
@@ -37,9 +39,12 @@ namespace DraftDocuments.Documents
         public void FillTextStream(DocumentFormatType documentFormatType)
         {
             DocumentFormatType = documentFormatType;
+#if NETFRAMEWORK
             DraftEditorForm editor = new DraftEditorForm(this,false,false);
+#endif
         }
         
+#if NETFRAMEWORK
         /// <summary>
         /// OnCloseEditor fires only after the shown form closes, so the streams are read by the
         /// caller asynchronously, not on return.
@@ -65,5 +70,6 @@ namespace DraftDocuments.Documents
                     TextStreamDocumentFormat =TextStreamDocumentFormat
                 });
         }
+#endif
     }
 }

@@ -1,5 +1,7 @@
 using System.IO;
+#if NETFRAMEWORK
 using DevExpress.XtraRichEdit;
+#endif
 
 namespace DraftDocuments.Events
 {
