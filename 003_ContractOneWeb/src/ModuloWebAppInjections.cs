@@ -17,9 +17,7 @@ using ContractOne.Business.DocumentsNumberings;
 using ContractOne.Business.DocumentsPurchase;
 #endif
 using ContractOne.Business.FIscalNumbers;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.Historic;
-#endif
 using ContractOne.Business.Measuriment;
 using ContractOne.Business.Measuriments;
 using ContractOne.Business.Measurements;
@@ -30,8 +28,8 @@ using ContractOne.Business.PurchaseInvoices;
 using ContractOne.Business.PurchaseOrders;
 #endif
 using ContractOne.Business.Quotations;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.Readjustment;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.RequestPurchases;
 #endif
 using ContractOne.Business.Sbo;
@@ -64,9 +62,7 @@ using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines;
 using ContractOne.Domain.Business_Approvals;
 using ContractOne.Domain.Business_Approvals.ApprovalFlowServices;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Domain.Business_Approvals.Documents;
-#endif
 using ContractOne.Domain.Business_ClassificationProvisionTypes;
 using ContractOne.Domain.Business_Classifications;
 using ContractOne.Domain.Business_Contracts;
@@ -205,9 +201,7 @@ using ContractOne.Domain.Services.Projects;
 using ContractOne.Domain.Services.PurchaseInvoices;
 using ContractOne.Domain.Services.PurchaseOrders;
 using ContractOne.Domain.Services.Quotations;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Domain.Services.Readjustment;
-#endif
 using ContractOne.Domain.Services.Sbo;
 using ContractOne.Domain.Services.Sbo.UserDataDefinitions;
 using ContractOne.Domain.Services.ScriptsApproval;
@@ -324,9 +318,7 @@ using ContractOne.Infra.PurchaseInvoices;
 #endif
 using ContractOne.Infra.PurchaseOrders;
 using ContractOne.Infra.Quotations;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.RequestPurchases;
-#endif
 using ContractOne.Infra.Sbo;
 using ContractOne.Infra.ScriptsApproval;
 using ContractOne.Infra.Settings;
@@ -466,7 +458,9 @@ namespace ContractOne.Web{
             services.AddScoped<ContractOne.Domain.Users.IUserRepository,ContractOne.Infra.Users.UserRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalFlowRepository,ApprovalFlowRepository>();
+#endif
             services.AddScoped<IRequestPurchaseHistoricRepository,RequestPurchaseHistoricRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ISboRepository,SboRepository>();
             services.AddScoped<IDocumentNumberRepository,DocumentNumberRepository>();
 #endif
@@ -566,9 +560,7 @@ namespace ContractOne.Web{
 #endif
             services.AddScoped<IProductTreeRepository,ProductTreeRepository>();
             services.AddScoped<IContractLineTreeRepository, ContractLineTreeRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApportionmentRepository, ApportionmentRepository>();
-#endif
             services.AddScoped<IApprovalRangeRepository, ApprovalRangeRepository>();
             services.AddScoped<IApprovalLevelRepository,ApprovalLevelRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
@@ -593,8 +585,8 @@ namespace ContractOne.Web{
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalSequenceRepository,ApprovalSequenceRepository>();
             services.AddScoped<IApprovalSequenceUserRepository,ApprovalSequenceUserRepository>();
-            services.AddScoped<IContractAdditiveDateConclusionRepository,ContractAdditiveDateConclusionRepository>();
 #endif
+            services.AddScoped<IContractAdditiveDateConclusionRepository,ContractAdditiveDateConclusionRepository>();
             // IAdministrationRepository is also registered above, so this later entry is the one
             // resolved.
             services.AddScoped<IAdministrationRepository,AdministrationRepository>();
@@ -664,9 +656,7 @@ namespace ContractOne.Web{
             services.AddScoped<IProductRevenueTypeRepository,ProductRevenueTypeRepository>();
             services.AddScoped<ICenterCostUserRepository,CenterCostUserRepository>();
             services.AddScoped<ICenterCostPeriodRepository,CenterCostPeriodRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractAdditiveDocumentAttachRepository,ContractAdditiveDocumentAttachRepository >();
-#endif
             services.AddScoped<IPurchaseSettingsRepository,PurchaseSettingsRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractLineItemRepository,ContractLineItemRepository>();
@@ -710,9 +700,7 @@ namespace ContractOne.Web{
             services.AddScoped<IDimensionRepository,DimensionRepository>();
 #endif
             services.AddScoped<IPurchaseTaxModelUserRepository,PurchaseTaxModelUserRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IBillingRepository,BillingRepository>();
-#endif
             services.AddScoped<IUoMMasterDataRepository,UoMMasterDataRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ISboDiRepository,SboDiRepository>();
@@ -751,36 +739,30 @@ namespace ContractOne.Web{
             services.AddScoped< IApprovalSequenceService,  ApprovalSequenceService>();
             services.AddScoped< IMeasurementHistService,  MeasurementHistService>();
             services.AddScoped< IQuotationService,  QuotationService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IContractSboService,  ContractSboService>();
-#endif
             services.AddScoped< IUserFieldDHistService,  UserFieldDHistService>();
             services.AddScoped< IUserValidationService, UserValidationService>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalMeasurementService, ApprovalMeasurementService>();
             services.AddScoped<IApprovalFlowMeasurementService,  ApprovalFlowMeasurementService>();
+#endif
             services.AddScoped<IApprovalFlowContractService,  ApprovalFlowContractService>();
             services.AddScoped< IApprovalFlowAdditiveService,  ApprovalFlowAdditiveService>();
-#endif
             services.AddScoped< IMeasurementUnitService,  MeasurementUnitService>();
             // Two unrelated IBudgetService interfaces exist in different namespaces. The full
             // names keep each bound to its own implementation; see also 642.
             services.AddScoped< ContractOne.Domain.Sbo.IBudgetService,  BudgetServiceService>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IPurchaseInvoiceService,  PurchaseInvoiceService>();
+#endif
             services.AddScoped< IContractLineBalanceService,  ContractLineBalanceService>();
             services.AddScoped< IReadjustmentService,  ReadjustmentService>();
-#endif
             services.AddScoped< ContractOne.Domain.Contracts.ContractLines.Installments.IInstallmentService,  InstallmentService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IAdditiveLineSaleRepRangeService,  AdditiveLineSaleRepRangeService>();
             services.AddScoped< IAdditiveLineNegotiationService,  AdditiveLineNegotiationService>();
-#endif
             services.AddScoped< IContractAdditiveLineService,  ContractAddiviteLineService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalFlowContractDownPaymentService,  ApprovalFlowContractDownPaymentService>();
             services.AddScoped< IApprovalFlowDisagreementContractService,  ApprovalFlowDisagreementContractService>();
-#endif
             services.AddScoped< IUndertakingProductService,  UndertakingProductService>();
             services.AddScoped< IAccountingEntryService,  AccountingEntryService>();
             services.AddScoped< ContractOne.Business.AccountingDeterminations.IAccountingDeterminationService,  AccountingDeterminationService>();
@@ -788,9 +770,7 @@ namespace ContractOne.Web{
             services.AddScoped< IProductSaleReportService,  ProductSaleReportService>();
             services.AddScoped< IProductSaleReportStatusService,  ProductSaleReportStatusService>();
             services.AddScoped< ICenterCostUserService,  CenterCostUserService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IAdditiveBusinessPartnerService,  AdditiveBusinessPartnerService>();
-#endif
             services.AddScoped< ContractOne.Domain.Contracts.Disagreement.IDisagreementContractService,  ContractOne.Domain.Contracts.Disagreement.DisagreementContractService>();
             services.AddScoped< ContractOne.Domain.Contracts.ContractProducts.IContractProductService,  ContractProductService>();
             services.AddScoped< IApprovalFlowContractGuaranteePaymentService,  ApprovalFlowContractGuaranteePaymentService>();
@@ -800,9 +780,7 @@ namespace ContractOne.Web{
             services.AddScoped< IDashBoardService,  DashBoardService>();
 #endif
             services.AddScoped< IUserService,  UserService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IHistoricService,  HistoricService>();
-#endif
             services.AddScoped< IDocumentNumberService, DocumentNumberService>();
             services.AddScoped<  ContractOne.Domain.Services.WorkPlans.IBudgetService,  BudgetService>();
             services.AddScoped< ContractOne.Domain.Services.IRubricaService.IRubricaService,  RubricaService>();
@@ -844,7 +822,9 @@ namespace ContractOne.Web{
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<  IDocumentPurchaseService,  DocumentPurchaseService>();
+#endif
             services.AddScoped< IApprovalDocumentService,  ApprovalDocumentService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IPurchaseOrderService,  PurchaseOrderService>();
             services.AddScoped< IApprovalContractService,  ApprovalContractService>();
             services.AddScoped< IContractAdditiveService,  ContractAdditiveService>();
@@ -852,17 +832,13 @@ namespace ContractOne.Web{
             services.AddScoped<IApprovalSubstituteCredentialService,ApprovalSubstituteCredentialService>();
             services.AddScoped<IQuotationSupplierLineAdditionalExpensesService,QuotationSupplierLineAdditionalExpensesService>();
             services.AddScoped< IBalanceService,  BalanceDatasService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalFlowMeasurementDocumentService, ApprovalFlowMeasurementDocumentService>();
             services.AddScoped<IApprovalMeasurementDocumentService, ApprovalMeasurementDocumentService>();
             services.AddScoped<IApprovalContractModificationService, ApprovalContractModificationService>();
             services.AddScoped<IApprovalFlowContractModificationService,  ApprovalFlowContractModificationService>();
-#endif
             services.AddScoped< IMeasurementLinesService,  MeasurementLinesService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalDisagreementContractService,  ApprovalDisagreementContractService>();
             services.AddScoped<IDisagreementContractHistService,  DisagreementContractHistService>();
-#endif
             services.AddScoped<IUserFieldDLinkedTableService,  UserFieldDLinkedTableService>();
             services.AddScoped< IContractMeasurementDiscountService,  ContractMeasurementDiscountService>();
             services.AddScoped< IApprovalRangeService,  ApprovalRangeService>();
@@ -873,9 +849,7 @@ namespace ContractOne.Web{
             services.AddScoped<IDimensionService,  DimensionService>();
             services.AddScoped< IMarketingDocumentService,  MarketingDocumentService>();
             services.AddScoped<   IMeasurementDownPaymentService,  MeasurementDownPaymentService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IContractDocumentAttachmentsService,  ContractDocumentAttachmentService>();
-#endif
             services.AddScoped< IApportionmentService,  ApportionmentService>();
             services.AddScoped<  IBusinessPartnerService,  BusinessPartnerService>();
             services.AddScoped< IMeasurementApportionmentLineService,  MeasurementApportionmentLineService>();
@@ -886,7 +860,9 @@ namespace ContractOne.Web{
             services.AddScoped< IReleaseInstallmentService, ReleaseInstallmentService >();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IMeasurementLineService, MeasurementLineService >();
+#endif
             services.AddScoped< IApprovalContractDownPaymentService, ApprovalContractDownPaymentService >();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IDefaultReasonService, DefaultReasonService >();
 #endif
             services.AddScoped< IPurchaseTaxModelUserService, PurchaseTaxModelUserService >();
@@ -905,8 +881,8 @@ namespace ContractOne.Web{
             services.AddScoped< IBillingInstallmentParamBuilder, BillingInstallmentParamBuilder >();
 #endif
             services.AddScoped< IItemService, ItemService >();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IBillingService, BillingService >();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IUserFieldDWithValueParamsBuilder, UserFieldDWithValueParamsBuilder >();
 #endif
             services.AddScoped< IUoMMasterDataService, UoMMasterDataService>();

@@ -99,6 +99,12 @@ namespace Sap.Data.Hana
         internal static string Rewrite(string sql)
         {
             var start = sql.TrimStart().ToUpperInvariant();
+            // Inside a transaction the driver sends its BEGIN in front of the statement, in one message.
+            if (start.StartsWith("BEGIN;"))
+            {
+                var end = sql.IndexOf(';') + 1;
+                return sql.Substring(0, end) + Rewrite(sql.Substring(end));
+            }
             if (sql.Contains("pg_") || start.StartsWith("SHOW ") || start.StartsWith("BEGIN") || start.StartsWith("COMMIT")
                 || start.StartsWith("ROLLBACK") || start.StartsWith("SAVEPOINT") || start.StartsWith("RELEASE")
                 || start.StartsWith("DEALLOCATE") || start.StartsWith("CLOSE ") || start.StartsWith("SELECT VERSION()")
