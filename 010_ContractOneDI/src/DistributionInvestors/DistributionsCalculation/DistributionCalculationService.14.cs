@@ -1,4 +1,6 @@
 using ContractOne.Common.Extentions;
+using ContractOne.DI.Factory;
+using ContractOne.DI.Settings;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Sbo.Documents;
 using ContractOne.DI.Contracts;
@@ -236,14 +238,14 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
                     List<DistributionCalculationBeneficiary> distributionsBeneficiaryDistribution = GetDistributionCalculationBeneficiaryByDistributionId(dist.Id, new List<int> { 6 }, false, false, false);
 
-                    // Distinct product ids of the payout lines, used to load their beneficiaries
-                    // in a single query.
-                    var undertakingProductDescFunds = distributionsBeneficiaryDistribution.GroupBy(x => x.UndertakingProductId).Select(x => x.FirstOrDefault().UndertakingProductId).ToList();
+                    // Distinct unit beneficiary ids of the payout lines, used to load those
+                    // beneficiaries in a single query.
+                    var undertakingProductDescFunds = distributionsBeneficiaryDistribution.GroupBy(x => x.BeneficiaryId).Select(x => x.FirstOrDefault().BeneficiaryId).ToList();
                     List<UndertakingProductBeneficiary> undertakingProductBeneficiaries = GetUndertakingProductBeneficiaryBy(undertakingProductDescFunds);
 
-                    // Distinct business partner ids, so each partner's bank accounts are loaded
+                    // Distinct bank accounts of those beneficiaries, so each account is loaded
                     // only once.
-                    List<int> cardCodes = undertakingProductBeneficiaries.GroupBy(x => x.BusinessPartnerId).Select(x => x.FirstOrDefault().BusinessPartnerId).ToList();
+                    List<int> cardCodes = undertakingProductBeneficiaries.GroupBy(x => x.BankAbsEntry).Select(x => x.FirstOrDefault().BankAbsEntry).ToList();
                     List<BusinessPartnerBankAccount> businessPartnerBankAccounts = GetBusenessPartnerBankAccount(cardCodes);
 
                     var classification = classifications.FirstOrDefault(x => x.Id == dist.ClassificationId);
@@ -261,7 +263,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
                     var listInvoices = new Dictionary<int, IDocumentParam>();
 
-                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryFiltered = distributionsBeneficiaryDistribution.Where(x => x.Value.Value > 0).ToList();
+                    List<DistributionCalculationBeneficiary> distributionsBeneficiaryFiltered = distributionsBeneficiaryDistribution.Where(x => x.BeneficiaryValue > 0).ToList();
 
                     DistributionCalculationRelease distributionReleaseBaseShared = dist.DistributionCalculationsRelease.FirstOrDefault(x => x.DistributionReleaseTypeId == distributionReleaseTypeBaseShared?.Id);
                     distributionReleaseBaseShared?.FillDistributionCalculationsUnit();
@@ -269,28 +271,28 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                     var totalProgress = distributionsBeneficiaryFiltered.Count;
                     var actualProgress = 0;
 
-                    // Only beneficiaries without an invoice are looked up in the orders. The
+                    // Only the orders of beneficiaries without an invoice are looked up. The
                     // object type comes from the first beneficiary with an OrderType, and defaults
                     // to purchase orders when none has one.
-                    var distributionBeneficiaryIds = distributionsBeneficiaryFiltered.Where(x => x.DocEntry == 0).Select(x => x.Id).ToList();
+                    var distributionBeneficiaryIds = distributionsBeneficiaryFiltered.Where(x => x.DocEntry == 0).Select(x => x.OrderEntry).ToList();
                     var objType = distributionsBeneficiaryFiltered.FirstOrDefault(x => x.OrderType != 0)?.OrderType ?? ContractOne.Common.Extentions.ConvertExtentions.To<int>(BoObjectTypes.oPurchaseOrders);
                     var orders = _distributionDocumentService.GetDocuments(objType, distributionBeneficiaryIds);
 
                     distributionsBeneficiaryFiltered.ForEach(calculationBeneficiary =>
                     {
-                        barraProgresso?.Invoke(totalProgress, ++actualProgress, "Aguarde... Preparando a Nota Fiscal da Unidade[{0}] e Beneficiário [{1} - {2}]".i18n(calculationBeneficiary.UndertakingProductCode, calculationBeneficiary.BeneficiaryCode, calculationBeneficiary.BeneficiaryName));
-
                         DistributionCalculationUnit calculationUnit = distributionReleaseBaseShared?.DistributionCalculationsUnit.FirstOrDefault(x => x.Id == calculationBeneficiary.DistributionCalculationUnitId);
+
+                        barraProgresso?.Invoke(totalProgress, ++actualProgress, "Aguarde... Preparando a Nota Fiscal da Unidade[{0}] e Beneficiário [{1} - {2}]".i18n(calculationUnit?.UndertakingProductCode, calculationBeneficiary.BeneficiaryCode, calculationBeneficiary.BeneficiaryName));
 
                         List<DistributionCalculationBeneficiary> beneficiaryDeductions = distributionsBeneficiaryDeductions.Where(x => x.BeneficiaryId == calculationBeneficiary.BeneficiaryId).ToList();
                         List<DistributionCalculationBeneficiary> beneficiaryAccruals = distributionsBeneficiaryAccruals.Where(x => x.BeneficiaryId == calculationBeneficiary.BeneficiaryId).ToList();
-                        // The orders are matched to the beneficiary through the blanket agreement
-                        // indicator, so docMap can hold several or no orders.
-                        List<DocumentMap> docMap = orders.Where(x => x.IndicatorBlanketAgreements == calculationBeneficiary.BlanketAgreement).ToList();
-                        UndertakingProductBeneficiary undertakingsProductsBeneficiary = undertakingProductBeneficiaries.Where(x => x.Id == calculationBeneficiary.UndertakingProductBeneficiaryId).FirstOrDefault();
-                        // When the beneficiary has no management account, 0 is used for the
-                        // lookup, so only a bank account with id 0 would match.
-                        BusinessPartnerBankAccount businessPartnerBankAccount = businessPartnerBankAccounts.FirstOrDefault(x => x.ManagementAccountId == (undertakingsProductsBeneficiary?.ManagementAccountId ?? 0));
+                        // The order is matched to the beneficiary through its OrderEntry, so docMap
+                        // holds the order or nothing when the order was not created.
+                        List<DocumentMap> docMap = orders.Where(x => x.DocEntry == calculationBeneficiary.OrderEntry).ToList();
+                        UndertakingProductBeneficiary undertakingsProductsBeneficiary = undertakingProductBeneficiaries.Where(x => x.Id == calculationBeneficiary.BeneficiaryId).FirstOrDefault();
+                        // When the beneficiary has no bank account, 0 is used for the lookup, so
+                        // no bank account matches.
+                        BusinessPartnerBankAccount businessPartnerBankAccount = businessPartnerBankAccounts.FirstOrDefault(x => x.AbsEntry == (undertakingsProductsBeneficiary?.BankAbsEntry ?? 0));
 
                         //Cria NF
                         IDocumentParam param = CreateDocument(
@@ -320,7 +322,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                         var body = _distributionDocumentService.CreateDocument(param);
 
                         // Envia o body para 1 empresa Fonte (se existir)
-                        var companySource = companySourceList.FirstOrDefault(x => x.BranchId.ToInt() == param.BPL_IDAssignedToInvoice);
+                        var companySource = companySourceList.FirstOrDefault(x => x.BusinessPlaceId == param.BusenessPlaceId);
                         var serviceLayerUserCredentials = companySource.ServiceLayerUserCredentials;
 
                         int docEntryNFEntrada = 0;
@@ -329,7 +331,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                         {
                             if (beneficiary.DocEntry != 0)
                             {
-                                var docEntryTargetExists = _documentService.ActiveDocumentExistsAsync(serviceLayerUserCredentials, ServiceLayerPathEntities.PurchaseInvoice, beneficiary.DocEntry).Result;
+                                var docEntryTargetExists = _documentService.ActiveDocumentExistsAsync(serviceLayerUserCredentials, ServiceLayerPathEntities.PurchaseInvoices, beneficiary.DocEntry).Result;
                                 // A beneficiary that already holds a DocEntry is skipped when the
                                 // ERP still reports an active purchase invoice for it. This lets a
                                 // rerun after a partial failure create only the missing invoices
@@ -342,9 +344,9 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                             docEntryNFEntrada = ContractOne.Common.Extentions.ConvertExtentions.To<int>(retornoTarget.DocEntry);
 
                             // consulta se o documento está criado
-                            var documentTargetExists = _documentService.DocumentExistAsync(serviceLayerUserCredentials, ServiceLayerPathEntities.PurchaseInvoice, docEntryNFEntrada).Result;
+                            var documentTargetExists = _documentService.DocumentExistAsync(serviceLayerUserCredentials, ServiceLayerPathEntities.PurchaseInvoices, docEntryNFEntrada).Result;
                             if (!documentTargetExists)
-                                throw new DocumentNotFoundException(ContractOne.Common.Sbo.Documents.eDocObjectType.PchaseInvoices, docEntryNFEntrada);
+                                throw new DocumentNotFoundException(ContractOne.Common.Sbo.Documents.eDocObjectType.oPurchaseInvoices, docEntryNFEntrada);
 
                             beneficiary.DocEntry = docEntryNFEntrada;
                             beneficiary.DocType = ContractOne.Common.Extentions.ConvertExtentions.To<int>(param.ObjType);
@@ -415,5 +417,44 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
             return await Task.FromResult(string.Empty);
         }
-    } 
+
+        /// <summary>
+        /// Builds the purchase invoice of one beneficiary with the same header and lines as its
+        /// purchase order: the lines sent to the order are based on it (when the order is found)
+        /// and the invoice falls due with it. The beneficiary's bank goes to the bank user fields
+        /// when the invoice has them.
+        /// </summary>
+        private IDocumentParam CreateDocument(DistributionCalculationBeneficiary calculationBeneficiary, List<DocumentMap> docMap, Contract contract, ContractLine contractLine,
+            DistributionCalculation dist, List<DistributionCalculationBeneficiary> beneficiaryDeductions, List<DistributionReleaseType> distributionReleaseTypes,
+            Classification classification, DistributionReleaseType releaseCalculationRend, List<DistributionCalculationBeneficiary> beneficiaryAccruals,
+            DistributionCalculationUnit calculationUnit, UndertakingProductBeneficiary undertakingsProductsBeneficiary, BusinessPartnerBankAccount businessPartnerBankAccount, bool existsFieldUIbConta)
+        {
+            var param = CreatePurchaseOrderOrPurchaseInvoices(BoObjectTypes.oPurchaseInvoices, calculationBeneficiary, contract, contractLine, dist,
+                beneficiaryDeductions, distributionReleaseTypes, classification, releaseCalculationRend, beneficiaryAccruals);
+            param.U_ContractId = dist.ContractId;
+
+            var order = docMap.FirstOrDefault();
+            if (order != null)
+            {
+                param.DocDueDate = order.DocDueDate;
+                // The order holds only the lines sent to documents, in the same order.
+                var baseLine = 0;
+                param.Lines.Where(l => !l.NotSendToInvoice).ToList().ForEach(l =>
+                {
+                    l.BaseType = order.ObjType;
+                    l.BaseEntry = order.DocEntry;
+                    l.BaseLine = baseLine++;
+                });
+            }
+
+            if (existsFieldUIbConta)
+            {
+                param.U_IB_Banco = businessPartnerBankAccount?.BankCode ?? undertakingsProductsBeneficiary?.BankCode;
+                param.U_IB_Agencia = businessPartnerBankAccount?.Branch ?? undertakingsProductsBeneficiary?.BankBranch;
+                param.U_IB_Conta = businessPartnerBankAccount?.Account ?? undertakingsProductsBeneficiary?.BankAccount;
+            }
+
+            return param;
+        }
+    }
 }
