@@ -13,6 +13,127 @@ namespace ContractOne.UI.Contracts.Additivies
 {
     public partial class ContractAdditiveForm : Obberel.UI.Form, ContractOne.UI.ExtentionsUI.IFormLanguage
     {
+        /// <summary>The components the designer creates (bar manager, menus, tool tips), disposed with the screen.</summary>
+        private System.ComponentModel.IContainer components = null;
+
+        private Obberel.UI.SpliContainer splitClient;
+        private Obberel.UI.LinkedButton lbDocEntry;
+        private Obberel.UI.EditText txtDocEntry;
+        private DevExpress.XtraBars.BarManager barManager1;
+        private DevExpress.XtraBars.BarDockControl barDockControlTop;
+        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
+        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
+        private DevExpress.XtraBars.BarDockControl barDockControlRight;
+        private DevExpress.XtraBars.BarButtonItem barButtonSalesQuotation;
+        private DevExpress.XtraBars.BarButtonItem barButtonPurchaseQuotation;
+        private DevExpress.XtraBars.BarButtonItem barButtonPurchaseOrder;
+        private DevExpress.XtraBars.BarButtonItem barButtonPurchaseRequest;
+        private Obberel.UI.StaticText staticTextDocEntry;
+        private Obberel.UI.ComboBox cboCurrency;
+        private Obberel.UI.StaticText staticText17;
+        private Obberel.UI.EditDateTime txtDocDate;
+        private Obberel.UI.StaticText lblDocDate;
+        private Obberel.UI.ComboBox typeComboBox;
+        private Obberel.UI.ComboBox cboStatus;
+        private Obberel.UI.StaticText typeStatic;
+        private Obberel.UI.StaticText lblStatus;
+        private Obberel.UI.EditText sequenceNumberEdit;
+        private Obberel.UI.StaticText sequenceNumberStatic;
+        private Obberel.UI.EditText txtId;
+        private Obberel.UI.StaticText lblId;
+        private Obberel.UI.EditTextButton txtCardName;
+        private Obberel.UI.EditTextButton txtCompanyName;
+        private Obberel.UI.EditText txtCompanyId;
+        private Obberel.UI.EditTextButton txtAlternateNumber;
+        private Obberel.UI.LinkedButton lnkContract;
+        private Obberel.UI.EditText txtContractId;
+        private Obberel.UI.StaticText lblContractId;
+        private Obberel.UI.StaticText lblAlternateNumber;
+        private Obberel.UI.LinkedButton lnkCardCode;
+        private Obberel.UI.EditText txtCardCode;
+        private Obberel.UI.StaticText lblCompany;
+        private Obberel.UI.StaticText lblCardCode;
+        private Obberel.UI.SpliContainer splitContent;
+        private Obberel.UI.TabControl additivePageControl;
+        private DevExpress.XtraTab.XtraTabPage servicePage;
+        private Obberel.UI.DataGrid serviceGrid;
+        private DevExpress.XtraGrid.Views.Grid.GridView serviceView;
+        private DevExpress.XtraTab.XtraTabPage dateConclusionPage;
+        private Obberel.UI.EditDateTime newDateTimeDateEnd;
+        private Obberel.UI.StaticText staticText2;
+        private Obberel.UI.EditDateTime oldDateTimeDateEnd;
+        private Obberel.UI.StaticText staticText5;
+        private Obberel.UI.EditDateTime newDateEditDateTime;
+        private Obberel.UI.StaticText newDateEditStatic;
+        private Obberel.UI.EditDateTime oldDateEditDateTime;
+        private Obberel.UI.StaticText oldDateStatic;
+        private DevExpress.XtraTab.XtraTabPage readjustedPage;
+        private DevExpress.XtraTab.XtraTabPage multipleAdjustmentsPage;
+        private Obberel.UI.CheckBox chkAllowChangePartner;
+        private Obberel.UI.CheckBox chkChangePartner;
+        private Obberel.UI.EditTextButton editTextPaymentMethodDesc;
+        private Obberel.UI.EditText editTextPaymentMethodCode;
+        private Obberel.UI.StaticText staticText7;
+        private Obberel.UI.CheckBox chkAccountsForParticipation;
+        private Obberel.UI.CheckBox chkAsForParticipation;
+        private Obberel.UI.CheckBox chkWhsCode;
+        private Obberel.UI.EditTextButton txtNewWhsName;
+        private Obberel.UI.EditText txtNewWhsCode;
+        private Obberel.UI.StaticText lbWhsCode;
+        private Obberel.UI.EditTextButton txtNewCompanyName;
+        private Obberel.UI.EditText txtNewCompanyId;
+        private Obberel.UI.StaticText staticText4;
+        private Obberel.UI.CheckBox chkPayMethod;
+        private Obberel.UI.CheckBox chkPaymentTerms;
+        private Obberel.UI.CheckBox chkCompanyId;
+        private Obberel.UI.EditTextButton txtNewPaymentTermsName;
+        private Obberel.UI.EditText txtNewPaymentTerms;
+        private Obberel.UI.StaticText staticTextGroupNum;
+        private Obberel.UI.EditText txtOldCompanyId;
+        private Obberel.UI.EditText txtOldPaymentTerms;
+        private DevExpress.XtraTab.XtraTabPage pageDoc;
+        private System.Windows.Forms.Panel panel1;
+        private Obberel.UI.SpliContainer splitDocs;
+        private Obberel.UI.Button buttonRemoveDoc;
+        private Obberel.UI.Button buttonNewDoc;
+        private Obberel.UI.DataGrid grdDoc;
+        private DevExpress.XtraGrid.Views.Grid.GridView viewDoc;
+        private Obberel.UI.StaticText lblDocs;
+        private Obberel.UI.Button buttonRemoveAttachFile;
+        private Obberel.UI.Button buttonNewAttachFile;
+        private Obberel.UI.DataGrid grdAtach;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripAttach;
+        private System.Windows.Forms.ToolStripMenuItem viewArchiveToolStripMenuItem;
+        private DevExpress.XtraGrid.Views.Grid.GridView viewAtach;
+        private Obberel.UI.StaticText lblAttach;
+        private DevExpress.Utils.DefaultToolTipController defaultToolTipController1;
+        private Obberel.UI.CheckBox chkChangeApportionment;
+        private Obberel.UI.StaticText staticText6;
+        private Obberel.UI.EditText txtCountyAndState;
+        private Obberel.UI.LinkedButton linkedButton1;
+        private Obberel.UI.EditText txtNewBusPartnerCode;
+        private Obberel.UI.StaticText staticText3;
+        private Obberel.UI.StaticText currTot;
+        private Obberel.UI.StaticText staticText1;
+        private Obberel.UI.EditText editTextDocTotal;
+        private Obberel.UI.StaticText lblComments;
+        private Obberel.UI.EditMemo txtComments;
+        private DevExpress.XtraTab.XtraTabPage pageBusPartnerChange;
+        private Obberel.UI.EditTextButton txtNewBusPartnerDesc;
+        private Obberel.UI.Button cmdCancel;
+        private Obberel.UI.Button cmdOK;
+        private DevExpress.XtraEditors.DropDownButton buttonCopyFrom;
+        private DevExpress.XtraBars.PopupMenu popupMenu1;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponentPart2()
         {
             this.txtCompanyName.Properties.AppearanceDisabled.BackColor = System.Drawing.Color.FromArgb(217, 229, 242);

@@ -3,12 +3,18 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ContractOne.Common.Extentions;
+using System.IO;
+using ContractOne.Common.Localizations;
 using ContractOne.DependencyInjection;
-using ContractOne.Domain;
-using ContractOne.Domain.Contracts;
-using ContractOne.Domain.Enums;
-using ContractOne.Infra;
+using ContractOne.DI.Archives;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.Contracts.Additivies;
+using ContractOne.DI.Contracts.Additivies.AdditiveBusinessPartners;
+using ContractOne.DI.Contracts.Queries;
+using ContractOne.DI.Factory;
+using ContractOne.DI.Helpers.FileHelpers;
 using ContractOne.UI.ExtentionsUI;
+using ContractOne.UI.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.ViewInfo;
@@ -18,7 +24,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Obberel.DI;
 using Obberel.UI;
-using SAPbobsCOM;
+using Obberel.UI.Helpers;
+using Obberel.UI.Helpers.Extentions;
+using Contract = ContractOne.DI.Contracts.Contract;
 
 namespace ContractOne.UI.Contracts.Additivies
 {
@@ -265,7 +273,7 @@ namespace ContractOne.UI.Contracts.Additivies
             ((DevExpress.XtraEditors.SplitContainerControl)splitClient).SplitterPosition = 108;
             ((System.Windows.Forms.Control)splitClient).TabIndex = 60;
             ((System.Windows.Forms.Control)splitClient).Text = "spliContainer1";
-            ((DevExpress.XtraEditors.GroupControl)splitClient).ToolTipController = defaultToolTipController1.DefaultController;
+            ((DevExpress.XtraEditors.SplitContainerControl)splitClient).ToolTipController = defaultToolTipController1.DefaultController;
             // 
             // lbDocEntry
             // 
@@ -645,6 +653,397 @@ namespace ContractOne.UI.Contracts.Additivies
             InitializeComponentPart2();
             InitializeComponentPart3();
             InitializeComponentPart4();
+        }
+
+        private readonly IContractAdditiveService _additiveService;
+        private readonly IFileHelper _fileHelper;
+        private readonly ContractAdditive _additive;
+        private readonly Contract _contract;
+        private readonly Dictionary<string, Control> _bind = new Dictionary<string, Control>();
+        private readonly Dictionary<string, Control> _bindDateConclusion = new Dictionary<string, Control>();
+        private readonly Dictionary<string, Control> _bindMultipleAdjustments = new Dictionary<string, Control>();
+        private readonly Dictionary<string, Control> _bindBusinessPartner = new Dictionary<string, Control>();
+        private bool CanEditForm { get; }
+
+        public ContractAdditiveForm(ContractAdditive additive, BoFormMode formMode)
+        {
+            InitializeComponent();
+            _additiveService = AppContractOneKernel.Resolve<IContractAdditiveService>(this);
+            _fileHelper = AppContractOneKernel.Resolve<IFileHelper>(this);
+            _additive = additive;
+            _contract = new ContractQuery().GetContractById(additive.ContractId);
+
+            _additiveService.ValidClassificationUser(_additive.ContractId);
+            // A second multiple adjustment or partner change is refused before the new one opens.
+            if (formMode == BoFormMode.fm_ADD_MODE && (_additive.IsMultipleAdjustments() || _additive.IsBusinessPartnerChange()))
+                _additiveService.ValidAdditiveMultipleAdjustmentOrPartnerChange(_additive.ContractId);
+
+            // A new additive is edited; a saved one only while it waits for approval or correction,
+            // and never when a contract modification created it.
+            CanEditForm = formMode == BoFormMode.fm_ADD_MODE ||
+                          ((formMode == BoFormMode.fm_EDIT_MODE || formMode == BoFormMode.fm_UPDATE_MODE) &&
+                           _additive.IsEditable() && !_additive.CreatedByContractModification);
+
+            InitializeControls();
+            FillControls();
+            ShowPageOfType();
+            SetEditable();
+            UpdateFormMode(cmdOK, !CanEditForm ? BoFormMode.fm_VIEW_MODE
+                : formMode == BoFormMode.fm_ADD_MODE ? BoFormMode.fm_ADD_MODE : BoFormMode.fm_UPDATE_MODE);
+            SetAllText();
+        }
+
+        private void InitializeControls()
+        {
+            var dbC1 = new DBContractOne();
+            cboStatus.FillValuesBy<ContractStatus, ContractStatusEnum>(dbC1);
+            typeComboBox.FillValuesBy<ContractAdditiveType, ContractAdditiveTypeEnum>(dbC1);
+
+            var currency = string.IsNullOrEmpty(_contract.Currency) ? "R$" : _contract.Currency;
+            cboCurrency.ValidValues.Add(currency, currency);
+            cboCurrency.Select(currency);
+            cboCurrency.Enabled = false;
+
+            SetBinds();
+            _bind.SetDataSourceInformation(_additive);
+            _bindDateConclusion.SetDataSourceInformation(_additive.DateConclusion);
+            _bindMultipleAdjustments.SetDataSourceInformation(_additive.MultipleAdjustments);
+            _bindBusinessPartner.SetDataSourceInformation(_additive.AdditiveBusinessPartner);
+
+            serviceView.FormatGrid<ContractAdditiveLine>(dbC1);
+            serviceView.SetVisible(new List<string>
+            {
+                ContractAdditiveLine.FieldsName.Id,
+                ContractAdditiveLine.FieldsName.ContractAdditiveId,
+                ContractAdditiveLine.FieldsName.ContractId,
+            }, false);
+
+            viewDoc.FormatGrid<ContractAdditiveDocument>(dbC1);
+            viewDoc.SetVisible(new List<string>
+            {
+                ContractAdditiveDocument.FieldsName.Id,
+                ContractAdditiveDocument.FieldsName.ContractAdditiveId,
+                ContractAdditiveDocument.FieldsName.Received,
+                ContractAdditiveDocument.FieldsName.ArchiveId,
+                ContractAdditiveDocument.FieldsName.Comments,
+                ContractAdditiveDocument.FieldsName.DateAdd,
+            }, false);
+            viewDoc.FocusedRowChanged += (s, e) => FillAttachments();
+            viewDoc.CellValueChanged += (s, e) => (viewDoc.GetFocusedRow() as ContractAdditiveDocument)?.SetModifyState();
+            viewDoc.CustomRowFilter += (s, e) => HideDeleted(grdDoc.DataSource as List<ContractAdditiveDocument>, e);
+
+            viewAtach.Columns.AddVisible(ContractAdditiveDocumentAttach.FieldsName.FileName, ContractAdditiveDocumentAttach.FieldsDescription.FileName);
+            viewAtach.Columns.AddVisible(ContractAdditiveDocumentAttach.FieldsName.ExtensionFile, ContractAdditiveDocumentAttach.FieldsDescription.ExtensionFile);
+            viewAtach.SetEditable(new List<string>
+            {
+                ContractAdditiveDocumentAttach.FieldsName.FileName,
+                ContractAdditiveDocumentAttach.FieldsName.ExtensionFile
+            }, false);
+            viewAtach.CustomRowFilter += (s, e) => HideDeleted(grdAtach.DataSource as List<ContractAdditiveDocumentAttach>, e);
+        }
+
+        /// <summary>Rows marked for deletion stay in their list until the save, out of sight.</summary>
+        private static void HideDeleted<T>(List<T> rows, DevExpress.XtraGrid.Views.Base.RowFilterEventArgs e) where T : TableAdapter
+        {
+            if (rows == null || e.ListSourceRow < 0 || e.ListSourceRow >= rows.Count) return;
+            if (rows[e.ListSourceRow].StateRecord != eState.Delete) return;
+            e.Visible = false;
+            e.Handled = true;
+        }
+
+        /// <summary>Each key is a field of the record the dictionary binds (the additive or one of its parts).</summary>
+        private void SetBinds()
+        {
+            _bind.Add(ContractAdditive.FieldsName.Id, txtId);
+            _bind.Add(ContractAdditive.FieldsName.ContractId, txtContractId);
+            _bind.Add(ContractAdditive.FieldsName.SequenceNumber, sequenceNumberEdit);
+            _bind.Add(ContractAdditive.FieldsName.StatusId, cboStatus);
+            _bind.Add(ContractAdditive.FieldsName.DateAdd, txtDocDate);
+            _bind.Add(ContractAdditive.FieldsName.Comments, txtComments);
+            _bind.Add(ContractAdditive.FieldsName.CardCode, txtCardCode);
+            _bind.Add(ContractAdditive.FieldsName.CardName, txtCardName);
+            _bind.Add(ContractAdditive.FieldsName.CompanyId, txtCompanyId);
+            _bind.Add(ContractAdditive.FieldsName.TypeId, typeComboBox);
+            _bind.Add(ContractAdditive.FieldsName.DocTotal, editTextDocTotal);
+            _bind.Add(ContractAdditive.FieldsName.DocEntrySbo, txtDocEntry);
+
+            _bindDateConclusion.Add(ContractAdditiveDateConclusion.FieldsName.OldDate, oldDateEditDateTime);
+            _bindDateConclusion.Add(ContractAdditiveDateConclusion.FieldsName.NewDate, newDateEditDateTime);
+            _bindDateConclusion.Add(ContractAdditiveDateConclusion.FieldsName.OldDateEnd, oldDateTimeDateEnd);
+            _bindDateConclusion.Add(ContractAdditiveDateConclusion.FieldsName.NewDateEnd, newDateTimeDateEnd);
+
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.ChkCompanyId, chkCompanyId);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.OldCompanyId, txtOldCompanyId);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.NewCompanyId, txtNewCompanyId);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.ChkPaymentTerms, chkPaymentTerms);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.OldPaymentTerms, txtOldPaymentTerms);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.NewPaymentTerms, txtNewPaymentTerms);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.ChkPayMethod, chkPayMethod);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.NewPayMethod, editTextPaymentMethodCode);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.ChkWhsCode, chkWhsCode);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.NewWhsCode, txtNewWhsCode);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.ChkAsForParticipation, chkAsForParticipation);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.ChkAccountsForParticipation, chkAccountsForParticipation);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.ChkChangePartner, chkChangePartner);
+            _bindMultipleAdjustments.Add(ContractAdditiveMultipleAdjustment.FieldsName.ChkAllowChangePartner, chkAllowChangePartner);
+
+            _bindBusinessPartner.Add(AdditiveBusinessPartner.FieldsName.NewCardCode, txtNewBusPartnerCode);
+            _bindBusinessPartner.Add(AdditiveBusinessPartner.FieldsName.NewCardName, txtNewBusPartnerDesc);
+            _bindBusinessPartner.Add(AdditiveBusinessPartner.FieldsName.ChangeApportionment, chkChangeApportionment);
+        }
+
+        private void FillControls()
+        {
+            _bind.FillControls(_additive);
+            _bindDateConclusion.FillControls(_additive.DateConclusion);
+            _bindMultipleAdjustments.FillControls(_additive.MultipleAdjustments);
+            _bindBusinessPartner.FillControls(_additive.AdditiveBusinessPartner);
+            txtAlternateNumber.Text = _contract.AlternateNumber;
+
+            serviceGrid.DataSource = _additive.Lines;
+            // The attachments of each document are read before the grid shows them.
+            _additive.Docs.ForEach(c => c.FillAttachments());
+            grdDoc.DataSource = _additive.Docs;
+            FillAttachments();
+        }
+
+        /// <summary>Only the page of the additive's type is shown, with the documents page.</summary>
+        private void ShowPageOfType()
+        {
+            servicePage.PageVisible = _additive.IsServiceAdditiveOrReativationAdditive();
+            readjustedPage.PageVisible = _additive.IsAdditiveOfReadjust();
+            dateConclusionPage.PageVisible = _additive.IsDateConclusion();
+            multipleAdjustmentsPage.PageVisible = _additive.IsMultipleAdjustments();
+            pageBusPartnerChange.PageVisible = _additive.IsBusinessPartnerChange();
+        }
+
+        private void SetEditable()
+        {
+            // The header identifies the additive: it is never typed here.
+            txtId.Enabled = txtContractId.Enabled = txtAlternateNumber.Enabled = sequenceNumberEdit.Enabled = false;
+            txtCardCode.Enabled = txtCardName.Enabled = txtCompanyId.Enabled = txtCompanyName.Enabled = false;
+            cboStatus.Enabled = typeComboBox.Enabled = editTextDocTotal.Enabled = txtDocEntry.Enabled = false;
+            oldDateEditDateTime.Enabled = oldDateTimeDateEnd.Enabled = txtOldCompanyId.Enabled = txtOldPaymentTerms.Enabled = false;
+
+            txtDocDate.Enabled = txtComments.Enabled = CanEditForm;
+            newDateEditDateTime.Enabled = newDateTimeDateEnd.Enabled = CanEditForm;
+            multipleAdjustmentsPage.Enabled = pageBusPartnerChange.Enabled = CanEditForm;
+            buttonCopyFrom.Enabled = buttonNewDoc.Enabled = buttonRemoveDoc.Enabled = CanEditForm;
+            buttonNewAttachFile.Enabled = buttonRemoveAttachFile.Enabled = CanEditForm;
+            serviceView.OptionsBehavior.Editable = viewDoc.OptionsBehavior.Editable = CanEditForm;
+        }
+
+        private void typeComboBox_SelectedValueChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (_additive == null) return;
+                ShowPageOfType();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void txtCardCode_EditValueChanged(object sender, EventArgs e)
+        {
+            lnkCardCode.Enabled = !string.IsNullOrEmpty(txtCardCode.Text);
+        }
+
+        private void newDateTimeDateEnd_EditValueChanged(object sender, EventArgs e)
+        {
+            DateConclusionChanged();
+        }
+
+        private void newDateEditDateTime_EditValueChanged(object sender, EventArgs e)
+        {
+            DateConclusionChanged();
+        }
+
+        /// <summary>A new date typed by the user marks the saved date record for update.</summary>
+        private void DateConclusionChanged()
+        {
+            try
+            {
+                if (_additive == null || !CanEditForm) return;
+                _bindDateConclusion.FillClass(_additive.DateConclusion);
+                _additive.ModifyStateDateConclusion();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void cmdOK_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (FormMode == BoFormMode.fm_VIEW_MODE || FormMode == BoFormMode.fm_OK_MODE)
+                {
+                    DialogResult = DialogResult.OK;
+                    Close();
+                    return;
+                }
+
+                _bind.FillClass(_additive);
+                if (_additive.IsDateConclusion()) _bindDateConclusion.FillClass(_additive.DateConclusion);
+                if (_additive.IsMultipleAdjustments()) _bindMultipleAdjustments.FillClass(_additive.MultipleAdjustments);
+                if (_additive.IsBusinessPartnerChange()) _bindBusinessPartner.FillClass(_additive.AdditiveBusinessPartner);
+
+                Cursor.Current = Cursors.WaitCursor;
+                if (FormMode == BoFormMode.fm_ADD_MODE)
+                {
+                    _additive.ValidAvailableProduct();
+                    using (var trans = TransManager.GetTrans())
+                    {
+                        _additiveService.AddAdditive(_additive);
+                        trans.Complete();
+                    }
+                    ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
+                }
+                else
+                {
+                    _additive.ValidAvailableProduct();
+                    using (var trans = TransManager.GetTrans())
+                    {
+                        _additiveService.UpdateAdditiveAndLines(_additive);
+                        trans.Complete();
+                    }
+                }
+                Cursor.Current = Cursors.Default;
+                UpdateFormMode(cmdOK, BoFormMode.fm_VIEW_MODE);
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+            catch (Exception ex)
+            {
+                Cursor.Current = Cursors.Default;
+                ShowMessageError(ex);
+            }
+        }
+
+        private void cmdCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+
+        private void buttonNewDoc_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                _additive.Docs.Add(DBContractOne.CreateObject<ContractAdditiveDocument>());
+                viewDoc.RefreshData();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void buttonRemoveDoc_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!(viewDoc.GetFocusedRow() is ContractAdditiveDocument doc))
+                    throw new Exception("Selecione uma linha".i18n());
+
+                // A document not saved yet leaves the list; a saved one is deleted on save.
+                if (doc.StateRecord == eState.New)
+                    _additive.Docs.Remove(doc);
+                else
+                    doc.StateRecord = eState.Delete;
+                viewDoc.RefreshData();
+                FillAttachments();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void buttonNewAttachFile_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!(viewDoc.GetFocusedRow() is ContractAdditiveDocument doc))
+                    throw new Exception("Selecione uma linha".i18n());
+
+                using (var openFileDialog = new OpenFileDialog())
+                {
+                    if (openFileDialog.ShowDialog(this) != DialogResult.OK) return;
+                    var buffer = File.ReadAllBytes(openFileDialog.FileName);
+                    _fileHelper.ValidFileLenght(buffer.Length, 100);
+
+                    var atach = DBContractOne.CreateObject<ContractAdditiveDocumentAttach>();
+                    atach.Archive = new MemoryStream(buffer);
+                    atach.FileName = Path.GetFileName(openFileDialog.FileName);
+                    atach.ExtensionFile = Path.GetExtension(openFileDialog.FileName);
+                    doc.Attachments.Add(atach);
+                    doc.SetModifyState();
+                }
+                FillAttachments();
+                viewDoc.RefreshData();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void buttonRemoveAttachFile_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!(viewDoc.GetFocusedRow() is ContractAdditiveDocument doc))
+                    throw new Exception("Selecione um documento".i18n());
+                if (!(viewAtach.GetFocusedRow() is ContractAdditiveDocumentAttach atach))
+                    throw new Exception("Selecione um anexo".i18n());
+
+                if (atach.StateRecord == eState.New)
+                    doc.Attachments.Remove(atach);
+                else
+                    atach.StateRecord = eState.Delete;
+                doc.SetModifyState();
+                viewDoc.RefreshData();
+                FillAttachments();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>Opens a saved attachment with the program the system has for its type.</summary>
+        private void viewArchiveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!(viewAtach.GetFocusedRow() is ContractAdditiveDocumentAttach atach))
+                    throw new Exception("Selecione um anexo".i18n());
+
+                var file = DBContractOne.GetByKey<Archive>(atach.ArchiveId);
+                if (file is null)
+                    throw new Exception("Arquivo não encontrado".i18n());
+
+                var renamedFile = Path.ChangeExtension(Path.GetTempFileName(), atach.ExtensionFile);
+                File.WriteAllBytes(renamedFile, file.File.ToArray());
+                DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(renamedFile);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>The attachments of the focused document.</summary>
+        private void FillAttachments()
+        {
+            var doc = viewDoc.GetFocusedRow() as ContractAdditiveDocument;
+            grdAtach.DataSource = doc?.Attachments;
+            viewAtach.RefreshData();
         }
     }
 }
