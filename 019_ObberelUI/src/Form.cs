@@ -73,6 +73,15 @@ namespace Obberel.UI
         public void UpdateFormMode(System.Windows.Forms.Control okButton, BoFormMode mode)
         {
             FormMode = mode;
+            SetTextButton(okButton, mode);
+        }
+
+        /// <summary>
+        /// Shows on the OK button what it does in the mode given (insert, update, or just OK),
+        /// leaving the screen's mode as it is.
+        /// </summary>
+        public void SetTextButton(System.Windows.Forms.Control okButton, BoFormMode mode)
+        {
             if (okButton == null) return;
             switch (mode)
             {
