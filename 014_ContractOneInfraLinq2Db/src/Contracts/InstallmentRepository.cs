@@ -111,6 +111,16 @@ namespace ContractOne.Infra.Linq2Db.Contracts
         /// The join only checks that the contract line exists; rows whose contract line is missing
         /// are dropped.
         /// </summary>
+        /// <summary>
+        /// Only the open installments of the contract.
+        /// </summary>
+        public List<Installment> GetByContractId(int contractId)
+        {
+            return Execute(_loggedCompany.CompanyDb, db => GetTable<Installment>(db)
+                .Where(c => c.ContractId == contractId && c.InstallmentStatusId == (int)InstallmentStatusEnum.Open)
+                .ToList());
+        }
+
         public List<Installment> GetInstalmentsByContractLine(int contractLineId)
         {
             return Execute(_loggedCompany.CompanyDb, db =>

@@ -24,6 +24,8 @@ namespace ContractOne.Domain.Contracts
     public static class ContractRepositoryOlderNames
     {
         public static Contract GetByKey(this IContractRepository repository, int id) => repository.Get(id);
+
+        public static bool ContractExistsInDb(this IContractRepository repository, int id) => repository.Get(id) != null;
     }
 }
 

@@ -1,8 +1,6 @@
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Approvals;
-using ContractOne.Domain.Approvals.Filters;
 using ContractOne.Domain.Common;
-using ContractOne.Domain.Companies;
 using ContractOne.Domain.Integrity;
 using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB;
@@ -33,57 +31,32 @@ public class ApprovalPatternSeqUserRepositoy(
 
     public string? GetUserApprovalCode(ApprovalPlaceEnum place, string userCode)
     {
-        // The first match is taken with no ordering, so when several patterns qualify the choice
-        // depends on database row order.
+        // The first match is taken with no ordering, so when several substitutions qualify the
+        // choice depends on database row order.
         var substitutes = GetAppSubstitutesByApprovalFlow(place, userCode);
 
-        // Null when no level-1 pattern exists for the place.
+        // Null when the user stands in for nobody at the place.
         return substitutes.FirstOrDefault()?.UserApprovalCode;
     }
 
+    /// <summary>
+    /// The active substitutions in force today in which userCode stands in for an approver at the
+    /// place (IV_C1_ApprovalSubstitute and its places).
+    /// </summary>
     public List<ApprovalSubstitute> GetAppSubstitutesByApprovalFlow(ApprovalPlaceEnum place, string userCode)
     {
         // Server date is read once before the query so every row is checked against the same day.
-        var currentDate = _serverDate.GetServerDate();
+        var currentDate = _serverDate.GetServerDate().Date;
 
         return Execute(_loggedCompany.CompanyDb, db =>
-        {
-            // Only level 1 of each pattern for the place is considered; the left join keeps
-            // patterns with no matching user row.
-            var query = 
-                from appSeq in GetTable<ApprovalPatternSeq>(db).Where(ApprovalPatternSeqFilter.GetByLevel(1))
-                join appPat in GetTable<ApprovalPattern>(db).Where(ApprovalPatternFilter.GetByPlace(place))
-                    on appSeq.ApprovalPatternId equals appPat.Id
-                join appSeqUsr in GetTable<ApprovalPatternSeqUser>(db).Where(ApprovalPatternSeqUserFilter.Null.EqualToOrNotNull(userCode))
-                     on appSeq.Id equals appSeqUsr.ApprovalPatternSeqId into temp
-                from usr in temp.DefaultIfEmpty()
-                select new ApprovalSubstitute
-                {
-                    // With no user row, the caller's own code becomes the approver; a different
-                    // non-blank approver marks the caller as the substitute.
-                    ApprovalPatternId = appSeq.ApprovalPatternId,
-                    UserApprovalCode = usr.UserApprovalCode == null ? userCode : usr.UserApprovalCode,
-                    StratumCode = usr.StratumCode,
-                    VigencePeriodDateStart = usr.VigencePeriodDateStart,
-                    IsAllVigence = usr.IsAllVigence,
-                    VigencePeriodDateEnd = usr.VigencePeriodDateEnd,
-                    CopyApprovalPatternId = appPat.HasCopy? appPat.CopyCodeId: null,
-                    UserSubstituteCode = usr.UserApprovalCode != userCode && !string.IsNullOrWhiteSpace(usr.UserApprovalCode) ? userCode : null,
-                    ApprovalPatternName = appPat.Name,
-                    FinalCustomerCode = null
-                };
+            (from subst in GetTable<ApprovalSubstitute>(db)
+             join plc in GetTable<ApprovalSubstitutePlace>(db) on subst.Id equals plc.ApprovalSubstituteId
+             where subst.Active && plc.PlaceId == (int)place && subst.UserSubstituteCode == userCode
+                   && subst.DateStart <= currentDate && subst.DateEnd >= currentDate
+             select subst).ToList());
+    }
 
-            // Date filtering runs in memory after ToList. A row passes with no stratum, no vigence
-            // dates, or a start on or before today and either all-vigence or an end on or after
-            // today; e.g. start 1st, end 10th passes on the 5th and fails on the 11th.
-            return query.ToList()
-                .Where(x => x.StratumCode == null
-                || (x.UserApprovalCode != userCode && x.UserApprovalCode == null)
-                || (x.VigencePeriodDateStart == null && x.VigencePeriodDateEnd == null)
-                || (x.VigencePeriodDateStart != null && x.VigencePeriodDateEnd != null
-                    && (x.VigencePeriodDateStart.Value.Date <= currentDate.Date && ((bool)x.IsAllVigence || x.VigencePeriodDateEnd.Value.Date >= currentDate.Date))))
-                .ToList();
-
-        });
+    protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder)
+    {
     }
 }

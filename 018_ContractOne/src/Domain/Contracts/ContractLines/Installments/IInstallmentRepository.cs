@@ -14,6 +14,10 @@ public interface IInstallmentRepository
     List<Installment> GetInstalmentsByContractLine(int contractLine);
     List<Installment> GetInstallmentsByMeasurementIds(IEnumerable<int> measurementIds);
     List<Installment> GetByIds(IEnumerable<int> ids);
+    /// <summary>
+    /// The open installments of a contract.
+    /// </summary>
+    List<Installment> GetByContractId(int contractId);
     void Add(Installment installment);
     void Update(Installment installment);
     /// <summary>
