@@ -20,11 +20,11 @@ public class LicenseCheckService {
   }
 
   /// <summary>
-  /// HANA databases map to SQL2017 as the provider value, every other database to SQL2012.
+  /// HANA databases take the Hana provider value, every other database SQL2012.
   /// </summary>
   private DbConnectionString ObterStringDeConexao() {
     var stringDeConexao = new DbConnectionString {
-      DBProvider = _dbConnectionString.IsHana() ? DbServerType.SQL2017 : DbServerType.SQL2012, //Definir dinâmicamente SQL2012 ou HANA
+      DBProvider = _dbConnectionString.IsHana() ? DbServerType.Hana : DbServerType.SQL2012,
       DBName = _dbConnectionString.DBName,
       ServerName = _dbConnectionString.DBHost,   
       UserName = _dbConnectionString.DBUser,
