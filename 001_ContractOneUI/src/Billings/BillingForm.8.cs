@@ -36,6 +36,39 @@ namespace ContractOne.UI.Billings
                                    .Select(row => (int)row["Id"])
                                    .ToList();
         }
+
+        /// <summary>
+        /// Returns the billed documents selected in the billed grid (the return documents are
+        /// created in the ERP), after the user confirms, with the progress shown over the screen.
+        /// </summary>
+        private void btnReturnBilling_Click(object sender, System.EventArgs e)
+        {
+            try
+            {
+                var ids = GetSelectedBillingIdsToReturn();
+                if (ids.Count == 0)
+                    throw new System.Exception(LanguageExtension.i18n("Selecione o item que deseja devolver."));
+                if (!UserConfirm(LanguageExtension.i18n("Deseja gerar a devolução dos itens selecionados?")))
+                    return;
+
+                SetWaitCursor();
+                var billings = ids.Select(id => ContractOne.DI.Factory.DBContractOne.GetByKey<ContractOne.DI.Contracts.Billings.Domain.Billing>(id)).ToList();
+                OnStartProcessDoc(new ContractOne.DI.Helpers.Events.ProcessDocumentsArgs(0, LanguageExtension.i18n("Devolução"), true, ""));
+                _returnBillingService.CreateReturnBilling(billings, OnCancellationProgress);
+                OnEndProcessDoc();
+                ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
+                FillByFilters();
+            }
+            catch (System.Exception ex)
+            {
+                CloseWaitForm();
+                ShowMessageError(ex);
+            }
+            finally
+            {
+                SetDefaultCursor();
+            }
+        }
         #endregion
 
         #region Multi Linguagem
