@@ -12,13 +12,13 @@ public class ContractAdditiveEnumsTests
     /// inserting a member shifts every later value and breaks these cases.
     /// </summary>
     [Test]
-    [TestCase(ContractAdditiveTypeEnum.Undefined, 0)]
-    [TestCase(ContractAdditiveTypeEnum.AdditiveDateConclusion, 1)]
-    [TestCase(ContractAdditiveTypeEnum.ReadjusmentService, 2)]
+    [TestCase(ContractAdditiveTypeEnum.None, 0)]
+    [TestCase(ContractAdditiveTypeEnum.DateConclusion, 1)]
+    [TestCase(ContractAdditiveTypeEnum.Readjust, 2)]
     [TestCase(ContractAdditiveTypeEnum.Service, 3)]
-    [TestCase(ContractAdditiveTypeEnum.AddistiveReactivation, 4)]
-    [TestCase(ContractAdditiveTypeEnum.AdjustmentsMultiples, 5)]
-    [TestCase(ContractAdditiveTypeEnum.ChangePartnerCard, 6)]
+    [TestCase(ContractAdditiveTypeEnum.ReactivationAdditive, 4)]
+    [TestCase(ContractAdditiveTypeEnum.MultipleAdjustments, 5)]
+    [TestCase(ContractAdditiveTypeEnum.BusinessPartnerChange, 6)]
     public void
         ContractAdditiveTypeEnum_DeveManterOValorNumerico_QuandoOTipoDeAditivoForConvertido(
             ContractAdditiveTypeEnum tipo,
@@ -36,13 +36,13 @@ public class ContractAdditiveEnumsTests
     /// case, so any wording change must be made here too.
     /// </summary>
     [Test]
-    [TestCase(ContractAdditiveTypeEnum.Undefined, "Não Definido")]
-    [TestCase(ContractAdditiveTypeEnum.AdditiveDateConclusion, "Data de Conclusão")]
-    [TestCase(ContractAdditiveTypeEnum.ReadjusmentService, "Reajuste de Serviço")]
+    [TestCase(ContractAdditiveTypeEnum.None, "Não Definido")]
+    [TestCase(ContractAdditiveTypeEnum.DateConclusion, "Data de Conclusão")]
+    [TestCase(ContractAdditiveTypeEnum.Readjust, "Reajuste de Serviço")]
     [TestCase(ContractAdditiveTypeEnum.Service, "Serviço")]
-    [TestCase(ContractAdditiveTypeEnum.AddistiveReactivation, "Aditivo de Reativação")]
-    [TestCase(ContractAdditiveTypeEnum.AdjustmentsMultiples, "Múltiplos Ajustes")]
-    [TestCase(ContractAdditiveTypeEnum.ChangePartnerCard,
+    [TestCase(ContractAdditiveTypeEnum.ReactivationAdditive, "Aditivo de Reativação")]
+    [TestCase(ContractAdditiveTypeEnum.MultipleAdjustments, "Múltiplos Ajustes")]
+    [TestCase(ContractAdditiveTypeEnum.BusinessPartnerChange,
         "Alteração de Parceiro de Negócio")]
     public void
         ContractAdditiveTypeEnum_DeveRetornarADescricaoCadastrada_QuandoOTipoDeAditivoForInformado(
@@ -55,13 +55,13 @@ public class ContractAdditiveEnumsTests
     }
 
     /// <summary>
-    /// Undefined stays at 0 so that an unset process, which defaults to zero, reads as undefined.
+    /// None stays at 0 so that an unset process, which defaults to zero, reads as undefined.
     /// </summary>
     [Test]
-    [TestCase(ContractAdditiveProcessEnum.Undefined, 0)]
-    [TestCase(ContractAdditiveProcessEnum.ContractAdjustment, 1)]
+    [TestCase(ContractAdditiveProcessEnum.None, 0)]
+    [TestCase(ContractAdditiveProcessEnum.ContractReadjustment, 1)]
     [TestCase(ContractAdditiveProcessEnum.AdditiveDifference, 2)]
-    [TestCase(ContractAdditiveProcessEnum.ReadjustMultipleValues, 3)]
+    [TestCase(ContractAdditiveProcessEnum.DistributionValueReadjustment, 3)]
     public void
         ContractAdditiveProcessEnum_DeveManterOValorNumerico_QuandoOProcessoForConvertido(
             ContractAdditiveProcessEnum processo,
@@ -76,12 +76,12 @@ public class ContractAdditiveEnumsTests
     /// The expected text checks the description attached to each member, not the member name.
     /// </summary>
     [Test]
-    [TestCase(ContractAdditiveProcessEnum.Undefined, "Não Definido")]
-    [TestCase(ContractAdditiveProcessEnum.ContractAdjustment,
+    [TestCase(ContractAdditiveProcessEnum.None, "Não Definido")]
+    [TestCase(ContractAdditiveProcessEnum.ContractReadjustment,
         "Reajuste de Contrato")]
     [TestCase(ContractAdditiveProcessEnum.AdditiveDifference,
         "Aditivo de Diferença")]
-    [TestCase(ContractAdditiveProcessEnum.ReadjustMultipleValues,
+    [TestCase(ContractAdditiveProcessEnum.DistributionValueReadjustment,
         "Reajuste de Distribuição de Valores")]
     public void
         ContractAdditiveProcessEnum_DeveRetornarADescricaoCadastrada_QuandoOProcessoForInformado(
@@ -98,8 +98,8 @@ public class ContractAdditiveEnumsTests
     /// here.
     /// </summary>
     [Test]
-    [TestCase(ContractAdditiveReadjustTypeEnum.Undefined, 0)]
-    [TestCase(ContractAdditiveReadjustTypeEnum.FixedPrice, 1)]
+    [TestCase(ContractAdditiveReadjustTypeEnum.None, 0)]
+    [TestCase(ContractAdditiveReadjustTypeEnum.PriceGuarantee, 1)]
     public void
         ContractAdditiveReadjustTypeEnum_DeveManterOValorNumerico_QuandoOTipoDeReajusteForConvertido(
             ContractAdditiveReadjustTypeEnum tipo,
@@ -111,8 +111,8 @@ public class ContractAdditiveEnumsTests
     }
 
     [Test]
-    [TestCase(ContractAdditiveReadjustTypeEnum.Undefined, "Não Definido")]
-    [TestCase(ContractAdditiveReadjustTypeEnum.FixedPrice, "Preço Garantido")]
+    [TestCase(ContractAdditiveReadjustTypeEnum.None, "Não Definido")]
+    [TestCase(ContractAdditiveReadjustTypeEnum.PriceGuarantee, "Preço Garantido")]
     public void
         ContractAdditiveReadjustTypeEnum_DeveRetornarADescricaoCadastrada_QuandoOTipoDeReajusteForInformado(
             ContractAdditiveReadjustTypeEnum tipo,

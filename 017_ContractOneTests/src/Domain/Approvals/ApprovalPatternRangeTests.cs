@@ -50,7 +50,7 @@ public class ApprovalPatternRangeTests
             Description = "Faixa Teste",
             Query = "SELECT 1",
             WtmCode = 10,
-            ContractTypeEnum = ContractTypeEnum.RentAsset
+            ContractTypeEnum = ContractTypeEnum.Customer
         };
 
         var sut = new ApprovalPatternRange(source);
@@ -77,7 +77,7 @@ public class ApprovalPatternRangeTests
     {
         var sut = new ApprovalPatternRange
         {
-            ContractTypeEnum = ContractTypeEnum.RentAsset
+            ContractTypeEnum = ContractTypeEnum.Customer
         };
 
         // Starting from RentAsset proves the reset actually changes the value instead of matching

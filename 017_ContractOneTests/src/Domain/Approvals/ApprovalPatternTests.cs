@@ -334,7 +334,7 @@ public class ApprovalPatternTests
     public void IsPlaceDisagreement_DeveRetornarTrue_QuandoPlaceEnumForDistrato()
     {
         // Arrange
-        var sut = new ApprovalPattern { PlaceEnum = ApprovalPlaceEnum.Disagreement };
+        var sut = new ApprovalPattern { PlaceEnum = ApprovalPlaceEnum.DisagreementContract };
 
         // Act
         var result = sut.IsPlaceDisagreement();

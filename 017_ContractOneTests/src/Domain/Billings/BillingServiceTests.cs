@@ -374,8 +374,8 @@ namespace ContractOne.Tests.Domain.Billings
             _lineService.VerifyNoOtherCalls();
         }
 
-        [TestCase(MeasurementApportionmentStatusEnum.ProvisionedInvoice)]
-        [TestCase(MeasurementApportionmentStatusEnum.StornedNotFaturated)]
+        [TestCase(MeasurementApportionmentStatusEnum.PaymentProvisioned)]
+        [TestCase(MeasurementApportionmentStatusEnum.Canceled)]
         public void AddBillingLine_DeveInterromperProcessamento_QuandoRateioNaoPermitirFaturamento(MeasurementApportionmentStatusEnum status)
         {
             BillingService sut = _sut;
@@ -386,7 +386,7 @@ namespace ContractOne.Tests.Domain.Billings
             BillingLine linha = ConfiguraLinha(rateioInvalido);
             // A provisioned split and a reversed, unbilled split fail with different exception
             // types, so the expected type is picked per case.
-            Type excecaoEsperada = status == MeasurementApportionmentStatusEnum.ProvisionedInvoice
+            Type excecaoEsperada = status == MeasurementApportionmentStatusEnum.PaymentProvisioned
                 ? typeof(MeasurementApportionmentAlreadyProvisionedException)
                 : typeof(MeasurementApportionmentDoesNotAllowedToBillException);
 
@@ -432,7 +432,7 @@ namespace ContractOne.Tests.Domain.Billings
         }
 
         [TestCase(BillingStatusEnum.WaitingBilling)]
-        [TestCase(BillingStatusEnum.Processing)]
+        [TestCase(BillingStatusEnum.None)]
         [TestCase(BillingStatusEnum.Canceled)]
         public void ChangeDocEntry_DeveImpedirAlteracao_QuandoStatusNaoForProvisionado(BillingStatusEnum status)
         {

@@ -28,18 +28,15 @@ public class ContractExtensionsTests
     {
         var contrato = ContractProcessHelper.CriaContrato(
             id: 1,
-            type: ContractTypeEnum.Rental,
-            status: ContractStatusEnum.Active,
-            automaticBillingActivation: true);
+            tipo: ContractTypeEnum.Customer,
+            status: ContractStatusEnum.Active);
         // Set after creation because the helper does not take this flag; the rest of the contract
         // stays fixed so only the two inputs vary.
         contrato.BillinginSystemCurrency = faturamentoNaMoedaDoSistemaNoContrato;
-        // Automatic billing and max days are set to neutral values so only billingCurrency can
+        // Only the system-currency billing flag is set, so only it and the contract flag can
         // affect the result.
         var setting = ContractProcessHelper.CriaSetting(
-            automaticBilling: false,
-            maxDays: 0m,
-            billingCurrency: parametroHabilitado);
+            billingSystemCurrency: parametroHabilitado);
 
         var resultado = ContractExtensions.ShouldBillInSystemCurrency(contrato, setting);
 

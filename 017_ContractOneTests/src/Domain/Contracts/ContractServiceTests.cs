@@ -179,7 +179,7 @@ public class ContractServiceTests
     [Test]
     public void Update_DeveRegistrarMudancaDeStatusAntesDeGravar_QuandoChamado()
     {
-        var contrato = ContractProcessHelper.CriaContrato(5, statusEnum: ContractStatusEnum.Closed);
+        var contrato = ContractProcessHelper.CriaContrato(5, status: ContractStatusEnum.Closed);
         var ordem = new List<string>();
         // Both callbacks append to the same list, so the assertion below checks call order. The
         // status history must be written before the contract itself, and both must happen before
@@ -198,7 +198,7 @@ public class ContractServiceTests
     [Test]
     public void Update_NaoDeveConcluirTransacao_QuandoGravacaoDoContratoFalhar()
     {
-        var contrato = ContractProcessHelper.CriaContrato(statusEnum: ContractStatusEnum.Closed);
+        var contrato = ContractProcessHelper.CriaContrato(status: ContractStatusEnum.Closed);
         // Update on the repository throws, so Complete must never run. The transaction is left
         // open for ControlTrans disposal to roll back, and the status-history entry written
         // earlier in the same transaction is not kept.
@@ -269,7 +269,7 @@ public class ContractServiceTests
     {
         // Supplier contracts close automatically once all lines are finalized, the same as the
         // default contract type in the CloseContractIfAmountFinalized test below.
-        var contrato = ContractProcessHelper.CriaContrato(contractTypeEnum: ContractTypeEnum.Supplier);
+        var contrato = ContractProcessHelper.CriaContrato(contractTypeEnum: ContractTypeEnum.Provider);
         var setting = ContractProcessHelper.CriaSetting(false, 0m, false);
         _contractRepositoryMock.Setup(r => r.AllLinesFinalized(contrato.Id)).Returns(true);
         _contractUndertakingServiceMock.Setup(s => s.GetContractUndertakingIdsByContractId(contrato.Id)).Returns(new List<int>());
@@ -343,7 +343,7 @@ public class ContractServiceTests
     {
         // The contract is already Closed, so the service must skip closing again. The undertaking
         // lookup is never reached, which shows products are not released a second time.
-        var contrato = ContractProcessHelper.CriaContrato(statusEnum: ContractStatusEnum.Closed);
+        var contrato = ContractProcessHelper.CriaContrato(status: ContractStatusEnum.Closed);
         var setting = ContractProcessHelper.CriaSetting(false, 0m, false);
         _contractRepositoryMock.Setup(r => r.AllLinesFinalized(contrato.Id)).Returns(true);
         var sut = CriaSut();

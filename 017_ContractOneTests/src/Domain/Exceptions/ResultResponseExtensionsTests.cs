@@ -1,5 +1,6 @@
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exceptions;
+using ContractOne.Domain;
 
 namespace ContractOne.Tests.Domain.Exceptions
 {

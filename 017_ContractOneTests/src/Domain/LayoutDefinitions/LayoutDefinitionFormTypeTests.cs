@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Reflection;
 using ContractOne.Domain.LayoutDefinitions;
 using NUnit.Framework;
+using DescriptionAttribute = System.ComponentModel.DescriptionAttribute;
 
 namespace ContractOne.Tests.Domain.LayoutDefinitions;
 
@@ -32,9 +33,9 @@ public class LayoutDefinitionFormTypeTests
     /// </summary>
     [TestCase(LayoutDefinitionFormTypeEnum.None, 0)]
     [TestCase(LayoutDefinitionFormTypeEnum.ContractForm, 1)]
-    [TestCase(LayoutDefinitionFormTypeEnum.ContractAdditiveForm, 2)]
+    [TestCase(LayoutDefinitionFormTypeEnum.ContractAdditiveSupplierForm, 2)]
     [TestCase(LayoutDefinitionFormTypeEnum.ContractAdditiveCustomerForm, 3)]
-    [TestCase(LayoutDefinitionFormTypeEnum.ProvisionIncomingInvoiceForm, 4)]
+    [TestCase(LayoutDefinitionFormTypeEnum.PurchaseInvoiceForm, 4)]
     public void LayoutDefinitionFormTypeEnum_DeveManterValorNumerico_QuandoComparadoComOContratoDoBanco(LayoutDefinitionFormTypeEnum formType, int valorEsperado)
     {
         var valor = (int)formType;
@@ -57,9 +58,9 @@ public class LayoutDefinitionFormTypeTests
     /// </summary>
     [TestCase(LayoutDefinitionFormTypeEnum.None, "Não Definido")]
     [TestCase(LayoutDefinitionFormTypeEnum.ContractForm, "Tela de Contrato")]
-    [TestCase(LayoutDefinitionFormTypeEnum.ContractAdditiveForm, "Tela de Aditivo de Fornecedor")]
+    [TestCase(LayoutDefinitionFormTypeEnum.ContractAdditiveSupplierForm, "Tela de Aditivo de Fornecedor")]
     [TestCase(LayoutDefinitionFormTypeEnum.ContractAdditiveCustomerForm, "Tela de Aditivo de Cliente")]
-    [TestCase(LayoutDefinitionFormTypeEnum.ProvisionIncomingInvoiceForm, "Tela de Nota Fiscal de Entrada da Provisão")]
+    [TestCase(LayoutDefinitionFormTypeEnum.PurchaseInvoiceForm, "Tela de Nota Fiscal de Entrada da Provisão")]
     public void LayoutDefinitionFormTypeEnum_DevePossuirDescricao_QuandoTipoForMapeado(LayoutDefinitionFormTypeEnum formType, string descricaoEsperada)
     {
         var descricao = ObterDescricao(formType);

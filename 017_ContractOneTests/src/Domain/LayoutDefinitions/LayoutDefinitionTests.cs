@@ -84,9 +84,9 @@ public class LayoutDefinitionTests
     /// how existing records are read.
     /// </summary>
     [TestCase(LayoutDefinitionFormTypeEnum.None, 0)]
-    [TestCase(LayoutDefinitionFormTypeEnum.layoutGridRowType, 1)]
-    [TestCase(LayoutDefinitionFormTypeEnum.layoutGridRowTypeSupplierAcrd, 2)]
-    [TestCase(LayoutDefinitionFormTypeEnum.layoutGridRowTypeCustomerAcrd, 3)]
+    [TestCase(LayoutDefinitionFormTypeEnum.ContractForm, 1)]
+    [TestCase(LayoutDefinitionFormTypeEnum.ContractAdditiveSupplierForm, 2)]
+    [TestCase(LayoutDefinitionFormTypeEnum.ContractAdditiveCustomerForm, 3)]
     public void FormTypeEnum_DeveConverterParaInteiroCorrespondente_QuandoEnumForAtribuido(LayoutDefinitionFormTypeEnum formType, int esperado)
     {
         // Arrange
@@ -108,9 +108,9 @@ public class LayoutDefinitionTests
     /// LayoutDefinitionViewTypeTests.
     /// </summary>
     [TestCase(LayoutDefinitionViewTypeEnum.None, 0)]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRows, 1)]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRowsSupplierAcrd, 2)]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRowsCustomerAcrd, 3)]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractFormLines, 1)]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractAdditiveLinesSupplierForm, 2)]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractAdditiveLinesCustomerForm, 3)]
     public void ViewTypeEnum_DeveConverterParaInteiroCorrespondente_QuandoEnumForAtribuido(LayoutDefinitionViewTypeEnum viewType, int esperado)
     {
         // Arrange
@@ -272,8 +272,8 @@ public class LayoutDefinitionTests
             ArchiveId = 10,
             CreatedAt = new DateTime(2026, 8, 20),
             UserName = "manager",
-            FormTypeEnum = LayoutDefinitionFormTypeEnum.layoutGridRowType,
-            ViewTypeEnum = LayoutDefinitionViewTypeEnum.layoutGridRows
+            FormTypeEnum = LayoutDefinitionFormTypeEnum.ContractForm,
+            ViewTypeEnum = LayoutDefinitionViewTypeEnum.ContractFormLines
         };
     }
 

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using ContractOne.Domain.LayoutDefinitions;
 using NUnit.Framework;
+using DescriptionAttribute = System.ComponentModel.DescriptionAttribute;
 
 namespace ContractOne.Tests.Domain.LayoutDefinitions;
 
@@ -48,10 +49,10 @@ public class LayoutDefinitionViewTypeTests
     /// or reordered.
     /// </summary>
     [TestCase(LayoutDefinitionViewTypeEnum.None, 0)]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRows, 1)]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRowsSupplierAcrd, 2)]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRowsCustomerAcrd, 3)]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRowsProvisionInvoice, 4)]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractFormLines, 1)]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractAdditiveLinesSupplierForm, 2)]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractAdditiveLinesCustomerForm, 3)]
+    [TestCase(LayoutDefinitionViewTypeEnum.PurchaseInvoiceFormViewItem, 4)]
     public void LayoutDefinitionViewTypeEnum_DeveManterValorNumerico_QuandoComparadoComOContratoDoBanco(
         LayoutDefinitionViewTypeEnum viewType,
         int valorEsperado)
@@ -88,10 +89,10 @@ public class LayoutDefinitionViewTypeTests
     /// it must match the attribute character for character.
     /// </summary>
     [TestCase(LayoutDefinitionViewTypeEnum.None, "Não Definido")]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRows, "View linhas da tela de contrato'")]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRowsSupplierAcrd, "View linhas da tela de aditivo de fornecedor")]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRowsCustomerAcrd, "View linhas da tela de aditivo de cliente")]
-    [TestCase(LayoutDefinitionViewTypeEnum.layoutGridRowsProvisionInvoice, "View de itens da Nota Fiscal de Entrada da Provisão")]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractFormLines, "View linhas da tela de contrato'")]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractAdditiveLinesSupplierForm, "View linhas da tela de aditivo de fornecedor")]
+    [TestCase(LayoutDefinitionViewTypeEnum.ContractAdditiveLinesCustomerForm, "View linhas da tela de aditivo de cliente")]
+    [TestCase(LayoutDefinitionViewTypeEnum.PurchaseInvoiceFormViewItem, "View de itens da Nota Fiscal de Entrada da Provisão")]
     public void LayoutDefinitionViewTypeEnum_DevePossuirDescricao_QuandoTipoForMapeado(
         LayoutDefinitionViewTypeEnum viewType,
         string descricaoEsperada)

@@ -100,7 +100,7 @@ public class MeasurementBuilder
     /// </summary>
     public MeasurementBuilder()
     {
-        _contractType = ContractTypeEnum.Service;
+        _contractType = ContractTypeEnum.Provider;
         _comments = "Medição de teste";
         _dateAdd = new DateTime(2026, 7, 1);
         _createDate = new DateTime(2026, 7, 1);
@@ -110,6 +110,6 @@ public class MeasurementBuilder
         // unless a test sets one.
         _lines = [new MeasurementLine { LineTotalBalance = 100 }];
         _documents = [];
-        _status = MeasurementStatusEnum.Open;
+        _status = MeasurementStatusEnum.PendingDocument;
     }
 }

@@ -53,7 +53,7 @@ public class MeasurementFilterTests
         var medicoes = new List<Measurement>
         {
             new() { Id = 1, StatusEnum = MeasurementStatusEnum.Approved },
-            new() { Id = 1, StatusEnum = MeasurementStatusEnum.Open }
+            new() { Id = 1, StatusEnum = MeasurementStatusEnum.PendingDocument }
         };
 
         var predicate = MeasurementFilter.GetByIdAndStatus(1, MeasurementStatusEnum.Approved).Compile();
@@ -69,7 +69,7 @@ public class MeasurementFilterTests
     {
         var medicoes = new List<Measurement>
         {
-            new() { Id = 1, StatusEnum = MeasurementStatusEnum.Open }
+            new() { Id = 1, StatusEnum = MeasurementStatusEnum.PendingDocument }
         };
 
         var predicate = MeasurementFilter.GetByIdAndStatus(1, MeasurementStatusEnum.Approved).Compile();

@@ -7,17 +7,17 @@ namespace ContractOne.Tests.Domain.UserFieldsDoc;
 [TestFixture]
 public class UserFieldDFilterTests
 {
-    [TestCase(ApprovalPlaceEnum.ArInvoice, UserFieldDocumentLineTypeEnum.Header, true)]
-    [TestCase(ApprovalPlaceEnum.ArInvoice, UserFieldDocumentLineTypeEnum.Row, false)]
-    [TestCase(ApprovalPlaceEnum.ContractGeneration, UserFieldDocumentLineTypeEnum.Header, false)]
-    [TestCase(ApprovalPlaceEnum.ContractGeneration, UserFieldDocumentLineTypeEnum.Row, false)]
+    [TestCase(ApprovalPlaceEnum.Measurement, UserFieldDocumentLineTypeEnum.Header, true)]
+    [TestCase(ApprovalPlaceEnum.Measurement, UserFieldDocumentLineTypeEnum.Line, false)]
+    [TestCase(ApprovalPlaceEnum.Contract, UserFieldDocumentLineTypeEnum.Header, false)]
+    [TestCase(ApprovalPlaceEnum.Contract, UserFieldDocumentLineTypeEnum.Line, false)]
     public void GetByPlaceAndDocLineType_DeveFiltrarTipoELinha_QuandoNaoInformarFiltroSap(
         ApprovalPlaceEnum place, UserFieldDocumentLineTypeEnum lineType, bool expected)
     {
-        // The filter is fixed to ArInvoice and Header; only the document's values vary, so just
+        // The filter is fixed to Measurement and Header; only the document's values vary, so just
         // the matching pair passes.
         var sut = UserFieldDFilter
-            .GetByPlaceAndDocLineType(ApprovalPlaceEnum.ArInvoice, UserFieldDocumentLineTypeEnum.Header)
+            .GetByPlaceAndDocLineType(ApprovalPlaceEnum.Measurement, UserFieldDocumentLineTypeEnum.Header)
             .Compile();
 
         var doc = new UserFieldD
@@ -37,13 +37,13 @@ public class UserFieldDFilterTests
     /// </summary>
     [Test]
     public void GetByPlaceAndDocLineType_DeveFiltrarTipoLinhaESap_QuandoInformarFiltroSap(
-        [Values(ApprovalPlaceEnum.ArInvoice, ApprovalPlaceEnum.ContractGeneration)] ApprovalPlaceEnum place,
-        [Values(UserFieldDocumentLineTypeEnum.Header, UserFieldDocumentLineTypeEnum.Row)] UserFieldDocumentLineTypeEnum lineType,
+        [Values(ApprovalPlaceEnum.Measurement, ApprovalPlaceEnum.Contract)] ApprovalPlaceEnum place,
+        [Values(UserFieldDocumentLineTypeEnum.Header, UserFieldDocumentLineTypeEnum.Line)] UserFieldDocumentLineTypeEnum lineType,
         [Values(true, false)] bool onSap,
         [Values(true, false)] bool requestedOnSap)
     {
         var sut = UserFieldDFilter
-            .GetByPlaceAndDocLineType(ApprovalPlaceEnum.ArInvoice, UserFieldDocumentLineTypeEnum.Header, requestedOnSap)
+            .GetByPlaceAndDocLineType(ApprovalPlaceEnum.Measurement, UserFieldDocumentLineTypeEnum.Header, requestedOnSap)
             .Compile();
 
         var doc = new UserFieldD
@@ -54,7 +54,7 @@ public class UserFieldDFilterTests
         };
 
         var expected =
-            place == ApprovalPlaceEnum.ArInvoice &&
+            place == ApprovalPlaceEnum.Measurement &&
             lineType == UserFieldDocumentLineTypeEnum.Header &&
             onSap == requestedOnSap;
 

@@ -253,8 +253,8 @@ public class UserFieldDServiceTests
     /// </summary>
     private static UserFieldDWithValueParams CreateParameters()
         => new UserFieldDWithValueParams.UserFieldDWithValueParamsBuilder()
-            .SetPlace(ApprovalPlaceEnum.DocApproval)
-            .SetLineType(UserFieldDocumentLineTypeEnum.Document)
+            .SetPlace(ApprovalPlaceEnum.Measurement)
+            .SetLineType(UserFieldDocumentLineTypeEnum.Header)
             .SetKeyFieldName("DocEntry")
             .SetKeyValue(42)
             .Build();

@@ -4,6 +4,8 @@ using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Contracts.ContractLines.Apportionments;
 using ContractOne.Domain.Enums;
+using InstallmentStatusEnum = ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum;
+using ContractAdditiveTypeEnum = ContractOne.Domain.Additivies.ContractAdditiveTypeEnum;
 
 namespace ContractOne.Tests.Domain.Additivies.Helpers
 {
@@ -89,7 +91,7 @@ namespace ContractOne.Tests.Domain.Additivies.Helpers
         /// Installments default to Pending with warehouse "01", the same warehouse as
         /// CriaLinhaDeContrato.
         /// </summary>
-        public Installment CriaParcela(InstallmentStatusEnum status = InstallmentStatusEnum.Pending, string deposito = "01")
+        public Installment CriaParcela(InstallmentStatusEnum status = InstallmentStatusEnum.Open, string deposito = "01")
         {
             return new Installment
             {

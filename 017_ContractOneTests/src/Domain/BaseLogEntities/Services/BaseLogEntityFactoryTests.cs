@@ -66,7 +66,7 @@ public class BaseLogEntityFactoryTests
 
         // A bare Contract is enough: the deleted flag depends on the action passed, not on entity
         // content.
-        var log = sut.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.Delete);
+        var log = sut.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.Removed);
 
         Assert.That(log.WasDeletedLog, Is.True);
     }

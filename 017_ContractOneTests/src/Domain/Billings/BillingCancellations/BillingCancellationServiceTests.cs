@@ -382,7 +382,7 @@ public class BillingCancellationServiceTests
         var aguardando = CriaPreFatura(
             id: 10,
             measurementId: 30,
-            status: MeasurementApportionmentStatusEnum.AguardandoLiberacao
+            status: MeasurementApportionmentStatusEnum.WaitingRelease
         );
         var liberada = CriaPreFatura(
             id: 11,

@@ -17,12 +17,12 @@ public class BillingLineTests {
     /// </summary>
     /// <param name="tipo">Tipo de faturamento configurado na linha.</param>
     /// <param name="ehMedicaoEsperada">Resultado esperado para a consulta.</param>
-    [TestCase(BillingTypeEnum.Service, false)]
-    [TestCase(BillingTypeEnum.ServiceMonthly, true)]
-    [TestCase(BillingTypeEnum.Rental, false)]
-    [TestCase(BillingTypeEnum.Fee, false)]
-    [TestCase(BillingTypeEnum.Project, false)]
-    [TestCase(BillingTypeEnum.Cost, false)]
+    [TestCase(BillingTypeEnum.None, false)]
+    [TestCase(BillingTypeEnum.Measurement, true)]
+    [TestCase(BillingTypeEnum.Installment, false)]
+    [TestCase(BillingTypeEnum.Recurrence, false)]
+    [TestCase(BillingTypeEnum.Calculation, false)]
+    [TestCase(BillingTypeEnum.MeasuredInstallment, false)]
     public void IsBillingMeasurement_DeveIdentificarMedicao_QuandoConsultarTipoFaturamento(BillingTypeEnum tipo, bool ehMedicaoEsperada) {
         // BillingTypeEnum is set and BillingType is read back as its integer value, so both
         // properties must stay in sync.
@@ -30,12 +30,12 @@ public class BillingLineTests {
             BillingTypeEnum = tipo,
         };
 
-        // Only ServiceMonthly counts as measurement billing; every other listed type must return
+        // Only Measurement counts as measurement billing; every other listed type must return
         // false.
         bool result = sut.IsBillingMeasurement();
 
-        _ = Assert.That(result, Is.EqualTo(ehMedicaoEsperada));
-        _ = Assert.That(sut.BillingType, Is.EqualTo((int)tipo));
+        Assert.That(result, Is.EqualTo(ehMedicaoEsperada));
+        Assert.That(sut.BillingType, Is.EqualTo((int)tipo));
     }
 
     #endregion Metodos publicos - Teste de Unidade

@@ -461,7 +461,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
         [Test]
         public void FillMeasurementApportionmentToAllowGroup_DevePreencherDadosDaMedicaoEDoContrato_QuandoRateioForPreenchido()
         {
-            var medicao = CriaMedicao(MeasurementSourceEnum.GeneratedByDeliveryBilling);
+            var medicao = CriaMedicao(MeasurementSourceEnum.Faturamento);
 
             var result = PreencheRateioParaLiberacaoAgrupada(medicao);
 
@@ -505,7 +505,7 @@ namespace ContractOne.Tests.Domain.Billings.MeasurementApportionments
         [Test]
         public void FillMeasurementApportionmentToAllowGroup_NaoDeveAplicarDescontoDeCabecalhoDaMedicao_QuandoOrigemNaoForMedicao()
         {
-            var medicao = CriaMedicao(MeasurementSourceEnum.GeneratedByDeliveryBilling);
+            var medicao = CriaMedicao(MeasurementSourceEnum.Faturamento);
             var msrApportionment = new MeasurementApportionment
             {
                 ValueProvision = 500m,

@@ -176,18 +176,18 @@ public class ClassificationTests
     }
 
     /// <summary>
-    /// Each stored number must read back as its named form: 0 is Both, 1 is Receivable and 2 is
-    /// Payable. Renumbering the enum would break stored rows.
+    /// Each stored number must read back as its named form: 0 is Both, 1 is Material and 2 is
+    /// Service. Renumbering the enum would break stored rows.
     /// </summary>
     [TestCase(0, AccountingTypeEnum.Both)]
-    [TestCase(1, AccountingTypeEnum.Receivable)]
-    [TestCase(2, AccountingTypeEnum.Payable)]
+    [TestCase(1, AccountingTypeEnum.Material)]
+    [TestCase(2, AccountingTypeEnum.Service)]
     public void AccountingTypeEnum_DeveRetornarEnumCorrespondente_QuandoAccountingTypeForDefinido(int accountingType, AccountingTypeEnum esperado)
     {
         /*
             Entrada:
                 - AccountingType: 0, 1 ou 2.
-            Esperado: AccountingTypeEnum retorna Both, Receivable e Payable, respectivamente.
+            Esperado: AccountingTypeEnum retorna Both, Material e Service, respectivamente.
         */
         // Arrange
         var sut = new Classification
@@ -207,13 +207,13 @@ public class ClassificationTests
     /// AccountingType, so both views always share one stored value.
     /// </summary>
     [TestCase(AccountingTypeEnum.Both, 0)]
-    [TestCase(AccountingTypeEnum.Receivable, 1)]
-    [TestCase(AccountingTypeEnum.Payable, 2)]
+    [TestCase(AccountingTypeEnum.Material, 1)]
+    [TestCase(AccountingTypeEnum.Service, 2)]
     public void AccountingTypeEnum_DeveAtualizarAccountingType_QuandoEnumForAtribuido(AccountingTypeEnum accountingTypeEnum, int esperado)
     {
         /*
             Entrada:
-                - AccountingTypeEnum: Both, Receivable ou Payable.
+                - AccountingTypeEnum: Both, Material ou Service.
             Esperado: AccountingType recebe 0, 1 ou 2, respectivamente.
         */
         // Arrange

@@ -25,7 +25,7 @@ public class ContractDiscountServiceTests
     [Test]
     public void Get_DeveRetornarDescontoDoRepositorio_QuandoIdForInformado()
     {
-        var desconto = ContractProcessHelper.CriaContractDiscount(4, 1, 1, "Desconto Teste", TypeValueEnum.ValorFixo, 10m, 100m);
+        var desconto = ContractProcessHelper.CriaContractDiscount(4, 1, 1, "Desconto Teste", TypeValueEnum.Value, 10m, 100m);
 
         _contractDiscountRepositoryMock
             .Setup(r => r.Get(4))
@@ -57,7 +57,7 @@ public class ContractDiscountServiceTests
     [Test]
     public void Add_DevePersistirDesconto_QuandoDescontoForValido()
     {
-        var desconto = ContractProcessHelper.CriaContractDiscount(1, 1, 1, "Desconto Teste", TypeValueEnum.ValorFixo, 10m, 100m);
+        var desconto = ContractProcessHelper.CriaContractDiscount(1, 1, 1, "Desconto Teste", TypeValueEnum.Value, 10m, 100m);
 
         var sut = CriaSut();
 
@@ -70,7 +70,7 @@ public class ContractDiscountServiceTests
     [Test]
     public void Update_DeveAtualizarDesconto_QuandoDescontoForValido()
     {
-        var desconto = ContractProcessHelper.CriaContractDiscount(1, 1, 1, "Desconto Teste", TypeValueEnum.ValorFixo, 10m, 100m);
+        var desconto = ContractProcessHelper.CriaContractDiscount(1, 1, 1, "Desconto Teste", TypeValueEnum.Value, 10m, 100m);
 
         var sut = CriaSut();
 
@@ -84,7 +84,7 @@ public class ContractDiscountServiceTests
     {
         // The third argument is 0 here, unlike the 1 used elsewhere; Update must still pass the
         // discount to the repository exactly once.
-        var desconto = ContractProcessHelper.CriaContractDiscount(1, 1, 0, "Desconto Teste", TypeValueEnum.ValorFixo, 10m, 100m);
+        var desconto = ContractProcessHelper.CriaContractDiscount(1, 1, 0, "Desconto Teste", TypeValueEnum.Value, 10m, 100m);
 
         var sut = CriaSut();
 

@@ -3,6 +3,8 @@ using ContractOne.Domain.Contracts.ContractDiscounts;
 using ContractOne.Domain.Contracts.ContractLineBalances;
 using ContractOne.Domain.Contracts.ContractLineBalances.Exceptions;
 using ContractOne.Domain.Measurements.MeasurementDiscounts;
+using ContractDiscountLineBalance = ContractOne.Domain.Contracts.ContractLineBalances.ContractDiscountLineBalance;
+using IContractDiscountLineBalanceRepository = ContractOne.Domain.Contracts.ContractLineBalances.IContractDiscountLineBalanceRepository;
 using Moq;
 using NUnit.Framework;
 
@@ -60,7 +62,7 @@ public class ContractDiscountLineBalanceServiceTests
         {
             ContractDiscountId = contractDiscountId,
             MeasurementId = measurementId,
-            TypeEnum = TypeValueEnum.PercentageDiscount,
+            TypeEnum = TypeValueEnum.Percentage,
             DiscValue = discValue,
             Description = descricao
         };

@@ -57,7 +57,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLineBalances
         public void Validate_DeveLancarExcecao_QuandoOrigemNaoForDefinida()
         {
             var saldo = CriaSaldoValido();
-            saldo.BaseTypeEnum = BalanceLineTypeEnum.NotDefined;
+            saldo.BaseTypeEnum = BalanceLineTypeEnum.None;
 
             var ex = Assert.Catch<Exception>(() => saldo.Validate());
 

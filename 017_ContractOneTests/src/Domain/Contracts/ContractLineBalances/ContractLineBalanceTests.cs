@@ -10,12 +10,12 @@ public class ContractLineBalanceTests
     /// needs its own case here.
     /// </summary>
     [TestCase(BalanceLineTypeEnum.Contract)]
-    [TestCase(BalanceLineTypeEnum.Advance)]
-    [TestCase(BalanceLineTypeEnum.Goods)]
+    [TestCase(BalanceLineTypeEnum.InitialMeasurement)]
+    [TestCase(BalanceLineTypeEnum.Additive)]
     [TestCase(BalanceLineTypeEnum.Measurement)]
-    [TestCase(BalanceLineTypeEnum.AdditiveAmendmentContract)]
-    [TestCase(BalanceLineTypeEnum.AdditiveAmendmentMeasurement)]
-    [TestCase(BalanceLineTypeEnum.AdditiveAmendmentAdvance)]
+    [TestCase(BalanceLineTypeEnum.Dissolution)]
+    [TestCase(BalanceLineTypeEnum.Billing)]
+    [TestCase(BalanceLineTypeEnum.None)]
     public void BaseTypeEnum_DeveRefletirNoBaseTypeId_QuandoOrigemForAtribuida(BalanceLineTypeEnum origem)
     {
         ContractLineBalance saldo = new();

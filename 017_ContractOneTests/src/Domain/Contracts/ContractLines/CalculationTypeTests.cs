@@ -8,16 +8,16 @@ public class CalculationTypeTests
     #region IsFromSystem(int)
 
     /// <summary>
-    /// Every listed enum member, NotDefined included, must count as a system type. A new member
+    /// Every listed enum member, None included, must count as a system type. A new member
     /// added to the enum is not covered until it gets its own case here.
     /// </summary>
-    [TestCase(CalculationTypeEnum.NotDefined)]
-    [TestCase(CalculationTypeEnum.Spreadsheet)]
-    [TestCase(CalculationTypeEnum.SunPanel)]
-    [TestCase(CalculationTypeEnum.ServiceOrderPending)]
-    [TestCase(CalculationTypeEnum.AdjustmentOrderPending)]
-    [TestCase(CalculationTypeEnum.AdjustmentOrderProcessed)]
-    [TestCase(CalculationTypeEnum.PendingTransferOrdersForOwners)]
+    [TestCase(CalculationTypeEnum.None)]
+    [TestCase(CalculationTypeEnum.SpreadSheet)]
+    [TestCase(CalculationTypeEnum.Report)]
+    [TestCase(CalculationTypeEnum.Expression)]
+    [TestCase(CalculationTypeEnum.ExpenseApportionment)]
+    [TestCase(CalculationTypeEnum.MinimumValue)]
+    [TestCase(CalculationTypeEnum.DistributionInvestor)]
     public void IsFromSystem_DeveRetornarVerdadeiro_QuandoTipoPertencerAoEnumDoSistema(
         CalculationTypeEnum tipo)
     {
@@ -44,7 +44,7 @@ public class CalculationTypeTests
     {
         // NotDefined is a system value, yet IsFromSystemAndNotNone must reject it. This is the
         // only case where the two static checks disagree.
-        var codigo = (int)CalculationTypeEnum.NotDefined;
+        var codigo = (int)CalculationTypeEnum.None;
 
         var resultado = CalculationType.IsFromSystemAndNotNone(codigo);
 
@@ -55,7 +55,7 @@ public class CalculationTypeTests
     public void IsFromSystemAndNotNone_DeveRetornarVerdadeiro_QuandoTipoDoSistemaForDiferenteDeNaoDefinido()
     {
         // Any system member other than NotDefined passes; ServiceOrderPending is one example.
-        var codigo = (int)CalculationTypeEnum.ServiceOrderPending;
+        var codigo = (int)CalculationTypeEnum.Expression;
 
         var resultado = CalculationType.IsFromSystemAndNotNone(codigo);
 
@@ -98,7 +98,7 @@ public class CalculationTypeTests
     {
         // The instance method follows the static check on ID; Description plays no part in the
         // result.
-        var tipo = new CalculationType { ID = (int)CalculationTypeEnum.Spreadsheet, Description = "Planilha" };
+        var tipo = new CalculationType { ID = (int)CalculationTypeEnum.SpreadSheet, Description = "Planilha" };
 
         var resultado = tipo.IsFromSystem();
 

@@ -188,7 +188,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
 
             var sut = CriaSut();
 
-            sut.FillUserFieldsTempInContractLine(linha);
+            sut.FillUserFieldsTempInContractLine(linha, eYesNo.Yes);
 
             // Is.EqualTo compares the collections item by item, so the order and count of the
             // service's fields must be kept.

@@ -140,7 +140,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidDueDateBase_NaoDeveLancarExcecao_QuandoVencimentoBaseForInformado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.DueDateBase = new DateTime(2026, 5, 10);
 
             // Any set date passes. The test below relies on the helper leaving DueDateBase at its
@@ -154,7 +154,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidDueDateBase_DeveLancarExcecao_QuandoVencimentoBaseNaoForInformado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
             // The helper does not set DueDateBase, so the default DateTime counts as "not
             // informed".
@@ -174,7 +174,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void VerifyTotalInstallments_NaoDeveLancarExcecao_QuandoTotalDasParcelasCoincidirComOSaldoDaLinha()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 120, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 120, 0);
 
             // The helper's balance argument, 120, is the value the installment total is compared
             // against.
@@ -187,7 +187,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void VerifyTotalInstallments_DeveLancarExcecao_QuandoTotalDasParcelasDivergirDoSaldoDaLinha()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 120, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 120, 0);
 
             // A difference of a single cent, 120 against 119.99, must be rejected, so the
             // comparison has no tolerance beyond the six-place rounding.
@@ -202,7 +202,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void VerifyTotalInstallments_DeveArredondarOSaldoEmSeisCasas_QuandoSaldoTiverMaisCasasDecimais()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             // The balance has seven decimal places. 100.1234567 rounded to six places is
             // 100.123457, which matches the installment total. Without the rounding, the
             // comparison would differ in the last digit and throw.
@@ -233,7 +233,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidReadjustmentValueType_NaoDeveLancarExcecao_QuandoTipoDoValorDoReajusteNaoForInformado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.ReadjustmentValueTypeEnum = ReadjustmentValueTypeEnum.None;
 
             // None is accepted for every billing type.
@@ -246,10 +246,10 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidReadjustmentValueType_DeveLancarExcecao_QuandoFaturamentoNaoForRecorrenteEHouverTipoDeReajuste()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.ReadjustmentValueTypeEnum = ReadjustmentValueTypeEnum.PriceList;
 
-            // A value type set on ByContract billing is refused.
+            // A value type set on Installment billing is refused.
             Assert.Catch<Exception>(() => linha.ValidReadjustmentValueType(false));
         }
 
@@ -259,7 +259,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidReadjustmentValueType_DeveLimparOTipoDoValorDoReajuste_QuandoSetNoneForVerdadeiro()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.ReadjustmentValueTypeEnum = ReadjustmentValueTypeEnum.PriceList;
 
             // With setNone true the method still throws, but it first resets the type to None.
@@ -276,17 +276,17 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// <summary>
         /// Verifica o saldo usado na validação da medição inicial para cada tipo de faturamento.
         /// </summary>
-        [TestCase(BillingTypeEnum.ByMeasurement, 100)]
-        [TestCase(BillingTypeEnum.ByContract, 100)]
+        [TestCase(BillingTypeEnum.Measurement, 100)]
+        [TestCase(BillingTypeEnum.Installment, 100)]
         [TestCase(BillingTypeEnum.ByMeasuredInstallment, 300)]
         [TestCase(BillingTypeEnum.ByRecurrence, 300)]
-        [TestCase(BillingTypeEnum.ByCalculation, 0)]
+        [TestCase(BillingTypeEnum.Calculation, 0)]
         [TestCase(BillingTypeEnum.None, 0)]
         public void GetBalanceToValidMsrInitial_DeveCalcularOSaldoConformeOTipoDeFaturamento(BillingTypeEnum tipoFaturamento, decimal esperado)
         {
-            // Balance 100 and 3 installments. ByMeasurement and ByContract expect the plain
+            // Balance 100 and 3 installments. Measurement and Installment expect the plain
             // balance of 100, while ByMeasuredInstallment and ByRecurrence expect 100 × 3 = 300.
-            // ByCalculation and None expect 0, so a new billing type with no branch falls to zero.
+            // Calculation and None expect 0, so a new billing type with no branch falls to zero.
             var linha = ContractLineHelper.CriaLinha(1, tipoFaturamento, CalculationTypeEnum.None, 10m, 5m, 100m, 3);
 
             decimal resultado = linha.GetBalanceToValidMsrInitial();
@@ -297,16 +297,16 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// <summary>
         /// Verifica o saldo de quantidade usado na validação da medição inicial para cada tipo de faturamento.
         /// </summary>
-        [TestCase(BillingTypeEnum.ByMeasurement, 10)]
-        [TestCase(BillingTypeEnum.ByContract, 10)]
+        [TestCase(BillingTypeEnum.Measurement, 10)]
+        [TestCase(BillingTypeEnum.Installment, 10)]
         [TestCase(BillingTypeEnum.ByMeasuredInstallment, 30)]
         [TestCase(BillingTypeEnum.ByRecurrence, 30)]
-        [TestCase(BillingTypeEnum.ByCalculation, 0)]
+        [TestCase(BillingTypeEnum.Calculation, 0)]
         [TestCase(BillingTypeEnum.None, 0)]
         public void GetQuantityBalanceToValidMsrInitial_DeveCalcularOSaldoQuantidadeConformeOTipoDeFaturamento(BillingTypeEnum tipoFaturamento, decimal esperado)
         {
             // This is the same split for quantity. With quantity 10 and 3 installments, the
-            // line-value types give 10 × 3 = 30, ByMeasurement and ByContract give 10, and the
+            // line-value types give 10 × 3 = 30, Measurement and Installment give 10, and the
             // rest give 0.
             var linha = ContractLineHelper.CriaLinha(1, tipoFaturamento, CalculationTypeEnum.None, 10m, 5m, 50, 3);
 
@@ -321,7 +321,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidInitialBalance_NaoDeveLancarExcecao_QuandoMedicaoInicialCouberNoSaldoDaLinha()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 100m, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 100m, 0);
 
             // Equal to the balance is allowed, which pins the boundary as less than or equal.
             Assert.DoesNotThrow(() => linha.ValidInitialBalance(100m));
@@ -333,7 +333,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidInitialBalance_DeveLancarExcecao_QuandoMedicaoInicialSuperarOSaldoDaLinha()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 100m, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 100m, 0);
 
             // The balance is 100 and the initial measurement is 100.01. Exceeding the balance by
             // one cent throws, while exactly 100 is accepted, as the previous test shows, so the
@@ -349,7 +349,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidInitialBalanceQuantity_NaoDeveLancarExcecao_QuandoQuantidadeCouberNoSaldoQuantidade()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
             Assert.DoesNotThrow(() => linha.ValidInitialBalanceQuantity(10m));
         }
@@ -360,9 +360,9 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidInitialBalanceQuantity_DeveLancarExcecao_QuandoQuantidadeSuperarOSaldoQuantidade()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
-            // The quantity balance is 10 for ByMeasurement, so 11 is rejected and 10 is accepted.
+            // The quantity balance is 10 for Measurement, so 11 is rejected and 10 is accepted.
             // The limit is inclusive.
             var ex = Assert.Catch<Exception>(() => linha.ValidInitialBalanceQuantity(11m));
 
@@ -378,7 +378,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void SetInitialBalanceZero_DeveZerarValorEQuantidadeDaMedicaoInicial_QuandoChamado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             // Nonzero starting values show that both fields are reset.
             linha.InicialBalance = 50m;
             linha.InicialBalanceQuantity = 5m;
@@ -402,7 +402,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void IsSourceAdditive_DeveRetornarVerdadeiro_QuandoOrigemForAditivo()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.SourceEnum = LineSourceNum.Additive;
 
             // Additive as the source is enough on its own.
@@ -415,7 +415,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void IsSourceAdditive_DeveRetornarVerdadeiro_QuandoLinhaEstiverVinculadaAUmAditivo()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.SourceEnum = LineSourceNum.Contract;
             // A Contract source still counts as additive once ContractAdditiveId is set, so either
             // condition makes the result true.
@@ -430,7 +430,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void IsSourceAdditive_DeveRetornarFalso_QuandoOrigemForOContratoSemAditivo()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.SourceEnum = LineSourceNum.Contract;
 
             // A Contract source with no additive Id set is the only false case shown.
@@ -449,7 +449,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         public void HasBalance_DeveIndicarSeExisteSaldoValor_QuandoSaldoForAvaliado(decimal saldo, bool esperado)
         {
             // Only a strictly positive balance counts. Zero and negative both give false.
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, saldo, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, saldo, 0);
 
             Assert.That(linha.HasBalance(), Is.EqualTo(esperado));
         }
@@ -464,7 +464,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(false)]
         public void IsLibered_DeveRefletirOCampoLiberated_QuandoLinhaForAvaliada(bool liberada)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.Liberated = liberada;
 
             Assert.That(linha.IsLibered(), Is.EqualTo(liberada));
@@ -477,9 +477,9 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// Verifica se a linha possui algum tipo de faturamento definido.
         /// </summary>
         [TestCase(BillingTypeEnum.None, false)]
-        [TestCase(BillingTypeEnum.ByMeasurement, true)]
-        [TestCase(BillingTypeEnum.ByContract, true)]
-        [TestCase(BillingTypeEnum.ByCalculation, true)]
+        [TestCase(BillingTypeEnum.Measurement, true)]
+        [TestCase(BillingTypeEnum.Installment, true)]
+        [TestCase(BillingTypeEnum.Calculation, true)]
         public void IsToBilling_DeveIndicarSeALinhaPossuiTipoDeFaturamento(BillingTypeEnum tipo, bool esperado)
         {
             var linha = ContractLineHelper.CriaLinha(1, tipo, CalculationTypeEnum.None, 10m, 5m, 50, 0);
@@ -492,9 +492,9 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// Verifica se cada método "IsBillingBy*" identifica exatamente o tipo de faturamento correspondente.
         /// </summary>
         /// <param name="tipo">Tipo de faturamento da linha.</param>
-        [TestCase(BillingTypeEnum.ByMeasurement)]
-        [TestCase(BillingTypeEnum.ByContract)]
-        [TestCase(BillingTypeEnum.ByCalculation)]
+        [TestCase(BillingTypeEnum.Measurement)]
+        [TestCase(BillingTypeEnum.Installment)]
+        [TestCase(BillingTypeEnum.Calculation)]
         [TestCase(BillingTypeEnum.ByRecurrence)]
         [TestCase(BillingTypeEnum.ByMeasuredInstallment)]
         public void IsBillingType_DeveIdentificarApenasOProprioTipo_QuandoTipoDeFaturamentoForDefinido(BillingTypeEnum tipo)
@@ -502,9 +502,9 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
             var linha = ContractLineHelper.CriaLinha(1, tipo, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             var resultados = new Dictionary<BillingTypeEnum, bool>
             {
-                { BillingTypeEnum.ByMeasurement, linha.IsBillingByMeasurement() },
-                { BillingTypeEnum.ByContract, linha.IsBillingByContract() },
-                { BillingTypeEnum.ByCalculation, linha.IsBillingByCalculation() },
+                { BillingTypeEnum.Measurement, linha.IsBillingByMeasurement() },
+                { BillingTypeEnum.Installment, linha.IsBillingByContract() },
+                { BillingTypeEnum.Calculation, linha.IsBillingByCalculation() },
                 { BillingTypeEnum.ByRecurrence, linha.IsBillingByRecurrence() },
                 { BillingTypeEnum.ByMeasuredInstallment, linha.IsBillingByMeasuredInstallment() },
             };
@@ -525,8 +525,8 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// </summary>
         [TestCase(BillingTypeEnum.ByRecurrence, true)]
         [TestCase(BillingTypeEnum.ByMeasuredInstallment, true)]
-        [TestCase(BillingTypeEnum.ByMeasurement, false)]
-        [TestCase(BillingTypeEnum.ByContract, false)]
+        [TestCase(BillingTypeEnum.Measurement, false)]
+        [TestCase(BillingTypeEnum.Installment, false)]
         public void IsBillingByLineValue_DeveAgruparRecorrenteEParceladoMedido(BillingTypeEnum tipo, bool esperado)
         {
             var linha = ContractLineHelper.CriaLinha(1, tipo, CalculationTypeEnum.None, 10m, 5m, 50, 0);
@@ -548,7 +548,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(DisagreementContractTypeEnum.Parcial)]
         public void IsDisagreement_DeveIdentificarApenasOProprioStatusDeDistrato(DisagreementContractTypeEnum status)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.DisagreedStatusEnum = status;
             var resultados = new Dictionary<DisagreementContractTypeEnum, bool>
             {
@@ -577,7 +577,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(DisagreementContractTypeEnum.None, false, true)]
         public void IsDisagreementAgrupado_DeveAgruparOsStatusDeDistrato(DisagreementContractTypeEnum status, bool esperadoTotalOuConclusao, bool esperadoParcialOuNenhum)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.DisagreedStatusEnum = status;
 
             Assert.Multiple(() =>
@@ -597,13 +597,13 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// </summary>
         [TestCase(RecurrenceTypeEnum.None, true)]
         [TestCase(RecurrenceTypeEnum.Monthly, false)]
-        [TestCase(RecurrenceTypeEnum.Measured, false)]
+        [TestCase(RecurrenceTypeEnum.Yearly, false)]
         public void IsNoRecurrence_DeveIdentificarAusenciaDeRecorrencia(RecurrenceTypeEnum recorrencia, bool esperado)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.RecurrenceTypeEnum = recorrencia;
 
-            // Only None counts as having no recurrence. Measured is a recurrence here.
+            // Only None counts as having no recurrence. Yearly is a recurrence here.
             Assert.That(linha.IsNoRecurrence(), Is.EqualTo(esperado));
         }
         #endregion
@@ -621,7 +621,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(MeasurementByEnum.ByValue, false, true, true)]
         public void IsMeasurementBy_DeveIdentificarOTipoDeMedicao(MeasurementByEnum tipoMedicao, bool esperadoPorQuantidade, bool esperadoPorValor, bool esperadoNaoPorQuantidade)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.MeasurementByEnum = tipoMedicao;
 
             Assert.Multiple(() =>
@@ -644,7 +644,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(LineProcessTypeEnum.None, false)]
         public void IsPriceGuarantee_DeveIdentificarLinhaComGarantiaDePreco(LineProcessTypeEnum tipo, bool esperado)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.LineProcessTypeEnum = tipo;
 
             // Only the PriceGuarantee process type returns true.
@@ -664,7 +664,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(ReadjustmentValueTypeEnum.None, false, true)]
         public void IsReadjustmentValueType_DeveIdentificarOTipoDoValorDoReajuste(ReadjustmentValueTypeEnum tipo, bool esperadoListaDePrecos, bool esperadoNenhum)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.ReadjustmentValueTypeEnum = tipo;
 
             Assert.Multiple(() =>
@@ -679,7 +679,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void IsValidLineToReadjust_DeveRetornarVerdadeiro_QuandoLinhaTiverSaldoESemGarantiaDePreco()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 100, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 100, 0);
 
             // A balance of 100 and no price guarantee make the line eligible for readjustment.
             Assert.That(linha.IsValidLineToReadjust(), Is.True);
@@ -691,7 +691,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void IsValidLineToReadjust_DeveRetornarFalso_QuandoLinhaTiverGarantiaDePreco()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 100, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 100, 0);
             // A price guarantee excludes the line even when it has a balance.
             linha.LineProcessTypeEnum = LineProcessTypeEnum.PriceGuarantee;
 
@@ -706,7 +706,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         {
             // A zero balance excludes the line, consistent with HasBalance requiring a value above
             // zero.
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 0m, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 0m, 0);
 
             Assert.That(linha.IsValidLineToReadjust(), Is.False);
         }
@@ -723,7 +723,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(SaleRepRangeTypeEnum.EachValueRange)]
         public void IsSaleRepRangeType_DeveIdentificarApenasOProprioTipoDeIntervalo(SaleRepRangeTypeEnum tipo)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.SaleRepRangeTypeEnum = tipo;
             var resultados = new Dictionary<SaleRepRangeTypeEnum, bool>
             {
@@ -749,17 +749,17 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// </summary>
         /// <param name="origem">Origem do valor do informativo de venda da linha.</param>
         [TestCase(SaleReportValueSourceEnum.None)]
-        [TestCase(SaleReportValueSourceEnum.PercAboutSaleReport)]
+        [TestCase(SaleReportValueSourceEnum.PercentageAboutSaleReport)]
         [TestCase(SaleReportValueSourceEnum.FixedValue)]
         [TestCase(SaleReportValueSourceEnum.HighestValue)]
         public void IsSaleRepValueSource_DeveIdentificarApenasAPropriaOrigemDoValor(SaleReportValueSourceEnum origem)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.SaleReportValueSourceEnum = origem;
             var resultados = new Dictionary<SaleReportValueSourceEnum, bool>
             {
                 { SaleReportValueSourceEnum.None, linha.IsSaleRepValueSourceNone() },
-                { SaleReportValueSourceEnum.PercAboutSaleReport, linha.IsSaleRepValueSourcePercAboutSaleReport() },
+                { SaleReportValueSourceEnum.PercentageAboutSaleReport, linha.IsSaleRepValueSourcePercAboutSaleReport() },
                 { SaleReportValueSourceEnum.FixedValue, linha.IsSaleRepValueSourceFixedValue() },
                 { SaleReportValueSourceEnum.HighestValue, linha.IsSaleRepValueSourceHighestValue() },
             };
@@ -778,19 +778,19 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// </summary>
         /// <param name="origem">Origem do valor do informativo de venda informada por parâmetro.</param>
         [TestCase(SaleReportValueSourceEnum.None)]
-        [TestCase(SaleReportValueSourceEnum.PercAboutSaleReport)]
+        [TestCase(SaleReportValueSourceEnum.PercentageAboutSaleReport)]
         [TestCase(SaleReportValueSourceEnum.FixedValue)]
         [TestCase(SaleReportValueSourceEnum.HighestValue)]
         public void IsSaleRepValueSource_DeveAvaliarAOrigemRecebidaPorParametro_QuandoSobrecargaForUtilizada(SaleReportValueSourceEnum origem)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             // The line's own source is fixed at HighestValue, so any match for another source
             // proves the overloads read their argument, not the field.
             linha.SaleReportValueSourceEnum = SaleReportValueSourceEnum.HighestValue;
             var resultados = new Dictionary<SaleReportValueSourceEnum, bool>
             {
                 { SaleReportValueSourceEnum.None, linha.IsSaleRepValueSourceNone(origem) },
-                { SaleReportValueSourceEnum.PercAboutSaleReport, linha.IsSaleRepValueSourcePercAboutSaleReport(origem) },
+                { SaleReportValueSourceEnum.PercentageAboutSaleReport, linha.IsSaleRepValueSourcePercAboutSaleReport(origem) },
                 { SaleReportValueSourceEnum.FixedValue, linha.IsSaleRepValueSourceFixedValue(origem) },
                 { SaleReportValueSourceEnum.HighestValue, linha.IsSaleRepValueSourceHighestValue(origem) },
             };
@@ -816,7 +816,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(CondominiumIndexTypeEnum.CondominiumFee)]
         public void IsCondominiumIndexType_DeveIdentificarApenasOProprioIndice(CondominiumIndexTypeEnum tipo)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.CondominiumIndexTypeEnum = tipo;
             var resultados = new Dictionary<CondominiumIndexTypeEnum, bool>
             {
@@ -846,7 +846,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(ProductPriceSourceEnum.AreaTotal)]
         public void IsProductPriceSource_DeveIdentificarApenasAPropriaOrigemDoPreco(ProductPriceSourceEnum origem)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.ProductPriceSourceEnum = origem;
             var resultados = new Dictionary<ProductPriceSourceEnum, bool>
             {
@@ -877,7 +877,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(GuaranteedMinimumTypeEnum.MinimumValue, false, true)]
         public void IsGuaranteedMinimumType_DeveIdentificarOTipoDeGarantidoMinimo(GuaranteedMinimumTypeEnum tipo, bool esperadoNenhum, bool esperadoValorMinimo)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.GuaranteedMinimumTypeEnum = tipo;
 
             Assert.Multiple(() =>
@@ -898,19 +898,19 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(CalculationTypeEnum.SpreadSheet)]
         [TestCase(CalculationTypeEnum.Expression)]
         [TestCase(CalculationTypeEnum.Report)]
-        [TestCase(CalculationTypeEnum.ExpApportionment)]
+        [TestCase(CalculationTypeEnum.ExpenseApportionment)]
         [TestCase(CalculationTypeEnum.MinimumValue)]
         [TestCase(CalculationTypeEnum.DistributionInvestor)]
         public void IsCalculationType_DeveIdentificarApenasOProprioTipoDeCalculo(CalculationTypeEnum tipo)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, tipo, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, tipo, 10m, 5m, 50, 0);
             var resultados = new Dictionary<CalculationTypeEnum, bool>
             {
                 { CalculationTypeEnum.None, linha.IsCalculationTypeNone() },
                 { CalculationTypeEnum.SpreadSheet, linha.IsCalculationTypeSpreadSheet() },
                 { CalculationTypeEnum.Expression, linha.IsCalculationTypeExpression() },
                 { CalculationTypeEnum.Report, linha.IsCalculationTypeReport() },
-                { CalculationTypeEnum.ExpApportionment, linha.IsCalculationTypeExpApportionment() },
+                { CalculationTypeEnum.ExpenseApportionment, linha.IsCalculationTypeExpApportionment() },
                 { CalculationTypeEnum.MinimumValue, linha.IsCalculationTypeMinimumValue() },
                 { CalculationTypeEnum.DistributionInvestor, linha.IsCalculationTypeDistributionInvestor() },
             };
@@ -932,7 +932,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void IsCalculationTypeManual_DeveRetornarFalso_QuandoTipoDeCalculoPertencerAoEnumDoSistema()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
 
             // A system enum value such as Expression is never manual.
             Assert.That(linha.IsCalculationTypeManual(), Is.False);
@@ -944,7 +944,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void IsCalculationTypeManual_DeveRetornarVerdadeiro_QuandoTipoDeCalculoForCriadoPeloUsuario()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             // A CalculationTypeId with no matching enum member marks the type as user-created. The
             // enum stays None while the Id is set, so the manual check must look at the Id, not
             // only the enum.
@@ -961,7 +961,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(CalculationTypeEnum.SpreadSheet, "Planilha")]
         [TestCase(CalculationTypeEnum.Report, "Informativo de Venda")]
         [TestCase(CalculationTypeEnum.Expression, "Expressão")]
-        [TestCase(CalculationTypeEnum.ExpApportionment, "Rateio de Despesas")]
+        [TestCase(CalculationTypeEnum.ExpenseApportionment, "Rateio de Despesas")]
         [TestCase(CalculationTypeEnum.MinimumValue, "Valor Mínimo")]
         [TestCase(CalculationTypeEnum.None, "Não Definido")]
         [TestCase(CalculationTypeEnum.DistributionInvestor, "Não Definido")]
@@ -969,7 +969,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         {
             // DistributionInvestor has no description of its own and falls back to "Não Definido",
             // like None.
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, tipo, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, tipo, 10m, 5m, 50, 0);
 
             string resultado = linha.GetCalculationTypeDesc();
 
@@ -1016,7 +1016,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         {
             // Expression as the calculation type is not enough. The billing type must also be
             // ByCalculation.
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
 
             Assert.That(linha.CanUseExpressionParam(), Is.False);
         }
@@ -1041,7 +1041,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void CanUseSaleRepRange_DeveRetornarVerdadeiro_QuandoTipoDeCalculoForDefinidoPeloUsuario()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             // A user-created calculation type allows a range, just like Report. Any new user type
             // inherits this permission.
             linha.CalculationTypeId = 999;
@@ -1071,7 +1071,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         public void SetFieldsBillingByCalculation_DeveZerarMedicaoInicialEParcelasEDefinirRecorrenciaMensal_QuandoFaturamentoForCalculado()
         {
             // The last argument, 5, seeds the installment count that the method must clear to 0.
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByCalculation, CalculationTypeEnum.None, 10m, 5m, 50, 5);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Calculation, CalculationTypeEnum.None, 10m, 5m, 50, 5);
             linha.InicialBalance = 50m;
             linha.InicialBalanceQuantity = 5m;
             // Recurrence starts at None to show that the method forces it to Monthly rather than
@@ -1097,7 +1097,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void SetFieldsBillingByCalculation_NaoDeveAlterarNada_QuandoFaturamentoNaoForCalculado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 5);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 5);
             linha.InicialBalance = 50m;
 
             linha.SetFieldsBillingByCalculation();
@@ -1122,7 +1122,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase(CalculationTypeEnum.Expression, MeasurementByEnum.ByValue)]
         public void SetFieldsByCalculationType_DeveDefinirOTipoDeMedicao_QuandoTipoDeCalculoExigir(CalculationTypeEnum tipoCalculo, MeasurementByEnum tipoMedicaoEsperado)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, tipoCalculo, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, tipoCalculo, 10m, 5m, 50, 0);
 
             // SpreadSheet forces ByQuantity, while Report and Expression force ByValue. This
             // matches the measurement rules enforced by ValidBillingCalculation.
@@ -1135,10 +1135,10 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// Verifica se o tipo de medição da linha não é alterado quando o tipo de cálculo não exige uma definição.
         /// </summary>
         [TestCase(CalculationTypeEnum.None)]
-        [TestCase(CalculationTypeEnum.ExpApportionment)]
+        [TestCase(CalculationTypeEnum.ExpenseApportionment)]
         public void SetFieldsByCalculationType_NaoDeveAlterarOTipoDeMedicao_QuandoTipoDeCalculoNaoExigir(CalculationTypeEnum tipoCalculo)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, tipoCalculo, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, tipoCalculo, 10m, 5m, 50, 0);
             // The value is set to ByQuantity beforehand, so the test proves that None and
             // ExpApportionment leave it as it is rather than resetting it.
             linha.MeasurementByEnum = MeasurementByEnum.ByQuantity;
@@ -1157,7 +1157,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationType_NaoDeveLancarExcecao_QuandoValorMinimoForUsadoEmFaturamentoParceladoEGarantido()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
             // Guaranteed set to true is the only change from the failing case below, so this flag
             // alone makes MinimumValue valid under ByContract.
             linha.Guaranteed = true;
@@ -1171,7 +1171,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationType_DeveLancarExcecao_QuandoValorMinimoForUsadoEmFaturamentoParceladoNaoGarantido()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
 
             var ex = Assert.Catch<Exception>(() => linha.ValidCalculationType(false));
             // MinimumValue is accepted under ByContract only when the line is Guaranteed. Without
@@ -1186,7 +1186,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationType_DeveLimparOTipoDeCalculo_QuandoValorMinimoForUsadoEmFaturamentoParceladoNaoGarantidoESetNoneForVerdadeiro()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
 
             // Even with setNone true the exception is raised. The clearing of the calculation type
             // must take effect before the throw.
@@ -1202,7 +1202,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationType_DeveLancarExcecao_QuandoValorMinimoForUsadoEmFaturamentoCalculado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByCalculation, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Calculation, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
 
             var ex = Assert.Catch<Exception>(() => linha.ValidCalculationType(false));
             // Under ByCalculation the message omits the "guaranteed" condition, because
@@ -1216,7 +1216,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationType_DeveLimparOTipoDeCalculo_QuandoValorMinimoForUsadoEmFaturamentoCalculadoESetNoneForVerdadeiro()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByCalculation, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Calculation, CalculationTypeEnum.MinimumValue, 10m, 5m, 50, 0);
 
             Assert.Catch<Exception>(() => linha.ValidCalculationType(true));
             // The ByCalculation branch clears the field the same way as the ByContract branch.
@@ -1229,7 +1229,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationType_DeveLancarExcecao_QuandoHouverTipoDeCalculoSemFaturamentoCalculado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
 
             // Expression on a ByMeasurement line is rejected. Any calculation type other than None
             // requires calculated billing, unless the MinimumValue rule under ByContract applies.
@@ -1242,7 +1242,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationType_DeveLimparOTipoDeCalculo_QuandoSetNoneForVerdadeiro()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
 
             Assert.Catch<Exception>(() => linha.ValidCalculationType(true));
             // A calculation type on a line that is not calculated is cleared when setNone is true,
@@ -1256,7 +1256,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationType_NaoDeveLancarExcecao_QuandoNaoHouverTipoDeCalculoEmFaturamentoNaoCalculado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
             // None is always allowed when billing is not calculated.
             Assert.DoesNotThrow(() => linha.ValidCalculationType(false));
@@ -1283,7 +1283,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidSaleRepType_NaoDeveLancarExcecao_QuandoNaoHouverIntervaloDeValor()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.SaleRepRangeTypeEnum = SaleRepRangeTypeEnum.None;
 
             Assert.DoesNotThrow(() => linha.ValidSaleRepType());
@@ -1321,7 +1321,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidNegotiatedLimit_NaoDeveLancarExcecao_QuandoNaoHouverNegociacoes()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
             // With no negotiations, the customer flag is irrelevant and nothing is checked.
             Assert.DoesNotThrow(() => linha.ValidNegotiatedLimit(false));
@@ -1336,7 +1336,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
             var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.Expression, MeasurementByEnum.ByValue, 5, 10);
             // One negotiation is added, so the customer-contract rule applies. A supplier
             // contract, with the flag false, is refused even on an Expression line.
-            linha.Negotiations.Add(ContractLineHelper.CriaNegociacao(1, "2026-01-01", "2026-01-31", 1_000m, ExpParamNegotiationTypeEnum.Charge));
+            linha.Negotiations.Add(ContractLineHelper.CriaNegociacao(1, "2026-01-01", "2026-01-31", 1_000m, ExpParamNegotiationTypeEnum.NegotiatedLimit));
 
             var ex = Assert.Catch<Exception>(() => linha.ValidNegotiatedLimit(false));
             Assert.That(ex.Message, Is.EqualTo("Definição de limite negociado disponível apenas para contratos de cliente.".i18n()));
@@ -1348,8 +1348,8 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidNegotiatedLimit_DeveLancarExcecao_QuandoLinhaNaoPermitirParametroDeExpressao()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
-            linha.Negotiations.Add(ContractLineHelper.CriaNegociacao(1, "2026-01-01", "2026-01-31", 1_000m, ExpParamNegotiationTypeEnum.Charge));
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            linha.Negotiations.Add(ContractLineHelper.CriaNegociacao(1, "2026-01-01", "2026-01-31", 1_000m, ExpParamNegotiationTypeEnum.NegotiatedLimit));
 
             // A customer contract with a ByMeasurement line cannot use expression parameters, so
             // negotiations are refused.
@@ -1363,7 +1363,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         public void ValidNegotiatedLimit_NaoDeveLancarExcecao_QuandoContratoForDeClienteELinhaPermitirExpressao()
         {
             var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.Expression, MeasurementByEnum.ByValue, 5, 10);
-            linha.Negotiations.Add(ContractLineHelper.CriaNegociacao(1, "2026-01-01", "2026-01-31", 1_000m, ExpParamNegotiationTypeEnum.Charge));
+            linha.Negotiations.Add(ContractLineHelper.CriaNegociacao(1, "2026-01-01", "2026-01-31", 1_000m, ExpParamNegotiationTypeEnum.NegotiatedLimit));
 
             Assert.DoesNotThrow(() => linha.ValidNegotiatedLimit(true));
         }
@@ -1374,7 +1374,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidNegotiatedLimit_NaoDeveLancarExcecao_QuandoNegociacoesForemNulas()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             // A null collection must be treated like an empty one, not dereferenced.
             linha.Negotiations = null!;
 
@@ -1390,7 +1390,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidGuaranteedMinimumType_NaoDeveLancarExcecao_QuandoTipoNaoForValorMinimo()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
             // Any type other than MinimumValue is accepted whatever the contract kind.
             Assert.DoesNotThrow(() => linha.ValidGuaranteedMinimumType(GuaranteedMinimumTypeEnum.None, false));
@@ -1442,7 +1442,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidGuaranteedMinimumType_DeveLancarExcecao_QuandoNaoForFaturamentoCalculado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.Guaranteed = true;
 
             // A guaranteed line that is not calculated is refused.
@@ -1471,7 +1471,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationTypeFromSystem_NaoDeveLancarExcecao_QuandoContratoNaoForDeFornecedor()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.CalculationTypeId = 999;
 
             // A user-created type is refused only on supplier contracts, so false here means that
@@ -1485,7 +1485,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationTypeFromSystem_NaoDeveLancarExcecao_QuandoTipoDeCalculoForDoSistema()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.Expression, 10m, 5m, 50, 0);
 
             // System calculation types are allowed on supplier contracts.
             Assert.DoesNotThrow(() => linha.ValidCalculationTypeFromSystem(true));
@@ -1497,7 +1497,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidCalculationTypeFromSystem_DeveLancarExcecao_QuandoContratoDeFornecedorUsarTipoDeCalculoDoUsuario()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.CalculationTypeId = 999;
 
             var ex = Assert.Catch<Exception>(() => linha.ValidCalculationTypeFromSystem(true));
@@ -1513,7 +1513,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidGuaranteedFields_NaoDeveLancarExcecao_QuandoLinhaNaoForGarantida()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
             // A line that is not guaranteed skips the check whatever the contract kind.
             Assert.DoesNotThrow(() => linha.ValidGuaranteedFields(false));
@@ -1525,7 +1525,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidGuaranteedFields_DeveLancarExcecao_QuandoLinhaGarantidaEmContratoQueNaoEDeCliente()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.Guaranteed = true;
 
             // A guaranteed line on a contract that is not a customer contract is refused with this
@@ -1568,7 +1568,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidChargeNegativeBalance_NaoDeveLancarExcecao_QuandoParametroEstiverDesligado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
             // When the flag is off nothing is checked, so a supplier contract passes.
             Assert.DoesNotThrow(() => linha.ValidChargeNegativeBalance(false));
@@ -1580,7 +1580,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidChargeNegativeBalance_DeveLancarExcecao_QuandoContratoNaoForDeCliente()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.ChargeNegativeBalance = true;
 
             // When the flag is on, a supplier contract is refused first, with this message.
@@ -1594,7 +1594,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidChargeNegativeBalance_DeveLancarExcecao_QuandoLinhaNaoForGarantida()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.ChargeNegativeBalance = true;
             linha.Guaranteed = false;
 
@@ -1608,7 +1608,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidChargeNegativeBalance_DeveLancarExcecao_QuandoLinhaForFaturadaPorMedicao()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.ChargeNegativeBalance = true;
             linha.Guaranteed = true;
 
@@ -1639,7 +1639,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidBillingCalculation_NaoDeveLancarExcecao_QuandoFaturamentoNaoForCalculado()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
 
             // When billing is not calculated the whole validation is skipped, even for a customer
             // contract.
@@ -1680,7 +1680,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
             var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.Expression, MeasurementByEnum.ByValue, 5, 10);
             // A single installment in the list is also rejected with the same message, so both the
             // count and the collection are checked.
-            linha.Installments.Add(ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.ByContract, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.None, decimal.Zero));
+            linha.Installments.Add(ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.None, decimal.Zero));
 
             var ex = Assert.Catch<Exception>(() => linha.ValidBillingCalculation(true));
             Assert.That(ex.Message, Is.EqualTo("Faturamento por cálculo não pode ter parcelas".i18n()));
@@ -1837,7 +1837,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
             // ExpApportionment is refused for contracts that are not customer contracts, before
             // the measurement check. The flag passed to the method is the customer-contract
             // indicator.
-            var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.ExpApportionment, MeasurementByEnum.ByValue, 5, 10);
+            var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.ExpenseApportionment, MeasurementByEnum.ByValue, 5, 10);
 
             var ex = Assert.Catch<Exception>(() => linha.ValidBillingCalculation(false));
             Assert.That(ex.Message, Is.EqualTo("Tipo de cálculo [Rateio de Despesas] disponível apenas para contratos de cliente".i18n()));
@@ -1850,7 +1850,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         public void ValidBillingCalculation_DeveLancarExcecao_QuandoRateioDeDespesasNaoForMedidoPorValor()
         {
             // On a customer contract, ExpApportionment must still be measured by value.
-            var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.ExpApportionment, MeasurementByEnum.ByQuantity, 5, 10);
+            var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.ExpenseApportionment, MeasurementByEnum.ByQuantity, 5, 10);
 
             Assert.Catch<Exception>(() => linha.ValidBillingCalculation(true));
         }
@@ -1861,7 +1861,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidBillingCalculation_NaoDeveLancarExcecao_QuandoRateioDeDespesasForMedidoPorValorEmContratoDeCliente()
         {
-            var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.ExpApportionment, MeasurementByEnum.ByValue, 5, 10);
+            var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.ExpenseApportionment, MeasurementByEnum.ByValue, 5, 10);
 
             Assert.DoesNotThrow(() => linha.ValidBillingCalculation(true));
         }
@@ -1888,7 +1888,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [Test]
         public void ValidBillingInstallment_DeveLancarExcecao_QuandoFaturamentoPorContratoNaoTiverParcelas()
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             // ValidBillingInstallment is looked up by name with the Instance and NonPublic flags.
             // Renaming the method or making it static returns null, and the null-forgiving Invoke
             // then fails with a NullReferenceException instead of the expected assertion.
@@ -1912,8 +1912,8 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         public void ValidBillingInstallment_NaoDeveLancarExcecao_QuandoFaturamentoPorContratoTiverParcelas()
         {
             // A single installment is enough to satisfy the ByContract requirement.
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByContract, CalculationTypeEnum.None, 10m, 5m, 50, 0);
-            linha.Installments.Add(ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.ByContract, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.None, decimal.Zero));
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Installment, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            linha.Installments.Add(ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.None, decimal.Zero));
             var metodo = typeof(ContractLine).GetMethod("ValidBillingInstallment", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
             Assert.DoesNotThrow(() => metodo!.Invoke(linha, null));
@@ -1926,7 +1926,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         public void ValidBillingInstallment_NaoDeveLancarExcecao_QuandoNaoForFaturamentoPorContratoOuValorDeLinha()
         {
             // ByMeasurement needs no installments, so an empty list passes.
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             var metodo = typeof(ContractLine).GetMethod("ValidBillingInstallment", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
             Assert.DoesNotThrow(() => metodo!.Invoke(linha, null));
@@ -1945,7 +1945,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         [TestCase("2026-01-20", "2026-01-10", false)]
         public void IsFirstDateLessOrEqualThanLastDate_DeveCompararAsDatasPelaParteDeData_QuandoInvocadoPorReflection(string primeiraData, string ultimaData, bool esperado)
         {
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             // This is a private helper found by name through reflection. A rename or signature
             // change breaks the lookup, not the assertion.
             var metodo = typeof(ContractLine).GetMethod("IsFirstDateLessOrEqualThanLastDate", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
@@ -1971,7 +1971,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
             // The last helper argument is the installment count under test. With 0 and 1 the
             // helper must report false, and only 2 reports true, so the boundary is strictly
             // greater than one.
-            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.ByMeasurement, CalculationTypeEnum.None, 10m, 5m, 50, totalDeParcelas);
+            var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, totalDeParcelas);
             // This is also a private helper found by name. The result is unboxed to bool, so a
             // change of return type throws an InvalidCastException here.
             var metodo = typeof(ContractLine).GetMethod("InstallmentsIsGreaterOne", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);

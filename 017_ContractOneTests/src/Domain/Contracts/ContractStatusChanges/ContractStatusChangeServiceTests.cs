@@ -33,10 +33,10 @@ public class ContractStatusChangeServiceTests
 
         // Any "only if changed" decision is left to the repository. The mock just records the
         // forwarded call.
-        sut.AddIfChanged(10, ContractStatusEnum.Finalized);
+        sut.AddIfChanged(10, ContractStatusEnum.Closed);
 
         _contractStatusChangeRepositoryMock.Verify(
-            r => r.AddIfChanged(10, ContractStatusEnum.Finalized, "manager"),
+            r => r.AddIfChanged(10, ContractStatusEnum.Closed, "manager"),
             Times.Once);
     }
 }

@@ -2,6 +2,7 @@ using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.ContractLineNegotiations;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Measurements;
+using ContractLineNegotiation = ContractOne.Domain.Contracts.ContractLines.ContractLineNegotiation;
 
 namespace ContractOne.Tests.Domain.Contracts.Helpers;
 
@@ -17,8 +18,8 @@ public static class ContractLineHelper
     /// </summary>
     public static ContractLine CriaLinha(
         int id = 1,
-        BillingTypeEnum tipoFaturamento = BillingTypeEnum.Recurring,
-        CalculationTypeEnum tipoCalculo = CalculationTypeEnum.Rule,
+        BillingTypeEnum tipoFaturamento = BillingTypeEnum.Recurrence,
+        CalculationTypeEnum tipoCalculo = CalculationTypeEnum.Expression,
         decimal quantidade = 10,
         decimal precoUnitario = 5,
         decimal totalDaLinha = 50,
@@ -46,8 +47,8 @@ public static class ContractLineHelper
     /// zero opening balance and quantity.
     /// </summary>
     public static ContractLine CriaLinhaDeCalculo(
-        CalculationTypeEnum tipoCalculo = CalculationTypeEnum.AmountByProduction,
-        MeasurementByEnum tipoMedicao = MeasurementByEnum.Quantity,
+        CalculationTypeEnum tipoCalculo = CalculationTypeEnum.SpreadSheet,
+        MeasurementByEnum tipoMedicao = MeasurementByEnum.ByQuantity,
         decimal precoUnitario = 5,
         decimal quantidade = 10)
     {
@@ -76,7 +77,7 @@ public static class ContractLineHelper
     public static Installment CriaParcela(
         int id = 1,
         int sequencia = 1,
-        BillingTypeEnum tipoFaturamento = BillingTypeEnum.Installments,
+        BillingTypeEnum tipoFaturamento = BillingTypeEnum.Installment,
         RecurrenceTypeEnum recorrencia = RecurrenceTypeEnum.Monthly,
         InstallmentStatusEnum status = InstallmentStatusEnum.Open,
         decimal percentualDesconto = 0)
@@ -104,7 +105,7 @@ public static class ContractLineHelper
         string vigenciaInicial = "2026-01-01",
         string vigenciaFinal = "2026-01-31",
         decimal valorNegociado = 1000m,
-        ExpParamNegotiationTypeEnum tipo = ExpParamNegotiationTypeEnum.Notification)
+        ExpParamNegotiationTypeEnum tipo = ExpParamNegotiationTypeEnum.NegotiatedLimit)
     {
         // ContractLineId is always 1, matching the default id from CriaLinha, so a default
         // negotiation belongs to a default line.
@@ -115,7 +116,7 @@ public static class ContractLineHelper
             EffectiveDateInitial = DateTime.Parse(vigenciaInicial),
             EffectiveDateFinal = DateTime.Parse(vigenciaFinal),
             NegotiatedValue = valorNegociado,
-            NegotiationTypeEnum = tipo
+            NegotiationType = (int)tipo
         };
     }
 }

@@ -8,6 +8,8 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementDiscounts;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Settings;
+using ContractDiscountLineBalance = ContractOne.Domain.Contracts.ContractLineBalances.ContractDiscountLineBalance;
+using MeasurementByEnum = ContractOne.Domain.Measurements.MeasurementByEnum;
 
 namespace ContractOne.Tests.Domain.Contracts.Helpers;
 
@@ -22,8 +24,8 @@ public static class ContractProcessHelper
     /// </summary>
     public static Contract CriaContrato(
         int id = 1,
-        ContractTypeEnum tipo = ContractTypeEnum.Consumer,
-        ContractStatusEnum status = ContractStatusEnum.Open,
+        ContractTypeEnum tipo = ContractTypeEnum.Customer,
+        ContractStatusEnum status = ContractStatusEnum.Active,
         bool closeWhenBalanceIsZero = true)
     {
         return new Contract
@@ -56,7 +58,7 @@ public static class ContractProcessHelper
     /// </summary>
     public static ContractLine CriaContractLine(
         int id = 1,
-        BillingTypeEnum billingType = BillingTypeEnum.Single)
+        BillingTypeEnum billingType = BillingTypeEnum.Measurement)
     {
         return new ContractLine
         {
@@ -101,7 +103,7 @@ public static class ContractProcessHelper
         int contractId = 1,
         int discountGroupId = 1,
         string descricao = "Desconto Teste",
-        TypeValueEnum tipoValor = TypeValueEnum.Percentual,
+        TypeValueEnum tipoValor = TypeValueEnum.Percentage,
         decimal discValue = 10,
         decimal docTotal = 100,
         int installmentId = 0)
@@ -149,7 +151,7 @@ public static class ContractProcessHelper
             ContractLineId = contractLineId,
             ItemCode = "ITEM01",
             ItemName = "Item Teste",
-            MeasurementByEnum = MeasurementByEnum.Balance,
+            MeasurementByEnum = MeasurementByEnum.ByValue,
             MeasurementValue = measurementValue,
             MeasurementTotal = measurementTotal
         };
@@ -162,7 +164,7 @@ public static class ContractProcessHelper
         int contractDiscountId = 1,
         int measurementId = 5,
         decimal discValue = 10,
-        TypeValueEnum tipoValor = TypeValueEnum.Percentual)
+        TypeValueEnum tipoValor = TypeValueEnum.Percentage)
     {
         return new MeasurementDiscount
         {

@@ -3,6 +3,7 @@ using System.Reflection;
 using ContractOne.Common.Extentions;
 using ContractOne.Domain.Contracts.Readjustments;
 using NUnit.Framework;
+using DescriptionAttribute = System.ComponentModel.DescriptionAttribute;
 
 namespace ContractOne.Tests.Domain.Contracts.Readjustments;
 

@@ -103,13 +103,13 @@ public partial class ContractClosingServiceTests
         => CreateSut().CloseContractAsync(ContractId, cancelaPedidos);
 
     /// <summary>
-    /// A customer contract (ContractIn) maps to sales orders, and a supplier contract (ContractOut)
+    /// A customer contract (Customer) maps to sales orders, and a supplier contract (Provider)
     /// maps to purchase orders, with and without the Service Layer.
     /// </summary>
-    [TestCase(true, ContractTypeEnum.ContractIn, SapOrderType.SalesOrder)]
-    [TestCase(false, ContractTypeEnum.ContractIn, SapOrderType.SalesOrder)]
-    [TestCase(true, ContractTypeEnum.ContractOut, SapOrderType.PurchaseOrder)]
-    [TestCase(false, ContractTypeEnum.ContractOut, SapOrderType.PurchaseOrder)]
+    [TestCase(true, ContractTypeEnum.Customer, SapOrderType.Sales)]
+    [TestCase(false, ContractTypeEnum.Customer, SapOrderType.Sales)]
+    [TestCase(true, ContractTypeEnum.Provider, SapOrderType.Purchase)]
+    [TestCase(false, ContractTypeEnum.Provider, SapOrderType.Purchase)]
     public async Task DeveEncerrarContratoERetornarFalhasNosDoisFluxos(bool useServiceLayer, ContractTypeEnum type,
         SapOrderType orderType)
     {
@@ -138,7 +138,7 @@ public partial class ContractClosingServiceTests
     public async Task DeveCancelarPedidosSemConsultarCredenciaisQuandoServiceLayerDesabilitada()
     {
         await ExecutaCenarioDoisFluxosAsync(useServiceLayer: false, cancelaPedidos: true);
-        VerificaEncerramentoEFechamento(SapOrderType.PurchaseOrder);
+        VerificaEncerramentoEFechamento(SapOrderType.Purchase);
     }
 
     [Test]
@@ -147,7 +147,7 @@ public partial class ContractClosingServiceTests
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(true, true, true));
         // Both close-order parameters are on, yet no cancellation may happen because the contract
         // is already closed manually.
-        SetupContrato(ContractTypeEnum.ContractIn, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
+        SetupContrato(ContractTypeEnum.Customer, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
 
         await ExecutaAsync();
         _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(It.IsAny<int>(), It.IsAny<SapOrderType>(), It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
@@ -160,9 +160,9 @@ public partial class ContractClosingServiceTests
         // The Service Layer flag also picks the contract side here: true is a supplier with
         // purchase orders, false is a customer with sales orders. Both paths are covered with the
         // close-order parameters off.
-        var ent = useSl ? SapOrderType.PurchaseOrder : SapOrderType.SalesOrder;
+        var ent = useSl ? SapOrderType.Purchase : SapOrderType.Sales;
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(useSl, false, false));
-        SetupContrato(useSl ? ContractTypeEnum.ContractOut : ContractTypeEnum.ContractIn, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
+        SetupContrato(useSl ? ContractTypeEnum.Provider : ContractTypeEnum.Customer, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
     
         await ExecutaAsync();
         _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, ent, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
@@ -172,20 +172,20 @@ public partial class ContractClosingServiceTests
     public async Task DeveFecharPedidosDeVendaEEncerrarQuandoClienteComParametroESLAtivos()
     {
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(true, true, false));
-        SetupContrato(ContractTypeEnum.ContractIn, _settingServiceMock.Object.Get());
+        SetupContrato(ContractTypeEnum.Customer, _settingServiceMock.Object.Get());
 
         await ExecutaAsync();
-        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.SalesOrder, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Once);
+        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.Sales, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Once);
     }
 
     [Test]
     public async Task DeveFecharPedidosDeCompraQuandoFornecedorComParametroESLAtivos()
     {
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(true, false, true));
-        SetupContrato(ContractTypeEnum.ContractOut, _settingServiceMock.Object.Get());
+        SetupContrato(ContractTypeEnum.Provider, _settingServiceMock.Object.Get());
 
         await ExecutaAsync();
-        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.PurchaseOrder, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Once);
+        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.Purchase, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Once);
     }
 
     [TestCase(true)]
@@ -195,30 +195,30 @@ public partial class ContractClosingServiceTests
         // Only the sales parameter is on. A supplier contract must look at the purchase parameter
         // alone.
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(useSl, true, false));
-        SetupContrato(ContractTypeEnum.ContractOut, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
+        SetupContrato(ContractTypeEnum.Provider, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
 
         await ExecutaAsync();
-        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.PurchaseOrder, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
+        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.Purchase, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
     }
 
     [Test]
     public async Task DeveFecharPedidosQuandoEncerrarComSaldoDesabilitadoENaoHouverSaldoEmAberto()
     {
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(true, true, false, encerrarComSaldo: false));
-        SetupContrato(ContractTypeEnum.ContractIn, _settingServiceMock.Object.Get());
+        SetupContrato(ContractTypeEnum.Customer, _settingServiceMock.Object.Get());
         // With closing-with-balance disabled, closing is allowed only when every contract line is
         // finalized.
         _contractRepositoryMock.Setup(c => c.AllLinesFinalized(ContractId)).Returns(true);
 
         await ExecutaAsync();
-        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.SalesOrder, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Once);
+        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.Sales, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Once);
     }
 
     [Test]
     public void DeveGerarErroQuandoSaldoEmAbertoEParametroAtivo()
     {
         var s = CriaSetting(true, true, false, encerrarComSaldo: false);
-        SetupContrato(ContractTypeEnum.ContractIn, s, true, ContractStatusEnum.Manually);
+        SetupContrato(ContractTypeEnum.Customer, s, true, ContractStatusEnum.Manually);
         _contractRepositoryMock.Setup(c => c.AllLinesFinalized(ContractId)).Returns(false);
 
         // The expected text goes through i18n with the same argument, so the comparison holds in
@@ -237,17 +237,17 @@ public partial class ContractClosingServiceTests
         // With every order parameter off and closing-with-balance off, a supplier contract still
         // closes and cancels nothing.
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(false, false, false, encerrarComSaldo: false));
-        SetupContrato(ContractTypeEnum.ContractOut, _settingServiceMock.Object.Get());
+        SetupContrato(ContractTypeEnum.Provider, _settingServiceMock.Object.Get());
 
         await ExecutaAsync();
-        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(It.IsAny<int>(),SapOrderType.PurchaseOrder,It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
+        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(It.IsAny<int>(),SapOrderType.Purchase,It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
     }
 
     [Test]
     public void DeveGerarErroQuandoContratoNaoForEncerrado()
     {
         var s = CriaSetting(fecharPedidosCompra: true, encerrarComSaldo: true);
-        SetupContrato(ContractTypeEnum.ContractOut, s, false, ContractStatusEnum.Manually);
+        SetupContrato(ContractTypeEnum.Provider, s, false, ContractStatusEnum.Manually);
 
         Assert.ThrowsAsync<Exception>(() => ExecutaAsync());
         // When the contract does not end up closed, the transaction is never completed, so nothing
@@ -289,14 +289,14 @@ public partial class ContractClosingServiceTests
         VerificaLogGravado();
     }
 
-    [TestCase(ContractTypeEnum.ContractIn, true)]
-    [TestCase(ContractTypeEnum.ContractOut, true)]
-    [TestCase(ContractTypeEnum.ContractIn, false)]
-    [TestCase(ContractTypeEnum.ContractOut, false)]
+    [TestCase(ContractTypeEnum.Customer, true)]
+    [TestCase(ContractTypeEnum.Provider, true)]
+    [TestCase(ContractTypeEnum.Customer, false)]
+    [TestCase(ContractTypeEnum.Provider, false)]
     public async Task DeveEncerrarSemCancelarPedidosQuandoUsuarioRespondeNao(ContractTypeEnum tipo, bool useServiceLayer)
     {
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(useServiceLayer, true, true));
-        var ent = tipo == ContractTypeEnum.ContractIn ? SapOrderType.SalesOrder : SapOrderType.PurchaseOrder;
+        var ent = tipo == ContractTypeEnum.Customer ? SapOrderType.Sales : SapOrderType.Purchase;
         SetupContrato(tipo, _settingServiceMock.Object.Get());
 
         // False means the user declined cancellation when asked to confirm.
@@ -318,14 +318,14 @@ public partial class ContractClosingServiceTests
     /// </summary>
     private bool ExecutaVerificacao() => CreateSut().RequiresSapOrdersCancelConfirmation(ContractId);
 
-    [TestCase(ContractTypeEnum.ContractIn, SapOrderType.SalesOrder, true)]
-    [TestCase(ContractTypeEnum.ContractIn, SapOrderType.SalesOrder, false)]
-    [TestCase(ContractTypeEnum.ContractOut, SapOrderType.PurchaseOrder, true)]
-    [TestCase(ContractTypeEnum.ContractOut, SapOrderType.PurchaseOrder, false)]
-    [TestCase(ContractTypeEnum.ContractIn, SapOrderType.SalesOrder, true, false)]
-    [TestCase(ContractTypeEnum.ContractIn, SapOrderType.SalesOrder, false, false)]
-    [TestCase(ContractTypeEnum.ContractOut, SapOrderType.PurchaseOrder, true, false)]
-    [TestCase(ContractTypeEnum.ContractOut, SapOrderType.PurchaseOrder, false, false)]
+    [TestCase(ContractTypeEnum.Customer, SapOrderType.Sales, true)]
+    [TestCase(ContractTypeEnum.Customer, SapOrderType.Sales, false)]
+    [TestCase(ContractTypeEnum.Provider, SapOrderType.Purchase, true)]
+    [TestCase(ContractTypeEnum.Provider, SapOrderType.Purchase, false)]
+    [TestCase(ContractTypeEnum.Customer, SapOrderType.Sales, true, false)]
+    [TestCase(ContractTypeEnum.Customer, SapOrderType.Sales, false, false)]
+    [TestCase(ContractTypeEnum.Provider, SapOrderType.Purchase, true, false)]
+    [TestCase(ContractTypeEnum.Provider, SapOrderType.Purchase, false, false)]
     public void DeveSolicitarConfirmacaoSomenteQuandoHaPedidosACancelar(ContractTypeEnum tipo, SapOrderType orderType, bool possuiPedidos, bool useSl = true)
     {
         SetupContrato(tipo, CriaSetting(useSl, true, true), status: ContractStatusEnum.Manually);
@@ -338,8 +338,8 @@ public partial class ContractClosingServiceTests
         Assert.That(ExecutaVerificacao(), Is.EqualTo(possuiPedidos));
     }
 
-    [TestCase(ContractTypeEnum.ContractIn)]
-    [TestCase(ContractTypeEnum.ContractOut)]
+    [TestCase(ContractTypeEnum.Customer)]
+    [TestCase(ContractTypeEnum.Provider)]
     public void NaoDeveSolicitarConfirmacaoQuandoParametroDesabilitado(ContractTypeEnum tipo)
     {
         SetupContrato(tipo, CriaSetting(fecharPedidosVenda: false, fecharPedidosCompra: false), status: ContractStatusEnum.Manually);
@@ -371,7 +371,7 @@ public partial class ContractClosingServiceTests
     public void DeveGerarErroAntesDeSolicitarConfirmacaoQuandoSaldoEmAberto()
     {
         SetupContrato(
-            ContractTypeEnum.ContractIn,
+            ContractTypeEnum.Customer,
             CriaSetting(fecharPedidosVenda: true, encerrarComSaldo: false),
             status: ContractStatusEnum.Manually);
         // Unfinished lines with closing-with-balance off must refuse before any order lookup.
@@ -387,18 +387,18 @@ public partial class ContractClosingServiceTests
     public void DeveSolicitarConfirmacaoQuandoServiceLayerDesabilitadaEPedidoElegivel()
     {
         SetupContrato(
-            ContractTypeEnum.ContractIn,
+            ContractTypeEnum.Customer,
             CriaSetting(usaServiceLayer: false, fecharPedidosVenda: true),
             status: ContractStatusEnum.Manually);
         _sapOrdersCancelServiceMock
-            .Setup(c => c.HasLinkedSapOrdersToCancel(ContractId, SapOrderType.SalesOrder))
+            .Setup(c => c.HasLinkedSapOrdersToCancel(ContractId, SapOrderType.Sales))
             .Returns(true);
 
         // A disabled Service Layer does not suppress the prompt. The lookup still runs exactly
         // once, for sales orders.
         Assert.That(ExecutaVerificacao(), Is.True);
         _sapOrdersCancelServiceMock.Verify(
-            c => c.HasLinkedSapOrdersToCancel(ContractId, SapOrderType.SalesOrder),
+            c => c.HasLinkedSapOrdersToCancel(ContractId, SapOrderType.Sales),
             Times.Once);
     }
 }

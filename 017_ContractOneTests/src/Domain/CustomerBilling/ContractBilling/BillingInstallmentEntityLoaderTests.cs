@@ -268,7 +268,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling
         public void GetCompanySourceCredentialDto_DeveConsultarServicoNaPrimeiraChamada()
         {
             // Arrange
-            var dtoCredencial = _helper.CriaCompanySourceCredentialDtoValido(companySourceId: 5);
+            var dtoCredencial = _helper.CriaCompanySourceCredentialDtoValido(id: 5);
 
             _helper.CompanySourceServiceMock
                 .Setup(s => s.GetCompanySourceCredentialDto(5))
@@ -289,7 +289,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling
         public void GetCompanySourceCredentialDto_DeveUsarCacheNaSegundaChamada()
         {
             // Arrange
-            var dtoCredencial = _helper.CriaCompanySourceCredentialDtoValido(companySourceId: 5);
+            var dtoCredencial = _helper.CriaCompanySourceCredentialDtoValido(id: 5);
 
             _helper.CompanySourceServiceMock
                 .Setup(s => s.GetCompanySourceCredentialDto(5))
@@ -313,7 +313,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling
         {
             // Arrange
             const int companySourceId = 5;
-            var dtoCredencial = _helper.CriaCompanySourceCredentialDtoValido(companySourceId: companySourceId);
+            var dtoCredencial = _helper.CriaCompanySourceCredentialDtoValido(id: companySourceId);
 
             _helper.CompanySourceServiceMock
                 .Setup(s => s.GetCompanySourceCredentialDto(companySourceId))

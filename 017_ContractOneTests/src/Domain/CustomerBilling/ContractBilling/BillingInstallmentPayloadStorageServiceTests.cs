@@ -30,9 +30,9 @@ public class BillingInstallmentPayloadStorageServiceTests
     /// </summary>
     private PayloadStorageConfig CriaConfigSemSalvar()
         => new(
-            shouldSaveServiceLayerPayload: false,
-            fileFolderPath: string.Empty,
-            shouldSaveLocally: false);
+            saveServiceLayerPayload: false,
+            serviceLayerPayloadPath: string.Empty,
+            useServiceLayer: false);
 
     [Test]
     public void SaveFile_NaoDeveGerarErroQuandoShouldSaveServiceLayerPayloadForFalso()

@@ -1,5 +1,6 @@
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementDownPayments;
+using IMeasurementDownPaymentRepository = ContractOne.Domain.Measurements.MeasurementDownPayments.IMeasurementDownPaymentRepository;
 using Moq;
 using NUnit.Framework;
 

@@ -8,6 +8,8 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Measurements.MeasurementLines.Exceptions;
 using ContractOne.Domain.UserFieldsDoc;
+using IMeasurementLineRepository = ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineRepository;
+using MeasurementLineService = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineService;
 using Moq;
 
 namespace ContractOne.Tests.Domain.Measurements.MeasurementLines;
@@ -42,8 +44,8 @@ public class MeasurementLineServiceTests
         return new MeasurementLine
         {
             MeasurementId = 1,
-            MeasurementByEnum = MeasurementByEnum.ByQuantityPeriod,
-            BillingTypeEnum = BillingTypeEnum.Consumption,
+            MeasurementByEnum = MeasurementByEnum.ByQuantity,
+            BillingTypeEnum = BillingTypeEnum.Measurement,
             MeasurementValue = 100
         };
     }
@@ -522,7 +524,7 @@ public class MeasurementLineServiceTests
         // Arrange
         var line = new MeasurementLine
         {
-            LineProcessTypeEnum = LineProcessTypeEnum.NotApplicable,
+            LineProcessTypeEnum = LineProcessTypeEnum.None,
             MeasurementValue = 100,
             ContractLineId = 8
         };

@@ -7,6 +7,7 @@ using ContractOne.Domain.Measurements.MeasurementLineGuaranteeds;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineTaxes;
 using ContractOne.Domain.UserFieldsDoc;
+using MeasurementLineSourceEnum = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineSourceEnum;
 using LinqToDB.Mapping;
 using NUnit.Framework;
 
@@ -31,7 +32,7 @@ public class MeasurementLineTests
         {
             MeasurementId = 1,
             MeasurementByEnum = MeasurementByEnum.ByValue,
-            BillingTypeEnum = BillingTypeEnum.Standard,
+            BillingTypeEnum = BillingTypeEnum.Measurement,
             TaxCalcBase = 100,
             MeasurementValue = 50,
             ItemCode = "ITEM01",
@@ -206,7 +207,7 @@ public class MeasurementLineTests
 
     [TestCase(BillingTypeEnum.Installment)]
     [TestCase(BillingTypeEnum.Recurrence)]
-    [TestCase(BillingTypeEnum.InstallmentMinimumValue)]
+    [TestCase(BillingTypeEnum.MeasuredInstallment)]
     public void CheckIfNeedInstallmentId_DeveLancarExcecao_QuandoFaturamentoComParcelasNaoTiverParcela(BillingTypeEnum tipoFaturamento)
     {
         // Arrange ====================================
@@ -258,7 +259,7 @@ public class MeasurementLineTests
     /// None, Standard and Calculation never require an installment, whatever the installment id.
     /// </summary>
     [TestCase(BillingTypeEnum.None)]
-    [TestCase(BillingTypeEnum.Standard)]
+    [TestCase(BillingTypeEnum.Measurement)]
     [TestCase(BillingTypeEnum.Calculation)]
     public void CheckIfNeedInstallmentId_NaoDeveLancarExcecao_QuandoFaturamentoNaoForParcelado(BillingTypeEnum tipoFaturamento)
     {
@@ -567,7 +568,7 @@ public class MeasurementLineTests
         // Arrange ==========================
         var sut = new MeasurementLine
         {
-            BillingTypeEnum = BillingTypeEnum.Standard,
+            BillingTypeEnum = BillingTypeEnum.Measurement,
             MeasurementByEnum = MeasurementByEnum.ByQuantity,
             MeasurementValue = 8m,
             PriceUnit = 10m
@@ -589,7 +590,7 @@ public class MeasurementLineTests
         // Arrange ==========================
         var sut = new MeasurementLine
         {
-            BillingTypeEnum = BillingTypeEnum.Standard,
+            BillingTypeEnum = BillingTypeEnum.Measurement,
             MeasurementByEnum = MeasurementByEnum.ByValue,
             MeasurementTotal = 50m,
             PriceUnit = 10m
@@ -606,7 +607,7 @@ public class MeasurementLineTests
     /// A zero unit price yields quantity 1 rather than dividing by zero, for both Standard and
     /// Installment billing.
     /// </summary>
-    [TestCase(BillingTypeEnum.Standard)]
+    [TestCase(BillingTypeEnum.Measurement)]
     [TestCase(BillingTypeEnum.Installment)]
     public void GeMeasuredQuantity_DeveRetornarUm_QuandoMedicaoForPorValorEPrecoUnitarioForZero(BillingTypeEnum tipoFaturamento)
     {
@@ -1009,7 +1010,7 @@ public class MeasurementLineTests
         var sut = new MeasurementLine
         {
             MeasurementValue = 0m,
-            BillingTypeEnum = BillingTypeEnum.Standard
+            BillingTypeEnum = BillingTypeEnum.Measurement
         };
 
         // Act ================================
@@ -1030,7 +1031,7 @@ public class MeasurementLineTests
         {
             MeasurementValue = 0m,
             BillingTypeEnum = BillingTypeEnum.Calculation,
-            CalculationTypeEnum = CalculationTypeEnum.SaleReport
+            CalculationTypeEnum = CalculationTypeEnum.Report
         };
 
         // Act ================================
@@ -1114,11 +1115,11 @@ public class MeasurementLineTests
     // ---------------------------------------------------------------
 
     [TestCase(BillingTypeEnum.None, false, false, false, false, false, false)]
-    [TestCase(BillingTypeEnum.Standard, false, false, true, false, false, false)]
+    [TestCase(BillingTypeEnum.Measurement, false, false, true, false, false, false)]
     [TestCase(BillingTypeEnum.Installment, true, false, false, false, false, true)]
     [TestCase(BillingTypeEnum.Recurrence, false, true, false, false, false, true)]
     [TestCase(BillingTypeEnum.Calculation, false, false, false, true, false, false)]
-    [TestCase(BillingTypeEnum.InstallmentMinimumValue, false, false, false, false, true, true)]
+    [TestCase(BillingTypeEnum.MeasuredInstallment, false, false, false, false, true, true)]
     public void IsBilling_DeveIdentificarOTipoDeFaturamento_QuandoTipoForInformado(
         BillingTypeEnum tipoFaturamento, bool parcelado, bool recorrente, bool medicao,
         bool calculado, bool parceladoMedido, bool comParcelas)
@@ -1155,10 +1156,10 @@ public class MeasurementLineTests
     [TestCase(CalculationTypeEnum.None, true, false, false, false, false, false)]
     [TestCase(CalculationTypeEnum.SpreadSheet, false, true, false, false, false, false)]
     [TestCase(CalculationTypeEnum.Expression, false, false, true, false, false, false)]
-    [TestCase(CalculationTypeEnum.SaleReport, false, false, false, true, false, false)]
-    [TestCase(CalculationTypeEnum.ExpApp, false, false, false, false, true, false)]
+    [TestCase(CalculationTypeEnum.Report, false, false, false, true, false, false)]
+    [TestCase(CalculationTypeEnum.ExpenseApportionment, false, false, false, false, true, false)]
     [TestCase(CalculationTypeEnum.MinimumValue, false, false, false, false, false, true)]
-    [TestCase(CalculationTypeEnum.GuaranteedMinimum, false, false, false, false, false, false)]
+    [TestCase(CalculationTypeEnum.DistributionInvestor, false, false, false, false, false, false)]
     public void IsCalculationType_DeveIdentificarOTipoDeCalculo_QuandoTipoForInformado(
         CalculationTypeEnum tipoCalculo, bool nenhum, bool planilha, bool expressao,
         bool informativo, bool rateio, bool valorMinimo)
@@ -1189,8 +1190,8 @@ public class MeasurementLineTests
     [TestCase(CalculationTypeEnum.None, true, false, false, false, false)]
     [TestCase(CalculationTypeEnum.SpreadSheet, false, true, false, false, false)]
     [TestCase(CalculationTypeEnum.Expression, false, false, true, false, false)]
-    [TestCase(CalculationTypeEnum.SaleReport, false, false, false, true, false)]
-    [TestCase(CalculationTypeEnum.ExpApp, false, false, false, false, true)]
+    [TestCase(CalculationTypeEnum.Report, false, false, false, true, false)]
+    [TestCase(CalculationTypeEnum.ExpenseApportionment, false, false, false, false, true)]
     public void IsCalculation_DeveIdentificarOCalculo_QuandoFaturamentoForCalculado(
         CalculationTypeEnum tipoCalculo, bool nenhum, bool planilha, bool expressao,
         bool informativo, bool rateio)
@@ -1223,12 +1224,12 @@ public class MeasurementLineTests
     [TestCase(CalculationTypeEnum.None)]
     [TestCase(CalculationTypeEnum.SpreadSheet)]
     [TestCase(CalculationTypeEnum.Expression)]
-    [TestCase(CalculationTypeEnum.SaleReport)]
-    [TestCase(CalculationTypeEnum.ExpApp)]
+    [TestCase(CalculationTypeEnum.Report)]
+    [TestCase(CalculationTypeEnum.ExpenseApportionment)]
     public void IsCalculation_DeveRetornarFalso_QuandoFaturamentoNaoForCalculado(CalculationTypeEnum tipoCalculo)
     {
         // Arrange ====================================
-        var sut = new MeasurementLine { BillingTypeEnum = BillingTypeEnum.Standard, CalculationTypeEnum = tipoCalculo };
+        var sut = new MeasurementLine { BillingTypeEnum = BillingTypeEnum.Measurement, CalculationTypeEnum = tipoCalculo };
 
         // Act ========================================
         var result = new[] { sut.IsCalculationNone(), sut.IsCalculationSpreadSheet(), sut.IsCalculationExpression(), sut.IsCalculationSaleReport(), sut.IsCalculationExpApp() };
@@ -1242,7 +1243,7 @@ public class MeasurementLineTests
     // ---------------------------------------------------------------
 
     [TestCase(GuaranteedStatusEnum.Guaranteed, true)]
-    [TestCase(GuaranteedStatusEnum.NotGuaranteed, false)]
+    [TestCase(GuaranteedStatusEnum.None, false)]
     public void IsGuaranteedStatus_DeveIndicarSeLinhaFoiGarantida_QuandoStatusForInformado(GuaranteedStatusEnum status, bool esperado)
     {
         // Arrange ==========================
@@ -1263,10 +1264,10 @@ public class MeasurementLineTests
     // Geração de pedido (NotCreateSalesOrder)
     // ---------------------------------------------------------------
 
-    [TestCase(0, BillingTypeEnum.Calculation, CalculationTypeEnum.SaleReport, true)]
-    [TestCase(-1, BillingTypeEnum.Calculation, CalculationTypeEnum.SaleReport, true)]
-    [TestCase(10, BillingTypeEnum.Calculation, CalculationTypeEnum.SaleReport, false)]
-    [TestCase(0, BillingTypeEnum.Standard, CalculationTypeEnum.SaleReport, false)]
+    [TestCase(0, BillingTypeEnum.Calculation, CalculationTypeEnum.Report, true)]
+    [TestCase(-1, BillingTypeEnum.Calculation, CalculationTypeEnum.Report, true)]
+    [TestCase(10, BillingTypeEnum.Calculation, CalculationTypeEnum.Report, false)]
+    [TestCase(0, BillingTypeEnum.Measurement, CalculationTypeEnum.Report, false)]
     [TestCase(0, BillingTypeEnum.Calculation, CalculationTypeEnum.SpreadSheet, false)]
     public void NotCreateSalesOrder_DeveIndicarSeNaoGeraPedido_QuandoValorECalculoForemInformados(
         decimal valor, BillingTypeEnum tipoFaturamento, CalculationTypeEnum tipoCalculo, bool esperado)

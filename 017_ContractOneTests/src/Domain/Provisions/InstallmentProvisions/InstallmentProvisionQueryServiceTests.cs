@@ -210,17 +210,17 @@ public class InstallmentProvisionQueryServiceTests
     }
 
     /// <summary>
-    /// Expected initial references when the final reference is Feb 28, 2026. Daily keeps the same
-    /// date. Weekly matches monthly (Jan 31). Quarterly gives Dec 31 and semiannual gives Nov 30.
-    /// Annual gives Aug 31, and MonthlyProportional goes back one year to Feb 28, 2025.
+    /// Expected initial references when the final reference is Feb 28, 2026. None keeps the same
+    /// date. NoRecurrence matches monthly (Jan 31). Bimonthly gives Dec 31 and Trimester gives Nov 30.
+    /// Semester gives Aug 31, and Yearly goes back one year to Feb 28, 2025.
     /// </summary>
-    [TestCase(RecurrenceTypeEnum.Daily,          2026, 2, 28)]
-    [TestCase(RecurrenceTypeEnum.Weekly,          2026, 1, 31)]
+    [TestCase(RecurrenceTypeEnum.None,          2026, 2, 28)]
+    [TestCase(RecurrenceTypeEnum.NoRecurrence,          2026, 1, 31)]
     [TestCase(RecurrenceTypeEnum.Monthly,         2026, 1, 31)]
-    [TestCase(RecurrenceTypeEnum.Quarterly,       2025, 12, 31)]
-    [TestCase(RecurrenceTypeEnum.SemiAnnual,      2025, 11, 30)]
-    [TestCase(RecurrenceTypeEnum.Annual,          2025, 8, 31)]
-    [TestCase(RecurrenceTypeEnum.MonthlyProportional, 2025, 2, 28)]
+    [TestCase(RecurrenceTypeEnum.Bimonthly,       2025, 12, 31)]
+    [TestCase(RecurrenceTypeEnum.Trimester,      2025, 11, 30)]
+    [TestCase(RecurrenceTypeEnum.Semester,          2025, 8, 31)]
+    [TestCase(RecurrenceTypeEnum.Yearly, 2025, 2, 28)]
     public void GetInstallmentProvisions_DeveRecuarReferenciaInicialPelaRecorrencia_QuandoLinhaNaoTiverReferencia(
         RecurrenceTypeEnum recorrencia, int ano, int mes, int dia)
     {
@@ -236,12 +236,12 @@ public class InstallmentProvisionQueryServiceTests
     /// before it, Feb 14. Each initial value is the 15th shifted by the recurrence, for example
     /// monthly gives Jan 15.
     /// </summary>
-    [TestCase(RecurrenceTypeEnum.Daily,          2026, 1, 15)]
+    [TestCase(RecurrenceTypeEnum.None,          2026, 1, 15)]
     [TestCase(RecurrenceTypeEnum.Monthly,         2026, 1, 15)]
-    [TestCase(RecurrenceTypeEnum.SemiAnnual,      2025, 11, 15)]
-    [TestCase(RecurrenceTypeEnum.Quarterly,       2025, 12, 15)]
-    [TestCase(RecurrenceTypeEnum.Annual,          2025, 8, 15)]
-    [TestCase(RecurrenceTypeEnum.MonthlyProportional, 2025, 2, 15)]
+    [TestCase(RecurrenceTypeEnum.Trimester,      2025, 11, 15)]
+    [TestCase(RecurrenceTypeEnum.Bimonthly,       2025, 12, 15)]
+    [TestCase(RecurrenceTypeEnum.Semester,          2025, 8, 15)]
+    [TestCase(RecurrenceTypeEnum.Yearly, 2025, 2, 15)]
     public void GetInstallmentProvisions_DeveCalcularReferenciasPeloDiaDaReferenciaDaLinha_QuandoLinhaTiverReferencia(
         RecurrenceTypeEnum recorrencia, int ano, int mes, int dia)
     {

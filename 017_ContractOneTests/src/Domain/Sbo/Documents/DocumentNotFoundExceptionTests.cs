@@ -19,7 +19,7 @@ namespace ContractOne.Tests.Domain.Sbo.Documents
         public void ConstrutorComDocObjectTypeEDocEntry_DeveConfigurarMensagemCorreta()
         {
             // Arrange
-            var docObjectType = eDocObjectType.ChargeVariations;
+            var docObjectType = eDocObjectType.oInvoices;
             var docEntry = 123;
             // DocObjectType.GetName supplies the first placeholder, so a renamed type name changes
             // the expected message too.

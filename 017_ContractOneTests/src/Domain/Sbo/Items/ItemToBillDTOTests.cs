@@ -1,4 +1,5 @@
 using ContractOne.Domain.Sbo.Items;
+using ContractOne.Domain;
 
 namespace ContractOne.Tests.Domain.Sbo.Items;
 
@@ -27,7 +28,7 @@ public class ItemToBillDTOTests
     }
 
     /// <summary>
-    /// An item counts as manual only when UgpEntry equals CommonConst.MINUS_ONE.
+    /// An item counts as manual only when UgpEntry equals Consts.INT_MINUS_ONE.
     /// </summary>
     [Test]
     public void IsManual_DeveRetornarTrue_QuandoUgpEntryForMenosUm()
@@ -35,7 +36,7 @@ public class ItemToBillDTOTests
         // Arrange
         var dto = new ItemToBillDTO
         {
-            UgpEntry = CommonConst.MINUS_ONE
+            UgpEntry = Consts.INT_MINUS_ONE
         };
 
         // Act

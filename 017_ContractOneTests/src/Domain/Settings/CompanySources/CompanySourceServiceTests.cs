@@ -4,6 +4,7 @@ using ContractOne.Common.Verifications;
 using ContractOne.Domain.Security;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.Settings.CompanySources.Exceptions;
+using ContractOne.Domain;
 
 namespace ContractOne.Tests.Domain.Settings.CompanySources
 {

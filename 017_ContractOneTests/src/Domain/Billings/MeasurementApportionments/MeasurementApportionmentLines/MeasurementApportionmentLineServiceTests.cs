@@ -55,7 +55,7 @@ public class MeasurementApportionmentLineServiceTests
             OcrCode5 = "CC5",
             WhsCode = "02",
             PrjCode = "PRJ01",
-            MeasurementByEnum = MeasurementByEnum.Value,
+            MeasurementByEnum = MeasurementByEnum.ByValue,
             BillingTypeEnum = tipoFaturamento
         };
 
@@ -341,7 +341,7 @@ public class MeasurementApportionmentLineServiceTests
     public void CreateMeasurementApportionmentLineToAllow_DeveUsarQuantidadeDaMedicaoERecalcularPreco_QuandoMedicaoForPorQuantidade()
     {
         var linhaDaMedicao = CriaLinhaDaMedicao();
-        linhaDaMedicao.MeasurementByEnum = MeasurementByEnum.Quantity;
+        linhaDaMedicao.MeasurementByEnum = MeasurementByEnum.ByQuantity;
         linhaDaMedicao.MeasurementQuantityTotal = 3;
 
         var result = CriaLinhaParaLiberacao(linhaDaMedicao);
@@ -432,7 +432,7 @@ public class MeasurementApportionmentLineServiceTests
     public void CreateMeasurementApportionmentLineByMeasurementLines_DeveUsarQuantidadeDaMedicao_QuandoMedicaoForPorQuantidade()
     {
         var linhaDaMedicao = CriaLinhaDaMedicao();
-        linhaDaMedicao.MeasurementByEnum = MeasurementByEnum.Quantity;
+        linhaDaMedicao.MeasurementByEnum = MeasurementByEnum.ByQuantity;
         linhaDaMedicao.MeasurementQuantityTotal = 4;
 
         var result = CriaLinhaPelasLinhasDaMedicao(linhaDaMedicao);

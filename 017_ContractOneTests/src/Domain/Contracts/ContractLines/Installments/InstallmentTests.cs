@@ -86,7 +86,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void Validate_NaoDeveLancarExcecao_QuandoParcelaForValida()
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
 
             // Assert
             Assert.DoesNotThrow(() => parcela.Validate());
@@ -99,7 +99,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void Validate_DeveLancarExcecao_QuandoVencimentoForInvalido()
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 2, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
+            var parcela = ContractLineHelper.CriaParcela(1, 2, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
             // DateTime.MinValue is the value the test treats as an unset due date; the helper's
             // default date is expected to pass.
             parcela.DueDate = DateTime.MinValue;
@@ -115,7 +115,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void Validate_DeveLancarExcecao_QuandoPercentualDeDescontoForNegativo()
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open, -1m);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open, -1m);
 
             // Assert
             var ex = Assert.Catch<Exception>(() => parcela.Validate());
@@ -131,7 +131,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void AssertmDiscPercent_NaoDeveLancarExcecao_QuandoPercentualDeDescontoForZero()
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open, 0m);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open, 0m);
 
             // Assert
             Assert.DoesNotThrow(() => parcela.AssertmDiscPercent());
@@ -141,7 +141,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void AssertInstallmentDateIsValid_NaoDeveLancarExcecao_QuandoVencimentoForInformado()
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
 
             // Assert
             Assert.DoesNotThrow(() => parcela.AssertInstallmentDateIsValid());
@@ -152,11 +152,11 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         #region Regras de tipo de faturamento
 
         /// <summary>
-        /// Among the types tested, only recurrent reading counts as installment billing.
+        /// Among the types tested, only Installment counts as installment billing.
         /// </summary>
-        [TestCase(BillingTypeEnum.RecurrentReading, true)]
-        [TestCase(BillingTypeEnum.InstallmentService, false)]
-        [TestCase(BillingTypeEnum.DirectBilling, false)]
+        [TestCase(BillingTypeEnum.Installment, true)]
+        [TestCase(BillingTypeEnum.Recurrence, false)]
+        [TestCase(BillingTypeEnum.Measurement, false)]
         public void BillingInstallment_DeveIdentificarFaturamentoParcelado(BillingTypeEnum tipo, bool esperado)
         {
             // Arrange
@@ -167,13 +167,13 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         }
 
         /// <summary>
-        /// Line-value billing covers installment service and measured service; only installment
-        /// service is recurrent and only measured service is a measured installment.
+        /// Line-value billing covers Recurrence and MeasuredInstallment; only Recurrence
+        /// is recurrent and only MeasuredInstallment is a measured installment.
         /// </summary>
-        [TestCase(BillingTypeEnum.InstallmentService, true, true, false)]
-        [TestCase(BillingTypeEnum.MeasuredService, true, false, true)]
-        [TestCase(BillingTypeEnum.RecurrentReading, false, false, false)]
-        [TestCase(BillingTypeEnum.DirectBilling, false, false, false)]
+        [TestCase(BillingTypeEnum.Recurrence, true, true, false)]
+        [TestCase(BillingTypeEnum.MeasuredInstallment, true, false, true)]
+        [TestCase(BillingTypeEnum.Installment, false, false, false)]
+        [TestCase(BillingTypeEnum.Measurement, false, false, false)]
         public void IsBillingByLineValue_DeveAgruparRecorrenteEParceladoMedido(
             BillingTypeEnum tipo,
             bool esperadoPorValorDaLinha,
@@ -210,7 +210,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
             bool esperadoUnica)
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, recorrencia);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, recorrencia);
 
             // Assert
             Assert.Multiple(() =>
@@ -222,20 +222,20 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         }
 
         /// <summary>
-        /// Monthly, MonthlyEndDate, Quarterly and Semiannual are counted in months; annual, none
+        /// Monthly, Bimonthly, Trimester and Semester are counted in months; annual, none
         /// and undefined recurrences are not.
         /// </summary>
         [TestCase(RecurrenceTypeEnum.Monthly, true)]
-        [TestCase(RecurrenceTypeEnum.MonthlyEndDate, true)]
-        [TestCase(RecurrenceTypeEnum.Quarterly, true)]
-        [TestCase(RecurrenceTypeEnum.Semiannual, true)]
-        [TestCase(RecurrenceTypeEnum.Anual, false)]
+        [TestCase(RecurrenceTypeEnum.Bimonthly, true)]
+        [TestCase(RecurrenceTypeEnum.Trimester, true)]
+        [TestCase(RecurrenceTypeEnum.Semester, true)]
+        [TestCase(RecurrenceTypeEnum.Yearly, false)]
         [TestCase(RecurrenceTypeEnum.NoRecurrence, false)]
         [TestCase(RecurrenceTypeEnum.None, false)]
         public void IsInstallmentsPerMonth_DeveIdentificarRecorrenciasContadasEmMeses(RecurrenceTypeEnum recorrencia, bool esperado)
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, recorrencia);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, recorrencia);
 
             // Assert
             Assert.That(parcela.IsInstallmentsPerMonth(), Is.EqualTo(esperado));
@@ -248,7 +248,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void IsStatus_DeveIdentificarApenasOProprioStatus_QuandoStatusForDefinido(InstallmentStatusEnum status)
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, status);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, status);
             // Only IsOpen and IsClosed are checked, so for None and Canceled both must be false,
             // and for Open or Closed exactly one is true.
             var resultados = new Dictionary<InstallmentStatusEnum, bool>
@@ -274,7 +274,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void SetOpen_DeveDefinirStatusComoAberta_QuandoParcelaEstiverEncerrada()
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Closed);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Closed);
 
             // Act
             parcela.SetOpen();
@@ -296,7 +296,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void SetClose_DeveDefinirStatusComoEncerrada_QuandoParcelaEstiverAberta()
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
 
             // Act
             parcela.SetClose();
@@ -309,7 +309,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.Installments
         public void SetCanceled_DeveDefinirStatusComoCancelada_QuandoInvocadoPorReflection()
         {
             // Arrange
-            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.RecurrentReading, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
+            var parcela = ContractLineHelper.CriaParcela(1, 1, BillingTypeEnum.Installment, RecurrenceTypeEnum.Monthly, InstallmentStatusEnum.Open);
             // SetCanceled is not public, so it is reached through reflection; renaming it or
             // changing its signature makes GetMethod return null and the test fails at Invoke.
             var metodo = typeof(Installment).GetMethod("SetCanceled", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);

@@ -1,5 +1,6 @@
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Contracts.ContractLines.Installments.Exceptions;
+using InstallmentDoesNotFoundException = ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentDoesNotFoundException;
 using Moq;
 using NUnit.Framework;
 
@@ -272,7 +273,7 @@ public class InstallmentsResultFilterTests
     [Test]
     public void GetOpenInstallmentByKey_DeveRetornarFalso_QuandoParcelaNaoEstiverAberta()
     {
-        var parcela = new Installment { Id = 7, InstallmentStatusEnum = InstallmentStatusEnum.Close };
+        var parcela = new Installment { Id = 7, InstallmentStatusEnum = InstallmentStatusEnum.Closed };
         var filtro = InstallmentsResultFilter.GetOpenInstallmentByKey(7).Compile();
 
         Assert.That(filtro(parcela), Is.False);

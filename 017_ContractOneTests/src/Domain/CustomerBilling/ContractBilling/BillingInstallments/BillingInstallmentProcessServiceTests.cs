@@ -53,12 +53,12 @@ public class BillingInstallmentProcessServiceTests
     /// </summary>
     private PayloadStorageConfig CriaConfigServiceLayer()
     {
-        return new PayloadStorageConfig(storeState: false, basePath: string.Empty, useServiceLayer: true);
+        return new PayloadStorageConfig(saveServiceLayerPayload: false, serviceLayerPayloadPath: string.Empty, useServiceLayer: true);
     }
 
     private PayloadStorageConfig CriaConfigDiApi()
     {
-        return new PayloadStorageConfig(storeState: false, basePath: string.Empty, useServiceLayer: false);
+        return new PayloadStorageConfig(saveServiceLayerPayload: false, serviceLayerPayloadPath: string.Empty, useServiceLayer: false);
     }
 
     [Test]

@@ -9,7 +9,7 @@ public class MeasurementHistPersistenceServiceTests
     [Test]
     public void SaveHist_DadosMinimos_LancaExcecao()
     {
-        var sut = new MeasurementHistPersistenceService();
+        var sut = new MeasurementHistPersistenceService(null);
 
         // Passing null pins the current behaviour: the service dereferences its argument without a
         // guard, so null surfaces as NullReferenceException.

@@ -66,9 +66,6 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseMeasur
             _measurementApportionmentHistPersistenceServiceMock = new Mock<IMeasurementApportionmentHistPersistenceService>();
             _helper                                         = new DocumentToAllowDtoHelper();
 
-            // Default behaviour for the shared mocks is configured after they are created, so each
-            // test starts from the same state and only overrides the calls it exercises.
-            ConfigurarDependenciasPadrao();
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ using ContractOne.Domain.Provisions.InstallmentProvisions.Releases;
 using ContractOne.Domain.Settings;
 using Moq;
 using NUnit.Framework;
+using ContractRepresentative = ContractOne.Domain.Contracts.ContractRepresentatives.ContractRepresentative;
 
 namespace ContractOne.Tests.Domain.Provisions.InstallmentProvisions.Releases;
 

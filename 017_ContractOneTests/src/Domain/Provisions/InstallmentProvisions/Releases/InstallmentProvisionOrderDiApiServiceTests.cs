@@ -43,7 +43,7 @@ public class InstallmentProvisionOrderDiApiServiceTests
             .Setup(s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(
                 Common.Sbo.Documents.eDocObjectType.OC,
                 MedicaoId,
-                DocumentSboTypeEnum.Order))
+                DocumentSboTypeEnum.PreProvision))
             .Returns(docEntry);
 
     [Test]

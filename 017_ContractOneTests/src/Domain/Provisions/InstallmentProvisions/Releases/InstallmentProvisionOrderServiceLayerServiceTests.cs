@@ -40,19 +40,19 @@ public class InstallmentProvisionOrderServiceLayerServiceTests
         _documentBuilderMock = new Mock<IServiceLayerDocumentBuilder>();
         _payloadStorageServiceMock = new Mock<IBillingInstallmentPayloadStorageService>();
         _credenciais = new ServiceLayerUserCredentials("user", "pwd");
-        // ResendCorrectedBillingPayload is true and no external payload is used by default, so
+        // UseServiceLayer is true and no payload is used by default, so
         // these tests cover only the plain document path.
         _payloadConfig = new PayloadStorageConfig(
-            UsarPayloadExternoComoPadrao: false,
-            OrderApiUrl: string.Empty,
-            ResendCorrectedBillingPayload: true
+            saveServiceLayerPayload: false,
+            serviceLayerPayloadPath: string.Empty,
+            useServiceLayer: true
         );
 
         // The integration key is the measurement id. It is the key the existing-order lookup is
         // configured to match.
         _pedido = new MarketingDocument
         {
-            BoObjectTypesEnum = Common.Sbo.Documents.eDocObjectType.OC,
+            BoObjectTypesEnum = ContractOne.Common.Sbo.Documents.eDocObjectType.OC,
             U_C1_IntegrationKey = MedicaoId
         };
 
@@ -84,7 +84,7 @@ public class InstallmentProvisionOrderServiceLayerServiceTests
                 _credenciais,
                 ServiceLayerPathEntities.PurchaseOrders,
                 MedicaoId,
-                DocumentSboTypeEnum.Order))
+                DocumentSboTypeEnum.PreProvision))
             .ReturnsAsync(docEntry);
 
     [Test]
@@ -105,9 +105,9 @@ public class InstallmentProvisionOrderServiceLayerServiceTests
     [Test]
     public async Task AddPurchaseOrderAsync_DeveAdicionarPedidoDeCompra_QuandoNaoHouverPedidoDaMedicao()
     {
-        // Constants.RowsAffectedError stands for "no order found", which sends the service down
+        // 0 stands for "no order found", which sends the service down
         // the creation path.
-        ConfiguraPedidoExistente(Constants.Constants.RowsAffectedError);
+        ConfiguraPedidoExistente(0);
         _documentServiceMock.Setup(s => s.AddDocumentAsync(_credenciais, _documentoSl)).ReturnsAsync(new Document { DocEntry = PedidoCriado });
 
         var result = await _sut.AddPurchaseOrderAsync(_pedido, _payloadConfig, _credenciais);

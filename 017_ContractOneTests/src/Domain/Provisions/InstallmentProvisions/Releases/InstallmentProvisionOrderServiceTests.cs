@@ -11,6 +11,7 @@ using ContractOne.Domain.Provisions.InstallmentProvisions;
 using ContractOne.Domain.Provisions.InstallmentProvisions.Releases;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
+using DocumentSboTypeEnum = ContractOne.Domain.Sbo.DocumentSboTypeEnum;
 using Moq;
 using NUnit.Framework;
 
@@ -130,7 +131,7 @@ public class InstallmentProvisionOrderServiceTests
             TaxCalcBase = baseCalculo,
             Discount = desconto,
             UseDiscountLine = usaDescontoNaLinha,
-            MeasurementByEnum = MeasurementByEnum.ByItem
+            MeasurementByEnum = MeasurementByEnum.ByQuantity
         };
 
     /// <summary>

@@ -236,11 +236,11 @@ public class InstallmentProvisionReleaseServiceTests
     }
 
     /// <summary>
-    /// Partners set to ProvisionByProvision or Both keep one context per provision even when a
+    /// Partners set to Simple or Partial keep one context per provision even when a
     /// grouped release is asked for.
     /// </summary>
-    [TestCase(ReleaseInstallmentTypeEnum.ProvisionByProvision)]
-    [TestCase(ReleaseInstallmentTypeEnum.Both)]
+    [TestCase(ReleaseInstallmentTypeEnum.Simple)]
+    [TestCase(ReleaseInstallmentTypeEnum.Partial)]
     public async Task Release_DeveLiberarParcelaAParcela_QuandoParceiroNaoForAgrupadoMesmoNaLiberacaoAgrupada(
         ReleaseInstallmentTypeEnum tipo)
     {

@@ -6,6 +6,7 @@ using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.Documents.Services;
 using ContractOne.Domain.ServiceLayer.Paths.Enums;
 using NUnit.Framework;
+using ContractOne.Domain.Contracts;
 
 namespace ContractOne.Tests.Domain.ServiceLayer.Documents.Services;
 

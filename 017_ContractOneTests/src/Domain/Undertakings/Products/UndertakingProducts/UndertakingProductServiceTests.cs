@@ -79,8 +79,8 @@ public class UndertakingProductServiceTests
     [Test]
     public void SetAvailable_DeveAtualizarStatusParaDisponivel_QuandoProdutoNaoEstiverDisponivel()
     {
-        // Starts from Archived so the assertion can only pass if SetAvailable changed the status.
-        var produto = CriaProduto(UndertakingProductStatusEnum.Archived);
+        // Starts from Blocked so the assertion can only pass if SetAvailable changed the status.
+        var produto = CriaProduto(UndertakingProductStatusEnum.Blocked);
         _undertakingProductRepositoryMock
             .Setup(r => r.Get(1))
             .Returns(produto);
@@ -97,9 +97,9 @@ public class UndertakingProductServiceTests
     [Test]
     public void SetAvailable_DevePersistirProduto_QuandoProdutoNaoEstiverDisponivel()
     {
-        // OutOfStock is a second non-available state, so the save is not tied to one starting
+        // Unavailable is a second non-available state, so the save is not tied to one starting
         // status.
-        var produto = CriaProduto(UndertakingProductStatusEnum.OutOfStock);
+        var produto = CriaProduto(UndertakingProductStatusEnum.Unavailable);
         _undertakingProductRepositoryMock
             .Setup(r => r.Get(1))
             .Returns(produto);
@@ -114,8 +114,8 @@ public class UndertakingProductServiceTests
     [Test]
     public void SetAvailable_DeveAtualizarTodosOsProdutos_QuandoReceberMultiplosIds()
     {
-        var produto1 = CriaProduto(UndertakingProductStatusEnum.Archived);
-        var produto2 = CriaProduto(UndertakingProductStatusEnum.OutOfStock);
+        var produto1 = CriaProduto(UndertakingProductStatusEnum.Blocked);
+        var produto2 = CriaProduto(UndertakingProductStatusEnum.Unavailable);
 
         _undertakingProductRepositoryMock
             .Setup(r => r.Get(1))

@@ -14,6 +14,8 @@ using ContractOne.Domain.ServiceLayer.Interfaces;
 using ContractOne.Domain.ServiceLayer.Paths.Enums;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
 using ContractOne.Domain.Settings.Dtos;
+using IDocumentService = ContractOne.Domain.ServiceLayer.Interfaces.IDocumentService;
+using Document = ContractOne.Domain.ServiceLayer.Documents.Entities.Document;
 using Moq;
 using NUnit.Framework;
 

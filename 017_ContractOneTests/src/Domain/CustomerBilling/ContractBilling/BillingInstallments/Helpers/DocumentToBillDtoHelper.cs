@@ -28,7 +28,7 @@ public class DocumentToBillDtoHelper
     /// </summary>
     public DocumentToBillDto CriaDocumentoToBillDtoAgrupado(string cardCode = "C001")
     {
-        return CriaDocumentoToBillDtoValido(ReleaseInstallmentTypeEnum.agrupada, cardCode);
+        return CriaDocumentoToBillDtoValido(ReleaseInstallmentTypeEnum.Grouped, cardCode);
     }
     
     public DocumentToBillDto CriaDocumentoToBillDtoSimples(string cardCode = "C001")

@@ -285,7 +285,7 @@ public class InvoiceLineByMsrAppLineFacTests
         };
 
         var sut = CriaSut();
-        sut.SetLine(documentLine, new Setting(), CriaLinha("CC1", 2m, 20m, BillingTypeEnum.FixedPrice), new Contract(), rateio);
+        sut.SetLine(documentLine, new Setting(), CriaLinha("CC1", 2m, 20m, BillingTypeEnum.Installment), new Contract(), rateio);
 
         Assert.That(documentLine.AccountCode, Is.Null.Or.Empty);
         // A fixed-price line with no posting must skip both the account and the measurement field

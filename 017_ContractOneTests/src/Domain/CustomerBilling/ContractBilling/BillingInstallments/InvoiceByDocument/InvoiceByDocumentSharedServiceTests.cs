@@ -13,6 +13,7 @@ using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
 using Moq;
 using NUnit.Framework;
+using IMeasurementLineTaxRepository = ContractOne.Domain.Measurements.IMeasurementLineTaxRepository;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByDocument;
 

@@ -29,7 +29,7 @@ public class DocumentToAllowDtoHelper
     /// </summary>
     public DocumentToAllowDto CriaDocumentoParaLiberarNaoDefinido()
     {
-        return CriaDocumentoParaLiberarValido(ReleaseInstallmentTypeEnum.Undefined);
+        return CriaDocumentoParaLiberarValido(ReleaseInstallmentTypeEnum.None);
     }
 
     public DocumentToAllowDto CriaDocumentoParaLiberarSimples(string cardCode = "C001")

@@ -15,6 +15,7 @@ using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.Settings;
 using Moq;
 using NUnit.Framework;
+using IReleaseOrderSharedService = ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.IReleaseOrderSharedService;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
 

@@ -75,7 +75,7 @@ public class ReleaseOrderCreationAdditionalTests
         mocks.Get<IContractLineService>().Setup(s => s.Get(LinhaContratoId)).Returns(contractLine);
         var quotation = new Document { PeyMethod = "COTACAO", GroupNum = CondicaoPagamentoCotacao, TaxExtension = new DocumentTaxExtension { MainUsage = UtilizacaoId, Incoterms = IncotermCotacao } };
         var quotedQuantity = cenario == CenarioPedido.QuantidadeFracionada ? QuantidadeFracionada : QuantidadeIntegral;
-        quotation.Lines.Add(new Line { ItemCode = "ITEM", Quantity = quotedQuantity, LineNum = LinhaCotacaoNumero, DocEntry = CotacaoId, LineStatusEnum = ContractOne.Common.Sbo.Documents.eDocStatus.Released });
+        quotation.Lines.Add(new Line { ItemCode = "ITEM", Quantity = quotedQuantity, LineNum = LinhaCotacaoNumero, DocEntry = CotacaoId, LineStatusEnum = ContractOne.Common.Sbo.Documents.eDocStatus.Open });
         // The closed line carries a different item code and is expected to be left out, which is
         // why exactly one order line is asserted.
         quotation.Lines.Add(new Line { ItemCode = "OUTRO", Quantity = quotedQuantity, LineStatusEnum = ContractOne.Common.Sbo.Documents.eDocStatus.Closed });
