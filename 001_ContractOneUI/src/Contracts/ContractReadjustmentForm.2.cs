@@ -235,9 +235,25 @@ namespace ContractOne.UI.Contracts
             return new ReadjustmentQueryFilters(companyId, cardCode, contractId, representativeCode, startDate.To<DateTime>(), endDate.To<DateTime>(), classificationId);
         }
 
+        /// <summary>
+        /// What the readjustment-difference additives take: the item, unit and default usage (from
+        /// the general settings) for customer and provider contracts, whether the item's user
+        /// fields are copied, and whose apportionment applies.
+        /// </summary>
+        private IReadjustmentDiffParam GetDiffParams()
+        {
+            var setting = _settingService.Get();
+            var notCopyUserFields = !chkCopyUserFieldsToNewItem.Checked;
+            return new ReadjustmentDiffParam()
+                .SetCustomerParams(notCopyUserFields, txtItemCodeCustomer.Text, txtItemNameCustomer.Text,
+                    cbUnitMsrCustomer.Selected?.Value?.ToString(), setting.CustomerUsageId, NewMethod())
+                .SetProviderParams(notCopyUserFields, txtItemCodeProvider.Text, txtItemNameProvider.Text,
+                    cbUnitMsrProvider.Selected?.Value?.ToString(), setting.SupplierUsageId);
+        }
+
         private ReajustmentDiffBusinessPartnerSource NewMethod()
         {
-            return optionBtnContractBusinessPartner.Checked ? ReajustmentDiffBusinessPartnerSource.ContractBusinessPartner : ReajustmentDiffBusinessPartnerSource.ContractRecord;
+            return optionBtnContractBusinessPartner.Checked ? ReajustmentDiffBusinessPartnerSource.ContractBusinessPartner : ReajustmentDiffBusinessPartnerSource.MainRepresentative;
         }
     }
 }

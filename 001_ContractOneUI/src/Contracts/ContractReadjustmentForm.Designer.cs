@@ -207,7 +207,7 @@ namespace ContractOne.UI.Contracts
             btnReadjustment.Text = "Gerar Reajusta Dif.";
             btnReadjustment.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnReadjustment.Visible = false;
-            btnReadjustment.Click += ButtonReadjustment_Click;
+            btnReadjustment.Click += BtnReadjustment_Click;
             dataGridReadjusteds.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             dataGridReadjusteds.EmbeddedNavigator.Name = "";
             dataGridReadjusteds.Location = new System.Drawing.Point(1, 0);
@@ -527,7 +527,7 @@ namespace ContractOne.UI.Contracts
             btnAlterParamsOfSelecteds.Size = new System.Drawing.Size(129, 25);
             btnAlterParamsOfSelecteds.TabIndex = 6;
             btnAlterParamsOfSelecteds.Text = "Articular";
-            btnAlterParamsOfSelecteds.Click += BtnAlterParamsOfSelecteds_Click;
+            btnAlterParamsOfSelecteds.Click += btnAlterParamsOfSelecteds_Click;
             staticText8.Location = new System.Drawing.Point(530, 29);
             staticText8.LinkedObject = Obberel.UI.BoLinkedObject.lf_SalesQuotations;
             staticText8.Name = "staticText8";

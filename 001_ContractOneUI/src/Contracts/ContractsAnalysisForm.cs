@@ -377,5 +377,26 @@ namespace ContractOne.UI.Contracts
             SetColumnsInVisibleLine();
         }
         #endregion
+
+        /// <summary>A double click on a row opens its contract.</summary>
+        private void dataGridAnalysis_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                var contractId = gridViewanalysis.GetFocusedRowCellValue(ContractAnalysis.PrefixContract + Contract.FieldsName.Id);
+                if (contractId == null || contractId == DBNull.Value) return;
+                new LinkedButtonHelper().ShowContract(Convert.ToInt32(contractId));
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>The result grid fills its panel whatever the screen's size.</summary>
+        private void ContractsAnalysisForm_Resize(object sender, EventArgs e)
+        {
+            dataGridAnalysis.Bounds = panelGrid.ClientRectangle;
+        }
     }
 }
