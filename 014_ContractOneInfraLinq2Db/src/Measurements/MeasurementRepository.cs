@@ -159,6 +159,11 @@ namespace ContractOne.Infra.Linq2Db.Measurements
             });
         }
 
+        public bool ExistDefaultReasonLinkedToContractMeasurement(int defaultReasonId)
+        {
+            return ExecuteWithTable(_loggedCompany.CompanyDb, table => table.Any(c => c.DefaultReasonToCancel == defaultReasonId));
+        }
+
         protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder)
         {
         }

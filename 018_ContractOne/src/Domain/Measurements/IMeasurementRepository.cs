@@ -45,4 +45,9 @@ public interface IMeasurementRepository
     /// Entry of the purchase invoice made from the given purchase order.
     /// </summary>
     int GetPurchaseInvoiceLinkedToPurchaseOrder(int purchaseOrderDocEntry);
+
+    /// <summary>
+    /// Whether some measurement was cancelled with the given default reason.
+    /// </summary>
+    bool ExistDefaultReasonLinkedToContractMeasurement(int defaultReasonId);
 }
