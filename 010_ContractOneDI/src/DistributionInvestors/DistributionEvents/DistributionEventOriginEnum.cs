@@ -16,6 +16,15 @@ namespace ContractOne.DI.DistributionInvestors.DistributionEvents
         [Description("Planilha")]
         Spreadsheet = 3,
         [Description("Integração")]
-        Integration = 4
+        Integration = 4,
+        // Names the event screens use for the same origins.
+        [Description("Manual")]
+        ReleaseType = Manual,
+        [Description("Manual")]
+        Individual = Manual,
+        [Description("Lançamento Contábil")]
+        Transaction = AccountingEntry,
+        [Description("Planilha")]
+        Sheet = Spreadsheet
     }
 }

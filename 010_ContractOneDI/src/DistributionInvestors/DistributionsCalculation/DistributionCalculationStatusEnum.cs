@@ -23,6 +23,16 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
         [Description("Cancelada")]
         Canceled = 6,
         [Description("Contabilizada")]
-        Accounted = 7
+        Accounted = 7,
+        // Names the calculation screens use for the same statuses; None stands for every status
+        // in their filter.
+        [Description("Não Informado")]
+        All = None,
+        [Description("Aberta")]
+        Initial = Open,
+        [Description("Calculada IRRF")]
+        IrrfCalculated = CalculatedIrrf,
+        [Description("Contabilizada")]
+        AccountingPosted = Accounted
     }
 }

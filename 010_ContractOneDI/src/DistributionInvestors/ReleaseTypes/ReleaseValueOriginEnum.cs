@@ -25,6 +25,9 @@ namespace ContractOne.DI.DistributionInvestors.ReleaseTypes
         [Description("Calculado")]
         Calculated =7,
         [Description("Base Anterior")]
-        PreviousBase = 8  
+        PreviousBase = 8,
+        // Name the calculation screen uses for the calculated origin.
+        [Description("Calculado")]
+        Calculation = Calculated  
     }
 }
