@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ContractOne.Common.Helpers;
 using ContractOne.DependencyInjection;
 using ContractOne.DI.Contracts;
+using ContractOne.DI.StoreProcedures;
 using ContractOne.DI.Settings.Services;
 using Obberel.UI;
 
@@ -10,7 +11,7 @@ namespace ContractOne.UI.SboForms
 {
     /// <summary>
     /// Created once at start: follows the client's cash flow form (and the branch selection it
-    /// opens) through the client's item and progress bar events.
+    /// opens) through the client's item events, and its progress bar events while a load runs.
     /// </summary>
     public partial class CashFlowForm
     {
@@ -24,7 +25,6 @@ namespace ContractOne.UI.SboForms
             CompanySourceIds = new List<CashFlowCompanySourceId>();
 
             _application.ItemEvent += SAPApp_ItemEvent;
-            _application.ProgressBarEvent += SBO_Application_ProgressBarEvent;
         }
     }
 }

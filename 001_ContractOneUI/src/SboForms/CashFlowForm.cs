@@ -115,6 +115,59 @@ namespace ContractOne.UI.SboForms
             }
 
         }
+        /// <summary>The form's remove button also takes away the lines this add-on wrote.</summary>
+        private void SetRemoveLineEvents()
+        {
+            GetButtonRemove().ClickAfter += RemoveAllLinesButton_ClickAfter;
+        }
+
+        /// <summary>
+        /// Adds the button that loads the contracts' previsions into the cash flow, beside the
+        /// form's remove button and of its size.
+        /// </summary>
+        private void AddButtonOptions()
+        {
+            const string loadContractButtonId = "btnLdCnt";
+            const int gap = 5;
+            var removeItem = GetButtonRemove().Item;
+            var item = _cashFlowForm!.Items.Add(loadContractButtonId, BoFormItemTypes.it_BUTTON);
+            item.Left = removeItem.Left + removeItem.Width + gap;
+            item.Top = removeItem.Top;
+            item.Width = removeItem.Width;
+            item.Height = removeItem.Height;
+
+            _buttonLoadContract = (Button)item.Specific;
+            _buttonLoadContract.Caption = "Contratos".i18n();
+            _buttonLoadContract.ClickAfter += _buttonLoadContract_ClickAfter;
+        }
+
+        /// <summary>
+        /// A branch ticked in the client's branch selection becomes a company source of the run,
+        /// found by the branch's tax id.
+        /// </summary>
+        private void AddCompanySourceId(Matrix gridControl, int row)
+        {
+            var selected = (CheckBox)gridControl.Columns.Item(FORM_BRANCHES_COLUMN_SELECTED).Cells.Item(row).Specific;
+            if (!selected.Checked)
+                return;
+
+            var taxIdNum = ((EditText)gridControl.Columns.Item(FORM_BRANCHES_COLUMN_TAX_ID_NUM).Cells.Item(row).Specific).String;
+            var companySourceId = _companySourceService.GetCompanySourceByTaxIdNum(_companyDb, taxIdNum);
+            if (!CompanySourceIds.Any(c => c.CompanySourceId == companySourceId))
+                CompanySourceIds.Add(new CashFlowCompanySourceId { CompanySourceId = companySourceId });
+        }
+
+        /// <summary>The client's progress bar events reach this form only while a load runs.</summary>
+        private void SignProgressBarEvent()
+        {
+            _application!.ProgressBarEvent += SBO_Application_ProgressBarEvent;
+        }
+
+        private void DisassociateProgressBarEvent()
+        {
+            _application!.ProgressBarEvent -= SBO_Application_ProgressBarEvent;
+        }
+
         private Button GetButtonRemove()
         {
             const string removeButtonId = "27";
