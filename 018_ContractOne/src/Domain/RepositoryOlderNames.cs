@@ -26,6 +26,9 @@ namespace ContractOne.Domain.Contracts
         public static Contract GetByKey(this IContractRepository repository, int id) => repository.Get(id);
 
         public static bool ContractExistsInDb(this IContractRepository repository, int id) => repository.Get(id) != null;
+
+        // As the other repositories' CountBy: the rows with this Id, so 0 or 1.
+        public static int CountBy(this IContractRepository repository, int id) => repository.Get(id) != null ? 1 : 0;
     }
 }
 

@@ -502,7 +502,7 @@ namespace ContractOne.Business.RequestPurchases
 
             // Both filters use the same employee and user code and differ only in document type.
             // Their counts are summed into RequestPurchaseOpen: for example, 4 and 2 give 6.
-            DocumentFilterForSearch resultRequestPurchaseOpen = new DocumentFilterForSearch(DocumentStatus.Open, (int)DocumentTypeEnum.PurchaseRequest, empId, user.USER_CODE);
+            DocumentFilterForSearch resultRequestPurchaseOpen = new DocumentFilterForSearch(DocumentStatus.Open, (int)ContractOne.Common.Sbo.Documents.eDocObjectType.PurchaseRequest, empId, user.USER_CODE);
             DocumentFilterForSearch resultsalesOrder = new DocumentFilterForSearch(DocumentStatus.Open, 22, empId, user.USER_CODE);           
 
             _statistic.RequestPurchaseOpen = _repositoryResquestPurchase.CountPurchasesBy(resultRequestPurchaseOpen);
