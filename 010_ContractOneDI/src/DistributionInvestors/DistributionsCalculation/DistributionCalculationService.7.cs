@@ -477,9 +477,10 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
     }
     /// <summary>
     /// Builds the withholding tax base rows of the given calculations: one row per beneficiary of
-    /// the individual distribution base release, with the reserve fund and deduction amounts of
-    /// the releases grouped under that base (same Bundler as its order) and the fixed/minimum rent
-    /// grouped under the last accounting profit or loss release, all of the same beneficiary.
+    /// the shared distribution base release (the beneficiaries that are paid), with the reserve
+    /// fund and deduction amounts of the releases grouped under that base or under the base after
+    /// the reserve fund (Bundler equal to their order), and the fixed/minimum rent grouped under
+    /// the last accounting profit or loss release, all of the same beneficiary.
     /// </summary>
     public class DistributionCalculationBaseValueOfIrrfService : IDistributionCalculationBaseValueOfIrrfService
     {
@@ -522,9 +523,11 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                 var lastProfitOrLossOrder = releasesOfCalculation.Where(r => TypeOf(r)?.TypeEnum == ReleaseTypeEnum.AccountingProfitOrLoss)
                     .Select(r => (int?)r.ReleaseTypeOrder).Max();
 
-                foreach (var baseRelease in releasesOfCalculation.Where(r => r.DistributionReleaseTypeId == BaseReleaseTypeEnum.DistributionBase.To<int>()))
+                var afterDeductionOrder = releasesOfCalculation.FirstOrDefault(r => r.DistributionReleaseTypeId == BaseReleaseTypeEnum.BaseAfterDeductionReserveFund.To<int>())?.ReleaseTypeOrder;
+
+                foreach (var baseRelease in releasesOfCalculation.Where(r => r.DistributionReleaseTypeId == BaseReleaseTypeEnum.DistributionBaseShared.To<int>()))
                 {
-                    var groupedReleases = releasesOfCalculation.Where(r => r.Bundler == baseRelease.ReleaseTypeOrder).ToList();
+                    var groupedReleases = releasesOfCalculation.Where(r => r.Bundler == baseRelease.ReleaseTypeOrder || r.Bundler == afterDeductionOrder).ToList();
                     var reserveFundReleases = groupedReleases.Where(r => TypeOf(r)?.SubTypeEnum == ReleaseSubTypeEnum.ReserveFund).ToList();
                     var deductionReleases = groupedReleases.Where(r => TypeOf(r) is { } t && t.SubTypeEnum != ReleaseSubTypeEnum.ReserveFund && t.CalcMethodEnum == ReleaseCalcMethodEnum.ShootDown).ToList();
                     var rentReleases = releasesOfCalculation.Where(r => r.Bundler == lastProfitOrLossOrder
