@@ -62,7 +62,7 @@ public class ContractDiscountLineBalanceServiceTests
         {
             ContractDiscountId = contractDiscountId,
             MeasurementId = measurementId,
-            TypeEnum = TypeValueEnum.Percentage,
+            TypeEnum = TypeValueEnum.Value,
             DiscValue = discValue,
             Description = descricao
         };

@@ -595,7 +595,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
         /// <summary>
         /// Verifica se a linha não possui recorrência configurada.
         /// </summary>
-        [TestCase(RecurrenceTypeEnum.None, true)]
+        [TestCase(RecurrenceTypeEnum.NoRecurrence, true)]
         [TestCase(RecurrenceTypeEnum.Monthly, false)]
         [TestCase(RecurrenceTypeEnum.Yearly, false)]
         public void IsNoRecurrence_DeveIdentificarAusenciaDeRecorrencia(RecurrenceTypeEnum recorrencia, bool esperado)
@@ -603,7 +603,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
             var linha = ContractLineHelper.CriaLinha(1, BillingTypeEnum.Measurement, CalculationTypeEnum.None, 10m, 5m, 50, 0);
             linha.RecurrenceTypeEnum = recorrencia;
 
-            // Only None counts as having no recurrence. Yearly is a recurrence here.
+            // Only NoRecurrence counts as having no recurrence. Yearly is a recurrence here.
             Assert.That(linha.IsNoRecurrence(), Is.EqualTo(esperado));
         }
         #endregion
@@ -1709,7 +1709,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines
             var linha = ContractLineHelper.CriaLinhaDeCalculo(CalculationTypeEnum.Expression, MeasurementByEnum.ByValue, 5, 10);
             // Calculated billing requires a recurrence. SetFieldsBillingByCalculation sets Monthly
             // for this reason.
-            linha.RecurrenceTypeEnum = RecurrenceTypeEnum.None;
+            linha.RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence;
 
             var ex = Assert.Catch<Exception>(() => linha.ValidBillingCalculation(true));
             Assert.That(ex.Message, Is.EqualTo("Faturamento por cálculo deve conter recorrência".i18n()));

@@ -43,7 +43,7 @@ public static class ContractLineHelper
     }
 
     /// <summary>
-    /// Calculation lines are always measurement-billed, monthly, dated 1 Jan 2026 and start with
+    /// Calculation lines are always billed by calculation, monthly, dated 1 Jan 2026 and start with
     /// zero opening balance and quantity.
     /// </summary>
     public static ContractLine CriaLinhaDeCalculo(
@@ -56,7 +56,7 @@ public static class ContractLineHelper
         // them get a total that no longer equals price times quantity.
         var linha = CriaLinha(
             1,
-            BillingTypeEnum.Measurement,
+            BillingTypeEnum.Calculation,
             tipoCalculo,
             quantidade,
             precoUnitario,

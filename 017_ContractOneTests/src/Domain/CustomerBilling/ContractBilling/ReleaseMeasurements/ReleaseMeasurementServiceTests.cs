@@ -66,6 +66,18 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseMeasur
             _measurementApportionmentHistPersistenceServiceMock = new Mock<IMeasurementApportionmentHistPersistenceService>();
             _helper                                         = new DocumentToAllowDtoHelper();
 
+            // Default behaviour for the shared mocks is configured after they are created, so each
+            // test starts from the same state and only overrides the calls it exercises.
+            ConfigurarDependenciasPadrao();
+        }
+
+        /// <summary>
+        /// AllowBill reads the settings before the per-document loop, so they always answer.
+        /// </summary>
+        private void ConfigurarDependenciasPadrao()
+        {
+            _settingServiceMock.Setup(s => s.Get()).Returns(new Setting());
+
         }
 
         /// <summary>
