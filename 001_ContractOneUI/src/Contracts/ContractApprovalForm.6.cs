@@ -1066,10 +1066,10 @@ namespace ContractOne.UI.Contracts
         }
 
         /// <summary>
-        /// NONE is the default and is used by the "all" link. The results are always limited to the
+        /// None is the default and is used by the "all" link. The results are always limited to the
         /// connected user's name, with no contract filter (id 0).
         /// </summary>
-        private void FillMeasurementDocumentAttach(ApprovalFlowStatusEnum statusAproval = ApprovalFlowStatusEnum.NONE, bool showMsgForRegistryNotFound = false)
+        private void FillMeasurementDocumentAttach(ApprovalFlowStatusEnum statusAproval = ApprovalFlowStatusEnum.None, bool showMsgForRegistryNotFound = false)
         {
             try
             {
