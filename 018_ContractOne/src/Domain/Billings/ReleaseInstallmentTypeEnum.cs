@@ -23,5 +23,6 @@ public enum ReleaseInstallmentTypeEnum
     [Description("Parcial")]
     Partial = 3,
 
+    [Description("Não Definido")]
     Null = None,
 }
