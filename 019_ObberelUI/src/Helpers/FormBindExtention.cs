@@ -81,34 +81,53 @@ namespace Obberel.UI.Helpers
             }
         }
 
+        /// <summary>Shows one field in the control it is bound to (none when the field has no bind).</summary>
+        public static void FillControl(this IEnumerable<KeyValuePair<string, Control>> binds, TableAdapterField field)
+        {
+            _filling = true;
+            try
+            {
+                foreach (var bind in binds.Where(b => b.Key == field.Name))
+                    Show(bind.Value, field);
+            }
+            finally
+            {
+                _filling = false;
+            }
+        }
+
         private static void FillControls(IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record, HashSet<string> ignored)
         {
             foreach (var bind in binds)
             {
                 if (ignored.Contains(bind.Key) || !record.Collumns.Contains(bind.Key)) continue;
-                var field = record.Collumns[bind.Key];
-                switch (bind.Value)
-                {
-                    case CheckBox box when box.Properties.ValueChecked != null:
-                        box.Checked = Equals(field.GetString(), box.Properties.ValueChecked);
-                        break;
-                    case System.Windows.Forms.CheckBox check:
-                        check.Checked = field.GetBoolean();
-                        break;
-                    case RadioButton option:
-                        option.Checked = field.GetBoolean();
-                        break;
-                    case CheckEdit check:
-                        check.Checked = field.GetBoolean();
-                        break;
-                    case BaseEdit edit:
-                        edit.EditValue = field.Value;
-                        edit.IsModified = false;
-                        break;
-                    case Control control:
-                        control.Text = field.GetString();
-                        break;
-                }
+                Show(bind.Value, record.Collumns[bind.Key]);
+            }
+        }
+
+        private static void Show(Control boundControl, TableAdapterField field)
+        {
+            switch (boundControl)
+            {
+                case CheckBox box when box.Properties.ValueChecked != null:
+                    box.Checked = Equals(field.GetString(), box.Properties.ValueChecked);
+                    break;
+                case System.Windows.Forms.CheckBox check:
+                    check.Checked = field.GetBoolean();
+                    break;
+                case RadioButton option:
+                    option.Checked = field.GetBoolean();
+                    break;
+                case CheckEdit check:
+                    check.Checked = field.GetBoolean();
+                    break;
+                case BaseEdit edit:
+                    edit.EditValue = field.Value;
+                    edit.IsModified = false;
+                    break;
+                case Control control:
+                    control.Text = field.GetString();
+                    break;
             }
         }
 
