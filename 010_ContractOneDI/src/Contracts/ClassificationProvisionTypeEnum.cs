@@ -7,5 +7,9 @@ namespace ContractOne.DI.Contracts {
         None = 0,
         Centralized = 1, //Centralizado
         Sprayed = 2,     //Pulverizado
+        // The same types by the names some callers use: a withdraw provision is spread over owners and beneficiaries.
+        Withdraw = Sprayed,
+        Provavel = Centralized,
+        Remota = Sprayed,
     }
 }

@@ -7,5 +7,9 @@ namespace ContractOne.DI.Contracts {
         None = 0,
         Provider = 1, //Fornecedor
         Customer = 2, //Cliente
+        // The same types by the names some callers use: revenue contracts are customers', payable and provision contracts providers'.
+        Receita = Customer,
+        PAY = Provider,
+        Provisions = Provider,
     }
 }

@@ -5,6 +5,7 @@ namespace ContractOne.DI.Contracts {
     public enum MeasurementByEnum {
         ByValue = 1,    //Por Valor
         ByPercent = 2,  //Por Percentual
-        ByQuantity = 3  //Por Quantidade
+        ByQuantity = 3, //Por Quantidade
+        Quantity = ByQuantity
     }
 }

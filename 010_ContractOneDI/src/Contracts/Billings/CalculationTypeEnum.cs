@@ -17,5 +17,6 @@ namespace ContractOne.DI.Contracts.Billings {
         /// </summary>
         [Description("Distribuição a Investidores")]
         DistributionInvestor,
+        Null = None,
     }
 }

@@ -19,6 +19,20 @@ namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewM
         public string UndertakingCode { get; set; }
         public string ProductCode { get; set; }
         public int CondominiumMeasurementId { get; set; }
+
+        public struct FieldsName
+        {
+            public static readonly string ContractId = nameof(ContractId);
+            public static readonly string CompanyId = nameof(CompanyId);
+            public static readonly string CardCode = nameof(CardCode);
+            public static readonly string StartDate = nameof(StartDate);
+            public static readonly string EndDate = nameof(EndDate);
+            public static readonly string CondMsrStatusEnum = nameof(CondMsrStatusEnum);
+            public static readonly string ClassificationId = nameof(ClassificationId);
+            public static readonly string UndertakingCode = nameof(UndertakingCode);
+            public static readonly string ProductCode = nameof(ProductCode);
+            public static readonly string CondominiumMeasurementId = nameof(CondominiumMeasurementId);
+        }
     }
 
 }
