@@ -82,7 +82,7 @@ namespace ContractOne.Business.Approvals
                 // Fills only missing timestamps. A DateUpdate sent by the caller is kept as given,
                 // so replayed or back-dated lines keep their own time and only new decisions get
                 // the server clock.
-                approvalFlow.DateUpdate = !approvalFlow.DateUpdate.HasValue ? DateTime.Now : approvalFlow.DateUpdate;
+                approvalFlow.DateUpdate = approvalFlow.DateUpdate == default ? DateTime.Now : approvalFlow.DateUpdate;
             };
         }
 
@@ -218,7 +218,7 @@ namespace ContractOne.Business.Approvals
                 sboapprovalmodel.Comments = line.Comments;
                 sboapprovalmodel.BPLId = line.BPLId;
                 sboapprovalmodel.BPLName = line.BPLName;
-                sboapprovalmodel.CANCELED = line.StatusDescription;
+                sboapprovalmodel.Canceled = line.StatusDescription;
                 sboapprovalmodel.CardCode = line.CardCode;
                 sboapprovalmodel.CreateDate = line.CreateDate;
                 sboapprovalmodel.DateAdd = line.DateAdd;
@@ -627,14 +627,13 @@ namespace ContractOne.Business.Approvals
         {
             foreach (var aprovalFlow in aprovalFlowInDataBase)
             {
-                // A null DateUpdate is left as null. The ?. and .Value-free call below rely on
-                // this check having passed.
-                if (aprovalFlow.DateUpdate != null)
+                // An unset DateUpdate (default) is left as it is.
+                if (aprovalFlow.DateUpdate != default)
                 {
                     // Drops the time of day by formatting the date and parsing it back, so
                     // 2024-03-15 14:37:09 becomes 2024-03-15 00:00:00. The fixed format and
                     // InvariantCulture make the round trip the same on every server culture.
-                    aprovalFlow.DateUpdate = DateTime.ParseExact(aprovalFlow.DateUpdate?.ToString(@"yyyy-MM-dd"), "yyyy-MM-dd",
+                    aprovalFlow.DateUpdate = DateTime.ParseExact(aprovalFlow.DateUpdate.ToString(@"yyyy-MM-dd"), "yyyy-MM-dd",
                    CultureInfo.InvariantCulture
                    );
                 }

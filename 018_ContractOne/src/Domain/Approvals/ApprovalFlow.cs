@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using ContractOne.Domain.Approvals.ApprovalFlowModels;
 using ContractOne.Domain.Enums;
@@ -54,6 +55,38 @@ namespace ContractOne.Domain.Approvals
         /// The contract of the flow's document, filled by the caller that loads it.
         /// </summary>
         [NotColumn] public int ContractId { get; set; }
+
+        /// <summary>
+        /// The approvers of the flow's level, filled when the history is read.
+        /// </summary>
+        [NotColumn] public List<ApprovalUser> Approvers { get; set; }
+
+        /// <summary>
+        /// The ERP approval request a purchase request line stands for, as the approval lists send
+        /// it back (see ApprovalFlowWithUnionsTemp); not columns of the flow table.
+        /// </summary>
+        [NotColumn] public int DocEntry { get; set; }
+        [NotColumn] public int DocNum { get; set; }
+        [NotColumn] public string DocType { get; set; }
+        [NotColumn] public int DocTypeObject { get; set; }
+        [NotColumn] public int ObjType { get; set; }
+        [NotColumn] public string CardCode { get; set; }
+        [NotColumn] public string CardName { get; set; }
+        [NotColumn] public decimal DocTotal { get; set; }
+        [NotColumn] public int BPLId { get; set; }
+        [NotColumn] public string BPLName { get; set; }
+        [NotColumn] public string StatusDescription { get; set; }
+        [NotColumn] public DateTime? CreateDate { get; set; }
+        [NotColumn] public DateTime DocDueDate { get; set; }
+        [NotColumn] public string PrjCode { get; set; }
+        [NotColumn] public string PrjName { get; set; }
+        [NotColumn] public string ReqName { get; set; }
+        [NotColumn] public string Requester { get; set; }
+        [NotColumn] public int StepCode { get; set; }
+        [NotColumn] public string StepName { get; set; }
+        [NotColumn] public int WddCode { get; set; }
+        [NotColumn] public int WstCode { get; set; }
+        [NotColumn] public int isDraft { get; set; }
 
         [NotColumn]
         public ApprovalPlaceEnum PlaceEnum { get => (ApprovalPlaceEnum)PlaceId; set => PlaceId = (int)value; }

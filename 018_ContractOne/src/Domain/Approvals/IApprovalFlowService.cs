@@ -24,11 +24,6 @@ namespace ContractOne.Domain.Approvals
         void AddFlow(ApprovalLevel approvalLevel, DocumentPurchaseLine documentPurchaseLine, ApprovalFlowStatusEnum approvalFlowStatusEnum, string reason, string userApproval);
         List<ApprovalFlow> GetAll();
         ApprovalFlow GetByDocApprovalPlaceEnum(int docId, ApprovalPlaceEnum placeId);
-        /// <summary>
-        /// Sends every line of the base document to approval for the given place, rather than a
-        /// single line.
-        /// </summary>
-        void SendAllLinesToApproval(int docBaseId, string userName, ApprovalPlaceEnum placeEnum);
         List<ApprovalFlow> GetAllApprovalFlow(ApprovalFlowStatusEnum statusId, ApprovalPlaceEnum placeId, int userId, string userName);
         /// <summary>
         /// Takes an expression rather than a delegate, so the filter can be translated by the query

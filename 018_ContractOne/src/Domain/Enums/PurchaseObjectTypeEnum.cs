@@ -13,6 +13,7 @@ namespace ContractOne.Domain.Enums
         oPurchaseDownPayments = 204,
         oQuotations = 23,
         oOrders = 17,
-        oPurchaseQuotations = 540000006
+        oPurchaseQuotations = 540000006,
+        PURCHASE_ORDER = oPurchaseOrders
     }
 }

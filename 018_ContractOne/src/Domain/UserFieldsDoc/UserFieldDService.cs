@@ -67,12 +67,12 @@ namespace ContractOne.Domain.UserFieldsDoc
         }
 
         /// <summary>
-        /// No reads every field for the place; Yes or any other value filters on OnSap matching
-        /// (existOnSap == Yes).
+        /// None (undefined) reads every field for the place; Yes or No filters on OnSap matching
+        /// (existOnSap == Yes), as the contract and measurement services do.
         /// </summary>
         public List<UserFieldD> GetUserFieldsWithValue(IUserFieldDWithValueParamsBuilder builder, eYesNo existOnSap)
         {
-            if (existOnSap != eYesNo.No)
+            if (existOnSap != eYesNo.None)
                 return GetUserFieldsWithValue(builder.Build(), existOnSap == eYesNo.Yes);
 
             return GetUserFieldsWithValue(builder.Build());

@@ -66,6 +66,34 @@ public class Document
     [NotColumn]
     public DateTime DateAdd { get; set; }
 
+    /// <summary>
+    /// The rest of the approval request as the approval screens list it (its creation date, the
+    /// approval stage, the document kind and project, draft or not); not columns either.
+    /// </summary>
+    [NotColumn]
+    public DateTime? CreateDate { get; set; }
+
+    [NotColumn]
+    public int DocTypeObject { get; set; }
+
+    [NotColumn]
+    public string PrjCode { get; set; }
+
+    [NotColumn]
+    public string PrjName { get; set; }
+
+    [NotColumn]
+    public int StepCode { get; set; }
+
+    [NotColumn]
+    public string StepName { get; set; }
+
+    [NotColumn]
+    public int WstCode { get; set; }
+
+    [NotColumn]
+    public bool IsDraft { get; set; }
+
     [Column(IsPrimaryKey = true)]
     public int DocEntry { get; set; }
     
