@@ -42,6 +42,9 @@ namespace Obberel.UI
         }
 
         /// <summary>Asks the question (Yes/No); true when the user answers Yes.</summary>
+        /// <summary>Shows an error message on the client's status bar.</summary>
+        public void SetTextBarError(string text) => SetTextOnStatusBar(text, BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Error);
+
         public bool ConfirmQuertion(string question)
         {
             return System.Windows.Forms.MessageBox.Show(this, question, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;

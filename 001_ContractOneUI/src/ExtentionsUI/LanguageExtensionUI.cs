@@ -78,6 +78,8 @@ namespace ContractOne.UI.ExtentionsUI
 
         public static void SetToolTip(this GridBand band) => band.ToolTip = Translate(band.ToolTip);
 
+        public static void SetToolTipText(this ToolStripItem item) => item.ToolTipText = Translate(item.ToolTipText);
+
         public static void SetGroupPanelText(this GridView view) => view.GroupPanelText = Translate(view.GroupPanelText);
 
         public static void SetCancelText(this WizardControl wizard) => wizard.CancelText = Translate(wizard.CancelText);
