@@ -358,23 +358,27 @@ namespace Obberel.DI
         }
 
         /// <summary>
-        /// Creates the table in DBName when it does not exist, or adds the columns it lacks;
-        /// DataBaseAdapter.Start calls it for every TableAdapter of the add-on. An adapter whose
+        /// Creates the table in DBName when it does not exist (then raises OnAfterCreate), or adds
+        /// the columns it lacks; then loads the initial values. DataBaseAdapter.Start calls it for
+        /// every TableAdapter of the add-on. An adapter whose
         /// table is not the add-on's overrides it with nothing.
         /// </summary>
         public virtual void Create()
         {
             var generator = SqlDialectFactory.Generator;
             var columns = Connection.Instance.ExistsColumns(DataBase, TableName);
-            if (columns.Count == 0)
+            var created = columns.Count == 0;
+            if (created)
                 Connection.Instance.SqlServerExecute(generator.GetCreateTable(this));
             else
                 foreach (var field in TableFields.Where(f => !columns.Contains(f.Name, StringComparer.OrdinalIgnoreCase)))
                     Connection.Instance.SqlServerExecute(generator.GetAddColumn(this, field));
             TableAdapterLog.Create();
+            // OnAfterCreate is raised only for a table this call created: its handlers seed the new table.
+            if (created)
+                Raise(OnAfterCreate, eState.None);
             if (InicialValue || OnBeforeLoadValues != null || OnAfterLoadValues != null)
                 LoadValues();
-            Raise(OnAfterCreate, eState.None);
         }
 
         /// <summary>
