@@ -29,9 +29,7 @@ using ContractOne.Business.PurchaseOrders;
 #endif
 using ContractOne.Business.Quotations;
 using ContractOne.Business.Readjustment;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.RequestPurchases;
-#endif
 using ContractOne.Business.Sbo;
 using ContractOne.Business.Sbo.Budgets;
 using ContractOne.Business.Sbo.UserDataDefinitions;
@@ -239,9 +237,7 @@ using ContractOne.Infra.BusinessOne.AdditionalExpenses;
 using ContractOne.Infra.BusinessOne.Administrations;
 using ContractOne.Infra.BusinessOne.BusinessPartners;
 using ContractOne.Infra.BusinessOne.BusinessPlaces;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.BusinessOne.CenterCosts;
-#endif
 using ContractOne.Infra.BusinessOne.ConditionsPayments;
 using ContractOne.Infra.BusinessOne.Counties;
 using ContractOne.Infra.BusinessOne.Countries;
@@ -412,9 +408,7 @@ namespace ContractOne.Web{
         private static void RegisterValidators(IServiceCollection services){
             services.AddValidatorsFromAssemblyContaining<ServiceConnectionValidator>();
             services.AddValidatorsFromAssemblyContaining<ServiceValidator>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<DefaultReasonValidator>();
-#endif
             // The validator is keyed on the whole list of attachment results rather than on a
             // single item, so consumers must request
             // IValidator<List<ContractDocumentAttachResult>>.
@@ -436,20 +430,18 @@ namespace ContractOne.Web{
             services.AddScoped<ContractOne.Domain.Security.Settings.ISettingRepository,ContractOne.Infra.Security.Settings.SettingRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IDocumentPurchaseRepository,DocumentPurchaseRepository>();
-            services.AddScoped<IDimensionRepository,DimensionRepository>();
 #endif
+            services.AddScoped<IDimensionRepository,DimensionRepository>();
             services.AddScoped<ICompanySourceRepository,CompanySourceRepository>();
             services.AddScoped<IItemRepository,ItemRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ICenterCostsCodeRepository,CenterCostsCodeRepository>();
             services.AddScoped<IProjectRepository,ProjectRepository>();
+#endif
             services.AddScoped<IMeasurementUnitRepository,MeasurementUnitRepository>();
             services.AddScoped<IMeasurementUnitGroupRepository,MeasurementUnitGroupRepository>();
-#endif
             services.AddScoped<ILengthMeasureRepository,LengthMeasureRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUoMGroupDefinitionRepository,UoMGroupDefinitionRepository>();
-#endif
             services.AddScoped<ContractOne.Domain.Contracts.IContractRepository, ContractOne.Infra.DomainContracts.ContractRepository>();
             services.AddScoped<IEmployeeRepository,EmployeeRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
@@ -594,27 +586,31 @@ namespace ContractOne.Web{
             services.AddScoped<IContractHistRepository,ContractHistRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementDiscountRepository,MeasurementDiscountRepository>();
+#endif
             services.AddScoped<IMeasurementDocumentAttachRepository,MeasurementDocumentAttachRepository>();
             services.AddScoped<IMeasurementDocumentRepository,MeasurementDocumentRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementDownPaymentRepository,MeasurementDownPaymentRepository>();
+#endif
             services.AddScoped<IMeasurementHistRepository,MeasurementHistRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementLineRepository,MeasurementLineRepository>();
             services.AddScoped<IMeasurementLineItemRepository,MeasurementLineItemRepository>();
             services.AddScoped<IMeasurementLineTaxRepository,MeasurementLineTaxRepository>();
             services.AddScoped<IMeasurementRepository,MeasurementRepository>();
-            services.AddScoped<IMeasurementTaxRepository,MeasurementTaxRepository>();
 #endif
+            services.AddScoped<IMeasurementTaxRepository,MeasurementTaxRepository>();
             services.AddScoped<IPurchaseOrderLineRepository,PurchaseOrderLineRepository>();
             services.AddScoped<IPurchaseOrderRepository,PurchaseOrderRepository>();
             services.AddScoped<IQuotationLineItensRepository,QuotationLineItensRepository>();
             services.AddScoped<IQuotationLineRepository,QuotationLineRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IQuotationRepository,QuotationRepository>();
-            services.AddScoped<IQuotationSupplierLineRepository,QuotationSupplierLineRepository>();
 #endif
+            services.AddScoped<IQuotationSupplierLineRepository,QuotationSupplierLineRepository>();
             services.AddScoped<IQuotationSupplierRepository,QuotationSupplierRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractSboRepository,ContractSboRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUserFieldDHistRepository,UserFieldDHistRepository>();
             services.AddScoped<IUserFieldDRepository,UserFieldDRepository>();
             services.AddScoped<IUserValidationRepository,UserValidationRepository>();
@@ -628,8 +624,8 @@ namespace ContractOne.Web{
             services.AddScoped<IBudgetRepository,BudgetRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IPurchaseInvoiceRepository,PurchaseInvoiceRepository>();
-            services.AddScoped<IMeasurementQuerysRepository,MeasurementQuerysRepository>();
 #endif
+            services.AddScoped<IMeasurementQuerysRepository,MeasurementQuerysRepository>();
             services.AddScoped<IContractAdditiveHistRepository,ContractAdditiveHistRepository>();
             services.AddScoped<IAdditiveLineSaleRepRangeRepository, AdditiveLineSaleRepRangeRepository>();
             services.AddScoped<IAdditiveLineNegotiationRepository,AdditiveLineNegotiationRepository>();
@@ -696,9 +692,7 @@ namespace ContractOne.Web{
             services.AddScoped<IContractDownPaymentDocumentAttachRepository,ContractDownPaymentDocumentAttachRepository>();
             // IDimensionRepository is also registered above, so this later entry is the one
             // resolved.
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IDimensionRepository,DimensionRepository>();
-#endif
             services.AddScoped<IPurchaseTaxModelUserRepository,PurchaseTaxModelUserRepository>();
             services.AddScoped<IBillingRepository,BillingRepository>();
             services.AddScoped<IUoMMasterDataRepository,UoMMasterDataRepository>();
@@ -757,7 +751,7 @@ namespace ContractOne.Web{
 #endif
             services.AddScoped< IContractLineBalanceService,  ContractLineBalanceService>();
             services.AddScoped< IReadjustmentService,  ReadjustmentService>();
-            services.AddScoped< ContractOne.Domain.Contracts.ContractLines.Installments.IInstallmentService,  InstallmentService>();
+            services.AddScoped< ContractOne.Domain.Contracts.ContractLines.Installments.IInstallmentService,  ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentService>();
             services.AddScoped< IAdditiveLineSaleRepRangeService,  AdditiveLineSaleRepRangeService>();
             services.AddScoped< IAdditiveLineNegotiationService,  AdditiveLineNegotiationService>();
             services.AddScoped< IContractAdditiveLineService,  ContractAddiviteLineService>();
@@ -776,9 +770,7 @@ namespace ContractOne.Web{
             services.AddScoped< IApprovalFlowContractGuaranteePaymentService,  ApprovalFlowContractGuaranteePaymentService>();
             services.AddScoped< ContractOne.Domain.Contracts.ContractLines.IContractLineService,  ContractOne.Domain.Contracts.ContractLines.ContractLineService>();
             services.AddScoped< IWarehouseService,  WarehouseService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IDashBoardService,  DashBoardService>();
-#endif
             services.AddScoped< IUserService,  UserService>();
             services.AddScoped<IHistoricService,  HistoricService>();
             services.AddScoped< IDocumentNumberService, DocumentNumberService>();
@@ -816,9 +808,7 @@ namespace ContractOne.Web{
             services.AddScoped< IApprovalAdditiveService,  ApprovalAdditiveService>();
 #endif
             services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
-#endif
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<  IDocumentPurchaseService,  DocumentPurchaseService>();
@@ -862,9 +852,7 @@ namespace ContractOne.Web{
             services.AddScoped< IMeasurementLineService, MeasurementLineService >();
 #endif
             services.AddScoped< IApprovalContractDownPaymentService, ApprovalContractDownPaymentService >();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IDefaultReasonService, DefaultReasonService >();
-#endif
             services.AddScoped< IPurchaseTaxModelUserService, PurchaseTaxModelUserService >();
             services.AddScoped< IBillingLineService, BillingLineService >();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds

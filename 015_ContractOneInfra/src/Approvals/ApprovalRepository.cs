@@ -1,12 +1,8 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
-using ContractOne.Domain.Messages;
 using ContractOne.Domain.Sbo;
-using ContractOne.Domain.Sbo.ApprovalsSboDto;
 using ContractOne.Domain.Sbo.ApprovalsSboRepository;
-using ContractOne.Domain.Sbo.CompanySbo;
-using ContractOne.Domain.Sbo.Document.DocumentDto;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.Users;
 using ContractOne.Infra.BancoDeDados;

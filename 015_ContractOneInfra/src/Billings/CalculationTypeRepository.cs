@@ -6,7 +6,6 @@ using ContractOne.Common.Extentions;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
-using ContractOne.DI.Contracts.Billings.Billings;
 using ContractOne.DI.Contracts.Billings.Interfaces.CalculationTypes;
 using ContractOne.DI.Factory;
 using Microsoft.Data.SqlClient;

@@ -3,9 +3,7 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Contracts.Billings;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
-using Obberel.DI.SqlDialects.SqlServers;
 using System.Linq;
-using ContractOne.Domain.Entities;
 using ContractOne.Common.Localizations;
 
 namespace ContractOne.Infra.Billings

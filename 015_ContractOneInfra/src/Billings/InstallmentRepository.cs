@@ -3,7 +3,6 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Contracts.Billings;
 using Obberel.DI;
 using System.Collections.Generic;
-using Obberel.DI.SqlDialects.SqlServers;
 using System.Linq;
 using System;
 using ContractOne.DI.Contracts.Billings.Interfaces;

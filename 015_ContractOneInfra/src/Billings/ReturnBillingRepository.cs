@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts.Billings;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
 using System.Collections.Generic;
-using Obberel.DI.SqlDialects.SqlServers;
 using ContractOne.DI.Contracts.Billings.Interfaces;
 using ContractOne.Common.Localizations;
 

@@ -8,7 +8,6 @@ using ContractOne.DI.Helpers;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Settings;
-using ContractOne.DI.Settings.Notifications;
 using ContractOne.Infra;
 using Obberel.DI;
 using Obberel.DI.B1.Documents;

@@ -3,13 +3,13 @@ using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Migration.QueriesFormat;
-using ContractOne.DI.Settings.SettingCombo;
 using ContractOne.Domain;
 using Obberel.DI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 
 namespace ContractOne.Infra.Contracts
 {

@@ -2,7 +2,6 @@ using ContractOne.DI.Contracts.ContractLineSaleRepRanges;
 using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Factory;
 using Obberel.DI;
-using Obberel.DI.AdapterVariableType;
 using Obberel.DI.B1;
 using Obberel.Framework;
 using System;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ContractOne.DI.DistributionInvestors.DistributionsCalculation;
 using ContractOne.DI.Factory;
 using Obberel.DI;
-using Operador = Obberel.DI.Operador;
 
 namespace ContractOne.Infra.DistributionCalculations
 {

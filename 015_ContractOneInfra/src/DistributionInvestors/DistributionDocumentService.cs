@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using ContractOne.Common;
 using ContractOne.Common.Extentions;
-using ContractOne.Common.Interfaces;
 using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.DI;
 using ContractOne.DI.DistributionInvestors.DocumentsInvoices;
@@ -12,7 +11,6 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo.Interfaces;
 using Obberel.DI;
 using Obberel.DI.B1;
-using Operador = Obberel.DI.Operador;
 
 namespace ContractOne.Infra.DistributionInvestors
 {

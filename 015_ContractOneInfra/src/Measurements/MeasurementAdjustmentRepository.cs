@@ -1,5 +1,5 @@
 using System.Data;
-using static ContractOne.Common.Prefix;
+using static ContractOne.Domain.Prefix;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Contracts.Measurements.MeasurementAdjustments;
 using ContractOne.DI.Contracts.Measurements.MeasurementAdjustments.Repositories;

@@ -6,6 +6,7 @@ using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Data;
 using LinqToDB.Mapping;
+using MeasurementDiscount = ContractOne.Domain.Measurements.MeasurementDiscounts.MeasurementDiscount;
 
 namespace ContractOne.Infra.Measurements;
 

@@ -3,6 +3,7 @@ using ContractOne.Domain.Helper;
 using ContractOne.Domain.Measurements;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
+using MeasurementDocumentAttach = ContractOne.Domain.Measurements.MeasurementDocuments.MeasurementDocumentAttach;
 
 namespace ContractOne.Infra.Measurements;
 

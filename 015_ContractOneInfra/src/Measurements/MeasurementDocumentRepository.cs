@@ -3,6 +3,7 @@ using ContractOne.Domain;
 using ContractOne.Domain.Measurements;
 using ContractOne.Infra.BancoDeDados;
 using System.Linq.Expressions;
+using MeasurementDocument = ContractOne.Domain.Measurements.MeasurementDocuments.MeasurementDocument;
 
 namespace ContractOne.Infra.Measurements
 {

@@ -7,6 +7,7 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Data;
 using System.Data.Odbc;
+using MeasurementDownPayment = ContractOne.Domain.Measurements.MeasurementDownPayments.MeasurementDownPayment;
 
 
 namespace ContractOne.Infra.Measurements

@@ -8,6 +8,7 @@ using ContractOne.Domain.Helper;
 using ContractOne.Domain.Measurements;
 using ContractOne.Infra.BancoDeDados;
 using System.Data.Odbc;
+using MeasurementHist = ContractOne.Domain.Measurements.MeasurementHists.MeasurementHist;
 
 namespace ContractOne.Infra.Measurements
 {

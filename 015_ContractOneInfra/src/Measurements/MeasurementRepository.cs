@@ -1,4 +1,3 @@
-using ContractOne.Common.Extensions;
 using ContractOne.DI.Contracts.Billings;
 
 using ContractOne.DI.Contracts.Billings.Domain;
@@ -7,6 +6,7 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Measurements;
 using Obberel.DI;
+using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Infra.Measurements;
 

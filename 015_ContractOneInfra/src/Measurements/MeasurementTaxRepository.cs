@@ -5,6 +5,7 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Infra.BancoDeDados;
 using System.Collections.Generic;
 using System.Data.Odbc;
+using MeasurementTax = ContractOne.Domain.Measurements.MeasurementTaxes.MeasurementTax;
 
 
 namespace ContractOne.Infra.Measurements

@@ -1,6 +1,4 @@
 using ContractOne.Domain.BusinessOne.CenterCosts.Distribuitions;
-using ContractOne.Domain.BusinessOne.Document.Lines;
-using ContractOne.Domain.BusinessOne.Document.PaymentMeansed;
 using ContractOne.Domain.BusinessOne.Projects;
 using ContractOne.Domain.Company;
 using ContractOne.Domain.Exeptions;
@@ -9,7 +7,6 @@ using ContractOne.Domain.Helper;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Settings;
-using ContractOne.Domain.Settings.MeasurementDocumentOperationCodes;
 using SAPbobsCOM;
 using System;
 using System.Collections.Generic;

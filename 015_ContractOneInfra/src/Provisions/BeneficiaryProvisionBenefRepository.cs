@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ContractOne.DI.Contracts.Systems;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryProvisions;

@@ -1,4 +1,3 @@
-using ContractOne.Common.Libraries;
 using ContractOne.DI;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryProvisions;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Repositories;

@@ -11,7 +11,6 @@ using ContractOne.DI.Settings;
 using Obberel.DI;
 using Obberel.DI.B1.PaymentMethods;
 using Obberel.DI.B1.Projects;
-using Obberel.DI.DTO;
 using Obberel.DI.SqlDialects;
 using System;
 using System.Collections.Generic;

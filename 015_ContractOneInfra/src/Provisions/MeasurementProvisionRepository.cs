@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Contracts.External.TAX.Repository;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Measurements;

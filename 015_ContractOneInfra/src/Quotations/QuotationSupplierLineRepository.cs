@@ -7,7 +7,6 @@ using LinqToDB.Mapping;
 using System.Collections.Generic;
 using ContractOne.Domain.Extensions;
 using System.Linq.Expressions;
-using ContractOne.Domain.PurchaseQuotations;
 
 namespace ContractOne.Infra.Quotations
 {

@@ -1,6 +1,5 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Helper;
-using ContractOne.Domain.PurchaseQuotations;
 using ContractOne.Domain.Quotations;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Data;

@@ -6,7 +6,6 @@ using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLineDeliverys;
 using ContractOne.Domain.DocumentsPurchase;
 using ContractOne.Domain.Helper;
-using ContractOne.Domain.Security.ManageCredits;
 using ContractOne.Domain.Sbo;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB;

@@ -1,10 +1,8 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Company;
-using ContractOne.Domain.CrossCutting;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Helper;
-using ContractOne.Domain.Release.Revisions;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.Security.Settings.DocumentNumbers;
 using ContractOne.Infra.BancoDeDados;

@@ -1,6 +1,5 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Contracts;
-using ContractOne.Domain.CrossCutting;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.MarketingDocuments;

@@ -1,4 +1,3 @@
-using ContractOne.Domain.MarketingDocument;
 using ContractOne.Domain.Sbo;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB;

@@ -1,6 +1,5 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Migration.ObjectMapper;
 using ContractOne.DI.Sbo.Repositories;
 using Obberel.DI;
 using Obberel.DI.B1;

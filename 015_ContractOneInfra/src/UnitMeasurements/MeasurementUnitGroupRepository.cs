@@ -3,7 +3,6 @@ using ContractOne.Domain.BusinessOne.MeasurementUnits;
 using ContractOne.Domain.Company;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Sbo;
-using ContractOne.Domain.SBOCommon;
 using ContractOne.Domain.Security;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Data;

@@ -3,6 +3,7 @@ using ContractOne.Domain.BusinessOne.MeasurementUnits;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Sbo;
 using ContractOne.Infra.BancoDeDados;
+using LinqToDB.Data;
 using LinqToDB.Mapping;
 
 namespace ContractOne.Infra.UnitMeasurements

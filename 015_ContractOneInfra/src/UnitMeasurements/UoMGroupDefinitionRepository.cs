@@ -4,6 +4,7 @@ using ContractOne.Domain.Company;
 using ContractOne.Domain.Extensions;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
+using LinqToDB.Data;
 
 namespace ContractOne.Infra.UnitMeasurements
 {

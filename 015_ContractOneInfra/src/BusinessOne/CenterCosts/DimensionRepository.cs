@@ -7,6 +7,7 @@ using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Mapping;
 using SAPbobsCOM;
+using LinqToDB.Data;
 
 namespace ContractOne.Infra.BusinessOne.CenterCosts
 {

@@ -1,7 +1,6 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Contracts.ContractAdditives;
 using ContractOne.Domain.Contracts.ContractAdditives.ContractAdditives;
-using ContractOne.Domain.Contracts.Measurements;
 using System;
 using System.Collections.Generic;
 using System.Linq;

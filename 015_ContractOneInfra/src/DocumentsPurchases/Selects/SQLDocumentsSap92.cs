@@ -1,7 +1,5 @@
 using ContractOne.Domain;
-using ContractOne.Domain.Forms;
 using ContractOne.Domain.Security.Settings;
-using ContractOne.Domain.Sys.Configs;
 using SAPbobsCOM;
 using static ContractOne.Domain.Extensions.ConvertionsExtensions;
 

@@ -1,15 +1,10 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Extensions;
-using ContractOne.Domain.Http.Pagination;
 using ContractOne.Domain.Security.Settings;
-using ContractOne.Domain.Types;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
-using ContractOne.Domain.Http;
 using ContractOne.Domain.DocumentsPurchase;
-using ContractOne.Infra.DocumentsPurchases.JoinTablesHana;
-using ContractOne.Infra.DocumentsPurchases.CustomJoins;
 
 namespace ContractOne.Infra.DocumentsPurchases.Selects
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ContractOne.Common.Exceptions;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;

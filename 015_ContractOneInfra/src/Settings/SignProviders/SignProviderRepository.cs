@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ContractOne.Common.Exceptions;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Drafts;
 using ContractOne.DI.Factory;

@@ -6,13 +6,10 @@ using System.Linq;
 
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Settings;
-using ContractOne.DI.Undertakings.Stores;
 using ContractOne.DI.Undertakings.Repositories;
 using ContractOne.DI.Importations;
-using ContractOne.DI.ProrationEquipment;
 
 using ContractOne.DI.Undertakings.Products.ProductSaleReports;
-using ContractOne.DI.Undertakings.Products.Errors;
 using ContractOne.DI.Factory;
 
 namespace ContractOne.Infra.Undertakings.Products

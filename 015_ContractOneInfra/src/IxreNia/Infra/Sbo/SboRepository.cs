@@ -1,5 +1,4 @@
 using ContractOne.Domain;
-using ContractOne.Domain.Documents;
 using ContractOne.Domain.DocumentsPurchase;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Exeptions;
