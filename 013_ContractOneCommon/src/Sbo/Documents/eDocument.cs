@@ -91,9 +91,9 @@ namespace ContractOne.Common.Sbo.Documents
 
         // The same types by the other names the callers use.
         Quotation = oQuotations, Quotations = oQuotations, SalesQuotation = oQuotations, Oqut = oQuotations,
-        Order = oOrders, Orders = oOrders, SalesOrder = oOrders, SalesOrders = oOrders, Ordr = oOrders, MarketingOrder = oOrders, Document = oOrders, eDocObject_Order = oOrders,
+        Order = oOrders, Orders = oOrders, SalesOrder = oOrders, SalesOrders = oOrders, Ordr = oOrders, MarketingOrder = oOrders, Document = oOrders,
         Invoice = oInvoices, dot_Invoice = oInvoices, eDocObject_InvoiceType = oInvoices,
-        PurchaseOrder = oPurchaseOrders, PurchaseOrders = oPurchaseOrders, OC = oPurchaseOrders, PurchaseQuotation = oPurchaseQuotations, PurchaseRequest = oPurchaseRequest,
+        PurchaseOrder = oPurchaseOrders, PurchaseOrders = oPurchaseOrders, OC = oPurchaseOrders, eDocObject_Order = oPurchaseOrders, PurchaseQuotation = oPurchaseQuotations, PurchaseRequest = oPurchaseRequest,
         eDocObject_PreInvoice = oDrafts
     }
 
