@@ -116,7 +116,7 @@ public class InstallmentProvisionOrderService : IInstallmentProvisionOrderServic
 
     private void SetContractUserFields(IMarketingDocument document, Contract contract)
     {
-        _contractService.FillUserFieldsTempInContract(contract, eYesNo.eYesNo_No);
+        _contractService.FillUserFieldsTempInContract(contract, eYesNo.Yes);
         _userFieldDService.FillDocumentByUserFields(document, contract.UserFieldsTemp);
     }
 
@@ -181,7 +181,7 @@ public class InstallmentProvisionOrderService : IInstallmentProvisionOrderServic
     private void SetContractLineUserFields(IMarketingDocumentLine documentLine, int contractLineId)
     {
         var contractLine = _contractLineService.Get(contractLineId);
-        _contractLineService.FillUserFieldsTempInContractLine(contractLine, eYesNo.eYesNo_No);
+        _contractLineService.FillUserFieldsTempInContractLine(contractLine, eYesNo.Yes);
         _userFieldDService.FillDocumentLineByUserFields(documentLine, contractLine.UserFieldsTemp);
     }
 }
