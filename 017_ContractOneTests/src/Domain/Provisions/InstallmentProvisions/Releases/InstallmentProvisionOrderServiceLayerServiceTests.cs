@@ -109,6 +109,8 @@ public class InstallmentProvisionOrderServiceLayerServiceTests
         // the creation path.
         ConfiguraPedidoExistente(0);
         _documentServiceMock.Setup(s => s.AddDocumentAsync(_credenciais, _documentoSl)).ReturnsAsync(new Document { DocEntry = PedidoCriado });
+        // The service reads the added order back before it answers.
+        _documentServiceMock.Setup(s => s.DocumentExistAsync(_credenciais, ServiceLayerPathEntities.PurchaseOrders, PedidoCriado)).ReturnsAsync(true);
 
         var result = await _sut.AddPurchaseOrderAsync(_pedido, _payloadConfig, _credenciais);
 

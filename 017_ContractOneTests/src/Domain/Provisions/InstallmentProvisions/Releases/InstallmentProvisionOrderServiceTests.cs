@@ -131,7 +131,7 @@ public class InstallmentProvisionOrderServiceTests
             TaxCalcBase = baseCalculo,
             Discount = desconto,
             UseDiscountLine = usaDescontoNaLinha,
-            MeasurementByEnum = MeasurementByEnum.ByQuantity
+            MeasurementByEnum = MeasurementByEnum.ByValue
         };
 
     /// <summary>
