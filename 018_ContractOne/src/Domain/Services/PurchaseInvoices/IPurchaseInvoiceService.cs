@@ -9,6 +9,5 @@ namespace ContractOne.Domain.Services.PurchaseInvoices
         /// The current user code is passed in explicitly; an int is handed back.
         /// </summary>
         int Add(PurchaseInvoice purchaseInvoice, string currentUserCode);
-        List<PurchaseInvoice> GetAll();
     }
 }
