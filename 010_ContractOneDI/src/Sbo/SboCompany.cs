@@ -105,7 +105,7 @@ namespace ContractOne.DI.Sbo
             }
             finally
             {
-                if (sboRecordset != null) Marshal.ReleaseComObject(sboRecordset);
+                if (sboRecordset != null && Marshal.IsComObject(sboRecordset)) Marshal.ReleaseComObject(sboRecordset);
             }
         }
 

@@ -89,7 +89,7 @@ namespace ContractOne.DI.Sbo {
                 // The UserFieldsMD object is a COM object, so it is released even when the add
                 // throws.
                 if (userField != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(userField);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(userField)) System.Runtime.InteropServices.Marshal.ReleaseComObject(userField);
             }
         }
     }

@@ -174,7 +174,7 @@ namespace ContractOne.DI.Migration.SBO
             }
             finally
             {
-                Marshal.ReleaseComObject(recordSet);
+                if (Marshal.IsComObject(recordSet)) Marshal.ReleaseComObject(recordSet);
             }
         }
     }

@@ -53,7 +53,7 @@ namespace ContractOne.DI.Migration.SBO
             }
             finally
             {
-                Marshal.ReleaseComObject(userTablesMd);
+                if (Marshal.IsComObject(userTablesMd)) Marshal.ReleaseComObject(userTablesMd);
             }
         }
 
@@ -75,7 +75,7 @@ namespace ContractOne.DI.Migration.SBO
             }
             finally
             {
-                Marshal.ReleaseComObject(userTablesMd);
+                if (Marshal.IsComObject(userTablesMd)) Marshal.ReleaseComObject(userTablesMd);
             }
         }
        

@@ -54,7 +54,7 @@ namespace ContractOne.DI.Migration.SBO
             finally
             {
                 if (recordSet != null)
-                    Marshal.ReleaseComObject(recordSet);
+                    if (Marshal.IsComObject(recordSet)) Marshal.ReleaseComObject(recordSet);
             }
         }
 
@@ -83,7 +83,7 @@ namespace ContractOne.DI.Migration.SBO
             }
             finally
             {
-                Marshal.ReleaseComObject(uTable);
+                if (Marshal.IsComObject(uTable)) Marshal.ReleaseComObject(uTable);
             }
         }
     }

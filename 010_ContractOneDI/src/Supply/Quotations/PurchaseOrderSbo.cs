@@ -97,13 +97,13 @@ namespace ContractOne.DI.Supply.Quotations
                 purchaseOrder.DocEntryFreight = _sboRepository.GetNewObjectKey().To<int>();
                 approvationSboService.DisableApprovalTemplates();
                 if (documentsFreight != null)
-                    Marshal.ReleaseComObject(documentsFreight);
+                    if (Marshal.IsComObject(documentsFreight)) Marshal.ReleaseComObject(documentsFreight);
 
             }
 
             // Releases the COM object so the DI API handle is freed after both Adds.
             if (documents != null)
-                Marshal.ReleaseComObject(documents);
+                if (Marshal.IsComObject(documents)) Marshal.ReleaseComObject(documents);
 
             // Saves the DocEntry values, statuses and line DocLineId values only after SAP has
             // accepted the documents.
