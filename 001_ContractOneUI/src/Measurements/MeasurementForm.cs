@@ -531,5 +531,562 @@ namespace ContractOne.UI.Measurements
 
             chooseCardCodeName.AfterTryGetRecord += this.choose_AfterTryGetRecord;
         }
+
+        #region Screen
+        private readonly Dictionary<string, System.Windows.Forms.Control> binds = new Dictionary<string, System.Windows.Forms.Control>();
+        private readonly ContractOne.DI.Contracts.Measurements.Services.IMeasurementService _measurementService;
+        private readonly GridViewExtensionsHelper _extensionsHelper;
+        private readonly ContractOne.DI.Sbo.DimensionService _dimensionService;
+        private readonly CenterConstHelper _centerConstHelper;
+        private GridViewEditable<MeasurementLine> _gridEditLine;
+        private Contract _contract;
+        private Measurement currMeasurement;
+
+        /// <summary>A saved measurement, shown in the mode given (update while it may be edited, otherwise view).</summary>
+        public MeasurementForm(Measurement measurement, BoFormMode formMode) : this(null, measurement, formMode)
+        {
+        }
+
+        /// <summary>
+        /// A measurement of the contract: a new one (add mode) is saved by OK; a saved one is updated
+        /// while it waits for approval, correction or its preliminary values, and only viewed otherwise.
+        /// </summary>
+        public MeasurementForm(Contract contract, Measurement measurement, BoFormMode formMode)
+        {
+            InitializeComponent();
+            var companyDb = Program.GetCompanyDb();
+            var db = new DBContractOne();
+            _measurementService = ContractOne.DependencyInjection.AppContractOneKernel.Resolve<ContractOne.DI.Contracts.Measurements.Services.IMeasurementService>(this);
+            _extensionsHelper = new GridViewExtensionsHelper(companyDb);
+            _dimensionService = new ContractOne.DI.Sbo.DimensionService();
+            _centerConstHelper = new CenterConstHelper(_dimensionService);
+            currMeasurement = measurement;
+            _contract = contract ?? new ContractOne.DI.Contracts.Queries.ContractQuery().GetContractById(measurement.ContractId);
+
+            _measurementService.ValidClassificationUser(currMeasurement.ContractId);
+
+            FormatContract();
+            FormatLine(companyDb, db);
+            FormatTax();
+            FormatDocuments(db);
+            SetBinds();
+            binds.SetDataSourceInformation(currMeasurement);
+
+            _gridEditLine.Lines = currMeasurement.Lines.ToList();
+            grdTax.DataSource = currMeasurement.Taxes;
+            grdDiscount.DataSource = currMeasurement.Discounts;
+            currMeasurement.Documents.ForEach(c => c.FillAttachments());
+            grdDoc.DataSource = currMeasurement.Documents;
+            gridDoc.DataSource = currMeasurement.Documents;
+            FillControls();
+            FillAttachments();
+
+            SetFormMode(formMode);
+            SetAllText();
+        }
+
+        /// <summary>The header, totals and lines as the measurement holds them now.</summary>
+        private void FillControls()
+        {
+            binds.FillControls(currMeasurement);
+            txtAlternateNumber.Text = _contract?.AlternateNumber;
+            _gridEditLine.FillAll();
+            grdTax.RefreshDataSource();
+            grdDiscount.RefreshDataSource();
+        }
+
+        private void SetFormMode(BoFormMode formMode)
+        {
+            BoFormMode mode;
+            if (formMode == BoFormMode.fm_ADD_MODE)
+                mode = BoFormMode.fm_ADD_MODE;
+            else if ((formMode == BoFormMode.fm_UPDATE_MODE || formMode == BoFormMode.fm_EDIT_MODE) && currMeasurement.IsEditbale())
+                mode = BoFormMode.fm_UPDATE_MODE;
+            else
+                mode = BoFormMode.fm_VIEW_MODE;
+
+            var editable = mode != BoFormMode.fm_VIEW_MODE;
+            _gridEditLine.ReadOnly = !editable;
+            txtDocDate.Enabled = txtComments.Enabled = editDateTermInitial.Enabled = editDateTermFinal.Enabled = editable;
+            btnCtrLines.Enabled = btnCntCompSource.Enabled = btnProducts.Enabled = editable;
+            buttonNewDoc.Enabled = buttonRemoveDoc.Enabled = buttonNewAttachFile.Enabled = buttonRemoveAttachFile.Enabled = cmdDocOpen.Enabled = editable;
+
+            UpdateFormMode(cmdOK, mode);
+            SetTextButtonTranslation(cmdOK, mode);
+        }
+
+        private void SetTextButtonTranslation(Obberel.UI.Button pButton, BoFormMode pBoFormMode)
+        {
+            switch (pBoFormMode)
+            {
+                case BoFormMode.fm_ADD_MODE:
+                    pButton.Text = LanguageExtension.i18n("&Inserir");
+                    break;
+                case BoFormMode.fm_UPDATE_MODE:
+                case BoFormMode.fm_EDIT_MODE:
+                    pButton.Text = LanguageExtension.i18n("&Atualizar");
+                    break;
+                default:
+                    pButton.Text = LanguageExtension.i18n("&OK");
+                    break;
+            }
+        }
+
+        private CompanySource GetCompany(int companyId) => currMeasurement.GetCompany(companyId);
+
+        private bool IsFocusedMeasurementValue() => MeasurementLine.FieldsName.MeasurementValue.Equals(viewLine.FocusedColumn?.FieldName);
+
+        private bool IsFocusedMeasurementById() => MeasurementLine.FieldsName.MeasurementById.Equals(viewLine.FocusedColumn?.FieldName);
+
+        /// <summary>A line billed by installments bills what is measured: its installment total follows the measured value.</summary>
+        private void SetDocTotalOfInstallments(MeasurementLine line)
+        {
+            if (line.IsBillingWithInstallments())
+                line.InstallmentDocTotal = line.MeasurementValue;
+        }
+
+        private void SetUserFieldsInGridColumns()
+        {
+            UserFieldsHelper.FormatGrid(currMeasurement.LinesUserFields, viewLine, _gridEditLine);
+        }
+
+        /// <summary>The lines' user fields are typed only while the measurement may be changed.</summary>
+        private void EnableUserField()
+        {
+            var editable = currMeasurement.AllowChangeIfAddOrIsCorrection();
+            foreach (var uf in currMeasurement.LinesUserFields)
+            {
+                var column = viewLine.Columns["UserFieldItems." + ContractOne.Domain.Prefix.UserFieldName(uf.FieldName)];
+                if (column != null) column.OptionsColumn.AllowEdit = editable;
+            }
+        }
+
+        private void cmdOK_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (FormMode != BoFormMode.fm_ADD_MODE && FormMode != BoFormMode.fm_UPDATE_MODE)
+                {
+                    DialogResult = System.Windows.Forms.DialogResult.OK;
+                    Close();
+                    return;
+                }
+
+                binds.FillClass(currMeasurement);
+                // Lines taken out of the grid before they were saved leave the measurement too.
+                foreach (var line in currMeasurement.Lines.Where(c => !_gridEditLine.Lines.Contains(c)).ToList())
+                    currMeasurement.Lines.Remove(line);
+
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
+                using (var trans = TransManager.GetTrans())
+                {
+                    if (FormMode == BoFormMode.fm_ADD_MODE)
+                        _measurementService.AddMeasurement(currMeasurement);
+                    else
+                        _measurementService.UpdateMeasurement(currMeasurement);
+                    trans.Complete();
+                }
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+
+                ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
+                DialogResult = System.Windows.Forms.DialogResult.OK;
+                Close();
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+                ShowMessageError(ex);
+            }
+        }
+
+        private void cmdCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            Close();
+        }
+
+        private void txtDocDate_EditValueChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (FormMode != BoFormMode.fm_ADD_MODE && FormMode != BoFormMode.fm_UPDATE_MODE) return;
+                binds.FillClass(currMeasurement);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void txtCardCode_EditValueChanged(object sender, EventArgs e)
+        {
+            lnkCardCode.Enabled = !string.IsNullOrEmpty(txtCardCode.Text);
+        }
+
+        /// <summary>The chosen contract's alternate number is shown beside its number.</summary>
+        private void choose_AfterTryGetRecord(object sender, ChooseFromListEventArgs e)
+        {
+            try
+            {
+                _contract = new ContractOne.DI.Contracts.Queries.ContractQuery().GetContractById(txtContractId.Text.To<int>());
+                txtAlternateNumber.Text = _contract?.AlternateNumber;
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>The measurement's document in the ERP: the inbound fiscal note when approval applies, else the purchase invoice.</summary>
+        private void linkedButtonInvoice_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var objectType = currMeasurement.CheckApproval()
+                    ? Obberel.DI.B1.Documents.eDocumentObjectType.NotaFiscalEntrada
+                    : Obberel.DI.B1.Documents.eDocumentObjectType.Faturas;
+                new LinkedButtonHelper().ShowDocument(sender, currMeasurement.DocEntry, (int)objectType);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>The contract's open down payments this measurement may use.</summary>
+        private void lnkDownPayByMeasur_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var downPayments = ContractOne.DI.Contracts.Measurements.MeasurementQueryBusiness.GetContractDownPaymentsOpened(currMeasurement.ContractId);
+                var form = new DownPaymentMeasurForm(downPayments, currMeasurement, FormMode);
+                form.FormClosed += (s, a) => { if (!IsDisposed) FillControls(); };
+                form.Show();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>The measurement is billed by the company chosen among the contract's companies.</summary>
+        private void btnCntCompSource_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var form = new ContractCompanySourceListForm(_contract);
+                form.FormClosed += (s, a) =>
+                {
+                    if (IsDisposed || form.DialogResult != System.Windows.Forms.DialogResult.OK || form.SelectedCntCompSource == null) return;
+                    _measurementService.SetMeasurementByContractCompanySrc(currMeasurement, form.SelectedCntCompSource, Program.GetCompanyDb());
+                    FillControls();
+                };
+                form.Show();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>The released contract lines the user picks become the measurement's lines.</summary>
+        private void btnCtrLines_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var form = new ContractLinesSelectionForm(_contract.Lines.Where(c => c.Liberated).ToList());
+                if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+
+                currMeasurement.FillLinesBy(_contract, form.SelectedLines, currMeasurement.DateAdd);
+                _gridEditLine.Lines = currMeasurement.Lines.ToList();
+                currMeasurement.RefreshTotal();
+                FillControls();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>The undertaking's products of the measurement, from the products its lines measure.</summary>
+        private void btnProducts_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                currMeasurement.FillProducts();
+                gridMsrProduct.DataSource = currMeasurement.Products;
+                viewMsrProduct.RefreshData();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void lnkShowMeasurementValueForm_OnClick(object sender, ButtonPressedEventArgs e)
+        {
+            try
+            {
+                var line = GetSelectedLine();
+                if (line == null) return;
+                ContractLineBalanceForm.ShowBalanceForm(line);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void LnkContractLineItem_OnClick(object sender, ButtonPressedEventArgs e)
+        {
+            try
+            {
+                var line = GetSelectedLine();
+                if (line == null || line.ContractLineItemId == 0) return;
+                new LinkedButtonHelper().ShowContract(currMeasurement.ContractId);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void itemCreateActivity_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                // The client's activity form opens with the measurement's partner filled in.
+                var sapForms = new SapFormsHelper();
+                sapForms.ClickMenu(sapForms.MenuActivity);
+                sapForms.ManagementActivityFormMeasurement(currMeasurement);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void itemViewActivities_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                var activities = new ContractOne.DI.Sbo.SboQuery().GetActivitiesSbo(currMeasurement.ContractId, string.Empty);
+                new ContractOne.UI.Contracts.SapServices.ActivitiesForm(currMeasurement.ContractId, activities).Show();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        #endregion
+
+        #region Documents
+        private void FormatDocuments(DBContractOne db)
+        {
+            viewDoc.FormatGrid<MeasurementDocument>(db);
+            gridViewDoc.FormatGrid<MeasurementDocument>(db);
+            foreach (var view in new[] { viewDoc, gridViewDoc })
+                view.SetVisible(new List<string>
+                {
+                    MeasurementDocument.FieldsName.Id,
+                    MeasurementDocument.FieldsName.MeasurementId,
+                    MeasurementDocument.FieldsName.ArchiveId,
+                    MeasurementDocument.FieldsName.DateAdd,
+                }, false);
+            gridViewDoc.FocusedRowChanged += (s, e) => FillAttachments();
+
+            gridViewAtach.Columns.AddVisible(ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach.FieldsName.FileName, ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach.FieldsDescription.FileName);
+            gridViewAtach.Columns.AddVisible(ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach.FieldsName.ExtensionFile, ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach.FieldsDescription.ExtensionFile);
+            gridViewAtach.Columns.AddVisible(ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach.FieldsName.ApprovalStatus, ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach.FieldsDescription.ApprovalStatus);
+            gridViewAtach.SetAllEditable(false);
+        }
+
+        private MeasurementDocument GetFocusedDocument() => gridViewDoc.GetFocusedRow() as MeasurementDocument;
+
+        private ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach GetFocusedAttachment() =>
+            gridViewAtach.GetFocusedRow() as ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach;
+
+        /// <summary>The attachments of the focused document.</summary>
+        private void FillAttachments()
+        {
+            gridAttach.DataSource = GetFocusedDocument()?.Attachments;
+            gridViewAtach.RefreshData();
+        }
+
+        /// <summary>The required document focused on the left: its description and how many files it has.</summary>
+        private void viewDoc_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
+        {
+            var doc = viewDoc.GetFocusedRow() as MeasurementDocument;
+            lblDocFileName.Text = doc == null ? "#" : $"{doc.Description} ({doc.Attachments.Count})";
+        }
+
+        /// <summary>A file chosen by the user becomes an attachment of the required document focused on the left.</summary>
+        private void cmdDocOpen_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var doc = viewDoc.GetFocusedRow() as MeasurementDocument;
+                if (doc == null) throw new Exception(LanguageExtension.i18n("Selecione uma linha"));
+                AddAttachment(doc);
+                viewDoc_FocusedRowChanged(viewDoc, null);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void buttonNewDoc_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var doc = DBContractOne.CreateObject<MeasurementDocument>();
+                doc.MeasurementId = currMeasurement.Id;
+                currMeasurement.Documents.Add(doc);
+                gridViewDoc.RefreshData();
+                viewDoc.RefreshData();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void buttonRemoveDoc_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var doc = GetFocusedDocument();
+                if (doc == null) throw new Exception(LanguageExtension.i18n("Selecione uma linha"));
+                // A document not saved yet leaves the list; a saved one is deleted on save.
+                if (doc.StateRecord == eState.New)
+                    currMeasurement.Documents.Remove(doc);
+                else
+                    doc.StateRecord = eState.Delete;
+                gridViewDoc.RefreshData();
+                viewDoc.RefreshData();
+                FillAttachments();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void buttonNewAttachFile_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var doc = GetFocusedDocument();
+                if (doc == null) throw new Exception(LanguageExtension.i18n("Selecione uma linha"));
+                AddAttachment(doc);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        private void AddAttachment(MeasurementDocument doc)
+        {
+            using (var dialog = new System.Windows.Forms.OpenFileDialog())
+            {
+                if (dialog.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                var attach = DBContractOne.CreateObject<ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach>();
+                attach.Archive = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(dialog.FileName));
+                attach.FileName = System.IO.Path.GetFileName(dialog.FileName);
+                attach.ExtensionFile = System.IO.Path.GetExtension(dialog.FileName);
+                doc.Attachments.Add(attach);
+                doc.Received = true;
+                doc.SetModifyState();
+            }
+            FillAttachments();
+        }
+
+        private void buttonRemoveAttachFile_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var doc = GetFocusedDocument();
+                var attach = GetFocusedAttachment();
+                if (doc == null) throw new Exception(LanguageExtension.i18n("Selecione um documento"));
+                if (attach == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
+                if (attach.StateRecord == eState.New)
+                    doc.Attachments.Remove(attach);
+                else
+                    attach.StateRecord = eState.Delete;
+                doc.SetModifyState();
+                FillAttachments();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>Saves the focused attachment where the user chooses.</summary>
+        private void abrirArquivoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var attach = GetFocusedAttachment();
+                if (attach == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
+                using (var dialog = new System.Windows.Forms.SaveFileDialog { FileName = attach.FileName, Filter = LanguageExtension.i18n("Anexo|*") + attach.ExtensionFile })
+                {
+                    if (dialog.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                    System.IO.File.WriteAllBytes(dialog.FileName, GetAttachmentBytes(attach));
+                }
+                ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>Opens the focused attachment with the program the system has for its type.</summary>
+        private void visualizarArquivoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var attach = GetFocusedAttachment();
+                if (attach == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
+                var file = System.IO.Path.ChangeExtension(System.IO.Path.GetTempFileName(), attach.ExtensionFile);
+                System.IO.File.WriteAllBytes(file, GetAttachmentBytes(attach));
+                DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(file);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>The approval history of the focused attachment.</summary>
+        private void visualizarNiveisDeAprovacaoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var attach = GetFocusedAttachment();
+                if (attach == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
+                MessageBox(string.IsNullOrEmpty(attach.ApprovalHistory) ? LanguageExtension.i18n("Nenhum registro encontrado.") : attach.ApprovalHistory,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
+        /// <summary>A saved attachment's file is read from the archive; a new one from what was loaded.</summary>
+        private static byte[] GetAttachmentBytes(ContractOne.DI.Contracts.Measurements.MeasurementDocumentAttach attach)
+        {
+            if (attach.ArchiveId == 0 || attach.StateRecord == eState.New)
+                return attach.Archive.ToArray();
+            var archive = DBContractOne.GetByKey<ContractOne.DI.Archives.Archive>(attach.ArchiveId);
+            if (archive == null) throw new Exception(LanguageExtension.i18n("Arquivo não encontrado"));
+            return archive.File.ToArray();
+        }
+        #endregion
     }
 }
