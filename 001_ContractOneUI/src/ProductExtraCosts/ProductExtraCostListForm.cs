@@ -19,6 +19,7 @@ using Obberel.DI.B1.Usages;
 using Obberel.DI.Logs;
 using Obberel.Framework;
 using Obberel.UI;
+using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using ContractOne.Common.Localizations;
 using ContractOne.Domain.Settings;
+using Setting = ContractOne.DI.Settings.Setting;
 using ContractOne.DI.Settings;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;

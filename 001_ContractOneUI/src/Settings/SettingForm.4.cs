@@ -11,6 +11,7 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.AlternativeNumbers;
 using ContractOne.Domain.Settings;
+using Setting = ContractOne.DI.Settings.Setting;
 using Obberel.DI.B1.UserPermissions;
 using Obberel.DI;
 using Obberel.DI.Validators;

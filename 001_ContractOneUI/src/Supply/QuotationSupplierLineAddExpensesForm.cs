@@ -7,6 +7,7 @@ namespace ContractOne.UI.Supply
     using Obberel.UI;
     using Obberel.UI.Helpers.Extentions;
     using Obberel.Framework;
+    using Obberel.DI.B1.AdditionalExpenses;
 
     using ContractOne.DI.Factory;
     using ContractOne.DI.Supply.Quotations;

@@ -19,6 +19,7 @@ using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
 using System.Data;
 using Control = System.Windows.Forms.Control;
+using ContextMenuStrip = System.Windows.Forms.ContextMenuStrip;
 
 namespace ContractOne.UI.Undertakings
 {

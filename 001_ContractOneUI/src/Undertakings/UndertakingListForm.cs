@@ -18,6 +18,7 @@ using ContractOne.UI.Undertakings.Products;
 using ContractOne.UI.Undertakings.Products.UndertakingProducts;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
+using IxreNia.UI.Undertakings;
 using Obberel.DI.B1.UserPermissions;
 using ContractOne.Common;
 using ContractOne.UI;

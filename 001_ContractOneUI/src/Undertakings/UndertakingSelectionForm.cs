@@ -7,6 +7,9 @@ using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using System.Drawing;
+using AnchorStyles = System.Windows.Forms.AnchorStyles;
+using AutoScaleMode = System.Windows.Forms.AutoScaleMode;
 
 /// <summary>
 /// Dialog that lists the given undertakings with checkbox row selection, prechecks the given ids

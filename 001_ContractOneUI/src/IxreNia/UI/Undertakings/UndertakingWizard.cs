@@ -9,6 +9,18 @@ using Obberel.DI;
 using Obberel.Framework;
 using DBIxreNia = ContractOne.DI.Factory.DBContractOne;
 using ContractOne.UI.Extensions;
+using ContractOne.Common.Helpers;
+using ContractOne.Common.Localizations;
+using ContractOne.DI.Helpers.DirectoryManagementHelper;
+using ContractOne.DI.Helpers.Events;
+using ContractOne.DI.Importations.SpreadsSheets;
+using ContractOne.DI.Undertakings;
+using ContractOne.DI.Undertakings.Services;
+using ContractOne.DI.Undertakings.Products.UndertakingProducts.Services;
+using ContractOne.UI;
+using ContractOne.UI.ExtentionsUI;
+using ContractOne.UI.FormHelpers;
+using ContractOne.UI.Helpers;
 
 namespace IxreNia.UI.Undertakings
 {
