@@ -37,7 +37,7 @@ namespace ContractOne.UI.Approvations
         /// <param name="multipleSelection">true: the comment must be filled before answering yes.</param>
         /// <param name="maxCommentLenght">longest comment accepted; 0 for no limit.</param>
         /// <param name="cancelType">place of the default reason to choose; None for no reason.</param>
-        public QuestionCommentForm(string message, bool multipleSelection, int maxCommentLenght, DefaultReasonPlaceEnum cancelType)
+        public QuestionCommentForm(string message, bool multipleSelection, int maxCommentLenght, DefaultReasonPlaceEnum cancelType = DefaultReasonPlaceEnum.None)
             : this(message, multipleSelection)
         {
             _maxCommentLenght = maxCommentLenght;
