@@ -8,5 +8,8 @@ namespace ContractOne.DI.Contracts {
         Conclusion = 1,
         Parcial = 2,
         Total = 3,
+        // The same types by the names the measurement import and the distribution readjustment use.
+        Approved = Parcial,
+        EmDiscussao = Total,
     }
 }

@@ -14,5 +14,6 @@ namespace ContractOne.DI.Contracts.Billings {
         NotBilling = None,
         NoBillType = None,
         Recurrent = Recurrence,
+        PerDocument = Measurement,
     }
 }

@@ -5,6 +5,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Beneficiar
         None = 0,
         Open = 1,
         Canceled = 2,
-        Closed = 3
+        Closed = 3,
+        CONFIRMADO = Open
     }
 }

@@ -10,6 +10,12 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Beneficiar
         PartialAllowedProvisioned = 1,
         Allowed = 2,
         Provisioned = 3,
-        Canceled = 4
+        Canceled = 4,
+        // The same statuses by the names the order and invoice lists use.
+        Opened = PartialAllowedProvisioned,
+        PARTIALY_CLOSED = PartialAllowedProvisioned,
+        Analysed = Allowed,
+        CLOSED = Allowed,
+        DistributionMade = Provisioned
     }
 }
