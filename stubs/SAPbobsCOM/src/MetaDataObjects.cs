@@ -99,11 +99,12 @@ namespace SAPbobsCOM
         private string SqlType()
         {
             var size = Convert.ToInt32(Data.To(Get("EditSize"), typeof(int)));
-            switch ((BoFieldTypes)Data.To(Values.TryGetValue("TypeID", out var t) ? t : null, typeof(BoFieldTypes)))
+            // Type and SubType read as kinds whether the caller set them or they were read back as their stored codes
+            switch ((BoFieldTypes)Data.To(Get("Type"), typeof(BoFieldTypes)))
             {
                 case BoFieldTypes.db_Memo: return "TEXT";
                 case BoFieldTypes.db_Numeric: return size > 10 ? "BIGINT" : "INTEGER";
-                case BoFieldTypes.db_Date: return (BoFldSubTypes)Data.To(Values.TryGetValue("EditType", out var s) ? s : null, typeof(BoFldSubTypes)) == BoFldSubTypes.st_Time ? "INTEGER" : "TIMESTAMP";
+                case BoFieldTypes.db_Date: return (BoFldSubTypes)Data.To(Get("SubType"), typeof(BoFldSubTypes)) == BoFldSubTypes.st_Time ? "INTEGER" : "TIMESTAMP";
                 case BoFieldTypes.db_Float: return "DECIMAL(19,6)";
                 default: return $"VARCHAR({(size > 0 ? size : 10)})";
             }
@@ -187,7 +188,7 @@ namespace SAPbobsCOM
             var alias = Data.Quote("U_" + Values["AliasID"]);
             var sqlType = SqlType();
             foreach (var member in Family(table))
-                Company.Execute($"ALTER TABLE {Data.Quote(member)} ALTER COLUMN {alias} TYPE {sqlType} USING {alias}::{sqlType}");
+                Company.Execute($"ALTER TABLE {Data.Quote(member)} ALTER ({alias} {sqlType})"); // HANA's form, as the database client rewrites it
             WriteValidValues();
         }
 
