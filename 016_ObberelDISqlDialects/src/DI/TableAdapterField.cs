@@ -217,6 +217,28 @@ namespace Obberel.DI
         public string GetString() => Value == null ? string.Empty : Convert.ToString(Value, CultureInfo.InvariantCulture);
 
         /// <summary>
+        /// The .NET type a data table column of this field holds (e.g. decimal for Decimal).
+        /// </summary>
+        public Type GetDbType()
+        {
+            switch (DbType)
+            {
+                case DbType.Boolean: return typeof(bool);
+                case DbType.Int16: return typeof(short);
+                case DbType.Int32: return typeof(int);
+                case DbType.Int64: return typeof(long);
+                case DbType.Decimal:
+                case DbType.Currency: return typeof(decimal);
+                case DbType.Double: return typeof(double);
+                case DbType.Date:
+                case DbType.DateTime:
+                case DbType.DateTime2: return typeof(DateTime);
+                case DbType.Binary: return typeof(byte[]);
+                default: return typeof(string);
+            }
+        }
+
+        /// <summary>
         /// The value as the command sends it: null as DBNull, enums as numbers, flags as 1/0 where
         /// the column is numeric.
         /// </summary>
