@@ -443,9 +443,9 @@ namespace ContractOne.UI
             }
             catch (Exception ex)
             {
-                // Only the inner exception is passed on. An exception thrown directly, with no
-                // inner exception, hands null to ShowMessageError.
-                Program.ShowMessageError(ex.InnerException);
+                // The form is created through new T(), which wraps a constructor's exception: the
+                // inner exception is the one shown, or the exception itself when there is none.
+                Program.ShowMessageError(ex.InnerException ?? ex);
             }
         }
     }

@@ -10,8 +10,8 @@ namespace ContractOne.UI
         }
 
         /// <summary>
-        /// Any failure in the form's constructor or Show is caught; only the inner exception is
-        /// shown, which may be null.
+        /// Any failure in the form's constructor or Show is caught; the inner exception (the
+        /// constructor's own) is shown, or the exception itself when there is none.
         /// </summary>
         private void ShowForm<T>(object sender, MenuEventArgs e) where T : Form, new()
         {
@@ -21,7 +21,7 @@ namespace ContractOne.UI
             }
             catch (Exception ex)
             {
-                Program.ShowMessageError(ex.InnerException);
+                Program.ShowMessageError(ex.InnerException ?? ex);
             }
         }
     }
