@@ -36,6 +36,9 @@ namespace Obberel.UI
             SetTextOnStatusBar(message, BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Success);
         }
 
+        /// <summary>Tells on the status bar that the operation ended well.</summary>
+        public void ShowSucessfullMessage() => ShowSucessfullMessage("Operação realizada com sucesso!");
+
         public void SetTextOnStatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
         {
             Application.GetInstance().SetTextOnStatusBar(text, time, type);
