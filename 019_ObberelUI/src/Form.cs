@@ -37,7 +37,7 @@ namespace Obberel.UI
         }
 
         /// <summary>Tells on the status bar that the operation ended well.</summary>
-        public void ShowSucessfullMessage() => ShowSucessfullMessage("Operação realizada com sucesso!");
+        public void ShowSucessfullMessage() => ShowSucessfullMessage("Operação realizada com sucesso!".i18n());
 
         public void SetTextOnStatusBar(string text, BoMessageTime time = BoMessageTime.bmt_Short, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)
         {
