@@ -66,6 +66,13 @@ namespace Obberel.UI.Helpers
             }
         }
 
+        /// <summary>Enables or disables every bound control.</summary>
+        public static void SetEnabled(this IEnumerable<KeyValuePair<string, Control>> binds, bool enabled)
+        {
+            foreach (var bind in binds)
+                if (bind.Value != null) bind.Value.Enabled = enabled;
+        }
+
         /// <summary>Shows each bound field in its control; the fields in ignoredFields are left out.</summary>
         public static void FillControls(this IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record, IEnumerable<string> ignoredFields = null)
         {
