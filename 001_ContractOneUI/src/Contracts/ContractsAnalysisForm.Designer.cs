@@ -864,6 +864,7 @@ namespace ContractOne.UI.Contracts
         private System.Windows.Forms.GroupBox groupBox3;
         private EditDateTime dtBirthDay;
         private StaticText staticText12;
+        private StaticText staticText13;
         private EditText txtPrjCode;
         private EditTextButton txtBtnPrjCode;
         private EditTextButton txtBtnItemName;
