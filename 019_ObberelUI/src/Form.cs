@@ -48,9 +48,12 @@ namespace Obberel.UI
         /// <summary>Shows an error message on the client's status bar.</summary>
         public void SetTextBarError(string text) => SetTextOnStatusBar(text, BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Error);
 
-        public bool ConfirmQuertion(string question)
+        public bool ConfirmQuertion(string question) => ConfirmQuertion(question, Text);
+
+        /// <summary>Asks the question (Yes/No) under the given title; true when the user answers Yes.</summary>
+        public bool ConfirmQuertion(string question, string title)
         {
-            return System.Windows.Forms.MessageBox.Show(this, question, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+            return System.Windows.Forms.MessageBox.Show(this, question, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
         /// <summary>Closes the screen; while it holds changes not yet saved (add or update mode) it asks first.</summary>
