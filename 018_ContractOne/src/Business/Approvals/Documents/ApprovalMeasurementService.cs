@@ -30,6 +30,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
+using InstallmentStatusEnum = ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum;
+using HistSourceEnum = ContractOne.Domain.Historics.HistSourceEnum;
 
 namespace ContractOne.Business.Approvals.Documents
 {
@@ -116,7 +118,7 @@ namespace ContractOne.Business.Approvals.Documents
                 throw new Exception(MessageService.Message(MessageSystem.CompanyIdOfMeasurementNotFound, docId.ToString()));
             }
 
-            return measurement.CompanyId.Value;
+            return measurement.CompanyId;
         }
 
         public decimal GetQuanity(int docLineId)
@@ -128,7 +130,7 @@ namespace ContractOne.Business.Approvals.Documents
                 throw new Exception(MessageService.Message(MessageSystem.MeasurementNotFound, docLineId.ToString()));
             }
 
-            return measurement.DocTotal.Value;
+            return measurement.DocTotal;
         }
 
         public decimal GetTotalForAprove(int docBaseId)
@@ -140,7 +142,7 @@ namespace ContractOne.Business.Approvals.Documents
                 throw new Exception(MessageService.Message(MessageSystem.MeasurementNotFound, docBaseId.ToString()));
             }
 
-            return doc.DocTotal.Value;
+            return doc.DocTotal;
         }
 
         public void SetLineToDisaprove(int docId, int doLineId, string userName, string message)
@@ -208,19 +210,19 @@ namespace ContractOne.Business.Approvals.Documents
             {
                 ContractAdditive additive = new ContractAdditive();
 
-                Contract contract = _contractService.GetByKey(doc.ContractId.Value);
+                Contract contract = _contractService.GetByKey(doc.ContractId);
 
 
                 foreach (MeasurementLine measurementLine in doc.Lines)
                 {                    
                     if (IsNecessaryReadjustToPriceGuarantee(measurementLine))
                     {
-                        ContractLine contractLine = _contractLineRepository.GetByKey(measurementLine.ContractLineId.Value);
+                        ContractLine contractLine = _contractLineRepository.GetByKey(measurementLine.ContractLineId);
 
                         // The additive covers only the excess over the current balance. For
                         // example, measuring 12 against a balance of 10 adds a quantity of 2.
-                        decimal additiveQuantity = (measurementLine.MeasurementValue - contractLine.QuantityBalance).Value;
-                        decimal additiveValue = (measurementLine.MeasurementTotal - contractLine.LineTotalBalance).Value;
+                        decimal additiveQuantity = (measurementLine.MeasurementValue - contractLine.QuantityBalance);
+                        decimal additiveValue = (measurementLine.MeasurementTotal - contractLine.LineTotalBalance);
 
                         if(msrStatus.Equals(MeasurementStatusEnum.PendingCorrection)) 
                         {
@@ -286,7 +288,7 @@ namespace ContractOne.Business.Approvals.Documents
                 return false;
             }
 
-            ContractLine contractLine = _contractLineRepository.GetByKey(measurementLine.ContractLineId.Value);
+            ContractLine contractLine = _contractLineRepository.GetByKey(measurementLine.ContractLineId);
 
             // A contract line that cannot be found throws here, because contractLine is
             // dereferenced.
@@ -312,7 +314,7 @@ namespace ContractOne.Business.Approvals.Documents
                 // The original value is kept so the correction can be traced.
                 line.ValueBeforeCorrection = line.MeasurementValue;
                 line.MeasurementValue = line.LineTotalBalance;
-                line.Corrected = true.To<int>();
+                line.Corrected = true;
             }
         }
 
@@ -396,7 +398,7 @@ namespace ContractOne.Business.Approvals.Documents
 
         private void ActiveContractIfIsClosed(Measurement measurement)
         {
-            Contract contract = _contractService.GetByKey(measurement.ContractId.Value);
+            Contract contract = _contractService.GetByKey(measurement.ContractId);
             if (contract.IsClosed())
             {
                 _contractService.UpdateStatusActive(contract);
@@ -411,7 +413,7 @@ namespace ContractOne.Business.Approvals.Documents
                 {
                     if (measurementLine.IsMeasured())
                     {
-                        Installment installment = _installmentRepository.GetByKey(measurementLine.InstallmentId.Value);
+                        Installment installment = _installmentRepository.GetByKey(measurementLine.InstallmentId);
                         // Clearing the document and measurement links and setting the status to
                         // Open makes the installment available to a later measurement.
                         installment.DocEntry = 0;
@@ -451,12 +453,12 @@ namespace ContractOne.Business.Approvals.Documents
                 throw new Exception();
             }            
 
-            if (!setting.GeneratePurchaseOrderWhenAprovingMsr.Value)
+            if (!setting.GeneratePurchaseOrderWhenAprovingMsr)
             {
                 return;
             }
             
-            Contract contract = _contractService.GetByKey(measurement.ContractId.Value);
+            Contract contract = _contractService.GetByKey(measurement.ContractId);
 
             if(contract.IsConstumerContract())
             {
@@ -466,7 +468,7 @@ namespace ContractOne.Business.Approvals.Documents
             // A purchase order is created only when the setting is on, the contract is not a
             // consumer contract, and the measurement has already been set to Approved.
             // ApproveMeasurement sets that status before calling this.
-            if (setting.GeneratePurchaseOrderWhenAprovingMsr.GetValueOrDefault() && measurement.StatusId.GetValueOrDefault() == MeasurementStatusEnum.Approved.To<int>())
+            if (setting.GeneratePurchaseOrderWhenAprovingMsr && measurement.StatusId == MeasurementStatusEnum.Approved.To<int>())
             {                
                 ResultDocument document = _documentPurchaseRepository.Add(measurement, contract, comments);
                 UpdateMeasurementPurchaseOrderId(measurement, document);
@@ -563,9 +565,9 @@ namespace ContractOne.Business.Approvals.Documents
             var contractAcForParticipation = _contractMeasurementDiscountRepository.GetMeasurementDiscount(contract.Id);
             AccountingEntry accountingEntry = new AccountingEntry()
             {                
-                DueDate = measurement.DueDate.Value,
-                RefDate = measurement.DateAdd.Value,
-                TaxDate = measurement.DateAdd.Value,
+                DueDate = measurement.DueDate,
+                RefDate = measurement.DateAdd,
+                TaxDate = measurement.DateAdd,
             };
             
             CompanySource companySource = _companySourceRepository.GetByKey(contract.CompanyId);
@@ -612,7 +614,7 @@ namespace ContractOne.Business.Approvals.Documents
                 accountingEntryLine.Nature = TypeNatureEnum.Debit;
                 // This block only runs for participation-accounted contracts, so the value is
                 // always DiscTotal.
-                accountingEntryLine.Value = contract.IsAccountsForParticipation() ? measurement.DiscTotal.Value : measurement.TotalAfterDiscMsrTwoDecimalTemp;
+                accountingEntryLine.Value = contract.IsAccountsForParticipation() ? measurement.DiscTotal : measurement.TotalAfterDiscMsrTwoDecimalTemp;
 
                 if (contract.IsAccountsForParticipation())
                 {
@@ -642,7 +644,7 @@ namespace ContractOne.Business.Approvals.Documents
                 accountingEntryLine.BranchCode = companySource.BusinessPlaceId.Value;
                 accountingEntryLine.Account = GetAccountCodeForContractLine(contract, measurement, measurementLine, contract.ContractTypeEnum);
                 accountingEntryLine.Nature = contract.ContractTypeEnum == ContractTypeEnum.Provider ? TypeNatureEnum.Credit : TypeNatureEnum.Debit;
-                accountingEntryLine.Value = measurementLine.TotalAfterDiscProratedMsrTwoDecimalTemp.Value;
+                accountingEntryLine.Value = measurementLine.TotalAfterDiscProratedMsrTwoDecimalTemp;
 
 
                 accountingEntryLine.LineMemo = GetLineMemo(contract, measurement, classificationOfContract);
@@ -666,7 +668,7 @@ namespace ContractOne.Business.Approvals.Documents
                 accountingEntryLine.BranchCode = companySource.BusinessPlaceId.Value;
                 accountingEntryLine.Account = classificationOfContract.DiscountCreditMeasurement;
                 accountingEntryLine.Nature = TypeNatureEnum.Credit;
-                accountingEntryLine.Value = measurement.DiscTotal.Value;
+                accountingEntryLine.Value = measurement.DiscTotal;
                 accountingEntryLine.LineMemo = GetLineMemo(contract, measurement, classificationOfContract);
                 accountingEntryLine.ProjectCode = contractAcForParticipation.ProjectId;
                 accountingEntryLine.CostingCode = contractAcForParticipation.OcrCode;
@@ -799,12 +801,11 @@ namespace ContractOne.Business.Approvals.Documents
             }
 
             // This variant balances against the gross DocTotal, without the discount, because no
-            // discount lines are posted when the contract is not participation-accounted. A null
-            // DocTotal makes dif null, and adding null leaves the first line's value null.
-            decimal? dif = measurment.DocTotal - totalLines;
+            // discount lines are posted when the contract is not participation-accounted.
+            decimal dif = measurment.DocTotal - totalLines;
             var firstMeasurmentLine = measurment.Lines.FirstOrDefault();
             firstMeasurmentLine.TotalAfterDiscProratedMsrTwoDecimalTemp += dif;
-            measurment.TotalAfterDiscMsrTwoDecimalTemp = measurment.DocTotal.Value.IsNullDecimalToZero();
+            measurment.TotalAfterDiscMsrTwoDecimalTemp = measurment.DocTotal.IsNullDecimalToZero();
         }
 
         private Classification GetClassificationOfContract(int measurmentId, out Measurement measurment, out Contract contract)
@@ -823,7 +824,7 @@ namespace ContractOne.Business.Approvals.Documents
 
         private void CheckIfNeedDocument(Measurement measurement, int contractId = 0)
         {
-            Contract contract = _contractService.GetByKey(measurement.ContractId.Value);
+            Contract contract = _contractService.GetByKey(measurement.ContractId);
 
             if (IsRequiredDocuments(measurement) && _contractService.IsProviderContract(contract))
             {
@@ -877,7 +878,7 @@ namespace ContractOne.Business.Approvals.Documents
 
         private void UpdateStatusContractIfAmountFinalized(Measurement doc)
         {
-            Contract contract = _contractService.GetByKey(doc.ContractId.Value);
+            Contract contract = _contractService.GetByKey(doc.ContractId);
 
             if (contract.ContractTypeEnum == ContractTypeEnum.Provider)
             {
@@ -885,7 +886,7 @@ namespace ContractOne.Business.Approvals.Documents
                 {
                     // The contract is loaded again here, and the update runs on that new instance
                     // rather than the one checked above.
-                    var contContract = _contractService.GetByKey(doc.ContractId.Value);
+                    var contContract = _contractService.GetByKey(doc.ContractId);
                     _contractService.CloseContractIfNotPending(contContract);
                     _contractService.Update(contContract); 
                 }
@@ -901,23 +902,23 @@ namespace ContractOne.Business.Approvals.Documents
             }
 
             ContractLineBalance balance = new ContractLineBalance();
-            ContractLine contractLine = _contractLineRepository.GetByKey(pMeasurementLine.ContractLineId.Value);
+            ContractLine contractLine = _contractLineRepository.GetByKey(pMeasurementLine.ContractLineId);
             SetBalanceReference(pMeasurementLine, balance);
-            DeductedBalance(contractLine, balance, pMeasurementLine.GeMeasuredQuantity(), pMeasurementLine.MeasurementTotal.Value);
+            DeductedBalance(contractLine, balance, pMeasurementLine.GeMeasuredQuantity(), pMeasurementLine.MeasurementTotal);
         }
 
         public void SetBalanceReference(MeasurementLine pMeasurement, ContractLineBalance pBalance)
         {
-            ContractLine line = _contractLineRepository.GetByKey(pMeasurement.ContractLineId.Value);
+            ContractLine line = _contractLineRepository.GetByKey(pMeasurement.ContractLineId);
 
-            pBalance.ContractLineId = pMeasurement.ContractLineId.Value;
+            pBalance.ContractLineId = pMeasurement.ContractLineId;
             pBalance.DateAdd = DateTime.Now;
             if (line.IsToBilling())
                 pBalance.BaseTypeEnum = BalanceLineTypeEnum.Billing;
             else
                 pBalance.BaseTypeEnum = BalanceLineTypeEnum.Measurement;
 
-            pBalance.BaseId = pMeasurement.MeasurementId.Value;
+            pBalance.BaseId = pMeasurement.MeasurementId;
         }
 
         public void DeductedBalance(ContractLine pContractLine, ContractLineBalance pBalance, decimal pQuantity, decimal pAmount)
@@ -967,7 +968,7 @@ namespace ContractOne.Business.Approvals.Documents
 
         public void CheckifExistsEnoughBalance(MeasurementLine pMeasurementLine)
         {
-            ContractLineBalance lastContractLineBalance = GetLastByContractLine(pMeasurementLine.ContractLineId.Value);
+            ContractLineBalance lastContractLineBalance = GetLastByContractLine(pMeasurementLine.ContractLineId);
 
             decimal pQuantity = pMeasurementLine.GeMeasuredQuantity();
 
@@ -1027,9 +1028,9 @@ namespace ContractOne.Business.Approvals.Documents
 
             AccountingDeterminationFilter filter = new AccountingDeterminationFilter()
             {
-                Period = measurment.DueDate.IsNullToDateTimeMin().Year,
-                FromDate = measurment.DueDate.IsNullToDateTimeMin(),
-                Usage = measurementLine.UsageId.Value,
+                Period = measurment.DueDate.Year,
+                FromDate = measurment.DueDate,
+                Usage = measurementLine.UsageId,
                 CardCode = businessPartner.CardCode,
                 CmpPrivate = businessPartner.CmpPrivate,
                 ItemCode = item.ItemCode,
