@@ -26,6 +26,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
+using UserPermissions = Obberel.DI.B1.UserPermissions;
 
 namespace ContractOne.UI.Settings
 {

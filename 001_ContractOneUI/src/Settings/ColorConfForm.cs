@@ -2,7 +2,7 @@ using ContractOne.DI.Settings;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.Common.Localizations;
 using DevExpress.XtraEditors.Repository;
-using Framework = Obberel.Framework;
+using Obberel.Framework;
 using UI = Obberel.UI;
 using FrameworkDI = Obberel.DI;
 using System;

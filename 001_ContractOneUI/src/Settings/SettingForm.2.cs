@@ -348,11 +348,11 @@ namespace ContractOne.UI.Settings
         {
             var dic = new Dictionary<object, string>
             {
-                { ServerType.SAPMSSQL2008, "SQL SERVERR 2008" },
-                { ServerType.SAPMSSQL2012, "SQL SERVERR 2012" },
-                { ServerType.SAPMSSQL2014, "SQL SERVERR 2014" },
-                { ServerType.SAPMSSQL2016, "SQL SERVERR 2016" },
-                { ServerType.SAPHANA, "HANA"},
+                { (int)ServerTypeEnum.SqlServer2008, "SQL SERVERR 2008" },
+                { (int)ServerTypeEnum.SqlServer2012, "SQL SERVERR 2012" },
+                { (int)ServerTypeEnum.SqlServer2014, "SQL SERVERR 2014" },
+                { (int)ServerTypeEnum.SqlServer2016, "SQL SERVERR 2016" },
+                { (int)ServerTypeEnum.Hana, "HANA"},
             };
             var bindColumn = new KeyValuePair<string, Dictionary<object, string>>(CompanySource.FieldsName.ServerType, dic);
 

@@ -15,6 +15,7 @@ using Obberel.DI.B1.Counties;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using static ContractOne.DI.Factory.DBContractOne;
+using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.UI.Supply
 {

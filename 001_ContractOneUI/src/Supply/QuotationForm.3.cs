@@ -337,7 +337,7 @@ namespace ContractOne.UI.Supply
         {
             var businessPartner = new BusinessPartner(Program.GetCompanyDb());
             businessPartner.GetByKey(cardCode);
-            var validFor = businessPartner.validFor == eYesNo.Yes;
+            var validFor = businessPartner.validFor == eYesNo.Yes.ToYesNoString();
             var hasNotValidDate = businessPartner.frozenFrom == DateTime.MinValue && businessPartner.frozenTo == DateTime.MinValue;
             // Both comparisons use a fresh server date, so the check follows the database clock
             // rather than the client's.

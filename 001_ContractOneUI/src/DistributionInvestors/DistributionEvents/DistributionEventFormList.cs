@@ -26,6 +26,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ContractOne.DependencyInjection;
 using ContractOne.UI.ExtentionsUI;
+using UserPermissions = Obberel.DI.B1.UserPermissions;
 
 namespace ContractOne.UI.DistributionInvestors.DistributionEvents
 {

@@ -24,6 +24,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 using Obberel.DI;
+using Obberel.DI.B1;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.DI.B1.UserPermissions;
 using Obberel.Framework;
@@ -32,6 +33,7 @@ using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
 using Obberel.UI.ReportRegisters;
+using Factory = ContractOne.DI.Factory;
 
 
 namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation

@@ -122,8 +122,8 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             viewDistReleaseBeneficiary.FormatGrid(viewVisibleColumn);
 
             viewDistReleaseBeneficiary.Columns[DistributionCalculationBeneficiary.FieldsName.DateChange].ComoDataHora();
-            viewDistReleaseBeneficiary.Columns[DistributionCalculationBeneficiary.FieldsName.PropertyCode].ComoSetaLaranja();
-            viewDistReleaseBeneficiary.Columns[DistributionCalculationBeneficiary.FieldsName.BeneficiaryCode].ComoSetaLaranja();
+            viewDistReleaseBeneficiary.Columns[DistributionCalculationBeneficiary.FieldsName.PropertyCode].ComoSetaLaranja(BoLinkedObject.oBusinessPartners);
+            viewDistReleaseBeneficiary.Columns[DistributionCalculationBeneficiary.FieldsName.BeneficiaryCode].ComoSetaLaranja(BoLinkedObject.oBusinessPartners);
         }
 
         #endregion

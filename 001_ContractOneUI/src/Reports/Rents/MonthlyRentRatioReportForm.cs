@@ -15,6 +15,7 @@ using Obberel.UI.Permissions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Reports.Rents;
 

@@ -18,6 +18,7 @@ using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Settings.ClassificationsProductTypes
 {

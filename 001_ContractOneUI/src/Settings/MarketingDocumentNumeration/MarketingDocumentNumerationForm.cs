@@ -26,6 +26,7 @@ using Obberel.DI.B1;
 using static Obberel.UI.Permissions.Permission;
 using Obberel.UI.Permissions;
 using ContractOne.DependencyInjection;
+using UserPermissions = Obberel.DI.B1.UserPermissions;
 
 namespace ContractOne.UI.Settings.MarketingDocumentNumeration
 {

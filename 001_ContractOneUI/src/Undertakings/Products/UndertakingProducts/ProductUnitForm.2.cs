@@ -201,7 +201,7 @@ public partial class ProductUnitForm : Obberel.UI.Form, IFormLanguage
 
     /// <summary>
     /// An empty tree or no focused row returns early, which leaves the controls as they were.
-    /// Otherwise the form is switched to update mode first, and only then filled. Enabling depends
+    /// Otherwise the form is switched to view mode first, and only then filled. Enabling depends
     /// on the unit's own state: unavailable units become read-only, and adding a period is allowed
     /// only when the unit says so.
     /// </summary>
@@ -212,7 +212,7 @@ public partial class ProductUnitForm : Obberel.UI.Form, IFormLanguage
         if (unit == null)
             return;
 
-        SetUpdateFormMode();
+        SetUpdateFormMode(BoFormMode.View);
         // Postable false marks a title node, which has no details to show.
         SetInfoVisible(unit.Postable); //Show if not is Title
 

@@ -21,8 +21,8 @@ using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Permissions;
-using static ContractOne.UI.SetControlEvents;
 using WinForms = System.Windows.Forms;
+using UserPermissions = Obberel.DI.B1.UserPermissions;
 
 namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
 {
