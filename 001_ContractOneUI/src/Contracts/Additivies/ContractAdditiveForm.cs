@@ -848,6 +848,8 @@ namespace ContractOne.UI.Contracts.Additivies
 
         private void txtCardCode_EditValueChanged(object sender, EventArgs e)
         {
+            // Raised while the designer builds the controls too, before the link exists.
+            if (lnkCardCode == null) return;
             lnkCardCode.Enabled = !string.IsNullOrEmpty(txtCardCode.Text);
         }
 
