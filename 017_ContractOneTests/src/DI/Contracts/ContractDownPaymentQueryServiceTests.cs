@@ -10,8 +10,8 @@ namespace ContractOne.Tests.DI.Contracts;
 [TestFixture]
 public class ContractDownPaymentQueryServiceTests
 {
-    [TestCase(ContractTypeEnum.DPOutgoing, "ODPO")]
-    [TestCase(ContractTypeEnum.DPReceivable, "ODPI")]
+    [TestCase(ContractTypeEnum.Provider, "ODPO")]
+    [TestCase(ContractTypeEnum.Customer, "ODPI")]
     public void GetDownPaymentDocumentTable_DeveRetornarATabelaDoDocumento_QuandoTipoDeContratoForInformado(
         ContractTypeEnum contractType,
         string esperado)
@@ -28,8 +28,8 @@ public class ContractDownPaymentQueryServiceTests
     {
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentOpenNetExpression(
-            downPaymentAlias: "T0",
-            downPaymentHeaderAlias: "T1");
+            drawnDpmAppliedAlias: "T0",
+            documentAlias: "T1");
 
         // Assert
         Assert.That(resultado, Does.Contain("WHEN ISNULL(T1.[DocTotalFC], 0) <> 0"));
@@ -47,8 +47,8 @@ public class ContractDownPaymentQueryServiceTests
     {
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentOpenNetExpression(
-            downPaymentAlias: "T0",
-            downPaymentHeaderAlias: "T1");
+            drawnDpmAppliedAlias: "T0",
+            documentAlias: "T1");
 
         // Assert
         Assert.That(resultado, Does.Contain("ELSE ISNULL(T0.[PaidNet], 0) - ISNULL(T0.[DpApplNet], 0)"));
@@ -63,7 +63,7 @@ public class ContractDownPaymentQueryServiceTests
     {
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentConsumedByMeasurementsExpression(
-            downPaymentAlias: "T0",
+            drawnDpmAppliedAlias: "T0",
             measurementId: 14777);
 
         // Assert
@@ -75,7 +75,7 @@ public class ContractDownPaymentQueryServiceTests
     {
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentConsumedByMeasurementsExpression(
-            downPaymentAlias: "T0",
+            drawnDpmAppliedAlias: "T0",
             measurementId: 1);
 
         // Assert
@@ -91,7 +91,7 @@ public class ContractDownPaymentQueryServiceTests
     {
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentConsumedByMeasurementsExpression(
-            downPaymentAlias: "T0",
+            drawnDpmAppliedAlias: "T0",
             measurementId: 0);
 
         // Assert

@@ -118,10 +118,10 @@ public partial class AutomaticInstallmentBillingServiceTests
     }
 
     /// <summary>
-    /// Early and postponed releases are counted as skipped and never reach the release call.
+    /// Releases that are not simple (none, grouped) are counted as skipped and never reach the release call.
     /// </summary>
-    [TestCase(ReleaseInstallmentTypeEnum.Antecipado)]
-    [TestCase(ReleaseInstallmentTypeEnum.Postergado)]
+    [TestCase(ReleaseInstallmentTypeEnum.None)]
+    [TestCase(ReleaseInstallmentTypeEnum.Grouped)]
     public async Task Execute_NaoDeveLiberarParcela_QuandoLiberacaoNaoESimples(ReleaseInstallmentTypeEnum tipo)
     {
         DadoParcelas(CriarParcela(ParcelaId, tipo));

@@ -508,8 +508,8 @@ public class MeasurementImportServiceTests
     }
 
     [Test]
-    [TestCase(MeasurementImportStatusEnum.Validated)]
-    [TestCase(MeasurementImportStatusEnum.Measured)]
+    [TestCase(MeasurementImportStatusEnum.None)]
+    [TestCase(MeasurementImportStatusEnum.WaintingImportation)]
     [TestCase(MeasurementImportStatusEnum.Imported)]
     public void DeveRetornarErroSeLinhaDeImportacaoNaoPossuirStatusDeErroAoEditar(MeasurementImportStatusEnum status)
     {
@@ -587,8 +587,8 @@ public class MeasurementImportServiceTests
     }
 
     [Test]
-    [TestCase(DisagreementContractTypeEnum.PartialDisagreement)]
-    [TestCase(DisagreementContractTypeEnum.TotalCompletion)]
+    [TestCase(DisagreementContractTypeEnum.Conclusion)]
+    [TestCase(DisagreementContractTypeEnum.Total)]
     public void DeveGerarErroAoValidarContratoELinhasSeLinhaEstiverDistratada(DisagreementContractTypeEnum status)
     {
         var contrato = _helper.CriaContrato();
@@ -602,11 +602,11 @@ public class MeasurementImportServiceTests
     }
 
     [Test]
-    [TestCase(BillingTypeEnum.NoBilling)]
-    [TestCase(BillingTypeEnum.ByInvoice)]
-    [TestCase(BillingTypeEnum.ByDeliveryNote)]
-    [TestCase(BillingTypeEnum.ByInvoiceOfCompletion)]
-    [TestCase(BillingTypeEnum.ByDeliveryNoteOfCompletion)]
+    [TestCase(BillingTypeEnum.None)]
+    [TestCase(BillingTypeEnum.Installment)]
+    [TestCase(BillingTypeEnum.Recurrence)]
+    [TestCase(BillingTypeEnum.Calculation)]
+    [TestCase(BillingTypeEnum.MeasuredInstallment)]
     public void DeveGerarErroAoValidarContratoELinhasSeLinhaNaoForFaturadaPorMedicao(BillingTypeEnum billingTypeEnum)
     {
         var contrato = _helper.CriaContrato();

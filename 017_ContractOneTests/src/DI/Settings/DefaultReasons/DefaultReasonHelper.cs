@@ -11,7 +11,7 @@ public class DefaultReasonHelper
     /// The defaults produce a reason that passes Validate. Tests override one argument to break
     /// exactly one rule.
     /// </summary>
-    public DefaultReason CriaMotivoPadraoValido(DefaultReasonPlaceEnum local = DefaultReasonPlaceEnum.MeasurementCancellation, string motivo = "motivo padrão")
+    public DefaultReason CriaMotivoPadraoValido(DefaultReasonPlaceEnum local = DefaultReasonPlaceEnum.MeasurementCancel, string motivo = "motivo padrão")
     {
         return new DefaultReason
         {

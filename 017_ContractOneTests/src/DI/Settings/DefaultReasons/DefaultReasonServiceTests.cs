@@ -31,7 +31,7 @@ public class DefaultReasonServiceTests
     public void DeveGerarErroSeNaoEncontrarMotivoPadraoAoRemover()
     {
         // Arrange
-        var motivo1 = _helper.CriaMotivoPadraoValido(DefaultReasonPlaceEnum.MeasurementCancellation);
+        var motivo1 = _helper.CriaMotivoPadraoValido(DefaultReasonPlaceEnum.MeasurementCancel);
 
         // Act
         var sut = new DefaultReasonService(_defaultReasonRepositoryMock.Object);
@@ -48,7 +48,7 @@ public class DefaultReasonServiceTests
         var sut = new DefaultReasonService(_defaultReasonRepositoryMock.Object);
 
         // Act
-        bool result = sut.ExistDocumentLinked(0, DefaultReasonPlaceEnum.MeasurementCancellation);
+        bool result = sut.ExistDocumentLinked(0, DefaultReasonPlaceEnum.MeasurementCancel);
 
         // Assert
         Assert.That(result, Is.True);
@@ -62,7 +62,7 @@ public class DefaultReasonServiceTests
         var sut = new DefaultReasonService(_defaultReasonRepositoryMock.Object);
 
         // Act
-        bool result = sut.ExistDocumentLinked(0, DefaultReasonPlaceEnum.DisagreementCreation);
+        bool result = sut.ExistDocumentLinked(0, DefaultReasonPlaceEnum.DisagreementCreate);
 
         // Assert
         Assert.That(result, Is.True);
@@ -76,7 +76,7 @@ public class DefaultReasonServiceTests
         var sut = new DefaultReasonService(_defaultReasonRepositoryMock.Object);
 
         // Act
-        bool result = sut.ExistDocumentLinked(0, DefaultReasonPlaceEnum.MeasurementCancellation);
+        bool result = sut.ExistDocumentLinked(0, DefaultReasonPlaceEnum.MeasurementCancel);
 
         // Assert
         Assert.That(result, Is.False);
@@ -90,7 +90,7 @@ public class DefaultReasonServiceTests
         var sut = new DefaultReasonService(_defaultReasonRepositoryMock.Object);
 
         // Act
-        bool result = sut.ExistDocumentLinked(0, DefaultReasonPlaceEnum.DisagreementCreation);
+        bool result = sut.ExistDocumentLinked(0, DefaultReasonPlaceEnum.DisagreementCreate);
 
         // Assert
         Assert.That(result, Is.False);
@@ -115,8 +115,8 @@ public class DefaultReasonServiceTests
     /// unlinked and may be edited or cancelled.
     /// </summary>
     [Test]
-    [TestCase(DefaultReasonPlaceEnum.MeasurementCancellation)]
-    [TestCase(DefaultReasonPlaceEnum.DisagreementCreation)]
+    [TestCase(DefaultReasonPlaceEnum.MeasurementCancel)]
+    [TestCase(DefaultReasonPlaceEnum.DisagreementCreate)]
     public void NaoDeveGerarErroAoValidarSePodeEditarOuCancelar(DefaultReasonPlaceEnum local)
     {
         // Arrange
@@ -135,7 +135,7 @@ public class DefaultReasonServiceTests
     {
         // Arrange
         _defaultReasonRepositoryMock.Setup(c => c.ExistMeasurementWithDefaultReason(It.IsAny<int>())).Returns(true);
-        var motivoPadrao = _helper.CriaMotivoPadraoValido(DefaultReasonPlaceEnum.MeasurementCancellation);
+        var motivoPadrao = _helper.CriaMotivoPadraoValido(DefaultReasonPlaceEnum.MeasurementCancel);
         var sut = new DefaultReasonService(_defaultReasonRepositoryMock.Object);
 
         // Act & Assert
@@ -151,7 +151,7 @@ public class DefaultReasonServiceTests
     {
         // Arrange
         _defaultReasonRepositoryMock.Setup(c => c.ExistDisagreementWithDefaultReason(It.IsAny<int>())).Returns(true);
-        var motivoPadrao = _helper.CriaMotivoPadraoValido(DefaultReasonPlaceEnum.DisagreementCreation);
+        var motivoPadrao = _helper.CriaMotivoPadraoValido(DefaultReasonPlaceEnum.DisagreementCreate);
         var sut = new DefaultReasonService(_defaultReasonRepositoryMock.Object);
 
         // Act & Assert
@@ -162,7 +162,7 @@ public class DefaultReasonServiceTests
     public void NaoDeveGerarErroSeMotivoPadraoNaoForNulo()
     {
         // Arrange
-        var motivoPadrao = _helper.CriaMotivoPadraoValido(DefaultReasonPlaceEnum.MeasurementCancellation);
+        var motivoPadrao = _helper.CriaMotivoPadraoValido(DefaultReasonPlaceEnum.MeasurementCancel);
         var sut = new DefaultReasonService(_defaultReasonRepositoryMock.Object);
 
         // Act & Assert

@@ -16,8 +16,8 @@ public class DefaultReasonTests
     /// <summary>
     /// Both known places must validate when the reason text is filled in.
     /// </summary>
-    [TestCase(DefaultReasonPlaceEnum.MeasurementCancellation)]
-    [TestCase(DefaultReasonPlaceEnum.DisagreementCreation)]
+    [TestCase(DefaultReasonPlaceEnum.MeasurementCancel)]
+    [TestCase(DefaultReasonPlaceEnum.DisagreementCreate)]
     [Test]
     public void NaoDeveRetornarErroAoValidar(DefaultReasonPlaceEnum local)
     {
@@ -42,7 +42,7 @@ public class DefaultReasonTests
     public void DeveGerarErroSeNaoInformarMotivo()
     {
         // Arrange
-        var sut = _helper.CriaMotivoPadraoValido(local: DefaultReasonPlaceEnum.MeasurementCancellation, motivo: "");
+        var sut = _helper.CriaMotivoPadraoValido(local: DefaultReasonPlaceEnum.MeasurementCancel, motivo: "");
 
         // Act & Assert
         Assert.Throws<Exception>(() => sut.Validate(), "Motivo não informado");
@@ -57,7 +57,7 @@ public class DefaultReasonTests
     {
         // Arrange
         var motivo = "Auctor quisque suspendisse non laoreet per leo conubia tincidunt, accumsan diam felis ligula gravida aliquet. fermentum nulla ultrices tortor diam tellus elementum hendrerit dui, dapibus rhoncus non praesent cubilia rutrum laoreet tempus, fusce";
-        var sut = _helper.CriaMotivoPadraoValido(local: DefaultReasonPlaceEnum.MeasurementCancellation, motivo: motivo);
+        var sut = _helper.CriaMotivoPadraoValido(local: DefaultReasonPlaceEnum.MeasurementCancel, motivo: motivo);
 
         // Act & Assert
         Assert.Throws<Exception>(() => sut.Validate(), $"Campo {DefaultReason.FieldsName.Reason} não pode conter mais que {240} caracteres. Total atual: [{motivo.Length}]");

@@ -29,14 +29,14 @@ public class EmailManagerContractNotReadjustedTests
     }
 
     [Test]
-    [TestCase(AlertDateBaseTypeEnum.ContractStart)]
-    [TestCase(AlertDateBaseTypeEnum.ContractEnd)]
-    [TestCase(AlertDateBaseTypeEnum.ManualDate)]
-    [TestCase(AlertDateBaseTypeEnum.NewcomerStart)]
-    [TestCase(AlertDateBaseTypeEnum.NewcomerEnd)]
-    [TestCase(AlertDateBaseTypeEnum.NewcomerFirstRun)]
-    [TestCase(AlertDateBaseTypeEnum.NewcomerSecondRun)]
-    [TestCase(AlertDateBaseTypeEnum.NewcomerThirdRun)]
+    [TestCase(AlertDateBaseTypeEnum.None)]
+    [TestCase(AlertDateBaseTypeEnum.ContractDateEnd)]
+    [TestCase(AlertDateBaseTypeEnum.Custom)]
+    [TestCase(AlertDateBaseTypeEnum.LineBirthdayDate)]
+    [TestCase(AlertDateBaseTypeEnum.InstallmentNotReleased)]
+    [TestCase(AlertDateBaseTypeEnum.ContractStatusChange)]
+    [TestCase(AlertDateBaseTypeEnum.MeasurementPendingApproval)]
+    [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
     public void NaoDeveIdentificarComoContratosNaoReajustadosOutrasDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
     {
         var emailManager = _helper.CreateEmailManager(alertDateBaseType);

@@ -72,12 +72,12 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [Test]
         [TestCase(AlertDateBaseTypeEnum.ContractDateEnd)]
         [TestCase(AlertDateBaseTypeEnum.LineBirthdayDate)]
-        [TestCase(AlertDateBaseTypeEnum.DocumentDate)]
+        [TestCase(AlertDateBaseTypeEnum.None)]
         [TestCase(AlertDateBaseTypeEnum.ContractStatusChange)]
         [TestCase(AlertDateBaseTypeEnum.MeasurementPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.Custom)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void NaoDeveIdentificarComoParcelasNaoLiberadasOutrasDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             var emailManager = _helper.CreateEmailManager(alertDateBaseType, 0);
@@ -86,7 +86,7 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         }
 
         /// <summary>
-        /// DocumentDate and Custom are not in this list, so the tests make no claim about how
+        /// None and Custom are not in this list, so the tests make no claim about how
         /// IsAlertContractDateEnd treats them.
         /// </summary>
         [Test]
@@ -95,7 +95,7 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.LineBirthdayDate)]
         [TestCase(AlertDateBaseTypeEnum.ContractStatusChange)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void NaoDeveIdentificarComoFimDoContratoOutrasDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             var emailManager = _helper.CreateEmailManager(alertDateBaseType, 0);
@@ -104,7 +104,7 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         }
 
         /// <summary>
-        /// DocumentDate and Custom are not in this list either, so IsAlertLineBirthdayDate is not
+        /// None and Custom are not in this list either, so IsAlertLineBirthdayDate is not
         /// checked for them.
         /// </summary>
         [Test]
@@ -113,7 +113,7 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.ContractDateEnd)]
         [TestCase(AlertDateBaseTypeEnum.ContractStatusChange)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void NaoDeveIdentificarComoAniversarioDaLinhaOutrasDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             var emailManager = _helper.CreateEmailManager(alertDateBaseType, 0);
@@ -141,9 +141,9 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [TestCase(AlertDateBaseTypeEnum.LineBirthdayDate)]
         [TestCase(AlertDateBaseTypeEnum.MeasurementPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
-        [TestCase(AlertDateBaseTypeEnum.DocumentDate)]
+        [TestCase(AlertDateBaseTypeEnum.None)]
         [TestCase(AlertDateBaseTypeEnum.Custom)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void NaoDeveIdentificarComoAlteracaoDeStatusOutrasDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             var emailManager = _helper.CreateEmailManager(alertDateBaseType, 0);
@@ -176,8 +176,8 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         }
 
         /// <summary>
-        /// DocumentDate, Invoice and Custom are missing here. Custom is reset just like status
-        /// change (see the Custom region), while DocumentDate and Invoice are not covered.
+        /// None, ContractNotReadjusted and Custom are missing here. Custom is reset just like status
+        /// change (see the Custom region), while None and ContractNotReadjusted are not covered.
         /// </summary>
         [Test]
         [TestCase(AlertDateBaseTypeEnum.ContractDateEnd)]
@@ -333,12 +333,12 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [Test]
         [TestCase(AlertDateBaseTypeEnum.ContractDateEnd)]
         [TestCase(AlertDateBaseTypeEnum.LineBirthdayDate)]
-        [TestCase(AlertDateBaseTypeEnum.DocumentDate)]
+        [TestCase(AlertDateBaseTypeEnum.None)]
         [TestCase(AlertDateBaseTypeEnum.ContractStatusChange)]
         [TestCase(AlertDateBaseTypeEnum.InstallmentNotReleased)]
         [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.Custom)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void NaoDeveIdentificarComoMedicoesPendentesDeAprovacaoOutrasDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             var emailManager = _helper.CreateEmailManager(alertDateBaseType, 0);
@@ -429,11 +429,11 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [Test]
         [TestCase(AlertDateBaseTypeEnum.ContractDateEnd)]
         [TestCase(AlertDateBaseTypeEnum.LineBirthdayDate)]
-        [TestCase(AlertDateBaseTypeEnum.DocumentDate)]
+        [TestCase(AlertDateBaseTypeEnum.None)]
         [TestCase(AlertDateBaseTypeEnum.ContractStatusChange)]
         [TestCase(AlertDateBaseTypeEnum.InstallmentNotReleased)]
         [TestCase(AlertDateBaseTypeEnum.MeasurementPendingApproval)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void NaoDeveIdentificarComoRetencoesPendentesDeAprovacaoOutrasDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             var emailManager = _helper.CreateEmailManager(alertDateBaseType, 0);
@@ -512,8 +512,8 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [TestCase(AlertDateBaseTypeEnum.InstallmentNotReleased)]
         [TestCase(AlertDateBaseTypeEnum.MeasurementPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
-        [TestCase(AlertDateBaseTypeEnum.DocumentDate)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.None)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void NaoDeveIdentificarComoPersonalizadoOutrasDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             var emailManager = _helper.CreateEmailManager(alertDateBaseType, 0);
@@ -562,7 +562,7 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [TestCase(AlertDateBaseTypeEnum.InstallmentNotReleased)]
         [TestCase(AlertDateBaseTypeEnum.MeasurementPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void DeveLimparOScriptNasDemaisDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             // The query is set after creation, so the helper's own defaults cannot hide whether
@@ -611,7 +611,7 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         [TestCase(AlertDateBaseTypeEnum.InstallmentNotReleased)]
         [TestCase(AlertDateBaseTypeEnum.MeasurementPendingApproval)]
         [TestCase(AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval)]
-        [TestCase(AlertDateBaseTypeEnum.Invoice)]
+        [TestCase(AlertDateBaseTypeEnum.ContractNotReadjusted)]
         public void NaoDeveValidarOScriptNasDemaisDatasBase(AlertDateBaseTypeEnum alertDateBaseType)
         {
             // For every non-custom kind, Validate ignores the query. Even a DELETE left in
