@@ -59,6 +59,8 @@ namespace ContractOne.Web
             services.AddSwaggerGen(c =>
             {
                 c.SwaggerDoc("v1", new OpenApiInfo { Title = "API do ContractWeb", Version = "v1", Description = "API REST do ContractOne" });
+                // the domain names several types alike in different namespaces (e.g. two MeasurementLineItemSourceEnum)
+                c.CustomSchemaIds(type => type.FullName);
                 c.AddSecurityDefinition("Bearer", new OpenApiSecurityScheme
                 {
                     Description = @"JWT Authorization header using the Bearer scheme. \r\n\r\n 

@@ -3,7 +3,7 @@ namespace ContractOne.Domain
     /// <summary>
     /// Numbered codes for the messages users see. Each member has an explicit value, so the number
     /// does not depend on where the member sits in the list. The values run without gaps from 0 to
-    /// 595.
+    /// 609.
     /// </summary>
     public enum MessageSystem
     {
@@ -784,12 +784,28 @@ namespace ContractOne.Domain
         DocumentWithContractError                  = 590,
         DocumentWithAttachtError                   = 591,
         /// <summary>
-        /// Codes 592 to 595 cover signing attachments and file size. FileSizeExceeded (595) is the
-        /// highest value in the enum.
+        /// Codes 592 to 595 cover signing attachments and file size.
         /// </summary>
         AllAttachmentsSignedSuccessfully           = 592,
         AttachmentHasNotyetSent                    = 593,
         AttachmentLinkToProvider                   = 594,
         FileSizeExceeded                           = 595,
+        /// <summary>
+        /// Codes the web API's approval, attachment and purchase-document controllers name.
+        /// </summary>
+        PLACE_DOCUMENT_ID_NOT_FOUND                = 596,
+        PLACE_APPROVAL_NOT_FOUND                   = 597,
+        APPROVALPATTERN_NOT_FOUND                  = 598,
+        NEXT_STEP_NOT_FOUND                        = 599,
+        PREVIOUS_STEP_NOT_FOUND                    = 600,
+        DOCUMENT_NOT_FOUND                         = 601,
+        EMPLOYEE_NOT_FOUND                         = 602,
+        MissingParameters                          = 603,
+        NotSupported                               = 604,
+        M19                                        = 605,
+        M20                                        = 606,
+        M21                                        = 607,
+        M59                                        = 608,
+        M460                                       = 609,
     }
 }

@@ -115,7 +115,7 @@ namespace ContractOne.Web.Controllers.Approvals
         {
             var userClaims = _userSession.GetUserClaims();
 
-            var approvals = _approvalFlowService.GetAllApprovalFlow((ApprovalFlowStatusEnum)statusId, (Domain.Enums.ApprovalPlaceEnum)System.Enum.Parse(typeof(Domain.Enums.ApprovalPlaceEnum), placeId), userClaims.UserId, userClaims.UserName);
+            var approvals = _approvalFlowService.GetAllApprovalFlow((ApprovalFlowStatusEnum)statusId, (Domain.Approvals.ApprovalPlaceEnum)System.Enum.Parse(typeof(Domain.Approvals.ApprovalPlaceEnum), placeId), userClaims.UserId, userClaims.UserName);
             var approvalsModel = new List<ApprovalFlow>(approvals.ToList());
 
             return Ok(approvalsModel);
@@ -214,7 +214,7 @@ namespace ContractOne.Web.Controllers.Approvals
         [HttpGet("permissions/open")]
         public IActionResult HasPermissionToAdd()
         {
-            var response = this._permissionSbo.HasPermission(DocumentApproval, PermissionType.Add);
+            var response = this._permissionSbo.HasPermission(ContractOne.Domain.Authorizations.Security.DocumentApproval, PermissionType.Add);
 
             return Ok(response);
         }

@@ -74,7 +74,7 @@ public class SettingsController : ControllerBase
 
     [HttpPost]
     [Route("uploadLogoCompany")]
-    public IActionResult UploadLogo([FromForm] IFormFile file)
+    public IActionResult UploadLogo(IFormFile file)
     {
         _settingService.UploadLogoCompany(file);
         return Ok(true);

@@ -17,7 +17,9 @@ namespace ContractOne.Domain.Enums
         oPurchaseDownPayments = (int)BoObjectTypes.oPurchaseDownPayments,
         oRecordset = (int)BoObjectTypes.BoRecordset,
         oPurchaseQuotations = (int)BoObjectTypes.oPurchaseQuotations,
-        oPurchaseRequest = (int)BoObjectTypes.oPurchaseRequest
+        oPurchaseRequest = (int)BoObjectTypes.oPurchaseRequest,
+        // the purchase order, as the web API's purchase documents name it
+        Pedido = oPurchaseOrders
     }
 
     /// <summary>

@@ -10,5 +10,9 @@ namespace ContractOne.Domain.BusinessOne.UserPermissions
         Full = 2,
         ReadOnly = 3,
         UndifinedType = 4,
+        // the web API's controllers ask for these as a full permission
+        Add = Full,
+        Insert = Full,
+        AuthorizationAllowed = Full,
     }
 }
