@@ -340,10 +340,10 @@ namespace ContractOne.Domain.Business_Contracts
             _dimensionService.FillDimensionLineByContract(sboDowPay, contract);
             // With tax logon off and multi-branch on, a company without a branch (BusinessPlaceId
             // 0) is rejected before the branch is assigned below.
-            if (!setting.UseTaxLogon.Value && setting.SapMultiBranchEnabled && companySource.BusinessPlaceId == 0)
+            if (!setting.UseTaxLogon && setting.SapMultiBranchEnabled && companySource.BusinessPlaceId == 0)
                 throw new Exception(string.Format(MessageService.Message(MessageSystem.NoBranchDefinedForCompany, companySource.Id.To<string>(), companySource.CompanyName)));
             // The branch is assigned only when tax logon is off.
-            if (!setting.UseTaxLogon.Value)
+            if (!setting.UseTaxLogon)
                 sboDowPay.BPL_IDAssignedToInvoice = companySource.BusinessPlaceId.To<int>();
             // Attachments are added to the document before Add, so they are saved with it.
             AddAttachmentInInvoice(sboDowPay, contractDownPaymentDocumentList);
@@ -514,8 +514,7 @@ namespace ContractOne.Domain.Business_Contracts
             var contract = this._contractRepository.GetByKey(downPaymentAdd.ContractId);
             if (!contract.IsActived())
                 throw new Exception(MessageService.Message(MessageSystem.TheContractMustBeActive));
-            // A contract without a balance (null) skips both balance checks.
-            if (contract.Balance.HasValue && downPaymentAdd.DocTotal > contract.Balance)
+            if (downPaymentAdd.DocTotal > contract.Balance)
                 throw new Exception(MessageService.Message(MessageSystem.TheAdvanceAmountIsGreaterThanTheContractBalance));
             // Every contract tax gets the advance amount as its base before TaxTotal is read in
             // the next check.
@@ -525,7 +524,7 @@ namespace ContractOne.Domain.Business_Contracts
             }
             // For example, with DocTotal 1000, TaxTotal 150 and Balance 1100, the sum of 1150
             // exceeds the balance and the advance is rejected.
-            if (contract.Balance.HasValue && ((downPaymentAdd.DocTotal + contract.TaxTotal) > contract.Balance))
+            if ((downPaymentAdd.DocTotal + contract.TaxTotal) > contract.Balance)
                 throw new Exception(MessageService.Message(MessageSystem.TheAmountOfTheAdvanceAndTaxesWithheldIsGreaterThanTheBalance));
             // A GroupCode of 0 or null skips this check. FillDownPayment then takes the contract's
             // GroupNum.
@@ -606,7 +605,7 @@ namespace ContractOne.Domain.Business_Contracts
             downPayment.PayMethCod = downPaymentAdd.PayMethCod;
             downPayment.ReleaseDate = downPaymentAdd.ReleaseDate;
             downPayment.ApprovalByEnum = SourceApplicationEnum.None;
-            downPayment.DateUpdate = new DateTime?(DateTime.Now);
+            downPayment.DateUpdate = DateTime.Now;
             // A GroupCode of 0 or null falls back to the contract's payment condition.
             if (Verify.IsNullOrZero(downPaymentAdd.GroupCode))
                 downPayment.GroupCode = contract.GroupNum.To<int>();
@@ -616,9 +615,9 @@ namespace ContractOne.Domain.Business_Contracts
             if (Verify.IsNullOrZero(downPayment.CompanyId))
                 downPayment.CompanyId = contract.CompanyId;
             // New advances start with IsToPay set to 0.
-            downPayment.IsToPay = new int?(0);
+            downPayment.IsToPay = 0;
             downPayment.CreatedByEnum = SourceApplicationEnum.ContractWeb;
-            downPayment.DateAdd = new DateTime?(DateTime.Now);
+            downPayment.DateAdd = DateTime.Now;
             downPayment.TypeDocumentId = (ObjectTypeDocumentEnum.DownPayment).To<int>();
             downPayment.Documents = FillDocuments(downPaymentAdd.Documents);
             return downPayment;

@@ -195,6 +195,13 @@ public class Contract
     [NotColumn]
     public List<UserFieldD>? UserFieldsTemp { get; set; }
 
+    /// <summary>
+    /// The contract's withholding taxes (IContractTaxRepository.GetAllByContractId) where a caller
+    /// has loaded them; empty otherwise, they are not stored in this table.
+    /// </summary>
+    [NotColumn]
+    public List<ContractTaxs.ContractTax> Taxes { get; set; } = new List<ContractTaxs.ContractTax>();
+
     [NotColumn]
     public ObjectTypeDocumentEnum ObjetcTypeDocumentEnum
     {
