@@ -40,6 +40,13 @@ namespace ContractOne.Domain.Approvals
         public List<ApprovalPatternRange> Ranges { get; set; }
 
         /// <summary>
+        /// The ranges with their levels and approvers as the approval-flow services load them to
+        /// send a document to approval (IApprovalRangeRepository.GetByPatternId); not stored.
+        /// </summary>
+        [NotColumn]
+        public List<ApprovalRange> RangesWithLevels { get; set; }
+
+        /// <summary>
         /// True for the places whose ranges are told apart by contract type. Quotation and
         /// disagreement are not among them.
         /// </summary>

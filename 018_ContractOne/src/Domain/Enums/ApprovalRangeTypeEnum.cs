@@ -9,6 +9,8 @@ namespace ContractOne.Domain.Enums
         Approve,
         Disaprove,
         // the older name of the range that goes through its levels in sequence
-        INTELIGENTE = BySeq
+        INTELIGENTE = BySeq,
+        // the name the document approval uses for it: no automatic decision, the levels decide
+        NoPermitted = BySeq
     }
 }

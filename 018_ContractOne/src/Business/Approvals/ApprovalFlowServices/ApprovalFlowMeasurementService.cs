@@ -418,8 +418,8 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
 
             // Loads the full tree of ranges, then levels, then approvers. That costs one query per
             // range and one per level.
-            approvalPattern.Ranges = _approvalRangeRepository.GetByPatternId(approvalPattern.Id);
-            approvalPattern.Ranges.ForEach(range =>
+            approvalPattern.RangesWithLevels = _approvalRangeRepository.GetByPatternId(approvalPattern.Id);
+            approvalPattern.RangesWithLevels.ForEach(range =>
             {
                 range.ApprovalLevels = _approvalLevelRepository.GetByRangeId(range.Id);
                 range.ApprovalLevels.ForEach(level =>
@@ -459,11 +459,11 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
         /// </summary>
         private ApprovalRange GetRangeByValue(ApprovalPattern pattern, decimal valueRange)
         {
-            var auto = pattern.Ranges.FirstOrDefault(c => c.AnyValue > 0);
+            var auto = pattern.RangesWithLevels.FirstOrDefault(c => c.AnyValue > 0);
 
             if (auto == null)
             {
-                var range = pattern.Ranges.FirstOrDefault(c => c.InitialValue <= valueRange && c.EndValue >= valueRange);
+                var range = pattern.RangesWithLevels.FirstOrDefault(c => c.InitialValue <= valueRange && c.EndValue >= valueRange);
                 if (range == null)
                 {
                     throw new Exception(MessageService.Message(MessageSystem.NoValuesIn, new[] { valueRange.ToString() }));

@@ -56,7 +56,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
             {
                 var message = MessageService.Message(MessageSystem.ApprovedDocByConsultation);
                 // Query ranges are tried in Id order and the first whose query returns 1 wins.
-                var query = pattern.Ranges.Where(c => c.ContractTypeEnum == contractType).OrderBy(c => c.Id).ToList();
+                var query = pattern.RangesWithLevels.Where(c => c.ContractTypeEnum == contractType).OrderBy(c => c.Id).ToList();
                 if (query.Any())
                 {
                     approvalRange = GetRangeByQuery(query, docBaseId);
@@ -79,7 +79,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
             {
                 // Places without value ranges must have exactly one range; Single throws on none
                 // or several.
-                approvalRange = pattern.PlaceEnum.HaveRange() ? GetRangeByValue(pattern, approvalService.GetTotalForAprove(docBaseId)) : pattern.Ranges.Single();
+                approvalRange = pattern.PlaceEnum.HaveRange() ? GetRangeByValue(pattern, approvalService.GetTotalForAprove(docBaseId)) : pattern.RangesWithLevels.Single();
             }
             
             if (approvalRange.ApprovalRangeTypeEnum == ApprovalRangeTypeEnum.Approve)
@@ -155,8 +155,8 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                 throw new Exception();
             }
 
-            pattern.Ranges = _approvalRangeRepository.GetByPatternId(pattern.Id);
-            pattern.Ranges.ForEach(range =>
+            pattern.RangesWithLevels = _approvalRangeRepository.GetByPatternId(pattern.Id);
+            pattern.RangesWithLevels.ForEach(range =>
             {
                 range.ApprovalLevels = _approvalLevelRepository.GetByRangeId(range.Id);
                 range.ApprovalLevels.ForEach(level =>
@@ -176,7 +176,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
         {
             // A range with AnyValue above zero takes priority and is used whatever the document
             // total.
-            var query = pattern.Ranges.FirstOrDefault(c => c.AnyValue > 0);
+            var query = pattern.RangesWithLevels.FirstOrDefault(c => c.AnyValue > 0);
 
             if (query != null)
             {
@@ -185,7 +185,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
 
             // Bounds are inclusive at both ends; with overlapping ranges the first in list order
             // wins, e.g. total 1000 falls in both 0–1000 and 1000–5000 and takes the first.
-            var range = pattern.Ranges.FirstOrDefault(c => (c.InitialValue <= valueRange) && (c.EndValue >= valueRange));
+            var range = pattern.RangesWithLevels.FirstOrDefault(c => (c.InitialValue <= valueRange) && (c.EndValue >= valueRange));
             if (range == null)
             {
                 throw new Exception(MessageService.Message(MessageSystem.NoValuesIn, valueRange.ToString()));
