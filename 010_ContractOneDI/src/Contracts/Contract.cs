@@ -32,77 +32,77 @@ namespace ContractOne.DI.Contracts
 {
     public partial class Contract : TableAdapter
     {
-        private TableAdapterField m_Id;
-        private TableAdapterField m_AlternateNumber;
-        private TableAdapterField m_ContractStatusId;
-        private TableAdapterField m_ClassificationId;
-        private TableAdapterField m_CompanyId;
-        private TableAdapterField m_CardCode;
-        private TableAdapterField m_CardName;
-        private TableAdapterField m_CardFName;
-        private TableAdapterField m_GroupNum;
-        private TableAdapterField m_ContractTypeId;
-        private TableAdapterField m_DateStart;
-        private TableAdapterField m_DateEnd;
-        private TableAdapterField m_DateConclusion;
-        private TableAdapterField m_DocTotal;
-        private TableAdapterField m_MeasurementTotal;
-        private TableAdapterField m_Balance;
-        private TableAdapterField m_AdditiveTotal;
-        private TableAdapterField m_TaxTotal;
-        private TableAdapterField m_PurposeContract;
-        private TableAdapterField m_Comments;
-        private TableAdapterField m_EngineerId;
-        private TableAdapterField m_Guarantee;
-        private TableAdapterField m_AllowChangePartner;
-        private TableAdapterField m_CurrentValue;
-        private TableAdapterField m_OcrCode;
-        private TableAdapterField m_OcrCode2;
-        private TableAdapterField m_OcrCode3;
-        private TableAdapterField m_OcrCode4;
-        private TableAdapterField m_OcrCode5;
-        private TableAdapterField m_DateAdd;
+        private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, DbType.Int32, 11, 0, true, true);
+        private TableAdapterField m_AlternateNumber = new TableAdapterField(FieldsName.AlternateNumber, FieldsDescription.AlternateNumber, 50);
+        private TableAdapterField m_ContractStatusId = new TableAdapterField(FieldsName.ContractStatusId, FieldsDescription.ContractStatusId, DbType.Int32);
+        private TableAdapterField m_ClassificationId = new TableAdapterField(FieldsName.ClassificationId, FieldsDescription.ClassificationId, DbType.Int32);
+        private TableAdapterField m_CompanyId = new TableAdapterField(FieldsName.CompanyId, FieldsDescription.CompanyId, DbType.Int32);
+        private TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, FieldsDescription.CardCode, 15);
+        private TableAdapterField m_CardName = new TableAdapterField(FieldsName.CardName, FieldsDescription.CardName, 100);
+        private TableAdapterField m_CardFName = new TableAdapterField(FieldsName.CardFName, FieldsDescription.CardFName, 100);
+        private TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, FieldsDescription.GroupNum, DbType.Int16);
+        private TableAdapterField m_ContractTypeId = new TableAdapterField(FieldsName.ContractTypeId, FieldsDescription.ContractTypeId, DbType.Int32);
+        private TableAdapterField m_DateStart = new TableAdapterField(FieldsName.DateStart, FieldsDescription.DateStart, DbType.DateTime);
+        private TableAdapterField m_DateEnd = new TableAdapterField(FieldsName.DateEnd, FieldsDescription.DateEnd, DbType.DateTime);
+        private TableAdapterField m_DateConclusion = new TableAdapterField(FieldsName.DateConclusion, FieldsDescription.DateConclusion, DbType.DateTime);
+        private TableAdapterField m_DocTotal = new TableAdapterField(FieldsName.DocTotal, FieldsDescription.DocTotal, DbType.Decimal, 18, 6);
+        private TableAdapterField m_MeasurementTotal = new TableAdapterField(FieldsName.MeasurementTotal, FieldsDescription.MeasurementTotal, DbType.Decimal, 18, 6);
+        private TableAdapterField m_Balance = new TableAdapterField(FieldsName.Balance, FieldsDescription.Balance, DbType.Decimal, 18, 6);
+        private TableAdapterField m_AdditiveTotal = new TableAdapterField(FieldsName.AdditiveTotal, FieldsDescription.AdditiveTotal, DbType.Decimal, 18, 6);
+        private TableAdapterField m_TaxTotal = new TableAdapterField(FieldsName.TaxTotal, FieldsDescription.TaxTotal, DbType.Decimal, 18, 6);
+        private TableAdapterField m_PurposeContract = new TableAdapterField(FieldsName.PurposeContract, FieldsDescription.PurposeContract, 254);
+        private TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, FieldsDescription.Comments, 4000);
+        private TableAdapterField m_EngineerId = new TableAdapterField(FieldsName.EngineerId, FieldsDescription.EngineerId, DbType.Int32);
+        private TableAdapterField m_Guarantee = new TableAdapterField(FieldsName.Guarantee, FieldsDescription.Guarantee, DbType.Decimal, 18, 6);
+        private TableAdapterField m_AllowChangePartner = new TableAdapterField(FieldsName.AllowChangePartner, FieldsDescription.AllowChangePartner, DbType.Boolean);
+        private TableAdapterField m_CurrentValue = new TableAdapterField(FieldsName.CurrentValue, FieldsDescription.CurrentValue, DbType.Decimal, 18, 6);
+        private TableAdapterField m_OcrCode = new TableAdapterField(FieldsName.OcrCode, FieldsDescription.OcrCode, 8);
+        private TableAdapterField m_OcrCode2 = new TableAdapterField(FieldsName.OcrCode2, FieldsDescription.OcrCode2, 8);
+        private TableAdapterField m_OcrCode3 = new TableAdapterField(FieldsName.OcrCode3, FieldsDescription.OcrCode3, 8);
+        private TableAdapterField m_OcrCode4 = new TableAdapterField(FieldsName.OcrCode4, FieldsDescription.OcrCode4, 8);
+        private TableAdapterField m_OcrCode5 = new TableAdapterField(FieldsName.OcrCode5, FieldsDescription.OcrCode5, 8);
+        private TableAdapterField m_DateAdd = new TableAdapterField(FieldsName.DateAdd, FieldsDescription.DateAdd, DbType.DateTime);
 
 
-        private TableAdapterField m_QuotationId;
-        private TableAdapterField m_ProjectId;
-        private TableAdapterField m_ProBonoRelationShip;
-        private TableAdapterField m_ExpensesRefund;
-        private TableAdapterField m_Fine;
-        private TableAdapterField m_AllowAdvance;
-        private TableAdapterField m_Royalties;
-        private TableAdapterField m_OrderId;
-        private TableAdapterField m_ObjectOfTheContract;
-        private TableAdapterField m_RoyaltiesDesc;
-        private TableAdapterField m_SlpCode;
-        private TableAdapterField m_Header;
-        private TableAdapterField m_Footer;
-        private TableAdapterField m_Currency;
-        private TableAdapterField m_CloseWhenBalanceIsZero;
-        private TableAdapterField m_PaymentMethod;
-        private TableAdapterField m_TypeDocumentId;
-        private TableAdapterField m_BlockingReason;
-        private TableAdapterField m_ObjTypeSbo;
-        private TableAdapterField m_DocEntrySbo;
-        private TableAdapterField m_TermInMonths;
-        private TableAdapterField m_RmvCalculationTypeId;
-        private TableAdapterField m_StoreId;
-        private TableAdapterField m_ShipToCode;
-        private TableAdapterField m_ProductOwnerCode;
-        private TableAdapterField m_ProductOwnerName;
-        private TableAdapterField m_PayToCode;
-        private TableAdapterField m_AvailableProduct;
-        private TableAdapterField m_MeldeVelInterest;
-        private TableAdapterField m_MeldeVelFine;
-        private TableAdapterField m_ProductSaleReportType;
+        private TableAdapterField m_QuotationId = new TableAdapterField(FieldsName.QuotationId, FieldsDescription.QuotationId, DbType.Int32);
+        private TableAdapterField m_ProjectId = new TableAdapterField(FieldsName.ProjectId, FieldsDescription.ProjectId, 20);
+        private TableAdapterField m_ProBonoRelationShip = new TableAdapterField(FieldsName.ProBonoRelationShip, FieldsDescription.ProBonoRelationShip, DbType.Boolean);
+        private TableAdapterField m_ExpensesRefund = new TableAdapterField(FieldsName.ExpensesRefund, FieldsDescription.ExpensesRefund, DbType.Boolean);
+        private TableAdapterField m_Fine = new TableAdapterField(FieldsName.Fine, FieldsDescription.Fine, 4000);
+        private TableAdapterField m_AllowAdvance = new TableAdapterField(FieldsName.AllowAdvance, FieldsDescription.AllowAdvance, DbType.Boolean);
+        private TableAdapterField m_Royalties = new TableAdapterField(FieldsName.Royalties, FieldsDescription.Royalties, DbType.Boolean);
+        private TableAdapterField m_OrderId = new TableAdapterField(FieldsName.OrderId, FieldsDescription.OrderId, DbType.Int32);
+        private TableAdapterField m_ObjectOfTheContract = new TableAdapterField(FieldsName.ObjectOfTheContract, FieldsDescription.ObjectOfTheContract, 4000);
+        private TableAdapterField m_RoyaltiesDesc = new TableAdapterField(FieldsName.RoyaltiesDesc, FieldsDescription.RoyaltiesDesc, 4000);
+        private TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, FieldsDescription.SlpCode, DbType.Int32);
+        private TableAdapterField m_Header = new TableAdapterField(FieldsName.Header, FieldsDescription.Header, 4000);
+        private TableAdapterField m_Footer = new TableAdapterField(FieldsName.Footer, FieldsDescription.Footer, 4000);
+        private TableAdapterField m_Currency = new TableAdapterField(FieldsName.Currency, FieldsDescription.Currency, 3);
+        private TableAdapterField m_CloseWhenBalanceIsZero = new TableAdapterField(FieldsName.CloseWhenBalanceIsZero, FieldsDescription.CloseWhenBalanceIsZero, DbType.Boolean);
+        private TableAdapterField m_PaymentMethod = new TableAdapterField(FieldsName.PaymentMethod, FieldsDescription.PaymentMethod, 15);
+        private TableAdapterField m_TypeDocumentId = new TableAdapterField(FieldsName.TypeDocumentId, FieldsDescription.TypeDocumentId, DbType.Int32);
+        private TableAdapterField m_BlockingReason = new TableAdapterField(FieldsName.BlockingReason, FieldsDescription.BlockingReason, 30);
+        private TableAdapterField m_ObjTypeSbo = new TableAdapterField(FieldsName.ObjTypeSbo, FieldsDescription.ObjTypeSbo, DbType.Int32);
+        private TableAdapterField m_DocEntrySbo = new TableAdapterField(FieldsName.DocEntrySbo, FieldsDescription.DocEntrySbo, DbType.Int32);
+        private TableAdapterField m_TermInMonths = new TableAdapterField(FieldsName.TermInMonths, FieldsDescription.TermInMonths, DbType.Int32);
+        private TableAdapterField m_RmvCalculationTypeId = new TableAdapterField(FieldsName.RmvCalculationTypeId, FieldsDescription.RmvCalculationTypeId, DbType.Int32);
+        private TableAdapterField m_StoreId = new TableAdapterField(FieldsName.StoreId, FieldsDescription.StoreId, DbType.Int32);
+        private TableAdapterField m_ShipToCode = new TableAdapterField(FieldsName.ShipToCode, FieldsDescription.ShipToCode, 50);
+        private TableAdapterField m_ProductOwnerCode = new TableAdapterField(FieldsName.ProductOwnerCode, FieldsDescription.ProductOwnerCode, 15);
+        private TableAdapterField m_ProductOwnerName = new TableAdapterField(FieldsName.ProductOwnerName, FieldsDescription.ProductOwnerName, 100);
+        private TableAdapterField m_PayToCode = new TableAdapterField(FieldsName.PayToCode, FieldsDescription.PayToCode, 50);
+        private TableAdapterField m_AvailableProduct = new TableAdapterField(FieldsName.AvailableProduct, FieldsDescription.AvailableProduct, DbType.Boolean);
+        private TableAdapterField m_MeldeVelInterest = new TableAdapterField(FieldsName.MeldeVelInterest, FieldsDescription.MeldeVelInterest, DbType.Decimal, 18, 6);
+        private TableAdapterField m_MeldeVelFine = new TableAdapterField(FieldsName.MeldeVelFine, FieldsDescription.MeldeVelFine, DbType.Decimal, 18, 6);
+        private TableAdapterField m_ProductSaleReportType = new TableAdapterField(FieldsName.ProductSaleReportType, FieldsDescription.ProductSaleReportType, DbType.Int32);
 
-        private TableAdapterField m_ContractGroupingParameter;
-        private TableAdapterField m_AccountsForParticipation;
-        private TableAdapterField m_BillinginSystemCurrency;
-        private TableAdapterField m_UserName;
+        private TableAdapterField m_ContractGroupingParameter = new TableAdapterField(FieldsName.ContractGroupingParameter, FieldsDescription.ContractGroupingParameter, DbType.Boolean);
+        private TableAdapterField m_AccountsForParticipation = new TableAdapterField(FieldsName.AccountsForParticipation, FieldsDescription.AccountsForParticipation, DbType.Boolean);
+        private TableAdapterField m_BillinginSystemCurrency = new TableAdapterField(FieldsName.BillinginSystemCurrency, FieldsDescription.BillinginSystemCurrency, DbType.Boolean);
+        private TableAdapterField m_UserName = new TableAdapterField(FieldsName.UserName, FieldsDescription.UserName, 150);
 
-        private readonly TableAdapterField m_CreatedBy;
-        private readonly TableAdapterField m_ApprovalBy;
+        private readonly TableAdapterField m_CreatedBy = new TableAdapterField(FieldsName.CreatedBy, FieldsDescription.CreatedBy, DbType.Int32);
+        private readonly TableAdapterField m_ApprovalBy = new TableAdapterField(FieldsName.ApprovalBy, FieldsDescription.ApprovalBy, DbType.Int32);
 
         private const int ZERO = 0;
 
@@ -112,9 +112,9 @@ namespace ContractOne.DI.Contracts
 
         private List<UserFieldD> _userFields;
         private List<UserFieldD> _linesUserFields;
-        private readonly ObservableCollection<ContractLine> _contractLines;
-        private readonly ObservableCollection<ContractDiscountLine> _discountLines;
-        private ObservableCollection<ContractTax> contractTaxes;
+        private readonly ObservableCollection<ContractLine> _contractLines = new ObservableCollection<ContractLine>();
+        private readonly ObservableCollection<ContractDiscountLine> _discountLines = new ObservableCollection<ContractDiscountLine>();
+        private ObservableCollection<ContractTax> contractTaxes = new ObservableCollection<ContractTax>();
 
         #endregion [Properties Private]
 

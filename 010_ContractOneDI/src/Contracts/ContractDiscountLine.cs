@@ -15,19 +15,19 @@ namespace ContractOne.DI.Contracts
     /// </summary>
     public class ContractDiscountLine : TableAdapter
     {
-        private TableAdapterField m_Id;
-        private TableAdapterField m_ContractId;
-        private TableAdapterField m_DiscountGroupId;
-        private TableAdapterField m_Description;
-        private TableAdapterField m_TypeValueId;
-        private TableAdapterField m_DiscValue;
-        private TableAdapterField m_DiscTotal;
-        private TableAdapterField m_NotDeduce;
-        private TableAdapterField m_DocTotal;
-        private TableAdapterField m_DiscBalance;
-        private TableAdapterField m_InstallmentId;
-        private TableAdapterField m_DueDate;
-        private TableAdapterField m_Manual;
+        private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, DbType.Int32, 11, 0, true, true);
+        private TableAdapterField m_ContractId = new TableAdapterField(FieldsName.ContractId, FieldsDescription.ContractId, DbType.Int32);
+        private TableAdapterField m_DiscountGroupId = new TableAdapterField(FieldsName.DiscountGroupId, FieldsDescription.DiscountGroupId, DbType.Int32);
+        private TableAdapterField m_Description = new TableAdapterField(FieldsName.Description, FieldsDescription.Description, 200);
+        private TableAdapterField m_TypeValueId = new TableAdapterField(FieldsName.TypeValueId, FieldsDescription.TypeValueId, DbType.Int32);
+        private TableAdapterField m_DiscValue = new TableAdapterField(FieldsName.DiscValue, FieldsDescription.DiscValue, DbType.Decimal);
+        private TableAdapterField m_DiscTotal = new TableAdapterField(FieldsName.DiscTotal, FieldsDescription.DiscTotal, DbType.Decimal);
+        private TableAdapterField m_NotDeduce = new TableAdapterField(FieldsName.NotDeduce, FieldsDescription.NotDeduce, DbType.Boolean);
+        private TableAdapterField m_DocTotal = new TableAdapterField(FieldsName.DocTotal, FieldsDescription.DocTotal, DbType.Decimal);
+        private TableAdapterField m_DiscBalance = new TableAdapterField(FieldsName.DiscBalance, FieldsDescription.DiscBalance, DbType.Decimal);
+        private TableAdapterField m_InstallmentId = new TableAdapterField(FieldsName.InstallmentId, FieldsDescription.InstallmentId, DbType.Int32);
+        private TableAdapterField m_DueDate = new TableAdapterField(FieldsName.DueDate, FieldsDescription.DueDate, DbType.DateTime);
+        private TableAdapterField m_Manual = new TableAdapterField(FieldsName.Manual, FieldsDescription.Manual, DbType.Boolean);
 
         public ContractDiscountLine() : base(Definition.TableName, true)
         {

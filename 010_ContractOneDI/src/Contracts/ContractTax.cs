@@ -22,37 +22,37 @@ namespace ContractOne.DI.Contracts
             OnBeforeUpdate += ContractTax_OnBeforeSave;
         }
 
-        private TableAdapterField m_Id;
+        private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, System.Data.DbType.Int32, 11, 0, true, true);
         public int Id { get => m_Id.GetInt32(); set => m_Id.Value = value; }
 
-        private TableAdapterField m_ContractId;
+        private TableAdapterField m_ContractId = new TableAdapterField(FieldsName.ContractId, FieldsDescription.ContractId, System.Data.DbType.Int32);
         public int ContractId { get => m_ContractId.GetInt32(); set => m_ContractId.Value = value; }
 
-        private TableAdapterField m_WtCode;
+        private TableAdapterField m_WtCode = new TableAdapterField(FieldsName.WtCode, FieldsDescription.WtCode, 4);
         public string WtCode { get => m_WtCode.GetString(); set => m_WtCode.Value = value; }
 
-        private TableAdapterField m_WtName;
+        private TableAdapterField m_WtName = new TableAdapterField(FieldsName.WtName, FieldsDescription.WtName, 50);
         public string WtName { get => m_WtName.GetString(); private set => m_WtName.Value = value; }
 
-        private TableAdapterField m_Rate;
+        private TableAdapterField m_Rate = new TableAdapterField(FieldsName.Rate, FieldsDescription.Rate, System.Data.DbType.Decimal);
         public decimal Rate { get => m_Rate.GetDecimal(); private set => m_Rate.Value = value; }
 
-        private TableAdapterField m_EffecDate;
+        private TableAdapterField m_EffecDate = new TableAdapterField(FieldsName.EffecDate, FieldsDescription.EffecDate, System.Data.DbType.DateTime);
         public DateTime EffecDate { get => m_EffecDate.GetDateTime(); private set => m_EffecDate.Value = value; }
 
-        private TableAdapterField m_PrctBsAmnt;
+        private TableAdapterField m_PrctBsAmnt = new TableAdapterField(FieldsName.PrctBsAmnt, FieldsDescription.PrctBsAmnt, System.Data.DbType.Decimal);
         public decimal PrctBsAmnt { get => m_PrctBsAmnt.GetDecimal(); private set => m_PrctBsAmnt.Value = value; }
 
-        private TableAdapterField m_TaxBase;
+        private TableAdapterField m_TaxBase = new TableAdapterField(FieldsName.TaxBase, FieldsDescription.TaxBase, System.Data.DbType.Decimal);
         public decimal TaxBase { get => m_TaxBase.GetDecimal(); set => m_TaxBase.Value = value; }
 
-        private TableAdapterField m_TaxCalcBase;
+        private TableAdapterField m_TaxCalcBase = new TableAdapterField(FieldsName.TaxCalcBase, FieldsDescription.TaxCalcBase, System.Data.DbType.Decimal);
         public decimal TaxCalcBase { get => m_TaxCalcBase.GetDecimal(); set => m_TaxCalcBase.Value = value; }
 
-        private TableAdapterField m_TaxSum;
+        private TableAdapterField m_TaxSum = new TableAdapterField(FieldsName.TaxSum, FieldsDescription.TaxSum, System.Data.DbType.Decimal);
         public decimal TaxSum { get => m_TaxSum.GetDecimal(); private set => m_TaxSum.Value = value; }
 
-        private TableAdapterField m_Category;
+        private TableAdapterField m_Category = new TableAdapterField(FieldsName.Category, FieldsDescription.Category, 1);
         public string Category { get => m_Category.GetString(); set => m_Category.Value = value; }
 
         private void ContractTax_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -21,17 +21,17 @@ namespace ContractOne.DI.Contracts
     /// </summary>
     public class DisagreementContractLine : ContractLineAbstract
     {
-        private TableAdapterField m_NInstallments;
-        private TableAdapterField m_DisagreementContractId;
-        private TableAdapterField m_BalanceDisCont;
-        private TableAdapterField m_BalanceDisContQuantity;
-        private TableAdapterField m_BalanceDisContTotal;
-        private TableAdapterField m_DisagreementById;
-        private TableAdapterField m_StatusId;
-        private TableAdapterField m_ContractLineId;
-        private TableAdapterField m_ValueBeforeCorrection;
-        private TableAdapterField m_QtdBeforeCorrection;
-        private TableAdapterField m_Corrected;
+        private TableAdapterField m_NInstallments = new TableAdapterField(FieldsName.NInstallments, FieldsDescription.NInstallments, DbType.Int32);
+        private TableAdapterField m_DisagreementContractId = new TableAdapterField(FieldsName.DisagreementContractId, FieldsDescription.DisagreementContractId, DbType.Int32);
+        private TableAdapterField m_BalanceDisCont = new TableAdapterField(FieldsName.BalanceDisCont, FieldsDescription.BalanceDisCont, DbType.Decimal);
+        private TableAdapterField m_BalanceDisContQuantity = new TableAdapterField(FieldsName.BalanceDisContQuantity, FieldsDescription.BalanceDisContQuantity, DbType.Decimal);
+        private TableAdapterField m_BalanceDisContTotal = new TableAdapterField(FieldsName.BalanceDisContTotal, FieldsDescription.BalanceDisContTotal, DbType.Decimal);
+        private TableAdapterField m_DisagreementById = new TableAdapterField(FieldsName.DisagreementById, FieldsDescription.DisagreementById, DbType.Int32);
+        private TableAdapterField m_StatusId = new TableAdapterField(FieldsName.StatusId, FieldsDescription.StatusId, DbType.Int32);
+        private TableAdapterField m_ContractLineId = new TableAdapterField(FieldsName.ContractLineId, FieldsDescription.ContractLineId, DbType.Int32);
+        private TableAdapterField m_ValueBeforeCorrection = new TableAdapterField(FieldsName.ValueBeforeCorrection, FieldsDescription.ValueBeforeCorrection, DbType.Decimal, 18, 6);
+        private TableAdapterField m_QtdBeforeCorrection = new TableAdapterField(FieldsName.QtdBeforeCorrection, FieldsDescription.QtdBeforeCorrection, DbType.Decimal, 18, 6);
+        private TableAdapterField m_Corrected = new TableAdapterField(FieldsName.Corrected, FieldsDescription.Corrected, DbType.Boolean);
 
         public DisagreementContractLine()
             : base(Definition.TableName)

@@ -63,20 +63,20 @@ namespace ContractOne.DI.Measurements
         #endregion
 
         #region Atributos
-        private TableAdapterField m_Id;
-        private TableAdapterField m_MeasurementId;
-        private TableAdapterField m_ContractDiscountId;
-        private TableAdapterField m_DiscountGroupId;
-        private TableAdapterField m_Description;
-        private TableAdapterField m_TypeId;
-        private TableAdapterField m_InstallmentId;
-        private TableAdapterField m_DueDate;
-        private TableAdapterField m_Manual;
-        private TableAdapterField m_DiscValue;
-        private TableAdapterField m_DocTotal;
-        private TableAdapterField m_DiscTotal;
-        private TableAdapterField m_NotDeduce;
-        private TableAdapterField m_DiscBalance;
+        private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, System.Data.DbType.Int32, 11, 0, true, true);
+        private TableAdapterField m_MeasurementId = new TableAdapterField(FieldsName.MeasurementId, FieldsDescription.MeasurementId, System.Data.DbType.Int32);
+        private TableAdapterField m_ContractDiscountId = new TableAdapterField(FieldsName.ContractDiscountId, FieldsDescription.ContractDiscountId, System.Data.DbType.Int32);
+        private TableAdapterField m_DiscountGroupId = new TableAdapterField(FieldsName.DiscountGroupId, FieldsDescription.DiscountGroupId, System.Data.DbType.Int32);
+        private TableAdapterField m_Description = new TableAdapterField(FieldsName.Description, FieldsDescription.Description, 200);
+        private TableAdapterField m_TypeId = new TableAdapterField(FieldsName.TypeId, FieldsDescription.TypeId, System.Data.DbType.Int32);
+        private TableAdapterField m_InstallmentId = new TableAdapterField(FieldsName.InstallmentId, FieldsDescription.InstallmentId, System.Data.DbType.Int32);
+        private TableAdapterField m_DueDate = new TableAdapterField(FieldsName.DueDate, FieldsDescription.DueDate, System.Data.DbType.DateTime);
+        private TableAdapterField m_Manual = new TableAdapterField(FieldsName.Manual, FieldsDescription.Manual, System.Data.DbType.Boolean);
+        private TableAdapterField m_DiscValue = new TableAdapterField(FieldsName.DiscValue, FieldsDescription.DiscValue, System.Data.DbType.Decimal);
+        private TableAdapterField m_DocTotal = new TableAdapterField(FieldsName.DocTotal, FieldsDescription.DocTotal, System.Data.DbType.Decimal);
+        private TableAdapterField m_DiscTotal = new TableAdapterField(FieldsName.DiscTotal, FieldsDescription.DiscTotal, System.Data.DbType.Decimal);
+        private TableAdapterField m_NotDeduce = new TableAdapterField(FieldsName.NotDeduce, FieldsDescription.NotDeduce, System.Data.DbType.Boolean);
+        private TableAdapterField m_DiscBalance = new TableAdapterField(FieldsName.DiscBalance, FieldsDescription.DiscBalance, System.Data.DbType.Decimal);
         #endregion
 
         #region Construtores

@@ -235,42 +235,92 @@ namespace ContractOne.DI.Measurements
 
         #region Properties
 
-        private readonly TableAdapterField m_Id, m_MeasurementId, m_ContractLineId,
-            m_SourceId, m_ItemCode, m_ItemName, m_UnitMeasureId,
-            m_QuantityBalance, m_Quantity, m_PriceUnit, m_LineTotal, m_LineTotalBalance,
-            m_MeasurementById, m_MeasurementValue,
-            m_MeasurementTotal, m_Discount, m_Guarantee, m_GuaranteeTotal, m_UsageId,
-            m_TaxCalcBase, m_TaxRate, m_TaxBase, m_TaxTotal, m_Notes, m_OcrCode, m_OcrCode2,
-            m_OcrCode3, m_OcrCode4, m_OcrCode5, m_InstallmentId,
-            m_WhsCode, m_BillingType, m_DueDate, m_ValueBeforeCorrection, m_Corrected, m_LineProcessType, m_LineNumSbo;
+        private readonly TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, DbType.Int32, 11, 0, true, true),
+            m_MeasurementId = new TableAdapterField(FieldsName.MeasurementId, FieldsDescription.MeasurementId, DbType.Int32),
+            m_ContractLineId = new TableAdapterField(FieldsName.ContractLineId, FieldsDescription.ContractLineId, DbType.Int32),
+            m_SourceId = new TableAdapterField(FieldsName.SourceId, FieldsDescription.SourceId, DbType.Int32),
+            m_ItemCode = new TableAdapterField(FieldsName.ItemCode, FieldsDescription.ItemCode, 40),
+            m_ItemName = new TableAdapterField(FieldsName.ItemName, FieldsDescription.ItemName, 200),
+            m_UnitMeasureId = new TableAdapterField(FieldsName.UnitMeasureId, FieldsDescription.UnitMeasureId, 20),
+            m_QuantityBalance = new TableAdapterField(FieldsName.QuantityBalance, FieldsDescription.QuantityBalance, DbType.Decimal),
+            m_Quantity = new TableAdapterField(FieldsName.Quantity, FieldsDescription.Quantity, DbType.Decimal),
+            m_PriceUnit = new TableAdapterField(FieldsName.PriceUnit, FieldsDescription.PriceUnit, DbType.Decimal),
+            m_LineTotal = new TableAdapterField(FieldsName.LineTotal, FieldsDescription.LineTotal, DbType.Decimal),
+            m_LineTotalBalance = new TableAdapterField(FieldsName.LineTotalBalance, FieldsDescription.LineTotalBalance, DbType.Decimal),
+            m_MeasurementById = new TableAdapterField(FieldsName.MeasurementById, FieldsDescription.MeasurementById, DbType.Int32),
+            m_MeasurementValue = new TableAdapterField(FieldsName.MeasurementValue, FieldsDescription.MeasurementValue, DbType.Decimal, 18, 6),
+            m_MeasurementTotal = new TableAdapterField(FieldsName.MeasurementTotal, FieldsDescription.MeasurementTotal, DbType.Decimal, 18, 6),
+            m_Discount = new TableAdapterField(FieldsName.Discount, FieldsDescription.Discount, DbType.Decimal, 18, 6),
+            m_Guarantee = new TableAdapterField(FieldsName.Guarantee, FieldsDescription.Guarantee, DbType.Decimal),
+            m_GuaranteeTotal = new TableAdapterField(FieldsName.GuaranteeTotal, FieldsDescription.GuaranteeTotal, DbType.Decimal),
+            m_UsageId = new TableAdapterField(FieldsName.UsageId, FieldsDescription.UsageId, DbType.Int32),
+            m_TaxCalcBase = new TableAdapterField(FieldsName.TaxCalcBase, FieldsDescription.TaxCalcBase, DbType.Decimal),
+            m_TaxRate = new TableAdapterField(FieldsName.TaxRate, FieldsDescription.TaxRate, DbType.Decimal),
+            m_TaxBase = new TableAdapterField(FieldsName.TaxBase, FieldsDescription.TaxBase, DbType.Decimal),
+            m_TaxTotal = new TableAdapterField(FieldsName.TaxTotal, FieldsDescription.TaxTotal, DbType.Decimal),
+            m_Notes = new TableAdapterField(FieldsName.Notes, FieldsDescription.Notes, 200),
+            m_OcrCode = new TableAdapterField(FieldsName.OcrCode, FieldsDescription.OcrCode, 10),
+            m_OcrCode2 = new TableAdapterField(FieldsName.OcrCode2, FieldsDescription.OcrCode2, 10),
+            m_OcrCode3 = new TableAdapterField(FieldsName.OcrCode3, FieldsDescription.OcrCode3, 10),
+            m_OcrCode4 = new TableAdapterField(FieldsName.OcrCode4, FieldsDescription.OcrCode4, 10),
+            m_OcrCode5 = new TableAdapterField(FieldsName.OcrCode5, FieldsDescription.OcrCode5, 10),
+            m_InstallmentId = new TableAdapterField(FieldsName.InstallmentId, FieldsDescription.InstallmentId, DbType.Int32),
+            m_WhsCode = new TableAdapterField(FieldsName.WhsCode, FieldsDescription.WhsCode, 20),
+            m_BillingType = new TableAdapterField(FieldsName.BillingType, FieldsDescription.BillingType, DbType.Int32),
+            m_DueDate = new TableAdapterField(FieldsName.DueDate, FieldsDescription.DueDate, DbType.DateTime),
+            m_ValueBeforeCorrection = new TableAdapterField(FieldsName.ValueBeforeCorrection, FieldsDescription.ValueBeforeCorrection, DbType.Decimal, 18, 6),
+            m_Corrected = new TableAdapterField(FieldsName.Corrected, FieldsDescription.Corrected, DbType.Boolean),
+            m_LineProcessType = new TableAdapterField(FieldsName.LineProcessType, FieldsDescription.LineProcessType, DbType.Int32),
+            m_LineNumSbo = new TableAdapterField(FieldsName.LineNumSbo, FieldsDescription.LineNumSbo, DbType.Int32);
 
-        private readonly TableAdapterField m_IsListItemOrigin, m_MeasurementLineItemSource;
+        private readonly TableAdapterField m_IsListItemOrigin = new TableAdapterField(FieldsName.IsListItemOrigin, FieldsDescription.IsListItemOrigin, DbType.Boolean),
+            m_MeasurementLineItemSource = new TableAdapterField(FieldsName.MeasurementLineItemSource, FieldsDescription.MeasurementLineItemSource, DbType.Int32);
 
-        private readonly TableAdapterField m_ContractLineItemId, m_ContractLineItemPrice, m_ContractLineItemDesc, m_UseDiscountLine;
+        private readonly TableAdapterField m_ContractLineItemId = new TableAdapterField(FieldsName.ContractLineItemId, FieldsDescription.ContractLineItemId, DbType.Int32),
+            m_ContractLineItemPrice = new TableAdapterField(FieldsName.ContractLineItemPrice, FieldsDescription.ContractLineItemPrice, DbType.Decimal),
+            m_ContractLineItemDesc = new TableAdapterField(FieldsName.ContractLineItemDesc, FieldsDescription.ContractLineItemDesc, 200),
+            m_UseDiscountLine = new TableAdapterField(FieldsName.UseDiscountLine, FieldsDescription.UseDiscountLine, DbType.Boolean);
 
-        private readonly TableAdapterField m_ProductExpression, m_ProductExpressionFinal;
+        private readonly TableAdapterField m_ProductExpression = new TableAdapterField(FieldsName.ProductExpression, FieldsDescription.ProductExpression, 4000),
+            m_ProductExpressionFinal = new TableAdapterField(FieldsName.ProductExpressionFinal, FieldsDescription.ProductExpressionFinal, 4000);
 
-        private readonly TableAdapterField m_GuaranteedStatusId, m_CalculationTypeId;
+        private readonly TableAdapterField m_GuaranteedStatusId = new TableAdapterField(FieldsName.GuaranteedStatusId, FieldsDescription.GuaranteedStatusId, DbType.Int32),
+            m_CalculationTypeId = new TableAdapterField(FieldsName.CalculationTypeId, FieldsDescription.CalculationTypeId, DbType.Int32);
 
-        private readonly TableAdapterField m_SaleRepRangeType, m_SaleReportValueSource, m_SaleReportValueBase, m_SaleRepValueAfterCalc;
+        private readonly TableAdapterField m_SaleRepRangeType = new TableAdapterField(FieldsName.SaleRepRangeType, FieldsDescription.SaleRepRangeType, DbType.Int32),
+            m_SaleReportValueSource = new TableAdapterField(FieldsName.SaleReportValueSource, FieldsDescription.SaleReportValueSource, DbType.Int32),
+            m_SaleReportValueBase = new TableAdapterField(FieldsName.SaleReportValueBase, FieldsDescription.SaleReportValueBase, DbType.Decimal, 18, 6),
+            m_SaleRepValueAfterCalc = new TableAdapterField(FieldsName.SaleRepValueAfterCalc, FieldsDescription.SaleRepValueAfterCalc, DbType.Decimal, 18, 6);
 
-        private readonly TableAdapterField m_PrjCode;
+        private readonly TableAdapterField m_PrjCode = new TableAdapterField(FieldsName.PrjCode, FieldsDescription.PrjCode, 20);
 
-        private readonly TableAdapterField m_ProductUnitId,
-            m_ProductPriceSource, m_GuaranteedMinimumType, m_GuaranteedMinimumStatus;
+        private readonly TableAdapterField m_ProductUnitId = new TableAdapterField(FieldsName.ProductUnitId, FieldsDescription.ProductUnitId, DbType.Int32),
+            m_ProductPriceSource = new TableAdapterField(FieldsName.ProductPriceSource, FieldsDescription.ProductPriceSource, DbType.Int32),
+            m_GuaranteedMinimumType = new TableAdapterField(FieldsName.GuaranteedMinimumType, FieldsDescription.GuaranteedMinimumType, DbType.Int32),
+            m_GuaranteedMinimumStatus = new TableAdapterField(FieldsName.GuaranteedMinimumStatus, FieldsDescription.GuaranteedMinimumStatus, DbType.Int32);
 
-        private readonly TableAdapterField m_InstallmentDocTotal, m_MeasurementLineSource;
+        private readonly TableAdapterField m_InstallmentDocTotal = new TableAdapterField(FieldsName.InstallmentDocTotal, FieldsDescription.InstallmentDocTotal, DbType.Decimal, 18, 6),
+            m_MeasurementLineSource = new TableAdapterField(FieldsName.MeasurementLineSource, FieldsDescription.MeasurementLineSource, DbType.Int32);
 
-        private readonly TableAdapterField m_GuaranteedOwnerValue, m_TotalAfterGuaranteedOwnerValue,
-            m_TotalBeforeGuaranteedOwnerValue;
+        private readonly TableAdapterField m_GuaranteedOwnerValue = new TableAdapterField(FieldsName.GuaranteedOwnerValue, FieldsDescription.GuaranteedOwnerValue, DbType.Decimal, 18, 6),
+            m_TotalAfterGuaranteedOwnerValue = new TableAdapterField(FieldsName.TotalAfterGuaranteedOwnerValue, FieldsDescription.TotalAfterGuaranteedOwnerValue, DbType.Decimal, 18, 6),
+            m_TotalBeforeGuaranteedOwnerValue = new TableAdapterField(FieldsName.TotalBeforeGuaranteedOwnerValue, FieldsDescription.TotalBeforeGuaranteedOwnerValue, DbType.Decimal, 18, 6);
 
-        private readonly TableAdapterField m_GrossUpPercent, m_GrossUpValue, m_UseGrossUp, m_MsrValueBeforeGrossUp;
-        private readonly TableAdapterField m_ReferenceDateInitial, m_ReferenceDateFinal;
+        private readonly TableAdapterField m_GrossUpPercent = new TableAdapterField(FieldsName.GrossUpPercent, FieldsDescription.GrossUpPercent, DbType.Decimal, 18, 6),
+            m_GrossUpValue = new TableAdapterField(FieldsName.GrossUpValue, FieldsDescription.GrossUpValue, DbType.Decimal, 18, 6),
+            m_UseGrossUp = new TableAdapterField(FieldsName.UseGrossUp, FieldsDescription.UseGrossUp, DbType.Boolean),
+            m_MsrValueBeforeGrossUp = new TableAdapterField(FieldsName.MsrValueBeforeGrossUp, FieldsDescription.MsrValueBeforeGrossUp, DbType.Decimal, 18, 6);
+        private readonly TableAdapterField m_ReferenceDateInitial = new TableAdapterField(FieldsName.ReferenceDateInitial, FieldsDescription.ReferenceDateInitial, DbType.DateTime),
+            m_ReferenceDateFinal = new TableAdapterField(FieldsName.ReferenceDateFinal, FieldsDescription.ReferenceDateFinal, DbType.DateTime);
 
-        private readonly TableAdapterField m_DiscProratedMsr, m_TotalAfterDiscProratedMsr, m_MeasurementQuantityTotal;
+        private readonly TableAdapterField m_DiscProratedMsr = new TableAdapterField(FieldsName.DiscProratedMsr, FieldsDescription.DiscProratedMsr, DbType.Decimal, 18, 6),
+            m_TotalAfterDiscProratedMsr = new TableAdapterField(FieldsName.TotalAfterDiscProratedMsr, FieldsDescription.TotalAfterDiscProratedMsr, DbType.Decimal, 18, 6),
+            m_MeasurementQuantityTotal = new TableAdapterField(FieldsName.MeasurementQuantityTotal, FieldsDescription.MeasurementQuantityTotal, DbType.Decimal, 18, 6);
 
 
-        private readonly TableAdapterField m_PreliminaryMeasurementValue, m_PreliminaryMeasurementTotal, m_PreliminaryQuantity;
+        private readonly TableAdapterField m_PreliminaryMeasurementValue = new TableAdapterField(FieldsName.PreliminaryMeasurementValue, FieldsDescription.PreliminaryMeasurementValue, DbType.Decimal, 18, 6),
+            m_PreliminaryMeasurementTotal = new TableAdapterField(FieldsName.PreliminaryMeasurementTotal, FieldsDescription.PreliminaryMeasurementTotal, DbType.Decimal, 18, 6),
+            m_PreliminaryQuantity = new TableAdapterField(FieldsName.PreliminaryQuantity, FieldsDescription.PreliminaryQuantity, DbType.Decimal, 18, 6);
 
         public MeasurementLineItem MeasurementLineItemHist { get; private set; }
 

@@ -68,18 +68,18 @@ namespace ContractOne.DI.Measurements
         #endregion
 
         #region Variables              
-        private readonly TableAdapterField m_Id;
-        private readonly TableAdapterField m_MeasurementId;
-        private readonly TableAdapterField m_ContractTaxId;
-        private readonly TableAdapterField m_WtCode;
-        private readonly TableAdapterField m_WtName;
-        private readonly TableAdapterField m_Rate;
-        private readonly TableAdapterField m_EffecDate;
-        private readonly TableAdapterField m_PrctBsAmnt;
-        private readonly TableAdapterField m_TaxBase;
-        private readonly TableAdapterField m_TaxSum;
-        private readonly TableAdapterField m_DocEntry;
-        private readonly TableAdapterField m_Category;
+        private readonly TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, System.Data.DbType.Int32, 11, 0, true, true);
+        private readonly TableAdapterField m_MeasurementId = new TableAdapterField(FieldsName.MeasurementId, FieldsDescription.MeasurementId, System.Data.DbType.Int32);
+        private readonly TableAdapterField m_ContractTaxId = new TableAdapterField(FieldsName.ContractTaxId, FieldsDescription.ContractTaxId, System.Data.DbType.Int32);
+        private readonly TableAdapterField m_WtCode = new TableAdapterField(FieldsName.WtCode, FieldsDescription.WtCode, 4);
+        private readonly TableAdapterField m_WtName = new TableAdapterField(FieldsName.WtName, FieldsDescription.WtName, 50);
+        private readonly TableAdapterField m_Rate = new TableAdapterField(FieldsName.Rate, FieldsDescription.Rate, System.Data.DbType.Decimal);
+        private readonly TableAdapterField m_EffecDate = new TableAdapterField(FieldsName.EffecDate, FieldsDescription.EffecDate, System.Data.DbType.DateTime);
+        private readonly TableAdapterField m_PrctBsAmnt = new TableAdapterField(FieldsName.PrctBsAmnt, FieldsDescription.PrctBsAmnt, System.Data.DbType.Decimal);
+        private readonly TableAdapterField m_TaxBase = new TableAdapterField(FieldsName.TaxBase, FieldsDescription.TaxBase, System.Data.DbType.Decimal);
+        private readonly TableAdapterField m_TaxSum = new TableAdapterField(FieldsName.TaxSum, FieldsDescription.TaxSum, System.Data.DbType.Decimal);
+        private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, FieldsDescription.DocEntry, System.Data.DbType.Int32);
+        private readonly TableAdapterField m_Category = new TableAdapterField(FieldsName.Category, FieldsDescription.Category, 1);
         #endregion
 
         #region Properties                

@@ -11,14 +11,14 @@ namespace ContractOne.DI.Contracts.Measurements
     /// </summary>
     public class InstallmentSettingLines : TableAdapter
     {
-        TableAdapterField m_MeasurementId;
-        TableAdapterField m_InstallmentId;
-        TableAdapterField m_DueDate;
-        TableAdapterField m_InstallNum;
-        TableAdapterField m_InstPrcnt;
-        TableAdapterField m_InstTotal;
-        TableAdapterField m_InstPercentValue;
-        TableAdapterField m_InstResidue;
+        TableAdapterField m_MeasurementId = new TableAdapterField(FieldsName.MeasurementId, FieldsDescription.MeasurementId, System.Data.DbType.Int32);
+        TableAdapterField m_InstallmentId = new TableAdapterField(FieldsName.InstallmentId, FieldsDescription.InstallmentId, System.Data.DbType.Int32, isKey: true);
+        TableAdapterField m_DueDate = new TableAdapterField(FieldsName.DueDate, FieldsDescription.DueDate, System.Data.DbType.DateTime);
+        TableAdapterField m_InstallNum = new TableAdapterField(FieldsName.InstallNum, FieldsDescription.InstallNum, System.Data.DbType.Int32, isKey: true);
+        TableAdapterField m_InstPrcnt = new TableAdapterField(FieldsName.InstPrcnt, FieldsDescription.InstPrcnt, System.Data.DbType.Decimal);
+        TableAdapterField m_InstTotal = new TableAdapterField(FieldsName.InstTotal, FieldsDescription.InstTotal, System.Data.DbType.Decimal);
+        TableAdapterField m_InstPercentValue = new TableAdapterField(FieldsName.InstPercentValue, FieldsDescription.InstPercentValue, System.Data.DbType.Decimal);
+        TableAdapterField m_InstResidue = new TableAdapterField(FieldsName.InstResidue, FieldsDescription.InstResidue, System.Data.DbType.Decimal);
 
         public InstallmentSettingLines() : base(Definition.TableName, false)
         {

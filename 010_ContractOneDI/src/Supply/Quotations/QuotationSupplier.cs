@@ -22,26 +22,26 @@ namespace ContractOne.DI.Supply.Quotations
     /// </summary>
     public class QuotationSupplier : TableAdapter
     {
-        private TableAdapterField m_Id;
-        private TableAdapterField m_QuotationId;
-        private TableAdapterField m_DueDate;
-        private TableAdapterField m_DaysForDelivery;
-        private TableAdapterField m_SupplierId;
-        private TableAdapterField m_SupplierName;
-        private TableAdapterField m_ConditionPayment;
-        private TableAdapterField m_PaymentMethod;
-        private TableAdapterField m_DiscountValue;
-        private TableAdapterField m_DiscountPercent;
-        private TableAdapterField m_Incoterms;
-        private TableAdapterField m_FreightValue;
-        private TableAdapterField m_Carrier;
-        private TableAdapterField m_CarrierName;
-        private TableAdapterField m_DocTotal;
-        private TableAdapterField m_DocTotalAfterDiscount;
-        private TableAdapterField m_DocTotalBeforeDiscount;
-        private TableAdapterField m_BestOfferByTotal;
-        private TableAdapterField m_ExpirationDate;
-        private TableAdapterField m_StatusId;
+        private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, System.Data.DbType.Int32, 11, 0, true, true);
+        private TableAdapterField m_QuotationId = new TableAdapterField(FieldsName.QuotationId, FieldsDescription.QuotationId, System.Data.DbType.Int32);
+        private TableAdapterField m_DueDate = new TableAdapterField(FieldsName.DueDate, FieldsDescription.DueDate, System.Data.DbType.DateTime);
+        private TableAdapterField m_DaysForDelivery = new TableAdapterField(FieldsName.DaysForDelivery, FieldsDescription.DaysForDelivery, System.Data.DbType.Int32);
+        private TableAdapterField m_SupplierId = new TableAdapterField(FieldsName.SupplierId, FieldsDescription.SupplierId, 100);
+        private TableAdapterField m_SupplierName = new TableAdapterField(FieldsName.SupplierName, FieldsDescription.SupplierName, 200);
+        private TableAdapterField m_ConditionPayment = new TableAdapterField(FieldsName.ConditionPayment, FieldsDescription.ConditionPayment, System.Data.DbType.Int16);
+        private TableAdapterField m_PaymentMethod = new TableAdapterField(FieldsName.PaymentMethod, FieldsDescription.PaymentMethod, 15);
+        private TableAdapterField m_DiscountValue = new TableAdapterField(FieldsName.DiscountValue, FieldsDescription.DiscountValue, System.Data.DbType.Decimal);
+        private TableAdapterField m_DiscountPercent = new TableAdapterField(FieldsName.DiscountPercent, FieldsDescription.DiscountPercent, System.Data.DbType.Decimal);
+        private TableAdapterField m_Incoterms = new TableAdapterField(FieldsName.Incoterms, FieldsDescription.Incoterms, System.Data.DbType.Int32);
+        private TableAdapterField m_FreightValue = new TableAdapterField(FieldsName.FreightValue, FieldsDescription.FreightValue, System.Data.DbType.Decimal, 18, 6);
+        private TableAdapterField m_Carrier = new TableAdapterField(FieldsName.Carrier, FieldsDescription.Carrier, 20);
+        private TableAdapterField m_CarrierName = new TableAdapterField(FieldsName.CarrierName, FieldsDescription.CarrierName, 200);
+        private TableAdapterField m_DocTotal = new TableAdapterField(FieldsName.DocTotal, FieldsDescription.DocTotal, System.Data.DbType.Decimal);
+        private TableAdapterField m_DocTotalAfterDiscount = new TableAdapterField(FieldsName.DocTotalAfterDiscount, FieldsDescription.DocTotalAfterDiscount, System.Data.DbType.Decimal);
+        private TableAdapterField m_DocTotalBeforeDiscount = new TableAdapterField(FieldsName.DocTotalBeforeDiscount, FieldsDescription.DocTotalBeforeDiscount, System.Data.DbType.Decimal);
+        private TableAdapterField m_BestOfferByTotal = new TableAdapterField(FieldsName.BestOfferByTotal, FieldsDescription.BestOfferByTotal, System.Data.DbType.Boolean);
+        private TableAdapterField m_ExpirationDate = new TableAdapterField(FieldsName.ExpirationDate, FieldsDescription.ExpirationDate, System.Data.DbType.DateTime);
+        private TableAdapterField m_StatusId = new TableAdapterField(FieldsName.StatusId, FieldsDescription.StatusId, System.Data.DbType.Int32);
 
         public QuotationSupplier() : base(Definition.TableName, false)
         {
@@ -491,7 +491,7 @@ namespace ContractOne.DI.Supply.Quotations
             set { m_StatusId.Value = (int)value; }
         }
 
-        private ObservableCollection<QuotationSupplierLine> _Lines;
+        private ObservableCollection<QuotationSupplierLine> _Lines = new ObservableCollection<QuotationSupplierLine>();
         public ObservableCollection<QuotationSupplierLine> Lines
         {
             get { return _Lines; }
@@ -504,7 +504,7 @@ namespace ContractOne.DI.Supply.Quotations
             }
         }
 
-        private List<QuotationContactPerson> _LinesQuotationContactPerson;
+        private List<QuotationContactPerson> _LinesQuotationContactPerson = new List<QuotationContactPerson>();
         public List<QuotationContactPerson> LinesQuotationContactPerson
         {
             get { return _LinesQuotationContactPerson; }

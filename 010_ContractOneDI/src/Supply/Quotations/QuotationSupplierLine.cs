@@ -85,32 +85,32 @@ namespace ContractOne.DI.Supply.Quotations
         }
 
         #region Private Properties
-        private TableAdapterField m_Id;
-        private TableAdapterField m_QuotationId;
-        private TableAdapterField m_QuotationLineId;
-        private TableAdapterField m_QuotationSupplierId;
-        private TableAdapterField m_QuotationSupplierName;
-        private TableAdapterField m_ItemCode;
-        private TableAdapterField m_ItemName;
-        private TableAdapterField m_Accept;
-        private TableAdapterField m_Quantity;
-        private TableAdapterField m_PriceUnit;
-        private TableAdapterField m_DiscountPercent;
-        private TableAdapterField m_DiscountValue;
-        private TableAdapterField m_PriceUnitAfterDisc;
-        private TableAdapterField m_AdditionalExpenses;
-        private TableAdapterField m_ProductsTotalValue;
-        private TableAdapterField m_FreightProrated;
-        private TableAdapterField m_DiscountProrated;
-        private TableAdapterField m_LineTotal;
-        private TableAdapterField m_PriceAnalysis;
-        private TableAdapterField m_LineTotalOfAnalysis;
-        private TableAdapterField m_BestOffer;
-        private TableAdapterField m_Comments;
-        private TableAdapterField m_DocEntry;
-        private TableAdapterField m_LineNum;
-        private TableAdapterField m_ObjType;
-        private ObservableCollection<QuotationSupplierLineAdditionalExpenses> _expenses;
+        private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, System.Data.DbType.Int32, 11, 0, true, true);
+        private TableAdapterField m_QuotationId = new TableAdapterField(FieldsName.QuotationId, FieldsDescription.QuotationId, System.Data.DbType.Int32);
+        private TableAdapterField m_QuotationLineId = new TableAdapterField(FieldsName.QuotationLineId, FieldsDescription.QuotationLineId, System.Data.DbType.Int32);
+        private TableAdapterField m_QuotationSupplierId = new TableAdapterField(FieldsName.QuotationSupplierId, FieldsDescription.QuotationSupplierId, 100);
+        private TableAdapterField m_QuotationSupplierName = new TableAdapterField(FieldsName.QuotationSupplierName, FieldsDescription.QuotationSupplierName, 200);
+        private TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, FieldsDescription.ItemCode, 20);
+        private TableAdapterField m_ItemName = new TableAdapterField(FieldsName.ItemName, FieldsDescription.ItemName, 200);
+        private TableAdapterField m_Accept = new TableAdapterField(FieldsName.Accept, FieldsDescription.Accept, System.Data.DbType.Boolean);
+        private TableAdapterField m_Quantity = new TableAdapterField(FieldsName.Quantity, FieldsDescription.Quantity, System.Data.DbType.Decimal, 18, 6);
+        private TableAdapterField m_PriceUnit = new TableAdapterField(FieldsName.PriceUnit, FieldsDescription.PriceUnit, System.Data.DbType.Decimal);
+        private TableAdapterField m_DiscountPercent = new TableAdapterField(FieldsName.DiscountPercent, FieldsDescription.DiscountPercent, System.Data.DbType.Decimal);
+        private TableAdapterField m_DiscountValue = new TableAdapterField(FieldsName.DiscountValue, FieldsDescription.DiscountValue, System.Data.DbType.Decimal);
+        private TableAdapterField m_PriceUnitAfterDisc = new TableAdapterField(FieldsName.PriceUnitAfterDisc, FieldsDescription.PriceUnitAfterDisc, System.Data.DbType.Decimal);
+        private TableAdapterField m_AdditionalExpenses = new TableAdapterField(FieldsName.AdditionalExpenses, FieldsDescription.AdditionalExpenses, System.Data.DbType.Decimal, 18, 6);
+        private TableAdapterField m_ProductsTotalValue = new TableAdapterField(FieldsName.ProductsTotalValue, FieldsDescription.ProductsTotalValue, System.Data.DbType.Decimal, 18, 6);
+        private TableAdapterField m_FreightProrated = new TableAdapterField(FieldsName.FreightProrated, FieldsDescription.FreightProrated, System.Data.DbType.Decimal, 18, 6);
+        private TableAdapterField m_DiscountProrated = new TableAdapterField(FieldsName.DiscountProrated, FieldsDescription.DiscountProrated, System.Data.DbType.Decimal, 18, 6);
+        private TableAdapterField m_LineTotal = new TableAdapterField(FieldsName.LineTotal, FieldsDescription.LineTotal, System.Data.DbType.Decimal);
+        private TableAdapterField m_PriceAnalysis = new TableAdapterField(FieldsName.PriceAnalysis, FieldsDescription.PriceAnalysis, System.Data.DbType.Decimal, 18, 6);
+        private TableAdapterField m_LineTotalOfAnalysis = new TableAdapterField(FieldsName.LineTotalOfAnalysis, FieldsDescription.LineTotalOfAnalysis, System.Data.DbType.Decimal, 18, 6);
+        private TableAdapterField m_BestOffer = new TableAdapterField(FieldsName.BestOffer, FieldsDescription.BestOffer, System.Data.DbType.Boolean);
+        private TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, FieldsDescription.Comments, 1000);
+        private TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, FieldsDescription.DocEntry, System.Data.DbType.Int32);
+        private TableAdapterField m_LineNum = new TableAdapterField(FieldsName.LineNum, FieldsDescription.LineNum, System.Data.DbType.Int32);
+        private TableAdapterField m_ObjType = new TableAdapterField(FieldsName.ObjType, FieldsDescription.ObjType, System.Data.DbType.Int32);
+        private ObservableCollection<QuotationSupplierLineAdditionalExpenses> _expenses = new ObservableCollection<QuotationSupplierLineAdditionalExpenses>();
         #endregion
 
         #region Public Properties  
@@ -303,8 +303,7 @@ namespace ContractOne.DI.Supply.Quotations
             // Only these fields raise PropertyChanged, which drives the recalculation chain below.
             PropertyChangedNotify = new List<string>() { FieldsName.Quantity, FieldsName.PriceUnit, FieldsName.DiscountPercent,
                 FieldsName.DiscountValue, FieldsName.AdditionalExpenses};
-            // The getter returns _expenses, which is still null here. The setter calls Clear on
-            // it, so this assignment depends on the field already holding a collection.
+            // The setter clears the collection the field already holds and refills it.
             Expenses = new ObservableCollection<QuotationSupplierLineAdditionalExpenses>();
             Expenses.CollectionChanged += Expenses_CollectionChanged;
         }

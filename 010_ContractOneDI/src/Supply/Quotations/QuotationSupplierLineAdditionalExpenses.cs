@@ -40,13 +40,13 @@ namespace ContractOne.DI.Supply.Quotations
         }
 
         #region Private Properties
-        private TableAdapterField m_Id;
-        private TableAdapterField m_QuotationSupplierLineId;
-        private TableAdapterField m_ExpnsCode;
-        private TableAdapterField m_ExpnsName;
-        private TableAdapterField m_Percent;
-        private TableAdapterField m_LineTotal;
-        private TableAdapterField m_Comments;
+        private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, System.Data.DbType.Int32, 11, 0, true, true);
+        private TableAdapterField m_QuotationSupplierLineId = new TableAdapterField(FieldsName.QuotationSupplierLineId, FieldsDescription.QuotationSupplierLineId, System.Data.DbType.Int32);
+        private TableAdapterField m_ExpnsCode = new TableAdapterField(FieldsName.ExpnsCode, FieldsDescription.ExpnsCode, System.Data.DbType.Int32);
+        private TableAdapterField m_ExpnsName = new TableAdapterField(FieldsName.ExpnsName, FieldsDescription.ExpnsName, 200);
+        private TableAdapterField m_Percent = new TableAdapterField(FieldsName.Percent, FieldsDescription.Percent, System.Data.DbType.Decimal, 16, 6);
+        private TableAdapterField m_LineTotal = new TableAdapterField(FieldsName.LineTotal, FieldsDescription.LineTotal, System.Data.DbType.Decimal, 16, 6);
+        private TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, FieldsDescription.Comments, 200);
         #endregion
 
         #region Public Properties  
