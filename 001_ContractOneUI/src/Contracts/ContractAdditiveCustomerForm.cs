@@ -28,6 +28,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Layout.Events;
 using Obberel.DI;
 using Obberel.Framework;
+using ContractOne.Common.Extentions;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;

@@ -12,6 +12,7 @@ using ContractOne.DI.Settings;
 using ContractOne.Common.Localizations;
 using Obberel.DI.B1;
 using Obberel.Framework;
+using ContractOne.Common.Extentions;
 using ContractOne.DI.Contracts;
 using ContractOne.DI;
 using ContractOne.Common.Verifications;

@@ -31,6 +31,7 @@ using DevExpress.XtraNavBar;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using Obberel.Framework;
+using ContractOne.Common.Extentions;
 using Obberel.Framework.Helpers;
 using Obberel.Framework.Exceptions;
 using Obberel.UI;

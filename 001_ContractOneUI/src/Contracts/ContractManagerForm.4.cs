@@ -29,6 +29,7 @@ using Obberel.DI;
 using Obberel.DI.B1.UserPermissions;
 using Obberel.DI.Extentions;
 using Obberel.Framework;
+using ContractOne.Common.Extentions;
 using Obberel.UI;
 using Obberel.UI.Permissions;
 using SAPbobsCOM;

@@ -18,6 +18,7 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.BusinessPartners;
 using Obberel.Framework;
+using ContractOne.Common.Extentions;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;

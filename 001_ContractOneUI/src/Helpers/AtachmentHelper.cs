@@ -5,6 +5,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Obberel.DI;
 using Obberel.Framework;
+using ContractOne.Common.Extentions;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using System;

@@ -5,6 +5,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using Obberel.DI;
 using Obberel.DI.B1.CenterCosts;
 using Obberel.Framework;
+using ContractOne.Common.Extentions;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 

@@ -2,6 +2,7 @@ using ContractOne.DI.Migration.SBO;
 using DevExpress.XtraEditors.Controls;
 using FluentMigrator.Runner.Announcers;
 using Obberel.Framework;
+using ContractOne.Common.Extentions;
 using Obberel.Framework.Exceptions;
 using Obberel.UI;
 using System;
