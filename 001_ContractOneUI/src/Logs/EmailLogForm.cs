@@ -84,8 +84,8 @@ namespace ContractOne.UI.Logs
                 // Shows the status description in place of the stored id.
                 var lookUp = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit
                 {
-                    ValueMember = ContractStatusEnum.FieldsName.ID,
-                    DisplayMember = ContractStatusEnum.FieldsName.Description,
+                    ValueMember = ContractStatus.FieldsName.ID,
+                    DisplayMember = ContractStatus.FieldsName.Description,
                     DataSource = DBContractOne.CreateObject<ContractStatus>().GetData()
                 };
 
