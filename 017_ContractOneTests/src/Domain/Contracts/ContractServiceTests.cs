@@ -269,7 +269,7 @@ public class ContractServiceTests
     {
         // Supplier contracts close automatically once all lines are finalized, the same as the
         // default contract type in the CloseContractIfAmountFinalized test below.
-        var contrato = ContractProcessHelper.CriaContrato(contractTypeEnum: ContractTypeEnum.Provider);
+        var contrato = ContractProcessHelper.CriaContrato(tipo: ContractTypeEnum.Provider);
         var setting = ContractProcessHelper.CriaSetting(false, 0m, false);
         _contractRepositoryMock.Setup(r => r.AllLinesFinalized(contrato.Id)).Returns(true);
         _contractUndertakingServiceMock.Setup(s => s.GetContractUndertakingIdsByContractId(contrato.Id)).Returns(new List<int>());

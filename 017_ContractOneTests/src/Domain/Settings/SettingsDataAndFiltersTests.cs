@@ -10,6 +10,7 @@ using NUnit.Framework;
 using System.ComponentModel;
 using System.Reflection;
 using SL = ContractOne.Domain.ServiceLayer;
+using DescriptionAttribute = System.ComponentModel.DescriptionAttribute;
 
 namespace ContractOne.Tests.Domain.Settings;
 
@@ -183,7 +184,7 @@ public class SettingsDataAndFiltersTests
     {
         // With saving off, a null path is accepted and is kept as null.
         var result = new PayloadStorageConfig(
-            shouldSaveServiceLayerPayload: false,
+            saveServiceLayerPayload: false,
             serviceLayerPayloadPath: null,
             useServiceLayer: true);
 
@@ -197,7 +198,7 @@ public class SettingsDataAndFiltersTests
     {
         // The temp directory always exists, so this path passes the existence check.
         var result = new PayloadStorageConfig(
-            shouldSaveServiceLayerPayload: true,
+            saveServiceLayerPayload: true,
             serviceLayerPayloadPath: Path.GetTempPath(),
             useServiceLayer: true);
 
@@ -209,7 +210,7 @@ public class SettingsDataAndFiltersTests
     public void UseServiceLayer_DeveAtualizarConfiguracao_QuandoNovoValorForInformado()
     {
         var config = new PayloadStorageConfig(
-            shouldSaveServiceLayerPayload: false,
+            saveServiceLayerPayload: false,
             serviceLayerPayloadPath: null,
             useServiceLayer: false);
 
@@ -225,7 +226,7 @@ public class SettingsDataAndFiltersTests
         // Saving on with an empty path must be rejected; any exception type counts here.
         TestDelegate sut = () =>
             new PayloadStorageConfig(
-                shouldSaveServiceLayerPayload: true,
+                saveServiceLayerPayload: true,
                 serviceLayerPayloadPath: string.Empty,
                 useServiceLayer: true);
 
@@ -240,7 +241,7 @@ public class SettingsDataAndFiltersTests
         // A fresh GUID under the temp directory names a folder that does not exist.
         TestDelegate sut = () =>
             new PayloadStorageConfig(
-                shouldSaveServiceLayerPayload: true,
+                saveServiceLayerPayload: true,
                 serviceLayerPayloadPath: Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()),
                 useServiceLayer: true);
 

@@ -99,7 +99,7 @@ public class ReturnBillingServiceTests
         var sut = CriaSut();
 
         // Act
-        sut.CreateReturnBilling(new[] { billing.Id });
+        sut.CreateReturnBilling(new[] { billing.Id }, null);
 
         // Assert
         _legacyOperationsMock.Verify(o => o.CancelForRefund(billing.Id), Times.Once);
@@ -118,7 +118,7 @@ public class ReturnBillingServiceTests
         var sut = CriaSut();
 
         // Act
-        sut.CreateReturnBilling(new[] { primeirofaturamento.Id, segundofaturamento.Id });
+        sut.CreateReturnBilling(new[] { primeirofaturamento.Id, segundofaturamento.Id }, null);
 
         // Assert
         _sboDiServiceMock.Verify(
@@ -169,7 +169,7 @@ public class ReturnBillingServiceTests
         var sut = CriaSut();
 
         // Act
-        sut.CreateReturnBilling(new[] { billing.Id });
+        sut.CreateReturnBilling(new[] { billing.Id }, null);
 
         // Assert
         linhas.Verify(l => l.Add(), Times.Exactly(2));
@@ -188,7 +188,7 @@ public class ReturnBillingServiceTests
         var sut = CriaSut();
 
         // Act
-        sut.CreateReturnBilling(new[] { billing.Id });
+        sut.CreateReturnBilling(new[] { billing.Id }, null);
 
         // Assert
         linhas.Verify(l => l.Add(), Times.Never);
@@ -211,7 +211,7 @@ public class ReturnBillingServiceTests
         var sut = CriaSut();
 
         // Act
-        sut.CreateReturnBilling(new[] { billing.Id });
+        sut.CreateReturnBilling(new[] { billing.Id }, null);
 
         // Assert
         Assert.That(gravado, Is.Not.Null);

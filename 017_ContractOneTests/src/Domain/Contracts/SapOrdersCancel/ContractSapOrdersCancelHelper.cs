@@ -24,12 +24,12 @@ public class ContractSapOrdersCancelHelper
 
     public ServiceLayerUserCredentials CriaCredenciais()
     {
-        return new ServiceLayerUserCredentials( usuario: "manager", senha: "senha" );
+        return new ServiceLayerUserCredentials( UserName: "manager", Password: "senha" );
     }
 
     /// <summary>
-    /// Apportionment linked to a sales order; cancelado maps to MeasurementCancelled, otherwise
-    /// MeasurementMeasured. Default id 10 keeps it apart from the measurement default 20.
+    /// Apportionment linked to a sales order; cancelado maps to Canceled, otherwise
+    /// BillingAllowed. Default id 10 keeps it apart from the measurement default 20.
     /// </summary>
     public MeasurementApportionment CriaRateioComPedidoDeVenda(
         int salesOrderDocEntry, 
@@ -44,14 +44,14 @@ public class ContractSapOrdersCancelHelper
             SalesOrderDocEntry  = salesOrderDocEntry,
             PreInvoiceStatusEnum = statusPreFatura,
             StatusEnum = cancelado 
-                ? MeasurementApportionmentStatusEnum.MeasurementCancelled 
-                : MeasurementApportionmentStatusEnum.MeasurementMeasured
+                ? MeasurementApportionmentStatusEnum.Canceled 
+                : MeasurementApportionmentStatusEnum.BillingAllowed
         };
     }
 
     /// <summary>
-    /// Measurement linked to a purchase order through PurchaseOrderId; cancelada maps to Cancelled,
-    /// otherwise Measured.
+    /// Measurement linked to a purchase order through PurchaseOrderId; cancelada maps to Canceled,
+    /// otherwise Approved.
     /// </summary>
     public Measurement CriaMedicaoComPedidoDeCompra(
         int purchaseOrderDocEntry, 
@@ -66,8 +66,8 @@ public class ContractSapOrdersCancelHelper
             PurchaseOrderId         = purchaseOrderDocEntry,
             StatusPurchaseOrderEnum = statusPedido,
             StatusEnum              = cancelada 
-                ? MeasurementStatusEnum.Cancelled 
-                : MeasurementStatusEnum.Measured
+                ? MeasurementStatusEnum.Canceled 
+                : MeasurementStatusEnum.Approved
         };
     }
 

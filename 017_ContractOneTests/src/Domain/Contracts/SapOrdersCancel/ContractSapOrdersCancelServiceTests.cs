@@ -119,7 +119,7 @@ public class ContractSapOrdersCancelServiceTests
     {
         // The invoice lookup for sales orders is keyed by the split's Id. For purchase orders it
         // is keyed by the purchase order DocEntry, as the setup further down shows.
-        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis);
+        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending);
         SetupRateios(rateio);
 
         _measurementApportionmentRepositoryMock
@@ -133,7 +133,7 @@ public class ContractSapOrdersCancelServiceTests
     [TestCase(InvoiceDocEntry, false)]
     public void HasLinkedSapOrdersToCancel_PedidoDeCompra(int notaFiscal, bool esperado)
     {
-        SetupMedicoes(_helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.OnAnalysis));
+        SetupMedicoes(_helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Pending));
 
         _measurementRepositoryMock
             .Setup(c => c.GetPurchaseInvoiceLinkedToPurchaseOrder(PurchaseOrderDocEntry))
@@ -161,12 +161,12 @@ public class ContractSapOrdersCancelServiceTests
         SetupRateios(
             _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Closed),
             _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Canceled),
-            _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis, isCanceled: true));
+            _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending, isCanceled: true));
 
         SetupMedicoes(
             _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Closed),
             _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Canceled),
-            _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.OnAnalysis, isCanceled: true));
+            _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Pending, isCanceled: true));
 
         Assert.That(ExecutaVerificacao(SapOrderType.Sales), Is.False);
         Assert.That(ExecutaVerificacao(SapOrderType.Purchase), Is.False);
@@ -198,7 +198,7 @@ public class ContractSapOrdersCancelServiceTests
     public async Task NaoDeveChamarCancelamentoQuandoRateioNaoPossuiPedidoDeVendaVinculado()
     {
         // A DocEntry of 0 means no order is linked, so there is nothing to cancel.
-        SetupRateios(_helper.CriaRateioComPedidoDeVenda(0, PreInvoiceStatusEnum.OnAnalysis));
+        SetupRateios(_helper.CriaRateioComPedidoDeVenda(0, PreInvoiceStatusEnum.Pending));
 
         await ExecutaProcessoAsync(SapOrderType.Sales);
 
@@ -208,7 +208,7 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task NaoDeveChamarCancelamentoQuandoMedicaoNaoPossuiPedidoDeCompraVinculado()
     {
-        SetupMedicoes(_helper.CriaMedicaoComPedidoDeCompra(0, MeasurementStatusInvoiceEnum.OnAnalysis));
+        SetupMedicoes(_helper.CriaMedicaoComPedidoDeCompra(0, MeasurementStatusInvoiceEnum.Pending));
 
         await ExecutaProcessoAsync(SapOrderType.Purchase);
 
@@ -218,7 +218,7 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task DeveCancelarPedidoDeVendaAbertoSemNotaFiscal()
     {
-        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis);
+        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending);
         SetupRateios(rateio);
 
         _measurementApportionmentRepositoryMock
@@ -244,7 +244,7 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task DeveCancelarPedidoDeCompraAbertoSemNotaFiscal()
     {
-        var medicao = _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.OnAnalysis);
+        var medicao = _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Pending);
         SetupMedicoes(medicao);
 
         _measurementRepositoryMock
@@ -268,7 +268,7 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task NaoDeveCancelarPedidoDeVendaComNotaFiscalEmitida()
     {
-        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis);
+        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending);
         SetupRateios(rateio);
 
         _measurementApportionmentRepositoryMock
@@ -286,7 +286,7 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task NaoDeveCancelarPedidoDeCompraComNotaFiscalEmitida()
     {
-        SetupMedicoes(_helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.OnAnalysis));
+        SetupMedicoes(_helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Pending));
 
         _measurementRepositoryMock
             .Setup(c => c.GetPurchaseInvoiceLinkedToPurchaseOrder(PurchaseOrderDocEntry))
@@ -325,7 +325,7 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task DeveIgnorarRateioCancelado()
     {
-        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis, isCanceled: true);
+        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending, isCanceled: true);
         SetupRateios(rateio);
 
         await ExecutaProcessoAsync(SapOrderType.Sales);
@@ -338,7 +338,7 @@ public class ContractSapOrdersCancelServiceTests
     {
         var medicao = _helper.CriaMedicaoComPedidoDeCompra(
             PurchaseOrderDocEntry,
-            MeasurementStatusInvoiceEnum.OnAnalysis,
+            MeasurementStatusInvoiceEnum.Pending,
             isCanceled: true);
         SetupMedicoes(medicao);
 
@@ -364,9 +364,9 @@ public class ContractSapOrdersCancelServiceTests
     {
         // The last argument sets distinct Ids (10, 11, 12) so Moq can tell the three splits apart
         // when checking Update and the invoice lookups.
-        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis, false, 10);
-        var rateioComFalha = _helper.CriaRateioComPedidoDeVenda(OtherSalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis, false, 11);
-        var ultimoRateio = _helper.CriaRateioComPedidoDeVenda(ThirdSalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis, false, 12);
+        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending, false, 10);
+        var rateioComFalha = _helper.CriaRateioComPedidoDeVenda(OtherSalesOrderDocEntry, PreInvoiceStatusEnum.Pending, false, 11);
+        var ultimoRateio = _helper.CriaRateioComPedidoDeVenda(ThirdSalesOrderDocEntry, PreInvoiceStatusEnum.Pending, false, 12);
         SetupRateios(rateio, rateioComFalha, ultimoRateio);
 
         SetupFalhaNoCancelamento(SapOrderType.Sales, OtherSalesOrderDocEntry);
@@ -415,8 +415,8 @@ public class ContractSapOrdersCancelServiceTests
     {
         // The failing purchase order comes first, so the second order's success proves the loop
         // goes on past an early failure.
-        var medicaoComFalha = _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.OnAnalysis, false, 20);
-        var medicao = _helper.CriaMedicaoComPedidoDeCompra(OtherPurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.OnAnalysis, false, 21);
+        var medicaoComFalha = _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Pending, false, 20);
+        var medicao = _helper.CriaMedicaoComPedidoDeCompra(OtherPurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Pending, false, 21);
         SetupMedicoes(medicaoComFalha, medicao);
 
         SetupFalhaNoCancelamento(SapOrderType.Purchase, PurchaseOrderDocEntry);
@@ -445,8 +445,8 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task DeveListarTodosOsPedidosComFalhaEOErroDeCadaUm()
     {
-        var rateio1 = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis);
-        var rateio2 = _helper.CriaRateioComPedidoDeVenda(OtherSalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis);
+        var rateio1 = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending);
+        var rateio2 = _helper.CriaRateioComPedidoDeVenda(OtherSalesOrderDocEntry, PreInvoiceStatusEnum.Pending);
         SetupRateios(rateio1, rateio2);
 
         SetupFalhaNoCancelamento(SapOrderType.Sales, SalesOrderDocEntry);
@@ -470,8 +470,8 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task DeveIncluirPedidoComNotaFiscalNaListaDeNaoCancelados_QuandoOutroPedidoFalhar()
     {
-        var rateioComFalha = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis, false, 10);
-        var rateioComNota = _helper.CriaRateioComPedidoDeVenda(OtherSalesOrderDocEntry, PreInvoiceStatusEnum.OnAnalysis, false, 11);
+        var rateioComFalha = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending, false, 10);
+        var rateioComNota = _helper.CriaRateioComPedidoDeVenda(OtherSalesOrderDocEntry, PreInvoiceStatusEnum.Pending, false, 11);
         SetupRateios(rateioComFalha, rateioComNota);
 
         SetupFalhaNoCancelamento(SapOrderType.Sales, SalesOrderDocEntry);

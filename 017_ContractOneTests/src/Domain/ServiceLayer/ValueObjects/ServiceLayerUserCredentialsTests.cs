@@ -28,8 +28,8 @@ public class ServiceLayerUserCredentialsTests
     {
         // Arrange.
         var sut = new ServiceLayerUserCredentials(
-            userName: "manager",
-            password: "senha");
+            UserName: "manager",
+            Password: "senha");
 
         // Act & Assert.
         Assert.DoesNotThrow(() => sut.Validate());
@@ -47,8 +47,8 @@ public class ServiceLayerUserCredentialsTests
     {
         // Arrange.
         var sut = new ServiceLayerUserCredentials(
-            userName: userName,
-            password: "senha");
+            UserName: userName,
+            Password: "senha");
 
         // Throws requires this exact exception type; a subclass or a different exception would
         // fail the test.
@@ -70,8 +70,8 @@ public class ServiceLayerUserCredentialsTests
     {
         // Arrange.
         var sut = new ServiceLayerUserCredentials(
-            userName: "manager",
-            password: password);
+            UserName: "manager",
+            Password: password);
 
         // Act.
         var result = Assert.Throws<ServiceLayerPasswordNotProvidedException>(
@@ -89,8 +89,8 @@ public class ServiceLayerUserCredentialsTests
     {
         // Arrange.
         var sut = new ServiceLayerUserCredentials(
-            userName: string.Empty,
-            password: string.Empty);
+            UserName: string.Empty,
+            Password: string.Empty);
 
         // The result is discarded because only the exception type proves that the user name is
         // checked first.

@@ -82,9 +82,9 @@ public class BillingCalcParamsTests
     {
         // Arrange
         var sut = _helper.CriaParamsComDatasDeCalculo(
-            calculationPostingDate: DateTime.MinValue,
+            dataLancamento: DateTime.MinValue,
             dataServidor: DateTime.Today,
-            calculationDocDate: DateTime.Today);
+            dataDocumento: DateTime.Today);
 
         // Act
         var excecao = Assert.Throws<Exception>(() => sut.ValidateCalculationDocDates());
@@ -102,8 +102,8 @@ public class BillingCalcParamsTests
     {
         // Arrange
         var sut = _helper.CriaParamsComDatasDeCalculo(
-            calculationPostingDate: DateTime.Today,
-            calculationDocDate: DateTime.MinValue,
+            dataLancamento: DateTime.Today,
+            dataDocumento: DateTime.MinValue,
             dataServidor: DateTime.Today);
 
         // Act
@@ -121,8 +121,8 @@ public class BillingCalcParamsTests
     {
         // Arrange
         var sut = _helper.CriaParamsComDatasDeCalculo(
-            calculationPostingDate: DateTime.Today,
-            calculationDocDate: DateTime.Today,
+            dataLancamento: DateTime.Today,
+            dataDocumento: DateTime.Today,
             dataServidor: DateTime.Today);
 
         // Act & Assert
@@ -152,8 +152,8 @@ public class BillingCalcParamsTests
     {
         // Arrange
         var sut = _helper.CriaParamsComDatasDeCalculo(
-            calculationPostingDate: DateTime.Today,
-            calculationDocDate: DateTime.MinValue,
+            dataLancamento: DateTime.Today,
+            dataDocumento: DateTime.MinValue,
             dataServidor: DateTime.Today);
 
         // Act
@@ -172,8 +172,8 @@ public class BillingCalcParamsTests
     {
         // Arrange
         var sut = _helper.CriaParamsComDatasDeCalculo(
-            calculationPostingDate: DateTime.Today,
-            calculationDocDate: DateTime.Today,
+            dataLancamento: DateTime.Today,
+            dataDocumento: DateTime.Today,
             dataServidor: DateTime.Today);
 
         // Act & Assert

@@ -60,7 +60,7 @@ public class ReleaseInstallmentServiceTests
         var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
         var sut = CriaSut(estrategiaQueRejeita.Object);
 
-        var resultado = await sut.AllowBilling(documentos: [documento]);
+        var resultado = await sut.AllowBilling(progressBarArgs: null, documentToAllowDtos: [documento], sourceGroup: false);
 
         Assert.That(resultado.result, Is.Empty);
     }
@@ -72,7 +72,7 @@ public class ReleaseInstallmentServiceTests
         var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
         var sut = CriaSut(estrategiaQueRejeita.Object);
 
-        await sut.AllowBilling(documentos: [documento]);
+        await sut.AllowBilling(progressBarArgs: null, documentToAllowDtos: [documento], sourceGroup: false);
 
         estrategiaQueRejeita.Verify(
             s => s.AllowBilling(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToAllowDto>>(), It.IsAny<BillingCalculationProcess>()),
@@ -86,7 +86,7 @@ public class ReleaseInstallmentServiceTests
         var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
         var sut = CriaSut(estrategia.Object);
 
-        await sut.AllowBilling(documentos: [documento]);
+        await sut.AllowBilling(progressBarArgs: null, documentToAllowDtos: [documento], sourceGroup: false);
 
         estrategia.Verify(
             s => s.AllowBilling(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToAllowDto>>(), It.IsAny<BillingCalculationProcess>()),
@@ -104,7 +104,7 @@ public class ReleaseInstallmentServiceTests
         var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
         var sut = CriaSut(estrategia.Object);
 
-        var resultado = await sut.AllowBilling(documentos: [documento]);
+        var resultado = await sut.AllowBilling(progressBarArgs: null, documentToAllowDtos: [documento], sourceGroup: false);
 
         // A count of one shows the strategy's entry reaches the caller; an empty default response
         // would fail this check.
@@ -121,7 +121,7 @@ public class ReleaseInstallmentServiceTests
 
         // Both documents share C001, so one call on the accepting strategy is expected for the
         // pair.
-        await sut.AllowBilling(documentos: [documento1, documento2]);
+        await sut.AllowBilling(progressBarArgs: null, documentToAllowDtos: [documento1, documento2], sourceGroup: false);
 
         estrategia.Verify(
             s => s.AllowBilling(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToAllowDto>>(), It.IsAny<BillingCalculationProcess>()),
@@ -136,7 +136,7 @@ public class ReleaseInstallmentServiceTests
         var documento2 = _helper.CriaDocumentoParaLiberarSimples("C002");
         var sut = CriaSut(estrategia.Object);
 
-        await sut.AllowBilling(documentos: [documento1, documento2]);
+        await sut.AllowBilling(progressBarArgs: null, documentToAllowDtos: [documento1, documento2], sourceGroup: false);
 
         estrategia.Verify(
             s => s.AllowBilling(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToAllowDto>>(), It.IsAny<BillingCalculationProcess>()),
@@ -152,7 +152,7 @@ public class ReleaseInstallmentServiceTests
         var sut = CriaSut(estrategia.Object);
 
         // An empty list still returns a response whose result is empty.
-        var resultado = await sut.AllowBilling(documentos: []);
+        var resultado = await sut.AllowBilling(progressBarArgs: null, documentToAllowDtos: [], sourceGroup: false);
 
         Assert.That(resultado.result, Is.Empty);
     }

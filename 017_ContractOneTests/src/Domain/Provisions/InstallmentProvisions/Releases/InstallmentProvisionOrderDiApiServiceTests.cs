@@ -41,7 +41,7 @@ public class InstallmentProvisionOrderDiApiServiceTests
     private void ConfiguraPedidoExistente(int docEntry)
         => _documentServiceMock
             .Setup(s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(
-                Common.Sbo.Documents.eDocObjectType.OC,
+                ContractOne.Common.Sbo.Documents.eDocObjectType.OC,
                 MedicaoId,
                 DocumentSboTypeEnum.PreProvision))
             .Returns(docEntry);

@@ -20,6 +20,7 @@ using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
 using Moq;
 using NUnit.Framework;
+using DocumentSboTypeEnum = ContractOne.Domain.Sbo.DocumentSboTypeEnum;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling
 {
@@ -107,7 +108,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
                         MeasurementId = 50,
                         InstallmentId = 8,
                         InstallmentSequence = 3,
-                        BillingTypeEnum = BillingTypeEnum.Services,
+                        BillingTypeEnum = BillingTypeEnum.Measurement,
                         MeasurementApportionment = new MeasurementApportionment()
                     }
                 }
@@ -250,11 +251,11 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
             var measurementFields = new List<UserFieldD> { new UserFieldD { FieldName = "U_MSR" } };
 
             _contractServiceMock
-                .Setup(s => s.GetUserFieldsWithValue(100, eYesNo.yes))
+                .Setup(s => s.GetUserFieldsWithValue(100, eYesNo.Yes))
                 .Returns(contractFields);
 
             _measurementServiceMock
-                .Setup(s => s.GetUserFieldsWithValueFromMeasurement(50, eYesNo.yes))
+                .Setup(s => s.GetUserFieldsWithValueFromMeasurement(50, eYesNo.Yes))
                 .Returns(measurementFields);
 
             var sut = CriaSut();
@@ -268,9 +269,9 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
         public void FillUserFields_DevePreencherSomenteCamposDoContrato_QuandoLinhaNaoForFaturamentoPorMedicao()
         {
             var billing = CriaFaturamento();
-            // A rate-on-base line is not billed by measurement, so no measurement user fields may
+            // An installment line is not billed by measurement, so no measurement user fields may
             // be read even though a measurement id of 50 is passed.
-            billing.Lines[0].BillingTypeEnum = BillingTypeEnum.RateOnBase;
+            billing.Lines[0].BillingTypeEnum = BillingTypeEnum.Installment;
             var sut = CriaSut();
 
             sut.FillUserFields(new MarketingDocument(), billing, CriaContrato(), 50);

@@ -27,6 +27,7 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Common.Helpers;
 using Moq;
+using IReleaseOrderSharedService = ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.IReleaseOrderSharedService;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Helpers
 {
@@ -79,7 +80,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             // constructor does not silently swap dependencies of the same type. A renamed or added
             // parameter breaks compilation here and must be mirrored.
             return new ReleaseInstallmentGroupService(
-                orderDocSerieRepository: Get<IOrderDocumentNumberSerieRepository>().Object,
+                orderDocumentNumberSerieRepository: Get<IOrderDocumentNumberSerieRepository>().Object,
                 serverDate: Get<IServerDate>().Object,
                 settingService: Get<ISettingService>().Object,
                 contractService: Get<IContractService>().Object,
@@ -90,11 +91,11 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 companySourceService: Get<ICompanySourceService>().Object,
                 releaseOrderGroupService: Get<IReleaseOrderGroupService>().Object,
                 billingCalcParamsBuilder: Get<IBillingCalcParamsBuilder>().Object,
-                entityLoader: Get<IBillingInstallmentEntityLoader>().Object,
+                billingInstallmentEntityLoader: Get<IBillingInstallmentEntityLoader>().Object,
                 billingInstallmentGroupService: Get<IBillingInstallmentGroupService>().Object,
                 measurementApportionmentService: Get<IMeasurementApportionmentService>().Object,
                 installmentHistPersistenceService: Get<IInstallmentHistPersistenceService>().Object,
-                releaseInstallmentProcessService: Get<IReleaseInstallmentProcessService>().Object,
+                releaseInstallmentPersistenceService: Get<IReleaseInstallmentProcessService>().Object,
                 measurementApportionmentLineService: Get<IMeasurementApportionmentLineService>().Object,
                 releaseInstallmentMeasurementCreateService: Get<IReleaseInstallmentMeasurementCreateService>().Object,
                 measurementApportionmentHistPersistenceService: Get<IMeasurementApportionmentHistPersistenceService>().Object
@@ -116,7 +117,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 contractService: Get<IContractService>().Object,
                 contractAdditiveService: Get<IContractAdditiveService>().Object,
                 releaseOrderSlService: Get<IReleaseOrderSlService>().Object,
-                releaseOrderDiService: Get<IReleaseOrderDiApiService>().Object,
+                releaseOrderDiApiService: Get<IReleaseOrderDiApiService>().Object,
                 measurementApportionmentService: Get<IMeasurementApportionmentService>().Object,
                 measurementApportionmentLineService: Get<IMeasurementApportionmentLineService>().Object,
                 measurementApportionmentReleaseService: Get<IMeasurementApportionmentReleaseService>().Object
@@ -142,11 +143,11 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 percentageCalculator: Get<IPercentageCalculator>().Object,
                 releaseOrderSlService: Get<IReleaseOrderSlService>().Object,
                 measurementLineService: Get<IMeasurementLineService>().Object,
-                releaseOrderDiService: Get<IReleaseOrderDiApiService>().Object,
+                releaseOrderDiApiService: Get<IReleaseOrderDiApiService>().Object,
                 billingCalcParamsBuilder: Get<IBillingCalcParamsBuilder>().Object,
                 releaseOrderGroupService: Get<IReleaseOrderGroupService>().Object,
                 releaseOrderSimpleService: Get<IReleaseOrderSimpleService>().Object,
-                entityLoader: Get<IBillingInstallmentEntityLoader>().Object,
+                billingInstallmentEntityLoader: Get<IBillingInstallmentEntityLoader>().Object,
                 measurementApportionmentService: Get<IMeasurementApportionmentService>().Object,
                 measurementApportionmentReleaseService: Get<IMeasurementApportionmentReleaseService>().Object,
                 measurementApportionmentHistPersistenceService: Get<IMeasurementApportionmentHistPersistenceService>().Object
@@ -171,11 +172,11 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 percentageCalculator: Get<IPercentageCalculator>().Object,
                 billingCalcParamsBuilder: Get<IBillingCalcParamsBuilder>().Object,
                 releaseOrderSimpleService: Get<IReleaseOrderSimpleService>().Object,
-                entityLoader: Get<IBillingInstallmentEntityLoader>().Object,
+                billingInstallmentEntityLoader: Get<IBillingInstallmentEntityLoader>().Object,
                 billingInstallmentSimpleService: Get<IBillingInstallmentSimpleService>().Object,
                 measurementApportionmentService: Get<IMeasurementApportionmentService>().Object,
                 installmentHistPersistenceService: Get<IInstallmentHistPersistenceService>().Object,
-                releaseInstallmentProcessService: Get<IReleaseInstallmentProcessService>().Object,
+                releaseInstallmentPersistenceService: Get<IReleaseInstallmentProcessService>().Object,
                 releaseInstallmentMeasurementCreateService: Get<IReleaseInstallmentMeasurementCreateService>().Object,
                 measurementApportionmentHistPersistenceService: Get<IMeasurementApportionmentHistPersistenceService>().Object
             );
@@ -186,8 +187,8 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
         /// </summary>
         public ReleaseMeasurementService CreateReleaseMeasurementService()
         {
-            // The history dependency is passed as the parameter named hist; it still resolves
-            // through the same IMeasurementHistPersistenceService mock as any direct Get call.
+            // The history dependency resolves through the same IMeasurementHistPersistenceService mock
+            // as any direct Get call.
             return new ReleaseMeasurementService
             (
                 serverDate: Get<IServerDate>().Object,
@@ -199,9 +200,9 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 measurementLineService: Get<IMeasurementLineService>().Object,
                 billingCalcParamsBuilder: Get<IBillingCalcParamsBuilder>().Object,
                 releaseInstallmentGroupService: Get<IReleaseInstallmentGroupService>().Object,
-                entityLoader: Get<IBillingInstallmentEntityLoader>().Object,
-                hist: Get<IMeasurementHistPersistenceService>().Object,
-                releaseInstallmentProcessService: Get<IReleaseInstallmentProcessService>().Object,
+                billingInstallmentEntityLoader: Get<IBillingInstallmentEntityLoader>().Object,
+                measurementHistPersistenceService: Get<IMeasurementHistPersistenceService>().Object,
+                releaseInstallmentPersistenceService: Get<IReleaseInstallmentProcessService>().Object,
                 measurementApportionmentHistPersistenceService: Get<IMeasurementApportionmentHistPersistenceService>().Object
             );
         }
@@ -221,7 +222,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 transactionControl: Get<ContractOne.Domain.Integrity.ITransactionControl>().Object,
                 connectedSapCompany: Get<ContractOne.Domain.ApplicationContext.IConnectedSapCompany>().Object,
                 marketingDocumentService: Get<ContractOne.Common.Sbo.MarketingDocuments.IMarketingDocumentService>().Object,
-                storageService: Get<IBillingInstallmentPayloadStorageService>().Object,
+                billingInstallmentPayloadStorageService: Get<IBillingInstallmentPayloadStorageService>().Object,
                 measurementApportionmentHistPersistenceService: Get<IMeasurementApportionmentHistPersistenceService>().Object
             );
         }
@@ -237,7 +238,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 releaseOrderSharedService: Get<IReleaseOrderSharedService>().Object,
                 businessPartnerService: Get<ContractOne.Domain.Sbo.BusinessPartners.IBusinessPartnerService>().Object,
                 contractLineService: Get<IContractLineService>().Object,
-                entityLoader: Get<IBillingInstallmentEntityLoader>().Object
+                billingInstallmentEntityLoader: Get<IBillingInstallmentEntityLoader>().Object
             );
         }
 
@@ -249,7 +250,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             return new ReleaseOrderSimpleService(
                 contractLineService: Get<IContractLineService>().Object,
                 releaseOrderSharedService: Get<IReleaseOrderSharedService>().Object,
-                entityLoader: Get<IBillingInstallmentEntityLoader>().Object
+                billingInstallmentEntityLoader: Get<IBillingInstallmentEntityLoader>().Object
             );
         }
 
