@@ -246,9 +246,15 @@ namespace DevExpress.XtraGrid.Views.Base
     public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
     public class DragObjectDropEventArgs : EventArgs
     {
-        public DragObjectDropEventArgs(object dragObject, object dropInfo) { DragObject = dragObject; DropInfo = dropInfo; }
+        public DragObjectDropEventArgs(object dragObject, PositionInfo dropInfo) { DragObject = dragObject; DropInfo = dropInfo; }
         public object DragObject { get; }
-        public object DropInfo { get; }
+        public PositionInfo DropInfo { get; }
+    }
+    /// <summary>Where a dragged header was dropped; Valid = on a place that takes it.</summary>
+    public class PositionInfo
+    {
+        public PositionInfo(bool valid) { Valid = valid; }
+        public bool Valid { get; }
     }
     public delegate void DragObjectDropEventHandler(object sender, DragObjectDropEventArgs e);
     /// <summary>Arguments of CustomDrawCell: the cell's bounds, value, text and appearance; Handled = the handler painted it.</summary>
