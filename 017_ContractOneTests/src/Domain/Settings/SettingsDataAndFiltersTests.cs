@@ -322,6 +322,10 @@ public class SettingsDataAndFiltersTests
         if (type == typeof(SL.ValueObjects.ServiceLayerUserCredentials))
             return new SL.ValueObjects.ServiceLayerUserCredentials("usuario", "senha");
 
+        // A nullable property takes its underlying type's value (Setting's bool? flag).
+        if (Nullable.GetUnderlyingType(type) is { } tipoBase)
+            return CriarValor(tipoBase);
+
         // Unhandled types fail loudly instead of leaving a property at its default.
         throw new NotSupportedException($"Tipo não suportado: {type.Name}");
     }

@@ -18,6 +18,7 @@ using ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallmen
 using NUnit.Framework;
 using Moq;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
+using IReleaseOrderSharedService = ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.IReleaseOrderSharedService;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 

@@ -17,6 +17,7 @@ using Moq;
 using NUnit.Framework;
 using BillingCalcParamsBuilder = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams.BillingCalcParamsBuilder;
 using ReleaseOrderParamsBuilder = ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders.ReleaseOrderParams.ReleaseOrderParamsBuilder;
+using IReleaseOrderSharedService = ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.IReleaseOrderSharedService;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseOrders;
 
