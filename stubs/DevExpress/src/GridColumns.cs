@@ -200,6 +200,7 @@ namespace DevExpress.XtraGrid
     {
         public void AddRange(GridSummaryItem[] items) { foreach (var i in items) Add(i); }
         public GridGroupSummaryItem Add(Data.SummaryItemType type, string fieldName, Columns.GridColumn showIn, string format) { var i = new GridGroupSummaryItem(type, fieldName, showIn, format); Add(i); return i; }
+        public GridGroupSummaryItem Add() { var i = new GridGroupSummaryItem(); Add(i); return i; }
     }
 
     public enum FormatConditionEnum { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }

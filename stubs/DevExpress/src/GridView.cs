@@ -321,6 +321,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         GridLevelNodeCollection Levels => ParentView == null ? GridControl?.LevelTree.Nodes : (ParentLevel?.Nodes);
         internal GridLevelNode ParentLevel;
         public void ExpandMasterRow(int rowHandle) => ExpandMasterRow(rowHandle, 0);
+        public void ExpandMasterRow(int rowHandle, string relationName) { var i = GetRelationIndex(rowHandle, relationName); if (i >= 0) ExpandMasterRow(rowHandle, i); }
         public void ExpandMasterRow(int rowHandle, int relationIndex)
         {
             var levels = Levels;
