@@ -681,29 +681,29 @@ namespace ContractOne.UI.ProductExtraCosts
 
         public void SetAllText()
         {
-            SetText(this);
+            this.SetText();
 
-            SetText(cmdOK);
-            SetText(lblContract);
-            SetText(lblEndDate);
+            cmdOK.SetText();
+            lblContract.SetText();
+            lblEndDate.SetText();
 
-            SetCaption(navBarItemImportSheet);
-            SetCaption(navBarItemClose);
-            SetCaption(navBarItemReactivate);
-            SetCaption(navBarItemRemove);
-            SetCaption(navBarItemEdit);
-            SetCaption(navBarItemView);
-            SetCaption(navBarItemAdd);
-            SetCaption(navBarGroupExtraCostAdm);
-            SetCaption(navBarItemCollapseAll);
-            SetCaption(navBarItemExpandAll);
-            SetCaption(navBarItemCleanFilters);
-            SetCaption(navBarItemProvisioneds);
-            SetCaption(navBarItemCloseds);
-            SetCaption(navBarItemActives);
-            SetCaption(navBarItemAll);
-            SetCaption(navBarGroupExtraCost);
-            var currentCulture = CultureInfo.CurrentCulture.Name;
+            navBarItemImportSheet.SetCaption();
+            navBarItemClose.SetCaption();
+            navBarItemReactivate.SetCaption();
+            navBarItemRemove.SetCaption();
+            navBarItemEdit.SetCaption();
+            navBarItemView.SetCaption();
+            navBarItemAdd.SetCaption();
+            navBarGroupExtraCostAdm.SetCaption();
+            navBarItemCollapseAll.SetCaption();
+            navBarItemExpandAll.SetCaption();
+            navBarItemCleanFilters.SetCaption();
+            navBarItemProvisioneds.SetCaption();
+            navBarItemCloseds.SetCaption();
+            navBarItemActives.SetCaption();
+            navBarItemAll.SetCaption();
+            navBarGroupExtraCost.SetCaption();
+            var currentCulture = System.Globalization.CultureInfo.CurrentCulture.Name;
             // The date masks follow the current culture's date format, and the same format is
             // applied to both date editors.
             txtEndDate.Properties.Mask.EditMask = LocalizedDateFormat.ObterFormatoDeDataPara(currentCulture);

@@ -206,8 +206,8 @@ namespace ContractOne.UI.Settings
 
             foreach (var item in states)
             {
-                // Dictionary.Add throws if two states share the same Stt value.
-                list.Add(item.Stt, item.StateName);
+                // Dictionary.Add throws if two states share the same abbreviation.
+                list.Add(item.Item2, item.Item3);
             }
 
             return new KeyValuePair<string, Dictionary<object, string>>(SettingTaxPartner.FieldsName.State, list);

@@ -26,6 +26,7 @@ using StringAlignment = System.Drawing.StringAlignment;
 using StringFormat = System.Drawing.StringFormat;
 using RectangleF = System.Drawing.RectangleF;
 using Size = System.Drawing.Size;
+using Brushes = System.Drawing.Brushes;
 using ContractOne.Common.Localizations;
 using System.Collections.Generic;
 using DevExpress.XtraSplashScreen;

@@ -20,6 +20,8 @@ using Obberel.UI.Permissions;
 using System.Data;
 using Control = System.Windows.Forms.Control;
 using ContextMenuStrip = System.Windows.Forms.ContextMenuStrip;
+using Cursors = System.Windows.Forms.Cursors;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace ContractOne.UI.Undertakings
 {

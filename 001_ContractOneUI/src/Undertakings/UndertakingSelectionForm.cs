@@ -10,6 +10,8 @@ using Obberel.UI.Helpers.Extentions;
 using System.Drawing;
 using AnchorStyles = System.Windows.Forms.AnchorStyles;
 using AutoScaleMode = System.Windows.Forms.AutoScaleMode;
+using DialogResult = System.Windows.Forms.DialogResult;
+using DockStyle = System.Windows.Forms.DockStyle;
 
 /// <summary>
 /// Dialog that lists the given undertakings with checkbox row selection, prechecks the given ids

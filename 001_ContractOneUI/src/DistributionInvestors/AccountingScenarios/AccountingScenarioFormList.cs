@@ -252,7 +252,7 @@ public class AccountingScenarioFormList : Form
 
     private void SetAllText()
     {
-        SetText();
+        this.SetText();
         cmdDuplicar.SetText();
         cmdRemove.SetText();
         cmdUpdate.SetText();

@@ -122,7 +122,7 @@ public class PreviewDistributionAccountingForm : Form
         var tableFields = DBContractOne.CreateObject<ContractLineDistributionUndertaking>().Collumns;
         viewUndertakings.FormatGrid(tableFields);
         viewUndertakings.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.False;
-        viewUndertakings.SetVisbleOnly(new()
+        viewUndertakings.SetVisbleOnly(new List<string>()
         {
             ContractLineDistributionUndertaking.FieldsName.UndertakingCode,
             ContractLineDistributionUndertaking.FieldsName.UndertakingName,

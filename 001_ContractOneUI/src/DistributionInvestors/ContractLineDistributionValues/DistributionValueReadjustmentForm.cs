@@ -9,7 +9,6 @@ using Obberel.UI.Helpers.Extentions;
 using Obberel.UI.Helpers.BO;
 using ContractOne.DI.Contracts.FinancialIndexes;
 using ContractOne.UI.Helpers;
-using ExtentionsUI = ContractOne.UI.ExtentionsUI.LanguageExtensionUI;
 using ContractOne.DI.Helpers.Events;
 using DevExpress.XtraGrid;
 using Obberel.UI.Interface;
@@ -18,6 +17,8 @@ using ContractOne.DI.Factory;
 
 namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
 {
+    using ExtentionsUI = ContractOne.UI.ExtentionsUI.LanguageExtensionUI;
+
     /// <summary>
     /// Screen that lists distribution values by company, contract, classification and anniversary
     /// date range. It applies a readjustment percentage, taken from a financial index's quotations

@@ -51,7 +51,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             {
                 InitializeComponent();
                 Obberel.UI.Permissions.Permission.HasPermission(
-                    Resources.Security.DistributionInvestorCalculationCalculateIrrf,
+                    Security.DistributionInvestorCalculationCalculateIrrf,
                     Obberel.DI.B1.UserPermissions.PermissionType.Update,
                     true);
 

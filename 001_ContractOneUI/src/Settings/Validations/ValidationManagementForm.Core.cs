@@ -30,7 +30,7 @@ namespace ContractOne.UI.Settings.Validations
         /// Dialog to add or edit one user validation. In Search mode id must name an existing
         /// record; otherwise a new record is created for the given place and id is ignored.
         /// </summary>
-        public ValidationManagementForm(BoFormMode formMode, ValidationPlaceEnum place, int? id)
+        public ValidationManagementForm(BoFormMode formMode, ValidationPlaceEnum place, int? id = null)
         {
             InitializeComponent();
             _validationPlaceEnum = place;

@@ -475,7 +475,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
             ChooseFromListHelper helperItem = new ChooseFromListHelper(
                     this.txtItemCode,
                     this.txtBtnItemName,
-                    _itemServ.GeTableQueryItem(companyDb, isLocalization: false, isOperational: true),
+                    _itemServ.GeTableQueryItem(companyDb, false, true),
                     Item.FieldsName.ItemCode,
                     Item.FieldsName.ItemName,
                     titulo: "Procurando Itens".i18n());

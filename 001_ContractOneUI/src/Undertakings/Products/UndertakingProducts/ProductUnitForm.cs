@@ -494,7 +494,7 @@ namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
             cboLevelTitle.FillValues(_postableProducts);
             // With no unit selected, for example on an empty tree, the combo is filled but no item
             // is selected.
-            var prodSelected = GetSelectedProduct(reading: false);
+            var prodSelected = GetSelectedProduct(showException: false);
             if (prodSelected == null)
             {
                 FocusedNodeChange = false;
