@@ -8,6 +8,8 @@ using FluentMigrator.Runner.Processors;
 using FluentMigrator.Infrastructure;
 using System.Linq;
 using System.Data.Common;
+using System;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace ContractOne.DI.Migration.SBO
 {
@@ -59,7 +61,18 @@ namespace ContractOne.DI.Migration.SBO
 
             var options = new MigrationOptions { PreviewOnly = false, Timeout = 60 };
 
-            return null;
+            // The same runner MigrationService builds, on the B1Connection string and the engine its
+            // provider names.
+            var services = new ServiceCollection()
+                .AddFluentMigratorCore()
+                .ConfigureRunner(builder => (_tiposDeConexaoComBancoDeDados.IsHana() ? builder.AddHana() : builder.AddSqlServer2008())
+                    .WithVersionTable(new VersionTable())
+                    .WithGlobalConnectionString(connectionString)
+                    .WithGlobalCommandTimeout(TimeSpan.FromSeconds(options.Timeout))
+                    .ScanIn(assembly).For.Migrations())
+                .BuildServiceProvider();
+
+            return (MigrationRunner)services.GetRequiredService<IMigrationRunner>();
         }
 
         public class MigrationOptions : IMigrationProcessorOptions
