@@ -20,5 +20,9 @@ namespace ContractOne.DI.Contracts {
         PendingCorrection = 9,
         Disagreement = 10,
         Draft = 11,
+        // The same statuses by the names some callers use (pending additives, contracts whose distribution values are readjusted).
+        PendenteAprovacao = PendingApproval,
+        Pendente = PendingCorrection,
+        Confirmado = Active,
     }
 }
