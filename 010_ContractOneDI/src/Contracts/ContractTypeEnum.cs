@@ -7,8 +7,8 @@ namespace ContractOne.DI.Contracts {
         None = 0,
         Provider = 1, //Fornecedor
         Customer = 2, //Cliente
-        // The same types by the names some callers use: revenue contracts are customers', payable and provision contracts providers'.
-        Receita = Customer,
+        // The same types by the names some callers use: the distribution readjustment (Receita), payable and provision lists take provider contracts.
+        Receita = Provider,
         PAY = Provider,
         Provisions = Provider,
     }

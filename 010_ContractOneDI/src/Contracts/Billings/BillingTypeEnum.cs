@@ -15,5 +15,6 @@ namespace ContractOne.DI.Contracts.Billings {
         NoBillType = None,
         Recurrent = Recurrence,
         PerDocument = Measurement,
+        Informada = Calculation,
     }
 }

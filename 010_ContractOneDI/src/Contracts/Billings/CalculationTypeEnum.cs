@@ -17,6 +17,7 @@ namespace ContractOne.DI.Contracts.Billings {
         /// </summary>
         [Description("Distribuição a Investidores")]
         DistributionInvestor,
-        Null = None,
+        [Description("Distribuição a Investidores")]
+        Null = DistributionInvestor,
     }
 }
