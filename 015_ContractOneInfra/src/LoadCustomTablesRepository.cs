@@ -5,6 +5,7 @@ using ContractOne.Domain.Approvals;
 using ContractOne.Domain.Approvals.ApprovalSubstitutes;
 using ApprovalSubstitute = ContractOne.Domain.Approvals.ApprovalSubstitutes.ApprovalSubstitute;
 using ApprovalSubstitutePlace = ContractOne.Domain.Approvals.ApprovalSubstitutes.ApprovalSubstitutePlace;
+using ContractProduct = ContractOne.Domain.Contracts.ContractProducts.ContractProduct;
 using ContractOne.Domain.BusinessOne.Files;
 using ContractOne.Domain.BusinessOne.MeasurementUnits;
 using ContractOne.Domain.BusinessOne.PurchaseInvoices;
@@ -144,7 +145,7 @@ namespace ContractOne.Infra
             // undertaking and the caller supplies the value.
             var distributionUndertakingPeriod = AddonHelper.AddonPrefix("UndertakingPeriodAndOwner");
             fluentMappingBuilder
-                .Entity<UndertakingPeriodAndOwner>()
+                .Entity<DomainAssembly::ContractOne.DI.DistributionInvestors.UndertakingsPeriodAndOwner.UndertakingPeriodAndOwner>()
                 .HasTableName(distributionUndertakingPeriod)
                 .HasPrimaryKey(x => x.UndertakingId, -1);
 
@@ -171,7 +172,7 @@ namespace ContractOne.Infra
             // Unlike most mappings here, the key is declared without the order argument; with a
             // single key column this changes nothing.
             fluentMappingBuilder
-                .Entity<DistributionReleaseType>()
+                .Entity<DomainAssembly::ContractOne.DI.DistributionInvestors.ReleaseTypes.DistributionReleaseType>()
                 .HasTableName(distributionReleaseTypeName)
                 .HasPrimaryKey(x => x.Id)
                 .HasIdentity(x => x.Id);
