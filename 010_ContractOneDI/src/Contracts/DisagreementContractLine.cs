@@ -667,6 +667,13 @@ namespace ContractOne.DI.Contracts
             public static readonly string ValueBeforeCorrection = "ValueBeforeCorrection";
             public static readonly string QtdBeforeCorrection = "QtdBeforeCorrection";
             public static readonly string Corrected = "Corrected";
+            // The contract line's own columns, as the disagreement screens name them through this type.
+            public static readonly string Id = ContractLineAbstract.FieldsName.Id;
+            public static readonly string BillingType = ContractLineAbstract.FieldsName.BillingType;
+            public static readonly string PriceUnit = ContractLineAbstract.FieldsName.PriceUnit;
+            public static readonly string QuantityBalance = ContractLineAbstract.FieldsName.QuantityBalance;
+            public static readonly string LineTotalBalance = ContractLineAbstract.FieldsName.LineTotalBalance;
+            public static readonly string Notes = ContractLineAbstract.FieldsName.Notes;
         }
 
         public struct FieldsDescription
