@@ -89,6 +89,11 @@ namespace ContractOne.Infra.Linq2Db.Contracts
             );
         }
 
+        public List<ContractLine> GetAllContractLinesByContractId(int contractId)
+        {
+            return GetAllContractLinesLikendContract(contractId);
+        }
+
         protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder) {}
     }
 }

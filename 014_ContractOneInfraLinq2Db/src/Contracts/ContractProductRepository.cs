@@ -25,6 +25,11 @@ namespace ContractOne.Infra.Linq2Db.Contracts
             );
         }
 
+        public List<ContractProduct> GetAll()
+        {
+            return GetAll(_loggedCompany.CompanyDb);
+        }
+
         /// <summary>
         /// Products are looked up by their undertaking id, not by contract id; returns every match,
         /// possibly an empty list.

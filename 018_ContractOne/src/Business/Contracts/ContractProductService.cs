@@ -1,7 +1,7 @@
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractProducts;
 using ContractOne.Domain.Services.Contracts;
-using ContractProduct = ContractOne.Domain.Contracts.ContractProduct;
+using ContractProduct = ContractOne.Domain.Contracts.ContractProducts.ContractProduct;
 using IContractProductService = ContractOne.Domain.Services.Contracts.IContractProductService;
 
 namespace ContractOne.Business.Contracts

@@ -24,6 +24,14 @@ public class Exceptions : Exception
         Add(new ContractOneException(message));
     }
 
+    /// <summary>
+    /// The failure of one field: the field's name goes in the exception's description.
+    /// </summary>
+    public void AddError(string message, string fieldName)
+    {
+        Add(new ContractOneException(ExceptionType.Error, message, fieldName));
+    }
+
     public void JoinExceptions(Exceptions exceptions)
     {
         if (exceptions != null) AllExceptions.AddRange(exceptions.AllExceptions);

@@ -38,7 +38,10 @@ namespace ContractOne.Domain.Settings
         public string CustomerUsageName { get; set; }
         public bool DateDeliveryByLeadTime { get; set; }
         public int DimensionForBudgetPlanIntegration { get; set; }
-        public bool DimensionProject { get; set; }
+        /// <summary>
+        /// The number of the dimension (1 to 5) that carries the project; 0 when none is set.
+        /// </summary>
+        public int DimensionProject { get; set; }
         public bool EditMeasurementDiscountLine { get; set; }
         public bool EnableAutomaticAlternativeNumber { get; set; }
         public bool EnableContract { get; set; }
@@ -86,6 +89,7 @@ namespace ContractOne.Domain.Settings
         public bool UseTaxLogon { get; set; }
         public bool UseUnitContratSale { get; set; }
         public bool UserViewOnlyOwnDocuments { get; set; }
+        public bool AllowApproverViewReqAndApprovedDoc { get; set; }
         public decimal ValueToConsiderLowOfDecimalBalance { get; set; }
         public decimal ValueToConsiderLowOfDecimalQuantity { get; set; }
         public string WhsCodeDefault { get; set; }

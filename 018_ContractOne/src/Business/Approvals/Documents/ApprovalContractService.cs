@@ -247,13 +247,13 @@ namespace ContractOne.Business.Approvals.Documents
             contract.ContractStatusId = (int)ContractStatusEnum.Disapproved;
             contract.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
 
-            // Every installment on every line is made inactive and saved one by one, before the
+            // Every installment on every line is closed and saved one by one, before the
             // contract itself is updated.
             contract.Lines.ForEach(line => {
                 line.Installments.ForEach(installment =>
                 {
                     installment.Comments = MessageService.Message(MessageSystem.WayClosedToReproveContact);
-                    installment.InstallmentStatusId = (int)InstallmentStatusEnum.Inactive;
+                    installment.SetClose();
                     _installmentRepository.Update(installment);
                 });               
             });              
@@ -281,13 +281,13 @@ namespace ContractOne.Business.Approvals.Documents
 
             contract.ContractStatusId = (int)ContractStatusEnum.PendingCorrection;
 
-            // Installments go back to InApproving so they can be approved again once the contract
+            // Installments go back to open so they can be approved again once the contract
             // has been corrected.
             contract.Lines.ForEach(line => {
                 line.Installments.ForEach(installment =>
                 {
                     installment.Comments = MessageService.Message(MessageSystem.ContracttSendToCorrection);
-                    installment.InstallmentStatusId = (int)InstallmentStatusEnum.InApproving;
+                    installment.SetOpen();
                     _installmentRepository.Update(installment);
                 });
             });

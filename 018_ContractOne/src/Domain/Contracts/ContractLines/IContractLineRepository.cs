@@ -21,4 +21,5 @@ public interface IContractLineRepository
     /// </summary>
     decimal GetContractLineQuantityBalance(int contractLineId);
     List<ContractLine> GetAllContractLinesLikendContract(int id);
+    List<ContractLine> GetAllContractLinesByContractId(int contractId);
 }

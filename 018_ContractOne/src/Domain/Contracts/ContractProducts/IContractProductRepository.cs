@@ -6,6 +6,7 @@ namespace ContractOne.Domain.Contracts.ContractProducts;
 public interface IContractProductRepository
 {
     ContractProduct Get(int id);
+    List<ContractProduct> GetAll();
     List<ContractProduct> GetByContractUndertakingId(int contractUndertakingId);
     void Add(ContractProduct contractProduct);
     void Update(ContractProduct contractProduct);

@@ -25,6 +25,14 @@ public class Document
         DocumentRefenceList = new List<DocumentReferenceInformation>();
     }
 
+    /// <summary>
+    /// A document known only by its key (e.g. a draft just added, to be turned into the document).
+    /// </summary>
+    public Document(int docEntry) : this()
+    {
+        DocEntry = docEntry;
+    }
+
     public List<Line> Lines { get; set; }
     public DocumentTaxExtension TaxExtension { get; set; }
     public List<DocumentInstallment> Installments { get; set; }

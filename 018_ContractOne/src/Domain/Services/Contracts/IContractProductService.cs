@@ -1,4 +1,4 @@
-using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractProducts;
 using System.Collections.Generic;
 
 namespace ContractOne.Domain.Services.Contracts
