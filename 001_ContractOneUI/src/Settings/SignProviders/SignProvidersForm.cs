@@ -6,22 +6,12 @@ using Obberel.DI.B1.UserPermissions;
 using Obberel.UI.Permissions;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using System;
-using System.ComponentModel;
 using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.UI.Settings.SignProviders
 {
-    public class SignProvidersForm : Form
+    public class SignProvidersForm : SettingListForm
     {
-        private Button cmdOK;
-        private Button btnNew;
-        private Button btnEdit;
-        private Button btnRemove;
-        private DataGrid grdList;
-        private DevExpress.XtraGrid.Views.Grid.GridView viewList;
-        private IContainer components = null;
-
         private readonly ISignProviderRepository _repository;
         private readonly ISignProviderService _service;
 
@@ -30,170 +20,37 @@ namespace ContractOne.UI.Settings.SignProviders
             Permission.HasPermission(Security.SignProviderView, PermissionType.ReadOnly, true);
             _repository = new SignProviderRepository();
             _service = new SignProviderService(_repository);
-            InitializeComponent();
-            viewList.OptionsBehavior.Editable = false;
-            viewList.DoubleClick += (s, e) => btnEdit_Click(s, e);
-            FillGrid();
+            InitializeList("SignProvidersForm", i18n("Provedores"));
         }
 
-        private void FillGrid()
+        protected override void FillGrid()
         {
             grdList.DataSource = _repository.GetAll();
             viewList.PopulateColumns();
             viewList.SetVisbleOnly(new[] { SignProvider.FieldsName.Id, SignProvider.FieldsName.Name, SignProvider.FieldsName.ProviderType, SignProvider.FieldsName.Enviroment, SignProvider.FieldsName.EmailSubject });
         }
 
-        private void btnNew_Click(object sender, EventArgs e)
+        protected override void AddRecord()
         {
-            try
-            {
-                Permission.HasPermission(Security.SignProviderAdd, PermissionType.Full, true);
-                using (var form = new SignProviderForm(BoFormMode.Add, new SignProvider())) form.ShowDialog(this);
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                ShowMessageError(ex);
-            }
+            Permission.HasPermission(Security.SignProviderAdd, PermissionType.Full, true);
+            using (var form = new SignProviderForm(BoFormMode.Add, new SignProvider())) form.ShowDialog(this);
         }
 
-        private void btnEdit_Click(object sender, EventArgs e)
+        protected override void EditRecord()
         {
-            try
-            {
-                var provider = viewList.GetSelected<SignProvider>();
-                if (provider == null) return;
-                var mode = Permission.HasPermission(Security.SignProviderEdit, PermissionType.Full, false) ? BoFormMode.Update : BoFormMode.View;
-                using (var form = new SignProviderForm(mode, _service.Get(provider.Id))) form.ShowDialog(this);
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                ShowMessageError(ex);
-            }
+            var provider = viewList.GetSelected<SignProvider>();
+            if (provider == null) return;
+            var mode = Permission.HasPermission(Security.SignProviderEdit, PermissionType.Full, false) ? BoFormMode.Update : BoFormMode.View;
+            using (var form = new SignProviderForm(mode, _service.Get(provider.Id))) form.ShowDialog(this);
         }
 
-        private void btnRemove_Click(object sender, EventArgs e)
+        protected override void RemoveRecord()
         {
-            try
-            {
-                var provider = viewList.GetSelected<SignProvider>();
-                if (provider == null) return;
-                Permission.HasPermission(Security.SignProviderEdit, PermissionType.Full, true);
-                if (MessageBox(i18n("Deseja remover o registro selecionado?"), System.Windows.Forms.MessageBoxButtons.YesNo) != System.Windows.Forms.DialogResult.Yes) return;
-                _service.Remove(provider);
-                FillGrid();
-            }
-            catch (Exception ex)
-            {
-                ShowMessageError(ex);
-            }
-        }
-
-        private void cmdOK_Click(object sender, EventArgs e)
-        {
-            DialogResult = System.Windows.Forms.DialogResult.OK;
-            Close();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.cmdOK = new Obberel.UI.Button();
-            this.btnNew = new Obberel.UI.Button();
-            this.btnEdit = new Obberel.UI.Button();
-            this.btnRemove = new Obberel.UI.Button();
-            this.grdList = new Obberel.UI.DataGrid();
-            this.viewList = new DevExpress.XtraGrid.Views.Grid.GridView();
-            ((System.ComponentModel.ISupportInitialize)(this.grdList)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.viewList)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // grdList
-            // 
-            this.grdList.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
-            | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.grdList.Font = new System.Drawing.Font("Tahoma", 7.25F);
-            this.grdList.Location = new System.Drawing.Point(6, 6);
-            this.grdList.MainView = this.viewList;
-            this.grdList.Name = "grdList";
-            this.grdList.Size = new System.Drawing.Size(609, 337);
-            this.grdList.TabIndex = 0;
-            this.grdList.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.viewList});
-            // 
-            // viewList
-            // 
-            this.viewList.GridControl = this.grdList;
-            this.viewList.Name = "viewList";
-            this.viewList.OptionsCustomization.AllowGroup = false;
-            this.viewList.OptionsView.ShowGroupPanel = false;
-            // 
-            // cmdOK
-            // 
-            this.cmdOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cmdOK.Location = new System.Drawing.Point(6, 349);
-            this.cmdOK.Name = "cmdOK";
-            this.cmdOK.Size = new System.Drawing.Size(75, 23);
-            this.cmdOK.TabIndex = 1;
-            this.cmdOK.Text = "&OK";
-            this.cmdOK.Click += new System.EventHandler(this.cmdOK_Click);
-            // 
-            // btnNew
-            // 
-            this.btnNew.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnNew.Location = new System.Drawing.Point(378, 349);
-            this.btnNew.Name = "btnNew";
-            this.btnNew.Size = new System.Drawing.Size(75, 23);
-            this.btnNew.TabIndex = 2;
-            this.btnNew.Text = "Adicionar";
-            this.btnNew.Click += new System.EventHandler(this.btnNew_Click);
-            // 
-            // btnEdit
-            // 
-            this.btnEdit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnEdit.Location = new System.Drawing.Point(459, 349);
-            this.btnEdit.Name = "btnEdit";
-            this.btnEdit.Size = new System.Drawing.Size(75, 23);
-            this.btnEdit.TabIndex = 3;
-            this.btnEdit.Text = "Alterar";
-            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
-            // 
-            // btnRemove
-            // 
-            this.btnRemove.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnRemove.Location = new System.Drawing.Point(540, 349);
-            this.btnRemove.Name = "btnRemove";
-            this.btnRemove.Size = new System.Drawing.Size(75, 23);
-            this.btnRemove.TabIndex = 4;
-            this.btnRemove.Text = "Remover";
-            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
-            // 
-            // SignProvidersForm
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(621, 384);
-            this.Controls.Add(this.grdList);
-            this.Controls.Add(this.cmdOK);
-            this.Controls.Add(this.btnNew);
-            this.Controls.Add(this.btnEdit);
-            this.Controls.Add(this.btnRemove);
-            this.KeyPreview = true;
-            this.Name = "SignProvidersForm";
-            this.Text = i18n("Provedores");
-            ((System.ComponentModel.ISupportInitialize)(this.grdList)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.viewList)).EndInit();
-            this.ResumeLayout(false);
+            var provider = viewList.GetSelected<SignProvider>();
+            if (provider == null) return;
+            Permission.HasPermission(Security.SignProviderEdit, PermissionType.Full, true);
+            if (!ConfirmRemove()) return;
+            _service.Remove(provider);
         }
     }
 }
