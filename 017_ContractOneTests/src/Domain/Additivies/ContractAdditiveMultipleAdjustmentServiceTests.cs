@@ -341,7 +341,7 @@ public class ContractAdditiveMultipleAdjustmentServiceTests
     public void AddContractAdditiveMultipleAdjustment_DeveAtualizarACondicaoDePagamentoDoContrato_QuandoOContratoForDeClienteEACondicaoForMarcada()
     {
         // arrange
-        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.CUSTOMER));
+        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.Customer));
         var ajuste = new ContractAdditiveMultipleAdjustment
         {
             ChkPaymentTerms = true, 
@@ -473,11 +473,11 @@ public class ContractAdditiveMultipleAdjustmentServiceTests
     public void AddContractAdditiveMultipleAdjustment_DeveAtualizarODepositoDasParcelasAbertas_QuandoOContratoForDeClienteEAFilialForMarcada()
     {
         // arrange
-        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.CUSTOMER));
+        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.Customer));
         var linha = _helper.CriaLinhaDeContrato();
         _contractLineServiceMock.Setup(c => c.GetAllContractLinesLikendContract(It.IsAny<int>()))
             .Returns([linha]);
-        var parcelaAberta = _helper.CriaParcela(InstallmentStatusEnum.OPEN);
+        var parcelaAberta = _helper.CriaParcela(InstallmentStatusEnum.Open);
         _installmentServiceMock.Setup(c => c.GetInstalmentsByContractLine(linha.Id))
             .Returns([parcelaAberta]);
         var ajuste = _helper.CriaAjusteMultiploDeTrocaDeFilial(2, "02");
@@ -501,11 +501,11 @@ public class ContractAdditiveMultipleAdjustmentServiceTests
     public void AddContractAdditiveMultipleAdjustment_NaoDeveAtualizarODepositoDasParcelasFechadas_QuandoOContratoForDeClienteEAFilialForMarcada()
     {
         // arrange
-        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.CUSTOMER));
+        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.Customer));
         var linha = _helper.CriaLinhaDeContrato();
         _contractLineServiceMock.Setup(c => c.GetAllContractLinesLikendContract(It.IsAny<int>()))
             .Returns([linha]);
-        var parcelaFechada = _helper.CriaParcela(InstallmentStatusEnum.CLOSED);
+        var parcelaFechada = _helper.CriaParcela(InstallmentStatusEnum.Closed);
         _installmentServiceMock.Setup(c => c.GetInstalmentsByContractLine(linha.Id))
             .Returns([parcelaFechada]);
         var sut = CriaSut();
@@ -529,7 +529,7 @@ public class ContractAdditiveMultipleAdjustmentServiceTests
     public void AddContractAdditiveMultipleAdjustment_DeveAtualizarAFilialEODepositoDosRateios_QuandoOContratoForDeClienteEAFilialForMarcada()
     {
         // arrange
-        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.CUSTOMER));
+        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.Customer));
         var linha = _helper.CriaLinhaDeContrato();
         _contractLineServiceMock.Setup(c => c.GetAllContractLinesLikendContract(It.IsAny<int>()))
             .Returns([linha]);
@@ -585,7 +585,7 @@ public class ContractAdditiveMultipleAdjustmentServiceTests
     public void AddContractAdditiveMultipleAdjustment_NaoDeveAtualizarParcelasNemRateios_QuandoOContratoForDeClienteEApenasACondicaoDePagamentoForMarcada()
     {
         // arrange
-        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.CUSTOMER));
+        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.Customer));
         ContractLine linha = _helper.CriaLinhaDeContrato();
         _contractLineServiceMock.Setup(c => c.GetAllContractLinesLikendContract(It.IsAny<int>()))
             .Returns([linha]);
@@ -705,7 +705,7 @@ public class ContractAdditiveMultipleAdjustmentServiceTests
     public void AddContractAdditiveMultipleAdjustment_DeveRegistrarOHistorico_QuandoOContratoForDeClienteEACondicaoDePagamentoForZerada()
     {
         // arrange
-        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.CUSTOMER));
+        ConfiguraContrato(_helper.CriaContratoValido(ContractTypeEnum.Customer));
         var ajuste = new ContractAdditiveMultipleAdjustment {ChkPaymentTerms = true, NewPaymentTerms = 0};
         var sut = CriaSut();
 

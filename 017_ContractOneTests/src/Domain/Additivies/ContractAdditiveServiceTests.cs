@@ -4,6 +4,7 @@ using ContractOne.Domain.Enums;
 using ContractOne.Tests.Domain.Additivies.Helpers;
 using Moq;
 using NUnit.Framework;
+using ContractAdditiveTypeEnum = ContractOne.Domain.Additivies.ContractAdditiveTypeEnum;
 
 namespace ContractOne.Tests.Domain.Additivies;
 
@@ -74,7 +75,7 @@ public class ContractAdditiveServiceTests
 
         var service = new ContractAdditiveService(_contractAdditiveRepositoryMock.Object);
 
-        var result = service.ExistAdditivePendingBy(tipos, 10);
+        var result = service.ExistAdditivePendingBy(tipos, 10, 0);
 
         Assert.That(result, Is.True);
     }
@@ -91,7 +92,7 @@ public class ContractAdditiveServiceTests
 
         var service = new ContractAdditiveService(_contractAdditiveRepositoryMock.Object);
 
-        var result = service.ExistAdditivePendingBy(tipos, 10);
+        var result = service.ExistAdditivePendingBy(tipos, 10, 0);
 
         Assert.That(result, Is.False);
     }

@@ -4,6 +4,8 @@ using ContractOne.Domain.Enums;
 using NUnit.Framework;
 using SAPbobsCOM;
 using System.Reflection;
+using ContractAdditiveTypeEnum = ContractOne.Domain.Additivies.ContractAdditiveTypeEnum;
+using ContractAdditiveReadjustTypeEnum = ContractOne.Domain.Additivies.ContractAdditiveReadjustTypeEnum;
 
 namespace ContractOne.Tests.Domain.Additivies
 {

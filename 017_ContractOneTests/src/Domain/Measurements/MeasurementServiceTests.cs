@@ -7,6 +7,7 @@ using ContractOne.Domain.Measurements.Exceptions;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.UserFieldsDoc;
+using MeasurementLineSourceEnum = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineSourceEnum;
 using Moq;
 
 namespace ContractOne.Tests.Domain.Measurements
@@ -97,18 +98,18 @@ namespace ContractOne.Tests.Domain.Measurements
         {
             // The repository returns the status as an int, and it is compared with the enum value
             // cast to int.
-            _measurementRepositoryMock.Setup(r => r.GetStatus(1)).Returns((int)MeasurementStatusEnum.JaCobrado);
+            _measurementRepositoryMock.Setup(r => r.GetStatus(1)).Returns((int)MeasurementStatusEnum.PaymentProvisioned);
 
-            var result = _sut.IsMeasurementStatus(1, MeasurementStatusEnum.JaCobrado);
+            var result = _sut.IsMeasurementStatus(1, MeasurementStatusEnum.PaymentProvisioned);
             Assert.That(result, Is.True);
         }
 
         [Test]
         public void IsMeasurementStatus_ComStatusDiferenteDoBanco_DeveRetornarFalse()
         {
-            _measurementRepositoryMock.Setup(r => r.GetStatus(1)).Returns((int)MeasurementStatusEnum.Aprovado);
+            _measurementRepositoryMock.Setup(r => r.GetStatus(1)).Returns((int)MeasurementStatusEnum.Approved);
 
-            var result = _sut.IsMeasurementStatus(1, MeasurementStatusEnum.JaCobrado);
+            var result = _sut.IsMeasurementStatus(1, MeasurementStatusEnum.PaymentProvisioned);
             Assert.That(result, Is.False);
         }
 
@@ -279,7 +280,7 @@ namespace ContractOne.Tests.Domain.Measurements
             var line = new MeasurementLine
             {
                 MeasurementTotal = 0m,
-                BillingTypeEnum = BillingTypeEnum.Value,
+                BillingTypeEnum = BillingTypeEnum.Measurement,
             };
 
             var measurement = new Measurement
@@ -307,8 +308,8 @@ namespace ContractOne.Tests.Domain.Measurements
             var line = new MeasurementLine
             {
                 MeasurementTotal = 0m,
-                BillingTypeEnum = BillingTypeEnum.SalesReport,
-                CalculationTypeEnum = CalculationTypeEnum.SalesReport,
+                BillingTypeEnum = BillingTypeEnum.Calculation,
+                CalculationTypeEnum = CalculationTypeEnum.Report,
             };
 
             var measurement = new Measurement
@@ -332,7 +333,7 @@ namespace ContractOne.Tests.Domain.Measurements
             var line = new MeasurementLine
             {
                 MeasurementTotal = 0m,
-                BillingTypeEnum = BillingTypeEnum.Value,
+                BillingTypeEnum = BillingTypeEnum.Measurement,
             };
 
             var measurement = new Measurement
@@ -355,8 +356,8 @@ namespace ContractOne.Tests.Domain.Measurements
         {
             var line = new MeasurementLine
             {
-                BillingTypeEnum = BillingTypeEnum.Value,
-                MeasurementLineSourceEnum = MeasurementLineSourceEnum.ContractLineMeasurement,
+                BillingTypeEnum = BillingTypeEnum.Measurement,
+                MeasurementLineSourceEnum = MeasurementLineSourceEnum.ContractLine,
             };
 
             var measurement = new Measurement { Lines = new List<MeasurementLine> { line } };
@@ -381,7 +382,7 @@ namespace ContractOne.Tests.Domain.Measurements
         {
             // Contrato de fornecedor, sem linhas a deduzir — apenas valida a chamada final.
             var measurement = new Measurement { Lines = new List<MeasurementLine>() };
-            var contract = new Contract { ContractTypeEnum = ContractTypeEnum.Supplier };
+            var contract = new Contract { ContractTypeEnum = ContractTypeEnum.Provider };
             var setting = new Setting();
 
             _sut.DeuctedBalanceContractLine(measurement, setting, contract, DateTime.Now);
@@ -463,7 +464,7 @@ namespace ContractOne.Tests.Domain.Measurements
         [Test]
         public void UpdateApprovedMeasurement_ComLinhaAfetada_NaoDeveGerarExcecao()
         {
-            var measurement = new Measurement { Id = 1, StatusEnum = MeasurementStatusEnum.JaCobrado };
+            var measurement = new Measurement { Id = 1, StatusEnum = MeasurementStatusEnum.PaymentProvisioned };
 
             // The status update goes through a filter expression; any filter is accepted here, and
             // the returned row count is all the service sees.
@@ -477,7 +478,7 @@ namespace ContractOne.Tests.Domain.Measurements
         [Test]
         public void UpdateApprovedMeasurement_SemLinhaAfetada_DeveGerarExcecao()
         {
-            var measurement = new Measurement { Id = 1, StatusEnum = MeasurementStatusEnum.JaCobrado };
+            var measurement = new Measurement { Id = 1, StatusEnum = MeasurementStatusEnum.PaymentProvisioned };
 
             _measurementRepositoryMock
                 .Setup(r => r.UpdateStatusByFilter(It.IsAny<System.Linq.Expressions.Expression<Func<Measurement, bool>>>(), measurement.StatusEnum))
@@ -495,7 +496,7 @@ namespace ContractOne.Tests.Domain.Measurements
                 .Setup(s => s.GetUserFieldsWithValue(It.IsAny<UserFieldDWithValueParams>()))
                 .Returns(expected);
 
-            var result = _sut.GetUserFieldsWithValueFromMeasurement(1, Common.Sbo.eYesNo.None);
+            var result = _sut.GetUserFieldsWithValueFromMeasurement(1, ContractOne.Common.Sbo.eYesNo.None);
 
             Assert.That(result, Is.EqualTo(expected));
             // With None the overload taking only the params object is used; the bool overload must
@@ -512,7 +513,7 @@ namespace ContractOne.Tests.Domain.Measurements
                 .Setup(s => s.GetUserFieldsWithValue(It.IsAny<UserFieldDWithValueParams>(), true))
                 .Returns(expected);
 
-            var result = _sut.GetUserFieldsWithValueFromMeasurement(1, Common.Sbo.eYesNo.Yes);
+            var result = _sut.GetUserFieldsWithValueFromMeasurement(1, ContractOne.Common.Sbo.eYesNo.Yes);
 
             Assert.That(result, Is.EqualTo(expected));
         }
@@ -526,7 +527,7 @@ namespace ContractOne.Tests.Domain.Measurements
                 .Setup(s => s.GetUserFieldsWithValue(It.IsAny<UserFieldDWithValueParams>(), false))
                 .Returns(expected);
 
-            var result = _sut.GetUserFieldsWithValueFromMeasurement(1, Common.Sbo.eYesNo.No);
+            var result = _sut.GetUserFieldsWithValueFromMeasurement(1, ContractOne.Common.Sbo.eYesNo.No);
 
             Assert.That(result, Is.EqualTo(expected));
         }
@@ -545,7 +546,7 @@ namespace ContractOne.Tests.Domain.Measurements
                 .Setup(s => s.GetUserFieldsWithValue(It.IsAny<UserFieldDWithValueParams>()))
                 .Returns(userFields);
 
-            _sut.FillUserFieldsWithValueTempInMeasurement(measurement, Common.Sbo.eYesNo.None);
+            _sut.FillUserFieldsWithValueTempInMeasurement(measurement, ContractOne.Common.Sbo.eYesNo.None);
 
             Assert.That(measurement.UserFieldsTemp, Is.EquivalentTo(userFields));
         }
@@ -584,7 +585,7 @@ namespace ContractOne.Tests.Domain.Measurements
                 .Setup(s => s.IsNecessaryReadjustToPriceGuarantee(line))
                 .Returns(true);
 
-            Assert.DoesNotThrow(() => _sut.AddAdditiveFromPriceGuarantee(measurement, MeasurementStatusEnum.Aprovado));
+            Assert.DoesNotThrow(() => _sut.AddAdditiveFromPriceGuarantee(measurement, MeasurementStatusEnum.Approved));
         }
 
         [Test]
@@ -601,7 +602,7 @@ namespace ContractOne.Tests.Domain.Measurements
                 .Setup(s => s.IsNecessaryReadjustToPriceGuarantee(line))
                 .Returns(false);
 
-            Assert.DoesNotThrow(() => _sut.AddAdditiveFromPriceGuarantee(measurement, MeasurementStatusEnum.Aprovado));
+            Assert.DoesNotThrow(() => _sut.AddAdditiveFromPriceGuarantee(measurement, MeasurementStatusEnum.Approved));
         }
 
         [Test]
@@ -618,7 +619,7 @@ namespace ContractOne.Tests.Domain.Measurements
                 .Setup(s => s.IsNecessaryReadjustToPriceGuarantee(line))
                 .Returns(true);
 
-            Assert.DoesNotThrow(() => _sut.AddAdditiveFromPriceGuarantee(measurement, MeasurementStatusEnum.Aprovado));
+            Assert.DoesNotThrow(() => _sut.AddAdditiveFromPriceGuarantee(measurement, MeasurementStatusEnum.Approved));
         }
 
         #endregion

@@ -447,7 +447,7 @@ namespace ContractOne.Tests.Domain.Measurements
             {
                 LineTotalBalance = 100m,
                 MeasurementValue = 100m,
-                MeasurementByEnum = MeasurementByEnum.Advance
+                MeasurementByEnum = MeasurementByEnum.ByValue
             };
 
             var sut = new Measurement
@@ -469,9 +469,9 @@ namespace ContractOne.Tests.Domain.Measurements
             {
                 LineTotalBalance = 10m,
                 MeasurementValue = 100m,
-                MeasurementByEnum = MeasurementByEnum.Advance,
-                LineProcessTypeEnum = LineProcessTypeEnum.Default,
-                BillingTypeEnum = BillingTypeEnum.OnMeasurement
+                MeasurementByEnum = MeasurementByEnum.ByValue,
+                LineProcessTypeEnum = LineProcessTypeEnum.None,
+                BillingTypeEnum = BillingTypeEnum.Measurement
             };
 
             var sut = new Measurement
@@ -493,7 +493,7 @@ namespace ContractOne.Tests.Domain.Measurements
             {
                 LineTotalBalance = 10m,
                 MeasurementValue = 100m,
-                MeasurementByEnum = MeasurementByEnum.Advance,
+                MeasurementByEnum = MeasurementByEnum.ByValue,
                 LineProcessTypeEnum = LineProcessTypeEnum.PriceGuarantee
             };
 
@@ -515,9 +515,9 @@ namespace ContractOne.Tests.Domain.Measurements
             {
                 LineTotalBalance = 10m,
                 MeasurementValue = 100m,
-                MeasurementByEnum = MeasurementByEnum.Advance,
-                LineProcessTypeEnum = LineProcessTypeEnum.Default,
-                BillingTypeEnum = BillingTypeEnum.OnCalculation
+                MeasurementByEnum = MeasurementByEnum.ByValue,
+                LineProcessTypeEnum = LineProcessTypeEnum.None,
+                BillingTypeEnum = BillingTypeEnum.Calculation
             };
 
             var sut = new Measurement
@@ -898,7 +898,7 @@ namespace ContractOne.Tests.Domain.Measurements
         }
 
         /// <summary>
-        /// A line with no measured value, billed on calculation with a fixed price value, creates
+        /// A line with no measured value, billed on calculation by sales report, creates
         /// no order; NotCreateSalesOrder is true only when every line is like that.
         /// </summary>
         [Test]
@@ -907,8 +907,8 @@ namespace ContractOne.Tests.Domain.Measurements
             var line = new MeasurementLine
             {
                 MeasurementValue = 0m,
-                BillingTypeEnum = BillingTypeEnum.OnCalculation,
-                CalculationTypeEnum = CalculationTypeEnum.FixedPriceValue
+                BillingTypeEnum = BillingTypeEnum.Calculation,
+                CalculationTypeEnum = CalculationTypeEnum.Report
             };
 
             var sut = new Measurement
@@ -928,7 +928,7 @@ namespace ContractOne.Tests.Domain.Measurements
             var line = new MeasurementLine
             {
                 MeasurementValue = 100m,
-                BillingTypeEnum = BillingTypeEnum.OnMeasurement
+                BillingTypeEnum = BillingTypeEnum.Measurement
             };
 
             var sut = new Measurement

@@ -84,16 +84,16 @@ public class BillingLineServiceTests {
         BillingLine? result = sut.Get(CodigoLinha);
 
         // SameAs requires the very instance the repository returned, not an equal copy.
-        _ = Assert.That(result, Is.SameAs(linha));
+        Assert.That(result, Is.SameAs(linha));
         this._repository.Verify(repository => repository.Get(CodigoLinha), Times.Once);
 
         // Field checks only run when a line exists; in the absent case result is null and
         // dereferencing it would throw.
         if (!ehAusente) {
-            _ = Assert.That(result!.BillingId, Is.EqualTo(CodigoFaturamento));
-            _ = Assert.That(result.DocEntry, Is.EqualTo(CodigoNota));
-            _ = Assert.That(result.ObjType, Is.EqualTo((int)SAPbobsCOM.BoObjectTypes.oInvoices));
-            _ = Assert.That(result.NewValueAfterRate, Is.EqualTo(ValorAposReajuste));
+            Assert.That(result!.BillingId, Is.EqualTo(CodigoFaturamento));
+            Assert.That(result.DocEntry, Is.EqualTo(CodigoNota));
+            Assert.That(result.ObjType, Is.EqualTo((int)SAPbobsCOM.BoObjectTypes.oInvoices));
+            Assert.That(result.NewValueAfterRate, Is.EqualTo(ValorAposReajuste));
         }
     }
 
@@ -117,7 +117,7 @@ public class BillingLineServiceTests {
 
         List<BillingLine> result = sut.GetByBillingId(CodigoFaturamento);
 
-        _ = Assert.That(result, Is.SameAs(linhas));
+        Assert.That(result, Is.SameAs(linhas));
         this._repository.Verify(repository => repository.GetByBillingId(CodigoFaturamento), Times.Once);
     }
 
@@ -138,7 +138,7 @@ public class BillingLineServiceTests {
         sut.Add(linha);
         int result = linha.Id;
 
-        _ = Assert.That(result, Is.EqualTo(CodigoLinha));
+        Assert.That(result, Is.EqualTo(CodigoLinha));
         this._repository.Verify(repository => repository.Add(linha), Times.Once);
     }
 
@@ -158,7 +158,7 @@ public class BillingLineServiceTests {
         sut.Update(linha);
         int result = linha.Id;
 
-        _ = Assert.That(result, Is.EqualTo(CodigoLinha));
+        Assert.That(result, Is.EqualTo(CodigoLinha));
         this._repository.Verify(repository => repository.Update(linha), Times.Once);
     }
 
@@ -179,7 +179,7 @@ public class BillingLineServiceTests {
             ContractLineId = CodigoLinhaContrato,
             MeasurementLineId = CodigoLinhaMedicao,
             DueDate = Vencimento,
-            BillingTypeEnum = ContractOne.Domain.Contracts.ContractLines.BillingTypeEnum.Rental,
+            BillingTypeEnum = ContractOne.Domain.Contracts.ContractLines.BillingTypeEnum.Recurrence,
             ItemCode = "SERVICO",
             ItemName = "Serviço mensal",
             Quantity = Quantidade,
@@ -203,37 +203,37 @@ public class BillingLineServiceTests {
         // Multiple-scope collects every failing field in one run instead of stopping at the first
         // mismatch.
         using (Assert.EnterMultipleScope()) {
-            _ = Assert.That(result.ContractId, Is.EqualTo(rateio.ContractId));
-            _ = Assert.That(result.MeasurementId, Is.EqualTo(rateio.MeasurementId));
-            _ = Assert.That(result.MeasurementApportionmentId, Is.EqualTo(rateio.Id));
-            _ = Assert.That(result.InstallmentId, Is.EqualTo(rateio.InstallmentId));
-            _ = Assert.That(result.InstallmentSequence, Is.EqualTo(rateio.InstallmentSequence));
-            _ = Assert.That(result.ContractLineId, Is.EqualTo(rateio.ContractLineId));
-            _ = Assert.That(result.MeasurementLineId, Is.EqualTo(rateio.MeasurementLineId));
+            Assert.That(result.ContractId, Is.EqualTo(rateio.ContractId));
+            Assert.That(result.MeasurementId, Is.EqualTo(rateio.MeasurementId));
+            Assert.That(result.MeasurementApportionmentId, Is.EqualTo(rateio.Id));
+            Assert.That(result.InstallmentId, Is.EqualTo(rateio.InstallmentId));
+            Assert.That(result.InstallmentSequence, Is.EqualTo(rateio.InstallmentSequence));
+            Assert.That(result.ContractLineId, Is.EqualTo(rateio.ContractLineId));
+            Assert.That(result.MeasurementLineId, Is.EqualTo(rateio.MeasurementLineId));
             // The expected due date is the shared constant, so a conversion or shift of the date
             // by the service would fail here.
-            _ = Assert.That(result.DueDate, Is.EqualTo(Vencimento));
-            _ = Assert.That(result.BillingTypeEnum, Is.EqualTo(rateio.BillingTypeEnum));
-            _ = Assert.That(result.ItemCode, Is.EqualTo(rateio.ItemCode));
-            _ = Assert.That(result.ItemName, Is.EqualTo(rateio.ItemName));
-            _ = Assert.That(result.Quantity, Is.EqualTo(Quantidade));
-            _ = Assert.That(result.PriceUnit, Is.EqualTo(PrecoUnitario));
-            _ = Assert.That(result.DocTotal, Is.EqualTo(TotalDocumento));
-            _ = Assert.That(result.UsageId, Is.EqualTo(rateio.UsageId));
-            _ = Assert.That(result.SalesOrderDocEntry, Is.EqualTo(rateio.SalesOrderDocEntry));
+            Assert.That(result.DueDate, Is.EqualTo(Vencimento));
+            Assert.That(result.BillingTypeEnum, Is.EqualTo(rateio.BillingTypeEnum));
+            Assert.That(result.ItemCode, Is.EqualTo(rateio.ItemCode));
+            Assert.That(result.ItemName, Is.EqualTo(rateio.ItemName));
+            Assert.That(result.Quantity, Is.EqualTo(Quantidade));
+            Assert.That(result.PriceUnit, Is.EqualTo(PrecoUnitario));
+            Assert.That(result.DocTotal, Is.EqualTo(TotalDocumento));
+            Assert.That(result.UsageId, Is.EqualTo(rateio.UsageId));
+            Assert.That(result.SalesOrderDocEntry, Is.EqualTo(rateio.SalesOrderDocEntry));
             // The source property is DiscPercent while the line's is DiscPrcnt; this assertion
             // ties the two names together.
-            _ = Assert.That(result.DiscPrcnt, Is.EqualTo(PercentualDesconto));
-            _ = Assert.That(result.DiscTotal, Is.EqualTo(ValorDesconto));
-            _ = Assert.That(result.PrjCode, Is.EqualTo(rateio.PrjCode));
-            _ = Assert.That(result.WhsCode, Is.EqualTo(rateio.WhsCode));
-            _ = Assert.That(result.GrossUpPercent, Is.EqualTo(PercentualGrossUp));
-            _ = Assert.That(result.GrossUpValue, Is.EqualTo(ValorGrossUp));
+            Assert.That(result.DiscPrcnt, Is.EqualTo(PercentualDesconto));
+            Assert.That(result.DiscTotal, Is.EqualTo(ValorDesconto));
+            Assert.That(result.PrjCode, Is.EqualTo(rateio.PrjCode));
+            Assert.That(result.WhsCode, Is.EqualTo(rateio.WhsCode));
+            Assert.That(result.GrossUpPercent, Is.EqualTo(PercentualGrossUp));
+            Assert.That(result.GrossUpValue, Is.EqualTo(ValorGrossUp));
             // Both test cases run, so UseGrossUp must be copied from the input rather than fixed
             // to one value.
-            _ = Assert.That(result.UseGrossUp, Is.EqualTo(deveAplicarGrossUp));
+            Assert.That(result.UseGrossUp, Is.EqualTo(deveAplicarGrossUp));
             // The line keeps a reference to the same apportionment object, not a copy.
-            _ = Assert.That(result.MeasurementApportionment, Is.SameAs(rateio));
+            Assert.That(result.MeasurementApportionment, Is.SameAs(rateio));
         }
 
         // Confirms that building the line never touches storage.

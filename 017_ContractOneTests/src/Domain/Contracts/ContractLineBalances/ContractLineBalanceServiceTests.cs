@@ -6,6 +6,7 @@ using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Tests.Domain.Contracts.Helpers;
 using Moq;
 using NUnit.Framework;
+using BalanceLineTypeEnum = ContractOne.Domain.Contracts.ContractLineBalances.BalanceLineTypeEnum;
 
 namespace ContractOne.Tests.Domain.Contracts.ContractLineBalances;
 
@@ -171,9 +172,9 @@ public class ContractLineBalanceServiceTests
     public void SetBalanceReference_DeveDefinirOrigemComoFaturamento_QuandoLinhaDoContratoForDeFaturamento()
     {
         // The helper arguments map to BaseLineId 8, BaseId 4 and ContractLineId 2. Distinct values
-        // catch any field mix-up, and the Categoria billing type counts as billing.
+        // catch any field mix-up, and the Installment billing type counts as billing.
         var measurementLine = ContractProcessHelper.CriaMeasurementLine(8, 4, 2, 10m, 100m);
-        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.Categoria);
+        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.Installment);
         var saldo = new ContractLineBalance();
         var sut = CriaSut();
 
@@ -191,10 +192,10 @@ public class ContractLineBalanceServiceTests
     [Test]
     public void SetBalanceReference_DeveDefinirOrigemComoMedicao_QuandoLinhaDoContratoNaoForDeFaturamento()
     {
-        // Any billing type other than the billing one, here BillingPlan, marks the balance as
+        // Any billing type other than the billing one, here None, marks the balance as
         // coming from a measurement.
         var measurementLine = ContractProcessHelper.CriaMeasurementLine(1, 5, 1, 10m, 100m);
-        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.BillingPlan);
+        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.None);
         var saldo = new ContractLineBalance();
         var sut = CriaSut();
 
@@ -232,9 +233,9 @@ public class ContractLineBalanceServiceTests
         // For a contract pending approval the balance comes from the inputs alone. Outputs (1 and
         // 10) are ignored, giving 3 and 30, and the repository is never asked for a previous
         // balance.
-        var contract = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Sale,
+        var contract = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Customer,
             ContractStatusEnum.PendingApproval, true);
-        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.BillingPlan);
+        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.None);
         var saldo = new ContractLineBalance { QuantityIn = 3m, AmountIn = 30m, QuantityOut = 1m, AmountOut = 10m };
         var sut = CriaSut();
 
@@ -252,9 +253,9 @@ public class ContractLineBalanceServiceTests
     [Test]
     public void UpdateBalance_DevePersistirSaldoEAtualizarLinhaDoContrato_QuandoContratoNaoEstiverPendente()
     {
-        var contract = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Sale,
-            ContractStatusEnum.JustCreated, true);
-        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.BillingPlan);
+        var contract = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Customer,
+            ContractStatusEnum.Active, true);
+        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.None);
         var saldo = new ContractLineBalance { ContractLineId = 1, QuantityOut = 4m, AmountOut = 40m };
         // For a contract that is not pending, the previous 10/100 minus outputs 4/40 gives 6/60.
         // That result is added as a new record and copied onto the contract line, which is then
@@ -279,9 +280,9 @@ public class ContractLineBalanceServiceTests
     public void
         DeductedBalance_DeveZerarEntradasERegistrarSaidas_QuandoValoresForemInformados()
     {
-        var contract = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Sale,
+        var contract = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Customer,
             ContractStatusEnum.PendingApproval, true);
-        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.BillingPlan);
+        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.None);
         var saldo = new ContractLineBalance { QuantityIn = 9m, AmountIn = 90m };
         var sut = CriaSut();
 
@@ -301,7 +302,7 @@ public class ContractLineBalanceServiceTests
     [Test]
     public void UpdateContractLine_DeveReplicarSaldosNaLinhaDoContrato_QuandoSaldoForInformado()
     {
-        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.BillingPlan);
+        var contractLine = ContractProcessHelper.CriaContractLine(1, BillingTypeEnum.None);
         // The balance values are copied onto the contract line unchanged, and the line is then
         // saved through the line service exactly once.
         var saldoCorrigido = ContractProcessHelper.CriaContractLineBalance(1, 7m, 70m);
@@ -323,8 +324,8 @@ public class ContractLineBalanceServiceTests
         // A measured quantity of 0 means the line was not measured. The deduction must then write
         // nothing: no Add and no Update.
         var measurementLine = ContractProcessHelper.CriaMeasurementLine(1, 5, 1, 0m, 100m);
-        var contract = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Sale,
-            ContractStatusEnum.JustCreated, true);
+        var contract = ContractProcessHelper.CriaContrato(1, ContractTypeEnum.Customer,
+            ContractStatusEnum.Active, true);
         var sut = CriaSut();
 
         sut.Deducted(measurementLine, contract, new DateTime(2026, 1, 10));

@@ -37,7 +37,7 @@ public class ReleaseInstallmentSimpleStrategyTests
         var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
         var sut = CriaSut();
 
-        var resultado = sut.CanHandle(documento, origemAgrupamento: false);
+        var resultado = sut.CanHandle(documento, sourceGroup: false);
 
         Assert.That(resultado, Is.True);
     }
@@ -48,7 +48,7 @@ public class ReleaseInstallmentSimpleStrategyTests
         var documento = _helper.CriaDocumentoParaLiberarNaoDefinido();
         var sut = CriaSut();
 
-        var resultado = sut.CanHandle(documento, origemAgrupamento: false);
+        var resultado = sut.CanHandle(documento, sourceGroup: false);
 
         Assert.That(resultado, Is.True);
     }
@@ -63,7 +63,7 @@ public class ReleaseInstallmentSimpleStrategyTests
         var documento = _helper.CriaDocumentoParaLiberarNaoDefinido();
         var sut = CriaSut();
 
-        var resultado = sut.CanHandle(documento, origemAgrupamento: true);
+        var resultado = sut.CanHandle(documento, sourceGroup: true);
 
         Assert.That(resultado, Is.False);
     }
@@ -74,7 +74,7 @@ public class ReleaseInstallmentSimpleStrategyTests
         var documento = _helper.CriaDocumentoParaLiberarAgrupado("C001");
         var sut = CriaSut();
 
-        var resultado = sut.CanHandle(documento, origemAgrupamento: false);
+        var resultado = sut.CanHandle(documento, sourceGroup: false);
 
         Assert.That(resultado, Is.False);
     }
@@ -85,7 +85,7 @@ public class ReleaseInstallmentSimpleStrategyTests
         var documento = _helper.CriaDocumentoParaLiberarParcial();
         var sut = CriaSut();
 
-        var resultado = sut.CanHandle(documento, origemAgrupamento: false);
+        var resultado = sut.CanHandle(documento, sourceGroup: false);
 
         Assert.That(resultado, Is.False);
     }
@@ -114,9 +114,9 @@ public class ReleaseInstallmentSimpleStrategyTests
         var sut = CriaSut();
 
         await sut.AllowBilling(
-            updateTotalizator: null,
-            documentosPraLiberar: documentos,
-            billingCalcProcess: billingCalcProcess);
+            progressBarArgs: null,
+            documents: documentos,
+            billCalcProcess: billingCalcProcess);
 
         // Verify matches on the exact argument values: the same array instance and process object,
         // plus a null callback. This shows the strategy passes its inputs through unchanged rather
@@ -149,9 +149,9 @@ public class ReleaseInstallmentSimpleStrategyTests
         var sut = CriaSut();
 
         var resultado = await sut.AllowBilling(
-            updateTotalizator: null,
-            documentosPraLiberar: [documento],
-            billingCalcProcess: billingCalcProcess);
+            progressBarArgs: null,
+            documents: [documento],
+            billCalcProcess: billingCalcProcess);
 
         // A count of one proves the service's own response object comes back. A newly built
         // default response would not hold the success added above.
