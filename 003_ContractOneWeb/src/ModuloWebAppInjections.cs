@@ -3,9 +3,7 @@ using ContractOne.Business.AccountingDeterminations;
 using ContractOne.Business.Accountings;
 using ContractOne.Business.Approvals;
 using ContractOne.Business.Approvals.ApprovalFlowServices;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.Approvals.Documents;
-#endif
 using ContractOne.Business.Business_Measurements;
 using ContractOne.Business.CenterCostPeriods;
 using ContractOne.Business.CenterCosts;
@@ -23,8 +21,8 @@ using ContractOne.Business.Measuriments;
 using ContractOne.Business.Measurements;
 using ContractOne.Business.ProductSaleReportsStatus;
 using ContractOne.Business.ProjectsService;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.PurchaseInvoices;
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.PurchaseOrders;
 #endif
 using ContractOne.Business.Quotations;
@@ -483,9 +481,7 @@ namespace ContractOne.Web{
             services.AddScoped<IClassificationRepository,ClassificationRepository>();
             services.AddScoped<IClassificationTypeRepository,ClassificationTypeRepository>();
             services.AddScoped<IClassificationProvisionTypeRepository,ClassificationProvisionTypeRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IClassificationUserRepository,ClassificationUserRepository>();
-#endif
             services.AddScoped<IUnitMeasureRepository,UnitMeasureRepository>();
             services.AddScoped<IUnitTypeRepository,UnitTypeRepository>();
             services.AddScoped<IGuaranteeTaxRepository,GuaranteeTaxRepository>();
@@ -555,9 +551,7 @@ namespace ContractOne.Web{
             services.AddScoped<IApportionmentRepository, ApportionmentRepository>();
             services.AddScoped<IApprovalRangeRepository, ApprovalRangeRepository>();
             services.AddScoped<IApprovalLevelRepository,ApprovalLevelRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalUserRepository,ApprovalUserRepository>();
-#endif
             // IApprovalFlowRepository is also registered above, so this later entry is the one
             // resolved.
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
@@ -722,9 +716,7 @@ namespace ContractOne.Web{
             services.AddScoped<ContractService>();
             services.AddScoped<TypeValueService>();
             services.AddScoped<ContractOne.Domain.Contracts.IContractDownPaymentService, ContractDownPaymentService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalFlowDocService, ApprovalFlowDocService>();
-#endif
 
             services.AddScoped< IAlternativeNumberContractService,  AlternativeNumberContractService>();
             services.AddScoped< IUploadFilesService,  UploadFilesService>();
@@ -736,19 +728,15 @@ namespace ContractOne.Web{
             services.AddScoped< IContractSboService,  ContractSboService>();
             services.AddScoped< IUserFieldDHistService,  UserFieldDHistService>();
             services.AddScoped< IUserValidationService, UserValidationService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalMeasurementService, ApprovalMeasurementService>();
             services.AddScoped<IApprovalFlowMeasurementService,  ApprovalFlowMeasurementService>();
-#endif
             services.AddScoped<IApprovalFlowContractService,  ApprovalFlowContractService>();
             services.AddScoped< IApprovalFlowAdditiveService,  ApprovalFlowAdditiveService>();
             services.AddScoped< IMeasurementUnitService,  MeasurementUnitService>();
             // Two unrelated IBudgetService interfaces exist in different namespaces. The full
             // names keep each bound to its own implementation; see also 642.
             services.AddScoped< ContractOne.Domain.Sbo.IBudgetService,  BudgetServiceService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IPurchaseInvoiceService,  PurchaseInvoiceService>();
-#endif
             services.AddScoped< IContractLineBalanceService,  ContractLineBalanceService>();
             services.AddScoped< IReadjustmentService,  ReadjustmentService>();
             services.AddScoped< ContractOne.Domain.Contracts.ContractLines.Installments.IInstallmentService,  ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentService>();
@@ -759,14 +747,18 @@ namespace ContractOne.Web{
             services.AddScoped< IApprovalFlowDisagreementContractService,  ApprovalFlowDisagreementContractService>();
             services.AddScoped< IUndertakingProductService,  UndertakingProductService>();
             services.AddScoped< IAccountingEntryService,  AccountingEntryService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< ContractOne.Business.AccountingDeterminations.IAccountingDeterminationService,  AccountingDeterminationService>();
+#endif
             services.AddScoped< ICenterCostPeriodService,  CenterCostPeriodService>();
             services.AddScoped< IProductSaleReportService,  ProductSaleReportService>();
             services.AddScoped< IProductSaleReportStatusService,  ProductSaleReportStatusService>();
             services.AddScoped< ICenterCostUserService,  CenterCostUserService>();
             services.AddScoped< IAdditiveBusinessPartnerService,  AdditiveBusinessPartnerService>();
             services.AddScoped< ContractOne.Domain.Contracts.Disagreement.IDisagreementContractService,  ContractOne.Domain.Contracts.Disagreement.DisagreementContractService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< ContractOne.Domain.Contracts.ContractProducts.IContractProductService,  ContractProductService>();
+#endif
             services.AddScoped< IApprovalFlowContractGuaranteePaymentService,  ApprovalFlowContractGuaranteePaymentService>();
             services.AddScoped< ContractOne.Domain.Contracts.ContractLines.IContractLineService,  ContractOne.Domain.Contracts.ContractLines.ContractLineService>();
             services.AddScoped< IWarehouseService,  WarehouseService>();
@@ -816,7 +808,9 @@ namespace ContractOne.Web{
             services.AddScoped< IApprovalDocumentService,  ApprovalDocumentService>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IPurchaseOrderService,  PurchaseOrderService>();
+#endif
             services.AddScoped< IApprovalContractService,  ApprovalContractService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IContractAdditiveService,  ContractAdditiveService>();
 #endif
             services.AddScoped<IApprovalSubstituteCredentialService,ApprovalSubstituteCredentialService>();

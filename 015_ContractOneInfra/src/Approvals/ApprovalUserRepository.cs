@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using ApprovalSubstitute = ContractOne.Domain.Approvals.ApprovalSubstitutes.ApprovalSubstitute;
 
 namespace ContractOne.Infra.Approvals;
 public class ApprovalUserRepository : BaseRepository<ApprovalUser>, IApprovalUserRepository

@@ -11,8 +11,9 @@ namespace ContractOne.Infra.BancoDeDados
     {
         private static readonly object Locker = new object();
         protected readonly IConnectionControl connectionControl;
-        // the name some repositories use for the same connection control
+        // the names some repositories use for the same connection control
         protected IConnectionControl aov => connectionControl;
+        protected IConnectionControl ConnectionControl => connectionControl;
         protected abstract void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder);
 
         protected BaseRepository(IConnectionControl connectionControl)

@@ -7,6 +7,7 @@ using ContractOne.Infra.BancoDeDados;
 using LinqToDB;
 using LinqToDB.Data;
 using LinqToDB.Mapping;
+using ClassificationUser = ContractOne.Domain.Classifications.ClassificationUser;
 
 namespace ContractOne.Infra.Classifications;
 

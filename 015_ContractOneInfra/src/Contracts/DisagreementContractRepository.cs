@@ -9,6 +9,8 @@ using LinqToDB.Data;
 using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
+using DisagreementContract = ContractOne.Domain.Contracts.DisagreementContract;
+using IDisagreementContractRepository = ContractOne.Domain.Contracts.IDisagreementContractRepository;
 
 namespace ContractOne.Infra.Contracts
 {

@@ -9,7 +9,7 @@ namespace ContractOne.Web.Models.ComboSelect
         {
             Id = contract.Id;
             Description = $"N° {contract.Id}, {contract.CardCode} - {contract.CardName}";
-            DocTotal = contract.DocTotal.Value;
+            DocTotal = contract.DocTotal;
         }
     }
 }
