@@ -11,5 +11,7 @@ namespace ContractOne.DI.Contracts {
         Receita = Provider,
         PAY = Provider,
         Provisions = Provider,
+        Supplier = Provider,
+        Client = Customer,
     }
 }

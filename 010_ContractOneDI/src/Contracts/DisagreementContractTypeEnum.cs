@@ -11,5 +11,6 @@ namespace ContractOne.DI.Contracts {
         // The same types by the names the measurement import and the distribution readjustment use.
         Approved = Parcial,
         EmDiscussao = Total,
+        Partial = Parcial,
     }
 }

@@ -12,5 +12,9 @@ namespace ContractOne.DI.Contracts.Additivies {
         ReactivationAdditive = 4, //Aditivo de reativação
         MultipleAdjustments = 5, //Ajuste MUltiplo
         BusinessPartnerChange = 6, //trocaParceiroNegocio
+        // The same types by the names the contract manager screens use.
+        Reactivation = ReactivationAdditive,
+        BusinessPartner = BusinessPartnerChange,
+        Readjustment = Readjust,
     }
 }

@@ -16,5 +16,6 @@ namespace ContractOne.DI.Contracts.Billings {
         Recurrent = Recurrence,
         PerDocument = Measurement,
         Informada = Calculation,
+        Calculated = Calculation,
     }
 }

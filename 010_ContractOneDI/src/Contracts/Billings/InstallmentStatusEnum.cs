@@ -7,6 +7,7 @@ namespace ContractOne.DI.Contracts.Billings {
         None = 0,
         Open = 1,
         Closed = 2,
-        Canceled = 3
+        Canceled = 3,
+        Cancelled = Canceled
     }
 }

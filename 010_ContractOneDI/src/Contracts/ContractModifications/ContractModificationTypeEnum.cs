@@ -9,7 +9,9 @@ namespace ContractOne.DI.Contracts.ContractModifications
         PendingApproval,
         Approved,
         Disapproved,
-        PendingCorrection
+        PendingCorrection,
+        Pending = PendingApproval,
+        Reproved = Disapproved
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementImports
         None = 0,
         WaintingImportation = 1,
         Imported = 2,
-        Error = 3
+        Error = 3,
+        ImportError = Error
     }
 }

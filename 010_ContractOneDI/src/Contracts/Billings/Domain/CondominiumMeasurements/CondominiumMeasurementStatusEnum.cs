@@ -8,5 +8,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements {
         Allowed = 2,
         Provisioned = 3,
         Canceled = 4,
+        // The screens' filter names None, which the queries read as every status.
+        All = None,
     }
 }
