@@ -55,7 +55,7 @@ namespace ContractOne.Business.Approvals
             // pattern's key.
             pattern.SetKey();
 
-            pattern.Ranges.ForEach(range =>
+            pattern.RangesWithLevels.ForEach(range =>
             {
                 // Errors from each range, level and approver are collected rather than thrown.
                 // Rows written before a failure stay written, and the collected errors are thrown
@@ -127,8 +127,8 @@ namespace ContractOne.Business.Approvals
 
             patterns.ForEach(pattern =>
             {
-                pattern.Ranges = _approvalRangeRepository.GetByPatternId(pattern.Id);
-                pattern.Ranges.ForEach(range =>
+                pattern.RangesWithLevels = _approvalRangeRepository.GetByPatternId(pattern.Id);
+                pattern.RangesWithLevels.ForEach(range =>
                 {
 
                     range.ApprovalLevels = _approvalLevelRepository.GetByRangeId(range.Id);
@@ -148,8 +148,8 @@ namespace ContractOne.Business.Approvals
             var pattern = _approvalPatternRepository.GetById(id);
             // An unknown id throws instead of returning null.
             if (pattern == null) { throw new Exception(); }
-            pattern.Ranges = _approvalRangeRepository.GetByPatternId(pattern.Id);
-            pattern.Ranges.ForEach(range =>
+            pattern.RangesWithLevels = _approvalRangeRepository.GetByPatternId(pattern.Id);
+            pattern.RangesWithLevels.ForEach(range =>
             {
                 range.ApprovalLevels = _approvalLevelRepository.GetByRangeId(range.Id);
                 range.ApprovalLevels.ForEach(level =>
@@ -168,8 +168,8 @@ namespace ContractOne.Business.Approvals
         {
             var pattern = _approvalPatternRepository.GetEffectivePattern(plceId);
             if (pattern == null) { throw new Exception(""); }
-            pattern.Ranges = _approvalRangeRepository.GetByPatternId(pattern.Id);
-            pattern.Ranges.ForEach(range =>
+            pattern.RangesWithLevels = _approvalRangeRepository.GetByPatternId(pattern.Id);
+            pattern.RangesWithLevels.ForEach(range =>
             {
                 range.ApprovalLevels = _approvalLevelRepository.GetByRangeId(range.Id);
             });
@@ -208,7 +208,7 @@ namespace ContractOne.Business.Approvals
             // levels and approvers are removed before the open-process check can stop the call.
             exceptions.JoinExceptions(ValidateRemove(patternInDb));
 
-            patternInDb.Ranges.ForEach(range =>
+            patternInDb.RangesWithLevels.ForEach(range =>
             {
                 RemoveRange(range);
             });
@@ -256,9 +256,9 @@ namespace ContractOne.Business.Approvals
             // Ranges are matched by Id: stored ranges absent from the incoming pattern are
             // removed, matching ones updated, and the rest added. An incoming range whose Id is
             // not stored, including an unsaved one, is treated as new.
-            var rangesToRemove = rangesInDb.Where(ranges => !pattern.Ranges.Any(aprovalRange => aprovalRange.Id == ranges.Id)).ToList();
-            var rangesToUpdate = pattern.Ranges.Where(range => rangesInDb.Any(aprovalRange => aprovalRange.Id == range.Id)).ToList();
-            var rangesToAdd = pattern.Ranges.Where(range => !rangesInDb.Any(aprovalRange => aprovalRange.Id == range.Id)).ToList();
+            var rangesToRemove = rangesInDb.Where(ranges => !pattern.RangesWithLevels.Any(aprovalRange => aprovalRange.Id == ranges.Id)).ToList();
+            var rangesToUpdate = pattern.RangesWithLevels.Where(range => rangesInDb.Any(aprovalRange => aprovalRange.Id == range.Id)).ToList();
+            var rangesToAdd = pattern.RangesWithLevels.Where(range => !rangesInDb.Any(aprovalRange => aprovalRange.Id == range.Id)).ToList();
 
 
             // Removal runs first, then update, then add. Validation errors from updates and

@@ -68,6 +68,33 @@ namespace ContractOne.Domain.Approvals
         public ApprovalPattern() { }
 
         /// <summary>
+        /// Copies this pattern's Id into every range. Call it after Id is assigned, or the ranges
+        /// keep a stale PatternId.
+        /// </summary>
+        public void SetKey()
+        {
+            RangesWithLevels?.ForEach(range => range.PatternId = Id);
+        }
+
+        /// <summary>
+        /// Checks the effective date against the pattern in force for the same place (another
+        /// pattern than this one): the same day is taken, and an earlier day comes before it.
+        /// </summary>
+        public ContractOne.Domain.Exeptions.Exceptions Validate(ApprovalPattern patternInDb)
+        {
+            var exceptions = new ContractOne.Domain.Exeptions.Exceptions();
+            if (PlaceId <= 0)
+                exceptions.Add(new ContractOne.Domain.Exeptions.ContractOneException(MessageSystem.InvalidApprovalPattern));
+            if (patternInDb == null || patternInDb.Id == Id) return exceptions;
+
+            if (patternInDb.EffectiveDate.Date == EffectiveDate.Date)
+                exceptions.Add(new ContractOne.Domain.Exeptions.ContractOneException(MessageSystem.EffectiveDataAlreadExists));
+            else if (patternInDb.EffectiveDate.Date > EffectiveDate.Date)
+                exceptions.Add(new ContractOne.Domain.Exeptions.ContractOneException(MessageSystem.EffectiveDataCantBeSmalerThanLastEffectiveDate));
+            return exceptions;
+        }
+
+        /// <summary>
         /// Copies settings but not Id or Ranges, so the copy inserts as a new identity row with no
         /// ranges attached.
         /// </summary>

@@ -12,4 +12,22 @@ public interface IApprovalPatternRepository
     /// today; null when there is none.
     /// </summary>
     ApprovalPattern GetEffectivePattern(int placeId);
+    List<ApprovalPattern> GetAll();
+    ApprovalPattern First();
+    ApprovalPattern Last();
+    /// <summary>
+    /// The pattern with the next (or previous) Id; null at either end.
+    /// </summary>
+    ApprovalPattern Next(int id);
+    ApprovalPattern Previous(int id);
+    void Update(ApprovalPattern approvalPattern);
+    void remove(ApprovalPattern approvalPattern);
+    /// <summary>
+    /// Runs the criterion against the purchase requests; throws when it is no valid query.
+    /// </summary>
+    void ValidateQuery(string criterion);
+    /// <summary>
+    /// True when the purchase request with that Id meets the criterion.
+    /// </summary>
+    bool ValidateDocumentQuery(string criterion, int documentId);
 }
