@@ -31,6 +31,7 @@ using ContractOne.DI.Settings.DefaultReasons;
 using Obberel.DI.B1;
 using Obberel.DI.B1.Projects;
 using Application = Obberel.UI.Application;
+using ContractOne.DI.Helpers.Filters;
 
 namespace ContractOne.UI.Approvations;
 

@@ -24,6 +24,7 @@ using Obberel.DI;
 using Obberel.UI.Helpers;
 using ContractOne.UI.Properties;
 using Application = Obberel.UI.Application;
+using ContractOne.DI.Helpers.Filters;
 
 namespace ContractOne.UI.Approvations
 {

@@ -26,7 +26,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using static ContractOne.DI.Contracts.Billings.Models.Reports.BillingPlaceholderModel;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using Processes = System.Diagnostics.Process;

@@ -38,6 +38,7 @@ using ContractOne.Infra.Linq2Db;
 using System.Text.Json;
 using HttpMethod = System.Net.Http.HttpMethod;
 using DevExpress.XtraReports.UI;
+using IReturnBillingService = ContractOne.DI.Contracts.Billings.Interfaces.IReturnBillingService;
 
 #endregion USING
 

@@ -14,8 +14,6 @@ using ContractOne.UI.Helpers;
 using Obberel.DI.Expressions;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
-using static ContractOne.DI.Contracts.BillingContentG.BillingContentHelper;
-using static ContractOne.DI.Contracts.ExpansionsGA.Implementations.ExpansionHelper;
 using static ContractOne.UI.Extensions.GridViewExtensionAdapter;
 
 namespace ContractOne.UI.Billings;

@@ -33,6 +33,7 @@ using ContractOne.UI.Contracts;
 using ContractOne.UI.Extensions;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
+using ContractOne.DI.Helpers.Filters;
 
 namespace ContractOne.UI.Contracts
 {

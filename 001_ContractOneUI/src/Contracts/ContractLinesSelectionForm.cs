@@ -15,6 +15,11 @@ using DevExpress.XtraEditors;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Extensions;
 using ContractOne.DI.Sbo;
+using DialogResult = System.Windows.Forms.DialogResult;
+using Cursor = System.Windows.Forms.Cursor;
+using Cursors = System.Windows.Forms.Cursors;
+using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
+using Keys = System.Windows.Forms.Keys;
 
 namespace ContractOne.UI.Contracts
 {

@@ -1,7 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Contracts.Classifications;
 using static ContractOne.DI.Contracts.Contract;
 using ContractOne.DI.Contracts.Disagreement;
 using ContractOne.DI.Contracts.Measurements;

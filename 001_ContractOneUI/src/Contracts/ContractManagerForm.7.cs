@@ -31,6 +31,7 @@ using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Measurements;
 using ContractOne.Common.Localizations;
 using DevExpress.XtraGrid.Localization;
+using DisagreementContract = ContractOne.DI.Contracts.DisagreementContract;
 
 namespace ContractOne.UI.Contracts
 {

@@ -16,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Obberel.DI.B1.AdditionalExpenses;
 
 namespace ContractOne.UI.Measurements
 {

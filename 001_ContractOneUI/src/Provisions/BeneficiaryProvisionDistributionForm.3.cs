@@ -1,5 +1,4 @@
 using ContractOne.Common.Enums;
-using ContractOne.Common.Extensions.Common;
 using ContractOne.Common.Helpers;
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;
@@ -41,10 +40,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 
 using DevExpress.XtraEditors.Repository;
-using static ContractOne.DI.Utils.ObjectsUtil;
 using static ContractOne.Common.Localizations.LanguageExtension;
-using BeneficiaryProvisionDocFilter =
-    ContractOne.Common.Extensions.Common.BeneficiaryProvisionDocumentStatus.BeneficiaryProvisionDocFilter;
 using BeneficiaryProvisionDocMarketing =
     ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryDistributions.BeneficiaryProvisionDocMarketing;
 

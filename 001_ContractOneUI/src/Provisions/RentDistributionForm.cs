@@ -49,7 +49,6 @@ using DevExpress.XtraTab;
 using log4net;
 using Obberel.UI;
 using SAPbobsCOM;
-using static ContractOne.UI.Helpers.AttachmentControlHelper;
 
 namespace ContractOne.UI.Provisions
 {

@@ -21,6 +21,8 @@ using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using System.Windows.Forms;
 using ContractOne.UI.Extensions;
+using UserSbo = ContractOne.Domain.Sbo.Users.UserSbo;
+using UserFields = Obberel.DI.B1.Users.User;
 
 namespace ContractOne.UI.Contracts.Drafts
 {
@@ -205,10 +207,10 @@ namespace ContractOne.UI.Contracts.Drafts
 
         private void FormatGridSignerUser()
         {
-            viewUserSigner!.Columns.AddVisible(UserSbo.FieldsName.USER_CODE, UserSbo.Description.USER_CODE);
-            viewUserSigner!.Columns.AddVisible(UserSbo.FieldsName.U_NAME, UserSbo.Description.U_NAME);
-            viewUserSigner!.Columns.AddVisible(UserSbo.FieldsName.E_Mail, UserSbo.Description.E_Mail);
-            viewUserSigner!.Columns.AddVisible(UserSbo.FieldsName.Department, UserSbo.Description.Department);
+            viewUserSigner!.Columns.AddVisible(UserFields.FieldsName.USER_CODE, UserFields.Description.USER_CODE);
+            viewUserSigner!.Columns.AddVisible(UserFields.FieldsName.U_NAME, UserFields.Description.U_NAME);
+            viewUserSigner!.Columns.AddVisible(UserFields.FieldsName.E_Mail, UserFields.Description.E_Mail);
+            viewUserSigner!.Columns.AddVisible(UserFields.FieldsName.Department, UserFields.Description.Department);
 
             viewUserSigner!.Columns.ForEach(c => c.OptionsColumn.AllowEdit = false);
         }

@@ -22,6 +22,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Installment = ContractOne.DI.Contracts.Billings.Domain.Installment;
 
 namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesProvider
 {
