@@ -33,7 +33,7 @@ namespace ContractOne.DI.Contracts
     public partial class Contract : TableAdapter
     {
         private TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, DbType.Int32, 11, 0, true, true);
-        private TableAdapterField m_AlternateNumber = new TableAdapterField(FieldsName.AlternateNumber, FieldsDescription.AlternateNumber, 50);
+        private TableAdapterField m_AlternateNumber = new TableAdapterField(FieldsName.AlternateNumber, FieldsDescription.AlternateNumber, 100);
         private TableAdapterField m_ContractStatusId = new TableAdapterField(FieldsName.ContractStatusId, FieldsDescription.ContractStatusId, DbType.Int32);
         private TableAdapterField m_ClassificationId = new TableAdapterField(FieldsName.ClassificationId, FieldsDescription.ClassificationId, DbType.Int32);
         private TableAdapterField m_CompanyId = new TableAdapterField(FieldsName.CompanyId, FieldsDescription.CompanyId, DbType.Int32);
