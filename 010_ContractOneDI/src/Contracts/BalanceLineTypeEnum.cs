@@ -10,5 +10,10 @@ namespace ContractOne.DI.Contracts {
         Dissolution = 4,
         Measurement = 5,
         Billing = 6,
+        // The same types by the names the balance and approval screens use.
+        Empty = None,
+        CONTRACT = Contract,
+        MeasurementLine = InitialMeasurement,
+        DisagreementContract = Dissolution,
     }
 }
