@@ -151,7 +151,7 @@ public static class ContractProcessHelper
             ContractLineId = contractLineId,
             ItemCode = "ITEM01",
             ItemName = "Item Teste",
-            MeasurementByEnum = MeasurementByEnum.ByValue,
+            MeasurementByEnum = MeasurementByEnum.ByQuantity,
             MeasurementValue = measurementValue,
             MeasurementTotal = measurementTotal
         };

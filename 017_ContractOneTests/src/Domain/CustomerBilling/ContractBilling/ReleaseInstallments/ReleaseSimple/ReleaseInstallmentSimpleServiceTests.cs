@@ -21,6 +21,7 @@ using ContractOne.Domain.Settings.Dtos;
 using ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Helpers;
 using Moq;
 using NUnit.Framework;
+using InstallmentStatusEnum = ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum;
 
 namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
 {
@@ -79,6 +80,17 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
         }
 
         /// <summary>
+        /// AllowBilling reads the settings once per batch and opens a transaction and the
+        /// calculation parameters per document, so these always answer.
+        /// </summary>
+        private void ConfigurarDependenciasPadrao()
+        {
+            _settingServiceMock!.Setup(s => s.Get()).Returns(new Setting());
+            _transactionControlMock!.Setup(t => t.StartTrans()).Returns(_transactionControlMock.Object);
+            _billingCalcParamsBuilderMock!.Setup(b => b.SetServerDate(It.IsAny<DateTime>())).Returns(_billingCalcParamsBuilderMock.Object);
+        }
+
+        /// <summary>
         /// Builds a new service from the current mocks in each test. The argument order must match
         /// the service constructor's parameter order. Several dependencies share no type, so a swap
         /// there fails to compile, but any change to the constructor must be mirrored here.
@@ -101,7 +113,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
         {
             var sut = CriaSut();
 
-            var resultado = await sut.AllowBilling(progressBar: null, documentsToAllow: Enumerable.Empty<DocumentToAllowDto>(), calculationProcess: new BillingCalculationProcess());
+            var resultado = await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: Enumerable.Empty<DocumentToAllowDto>(), billCalcProcess: new BillingCalculationProcess());
 
             // An empty input yields an empty result list, not an error entry.
             Assert.That(resultado.result, Is.Empty);
@@ -111,7 +123,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
         public async Task AllowBilling_NaoDeveLimparListas_QuandoListaDeDocumentosForVazia()
         {
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: null, documentsToAllow: Enumerable.Empty<DocumentToAllowDto>(), calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: Enumerable.Empty<DocumentToAllowDto>(), billCalcProcess: new BillingCalculationProcess());
 
             // Clearing is skipped entirely when there is nothing to process.
             _billingInstallmentEntityLoaderMock!.Verify(l => l.CleanLists(), Times.Never);
@@ -128,7 +140,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 .Throws(new InvalidOperationException("falha simulada"));
 
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: null, documentsToAllow: new[] { documento }, calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: new[] { documento }, billCalcProcess: new BillingCalculationProcess());
 
             // Once, not once per document: the lists are cleared at the start of the whole batch,
             // not per item.
@@ -151,7 +163,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
 
             var sut = CriaSut();
 
-            var resultado = await sut.AllowBilling(progressBar: null, documentsToAllow: new[] { documento }, calculationProcess: new BillingCalculationProcess());
+            var resultado = await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: new[] { documento }, billCalcProcess: new BillingCalculationProcess());
 
             // HasError reports the captured exception, which AllowBilling does not rethrow.
             Assert.That(resultado.HasError(), Is.True);
@@ -170,7 +182,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
 
             var sut = CriaSut();
 
-            var resultado = await sut.AllowBilling(progressBar: null, documentsToAllow: new[] { documento }, calculationProcess: new BillingCalculationProcess());
+            var resultado = await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: new[] { documento }, billCalcProcess: new BillingCalculationProcess());
 
             // The error entry's group carries the failing document's id as a string, here "42".
             // Single() also proves only one entry was added for one document.
@@ -193,7 +205,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
 
             var sut = CriaSut();
 
-            var resultado = await sut.AllowBilling(progressBar: null, documentsToAllow: new[] { documento1, documento2 }, calculationProcess: new BillingCalculationProcess());
+            var resultado = await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: new[] { documento1, documento2 }, billCalcProcess: new BillingCalculationProcess());
 
             // One entry per document: two failed documents give a count of 2, not 1.
             Assert.That(resultado.result, Has.Count.EqualTo(2));
@@ -214,7 +226,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 .Throws(new InvalidOperationException("falha simulada"));
 
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: null, documentsToAllow: new[] { documento }, calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: new[] { documento }, billCalcProcess: new BillingCalculationProcess());
 
             _billingInstallmentEntityLoaderMock!.Verify(l => l.CleanLists(), Times.Once);
         }
@@ -234,7 +246,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 .Throws(new InvalidOperationException("falha simulada"));
 
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: null, documentsToAllow: new[] { documento1, documento2 }, calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: new[] { documento1, documento2 }, billCalcProcess: new BillingCalculationProcess());
 
             // Times.Once with two documents confirms the clearing is not repeated inside the loop.
             _billingInstallmentEntityLoaderMock!.Verify(l => l.CleanLists(), Times.Once);
@@ -244,7 +256,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
         public async Task AllowBilling_NaoDeveSalvarHistoricoDeInstallment_QuandoListaForVazia()
         {
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: null, documentsToAllow: Enumerable.Empty<DocumentToAllowDto>(), calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: Enumerable.Empty<DocumentToAllowDto>(), billCalcProcess: new BillingCalculationProcess());
 
             // With no documents the service returns before reaching any clearing step.
             _billingInstallmentEntityLoaderMock!.Verify(l => l.CleanLists(), Times.Never);
@@ -268,7 +280,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             Action<int> progressBar = _ => progressoInvocado++;
 
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: progressBar, documentsToAllow: new[] { documento }, calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: progressBar, installmentToAllowDtos: new[] { documento }, billCalcProcess: new BillingCalculationProcess());
 
             // Progress is reported even when the document fails, once per document.
             Assert.That(progressoInvocado, Is.EqualTo(1));
@@ -290,7 +302,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             Action<int> progressBar = _ => progressoInvocado++;
 
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: progressBar, documentsToAllow: new[] { documento1, documento2 }, calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: progressBar, installmentToAllowDtos: new[] { documento1, documento2 }, billCalcProcess: new BillingCalculationProcess());
 
             // Two documents, two reports, both after failures, so reporting is not tied to
             // success.
@@ -310,7 +322,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             // A null callback must be skipped, not invoked. Processing a real document makes the
             // service reach the point where it would report progress.
             Assert.DoesNotThrowAsync(() =>
-                sut.AllowBilling(progressBar: null, documentsToAllow: new[] { documento }, calculationProcess: new BillingCalculationProcess()));
+                sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: new[] { documento }, billCalcProcess: new BillingCalculationProcess()));
         }
 
         #endregion
@@ -321,7 +333,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
         public async Task AllowBilling_NaoDeveConsultarConfiguracoes_QuandoListaForVazia()
         {
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: null, documentsToAllow: Enumerable.Empty<DocumentToAllowDto>(), calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: Enumerable.Empty<DocumentToAllowDto>(), billCalcProcess: new BillingCalculationProcess());
 
             // Settings are read lazily: an empty batch never calls Get.
             _settingServiceMock!.Verify(s => s.Get(), Times.Never);
@@ -336,7 +348,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
                 .Throws(new InvalidOperationException("falha simulada"));
 
             var sut = CriaSut();
-            await sut.AllowBilling(progressBar: null, documentsToAllow: new[] { documento }, calculationProcess: new BillingCalculationProcess());
+            await sut.AllowBilling(progressBarArgs: null, installmentToAllowDtos: new[] { documento }, billCalcProcess: new BillingCalculationProcess());
 
             // Once per batch, not per document, so the settings are fetched before the loop.
             _settingServiceMock!.Verify(s => s.Get(), Times.Once);
@@ -351,18 +363,18 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
         {
             var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
 
-            // The installment looked up by the document's id comes back as Liberada, meaning
+            // The installment looked up by the document's id comes back as Closed, meaning
             // another session already moved it out of the open state. The service must treat that
             // as an error for this document.
             _installmentServiceMock!.Setup(s => s.Get(documento.DocumentToAllowId))
-                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Liberada });
+                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Closed });
 
             var sut = CriaSut();
 
             var resultado = await sut.AllowBilling(
-                progressBar: null,
-                documentsToAllow: new[] { documento },
-                calculationProcess: new BillingCalculationProcess());
+                progressBarArgs: null,
+                installmentToAllowDtos: new[] { documento },
+                billCalcProcess: new BillingCalculationProcess());
 
             // The closed-installment case is reported through the result, not thrown to the
             // caller.
@@ -375,7 +387,7 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
 
             _installmentServiceMock!.Setup(s => s.Get(documento.DocumentToAllowId))
-                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Liberada });
+                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Closed });
 
             var sut = CriaSut();
             // The expected text goes through the same i18n call with the id as its argument, so
@@ -383,9 +395,9 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             var mensagemEsperada = "A parcela com código {0} não está aberta.".i18n(documento.DocumentToAllowId);
 
             var resultado = await sut.AllowBilling(
-                progressBar: null,
-                documentsToAllow: new[] { documento },
-                calculationProcess: new BillingCalculationProcess());
+                progressBarArgs: null,
+                installmentToAllowDtos: new[] { documento },
+                billCalcProcess: new BillingCalculationProcess());
 
             var response = resultado.result.Single();
             Assert.Multiple(() =>
@@ -404,13 +416,13 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
 
             _installmentServiceMock!.Setup(s => s.Get(documento.DocumentToAllowId))
-                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Liberada });
+                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Closed });
 
             var sut = CriaSut();
             await sut.AllowBilling(
-                progressBar: null,
-                documentsToAllow: new[] { documento },
-                calculationProcess: new BillingCalculationProcess());
+                progressBarArgs: null,
+                installmentToAllowDtos: new[] { documento },
+                billCalcProcess: new BillingCalculationProcess());
 
             // Even for a non-open installment, the batch-start clearing happens exactly once.
             _billingInstallmentEntityLoaderMock!.Verify(l => l.CleanLists(), Times.Once);
@@ -422,13 +434,13 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
 
             _installmentServiceMock!.Setup(s => s.Get(documento.DocumentToAllowId))
-                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Liberada });
+                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Closed });
 
             var sut = CriaSut();
             await sut.AllowBilling(
-                progressBar: null,
-                documentsToAllow: new[] { documento },
-                calculationProcess: new BillingCalculationProcess());
+                progressBarArgs: null,
+                installmentToAllowDtos: new[] { documento },
+                billCalcProcess: new BillingCalculationProcess());
 
             // Nothing may be saved and no measurement apportionments may be updated for an
             // installment that is no longer open. It.IsAny on both arguments makes any call at all
@@ -445,13 +457,13 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.ReleaseInstal
             var documento = _helper.CriaDocumentoParaLiberarSimples("C001");
 
             _installmentServiceMock!.Setup(s => s.Get(documento.DocumentToAllowId))
-                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Liberada });
+                .Returns(new Installment { InstallmentStatusEnum = InstallmentStatusEnum.Closed });
 
             var sut = CriaSut();
             await sut.AllowBilling(
-                progressBar: null,
-                documentsToAllow: new[] { documento },
-                calculationProcess: new BillingCalculationProcess());
+                progressBarArgs: null,
+                installmentToAllowDtos: new[] { documento },
+                billCalcProcess: new BillingCalculationProcess());
 
             // StartTrans runs once, so the status check happens inside the transaction. The test
             // then relies on the service not committing it once the installment is found closed.
