@@ -19,14 +19,17 @@ namespace Obberel.DI.B1
         public struct FieldsName
         {
             public static readonly string dbName = "dbName";
+            public static readonly string cmpName = "cmpName";
         }
 
         public struct Description
         {
             public static readonly string dbName = "dbName";
+            public static readonly string cmpName = "cmpName";
         }
 
         private readonly TableAdapterField m_dbName = new TableAdapterField(FieldsName.dbName, Description.dbName, 100) { IsKey = true };
+        private readonly TableAdapterField m_cmpName = new TableAdapterField(FieldsName.cmpName, Description.cmpName, 100);
 
         public CompanyDb() : base(Definition.TableName)
         {
@@ -43,5 +46,6 @@ namespace Obberel.DI.B1
         }
 
         public string dbName { get { return m_dbName.GetString(); } set { m_dbName.Value = value; } }
+        public string cmpName { get { return m_cmpName.GetString(); } set { m_cmpName.Value = value; } }
     }
 }
