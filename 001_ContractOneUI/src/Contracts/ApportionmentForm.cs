@@ -323,59 +323,59 @@ namespace ContractOne.UI.Contracts
         {
             var companyDb = Program.GetCompanyDb();
             var formatGridMeasurementBy = GridViewExtensionAdapter.CreateFormatGridParam<MeasurementBy>(db,
-                nameField: ContractAdditiveLine.FieldsName.MeasurementById,
-                valueField: TableAdapterDomain<MeasurementByEnum>.FieldsName.ID,
-                descriptionsField: new string[] { TableAdapterDomain<MeasurementByEnum>.FieldsName.Description });
+                ContractAdditiveLine.FieldsName.MeasurementById,
+                TableAdapterDomain<MeasurementByEnum>.FieldsName.ID,
+                new string[] { TableAdapterDomain<MeasurementByEnum>.FieldsName.Description });
 
             var formatGridMeasureUnitId = GridViewExtension.CreateFormatGridParam<UnitMeasure>(db,
-                nameField: ContractAdditiveLine.FieldsName.MeasureUnitId,
-                valueField: UnitMeasure.FieldsName.Symbol,
-                descriptionsField: new string[] { UnitMeasure.FieldsName.Symbol });
+                ContractAdditiveLine.FieldsName.MeasureUnitId,
+                UnitMeasure.FieldsName.Symbol,
+                new string[] { UnitMeasure.FieldsName.Symbol });
 
             var formatGridLineSource = GridViewExtensionAdapter.CreateFormatGridParam<LineSource>(db,
-                nameField: ContractAdditiveLine.FieldsName.SourceId,
-                valueField: TableAdapterDomain<LineSourceNum>.FieldsName.ID,
-                descriptionsField: new string[] { TableAdapterDomain<LineSourceNum>.FieldsName.Description });
+                ContractAdditiveLine.FieldsName.SourceId,
+                TableAdapterDomain<LineSourceNum>.FieldsName.ID,
+                new string[] { TableAdapterDomain<LineSourceNum>.FieldsName.Description });
 
             var formatGridUsageId = GridViewExtension.CreateFormatGridParam<Usage>(companyDb,
-                 nameField: ContractAdditiveLine.FieldsName.UsageId,
-                 valueField: Usage.FieldsName.ID,
-                 descriptionsField: new string[] { Usage.FieldsName.Usage });
+                 ContractAdditiveLine.FieldsName.UsageId,
+                 Usage.FieldsName.ID,
+                 new string[] { Usage.FieldsName.Usage });
 
             var formatGridWhsCode = GridViewExtension.CreateFormatGridParam<Warehouse>(companyDb,
-                 nameField: ContractAdditiveLine.FieldsName.WhsCode,
-                 valueField: Warehouse.FieldsName.WhsCode,
-                 descriptionsField: new string[] { Warehouse.FieldsName.WhsName });
+                 ContractAdditiveLine.FieldsName.WhsCode,
+                 Warehouse.FieldsName.WhsCode,
+                 new string[] { Warehouse.FieldsName.WhsName });
 
             var formatGridSourceId = GridViewExtension.CreateFormatGridParam<LineSource>(db,
-                 nameField: ContractAdditiveLine.FieldsName.SourceId,
-                 valueField: TableAdapterDomain<LineSourceNum>.FieldsName.ID,
-                 descriptionsField: new string[] { TableAdapterDomain<LineSourceNum>.FieldsName.Description });
+                 ContractAdditiveLine.FieldsName.SourceId,
+                 TableAdapterDomain<LineSourceNum>.FieldsName.ID,
+                 new string[] { TableAdapterDomain<LineSourceNum>.FieldsName.Description });
 
             var formatGridBillingType = GridViewExtensionAdapter.CreateFormatGridParam<BillingType>(db,
-                nameField: ContractAdditiveLine.FieldsName.BillingType,
-                valueField: TableAdapterDomain<BillingTypeEnum>.FieldsName.ID,
-                descriptionsField: new string[] { TableAdapterDomain<BillingTypeEnum>.FieldsName.Description });
+                ContractAdditiveLine.FieldsName.BillingType,
+                TableAdapterDomain<BillingTypeEnum>.FieldsName.ID,
+                new string[] { TableAdapterDomain<BillingTypeEnum>.FieldsName.Description });
 
             var formatGridRecurrenceType = GridViewExtensionAdapter.CreateFormatGridParam<RecurrenceType>(db,
-                nameField: ContractAdditiveLine.FieldsName.RecurrenceType,
-                valueField: TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID,
-                descriptionsField: new string[] { TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description });
+                ContractAdditiveLine.FieldsName.RecurrenceType,
+                TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID,
+                new string[] { TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description });
 
             var formatGridFinancialIndexId = GridViewExtension.CreateFormatGridParam<FinancialIndex>(db,
-                 nameField: ContractAdditiveLine.FieldsName.FinancialIndexId,
-                 valueField: FinancialIndex.FieldsName.ID,
-                 descriptionsField: new string[] { FinancialIndex.FieldsName.Symbol });
+                 ContractAdditiveLine.FieldsName.FinancialIndexId,
+                 FinancialIndex.FieldsName.ID,
+                 new string[] { FinancialIndex.FieldsName.Symbol });
 
             var formatGridMinimumValueType = GridViewExtensionAdapter.CreateFormatGridParam<MinimumValueType>(db,
-                nameField: ContractAdditiveLine.FieldsName.MinimumValueTypeId,
-                valueField: TableAdapterDomain<MinimumValueTypeEnum>.FieldsName.ID,
-                descriptionsField: new string[] { TableAdapterDomain<MinimumValueTypeEnum>.FieldsName.Description });
+                ContractAdditiveLine.FieldsName.MinimumValueTypeId,
+                TableAdapterDomain<MinimumValueTypeEnum>.FieldsName.ID,
+                new string[] { TableAdapterDomain<MinimumValueTypeEnum>.FieldsName.Description });
 
             var formatGridPrjCode = GridViewExtension.CreateFormatGridParam<ProjectCode>(companyDb,
-                 nameField: ContractAdditiveLine.FieldsName.PrjCode,
-                 valueField: ProjectCode.FieldsName.PrjCode,
-                 descriptionsField: new string[] { ProjectCode.FieldsName.PrjName });
+                 ContractAdditiveLine.FieldsName.PrjCode,
+                 ProjectCode.FieldsName.PrjCode,
+                 new string[] { ProjectCode.FieldsName.PrjName });
 
             var centroCustoOneFormat = _dimensionService.GetCenterConst(1).CreateGridParam(ContractAdditiveLine.FieldsName.OcrCode);
             var centroCustoTwoFormat = _dimensionService.GetCenterConst(2).CreateGridParam(ContractLineAbstract.FieldsName.OcrCode2);
@@ -450,19 +450,19 @@ namespace ContractOne.UI.Contracts
             string companyDb = Program.GetCompanyDb();
 
             var formatGridUsage = GridViewExtension.CreateFormatGridParam<Usage>(companyDb,
-                nameField: Apportionment.FieldsName.Usages,
-                valueField: Usage.FieldsName.ID,
-                descriptionsField: new string[] { Usage.FieldsName.Usage });
+                Apportionment.FieldsName.Usages,
+                Usage.FieldsName.ID,
+                new string[] { Usage.FieldsName.Usage });
 
             var formatGridEntity = GridViewExtension.CreateFormatGridParam<CompanySource>(dbContractOne,
-                nameField: Apportionment.FieldsName.CompanyId,
-                valueField: CompanySource.FieldsName.Id,
-                descriptionsField: new string[] { CompanySource.FieldsName.CompanyName });
+                Apportionment.FieldsName.CompanyId,
+                CompanySource.FieldsName.Id,
+                new string[] { CompanySource.FieldsName.CompanyName });
 
             var formatGridWarehouse = GridViewExtension.CreateFormatGridParam<Warehouse>(companyDb,
-                nameField: Apportionment.FieldsName.WhsCode,
-                valueField: Warehouse.FieldsName.WhsCode,
-                descriptionsField: new string[] { Warehouse.FieldsName.WhsName });
+                Apportionment.FieldsName.WhsCode,
+                Warehouse.FieldsName.WhsCode,
+                new string[] { Warehouse.FieldsName.WhsName });
 
             viewApportionmentItemLine.FormatGrid<Apportionment>(dbContractOne,
                 formatGridUsage,

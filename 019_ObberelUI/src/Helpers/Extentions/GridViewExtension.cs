@@ -29,10 +29,10 @@ namespace Obberel.UI.Helpers.Extentions
         /// A format parameter for the column given: every row of table T, its key field to the
         /// text of its (first) value field.
         /// </summary>
-        public static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(this DataBaseAdapter db,
-            string sourceColumnName, string elementKey, params string[] elementValue) where T : TableAdapter, new()
+        public static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(this DataBaseAdapter dataBase,
+            string sourceColumnName, string reverseColumnName, params string[] showColumnName) where T : TableAdapter, new()
         {
-            return CreateFormatGridParam(new T { DBName = db.DataBaseName }, sourceColumnName, elementKey, elementValue);
+            return CreateFormatGridParam(new T { DBName = dataBase.DataBaseName }, sourceColumnName, reverseColumnName, showColumnName);
         }
 
         /// <summary>As above, called on the grid whose column it formats.</summary>
@@ -42,10 +42,11 @@ namespace Obberel.UI.Helpers.Extentions
             return CreateFormatGridParam<T>(db, sourceColumnName, elementKey, elementValue);
         }
 
-        public static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(string companyDb,
-            string sourceColumnName, string elementKey, params string[] elementValue) where T : TableAdapter, new()
+        /// <summary>As above, on the tables of the company database named (e.g. Program.GetCompanyDb()).</summary>
+        public static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(this string dataBase,
+            string sourceColumnName, string reverseColumnName, params string[] showColumnName) where T : TableAdapter, new()
         {
-            return CreateFormatGridParam(new T { DBName = companyDb }, sourceColumnName, elementKey, elementValue);
+            return CreateFormatGridParam(new T { DBName = dataBase }, sourceColumnName, reverseColumnName, showColumnName);
         }
 
         private static KeyValuePair<string, Dictionary<object, string>> CreateFormatGridParam<T>(T table,
