@@ -156,40 +156,40 @@ namespace ContractOne.Business.Contracts
             contractLine.SlpCode = line.SlpCode;
             // DateTime.MinValue stands for no date here. In that case the new line keeps its own
             // default DueDateBase and ReferenceDate instead of receiving MinValue.
-            if (line.DueDate != DateTime.MinValue)
+            if (line.DueDate != null && line.DueDate != DateTime.MinValue)
             {
-                contractLine.DueDateBase = line.DueDate;
+                contractLine.DueDateBase = line.DueDate.Value;
             }
 
             contractLine.BillingTypeEnum = line.BillingTypeEnum;
             contractLine.RecurrenceTypeEnum = line.RecurrenceTypeEnum;
-            contractLine.MeasurementByEnum = line.MeasurementByEnum;
+            contractLine.MeasurementById = line.MeasurementById;
             // A null or MinValue birthday becomes null, so the line stores no date rather than the
             // minimum value.
             contractLine.BirthdayDate = line.BirthdayDate == null || line.BirthdayDate == DateTime.MinValue ? null : line.BirthdayDate;
             contractLine.FinancialIndexId = line.FinancialIndexId;
-            contractLine.Readjusted = 0;
+            contractLine.Readjusted = false;
             contractLine.QuotationLineNum = line.QuotationLineNum;
             contractLine.Segment = line.Segment;
-            contractLine.ByParticipation = line.ByParticipation;
+            contractLine.ByParticipation = line.ByParticipation != 0;
             contractLine.ParticipationPercent = line.ParticipationPercent;
             contractLine.LineProcessType = line.LineProcessType;
-            contractLine.ReadjustmentValueTypeEnum = line.ReadjustmentValueTypeEnum;
-            contractLine.UseListItemsEnum = line.UseListItemsEnum;
+            contractLine.ReadjustmentValueType = line.ReadjustmentValueType;
+            contractLine.UseListItems = line.UseListItems;
             contractLine.ContractLineRefId = line.AdditiveLineRefId;
             contractLine.CalculationTypeEnum = line.CalculationTypeEnum;
             if (!DateTime.MinValue.Equals(line.ReferenceDate))
             {
                 contractLine.ReferenceDate = line.ReferenceDate;
             }
-            contractLine.Guaranteed = line.Guaranteed;
+            contractLine.Guaranteed = line.Guaranteed != 0;
             contractLine.GuaranteedSeq = line.GuaranteedSeq;
-            contractLine.Prorated = line.Prorated;
+            contractLine.Prorated = line.Prorated != 0;
             contractLine.ProratedBaseValue = line.ProratedBaseValue;
             contractLine.SaleRepRangeTypeEnum = line.SaleRepRangeTypeEnum;
             contractLine.SaleReportValueSourceEnum = line.SaleReportValueSourceEnum;
             contractLine.SaleReportValueBase = line.SaleReportValueBase;
-            contractLine.ChargeNegativeBalance = line.ChargeNegativeBalance;
+            contractLine.ChargeNegativeBalance = line.ChargeNegativeBalance != 0;
             contractLine.ProductPriceSourceEnum = line.ProductPriceSourceEnum;
             contractLine.GuaranteedMinimumTypeEnum = line.GuaranteedMinimumTypeEnum;
             contractLine.Notes = line.Notes;
@@ -378,25 +378,23 @@ namespace ContractOne.Business.Contracts
         }
 
         /// <summary>
-        /// This returns true only for an adjustment, business-partner, cancellation or pause
-        /// additive that is Registered or Saved and belongs to contractId. It also requires that
-        /// its Id differs from additiveId. Every other type or status gives false.
+        /// True when another additive of contractId (Id other than additiveId) of a readjust,
+        /// date-conclusion, reactivation, multiple-adjustment or business-partner type is pending
+        /// approval or correction (the additive types the older layer checks the same way).
         /// </summary>
         public bool ValidAdditive(int contractId, int additiveId)
         {
-            // This reads the TypeId field directly, so a missing additive would fail on that read
-            // rather than return false.
-            var additiveExist = _contractAdditiveRepository.GetByKeyAllLines(additiveId);
-            if (additiveExist.TypeId == (int)ContractAdditiveTypeEnum.SaleAdjustment ||
-                additiveExist.TypeId == (int)ContractAdditiveTypeEnum.FixedAdjustment ||
-                additiveExist.TypeId == (int)ContractAdditiveTypeEnum.BusinessPartner ||
-                additiveExist.TypeId == (int)ContractAdditiveTypeEnum.RealAdjustment ||
-                additiveExist.TypeId == (int)ContractAdditiveTypeEnum.Cancellation ||
-                additiveExist.TypeId == (int)ContractAdditiveTypeEnum.ContractPause)
+            foreach (var additiveExist in _contractAdditiveRepository.GetAllContractAdditivesByContractId(contractId))
             {
-                if (additiveExist.StatusId == (int)ContractStatusEnum.Registered || additiveExist.StatusId == (int)ContractStatusEnum.Saved)
+                if (additiveExist.Id == additiveId) continue;
+                if (additiveExist.TypeId == (int)ContractAdditiveTypeEnum.Readjust ||
+                    additiveExist.TypeId == (int)ContractAdditiveTypeEnum.DateConclusion ||
+                    additiveExist.TypeId == (int)ContractAdditiveTypeEnum.BusinessPartnerChange ||
+                    additiveExist.TypeId == (int)ContractAdditiveTypeEnum.ReactivationAdditive ||
+                    additiveExist.TypeId == (int)ContractAdditiveTypeEnum.MultipleAdjustments)
                 {
-                    return additiveExist.ContractId == contractId && additiveExist.Id != additiveId;
+                    if (additiveExist.StatusId == (int)ContractStatusEnum.PendingApproval || additiveExist.StatusId == (int)ContractStatusEnum.PendingCorrection)
+                        return true;
                 }
             }
             return false;

@@ -43,6 +43,11 @@ public class Contract
 
     [Column(IsPrimaryKey = true, IsIdentity = true)]
     public int Id { get; set; }
+
+    /// <summary>
+    /// True once the contract was read from (or saved to) the database.
+    /// </summary>
+    public bool ContainsData() => Id != 0;
     [Column]
     public string? AlternateNumber { get; set; }
     [Column]

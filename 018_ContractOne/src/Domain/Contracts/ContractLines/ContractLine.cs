@@ -960,6 +960,162 @@ public class ContractLine
         }
     }
 
+    /// <summary>
+    /// Set from the settings where the line is edited; not stored.
+    /// </summary>
+    [NotColumn]
+    public bool CalcDaysProratedFromLastInst { get; set; }
+
+    /// <summary>
+    /// The order matters. LineTotal must be set before the tax base and balances use it.
+    /// Balances and installment values then use the initial balance as it was before the two
+    /// Update calls below resync it. Installments are rebuilt last, from the final values. Any
+    /// of these steps can throw, which leaves the line partly updated.
+    /// </summary>
+    public void ContractLinePropertyChanged()
+    {
+        CheckQuantityLessInitialBalanceQuantity();
+        LineTotal = Quantity * PriceUnit;
+
+        RefreshTaxBase();
+        UpdateBalanceLine();
+        UpdateInstallmentsValue();
+
+        CheckIfValueLessZero(InicialBalance);
+        UpdateInicialBalanceQuantity();
+        CheckIfValueLessZero(InicialBalanceQuantity);
+        UpdateInicialBalance();
+
+        RefreshInstallments();
+    }
+
+    private void UpdateInicialBalance()
+    {
+        if (InicialBalanceQuantity > 0 && PriceUnit == 0)
+            throw new Exception("Preço unitário não pode ser zero.");
+
+        InicialBalance = InicialBalanceQuantity * PriceUnit;
+    }
+
+    private void UpdateInicialBalanceQuantity()
+    {
+        if (InicialBalance > 0 && PriceUnit == 0)
+            throw new Exception("Preço unitário não pode ser zero.");
+
+        // Rounded to 6 places. For example, a balance of 100 at a unit price of 3 gives
+        // 33.333333.
+        InicialBalanceQuantity = PriceUnit > 0 ? Math.Round(InicialBalance / PriceUnit, 6) : 0;
+    }
+
+    private static void CheckIfValueLessZero(decimal decimalValue)
+    {
+        if (decimalValue < 0)
+            throw new Exception("Valor Negativo não é permitido");
+    }
+
+    private void CheckQuantityLessInitialBalanceQuantity()
+    {
+        if (Quantity < InicialBalanceQuantity)
+            throw new Exception("A quantidade não pode ser menor que quantidade inicial medida");
+    }
+
+    private void RefreshTaxBase()
+    {
+        // The calculation base is the line total minus the guarantee.
+        TaxBase = Math.Round(LineTotal * (TaxRate / 100), 2);
+        TaxCalcBase = Math.Round(LineTotal - Guarantee, 2);
+    }
+
+    private void UpdateBalanceLine()
+    {
+        if (IsBillingByLineValue())
+        {
+            // Value-based billing multiplies by the installment count.
+            QuantityBalance = Quantity * InstallmentsTotal;
+            LineTotalBalance = LineTotal * InstallmentsTotal;
+            return;
+        }
+        if (IsBillingByCalculation())
+        {
+            LineTotalBalance = 0;
+            QuantityBalance = 0;
+            return;
+        }
+        LineTotalBalance = Math.Round(LineTotal - InicialBalance, 6);
+        // A unit price of zero falls back to 1 to avoid dividing by zero.
+        decimal priceUnit = PriceUnit > 0 ? PriceUnit : 1;
+        decimal quantityBalance = Math.Round(LineTotalBalance / priceUnit, 6);
+        // When the computed quantity rounds to zero, falls back to Quantity minus the initial
+        // quantity.
+        QuantityBalance = decimal.Zero.Equals(quantityBalance) ? Quantity - InicialBalanceQuantity : quantityBalance;
+    }
+
+    private void UpdateInstallmentsValue()
+    {
+        if (Installments == null || Installments.Count == 0)
+            return;
+
+        // DocTotal and MinimumValue always get the same value.
+        Installments.ForEach(c => c.DocTotal = c.MinimumValue = c.GetInstallmentValue(this));
+    }
+
+    /// <summary>
+    /// Returns false and leaves the existing installments untouched when fields are missing, or
+    /// when prorating from the last installment applies to a contract billing type.
+    /// </summary>
+    public bool RefreshInstallments()
+    {
+        if (!WasInformedFieldsToRefreshInstallment() || (CalcDaysProratedFromLastInst && IsBillingByContract()))
+            return false;
+
+        Installments ??= [];
+        Installments.Clear();
+
+        var installment = new Installment();
+        installment.FillByContractLine(this);
+
+        if (IsBillingByLineValue())
+        {
+            // Installments follow while the due date is still on or before BirthdayDate; the count
+            // comes from the dates.
+            if (DueDateBase == DateTime.MinValue || BirthdayDate == null || BirthdayDate == DateTime.MinValue)
+                return false;
+            while (installment.DueDate.Date <= BirthdayDate)
+            {
+                Installments.Add(installment);
+                installment = installment.GetNextInstallment(this);
+            }
+            if (Installments.Count > 0)
+                InstallmentsTotal = Installments.Count;
+        }
+        else
+        {
+            // Only the last installment gets its total from SetDocTotalOfLastInstallment.
+            while (installment.Sequence <= InstallmentsTotal)
+            {
+                if (installment.Sequence == InstallmentsTotal)
+                    installment.SetDocTotalOfLastInstallment(this);
+
+                Installments.Add(installment);
+                installment = installment.GetNextInstallment(this);
+            }
+        }
+
+        return Installments.Count > 0;
+    }
+
+    private bool WasInformedFieldsToRefreshInstallment()
+    {
+        if (BillingTypeEnum == BillingTypeEnum.None || InstallmentsTotal == 0 || RecurrenceTypeEnum == RecurrenceTypeEnum.None)
+            return false;
+
+        if (IsBillingByLineValue() && (BirthdayDate == null || BirthdayDate == DateTime.MinValue))
+            return false;
+
+        // Measurement billing never generates installments automatically.
+        return !IsBillingByMeasurement();
+    }
+
     public string GetCalculationTypeDesc()
     {
         // Types that have no entry here, including user-defined ids, are described as "Não

@@ -274,6 +274,67 @@ namespace ContractOne.Domain.Contracts.ContractLines.Installments
             }
         }
 
+        /// <summary>
+        /// The same steps for a contract line (its due-date base is never null).
+        /// </summary>
+        public Installment GetNextInstallment(ContractLine line)
+        {
+            var nextInstallment = (Installment)MemberwiseClone();
+            nextInstallment.GuaranteedsMinimum = new List<MeasurementLineGuaranteed>();
+            nextInstallment._dueDateBase = line.DueDateBase;
+            nextInstallment._dateBillingBase = GetDateBillingBase(line);
+            nextInstallment.Sequence = Sequence + 1;
+            nextInstallment.RefresInstallmentDate();
+            nextInstallment.RefreshInstallmentDateTerms(line.ReferenceDate ?? DateTime.MinValue);
+            nextInstallment.DocEntry = 0;
+            nextInstallment.MeasurementId = 0;
+
+            return nextInstallment;
+        }
+
+        private static DateTime GetDateBillingBase(ContractLine line)
+            => (line.DateBillingBase ?? DateTime.MinValue).IsValidDate() ? line.DateBillingBase.Value : line.DueDateBase;
+
+        public void SetDocTotalOfLastInstallment(ContractLine line)
+        {
+            DocTotal = Math.Round(line.LineTotalBalance, 6) - (DocTotal * (Sequence - 1));
+            MinimumValue = DocTotal;
+        }
+
+        public void FillByContractLine(ContractLine line)
+        {
+            ItemCode = line.ItemCode;
+            ItemName = line.ItemName;
+            WhsCode = line.WhsCode;
+            SetOpen();
+            BillingTypeEnum = line.BillingTypeEnum;
+            RecurrenceTypeEnum = line.RecurrenceTypeEnum;
+            _dueDateBase = line.DueDateBase;
+            _dateBillingBase = GetDateBillingBase(line);
+            Sequence = 1;
+            SourceId = line.SourceId;
+            DocTotal = GetInstallmentValue(line);
+            MinimumValue = DocTotal;
+            RefresInstallmentDate();
+            RefreshInstallmentDateTerms(line.ReferenceDate ?? DateTime.MinValue);
+        }
+
+        public decimal GetInstallmentValue(ContractLine line)
+        {
+            if (IsBillingByLineValue())
+                return line.LineTotal;
+
+            if (!IsUniqueRecurrence() && line.InstallmentsTotal > 0)
+            {
+                decimal installmentValue = Math.Round(line.LineTotalBalance / line.InstallmentsTotal, 6);
+                return Sequence.Equals(line.InstallmentsTotal)
+                    ? Math.Round(line.LineTotalBalance, 6) - (installmentValue * (Sequence - 1))
+                    : installmentValue;
+            }
+
+            return line.LineTotalBalance;
+        }
+
         public void FillByContractLine(ContractAdditiveLine line)
         {
             ItemCode = line.ItemCode;
