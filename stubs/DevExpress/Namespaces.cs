@@ -27,7 +27,6 @@ namespace DevExpress.Snap.Extensions.UI { internal static class NamespaceMarker 
 namespace DevExpress.Utils { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Controls { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Drawing { internal static class NamespaceMarker { } }
-namespace DevExpress.Utils.Extensions { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Layout { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.MVVM { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Menu { internal static class NamespaceMarker { } }

@@ -258,3 +258,15 @@ namespace DevExpress.Utils.Drawing
     /// <summary>What a row indicator shows: the handlers set DisplayText or ImageIndex.</summary>
     public class IndicatorObjectInfoArgs { public int RowHandle { get; set; } public string DisplayText { get; set; } public Rectangle Bounds { get; set; } public int ImageIndex { get; set; } = -1; public bool IsRowIndicator => RowHandle >= 0; }
 }
+
+namespace DevExpress.Utils.Extensions
+{
+    public static class EnumerableExtensions
+    {
+        /// <summary>Runs the action on each item of the sequence, in order.</summary>
+        public static void ForEach<T>(this System.Collections.Generic.IEnumerable<T> source, System.Action<T> action)
+        {
+            foreach (var item in source) action(item);
+        }
+    }
+}
