@@ -97,8 +97,8 @@ namespace ContractOne.UI.Settings
             DBContractOne DbContract = new DBContractOne();
             var typeId = DbContract.CreateFormatGridParam<ClassificationType>(
                 Classification.FieldsName.TypeId, 
-                ClassificationTypeEnum.FieldsName.ID, 
-                new string[] { ClassificationTypeEnum.FieldsName.Description });
+                TableAdapterDomain<ClassificationTypeEnum>.FieldsName.ID, 
+                new string[] { TableAdapterDomain<ClassificationTypeEnum>.FieldsName.Description });
 
             viewClassification.FormatGrid<Classification>(DbContract, typeId);
             viewClassification.SetVisbleOnly(new List<string>() { Classification.FieldsName.Name, Classification.FieldsName.TypeId });

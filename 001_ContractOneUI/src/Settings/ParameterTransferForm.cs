@@ -261,7 +261,6 @@ public class ParameterTransferForm : Form, IFormLanguage
         using var folderBrowser = new FolderBrowserDialog
         {
             Description = LanguageExtension.i18n("Selecione a pasta para salvar os parâmetros"),
-            UseDescriptionForTitle = true,
             SelectedPath = txtExportPath.Text
         };
         // A cancelled dialog leaves the path unchanged. Setting the text fires EditValueChanged,

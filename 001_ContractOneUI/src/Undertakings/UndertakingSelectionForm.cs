@@ -6,6 +6,7 @@ using ContractOne.DI.Undertakings;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using Obberel.UI;
+using Obberel.DI;
 using Obberel.UI.Helpers.Extentions;
 using System.Drawing;
 using AnchorStyles = System.Windows.Forms.AnchorStyles;
@@ -57,7 +58,7 @@ public class UndertakingSelectionForm : Form, IFormLanguage
     {
         var formatStatus = 
             Extensions.GridViewExtensionAdapter.CreateFormatGridParam<UndertakingStatus>(db, Undertaking.FieldsName.Status, 
-            UndertakingStatusEnum.FieldsName.ID, UndertakingStatusEnum.FieldsName.Description);
+            TableAdapterDomain<UndertakingStatusEnum>.FieldsName.ID, TableAdapterDomain<UndertakingStatusEnum>.FieldsName.Description);
 
         var formatCountry = 
             GridViewExtension.CreateFormatGridParam<Obberel.DI.B1.Countries.Country>(db, Undertaking.FieldsName.Country, Obberel.DI.B1.Countries.Country.FieldsName.Code, Obberel.DI.B1.Countries.Country.FieldsName.Name);

@@ -65,8 +65,8 @@ public class AccountingScenarioFormList : Form
         // raw ID.
         var accountingScenarioExclusionReasons = GridViewExtension.CreateFormatGridParam<AccountingScenarioType>(new DBContractOne(),
             AccountingScenario.FieldsName.Type,
-            AccountingScenarioTypeEnum.FieldsName.ID,
-            AccountingScenarioTypeEnum.FieldsName.Description);
+            TableAdapterDomain<AccountingScenarioTypeEnum>.FieldsName.ID,
+            TableAdapterDomain<AccountingScenarioTypeEnum>.FieldsName.Description);
 
         viewCenario.FormatGrid(adapterFields, accountingScenarioExclusionReasons);
         viewCenario.CreateMenuExportLocalized();

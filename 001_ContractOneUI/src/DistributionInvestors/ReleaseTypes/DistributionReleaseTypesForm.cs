@@ -8,6 +8,7 @@ using ContractOne.UI.Helpers;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using Obberel.DI;
 using Obberel.UI.Helpers.Extentions;
 using mux = Obberel.UI;
 
@@ -52,36 +53,36 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
             var releaseType = dbContractOne
                 .CreateFormatGridParam<ReleaseType>(
                     DistributionReleaseType.FieldsName.Type,
-                    ReleaseTypeEnum.FieldsName.ID,
-                    ReleaseTypeEnum.FieldsName.Description
+                    TableAdapterDomain<ReleaseTypeEnum>.FieldsName.ID,
+                    TableAdapterDomain<ReleaseTypeEnum>.FieldsName.Description
                 );
 
             var releaseSubType = dbContractOne
                 .CreateFormatGridParam<ReleaseSubType>(
                     DistributionReleaseType.FieldsName.SubType,
-                    ReleaseSubTypeEnum.FieldsName.ID,
-                    ReleaseSubTypeEnum.FieldsName.Description
+                    TableAdapterDomain<ReleaseSubTypeEnum>.FieldsName.ID,
+                    TableAdapterDomain<ReleaseSubTypeEnum>.FieldsName.Description
                 );
 
             var calcMethod = dbContractOne
                 .CreateFormatGridParam<ReleaseCalcMethod>(
                     DistributionReleaseType.FieldsName.CalcMethod,
-                    ReleaseCalcMethodEnum.FieldsName.ID,
-                    ReleaseCalcMethodEnum.FieldsName.Description
+                    TableAdapterDomain<ReleaseCalcMethodEnum>.FieldsName.ID,
+                    TableAdapterDomain<ReleaseCalcMethodEnum>.FieldsName.Description
                 );
 
             var baseCalc = dbContractOne
                 .CreateFormatGridParam<BaseReleaseType>(
                     DistributionReleaseType.FieldsName.CalcOrigin,
-                    BaseReleaseTypeEnum.FieldsName.ID,
-                    BaseReleaseTypeEnum.FieldsName.Description
+                    TableAdapterDomain<BaseReleaseTypeEnum>.FieldsName.ID,
+                    TableAdapterDomain<BaseReleaseTypeEnum>.FieldsName.Description
                 );
 
             var valueOrigin = dbContractOne
                 .CreateFormatGridParam<ReleaseValueOrigin>(
                     DistributionReleaseType.FieldsName.ValueOrigin,
-                    ReleaseValueOriginEnum.FieldsName.ID,
-                    ReleaseValueOriginEnum.FieldsName.Description
+                    TableAdapterDomain<ReleaseValueOriginEnum>.FieldsName.ID,
+                    TableAdapterDomain<ReleaseValueOriginEnum>.FieldsName.Description
                 );
 
             viewReleaseType.FormatGrid(
