@@ -12,7 +12,7 @@ global using ContractOne.Common.Extentions;
 global using Localizations = ContractOne.Common.Localizations;
 // Users of the ERP, as ContractOne.Domain holds them, and the contract approval list filter with the add-on's classification service.
 global using UserSbo = ContractOne.Domain.Sbo.Users.UserSbo;
-global using FiltersContractApproval = ContractOne.DI.Helpers.Filters.FiltersContractApproval;
+global using FiltersContractApproval = ContractOne.DI.Contracts.FiltersContractApproval;
 // The query result holders, as files name them (AdapterHelper.TableAdapterInt) with only ContractOne.DI.Helpers in scope.
 global using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
 // The culture type, where a file imports System.Globalization and the culture property of LanguageExtension (using static above) is in scope too.
