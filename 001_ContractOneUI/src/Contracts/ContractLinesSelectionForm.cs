@@ -123,7 +123,7 @@ namespace ContractOne.UI.Contracts
 
         private void SetVisibleColumns()
         {
-            Obberel.UI.Helpers.Extentions.GridViewExtension.SetVisbleOnly(viewLines, new()
+            Obberel.UI.Helpers.Extentions.GridViewExtension.SetVisbleOnly(viewLines, new List<string>()
             {
                 ContractLineAbstract.FieldsName.LineNum,
                 ContractLineAbstract.FieldsName.ItemCode,

@@ -1595,7 +1595,7 @@ namespace ContractOne.UI.Helpers
                 view.Columns[column.FieldName].OptionsColumn.AllowEdit = columns.Contains(column.FieldName);
         }
 
-        public static void SetReadOnlyColumns(DevExpress.XtraGrid.Views.Grid.GridView view, List<string> columns, bool readOnly)
+        public static void SetReadOnlyColumns(DevExpress.XtraGrid.Views.Grid.GridView view, List<string> columns, bool readOnly = true)
         {
             foreach (string column in columns)
             {

@@ -282,6 +282,9 @@ namespace Obberel.UI.Helpers.Extentions
             }
         }
 
+        /// <summary>As below, for the columns of a list.</summary>
+        public static void FormatNumericColumn(this GridView view, string format, List<string> fields) => FormatNumericColumn(view, format, fields.ToArray());
+
         public static void FormatNumericColumn(this GridView view, string format, params string[] fields)
         {
             foreach (var name in fields)
