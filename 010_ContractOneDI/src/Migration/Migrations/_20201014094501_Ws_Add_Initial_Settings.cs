@@ -8,7 +8,8 @@ namespace ContractOne.DI.Migration.Migrations
 {
     /// <summary>
     /// Seeds a single default settings row, setting both term values to 1. It does this only when
-    /// the table exists and holds no rows, so a rerun never duplicates the row.
+    /// the table exists with those columns (settings tables made by this version have neither) and
+    /// holds no rows, so a rerun never duplicates the row.
     /// </summary>
     [Migration(20201014094501)]
     public class _20201014094501_Ws_Add_Initial_Settings : SBO.MigrationSbo
@@ -18,6 +19,7 @@ namespace ContractOne.DI.Migration.Migrations
         public override void Up()
         {
             if (Schema.Table(SettingAlias.Definition.TableName).Exists() &&
+                Schema.Table(SettingAlias.Definition.TableName).Column("ExtraTermBeforeEndDocument").Exists() &&
                 DBContractOne.GetAll<SettingAlias>().IsEmpty())
                 Insert.IntoTable(SettingAlias.Definition.TableName).Row(new 
                 {

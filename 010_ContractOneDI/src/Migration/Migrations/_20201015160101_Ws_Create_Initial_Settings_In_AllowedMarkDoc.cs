@@ -21,8 +21,8 @@ namespace ContractOne.DI.Migration.Migrations
                 Insert.IntoTable("IV_C1_AllowedMarketingDocuments").Row(new
                 {
                     Name = "Requisição de compras",
-                    RegisteredServiceLayerCode = "1470000113",
-                    Enable = 1
+                    ObjType = "1470000113",
+                    Active = 1
                 });
         }
     }
