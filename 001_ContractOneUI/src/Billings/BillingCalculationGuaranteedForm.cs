@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace ContractOne.UI.Billings
 {

@@ -3,6 +3,7 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace ContractOne.UI.Billings;
 

@@ -28,6 +28,7 @@ using ContractOne.UI.FormHelpers;
 using Obberel.UI.FormHelpers;
 using ContractOne.Common.Localizations;
 using Ln = ContractOne.Common.Localizations.LanguageExtension;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Billings
 {

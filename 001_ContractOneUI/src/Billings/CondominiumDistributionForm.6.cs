@@ -16,6 +16,7 @@ using Obberel.Framework.Exceptions;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumDistributions;
 using ContractOne.DI.Contracts.Measurements;
 using Obberel.Framework;
+using Cursors = System.Windows.Forms.Cursors;
 
 namespace ContractOne.UI.Billings
 {

@@ -16,6 +16,7 @@ using System.Runtime.Versioning;
 using static ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.CondominiumMeasurementStatus;
 using static ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels.CondominiumMsrViewModelFilter;
 using static ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels.CondominiumMsrViewModelFilter.FieldsName;
+using Cursors = System.Windows.Forms.Cursors;
 
 namespace ContractOne.UI.Billings
 {

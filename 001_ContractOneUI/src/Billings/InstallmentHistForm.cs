@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
 using static ContractOne.UI.ExtentionsUI.LanguageExtensionUI;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace ContractOne.UI.Billings;
 

@@ -20,6 +20,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Linq;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Budget
 {

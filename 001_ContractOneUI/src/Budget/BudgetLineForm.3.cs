@@ -15,6 +15,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTreeList;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Budget
 {

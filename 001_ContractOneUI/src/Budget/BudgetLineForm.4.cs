@@ -27,6 +27,7 @@ using Tree = Obberel.UI.DataGridTreeView;
 using EditText = Obberel.UI.EditText;
 using OptionBtn = Obberel.UI.OptionBtn;
 using Task = ContractOne.DI.Budget.Task;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Budget
 {

@@ -16,6 +16,7 @@ using System.Globalization;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.Common.Localizations;
 using Obberel.DI.SqlDialects;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.CondominiumStatements
 {

@@ -32,6 +32,7 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraSplashScreen;
 using ContractOne.DI.Contracts.Measurements.Services;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Contracts
 {

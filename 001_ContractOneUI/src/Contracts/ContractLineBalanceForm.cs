@@ -1,3 +1,4 @@
+using DialogResult = System.Windows.Forms.DialogResult;
 namespace ContractOne.UI.Contracts
 {
     using System;

@@ -20,6 +20,10 @@ using Cursor = System.Windows.Forms.Cursor;
 using Cursors = System.Windows.Forms.Cursors;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 using Keys = System.Windows.Forms.Keys;
+using AnchorStyles = System.Windows.Forms.AnchorStyles;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
+using AutoScaleMode = System.Windows.Forms.AutoScaleMode;
 
 namespace ContractOne.UI.Contracts
 {

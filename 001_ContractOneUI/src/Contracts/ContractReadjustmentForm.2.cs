@@ -18,6 +18,7 @@ using System;
 using System.Collections.Generic;
 using Cursor = System.Windows.Forms.Cursor;
 using Cursors = System.Windows.Forms.Cursors;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Contracts
 {

@@ -22,6 +22,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using Cursors = System.Windows.Forms.Cursors;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace ContractOne.UI.Contracts
 {

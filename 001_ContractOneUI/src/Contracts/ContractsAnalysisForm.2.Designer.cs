@@ -10,6 +10,7 @@ using Obberel.Framework;
 using Obberel.UI.Permissions;
 using ContractDI = ContractOne.DI.Contracts;
 using DateFormat = ContractOne.Common.Localizations;
+using Prefix = ContractOne.Domain.Prefix;
 
 namespace ContractOne.UI.Contracts
 {

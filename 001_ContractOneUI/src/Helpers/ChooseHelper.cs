@@ -7,6 +7,7 @@ using Obberel.UI;
 using Obberel.UI.Helpers;
 using ContractOne.Common.Localizations;
 using Connection=Obberel.DI.Connection;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Helpers
 {

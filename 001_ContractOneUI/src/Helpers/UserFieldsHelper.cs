@@ -18,6 +18,7 @@ using System;
 using System.Collections.Generic;
 using UserFieldQueryChooseHelper = ContractOne.UI.Migration.UserFieldQueryChooseHelper;
 using Form = Obberel.UI.Form;
+using Prefix = ContractOne.Domain.Prefix;
 
 namespace ContractOne.UI.Helpers
 {

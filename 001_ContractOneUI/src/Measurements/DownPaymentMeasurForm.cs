@@ -324,7 +324,7 @@ namespace ContractOne.UI.Measurements
                 }
 
                 if (e.Column.FieldName == MeasurementDownPayment.FieldsName.Sel)
-                    this.SuggestPaidSum(downPaySelected);
+                    SuggestPaidSum(downPaySelected);
 
                 this.UpdateTotal();
             }

@@ -13,6 +13,8 @@ using DevExpress.XtraGrid.Views.Base;
 using Obberel.DI;
 using Obberel.UI;
 using Obberel.UI.Helpers.Extentions;
+using Cursors = System.Windows.Forms.Cursors;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 /// <summary>
 /// Read-only dialog for one measurement document attachment. It shows the file name and type, the

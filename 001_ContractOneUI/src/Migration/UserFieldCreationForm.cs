@@ -30,6 +30,7 @@ using ContractOne.DI.UserFieldsDoc.Repositories;
 using ContractOne.DI.UserFieldsDoc.Services;
 using Obberel.UI.Wizard;
 using ContractOne.DI;
+using static ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.UI.Migration
 {

@@ -16,6 +16,7 @@ using DevExpress.XtraTab;
 using Obberel.Framework;
 using Obberel.UI.Helpers.Extentions;
 using System.Data;
+using Cursors = System.Windows.Forms.Cursors;
 
 namespace ContractOne.UI.Provisions
 {

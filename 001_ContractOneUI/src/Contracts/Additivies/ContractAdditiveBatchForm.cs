@@ -26,6 +26,7 @@ using UI = ContractOne.UI;
 using Contract = ContractOne.DI.Contracts.Contract;
 using ContractAdditiveMultipleAdjustment = ContractOne.DI.Contracts.Additivies.ContractAdditiveMultipleAdjustment;
 using ContractAdditiveMultipleAdjustmentHistoric = ContractOne.DI.Contracts.Additivies.ContractAdditiveMultipleAdjustmentHistoric;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.Contracts.Additivies
 {

@@ -14,6 +14,8 @@ using Obberel.Framework;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
+using Cursors = System.Windows.Forms.Cursors;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace ContractOne.UI.Contracts.ContractCompanySources
 {
