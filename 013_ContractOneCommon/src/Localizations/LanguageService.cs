@@ -4,6 +4,9 @@ using System.Reflection;
 using System.Resources;
 using System.Threading;
 
+// The tests read and swap the message resources (GenerateAssemblyInfo is off, so the project's InternalsVisibleTo item makes no attribute).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ContractOne.Tests")]
+
 namespace ContractOne.Common.Localizations
 {
     /// <summary>
