@@ -466,8 +466,8 @@ namespace ContractOne.UI.Billings
         {
             var lineSourceFormatGrid = GridViewExtensionAdapter.CreateFormatGridParam<LineSource>(db,
                                     ContractLineAbstract.FieldsName.SourceId,
-                                    LineSourceNum.FieldsName.ID,
-                                    LineSourceNum.FieldsName.Description);
+                                    Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID,
+                                    Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
 
             var billTypeFormatGrid = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.BillingType>(db,
                                     ContractLineAbstract.FieldsName.BillingType,
@@ -489,13 +489,13 @@ namespace ContractOne.UI.Billings
 
             var negotiationTypeFormatGrid = GridViewExtensionAdapter.CreateFormatGridParam<ExpParamNegotiationType>(db,
                                    DI.Contracts.ContractLineNegotiations.ContractLineNegotiation.FieldsName.NegotiationType,
-                                   ExpParamNegotiationTypeEnum.FieldsName.ID,
-                                   ExpParamNegotiationTypeEnum.FieldsName.Description);
+                                   Obberel.DI.TableAdapterDomain<ExpParamNegotiationTypeEnum>.FieldsName.ID,
+                                   Obberel.DI.TableAdapterDomain<ExpParamNegotiationTypeEnum>.FieldsName.Description);
 
             var garanteedMinimumiTypeFormatGrid = GridViewExtension.CreateFormatGridParam<GuaranteedMinimumType>(db,
                                     ContractLineAbstract.FieldsName.GuaranteedMinimumType,
-                                    GuaranteedMinimumTypeEnum.FieldsName.ID,
-                                    GuaranteedMinimumTypeEnum.FieldsName.Description);
+                                    Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.ID,
+                                    Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.Description);
 
             // All lookups are applied in one FormatGrid call on the BillingCalculation layout.
             viewLine.FormatGrid<BillingCalculation>(db,
@@ -568,8 +568,8 @@ namespace ContractOne.UI.Billings
         {
             var expLineFormatGrid = GridViewExtension.CreateFormatGridParam<DocumentExpressionLineSource>(db,
                                     BillingCalculationExpression.FieldsName.ExpLineSourceId,
-                                    DocumentExpressionLineSourceEnum.FieldsName.ID,
-                                    DocumentExpressionLineSourceEnum.FieldsName.Description);
+                                    Obberel.DI.TableAdapterDomain<DocumentExpressionLineSourceEnum>.FieldsName.ID,
+                                    Obberel.DI.TableAdapterDomain<DocumentExpressionLineSourceEnum>.FieldsName.Description);
 
             viewExpression.FormatGrid<BillingCalculationExpression>(db, expLineFormatGrid);
             var visbleFields = new List<string> {

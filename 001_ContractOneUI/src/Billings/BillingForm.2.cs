@@ -30,8 +30,8 @@ namespace ContractOne.UI.Billings
             KeyValuePair<string, Dictionary<object, string>> billingStatus = GridViewExtensionAdapter.CreateFormatGridParam<BillingStatus>(
                 db,
                 DI.Contracts.Billings.Domain.Billing.FieldsName.BillingStatusId,
-                BillingStatusEnum.FieldsName.ID,
-                BillingStatusEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<BillingStatusEnum>.FieldsName.ID,
+                Obberel.DI.TableAdapterDomain<BillingStatusEnum>.FieldsName.Description);
 
             KeyValuePair<string, Dictionary<object, string>> companySource = GridViewExtension.CreateFormatGridParam<CompanySource>(
                 db,
@@ -151,14 +151,14 @@ namespace ContractOne.UI.Billings
             KeyValuePair<string, Dictionary<object, string>> lineSourceParam = GridViewExtension.CreateFormatGridParam<LineSource>(
                 dbContractOne,
                 ContractLineAbstract.FieldsName.SourceId,
-                LineSourceNum.FieldsName.ID,
-                LineSourceNum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID,
+                Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
 
             KeyValuePair<string, Dictionary<object, string>> measurementByIdParam = GridViewExtension.CreateFormatGridParam<MeasurementBy>(
                 dbContractOne,
                 ContractLineAbstract.FieldsName.MeasurementById,
-                MeasurementByEnum.FieldsName.ID,
-                MeasurementByEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<MeasurementByEnum>.FieldsName.ID,
+                Obberel.DI.TableAdapterDomain<MeasurementByEnum>.FieldsName.Description);
 
             KeyValuePair<string, Dictionary<object, string>> usageIdParam = GridViewExtension.CreateFormatGridParam<Obberel.DI.B1.Usages.Usage>(
                 dbCompany,
@@ -169,14 +169,14 @@ namespace ContractOne.UI.Billings
             KeyValuePair<string, Dictionary<object, string>> billingTypeParam = GridViewExtensionAdapter.CreateFormatGridParam<BillingType>(
                 dbContractOne,
                 ContractLineAbstract.FieldsName.BillingType,
-                BillingTypeEnum.FieldsName.ID,
-                BillingTypeEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.ID,
+                Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.Description);
 
             KeyValuePair<string, Dictionary<object, string>> recurrenceTypeParam = GridViewExtension.CreateFormatGridParam<RecurrenceType>(
                 dbContractOne,
                 ContractLineAbstract.FieldsName.RecurrenceType,
-                RecurrenceTypeEnum.FieldsName.ID,
-                RecurrenceTypeEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID,
+                Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description);
 
             KeyValuePair<string, Dictionary<object, string>> ProjectCodeParam = GridViewExtension.CreateFormatGridParam<Obberel.DI.B1.Projects.ProjectCode>(
                 dbCompany,

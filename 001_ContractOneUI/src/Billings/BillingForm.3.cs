@@ -51,9 +51,9 @@ namespace ContractOne.UI.Billings
         private void FormatInstallments(DBContractOne db)
         {
             var formatInstallmentStatus = GridViewExtension.CreateFormatGridParam<InstallmentStatus>(db, Installment.FieldsName.InstallmentStatusId, InstallmentStatusEnum.FieldsName.ID, InstallmentStatusEnum.FieldsName.Description);
-            var formatBillingType = GridViewExtensionAdapter.CreateFormatGridParam<BillingType>(db, Installment.FieldsName.BillingTypeId, BillingTypeEnum.FieldsName.ID, BillingTypeEnum.FieldsName.Description);
-            var formatRecurrenceType = GridViewExtension.CreateFormatGridParam<RecurrenceType>(db, Installment.FieldsName.RecurrenceType, RecurrenceTypeEnum.FieldsName.ID, RecurrenceTypeEnum.FieldsName.Description);
-            var formatLineSource = GridViewExtension.CreateFormatGridParam<LineSource>(db, Installment.FieldsName.SourceId, LineSourceNum.FieldsName.ID, LineSourceNum.FieldsName.Description);
+            var formatBillingType = GridViewExtensionAdapter.CreateFormatGridParam<BillingType>(db, Installment.FieldsName.BillingTypeId, Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.Description);
+            var formatRecurrenceType = GridViewExtension.CreateFormatGridParam<RecurrenceType>(db, Installment.FieldsName.RecurrenceType, Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description);
+            var formatLineSource = GridViewExtension.CreateFormatGridParam<LineSource>(db, Installment.FieldsName.SourceId, Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
 
             var columnPaymentMethod = new GridColumn() { FieldName = Installment.FieldsName.PaymentMethod, Caption = Installment.FieldsDescription.PaymentMethod };
             gridViewAllowInstallments.Columns.Add(columnPaymentMethod);

@@ -52,10 +52,10 @@ public partial class BillingForm : Obberel.UI.Form, IFormLanguage
     {
         // Status, company and pre-invoice status are read from the add-on database. The payment
         // method below is read from the company database instead.
-        var statusForamt = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.MeasurementApportionmentStatus>(db, MeasurementApportionment.FieldsName.StatusId, DI.Contracts.Billings.MeasurementApportionmentStatusEnum.FieldsName.ID, DI.Contracts.Billings.MeasurementApportionmentStatusEnum.FieldsName.Description);
+        var statusForamt = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.MeasurementApportionmentStatus>(db, MeasurementApportionment.FieldsName.StatusId, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.MeasurementApportionmentStatusEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.MeasurementApportionmentStatusEnum>.FieldsName.Description);
         var companyFormat = GridViewExtension.CreateFormatGridParam<CompanySource>(db, MeasurementApportionment.FieldsName.CompanyId, CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName);
         
-        var preInvoiceStatusFormat = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.Domain.PreInvoiceStatus>(db, MeasurementApportionment.FieldsName.PreInvoiceStatusId, DI.Contracts.Billings.Domain.PreInvoiceStatusEnum.FieldsName.ID, DI.Contracts.Billings.Domain.PreInvoiceStatusEnum.FieldsName.Description);
+        var preInvoiceStatusFormat = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.Domain.PreInvoiceStatus>(db, MeasurementApportionment.FieldsName.PreInvoiceStatusId, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.Domain.PreInvoiceStatusEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.Domain.PreInvoiceStatusEnum>.FieldsName.Description);
         
         var paymentMethodColumn = new GridColumn
         {
@@ -202,9 +202,9 @@ public partial class BillingForm : Obberel.UI.Form, IFormLanguage
     /// </summary>
     private void FormatMeasurementApportionmentReprocess(DBContractOne db)
     {
-        var statusForamt = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.MeasurementApportionmentStatus>(db, MeasurementApportionment.FieldsName.StatusId, DI.Contracts.Billings.MeasurementApportionmentStatusEnum.FieldsName.ID, DI.Contracts.Billings.MeasurementApportionmentStatusEnum.FieldsName.Description);
+        var statusForamt = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.MeasurementApportionmentStatus>(db, MeasurementApportionment.FieldsName.StatusId, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.MeasurementApportionmentStatusEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.MeasurementApportionmentStatusEnum>.FieldsName.Description);
         var companyFormat = GridViewExtension.CreateFormatGridParam<CompanySource>(db, MeasurementApportionment.FieldsName.CompanyId, CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName);
-        var preInvoiceStatusFormat = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.Domain.PreInvoiceStatus>(db, MeasurementApportionment.FieldsName.PreInvoiceStatusId, DI.Contracts.Billings.Domain.PreInvoiceStatusEnum.FieldsName.ID, DI.Contracts.Billings.Domain.PreInvoiceStatusEnum.FieldsName.Description);
+        var preInvoiceStatusFormat = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.Domain.PreInvoiceStatus>(db, MeasurementApportionment.FieldsName.PreInvoiceStatusId, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.Domain.PreInvoiceStatusEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.Domain.PreInvoiceStatusEnum>.FieldsName.Description);
 
         var paymentMethodColumn = new GridColumn
         {

@@ -23,18 +23,18 @@ public partial class CondominiumDistributionForm : Obberel.UI.Form
     {
         // Each lookup parameter pairs a grid column with the enum table's id and description
         // fields, so the stored id is shown as its description.
-        var colSource = CreateFormatGridParam<LineSource>(db, ContractLineAbstract.FieldsName.SourceId, LineSourceNum.FieldsName.ID, LineSourceNum.FieldsName.Description);
-        var colBillingType = CreateFormatGridParam<BillingType>(db, ContractLineAbstract.FieldsName.BillingType, BillingTypeEnum.FieldsName.ID, BillingTypeEnum.FieldsName.Description);
-        var colRecurrenceType = CreateFormatGridParam<RecurrenceType>(db, ContractLineAbstract.FieldsName.RecurrenceType, RecurrenceTypeEnum.FieldsName.ID, RecurrenceTypeEnum.FieldsName.Description);
+        var colSource = CreateFormatGridParam<LineSource>(db, ContractLineAbstract.FieldsName.SourceId, Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
+        var colBillingType = CreateFormatGridParam<BillingType>(db, ContractLineAbstract.FieldsName.BillingType, Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.Description);
+        var colRecurrenceType = CreateFormatGridParam<RecurrenceType>(db, ContractLineAbstract.FieldsName.RecurrenceType, Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description);
         var colCalculationType = extensions.CalculationTypeExprension();
         // The allowed bill type and line source columns take their display texts from dictionaries
         // built by the billing calculation query. Each maps a stored value to the text shown in
         // the lookup.
         var colAllowBillType = new KeyValuePair<string, Dictionary<object, string>>(BillingCalculation.FieldsName.AllowBillType, _billCalcQuery.GetBillTypeDic());
         var colCondominiumMeasurementLineSource = new KeyValuePair<string, Dictionary<object, string>>(BillingCalculation.FieldsName.CondominiumMeasurementLineSource, _billCalcQuery.GetCondMsrLineSource());
-        var colExtraCostType = CreateFormatGridParam<ProductExtraCostType>(db, BillingCalculation.FieldsName.ExtraCostType, ProductExtraCostTypeEnum.FieldsName.ID, ProductExtraCostTypeEnum.FieldsName.Description);
-        var colNegotiationType = CreateFormatGridParam<ExpParamNegotiationType>(db, ContractLineNegotiation.FieldsName.NegotiationType, ExpParamNegotiationTypeEnum.FieldsName.ID, ExpParamNegotiationTypeEnum.FieldsName.Description);
-        var colGuaranteedMinimumType = CreateFormatGridParam<GuaranteedMinimumType>(db, ContractLineAbstract.FieldsName.GuaranteedMinimumType, GuaranteedMinimumTypeEnum.FieldsName.ID, GuaranteedMinimumTypeEnum.FieldsName.Description);
+        var colExtraCostType = CreateFormatGridParam<ProductExtraCostType>(db, BillingCalculation.FieldsName.ExtraCostType, Obberel.DI.TableAdapterDomain<ProductExtraCostTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<ProductExtraCostTypeEnum>.FieldsName.Description);
+        var colNegotiationType = CreateFormatGridParam<ExpParamNegotiationType>(db, ContractLineNegotiation.FieldsName.NegotiationType, Obberel.DI.TableAdapterDomain<ExpParamNegotiationTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<ExpParamNegotiationTypeEnum>.FieldsName.Description);
+        var colGuaranteedMinimumType = CreateFormatGridParam<GuaranteedMinimumType>(db, ContractLineAbstract.FieldsName.GuaranteedMinimumType, Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.Description);
 
         // The lookup parameters are passed together, and each one is matched to a
         // BillingCalculation column by its field name.
@@ -121,8 +121,8 @@ public partial class CondominiumDistributionForm : Obberel.UI.Form
         var colExpLineSource = GridViewExtension
             .CreateFormatGridParam<DocumentExpressionLineSource>(db,
                                                                  BillingCalculationExpression.FieldsName.ExpLineSourceId,
-                                                                 DocumentExpressionLineSourceEnum.FieldsName.ID,
-                                                                 DocumentExpressionLineSourceEnum.FieldsName.Description);
+                                                                 Obberel.DI.TableAdapterDomain<DocumentExpressionLineSourceEnum>.FieldsName.ID,
+                                                                 Obberel.DI.TableAdapterDomain<DocumentExpressionLineSourceEnum>.FieldsName.Description);
 
         viewExpression.FormatGrid<BillingCalculationExpression>(db, colExpLineSource);
 

@@ -167,7 +167,7 @@ public partial class CondominiumStatementForm : Obberel.UI.Form
     {
         // The Status column is edited through a lookup built from the status table, using its ID
         // and Description fields.
-        var status = GridViewExtensionAdapter.CreateFormatGridParam<CondominiumStatementStatus>(db, CondominiumStatement.FieldsName.Status, CondominiumStatementEnum.FieldsName.ID, CondominiumStatementEnum.FieldsName.Description);
+        var status = GridViewExtensionAdapter.CreateFormatGridParam<CondominiumStatementStatus>(db, CondominiumStatement.FieldsName.Status, Obberel.DI.TableAdapterDomain<CondominiumStatementEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<CondominiumStatementEnum>.FieldsName.Description);
         _gridEditLine = new GridViewEditable<CondominiumStatement>(viewCondominiumStatement, new List<CondominiumStatement>(), status);
 
         var visibleColumn = new List<string>() {

@@ -362,10 +362,10 @@ namespace ContractOne.UI.Contracts
                 TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID,
                 new string[] { TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description });
 
-            var formatGridFinancialIndexId = GridViewExtension.CreateFormatGridParam<FinancialIndex>(db,
+            var formatGridFinancialIndexId = GridViewExtension.CreateFormatGridParam<ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex>(db,
                  ContractAdditiveLine.FieldsName.FinancialIndexId,
-                 FinancialIndex.FieldsName.ID,
-                 new string[] { FinancialIndex.FieldsName.Symbol });
+                 ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex.FieldsName.ID,
+                 new string[] { ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex.FieldsName.Symbol });
 
             var formatGridMinimumValueType = GridViewExtensionAdapter.CreateFormatGridParam<MinimumValueType>(db,
                 ContractAdditiveLine.FieldsName.MinimumValueTypeId,

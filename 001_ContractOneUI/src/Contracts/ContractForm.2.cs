@@ -131,7 +131,7 @@ namespace ContractOne.UI.Contracts
             string DBCompany = Program.GetCompanyDb();
             // The status column is shown through a lookup built from the status enum, mapping each
             // stored value to its description.
-            KeyValuePair<string, Dictionary<object, string>> stausPar = ContractOne.UI.Extensions.GridViewExtensionAdapter.CreateFormatGridParam<ContractOne.DI.Contracts.Equipments.ContractEquipmentStatus>(dbContractOne, ContractEquipment.FieldsName.Status, MeasurementByEnum.FieldsName.ID, MeasurementByEnum.FieldsName.Description);
+            KeyValuePair<string, Dictionary<object, string>> stausPar = ContractOne.UI.Extensions.GridViewExtensionAdapter.CreateFormatGridParam<ContractOne.DI.Contracts.Equipments.ContractEquipmentStatus>(dbContractOne, ContractEquipment.FieldsName.Status, Obberel.DI.TableAdapterDomain<MeasurementByEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<MeasurementByEnum>.FieldsName.Description);
 
             // The grid starts from an empty list; lines are added later from the database or from
             // item lookups.

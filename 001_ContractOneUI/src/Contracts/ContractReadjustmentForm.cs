@@ -349,9 +349,9 @@ public partial class ContractReadjustmentForm : Obberel.UI.Form, IFormLanguage
     {
         // The index ID is the combo value, which SetReadjustmentPercentValue converts to int, and
         // the symbol is the description shown.
-        cboFinancialIndex.FillValues<FinancialIndex>(new DataBaseAdapter(),
-            FinancialIndex.FieldsName.ID,
-            FinancialIndex.FieldsName.Symbol);
+        cboFinancialIndex.FillValues<ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex>(new DataBaseAdapter(),
+            ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex.FieldsName.ID,
+            ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex.FieldsName.Symbol);
 
         SetOptionBtnMainRepresentativeChecked();
     }

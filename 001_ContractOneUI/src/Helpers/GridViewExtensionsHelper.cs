@@ -57,8 +57,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<ContractStatus>(
                 dataBase: _dbContractOne,
                 sourceColumnName: Contract.FieldsName.ContractStatusId,
-                reverseColumnName: ContractStatusEnum.FieldsName.ID,
-                showColumnName: ContractStatusEnum.FieldsName.Description
+                reverseColumnName: Obberel.DI.TableAdapterDomain<ContractStatusEnum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<ContractStatusEnum>.FieldsName.Description
             );
         }
 
@@ -68,8 +68,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<ContractType>(
                dataBase: _dbContractOne,
                sourceColumnName: Contract.FieldsName.ContractTypeId,
-               reverseColumnName: ContractTypeEnum.FieldsName.ID,
-               showColumnName: ContractTypeEnum.FieldsName.Description);
+               reverseColumnName: Obberel.DI.TableAdapterDomain<ContractTypeEnum>.FieldsName.ID,
+               showColumnName: Obberel.DI.TableAdapterDomain<ContractTypeEnum>.FieldsName.Description);
         }
         public KeyValuePair<string, Dictionary<object, string>> ClassificationExtension()
         {
@@ -175,8 +175,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<LineSource>(
                 dataBase: _dbContractOne,
                 sourceColumnName: ContractLineAbstract.FieldsName.SourceId,
-                reverseColumnName: LineSourceNum.FieldsName.ID,
-                showColumnName: LineSourceNum.FieldsName.Description);
+                reverseColumnName: Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
         }
         /// <summary>
         /// Same lookup as the parameterless overload, but for a caller-chosen column that holds
@@ -187,16 +187,16 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<LineSource>(
                 dataBase: _dbContractOne,
                 sourceColumnName: fieldName,
-                reverseColumnName: LineSourceNum.FieldsName.ID,
-                showColumnName: LineSourceNum.FieldsName.Description);
+                reverseColumnName: Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
         }
         public KeyValuePair<string, Dictionary<object, string>> MeasurementByExtension()
         {
             return GridViewExtensionAdapter.CreateFormatGridParam<MeasurementBy>(
                 dataBase: _dbContractOne,
                 sourceColumnName: ContractLineAbstract.FieldsName.MeasurementById,
-                reverseColumnName: MeasurementByEnum.FieldsName.ID,
-                showColumnName: MeasurementByEnum.FieldsName.Description);
+                reverseColumnName: Obberel.DI.TableAdapterDomain<MeasurementByEnum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<MeasurementByEnum>.FieldsName.Description);
         }
 
         public KeyValuePair<string, Dictionary<object, string>> UsageExtension()
@@ -213,8 +213,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<BillingType>(
                 dataBase: _dbContractOne,
                 sourceColumnName: ContractLineAbstract.FieldsName.BillingType,
-                reverseColumnName: BillingTypeEnum.FieldsName.ID,
-                showColumnName: BillingTypeEnum.FieldsName.Description
+                reverseColumnName: Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.Description
                 );
         }
         public KeyValuePair<string, Dictionary<object, string>> RecurrenceTypeExtension()
@@ -222,8 +222,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<RecurrenceType>(
                 dataBase: _dbContractOne,
                 sourceColumnName: ContractLineAbstract.FieldsName.RecurrenceType,
-                reverseColumnName: RecurrenceTypeEnum.FieldsName.ID,
-                showColumnName: RecurrenceTypeEnum.FieldsName.Description
+                reverseColumnName: Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description
                 );
         }
         /// <summary>
@@ -258,8 +258,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<LineProcessType>(
                dataBase: _dbContractOne,
                sourceColumnName: ContractLineAbstract.FieldsName.LineProcessType,
-               reverseColumnName: LineProcessTypeEnum.FieldsName.ID,
-               showColumnName: LineProcessTypeEnum.FieldsName.Description
+               reverseColumnName: Obberel.DI.TableAdapterDomain<LineProcessTypeEnum>.FieldsName.ID,
+               showColumnName: Obberel.DI.TableAdapterDomain<LineProcessTypeEnum>.FieldsName.Description
            );
         }
         public KeyValuePair<string, Dictionary<object, string>> DisagreedStatusIdExtension()
@@ -267,8 +267,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<DisagreementContractType>(
                dataBase: _dbContractOne,
                sourceColumnName: ContractLineAbstract.FieldsName.DisagreedStatusId,
-               reverseColumnName: DisagreementContractTypeEnum.FieldsName.ID,
-               showColumnName: DisagreementContractTypeEnum.FieldsName.Description
+               reverseColumnName: Obberel.DI.TableAdapterDomain<DisagreementContractTypeEnum>.FieldsName.ID,
+               showColumnName: Obberel.DI.TableAdapterDomain<DisagreementContractTypeEnum>.FieldsName.Description
            );
         }
         /// <summary>
@@ -309,8 +309,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<ReadjustmentValueType>(
                 dataBase: _dbContractOne,
                 sourceColumnName: ContractLineAbstract.FieldsName.ReadjustmentValueType,
-                reverseColumnName: ReadjustmentValueTypeEnum.FieldsName.ID,
-                showColumnName: ReadjustmentValueTypeEnum.FieldsName.Description
+                reverseColumnName: Obberel.DI.TableAdapterDomain<ReadjustmentValueTypeEnum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<ReadjustmentValueTypeEnum>.FieldsName.Description
             );
         }
         /// <summary>
@@ -329,8 +329,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<LineProcessType>(
                     dataBase: _dbContractOne,
                     sourceColumnName: ContractLineAbstract.FieldsName.LineProcessType,
-                    reverseColumnName: LineProcessTypeEnum.FieldsName.ID,
-                    showColumnName: LineProcessTypeEnum.FieldsName.Description
+                    reverseColumnName: Obberel.DI.TableAdapterDomain<LineProcessTypeEnum>.FieldsName.ID,
+                    showColumnName: Obberel.DI.TableAdapterDomain<LineProcessTypeEnum>.FieldsName.Description
             );
         }
         /// <summary>
@@ -350,8 +350,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<GuaranteedMinimumType>(
                     dataBase: _dbContractOne,
                     sourceColumnName: ContractLineAbstract.FieldsName.GuaranteedMinimumType,
-                    reverseColumnName: GuaranteedMinimumTypeEnum.FieldsName.ID,
-                    showColumnName: GuaranteedMinimumTypeEnum.FieldsName.Description
+                    reverseColumnName: Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.ID,
+                    showColumnName: Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.Description
             );
         }
         public KeyValuePair<string, Dictionary<object, string>> GuaranteedSeq()
@@ -387,8 +387,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<SaleRepRangeType>(
               dataBase: _dbContractOne,
               sourceColumnName: ContractLineAbstract.FieldsName.SaleRepRangeType,
-              reverseColumnName: SaleRepRangeTypeEnum.FieldsName.ID,
-              showColumnName: SaleRepRangeTypeEnum.FieldsName.Description
+              reverseColumnName: Obberel.DI.TableAdapterDomain<SaleRepRangeTypeEnum>.FieldsName.ID,
+              showColumnName: Obberel.DI.TableAdapterDomain<SaleRepRangeTypeEnum>.FieldsName.Description
           );
         }
 
@@ -397,8 +397,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<SaleReportValueSource>(
                 dataBase: _dbContractOne,
                 sourceColumnName: ContractLineAbstract.FieldsName.SaleReportValueSource,
-                reverseColumnName: SaleReportValueSourceEnum.FieldsName.ID,
-                showColumnName: SaleReportValueSourceEnum.FieldsName.Description
+                reverseColumnName: Obberel.DI.TableAdapterDomain<SaleReportValueSourceEnum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<SaleReportValueSourceEnum>.FieldsName.Description
             );
         }
         public KeyValuePair<string, Dictionary<object, string>> GetNegotiationType()
@@ -406,8 +406,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<ExpParamNegotiationType>(
                dataBase: _dbContractOne,
                sourceColumnName: ContractOne.DI.Contracts.ContractLineNegotiations.ContractLineNegotiation.FieldsName.NegotiationType,
-               reverseColumnName: ExpParamNegotiationTypeEnum.FieldsName.ID,
-               showColumnName: ExpParamNegotiationTypeEnum.FieldsName.Description
+               reverseColumnName: Obberel.DI.TableAdapterDomain<ExpParamNegotiationTypeEnum>.FieldsName.ID,
+               showColumnName: Obberel.DI.TableAdapterDomain<ExpParamNegotiationTypeEnum>.FieldsName.Description
            );
         }
         /// <summary>
@@ -418,8 +418,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<ClassificationProvisionType>(
                 dataBase: _dbContractOne,
                 sourceColumnName: ContractOne.DI.Provisions.RentMeasurements.RentMeasurement.FieldsName.ClassificationProvisionType,
-                reverseColumnName: ClassificationProvisionTypeEnum.FieldsName.ID,
-                showColumnName: ClassificationProvisionTypeEnum.FieldsName.Description
+                reverseColumnName: Obberel.DI.TableAdapterDomain<ClassificationProvisionTypeEnum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<ClassificationProvisionTypeEnum>.FieldsName.Description
                 );
         }
 
@@ -443,8 +443,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<SourceApplication>(
                    dataBase: _dbContractOne,
                    sourceColumnName: fieldName,
-                   reverseColumnName: SourceApplicationEnum.FieldsName.ID,
-                   showColumnName: SourceApplicationEnum.FieldsName.Description
+                   reverseColumnName: Obberel.DI.TableAdapterDomain<SourceApplicationEnum>.FieldsName.ID,
+                   showColumnName: Obberel.DI.TableAdapterDomain<SourceApplicationEnum>.FieldsName.Description
                );
         }
 
@@ -479,8 +479,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<InstallmentStatus>(
                dataBase: _dbContractOne,
                sourceColumnName: ContractOne.DI.Contracts.Billings.Domain.Installment.FieldsName.InstallmentStatusId,
-               reverseColumnName: InstallmentStatusEnum.FieldsName.ID,
-               showColumnName: InstallmentStatusEnum.FieldsName.Description
+               reverseColumnName: Obberel.DI.TableAdapterDomain<InstallmentStatusEnum>.FieldsName.ID,
+               showColumnName: Obberel.DI.TableAdapterDomain<InstallmentStatusEnum>.FieldsName.Description
            );
         }
         /// <summary>
@@ -491,8 +491,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<ContractModificationStatus>(
                dataBase: _dbContractOne,
                sourceColumnName: fieldName,
-               reverseColumnName: EContractModificationStatus.FieldsName.ID,
-               showColumnName: EContractModificationStatus.FieldsName.Description
+               reverseColumnName: Obberel.DI.TableAdapterDomain<EContractModificationStatus>.FieldsName.ID,
+               showColumnName: Obberel.DI.TableAdapterDomain<EContractModificationStatus>.FieldsName.Description
            );
         }
         /// <summary>
@@ -503,8 +503,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<ContractType>(
                 dataBase: _dbContractOne,
                 sourceColumnName: fieldName,
-                reverseColumnName: ContractTypeEnum.FieldsName.ID,
-                showColumnName: ContractTypeEnum.FieldsName.Description);
+                reverseColumnName: Obberel.DI.TableAdapterDomain<ContractTypeEnum>.FieldsName.ID,
+                showColumnName: Obberel.DI.TableAdapterDomain<ContractTypeEnum>.FieldsName.Description);
         }
 
         /// <summary>
@@ -515,8 +515,8 @@ namespace ContractOne.UI.Helpers
             return GridViewExtensionAdapter.CreateFormatGridParam<ContractModificationPlace>(
               dataBase: _dbContractOne,
               sourceColumnName: fieldName,
-              reverseColumnName: EContractModificationPlace.FieldsName.ID,
-              showColumnName: EContractModificationPlace.FieldsName.Description
+              reverseColumnName: Obberel.DI.TableAdapterDomain<EContractModificationPlace>.FieldsName.ID,
+              showColumnName: Obberel.DI.TableAdapterDomain<EContractModificationPlace>.FieldsName.Description
           );
         }
 

@@ -104,7 +104,7 @@ namespace ContractOne.UI.Measurements
         {
             GridViewExtensionsHelper helper = new GridViewExtensionsHelper(companyDb);
 
-            var docSatusMediton = db.CreateFormatGridParam<MeasurementStatus>(MeasurementAdjustment.FieldsName.MeasurementStatusId, MeasurementStatusEnum.FieldsName.ID, new[] { MeasurementStatusEnum.FieldsName.Description });
+            var docSatusMediton = db.CreateFormatGridParam<MeasurementStatus>(MeasurementAdjustment.FieldsName.MeasurementStatusId, Obberel.DI.TableAdapterDomain<MeasurementStatusEnum>.FieldsName.ID, new[] { Obberel.DI.TableAdapterDomain<MeasurementStatusEnum>.FieldsName.Description });
             // Status ids are shown as the MeasurementStatus description, and the invoice and order
             // statuses use the document status extension.
             viewMsrAdjustment.FormatGrid<MeasurementAdjustment>(db, docSatusMediton, helper.GetDocStatusExtension(MeasurementAdjustment.FieldsName.InvoiceDocStatus), helper.GetDocStatusExtension(MeasurementAdjustment.FieldsName.OrderDocStatus));

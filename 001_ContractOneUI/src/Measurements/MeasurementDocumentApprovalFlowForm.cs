@@ -85,7 +85,7 @@ public class MeasurementDocumentApprovalFlowForm : Obberel.UI.Form
     {
         // Maps the StatusId column to the status description, so the grid shows text instead of
         // the numeric id.
-        var approvalStatusParam = GridViewExtensionAdapter.CreateFormatGridParam<ApprovalFlowStatus>(db, ApprovalFlow.FieldsName.StatusId, ApprovalFlowStatusEnum.FieldsName.ID, ApprovalFlowStatusEnum.FieldsName.Description);
+        var approvalStatusParam = GridViewExtensionAdapter.CreateFormatGridParam<ApprovalFlowStatus>(db, ApprovalFlow.FieldsName.StatusId, Obberel.DI.TableAdapterDomain<ApprovalFlowStatusEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<ApprovalFlowStatusEnum>.FieldsName.Description);
         
         var approvalFlowOrder = new List<string>()
         {

@@ -187,7 +187,7 @@ public partial class BeneficiaryProvisionDistributionForm : Form
     private void SetGridViewBeneficiaryProvisionOrder(DBContractOne db)
     {
         var companySourceParam = GridViewExtension.CreateFormatGridParam<CompanySource>(db, BeneficiaryProvisionDocMarketing.FieldsName.CompanyId, CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName);
-        var classificationProvisionTypeParam = GridViewExtension.CreateFormatGridParam<ClassificationProvisionType>(db, BeneficiaryProvisionDocMarketing.FieldsName.ClassificationProvisionType, ClassificationProvisionTypeEnum.FieldsName.ID, ClassificationProvisionTypeEnum.FieldsName.Description);
+        var classificationProvisionTypeParam = GridViewExtension.CreateFormatGridParam<ClassificationProvisionType>(db, BeneficiaryProvisionDocMarketing.FieldsName.ClassificationProvisionType, Obberel.DI.TableAdapterDomain<ClassificationProvisionTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<ClassificationProvisionTypeEnum>.FieldsName.Description);
         var classficationParam = GridViewExtension.CreateFormatGridParam<Classification>(db, BeneficiaryProvisionDocMarketing.FieldsName.ContractClassificationId, Classification.FieldsName.Id, Classification.FieldsName.Name);
         // Payment methods and projects belong to the company database, so these two lookups use
         // Program.GetCompanyDb() rather than the db passed in.
@@ -302,7 +302,7 @@ public partial class BeneficiaryProvisionDistributionForm : Form
         // These lookups match those of the order grid one for one; a new coded column in the
         // shared row type needs a parameter in both places.
         var companySourceParam = GridViewExtension.CreateFormatGridParam<CompanySource>(db, BeneficiaryProvisionDocMarketing.FieldsName.CompanyId, CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName);
-        var classificationProvisionTypeParam = GridViewExtension.CreateFormatGridParam<ClassificationProvisionType>(db, BeneficiaryProvisionDocMarketing.FieldsName.ClassificationProvisionType, ClassificationProvisionTypeEnum.FieldsName.ID, ClassificationProvisionTypeEnum.FieldsName.Description);
+        var classificationProvisionTypeParam = GridViewExtension.CreateFormatGridParam<ClassificationProvisionType>(db, BeneficiaryProvisionDocMarketing.FieldsName.ClassificationProvisionType, Obberel.DI.TableAdapterDomain<ClassificationProvisionTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<ClassificationProvisionTypeEnum>.FieldsName.Description);
         var classficationParam = GridViewExtension.CreateFormatGridParam<Classification>(db, BeneficiaryProvisionDocMarketing.FieldsName.ContractClassificationId, Classification.FieldsName.Id, Classification.FieldsName.Name);
         var paymentParam = GridViewExtension.CreateFormatGridParam<PaymentMethod>(Program.GetCompanyDb(), BeneficiaryProvisionDocMarketing.FieldsName.ContractPaymentMethod, PaymentMethod.FieldsName.PayMethCod, PaymentMethod.FieldsName.Descript);
         var projectParam = GridViewExtension.CreateFormatGridParam<ProjectCode>(Program.GetCompanyDb(), BeneficiaryProvisionDocMarketing.FieldsName.ContractProjectId, ProjectCode.FieldsName.PrjCode, ProjectCode.FieldsName.PrjName);

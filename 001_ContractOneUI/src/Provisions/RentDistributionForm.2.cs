@@ -805,20 +805,20 @@ public partial class RentDistributionForm : Obberel.UI.Form
 		var param1 = GridViewExtension.CreateFormatGridParam<LineSource>(
 			db,
 			ContractLine.FieldsName.SourceId,
-			LineSourceNum.FieldsName.ID,
-			LineSourceNum.FieldsName.Description);
+			Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID,
+			Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
 
 		var param2 = GridViewExtension.CreateFormatGridParam<BillingType>(
 			db,
 			ContractLine.FieldsName.BillingType,
-			BillingTypeEnum.FieldsName.ID,
-			BillingTypeEnum.FieldsName.Description);
+			Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.ID,
+			Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.Description);
 
 		var param3 = GridViewExtension.CreateFormatGridParam<RecurrenceType>(
 			db,
 			ContractLine.FieldsName.RecurrenceType,
-			RecurrenceTypeEnum.FieldsName.ID,
-			RecurrenceTypeEnum.FieldsName.Description);
+			Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID,
+			Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description);
 
 		var param4 = extensions.CalculationTypeExprension();
 
@@ -833,14 +833,14 @@ public partial class RentDistributionForm : Obberel.UI.Form
 		var param6 = GridViewExtension.CreateFormatGridParam<ExpParamNegotiationType>(
 			db,
 			ContractLineNegotiation.FieldsName.NegotiationType,
-			ExpParamNegotiationTypeEnum.FieldsName.ID,
-			ExpParamNegotiationTypeEnum.FieldsName.Description);
+			Obberel.DI.TableAdapterDomain<ExpParamNegotiationTypeEnum>.FieldsName.ID,
+			Obberel.DI.TableAdapterDomain<ExpParamNegotiationTypeEnum>.FieldsName.Description);
 
 		var param7 = GridViewExtension.CreateFormatGridParam<GuaranteedMinimumType>(
 			db,
 			ContractLine.FieldsName.GuaranteedMinimumType,
-			GuaranteedMinimumTypeEnum.FieldsName.ID,
-			GuaranteedMinimumTypeEnum.FieldsName.Description);
+			Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.ID,
+			Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.Description);
 
 		viewLine.FormatGrid<BillingCalculation>(
 			db,

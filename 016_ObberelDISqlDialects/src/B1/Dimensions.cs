@@ -22,6 +22,16 @@ namespace Obberel.DI.B1.CenterCosts
             public static readonly string DimActive = "DimActive";
         }
 
+        /// <summary>The codes (DimCode) of the company's five cost-centre dimensions.</summary>
+        public struct Dimensions
+        {
+            public const short First = 1;
+            public const short Second = 2;
+            public const short Third = 3;
+            public const short Fourth = 4;
+            public const short Fifth = 5;
+        }
+
         private readonly TableAdapterField m_DimCode = new TableAdapterField(FieldsName.DimCode, FieldsName.DimCode, DbType.Int16, isKey: true);
         private readonly TableAdapterField m_DimName = new TableAdapterField(FieldsName.DimName, FieldsName.DimName, 30);
         private readonly TableAdapterField m_DimDesc = new TableAdapterField(FieldsName.DimDesc, FieldsName.DimDesc, 100);

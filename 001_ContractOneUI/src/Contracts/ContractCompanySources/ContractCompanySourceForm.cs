@@ -165,16 +165,16 @@ namespace ContractOne.UI.Contracts.ContractCompanySources
             var ext = new ChooseFromListHelper(
                 viewContractCompSource.Columns[ContractCompanySource.FieldsName.CompanySourceId],
                 viewContractCompSource.Columns[ContractCompanySource.FieldsName.CompanySourceName],
-                new TableQuery(DBContractOne.CreateObject<Settings.CompanySource>()),
-                Settings.CompanySource.FieldsName.Id,
-                Settings.CompanySource.FieldsName.CompanyName,
+                new TableQuery(DBContractOne.CreateObject<ContractOne.DI.Settings.CompanySource>()),
+                ContractOne.DI.Settings.CompanySource.FieldsName.Id,
+                ContractOne.DI.Settings.CompanySource.FieldsName.CompanyName,
                 "Empresas".i18n()
             );
 
-            ext.VisbleColumns.Add(Settings.CompanySource.FieldsName.Id);
-            ext.VisbleColumns.Add(Settings.CompanySource.FieldsName.CompanyName);
-            ext.VisbleColumns.Add(Settings.CompanySource.FieldsName.BusinessPlaceId);
-            ext.VisbleColumns.Add(Settings.CompanySource.FieldsName.BusinessPlaceName);
+            ext.VisbleColumns.Add(ContractOne.DI.Settings.CompanySource.FieldsName.Id);
+            ext.VisbleColumns.Add(ContractOne.DI.Settings.CompanySource.FieldsName.CompanyName);
+            ext.VisbleColumns.Add(ContractOne.DI.Settings.CompanySource.FieldsName.BusinessPlaceId);
+            ext.VisbleColumns.Add(ContractOne.DI.Settings.CompanySource.FieldsName.BusinessPlaceName);
 
             ext.BeforeTryGetRecord += ChooseCompSource_BeforeTryGetRecord!;
             ext.AfterTryGetRecord += ChooseCompSource_AfterTryGetRecord!;
@@ -185,12 +185,12 @@ namespace ContractOne.UI.Contracts.ContractCompanySources
             try
             {
                 var cmpDb = Program.GetCompanyDb();
-                var migration = DBContractOne.CreateObject<Settings.CompanySource>();
+                var migration = DBContractOne.CreateObject<ContractOne.DI.Settings.CompanySource>();
                 var tableQry = new TableQuery(migration);
                 // The company list is narrowed to entries whose CompanyDb equals the current
                 // company database; the unfiltered query built in FormatGridCompanySource is
                 // replaced on every lookup.
-                tableQry.Where.Add(new QueryParam(migration.Collumns[Settings.CompanySource.FieldsName.CompanyDb], cmpDb));
+                tableQry.Where.Add(new QueryParam(migration.Collumns[ContractOne.DI.Settings.CompanySource.FieldsName.CompanyDb], cmpDb));
 
                 (sender as ChooseFromListHelper).Query = tableQry;
             }
@@ -211,10 +211,10 @@ namespace ContractOne.UI.Contracts.ContractCompanySources
                 // The record keys read here must be among the columns shown in the pick list;
                 // BusinessPlaceId and BusinessPlaceName are stored on the row even though the grid
                 // does not show them.
-                selected.CompanySourceId = e.Record[Settings.CompanySource.FieldsName.Id].To<int>();
-                selected.CompanySourceName = e.Record[Settings.CompanySource.FieldsName.CompanyName].To<string>();
-                selected.BusinessPlaceId = e.Record[Settings.CompanySource.FieldsName.BusinessPlaceId].To<int>();
-                selected.BusinessPlaceName = e.Record[Settings.CompanySource.FieldsName.BusinessPlaceName].To<string>();
+                selected.CompanySourceId = e.Record[ContractOne.DI.Settings.CompanySource.FieldsName.Id].To<int>();
+                selected.CompanySourceName = e.Record[ContractOne.DI.Settings.CompanySource.FieldsName.CompanyName].To<string>();
+                selected.BusinessPlaceId = e.Record[ContractOne.DI.Settings.CompanySource.FieldsName.BusinessPlaceId].To<int>();
+                selected.BusinessPlaceName = e.Record[ContractOne.DI.Settings.CompanySource.FieldsName.BusinessPlaceName].To<string>();
                 // A row typed into the new-item line may not be in Lines yet, so it is added once
                 // here; Contains stops a second pick on the same row from adding it twice.
                 if (!_gridEdit.Lines.Contains(selected))

@@ -467,13 +467,13 @@ namespace ContractOne.UI.Contracts.ContractModifications
             var companyDB = Program.GetCompanyDb();
 
             var measurementByFormat = GridViewExtensionAdapter.CreateFormatGridParam<MeasurementBy>(dbC1, ContractAdditiveLine.FieldsName.MeasurementById,
-                MeasurementByEnum.FieldsName.ID, MeasurementByEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<MeasurementByEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<MeasurementByEnum>.FieldsName.Description);
 
             var measureUnitFormat =
                 new KeyValuePair<string, Dictionary<object, string>>(ContractAdditiveLine.FieldsName.MeasureUnitId, new UnitMeasurementService().GetUnits());
 
             var lineSourceFormat = GridViewExtensionAdapter.CreateFormatGridParam<LineSource>(dbC1, ContractAdditiveLine.FieldsName.SourceId,
-                LineSourceNum.FieldsName.ID, LineSourceNum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
 
             var usageFormat = companyDB.CreateFormatGridParam<Usage>(ContractAdditiveLine.FieldsName.UsageId, Usage.FieldsName.ID,
                 Usage.FieldsName.Usage);
@@ -485,18 +485,18 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 Warehouse.FieldsName.WhsName);
 
             var lineConsInventFormat = GridViewExtensionAdapter.CreateFormatGridParam<LineSource>(dbC1, ContractAdditiveLine.FieldsName.SourceId,
-                LineSourceNum.FieldsName.ID, LineSourceNum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
 
             var billingTypeFormat = GridViewExtensionAdapter.CreateFormatGridParam<BillingType>(dbC1, ContractAdditiveLine.FieldsName.BillingType,
-                BillingTypeEnum.FieldsName.ID, BillingTypeEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.Description);
 
             var recurrenceTypeFormat = GridViewExtensionAdapter.CreateFormatGridParam<RecurrenceType>(dbC1, ContractAdditiveLine.FieldsName.RecurrenceType,
-                RecurrenceTypeEnum.FieldsName.ID, RecurrenceTypeEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description);
 
-            var financialIndexFormat = GridViewExtension.CreateFormatGridParam<FinancialIndex>(dbC1, ContractAdditiveLine.FieldsName.FinancialIndexId, FinancialIndex.FieldsName.ID,
-                FinancialIndex.FieldsName.Symbol);
+            var financialIndexFormat = GridViewExtension.CreateFormatGridParam<ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex>(dbC1, ContractAdditiveLine.FieldsName.FinancialIndexId, ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex.FieldsName.ID,
+                ContractOne.DI.Contracts.FinancialIndexes.FinancialIndex.FieldsName.Symbol);
             var minimumValueTypeFormat = GridViewExtensionAdapter.CreateFormatGridParam<MinimumValueType>(dbC1, ContractAdditiveLine.FieldsName.MinimumValueTypeId,
-                MinimumValueTypeEnum.FieldsName.ID, MinimumValueTypeEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<MinimumValueTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<MinimumValueTypeEnum>.FieldsName.Description);
 
             var prjCodeFormat = companyDB.CreateFormatGridParam<ProjectCode>(ContractAdditiveLine.FieldsName.PrjCode, ProjectCode.FieldsName.PrjCode,
                 ProjectCode.FieldsName.PrjName);
@@ -505,21 +505,21 @@ namespace ContractOne.UI.Contracts.ContractModifications
                  ContractSboService.GetUserFieldValuesFromSegment());
 
             var readjustmentValueTypeFormat = GridViewExtensionAdapter.CreateFormatGridParam<ReadjustmentValueType>(dbC1, ContractAdditiveLine.FieldsName.ReadjustmentValueType,
-                ReadjustmentValueTypeEnum.FieldsName.ID, ReadjustmentValueTypeEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<ReadjustmentValueTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<ReadjustmentValueTypeEnum>.FieldsName.Description);
 
             var calculationTypeFormat = _extensionsHelper.CalculationTypeExprension();
 
             var saleReportValueSourceFormat = GridViewExtensionAdapter.CreateFormatGridParam<SaleReportValueSource>(dbC1,
                 ContractAdditiveLine.FieldsName.SaleReportValueSource,
-                SaleReportValueSourceEnum.FieldsName.ID, SaleReportValueSourceEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<SaleReportValueSourceEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<SaleReportValueSourceEnum>.FieldsName.Description);
 
             var productPriceSourceFormat = GridViewExtensionAdapter.CreateFormatGridParam<ProductPriceSource>(dbC1,
                 ContractAdditiveLine.FieldsName.ProductPriceSource,
-                ProductPriceSourceEnum.FieldsName.ID, ProductPriceSourceEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<ProductPriceSourceEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<ProductPriceSourceEnum>.FieldsName.Description);
 
             var guaranteedMinimumTypeFormat = GridViewExtensionAdapter.CreateFormatGridParam<GuaranteedMinimumType>(dbC1,
                 ContractLineAbstract.FieldsName.GuaranteedMinimumType,
-                GuaranteedMinimumTypeEnum.FieldsName.ID, GuaranteedMinimumTypeEnum.FieldsName.Description);
+                Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<GuaranteedMinimumTypeEnum>.FieldsName.Description);
 
             _gridViewEditableLines = new GridViewEditable<ContractAdditiveLine>(viewAdditiveServiceLine, _additive.Lines,
                 measurementByFormat, measureUnitFormat, lineSourceFormat, usageFormat, billingTypeFormat,
