@@ -11,9 +11,7 @@ using ContractOne.Business.CenterCostUsers;
 using ContractOne.Business.Classifications;
 using ContractOne.Business.Contracts;
 using ContractOne.Business.DocumentsNumberings;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Business.DocumentsPurchase;
-#endif
 using ContractOne.Business.FIscalNumbers;
 using ContractOne.Business.Historic;
 using ContractOne.Business.Measuriment;
@@ -432,8 +430,8 @@ namespace ContractOne.Web{
             services.AddScoped<IDimensionRepository,DimensionRepository>();
             services.AddScoped<ICompanySourceRepository,CompanySourceRepository>();
             services.AddScoped<IItemRepository,ItemRepository>();
+            services.AddScoped<ICenterCostsCodeRepository,ContractOne.Infra.BusinessOne.CenterCosts.CenterCostsCodeRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<ICenterCostsCodeRepository,CenterCostsCodeRepository>();
             services.AddScoped<IProjectRepository,ProjectRepository>();
 #endif
             services.AddScoped<IMeasurementUnitRepository,MeasurementUnitRepository>();
@@ -481,7 +479,7 @@ namespace ContractOne.Web{
             services.AddScoped<IClassificationRepository,ClassificationRepository>();
             services.AddScoped<IClassificationTypeRepository,ClassificationTypeRepository>();
             services.AddScoped<IClassificationProvisionTypeRepository,ClassificationProvisionTypeRepository>();
-            services.AddScoped<IClassificationUserRepository,ClassificationUserRepository>();
+            services.AddScoped<IClassificationUserRepository,ContractOne.Infra.Classifications.ClassificationUserRepository>();
             services.AddScoped<IUnitMeasureRepository,UnitMeasureRepository>();
             services.AddScoped<IUnitTypeRepository,UnitTypeRepository>();
             services.AddScoped<IGuaranteeTaxRepository,GuaranteeTaxRepository>();
@@ -495,7 +493,7 @@ namespace ContractOne.Web{
             services.AddScoped<IDisagreementContractTypeRepository,DisagreementContractTypeRepository>();
             services.AddScoped<IReadjustmentValueTypeRepository,ReadjustmentValueTypeRepository>();
             services.AddScoped<IContractTypeRepository,ContractTypeRepository>();
-            services.AddScoped<IDiscountGroupRepository,DiscountGroupRepository>();
+            services.AddScoped<IDiscountGroupRepository,ContractOne.Infra.Settings.DiscountGroups.DiscountGroupRepository>();
             services.AddScoped<IWithholdingTaxRepository,WithholdingTaxRepository>();
             services.AddScoped<IContractStatusRepository,ContractStatusRepository>();
             services.AddScoped<ICountryRepository,CountryRepository>();
@@ -531,7 +529,7 @@ namespace ContractOne.Web{
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDiscountRepository,ContractDiscountRepository>();
 #endif
-            services.AddScoped<IContractDocumentRepository,ContractDocumentRepository>();
+            services.AddScoped<IContractDocumentRepository,ContractOne.Infra.Contracts.ContractDocuments.ContractDocumentRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDocumentAttachRepository, ContractDocumentAttachRepository>();
 #endif
@@ -566,7 +564,7 @@ namespace ContractOne.Web{
 #endif
             services.AddScoped<ICustomLanguageRepository,CustomLanguageRepository>();
             services.AddScoped<IDocumentTempRepository, DocumentTempRepository>();
-            services.AddScoped<IBusinessPlaceRepository,BusinessPlaceRepository>();
+            services.AddScoped<IBusinessPlaceRepository,ContractOne.Infra.BusinessOne.BusinessPlaces.BusinessPlaceRepository>();
             services.AddScoped<IAdministrationArchiveRepository, AdministrationArchiveRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalSequenceRepository,ApprovalSequenceRepository>();
@@ -627,9 +625,7 @@ namespace ContractOne.Web{
             services.AddScoped<IContractAdditiveLineItemRepository,ContractAdditiveLineItemRepository>();
             services.AddScoped<IContractDownPaymentSequenceRepository,ContractDownPaymentSequenceRepository>();
             services.AddScoped<IDisagreementContractApprovalRepository,DisagreementContractApprovalRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IDisagreementContractRepository,DisagreementContractRepository>();
-#endif
+            services.AddScoped<ContractOne.Domain.Contracts.IDisagreementContractRepository,ContractOne.Infra.Contracts.DisagreementContractRepository>();
             services.AddScoped<IUndertakingProductRepository,UndertakingProductRepository>();
             services.AddScoped<IDisagreementContractLineRepository,DisagreementContractLineRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
@@ -670,13 +666,13 @@ namespace ContractOne.Web{
             services.AddScoped<IContractAdditiveDocumentRepository,ContractAdditiveDocumentRepository>();
             services.AddScoped<IDisagreementContractDocument,DisagremeentContractDocumentRepository>();
             services.AddScoped<IDisagreementContractDocumentAttach,DisagreementDocumentAttachRepository>();
-            services.AddScoped<ITypeDocumentRepository,TypeDocumentRepository>();
+            services.AddScoped<ITypeDocumentRepository,ContractOne.Infra.Settings.TypesDocuments.TypeDocumentRepository>();
             services.AddScoped<ITypeDocumentService,TypeDocumentService>();
             services.AddScoped<ITypeValueRepository,TypeValueRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractModificationRepository,ContractModificationRepository>();
 #endif
-            services.AddScoped<IContractModificationLineRepository,ContractModificationLineRepository>();
+            services.AddScoped<IContractModificationLineRepository,ContractOne.Infra.Contracts.ContractModifications.ContractModificationLineRepository>();
             services.AddScoped<IPaymentTermRepository,PaymentTermsRepository>();
             services.AddScoped<IMeasurementApportionmentLineRepository,MeasurementApportionmentLineRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
@@ -687,7 +683,7 @@ namespace ContractOne.Web{
             // IDimensionRepository is also registered above, so this later entry is the one
             // resolved.
             services.AddScoped<IDimensionRepository,DimensionRepository>();
-            services.AddScoped<IPurchaseTaxModelUserRepository,PurchaseTaxModelUserRepository>();
+            services.AddScoped<IPurchaseTaxModelUserRepository,ContractOne.Infra.Settings.TaxModelUsers.PurchaseTaxModelUserRepository>();
             services.AddScoped<IBillingRepository,BillingRepository>();
             services.AddScoped<IUoMMasterDataRepository,UoMMasterDataRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
@@ -706,7 +702,7 @@ namespace ContractOne.Web{
             services.AddScoped<IPermissionSbo,PermissionSbo>();
             services.AddScoped<IServerInfoRepository,ServerInfoRepository>();
 
-            services.AddScoped<IContractCompanySourceRepository,ContractCompanySourceRepository>();
+            services.AddScoped<IContractCompanySourceRepository,ContractOne.Infra.Contracts.ContractCompanySources.ContractCompanySourceRepository>();
         }
         private static void RegisterServices(IServiceCollection services){
             // One UserSession per request scope. Services in the same request share it.
@@ -756,9 +752,7 @@ namespace ContractOne.Web{
             services.AddScoped< ICenterCostUserService,  CenterCostUserService>();
             services.AddScoped< IAdditiveBusinessPartnerService,  AdditiveBusinessPartnerService>();
             services.AddScoped< ContractOne.Domain.Contracts.Disagreement.IDisagreementContractService,  ContractOne.Domain.Contracts.Disagreement.DisagreementContractService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped< ContractOne.Domain.Contracts.ContractProducts.IContractProductService,  ContractProductService>();
-#endif
+            services.AddScoped< ContractOne.Domain.Contracts.ContractProducts.IContractProductService,  ContractOne.Domain.Contracts.ContractProducts.ContractProductService>();
             services.AddScoped< IApprovalFlowContractGuaranteePaymentService,  ApprovalFlowContractGuaranteePaymentService>();
             services.AddScoped< ContractOne.Domain.Contracts.ContractLines.IContractLineService,  ContractOne.Domain.Contracts.ContractLines.ContractLineService>();
             services.AddScoped< IWarehouseService,  WarehouseService>();
@@ -795,16 +789,16 @@ namespace ContractOne.Web{
             services.AddScoped<  IUndertakingUserService,  UndertakingUserService>();
             services.AddScoped< IFinancialIndexService,  FinancialIndexService>();
             services.AddScoped< IUndertakingWarehouseService,  UndertakingWarehouseService>();
-            services.AddScoped<  ContractOne.Domain.Approvals.IApprovalPatternService,  ApprovalPatternService>();
+            services.AddScoped<  ContractOne.Domain.Approvals.IApprovalPatternService,  ContractOne.Domain.Approvals.ApprovalPatternService>();
+            // the approval controllers take the service layer's interface
+            services.AddScoped<  ContractOne.Domain.Services.Approvals.IApprovalPatternService,  ContractOne.Business.Approvals.ApprovalPatternService>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalAdditiveService,  ApprovalAdditiveService>();
 #endif
             services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractService>();
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<  IDocumentPurchaseService,  DocumentPurchaseService>();
-#endif
             services.AddScoped< IApprovalDocumentService,  ApprovalDocumentService>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IPurchaseOrderService,  PurchaseOrderService>();
