@@ -32,6 +32,15 @@ namespace Obberel.DI
         }
 
         /// <summary>
+        /// A condition given without a value: IsNull, IsNotNull, or one whose values the caller sets
+        /// afterwards (Value1, Value1Column).
+        /// </summary>
+        public QueryParam(TableAdapterField field, eCondition condition) : this(field)
+        {
+            Condition = condition;
+        }
+
+        /// <summary>
         /// A condition on a column of the query's table named by its name and type.
         /// </summary>
         public QueryParam(string fieldName, System.Data.DbType dbType, object value, eCondition condition = eCondition.Equal)
