@@ -39,6 +39,11 @@ public class Contract
     public List<ContractDiscount> Discounts { get; set; }
     public List<ContractLineDelivery> Deliveries { get; set; }
     public List<ContractUndertaking> Undertakings { get; set; }
+    /// <summary>
+    /// The documents attached to the contract, as the contract services fill them to save.
+    /// </summary>
+    [NotColumn]
+    public List<ContractDocuments.ContractDocument> Documents { get; set; } = [];
 
 
     [Column(IsPrimaryKey = true, IsIdentity = true)]
@@ -48,6 +53,13 @@ public class Contract
     /// True once the contract was read from (or saved to) the database.
     /// </summary>
     public bool ContainsData() => Id != 0;
+
+    /// <summary>
+    /// A customer line is released when billed by measurement, or when the contract makes its
+    /// product available and the line is calculated by expression (as the older Contract does).
+    /// </summary>
+    public bool CanLiberateCustomerLine(ContractLines.ContractLine contractLine)
+        => contractLine.IsBillingByMeasurement() || (AvailableProduct && contractLine.IsBillingByCalculation() && contractLine.IsCalculationTypeExpression());
     [Column]
     public string? AlternateNumber { get; set; }
     [Column]

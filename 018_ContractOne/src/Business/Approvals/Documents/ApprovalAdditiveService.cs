@@ -246,7 +246,6 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
     private void DeduceValue(ContractAdditive doc)
     {
         DeuctedBalanceContractLine(doc);
-        DeductBalanceDiscountContract(doc);
         // The measurement total is refreshed after the balances are deducted, so it reflects them.
         _contractService.UpdateMeasurmentTotal(doc.ContractId.To<int>());
     }
@@ -584,7 +583,7 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
         }
         if (contractAdditive.MultipleAdjustments.IsChkAsForParticipation())
         {
-            contract.AccountsForParticipation = contractAdditive.MultipleAdjustments.ChkAccountsForParticipation;
+            contract.AccountsForParticipation = contractAdditive.MultipleAdjustments.ChkAccountsForParticipation != 0;
         }
         if (contractAdditive.MultipleAdjustments.IsChkPaymentTerms() || contractAdditive.MultipleAdjustments.IsChkCompanyId())
         {
@@ -606,7 +605,7 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
                     {
                         // Only open installments get the new warehouse. Closed ones keep the
                         // warehouse they were issued with.
-                        if (installment.IsOpen)
+                        if (installment.IsOpen())
                         {
                             installment.WhsCode = contractAdditive.MultipleAdjustments.NewWhsCode;
                         }
@@ -704,11 +703,11 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
         {
             // A customer line is released only when the contract allows it. Provider lines are
             // always released.
-            contractLine.Liberated = contract.CanLiberateCustomerLine(contractLine).To<int>();
+            contractLine.Liberated = contract.CanLiberateCustomerLine(contractLine);
         }
         else
         {
-            contractLine.Liberated = true.To<int>();
+            contractLine.Liberated = true;
         }
     }
 
@@ -726,7 +725,7 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
             contractLineNegotiation.EffectiveDateInitial = item.EffectiveDateInitial;
             contractLineNegotiation.EffectiveDateFinal = item.EffectiveDateFinal;
             contractLineNegotiation.NegotiatedValue = item.NegotiatedValue;
-            contractLineNegotiation.NegotiationTypeEnum = item.NegotiationTypeEnum;
+            contractLineNegotiation.NegotiationType = item.NegotiationType;
             contractLine.Negotiations.Add(contractLineNegotiation);
         }
     }
@@ -778,12 +777,12 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
         installment.DateBilling = item.BillingDate;
         installment.DocTotal = item.DocTotal;
         installment.MinimumValue = item.MinimumValueOfInstallment;
-        installment.InstallmentStatusEnum = InstallmentStatusEnum.Open;
+        installment.SetOpen();
         installment.ItemCode = item.ItemCode;
         installment.ItemName = item.ItemName;
         installment.WhsCode = line.WhsCode;
         installment.RecurrenceTypeEnum = item.RecurrenceTypeEnum;
-        installment.SourceEnum = LineSourceNum.Additive;
+        installment.SourceId = (int)LineSourceNum.Additive;
         installment.Sequence = item.Sequence;
         installment.CardCode = contract.CardCode;
         installment.CardName = contract.CardName;
@@ -846,25 +845,25 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
         }
         contractLine.SlpCode = line.SlpCode;
         // MinValue means the due date was not given, so the base due date keeps its default.
-        if (line.DueDate != DateTime.MinValue)
+        if (line.DueDate != null && line.DueDate != DateTime.MinValue)
         {
-            contractLine.DueDateBase = line.DueDate;
+            contractLine.DueDateBase = line.DueDate.Value;
         }
         contractLine.BillingTypeEnum = line.BillingTypeEnum;
         contractLine.RecurrenceTypeEnum = line.RecurrenceTypeEnum;
-        contractLine.MeasurementByEnum = line.MeasurementByEnum;
+        contractLine.MeasurementById = line.MeasurementById;
         // MinValue and null both mean no birthday date.
         contractLine.BirthdayDate = line.BirthdayDate != null && line.BirthdayDate != DateTime.MinValue ?
             line.BirthdayDate : null;
         contractLine.FinancialIndexId = line.FinancialIndexId;
-        contractLine.Readjusted = 0;
+        contractLine.Readjusted = false;
         contractLine.QuotationLineNum = line.QuotationLineNum;
         contractLine.Segment = line.Segment;
-        contractLine.ByParticipation = line.ByParticipation;
+        contractLine.ByParticipation = line.ByParticipation != 0;
         contractLine.ParticipationPercent = line.ParticipationPercent;
         contractLine.LineProcessType = line.LineProcessType;
-        contractLine.ReadjustmentValueTypeEnum = line.ReadjustmentValueTypeEnum;
-        contractLine.UseListItemsEnum = line.UseListItemsEnum;
+        contractLine.ReadjustmentValueType = line.ReadjustmentValueType;
+        contractLine.UseListItems = line.UseListItems;
         contractLine.ContractLineRefId = line.AdditiveLineRefId;
         contractLine.CalculationTypeEnum = line.CalculationTypeEnum;
         // MinValue means the reference date was not given.
@@ -872,14 +871,14 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
         {
             contractLine.ReferenceDate = line.ReferenceDate;
         }
-        contractLine.Guaranteed = line.Guaranteed;
+        contractLine.Guaranteed = line.Guaranteed != 0;
         contractLine.GuaranteedSeq = line.GuaranteedSeq;
-        contractLine.Prorated = line.Prorated;
+        contractLine.Prorated = line.Prorated != 0;
         contractLine.ProratedBaseValue = line.ProratedBaseValue;
         contractLine.SaleRepRangeTypeEnum = line.SaleRepRangeTypeEnum;
         contractLine.SaleReportValueSourceEnum = line.SaleReportValueSourceEnum;
         contractLine.SaleReportValueBase = line.SaleReportValueBase;
-        contractLine.ChargeNegativeBalance = line.ChargeNegativeBalance;
+        contractLine.ChargeNegativeBalance = line.ChargeNegativeBalance != 0;
         contractLine.ProductPriceSourceEnum = line.ProductPriceSourceEnum;
         contractLine.GuaranteedMinimumTypeEnum = line.GuaranteedMinimumTypeEnum;
 
@@ -903,7 +902,7 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
             if (!line.Installments.IsNullOrZero() && !line.Installments.Count.IsNullOrZero())
             {
                 var maxBilling = line.Installments.Max(c => c.BillingDate).Date;
-                if (maxBilling > contract.DateConclusion.Value)
+                if (maxBilling > contract.DateConclusion)
                 {
                     contract.DateConclusion = maxBilling;
                 }
@@ -1068,12 +1067,12 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
         if (additiveLine.IsReadjustment())
         {
             ContractLine contractLine = GetFirstLine(contract, additiveLine);
-            contractLine.Readjusted = 1;
+            contractLine.Readjusted = true;
             // When a guaranteed line is readjusted, the old line loses its guarantee, which passes
             // to the new line.
             if (additiveLine.IsGuaranteed())
             {
-                contractLine.Guaranteed = 0;
+                contractLine.Guaranteed = false;
                 contractLine.GuaranteedSeq = 0;
             }
             _contractLineRepository.Update(contractLine);
@@ -1114,7 +1113,7 @@ public partial class ApprovalAdditiveService : IApprovalAdditiveService
 
     public void UpdateBirthdayDate(ContractLine contractLine, DateTime newBirthdayDate)
     {
-        contractLine.Readjusted = 1;
+        contractLine.Readjusted = true;
         contractLine.BirthdayDate = newBirthdayDate;
         _contractLineRepository.Update(contractLine);
     }

@@ -349,6 +349,19 @@ public class ContractLine
     [NotColumn]
     public List<UserFieldD> UserFieldsTemp { get; set; }
 
+    /// <summary>
+    /// The line's user fields and their values, items and sales-report ranges as the contract
+    /// services fill them to save with the line (as the older ContractLine copy carries them).
+    /// </summary>
+    [NotColumn]
+    public List<ContractOne.Domain.Sbo.UserDataDefinitions.UserFieldD> UserFields { get; set; }
+    [NotColumn]
+    public Dictionary<string, object> UserFieldColumns { get; set; }
+    [NotColumn]
+    public List<ContractOne.Domain.Services.Measurements.ContractLineItem> LineItems { get; set; } = [];
+    [NotColumn]
+    public List<ContractLineSaleRepRange> SaleRepRanges { get; set; } = [];
+
     [NotColumn]
     public ItemToBillDTO? ItemToBillDTO { get; set; }
 
