@@ -39,6 +39,7 @@ using System.Text.Json;
 using HttpMethod = System.Net.Http.HttpMethod;
 using DevExpress.XtraReports.UI;
 using IReturnBillingService = ContractOne.DI.Contracts.Billings.Interfaces.IReturnBillingService;
+using ReturnBilling = ContractOne.DI.Contracts.Billings.Domain.ReturnBilling;
 
 #endregion USING
 

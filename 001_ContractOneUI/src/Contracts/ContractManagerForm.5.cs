@@ -40,6 +40,7 @@ using TableAdapterFieldCollection = Obberel.DI.TableAdapterFieldCollection;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Measurements;
+using DataGrid = Obberel.UI.DataGrid;
 
 namespace ContractOne.UI.Contracts
 {

@@ -32,6 +32,8 @@ using ContractOne.UI.Measurements;
 using ContractOne.Common.Localizations;
 using DevExpress.XtraGrid.Localization;
 using DisagreementContract = ContractOne.DI.Contracts.DisagreementContract;
+using DisagreementContractLine = ContractOne.DI.Contracts.DisagreementContractLine;
+using ContractTypeEnum = ContractOne.DI.Contracts.ContractTypeEnum;
 
 namespace ContractOne.UI.Contracts
 {

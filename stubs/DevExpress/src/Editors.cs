@@ -9,6 +9,9 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
+    /// <summary>Which views a date editor's calendar offers (YearView: months of a year, for month/year dates).</summary>
+    public enum VistaCalendarViewStyle { Default, YearView }
+
     public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
     public enum ShowNullValuePromptOptions { Default = 0, EmptyValue = 1, NullValue = 2, EditorFocused = 4, EditorReadOnly = 8 }

@@ -335,7 +335,7 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
         public DateTime NullDate { get; set; } = DateTime.MinValue;
-        public bool VistaCalendarViewStyle { get; set; }
+        public VistaCalendarViewStyle VistaCalendarViewStyle { get; set; }
         public CalendarView CalendarView { get; set; }
         public DateOnError DateOnError { get; set; }
         public override BaseEdit CreateEditor() => new DateEdit();

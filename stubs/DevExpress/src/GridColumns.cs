@@ -189,6 +189,8 @@ namespace DevExpress.XtraGrid
         public GridColumnSummaryItem(Data.SummaryItemType type, string fieldName, string displayFormat, object tag) : base(type, fieldName, displayFormat) { Tag = tag; }
         public GridColumnSummaryItem(Data.SummaryItemType type, Data.SummaryMode mode, string fieldName, string displayFormat) : base(type, fieldName, displayFormat) { Mode = mode; }
         public Columns.GridColumn Column { get; internal set; }
+        /// <summary>The column's footer shows this summary (kind and format) of its values.</summary>
+        public void SetSummary(Data.SummaryItemType type, string displayFormat) { SummaryType = type; DisplayFormat = displayFormat; }
     }
     public class GridGroupSummaryItem : GridSummaryItem
     {

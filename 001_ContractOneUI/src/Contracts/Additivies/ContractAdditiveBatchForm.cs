@@ -27,6 +27,8 @@ using Contract = ContractOne.DI.Contracts.Contract;
 using ContractAdditiveMultipleAdjustment = ContractOne.DI.Contracts.Additivies.ContractAdditiveMultipleAdjustment;
 using ContractAdditiveMultipleAdjustmentHistoric = ContractOne.DI.Contracts.Additivies.ContractAdditiveMultipleAdjustmentHistoric;
 using Factory = ContractOne.DI.Factory;
+using ContractAdditiveDateConclusion = ContractOne.DI.Contracts.Additivies.ContractAdditiveDateConclusion;
+using ContractTypeEnum = ContractOne.DI.Contracts.ContractTypeEnum;
 
 namespace ContractOne.UI.Contracts.Additivies
 {

@@ -23,6 +23,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Installment = ContractOne.DI.Contracts.Billings.Domain.Installment;
+using DocStatus = Obberel.DI.B1.Documents.DocStatus;
+using eDocStatus = Obberel.DI.B1.Documents.eDocStatus;
 
 namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesProvider
 {
