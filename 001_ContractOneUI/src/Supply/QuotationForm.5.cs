@@ -27,6 +27,7 @@ using StringFormat = System.Drawing.StringFormat;
 using RectangleF = System.Drawing.RectangleF;
 using Size = System.Drawing.Size;
 using Brushes = System.Drawing.Brushes;
+using LayoutSettings = ContractOne.DI.LayoutSettings.LayoutSettings;
 using ContractOne.Common.Localizations;
 using System.Collections.Generic;
 using DevExpress.XtraSplashScreen;

@@ -205,7 +205,7 @@ namespace ContractOne.UI.Supply
             var netCurrentCulturaSAP = CultureInfo.CurrentCulture.Name;
             // The date mask follows the current culture's name and is set before the labels are
             // translated.
-            dateLimitTxt.Properties.Mask.EditMask = DI.Dates.LocalizedDateFormat.ObterFormatoDeDataPara(netCurrentCulturaSAP);
+            dateLimitTxt.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(netCurrentCulturaSAP);
             this.SetText();
             cancelButton.SetText();
             staticText4.SetText();

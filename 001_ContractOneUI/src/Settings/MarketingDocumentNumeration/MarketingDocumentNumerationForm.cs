@@ -36,7 +36,7 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
         /// <summary>
         /// The parameterless constructor opens on the output tab.
         /// </summary>
-        public MarketingDocumentNumerationForm() : this(Settings.MarketingDocNumerationTab.Output)
+        public MarketingDocumentNumerationForm() : this(MarketingDocNumerationTab.Output)
         {
         }
 
@@ -81,14 +81,14 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
             // Handle initial tab selection
             switch (initialTab)
             {
-                case Settings.MarketingDocNumerationTab.Input:
+                case MarketingDocNumerationTab.Input:
                     if (hasInputPermission)
                     {
                         tabMarketingDocNumeration.SelectedTabPage = pageModelUserInput;
                         return;
                     }
                     break;
-                case Settings.MarketingDocNumerationTab.OrderSerie:
+                case MarketingDocNumerationTab.OrderSerie:
                     if (hasDocNumberSeriePermission)
                     {
                         tabMarketingDocNumeration.SelectedTabPage = pageOrderDocNumberSerie;

@@ -21,6 +21,7 @@ using ContractOne.UI;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;
 using ContractOne.UI.Helpers;
+using FileHelper = ContractOne.DI.Budget.FileHelper;
 
 namespace IxreNia.UI.Undertakings
 {
