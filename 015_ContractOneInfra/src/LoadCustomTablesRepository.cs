@@ -145,7 +145,7 @@ namespace ContractOne.Infra
             // undertaking and the caller supplies the value.
             var distributionUndertakingPeriod = AddonHelper.AddonPrefix("UndertakingPeriodAndOwner");
             fluentMappingBuilder
-                .Entity<DomainAssembly::ContractOne.DI.DistributionInvestors.UndertakingsPeriodAndOwner.UndertakingPeriodAndOwner>()
+                .Entity<ContractOne.DI.DistributionInvestors.UndertakingsPeriodAndOwner.UndertakingPeriodAndOwner>()
                 .HasTableName(distributionUndertakingPeriod)
                 .HasPrimaryKey(x => x.UndertakingId, -1);
 
@@ -158,13 +158,13 @@ namespace ContractOne.Infra
             //Sp's
             var distributionSpName = AddonHelper.AddonPrefix("GetDistributionAccountBalance");
             fluentMappingBuilder
-                .Entity<DomainAssembly::ContractOne.DI.DistributionInvestors.StoredProcedures.GetDistributionAccountBalance>()
+                .Entity<ContractOne.DI.DistributionInvestors.StoredProcedures.GetDistributionAccountBalance>()
                 .HasTableName(distributionSpName)
                 .HasPrimaryKey(x => x.Account, -1);
 
             var distributionReportSpName = AddonHelper.AddonPrefix("GetDistributionFinancialReportBalance");
             fluentMappingBuilder
-                .Entity<DomainAssembly::ContractOne.DI.DistributionInvestors.StoredProcedures.GetDistributionFinancialReportBalance>()
+                .Entity<ContractOne.DI.DistributionInvestors.StoredProcedures.GetDistributionFinancialReportBalance>()
                 .HasTableName(distributionReportSpName)
                 .HasPrimaryKey(x => x.ReportId, -1);
 
@@ -172,7 +172,7 @@ namespace ContractOne.Infra
             // Unlike most mappings here, the key is declared without the order argument; with a
             // single key column this changes nothing.
             fluentMappingBuilder
-                .Entity<DomainAssembly::ContractOne.DI.DistributionInvestors.ReleaseTypes.DistributionReleaseType>()
+                .Entity<ContractOne.DI.DistributionInvestors.ReleaseTypes.DistributionReleaseType>()
                 .HasTableName(distributionReleaseTypeName)
                 .HasPrimaryKey(x => x.Id)
                 .HasIdentity(x => x.Id);

@@ -6,7 +6,6 @@ using ContractOne.Domain;
 using ContractOne.Domain.Extensions;
 using LinqToDB;
 using LinqToDB.Data;
-using static ContractOne.DI.DistributionInvestors.ReleaseTypes.BaseReleaseType;
 
 namespace ContractOne.Business.DistributionInvestors.DistributionsCalculation
 {
