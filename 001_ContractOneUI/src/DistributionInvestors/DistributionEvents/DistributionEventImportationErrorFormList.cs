@@ -47,7 +47,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionEvents
                .IncluirCampo(c => c.ReleaseTypeId, "Cod.Tipo Lançamento", false)
                .IncluirCampo(c => c.UndertakingCode, "Cod.Empreencimento", false)
                .IncluirCampo(c => c.EventValue, "Valor", false)
-               .ComoDecimal().Formatada(2)
+               .ComoDecimal(2)
                .IncluirCampo(c => c.ReferenceDate, "Data Referência", false)
                .ComoData()
                .IncluirCampo(c => c.Installments, "Qtde Parcelas", false)
