@@ -64,7 +64,7 @@ public class ContractDownPaymentQueryServiceTests
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentConsumedByMeasurementsExpression(
             drawnDpmAppliedAlias: "T0",
-            measurementId: 14777);
+            measurementIdToIgnore: 14777);
 
         // Assert
         Assert.That(resultado, Does.Contain("MDPSUM1.[MeasurId] <> 14777"));
@@ -76,7 +76,7 @@ public class ContractDownPaymentQueryServiceTests
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentConsumedByMeasurementsExpression(
             drawnDpmAppliedAlias: "T0",
-            measurementId: 1);
+            measurementIdToIgnore: 1);
 
         // Assert
         Assert.That(resultado, Does.Not.Contain("SequenceNumberMeasur"));
@@ -92,7 +92,7 @@ public class ContractDownPaymentQueryServiceTests
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentConsumedByMeasurementsExpression(
             drawnDpmAppliedAlias: "T0",
-            measurementId: 0);
+            measurementIdToIgnore: 0);
 
         // Assert
         Assert.That(resultado, Does.Contain("MDPSUM1.[MeasurId] <> 0"));
@@ -103,8 +103,8 @@ public class ContractDownPaymentQueryServiceTests
     {
         // Arrange / Act
         string resultado = ContractDownPaymentQueryService.GetDownPaymentConsumedByMeasurementsExpression(
-            downPaymentAlias: "T9",
-            measurementId: 0);
+            drawnDpmAppliedAlias: "T9",
+            measurementIdToIgnore: 0);
 
         // Assert
         Assert.That(resultado, Does.Contain("SUM(MDPSUM1.[PaidSum])"));

@@ -179,10 +179,10 @@ internal class MeasurementImportHelper
         d.ItemName = "Item Teste";
         d.QuantityBalance = 10;
         d.LineTotalBalance = 1000;
-        // Measurement by line with monthly apportionment billing is the combination these import
+        // Measurement by value with measurement billing is the combination these import
         // tests run against.
-        d.MeasurementByEnum = MeasurementByEnum.Line;
-        d.BillingTypeEnum = BillingTypeEnum.ApportionmentMonthly;
+        d.MeasurementByEnum = MeasurementByEnum.ByValue;
+        d.BillingTypeEnum = BillingTypeEnum.Measurement;
         return d;
     }
 

@@ -348,7 +348,7 @@ public class MeasurementImportServiceTests
         var enderecoENomeDoArquivo = Path.Combine(enderecoDoArquivo, nomeDoArquivo.i18n());
         // A real DirectoryHelper is used, so this test writes to the system temp folder and leaves
         // the file there. A file from an earlier run would also satisfy the check.
-        var sut = _helper.CriaServico(directoryHelper: new DirectoryHelper());
+        var sut = _helper.CriaServico(directoryMock: new DirectoryHelper());
 
         sut.SaveXmlInDirectory(enderecoDoArquivo);
 

@@ -108,7 +108,7 @@ public class EmailManagerContractNotReadjustedTests
     [Test]
     public void DevePermitirGestorDeEmailDeContratosNaoReajustadosSemPermissaoAdicional()
     {
-        var emailManager = _helper.CreateValidEmailManager(AlertDateBaseTypeEnum.ContractNotReadjusted);
+        var emailManager = _helper.CreateValidEmailManager(AlertDateBaseTypeEnum.ContractNotReadjusted, 0);
 
         Assert.DoesNotThrow(() => emailManager.Validate());
     }

@@ -46,7 +46,7 @@ namespace ContractOne.Tests.DI.Settings.EmailManagers
         /// </summary>
         public EmailManager CreateValidEmailManagerWithCustomQuery(string customQuery)
         {
-            var emailManager = CreateValidEmailManager(AlertDateBaseTypeEnum.CustomQuery, 0);
+            var emailManager = CreateValidEmailManager(AlertDateBaseTypeEnum.Custom, 0);
             emailManager.CustomQuery = customQuery;
 
             return emailManager;

@@ -1,4 +1,4 @@
-using ContractOne.DI.Settings.Emails;            // AuthType, EmailOAuthProvider, EmailSetting
+using ContractOne.DI.Settings.Emails;            // EmailAuthType, EmailOAuthProvider, EmailSetting
 using ContractOne.DI.Settings.SettingEmail;      // configuração de e-mail usada nas cotações
 namespace ContractOne.Tests.DI.Settings.Emails;
 
@@ -31,7 +31,7 @@ public class EmailAccountHelper
             EmailSsl   = true,
             Email      = Origem,
             EmailPassword = "senha",
-            AuthType      = AuthType.ClassicSmtp    // senha de app ou SMTP do cliente
+            AuthType      = (int)EmailAuthType.Smtp    // senha de app ou SMTP do cliente
         };
     }
 
@@ -43,8 +43,8 @@ public class EmailAccountHelper
         EmailSetting sut = CriaConfiguracaoSmtpValida();
         // An empty password keeps validation from depending on it in OAuth2 mode.
         sut.EmailPassword  = string.Empty;              // sem senha de app: a conexão usa token
-        sut.AuthType       = AuthType.OAuth2;           // Google/Microsoft
-        sut.OAuthProvider  = EmailOAuthProvider.Google; // Google
+        sut.AuthType       = (int)EmailAuthType.OAuth2;           // Google/Microsoft
+        sut.OAuthProvider  = (int)EmailOAuthProvider.Google; // Google
         sut.OAuthClientId  = ClientId;
         sut.OAuthClientSecret = ClientSecret;
         sut.OAuthRefreshToken = RefreshToken;
@@ -64,7 +64,7 @@ public class EmailAccountHelper
             EmailSsl      = 1,    // o campo das cotações é numérico: 1 = on
             Email         = Origem,
             EmailPassword = "senha",
-            AuthType      = AuthType.ClassicSmtp // senha de app ou SMTP do cliente
+            AuthType      = (int)EmailAuthType.Smtp // senha de app ou SMTP do cliente
         };
     }
 
@@ -75,8 +75,8 @@ public class EmailAccountHelper
         // same rules.
         SettingEmail cotacoes = CriaConfiguracaoCotacaoSmtpValida();
         cotacoes.EmailPassword = string.Empty; // sem senha de app: a conexão usa token
-        cotacoes.AuthType = AuthType.OAuth2; // Google/Microsoft
-        cotacoes.OAuthProvider = EmailOAuthProvider.Google; // Google
+        cotacoes.AuthType = (int)EmailAuthType.OAuth2; // Google/Microsoft
+        cotacoes.OAuthProvider = (int)EmailOAuthProvider.Google; // Google
         cotacoes.OAuthClientId = ClientId;
         cotacoes.OAuthClientSecret = ClientSecret;
         cotacoes.OAuthRefreshToken = RefreshToken;

@@ -77,7 +77,7 @@ public class EmailSettingValidationTests
         // Na Microsoft o client secret não é exigido.
         EmailSetting msft = _helper.CriaConfiguracaoOAuthValida();
         // Switching provider alone must make the empty secret acceptable.
-        msft.OAuthProvider = EmailOAuthProvider.Microsoft;
+        msft.OAuthProvider = (int)EmailOAuthProvider.Microsoft;
         msft.OAuthClientSecret = string.Empty;
 
         Assert.DoesNotThrow(() => msft.ValidateToSend()); // SUT
