@@ -131,6 +131,8 @@ public class EmailManagerContractResult : TableAdapter
         builder.AppendLine($"[{FieldsName.CardName}]");
         builder.AppendLine($"[{FieldsName.DateStart}]");
         builder.AppendLine($"[{FieldsName.DateEnd}]");
+        builder.AppendLine($"[{FieldsName.CompanyId}]");
+        builder.AppendLine($"[{FieldsName.CompanyName}]");
 
         return builder.ToString();
     }
