@@ -1,7 +1,12 @@
-using ContractOne.Common.Constants;
-using ContractOne.Common.Iso;
 using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.Classifications;
+using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
+using ContractOne.Domain.Measurements;
+using ContractOne.Domain.Measurements.MeasurementLines;
+using ContractOne.Domain.Settings.CompanySources;
+using ContractStatusEnum = ContractOne.Domain.Enums.ContractStatusEnum;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Provisions.InstallmentProvisions;
 using ContractOne.Infra.Linq2Db.Databases;
@@ -12,30 +17,25 @@ namespace ContractOne.Infra.Linq2Db.Provisions;
 public class InstallmentProvisionRepository : BaseRepository<Installment>, IInstallmentProvisionRepository
 {
     /// <summary>
-    /// Any ClassificationProvisionId other than 1 is treated as sprayed in both queries below. For
-    /// example, 0 or 3 selects classification 2.
-    /// </summary>
-    private const int ClassificationProvisionCentralized = 1;
-    private const int ClassificationProvisionSprayed = 2;
-
-    /// <summary>
-    /// Only installments with one of these billing types are candidates for provision.
+    /// Only installments with one of these billing types are candidates for provision; lines
+    /// billed by calculation are read by GetCalculationLines.
     /// </summary>
     private static readonly int[] BillingTypesToRelease = [
-        (int) eBillingType.BillingAndPosting,
-        (int) eBillingType.BillingAndEntryPosting,
-        (int) eBillingType.EntryPosting];
+        (int) BillingTypeEnum.Installment,
+        (int) BillingTypeEnum.Recurrence,
+        (int) BillingTypeEnum.MeasuredInstallment];
 
     /// <summary>
-    /// Installments already in any of these statuses are excluded, so only those not yet measured
-    /// or billed remain.
+    /// Measurements in any of these statuses count as a measurement of the line in the period;
+    /// disapproved and cancelled ones do not.
     /// </summary>
     private static readonly int[] ActiveMeasurementStatuses = [
-        (int) eMeasurementStatus.Completed,
-        (int) eMeasurementStatus.PendingBilling,
-        (int) eMeasurementStatus.ProductionEntryCompleted,
-        (int) eMeasurementStatus.Billed,
-        (int) eMeasurementStatus.Cancelled];
+        (int) MeasurementStatusEnum.PendingDocument,
+        (int) MeasurementStatusEnum.PendingApproved,
+        (int) MeasurementStatusEnum.Approved,
+        (int) MeasurementStatusEnum.PaymentProvisioned,
+        (int) MeasurementStatusEnum.PendingCorrection,
+        (int) MeasurementStatusEnum.BillingAllowed];
 
     private readonly ILoggedCompany _loggedCompany;
 
@@ -52,46 +52,47 @@ public class InstallmentProvisionRepository : BaseRepository<Installment>, IInst
     {
         return Execute(_loggedCompany.CompanyDb, db =>
         {
-            // The filter's CompanyId, contract range and due-date range must all be set. Otherwise
-            // .Value throws when the query is built. Both ranges are inclusive at each end.
+            // Open installments of released lines of approved customer contracts. Unset filter
+            // fields (0, empty, DateTime.MinValue) add no condition; the due-date range is
+            // inclusive at each end.
             var query =
                 from inst in GetTable<Installment>(db)
-                join v in GetTable<Contract.Queries.Models.ViewLineContract?>(db)
-                    on inst.ContractLineId equals v!.ContractLineId
-                join cl in GetTable<ContractLines.Queries.Models.ContractLine>(db)
-                    on v.ContractLineId equals cl.Id
-                where inst.ContractId == v.ContractId
-                      && inst.ActiveInstallment == ActiveIndicator.Yes
+                join cl in GetTable<ContractLine>(db) on inst.ContractLineId equals cl.Id
+                join c in GetTable<Contract>(db) on cl.ContractId equals c.Id
+                join cls in GetTable<Classification>(db) on c.ClassificationId equals cls.Id
+                join cs in GetTable<CompanySource>(db) on c.CompanyId equals cs.Id
+                where inst.InstallmentStatusId == (int)InstallmentStatusEnum.Open
                       && BillingTypesToRelease.Contains(inst.BillingTypeId)
-                      && !ActiveMeasurementStatuses.Contains(inst.InstallmentStatusId)
-                      && inst.CompanyId == filter.CompanyId!.Value
-                      && cl.StatusId == (int)eContractLineStatus.Authorized
-                      && inst.ClassificationId == (filter.ClassificationProvisionId == ClassificationProvisionCentralized 
-                          ? ClassificationProvisionCentralized 
-                          : ClassificationProvisionSprayed)
-                      && filter.FromContractId!.Value <= inst.ContractId
-                      && inst.ContractId <= filter.ToContractId!.Value
-                      && filter.FromDueDate!.Value <= inst.DueDate
-                      && inst.DueDate <= filter.ToDueDate!.Value
+                      && c.ContractStatusId == (int)ContractStatusEnum.Approved
+                      && c.ContractTypeId == (int)ContractTypeEnum.Customer
+                      && cl.Liberated
+                      && (filter.BplId == 0 || cs.BusinessPlaceId == filter.BplId)
+                      && (string.IsNullOrEmpty(filter.CardCode) || c.CardCode == filter.CardCode)
+                      && (string.IsNullOrEmpty(filter.ProjectId) || cl.PrjCode == filter.ProjectId)
+                      && (string.IsNullOrEmpty(filter.PaymentMethodCode) || c.PaymentMethod == filter.PaymentMethodCode)
+                      && (filter.ContractId == 0 || inst.ContractId == filter.ContractId)
+                      && (filter.StartDate == DateTime.MinValue || inst.DueDate >= filter.StartDate)
+                      && (filter.EndDate == DateTime.MinValue || inst.DueDate <= filter.EndDate)
+                orderby inst.Id, inst.Sequence
                 select new InstallmentProvisionDto
                 {
                     Id = inst.Id,
                     ContractId = inst.ContractId,
                     ContractLineId = inst.ContractLineId,
-                    ItemCode = v.ItemCode,
-                    ItemName = v.ItemName,
-                    PrjCode = v.PrjCode,
-                    CardCode = v.CardCode,
-                    CardName = v.CardName,
-                    CalculationTypeId = inst.CalculationTypeId,
-                    CompanyId = inst.CompanyId,
-                    Currency = inst.Currency,
-                    PaymentMethod = inst.PaymentMethod,
-                    ClassificationId = inst.ClassificationId,
-                    ClassificationProvisionType = inst.ClassificationProvisionType,
-                    UseMarketingDocNumbering = inst.UseMarketingDocNumbering,
-                    ReferenceDate = inst.ReferenceDate.GetValueOrDefault(),
-                    DueDateBase = inst.DueDateBase,
+                    ItemCode = cl.ItemCode,
+                    ItemName = cl.ItemName,
+                    PrjCode = cl.PrjCode,
+                    CardCode = c.CardCode,
+                    CardName = c.CardName,
+                    CalculationTypeId = cl.CalculationTypeId,
+                    CompanyId = c.CompanyId,
+                    Currency = c.Currency,
+                    PaymentMethod = c.PaymentMethod,
+                    ClassificationId = c.ClassificationId,
+                    ClassificationProvisionType = cls.ClassificationProvisionType,
+                    UseMarketingDocNumbering = cls.UseMarketingDocNumbering,
+                    ReferenceDate = cl.ReferenceDate ?? DateTime.MinValue,
+                    DueDateBase = cl.DueDateBase,
                     Sequence = inst.Sequence,
                     DueDate = inst.DueDate,
                     DocTotal = inst.DocTotal,
@@ -100,7 +101,7 @@ public class InstallmentProvisionRepository : BaseRepository<Installment>, IInst
                     RecurrenceType = inst.RecurrenceType,
                     InstallmentStatusId = inst.InstallmentStatusId,
                     SourceId = inst.SourceId,
-                    BusinessPlaceId = inst.BusinessPlaceId,
+                    BusinessPlaceId = cs.BusinessPlaceId,
                     // Campos calculados - usar valores padrão
                     ReferenceDateInitial = DateTime.MinValue,
                     ReferenceDateFinal = DateTime.MinValue,
@@ -121,54 +122,59 @@ public class InstallmentProvisionRepository : BaseRepository<Installment>, IInst
 
         return Execute(_loggedCompany.CompanyDb, db =>
         {
-            // This query filters on the view's ClassificationProvisionType, not on the
-            // installment's ClassificationId as GetOpenInstallments does.
+            // Released lines billed by calculation of approved customer contracts, with the same
+            // filter as GetOpenInstallments; a line counts as measured in the period when a live
+            // measurement of it has its reference span wholly inside the filter's dates.
             var query =
-                from v in GetTable<Contract.Queries.Models.ViewLineContract?>(db)
-                join cl in GetTable<ContractLines.Queries.Models.ContractLine>(db)
-                    on v.ContractLineId equals cl.Id
-                join inst in GetTable<Installment>(db)
-                    on v.ContractLineId equals inst.ContractLineId
-                where v!.CompanyId == filter.CompanyId!.Value
-                      && cl.StatusId == (int)eContractLineStatus.Authorized
-                      && v.ClassificationProvisionType == (filter.ClassificationProvisionId == ClassificationProvisionCentralized
-                          ? ClassificationProvisionCentralized
-                          : ClassificationProvisionSprayed)
-                      && filter.FromContractId!.Value <= cl.ContractId
-                      && cl.ContractId <= filter.ToContractId!.Value
-                      && inst.DueDate <= filter.ToDueDate!.Value
-                      && inst.DueDate >= filter.DueDate!.Value
-                      && (inst.ContractConsumedId == null || inst.ContractConsumedId == 0)
+                from cl in GetTable<ContractLine>(db)
+                join c in GetTable<Contract>(db) on cl.ContractId equals c.Id
+                join cls in GetTable<Classification>(db) on c.ClassificationId equals cls.Id
+                join cs in GetTable<CompanySource>(db) on c.CompanyId equals cs.Id
+                where cl.BillingType == (int)BillingTypeEnum.Calculation
+                      && c.ContractStatusId == (int)ContractStatusEnum.Approved
+                      && c.ContractTypeId == (int)ContractTypeEnum.Customer
+                      && cl.Liberated
+                      && (filter.BplId == 0 || cs.BusinessPlaceId == filter.BplId)
+                      && (string.IsNullOrEmpty(filter.CardCode) || c.CardCode == filter.CardCode)
+                      && (string.IsNullOrEmpty(filter.ProjectId) || cl.PrjCode == filter.ProjectId)
+                      && (string.IsNullOrEmpty(filter.PaymentMethodCode) || c.PaymentMethod == filter.PaymentMethodCode)
+                      && (filter.ContractId == 0 || cl.ContractId == filter.ContractId)
                 select new CalculationLineProvisionDto
                 {
-                    CompanyName = v.CompanyName,
-                    CompanyNif = v.CompanyNif,
-                    ContractId = v.ContractId,
-                    ContractLineId = v.ContractLineId,
-                    ItemCode = v.ItemCode,
-                    ItemName = v.ItemName,
-                    PrjCode = v.PrjCode,
-                    CardCode = v.CardCode,
-                    CurrentContractLineBalance = v.CurrentContractLineBalance,
-                    CurrentContractLineBalanceUnit = v.CurrentContractLineBalanceUnit,
-                    UMName = v.UMName,
-                    DueDate = inst.DueDate,
-                    PrjName = v.PrjName,
-                    DocTotal = inst.DocTotal,
-                    BatchNumber = inst.BatchNumber,
-                    CurrencyContract = v.CurrencyContract,
-                    TaxGroupId = v.TaxGroupId,
-                    TaxGroupName = v.TaxGroupName,
-                    RecognitionRule = v.RecognitionRule,
-                    ContractDateStart = v.ContractDateStart,
-                    ContractDateEnd = v.ContractDateEnd,
-                    CreateDate = v.CreateDate,
-                    CancellationDate = v.CancellationDate,
-                    NetAmount = inst.NetAmount,
+                    ContractLineId = cl.Id,
+                    CompanyId = c.CompanyId,
+                    ContractId = cl.ContractId,
+                    ClassificationId = c.ClassificationId,
+                    ClassificationProvisionType = cls.ClassificationProvisionType,
+                    UseMarketingDocNumbering = cls.UseMarketingDocNumbering,
+                    ItemCode = cl.ItemCode,
+                    ItemName = cl.ItemName,
+                    CardCode = c.CardCode,
+                    CardName = c.CardName,
+                    BillingTypeId = cl.BillingType,
+                    RecurrenceType = cl.RecurrenceType,
+                    LineTotal = cl.LineTotal,
+                    SourceId = cl.SourceId,
+                    PrjCode = cl.PrjCode,
+                    Currency = c.Currency,
+                    PaymentMethod = c.PaymentMethod,
+                    BusinessPlaceId = cs.BusinessPlaceId,
+                    CalculationTypeId = cl.CalculationTypeId,
+                    DueDateBase = cl.DueDateBase,
+                    DateBillingBase = cl.DateBillingBase,
+                    ReferenceDate = cl.ReferenceDate,
+                    HasMeasurementInPeriod = (
+                        from msr in GetTable<Measurement>(db)
+                        join ln in GetTable<MeasurementLine>(db) on msr.Id equals ln.MeasurementId
+                        where ln.ContractLineId == cl.Id
+                              && msr.ContractId == cl.ContractId
+                              && ActiveMeasurementStatuses.Contains(msr.StatusId)
+                              && msr.ReferenceDateInitial >= filter.StartDate.Date
+                              && msr.ReferenceDateFinal <= filter.EndDate.Date
+                        select ln.Id).Any()
                 };
 
-            // Distinct drops duplicate rows produced by the joins when projected values coincide.
-            return query.Distinct().ToList();
+            return query.ToList();
         });
     }
 
