@@ -24,6 +24,8 @@ using AnchorStyles = System.Windows.Forms.AnchorStyles;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 using AutoScaleMode = System.Windows.Forms.AutoScaleMode;
+using SizeF = System.Drawing.SizeF;
+using Font = System.Drawing.Font;
 
 namespace ContractOne.UI.Contracts
 {

@@ -74,6 +74,8 @@ namespace ContractOne.UI.ExtentionsUI
 
         public static void SetToolTip(this BaseControl control) => control.ToolTip = Translate(control.ToolTip);
 
+        public static void SetToolTipTitle(this BaseControl control) => control.ToolTipTitle = Translate(control.ToolTipTitle);
+
         public static void SetToolTip(this GridColumn column) => column.ToolTip = Translate(column.ToolTip);
 
         public static void SetToolTip(this GridBand band) => band.ToolTip = Translate(band.ToolTip);

@@ -73,6 +73,23 @@ namespace Obberel.UI.Helpers
                 if (bind.Value != null) bind.Value.Enabled = enabled;
         }
 
+        /// <summary>The bound controls show their values without letting the user change them (or let them again).</summary>
+        public static void SetReadOnly(this IEnumerable<KeyValuePair<string, Control>> binds, bool readOnly = true)
+        {
+            foreach (var bind in binds)
+            {
+                switch (bind.Value)
+                {
+                    case BaseEdit edit:
+                        edit.Properties.ReadOnly = readOnly;
+                        break;
+                    case Control control:
+                        control.Enabled = !readOnly;
+                        break;
+                }
+            }
+        }
+
         /// <summary>Shows each bound field in its control; the fields in ignoredFields are left out.</summary>
         public static void FillControls(this IEnumerable<KeyValuePair<string, Control>> binds, TableAdapter record, IEnumerable<string> ignoredFields = null)
         {
