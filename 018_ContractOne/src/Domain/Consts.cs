@@ -14,6 +14,10 @@ namespace ContractOne.Domain
         public const int INT_MINUS_ONE = -1;
         public const string YES = "Y";
         public const string ERRO = "ERRO";
+        /// <summary>
+        /// The check column of the selection grids (the queries name it "Sel").
+        /// </summary>
+        public const string Field_Sel = "Sel";
 
     }
 }
