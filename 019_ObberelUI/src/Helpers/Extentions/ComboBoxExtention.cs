@@ -42,6 +42,11 @@ namespace Obberel.UI.Helpers.Extentions
             Fill(combo, values, selected);
         }
 
+        public static void FillValues(this ComboBox combo, Dictionary<object, string> values, object selected = null)
+        {
+            Fill(combo, values, selected);
+        }
+
         private static Dictionary<object, string> Rows<T>(T table, string keyField, string descriptionField) where T : TableAdapter, new()
         {
             var values = new Dictionary<object, string>();

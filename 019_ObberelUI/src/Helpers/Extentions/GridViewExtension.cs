@@ -74,6 +74,12 @@ namespace Obberel.UI.Helpers.Extentions
             FormatGrid(view, new T { DBName = db.DataBaseName }.Collumns, formats);
         }
 
+        /// <summary>Formats the grid for the fields of table T of the company database given.</summary>
+        public static void FormatGrid<T>(this GridView view, string companyDb, params KeyValuePair<string, Dictionary<object, string>>[] formats) where T : TableAdapter, new()
+        {
+            FormatGrid(view, new T { DBName = companyDb }.Collumns, formats);
+        }
+
         /// <summary>
         /// Gives each column of a field its caption (the field's description) and the format of
         /// its type; a column named in a format parameter shows the parameter's text for its code.
