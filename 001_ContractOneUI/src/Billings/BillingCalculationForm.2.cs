@@ -471,13 +471,13 @@ namespace ContractOne.UI.Billings
 
             var billTypeFormatGrid = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.BillingType>(db,
                                     ContractLineAbstract.FieldsName.BillingType,
-                                    DI.Contracts.Billings.BillingTypeEnum.FieldsName.ID,
-                                    DI.Contracts.Billings.BillingTypeEnum.FieldsName.Description);
+                                    Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.BillingTypeEnum>.FieldsName.ID,
+                                    Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.BillingTypeEnum>.FieldsName.Description);
 
             var recurrenceTypeFormatGrid = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.RecurrenceType>(db,
                                     ContractLineAbstract.FieldsName.RecurrenceType,
-                                    DI.Contracts.Billings.RecurrenceTypeEnum.FieldsName.ID,
-                                    DI.Contracts.Billings.RecurrenceTypeEnum.FieldsName.Description);
+                                    Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.RecurrenceTypeEnum>.FieldsName.ID,
+                                    Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.RecurrenceTypeEnum>.FieldsName.Description);
 
             var calculationTypeFormatGrid = extensions.CalculationTypeExprension();
 

@@ -284,7 +284,7 @@ public partial class BillingForm : Obberel.UI.Form, IFormLanguage
     /// </summary>
     private void FormatBillingReprocessFat(DBContractOne db)
     {
-        var billingStatusFormat = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.BillingStatus>(db, DI.Contracts.Billings.Domain.Billing.FieldsName.BillingStatusId, DI.Contracts.Billings.BillingStatusEnum.FieldsName.ID, DI.Contracts.Billings.BillingStatusEnum.FieldsName.Description);
+        var billingStatusFormat = GridViewExtensionAdapter.CreateFormatGridParam<DI.Contracts.Billings.BillingStatus>(db, DI.Contracts.Billings.Domain.Billing.FieldsName.BillingStatusId, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.BillingStatusEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<DI.Contracts.Billings.BillingStatusEnum>.FieldsName.Description);
         var companyFormat = GridViewExtension.CreateFormatGridParam<CompanySource>(db, DI.Contracts.Billings.Domain.Billing.FieldsName.CompanyId, CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName);
         var paymentMethodColumn = new GridColumn
         {
