@@ -329,14 +329,14 @@ namespace ContractOne.UI.Budget
             var cItemCode = grdItems.Columns.Add();
             cItemCode.OptionsColumn.ReadOnly = true;
             cItemCode.FieldName = Item.FieldsName.ItemCode;
-            cItemCode.Caption = Item.FieldsDescription.ItemCode;
+            cItemCode.Caption = Item.Description.ItemCode;
             cItemCode.Visible = true;
             SetLinkedButton(cItemCode, OpenFormItem);
             grdItems.ShowButtonMode = ShowButtonModeEnum.ShowForFocusedRow;
             grdItems.OptionsBehavior.Editable = true;
             var cItemName = grdItems.Columns.Add();
             cItemName.FieldName = Item.FieldsName.ItemName;
-            cItemName.Caption = Item.FieldsDescription.ItemName;
+            cItemName.Caption = Item.Description.ItemName;
             cItemName.Visible = true;
 
             #endregion

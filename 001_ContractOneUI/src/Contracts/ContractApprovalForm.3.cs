@@ -315,7 +315,7 @@ namespace ContractOne.UI.Contracts
                 // The query is built with id 0 and no approval status only to obtain the field
                 // list used to lay out the columns; the rows are loaded elsewhere.
                 TableQuery table = MeasurementDocumentAttachService.GetTableQuery(0, ApprovalFlowStatusEnum.None,
-                    Connection.GetInstance().ConnectionParameter.UserName, _classificationService);
+                    Connection.Instance.ConnectionParameter.UserName, _classificationService);
                 var createFormatGridParam = GridViewExtensionAdapter.CreateFormatGridParam<MeasurementDocumentAttachApprovalStatus>(db, MeasurementDocumentAttach.FieldsName.ApprovalStatus, TableAdapterDomain<MeasurementDocumentAttachApprovalStatusEnum>.FieldsName.ID, TableAdapterDomain<MeasurementDocumentAttachApprovalStatusEnum>.FieldsName.Description);
                 var createFormatGridParam2 = Obberel.UI.Helpers.Extentions.GridViewExtension.CreateFormatGridParam<TypeDocument>(db, MeasurementDocument.FieldsName.TypeDocumentId, TypeDocument.FieldsName.Id, new string[]
                 {

@@ -1077,7 +1077,7 @@ namespace ContractOne.UI.Contracts
                 var data = MeasurementDocumentAttachService.GetAll(
                     contractId: 0,
                     statusAproval: statusAproval,
-                    Connection.GetInstance().ConnectionParameter.UserName,
+                    Connection.Instance.ConnectionParameter.UserName,
                     classificationService: _classificationService
                     );
 

@@ -221,7 +221,7 @@ namespace ContractOne.UI.Contracts.FinancialIndex
             foreach (var vCity in lCitys)
             {
                 // The key is the county's AbsID, which is the value stored in SourceCodeCounty.
-                lCity.ValidValues.Add(vCity.AbsID, vCity.Name);
+                lCity.ValidValues.Add(vCity.AbsId, vCity.Name);
             }
         }
         private void FillSourceIndex()

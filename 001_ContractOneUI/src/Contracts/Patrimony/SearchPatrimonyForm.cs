@@ -210,11 +210,11 @@ namespace ContractOne.UI.Contracts.Patrimony
             viewPatrimony.Columns["ContractStatus"].Caption = LanguageExtension.i18n("Status");
             viewPatrimony.Columns["CardCode"].Caption = LanguageExtension.i18n("Cód. Cliente");
             viewPatrimony.Columns["CardName"].Caption = LanguageExtension.i18n("Nome Cliente");
-            viewPatrimony.Columns["PrjCode"].Caption = ProjectCode.FieldsDescription.PrjCode;
+            viewPatrimony.Columns["PrjCode"].Caption = ProjectCode.Description.PrjCode;
             // Each caption is set twice and the i18n text assigned second wins. SetProjectDesc may
             // replace it again later in InitializeForm.
             viewPatrimony.Columns[ProjectCode.FieldsName.PrjCode].Caption = LanguageExtension.i18n("Cód. Projeto");
-            viewPatrimony.Columns["PrjName"].Caption = ProjectCode.FieldsDescription.PrjName;
+            viewPatrimony.Columns["PrjName"].Caption = ProjectCode.Description.PrjName;
             viewPatrimony.Columns[ProjectCode.FieldsName.PrjName].Caption = LanguageExtension.i18n("Nome projeto");
             viewPatrimony.Columns["WhsCode"].Caption = LanguageExtension.i18n("Cód. Depósito");
             viewPatrimony.Columns["pvDocEntry"].Caption = LanguageExtension.i18n("Cód. Pedido Venda");
