@@ -593,10 +593,10 @@ namespace ContractOne.UI.Undertakings
                     UndertakingHist.FieldsName.UndertakingId,
                     UndertakingHist.FieldsName.Code,
                     UndertakingHist.FieldsName.Name,
-                    UndertakingHist.FieldsName.Hist,
-                    UndertakingHist.FieldsName.DateAdd,
-                    UndertakingHist.FieldsName.UserName,
-                    UndertakingHist.FieldsName.MachineName
+                    DI.Historics.HistoricAbstract.FieldsName.Hist,
+                    DI.Historics.HistoricAbstract.FieldsName.DateAdd,
+                    DI.Historics.HistoricAbstract.FieldsName.UserName,
+                    DI.Historics.HistoricAbstract.FieldsName.MachineName
                 };
                 frmHist.FormatGrid<UndertakingHist>(includedColumns);
                 frmHist.FillGrid<UndertakingHist>(UndertakingHist.FieldsName.UndertakingId, 0);
@@ -628,10 +628,10 @@ namespace ContractOne.UI.Undertakings
                     UndertakingProductHist.FieldsName.UndertakingId,
                     UndertakingProductHist.FieldsName.Code,
                     UndertakingHist.FieldsName.Name,
-                    UndertakingProductHist.FieldsName.Hist,
-                    UndertakingProductHist.FieldsName.DateAdd,
-                    UndertakingProductHist.FieldsName.UserName,
-                    UndertakingProductHist.FieldsName.MachineName
+                    DI.Historics.HistoricAbstract.FieldsName.Hist,
+                    DI.Historics.HistoricAbstract.FieldsName.DateAdd,
+                    DI.Historics.HistoricAbstract.FieldsName.UserName,
+                    DI.Historics.HistoricAbstract.FieldsName.MachineName
                 };
                 frmHist.FormatGrid<UndertakingProductHist>(includedColumns);
                 // Product history is filtered by the selected undertaking's Id.

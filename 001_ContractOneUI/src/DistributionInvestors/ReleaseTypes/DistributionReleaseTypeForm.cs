@@ -16,6 +16,7 @@ using Obberel.DI.B1.Usages;
 using Obberel.DI.B1.WithholdingTaxes;
 using Obberel.Framework;
 using Obberel.UI.Helpers.Extentions;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOne.UI.DistributionInvestors.ReleaseTypes;
 
