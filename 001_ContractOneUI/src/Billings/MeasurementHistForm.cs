@@ -31,18 +31,18 @@ namespace ContractOne.UI.Billings
         {
             viewMeasurementHist.FormatGrid<MeasurementHist>(db);
             viewMeasurementHist.SetVisbleOnly(new List<string> {
-                MeasurementHist.FieldsName.Id,
+                HistoricAbstract.FieldsName.Id,
                 MeasurementHist.FieldsName.MeasurementId,
-                MeasurementHist.FieldsName.DateAdd,
-                MeasurementHist.FieldsName.Hist,
+                HistoricAbstract.FieldsName.DateAdd,
+                HistoricAbstract.FieldsName.Hist,
             });
 
             // This key comes from HistoricAbstract and must equal
-            // MeasurementHist.FieldsName.DateAdd in the list above, or the column lookup fails.
+            // HistoricAbstract.FieldsName.DateAdd in the list above, or the column lookup fails.
             viewMeasurementHist.Columns[HistoricAbstract.FieldsName.DateAdd].DisplayFormat.FormatString = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataEHoraPara(System.Globalization.CultureInfo.CurrentCulture.Name);
             viewMeasurementHist.CreateMenuExportLocalized();
 
-            GridViewFormatHelper.FormatColumnMessage(viewMeasurementHist, MeasurementHist.FieldsName.Hist);
+            GridViewFormatHelper.FormatColumnMessage(viewMeasurementHist, HistoricAbstract.FieldsName.Hist);
         }
         private void FillGridMeasurementHist(int measurementId)
         {
