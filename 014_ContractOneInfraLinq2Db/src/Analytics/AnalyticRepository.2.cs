@@ -1,21 +1,16 @@
 using ContractOne.Domain.Analytics;
-using ContractOne.Domain.Approval;
-using ContractOne.Domain.BusinessPartners;
 using ContractOne.Domain.Contracts;
-using ContractOne.Domain.Contracts.ContractApprovals;
 using ContractOne.Domain.Contracts.ContractGuaranteePayments;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Common.Localizations;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Measurements;
-using ContractOne.Domain.Measurements.MeasurementApprovals;
 using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB;
 using LinqToDB.Common;
 using LinqToDB.Mapping;
 using System.Text.Json;
 using MeldeVel.Infra.Tipos.Extensoes;
-using MeldeVel.Infra.Tipos.Saps;
 
 namespace ContractOne.Infra.Linq2Db.Analytics;
 
@@ -23,56 +18,69 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
 {
     public SimpleKpi GetExpiredReadjustmentsCount(AnalyticsFilter filter)
     {
-        // ContractType 1 keeps only the customer code and 2 only the provider code. 0 keeps all
-        // types, and any other value leaves nothing.
+        // A ContractType of 0 keeps all types; any other keeps only contracts of that type.
         int customerType = ContractTypeEnum.Customer.Code();
         int providerType = ContractTypeEnum.Provider.Code();
 
         return Execute(_loggedCompany.CompanyDb, db =>
         {
-            // Counts operational contracts with a pending readjustment: an auto-update line whose
-            // birthday is on or after the reference date, or a readjustment permission ending
-            // after it. The reference date is DateEnd, or today when DateEnd is DateTime.MinValue.
-            int count = db.From<Contract>()
-                .Where(x =>
-                    x.ContractStatusId == ContractStatusEnum.OperationalAdministration.Code()
-                    && (filter.ContractType == 0
-                        || ((int)filter.ContractType == 1 && x.ContractTypeId == customerType)
-                        || ((int)filter.ContractType == 2 && x.ContractTypeId == providerType))
-                    && (filter.BranchId == 0 || x.CompanyId == filter.BranchId))
-                .Where(x =>
-                    db.From<ContractLine>()
-                        .Where(l => l.ContractId == x.Id
-                                    && l.AutomUpdate == 1
-                                    && l.BirthdayDate.HasValue
-                                    && l.BirthdayDate >= (filter.DateEnd == DateTime.MinValue ? DateTime.Today : filter.DateEnd))
-                        .Any()
-                    || db.From<ContractPermission>()
-                        .Where(p => p.ContractId == x.Id
-                                    && p.PermissionType == ContractPermissionType.Readjustment
-                                    && p.EndingDate.HasValue
-                                    && p.EndingDate > (filter.DateEnd == DateTime.MinValue ? DateTime.Today : filter.DateEnd))
-                        .Any())
-                .WhereIf(filter.DateEnd != DateTime.MinValue,
-                    x =>
-                        db.From<ContractLine>()
-                            .Where(l => l.ContractId == x.Id
-                                        && l.AutomUpdate == 1
-                                        && l.BirthdayDate.HasValue
-                                        && l.BirthdayDate >= filter.DateEnd && l.BirthdayDate <= filter.DateEnd.AddDays(90))
-                            .Any()
-                        || db.From<ContractPermission>()
-                            .Where(p => p.ContractId == x.Id
-                                        && p.PermissionType == ContractPermissionType.Readjustment
-                                        && p.EndingDate.HasValue
-                                        && p.EndingDate >= filter.DateEnd && p.EndingDate <= filter.DateEnd.AddDays(90))
-                            .Any())
-                .Count();
+            // Counts the contracts with a readjustment past due (GetExpiredReadjustmentsQuery),
+            // each once, split by contract type.
+            var contracts = GetExpiredReadjustmentsQuery(db, filter)
+                .WhereIf(filter.ContractType != 0, x => x.Contract.ContractTypeId == filter.ContractType.Code())
+                .WhereIf(filter.BranchId != 0, x => x.Contract.CompanyId == filter.BranchId)
+                .Select(x => new { x.Contract.Id, x.Contract.ContractTypeId })
+                .Distinct()
+                .ToList();
 
-            // Comparison uses the contracts-expiring count for the same filter. That count runs
-            // inside its own Execute call, not on this db connection.
-            return new SimpleKpi { Value = count, Comparison = GetContractsExpiringCount(filter).Value };
+            return new SimpleKpi
+            {
+                Count = contracts.Count,
+                Value = contracts.Count,
+                CustomerCount = contracts.Count(c => c.ContractTypeId == customerType),
+                ProviderCount = contracts.Count(c => c.ContractTypeId == providerType)
+            };
         });
+    }
+
+    /// <summary>
+    /// Lines readjusted by a financial index whose readjustment date (BirthdayDate) is before the
+    /// reference date (the filter's end, or today when unset) and that were not readjusted yet,
+    /// with their active contracts as the connected user may see them.
+    /// </summary>
+    private IQueryable<ExpiredReadjustmentRow> GetExpiredReadjustmentsQuery(DataConnection db, AnalyticsFilter filter)
+    {
+        var referenceDate = filter.DateEnd == DateTime.MinValue ? DateTime.Today : filter.DateEnd;
+        var activeStatus = ContractStatusEnum.Active.Code();
+
+        return
+            from line in GetTable<ContractLine>(db)
+            join contract in GetContractQuery(db) on line.ContractId equals contract.Id
+            where contract.ContractStatusId == activeStatus
+                  && line.FinancialIndexId != 0
+                  && !line.Readjusted
+                  && line.BirthdayDate != null
+                  && line.BirthdayDate < referenceDate
+            select new ExpiredReadjustmentRow { Contract = contract, Line = line };
+    }
+
+    /// <summary>
+    /// Withholding lines of guarantee payments still waiting for approval or correction (not
+    /// released), with their contracts as the connected user may see them.
+    /// </summary>
+    private IQueryable<GuaranteePaymentRow> GetGuaranteePaymentsQuery(DataConnection db, AnalyticsFilter filter)
+    {
+        var pendingApproval = ContractStatusEnum.PendingApproval.Code();
+        var pendingCorrection = ContractStatusEnum.PendingCorrection.Code();
+
+        return
+            (from payment in GetTable<ContractGuaranteePayment>(db)
+             join line in GetTable<ContractGuaranteePaymentLine>(db) on payment.Id equals line.ContractGuaranteePaymentId
+             join contract in GetContractQuery(db) on payment.ContractId equals contract.Id
+             where payment.StatusId == pendingApproval || payment.StatusId == pendingCorrection
+             select new GuaranteePaymentRow { Contract = contract, Payment = payment, Line = line })
+            .WhereIf(filter.ContractId != 0, x => x.Contract.Id == filter.ContractId)
+            .WhereIf(filter.BranchId != 0, x => x.Contract.CompanyId == filter.BranchId);
     }
 
     private List<PendingContractQueueItem> BuildExpiredReadjustmentsList(DataConnection db, AnalyticsFilter filter)
@@ -138,22 +146,14 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
         int customerType = ContractTypeEnum.Customer.Code();
         int providerType = ContractTypeEnum.Provider.Code();
 
-        return Execute(_loggedCompany.CompanyDb, db =>
-        {
-            int count = GetContractQuery(db)
-                .Where(x => x.ContractStatusId == ContractStatusEnum.OperationalAdministration.Code()
-                            && (filter.ContractType == 0 || ((int)filter.ContractType == 1 && x.ContractTypeId == customerType) ||
-                                ((int)filter.ContractType == 2 && x.ContractTypeId == providerType))
-                            && (filter.BranchId == 0 || x.CompanyId == filter.BranchId))
-                .Count();
-            return new SimpleKpi { Value = count };
-        });
+        // The service reads the counts and balances of each type (GetSimpleKpi).
+        return GetSimpleKpi(filter);
     }
 
     private IQueryable<Contract> GetContractsExpiringQuery(DataConnection db, AnalyticsFilter filter)
     {
         return GetContractQuery(db)
-            .Where(x => x.ContractStatusId == ContractStatusEnum.OperationalAdministration.Code())
+            .Where(x => x.ContractStatusId == ContractStatusEnum.Active.Code())
             .WhereIf(filter.ContractType != 0,
                 x => x.ContractTypeId == filter.ContractType.Code())
             .WhereIf(filter.BranchId != 0, x => x.CompanyId == filter.BranchId)
@@ -170,9 +170,15 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
         {
             var query = GetContractsExpiringQuery(db, filter);
 
-            int count = query.Count();
+            var types = query.Select(x => x.ContractTypeId).ToList();
 
-            return new SimpleKpi { Value = count };
+            return new SimpleKpi
+            {
+                Value = types.Count,
+                Count = types.Count,
+                CustomerCount = types.Count(t => t == customerType),
+                ProviderCount = types.Count(t => t == providerType)
+            };
         });
     }
 

@@ -4,9 +4,7 @@ using ContractOne.Domain.Analytics;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Enums;
-using ContractOne.Domain.General.Companies;
 using ContractOne.Infra.Linq2Db.Databases;
-using MeldeVel.Infra.Componentes.Reflexao;
 using MeldeVel.Infra.Tipos.Extensoes;
 using LinqToDB;
 
@@ -23,7 +21,7 @@ namespace ContractOne.Infra.Linq2Db.Analytics
             var customerType = ContractTypeEnum.Customer.Code();
             var providerType = ContractTypeEnum.Provider.Code();
 
-            return WithDatabase(db =>
+            return Execute(_loggedCompany.CompanyDb, db =>
             {
                 // This table is not used by the summary query below.
                 var contractLines = GetTable<ContractLine>(db);

@@ -23,6 +23,10 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
     private readonly IConnectedUser _connectedUser;
     private readonly IApprovalPatternSeqUserRepositoy _approvalPatternSeqUserRepositoy;
     public Setting Setting;
+    /// <summary>
+    /// How many pending contracts a KPI lists by name under its figure.
+    /// </summary>
+    private const int PendingContractsPreviewCount = 5;
 
     [UsedImplicitly]
     public AnalyticRepository(ITransactionControl transactionControl, IMappingCache mappingCache, ILoggedCompany loggedCompany, ISettingRepository settingRepository, IConnectedUser connectedUser, IApprovalPatternSeqUserRepositoy approvalPatternSeqUserRepositoy) : base(transactionControl, mappingCache)
@@ -102,7 +106,7 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
                 from x in query
                 where x.DateAdd.Date >= filter.DateBegin && x.DateAdd.Date <= filter.DateEnd
                 group x by x.Currency into g
-                select new { Moeda = g.Key, Total = g.Sum(i => i.DocTotalInvoice) };
+                select new { Moeda = g.Key, Total = g.Sum(i => i.DocTotal - i.Balance) };
 
             return result.ToDictionary(x => x.Moeda, x => x.Total);
         });
@@ -162,28 +166,65 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
         var providerType = ContractTypeEnum.Provider.Code();
         return Execute(_loggedCompany.CompanyDb, db =>
         {
-            var customerQueue = BuildPendingMeasurementQueue(db, filter, userNames)
-                .Where(x => filter.ContractType == ContractTypeEnum.Unknown || filter.ContractType.Code() == customerType)
+            var customerQueue = BuildPendingMeasurementQueue(db, ForContractType(filter, ContractTypeEnum.Customer), userNames)
+                .Where(x => filter.ContractType == ContractTypeEnum.None || filter.ContractType.Code() == customerType)
                 .ToList();
 
-            var providerQueue = BuildPendingMeasurementQueue(db, filter, userNames)
-                .Where(x => filter.ContractType == ContractTypeEnum.Unknown || filter.ContractType.Code() == providerType)
+            var providerQueue = BuildPendingMeasurementQueue(db, ForContractType(filter, ContractTypeEnum.Provider), userNames)
+                .Where(x => filter.ContractType == ContractTypeEnum.None || filter.ContractType.Code() == providerType)
                 .ToList();
 
             return new SimpleKpi
             {
-                CustomerTotal = customerQueue.Count,
+                Count = customerQueue.Count + providerQueue.Count,
+                Value = customerQueue.Sum(x => x.Value) + providerQueue.Sum(x => x.Value),
+                CustomerCount = customerQueue.Count,
                 CustomerDetail = customerQueue.Select(x => $"{x.ContractNumber} - {x.Name}").Take(PendingContractsPreviewCount).ToList(),
                 CustomerDaysStopped = customerQueue.Count > 0
                     ? customerQueue.Average(x => x.DaysStopped)
                     : 0,
-                ProviderTotal = providerQueue.Count,
+                ProviderCount = providerQueue.Count,
                 ProviderDetail = providerQueue.Select(x => $"{x.ContractNumber} - {x.Name}").Take(PendingContractsPreviewCount).ToList(),
                 ProviderDaysStopped = providerQueue.Count > 0
                     ? providerQueue.Average(x => x.DaysStopped)
                     : 0
             };
         });
+    }
+
+    /// <summary>
+    /// The same filter narrowed to one contract type (the pending KPI counts each type apart).
+    /// </summary>
+    private static AnalyticsFilter ForContractType(AnalyticsFilter filter, ContractTypeEnum contractType) => new AnalyticsFilter
+    {
+        BranchId = filter.BranchId,
+        ContractId = filter.ContractId,
+        ContractType = contractType,
+        ItemType = filter.ItemType,
+        DateBegin = filter.DateBegin,
+        DateEnd = filter.DateEnd
+    };
+
+    /// <summary>
+    /// Measurements waiting for approval whose open approval step is addressed to one of the
+    /// given users (name or approval code), with their contracts as the connected user may see
+    /// them.
+    /// </summary>
+    private IQueryable<PendingMeasurementRow> GetPendingMeasurementApprovalsQuery(DataConnection db, List<string> userNames)
+    {
+        var measurementPlace = ApprovalPlaceEnum.Measurement.Code();
+        var pendingFlow = ApprovalFlowStatusEnum.Pending.Code();
+        var pendingMeasurement = MeasurementStatusEnum.PendingApproved.Code();
+
+        return
+            from flow in GetTable<ApprovalFlow>(db)
+            join measurement in GetTable<Measurement>(db) on flow.DocId equals measurement.Id
+            join contract in GetContractQuery(db) on measurement.ContractId equals contract.Id
+            where flow.PlaceId == measurementPlace
+                  && flow.StatusId == pendingFlow
+                  && userNames.Contains(flow.UserApproval)
+                  && measurement.StatusId == pendingMeasurement
+            select new PendingMeasurementRow { Measurement = measurement, Contract = contract };
     }
 
     private List<PendingContractQueueItem> BuildPendingMeasurementQueue(DataConnection db, AnalyticsFilter filter, List<string> userNames)

@@ -17,5 +17,12 @@ namespace ContractOne.Domain.Analytics
         /// Text shown under the KPI value. It is localized when set by AnalyticService.
         /// </summary>
         public string Detail { get; set; }
+        /// <summary>
+        /// The first pending contracts of each type by name, and the average days they wait.
+        /// </summary>
+        public List<string> CustomerDetail { get; set; }
+        public List<string> ProviderDetail { get; set; }
+        public double CustomerDaysStopped { get; set; }
+        public double ProviderDaysStopped { get; set; }
     }
 }
