@@ -150,10 +150,10 @@ namespace ContractOne.UI.Approvations
             // SelectedValueChanged, which filters _sequences into the grid.
             LoadSequences();
             var dictApprovalPlace = new Dictionary<object, string>() {
-                {(int)AppPlaceContract.DownPayment, LanguageExtension.i18n("Adiantamento de Pagamento")},
-                {(int)AppPlaceContract.TechnicalRetention, LanguageExtension.i18n("Retenção Técnica")}
+                {(int)ApprovalPlaceEnum.DownPayment, LanguageExtension.i18n("Adiantamento de Pagamento")},
+                {(int)ApprovalPlaceEnum.GuaranteePayment, LanguageExtension.i18n("Retenção Técnica")}
             };
-            cboPlace.FillValues(dictApprovalPlace, (int)AppPlaceContract.DownPayment);
+            cboPlace.FillValues(dictApprovalPlace, (int)ApprovalPlaceEnum.DownPayment);
 
             // The substitute grid columns must exist before the choose-from-list helpers and the
             // pattern column are attached to them.
@@ -848,20 +848,21 @@ namespace ContractOne.UI.Approvations
         #region Configuration Tab
 
         /// <summary>
-        /// Only the places listed below are offered. Their descriptions are translated in place
-        /// before binding.
+        /// Only the places listed below are offered: those 010's ApprovalServiceFactory runs
+        /// approvals for. Their descriptions are translated in place before binding.
         /// </summary>
         private void FormatPlace(DBContractOne db)
         {
             placeView.FormatGrid<ApprovalPlace>(db);
             placeView.SetVisbleOnly(new List<string> { ApprovalPlace.FieldsName.Description });
             var listOfApprovalPlaceEnum = new List<ApprovalPlaceEnum> {
-                ApprovalPlaceEnum.JobOrder,
+                ApprovalPlaceEnum.Quotation,
+                ApprovalPlaceEnum.RequestPurchase,
                 ApprovalPlaceEnum.Contract,
                 ApprovalPlaceEnum.Measurement,
-                ApprovalPlaceEnum.Additive,
-                ApprovalPlaceEnum.Day,
-                ApprovalPlaceEnum.Expirations,
+                ApprovalPlaceEnum.ContractAdditive,
+                ApprovalPlaceEnum.MeasurementDocuments,
+                ApprovalPlaceEnum.ContractModification,
                 ApprovalPlaceEnum.DisagreementContract
             };
             var listOfApprovalPlace =
@@ -925,9 +926,9 @@ namespace ContractOne.UI.Approvations
 
             pattern.PlaceId = placeClass.ID.To<int>();
             pattern.CompanyId = company.Value.To<int>();
-            // Patterns for the Day place are created with IsAuto and HasRange turned off. Other
+            // Patterns for the disagreement-contract place are created with IsAuto and HasRange turned off. Other
             // places keep the defaults from CreateObject.
-            if (placeClass.ID != ApprovalPlaceEnum.Day) return pattern;
+            if (placeClass.ID != ApprovalPlaceEnum.DisagreementContract) return pattern;
             pattern.IsAuto = false;
             pattern.HasRange = false;
             return pattern;
@@ -1176,19 +1177,19 @@ namespace ContractOne.UI.Approvations
                 var placeId = cboPlace.Selected.Value.To<int>();
                 switch (placeId)
                 {
-                    case (int)AppPlaceContract.Additive:
+                    case (int)ApprovalPlaceEnum.ContractAdditive:
                         ApprovalSequence.ValidRemoveAdditiveApprovalSeq(row);
                         break;
-                    case (int)AppPlaceContract.DownPayment:
+                    case (int)ApprovalPlaceEnum.DownPayment:
                         ApprovalSequence.ValidRemoveDownPaymentApprovalSequence(row);
                         break;
-                    case (int)AppPlaceContract.Measurement:
+                    case (int)ApprovalPlaceEnum.Measurement:
                         ApprovalSequence.ValidRemoveMeasurementApproval(row);
                         break;
-                    case (int)AppPlaceContract.DisagreementContract:
+                    case (int)ApprovalPlaceEnum.DisagreementContract:
                         ApprovalSequence.ValidRemoveDisagreementContractApproval(row);
                         break;
-                    case (int)AppPlaceContract.TechnicalRetention:
+                    case (int)ApprovalPlaceEnum.GuaranteePayment:
                         ApprovalSequence.ValidRemoveGuaranteePaymentApprovalSequence(row);
                         break;
                 }

@@ -129,16 +129,17 @@ namespace ContractOne.UI.Approvations
             placeView.FormatGrid<ApprovalPlace>(db);
             placeView.SetVisbleOnly(new List<string> { ApprovalPlace.FieldsName.Description });
 
-            // Only these places are listed. A place missing from this list cannot have patterns
-            // managed on this screen.
+            // Only these places are listed (those 010's ApprovalServiceFactory runs approvals for).
+            // A place missing from this list cannot have patterns managed on this screen.
             var listOfAprovalPlaceEnum = new List<ApprovalPlaceEnum>() {
-                ApprovalPlaceEnum.ContractPurchasAndSaleAlteration,
-                ApprovalPlaceEnum.ContractPurchasAndSaleExtension,
-                ApprovalPlaceEnum.ContractPurchasAndSale,
-                ApprovalPlaceEnum.ContractShare,
-                ApprovalPlaceEnum.NonComplianceContract,
-                ApprovalPlaceEnum.ContractPropertyImprovement,
-                ApprovalPlaceEnum.PropertyAccessibilityAdaptation
+                ApprovalPlaceEnum.Quotation,
+                ApprovalPlaceEnum.RequestPurchase,
+                ApprovalPlaceEnum.Contract,
+                ApprovalPlaceEnum.Measurement,
+                ApprovalPlaceEnum.ContractAdditive,
+                ApprovalPlaceEnum.MeasurementDocuments,
+                ApprovalPlaceEnum.ContractModification,
+                ApprovalPlaceEnum.DisagreementContract
             };
 
             var listOfAprovalPlace = DBContractOne.GetAll<ApprovalPlace>().Where(c => listOfAprovalPlaceEnum.Contains(c.ID));
@@ -256,9 +257,9 @@ namespace ContractOne.UI.Approvations
             approvalPattern.PlaceId = approvalPlace.ID.To<int>();
             approvalPattern.CompanyId = valid.Value.To<int>();
 
-            // Only the non-compliance place forces IsAuto and HasRange to false. Every other place
+            // Only the disagreement-contract (non-compliance) place forces IsAuto and HasRange to false. Every other place
             // keeps whatever defaults CreateObject gave the new pattern.
-            if (approvalPlace.ID != ApprovalPlaceEnum.NonComplianceContract)
+            if (approvalPlace.ID != ApprovalPlaceEnum.DisagreementContract)
                 return approvalPattern;
 
             approvalPattern.IsAuto = false;

@@ -410,17 +410,17 @@ namespace ContractOne.UI.Approvations
         void SetHasSeqAndUser()
         {
             // The level and approver grids are shown only when a valid range is focused that is
-            // not the grid's last row, the range type is Authorization, and the model is not
+            // not the grid's last row, the range type is BySeq (approval by levels), and the model is not
             // automatic.
             var emptyRangeOrLast = !rangeView.IsValidRowHandle(rangeView.FocusedRowHandle) || rangeView.IsLastRow;
-            var rangeIsValid = rangeView.IsValidRowHandle(rangeView.FocusedRowHandle) && rangeView.GetSelected<ApprovalPatternRange>().ApprovalRangeTypeEnum == ApprovalRangeTypeEnum.Authorization;
+            var rangeIsValid = rangeView.IsValidRowHandle(rangeView.FocusedRowHandle) && rangeView.GetSelected<ApprovalPatternRange>().ApprovalRangeTypeEnum == ApprovalRangeTypeEnum.BySeq;
             seqGrid.Visible = seqStatic.Visible = userGrid.Visible = userStatic.Visible = !isAutoCheck.Checked && !emptyRangeOrLast && rangeIsValid;
 
             if (!rangeIsValid)
             {
                 var range = rangeView.GetSelected<ApprovalPatternRange>();
                 if (range == null) return;
-                // A new range whose type is no longer Authorization loses its levels. Ranges that
+                // A new range whose type is no longer BySeq loses its levels. Ranges that
                 // are already saved keep theirs.
                 if (range.StateRecord == eState.New)
                     range.Sequences = new List<ApprovalPatternSeq>();

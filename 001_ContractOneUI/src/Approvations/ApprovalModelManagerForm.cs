@@ -80,13 +80,13 @@ namespace ContractOne.UI.Approvations
         }
 
         /// <summary>
-        /// DocumentModel patterns cannot switch to automatic or to value ranges, and
+        /// Disagreement-contract patterns cannot switch to automatic or to value ranges, and
         /// contract-modification patterns cannot use value ranges. Once a flow exists, every
         /// editor, grid and context menu is locked, and the button is put into OK mode.
         /// </summary>
         private void EnableForm()
         {
-            if (_approvalPattern.PlaceEnum == ApprovalPlaceEnum.DocumentModel)
+            if (_approvalPattern.PlaceEnum == ApprovalPlaceEnum.DisagreementContract)
             {
                 isAutoCheck.Enabled = false;
                 hasRangeCheck.Enabled = false;
@@ -562,8 +562,8 @@ namespace ContractOne.UI.Approvations
         }
 
         /// <summary>
-        /// The lookup data is rebuilt each time the editor opens. In query mode only the ByQuery
-        /// type is offered, and it is skipped if the service does not return it.
+        /// The lookup data is rebuilt each time the editor opens. In query mode only the BySeq
+        /// type is offered (the only one a range by query accepts), and it is skipped if the service does not return it.
         /// </summary>
         private void FillRangeType(GridView view)
         {
@@ -574,7 +574,7 @@ namespace ContractOne.UI.Approvations
             var rangeTypes = _approvalPatternRangeService.GetTypes();
             if (hasRangeQueryCheck.Checked)
             {
-                var approvalByQuery = rangeTypes.FirstOrDefault(c => c.ID == ApprovalRangeTypeEnum.ByQuery);
+                var approvalByQuery = rangeTypes.FirstOrDefault(c => c.ID == ApprovalRangeTypeEnum.BySeq);
                 if(approvalByQuery != null)
                     collection.Add(new ValidValue(approvalByQuery.ID, approvalByQuery.Description));
 

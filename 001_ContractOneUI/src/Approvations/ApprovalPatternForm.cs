@@ -467,9 +467,9 @@ namespace ContractOne.UI.Approvations
 
             var range = rangeView.IsValidRowHandle(rangeView.FocusedRowHandle) ?  rangeView.GetSelected<ApprovalPatternRange>() : null; 
 
-            // Sequences and approvers are shown only for a range whose type is FullRange and only
+            // Sequences and approvers are shown only for a range whose type is BySeq (approval by levels) and only
             // when approval is not automatic.
-            bool haveRange = range?.ApprovalRangeTypeEnum == ApprovalRangeTypeEnum.FullRange;
+            bool haveRange = range?.ApprovalRangeTypeEnum == ApprovalRangeTypeEnum.BySeq;
             seqStatic.Visible = seqPanel.Visible = seqGrid.Visible = !isAutoCheck.Checked && !isNewRow && haveRange;
 
             userStatic.Visible = userGrid.Visible = !isAutoCheck.Checked && !isNewRow && haveRange;

@@ -32,6 +32,8 @@ using Obberel.DI.B1;
 using Obberel.DI.B1.Projects;
 using Application = Obberel.UI.Application;
 using ContractOne.DI.Helpers.Filters;
+using ContractOne.UI.Supply;
+using Consts = ContractOne.Domain.Consts;
 
 namespace ContractOne.UI.Approvations;
 
@@ -47,7 +49,7 @@ public class QuotationApprovalPage
     private NavBarItem _onlyPendingItens;
     private NavBarItem _approveItens;
     private NavBarItem _disaproveItens;
-    private readonly ApprovalService _approvalService = new ApprovalService(ApprovalPlaceEnum.Purchase);
+    private readonly ApprovalService _approvalService = new ApprovalService(ApprovalPlaceEnum.Quotation);
     private readonly DimensionHelper _dimenstionHelper = new DimensionHelper(new DimensionService());
     private readonly ProjectCodeHelper _projectCodeHelper = new ProjectCodeHelper();
     private decimal appTotal = 0;
@@ -110,7 +112,7 @@ public class QuotationApprovalPage
             
             // After the action the view always switches to Pending and reloads, whatever filter
             // was active before.
-            ChangeSearchStatus(ApprovalFlowStatusEnum.Pendding);
+            ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
             FillQuotations();
         }
         catch (Exception ex)
@@ -137,7 +139,7 @@ public class QuotationApprovalPage
                     continue;
                 // A single selected quotation that is not Pending aborts the whole request before
                 // anything is sent.
-                if (quotation.StatusEnum != QuotationStatusEnum.Pending)
+                if (quotation.StatusEnum != QuotationStatusEnum.PendingApproval)
                     throw new Exception("Cotação [{0}] não está pendente de aprovação.".i18n(quotation.Id));
 
                 quotations.Add(quotation);
@@ -170,13 +172,13 @@ public class QuotationApprovalPage
         
 
             // A comment can be entered only when none of the selected lines is being approved.
-            var commentForm = new QuestionCommentForm(question, canComment: approvalFlowList.TrueForAll(c => c.StatusEnum != ApprovalFlowStatusEnum.Approved));
+            var commentForm = new QuestionCommentForm(question, canComment: approvalFlowList.TrueForAll(c => c.StatusEnum != ApprovalFlowStatusEnum.Approve));
 
             if (commentForm.ShowDialog(_form) != DialogResult.Yes) return;
            
             _approvalService.ApproveOrReproveByFlow(approvalFlowList, Program.GetUserName(), commentForm.Comment);
             
-            ChangeSearchStatus(ApprovalFlowStatusEnum.Pendding);
+            ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
             // This runs after the service call, so the warning reflects the state once these lines
             // have been submitted. It runs before the reload because GetListQuotations reads the
             // current grid rows.
@@ -218,7 +220,7 @@ public class QuotationApprovalPage
     {
         var quotation = DBContractOne.GetByKey<Quotation>(quotationId);
         
-        if (quotation.StatusEnum != QuotationStatusEnum.Pending)
+        if (quotation.StatusEnum != QuotationStatusEnum.PendingApproval)
             throw new Exception("Cotação [{0}] não está pendente de aprovação.".i18n(quotationId));
     }
 
@@ -318,7 +320,7 @@ public class QuotationApprovalPage
 
             // Pending and Waiting searches go through GetAll; every other status, NoFilter
             // included, goes through GetByAll.
-            var dt = lastStatusSearch != ApprovalFlowStatusEnum.Pendding  && lastStatusSearch != ApprovalFlowStatusEnum.Waiting  ? 
+            var dt = lastStatusSearch != ApprovalFlowStatusEnum.Pending  && lastStatusSearch != ApprovalFlowStatusEnum.PengingSeq  ? 
                 _quotationQuery.GetByAll(filter) :  _quotationQuery.GetAll(filter);
           
             _form.quotGrid.DataSource = DataTableFormat.FormatColumnSel(dt);
@@ -355,7 +357,7 @@ public class QuotationApprovalPage
         {
             // A row that is no longer selected goes back to Pending, so an approve or deny mark
             // never stays on a row that will not be submitted.
-            row.SetField(ApprovalFlow.FieldsName.StatusId, ((int)ApprovalFlowStatusEnum.Pendding).To<int>());
+            row.SetField(ApprovalFlow.FieldsName.StatusId, ((int)ApprovalFlowStatusEnum.Pending).To<int>());
             appTotal -= row.Field<decimal>("LineTotalOfAnalysis");
         }
 
@@ -375,7 +377,7 @@ public class QuotationApprovalPage
             {
                 if (row.Field<bool>(Consts.Field_Sel))
                 {
-                    row.SetField(ApprovalFlow.FieldsName.StatusId, ((int)ApprovalFlowStatusEnum.Approved).To<int>());
+                    row.SetField(ApprovalFlow.FieldsName.StatusId, ((int)ApprovalFlowStatusEnum.Approve).To<int>());
                 }
             }
     }
@@ -392,7 +394,7 @@ public class QuotationApprovalPage
             {
                 if (row.Field<bool>(Consts.Field_Sel))
                 {
-                    row.SetField(ApprovalFlow.FieldsName.StatusId, ((int)ApprovalFlowStatusEnum.Denied).To<int>());
+                    row.SetField(ApprovalFlow.FieldsName.StatusId, ((int)ApprovalFlowStatusEnum.Disaprove).To<int>());
                 }
 
             }
@@ -424,7 +426,7 @@ public class QuotationApprovalPage
 
         // This only sets the initial status to Pending. No data is loaded until the user lists or
         // picks a status.
-        ChangeSearchStatus(ApprovalFlowStatusEnum.Pendding);
+        ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
     }
 
     /// <summary>
@@ -830,7 +832,7 @@ public class QuotationApprovalPage
             var docLineId = item[ApprovalFlow.FieldsName.DocLineId].To<int>();
 
             // Result blocks the UI thread until the history query finishes.
-            _form.gridViewQuotaFlowStatus.GridControl.DataSource = DBContractOne.CreateObject<ApprovalFlow>().GetApprovalsFlowAsync(docId, docLineId, ApprovalPlaceEnum.Purchase).Result;
+            _form.gridViewQuotaFlowStatus.GridControl.DataSource = DBContractOne.CreateObject<ApprovalFlow>().GetApprovalsFlowAsync(docId, docLineId, ApprovalPlaceEnum.Quotation).Result;
         }
         catch (Exception ex)
         {
@@ -846,9 +848,9 @@ public class QuotationApprovalPage
     private IEnumerable<ApprovalFlowStatus> GetStatus()
     {
         var status = new List<ApprovalFlowStatusEnum> {
-            ApprovalFlowStatusEnum.Pendding,
-            ApprovalFlowStatusEnum.Approved,
-            ApprovalFlowStatusEnum.Denied
+            ApprovalFlowStatusEnum.Pending,
+            ApprovalFlowStatusEnum.Approve,
+            ApprovalFlowStatusEnum.Disaprove
         };
         return DBContractOne.GetAll<ApprovalFlowStatus>().Where(c => status.Contains((ApprovalFlowStatusEnum)c.ID)).ToList();
     }
@@ -864,16 +866,13 @@ public class QuotationApprovalPage
             var grid = sender as GridView;
             var row = grid.GetFocusedDataRow();
             if (row == null) return;
-            switch (grid.FocusedColumn.FieldName)
+            if (grid.FocusedColumn.FieldName == PurchaseOrder.FieldsName.StatusId)
             {
-                
-                case PurchaseOrder.FieldsName.StatusId:
-                    if (!row.Field<bool>("Sel"))
-                    {
-                        row.SetField("Sel", true);
-                        grid.RefreshRow(e.RowHandle);
-                    }
-                    break;
+                if (!row.Field<bool>("Sel"))
+                {
+                    row.SetField("Sel", true);
+                    grid.RefreshRow(e.RowHandle);
+                }
             }
             SetTotalSelected(row);
         }
@@ -1029,7 +1028,7 @@ public class QuotationApprovalPage
     {
         try
         {
-            ChangeSearchStatus(ApprovalFlowStatusEnum.Denied);
+            ChangeSearchStatus(ApprovalFlowStatusEnum.Disaprove);
             FillQuotations();
         }
         catch (Exception ex)
@@ -1042,7 +1041,7 @@ public class QuotationApprovalPage
     {
         try
         {
-            ChangeSearchStatus(ApprovalFlowStatusEnum.Approved);
+            ChangeSearchStatus(ApprovalFlowStatusEnum.Approve);
             FillQuotations();
         }
         catch (Exception ex)
@@ -1056,7 +1055,7 @@ public class QuotationApprovalPage
     {
         try
         {
-            ChangeSearchStatus(ApprovalFlowStatusEnum.Pendding);
+            ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
             FillQuotations();
         }
         catch (Exception ex)
@@ -1070,7 +1069,7 @@ public class QuotationApprovalPage
     {
         try
         {
-            ChangeSearchStatus(ApprovalFlowStatusEnum.NoFilter);
+            ChangeSearchStatus(ApprovalFlowStatusEnum.None);
             FillQuotations();
         }
         catch (Exception ex)

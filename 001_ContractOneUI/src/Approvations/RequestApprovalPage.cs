@@ -40,7 +40,7 @@ namespace ContractOne.UI.Approvations
         private readonly ChooseHelper _hooseHelper = new ChooseHelper();
         private readonly LinkedButtonHelper _linkedHelper = new LinkedButtonHelper();
         private readonly ApprovalRequestPurchaseQuery _requestPurchaseQuery = new ApprovalRequestPurchaseQuery();
-        private readonly ApprovalService _approvalService = new ApprovalService(ApprovalPlaceEnum.SupplyRequestPurchase);
+        private readonly ApprovalService _approvalService = new ApprovalService(ApprovalPlaceEnum.RequestPurchase);
         private readonly DimensionHelper _dimenstionHelper = new DimensionHelper(new DimensionService());
         private readonly ProjectCodeHelper _projectCode = new ProjectCodeHelper();
 
@@ -94,7 +94,7 @@ namespace ContractOne.UI.Approvations
                 _approvalService.Disaprove(selecteds, Program.GetUserName(), question.Comment);
                 // After the action, the filter is reset to pending and the grid reloaded. Any
                 // other status filter chosen in the nav bar is replaced.
-                ChangeSearchStatus(ApprovalFlowStatusEnum.Pendent);
+                ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
                 FilRequests();
             }
             catch (Exception ex)
@@ -121,7 +121,7 @@ namespace ContractOne.UI.Approvations
                 if (question.ShowDialog(_form) != DialogResult.Yes)
                     return;
                 _approvalService.Approve(selecteds, Program.GetUserName(), question.Comment, true);
-                ChangeSearchStatus(ApprovalFlowStatusEnum.Pendent);
+                ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
                 FilRequests();
             }
             catch (Exception ex)
@@ -140,7 +140,7 @@ namespace ContractOne.UI.Approvations
                     return;
 
                 _approvalService.SendToCorrection(selecteds, Program.GetUserName(), question.Comment);
-                ChangeSearchStatus(ApprovalFlowStatusEnum.Pendent);
+                ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
                 FilRequests();
             }
             catch (Exception ex)
@@ -249,7 +249,7 @@ namespace ContractOne.UI.Approvations
             SetInitFilters();
             // GetFilter reads lastStatusSearch, so the status must be set before the first
             // FilRequests.
-            ChangeSearchStatus(ApprovalFlowStatusEnum.Pendent);
+            ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
             FilRequests();
         }
 
@@ -401,7 +401,7 @@ namespace ContractOne.UI.Approvations
                 // The history grid is bound to the flows of the focused request line, matched by
                 // both DocId and DocLineId. The call waits for the async result before binding, so
                 // the grid is filled before this handler returns.
-                _form.gridViewReqFlowStatus.GridControl.DataSource = DBContractOne.CreateObject<ApprovalFlow>().GetApprovalsFlowAsync(requestId, requestLineId, ApprovalPlaceEnum.SupplyRequestPurchase).Result;
+                _form.gridViewReqFlowStatus.GridControl.DataSource = DBContractOne.CreateObject<ApprovalFlow>().GetApprovalsFlowAsync(requestId, requestLineId, ApprovalPlaceEnum.RequestPurchase).Result;
             }
             catch (Exception ex)
             {
@@ -622,7 +622,7 @@ namespace ContractOne.UI.Approvations
             onlyPendingItens.LinkClicked +=
                 (sender, e) =>
                 {
-                    ChangeSearchStatus(ApprovalFlowStatusEnum.Pendent);
+                    ChangeSearchStatus(ApprovalFlowStatusEnum.Pending);
                     FilRequests();
                 };
             _requestGroup.ItemLinks.Add(onlyPendingItens);
@@ -633,7 +633,7 @@ namespace ContractOne.UI.Approvations
 
             approveItens.LinkClicked += (sender, e) =>
             {
-                ChangeSearchStatus(ApprovalFlowStatusEnum.Aproved);
+                ChangeSearchStatus(ApprovalFlowStatusEnum.Approve);
                 FilRequests();
             };
             _requestGroup.ItemLinks.Add(approveItens);
@@ -643,7 +643,7 @@ namespace ContractOne.UI.Approvations
             disaproveItens.SmallImage = Resources.form_list_disapprove;
             disaproveItens.LinkClicked += (sender, e) =>
             {
-                ChangeSearchStatus(ApprovalFlowStatusEnum.Desaproved);
+                ChangeSearchStatus(ApprovalFlowStatusEnum.Disaprove);
                 FilRequests();
             };
             _requestGroup.ItemLinks.Add(disaproveItens);
