@@ -210,7 +210,7 @@ public static class SboExtentions
         }
         finally
         {
-            if (rs != null)
+            if (rs != null && Marshal.IsComObject(rs))
                 Marshal.ReleaseComObject(rs);
         }
     }
@@ -233,7 +233,7 @@ public static class SboExtentions
 
     public static void ReleaseCom(this object comObject)
     {
-        if (comObject != null)
+        if (comObject != null && Marshal.IsComObject(comObject))
             Marshal.ReleaseComObject(comObject);
     }
 }
