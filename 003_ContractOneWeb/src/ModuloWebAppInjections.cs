@@ -792,9 +792,7 @@ namespace ContractOne.Web{
             services.AddScoped<  ContractOne.Domain.Approvals.IApprovalPatternService,  ContractOne.Domain.Approvals.ApprovalPatternService>();
             // the approval controllers take the service layer's interface
             services.AddScoped<  ContractOne.Domain.Services.Approvals.IApprovalPatternService,  ContractOne.Business.Approvals.ApprovalPatternService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IApprovalAdditiveService,  ApprovalAdditiveService>();
-#endif
             services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractService>();
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
@@ -804,9 +802,7 @@ namespace ContractOne.Web{
             services.AddScoped< IPurchaseOrderService,  PurchaseOrderService>();
 #endif
             services.AddScoped< IApprovalContractService,  ApprovalContractService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped< IContractAdditiveService,  ContractAdditiveService>();
-#endif
             services.AddScoped<IApprovalSubstituteCredentialService,ApprovalSubstituteCredentialService>();
             services.AddScoped<IQuotationSupplierLineAdditionalExpensesService,QuotationSupplierLineAdditionalExpensesService>();
             services.AddScoped< IBalanceService,  BalanceDatasService>();

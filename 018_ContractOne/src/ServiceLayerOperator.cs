@@ -9,6 +9,10 @@ public enum ServiceLayerOperator
     [Description("eq")]
     Eq,
 
+    /// <summary>Igualdade (eq), by the name the Service Layer document service uses.</summary>
+    [Description("eq")]
+    Equals = Eq,
+
     /// <summary>Diferença (ne).</summary>
     [Description("ne")]
     Ne,

@@ -1,4 +1,5 @@
 using System.Linq;
+using Obberel.DI;
 
 namespace ContractOne.Infra.Currencies
 {

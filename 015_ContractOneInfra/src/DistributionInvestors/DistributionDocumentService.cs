@@ -7,6 +7,7 @@ using ContractOne.Common.Extentions;
 using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.DI;
 using ContractOne.DI.DistributionInvestors.DocumentsInvoices;
+using DocumentLine = ContractOne.Domain.ServiceLayer.Documents.Entities.DocumentLine;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Sbo.Interfaces;
 using Obberel.DI;
@@ -164,7 +165,7 @@ namespace ContractOne.Infra.DistributionInvestors
             // valid XML text.
             foreach (var userField in (Dictionary<string, object>) documentParam.UserFields)
             {
-                str.AppendFormat("<{0}>{1}</{0}>", userField.Key.UserFieldWithPrefix(), userField.Value);
+                str.AppendFormat("<{0}>{1}</{0}>", userField.Key.PrefixUserField(), userField.Value);
             }
 
             str.Append("</row>");
@@ -411,7 +412,7 @@ namespace ContractOne.Infra.DistributionInvestors
 
                 foreach (var userField in (Dictionary<string, object>) item.UserFields)
                 {
-                    stringBuilder.AppendFormat("<{0}>{1}</{0}>", userField.Key.UserFieldWithPrefix(), userField.Value);
+                    stringBuilder.AppendFormat("<{0}>{1}</{0}>", userField.Key.PrefixUserField(), userField.Value);
                 }
 
                 stringBuilder.AppendFormat("</row>");
