@@ -1,5 +1,4 @@
 using ContractOne.DI.Contracts.Billings.AutomaticBillings;
-using ContractOne.DI.Contracts.Billings.AutomaticInstallmentBillings;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingSimple;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 using ContractOne.DependencyInjection;

@@ -5,7 +5,6 @@ using ContractOne.DI.Contracts.Patrimony;
 using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Helpers;
-using ContractOne.DI.Services;
 using ContractOne.DI.Settings.Repositories;
 using ContractOne.DI.Settings.Services;
 using ContractOne.DI.Settings.SignProviders.Repositories;
@@ -29,6 +28,7 @@ using System.Diagnostics;
 using System.ServiceProcess;
 using System.Threading;
 using ILog = log4net.ILog;
+using IArchiveRepository = ContractOne.DI.Archives.Repositories.IArchiveRepository;
 
 namespace ContractOne.Services.Servicos
 {
