@@ -262,23 +262,33 @@ namespace Sap.Data.Hana
 
         /// <summary>
         /// UPDATE a SET a.c = .. FROM t a [INNER JOIN u b ON ..] [WHERE ..], where the target is an alias the FROM clause
-        /// declares, becomes UPDATE t a SET c = .. [FROM u b] WHERE (on-conditions) AND (..). Other forms stay as they are.
+        /// declares, becomes UPDATE t a SET c = .. [FROM u b] WHERE (on-conditions) AND (..). Without FROM, UPDATE t SET t.c = ..
+        /// becomes UPDATE t SET c = .. (HANA takes a qualified column in SET, PostgreSQL does not). Other forms stay as they are.
         /// </summary>
         private static List<Token> UpdateFrom(List<Token> tokens)
         {
             var sig = new List<int>();
             for (var k = 0; k < tokens.Count; k++) if (tokens[k].Kind != Kind.Space) sig.Add(k);
-            if (sig.Count < 6 || !tokens[sig[0]].Is("UPDATE") || !tokens[sig[2]].Is("SET")) return tokens;
-            var target = Name(tokens[sig[1]]);
+            if (sig.Count < 6 || !tokens[sig[0]].Is("UPDATE")) return tokens;
+            var setAt = sig.FindIndex(k => tokens[k].Is("SET"));
+            if (setAt < 2) return tokens;
+            var target = Name(tokens[sig[setAt - 1]]);
             int from = -1, where = -1, depth = 0;
             foreach (var k in sig)
             {
                 if (tokens[k].Text == "(") depth++;
                 else if (tokens[k].Text == ")") depth--;
-                else if (depth == 0 && from < 0 && tokens[k].Is("FROM")) from = k;
-                else if (depth == 0 && from >= 0 && where < 0 && tokens[k].Is("WHERE")) where = k;
+                else if (depth == 0 && from < 0 && where < 0 && tokens[k].Is("FROM")) from = k;
+                else if (depth == 0 && where < 0 && tokens[k].Is("WHERE")) where = k;
             }
-            if (from < 0) return tokens;
+            if (from < 0)
+            {
+                var unqualified = tokens.GetRange(0, sig[setAt] + 1);
+                unqualified.AddRange(Tokenize(Unqualified(tokens, target, sig[setAt] + 1, where < 0 ? tokens.Count : where)));
+                if (where >= 0) unqualified.AddRange(tokens.GetRange(where, tokens.Count - where));
+                return unqualified;
+            }
+            if (setAt != 2) return tokens;
             var end = where < 0 ? tokens.Count : where;
 
             // The FROM clause's items: table, alias and the ON condition of an inner join.
@@ -331,10 +341,23 @@ namespace Sap.Data.Hana
             var own = items.FindIndex(x => Name(Tokenize(x.Alias)[0]) == target);
             if (own < 0) return tokens;
 
-            // SET a.c = ..  ->  SET c = ..
+            var set = Unqualified(tokens, target, sig[2] + 1, from);
+            var sb = new StringBuilder("UPDATE " + items[own].Table + " " + items[own].Alias + " SET " + set.Trim());
+            var others = items.FindAll(x => x.Alias != items[own].Alias);
+            if (others.Count > 0) sb.Append(" FROM " + string.Join(", ", others.ConvertAll(x => x.Table + " " + x.Alias)));
+            var rest = where < 0 ? null : Join(tokens.GetRange(where + 1, tokens.Count - where - 1), 0).Trim();
+            if (rest != null && rest.EndsWith(";")) rest = rest.Substring(0, rest.Length - 1);
+            if (rest != null) conditions.Add("(" + rest + ")");
+            if (conditions.Count > 0) sb.Append(" WHERE " + string.Join(" AND ", conditions));
+            return Tokenize(sb.ToString());
+        }
+
+        /// <summary>The SET list tokens[start..end) with the target's qualifier taken off each column set: a.c = ..  ->  c = ..</summary>
+        private static string Unqualified(List<Token> tokens, string target, int start, int end)
+        {
             var set = new StringBuilder();
-            depth = 0;
-            for (var k = sig[2] + 1; k < from; k++)
+            var depth = 0;
+            for (var k = start; k < end; k++)
             {
                 var t = tokens[k];
                 if (t.Text == "(") depth++;
@@ -348,14 +371,7 @@ namespace Sap.Data.Hana
                 }
                 set.Append(t.Text);
             }
-            var sb = new StringBuilder("UPDATE " + items[own].Table + " " + items[own].Alias + " SET " + set.ToString().Trim());
-            var others = items.FindAll(x => x.Alias != items[own].Alias);
-            if (others.Count > 0) sb.Append(" FROM " + string.Join(", ", others.ConvertAll(x => x.Table + " " + x.Alias)));
-            var rest = where < 0 ? null : Join(tokens.GetRange(where + 1, tokens.Count - where - 1), 0).Trim();
-            if (rest != null && rest.EndsWith(";")) rest = rest.Substring(0, rest.Length - 1);
-            if (rest != null) conditions.Add("(" + rest + ")");
-            if (conditions.Count > 0) sb.Append(" WHERE " + string.Join(" AND ", conditions));
-            return Tokenize(sb.ToString());
+            return set.ToString();
         }
 
         /// <summary>
