@@ -379,12 +379,8 @@ public partial class DistributionCalculationFormList : Form
             {
                 counterReleased++;
                 // One lookup per release entry, so three entries mean three undertaking queries.
-                DataBaseStaticAdapter<Ds.Undertaking> db = new();
-                var conditions = new List<KeyValuePair<string, object>>()
-                {
-                    new (Ds.Undertaking.FieldsName.Id, dcr.UndertakingId)
-                };
-                var undertaking = db.Get(conditions);
+                var undertaking = DBContractOne.GetAll<ContractOne.DI.Undertakings.Undertaking>(
+                    new KeyValuePair<string, object>(ContractOne.DI.Undertakings.Undertaking.FieldsName.Id, dcr.UndertakingId)).FirstOrDefault();
                 // If no undertaking matches the id, an empty name is kept so the name and percent
                 // lists stay the same length and aligned by index.
                 undertakings.Add(undertaking?.Name ?? "");

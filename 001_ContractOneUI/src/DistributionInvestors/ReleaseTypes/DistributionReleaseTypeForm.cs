@@ -61,7 +61,7 @@ public partial class DistributionReleaseTypeForm : Obberel.UI.Form
         // GetBaseTypeEnums, so a user-defined record cannot take a base type.
         var releaseTypes = _distributionReleaseType.System
             ? Factory.DBContractOne.GetAll<ReleaseType>()
-            : Factory.DBContractOne.GetAll<ReleaseType>().Where(x => !listTypeEnum.Contains(x.ID)).ToList();
+            : Factory.DBContractOne.GetAll<ReleaseType>().Where(x => !listTypeEnum.Contains((BaseReleaseTypeEnum)x.ID)).ToList();
 
         releaseTypes.ForEach(t => { cboType.ValidValues.Add(t.ID.To<int>(), t.Description); });
 
