@@ -231,6 +231,7 @@ namespace Obberel.DI.B1.Documents
             public static readonly string ShipToCode = "ShipToCode";
             public static readonly string Model = "Model";
             public static readonly string Installmnt = "Installmnt";
+            public static readonly string CntctCode = "CntctCode";
         }
 
         public struct Description
@@ -268,6 +269,7 @@ namespace Obberel.DI.B1.Documents
             public static readonly string Serial = "Serial";
             public static readonly string ShipToCode = "ShipToCode";
             public static readonly string Model = "Model";
+            public static readonly string CntctCode = "CntctCode";
         }
 
         private readonly TableAdapterField m_DocEntry = new TableAdapterField(FieldsName.DocEntry, Description.DocEntry, DbType.Int32, isKey: true);
@@ -304,6 +306,7 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_Model = new TableAdapterField(FieldsName.Model, Description.Model, DbType.Int32);
         private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, Description.SlpCode, DbType.Int32);
         private readonly TableAdapterField m_NumAtCard = new TableAdapterField(FieldsName.NumAtCard, Description.NumAtCard, 100);
+        private readonly TableAdapterField m_CntctCode = new TableAdapterField(FieldsName.CntctCode, Description.CntctCode, DbType.Int32);
 
         public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
         public int DocNum { get { return m_DocNum.GetInt32(); } set { m_DocNum.Value = value; } }
@@ -337,6 +340,7 @@ namespace Obberel.DI.B1.Documents
         public string ShipToCode { get { return m_ShipToCode.GetString(); } set { m_ShipToCode.Value = value; } }
         public int Model { get { return m_Model.GetInt32(); } set { m_Model.Value = value; } }
         public int SlpCode { get { return m_SlpCode.GetInt32(); } set { m_SlpCode.Value = value; } }
+        public int CntctCode { get { return m_CntctCode.GetInt32(); } set { m_CntctCode.Value = value; } }
         public string NumAtCard { get { return m_NumAtCard.GetString(); } set { m_NumAtCard.Value = value; } }
 
         public Document() : this(Connection.Instance.ConnectionParameter.CompanyDb, eDocumentObjectType.oInvoices)
