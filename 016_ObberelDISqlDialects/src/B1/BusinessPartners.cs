@@ -196,6 +196,15 @@ namespace Obberel.DI.B1.BusinessPartners
         public string Cellolar { get { return m_Cellolar.GetString(); } set { m_Cellolar.Value = value; } }
         public string E_MailL { get { return m_E_MailL.GetString(); } set { m_E_MailL.Value = value; } }
         public string Active { get { return m_Active.GetString(); } set { m_Active.Value = value; } }
+
+        /// <summary>The contact persons of one business partner, in code order.</summary>
+        public List<BusinessPartnerContact> GetByBusinessPartner(string cardCode)
+        {
+            var query = new TableQuery(this);
+            query.Where.Add(new QueryParam(m_CardCode, cardCode));
+            query.OrderBy.Add(new OrderBy(new QueryParam(m_CntctCode)));
+            return FillCollection<BusinessPartnerContact>(query);
+        }
     }
 
     /// <summary>
