@@ -22,7 +22,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using ContractOne.DependencyInjection;
-using IContainer = Obberel.DI.IContainer;
 
 namespace ContractOneTesteNUnit;
 

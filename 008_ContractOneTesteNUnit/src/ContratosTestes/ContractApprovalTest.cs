@@ -1,7 +1,5 @@
 using ContractOne.DI.Approvals;
-using ContractOne.DI.ApproveRejects;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Contains;
 using ContractOne.DI.Factory;
 using ContractOneTesteNUnit.ApprovalTests;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
@@ -110,7 +108,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         }
 
         public static ApprovalSequence Criar_Sequencia_de_Aprovacao(List<ApprovalSequenceUser> pApprovers = null,
-            ApprovalPlaceEnum pApprovalPlaceEnum = ApprovalPlaceEnum.PurchaseOrder)
+            ApprovalPlaceEnum pApprovalPlaceEnum = ApprovalPlaceEnum.Contract)
         {
 
             // A null approver list becomes an empty list, so callers can pass null to get a

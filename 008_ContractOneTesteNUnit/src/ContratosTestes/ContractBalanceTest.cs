@@ -10,7 +10,6 @@ using ContractOne.DI.Approvals;
 using ContractOneTesteNUnit.ApprovalTests;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Settings;
-using ContractOne.DI.Dimensions;
 
 namespace ContractOneTesteNUnit.ContratosTestes
 {

@@ -11,7 +11,6 @@ using ContractOne.DI.Helpers;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
 using ContractOneTesteNUnit.ApprovalTests;
 using ContractOne.DI.Approvals;
-using ContractOne.DI.B1.Settings;
 using Obberel.DI.B1.Users;
 using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Contracts.Measurements.Repositories;
@@ -25,11 +24,7 @@ using ContractOne.Infra.Sbo;
 using ContractOne.DI.Contracts.ContractDownPayments;
 using ContractOne.DI.UserFieldsDoc.Interfaces;
 using ContractOne.DI.UserFieldsDoc.Services;
-using ContractOne.DI.UserFieldsDoc.Models;
-using ContractOne.DI.UserFieldsDoc.Enum;
 using ContractOne.Infra.UserFieldsDoc;
-using ContractOne.DI.Approvals.Services;
-using ContractOne.DI.Approvals.DoubleContext;
 using ContractOne.DI.Sbo.Repositories;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.Infra.ContractDownPayments;
@@ -745,7 +740,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         internal static ApprovalSequence Criar_Sequencia_de_Aprovacao
             (
             List<ApprovalSequenceUser> pApprovers = null,
-            ApprovalPlaceEnum pApprovalPlaceEnum = ApprovalPlaceEnum.Gerente
+            ApprovalPlaceEnum pApprovalPlaceEnum = ApprovalPlaceEnum.DownPayment
             )
         {
             if (pApprovers == null)

@@ -22,7 +22,6 @@ using ContractOne.DI.Approvals;
 using ContractOne.DI.Exceptions;
 using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Sbo;
-using ContractOne.DI.Sbo.Services;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Sbo.Repositories;
 using ContractOne.DI.UserFieldsDoc.Interfaces;

@@ -1,13 +1,10 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Sbo.Services;
 using ContractOne.DI.Exceptions;
 using Obberel.DI;
 using ContractOne.DI.Settings;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
 using System.Linq;
-using ContractOne.DI.Shared.Interfaces.ContractB1;
-using ContractOne.DI.Contracts.Services.ContractB1;
 using ContractOne.DI.Helpers;
 using ContractOne.DI.Approvals;
 using NUnit.Framework;

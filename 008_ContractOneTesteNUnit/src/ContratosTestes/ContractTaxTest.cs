@@ -1,7 +1,6 @@
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Masters;
 using ContractOne.DI.Settings;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
 using Obberel.DI.B1.WithholdingTaxes;

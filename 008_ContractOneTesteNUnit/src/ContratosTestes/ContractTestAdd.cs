@@ -1,6 +1,5 @@
 using ContractOne.DI;
 using ContractOne.DI.Approvals;
-using ContractOne.DI.Billings;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Exceptions;

@@ -1,14 +1,10 @@
 using ContractOne.Common.Verifications;
-using ContractOne.DI.B1.B1Sbo.SupportModulesSbo;
-using ContractOne.DI.B1.ValueObjects;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Importations.ImportationSbo;
 using Obberel.DI.B1.Documents;
-using ContractOne.DI.Integration.AddOn.Contskeleton;
-using ContractOne.DI.Integration.Serialization;
 using ContractOne.DI.UnitMeasures;
 using ContractOneTesteNUnit.UnitMeasures;
 using Obberel.DI;
@@ -18,6 +14,7 @@ using System.Linq;
 using ContractOne.DI.Importations;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
 using ContractOne.DI.Approvals;
+using Installment = ContractOne.DI.Contracts.Billings.Domain.Installment;
 
 namespace ContractOneTesteNUnit.ImportationsTests;
 

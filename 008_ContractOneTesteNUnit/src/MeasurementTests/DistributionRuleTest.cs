@@ -1,7 +1,6 @@
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
-using ContractOne.DI.Enumerables;
 using ContractOne.DI.Settings;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
 using NUnit.Framework;

@@ -1,9 +1,7 @@
 using Obberel.DI;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Enumerables;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Measurements.Event;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
 using NUnit.Framework;
 using System;

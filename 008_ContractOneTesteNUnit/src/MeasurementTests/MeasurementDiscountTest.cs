@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ContractOne.DI;
 using ContractOne.DI.Approvals;
-using ContractOne.DI.Common;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Factory;
@@ -12,7 +11,6 @@ using ContractOne.Infra;
 using ContractOneTesteNUnit.ApprovalTests;
 using ContractOneTesteNUnit.ContractsTest;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
-using Obberel.DI.Querys;
 using NUnit.Framework;
 
 namespace ContractOneTesteNUnit.MeasurementTests
@@ -132,7 +130,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             Assert.Throws<Exception>(() => linhaDescontoMedicao.DiscValue = valorAbatimento, "Valor maior que o saldo não é permitido.");
             
             // Validação armazenando - Mudado o modelo de aprovação
-            contratoPadrao = Criar_Contrato_Com_Desconto_Com_Valor_Sem_Modelo_De_Aprovacao(TypeValueEnum.Valor, 10);
+            contratoPadrao = Criar_Contrato_Com_Desconto_Com_Valor_Sem_Modelo_De_Aprovacao(TypeValueEnum.Value, 10);
             medicaoZerada = GetSetupMeasurement(contratoPadrao);
             linhaDescontoMedicao = medicaoZerada.Discounts.First();
             Assert.Throws<Exception>(() => linhaDescontoMedicao.DiscValue = valorAbatimento, "Valor maior que o saldo não é permitido.");
@@ -370,7 +368,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             var medicaoZerada = GetSetupMeasurement(contratoPadrao);
             medicaoZerada.PayTotal = 100;
             var novoDesconto = new MeasurementDiscount();
-            novoDesconto.TypeEnum = TypeValueEnum.Valor;
+            novoDesconto.TypeEnum = TypeValueEnum.Value;
             novoDesconto.DocTotal = 100;
             // The line's DocTotal is 100, so a value of 150 must be rejected by the setter. The 50
             // set next is accepted.
@@ -395,7 +393,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             medicaoZerada.Discounts.Clear();
 
             var novoDesconto = new MeasurementDiscount();
-            novoDesconto.TypeEnum = TypeValueEnum.Valor;
+            novoDesconto.TypeEnum = TypeValueEnum.Value;
             novoDesconto.DocTotal = 250;
             novoDesconto.DiscValue = valorDesconto;
             medicaoZerada.Discounts.Add(novoDesconto);
@@ -415,7 +413,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             decimal valorDesconto = 150;
 
             var novoDesconto = new MeasurementDiscount();
-            novoDesconto.TypeEnum = TypeValueEnum.Valor;
+            novoDesconto.TypeEnum = TypeValueEnum.Value;
             novoDesconto.DocTotal = 200;
             novoDesconto.DiscValue = valorDesconto;
 
@@ -463,7 +461,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             // against it. The 1000 leaves room for any value these tests pass in.
             var novoDesconto = new MeasurementDiscount();
             novoDesconto.Description = "Desconto Desvinculado";
-            novoDesconto.TypeEnum = TypeValueEnum.Valor;
+            novoDesconto.TypeEnum = TypeValueEnum.Value;
             novoDesconto.DocTotal = 1000;
             novoDesconto.DiscTotal = valorDesconto;
             novoDesconto.DiscValue = valorDesconto;
@@ -472,7 +470,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             return novoDesconto;
         }
 
-        private Contract Criar_Contrato_Com_Desconto_Com_Valor(TypeValueEnum discType = TypeValueEnum.Valor)
+        private Contract Criar_Contrato_Com_Desconto_Com_Valor(TypeValueEnum discType = TypeValueEnum.Value)
         {
             /// Arrange
             // Cria modelo de aprovação automático para o contrato

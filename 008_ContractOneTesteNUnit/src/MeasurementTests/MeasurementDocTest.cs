@@ -4,7 +4,6 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Settings;
-using Obberel.DI.Context;
 using NUnit.Framework;
 
 namespace ContractOneTesteNUnit.MeasurementTests;

@@ -2,10 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Approvals.ApprovationService;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Contracts.Contracts.Services;
 using ContractOne.DI.Contracts.Measurements.Services;
 using ContractOne.DI.Exceptions;
 using ContractOne.DI.Factory;

@@ -1,5 +1,4 @@
 using ContractOne.DI.Approvals;
-using ContractOne.DI.Common.Constants;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Additivies;
 using ContractOne.DI.Factory;

@@ -511,8 +511,8 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
         [TestCase(4, RecurrenceTypeEnum.Monthly, 1)]
         [TestCase(4, RecurrenceTypeEnum.Bimonthly, 2)]
         [TestCase(4, RecurrenceTypeEnum.Quarterly, 3)]
-        [TestCase(4, RecurrenceTypeEnum.Semianual, 6)]
-        [TestCase(4, RecurrenceTypeEnum.Annually, 12)]
+        [TestCase(4, RecurrenceTypeEnum.Semester, 6)]
+        [TestCase(4, RecurrenceTypeEnum.Yearly, 12)]
         public void Deve_Retornar_A_Proxima_Data(int periodo, RecurrenceTypeEnum recorrencia, int multiplicador)
         {
             var hoje = DateTime.Now;
@@ -531,8 +531,8 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
         [TestCase(3, RecurrenceTypeEnum.Monthly, 1)]
         [TestCase(3, RecurrenceTypeEnum.Bimonthly, 2)]
         [TestCase(3, RecurrenceTypeEnum.Quarterly, 3)]
-        [TestCase(3, RecurrenceTypeEnum.Semianual, 6)]
-        [TestCase(3, RecurrenceTypeEnum.Annually, 12)]
+        [TestCase(3, RecurrenceTypeEnum.Semester, 6)]
+        [TestCase(3, RecurrenceTypeEnum.Yearly, 12)]
         public void Deve_Retornar_Quantidade_De_Parcelas_Em_Determinado_Intervalo_De_Datas(int qtdMeses, RecurrenceTypeEnum recorrencia, int multiplicador)
         {
             var hoje = DateTime.Now;

@@ -1,5 +1,4 @@
 using ContractOne.DI.Contracts;
-using ContractOne.DI.Contracts.Validations;
 using ContractOne.DI.Helpers.Validations;
 using ContractOne.DI.Importations;
 using ContractOne.DI.Importations.ImportatinSheet;

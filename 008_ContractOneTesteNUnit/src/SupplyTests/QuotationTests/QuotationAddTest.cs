@@ -1,6 +1,5 @@
 using ContractOne.DI.Factory;
 using ContractOne.DI.Supply.Quotations;
-using ContractOne.DI.Util;
 
 namespace ContractOneTesteNUnit.SupplyTests.QuotationTests
 {
