@@ -123,8 +123,8 @@ namespace ContractOne.UI.Billings
             // to GetFilters.
             var cntDom = DBContractOne.CreateObject<Contract>();
             var table = new TableQuery(cntDom, false);
-            table.Where.Add(new QueryParam(cntDom.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Revenue));
-            table.Where.Add(new QueryParam(cntDom.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Measured));
+            table.Where.Add(new QueryParam(cntDom.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Customer));
+            table.Where.Add(new QueryParam(cntDom.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
 
             var chooser = new ChooseFromListHelper(
                 txtContractId,
@@ -281,16 +281,16 @@ namespace ContractOne.UI.Billings
                 this.txtProjectId.Text,
                 this.txtRepresentativeCode.Text,
                 startDate, endDate,
-                (int)ClassificationTypeEnum.All,
+                (int)ClassificationTypeEnum.None,
                 this.txtPaymentMethodCode.Text,
-                MeasurementStatusEnum.AllWithoutRejected,
-                MeasurementApportionmentStatusEnum.AllWithoutRejected,
-                BillingStatusEnum.AllWithoutRejected,
-                ContractTypeEnum.Revenue,
-                ContractStatusEnum.Measured,
+                MeasurementStatusEnum.None,
+                MeasurementApportionmentStatusEnum.None,
+                BillingStatusEnum.None,
+                ContractTypeEnum.Customer,
+                ContractStatusEnum.Active,
                 0,
                 "",
-                GuaranteedMinimumTypeEnum.TotalInAmountAndQuantity,
+                GuaranteedMinimumTypeEnum.None,
                 0,
                 txtItemDescSearch.Text);
 
@@ -339,7 +339,7 @@ namespace ContractOne.UI.Billings
             var userName = Program.GetUserName();
             var filters = GetFilters();
 
-            var table = _icontractRepository.GetContractClientActve(filters, userName, companyDb, ContractTypeEnum.Revenue, ClassificationTypeEnum.All, _dimensionService, ListAllContract);
+            var table = _icontractRepository.GetContractClientActve(filters, userName, companyDb, ContractTypeEnum.Customer, ClassificationTypeEnum.None, _dimensionService, ListAllContract);
             gridContract.DataSource = table;
             viewContract.BestFitColumns();
 
@@ -425,15 +425,15 @@ namespace ContractOne.UI.Billings
             // is still set.
             switch (billCalculation.BillingTypeEnum)
             {
-                case BillingTypeEnum.Measure:
+                case BillingTypeEnum.Measurement:
                     gridMeasurement.DataSource = summaries;
                     viewMeasurement.BestFitColumns();
                     tabControlSummary.SelectedTabPage = tabPageMeasurement;
                     break;
 
-                case BillingTypeEnum.FixedAmount:
-                case BillingTypeEnum.FixedInstallment:
-                case BillingTypeEnum.CntInstallment:
+                case BillingTypeEnum.Installment:
+                case BillingTypeEnum.Recurrence:
+                case BillingTypeEnum.MeasuredInstallment:
                     gridInstallment.DataSource = summaries;
                     viewInstallment.BestFitColumns();
                     tabControlSummary.SelectedTabPage = tabPageInstallment;
@@ -534,7 +534,7 @@ namespace ContractOne.UI.Billings
         {
             var filters = GetFilters();
             // Only approved apportionments are listed in this grid.
-            filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.Approved;
+            filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.BillingAllowed;
             var apps = ContractOne.DI.Contracts.Billings.Services.BillingQueryService.GetMeasurementApportionmentsByFilter(filters, cboDate.Selected.Value.To<string>());
             gridMsrApp.DataSource = apps;
             viewMsrApp.BestFitColumns();
@@ -544,7 +544,7 @@ namespace ContractOne.UI.Billings
         {
             var filters = GetFilters();
             // Only allowed billings are listed in this grid.
-            filters.BillingStatusEnum = BillingStatusEnum.Allowed;
+            filters.BillingStatusEnum = BillingStatusEnum.WaitingBilling;
             var billings = ContractOne.DI.Contracts.Billings.Services.BillingQueryService.GetBillingByFilter(filters, cboDate.Selected.Value.To<string>());
             gridBilling.DataSource = billings;
             viewBilling.BestFitColumns();

@@ -36,7 +36,7 @@ namespace ContractOne.UI.Billings
         /// </summary>
         private void FillGrid()
         {
-            SetCursor(this, Cursors.WaitCursor);
+            CursorHelper.SetCursor(this, Cursors.WaitCursor);
 
             if (IsTabPageAllowDoc())
             {
@@ -549,12 +549,12 @@ namespace ContractOne.UI.Billings
         }
 
         /// <summary>
-        /// CalculationMsr picks the items based on sales reports. Any other type picks all the
+        /// Report picks the items based on sales reports. Any other type picks all the
         /// remaining items of the contract.
         /// </summary>
         private List<BillingCalculation> GetBillCalculationsByCalcType(int contractId, List<BillingCalculation> billCalculations, CalculationTypeEnum calcType)
         {
-            if (CalculationTypeEnum.CalculationMsr.Equals(calcType))
+            if (CalculationTypeEnum.Report.Equals(calcType))
                 return billCalculations.Where(c => contractId.Equals(c.ContractId) && c.IsCalculationTypeReport())
                                        .ToList();
 
@@ -613,7 +613,7 @@ namespace ContractOne.UI.Billings
             if (!ExistBillCalcSelected("Selecione os itens que deseja liberar.".i18n()))
                 return;
 
-            SetCursor(this, Cursors.WaitCursor);
+            CursorHelper.SetCursor(this, Cursors.WaitCursor);
 
             var guaranteedIds = GetGuaranteedFilters();
             var billCalcParams = GetBillCalcParams();
@@ -650,7 +650,7 @@ namespace ContractOne.UI.Billings
             if (!ExistBillCalcSelected("Selecione os itens que deseja liberar agrupado.".i18n()))
                 return;
 
-            SetCursor(this, Cursors.WaitCursor);
+            CursorHelper.SetCursor(this, Cursors.WaitCursor);
 
             var guaranteedIds = GetGuaranteedFilters();
             var billCalcParams = GetBillCalcParams();

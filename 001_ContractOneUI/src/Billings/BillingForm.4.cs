@@ -37,6 +37,9 @@ using ContractOne.DI.Extentions;
 using System.Data;
 using Obberel.UI.Helpers;
 using ContractOne.Common.Localizations;
+using Billing = ContractOne.DI.Contracts.Billings.Domain.Billing;
+using BillingStatusEnum = ContractOne.DI.Contracts.Billings.BillingStatusEnum;
+using ReleaseInstallmentTypeEnum = ContractOne.Domain.Billings.ReleaseInstallmentTypeEnum;
 
 
 namespace ContractOne.UI.Billings
@@ -242,17 +245,17 @@ namespace ContractOne.UI.Billings
         private void FillBillingReprocessFatByFilters()
         {
             // The reprocessing tab uses the same billing query as the billed tab; only the status
-            // filter differs, here WaitingReleaseToBill.
+            // filter differs, here WaitingBilling.
             var billings = DBContractOne.CreateObject<Billing>();
             var filters = GetFilters();
-            filters.BillingStatusEnum = BillingStatusEnum.WaitingReleaseToBill;
+            filters.BillingStatusEnum = BillingStatusEnum.WaitingBilling;
             var with = new TableQuery();
             var query = BillingQueryService.GetBillingDefaultngByFilter(filters,
                     cboDate.Selected.Value.To<string>(), ref with);
             // Custom user field columns are aliased into the query through the shared TableQuery,
             // which the query builder fills by ref, so both must use the same instance.
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
-                    UserFieldDocumentLineTypeEnum.HeaderDocument, with);
+                    UserFieldDocumentLineTypeEnum.Header, with);
 
             var listInstallmentsToAllow = billings.GetData(query);
 
@@ -263,12 +266,12 @@ namespace ContractOne.UI.Billings
         {
             var billing = DBContractOne.CreateObject<Billing>();
             var filters = GetFilters();
-            filters.BillingStatusEnum = BillingStatusEnum.Billed;
+            filters.BillingStatusEnum = BillingStatusEnum.PaymentProvisioned;
             var with = new TableQuery();
             var query = BillingQueryService.GetBillingDefaultngByFilter(filters,
                     cboDate.Selected.Value.To<string>(), ref with);
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
-                    UserFieldDocumentLineTypeEnum.HeaderDocument, with);
+                    UserFieldDocumentLineTypeEnum.Header, with);
             var listInstallmentsToAllow = billing.GetData(query);
             dataGridBilled.DataSource = listInstallmentsToAllow;
         }
@@ -282,7 +285,7 @@ namespace ContractOne.UI.Billings
             var query = BillingQueryService.GetInstallmentsToAllowViewModel(GetFilters(),
                  cboDate.Selected.Value.To<string>(), Program.GetCompanyDb(), ref with);
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
-                UserFieldDocumentLineTypeEnum.HeaderDocument, with);
+                UserFieldDocumentLineTypeEnum.Header, with);
             var listInstallmentsToAllow = installment.GetData(query);
             dataGridAllowInstallments.DataSource = listInstallmentsToAllow;
         }
@@ -511,9 +514,9 @@ namespace ContractOne.UI.Billings
         {
             var filterAExecutar = GetFilters();
 
-            // The measurement list is always limited to WaitingReleaseToBill, whatever status the
+            // The measurement list is always limited to WaitingRelease, whatever status the
             // user filtered on.
-            filterAExecutar.MeasurementStatusId = MeasurementStatusEnum.WaitingReleaseToBill;
+            filterAExecutar.MeasurementStatusId = MeasurementStatusEnum.WaitingRelease;
 
             dataGridAllowMeasurements.DataSource = BillingQueryService.GetBillingMeasurementsByFilter(filterAExecutar, cboDate.Selected.Value.To<string>());
         }
@@ -522,12 +525,12 @@ namespace ContractOne.UI.Billings
         {
             var mesurementApportionment = DBContractOne.CreateObject<MeasurementApportionment>();
             var filters = GetFilters();
-            filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.WaitingReleaseToBill;
+            filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.WaitingRelease;
             var with = new TableQuery();
             var query = BillingQueryService.GetMeasurementApportionmentWaitingReleaseToBillViewModel(filters,
                     cboDate.Selected.Value.To<string>(), ref with);
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
-                    UserFieldDocumentLineTypeEnum.HeaderDocument, with);
+                    UserFieldDocumentLineTypeEnum.Header, with);
 
             var listInstallmentsToAllow = mesurementApportionment.GetData(query);
             gridAllowPartial.DataSource = listInstallmentsToAllow;
@@ -542,12 +545,12 @@ namespace ContractOne.UI.Billings
             var filters = GetFilters();
             // The waiting billing tab filters on the same apportionment status as the partial tab
             // but uses a different query, GetMeasurementApportionmentToBillViewModel.
-            filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.WaitingReleaseToBill;
+            filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.WaitingRelease;
             var with = new TableQuery();
             var query = BillingQueryService.GetMeasurementApportionmentToBillViewModel(filters,
                     cboDate.Selected.Value.To<string>(), ref with);
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
-                    UserFieldDocumentLineTypeEnum.HeaderDocument, with);
+                    UserFieldDocumentLineTypeEnum.Header, with);
 
             var listInstallmentsToAllow = mesurementApportionment.GetData(query);
             dataGridBill.DataSource = listInstallmentsToAllow;

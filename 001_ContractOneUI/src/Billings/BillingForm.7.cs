@@ -410,7 +410,7 @@ namespace ContractOne.UI.Billings
                 DueDate = (DateTime)c[MeasurementApportionment.FieldsName.DueDate],
                 CardCode =
                     (string)c[MeasurementApportionment.FieldsName.CardCode],
-                ReleaseInstallmentTypeEnum = ReleaseInstallmentTypeEnum.MeasurementApportionment
+                ReleaseInstallmentTypeEnum = ContractOne.Domain.Billings.ReleaseInstallmentTypeEnum.Partial
             }));
 
             // The service reports progress as a percent, and this callback passes it on to the
@@ -419,7 +419,7 @@ namespace ContractOne.UI.Billings
             {
                 OnProcessDoc(new ProcessDocumentsArgs(percent));
             },
-                documentsToAllow
+                documentsToAllow, false
             );
 
             // The progress form is closed before the result is shown, so the result message is not
@@ -816,7 +816,7 @@ namespace ContractOne.UI.Billings
         private bool ConfirmDocumentCancellation(string message, out string justification)
         {
             QuestionCommentForm questionCommentForm = new QuestionCommentForm(
-                message, false, 250, ContractOne.DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.Sales);
+                message, false, 250, ContractOne.DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel);
             questionCommentForm.ShowDialog(this);
 
             justification = questionCommentForm.Comment;

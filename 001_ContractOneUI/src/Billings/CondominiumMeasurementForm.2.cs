@@ -95,7 +95,7 @@ namespace ContractOne.UI.Billings
             // Only active developments can be chosen; the chooser returns the development code,
             // which the product lookup later filters on.
             cfl_undertakingQuery.Where.Add(new Obberel.DI.QueryParam(
-                undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Active));
+                undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Available));
             
             var cflUndertaking = new Obberel.UI.Helpers.ChooseFromListHelper(txtUndertaking, txtUndertakingName, cfl_undertakingQuery,
                 Undertaking.FieldsName.Code, Undertaking.FieldsName.Name, "Empreendimentos".i18n());

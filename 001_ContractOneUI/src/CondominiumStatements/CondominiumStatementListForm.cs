@@ -270,7 +270,7 @@ namespace ContractOne.UI.CondominiumStatements
         {
             try
             {
-                FillGridExtraCost(CondominiumStatementEnum.All);
+                FillGridExtraCost(CondominiumStatementEnum.None);
             }
             catch (Exception ex)
             {
@@ -376,7 +376,7 @@ namespace ContractOne.UI.CondominiumStatements
             var getListQuery = new TableQuery(undertakingTable, hasAliasList: false);
 
             // The development picker lists only active developments.
-            getListQuery.Where.Add(new QueryParam(undertakingTable.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Active));
+            getListQuery.Where.Add(new QueryParam(undertakingTable.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Available));
 
             var lueUndertaking = new ChooseFromListHelper(txtUndertaking, txtUndertakingName, getListQuery,
                 Undertaking.FieldsName.Code, Undertaking.FieldsName.Name, LanguageExtension.i18n("Empreendimentos"));

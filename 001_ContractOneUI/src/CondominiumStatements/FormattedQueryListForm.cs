@@ -325,7 +325,7 @@ namespace ContractOne.UI.CondominiumStatements
 
             // The undertaking chooser lists only undertakings whose status is Open. Queries for
             // other undertakings can still appear in the grid.
-            query.Where.Add(new(undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Open));
+            query.Where.Add(new(undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Available));
 
             // Selecting an undertaking writes its Code into txtUndertaking and its Name into
             // txtUndertakingName.

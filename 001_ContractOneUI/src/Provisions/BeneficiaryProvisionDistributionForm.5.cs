@@ -208,7 +208,7 @@ namespace ContractOne.UI.Provisions
         {
             // Opens a comment dialog; the typed comment becomes the justification on every
             // document.
-            var form = new UI.Approvations.QuestionCommentForm(message, false, 250, DefaultReasons.DefaultReasonPlaceEnum.Others);
+            var form = new UI.Approvations.QuestionCommentForm(message, false, 250, ContractOne.DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel);
             form.ShowDialog(this);
 
 

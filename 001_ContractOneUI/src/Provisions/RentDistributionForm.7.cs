@@ -505,8 +505,8 @@ public partial class RentDistributionForm : Obberel.UI.Form
     private bool ConfirmDocumentCancellation(List<ICancelable> docsCancelable, string message)
     {
         // The dialog takes a comment of up to 250 characters, with default reasons for
-        // C1_Document.
-        QuestionCommentForm commentForm = new QuestionCommentForm(message, false, 250, DefaultReasonPlaceEnum.C1_Document);
+        // cancellations.
+        QuestionCommentForm commentForm = new QuestionCommentForm(message, false, 250, DefaultReasonPlaceEnum.MeasurementCancel);
         commentForm.ShowDialog(this);
 
         // The justification is copied onto every document before the answer is checked. A
