@@ -96,7 +96,7 @@ namespace Sap.Data.Hana
         }
 
         /// <summary>The HANA statement in PostgreSQL's form; the driver's own statements stay as they are.</summary>
-        internal static string Rewrite(string sql)
+        public static string Rewrite(string sql)
         {
             var start = sql.TrimStart().ToUpperInvariant();
             // Inside a transaction the driver sends its BEGIN in front of the statement, in one message.

@@ -11,7 +11,7 @@ namespace Sap.Data.Hana
     /// LIMIT n, HANA types, DDL forms and sequence references get their PostgreSQL spelling, "?" and ":name" markers
     /// become named parameters. HANA's catalog views and functions live in the database (schema "SYS").
     /// </summary>
-    internal static class HanaSql
+    internal static partial class HanaSql
     {
         private static readonly HashSet<string> Keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
@@ -28,7 +28,8 @@ namespace Sap.Data.Hana
             "TRUE", "TRUNCATE", "UNBOUNDED", "UNION", "UNIQUE", "UNKNOWN", "UPDATE", "USING", "VALUES", "VARYING", "VIEW", "WHEN",
             "WHERE", "WITH", "WITHIN", "WORK", "ZONE", "TIME", "TIMESTAMP", "DATE", "YEAR", "MONTH", "DAY", "HOUR", "MINUTE", "SECOND",
             "INT", "INTEGER", "SMALLINT", "BIGINT", "DECIMAL", "NUMERIC", "REAL", "FLOAT", "BOOLEAN", "VARCHAR", "CHAR", "CHARACTER",
-            "TEXT", "CAST", "MONEY", "UUID", "BYTEA", "EXTRACT", "FUNCTION", "RETURNS", "LANGUAGE", "TRIGGER", "MATCHED", "MERGE"
+            "TEXT", "CAST", "MONEY", "UUID", "BYTEA", "EXTRACT", "FUNCTION", "RETURNS", "LANGUAGE", "TRIGGER", "MATCHED", "MERGE",
+            "ELSIF", "LOOP", "WHILE", "EXIT", "CONTINUE", "RETURN"
         };
 
         /// <summary>HANA type names and what PostgreSQL calls them.</summary>
@@ -59,6 +60,7 @@ namespace Sap.Data.Hana
         {
             schema = null;
             var tokens = UpdateFrom(Tokenize(sql));
+            if (IsCreateProcedure(tokens)) return Procedure(tokens, sql);
             var output = new List<Token>();
             var pendingLimit = new Dictionary<int, string>();
             var depth = 0;
@@ -241,6 +243,13 @@ namespace Sap.Data.Hana
                 if (next >= 0 && tokens[next].Text == "(" && !IsQualified(previous) && !namesTable)
                 {
                     output.Add(new Token(Kind.Word, upper == "IFNULL" || upper == "ISNULL" ? "COALESCE" : word));
+                    continue;
+                }
+
+                // DROP PROCEDURE x  ->  DROP ROUTINE x (the stand-in makes a procedure a PostgreSQL procedure or function)
+                if (upper == "PROCEDURE" && previous != null && previous.Is("DROP"))
+                {
+                    output.Add(new Token(Kind.Word, "ROUTINE"));
                     continue;
                 }
 

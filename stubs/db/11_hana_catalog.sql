@@ -55,8 +55,10 @@ CREATE OR REPLACE VIEW "VIEWS" AS
 SELECT schemaname::varchar AS "SCHEMA_NAME", viewname::varchar AS "VIEW_NAME", definition::text AS "DEFINITION"
 FROM pg_views WHERE schemaname NOT LIKE 'pg\_%' AND schemaname <> 'information_schema';
 
+-- DEFINITION: the HANA text a procedure was created from (the HANA client stand-in keeps it as the routine's comment).
 CREATE OR REPLACE VIEW "PROCEDURES" AS
-SELECT n.nspname::varchar AS "SCHEMA_NAME", p.proname::varchar AS "PROCEDURE_NAME"
+SELECT n.nspname::varchar AS "SCHEMA_NAME", p.proname::varchar AS "PROCEDURE_NAME",
+       COALESCE(obj_description(p.oid, 'pg_proc'), CASE WHEN p.prokind IN ('f', 'p') THEN pg_get_functiondef(p.oid) END)::text AS "DEFINITION"
 FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace
 WHERE n.nspname NOT LIKE 'pg\_%' AND n.nspname <> 'information_schema';
 

@@ -71,6 +71,19 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/30015) 2>/dev/null; then
   for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/30015) 2>/dev/null && break; sleep 0.5; done
 fi
 
+# The ERP's own procedures of the company schema (hana/<name>.sql, HANA SQLScript), created when missing through the
+# HANA client stand-in's translation (the gateway's --translate, built apart from the running gateway).
+TR_DIR="$GW_DIR/bin/translate"
+if [ ! -e "$TR_DIR/HanaOdbcGateway.dll" ] || [ -n "$(find "$GW_DIR/.." -name '*.cs' -not -path '*/obj/*' -newer "$TR_DIR/HanaOdbcGateway.dll" | head -1)" ]; then
+  for i in 1 2 3; do dotnet build "$GW_DIR/HanaOdbcGateway.csproj" -o "$TR_DIR" -v:q -clp:NoSummary >/tmp/hana-translate-build.log 2>&1 && break; sleep 3; done
+fi
+for f in "$HERE"/hana/*.sql; do
+  name=$(basename "$f" .sql)
+  [ "$(pg -d $DB_NAME -c "SELECT 1 FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace WHERE n.nspname = '$COMPANY' AND p.proname = '$name'")" = 1 ] && continue
+  dotnet "$TR_DIR/HanaOdbcGateway.dll" --translate < "$f" | PGOPTIONS="-c client_min_messages=warning -c search_path=\"$COMPANY\",\"SYS\",public" \
+    PGPASSWORD=$DB_PASSWORD psql -h 127.0.0.1 -p 5432 -U $DB_USER -d $DB_NAME -v ON_ERROR_STOP=1 -q -f - >/dev/null
+done
+
 cat <<EOF
 company database ready (PostgreSQL $VER, HANA stand-in)
   host: 127.0.0.1  port: 5432  user: $DB_USER  password: $DB_PASSWORD  database: $DB_NAME
