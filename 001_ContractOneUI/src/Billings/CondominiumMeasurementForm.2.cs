@@ -66,9 +66,9 @@ namespace ContractOne.UI.Billings
         {
             var classification = DBContractOne.CreateObject<Classification>();
 
-            // Only classifications of the development type are offered.
+            // Only classifications of the condominium type are offered.
             var cfl_classificationQuery = new Obberel.DI.TableQuery(classification, true, "T0");
-            cfl_classificationQuery.Where.Add(new Obberel.DI.QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Undertaking));
+            cfl_classificationQuery.Where.Add(new Obberel.DI.QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Condominium));
 
             var cflClassification = new Obberel.UI.Helpers.ChooseFromListHelper(txtClassificationId, txtClassificationDesc,
                 cfl_classificationQuery, Classification.FieldsName.Id, Classification.FieldsName.Name, "Procurar Classificação".i18n());
@@ -79,9 +79,9 @@ namespace ContractOne.UI.Billings
         {
             var contract = DBContractOne.CreateObject<Contract>();
             var cfl_contractQuery = new Obberel.DI.TableQuery(contract, false);
-            // Only activated rent contracts can be chosen.
-            cfl_contractQuery.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Rent));
-            cfl_contractQuery.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Activated));
+            // Only active customer (tenant) contracts can be chosen.
+            cfl_contractQuery.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Customer));
+            cfl_contractQuery.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
             var cflContract = new Obberel.UI.Helpers.ChooseFromListHelper(txtContractId, txtBtnContract, cfl_contractQuery, Contract.FieldsName.Id, Contract.FieldsName.CardName, "Contratos".i18n());
             cflContract.VisbleColumns.Add(Contract.FieldsName.Id);
             cflContract.VisbleColumns.Add(Contract.FieldsName.CardCode);

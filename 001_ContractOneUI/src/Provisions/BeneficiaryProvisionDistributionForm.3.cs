@@ -266,7 +266,7 @@ namespace ContractOne.UI.Provisions
             TableQuery table = new TableQuery(contract, false);
             // Only approved revenue contracts can be picked, in line with this screen working on
             // revenue contracts.
-            table.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], (ContractTypeEnum)ContractTypeEnum.Revenue));
+            table.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], (ContractTypeEnum)ContractTypeEnum.Customer));
             table.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], (ContractStatusEnum)ContractStatusEnum.Approved));
 
             var chooseFromList = new ChooseFromListHelper(

@@ -419,10 +419,10 @@ namespace ContractOne.UI.Provisions
             var contract = DBContractOne.CreateObject<Contract>();
 
             var tableQueryContract = new TableQuery(contract, false);
-            // Only contracts of type Sale with status Valid are offered. Both conditions are added
+            // Only customer contracts with status Active are offered. Both conditions are added
             // to the same Where list.
-            tableQueryContract.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Sale));
-            tableQueryContract.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Valid));
+            tableQueryContract.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Customer));
+            tableQueryContract.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
 
             var chooser = new ChooseFromListHelper(
                                     txtContractId,

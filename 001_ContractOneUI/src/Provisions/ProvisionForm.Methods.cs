@@ -31,14 +31,14 @@ namespace ContractOne.UI.Provisions
             var startDate = GetStartDateFilter();
             var endDate = GetEndDateFilter();
             provisionFilter.CompanyDb = Program.GetCompanyDb();
-            provisionFilter.BplId = To<int>(txtBplId.EditValue);
+            provisionFilter.BplId = txtBplId.EditValue.To<int>();
             provisionFilter.CardCode = txtCardCode.Text;
             provisionFilter.ProjectId = txtProjectId.Text;
             provisionFilter.PaymentMethodCode = txtPaymentMethodCode.Text;
-            provisionFilter.ContractId = To<int>(txtContractId.EditValue);
+            provisionFilter.ContractId = txtContractId.EditValue.To<int>();
             provisionFilter.StartDate = startDate;
             provisionFilter.EndDate = endDate;
-            provisionFilter.DateType = To<string>(cboDate.Selected.Value);
+            provisionFilter.DateType = cboDate.Selected.Value.To<string>();
             // Every search replaces _provisionParam, so the document dates applied later always go
             // with the date range of the last search, not with what the filter controls show at
             // that moment.

@@ -236,7 +236,7 @@ public partial class ProvisionForm : Obberel.UI.Form, IFormLanguage
     {
         try
         {
-            await AllowProvision();
+            await AllowProvision(false);
         }
         catch (Exception exception)
         {

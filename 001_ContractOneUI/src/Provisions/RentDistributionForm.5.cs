@@ -167,8 +167,8 @@ namespace ContractOne.UI.Provisions
         {
             ContractOne.DI.Contracts.Classification classify = DBContractOne.CreateObject<ContractOne.DI.Contracts.Classification>();
             TableQuery query = new TableQuery(classify, true, "T0");
-            // Only classifications of type CommonCAPEX are listed.
-            query.Where.Add(new Obberel.DI.QueryParam(classify.Collumns[ContractOne.DI.Contracts.Classification.FieldsName.TypeId], ClassificationTypeEnum.CommonCAPEX));
+            // Only classifications of type Buy (the type of provider contracts) are listed.
+            query.Where.Add(new Obberel.DI.QueryParam(classify.Collumns[ContractOne.DI.Contracts.Classification.FieldsName.TypeId], ClassificationTypeEnum.Buy));
 
             ChooseFromListHelper chooser = new ChooseFromListHelper(
                 txtClassificationId, txtClassificationDesc, query, ContractOne.DI.Contracts.Classification.FieldsName.Id, ContractOne.DI.Contracts.Classification.FieldsName.Name, "Procurar Classificação");
@@ -183,9 +183,9 @@ namespace ContractOne.UI.Provisions
         {
             ContractOne.DI.Contracts.Contract code = DBContractOne.CreateObject<ContractOne.DI.Contracts.Contract>();
             TableQuery query = new TableQuery(code, false);
-            // Only payable contracts in stock status are offered in the contract chooser.
-            query.Where.Add(new QueryParam(code.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractTypeId], ContractTypeEnum.cPayable));
-            query.Where.Add(new QueryParam(code.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractStatusId], ContractStatusEnum.cStock));
+            // Only active provider (payable) contracts are offered in the contract chooser.
+            query.Where.Add(new QueryParam(code.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractTypeId], ContractTypeEnum.Provider));
+            query.Where.Add(new QueryParam(code.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
 
             ChooseFromListHelper chooser = new ChooseFromListHelper(
                 txtContractId, txtBtnContract, query, ContractOne.DI.Contracts.Contract.FieldsName.Id, ContractOne.DI.Contracts.Contract.FieldsName.CardName, "Contratos");
@@ -373,23 +373,22 @@ namespace ContractOne.UI.Provisions
             int classificationId = txtClassificationId.Text?.To<int>() ?? 0;
 
             BillingFilters filter = new BillingFilters(
-                contractGroupId: 0,
+                companyId: 0,
                 cardCode: txtCardCode.Text,
                 contractId: txtContractId.EditValue.To<int>(),
-                prjCode: txtProjectId.Text,
-                slpCode: txtRepresentativeCode.Text,
-                dtStart: dtStart,
-                dtEnd: dtEnd,
-                order: 0,
-                payMeth: txtPaymentMethodCode.Text,
-                msrStatus: MeasurementStatusEnum.Undefined,
-                msrAppStatus: MeasurementApportionmentStatusEnum.All,
-                billingStatus: BillingStatusEnum.Undefined,
-                contractType: ContractTypeEnum.cOperationCost,
-                contractStatus: ContractStatusEnum.cStock,
-                classificationType: (int)ClassificationTypeEnum.Undefined,
-                search: "",
-                guaranteeMinimumType: GuaranteedMinimumTypeEnum.Undefined,
+                projectId: txtProjectId.Text,
+                representative: txtRepresentativeCode.Text,
+                startDate: dtStart,
+                endDate: dtEnd,
+                filterStatus: (int)ClassificationTypeEnum.None,
+                paymentMethodCode: txtPaymentMethodCode.Text,
+                measurementStatusEnum: MeasurementStatusEnum.None,
+                measurementStatus: MeasurementApportionmentStatusEnum.None,
+                billingStatusEnum: BillingStatusEnum.None,
+                contractType: ContractTypeEnum.Provider,
+                contractStatus: ContractStatusEnum.Active,
+                dateType: "",
+                guaranteedMinimumTypeEnum: GuaranteedMinimumTypeEnum.None,
                 classificationId: classificationId)
             {
                 BplId = txtBplId.EditValue.To<int>()
@@ -459,7 +458,7 @@ namespace ContractOne.UI.Provisions
 
             // The contract type is passed to the query explicitly as payable, separate from the
             // contract type held inside the filters.
-            var contracts = _billCalcQuery.GetContracts(billCalcFilters, userId, companyDb, ContractTypeEnum.cPayable, ClassificationTypeEnum.Undefined, _dimensionService);
+            var contracts = _billCalcQuery.GetContracts(billCalcFilters, userId, companyDb, ContractTypeEnum.Provider, ClassificationTypeEnum.None, _dimensionService);
             gridContract.DataSource = contracts;
 
             viewContract.BestFitColumns();
@@ -472,7 +471,7 @@ namespace ContractOne.UI.Provisions
             FillTxtTotal(viewContract);
             // This runs last, so it sees the notifications raised while the calculations and
             // distributions above were filled.
-            CreateNotificationExceptionIfNecessary(_billCalcQuery, _rentDistQuery, isRentMeasurement: false);
+            CreateNotificationExceptionIfNecessary(_billCalcQuery, _rentDistQuery, showErrors: false);
         }
 
         private void FillBillCalculations(DataTable contracts)

@@ -96,8 +96,8 @@ namespace ContractOne.UI.Provisions
                     break;
 
                 case BillingTypeEnum.Installment:
-                // Loan calculations share the installment summary grid and tab.
-                case BillingTypeEnum.Loan:
+                // Recurrence calculations share the installment summary grid and tab.
+                case BillingTypeEnum.Recurrence:
                     gridInstallment.DataSource = summaries;
                     viewInstallment.BestFitColumns();
 
@@ -249,7 +249,7 @@ namespace ContractOne.UI.Provisions
             var billFilter = GetFilters();
             // The invoice tab always narrows the shared filters to measurement invoices, whatever
             // status GetFilters returned.
-            billFilter.BillingStatusEnum = BillingStatusEnum.RentMsrInvoice;
+            billFilter.BillingStatusEnum = BillingStatusEnum.PaymentProvisioned;
 
             var rentMeasurements = _rentMsrInvoiceQuery.GetRentMeasurementInvoices(billFilter, cboDate.Selected.Value.To<string>());
 

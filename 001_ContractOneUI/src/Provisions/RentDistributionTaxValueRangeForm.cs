@@ -76,8 +76,8 @@ namespace ContractOne.UI.Provisions
             var classification = DBContractOne.CreateObject<Classification>();
 
             var query = new TableQuery(classification);
-            // The chooser lists only classifications whose TypeId is Central.
-            query.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Central));
+            // The chooser lists only classifications whose TypeId is Buy (the rent contracts are provider contracts).
+            query.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Buy));
 
             // This links the id box and the description box, so choosing a classification fills
             // both.

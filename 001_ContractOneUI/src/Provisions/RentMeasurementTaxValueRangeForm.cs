@@ -101,8 +101,8 @@ namespace ContractOne.UI.Provisions
 			var sql = DBContractOne.CreateObject<Classification>();
 			var query = new TableQuery(sql, true, "T0");
 
-			// The chooser only offers classifications of the TAX type.
-			query.Where.Add(new QueryParam(sql.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.TAX));
+			// The chooser only offers classifications of the Buy type (the rent contracts are provider contracts).
+			query.Where.Add(new QueryParam(sql.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Buy));
 
 			var classificationChooser = new ChooseFromListHelper(txtClassificationId, txtClassificationDesc, query, Classification.FieldsName.Id, Classification.FieldsName.Name, "Procurar Classificação");
 			classificationChooser.VisbleColumns.AddRange(new List<string>() { Classification.FieldsName.Id, Classification.FieldsName.Name });
