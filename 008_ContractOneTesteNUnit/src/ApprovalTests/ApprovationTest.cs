@@ -5,6 +5,7 @@ using Obberel.Framework;
 using NUnit.Framework;
 using System.Collections.Generic;
 using System.Linq;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOneTesteNUnit.ApprovalTests
 {
@@ -67,7 +68,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         [Test]
         public void Sequencia_Deve_Ser_Obrigatorio_Ao_Adicionar() 
         {
-            var approver = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.request_1_Contract, Criar_Usuario_Aprovador("manager"));
+            var approver = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.Contract, Criar_Usuario_Aprovador("manager"));
             // NUnit's Assert.Throws<System.Exception> passes only when the thrown type is exactly
             // System.Exception, not a subclass. The string is only the message printed when the
             // assertion fails; the exception text itself is never compared.
@@ -143,7 +144,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void Usuario_Aprovador_Deve_Ser_Obrigatorio() 
         {
 
-            var approver = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.request_1_Contract, new List<ApprovalSequenceUser>());
+            var approver = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.Contract, new List<ApprovalSequenceUser>());
             Assert.Throws<System.Exception>(() => approver.Add(), "Deve haver ao menos um usuário aprovador.");
 
             approver.Approvers.AddRange(Criar_Usuario_Aprovador("manager"));
@@ -163,7 +164,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         [Test]
         public void O_Campo_Usuario_Aprovador_Deve_Ser_Obrigatorio() 
         {
-            var approver = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.request_1_Contract, new List<ApprovalSequenceUser>());
+            var approver = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.Contract, new List<ApprovalSequenceUser>());
             approver.Approvers.AddRange(Criar_Usuario_Aprovador(string.Empty));
             Assert.Throws<System.Exception>(() => approver.Add(), "O campo usuário é obrigatório");
 
@@ -193,10 +194,10 @@ namespace ContractOneTesteNUnit.ApprovalTests
             // All five sequences share this single list of users.
             var approvers = Criar_Usuario_Aprovador("manager");
 
-            var s1 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.request_1_Contract, approvers);
+            var s1 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.Contract, approvers);
             All.Add(s1);
 
-            var s2 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.request_1_Contract, approvers);
+            var s2 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.Contract, approvers);
             All.Add(s2);
 
             var s3 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.request_3_Guarantee, approvers);
@@ -235,15 +236,15 @@ namespace ContractOneTesteNUnit.ApprovalTests
             var All = new List<ApprovalSequence>();
 
             var s1 = Factory.DBContractOne.CreateObject<ApprovalSequence>();
-            s1.PlaceEnum = ApprovalPlaceEnum.request_1_Contract;
+            s1.PlaceEnum = ApprovalPlaceEnum.Contract;
             All.Add(s1);
 
             var s2 = Factory.DBContractOne.CreateObject<ApprovalSequence>();
-            s2.PlaceEnum = ApprovalPlaceEnum.request_1_Contract;
+            s2.PlaceEnum = ApprovalPlaceEnum.Contract;
             All.Add(s2);
 
             var s3 = Factory.DBContractOne.CreateObject<ApprovalSequence>();
-            s3.PlaceEnum = ApprovalPlaceEnum.request_1_Contract;
+            s3.PlaceEnum = ApprovalPlaceEnum.Contract;
             All.Add(s3);
 
             // Three sequences in one place are numbered 1, 2 and 3 in list order.
@@ -262,15 +263,15 @@ namespace ContractOneTesteNUnit.ApprovalTests
             var All = new List<ApprovalSequence>();
 
             var s1 = Factory.DBContractOne.CreateObject<ApprovalSequence>();
-            s1.PlaceEnum = ApprovalPlaceEnum.request_1_Contract;
+            s1.PlaceEnum = ApprovalPlaceEnum.Contract;
             All.Add(s1);
 
             var s2 = Factory.DBContractOne.CreateObject<ApprovalSequence>();
-            s2.PlaceEnum = ApprovalPlaceEnum.request_1_Contract;
+            s2.PlaceEnum = ApprovalPlaceEnum.Contract;
             All.Add(s2);
 
             var s3 = Factory.DBContractOne.CreateObject<ApprovalSequence>();
-            s3.PlaceEnum = ApprovalPlaceEnum.request_1_Contract;
+            s3.PlaceEnum = ApprovalPlaceEnum.Contract;
             All.Add(s3);
 
             ApprovalSequence.PutInSequence(All);
@@ -284,10 +285,10 @@ namespace ContractOneTesteNUnit.ApprovalTests
         [Test]
         public void Nao_Deve_Ter_Dois_Usuario_No_Mesmo_Nivel()
         {
-            var approvacao = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.request_1_Contract, Criar_Usuario_Aprovador("manager", "manager"));
+            var approvacao = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.Contract, Criar_Usuario_Aprovador("manager", "manager"));
             Assert.Throws<System.Exception>(() => approvacao.Add(), "Usuário deve ser único em cada nível de aprovacação");
 
-            approvacao = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.request_1_Contract, Criar_Usuario_Aprovador("manager"));
+            approvacao = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.Contract, Criar_Usuario_Aprovador("manager"));
             Assert.DoesNotThrow(() => approvacao.Add());
         }
 
@@ -296,14 +297,14 @@ namespace ContractOneTesteNUnit.ApprovalTests
         {
             // After Add, approvacao.Id holds the generated key, and the privilege checks below use
             // it.
-            var approvacao = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.request_1_Contract, Criar_Usuario_Aprovador("manager", "beltrano"));
+            var approvacao = Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.Contract, Criar_Usuario_Aprovador("manager", "beltrano"));
             approvacao.Add();
 
-            Assert.IsTrue(ApprovalSequence.UserHasPrivilegies(approvacao.Id, ApprovalPlaceEnum.request_1_Contract, "manager"));
-            Assert.IsTrue(ApprovalSequence.UserHasPrivilegies(approvacao.Id, ApprovalPlaceEnum.request_1_Contract, "beltrano"));
+            Assert.IsTrue(ApprovalSequence.UserHasPrivilegies(approvacao.Id, ApprovalPlaceEnum.Contract, "manager"));
+            Assert.IsTrue(ApprovalSequence.UserHasPrivilegies(approvacao.Id, ApprovalPlaceEnum.Contract, "beltrano"));
 
             // A user who is not listed in the sequence for that place must get false.
-            Assert.IsFalse(ApprovalSequence.UserHasPrivilegies(approvacao.Id, ApprovalPlaceEnum.request_1_Contract, "qualquer"));
+            Assert.IsFalse(ApprovalSequence.UserHasPrivilegies(approvacao.Id, ApprovalPlaceEnum.Contract, "qualquer"));
         }
 
         [Test]

@@ -136,7 +136,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             Assert.DoesNotThrow(() => c_Approval.Add());
             // A freshly added approval starts as Waiting_Approval whenever the sequence has an
             // approver.
-            Assert.AreEqual(ContractStatusEnum.Waiting_Approval, c_Approval.StatusEnum);
+            Assert.AreEqual(ContractStatusEnum.PendingApproval, c_Approval.StatusEnum);
         }
 
         [Test]
@@ -162,7 +162,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             // GetByKey reloads the stored record, so the status checked is the one saved by Add
             // rather than the in-memory value.
             c_Contract.GetByKey();
-            Assert.AreEqual(ContractStatusEnum.Waiting_Approval, c_Contract.ContractStatusEnum);
+            Assert.AreEqual(ContractStatusEnum.PendingApproval, c_Contract.ContractStatusEnum);
         }
 
         [Test]
@@ -283,7 +283,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             contract.GetByKey();
             // After level 1 of 2 is approved, the contract must still be Waiting_Approval. Only
             // approving the last sequence moves it to Approved, as the next step checks.
-            Assert.AreEqual(ContractStatusEnum.Waiting_Approval, contract.ContractStatusEnum);
+            Assert.AreEqual(ContractStatusEnum.PendingApproval, contract.ContractStatusEnum);
 
             ModelosAprovacoes.Aprova_Contrato("manager", contract.Id, 2);
             contract.GetByKey();
@@ -349,7 +349,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             var c_Contract = GetSetupContract();
             Assert.DoesNotThrow(() => c_Contract.Add());
             c_Contract.GetByKey();
-            Assert.AreEqual(ContractStatusEnum.Waiting_Approval, c_Contract.ContractStatusEnum);
+            Assert.AreEqual(ContractStatusEnum.PendingApproval, c_Contract.ContractStatusEnum);
 
             // Level 2 is approved while level 1 is still pending, and the contract becomes
             // Approved anyway. This only holds because the flag passed on the setup line makes

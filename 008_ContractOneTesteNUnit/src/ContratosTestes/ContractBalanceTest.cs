@@ -10,6 +10,7 @@ using ContractOne.DI.Approvals;
 using ContractOneTesteNUnit.ApprovalTests;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Settings;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOneTesteNUnit.ContratosTestes
 {
@@ -49,7 +50,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         {
             // An automatic approval pattern for contracts is added first, so that adding the
             // contract completes without waiting for an approver.
-            ApprovalPattern aprovationPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contracts);
+            ApprovalPattern aprovationPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             aprovationPattern.Add();
 
             ContractOne.DI.Contracts.Contract contract = GetSetupContract();
@@ -75,7 +76,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void Ao_Adicionar_O_Contrato_Deve_Adicionar_Uma_Linha_Ao_Saldo_Do_Contrato()
         {
-            ApprovalPattern aprovationPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contracts);
+            ApprovalPattern aprovationPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             aprovationPattern.Add();
 
             ContractOne.DI.Contracts.Contract contract = GetSetupContract();
@@ -120,12 +121,12 @@ namespace ContractOneTesteNUnit.ContratosTestes
             List<ContractLineBalance> contractLineBalanceList =
                 Factory.DBContractOne.GetAll<ContractLineBalance>(
                 new KeyValuePair<string, object>(ContractLineBalance.FieldsName.BaseId, measurement.Id),
-                new KeyValuePair<string, object>(ContractLineBalance.FieldsName.BaseTypeId, BalanceLineTypeEnum.MeasurementOut)
+                new KeyValuePair<string, object>(ContractLineBalance.FieldsName.BaseTypeId, BalanceLineTypeEnum.Measurement)
                 );
 
             Assert.AreEqual(1, contractLineBalanceList.Count);
 
-            Assert.AreEqual(BalanceLineTypeEnum.MeasurementOut, contractLineBalanceList[0].BaseTypeEnum);
+            Assert.AreEqual(BalanceLineTypeEnum.Measurement, contractLineBalanceList[0].BaseTypeEnum);
             Assert.AreEqual(contract.Lines.First().Id, contractLineBalanceList[0].ContractLineId);
             // A measurement entry records only outgoing movement, so the incoming quantity and
             // amount are zero.
@@ -161,12 +162,12 @@ namespace ContractOneTesteNUnit.ContratosTestes
             List<ContractLineBalance> contractLineBalanceList =
                 Factory.DBContractOne.GetAll<ContractLineBalance>(
                 new KeyValuePair<string, object>(ContractLineBalance.FieldsName.BaseId, measurement.Id),
-                new KeyValuePair<string, object>(ContractLineBalance.FieldsName.BaseTypeId, BalanceLineTypeEnum.MeasurementOut)
+                new KeyValuePair<string, object>(ContractLineBalance.FieldsName.BaseTypeId, BalanceLineTypeEnum.Measurement)
                 );
 
             Assert.AreEqual(1, contractLineBalanceList.Count);
 
-            Assert.AreEqual(BalanceLineTypeEnum.MeasurementOut, contractLineBalanceList[0].BaseTypeEnum);
+            Assert.AreEqual(BalanceLineTypeEnum.Measurement, contractLineBalanceList[0].BaseTypeEnum);
             Assert.AreEqual(contract.Lines.First().Id, contractLineBalanceList[0].ContractLineId);
             Assert.AreEqual(0, contractLineBalanceList[0].QuantityIn);
             Assert.AreEqual(0, contractLineBalanceList[0].AmountIn);
@@ -178,7 +179,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void Ao_alterar_a_quantidade_deve_alterar_o_saldo_na_linha_quando_for_nova_linha()
         {
-            ApprovalPattern aprovationPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contracts);
+            ApprovalPattern aprovationPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             aprovationPattern.Add();
 
             ContractOne.DI.Contracts.Contract contract = GetSetupContract();
@@ -197,7 +198,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void Ao_alterar_a_quantidade_deve_alterar_o_saldo_na_linha_quando_for_atualizacao_linha()
         {
-            ApprovalPattern aprovationPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contracts);
+            ApprovalPattern aprovationPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             aprovationPattern.Add();
 
             ContractOne.DI.Contracts.Contract contract = GetSetupContract();

@@ -312,7 +312,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void SalvarOContratoDeveSalvarOsImpostos()
         {
             // An automatic approval pattern for contracts is stored before the contract is added.
-            ApprovalPattern patern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contrato);
+            ApprovalPattern patern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             patern.Add();
             ContractOne.DI.Contracts.Contract contract = GetSetupContract();            
             ContractTax contractTax = DBContractOne.CreateObject<ContractTax>();

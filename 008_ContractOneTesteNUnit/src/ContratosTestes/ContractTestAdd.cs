@@ -117,7 +117,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             var contract = GetSetupContract();
             // The alternate number rule is exercised on a supplier contract; the contract type is
             // set before the number is cleared.
-            contract.ContractTypeEnum = ContractTypeEnum.Fornecedor;
+            contract.ContractTypeEnum = ContractTypeEnum.Provider;
             contract.AlternateNumber = string.Empty;
             Assert.Throws<NotAlternateNumberSettedException>(() => contract.GetByKey());
         }
@@ -590,7 +590,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Nao_Dve_Permitir_Adicionar_Contrato_de_Fornecedor_Com_Item_Medicao_Sem_Preco()
         {
             Cria_e_Adiciona_Modelo_de_Aprovacao_Automatico();
-            var contrato = CreateContract(ContractTypeEnum.Fornecedor);
+            var contrato = CreateContract(ContractTypeEnum.Provider);
             // A supplier contract also accepts price 0 on lines billed by measurement.
             contrato.Lines.Where(c => c.IsBillingByMeasurement()).ToList().ForEach(c => c.PriceUnit = 0);
 
@@ -604,7 +604,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Nao_Dve_Permitir_Adicionar_Contrato_de_Fornecedor_Com_Item_Parcelado_Sem_Preco()
         {
             Cria_e_Adiciona_Modelo_de_Aprovacao_Automatico();
-            var contrato = CreateContract(ContractTypeEnum.Fornecedor);
+            var contrato = CreateContract(ContractTypeEnum.Provider);
             // A supplier line billed by contract with price 0 makes Add throw
             // LessOrEqualZeroException.
             contrato.Lines.Where(c => c.IsBillingByContract()).ToList().ForEach(c => c.PriceUnit = 0);
@@ -619,7 +619,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Nao_Dve_Permitir_Adicionar_Contrato_de_Fornecedor_Com_Item_Recorrente_Sem_Preco()
         {
             Cria_e_Adiciona_Modelo_de_Aprovacao_Automatico();
-            var contrato = CreateContract(ContractTypeEnum.Fornecedor);
+            var contrato = CreateContract(ContractTypeEnum.Provider);
             contrato.Lines.Where(c => c.IsBillingByLineValue()).ToList().ForEach(c => c.PriceUnit = 0);
 
             Assert.IsTrue(contrato.Lines.First(c => c.IsBillingByMeasurement()).PriceUnit > 0);
@@ -678,7 +678,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             var contrato = GetSetupContract();
             // The contract type is changed after setup so the same installment rule is checked for
             // a supplier contract.
-            contrato.ContractTypeEnum = ContractTypeEnum.Fornecedor;
+            contrato.ContractTypeEnum = ContractTypeEnum.Provider;
             contrato.Lines.ToList().ForEach(c =>
             {
                 c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
@@ -697,7 +697,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         {
             Cria_e_Adiciona_Modelo_de_Aprovacao_Automatico();
             var contrato = GetSetupContract();
-            contrato.ContractTypeEnum = ContractTypeEnum.Fornecedor;
+            contrato.ContractTypeEnum = ContractTypeEnum.Provider;
             contrato.Lines.ToList().ForEach(c =>
             {
                 c.MeasurementByEnum = MeasurementByEnum.ManuallyApproved;
@@ -716,7 +716,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         {
 
             var contrato = GetSetupContract();
-            contrato.ContractTypeEnum = ContractTypeEnum.Cliente;
+            contrato.ContractTypeEnum = ContractTypeEnum.Customer;
             contrato.Lines.ToList().ForEach(c =>
             {
                 c.BillingTypeEnum = BillingTypeEnum.Normal;

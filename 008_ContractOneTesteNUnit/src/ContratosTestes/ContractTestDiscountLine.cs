@@ -7,6 +7,7 @@ using ContractOne.DI.Approvals;
 using ContractOne.DI.Contracts;
 using ContractOne.DI;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOneTesteNUnit.ContratosTestes;
 
@@ -21,7 +22,7 @@ public class ContractTestDiscountLine : ContractTestBase
         ContractDiscountLine contractDiscount = Factory.DBContractOne.CreateObject<ContractDiscountLine>();
         contractDiscount.Description = "Teste sem Descrição";
         contractDiscount.DiscValue = new decimal(10.0);
-        contractDiscount.TypeValueEnum = TypeValueEnum.Percent;
+        contractDiscount.TypeValueEnum = TypeValueEnum.Percentage;
         // The contract id is never set, so Add must refuse the line with an ArgumentException.
         Assert.Throws<ArgumentException>(() => ((Obberel.DI.TableAdapter)contractDiscount).Add(), "Não definido id do contrato.");
     }
@@ -31,7 +32,7 @@ public class ContractTestDiscountLine : ContractTestBase
     {
         ContractDiscountLine contractDiscount = Factory.DBContractOne.CreateObject<ContractDiscountLine>();
         contractDiscount.DiscValue = new decimal(10.0);
-        contractDiscount.TypeValueEnum = TypeValueEnum.Percent;
+        contractDiscount.TypeValueEnum = TypeValueEnum.Percentage;
         contractDiscount.ContractId = 1;
         contractDiscount.DiscountGroupId = 1;
         Assert.Throws<ArgumentException>(() => ((Obberel.DI.TableAdapter)contractDiscount).Add(), "Não definido descrição do desconto.");
@@ -92,12 +93,12 @@ public class ContractTestDiscountLine : ContractTestBase
         ContractDiscountLine contractDiscount = Factory.DBContractOne.CreateObject<ContractDiscountLine>();
         contractDiscount.ContractId = 1;
         contractDiscount.Description = "Teste";
-        contractDiscount.TypeValueEnum = TypeValueEnum.Percent;
+        contractDiscount.TypeValueEnum = TypeValueEnum.Percentage;
         contractDiscount.DiscValue = new decimal(1230);
         ((Obberel.DI.TableAdapter)contractDiscount).Add();
 
         contractDiscount = Factory.DBContractOne.CreateObject<ContractDiscountLine>();
-        contractDiscount.TypeValueEnum = TypeValueEnum.Percent;
+        contractDiscount.TypeValueEnum = TypeValueEnum.Percentage;
         // With the type set to percent first, assigning 101 must throw on assignment; the type has
         // to be set before the value for the percent rule to apply.
         Assert.Throws<NotValidPercentException>(() => contractDiscount.DiscValue = new decimal(101));
@@ -161,7 +162,7 @@ public class ContractTestDiscountLine : ContractTestBase
         ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contract);
         Contract contract = this.GetSetupContract();
         ContractDiscountLine clDC = contract.Discounts.First<ContractDiscountLine>();
-        clDC.TypeValueEnum = TypeValueEnum.Percent;
+        clDC.TypeValueEnum = TypeValueEnum.Percentage;
         clDC.DiscValue = new decimal(5);
         ((Obberel.DI.TableAdapter)contract).Add();
 
@@ -207,7 +208,7 @@ public class ContractTestDiscountLine : ContractTestBase
 
 
         ContractDiscountLine discLine = initialContract.Discounts.First<ContractDiscountLine>();
-        discLine.TypeValueEnum = TypeValueEnum.Percent;
+        discLine.TypeValueEnum = TypeValueEnum.Percentage;
         discLine.DiscValue = new decimal(7);
 
         ((Obberel.DI.TableAdapter)initialContract).Add();
@@ -331,7 +332,7 @@ public class ContractTestDiscountLine : ContractTestBase
         desconto.ContractId = 2;
         desconto.Description = "Teste de Data de Desconto.";
         desconto.DiscValue = new decimal(200);
-        desconto.TypeValueEnum = TypeValueEnum.Percent;
+        desconto.TypeValueEnum = TypeValueEnum.Percentage;
         desconto.InstallmentId = 2;
         desconto.DueDate = DateTime.Now;
         // Installments are refused on a percent discount even when a due date is given.

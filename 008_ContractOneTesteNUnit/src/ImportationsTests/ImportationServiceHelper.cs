@@ -156,7 +156,7 @@ public class ImportationServiceHelper : TestBase
 		var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
 		documentImport.IntegrationSource = (int)IntegrationSourceEnum.Sbo;
-		documentImport.StatusImportEnum = ImportStatusEnum.Open;
+		documentImport.StatusImportEnum = ImportStatusEnum.WaintingImportation;
 		documentImport.ObjTypeEnum = BoObjectTypes.oQuotations;
 
         List<Obberel.DI.B1.Documents.Line> lines = documentSbo.Lines;
@@ -174,7 +174,7 @@ public class ImportationServiceHelper : TestBase
         var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
         documentImport.IntegrationSource = 4;
-        documentImport.StatusImportEnum = ImportStatusEnum.Open;
+        documentImport.StatusImportEnum = ImportStatusEnum.WaintingImportation;
         documentImport.ObjTypeEnum = BoObjectTypes.oOrders;
 
         List<Obberel.DI.B1.Documents.Line> lines = documentSbo.Lines;
@@ -193,7 +193,7 @@ public class ImportationServiceHelper : TestBase
         var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
         documentImport.IntegrationSource = (int)IntegrationSourceEnum.Sbn;
-        documentImport.StatusImportEnum = ImportStatusEnum.Open;
+        documentImport.StatusImportEnum = ImportStatusEnum.WaintingImportation;
         documentImport.ObjTypeEnum = BoObjectTypes.oPurchaseQuotations;
 
         List<Obberel.DI.B1.Documents.Line> lines = documentSbo.Lines;
@@ -211,7 +211,7 @@ public class ImportationServiceHelper : TestBase
         var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
         documentImport.IntegrationSource = 3;
-        documentImport.StatusImportEnum = ImportStatusEnum.Open;
+        documentImport.StatusImportEnum = ImportStatusEnum.WaintingImportation;
         documentImport.ObjTypeEnum = BoObjectTypes.oPurchaseOrders;
 
         List<Obberel.DI.B1.Documents.Line> lines = documentSbo.Lines;

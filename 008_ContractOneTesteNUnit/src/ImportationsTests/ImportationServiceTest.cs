@@ -174,7 +174,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
             // A line billed by contract is split into a fixed number of instalments. The balance
             // starts equal to the full line total because nothing has been billed yet.
             Assert.AreEqual(LinhaContratoCriada.InstallmentsTotal, 3);
-            Assert.AreEqual(LinhaContratoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Month);
+            Assert.AreEqual(LinhaContratoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Monthly);
 
             // The rounding remainder goes to the last instalment, not the first. With 3
             // instalments, if the middle one is also 133.33, the total is 133.33 + 133.33 + 133.34
@@ -218,7 +218,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
             // total is 400, the balance is 800.
             Assert.AreEqual(LinhaContratoCriada.LineTotalBalance, LinhaPedidoVenda.LineTotal * 2);
             Assert.AreEqual(LinhaContratoCriada.InstallmentsTotal, 2);
-            Assert.AreEqual(LinhaContratoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Month);
+            Assert.AreEqual(LinhaContratoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Monthly);
 
             // Each recurrence bills the full period value, so first and last instalments are equal
             // and no rounding remainder arises.
@@ -289,7 +289,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
             // For a purchase order the instalment count is copied from the source line rather than
             // fixed, so the assert compares against the document instead of a constant.
             Assert.AreEqual(LinhaContratoCriada.InstallmentsTotal, LinhaPedidoCompra.InstallmentsTotal);
-            Assert.AreEqual(LinhaContratoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Month);
+            Assert.AreEqual(LinhaContratoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Monthly);
 
             // Each instalment here is 100, so the line total divides evenly by the instalment
             // count and no remainder cent appears.
@@ -327,7 +327,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
             Assert.AreEqual(LinhaContratoCriada.LineTotal, LinhaPedidoCompra.LineTotal);
             Assert.AreEqual(LinhaContratoCriada.LineTotalBalance, LinhaPedidoCompra.LineTotal * 2);
             Assert.AreEqual(LinhaContratoCriada.InstallmentsTotal, 2);
-            Assert.AreEqual(LinhaContratoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Month);
+            Assert.AreEqual(LinhaContratoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Monthly);
 
             Assert.AreEqual(oFirstInstallment.DocTotal, 400);
             Assert.AreEqual(oLastInstallment.DocTotal, 400);
@@ -456,7 +456,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
             // The amendment splits its contract-billed line the same way as a new contract: 3
             // instalments, with the remainder cent on the last one.
             Assert.AreEqual(LinhaAditivoCriada.InstallmentsTotal, 3);
-            Assert.AreEqual(LinhaAditivoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Month);
+            Assert.AreEqual(LinhaAditivoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Monthly);
 
             Assert.AreEqual(oFirstInstallmentAditive.DocTotal, 133.33);
             Assert.AreEqual(oLastInstallmentAditive.DocTotal, 133.34);
@@ -503,7 +503,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
             Assert.AreEqual(LinhaAditivoCriada.LineTotal, LinhaPedidoVendaAditivo.LineTotal);
             Assert.AreEqual(LinhaAditivoCriada.LineTotalBalance, LinhaPedidoVendaAditivo.LineTotal * 2);
             Assert.AreEqual(LinhaAditivoCriada.InstallmentsTotal, 2);
-            Assert.AreEqual(LinhaAditivoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Month);
+            Assert.AreEqual(LinhaAditivoCriada.RecurrenceTypeEnum, RecurrenceTypeEnum.Monthly);
 
             Assert.AreEqual(oFirstInstallmentAditive.DocTotal, 400);
             Assert.AreEqual(oLastInstallmentAditive.DocTotal, 400);

@@ -32,7 +32,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         {
             // An automatic approval model for contracts is added first so that Add is not held up
             // by approval.
-            var modeloDeAprovacao = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contracts);
+            var modeloDeAprovacao = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             modeloDeAprovacao.Add();
 
             // This goes through a valid configuration so the company setup exists before the flag
@@ -61,7 +61,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         [Test]
         public void Se_O_Centro_De_Custo_Nao_For_Obrigatorio_Contrato_Nao_Deve_Obrigar_Preencher()
         {
-            var modeloDeAprovacao = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contracts);
+            var modeloDeAprovacao = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             modeloDeAprovacao.Add();
 
             Habilita_Obrigacao_Centro_De_Custo(false);
@@ -155,7 +155,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
                 MeasureUnitId = Units.First().Symbol,
                 Guarantee = 0,
                 Notes = "Teste de Obs",
-                MeasurementByEnum = MeasurementByEnum.Value,
+                MeasurementByEnum = MeasurementByEnum.ByValue,
                 UsageId = 1,
                 BillingTypeEnum = BillingTypeEnum.Installment,
                 RecurrenceTypeEnum = RecurrenceTypeEnum.Measured

@@ -13,7 +13,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         {
             // Each measurement type must have its bare description: "Valor", "Quantidade" and
             // "Percentual", exactly and with nothing before them.
-            var valor = DBContractOne.GetByKey<MeasurementBy>(MeasurementByEnum.Value);
+            var valor = DBContractOne.GetByKey<MeasurementBy>(MeasurementByEnum.ByValue);
             Assert.AreEqual("Valor", valor.Description);
 
             var quantidade = DBContractOne.GetByKey<MeasurementBy>(MeasurementByEnum.Quantity);

@@ -147,7 +147,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             Measurement medicaoZerada = GetSetupMeasurement(contrato);
             // The line filled from the contract is switched to a percentage of 15 before the
             // measurement is added.
-            medicaoZerada.Discounts.Single().TypeEnum = TypeValueEnum.Percentual;
+            medicaoZerada.Discounts.Single().TypeEnum = TypeValueEnum.Percentage;
             medicaoZerada.Discounts.Single().DiscValue = 15;
             
             // Adiciona essa medicao
@@ -182,7 +182,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         [Test]
         public void Quando_Criar_Medicao_E_O_Desconto_For_Do_Tipo_Percentual_Deve_Atualizar_O_Saldo_De_Desconto_Do_Contrato() 
         {
-            Contract contrato = Criar_Contrato_Com_Desconto_Com_Valor(TypeValueEnum.Percentual);
+            Contract contrato = Criar_Contrato_Com_Desconto_Com_Valor(TypeValueEnum.Percentage);
             Measurement medicao = GetSetupMeasurement(contrato);
             medicao.Add();
             contrato.GetByKey();
@@ -298,7 +298,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             // Arrange
             decimal valorDesconto = 200;
             
-            var approval = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contrato);
+            var approval = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             approval.Add();
             
             var contrato = GetSetupContract(false, false);
@@ -427,7 +427,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             // Arrange
             int valorDesconto = 100;
             MeasurementDiscount desconto = new ContractOne.DI.Measurements.MeasurementDiscount();
-            desconto.TypeEnum = TypeValueEnum.Percentual;
+            desconto.TypeEnum = TypeValueEnum.Percentage;
 
             // A percentage type on a line not tied to a contract makes the value setter throw.
             Assert.Throws<Exception>(() => {desconto.DiscValue = valorDesconto;}, "Desconto desvinculado ao contrato só pode ser do tipo Valor.");
@@ -475,7 +475,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             /// Arrange
             // Cria modelo de aprovação automático para o contrato
             // Cria contrato e adiciona desconto no modo "valor".
-            var approval = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contrato);
+            var approval = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             approval.Add();
             var pContract = GetSetupContract(true, false, discType);
             pContract.Add();

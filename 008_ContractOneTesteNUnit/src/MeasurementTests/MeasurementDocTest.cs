@@ -5,6 +5,7 @@ using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Settings;
 using NUnit.Framework;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOneTesteNUnit.MeasurementTests;
 

@@ -7,6 +7,7 @@ using Obberel.DI;
 using Obberel.DI.B1.WithholdingTaxes;
 using Obberel.Framework;
 using NUnit.Framework;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOneTesteNUnit.MeasurementTests;
 
@@ -308,7 +309,7 @@ public class MeasurementTaxTest : MeasurementTestBase
     {
         var measurement = CriarMedicaoComImposto(0, 100, true);
         var linha = measurement.Lines.Single();
-        linha.MeasurementByEnum = MeasurementByEnum.Value;
+        linha.MeasurementByEnum = MeasurementByEnum.ByValue;
         linha.MeasurementValue = 100;
 
         var imposto = measurement.Taxes.Single();
@@ -326,7 +327,7 @@ public class MeasurementTaxTest : MeasurementTestBase
     {
         var measurement = CriarMedicaoComImposto(0, 50, true);
         var linha = measurement.Lines.Single();
-        linha.MeasurementByEnum = MeasurementByEnum.Value;
+        linha.MeasurementByEnum = MeasurementByEnum.ByValue;
         linha.MeasurementValue = 100;
 
         var imposto = measurement.Taxes.Single();
@@ -344,7 +345,7 @@ public class MeasurementTaxTest : MeasurementTestBase
     {
         var measurement = CriarMedicaoComImposto();
         var linha = measurement.Lines.Single();
-        linha.MeasurementByEnum = MeasurementByEnum.Value;
+        linha.MeasurementByEnum = MeasurementByEnum.ByValue;
         linha.MeasurementValue = 100;
 
         var imposto = measurement.Taxes.Single();

@@ -22,7 +22,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     {
         // An automatic approval model for contracts is created before the contract is added, so
         // the activation steps below can go ahead.
-        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contratos);
+        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contract);
         Contract contrato = GetSetupContract(true, true, TypeValueEnum.Value);
 
         contrato.Lines.First().Notes = "Nota do Contrato";
@@ -42,7 +42,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void Deve_Permitir_Alterar_O_Parceiro_Na_Medicao_Se_Esta_Opcao_Estiver_Marcada_No_Contrato()
     {
-        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contratos);
+        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contract);
         Contract contrato = GetSetupContract(true, true, TypeValueEnum.Value);
         contrato.AllowChangePartner = true;
 
@@ -66,7 +66,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void Nao_Deve_Permitir_Alterar_O_Parceiro_Na_Medicao_Se_Esta_Opcao_Nao_Estiver_Marcada_No_Contrato_De_Fornecedor()
     {
-        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contratos);
+        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
         modelo.Add();
 
         Contract contrato = GetSetupContract(true, true, TypeValueEnum.Value);
@@ -92,7 +92,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void Atribuir_Um_Contrato_Na_Medicao_Deve_Carregar_As_Linhas_Liberadas_E_Os_Descontos()
     {
-        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contratos);
+        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
         modelo.Add();
 
         Contract contrato = GetSetupContract(true, false, TypeValueEnum.Value);
@@ -120,7 +120,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void Somente_Deve_Carregar_Na_Medicao_Linha_Liberada()
     {
-        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contratos);
+        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
         modelo.Add();
 
         Contract contrato = GetSetupContract(true, true, TypeValueEnum.Value);
@@ -135,7 +135,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             MeasureUnitId = Units.First().Symbol,
             UsageId = 1,
             BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
-            MeasurementByEnum = MeasurementByEnum.Value,
+            MeasurementByEnum = MeasurementByEnum.ByValue,
             RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurring
         });
 
@@ -165,7 +165,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void Somente_Deve_Carregar_Na_Medicao_Linha_Que_Contenha_Saldo()
     {
-        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contratos);
+        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
         modelo.Add();
 
         Contract contrato = GetSetupContract(true, true, TypeValueEnum.Value);
@@ -180,7 +180,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             MeasureUnitId = Units.First().Symbol,
             UsageId = 1,
             BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
-            MeasurementByEnum = MeasurementByEnum.Value,
+            MeasurementByEnum = MeasurementByEnum.ByValue,
             RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurring
         });
 
@@ -220,12 +220,12 @@ public class MeasurementTestAdd : MeasurementTestBase
             Quantity = 20,
             PriceUnit = 20,
             QuantityBalance = 400,
-            MeasurementByEnum = MeasurementByEnum.Percent
+            MeasurementByEnum = MeasurementByEnum.ByPercent
         };
 
         var medicao = new MeasurementLine();
         medicao.FillByContractLine(linhaContrato);
-        Assert.AreEqual(MeasurementByEnum.Percent, medicao.MeasurementByEnum);
+        Assert.AreEqual(MeasurementByEnum.ByPercent, medicao.MeasurementByEnum);
 
         linhaContrato = new ContractLine
         {
@@ -235,12 +235,12 @@ public class MeasurementTestAdd : MeasurementTestBase
             Quantity = 20,
             PriceUnit = 20,
             QuantityBalance = 400,
-            MeasurementByEnum = MeasurementByEnum.Value
+            MeasurementByEnum = MeasurementByEnum.ByValue
         };
 
         medicao = new MeasurementLine();
         medicao.FillByContractLine(linhaContrato);
-        Assert.AreEqual(MeasurementByEnum.Value, medicao.MeasurementByEnum);
+        Assert.AreEqual(MeasurementByEnum.ByValue, medicao.MeasurementByEnum);
     }
 
     [Test]
@@ -278,7 +278,7 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         var medicao = new MeasurementLine();
         medicao.FillByContractLine(linhaContrato);
-        medicao.MeasurementByEnum = MeasurementByEnum.Percent;
+        medicao.MeasurementByEnum = MeasurementByEnum.ByPercent;
         medicao.MeasurementValue = 10;
 
         // A percent measurement is taken over the line total: 20 × 20 = 400, and 10% of 400 = 40.
@@ -301,7 +301,7 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         var medicao = new MeasurementLine();
         medicao.FillByContractLine(linhaContrato);
-        medicao.MeasurementByEnum = MeasurementByEnum.Value;
+        medicao.MeasurementByEnum = MeasurementByEnum.ByValue;
         medicao.MeasurementValue = 30;
 
         // In value mode the entered value becomes the measured total as is. 30 stays 30, however
@@ -324,10 +324,10 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         var medicao = new MeasurementLine();
         medicao.FillByContractLine(linhaContrato);
-        medicao.MeasurementByEnum = MeasurementByEnum.Value;
+        medicao.MeasurementByEnum = MeasurementByEnum.ByValue;
         medicao.MeasurementValue = 0;
 
-        medicao.MeasurementByEnum = MeasurementByEnum.Value;
+        medicao.MeasurementByEnum = MeasurementByEnum.ByValue;
         // Only the negative value is asserted to throw. The zero assigned above is set without an
         // assertion.
         Assert.Throws<Exception>(() => medicao.MeasurementValue = -10);
@@ -348,10 +348,10 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         var medicao = new MeasurementLine();
         medicao.FillByContractLine(linhaContrato);
-        medicao.MeasurementByEnum = MeasurementByEnum.Percent;
+        medicao.MeasurementByEnum = MeasurementByEnum.ByPercent;
         medicao.MeasurementValue = 101;
 
-        medicao.MeasurementByEnum = MeasurementByEnum.Value;
+        medicao.MeasurementByEnum = MeasurementByEnum.ByValue;
         // After switching to value mode, setting 300 is still expected to raise the percent
         // exception, not a balance one.
         Assert.Throws<NotValidPercentException>(() => medicao.MeasurementValue = 300);
@@ -406,7 +406,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     public void Não_Deve_ser_possivel_cadastrar_medicao_depois_que_a_data_de_conclusao_for_ultrapassada()
     {
         //Setup e Criação da primeira Medicao
-        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contratos);
+        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
         modelo.Add();
 
         var contrato = AddContractAndReleaseLineWithoutAprovationn();
@@ -464,7 +464,7 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         var medicao = new MeasurementLine();
         medicao.FillByContractLine(linhaContrato);
-        medicao.MeasurementByEnum = MeasurementByEnum.Percent;
+        medicao.MeasurementByEnum = MeasurementByEnum.ByPercent;
 
         // 110% is over the whole of the line, so the setter itself rejects it before any Add.
         Assert.Throws<NotValidPercentException>(() => medicao.MeasurementValue = 110);
@@ -477,7 +477,7 @@ public class MeasurementTestAdd : MeasurementTestBase
         var medicao = GetSetupMeasurement(contrato);
 
         var msrLine = medicao.Lines.First();
-        msrLine.MeasurementByEnum = MeasurementByEnum.Value;
+        msrLine.MeasurementByEnum = MeasurementByEnum.ByValue;
         // The value 401 is one above the 400 line total balance. Like the quantity case, it fails
         // only when Add runs.
         msrLine.MeasurementValue = 401;
@@ -488,7 +488,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void A_Medicao_Das_Linhas_Devem_Alterar_O_Total_Da_Medicao()
     {
-        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contratos);
+        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
         modelo.Add();
 
         Contract contrato = GetSetupContract(true, false, TypeValueEnum.Value);
@@ -501,7 +501,7 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         Measurement medicao = GetSetupMeasurement(contratoSalvo);
         var linhaMedicao = medicao.Lines.First();
-        linhaMedicao.MeasurementByEnum = MeasurementByEnum.Percent;
+        linhaMedicao.MeasurementByEnum = MeasurementByEnum.ByPercent;
         linhaMedicao.MeasurementValue = 100;
         
         // Measuring 100% of the only loaded line makes the measurement total equal the contract
@@ -512,7 +512,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void Alterar_O_Valor_Da_Medicao_Deve_Alterar_O_Total()
     {
-        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contratos);
+        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
         modelo.Add();
 
         Contract contrato = GetSetupContract(true, false, TypeValueEnum.Value);
@@ -524,7 +524,7 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         Measurement medicao = GetSetupMeasurement(contratoSalvo);
         var linhaMedicao = medicao.Lines.First();
-        linhaMedicao.MeasurementByEnum = MeasurementByEnum.Percent;
+        linhaMedicao.MeasurementByEnum = MeasurementByEnum.ByPercent;
         linhaMedicao.MeasurementValue = 50;
 
         // A 50% measurement yields half the contract total; with a single line, line and document
@@ -535,7 +535,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void O_Total_De_Pagamento_Da_Medicao_Deve_Ser_O_Total_Medido_Menos_Descontos_E_Caucao()
     {
-        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contratos);
+        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contract);
 
         Contract contrato = GetSetupContract(true, false, TypeValueEnum.Value);
         contrato.Lines.Clear();
@@ -551,7 +551,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             Guarantee = 10,
             UsageId = 1,
             BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
-            MeasurementByEnum = MeasurementByEnum.Value,
+            MeasurementByEnum = MeasurementByEnum.ByValue,
             RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurring
         });
         contrato.Add();
@@ -562,7 +562,7 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         Measurement medicao = GetSetupMeasurement(contratoSalvo);
         var linhaMedicao = medicao.Lines.First();
-        linhaMedicao.MeasurementByEnum = MeasurementByEnum.Percent;
+        linhaMedicao.MeasurementByEnum = MeasurementByEnum.ByPercent;
         linhaMedicao.MeasurementValue = 100;
         
         Assert.AreEqual(contratoSalvo.DocTotal, medicao.DocTotal);
@@ -656,11 +656,11 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void Ao_Alterar_O_Valor_Da_Medicao_Deve_Alterar_O_Valor_Dos_Descontos()
     {
-        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contratos);
+        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Contract);
 
         Contract contrato = GetSetupContract(true, false, TypeValueEnum.Value);
         var desconto = contrato.Discounts.First();
-        desconto.TypeValueEnum = TypeValueEnum.Percent;
+        desconto.TypeValueEnum = TypeValueEnum.Percentage;
         contrato.Add();
 
         Contract contratoSalvo = DBContractOne.GetByKey<Contract>(contrato.Id, "Contrato");
@@ -673,7 +673,7 @@ public class MeasurementTestAdd : MeasurementTestBase
         medicao.FillLinesBy(contratoSalvo, contratoSalvo.Lines, DateTime.Now, null);
 
         var linhaMedicao = medicao.Lines.First();
-        linhaMedicao.MeasurementByEnum = MeasurementByEnum.Percent;
+        linhaMedicao.MeasurementByEnum = MeasurementByEnum.ByPercent;
         linhaMedicao.MeasurementValue = 50;
 
         Assert.AreEqual(contratoSalvo.DocTotal / 2, medicao.DocTotal);
@@ -686,7 +686,7 @@ public class MeasurementTestAdd : MeasurementTestBase
     [Test]
     public void Banco_De_Dados_Deve_Ser_Igual_Ao_Valores_Passados()
     {
-        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contratos);
+        ApprovalPattern modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
         modelo.Add();
 
         Contract contrato = GetSetupContract(true, true, TypeValueEnum.Value);
@@ -702,7 +702,7 @@ public class MeasurementTestAdd : MeasurementTestBase
         contratoSalvo = DBContractOne.GetByKey<Contract>(contrato.Id, "Contrato");
         Measurement medicao = GetSetupMeasurement(contratoSalvo);
         medicao.Lines.First().Notes = "Teste";
-        medicao.Lines.First().MeasurementByEnum = MeasurementByEnum.Percent;
+        medicao.Lines.First().MeasurementByEnum = MeasurementByEnum.ByPercent;
         medicao.Lines.First().MeasurementValue = 100;
         
         medicao.Add();

@@ -54,7 +54,7 @@ public class MeasurementTestApproval : MeasurementTestBase
         measurement.Add();
         measurement.GetByKey();
 
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, measurement.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, measurement.StatusEnum);
     }
 
     [Test]
@@ -88,7 +88,7 @@ public class MeasurementTestApproval : MeasurementTestBase
         _measurementService.UpdateMeasurement(measurement);
         measurement.GetByKey();
 
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, measurement.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, measurement.StatusEnum);
     }
 
     [Test]
@@ -148,7 +148,7 @@ public class MeasurementTestApproval : MeasurementTestBase
             seqManager.Id);
         measurement.GetByKey();
 
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, measurement.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, measurement.StatusEnum);
     }
     
     [Test]
@@ -271,7 +271,7 @@ public class MeasurementTestApproval : MeasurementTestBase
         Assert.DoesNotThrow(() =>
             lMeasurementApproval.Add()
         );
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, lMeasurementApproval.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, lMeasurementApproval.StatusEnum);
     }
 
     [Test]
@@ -304,7 +304,7 @@ public class MeasurementTestApproval : MeasurementTestBase
             measurement.Add()
         );
         measurement.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, measurement.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, measurement.StatusEnum);
     }
 
     [Test]
@@ -374,7 +374,7 @@ public class MeasurementTestApproval : MeasurementTestBase
 
         // There is no GetByKey before this check, so it reads the status already held in memory,
         // not the stored status after the first level approved.
-        Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.PendingApproval);
+        Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.PendingApproved);
 
         ModelosAprovacoes.Aprova_Medicao("aprovador3", measurement.Id, 2);
         measurement.GetByKey();
@@ -548,11 +548,11 @@ public class MeasurementTestApproval : MeasurementTestBase
             measurement.Add()
         );
         measurement.GetByKey();
-        Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.PendingApproval);
+        Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.PendingApproved);
         ModelosAprovacoes.Aprova_Medicao("manager", measurement.Id, 1);
         // Without a reload this asserts on the in-memory status, which stays PendingApproval
         // whatever the first approval did in storage.
-        Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.PendingApproval);
+        Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.PendingApproved);
         ModelosAprovacoes.Aprova_Medicao("aprovador2", measurement.Id, 2);
         measurement.GetByKey();
         Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.Approved);
@@ -593,7 +593,7 @@ public class MeasurementTestApproval : MeasurementTestBase
         );
         
         measurement.GetByKey();
-        Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.PendingApproval);
+        Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.PendingApproved);
         ModelosAprovacoes.Aprova_Medicao("manager", measurement.Id, 1);
         measurement.GetByKey();
         Assert.AreEqual(measurement.StatusEnum, MeasurementStatusEnum.Approved);

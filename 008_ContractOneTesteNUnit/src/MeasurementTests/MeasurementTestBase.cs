@@ -164,7 +164,7 @@ public abstract class MeasurementTestBase : TestBase
 
         foreach (var measurementLine in medicao.Lines)
         {
-            measurementLine.MeasurementByEnum = MeasurementByEnum.Value;
+            measurementLine.MeasurementByEnum = MeasurementByEnum.ByValue;
             measurementLine.MeasurementValue = 100;
         }
 

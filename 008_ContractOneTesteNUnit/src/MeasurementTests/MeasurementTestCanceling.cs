@@ -82,7 +82,7 @@ public class MeasurementTestCanceling : MeasurementTestBase
         // No approval model is created here, so whatever setup exists may approve on save.
         var medicao = GetSetupMeasurement(AddContractAndReleaseLine());
         var medicaoLine = medicao.Lines.First();
-        medicaoLine.MeasurementByEnum = MeasurementByEnum.Value;
+        medicaoLine.MeasurementByEnum = MeasurementByEnum.ByValue;
         medicaoLine.MeasurementValue = 50;
         // Taken before Add, from the line's initial balance; with a line total of 20 this is 10.
         var medicaoLineValorPedente = medicaoLine.LineTotalBalance / 2;

@@ -35,7 +35,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         Assert.DoesNotThrow(() => medicao.Add());
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, medicao.StatusEnum);
 
         // Sequence 1 is the first approval step; the last argument is the reason, which is stored
         // on the flow.
@@ -55,7 +55,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         Assert.DoesNotThrow(() => medicao.Add());
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, medicao.StatusEnum);
 
         ModelosAprovacoes.Aprova_Medicao("manager", medicao.Id);
 
@@ -77,7 +77,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         Assert.DoesNotThrow(() => medicao.Add());
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, medicao.StatusEnum);
 
         ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", medicao.Id, ApprovalPlaceEnum.Measurement, 1, "teste");
 
@@ -88,7 +88,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         _measurementService.Corrected(medicao.Id);
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, medicao.StatusEnum);
     }
 
     [Test]
@@ -101,7 +101,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         Assert.DoesNotThrow(() => medicao.Add());
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, medicao.StatusEnum);
 
         ModelosAprovacoes.Reprova_Medicao("manager", medicao.Id);
 
@@ -133,7 +133,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         Assert.DoesNotThrow(() => medicao.Add());
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, medicao.StatusEnum);
 
         Assert.DoesNotThrow(() => ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", medicao.Id, ApprovalPlaceEnum.Measurement, 1, "Teste 123"),
             "Deve ser especificado o que deve ser corrigido no campo observações.");
@@ -157,7 +157,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         Assert.DoesNotThrow(() => medicao.Add());
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.PendingApproval, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, medicao.StatusEnum);
 
         ModelosAprovacoes.Envia_Documento_Para_Correcao("menager", medicao.Id, ApprovalPlaceEnum.Measurement, 1, "teste");
 

@@ -37,8 +37,8 @@ public class ModelosAprovacoes
 
     public static void Aprova_Medicao(string nomeAprovador, int medicaoId, int sequencia = 1)
     {
-        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Medication);
-        var ListApproval =  Pega_Fluxo_De_Aprovacao_Pela_Sequencia(medicaoId, ApprovalPlaceEnum.Medication, sequencia);
+        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Measurement);
+        var ListApproval =  Pega_Fluxo_De_Aprovacao_Pela_Sequencia(medicaoId, ApprovalPlaceEnum.Measurement, sequencia);
         ap.Approve(ListApproval, nomeAprovador, $"Aprovação da medição: {medicaoId}", true);
     }
     
@@ -60,8 +60,8 @@ public class ModelosAprovacoes
 
     public static void Reprova_Medicao(string nomeUsuario, int medicaoId, int sequencia = 1)
     {
-        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Medication);
-        var ListApproval =  Pega_Fluxo_De_Aprovacao_Pela_Sequencia(medicaoId, ApprovalPlaceEnum.Medication, sequencia);
+        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Measurement);
+        var ListApproval =  Pega_Fluxo_De_Aprovacao_Pela_Sequencia(medicaoId, ApprovalPlaceEnum.Measurement, sequencia);
         ap.Disaprove(ListApproval, nomeUsuario, $"Reprovação da medição: {medicaoId}");
     }
     

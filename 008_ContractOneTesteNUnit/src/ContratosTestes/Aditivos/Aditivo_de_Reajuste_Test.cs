@@ -42,7 +42,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
             var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Adendo);
             approvalPattern.Add();
 
-            var approvalPatternContrato = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contrato);
+            var approvalPatternContrato = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             approvalPatternContrato.Add();
 
             var contrato = GetSetupContract();
@@ -92,7 +92,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
 
             var reajuste = DBContractOne.CreateObject<ContractAdditiveReadjust>();
             reajuste.ContractLineId = contrato.Lines.First().Id;
-            reajuste.TypeValueEnum = TypeValueEnum.Percentual;
+            reajuste.TypeValueEnum = TypeValueEnum.Percentage;
             reajuste.NewValue = 100;
             aditivo.Readjusts.Add(reajuste);            
 

@@ -83,7 +83,7 @@ public class ApprovalAditivosTest : ContractTestBase
     public void Deve_Enviar_Aditivo_Para_Aprovacao()
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Additive,
+            ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager" });
         var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
 
@@ -92,14 +92,14 @@ public class ApprovalAditivosTest : ContractTestBase
         this._additiveService.AddAdditive(contractAdditive);
         contractAdditive.GetByKey();
 
-        Assert.AreEqual(ContractStatusEnum.Pending, contractAdditive.StatusEnum);
+        Assert.AreEqual(ContractStatusEnum.PendingApproval, contractAdditive.StatusEnum);
     }
 
     [Test]
     public void Deve_Enviar_Aditivo_Para_Correcao()
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Additive,
+            ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager" });
         var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
 
@@ -108,7 +108,7 @@ public class ApprovalAditivosTest : ContractTestBase
         this._additiveService.AddAdditive(contractAdditive);
         // The additive id comes from the Add done inside AddAdditive. Sequence 1 is the only
         // sequence, belonging to "manager".
-        ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", contractAdditive.Id, ApprovalPlaceEnum.Additive, 1,
+        ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", contractAdditive.Id, ApprovalPlaceEnum.ContractAdditive, 1,
             "teste");
         contractAdditive.GetByKey();
 
@@ -119,7 +119,7 @@ public class ApprovalAditivosTest : ContractTestBase
     public void Deve_Enviar_Aditivo_Pendente_De_Correcao_Para_Aprovacao()
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Additive,
+            ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager" });
         var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
 
@@ -128,7 +128,7 @@ public class ApprovalAditivosTest : ContractTestBase
         // Add is called on the object directly rather than through the service, so only the
         // resubmission goes through _additiveService.
         contractAdditive.Add();
-        ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", contractAdditive.Id, ApprovalPlaceEnum.Additive, 1,
+        ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", contractAdditive.Id, ApprovalPlaceEnum.ContractAdditive, 1,
             "teste");
         // The additive is reloaded after being sent for correction, so UpdateAdditiveAndLines sees
         // the PendingCorrection status. Updating from that status is expected to send the additive
@@ -136,14 +136,14 @@ public class ApprovalAditivosTest : ContractTestBase
         contractAdditive.GetByKey();
         this._additiveService.UpdateAdditiveAndLines(contractAdditive);
         contractAdditive.GetByKey();
-        Assert.AreEqual(ContractStatusEnum.Pending, contractAdditive.StatusEnum);
+        Assert.AreEqual(ContractStatusEnum.PendingApproval, contractAdditive.StatusEnum);
     }
 
     [Test]
     public void Deve_Reprovar_Aditivo_Pendente_De_Aprovacao()
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Additive,
+            ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager" });
         var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
 
@@ -153,7 +153,7 @@ public class ApprovalAditivosTest : ContractTestBase
         contractAdditive.GetByKey();
         // Rejecting a pending additive is expected to end in Canceled, not a separate rejected
         // status.
-        ModelosAprovacoes.Enviar_Documento_Para_Reprovacao("manager", contractAdditive.Id, ApprovalPlaceEnum.Additive,
+        ModelosAprovacoes.Enviar_Documento_Para_Reprovacao("manager", contractAdditive.Id, ApprovalPlaceEnum.ContractAdditive,
             1);
         contractAdditive.GetByKey();
         Assert.AreEqual(ContractStatusEnum.Canceled, contractAdditive.StatusEnum);
@@ -164,7 +164,7 @@ public class ApprovalAditivosTest : ContractTestBase
     public void Deve_Aprovar_Aditivo_Quando_Aprovar_Com_Ultimo_Nivel_e_Parametro_Aprovar_Sequencias_Inferiores_Estiver_Marcado()
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Additive, true, new[] { "aprovador3", "aprovador4", "manager" });
+            ApprovalPlaceEnum.ContractAdditive, true, new[] { "aprovador3", "aprovador4", "manager" });
         var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
@@ -175,7 +175,7 @@ public class ApprovalAditivosTest : ContractTestBase
         // at that level finishes the additive only when the lower-sequences flag passed above is
         // true.
         var approval = ModelosAprovacoes.Pega_Sequencia_De_Aprovacao_Pelo_Usuario("manager");
-        ModelosAprovacoes.Aprovar_Documento("manager", contractAdditive.Id, ApprovalPlaceEnum.Additive, approval.Id);
+        ModelosAprovacoes.Aprovar_Documento("manager", contractAdditive.Id, ApprovalPlaceEnum.ContractAdditive, approval.Id);
         contractAdditive.GetByKey();
         Assert.AreEqual(ContractStatusEnum.Approved, contractAdditive.StatusEnum);
     }
@@ -184,7 +184,7 @@ public class ApprovalAditivosTest : ContractTestBase
     public void Nao_Deve_Aprovar_Aditivo_Quando_Aprovar_Com_Ultimo_Nivel_e_Parametro_Aprovar_Sequencias_Inferiores_Nao_Estiver_Marcado()
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Additive, false, new[] { "aprovador3", "aprovador4", "manager" });
+            ApprovalPlaceEnum.ContractAdditive, false, new[] { "aprovador3", "aprovador4", "manager" });
         var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
@@ -194,15 +194,15 @@ public class ApprovalAditivosTest : ContractTestBase
         // Here the flag is false, so approving at the last level leaves the lower levels open and
         // the status stays Pending.
         var approval = ModelosAprovacoes.Pega_Sequencia_De_Aprovacao_Pelo_Usuario("manager");
-        ModelosAprovacoes.Aprovar_Documento("manager", contractAdditive.Id, ApprovalPlaceEnum.Additive, approval.Id);
+        ModelosAprovacoes.Aprovar_Documento("manager", contractAdditive.Id, ApprovalPlaceEnum.ContractAdditive, approval.Id);
         contractAdditive.GetByKey();
-        Assert.AreEqual(ContractStatusEnum.Pending, contractAdditive.StatusEnum);
+        Assert.AreEqual(ContractStatusEnum.PendingApproval, contractAdditive.StatusEnum);
     }
 
     [Test]
     public void Aprovar_Aditivo_Automatico()
     {
-        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Additive);
+        ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.ContractAdditive);
         var contract = this.AddContract();
         var aditivo = DBContractOne.CreateObject<ContractAdditive>();
         aditivo.FillByContract(contract);
@@ -224,7 +224,7 @@ public class ApprovalAditivosTest : ContractTestBase
         // only on the Contract place model.
         var contract = this.AddContract();
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Additive,
+            ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager", "aprovador2" });
         var aditivo = DBContractOne.CreateObject<ContractAdditive>();
         aditivo.FillByContract(contract);
@@ -234,14 +234,14 @@ public class ApprovalAditivosTest : ContractTestBase
             aditivo.Add());
         aditivo.GetByKey();
         Assert.AreEqual(aditivo.StatusEnum,
-            ContractStatusEnum.Pending);
+            ContractStatusEnum.PendingApproval);
 
         // The trailing numbers are the approval sequences. Approving sequence 1 alone must keep
         // the additive Pending until sequence 2 also approves.
         ModelosAprovacoes.Aprova_Aditivo("manager", aditivo.Id, 1);
         aditivo.GetByKey();
         Assert.AreEqual(aditivo.StatusEnum,
-            ContractStatusEnum.Pending);
+            ContractStatusEnum.PendingApproval);
 
         ModelosAprovacoes.Aprova_Aditivo("aprovador2", aditivo.Id, 2);
         aditivo.GetByKey();
@@ -257,7 +257,7 @@ public class ApprovalAditivosTest : ContractTestBase
         var max = 22M;
         var contract = this.AddContract();
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Additive,
+            ApprovalPlaceEnum.ContractAdditive,
             min, middle,new[] { "manager" });
         var aditivo = DBContractOne.CreateObject<ContractAdditive>();
         aditivo.FillByContract(contract);
@@ -276,7 +276,7 @@ public class ApprovalAditivosTest : ContractTestBase
             , $"Não existe Intervalo de valores Para o total: {aditivo.DocTotal}");
         aditivo.GetByKey();
         Assert.AreEqual(aditivo.StatusEnum,
-            ContractStatusEnum.Pending);
+            ContractStatusEnum.PendingApproval);
 
         ModelosAprovacoes.Aprova_Aditivo("manager", aditivo.Id, 1);
         aditivo.GetByKey();

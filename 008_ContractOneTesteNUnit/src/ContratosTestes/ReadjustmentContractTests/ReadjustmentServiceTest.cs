@@ -646,7 +646,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
         {
             // An approval model for additives leaves the first additive awaiting approval, which
             // blocks a second readjustment.
-            ModelosDeAprovacoes.ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(ApprovalPlaceEnum.Additive, new[] { "manager" });
+            ModelosDeAprovacoes.ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(ApprovalPlaceEnum.ContractAdditive, new[] { "manager" });
 
             var contratoAdd = Cria_Contrato();
 
@@ -668,7 +668,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
         [Test]
         public void Nao_Deve_Reajustar_Contrato_Se_Existir_Aditivo_Pendente_De_Correcao()
         {
-            ModelosDeAprovacoes.ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(ApprovalPlaceEnum.Additive, new[] { "manager" });
+            ModelosDeAprovacoes.ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(ApprovalPlaceEnum.ContractAdditive, new[] { "manager" });
 
             var contratoAdd = Cria_Contrato();
 

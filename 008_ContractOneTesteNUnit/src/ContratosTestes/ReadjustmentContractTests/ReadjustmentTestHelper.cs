@@ -69,7 +69,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
             // Needs at least one unit of measure; First throws when Units is empty.
             contractLine.MeasureUnitId = this.Units.First().Symbol;
             contractLine.Notes = "Teste de Obs";
-            contractLine.MeasurementByEnum = MeasurementByEnum.Value;
+            contractLine.MeasurementByEnum = MeasurementByEnum.ByValue;
             contractLine.OcrCode = "11";
             contractLine.OcrCode2 = "11";
             contractLine.OcrCode3 = "11";

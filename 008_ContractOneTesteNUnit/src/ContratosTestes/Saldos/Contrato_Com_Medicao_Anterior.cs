@@ -8,6 +8,7 @@ using ContractOne.DI.Contracts.Billings;
 using ContractOneTesteNUnit.ModelosDeAprovacoes;
 using Obberel.DI;
 using NUnit.Framework;
+using Factory = ContractOne.DI.Factory;
 
 namespace ContractOneTesteNUnit.ContratosTestes.Saldos;
 
@@ -128,7 +129,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             Guarantee = 10,
             Notes = "Teste de Obs",
             UsageId = 1,
-            MeasurementByEnum = MeasurementByEnum.Value,
+            MeasurementByEnum = MeasurementByEnum.ByValue,
             BillingTypeEnum = BillingTypeEnum.Unitary,
             RecurrenceTypeEnum = RecurrenceTypeEnum.Unit
         });
@@ -176,7 +177,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             InicialBalanceQuantity = 3,
             Guarantee = 10,
             Notes = "Teste de Obs",
-            MeasurementByEnum = MeasurementByEnum.Value,
+            MeasurementByEnum = MeasurementByEnum.ByValue,
             UsageId = 1,
             BillingTypeEnum = BillingTypeEnum.Unitary,
             RecurrenceTypeEnum = RecurrenceTypeEnum.Unit
@@ -221,7 +222,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             MeasureUnitId = Units.First().Symbol,
             Guarantee = 10,
             Notes = "Teste de Obs",
-            MeasurementByEnum = MeasurementByEnum.Value
+            MeasurementByEnum = MeasurementByEnum.ByValue
         });
 
         var linhaContrato = contrato.Lines.First();
@@ -247,7 +248,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             MeasureUnitId = Units.First().Symbol,
             Guarantee = 10,
             Notes = "Teste de Obs",
-            MeasurementByEnum = MeasurementByEnum.Value
+            MeasurementByEnum = MeasurementByEnum.ByValue
         });
 
         var linhaContrato = contrato.Lines.First();
@@ -275,7 +276,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             MeasureUnitId = Units.First().Symbol,
             Guarantee = 10,
             Notes = "Teste de Obs",
-            MeasurementByEnum = MeasurementByEnum.Value
+            MeasurementByEnum = MeasurementByEnum.ByValue
         });
 
         var linhaContrato = x.Lines.First();
@@ -303,7 +304,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             MeasureUnitId = Units.First().Symbol,
             Guarantee = 10,
             Notes = "Teste de Obs",
-            MeasurementByEnum = MeasurementByEnum.Value
+            MeasurementByEnum = MeasurementByEnum.ByValue
         });
 
         var linhaContrato = x.Lines.First();
@@ -331,7 +332,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             MeasureUnitId = Units.First().Symbol,
             Guarantee = 10,
             Notes = "Teste de Obs",
-            MeasurementByEnum = MeasurementByEnum.Value,
+            MeasurementByEnum = MeasurementByEnum.ByValue,
             UsageId = 1,
             BillingTypeEnum = BillingTypeEnum.Unitary,
             RecurrenceTypeEnum = RecurrenceTypeEnum.Unit

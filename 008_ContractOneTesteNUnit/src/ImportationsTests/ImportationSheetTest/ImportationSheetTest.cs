@@ -55,7 +55,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             // workbook's tabs changes what this returns.
             var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[0];
 
-            var planilhaDeContrato = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeContrato = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             return planilhaDeContrato;
         }
@@ -68,7 +68,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             // Index 1 is the item sheet; the type passed below is still Contract, not a line type.
             var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[1];
 
-            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             return planilhaDeItens;
         }
@@ -82,7 +82,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             // files are asserted to hold only two, so this index is past the end for them.
             var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[2];
 
-            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             return planilhaDeItens;
         }
@@ -95,7 +95,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             // Index 3 assumes a fourth sheet, which the two-sheet test workbooks do not have.
             var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[3];
 
-            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             return planilhaDeItens;
         }
@@ -108,7 +108,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             // Index 4 assumes a fifth sheet; the column test for products reads the same index.
             var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[4];
 
-            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             return planilhaDeItens;
         }
@@ -204,7 +204,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             // A table with one unnamed column and no rows stands for an empty sheet.
             var planilhaTemporaria = new DataTable { Columns = { new DataColumn() } };
 
-            var planilhaDeContrato = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeContrato = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             Assert.Throws<Exception>(() => servico.ValidSheet(planilhaTemporaria));
             Assert.DoesNotThrow(() => servico.ValidSheet(planilhaDeContrato));
@@ -220,7 +220,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             var planilhaTemporaria = new DataTable { Columns = { new DataColumn() } };
 
-            var planilhaDeContrato = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeContrato = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             // The one-column table must fail the header check, while the real contract sheet must
             // pass against ContractFields.
@@ -238,7 +238,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             var planilhaTemporaria = new DataTable { Columns = { new DataColumn() } };
 
-            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             Assert.Throws<Exception>(() => servico.ValidSheetColumns(planilhaTemporaria, servico.LineFields));
             Assert.DoesNotThrow(() => servico.ValidSheetColumns(planilhaDeItens, servico.LineFields));
@@ -255,7 +255,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             var planilhaTemporaria = new DataTable { Columns = { new DataColumn() } };
 
-            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.Contract);
+            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
             // Reads sheet index 4, the same position the products helper uses.
             Assert.Throws<Exception>(() => servico.ValidSheetColumns(planilhaTemporaria, servico.ProductFields));
@@ -383,7 +383,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             // re-import.
             servico.ImporSheet(planilha, planilhaDeItens.AsEnumerable(), planilhaDeInformativoDeVendas.AsEnumerable(),
                 planilhaDeEmpreendimentos.AsEnumerable(), planilhaDeProdutos.AsEnumerable(),
-                ContractTypeEnum.Cliente, new List<SheetDataHist>(), false);
+                ContractTypeEnum.Customer, new List<SheetDataHist>(), false);
 
             // pega a planilha
             var documentSheet = DBContractOne.GetAll<DocumentSheet>().FirstOrDefault();
@@ -413,7 +413,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             servico.ImporSheet(planilha, planilhaDeItens.AsEnumerable(), planilhaDeInformativoDeVendas.AsEnumerable(),
                 planilhaDeEmpreendimentos.AsEnumerable(), planilhaDeProdutos.AsEnumerable(),
-                ContractTypeEnum.Cliente, new List<SheetDataHist>(), false);
+                ContractTypeEnum.Customer, new List<SheetDataHist>(), false);
 
             // The failed import must leave at least one SheetDataHist row; the error read below is
             // built from those rows.
@@ -430,7 +430,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             Assert.DoesNotThrow(() => servico.ImporSheet(planilhaComErro, planilhaDeItens.
                 AsEnumerable(), planilhaDeInformativoDeVendas.AsEnumerable(),
                 planilhaDeEmpreendimentos.AsEnumerable(), planilhaDeProdutos.AsEnumerable(),
-                ContractTypeEnum.Cliente, new List<SheetDataHist>(), false));
+                ContractTypeEnum.Customer, new List<SheetDataHist>(), false));
         }
 
         // realiza a primeira importação de contratos de fornecedores
@@ -448,7 +448,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             servico.ImporSheet(planilha, planilhaDeItens.AsEnumerable(), planilhaDeInformativoDeVendas.AsEnumerable(),
                 planilhaDeEmpreendimentos.AsEnumerable(), planilhaDeProdutos.AsEnumerable(),
-                ContractTypeEnum.Fornecedor, new List<SheetDataHist>(), false);
+                ContractTypeEnum.Provider, new List<SheetDataHist>(), false);
 
             // pega a planilha de contrato
             var documentSheet = DBContractOne.GetAll<DocumentSheet>().FirstOrDefault();
@@ -477,7 +477,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             servico.ImporSheet(planilha, planilhaDeItens.AsEnumerable(), planilhaDeInformativoDeVendas.AsEnumerable(),
                 planilhaDeEmpreendimentos.AsEnumerable(), planilhaDeProdutos.AsEnumerable(),
-                ContractTypeEnum.Fornecedor, new List<SheetDataHist>(), false);
+                ContractTypeEnum.Provider, new List<SheetDataHist>(), false);
 
             Assert.AreEqual(DBContractOne.GetAll<SheetDataHist>().IsEmpty(), false);
 
@@ -492,7 +492,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
             Assert.DoesNotThrow(() => servico.ImporSheet(planilhaComErro, planilhaDeItens.
                 AsEnumerable(), planilhaDeInformativoDeVendas.AsEnumerable(),
                 planilhaDeEmpreendimentos.AsEnumerable(), planilhaDeProdutos.AsEnumerable(),
-                ContractTypeEnum.Fornecedor, new List<SheetDataHist>(), false));
+                ContractTypeEnum.Provider, new List<SheetDataHist>(), false));
         }
     }
 }
