@@ -335,7 +335,7 @@ namespace ContractOne.UI.Measurements
             }
             else
             {
-                grdInstallments.DataSource = installment.GetInstallmentsBy(InstallmentStatusEnum.Pending,
+                grdInstallments.DataSource = installment.GetInstallmentsBy(InstallmentStatusEnum.Open,
                                                                                 txtStartDate.EditValue.To<DateTime>(),
                                                                                 txtEndDate.EditValue.To<DateTime>(),
                                                                                 _measurement.ContractId,

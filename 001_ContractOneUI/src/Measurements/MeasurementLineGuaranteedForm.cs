@@ -63,8 +63,8 @@ namespace ContractOne.UI.Measurements
         {
             var q = new MeasurementQuerys();
 
-            // Only rows of the Minimum guaranteed type for this measurement line are loaded.
-            List<MsrLineGuaranteedViewModel> items = q.GetMsrLineGuaranteedViewModel(_measurementLine.Id, DI.Contracts.GuaranteedTypeEnum.Minimum);
+            // Only rows of the customer's guaranteed minimum (type Customer) for this measurement line are loaded.
+            List<MsrLineGuaranteedViewModel> items = q.GetMsrLineGuaranteedViewModel(_measurementLine.Id, DI.Contracts.GuaranteedTypeEnum.Customer);
 
             gridGuaranteed.DataSource = items;
             // Called after binding so widths fit the loaded rows; the view has ColumnAutoWidth

@@ -20,6 +20,7 @@ namespace ContractOne.UI.Measurements
     public partial class MeasurementLineTaxForm : Obberel.UI.Form, IFormLanguage
     {
         private Measurement _measurement;
+        private ObservableCollection<MeasurementLineTax> _lineTaxes;
         private Obberel.UI.Helpers.GridViewEditable<MeasurementLineTax> gridEditTax;
 
         /// <summary>
@@ -33,7 +34,9 @@ namespace ContractOne.UI.Measurements
             SelectedCompany = pCompanySource;
             FormatTax();
             SetAllText();
-            gridEditTax.Lines = pLines;
+            // The grid edits a list of its own; OK hands its additions and removals back to the line's taxes.
+            _lineTaxes = pLines;
+            gridEditTax.Lines = pLines.ToList();
             gridEditTax.FillAll();
             viewTax.BestFitColumns();
             _measurement = currMeasurement;
@@ -52,7 +55,7 @@ namespace ContractOne.UI.Measurements
             gridEditTax = new GridViewEditable<MeasurementLineTax>(viewTax, []);
             viewTax.SetVisible([MeasurementLineTax.FieldsName.Id, MeasurementLineTax.FieldsName.MeasurementLineId, MeasurementLineTax.FieldsName.Category], false);
             viewTax.SetEditable([MeasurementLineTax.FieldsName.WtCode, MeasurementLineTax.FieldsName.WtName, MeasurementLineTax.FieldsName.PrctBsAmnt, MeasurementLineTax.FieldsName.Rate, MeasurementLineTax.FieldsName.TaxSum, MeasurementLineTax.FieldsName.TaxBase, MeasurementLineTax.FieldsName.TaxCalcBase], true);
-            GridViewFormatHelper.FormatNumericColumn(viewTax, "f", [MeasurementLineTax.FieldsName.TaxSum, MeasurementLineTax.FieldsName.PrctBsAmnt, MeasurementLineTax.FieldsName.Rate, MeasurementLineTax.FieldsName.TaxBase, MeasurementLineTax.FieldsName.TaxCalcBase]);
+            GridViewFormatHelper.FormatNumericColumn(viewTax, "f", MeasurementLineTax.FieldsName.TaxSum, MeasurementLineTax.FieldsName.PrctBsAmnt, MeasurementLineTax.FieldsName.Rate, MeasurementLineTax.FieldsName.TaxBase, MeasurementLineTax.FieldsName.TaxCalcBase);
             FormatChooseTax();
             viewTax.OptionsView.ColumnAutoWidth = false;
             viewTax.OptionsCustomization.AllowColumnMoving = true;
@@ -208,6 +211,8 @@ namespace ContractOne.UI.Measurements
                 // The form closes with OK only when no two non-erased rows share a WtCode.
                 // Otherwise it shows the error and stays open.
                 ValidIfExistDuplicateTax();
+                foreach (var tax in _lineTaxes.Except(gridEditTax.Lines).ToList()) _lineTaxes.Remove(tax);
+                foreach (var tax in gridEditTax.Lines.Except(_lineTaxes).ToList()) _lineTaxes.Add(tax);
                 DialogResult = DialogResult.OK;
                 this.Close();
             }

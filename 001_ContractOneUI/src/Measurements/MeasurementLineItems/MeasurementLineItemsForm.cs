@@ -197,7 +197,7 @@ public partial class MeasurementLineItemsForm : Obberel.UI.Form, IFormLanguage
       if (formEdit)
       {
          FormatItem();
-         _centerConstHelper.CreateChooseDimensions<MeasurementLineItem>(viewItem);
+         _centerConstHelper.CreateChooseDimensions<MeasurementLineItem>(viewItem, null);
       }
 
       viewItem.SetSummary(MeasurementLineItem.FieldsName.Total, DevExpress.Data.SummaryItemType.Sum);

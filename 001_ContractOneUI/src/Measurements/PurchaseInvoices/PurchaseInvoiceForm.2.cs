@@ -40,6 +40,7 @@ using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 using Cursor = System.Windows.Forms.Cursor;
 using Cursors = System.Windows.Forms.Cursors;
 using FormClosedEventArgs = System.Windows.Forms.FormClosedEventArgs;
+using Document = Obberel.DI.B1.Documents.Document;
 
 namespace ContractOne.UI.Measurements.PurchaseInvoices
 {
@@ -49,25 +50,25 @@ namespace ContractOne.UI.Measurements.PurchaseInvoices
         {
             _binds.Clear();
 
-            _binds.Add(DocumentsSBO.FieldsName.CardCode, txtCardCode);
-            _binds.Add(DocumentsSBO.FieldsName.CardName, txtCardName);
-            _binds.Add(DocumentsSBO.FieldsName.CntctCode, cboContact);
-            _binds.Add(DocumentsSBO.FieldsName.NumAtCard, txtNumAtClient);
-            _binds.Add(DocumentsSBO.FieldsName.DocEntry, txtDocNum);
-            _binds.Add(DocumentsSBO.FieldsName.DocStatus, cboStatus);
-            _binds.Add(DocumentsSBO.FieldsName.DocDate, txtDocDate);
-            _binds.Add(DocumentsSBO.FieldsName.DocDueDate, txtDocDueDate);
-            _binds.Add(DocumentsSBO.FieldsName.TaxDate, txtTaxDate);
-            _binds.Add(DocumentsSBO.FieldsName.Project, editTextProjectId);
-            _binds.Add(DocumentsSBO.FieldsName.GroupNum, cboGroupNum);
-            _binds.Add(DocumentsSBO.FieldsName.PeyMethod, cboPeyMethod);
-            _binds.Add(DocumentsSBO.FieldsName.Installmnt, txtInstallments);
-            _binds.Add(DocumentsSBO.FieldsName.Comments, txtComments);
-            _binds.Add(DocumentsSBO.FieldsName.DocTotal, txtDocTotal);
-            _binds.Add(DocumentsSBO.FieldsName.SeqCode, cboSeqCode);
-            _binds.Add(DocumentsSBO.FieldsName.Serial, txtSerial);
-            _binds.Add(DocumentsSBO.FieldsName.SeriesStr, serieStrEdit);
-            _binds.Add(DocumentsSBO.FieldsName.Model, cboModel);
+            _binds.Add(Document.FieldsName.CardCode, txtCardCode);
+            _binds.Add(Document.FieldsName.CardName, txtCardName);
+            _binds.Add(Document.FieldsName.CntctCode, cboContact);
+            _binds.Add(Document.FieldsName.NumAtCard, txtNumAtClient);
+            _binds.Add(Document.FieldsName.DocEntry, txtDocNum);
+            _binds.Add(Document.FieldsName.DocStatus, cboStatus);
+            _binds.Add(Document.FieldsName.DocDate, txtDocDate);
+            _binds.Add(Document.FieldsName.DocDueDate, txtDocDueDate);
+            _binds.Add(Document.FieldsName.TaxDate, txtTaxDate);
+            _binds.Add(Document.FieldsName.Project, editTextProjectId);
+            _binds.Add(Document.FieldsName.GroupNum, cboGroupNum);
+            _binds.Add(Document.FieldsName.PeyMethod, cboPeyMethod);
+            _binds.Add(Document.FieldsName.Installmnt, txtInstallments);
+            _binds.Add(Document.FieldsName.Comments, txtComments);
+            _binds.Add(Document.FieldsName.DocTotal, txtDocTotal);
+            _binds.Add(Document.FieldsName.SeqCode, cboSeqCode);
+            _binds.Add(Document.FieldsName.Serial, txtSerial);
+            _binds.Add(Document.FieldsName.SeriesStr, serieStrEdit);
+            _binds.Add(Document.FieldsName.Model, cboModel);
             _binds.Add(DocumentsSBO.UserFieldAcessoName, txtKeyNFe);
         }
 

@@ -205,8 +205,8 @@ namespace ContractOne.UI.Measurements.PurchaseInvoices
             // The grid's own position saving is turned off, so the layout is saved and restored
             // only through the layout definition helper below.
             grdItem.DontSavePosition = true;
-            _layoutDefinitionHelper.RestoreLayout(ViewItem, LayoutDefinitionFormTypeEnum.PurchaseInvoices, LayoutDefinitionViewTypeEnum.Grid );
-            _layoutDefinitionHelper.AddSaveLayoutMenuItems(this, grdItem, ViewItem, LayoutDefinitionFormTypeEnum.PurchaseInvoices, LayoutDefinitionViewTypeEnum.Grid);
+            _layoutDefinitionHelper.RestoreLayout(ViewItem, LayoutDefinitionFormTypeEnum.PurchaseInvoiceForm, LayoutDefinitionViewTypeEnum.PurchaseInvoiceFormViewItem );
+            _layoutDefinitionHelper.AddSaveLayoutMenuItems(this, grdItem, ViewItem, LayoutDefinitionFormTypeEnum.PurchaseInvoiceForm, LayoutDefinitionViewTypeEnum.PurchaseInvoiceFormViewItem);
         }
 
         private void FormatControls()
@@ -220,7 +220,7 @@ namespace ContractOne.UI.Measurements.PurchaseInvoices
             // Only Prepared, Open and Closed can be chosen, and a new document starts as Prepared.
             cboStatus.FillValues(statusValidValues, DocStatus.ToDocStatusString(eDocStatus.Prepared));
 
-            comboBoxIncoterms.FillValuesBy<TypeFreight, TypeFreightEnum>(new DBContractOne(), TypeFreightEnum.FOBCIR);
+            comboBoxIncoterms.FillValuesBy<TypeFreight, TypeFreightEnum>(new DBContractOne(), TypeFreightEnum.FOB);
 
             FillPaymentTerms();
 
