@@ -384,7 +384,7 @@ public partial class DistributionCalculationFormList : Form
                 // If no undertaking matches the id, an empty name is kept so the name and percent
                 // lists stay the same length and aligned by index.
                 undertakings.Add(undertaking?.Name ?? "");
-                undertakingsPercent.Add(dcr.DistributionPercent.ToFormattedString(2));
+                undertakingsPercent.Add(dcr.DistributionPercent.ToString("n2"));
             });
             // The dynamic column names are 1-based and follow the release order, e.g. three
             // entries give UndertakingValue1, UndertakingValue2 and UndertakingValue3. They are
