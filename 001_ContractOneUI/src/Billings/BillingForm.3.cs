@@ -50,7 +50,7 @@ namespace ContractOne.UI.Billings
         /// </summary>
         private void FormatInstallments(DBContractOne db)
         {
-            var formatInstallmentStatus = GridViewExtension.CreateFormatGridParam<InstallmentStatus>(db, Installment.FieldsName.InstallmentStatusId, InstallmentStatusEnum.FieldsName.ID, InstallmentStatusEnum.FieldsName.Description);
+            var formatInstallmentStatus = GridViewExtension.CreateFormatGridParam<InstallmentStatus>(db, Installment.FieldsName.InstallmentStatusId, Obberel.DI.TableAdapterDomain<ContractOne.DI.Contracts.Billings.InstallmentStatusEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<ContractOne.DI.Contracts.Billings.InstallmentStatusEnum>.FieldsName.Description);
             var formatBillingType = GridViewExtensionAdapter.CreateFormatGridParam<BillingType>(db, Installment.FieldsName.BillingTypeId, Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<BillingTypeEnum>.FieldsName.Description);
             var formatRecurrenceType = GridViewExtension.CreateFormatGridParam<RecurrenceType>(db, Installment.FieldsName.RecurrenceType, Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<RecurrenceTypeEnum>.FieldsName.Description);
             var formatLineSource = GridViewExtension.CreateFormatGridParam<LineSource>(db, Installment.FieldsName.SourceId, Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.ID, Obberel.DI.TableAdapterDomain<LineSourceNum>.FieldsName.Description);
@@ -60,7 +60,7 @@ namespace ContractOne.UI.Billings
             // The payment-method lookup reads from the company database, while the other lookups
             // read from the add-on database.
             var formatPaymentMeth = GridViewExtension.CreateFormatGridParam<PaymentMethod>(Program.GetCompanyDb(), Installment.FieldsName.PaymentMethod, PaymentMethod.FieldsName.PayMethCod, PaymentMethod.FieldsName.Descript);
-            _ = gridViewAllowInstallments.FormatGrid<InstallmentToAllowViewModel>(db, formatInstallmentStatus, formatBillingType, formatRecurrenceType, formatLineSource, formatPaymentMeth);
+            gridViewAllowInstallments.FormatGrid<InstallmentToAllowViewModel>(db, formatInstallmentStatus, formatBillingType, formatRecurrenceType, formatLineSource, formatPaymentMeth);
 
             // Salesperson columns are added after FormatGrid, so that call does not handle them;
             // the visibility list below still shows SlpName.
@@ -143,7 +143,7 @@ namespace ContractOne.UI.Billings
         {
             foreach (var user in _userFields)
             {
-                var field = ContractOne.Common.Prefix.UserFieldName(user.FieldName);
+                var field = ContractOne.Domain.Prefix.UserFieldName(user.FieldName);
 
                 if (gridView.Columns[field] == null)
                 {
@@ -378,7 +378,7 @@ namespace ContractOne.UI.Billings
                 CardCode = (string)c[Installment.FieldsName.CardCode],
                 ReleaseInstallmentTypeEnum = c[InstallmentToAllowViewModel.ModelFieldsName.U_ReleaseInstallment] != DBNull.Value ?
                 ConvertReleaseInstallmentTypeEnum((int)c[InstallmentToAllowViewModel.ModelFieldsName.U_ReleaseInstallment]) :
-                ReleaseInstallmentTypeEnum.Empty,
+                ReleaseInstallmentTypeEnum.None,
             }));
 
             // Progress callbacks forward the service's percentage to the form's progress display;
@@ -394,18 +394,18 @@ namespace ContractOne.UI.Billings
         }
 
         /// <summary>
-        /// Only the two known stored values map to a release mode; any other integer becomes Empty
+        /// Only the two known stored values map to a release mode; any other integer becomes None
         /// instead of being cast blindly to the enum.
         /// </summary>
         private ReleaseInstallmentTypeEnum ConvertReleaseInstallmentTypeEnum(int releaseInstallmentTypeEnum)
         {
-            if (releaseInstallmentTypeEnum == (int)ReleaseInstallmentTypeEnum.UseProcessValue)
-                return ReleaseInstallmentTypeEnum.UseProcessValue;
+            if (releaseInstallmentTypeEnum == (int)ReleaseInstallmentTypeEnum.Simple)
+                return ReleaseInstallmentTypeEnum.Simple;
 
-            if (releaseInstallmentTypeEnum == (int)ReleaseInstallmentTypeEnum.UseInstallmentValue)
-                return ReleaseInstallmentTypeEnum.UseInstallmentValue;
+            if (releaseInstallmentTypeEnum == (int)ReleaseInstallmentTypeEnum.Grouped)
+                return ReleaseInstallmentTypeEnum.Grouped;
 
-            return ReleaseInstallmentTypeEnum.Empty;
+            return ReleaseInstallmentTypeEnum.None;
 
         }
 

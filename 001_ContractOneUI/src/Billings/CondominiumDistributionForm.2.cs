@@ -721,9 +721,9 @@ namespace ContractOne.UI.Billings
         {
             try
             {
-                // Normal and Report calculation types share one routine. Only the enum decides
+                // None (any non-report type) and Report calculation types share one routine. Only the enum decides
                 // which lines get checked.
-                CheckLinesFromContractsSelecteds(CalculationTypeEnum.Normal);
+                CheckLinesFromContractsSelecteds(CalculationTypeEnum.None);
                 CursorHelper.SetCursor(this, Cursors.Default);
             }
             catch (Exception ex)

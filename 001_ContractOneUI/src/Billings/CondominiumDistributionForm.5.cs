@@ -316,9 +316,9 @@ namespace ContractOne.UI.Billings
         {
             var tableAdapter = DBContractOne.CreateObject<Classification>();
             var query = new TableQuery(tableAdapter, true, "T0");
-            // Only classifications of the condominium invoice type are offered, which matches the
+            // Only classifications of the condominium type are offered, which matches the
             // classification column on the invoice grid.
-            query.Where.Add(new QueryParam(tableAdapter.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.cInvoiceCondominio));
+            query.Where.Add(new QueryParam(tableAdapter.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Condominium));
             var choose = new Obberel.UI.Helpers.ChooseFromListHelper(txtClassificationId, txtClassificationDesc, query,
                     Classification.FieldsName.Id, Classification.FieldsName.Name, i18n("Procurar Classificação"));
             choose.VisbleColumns.AddRange(new List<string>() { Classification.FieldsName.Id, Classification.FieldsName.Name });
@@ -329,13 +329,13 @@ namespace ContractOne.UI.Billings
             var adapter = DBContractOne.CreateObject<Contract>();
             var query = new TableQuery(adapter, false);
 
-            // Both filters apply: only condominium modeling contracts that are in invoicing status
+            // Both filters apply: only active customer (condominium) contracts
             // can be picked.
             query.Where.Add(new QueryParam(adapter.Collumns[Contract.FieldsName.ContractTypeId],
-                ContractTypeEnum.cModelingCondominium));
+                ContractTypeEnum.Customer));
 
             query.Where.Add(new QueryParam(adapter.Collumns[Contract.FieldsName.ContractStatusId],
-                ContractStatusEnum.cInvoicing));
+                ContractStatusEnum.Active));
 
             var chooseBp = new Obberel.UI.Helpers.ChooseFromListHelper
                 (

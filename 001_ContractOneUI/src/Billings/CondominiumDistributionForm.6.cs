@@ -10,6 +10,7 @@ using ContractOne.UI.Helpers;
 using ContractOne.DI.Contracts.Billings.Domain.CondominiumMeasurements.ViewModels;
 using ContractOne.DI.Contracts.Billings.Domain.BillingCalculations;
 using ContractOne.DI.Contracts.Billings;
+using ContractOne.DI.Contracts;
 using Exception = System.Exception;
 using ContractOne.Common.Extentions;
 using Obberel.Framework.Exceptions;
@@ -92,8 +93,8 @@ namespace ContractOne.UI.Billings
                 txtPaymentMethodCode.Text,
                 0,
                 0,
-                BillingStatusEnum.Todos,
-                ContractTypeEnum.Condominio,
+                BillingStatusEnum.None,
+                ContractTypeEnum.Customer,
                 ContractStatusEnum.Active,
                 0,
                 "",
@@ -150,7 +151,7 @@ namespace ContractOne.UI.Billings
             var dbName = Program.GetCompanyDb();
             var userName = Program.GetUserName();
             var billingFilters = GetFilters();
-            var contracts = _billCalcQuery.GetContracts(billingFilters, userName, dbName, ContractTypeEnum.Condominio, ClassificationTypeEnum.Condominio, _dimensionService);
+            var contracts = _billCalcQuery.GetContracts(billingFilters, userName, dbName, ContractTypeEnum.Customer, ClassificationTypeEnum.Condominium, _dimensionService);
 
             gridContract.DataSource = contracts;
             viewContract.BestFitColumns();
@@ -261,14 +262,14 @@ namespace ContractOne.UI.Billings
             var summaries = new List<BillingCalculation> { billCalc };
             switch (billCalc.BillingTypeEnum)
             {
-                case BillingTypeEnum.Medicao:
+                case BillingTypeEnum.Measurement:
                     gridMeasurement.DataSource = summaries;
                     viewMeasurement.BestFitColumns();
                     tabControlSummary.SelectedTabPage = tabPageMeasurement;
                     break;
 
-                case BillingTypeEnum.Contrato:
-                case BillingTypeEnum.Parcela:
+                case BillingTypeEnum.Recurrence:
+                case BillingTypeEnum.Installment:
                     gridInstallment.DataSource = summaries;
                     viewInstallment.BestFitColumns();
                     tabControlSummary.SelectedTabPage = tabPageInstallment;
@@ -414,7 +415,7 @@ namespace ContractOne.UI.Billings
             var filters = GetFilters();
             // Invoices are always limited to authorized billings, whatever status the other tabs
             // use.
-            filters.BillingStatusEnum = BillingStatusEnum.Autorizado;
+            filters.BillingStatusEnum = BillingStatusEnum.Authorized;
 
             var data = _msrInvoiceQuery.GetMeasurementInvoices(filters, cboDate.Selected.Value.To<string>());
             gridMsrInvoice.DataSource = data;

@@ -90,9 +90,9 @@ namespace ContractOne.UI.Billings
             _percentDesc = _admService.GetPercentDesc(codEmpresa);
 
 
-            // Status gate: only Pending or CommercialApproval contracts keep the caller's mode.
+            // Status gate: only PendingCorrection or PendingApproval contracts keep the caller's mode.
             // Any other status opens the dialog in OK mode, so the button just closes it.
-            _mode = _contractStatus == ContractStatusEnum.Pending || _contractStatus == ContractStatusEnum.CommercialApproval
+            _mode = _contractStatus == ContractStatusEnum.PendingCorrection || _contractStatus == ContractStatusEnum.PendingApproval
                 ? pMode
                 : BoFormMode.fm_OK_MODE;
 
@@ -254,9 +254,9 @@ namespace ContractOne.UI.Billings
             {
                 var installment = gridViewLines.GetSelected<Installment>();
 
-                // Rows with status NaN are treated as not yet saved and may be edited. Any other
+                // Rows with status None are treated as not yet saved and may be edited. Any other
                 // status must be open.
-                if(installment != null && (!InstallmentStatusEnum.NaN.Equals(installment.InstallmentStatusEnum) && !installment.IsOpen)) 
+                if(installment != null && (!InstallmentStatusEnum.None.Equals(installment.InstallmentStatusEnum) && !installment.IsOpen)) 
                 throw new System.Exception("Parcela não está aberta.".i18n());
 
                 if(IsEditingDiscPercent())
@@ -500,11 +500,11 @@ namespace ContractOne.UI.Billings
             var gridView = sender as GridView;
             
        
-            if (gridView.IsZeroOrNull() || !IsEditValueBillingDate(gridView)) return;
+            if (ContractOne.Domain.Extensions.ConvertionsExtensions.IsZeroOrNull(gridView) || !IsEditValueBillingDate(gridView)) return;
 
             var installment = gridView.GetSelected<Installment>();
 
-            if (installment.IsZeroOrNull()) return;
+            if (ContractOne.Domain.Extensions.ConvertionsExtensions.IsZeroOrNull(installment)) return;
 
             string message = "Deseja realmente alterar a data de faturamento base.".i18n();
 
@@ -559,7 +559,7 @@ namespace ContractOne.UI.Billings
         {
             var gridView = sender as GridView;
 
-            if(gridView.IsZeroOrNull()) return;
+            if(ContractOne.Domain.Extensions.ConvertionsExtensions.IsZeroOrNull(gridView)) return;
 
             // Reads the selection from gridViewLines, not from sender. Both refer to the same view
             // here.
@@ -1019,11 +1019,11 @@ namespace ContractOne.UI.Billings
 
 
             // Participation percent is editable only with participation checked, on lines not
-            // billed by time, and outside Pending and CommercialApproval.
+            // billed by installment, and outside PendingCorrection and PendingApproval.
             txtParticipationPercent.Enabled = chkByParticipation.Checked && 
-                                    contractLine.BillingTypeEnum != BillingTypeEnum.Time &&
-                                               _contractStatus != ContractStatusEnum.Pending && 
-                                               _contractStatus != ContractStatusEnum.CommercialApproval;
+                                    contractLine.BillingTypeEnum != BillingTypeEnum.Installment &&
+                                               _contractStatus != ContractStatusEnum.PendingCorrection && 
+                                               _contractStatus != ContractStatusEnum.PendingApproval;
 
             // Base days can be changed on editable pending contracts and on active contracts.
             cbBaseDayOfDueDate.Enabled = cbBaseDayOfBilling.Enabled = _canEditContractPending || _contract.IsActived();
@@ -1351,15 +1351,15 @@ namespace ContractOne.UI.Billings
             if (!_contract.IsConstumerContract())
                 return false;
             
-            if (contractLine.BillingTypeEnum != BillingTypeEnum.Time)
+            if (contractLine.BillingTypeEnum != BillingTypeEnum.Installment)
                 return false;
             
             // Only these five contract statuses allow import and export.
-            if (_contractStatus != ContractStatusEnum.InvoicingApproved &&
-                _contractStatus != ContractStatusEnum.CommercialApproval &&
-                _contractStatus != ContractStatusEnum.Pending &&
-                _contractStatus != ContractStatusEnum.ApprovedByAnalytics &&
-                _contractStatus != ContractStatusEnum.AnalyticsRefused)
+            if (_contractStatus != ContractStatusEnum.Active &&
+                _contractStatus != ContractStatusEnum.PendingApproval &&
+                _contractStatus != ContractStatusEnum.PendingCorrection &&
+                _contractStatus != ContractStatusEnum.Approved &&
+                _contractStatus != ContractStatusEnum.Disapproved)
                 return false;
 
             return true;
@@ -1367,8 +1367,8 @@ namespace ContractOne.UI.Billings
         
         private void SetImportButtonState()
         {
-            // A contract not yet saved hides the button unless its status is InvoicingApproved.
-            if(_contract.StateRecord is eState.sr_ADDED && !_contractStatus.Equals(ContractStatusEnum.InvoicingApproved))
+            // A contract not yet saved hides the button unless its status is Active.
+            if(_contract.StateRecord is eState.sr_ADDED && !_contractStatus.Equals(ContractStatusEnum.Active))
             {
                 btnImportXLS.Visible = false;
             }else
@@ -1377,7 +1377,7 @@ namespace ContractOne.UI.Billings
         
         private void SetExportButtonState()
         {
-            if(_contract.StateRecord is eState.sr_ADDED && !_contractStatus.Equals(ContractStatusEnum.InvoicingApproved))
+            if(_contract.StateRecord is eState.sr_ADDED && !_contractStatus.Equals(ContractStatusEnum.Active))
             {
                 btnExportXLS.Visible = false;
             }else

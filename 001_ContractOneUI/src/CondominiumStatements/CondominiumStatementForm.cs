@@ -208,8 +208,8 @@ public partial class CondominiumStatementForm : Obberel.UI.Form
     {
         var undertaking = DBContractOne.CreateObject<Undertaking>();
         var query = new TableQuery(undertaking);
-        // Only active developments are offered in the choose-from list.
-        query.Where.Add(new QueryParam(undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Active));
+        // Only available developments are offered in the choose-from list.
+        query.Where.Add(new QueryParam(undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Available));
         var helper = new ChooseFromListHelper(txtUndertaking, txtUndertakingName, query, Undertaking.FieldsName.Code, Undertaking.FieldsName.Name, "Empreendimentos".i18n());
 
         helper.VisbleColumns.Add(Undertaking.FieldsName.Id);

@@ -266,9 +266,9 @@ namespace ContractOne.UI.CondominiumStatements
 	    {
 		    var DBUndertaking = Factory.DBContractOne.CreateObject<Undertaking>();
 		    var SqlUndertaking = new TableQuery(DBUndertaking, false);
-		    // Only undertakings whose status is Active can be picked.
+		    // Only undertakings whose status is Available can be picked.
 		    SqlUndertaking.Where.Add(new QueryParam(DBUndertaking.Collumns[Undertaking.FieldsName.Status],
-			    UndertakingStatusEnum.Active));
+			    UndertakingStatusEnum.Available));
 		    var ChooseFromListHelper =
 			    new ChooseFromListHelper(txtUndertaking, txtUndertakingName, SqlUndertaking,
 				    Undertaking.FieldsName.Id, Undertaking.FieldsName.Name, "Empreendimentos".i18n());
