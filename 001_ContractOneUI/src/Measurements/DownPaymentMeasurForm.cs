@@ -6,6 +6,7 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Measurements;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Sbo.AdministrationServices;
+using ContractOne.Domain.Extensions;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.ExtentionsUI;

@@ -260,10 +260,10 @@ namespace ContractOne.UI.Measurements
 
             var lMsrInvInvalid = new List<MeasurementAdjustment>();
 
-            lMsrInvInvalid.AddRange(_msrAdjustmentServ.GetMeasurementsToAdjustment(lCompanyDb, lFilters, onlyInvalid: false));
-            // The full list is filled before the list of only-invalid rows, so rows found by both
-            // calls appear twice.
-            lMsrInvInvalid.AddRange(_msrAdjustmentServ.GetMeasurementsToAdjustment(lCompanyDb, lFilters, onlyInvalid: true));
+            lMsrInvInvalid.AddRange(_msrAdjustmentServ.GetMeasurementsToAdjustment(lCompanyDb, lFilters, considerDelivery: false));
+            // The measurements invoiced directly come before those invoiced through deliveries, so
+            // rows found by both calls appear twice.
+            lMsrInvInvalid.AddRange(_msrAdjustmentServ.GetMeasurementsToAdjustment(lCompanyDb, lFilters, considerDelivery: true));
             gridMsrAdjustment.DataSource = lMsrInvInvalid;
             viewMsrAdjustment.BestFitColumns();
             FillGridInvoices();

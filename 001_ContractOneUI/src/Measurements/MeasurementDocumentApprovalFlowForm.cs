@@ -139,7 +139,7 @@ public class MeasurementDocumentApprovalFlowForm : Obberel.UI.Form
         this.gridApprovalFlow.DataSource = this._approvalFlowRepository.GetApprovalFlowsAsync(
             DocId,
             0,
-            ApprovalPlaceEnum.MeasurementDocument
+            ApprovalPlaceEnum.MeasurementDocuments
         );
 
         this.viewApprovalFlow.BestFitColumns();

@@ -204,7 +204,7 @@ namespace ContractOne.UI.Migration
         void FillValidValues()
         {
             var validationEnum = GetValidation();
-            if (validationEnum == UserFieldValidationEnum.Valids)
+            if (validationEnum == UserFieldValidationEnum.ValidValues)
             {
                 if (!string.IsNullOrEmpty(UserField.ValidValues))
                     _validValues = UserField.ValidValues.DeserializeCamelCase<List<UserFieldValidValue>>();
@@ -215,7 +215,7 @@ namespace ContractOne.UI.Migration
         UserFieldValidationEnum GetValidation()
         {
             if (cmBoxValidation.Selected == null)
-                return UserFieldValidationEnum.None;
+                return UserFieldValidationEnum.none;
 
             return cmBoxValidation.Selected.Value.To<UserFieldValidationEnum>();
         }
@@ -377,10 +377,10 @@ namespace ContractOne.UI.Migration
 
         void FormatValidationCombo()
         {
-            cmBoxValidation.ValidValues.Add(UserFieldValidationEnum.None, i18n("Nenhum"));
-            cmBoxValidation.ValidValues.Add(UserFieldValidationEnum.Valids, i18n("Valores Válidos"));
-            cmBoxValidation.ValidValues.Add(UserFieldValidationEnum.Linked, i18n("Vinculado a entidades"));
-            cmBoxValidation.ValidValues.Add(UserFieldValidationEnum.QueryHana, i18n("Comando SQL"));
+            cmBoxValidation.ValidValues.Add(UserFieldValidationEnum.none, i18n("Nenhum"));
+            cmBoxValidation.ValidValues.Add(UserFieldValidationEnum.ValidValues, i18n("Valores Válidos"));
+            cmBoxValidation.ValidValues.Add(UserFieldValidationEnum.EntitiesLinked, i18n("Vinculado a entidades"));
+            cmBoxValidation.ValidValues.Add(UserFieldValidationEnum.SqlCommand, i18n("Comando SQL"));
             // The handler is attached before SetCmBoxValidation, so the initial selection already
             // runs it and sets the dependent controls.
             cmBoxValidation.SelectedValueChanged += CmBoxValidation_SelectedValueChanged;
@@ -395,16 +395,16 @@ namespace ContractOne.UI.Migration
         void SetCmBoxValidation()
         {
             if (UserField.UserFieldQueryId != decimal.Zero)
-                cmBoxValidation.Select(UserFieldValidationEnum.QueryHana);
+                cmBoxValidation.Select(UserFieldValidationEnum.SqlCommand);
             else if (!string.IsNullOrEmpty(UserField.ValidValues))
             {
                 List<UserFieldValidValue> validValues = UserField.ValidValues.DeserializeCamelCase<List<UserFieldValidValue>>();
-                cmBoxValidation.Select(validValues.Count == decimal.Zero ? UserFieldValidationEnum.None : UserFieldValidationEnum.Valids);
+                cmBoxValidation.Select(validValues.Count == decimal.Zero ? UserFieldValidationEnum.none : UserFieldValidationEnum.ValidValues);
                 if (!string.IsNullOrEmpty(UserField.LinkedTable))
-                    cmBoxValidation.Select(UserFieldValidationEnum.Linked);
+                    cmBoxValidation.Select(UserFieldValidationEnum.EntitiesLinked);
             }
             else
-                cmBoxValidation.Select(UserFieldValidationEnum.None);
+                cmBoxValidation.Select(UserFieldValidationEnum.none);
         }
 
         /// <summary>
@@ -420,7 +420,7 @@ namespace ContractOne.UI.Migration
 
             switch (cmBoxValidation.Selected.Value.To<UserFieldValidationEnum>())
             {
-                case UserFieldValidationEnum.None:
+                case UserFieldValidationEnum.none:
                     {
                         _validValues.Clear();
                         tabControlValidValues.Visible = SetVisibleTabControlValidValues();
@@ -428,7 +428,7 @@ namespace ContractOne.UI.Migration
                         btnUserFieldQuery.Visible = false;
                         break;
                     }
-                case UserFieldValidationEnum.Valids:
+                case UserFieldValidationEnum.ValidValues:
                     {
                         gridViewValidValues.RefreshData();
                         tabControlValidValues.Visible = SetVisibleTabControlValidValues();
@@ -439,7 +439,7 @@ namespace ContractOne.UI.Migration
                     }
                 // Linked validation forces an alphanumeric type of size 50 pointing at a user
                 // table, and locks the type.
-                case UserFieldValidationEnum.Linked:
+                case UserFieldValidationEnum.EntitiesLinked:
                     {
                         _validValues.Clear();
                         tabControlValidValues.Visible = SetVisibleTabControlValidValues();
@@ -453,7 +453,7 @@ namespace ContractOne.UI.Migration
                     }
                 // For a SQL command, only String gets the size set to 50; the type stays
                 // selectable.
-                case UserFieldValidationEnum.QueryHana:
+                case UserFieldValidationEnum.SqlCommand:
                     {
                         _validValues.Clear();
                         tabControlValidValues.Visible = SetVisibleTabControlValidValues();
@@ -548,7 +548,7 @@ namespace ContractOne.UI.Migration
             // Under Valids the list must be non-empty, and every row needs both a value and a
             // description with no repeated value. An empty list on a date field gets its own
             // message.
-            if (IsSelectedValidationEqual(UserFieldValidationEnum.Valids))
+            if (IsSelectedValidationEqual(UserFieldValidationEnum.ValidValues))
             {
                 if (_validValues.Count > 0)
                 {
@@ -601,16 +601,16 @@ namespace ContractOne.UI.Migration
 
             // A query created in this session but not kept under SQL validation is dropped, so
             // nothing unsaved gets persisted. Stored queries are kept.
-            if (!IsSelectedValidationEqual(UserFieldValidationEnum.QueryHana) &&
+            if (!IsSelectedValidationEqual(UserFieldValidationEnum.SqlCommand) &&
                 UserField.UserFieldQuery != null &&
                 eState.Create.Equals(UserField.UserFieldQuery.StateRecord))
                 UserField.UserFieldQuery = null;
 
             // Linked validation stores an empty serialized list plus the chosen table. Other modes
             // store the grid contents.
-            if (IsSelectedValidationEqual(UserFieldValidationEnum.Linked))
+            if (IsSelectedValidationEqual(UserFieldValidationEnum.EntitiesLinked))
             {
-                UserField.ValidValues = new List<UserFieldValidValue>().SerializeCamelCase();
+                UserField.ValidValues = JsonHelper.SerializeCamelCase(new List<UserFieldValidValue>());
                 UserField.LinkedTable = (string)comboBoxUserLink.Selected.Value;
             }
             else
@@ -620,7 +620,7 @@ namespace ContractOne.UI.Migration
 
         private void FillFieldValudValues()
         {
-            string validValues = _validValues.SerializeCamelCase();
+            string validValues = JsonHelper.SerializeCamelCase(_validValues);
 
             UserField.ValidValues = validValues;
         }
@@ -694,7 +694,7 @@ namespace ContractOne.UI.Migration
             return checkBoxMandatory.Enabled =
                 IsSelectedTypeEqual(DbType.DateTime) == false &&
                 IsSelectedTypeEqual(DbType.Decimal) == false &&
-                IsSelectedValidationEqual(UserFieldValidationEnum.Valids);
+                IsSelectedValidationEqual(UserFieldValidationEnum.ValidValues);
         }
 
         /// <summary>
@@ -706,8 +706,8 @@ namespace ContractOne.UI.Migration
             return tabControlValidValues.Visible =
                 IsSelectedTypeEqual(DbType.DateTime) == false &&
                 IsSelectedTypeEqual(DbType.Decimal) == false &&
-                (IsSelectedValidationEqual(UserFieldValidationEnum.Valids) ||
-                IsSelectedValidationEqual(UserFieldValidationEnum.Linked));
+                (IsSelectedValidationEqual(UserFieldValidationEnum.ValidValues) ||
+                IsSelectedValidationEqual(UserFieldValidationEnum.EntitiesLinked));
         }
 
         void DisableFields(bool disable = true)
@@ -814,7 +814,7 @@ namespace ContractOne.UI.Migration
         void SetBtnUserFieldQueryEnable()
         {
             btnUserFieldQuery.Visible = (IsSelectedTypeEqual(DbType.Int32) || IsSelectedTypeEqual(DbType.String)) &&
-                                        IsSelectedValidationEqual(UserFieldValidationEnum.QueryHana);
+                                        IsSelectedValidationEqual(UserFieldValidationEnum.SqlCommand);
         }
 
         /// <summary>
