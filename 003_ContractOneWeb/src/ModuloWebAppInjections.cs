@@ -536,8 +536,8 @@ namespace ContractOne.Web{
             services.AddScoped<IContractLineDeliveryRepository,ContractLineDeliveryRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractRepresentativeRepository,ContractRepresentativeRepository>();
-            services.AddScoped<IContractAdditiveLineRepository,ContractAdditiveLineRepository>();
 #endif
+            services.AddScoped<IContractAdditiveLineRepository,ContractAdditiveLineRepository>();
             services.AddScoped<IContractAdditiveApportionmentRepository,ContractAdditiveApportionmentRepository>();
             services.AddScoped<IContractLineBalanceRepository,ContractLineBalanceRepository>();
             services.AddScoped<ISalesPersonRepository,SalesPersonRepository>();

@@ -4,7 +4,6 @@ using ContractOne.Domain.Contracts.ContractAdditives.ContractAdditives;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ContractOne.Domain.Contracts.Contract;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Helper;

@@ -9,6 +9,8 @@ public enum ApprovalFlowStatusEnum
 {
     [Description("Não Informado")]
     None = 0,
+    // the contract-modification query names the undefined status so
+    NotDefinied = None,
     [Description("Pendente")]
     Pending = 1,
     [Description("Pendente de Sequência Inferior")]
