@@ -426,11 +426,11 @@ public partial class BillingForm : Obberel.UI.Form, IFormLanguage
         var classification = DBContractOne.CreateObject<Classification>();
         var query = new TableQuery(classification, true, "T0");
         // The two TypeId conditions are joined with Or, so the classification chooser lists
-        // accounting and vendor classifications together; dropping the Relationship setting would
+        // sale and rent classifications (the customer contracts billed here, condominium apart) together; dropping the Relationship setting would
         // turn this into an And that can never match both types.
-        query.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.ACCOUNTING));
+        query.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Sale));
         query.Where.Add(new QueryParam(
-          classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.VENDOR)
+          classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Rent)
         { Relationship = Obberel.DI.eRelationship.Or });
         new ChooseFromListHelper(txtClassificationId, txtClassificationDesc, query,
             Classification.FieldsName.Id, Classification.FieldsName.Name,

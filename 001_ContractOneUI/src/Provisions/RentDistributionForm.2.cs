@@ -631,9 +631,9 @@ public partial class RentDistributionForm : Obberel.UI.Form
 	{
 		try
 		{
-			// Asks for confirmation before raising the notification; the billing calculation and
+			// Shows the notifications' text; the billing calculation and
 			// rent distribution queries are both passed in.
-			CreateNotificationExceptionIfNecessary(_billCalcQuery, _rentDistQuery, askConfirmation: true);
+			CreateNotificationExceptionIfNecessary(_billCalcQuery, _rentDistQuery, showErrors: true);
 		}
 		catch (Exception exc)
 		{
@@ -646,7 +646,7 @@ public partial class RentDistributionForm : Obberel.UI.Form
 		try
 		{
 			// The partial variant only needs the rent distribution query.
-			CreateNotificationExceptionPartialIfNecessary(_rentDistQuery, askConfirmation: true);
+			CreateNotificationExceptionPartialIfNecessary(_rentDistQuery, showErrors: true);
 		}
 		catch (Exception exc)
 		{
@@ -732,7 +732,7 @@ public partial class RentDistributionForm : Obberel.UI.Form
 	{
 		try
 		{
-			CheckLinesFromContractsSelecteds(CalculationTypeEnum.TypeReport);
+			CheckLinesFromContractsSelecteds(CalculationTypeEnum.Report);
 		}
 		catch (Exception exc)
 		{
@@ -793,7 +793,7 @@ public partial class RentDistributionForm : Obberel.UI.Form
 		// example "n2" when it holds 2, which shows 12.5 as 12.50.
 		GridViewFormatHelper.FormatNumericColumn(viewLine,
 			$"n{_percentDesc}",
-			[BillingCalculation.FieldsName.DiscPercent]);
+			BillingCalculation.FieldsName.DiscPercent);
 	}
 
 	/// <summary>
