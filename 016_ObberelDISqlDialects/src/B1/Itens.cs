@@ -40,6 +40,7 @@ namespace Obberel.DI.B1.Itens
             public static readonly string MatGrp = "MatGrp";
             public static readonly string UgpEntry = "UgpEntry";
             public static readonly string validFor = "validFor";
+            public static readonly string ItemType = "ItemType";
         }
 
         public struct Description
@@ -57,6 +58,7 @@ namespace Obberel.DI.B1.Itens
             public static readonly string MatGrp = "MatGrp";
             public static readonly string UgpEntry = "UgpEntry";
             public static readonly string validFor = "validFor";
+            public static readonly string ItemType = "ItemType";
         }
 
         private readonly TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, Description.ItemCode, 50) { IsKey = true };
@@ -72,6 +74,7 @@ namespace Obberel.DI.B1.Itens
         private readonly TableAdapterField m_MatGrp = new TableAdapterField(FieldsName.MatGrp, Description.MatGrp, DbType.Int32);
         private readonly TableAdapterField m_UgpEntry = new TableAdapterField(FieldsName.UgpEntry, Description.UgpEntry, DbType.Int32);
         private readonly TableAdapterField m_validFor = new TableAdapterField(FieldsName.validFor, Description.validFor, 1);
+        private readonly TableAdapterField m_ItemType = new TableAdapterField(FieldsName.ItemType, Description.ItemType, 1);
 
         public Item() : this(Connection.Instance.ConnectionParameter.CompanyDb)
         {
@@ -112,6 +115,10 @@ namespace Obberel.DI.B1.Itens
         public int MatGrp { get { return m_MatGrp.GetInt32(); } set { m_MatGrp.Value = value; } }
         public int UgpEntry { get { return m_UgpEntry.GetInt32(); } set { m_UgpEntry.Value = value; } }
         public string validFor { get { return m_validFor.GetString(); } set { m_validFor.Value = value; } }
+        /// <summary>
+        /// The item's kind as stored: "I" an item, "L" labour, "T" travel.
+        /// </summary>
+        public string ItemType { get { return m_ItemType.GetString(); } set { m_ItemType.Value = value; } }
     }
 
     /// <summary>
