@@ -55,7 +55,7 @@ namespace ContractOne.UI.Approvations
 
             // The service is resolved before the grid is filled and its events are wired, since
             // both use it.
-            _approvalPatternServ = Resolve<IApprovalPatternService>(this);
+            _approvalPatternServ = this.Resolve<IApprovalPatternService>();
             _patternSource = appPatternSource;
             _companySource = GetByKey<CompanySource>(appPatternSource.CompanyId, i18n("Empresa"));
             _place = GetByKey<ApprovalPlace>(appPatternSource.PlaceId);
@@ -210,10 +210,10 @@ namespace ContractOne.UI.Approvations
             // user's locale format.
             string locale = System.Globalization.CultureInfo.CurrentCulture.Name;
 
-            dtNewEffectiveDate.Properties.Mask.EditMask = locale.ObterFormatoDeDataPara();
-            dtNewEffectiveDate.Properties.MaskSettings.Set("mask", locale.ObterFormatoDeDataPara());
-            dtEffectiveDate.Properties.Mask.EditMask = locale.ObterFormatoDeDataPara();
-            dtEffectiveDate.Properties.MaskSettings.Set("mask", locale.ObterFormatoDeDataPara());
+            dtNewEffectiveDate.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(locale);
+            dtNewEffectiveDate.Properties.MaskSettings.Set("mask", ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(locale));
+            dtEffectiveDate.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(locale);
+            dtEffectiveDate.Properties.MaskSettings.Set("mask", ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(locale));
         }
         #endregion
 
