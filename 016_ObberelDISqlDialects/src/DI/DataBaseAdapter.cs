@@ -94,12 +94,23 @@ namespace Obberel.DI
             OnBeforeUpdate?.Invoke(this, args);
 
             var tables = GetTableAdapters().ToList();
+            // A table whose initial values read another table of the add-on that a fresh database does not have yet
+            // (ObjectTypeDocument stamps the document tables) is done again once every table exists.
+            var again = new List<TableAdapter>();
             for (var i = 0; i < tables.Count; i++)
             {
-                tables[i].Create();
+                try
+                {
+                    tables[i].Create();
+                }
+                catch (System.Data.Common.DbException)
+                {
+                    again.Add(tables[i]);
+                }
                 if (backgroundWorker != null && backgroundWorker.WorkerReportsProgress)
                     backgroundWorker.ReportProgress((i + 1) * 100 / tables.Count, tables[i].TableName);
             }
+            again.ForEach(table => table.Create());
 
             new AppVersion
             {
