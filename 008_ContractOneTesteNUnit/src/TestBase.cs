@@ -145,7 +145,7 @@ public abstract class TestBase
         ClassificationsBuys = [];
         var ncm = DBContractOne.CreateObject<Classification>();
         ncm.Name = "Teste de Classficação de Compra 1";
-        ncm.TypeEnum = ClassificationTypeEnum.Buys;
+        ncm.TypeEnum = ClassificationTypeEnum.Buy;
         ncm.Add();
         // Reloads after Add so the stored copy, including any key assigned on insert, is what
         // tests read.
@@ -168,7 +168,7 @@ public abstract class TestBase
     {
         var setting = DBContractOne.CreateObject<Setting>();
 
-        setting.CompanyFromEnum = CompanyFromEnum.SettingEntries;
+        setting.CompanyFromEnum = CompanyFromEnum.SboCompany;
         // One company entry pointing back at the test database, so the add-on sees the test
         // company as its source company.
         setting.Companies.Add(new CompanySource

@@ -22,7 +22,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             purchaseContract.ClassificationId = ClassificationsBuys.First().Id;
             purchaseContract.AlternateNumber = "0001";
             purchaseContract.Comments = "Teste de Contrato";
-            purchaseContract.ContractTypeEnum = ContractTypeEnum.Expense;
+            purchaseContract.ContractTypeEnum = ContractTypeEnum.Provider;
             // Dates come from the database server clock, so they follow server time rather than
             // the test machine.
             purchaseContract.DateStart = DataBaseAdapter.GetServerDate().AddDays(1);
@@ -43,7 +43,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
                 MeasureUnitId = Units.First().Symbol,
                 Guarantee = 10,
                 Notes = "Teste de Obs",
-                MeasurementByEnum = MeasurementByEnum.Total,
+                MeasurementByEnum = MeasurementByEnum.ByValue,
                 OcrCode = "11",
                 OcrCode2 = "11",
                 OcrCode3 = "11",
@@ -51,7 +51,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
                 OcrCode5 = "11",
                 UsageId = 1,
                 BillingTypeEnum = BillingTypeEnum.Measurement,
-                RecurrenceTypeEnum = RecurrenceTypeEnum.Daily
+                RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence
             });
 
             // The discount's DocTotal is taken from the lines already added, so the line must be
@@ -79,7 +79,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
 
             // The automatic approval model is saved before the contract is added, so the
             // contract's approval step has a model to resolve against when it is activated.
-            var newApproval = ModelosDeAprovacoes.ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.ApprovalOfContract);
+            var newApproval = ModelosDeAprovacoes.ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             newApproval.Add();
 
             var newContract = GetSetupContract();
@@ -109,7 +109,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             newContractWork.CardName = "CONSTRUTORA MODELO S/A";
             newContractWork.ContractTypeEnum = contractType;
             // Classification 2 is used for expense contracts and 1 for every other type.
-            newContractWork.ClassificationId = contractType == ContractTypeEnum.Expense ? 2 : 1;
+            newContractWork.ClassificationId = contractType == ContractTypeEnum.Provider ? 2 : 1;
             newContractWork.AlternateNumber = "0001";
             newContractWork.Comments = "Teste de Contrato";
             newContractWork.DateStart = dateTime.AddDays(1);
@@ -139,7 +139,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
                 PriceUnit = (decimal)100.0,
                 MeasureUnitId = Units.First().Symbol,
                 Notes = "Teste de Obs",
-                MeasurementByEnum = MeasurementByEnum.Total,
+                MeasurementByEnum = MeasurementByEnum.ByValue,
                 OcrCode = "11",
                 OcrCode2 = "11",
                 OcrCode3 = "11",
@@ -185,7 +185,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             ContractLine contractLine = GetConctractLine();
             // No InstallmentsTotal is set for measurement billing, so it keeps its default.
             contractLine.BillingTypeEnum = BillingTypeEnum.Measurement;
-            contractLine.RecurrenceTypeEnum = RecurrenceTypeEnum.Daily;
+            contractLine.RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence;
             contractLine.DueDateBase = dateNow.AddMonths(1);
             contractLine.BirthdayDate = dateNow.AddMonths(3);
             contractLine.FinancialIndexId = 1;

@@ -42,7 +42,7 @@ public abstract class MeasurementTestBase : TestBase
         contract.ClassificationId = ClassificationsBuys.First().Id;
         contract.AlternateNumber = "0001";
         contract.Comments = "Teste de Contrato";
-        contract.ContractTypeEnum = ContractTypeEnum.LongTerm;
+        contract.ContractTypeEnum = ContractTypeEnum.Provider;
         // The start date is one day after the server date and the conclusion falls between start
         // and end, so the dates stay ordered.
         contract.DateStart = DataBaseAdapter.GetServerDate().AddDays(1);
@@ -67,8 +67,8 @@ public abstract class MeasurementTestBase : TestBase
             Notes = "Teste de Obs",
             MeasurementByEnum = MeasurementByEnum.Quantity,
             UsageId = 1,
-            BillingTypeEnum = BillingTypeEnum.Custom,
-            RecurrenceTypeEnum = RecurrenceTypeEnum.Daily
+            BillingTypeEnum = BillingTypeEnum.Measurement,
+            RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence
         });
 
         // The discount's DocTotal is summed from the lines, so the line must be added before this
@@ -216,7 +216,7 @@ public abstract class MeasurementTestBase : TestBase
         var payments = DBContractOne.GetAll<ContractGuaranteePayment>(
             new KeyValuePair<string, object>(ContractGuaranteePayment.FieldsName.ContractId, pContract),
             new KeyValuePair<string, object>(ContractGuaranteePayment.FieldsName.StatusId,
-                ContractStatusEnum.OnApproval.To<int>()));
+                ContractStatusEnum.PendingApproval.To<int>()));
 
         decimal docTotal = payments.Sum((ContractGuaranteePayment c) => c.DocTotal);
         return contract.Guarantee - docTotal;

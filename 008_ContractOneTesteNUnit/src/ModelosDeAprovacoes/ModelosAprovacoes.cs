@@ -12,25 +12,25 @@ public class ModelosAprovacoes
 {
     public static void Envia_Contrato_Para_Correcao(string nomeAprovador, int contratoId, int sequencia, string mensagem)
     {
-        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Supplier);
+        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Contract);
         // The flow is read for just this sequence, so the action applies only to the approvers at
         // that level. The approval place used for the lookup must match the one given to the
         // service.
-        var ListApproval =  Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contratoId, ApprovalPlaceEnum.Supplier, sequenciaId: sequencia);
+        var ListApproval =  Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contratoId, ApprovalPlaceEnum.Contract, sequenciaId: sequencia);
         ap.SendToCorrection(ListApproval, nomeAprovador, mensagem);
     }
 
     public static void Disaprova_Contrato(string nomeAprovador, int contratoId, int sequencia)
     {
-        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Supplier);
-        var ListApproval = Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contratoId, ApprovalPlaceEnum.Supplier, sequenciaId: sequencia);
+        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Contract);
+        var ListApproval = Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contratoId, ApprovalPlaceEnum.Contract, sequenciaId: sequencia);
         ap.Disaprove(ListApproval, nomeAprovador, $"Reprovação do contrato {contratoId}");
     }
 
     public static void Aprova_Contrato(string nomeAprovador, int contratoId, int sequencia)
     {
-        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Supplier);
-        var ListApproval =  Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contratoId, ApprovalPlaceEnum.Supplier, sequencia);
+        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Contract);
+        var ListApproval =  Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contratoId, ApprovalPlaceEnum.Contract, sequencia);
         // The final argument true is passed on every approval call made from this class.
         ap.Approve(ListApproval, nomeAprovador, $"Aprovação do contrato {contratoId}", true);
     }
@@ -53,8 +53,8 @@ public class ModelosAprovacoes
 
     public static void Aprova_Aditivo(string nomeAprovador, int aditivoId, int sequencia = 1)
     {
-        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.Addiction);
-        var ListApproval = Pega_Fluxo_De_Aprovacao_Pela_Sequencia(aditivoId, ApprovalPlaceEnum.Addiction, sequencia);
+        ApprovalService ap = new ApprovalService(ApprovalPlaceEnum.ContractAdditive);
+        var ListApproval = Pega_Fluxo_De_Aprovacao_Pela_Sequencia(aditivoId, ApprovalPlaceEnum.ContractAdditive, sequencia);
         ap.Approve(ListApproval, nomeAprovador, $"Aprovação do aditivo: {aditivoId}", true);
     }
 
@@ -129,10 +129,10 @@ public class ModelosAprovacoes
         var listIntervalo = new List<ApprovalPatternRange>();
         // A single range that accepts any value, so the 0 and 0 bounds are not used as limits. The
         // model below is saved with HasRange false to match.
-        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.Monetary, 0, 0, listSeq);
+        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.BySeq, 0, 0, listSeq);
         listIntervalo.Add(intervalo);
 
-        var modeloAprovacao = Cria_Modelo_de_Aprovacao(ApprovalPlaceEnum.Supplier, false, false, listIntervalo);
+        var modeloAprovacao = Cria_Modelo_de_Aprovacao(ApprovalPlaceEnum.Contract, false, false, listIntervalo);
         modeloAprovacao.Add();
     }
     
@@ -154,10 +154,10 @@ public class ModelosAprovacoes
         ApprovalPatternSeq.PutInSequenceAndModifyState(listSeq);
         
         var listIntervalo = new List<ApprovalPatternRange>();
-        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.Monetary, 0, 0, listSeq);
+        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.BySeq, 0, 0, listSeq);
         listIntervalo.Add(intervalo);
 
-        var modeloAprovacao = Cria_Modelo_de_Aprovacao(ApprovalPlaceEnum.Supplier, false, false, listIntervalo);
+        var modeloAprovacao = Cria_Modelo_de_Aprovacao(ApprovalPlaceEnum.Contract, false, false, listIntervalo);
         modeloAprovacao.Add();
     }
 
@@ -178,7 +178,7 @@ public class ModelosAprovacoes
         ApprovalPatternSeq.PutInSequenceAndModifyState(listSeq);
         
         var listIntervalo = new List<ApprovalPatternRange>();
-        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.Monetary, 0, 0, listSeq);
+        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.BySeq, 0, 0, listSeq);
         listIntervalo.Add(intervalo);
 
         var modeloAprovacao = Cria_Modelo_de_Aprovacao(approvalPlace, false, false, listIntervalo);
@@ -202,7 +202,7 @@ public class ModelosAprovacoes
         ApprovalPatternSeq.PutInSequenceAndModifyState(listSeq);
         
         var listIntervalo = new List<ApprovalPatternRange>();
-        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.Monetary, 0, 0, listSeq);
+        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.BySeq, 0, 0, listSeq);
         listIntervalo.Add(intervalo);
 
         var modeloAprovacao = Cria_Modelo_de_Aprovacao(approvalPlace, false, false, listIntervalo);
@@ -228,7 +228,7 @@ public class ModelosAprovacoes
         var listIntervalo = new List<ApprovalPatternRange>();
         // Here the range is bounded by valorInical and valorFinal, and the model below is created
         // with HasRange true so the bounds take effect.
-        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(false, ApprovalRangeTypeEnum.Monetary, valorInical, valorFinal, listSeq);
+        var intervalo = Cria_Intervalo_De_Modelo_De_Aprovacao(false, ApprovalRangeTypeEnum.BySeq, valorInical, valorFinal, listSeq);
         listIntervalo.Add(intervalo);
 
         var modeloAprovacao = Cria_Modelo_de_Aprovacao(approvalPlace, false, true, listIntervalo);

@@ -44,7 +44,7 @@ internal class QuotationTestBase : RequestPurchaseTestBase
         requestPurchase.GetByKey();
 
         cotacaoCriada.Comments = "Teste para cotação";
-        cotacaoCriada.StatusEnum = QuotationStatusEnum.Content;
+        cotacaoCriada.StatusEnum = QuotationStatusEnum.OnQuotation;
         cotacaoCriada.DateCreate = requestPurchase.DateAdd;
         cotacaoCriada.DateLimit = requestPurchase.DateNeed;
         cotacaoCriada.Add();
@@ -100,7 +100,7 @@ internal class QuotationTestBase : RequestPurchaseTestBase
         quotationSupplier.ConditionPayment = 1;
         quotationSupplier.Carrier = "C00001";
         quotationSupplier.CarrierName = "TRANSPORTADORA EXEMPLO LTDA";
-        quotationSupplier.IncotermsEnum = TypeFreightEnum.Cif;
+        quotationSupplier.IncotermsEnum = TypeFreightEnum.CIF;
         quotationSupplier.DiscountValue = 10;
         quotationSupplier.DaysForDelivery = 30;
         quotationSupplier.FreightValue = 10;
