@@ -15,6 +15,7 @@ using ContractOne.Common.Localizations;
 using System.Data;
 using Obberel.UI;
 using Obberel.DI.B1.BusinessPartners;
+using PriceList = Obberel.DI.B1.Itens.PriceList;
 
 namespace ContractOne.UI.Budget
 {
@@ -221,11 +222,11 @@ namespace ContractOne.UI.Budget
                     var objBudget = DBContractOne.GetByKey<ContractOne.DI.Budget.Budget>(row[DI.Budget.Budget.FieldsName.Id].To<int>());
                     if(CodeMask.ValidateAnalyticalBudget(_budget.Mask, row[DI.Budget.Budget.FieldsName.BudgetCode].To<string>()))
                     {
-                        objBudget.BudgetTypeEnum = BudgetTypeEnum.AC;
+                        objBudget.BudgetTypeEnum = BudgetTypeEnum.Analitycal;
                     }
                     else
                     {
-                        objBudget.BudgetTypeEnum = BudgetTypeEnum.CB;
+                        objBudget.BudgetTypeEnum = BudgetTypeEnum.Step;
                     }
                     objBudget.Level = CodeMask.GetLevel(row[DI.Budget.Budget.FieldsName.BudgetCode].To<string>());
                     objBudget.StateRecord = eState.Update;
@@ -253,13 +254,13 @@ namespace ContractOne.UI.Budget
 
         /// <summary>
         /// This dialog always saves a top-level budget: the parent is forced to 0 and the type to
-        /// LV, whatever the fields hold.
+        /// Budget, whatever the fields hold.
         /// </summary>
         private void FillClassBudget()
         {
             _binds.FillClass(this._budget);
             _budget.ParentId = 0;
-            _budget.BudgetTypeEnum = BudgetTypeEnum.LV;
+            _budget.BudgetTypeEnum = BudgetTypeEnum.Budget;
         }
 
         private void FillControls()

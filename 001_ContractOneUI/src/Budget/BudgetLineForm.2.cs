@@ -160,7 +160,7 @@ namespace ContractOne.UI.Budget
             try
             {
                 var _parent = GetStepSelected();
-                if (_parent.BudgetTypeEnum == BudgetTypeEnum.AnalyticalStep)
+                if (_parent.BudgetTypeEnum == BudgetTypeEnum.Analitycal)
                 {
                     throw new Exception("Não é possível criar um Subnível em uma Tarefa Analítica!");
                 }
@@ -384,9 +384,9 @@ namespace ContractOne.UI.Budget
 
             // Only inventory items ("I") of class Resource or Service map to Input or Services.
             // Every other item becomes SequenceOfTask.
-            if (items.ItemType == "I" && items.ItemClass == ItemClassType.Resource) budgetLine.BudgetTypeEnum = BudgetTypeEnum.Input;
-            else if (items.ItemType == "I" && items.ItemClass == ItemClassType.Service) budgetLine.BudgetTypeEnum = BudgetTypeEnum.Services; 
-            else budgetLine.BudgetTypeEnum = BudgetTypeEnum.SequenceOfTask;
+            if (items.ItemType == "I" && items.ItemClass == ItemClassType.Resource) budgetLine.BudgetTypeEnum = BudgetTypeEnum.Material;
+            else if (items.ItemType == "I" && items.ItemClass == ItemClassType.Service) budgetLine.BudgetTypeEnum = BudgetTypeEnum.Service; 
+            else budgetLine.BudgetTypeEnum = BudgetTypeEnum.Manpower;
 
             this.SaveItemBudgetLine(budgetLine);
         }
@@ -406,7 +406,7 @@ namespace ContractOne.UI.Budget
             originBudget.Id = taskId;
             originBudget.GetByKey();
 
-            if (originBudget.BudgetTypeEnum != BudgetTypeEnum.AnalyticalStep)
+            if (originBudget.BudgetTypeEnum != BudgetTypeEnum.Analitycal)
             {
                 throw new Exception("A Etapa que está tentando inserir não é Analítica!");
             }
@@ -487,20 +487,20 @@ namespace ContractOne.UI.Budget
                 // Steps and analytical tasks get a fresh code from the target budget's mask under
                 // the new parent. Inputs and sequences keep the source code, which is the item
                 // code.
-                if (budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.SyntheticStep)
+                if (budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.Step)
                 {
                     budgetLinePay.BudgetCode = this.GetMaskCode(idParent);
-                    budgetLinePay.BudgetTypeEnum = DI.Budget.BudgetTypeEnum.SyntheticStep;
+                    budgetLinePay.BudgetTypeEnum = DI.Budget.BudgetTypeEnum.Step;
                     budgetLinePay.Level = CodeMask.GetLevel(budgetLinePay.BudgetCode);
                 }
-                else if (budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.AnalyticalStep)
+                else if (budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.Analitycal)
                 {
                     budgetLinePay.BudgetCode = GetMaskCode(idParent);
-                    budgetLinePay.BudgetTypeEnum = BudgetTypeEnum.AnalyticalStep;
+                    budgetLinePay.BudgetTypeEnum = BudgetTypeEnum.Analitycal;
                     budgetLinePay.Level = CodeMask.GetLevel(budgetLinePay.BudgetCode);
                 }
-                else if (budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.Input
-                    || budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.SequenceOfTask)
+                else if (budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.Material
+                    || budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.Manpower)
                 {
                     var budgetLineBudget = GetOrCreatePriceIfNoExists(_budget.Id, budgetLine.Field<string>(DI.Budget.Budget.FieldsName.BudgetCode));
 
@@ -515,9 +515,9 @@ namespace ContractOne.UI.Budget
                     budgetLinePay.ValueBDI = budgetLine[DI.Budget.Budget.FieldsName.ValueBDI].To<decimal>();
                     budgetLinePay.ValueSocialLaws = budgetLine[DI.Budget.Budget.FieldsName.ValueSocialLaws].To<decimal>();
                 }
-                else if(budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.AnalyticalTask)
+                else if(budgetLine.Field<int>(DI.Budget.Budget.FieldsName.BudgetTypeId) == (int)DI.Budget.BudgetTypeEnum.Task)
                 {
-                    budgetLinePay.BudgetTypeEnum = BudgetTypeEnum.AnalyticalTask;
+                    budgetLinePay.BudgetTypeEnum = BudgetTypeEnum.Task;
                     budgetLinePay.BudgetCode = GetMaskCode(idParent);
                     budgetLinePay.Level = CodeMask.GetLevel(budgetLinePay.BudgetCode);
                     budgetLinePay.Quantity = budgetLine[DI.Budget.Budget.FieldsName.Quantity].To<decimal>();
@@ -641,7 +641,7 @@ namespace ContractOne.UI.Budget
             budgetLine.Id = nodeId.To<int>();
             budgetLine.GetByKey();
 
-            if (budgetLine.BudgetTypeEnum != BudgetTypeEnum.AnalyticalStep)
+            if (budgetLine.BudgetTypeEnum != BudgetTypeEnum.Analitycal)
                 throw new Exception("Selecione uma etapa analítica!");
         }
         /// <summary>
@@ -655,7 +655,7 @@ namespace ContractOne.UI.Budget
             budgetLine.Id = nodeId.To<int>();
             budgetLine.GetByKey();
 
-            if (budgetLine.BudgetTypeEnum != BudgetTypeEnum.AnalyticalTask)
+            if (budgetLine.BudgetTypeEnum != BudgetTypeEnum.Task)
                 throw new Exception("Selecione uma Tarefa!");
         }
 

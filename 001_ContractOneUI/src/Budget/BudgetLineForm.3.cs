@@ -42,7 +42,7 @@ namespace ContractOne.UI.Budget
 
             // Only analytic tasks can be inserted. Throwing here aborts before any budget line is
             // saved.
-            if (objTask.TaskTypeEnum != TaskTypeEnum.Analitica)
+            if (objTask.TaskTypeEnum != TaskTypeEnum.Analytical)
                 throw new Exception("A Tarefa na qual está tentando inserir não é analítica!");
 
             ContractOne.DI.Budget.Budget objBudget = Factory.DBContractOne.CreateObject<ContractOne.DI.Budget.Budget>();
@@ -50,7 +50,7 @@ namespace ContractOne.UI.Budget
             objBudget.ParentId = FilhoId.To<int>();
             objBudget.PatternId = _budget.PatternId;
             objBudget.RegistrationDate = DateTime.Now.Date;
-            objBudget.BudgetTypeEnum = BudgetTypeEnum.Etapa;
+            objBudget.BudgetTypeEnum = BudgetTypeEnum.Step;
             objBudget.BudgetCode = FillMaskCode(FilhoId.To<int>());
             // Level is taken from the mask code. Even where the code is later replaced by the task
             // code, the level still reflects the line's position in the tree.
@@ -70,9 +70,9 @@ namespace ContractOne.UI.Budget
             else
                 objBudget.SocialLaws = _budget.SocialLaws;
 
-            if (objTask.TaskTypeEnum == TaskTypeEnum.Composicao ||
-                objTask.TaskTypeEnum == TaskTypeEnum.Servico ||
-                objTask.TaskTypeEnum == TaskTypeEnum.Equipamento)
+            if (objTask.TaskTypeEnum == TaskTypeEnum.Material ||
+                objTask.TaskTypeEnum == TaskTypeEnum.Service ||
+                objTask.TaskTypeEnum == TaskTypeEnum.Manpower)
 
             {
                 ContractOne.DI.Budget.BudgetLineConfig objBudgetLineConfig = GetOrCreatePriceIfNoExists(_budget.Id, objTask.TaskCode);
@@ -82,10 +82,10 @@ namespace ContractOne.UI.Budget
                 objBudget.Coefficient = objTask.Coefficient;
 
 
-                if (objTask.TaskTypeEnum == TaskTypeEnum.Composicao)
-                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Composicao;
+                if (objTask.TaskTypeEnum == TaskTypeEnum.Material)
+                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Material;
                 else
-                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Servico;
+                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Service;
             }
 
 
@@ -115,29 +115,29 @@ namespace ContractOne.UI.Budget
                 objBudget.PatternId = _budget.PatternId;
                 objBudget.OriginTaskId = objTask.Id;
                 // Stays Etapa for any task type other than the three priced types handled below.
-                objBudget.BudgetTypeEnum = BudgetTypeEnum.Etapa;
+                objBudget.BudgetTypeEnum = BudgetTypeEnum.Step;
                 objBudget.UnitMeasures = objTask.UnitMeasures;
 
                 // Priced lines start with quantity 1 and the task's coefficient. Social laws are
                 // set only for Servico and Equipamento lines here, while BDI is set for every line
                 // below.
-                if (objTask.TaskTypeEnum == TaskTypeEnum.Composicao)
+                if (objTask.TaskTypeEnum == TaskTypeEnum.Material)
                 {
                     ContractOne.DI.Budget.BudgetLineConfig objBudgetLineConfig = GetOrCreatePriceIfNoExists(_budget.Id, objTask.TaskCode);
 
                     objBudget.UnitPrice = objBudgetLineConfig.Price;
                     objBudget.BudgetCode = objTask.TaskCode;
-                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Composicao;
+                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Material;
                     objBudget.Coefficient = objTask.Coefficient;
                     objBudget.Quantity = 1;
                 }
-                else if (objTask.TaskTypeEnum == TaskTypeEnum.Servico)
+                else if (objTask.TaskTypeEnum == TaskTypeEnum.Service)
                 {
                     ContractOne.DI.Budget.BudgetLineConfig objBudgetLineConfig = GetOrCreatePriceIfNoExists(_budget.Id, objTask.TaskCode);
 
                     objBudget.UnitPrice = objBudgetLineConfig.Price;
                     objBudget.BudgetCode = objTask.TaskCode;
-                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Servico;
+                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Service;
                     objBudget.Coefficient = objTask.Coefficient;
                     objBudget.Quantity = 1;
 
@@ -146,13 +146,13 @@ namespace ContractOne.UI.Budget
                     else
                         objBudget.SocialLaws = _budget.SocialLaws;
                 }
-                else if (objTask.TaskTypeEnum == TaskTypeEnum.Equipamento)
+                else if (objTask.TaskTypeEnum == TaskTypeEnum.Manpower)
                 {
                     ContractOne.DI.Budget.BudgetLineConfig objBudgetLineConfig = GetOrCreatePriceIfNoExists(_budget.Id, objTask.TaskCode);
 
                     objBudget.UnitPrice = objBudgetLineConfig.Price;
                     objBudget.BudgetCode = objTask.TaskCode;
-                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Equipamento;
+                    objBudget.BudgetTypeEnum = BudgetTypeEnum.Manpower;
                     objBudget.Coefficient = objTask.Coefficient;
                     objBudget.Quantity = 1;
 
@@ -385,7 +385,7 @@ namespace ContractOne.UI.Budget
 
                 // Composition lines cannot be edited here. The exception reaches the catch below
                 // and is shown as a message.
-                if (_lineBudget.BudgetTypeEnum == BudgetTypeEnum.Composicao)
+                if (_lineBudget.BudgetTypeEnum == BudgetTypeEnum.Material)
                 {
                     throw new Exception("Não é possível editar um insumo!");
                 }
@@ -477,7 +477,7 @@ namespace ContractOne.UI.Budget
 
                 // Social-law values are recomputed only for Servico rows. Other types keep their
                 // stored value.
-                if ((BudgetTypeEnum)r[ContractOne.DI.Budget.Budget.FieldsName.BudgetTypeId] == BudgetTypeEnum.Servico)
+                if ((BudgetTypeEnum)r[ContractOne.DI.Budget.Budget.FieldsName.BudgetTypeId] == BudgetTypeEnum.Service)
                 {
                     decimal _ls = (r[ContractOne.DI.Budget.Budget.FieldsName.SocialLaws].To<decimal>() / 100M);
                     decimal _resultLs = r[ContractOne.DI.Budget.Budget.FieldsName.TotalPrice].To<decimal>() * _ls;
@@ -557,7 +557,7 @@ namespace ContractOne.UI.Budget
             row[ContractOne.DI.Budget.Budget.FieldsName.TotalPrice] = objBudget.TotalPrice;
             // For a stage, a zero task total keeps quantity × unit price, and BDI is then left
             // unchanged. Otherwise the total becomes task total × quantity and BDI is recomputed.
-            if (objBudget.BudgetTypeEnum == BudgetTypeEnum.Etapa)
+            if (objBudget.BudgetTypeEnum == BudgetTypeEnum.Step)
             {
                 decimal[] arrTasks = TotalTaskLine(nodeId, quantity);
                 decimal _taskTotal = arrTasks[0];
@@ -595,7 +595,7 @@ namespace ContractOne.UI.Budget
                 row[ContractOne.DI.Budget.Budget.FieldsName.ValueBDI] = ratVal;
 
                 // Only Servico items carry a social-law value.
-                if (objBudget.BudgetTypeEnum == BudgetTypeEnum.Servico)
+                if (objBudget.BudgetTypeEnum == BudgetTypeEnum.Service)
                 {
                     decimal ls = (objBudget.SocialLaws / 100M);
                     decimal lsVal = (objBudget.TotalPrice * ls);

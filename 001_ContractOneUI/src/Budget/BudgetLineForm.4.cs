@@ -63,7 +63,7 @@ namespace ContractOne.UI.Budget
 
                 // Only labour (MaoObra) steps get a social-law value and add to the returned law
                 // total. Other steps keep whatever ValueSocialLaws they were loaded with.
-                if (budget.BudgetTypeEnum == DI.Budget.BudgetTypeEnum.MaoObra)
+                if (budget.BudgetTypeEnum == DI.Budget.BudgetTypeEnum.Manpower)
                 {
                     var valuelaws = budget.SocialLaws / 100;
                     var totalLaw = budget.TotalPrice * valuelaws;
@@ -114,9 +114,9 @@ namespace ContractOne.UI.Budget
             IndicatorObjectInfoArgs args = (IndicatorObjectInfoArgs)e.ObjectArgs;
             if (tipo == (int)BudgetTypeEnum.Material)
                 args.DisplayText = "MAT";
-            else if (tipo == (int)BudgetTypeEnum.MaoObra)
+            else if (tipo == (int)BudgetTypeEnum.Manpower)
                 args.DisplayText = "MOD";
-            else if (tipo == (int)BudgetTypeEnum.ServLocacao)
+            else if (tipo == (int)BudgetTypeEnum.Service)
                 args.DisplayText = "SER";
 
             // Clearing the image leaves only the type text in the indicator. Other types show no
@@ -198,7 +198,7 @@ namespace ContractOne.UI.Budget
                 // Assumes the first column's editor is a button edit; the cast throws otherwise.
                 // The button is hidden for the Tasks type.
                 var task = Factory.DBContractOne.GetByKey<Task>(id);
-                ((RepositoryItemButtonEdit)grdItems.Columns[0].ColumnEdit).Buttons[0].Visible = task.TaskTypeEnum != TaskTypeEnum.Tasks;
+                ((RepositoryItemButtonEdit)grdItems.Columns[0].ColumnEdit).Buttons[0].Visible = task.TaskTypeEnum != TaskTypeEnum.Synthetic;
             }
         }
 
@@ -210,7 +210,7 @@ namespace ContractOne.UI.Budget
                 var budget = Factory.DBContractOne.GetByKey<DI.Budget.Budget>(id);
 
                 // Fixed and continuing-service steps hide the button; all other types show it.
-                if (budget.BudgetTypeEnum == BudgetTypeEnum.Fixo || budget.BudgetTypeEnum == BudgetTypeEnum.ServContinuado)
+                if (budget.BudgetTypeEnum == BudgetTypeEnum.Step || budget.BudgetTypeEnum == BudgetTypeEnum.Analitycal)
                 {
                     ((RepositoryItemButtonEdit)grdSteps.Columns[0].ColumnEdit).Buttons[0].Visible = false;
                 }

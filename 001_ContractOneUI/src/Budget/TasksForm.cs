@@ -25,6 +25,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Columns;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid;
+using PriceList = Obberel.DI.B1.Itens.PriceList;
 
 namespace ContractOne.UI.Budget
 {
