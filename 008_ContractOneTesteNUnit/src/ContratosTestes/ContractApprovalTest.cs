@@ -265,7 +265,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             Assert.AreEqual(ApprovalFlowStatusEnum.Disapproved, c_ApprovalFlow.StatusEnum);
             // One rejection cancels the whole contract, not just the sequence. Every remaining
             // level is skipped, whatever level the rejection came from.
-            Assert.AreEqual(ContractStatusEnum.Cancelled, contract.ContractStatusEnum);
+            Assert.AreEqual(ContractStatusEnum.Canceled, contract.ContractStatusEnum);
             Assert.AreEqual("manager", c_ApprovalFlow.UserName);
         }
 

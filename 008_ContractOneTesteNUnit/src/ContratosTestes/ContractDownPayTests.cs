@@ -145,7 +145,7 @@ public class ContractDownPayTests : ContractTestBase
     [Test]
     public void DataDeAdicaoDeveSerADataDeAgoraAoAdicionar()
     {
-        var contract = AddContractAndReleaseLine(ContractTypeEnum.Sale);
+        var contract = AddContractAndReleaseLine(ContractTypeEnum.Customer);
 
         var downPayment = DBContractOne.CreateObject<ContractDownPayment>();
 
@@ -172,7 +172,7 @@ public class ContractDownPayTests : ContractTestBase
     [Test]
     public void DataDeAtualizacaoDeveSerADataDeAgoraAoAtualizar()
     {
-        var contract = AddContractAndReleaseLine(ContractTypeEnum.Sale);
+        var contract = AddContractAndReleaseLine(ContractTypeEnum.Customer);
 
         var downPayment = DBContractOne.CreateObject<ContractDownPayment>();
 

@@ -15,7 +15,7 @@ public class ContractReprovarTeste : ContractTestBase
         // There are two approvers in the sequence. The rejection by the first, at step 1, must be
         // enough to make the contract Rejected.
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(ApprovalPlaceEnum.Contract, new[] { "aprovador1", "manager" });
-        var contract = AddContract(ContractTypeEnum.Sale);
+        var contract = AddContract(ContractTypeEnum.Customer);
 
         Assert.IsTrue(contract.IsPendingApproval());
 
@@ -25,7 +25,7 @@ public class ContractReprovarTeste : ContractTestBase
 
         // The contract is reloaded before this so its status is the one stored after the
         // rejection.
-        Assert.AreEqual(contract.ContractStatusEnum, ContractStatusEnum.Rejected);
+        Assert.AreEqual(contract.ContractStatusEnum, ContractStatusEnum.Disapproved);
     }
 
     [Test]
@@ -33,7 +33,7 @@ public class ContractReprovarTeste : ContractTestBase
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(ApprovalPlaceEnum.Contract, new[] { "manager" });
 
-        var contrato = AddContract(ContractTypeEnum.Sale);
+        var contrato = AddContract(ContractTypeEnum.Customer);
 
         Assert.IsTrue(contrato.IsPendingApproval());
 

@@ -449,7 +449,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             // that one is changed to a percentage discount with an installment and put back as the
             // only discount.
             discount = contrato.Discounts.First();
-            discount.TypeValueEnum = TypeValueEnum.Porcentagem;
+            discount.TypeValueEnum = TypeValueEnum.Percentage;
             discount.InstallmentId = 1;
             discount.DiscTotal = 5;
             discount.DueDate = DateTime.Now.AddDays(1);
@@ -539,7 +539,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             contrato.Lines.ToList().ForEach(c =>
             {
                 c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
-                c.BillingTypeEnum = BillingTypeEnum.Repeat;
+                c.BillingTypeEnum = BillingTypeEnum.Recurrence;
                 c.RecurrenceTypeEnum = RecurrenceTypeEnum.ByDay;
                 c.PriceUnit = 0;
                 c.InstallmentsTotal = 1;
@@ -636,7 +636,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             contrato.Lines.ToList().ForEach(c =>
             {
                 c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
-                c.BillingTypeEnum = BillingTypeEnum.Repeat;
+                c.BillingTypeEnum = BillingTypeEnum.Recurrence;
                 c.RecurrenceTypeEnum = RecurrenceTypeEnum.ByDay;
             });
             
@@ -682,7 +682,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             contrato.Lines.ToList().ForEach(c =>
             {
                 c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
-                c.BillingTypeEnum = BillingTypeEnum.Repeat;
+                c.BillingTypeEnum = BillingTypeEnum.Recurrence;
                 c.RecurrenceTypeEnum = RecurrenceTypeEnum.ByDay;
             });
 

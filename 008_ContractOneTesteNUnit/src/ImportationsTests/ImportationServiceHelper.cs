@@ -48,7 +48,7 @@ public class ImportationServiceHelper : TestBase
 			Project = "00001",
             SlpCode = 1,
 			GroupNum = 1,
-			Classification = (contractType == ContractTypeEnum.Venda ? 2 : 1),
+			Classification = (contractType == ContractTypeEnum.Customer ? 2 : 1),
 			ContractOriginId = contractOriginId
 		};
         
@@ -105,7 +105,7 @@ public class ImportationServiceHelper : TestBase
 		Cria_Linha_de_Documento_do_Sap(line);
 
 		// An instalment line is split into four instalments from today's due date base.
-		line.BillingType = (int)BillingTypeEnum.Parcelado;
+		line.BillingType = (int)BillingTypeEnum.Installment;
 		line.RecurrenceType = 2;
 		line.InstallmentsTotal = 4;
 		line.DueDateBase = hoje;
@@ -120,7 +120,7 @@ public class ImportationServiceHelper : TestBase
 
         // InstallmentsTotal is not set here, so this line's contribution to PegaTotal depends on
         // what the import service fills in.
-        line.BillingType = (int)BillingTypeEnum.Recorrente;
+        line.BillingType = (int)BillingTypeEnum.Recurrence;
         line.RecurrenceType = 2;
 		line.DueDateBase = hoje;
 		line.BirthdayDate = hoje.AddMonths(1);
@@ -134,7 +134,7 @@ public class ImportationServiceHelper : TestBase
 
 		Cria_Linha_de_Documento_do_Sap(line);
 
-        line.BillingType = (int)BillingTypeEnum.PorMedicao;
+        line.BillingType = (int)BillingTypeEnum.Measurement;
         
         line.DueDateBase = hoje;
         return line;
@@ -151,7 +151,7 @@ public class ImportationServiceHelper : TestBase
 	{
 		if (criaModeloAprovacao) Cria_Modelo_de_Aprovacao();
 
-        var documentSbo = Cria_Documento_do_Sap(eDocumentObjectType.oQuotations, ContractTypeEnum.Venda, "cotação de venda");
+        var documentSbo = Cria_Documento_do_Sap(eDocumentObjectType.oQuotations, ContractTypeEnum.Customer, "cotação de venda");
 
 		var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
@@ -169,7 +169,7 @@ public class ImportationServiceHelper : TestBase
     {
         if (criaModeloAprovacao) Cria_Modelo_de_Aprovacao();
 
-        var documentSbo = Cria_Documento_do_Sap(eDocumentObjectType.oOrders, ContractTypeEnum.Venda, "pedido de venda");
+        var documentSbo = Cria_Documento_do_Sap(eDocumentObjectType.oOrders, ContractTypeEnum.Customer, "pedido de venda");
 
         var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
@@ -188,7 +188,7 @@ public class ImportationServiceHelper : TestBase
     {
         if (criaModeloAprovacao) Cria_Modelo_de_Aprovacao();
 
-        var documentSbo = Cria_Documento_do_Sap(eDocumentObjectType.oPurchaseQuotations, ContractTypeEnum.Servico, "oferta de compra");
+        var documentSbo = Cria_Documento_do_Sap(eDocumentObjectType.oPurchaseQuotations, ContractTypeEnum.Provider, "oferta de compra");
 
         var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
@@ -206,7 +206,7 @@ public class ImportationServiceHelper : TestBase
     {
         if (criaModeloAprovacao) Cria_Modelo_de_Aprovacao();
 
-        var documentSbo = Cria_Documento_do_Sap(eDocumentObjectType.oPurchaseOrders, ContractTypeEnum.Servico, "oferta de compra");
+        var documentSbo = Cria_Documento_do_Sap(eDocumentObjectType.oPurchaseOrders, ContractTypeEnum.Provider, "oferta de compra");
 
         var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
@@ -254,7 +254,7 @@ public class ImportationServiceHelper : TestBase
 		{
 			// For example, a recurring line of 4 × 100 = 400 with InstallmentsTotal 3 adds 1200,
 			// while an instalment line of 400 adds 400. An import with no lines gives 0.
-			if (c.BillingTypeEnum == BillingTypeEnum.Recorrente)
+			if (c.BillingTypeEnum == BillingTypeEnum.Recurrence)
 				total += c.LineTotal * c.InstallmentsTotal;
 			else
 				total += c.LineTotal;

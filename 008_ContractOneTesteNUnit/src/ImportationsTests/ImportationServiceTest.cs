@@ -244,7 +244,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByMeasurement());
 
             var LinhaPedidoVenda = oDocumentoVenda.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.PerMeasurement);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Measurement);
 
             Assert.AreEqual(LinhaContratoCriada.Quantity, LinhaPedidoVenda.Quantity);
             Assert.AreEqual(LinhaContratoCriada.PriceUnit, LinhaPedidoVenda.PriceUnit);
@@ -350,7 +350,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByMeasurement());
 
             var LinhaPedidoCompra = oDocumentoCompra.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.PerMeasurement);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Measurement);
 
 
             Assert.AreEqual(LinhaContratoCriada.Quantity, LinhaPedidoCompra.Quantity);
@@ -537,7 +537,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByMeasuement());
 
             var LinhaPedidoVendaAditivo = oDocumentoVenda.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.PerMeasurement);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Measurement);
 
             Assert.AreEqual(LinhaAditivoCriada.Quantity, LinhaPedidoVendaAditivo.Quantity);
             Assert.AreEqual(LinhaAditivoCriada.PriceUnit, LinhaPedidoVendaAditivo.PriceUnit);

@@ -136,7 +136,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             UsageId = 1,
             BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
             MeasurementByEnum = MeasurementByEnum.ByValue,
-            RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurring
+            RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurrence
         });
 
         contrato.Add();
@@ -181,7 +181,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             UsageId = 1,
             BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
             MeasurementByEnum = MeasurementByEnum.ByValue,
-            RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurring
+            RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurrence
         });
 
         contrato.Add();
@@ -552,7 +552,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             UsageId = 1,
             BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
             MeasurementByEnum = MeasurementByEnum.ByValue,
-            RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurring
+            RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurrence
         });
         contrato.Add();
 

@@ -70,7 +70,7 @@ public class MeasurementTestApproval : MeasurementTestBase
             1, "teste");
         measurement.GetByKey();
 
-        Assert.AreEqual(MeasurementStatusEnum.PendingApprovalCorrection, measurement.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingCorrection, measurement.StatusEnum);
     }
 
     [Test]

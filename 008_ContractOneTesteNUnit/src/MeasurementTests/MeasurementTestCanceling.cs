@@ -25,12 +25,12 @@ public class MeasurementTestCanceling : MeasurementTestBase
         Assert.IsTrue(medicao.IsPendingApproval());
         // The status is forced directly and saved, bypassing the approval flow, to put the
         // measurement into a state that cannot be cancelled.
-        medicao.StatusEnum = MeasurementStatusEnum.Reproved;
+        medicao.StatusEnum = MeasurementStatusEnum.Disapproved;
         medicao.Update();
         
         medicao.GetByKey();
         
-        Assert.AreEqual(medicao.StatusEnum, MeasurementStatusEnum.Reproved);
+        Assert.AreEqual(medicao.StatusEnum, MeasurementStatusEnum.Disapproved);
     }
 
     [Test]

@@ -42,7 +42,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", medicao.Id, ApprovalPlaceEnum.Measurement, 1, "teste");
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.Correcion, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingCorrection, medicao.StatusEnum);
     }
 
     [Test]
@@ -60,7 +60,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         ModelosAprovacoes.Aprova_Medicao("manager", medicao.Id);
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.Aproved, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.Approved, medicao.StatusEnum);
 
         // An approved measurement has no open flow, so sending it for correction must throw.
         Assert.Throws<Exception>(() => ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", medicao.Id, ApprovalPlaceEnum.Measurement, 1, "teste"),
@@ -82,7 +82,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         ModelosAprovacoes.Envia_Documento_Para_Correcao("manager", medicao.Id, ApprovalPlaceEnum.Measurement, 1, "teste");
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.Correcion, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingCorrection, medicao.StatusEnum);
 
         // Marking it corrected reopens approval, which needs no new approval model.
         _measurementService.Corrected(medicao.Id);
@@ -106,7 +106,7 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
         ModelosAprovacoes.Reprova_Medicao("manager", medicao.Id);
 
         medicao.GetByKey();
-        Assert.AreEqual(MeasurementStatusEnum.Reproved, medicao.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.Disapproved, medicao.StatusEnum);
 
         // After reproval the flow is closed, which is why the error message mentions the flow
         // rather than the status.

@@ -68,7 +68,7 @@ namespace ContractOneTesteNUnit.SupplyTests
 
             requisicao.GetByKey();
 
-            Assert.That(RequestStatusEnum.Cancelled, Is.EqualTo(requisicao.StatusEnum));
+            Assert.That(RequestStatusEnum.Canceled, Is.EqualTo(requisicao.StatusEnum));
             // A second cancel must throw once the status is Cancelled. The message is interpolated
             // at call time from the already reloaded status.
             Assert.Throws<Exception>(() => requisicao.Cancel(), $"A requisição [{requisicao.Id}] não pode ser cancelado, pois eu status é [{requisicao.StatusEnum}]");

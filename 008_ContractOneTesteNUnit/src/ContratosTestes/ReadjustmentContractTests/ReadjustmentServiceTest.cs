@@ -372,7 +372,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
             Assert.AreEqual((decimal)1799.616, linhaAditivoRetornado.LineTotalBalance);
             Assert.AreEqual(4, linhaAditivoRetornado.InstallmentsTotal);
             // The line produced for a recurring readjustment is typed as billed by measurement.
-            Assert.AreEqual(BillingTypeEnum.ByMeasurement, linhaAditivoRetornado.BillingTypeEnum);
+            Assert.AreEqual(BillingTypeEnum.Measurement, linhaAditivoRetornado.BillingTypeEnum);
             Assert.AreEqual(RecurrenceTypeEnum.Monthly, linhaAditivoRetornado.RecurrenceTypeEnum);
         }
 
@@ -406,7 +406,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
 
             var quartaParcelda = novasParcealas[3];
 
-            Assert.AreEqual(BillingTypeEnum.ByMeasurement, novaLinha.BillingTypeEnum);
+            Assert.AreEqual(BillingTypeEnum.Measurement, novaLinha.BillingTypeEnum);
             Assert.AreEqual((decimal)1799.616, novaLinha.LineTotalBalance);
             Assert.AreEqual((decimal)449.904, primerParcela.DocTotal);
             Assert.AreEqual((decimal)449.904, segundaParcela.DocTotal);

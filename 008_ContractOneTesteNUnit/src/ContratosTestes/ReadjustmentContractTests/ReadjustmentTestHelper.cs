@@ -86,7 +86,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
             var contractLine = GetConctractLine();
 
             contractLine.BillingTypeEnum = BillingTypeEnum.Installment;
-            contractLine.RecurrenceTypeEnum = RecurrenceTypeEnum.Months;
+            contractLine.RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly;
             contractLine.DueDateBase = now.AddMonths(1);
             contractLine.InstallmentsTotal = 4;
             // Birthday one day before the three-month mark; the recurrent line uses four months
@@ -103,7 +103,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
             var contractLine = GetConctractLine();
 
             contractLine.BillingTypeEnum = BillingTypeEnum.Recurrence;
-            contractLine.RecurrenceTypeEnum = RecurrenceTypeEnum.Months;
+            contractLine.RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly;
             contractLine.DueDateBase = now.AddMonths(1);
             contractLine.InstallmentsTotal = 1;
             contractLine.BirthdayDate = now.AddMonths(4);

@@ -115,7 +115,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
         approvalPattern.Add();
 
         var x = GetSetupContract();
-        x.ContractTypeEnum = ContractTypeEnum.Service;
+        x.ContractTypeEnum = ContractTypeEnum.Provider;
         x.Lines.Clear();
 
         x.Lines.Add(new ContractLine
