@@ -13,7 +13,6 @@ using ContractOne.UI.Exceptions;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Logs;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

@@ -7,7 +7,6 @@ using ContractOne.UI.Extensions;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.FormHelpers;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Logs;
 using DevExpress.Data.Mask;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -16,7 +16,6 @@ using ContractOne.DI.Provisions.RentDistributions.Services;
 using ContractOne.DI.Reports;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Helpers;
-using ContractOne.UI.Measurements;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -10,7 +10,6 @@ using ContractOne.UI.Billings;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Helpers;
 using ContractOne.UI.Measurements;
-using ContractOne.UI.Undertakings.Products.ProductSaleReports;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using Obberel.DI;
