@@ -34,7 +34,8 @@ namespace ContractOne.UI.Measurements
             SelectedCompany = pCompanySource;
             FormatTax();
             SetAllText();
-            // The grid edits a list of its own; OK hands its additions and removals back to the line's taxes.
+            // The grid edits a list of its own; its additions and removals go back to the line's
+            // taxes when the form closes, as the measurement already saw them.
             _lineTaxes = pLines;
             gridEditTax.Lines = pLines.ToList();
             gridEditTax.FillAll();
@@ -211,8 +212,6 @@ namespace ContractOne.UI.Measurements
                 // The form closes with OK only when no two non-erased rows share a WtCode.
                 // Otherwise it shows the error and stays open.
                 ValidIfExistDuplicateTax();
-                foreach (var tax in _lineTaxes.Except(gridEditTax.Lines).ToList()) _lineTaxes.Remove(tax);
-                foreach (var tax in gridEditTax.Lines.Except(_lineTaxes).ToList()) _lineTaxes.Add(tax);
                 DialogResult = DialogResult.OK;
                 this.Close();
             }
@@ -223,6 +222,13 @@ namespace ContractOne.UI.Measurements
         }
 
         private void ModifyStateMeasurement() => _measurement.SetModifyState();
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            foreach (var tax in _lineTaxes.Except(gridEditTax.Lines).ToList()) _lineTaxes.Remove(tax);
+            foreach (var tax in gridEditTax.Lines.Except(_lineTaxes).ToList()) _lineTaxes.Add(tax);
+            base.OnFormClosed(e);
+        }
 
         private void ValidIfExistDuplicateTax()
         {
