@@ -200,13 +200,13 @@ namespace ContractOneTesteNUnit.ApprovalTests
             var s2 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.Contract, approvers);
             All.Add(s2);
 
-            var s3 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.request_3_Guarantee, approvers);
+            var s3 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.GuaranteePayment, approvers);
             All.Add(s3);
 
-            var s4 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.request_3_Guarantee, approvers);
+            var s4 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.GuaranteePayment, approvers);
             All.Add(s4);
 
-            var s5 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.request_2_PaymentAdvance, approvers);
+            var s5 = Criar_Sequencia_de_Aprovacao(0, ApprovalPlaceEnum.DownPayment, approvers);
             All.Add(s5);
 
             ApprovalSequence.PutInSequence(All);
@@ -411,11 +411,11 @@ namespace ContractOneTesteNUnit.ApprovalTests
             flow.Update();
 
             flow.StateRecord = eState.stateUpdate;
-            flow.StatusEnum = ApprovalFlowStatusEnum.revision;
+            flow.StatusEnum = ApprovalFlowStatusEnum.CorrectionRequest;
             flow.Update();
 
             // After the status is set to revision, the flow must no longer read as pending.
-            Assert.IsTrue(flow.StatusEnum != ApprovalFlowStatusEnum.pending);
+            Assert.IsTrue(flow.StatusEnum != ApprovalFlowStatusEnum.Pending);
         }
 
         private ApprovalFlow Criar_Um_fluxo_de_Aprovacao()
@@ -702,7 +702,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void Verdadeiro_se_for_requisicao_de_compra()
         {
             var aprovacao = Factory.DBContractOne.CreateObject<ApprovalPattern>();
-            aprovacao.PlaceEnum = ApprovalPlaceEnum.purchaseRequest;
+            aprovacao.PlaceEnum = ApprovalPlaceEnum.RequestPurchase;
 
             Assert.IsTrue(aprovacao.IsRequestPurchase());
         }

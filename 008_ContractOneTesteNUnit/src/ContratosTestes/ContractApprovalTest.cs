@@ -64,7 +64,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Aprovao_Deve_Ser_Carregada_Apatir_De_Uma_Sequencia_De_Aprovacao()
         {
             var c_ApprovalSequence = Criar_Sequencia_de_Aprovacao(null,
-                 ApprovalPlaceEnum.PurchaseOrder);
+                 ApprovalPlaceEnum.Contract);
             c_ApprovalSequence.Id = 2;
             var c_Approval = DBContractOne.CreateObject<ContractOne.DI.Contracts.ContractApprovalSequence>();
             c_Approval.FillBySequence(c_ApprovalSequence);
@@ -93,7 +93,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Data_De_Atualizao_Deve_Ser_A_Data_Da_Atualizacao_Do_Registro()
         {
             var c_ApprovalSequence = Criar_Sequencia_de_Aprovacao(null,
-                 ApprovalPlaceEnum.PurchaseOrder);
+                 ApprovalPlaceEnum.Contract);
             c_ApprovalSequence.Id = 2;
             var c_Approval = DBContractOne.CreateObject<ContractOne.DI.Contracts.ContractApprovalSequence>();
             c_Approval.FillBySequence(c_ApprovalSequence);
@@ -128,7 +128,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Adicionar_Uma_Aprovacao_Deve_Ficar_Com_Status_Pendente_Aprovacao()
         {
             var c_ApprovalSequence = Criar_Sequencia_de_Aprovacao(Criar_Usuario_Aprovador("manager"),
-                 ApprovalPlaceEnum.PurchaseOrder);
+                 ApprovalPlaceEnum.Contract);
             c_ApprovalSequence.Id = 1;
             var c_Approval = DBContractOne.CreateObject<ContractOne.DI.Contracts.ContractApprovalSequence>();
             c_Approval.FillBySequence(c_ApprovalSequence);
@@ -143,7 +143,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Deve_Ser_Salvo_A_Sequencia_Aprovacao_Na_Aprovacao_Contrato()
         {
             var c_ApprovalSequence = Criar_Sequencia_de_Aprovacao(null,
-                ApprovalPlaceEnum.PurchaseOrder);
+                ApprovalPlaceEnum.Contract);
             c_ApprovalSequence.Id = 1;
             var c_Approval = DBContractOne.CreateObject<ContractOne.DI.Contracts.ContractApprovalSequence>();
             c_Approval.FillBySequence(c_ApprovalSequence);
@@ -193,7 +193,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
 
             // The two false flags keep the pattern non-automatic. With automatic approval, the
             // contract would skip Waiting_Approval.
-            var c_ApprovalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao(ApprovalPlaceEnum.PurchaseOrder, false, false, c_ApprovalRanges);
+            var c_ApprovalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao(ApprovalPlaceEnum.Contract, false, false, c_ApprovalRanges);
             c_ApprovalPattern.Add();
 
             // This lookup runs right after the pattern is saved, so the count of 2 reflects the
@@ -239,12 +239,12 @@ namespace ContractOneTesteNUnit.ContratosTestes
             contract.GetByKey();
             ModelosAprovacoes.Aprova_Contrato("manager", contract.Id, 1);
             List<ApprovalFlow> c_ApprovalFlows =
-                ModelosAprovacoes.Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contract.Id, ApprovalPlaceEnum.PurchaseOrder, 1);
+                ModelosAprovacoes.Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contract.Id, ApprovalPlaceEnum.Contract, 1);
 
             // Single requires exactly one flow record for sequence 1. A second record from a
             // repeated approval would make it throw.
             ApprovalFlow c_ApprovalFlow = c_ApprovalFlows.Single();
-            Assert.AreEqual(ApprovalFlowStatusEnum.Approved, c_ApprovalFlow.StatusEnum);
+            Assert.AreEqual(ApprovalFlowStatusEnum.Approve, c_ApprovalFlow.StatusEnum);
             Assert.AreEqual("manager", c_ApprovalFlow.UserName);
         }
 
@@ -261,8 +261,8 @@ namespace ContractOneTesteNUnit.ContratosTestes
             // The contract is reloaded after the rejection, because the rejection changes its
             // status in storage and not in this object.
             contract.GetByKey();
-            var c_ApprovalFlow = ModelosAprovacoes.Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contract.Id, ApprovalPlaceEnum.PurchaseOrder, 1).Single();
-            Assert.AreEqual(ApprovalFlowStatusEnum.Disapproved, c_ApprovalFlow.StatusEnum);
+            var c_ApprovalFlow = ModelosAprovacoes.Pega_Fluxo_De_Aprovacao_Pela_Sequencia(contract.Id, ApprovalPlaceEnum.Contract, 1).Single();
+            Assert.AreEqual(ApprovalFlowStatusEnum.Disaprove, c_ApprovalFlow.StatusEnum);
             // One rejection cancels the whole contract, not just the sequence. Every remaining
             // level is skipped, whatever level the rejection came from.
             Assert.AreEqual(ContractStatusEnum.Canceled, contract.ContractStatusEnum);
@@ -310,7 +310,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
 
             // An automatic pattern creates no pending levels, so the contract can be activated
             // straight after Add.
-            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.PurchaseOrder);
+            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             approvalPattern.Add();
             var contract = GetSetupContract();
             Assert.DoesNotThrow(() => contract.Add());
@@ -326,7 +326,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void Deve_Poder_Aprovar_Contrato_Automaticamente()
         {
-            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.PurchaseOrder);
+            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             approvalPattern.Add();
 
             var contract = GetSetupContract();

@@ -101,7 +101,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void Ao_Aprovar_Medicao_Deve_Adicionar_Uma_Linha_Tipo_De_Medicao_No_Extrato_Contrato()
         {
-            Contract contract = AddContractAndReleaseLine(ContractTypeEnum.Unitary);
+            Contract contract = AddContractAndReleaseLine(ContractTypeEnum.Provider);
 
             ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Measurement);
             approvalPattern.Add();
@@ -114,7 +114,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             measurement.GetByKey();
             // With the automatic measurement approval pattern in place, the measurement must be
             // done right after it is added.
-            Assert.AreEqual(MeasurementStatusEnum.done, measurement.StatusEnum);
+            Assert.AreEqual(MeasurementStatusEnum.Approved, measurement.StatusEnum);
 
             // Both BaseId and BaseTypeId are filtered, because a measurement Id alone could match
             // ledger rows of other base types.
@@ -143,7 +143,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
 
 
 
-            Contract contract = AddContractAndReleaseLine(ContractTypeEnum.Unitary);
+            Contract contract = AddContractAndReleaseLine(ContractTypeEnum.Provider);
 
             // Discounts are cleared so the measured amount depends only on the line total and the
             // percentage, which the final assertion relies on.
@@ -157,7 +157,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
 
             Assert.DoesNotThrow(new TestDelegate(() => measurement.Add()));
             measurement.GetByKey();
-            Assert.AreEqual(MeasurementStatusEnum.done, measurement.StatusEnum);
+            Assert.AreEqual(MeasurementStatusEnum.Approved, measurement.StatusEnum);
 
             List<ContractLineBalance> contractLineBalanceList =
                 Factory.DBContractOne.GetAll<ContractLineBalance>(
@@ -286,7 +286,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
              {
                  // Each line is set to measure by price, so MeasurementValue holds a percentage
                  // and not a quantity.
-                 line.MeasurementByEnum = MeasurementByEnum.Price;
+                 line.MeasurementByEnum = MeasurementByEnum.ByValue;
                  line.MeasurementValue = pPercent;
              }
              return measurement;

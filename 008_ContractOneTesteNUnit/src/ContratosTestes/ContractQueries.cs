@@ -33,7 +33,7 @@ public class ContractQueries : ContractTestBase
         undertakingUser.Add();
 
         DataTable list =
-            Contract.GetAllBy(ContractStatusEnum.PendingApproval, 4, "00001", "manager", "SBO_AREA", null, ApprovalFlowStatusEnum.Waiting);
+            Contract.GetAllBy(ContractStatusEnum.PendingApproval, 4, "00001", "manager", "SBO_AREA", null, ApprovalFlowStatusEnum.Pending);
 
         Assert.IsTrue(list.Rows.Count > 0);
     }

@@ -723,7 +723,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
                 c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
                 // The guaranteed-price process is allowed only on supplier contracts, so a
                 // customer contract with it fails Add.
-                c.LineProcessTypeEnum = LineProcessTypeEnum.GuaranteedPrice;
+                c.LineProcessTypeEnum = LineProcessTypeEnum.PriceGuarantee;
             });
 
             Assert.Throws(typeof(Exception), () => contrato.Add(), "Processo de preço garantido é possível apenas para contrato de fornecedor");

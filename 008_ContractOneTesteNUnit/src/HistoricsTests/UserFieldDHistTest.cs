@@ -57,7 +57,7 @@ namespace ContractOneTesteNUnit.HistoricsTests
 
             // The second argument is only the failure message NUnit shows; it is not compared to
             // the exception text.
-            Assert.Throws<Exception>(() => _userFieldDHist.Add("", userField, HistTypeEnum.Insert),
+            Assert.Throws<Exception>(() => _userFieldDHist.Add("", userField, HistTypeEnum.Add),
                 UserFieldDHist.FieldsDescription.UserFieldId + " é obrigatório para geração de histórico");
         }
 
@@ -67,7 +67,7 @@ namespace ContractOneTesteNUnit.HistoricsTests
             var userField = _userFieldHistHelper.CreateUserFieldD();
             userField.FieldName = "";
 
-            Assert.Throws<Exception>(() => _userFieldDHist.Add("", userField, HistTypeEnum.Insert),
+            Assert.Throws<Exception>(() => _userFieldDHist.Add("", userField, HistTypeEnum.Add),
                 UserFieldDHist.FieldsDescription.FieldName + " não informado");
         }
 
@@ -77,7 +77,7 @@ namespace ContractOneTesteNUnit.HistoricsTests
             var userField = _userFieldHistHelper.CreateUserFieldD();
             userField.SboTableName = "";
 
-            Assert.Throws<Exception>(() => _userFieldDHist.Add("", userField, HistTypeEnum.Insert),
+            Assert.Throws<Exception>(() => _userFieldDHist.Add("", userField, HistTypeEnum.Add),
                 UserFieldDHist.FieldsDescription.SboTableName + " não informada");
         }
 
@@ -86,8 +86,8 @@ namespace ContractOneTesteNUnit.HistoricsTests
         {
             var userField = _userFieldHistHelper.CreateUserFieldD();
 
-            // HistTypeEnum.Nothing counts as no history type and must be rejected.
-            Assert.Throws<Exception>(() => _userFieldDHist.Add("", userField, HistTypeEnum.Nothing),
+            // HistTypeEnum.None counts as no history type and must be rejected.
+            Assert.Throws<Exception>(() => _userFieldDHist.Add("", userField, HistTypeEnum.None),
                 UserFieldDHist.FieldsDescription.HistType + " não informado");
         }
     }

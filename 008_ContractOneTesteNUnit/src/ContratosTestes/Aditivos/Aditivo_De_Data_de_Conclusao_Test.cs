@@ -20,7 +20,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
         {
             var contrato = AddContract();
             var aditivo = Criar_Um_Ditivo(dateAdd: DateTime.Now, userName: "usuario.teste");
-            Criar_Local_de_Aprovacao_Auomatico_Caso_Nao_Tenha_Nenhum(ApprovalPlaceEnum.APContractAdditive);
+            Criar_Local_de_Aprovacao_Auomatico_Caso_Nao_Tenha_Nenhum(ApprovalPlaceEnum.ContractAdditive);
 
             // The amendment still has ContractId 0 here, so Add must fail.
             Assert.Throws<Exception>(() => aditivo.Add()); //Deve estar adicionado a um contrato para ser salvo;
@@ -121,7 +121,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
             var aditivo = DBContractOne.CreateObject<ContractAdditive>();
             aditivo.FillByContract(contrato);
             aditivo.ContractId = contrato.Id;
-            aditivo.TypeEnum = ContractAdditiveTypeEnum.AditivoDeValor;
+            aditivo.TypeEnum = ContractAdditiveTypeEnum.Service;
 
             DateTime dataDeTeste;
             aditivo.DateConclusion.NewDate = dataDeTeste = DateTime.Now.AddDays(10);
@@ -143,14 +143,14 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
             var contrato = AddContract();
             contrato.GetByKey();
             contrato.Active();
-            Criar_Local_de_Aprovacao_Auomatico_Caso_Nao_Tenha_Nenhum(ApprovalPlaceEnum.APContractAdditive);
+            Criar_Local_de_Aprovacao_Auomatico_Caso_Nao_Tenha_Nenhum(ApprovalPlaceEnum.ContractAdditive);
 
             // Kept before the amendment is added to compare with the date read back afterwards.
             var dataDoContratoAntesDoAditivo = contrato.DateConclusion;
             var aditivo = DBContractOne.CreateObject<ContractAdditive>();
             aditivo.FillByContract(contrato);
 
-            aditivo.TypeEnum = ContractAdditiveTypeEnum.AditivoDeValor;
+            aditivo.TypeEnum = ContractAdditiveTypeEnum.Service;
             aditivo.DateConclusion.NewDate = DateTime.Now.AddDays(10d);
             Assert.DoesNotThrow(() => aditivo.Add());
 
@@ -197,7 +197,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
 
             var aditivo = DBContractOne.CreateObject<ContractAdditive>();
             aditivo.ContractId = contrato.Id;
-            aditivo.TypeEnum = ContractAdditiveTypeEnum.AditivoDeValor;
+            aditivo.TypeEnum = ContractAdditiveTypeEnum.Service;
             aditivo.FillByContract(contrato);
 
             DateTime dataDeTeste;
@@ -218,7 +218,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
         /// </summary>
         public Contract AddContract()
         {
-            Criar_Local_de_Aprovacao_Auomatico_Caso_Nao_Tenha_Nenhum(ApprovalPlaceEnum.APContract);
+            Criar_Local_de_Aprovacao_Auomatico_Caso_Nao_Tenha_Nenhum(ApprovalPlaceEnum.Contract);
             var contrato = GetSetupContract();
             contrato.Add();
             return contrato;

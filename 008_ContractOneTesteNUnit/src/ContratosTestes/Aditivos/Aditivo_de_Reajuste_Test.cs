@@ -39,7 +39,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
         /// </summary>
         private ContractAdditive Cria_Aditivo_Do_Tipo_Reajuste() 
         {
-            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Adendo);
+            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.ContractAdditive);
             approvalPattern.Add();
 
             var approvalPatternContrato = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
@@ -55,7 +55,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
             // FillByContract runs before the line is built, so the contract link and header fields
             // come from the active contract.
             aditivo.FillByContract(contrato);
-            aditivo.TypeEnum = ContractAdditiveTypeEnum.Percentage;
+            aditivo.TypeEnum = ContractAdditiveTypeEnum.Readjust;
 
             var linhaAditivo = DBContractOne.CreateObject<ContractAdditiveLine>();
             linhaAditivo.ContractId = contrato.Id;
@@ -80,7 +80,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
         /// </summary>
         private ContractAdditive Criar_Aditivo_Tipo_Reajuste()
         {
-            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Adendo);
+            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.ContractAdditive);
             approvalPattern.Add();
 
             var contrato = GetSetupContract();
@@ -88,7 +88,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
 
             var aditivo = DBContractOne.CreateObject<ContractAdditive>();
             aditivo.ContractId = contrato.Id;            
-            aditivo.TypeEnum = ContractAdditiveTypeEnum.Percentage;
+            aditivo.TypeEnum = ContractAdditiveTypeEnum.Readjust;
 
             var reajuste = DBContractOne.CreateObject<ContractAdditiveReadjust>();
             reajuste.ContractLineId = contrato.Lines.First().Id;
@@ -105,7 +105,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
         /// </summary>
         public ContractAdditive Cria_Aditivo_De_Contrato_De_Cliente() 
         {
-            var template = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Adendo);
+            var template = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.ContractAdditive);
             template.Add();            
 
             var contrato = GetSetupContract();
@@ -114,7 +114,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
 
             var aditivo = DBContractOne.CreateObject<ContractAdditive>();            
             aditivo.ContractId = contrato.Id;            
-            aditivo.TypeEnum = ContractAdditiveTypeEnum.Percentage;
+            aditivo.TypeEnum = ContractAdditiveTypeEnum.Readjust;
             return aditivo;
         }        
                

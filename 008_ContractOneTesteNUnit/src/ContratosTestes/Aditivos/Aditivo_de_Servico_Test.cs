@@ -84,7 +84,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
                 linha.OcrCode5 = "11";
                 linha.UsageId = 1;
                 linha.MeasurementById = contrato.Lines[0].MeasurementById;
-                linha.SourceEnum = LineSourceNum.Aditivo;
+                linha.SourceEnum = LineSourceNum.Additive;
                 linha.BillingTypeEnum = BillingTypeEnum.Eventual;
                 linha.RecurrenceTypeEnum = RecurrenceTypeEnum.Proporcional;
                 linha.WhsCode = "1";

@@ -67,7 +67,7 @@ public class ApprovalAditivosTest : ContractTestBase
     {
         // No approval model is created for the Additive place here, and the test expects that to
         // mean immediate approval.
-        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
+        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Provider);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
         contractAdditive.FillByContract(contract);
@@ -85,7 +85,7 @@ public class ApprovalAditivosTest : ContractTestBase
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
             ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager" });
-        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
+        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Provider);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
         contractAdditive.FillByContract(contract);
@@ -101,7 +101,7 @@ public class ApprovalAditivosTest : ContractTestBase
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
             ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager" });
-        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
+        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Provider);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
         contractAdditive.FillByContract(contract);
@@ -121,7 +121,7 @@ public class ApprovalAditivosTest : ContractTestBase
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
             ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager" });
-        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
+        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Provider);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
         contractAdditive.FillByContract(contract);
@@ -145,7 +145,7 @@ public class ApprovalAditivosTest : ContractTestBase
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
             ApprovalPlaceEnum.ContractAdditive,
             new[] { "manager" });
-        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
+        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Provider);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
         contractAdditive.FillByContract(contract);
@@ -165,7 +165,7 @@ public class ApprovalAditivosTest : ContractTestBase
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
             ApprovalPlaceEnum.ContractAdditive, true, new[] { "aprovador3", "aprovador4", "manager" });
-        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
+        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Provider);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
         contractAdditive.FillByContract(contract);
@@ -185,7 +185,7 @@ public class ApprovalAditivosTest : ContractTestBase
     {
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
             ApprovalPlaceEnum.ContractAdditive, false, new[] { "aprovador3", "aprovador4", "manager" });
-        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Expense);
+        var contract = this.Cria_e_Ativa_Contrato(ContractOne.DI.Contracts.ContractTypeEnum.Provider);
 
         var contractAdditive = DBContractOne.CreateObject<ContractAdditive>();
         contractAdditive.FillByContract(contract);

@@ -163,7 +163,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
         {
             // The approval pattern is added on every call, without checking whether one already
             // exists.
-            var model = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.APContract);
+            var model = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             model.Add();
 
             var contrato = this.CreateContract(ContractTypeEnum.Receita);
