@@ -160,9 +160,9 @@ namespace ContractOne.UI.Contracts
             {
                 ContractEquipment currEquipment = this.gridViewEquipment.GetSelected<ContractEquipment>();
                 // This runs on every cell change of the selected row. While the row stays
-                // inactive, each edit resets EndDate to the current time, not only the change to
-                // inactive.
-                if (currEquipment.StatusEnum == StatusEnum.Inactive)
+                // finished, each edit resets EndDate to the current time, not only the change to
+                // finished.
+                if (currEquipment.StatusEnum == StatusEnum.Finished)
                 {
                     currEquipment.EndDate = DateTime.Now;
                     // EndDate is set on the bound object rather than through the grid, so the view
