@@ -422,7 +422,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             Assert.Throws(typeof(ArgumentException), () => contract.Add(), "Tipo de Medição é obrigatório");
 
             contract = GetSetupContract();
-            contract.Lines.First().MeasurementByEnum = MeasurementByEnum.CompletedMedition;
+            contract.Lines.First().MeasurementByEnum = MeasurementByEnum.ByQuantity;
             Assert.DoesNotThrow(() => contract.Add());
         }
 
@@ -513,7 +513,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         {
             var line = new ContractLine();
             // A new line defaults to CompletedMedition without any setup.
-            Assert.AreEqual(MeasurementByEnum.CompletedMedition, line.MeasurementByEnum);
+            Assert.AreEqual(MeasurementByEnum.ByQuantity, line.MeasurementByEnum);
         }
 
         /// <summary>
@@ -538,9 +538,9 @@ namespace ContractOneTesteNUnit.ContratosTestes
             // rebuilds the installments for the single installment set just before it.
             contrato.Lines.ToList().ForEach(c =>
             {
-                c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
+                c.MeasurementByEnum = MeasurementByEnum.ByQuantity;
                 c.BillingTypeEnum = BillingTypeEnum.Recurrence;
-                c.RecurrenceTypeEnum = RecurrenceTypeEnum.ByDay;
+                c.RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence;
                 c.PriceUnit = 0;
                 c.InstallmentsTotal = 1;
                 c.RefreshInstallments();
@@ -635,9 +635,9 @@ namespace ContractOneTesteNUnit.ContratosTestes
             var contrato = GetSetupContract();
             contrato.Lines.ToList().ForEach(c =>
             {
-                c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
+                c.MeasurementByEnum = MeasurementByEnum.ByQuantity;
                 c.BillingTypeEnum = BillingTypeEnum.Recurrence;
-                c.RecurrenceTypeEnum = RecurrenceTypeEnum.ByDay;
+                c.RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence;
             });
             
             // Lines switched to repeat billing have no installments until they are generated, and
@@ -656,12 +656,12 @@ namespace ContractOneTesteNUnit.ContratosTestes
             var contrato = GetSetupContract();
             contrato.Lines.ToList().ForEach(c =>
             {
-                c.MeasurementByEnum = MeasurementByEnum.ManuallyApproved;
-                c.BillingTypeEnum = BillingTypeEnum.LineValue;
+                c.MeasurementByEnum = MeasurementByEnum.ByValue;
+                c.BillingTypeEnum = BillingTypeEnum.MeasuredInstallment;
                 // BillingTypeEnum is assigned twice; the second value is the one in effect when
                 // Add runs.
                 c.BillingTypeEnum = BillingTypeEnum.Recurrent;
-                c.RecurrenceTypeEnum = RecurrenceTypeEnum.ByDay;
+                c.RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence;
             });
 
             var line = contrato.Lines.First(c => c.IsBillingByLineValue());
@@ -681,9 +681,9 @@ namespace ContractOneTesteNUnit.ContratosTestes
             contrato.ContractTypeEnum = ContractTypeEnum.Provider;
             contrato.Lines.ToList().ForEach(c =>
             {
-                c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
+                c.MeasurementByEnum = MeasurementByEnum.ByQuantity;
                 c.BillingTypeEnum = BillingTypeEnum.Recurrence;
-                c.RecurrenceTypeEnum = RecurrenceTypeEnum.ByDay;
+                c.RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence;
             });
 
             var line = contrato.Lines.First(c => c.IsBillingByContract());
@@ -700,9 +700,9 @@ namespace ContractOneTesteNUnit.ContratosTestes
             contrato.ContractTypeEnum = ContractTypeEnum.Provider;
             contrato.Lines.ToList().ForEach(c =>
             {
-                c.MeasurementByEnum = MeasurementByEnum.ManuallyApproved;
-                c.BillingTypeEnum = BillingTypeEnum.LineValue;
-                c.RecurrenceTypeEnum = RecurrenceTypeEnum.ByDay;
+                c.MeasurementByEnum = MeasurementByEnum.ByValue;
+                c.BillingTypeEnum = BillingTypeEnum.MeasuredInstallment;
+                c.RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence;
             });
 
             var line = contrato.Lines.First(c => c.IsBillingByLineValue());
@@ -719,8 +719,8 @@ namespace ContractOneTesteNUnit.ContratosTestes
             contrato.ContractTypeEnum = ContractTypeEnum.Customer;
             contrato.Lines.ToList().ForEach(c =>
             {
-                c.BillingTypeEnum = BillingTypeEnum.Normal;
-                c.MeasurementByEnum = MeasurementByEnum.CompletedMedition;
+                c.BillingTypeEnum = BillingTypeEnum.Measurement;
+                c.MeasurementByEnum = MeasurementByEnum.ByQuantity;
                 // The guaranteed-price process is allowed only on supplier contracts, so a
                 // customer contract with it fails Add.
                 c.LineProcessTypeEnum = LineProcessTypeEnum.PriceGuarantee;

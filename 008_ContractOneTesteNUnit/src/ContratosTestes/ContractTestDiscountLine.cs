@@ -45,7 +45,7 @@ public class ContractTestDiscountLine : ContractTestBase
         contractDiscount.Description = "Teste";
         contractDiscount.DiscValue = new decimal(10.0);
         // ND counts as having no value type, so it is refused just as a missing type would be.
-        contractDiscount.TypeValueEnum = TypeValueEnum.ND;
+        contractDiscount.TypeValueEnum = TypeValueEnum.None;
         contractDiscount.ContractId = 1;
         contractDiscount.DiscountGroupId = 1;
         Assert.Throws<ArgumentException>(() => ((Obberel.DI.TableAdapter)contractDiscount).Add(), "Não definido tipo do valor do desconto.");
@@ -204,7 +204,7 @@ public class ContractTestDiscountLine : ContractTestBase
         ContractLine line = initialContract.Lines.First<ContractLine>();
         // The discount base depends on how the line is measured, so the line is switched to volume
         // to make its line total the base the expected balance is worked out from.
-        line.MeasurementByEnum = MeasurementByEnum.Volume; // alteração no tipo padrão da linha.
+        line.MeasurementByEnum = MeasurementByEnum.ByQuantity; // alteração no tipo padrão da linha.
 
 
         ContractDiscountLine discLine = initialContract.Discounts.First<ContractDiscountLine>();

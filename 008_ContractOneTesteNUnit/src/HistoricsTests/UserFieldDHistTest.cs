@@ -26,7 +26,7 @@ namespace ContractOneTesteNUnit.HistoricsTests
             userField.OnSap = false;
             userField.DefaultVal = "";
             userField.DocumentType = ContractOne.DI.Approvals.ApprovalPlaceEnum.Document;
-            userField.DocumentLineType = UserFieldDocumentLineTypeEnum.Document;
+            userField.DocumentLineType = UserFieldDocumentLineTypeEnum.Header;
             userField.ValidValues = "";
             userField.Required = false;
             userField.LinkedTable = "";

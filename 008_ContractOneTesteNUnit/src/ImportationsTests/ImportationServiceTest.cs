@@ -159,7 +159,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByContract());
 
             var LinhaPedidoVenda = oDocumentoVenda.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Contract);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Installment);
 
             var oFirstInstallment = GetInstallments(LinhaContratoCriada.Id)
                                                     .FirstOrDefault();
@@ -202,7 +202,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByLineValue());
 
             var LinhaPedidoVenda = oDocumentoVenda.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.ByRecurrence);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Recurrence);
 
             var oFirstInstallment = GetInstallments(LinhaPedidoVenda.Id)
                                                     .FirstOrDefault();
@@ -274,7 +274,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByContract());
 
             var LinhaPedidoCompra = oDocumentoCompra.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Contract);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Installment);
 
             var oFirstInstallment = GetInstallments(LinhaContratoCriada.Id)
                                                     .FirstOrDefault();
@@ -314,7 +314,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByLineValue());
 
             var LinhaPedidoCompra = oDocumentoCompra.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.ByRecurrence);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Recurrence);
 
             var oFirstInstallment = GetInstallments(LinhaPedidoCompra.Id)
                                                     .FirstOrDefault();
@@ -441,7 +441,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByContract());
 
             var LinhaPedidoVendaAditivo = oDocumentoVendaAditivo.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Contract);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Installment);
 
             var oFirstInstallmentAditive = GetInstallments(LinhaAditivoCriada.Id)
                                                     .FirstOrDefault();
@@ -490,7 +490,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
                                                 .FirstOrDefault(c => c.IsBillingByLineValue());
 
             var LinhaPedidoVendaAditivo = oDocumentoVenda.Lines
-                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.ByRecurrence);
+                                                .FirstOrDefault(c => c.BillingTypeEnum == BillingTypeEnum.Recurrence);
 
             var oFirstInstallmentAditive = GetInstallments(LinhaPedidoVendaAditivo.Id)
                                                     .FirstOrDefault();

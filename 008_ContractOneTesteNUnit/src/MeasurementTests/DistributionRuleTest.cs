@@ -39,7 +39,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             // is toggled.
             Habilita_Obrigacao_Centro_De_Custo(true);
 
-            var contrato = GetSetupContract(false, false, TypeValueEnum.PerUnit);
+            var contrato = GetSetupContract(false, false, TypeValueEnum.Value);
             // Lines are cleared so only the line built here decides the validation result.
             contrato.Lines.Clear();
             Criar_Linha_Do_Contrato(false, contrato);
@@ -66,7 +66,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
 
             Habilita_Obrigacao_Centro_De_Custo(false);
 
-            var contrato = GetSetupContract(false, false, TypeValueEnum.PerUnit);
+            var contrato = GetSetupContract(false, false, TypeValueEnum.Value);
             contrato.Lines.Clear();
             Criar_Linha_Do_Contrato(false, contrato);
 
@@ -82,7 +82,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         {
             Habilita_Obrigacao_Centro_De_Custo(true);
 
-            var contrato = GetSetupContract(true, true, TypeValueEnum.PerUnit);
+            var contrato = GetSetupContract(true, true, TypeValueEnum.Value);
             contrato.Lines.Clear();
             Criar_Linha_Do_Contrato(true, contrato);
 
@@ -117,7 +117,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         {
             Setting config = Setting.GetSetting();
 
-            config.CompanyFromEnum = CompanyFromEnum.UniqueCompany;
+            config.CompanyFromEnum = CompanyFromEnum.SboCompany;
             // Company 4 is added only if it is absent, so reruns keep a single company, as the
             // count check below expects.
             if (!config.Companies.Exists(c => c.Id == 4))
@@ -158,7 +158,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
                 MeasurementByEnum = MeasurementByEnum.ByValue,
                 UsageId = 1,
                 BillingTypeEnum = BillingTypeEnum.Installment,
-                RecurrenceTypeEnum = RecurrenceTypeEnum.Measured
+                RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence
             };
 
             // All five dimension codes get the same value so that every active dimension is

@@ -106,7 +106,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         public void Cria_Medicao_E_Aprova(Contract contract)
         {
             // The automatic approval model makes the measurement approved as soon as it is added.
-            ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Measurements);
+            ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Measurement);
             var medicao = GetSetupMeasurement(contract);
             medicao.Add();
         }

@@ -19,7 +19,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             var quantidade = DBContractOne.GetByKey<MeasurementBy>(MeasurementByEnum.Quantity);
             Assert.AreEqual("Quantidade", quantidade.Description);
 
-            var percentual = DBContractOne.GetByKey<MeasurementBy>(MeasurementByEnum.Percentage);
+            var percentual = DBContractOne.GetByKey<MeasurementBy>(MeasurementByEnum.ByPercent);
             Assert.AreEqual("Percentual", percentual.Description);
         }
     }

@@ -29,7 +29,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             // Arrange -> Cria contrato com desconto
             Contract contrato = Criar_Contrato_Com_Desconto_Com_Valor();
             // Cria aprovacao
-            ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Medicao);
+            ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico_E_Adiciona(ApprovalPlaceEnum.Measurement);
             Measurement medicao = Criar_Medicao_Aprovada_Apartir_do_Contrato(contrato);
 
             decimal totalDescontoContrato = contrato.Discounts.First().DiscBalance;
@@ -530,7 +530,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
              // Cria os usuarios
             List<ApprovalSequenceUser> usuariosAprovadores = ApprovationTest.Criar_Usuario_Aprovador(usuarios);
 
-            ApprovalSequence aprovalSequenceDaMedicao = ApprovationTest.Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.Medicao, usuariosAprovadores);
+            ApprovalSequence aprovalSequenceDaMedicao = ApprovationTest.Criar_Sequencia_de_Aprovacao(1, ApprovalPlaceEnum.Measurement, usuariosAprovadores);
             aprovalSequenceDaMedicao.Add();
         }
     }

@@ -134,7 +134,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             PriceUnit = 20,
             MeasureUnitId = Units.First().Symbol,
             UsageId = 1,
-            BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
+            BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement,
             MeasurementByEnum = MeasurementByEnum.ByValue,
             RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurrence
         });
@@ -179,7 +179,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             PriceUnit = 20,
             MeasureUnitId = Units.First().Symbol,
             UsageId = 1,
-            BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
+            BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement,
             MeasurementByEnum = MeasurementByEnum.ByValue,
             RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurrence
         });
@@ -440,7 +440,7 @@ public class MeasurementTestAdd : MeasurementTestBase
 
         List<ApprovalSequenceUser> usuariosAprovadores = MeasurementTestApproval.Criar_Usuario_Aprovador(new[] {"manager"});
         ApprovalSequence aprovacaoSequencia =
-            MeasurementTestApproval.Criar_Sequencia_de_Aprovacao(usuariosAprovadores, ApprovalPlaceEnum.Medicoes);
+            MeasurementTestApproval.Criar_Sequencia_de_Aprovacao(usuariosAprovadores, ApprovalPlaceEnum.Measurement);
         aprovacoesSequencias.Add(aprovacaoSequencia);
 
         // Sequences are ordered before saving so that the stored order is set.
@@ -550,7 +550,7 @@ public class MeasurementTestAdd : MeasurementTestBase
             MeasureUnitId = Units.First().Symbol,
             Guarantee = 10,
             UsageId = 1,
-            BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive,
+            BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement,
             MeasurementByEnum = MeasurementByEnum.ByValue,
             RecurrenceTypeEnum = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum.NoRecurrence
         });
@@ -589,7 +589,7 @@ public class MeasurementTestAdd : MeasurementTestBase
         contrato.Documents.ForEach(c => c.NeedAttach = true);
 
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Medicoes, new[] {"manager"});
+            ApprovalPlaceEnum.Measurement, new[] {"manager"});
 
         var medicao = GetSetupMeasurement(contrato);
         // The document added here has no attachment, so Add must reject the measurement for
@@ -608,7 +608,7 @@ public class MeasurementTestAdd : MeasurementTestBase
         contrato.Update();
 
         ModelosAprovacoes.Criar_Usuario_Aprovador_Sequencia_Intervalo_E_Modelo_De_Aprovacao(
-            ApprovalPlaceEnum.Medicoes, new[] {"manager"});
+            ApprovalPlaceEnum.Measurement, new[] {"manager"});
 
         var medicao = GetSetupMeasurement(contrato);
         medicao.Documents.Add(Criar_Documento(medicao.Id, contrato));
@@ -798,7 +798,7 @@ public class MeasurementTestAdd : MeasurementTestBase
         contrato.ContractTypeEnum = ContractTypeEnum.Supplier;
         contrato.Lines.ToList().ForEach(c =>
         {
-            c.BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Receive;
+            c.BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement;
             c.MeasurementByEnum = MeasurementByEnum.Quantity;
             c.LineProcessTypeEnum = LineProcessTypeEnum.Works;
         });

@@ -443,7 +443,7 @@ public class MeasurementTestApproval : MeasurementTestBase
         Cria_Sequencia_De_Aprovacao_De_Medicao("maanger");
         var measurement = GetSetupMeasurement(lContract);
         var linhaDaMedicao = measurement.Lines.First();
-        linhaDaMedicao.MeasurementByEnum = MeasurementByEnum.Amount;
+        linhaDaMedicao.MeasurementByEnum = MeasurementByEnum.ByValue;
 
         // The balance check runs in the MeasurementValue setter, so assigning 4 as an amount
         // throws before Add is ever reached. The assignment is rejected, and the later Add then
@@ -503,7 +503,7 @@ public class MeasurementTestApproval : MeasurementTestBase
         // Clearing the discounts keeps the expected balance and total free of discount effects.
         // The clear happens only in memory, before the measurement is built.
         lcontract.Discounts.Clear();
-        var measurement = GetSetupMeasurement(lcontract, MeasurementByEnum.Percentage, 10);
+        var measurement = GetSetupMeasurement(lcontract, MeasurementByEnum.ByPercent, 10);
         
         //medicao esta em criacao aqui, se tentar usar o medutil.GetAllByStatus
         //ela nao ira buscar esse informação entao tem que aprovar

@@ -33,7 +33,7 @@ public class SettingTest : TestBase
     {
         Setting config = Setting.GetSetting();
 
-        config.CompanyFromEnum = CompanyFromEnum.Source;
+        config.CompanyFromEnum = CompanyFromEnum.SboCompany;
 
         // Company 4 is added only when it is absent, so repeated runs do not duplicate it. The
         // assertions below expect it to be the only stored company.

@@ -85,8 +85,8 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
                 linha.UsageId = 1;
                 linha.MeasurementById = contrato.Lines[0].MeasurementById;
                 linha.SourceEnum = LineSourceNum.Additive;
-                linha.BillingTypeEnum = BillingTypeEnum.Eventual;
-                linha.RecurrenceTypeEnum = RecurrenceTypeEnum.Proporcional;
+                linha.BillingTypeEnum = BillingTypeEnum.Measurement;
+                linha.RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly;
                 linha.WhsCode = "1";
             }
                                     

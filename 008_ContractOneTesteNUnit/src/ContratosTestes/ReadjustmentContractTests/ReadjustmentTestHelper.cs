@@ -117,9 +117,9 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
             var now = DateTime.Now;
             var contractLine = GetConctractLine();
 
-            contractLine.BillingTypeEnum = BillingTypeEnum.Measuring;
+            contractLine.BillingTypeEnum = BillingTypeEnum.Measurement;
             // The measurement line alone recurs by days and sets no installment count.
-            contractLine.RecurrenceTypeEnum = RecurrenceTypeEnum.Days;
+            contractLine.RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence;
             contractLine.DueDateBase = now.AddMonths(1);
             contractLine.BirthdayDate = now.AddMonths(3);
             contractLine.FinancialIndexId = 1;

@@ -130,8 +130,8 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             Notes = "Teste de Obs",
             UsageId = 1,
             MeasurementByEnum = MeasurementByEnum.ByValue,
-            BillingTypeEnum = BillingTypeEnum.Unitary,
-            RecurrenceTypeEnum = RecurrenceTypeEnum.Unit
+            BillingTypeEnum = BillingTypeEnum.Measurement,
+            RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence
         });
 
         var linhaContrato = x.Lines.First();
@@ -179,8 +179,8 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             Notes = "Teste de Obs",
             MeasurementByEnum = MeasurementByEnum.ByValue,
             UsageId = 1,
-            BillingTypeEnum = BillingTypeEnum.Unitary,
-            RecurrenceTypeEnum = RecurrenceTypeEnum.Unit
+            BillingTypeEnum = BillingTypeEnum.Measurement,
+            RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence
         });
 
         var linhaContrato = x.Lines.First();
@@ -334,8 +334,8 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
             Notes = "Teste de Obs",
             MeasurementByEnum = MeasurementByEnum.ByValue,
             UsageId = 1,
-            BillingTypeEnum = BillingTypeEnum.Unitary,
-            RecurrenceTypeEnum = RecurrenceTypeEnum.Unit
+            BillingTypeEnum = BillingTypeEnum.Measurement,
+            RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence
         });
 
         var linhaContrato = contrato.Lines.First();
