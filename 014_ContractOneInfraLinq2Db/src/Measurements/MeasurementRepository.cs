@@ -164,8 +164,141 @@ namespace ContractOne.Infra.Linq2Db.Measurements
             return ExecuteWithTable(_loggedCompany.CompanyDb, table => table.Any(c => c.DefaultReasonToCancel == defaultReasonId));
         }
 
+        /// <summary>
+        /// Rows in one page of the measurement lists.
+        /// </summary>
+        private const int QuantityRowsDefined = 6;
+
+        public List<Measurement> GetAllWithPagination(int skip)
+            => GetPage(m => true, skip);
+
+        public List<Measurement> GetByContractIdWithPagination(int contractId, int skip)
+            => GetPage(m => m.ContractId == contractId, skip);
+
+        public List<Measurement> GetMeasurementWithSelectedContractByIdOrSequence(int contractId, int value, int skip)
+            => GetPage(m => m.ContractId == contractId && (m.Id == value || m.SequenceNumber == value), skip);
+
+        /// <summary>
+        /// value is matched against the measurement Id or its contract's Id.
+        /// </summary>
+        public List<Measurement> GetByIdOrSequence(int value, int skip)
+            => GetPage(m => m.Id == value || m.ContractId == value, skip);
+
+        public List<Measurement> GetByStatusWithPagination(List<int> status, int skip, int? contractId)
+            => GetPage(ByStatus(status, null, contractId), skip);
+
+        public List<Measurement> GetByPurchaseStatusWithPagination(List<int> status, int skip, int? contractId)
+            => GetPage(ByStatus(null, status, contractId), skip);
+
+        public List<Measurement> GetAllMeasurementsByStatusAndPurchaseStatus(List<int> status, List<int> purchaseStatus, int skip, int? contractId)
+            => GetPage(ByStatus(status, purchaseStatus, contractId), skip);
+
+        public int GetAllPagesToPagination() => CountPages(m => true);
+
+        public int GetAllPagesToPaginationByContractId(int contractId) => CountPages(m => m.ContractId == contractId);
+
+        public int GetAllMeasurementPagesBySelectedStatus(List<int> status, int? contractId)
+            => CountPages(ByStatus(status, null, contractId));
+
+        public int GetAllMeasurementPagesBySelectedPurchaseStatus(List<int> status, int? contractId)
+            => CountPages(ByStatus(null, status, contractId));
+
+        public int GetAllMeasurementPagesBySelectedStatusAndPurchaseStatus(List<int> status, List<int> purchaseStatus, int? contractId)
+            => CountPages(ByStatus(status, purchaseStatus, contractId));
+
+        /// <summary>
+        /// The rows of the measurement status table (IV_C1_MeasurementStatus).
+        /// </summary>
+        public List<MeasurementStatus> GetMeasurementStatus()
+        {
+            return Execute(_loggedCompany.CompanyDb, db => GetTable<MeasurementStatus>(db).OrderBy(s => s.ID).ToList());
+        }
+
+        public List<MeasurementStatusViewModel> GetGroupingStatus() => GroupByStatus(m => true);
+
+        public List<MeasurementStatusViewModel> GetGroupingStatusByContractId(int contractId) => GroupByStatus(m => m.ContractId == contractId);
+
+        public List<MeasurementPurchaseStatusViewModel> GetGroupingPurchaseStatus() => GroupByPurchaseStatus(m => true);
+
+        public List<MeasurementPurchaseStatusViewModel> GetGroupingPurchaseStatusByContractId(int contractId) => GroupByPurchaseStatus(m => m.ContractId == contractId);
+
+        public Measurement? GetMeasurementById(int id) => Get(id);
+
+        /// <summary>
+        /// The header only, its DateAdd without the time.
+        /// </summary>
+        public Measurement? GetByKeyWithoutlines(int id)
+        {
+            var measurement = Get(id);
+            if (measurement != null) measurement.DateAdd = measurement.DateAdd.Date;
+            return measurement;
+        }
+
+        public bool IsExistCorrectionPendingMeasurement(int contractId)
+        {
+            var pendingCorrection = (int)MeasurementStatusEnum.PendingCorrection;
+            return ExecuteWithTable(_loggedCompany.CompanyDb, table => table.Any(m => m.ContractId == contractId && m.StatusId == pendingCorrection));
+        }
+
+        /// <summary>
+        /// A null list adds no condition; an empty one matches nothing. A null contract searches
+        /// every contract.
+        /// </summary>
+        private static Expression<Func<Measurement, bool>> ByStatus(List<int>? status, List<int>? purchaseStatus, int? contractId)
+        {
+            var contract = contractId ?? 0;
+            var anyContract = contractId == null;
+            var anyStatus = status == null;
+            var anyPurchaseStatus = purchaseStatus == null;
+            var statuses = status ?? [];
+            var purchaseStatuses = purchaseStatus ?? [];
+            return m => (anyContract || m.ContractId == contract)
+                        && (anyStatus || statuses.Contains(m.StatusId))
+                        && (anyPurchaseStatus || purchaseStatuses.Contains(m.StatusPurchaseOrderId));
+        }
+
+        private List<Measurement> GetPage(Expression<Func<Measurement, bool>> filter, int skip)
+        {
+            return ExecuteWithTable(_loggedCompany.CompanyDb, table => table.Where(filter)
+                .OrderByDescending(m => m.Id)
+                .Skip(skip)
+                .Take(QuantityRowsDefined)
+                .ToList());
+        }
+
+        /// <summary>
+        /// Pages of QuantityRowsDefined rows, a partly filled last page counting as one.
+        /// </summary>
+        private int CountPages(Expression<Func<Measurement, bool>> filter)
+        {
+            var count = ExecuteWithTable(_loggedCompany.CompanyDb, table => table.Count(filter));
+            return (count + QuantityRowsDefined - 1) / QuantityRowsDefined;
+        }
+
+        /// <summary>
+        /// Counts by status, with the status description; only statuses that occur are listed.
+        /// </summary>
+        private List<MeasurementStatusViewModel> GroupByStatus(Expression<Func<Measurement, bool>> filter)
+        {
+            return Execute(_loggedCompany.CompanyDb, db =>
+                (from g in GetTable<Measurement>(db).Where(filter).GroupBy(m => m.StatusId)
+                 join s in GetTable<MeasurementStatus>(db) on g.Key equals s.ID into statuses
+                 from s in statuses.DefaultIfEmpty()
+                 select new MeasurementStatusViewModel { ID = g.Key, Description = s.Description, Quantity = g.Count() })
+                .ToList());
+        }
+
+        private List<MeasurementPurchaseStatusViewModel> GroupByPurchaseStatus(Expression<Func<Measurement, bool>> filter)
+        {
+            return Execute(_loggedCompany.CompanyDb, db =>
+                GetTable<Measurement>(db).Where(filter).GroupBy(m => m.StatusPurchaseOrderId)
+                    .Select(g => new MeasurementPurchaseStatusViewModel { ID = g.Key, Quantity = g.Count() })
+                    .ToList());
+        }
+
         protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder)
         {
+            fluentMappingBuilder.Entity<MeasurementStatus>().HasTableName(ContractOne.Domain.Prefix.DefaultTableName("MeasurementStatus"));
         }
     }
 }

@@ -50,4 +50,32 @@ public interface IMeasurementRepository
     /// Whether some measurement was cancelled with the given default reason.
     /// </summary>
     bool ExistDefaultReasonLinkedToContractMeasurement(int defaultReasonId);
+
+    /// <summary>
+    /// The web API's measurement lists: pages of a fixed number of measurements, newest first
+    /// (skip is a row offset), the page counts of the same filters, and the counts by status.
+    /// </summary>
+    List<Measurement> GetAllWithPagination(int skip);
+    List<Measurement> GetByContractIdWithPagination(int contractId, int skip);
+    List<Measurement> GetMeasurementWithSelectedContractByIdOrSequence(int contractId, int value, int skip);
+    List<Measurement> GetByIdOrSequence(int value, int skip);
+    List<Measurement> GetByStatusWithPagination(List<int> status, int skip, int? contractId);
+    List<Measurement> GetByPurchaseStatusWithPagination(List<int> status, int skip, int? contractId);
+    List<Measurement> GetAllMeasurementsByStatusAndPurchaseStatus(List<int> status, List<int> purchaseStatus, int skip, int? contractId);
+    int GetAllPagesToPagination();
+    int GetAllPagesToPaginationByContractId(int contractId);
+    int GetAllMeasurementPagesBySelectedStatus(List<int> status, int? contractId);
+    int GetAllMeasurementPagesBySelectedPurchaseStatus(List<int> status, int? contractId);
+    int GetAllMeasurementPagesBySelectedStatusAndPurchaseStatus(List<int> status, List<int> purchaseStatus, int? contractId);
+    List<MeasurementStatus> GetMeasurementStatus();
+    List<MeasurementStatusViewModel> GetGroupingStatus();
+    List<MeasurementStatusViewModel> GetGroupingStatusByContractId(int contractId);
+    List<MeasurementPurchaseStatusViewModel> GetGroupingPurchaseStatus();
+    List<MeasurementPurchaseStatusViewModel> GetGroupingPurchaseStatusByContractId(int contractId);
+    Measurement? GetMeasurementById(int id);
+    Measurement? GetByKeyWithoutlines(int id);
+    /// <summary>
+    /// True when a measurement of the contract waits for correction.
+    /// </summary>
+    bool IsExistCorrectionPendingMeasurement(int contractId);
 }
