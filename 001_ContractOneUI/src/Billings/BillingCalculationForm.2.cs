@@ -283,9 +283,9 @@ namespace ContractOne.UI.Billings
         {
             try
             {
-                // NONE checks lines of the selected contracts without restricting them by
-                // calculation type.
-                CheckLinesFromContractsSelecteds(DI.Contracts.Billings.CalculationTypeEnum.NONE);
+                // None checks the lines of the selected contracts that are not sales-report
+                // calculations.
+                CheckLinesFromContractsSelecteds(DI.Contracts.Billings.CalculationTypeEnum.None);
             }
             catch (Exception ex)
             {
@@ -303,7 +303,7 @@ namespace ContractOne.UI.Billings
             {
                 // Checks only the lines of the selected contracts whose calculation type is
                 // sales-report revenue.
-                CheckLinesFromContractsSelecteds(DI.Contracts.Billings.CalculationTypeEnum.RECEITA_RELATORIO);
+                CheckLinesFromContractsSelecteds(DI.Contracts.Billings.CalculationTypeEnum.Report);
             }
             catch (Exception ex)
             {
