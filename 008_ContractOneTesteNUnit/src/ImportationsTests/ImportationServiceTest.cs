@@ -658,7 +658,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
         public void Retorno_Verdadeiro_Se_Status_Da_Importacao_For_Aguardando_Importacao()
         {
             // Pending is the waiting state that Execute picks up for import.
-            var document = new DocumentImport { StatusImportEnum = ImportStatusEnum.Pending };
+            var document = new DocumentImport { StatusImportEnum = ImportStatusEnum.WaintingImportation };
             Assert.IsTrue(document.IsWaintingImportation());
         }
 

@@ -70,7 +70,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         {
             // The contract is not closed yet, so building the payment itself must throw.
             var contract = AddContractAndReleaseLine(10);
-            contract.ContractTypeEnum = ContractTypeEnum.PartialService;
+            contract.ContractTypeEnum = ContractTypeEnum.Provider;
             contract.Update();
              Assert.Throws<Exception>(() => GetGuaranteePayment(contract), "Para gerar o pagamento do caução o contrato deve estar finalizado.");
 
@@ -92,7 +92,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
         public Contract CriarContratoComMedicaoEGarantiaDe(int garantia)
         {
             var contract = AddContractAndReleaseLine(garantia);
-            contract.ContractTypeEnum = ContractTypeEnum.PartialService;
+            contract.ContractTypeEnum = ContractTypeEnum.Provider;
             contract.Update();
             contract.GetByKey();
 

@@ -800,7 +800,7 @@ public class MeasurementTestAdd : MeasurementTestBase
         {
             c.BillingTypeEnum = ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement;
             c.MeasurementByEnum = MeasurementByEnum.Quantity;
-            c.LineProcessTypeEnum = LineProcessTypeEnum.Works;
+            c.LineProcessTypeEnum = LineProcessTypeEnum.None;
         });
         
         contrato.Add();

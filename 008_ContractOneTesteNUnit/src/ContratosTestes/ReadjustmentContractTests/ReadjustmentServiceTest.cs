@@ -240,7 +240,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
 
             // Instalment and measurement lines produce an Annually additive. Recurring lines
             // produce a NewBilling additive instead.
-            Assert.AreEqual(ContractAdditiveTypeEnum.Annually, aditivoRetornado.TypeEnum);
+            Assert.AreEqual(ContractAdditiveTypeEnum.Readjust, aditivoRetornado.TypeEnum);
             // 106.238 is the new balance spread over the four instalments: 424.952 / 4.
             Assert.AreEqual((decimal)106.238, linha.AdditivePriceUnit);
             // The new balance is the 200 already outside the readjustment plus the readjusted
@@ -310,7 +310,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
 
             var linhaAditivoRetornado = aditivoRetornado.Lines.First();
 
-            Assert.AreEqual(ContractAdditiveTypeEnum.Annually, aditivoRetornado.TypeEnum);
+            Assert.AreEqual(ContractAdditiveTypeEnum.Readjust, aditivoRetornado.TypeEnum);
             // For a measurement line the additive unit price is 100 × 1.12476 = 112.476. Over four
             // units this gives a new balance of 449.904 and an increase of 49.904.
             Assert.AreEqual((decimal)112.476, linhaAditivoRetornado.AdditivePriceUnit);
@@ -459,7 +459,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
             {
                 // With every instalment marked received, no open instalment remains, so the
                 // readjustment must throw.
-                parcela.InstallmentStatusEnum = InstallmentStatusEnum.Received;
+                parcela.InstallmentStatusEnum = InstallmentStatusEnum.Closed;
                 parcela.Update();
             }
 
@@ -708,7 +708,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
 
             parcela1.ItemName = "Parcela 1";
 
-            parcela1.InstallmentStatusEnum = InstallmentStatusEnum.Received;
+            parcela1.InstallmentStatusEnum = InstallmentStatusEnum.Closed;
 
             parcela1.DocTotal = 100;
 

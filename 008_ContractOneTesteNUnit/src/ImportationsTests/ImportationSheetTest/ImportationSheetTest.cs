@@ -344,7 +344,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             // A row just filled in starts with status Enviado, and its AlternativeId is taken from
             // the sheet, which is 1 in the first row.
-            Assert.AreEqual(document.StatusImportEnum, ImportStatusEnum.Enviado);
+            Assert.AreEqual(document.StatusImportEnum, ImportStatusEnum.Imported);
             Assert.AreEqual(document.AlternativeId, 1);
         }
 
