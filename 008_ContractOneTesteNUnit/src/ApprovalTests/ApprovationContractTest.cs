@@ -60,7 +60,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
             // The first argument sets "any value"; with start and end both 0 and an empty sequence
             // list, Add must refuse a range that has no sequence.
             var Range = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(true,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                0,
                                                                                0,
                                                                                new List<ApprovalPatternSeq>());
@@ -95,13 +95,13 @@ namespace ContractOneTesteNUnit.ApprovalTests
 
 
             var Range = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(false,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                1,
                                                                                2,
                                                                                Sequences);
 
             var Range2 = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(false,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                2,
                                                                                3,
                                                                                Sequences);
@@ -140,13 +140,13 @@ namespace ContractOneTesteNUnit.ApprovalTests
 
             // Both ranges start at 1, so the start value appears twice and Add must throw.
             var Range = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(false,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                1,
                                                                                2,
                                                                                Sequences);
 
             var Range2 = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(false,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                1,
                                                                                3,
                                                                                Sequences);
@@ -186,13 +186,13 @@ namespace ContractOneTesteNUnit.ApprovalTests
             // The two ranges share the value 3.07M, as the first range's end and the second
             // range's start.
             var Range = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(false,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                1,
                                                                                3.07M,
                                                                                Sequences);
 
             var Range2 = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(false,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                3.07M,
                                                                                3.09M,
                                                                                Sequences);
@@ -232,7 +232,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
 
 
             var Range = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(true,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                0,
                                                                                0,
                                                                                Sequences);
@@ -280,7 +280,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
 
 
             var Range = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(true,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                0,
                                                                                0,
                                                                                sequences);
@@ -317,12 +317,12 @@ namespace ContractOneTesteNUnit.ApprovalTests
             // Both ranges use "any value" and the same 1 to 2 bounds; a second range is not
             // allowed under "any value".
             var Range1 = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(true,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                1,
                                                                                2,
                                                                                sequences);
             var Range2 = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(true,
-                                                                               ApprovalRangeTypeEnum.Value,
+                                                                               ApprovalRangeTypeEnum.BySeq,
                                                                                1,
                                                                                2,
                                                                                sequences);

@@ -431,7 +431,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         {
            // A PatternId of 0 is treated as missing. Because no user names are passed, the range
            // also has no sequences.
-           var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(0, ApprovalRangeTypeEnum.purchaseRequests);
+           var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(0, ApprovalRangeTypeEnum.BySeq);
            Assert.Throws<System.Exception>(() => approvacao.Add(), "Código da Aprovação é obrigatório no Intervalo de valores");
         }
 
@@ -439,7 +439,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void Deve_Haver_Ao_Menos_Uma_Sequencia_Para_Cada_Intervalo_De_Valores() 
         {
             // With a valid PatternId but no names there are no sequences, so the next rule fails.
-            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests);
+            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq);
             Assert.Throws<System.Exception>(() => approvacao.Add(), "Deve haver ao menos uma sequência para cada intervalo de valores");
         }
 
@@ -448,7 +448,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         {
             // AnyValue is false, so the value limits apply. An initial value of 0 is below the
             // 0.01 minimum.
-            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests, qualquerValor: false, 0, 0, "manager");
+            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq, qualquerValor: false, 0, 0, "manager");
             Assert.Throws<System.Exception>(() => approvacao.Add(), "Valor inical não pode ser menor que 0.01");
         }
 
@@ -457,7 +457,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         {
             // Initial 1 and final 1 are equal, and that must be rejected. The final value must be
             // greater than the initial one.
-            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests, qualquerValor: false, 1, 1, "manager");
+            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq, qualquerValor: false, 1, 1, "manager");
             Assert.Throws<System.Exception>(() => approvacao.Add(), "Valor final não pode ser menor ou igual ao valor inicial");
         }
 
@@ -467,7 +467,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         {
             // An empty user name also becomes the sequence name through the helper, so the
             // sequence is left without a name.
-            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests,qualquerValor: false,1, 2,"");
+            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq,qualquerValor: false,1, 2,"");
             Assert.Throws<System.Exception>(() => approvacao.Add(), "Deve haver um nome para a sequência de aprovação");
         }
 
@@ -477,7 +477,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
             var nome = "manager";
             // Two sequences, numbered 1 and 2, end up with the same user, and that is rejected
             // across levels.
-            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests,qualquerValor: false,1, 2, nome, nome);
+            var approvacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq,qualquerValor: false,1, 2, nome, nome);
             Assert.Throws<System.Exception>(() => approvacao.Add(), string.Concat("O usuário: " , nome, " não pode está em mais de uma sequência de aprovação"));
         }
 
@@ -503,7 +503,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
             var nome = "manager";
             // With AnyValue true the value limits are not checked, so only the query rules below
             // can fail.
-            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests,qualquerValor: true,decimal.One, 2, nome);
+            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq,qualquerValor: true,decimal.One, 2, nome);
             aprovacao.ApprovalByQuery = true;
             
             // The tests from here on fill one more query field at a time: description, then
@@ -517,7 +517,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void Deve_Haver_Um_Modelo_De_Autorizacao() 
         {
             var nome = "manager";
-            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests,qualquerValor: true, decimal.One, 2, nome);
+            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq,qualquerValor: true, decimal.One, 2, nome);
             aprovacao.ApprovalByQuery = true;
             aprovacao.Description = "teste";
             
@@ -528,7 +528,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void Deve_Ser_Informado_Ao_Menos_Uma_Consulta() 
         {
             var nome = "manager";
-            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests, qualquerValor: true, decimal.One, 2, nome);
+            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq, qualquerValor: true, decimal.One, 2, nome);
             aprovacao.ApprovalByQuery = true;
             aprovacao.Description = "teste";
             aprovacao.WtmCode = 1;
@@ -540,7 +540,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void A_Consulta_Dever_Conter_Paramentro_Documento_ID()
         {
             var nome = "manager";
-            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests, qualquerValor: true, decimal.One, 2, nome);
+            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq, qualquerValor: true, decimal.One, 2, nome);
             aprovacao.ApprovalByQuery = true;
             aprovacao.Description = "teste";
             aprovacao.WtmCode = 1;
@@ -553,7 +553,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void A_Consulta_Dever_Ser_Validar() 
         {
             var nome = "manager";
-            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests, qualquerValor: true, decimal.One, 2, nome);
+            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq, qualquerValor: true, decimal.One, 2, nome);
             aprovacao.ApprovalByQuery = true;
             aprovacao.Description = "teste";
             aprovacao.WtmCode = 1;
@@ -567,7 +567,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void A_Consulta_Dever_Deve_Possuir_Duas_Colunas()
         {
             var nome = "manager";
-            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests, qualquerValor: true, decimal.One, 2, nome);
+            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq, qualquerValor: true, decimal.One, 2, nome);
             aprovacao.ApprovalByQuery = true;
             aprovacao.Description = "teste";
             aprovacao.WtmCode = 1;
@@ -581,7 +581,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void A_Consulta_Dever_Deve_Possuir_Duas_Colunas_A_Primeira_Deve_Ser_Do_Tipo_booleano()
         {
             var nome = "manager";
-            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests, qualquerValor: true, decimal.One, 2, nome);
+            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq, qualquerValor: true, decimal.One, 2, nome);
             aprovacao.ApprovalByQuery = true;
             aprovacao.Description = "teste";
             aprovacao.WtmCode = 1;
@@ -595,7 +595,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
         public void A_Consulta_Dever_Deve_Possuir_Duas_Colunas_A_Segunda_Deve_Ser_Do_Tipo_Texto()
         {
             var nome = "manager";
-            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.purchaseRequests, qualquerValor: true, decimal.One, 2, nome);
+            var aprovacao = Criar_Um_Momdelo_De_Aprovacao_Padrao(1, ApprovalRangeTypeEnum.BySeq, qualquerValor: true, decimal.One, 2, nome);
             aprovacao.ApprovalByQuery = true;
             aprovacao.Description = "teste";
             aprovacao.WtmCode = 1;
@@ -694,7 +694,7 @@ namespace ContractOneTesteNUnit.ApprovalTests
             var range = ApprovalPattern.CreateNewRange();
             Assert.IsNotNull(range);
             Assert.IsTrue(range.AnyValue);
-            Assert.AreEqual(range.ApprovalRangeTypeEnum, ApprovalRangeTypeEnum.purchaseRequests);
+            Assert.AreEqual(range.ApprovalRangeTypeEnum, ApprovalRangeTypeEnum.BySeq);
             Assert.IsTrue(range.Sequences.Any());
         }
 

@@ -188,7 +188,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             // The true flag with 0.0M..0.0M bounds sets up a single total range that the setup
             // contract is expected to fall into. Without a matching range, no approval levels
             // would be written.
-            var c_ApprovalRange = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.RangeTotal, 0.0M, 0.0M, c_ApprovalSeqs);
+            var c_ApprovalRange = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.BySeq, 0.0M, 0.0M, c_ApprovalSeqs);
             c_ApprovalRanges.Add(c_ApprovalRange);
 
             // The two false flags keep the pattern non-automatic. With automatic approval, the
