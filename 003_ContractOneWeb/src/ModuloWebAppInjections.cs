@@ -526,9 +526,7 @@ namespace ContractOne.Web{
             services.AddScoped<IContractAdditiveRepository,ContractAdditiveRepository>();
 #endif
             services.AddScoped<IContractTaxRepository,ContractTaxRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDiscountRepository,ContractDiscountRepository>();
-#endif
             services.AddScoped<IContractDocumentRepository,ContractOne.Infra.Contracts.ContractDocuments.ContractDocumentRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDocumentAttachRepository, ContractDocumentAttachRepository>();
@@ -606,8 +604,8 @@ namespace ContractOne.Web{
             services.AddScoped<IUserFieldDHistRepository,UserFieldDHistRepository>();
             services.AddScoped<IUserFieldDRepository,UserFieldDRepository>();
             services.AddScoped<IUserValidationRepository,UserValidationRepository>();
-            services.AddScoped<IQuotationSupplyAttachRepository,QuotationSupplyAttachRepository>();
 #endif
+            services.AddScoped<IQuotationSupplyAttachRepository,QuotationSupplyAttachRepository>();
             services.AddScoped<IDefaultReasonRepository,DefaultReasonRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDownPaymentRepository,ContractDownPaymentRepository>();

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ContractLine = ContractOne.Domain.Contracts.ContractLines.ContractLine;
 
 namespace ContractOne.Infra.Contracts
 {

@@ -6,7 +6,6 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Measurements;
 using Obberel.DI;
-using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Infra.Measurements;
 

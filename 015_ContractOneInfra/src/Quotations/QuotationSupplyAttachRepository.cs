@@ -25,6 +25,8 @@ namespace ContractOne.Infra.Quotations
             return this.GetRecordBy(x => x.Id == Id);
         }
 
+        public List<QuotationSupplyAttach> GetAll() => GetAll(null);
+
         public List<QuotationSupplyAttach> GetByQuotationId(int QuotationId)
         {
             // The filter compares the attachment's own Id with the quotation id passed in, so it

@@ -33,6 +33,8 @@ namespace ContractOne.Infra.Contracts.ContractDiscounts
             return GetRecordBy(x => x.Id == id);
         }
 
+        public Domain.Contracts.ContractDiscounts.ContractDiscount Get(int id) => GetByKey(id);
+
         public void Remove(Domain.Contracts.ContractDiscounts.ContractDiscount contractDiscount)
         {
             Remove(null, contractDiscount);
