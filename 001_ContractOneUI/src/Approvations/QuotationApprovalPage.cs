@@ -24,7 +24,6 @@ using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using ContractOne.UI.Extensions;
 using ContractOne.UI.Properties;
-using ContractOne.UI.Supply.Quotations;
 using ContractOne.DI.Sbo;
 using System.Windows.Forms.Design;
 using ContractOne.DI.Settings.DefaultReasons;
