@@ -329,9 +329,9 @@ namespace ContractOneTesteNUnit.ContratosTestes
             var seqs = new List<ApprovalPatternSeq> { seq };
             // Orders the sequences and sets their state before they are attached to the range.
             ApprovalPatternSeq.PutInSequenceAndModifyState(seqs);
-            var range = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(sequence: seqs);
+            var range = ModelosAprovacoes.Cria_Intervalo_De_Modelo_De_Aprovacao(true, ApprovalRangeTypeEnum.BySeq, 0, 0, seqs);
             var ranges = new List<ApprovalPatternRange> { range };
-            var approval = ModelosAprovacoes.Cria_Modelo_de_Aprovacao(patternRanges: ranges);
+            var approval = ModelosAprovacoes.Cria_Modelo_de_Aprovacao(ApprovalPlaceEnum.Contract, false, false, ranges);
             approval.Add();
 
             var contract = GetSetupContract();
@@ -523,7 +523,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         /// </summary>
         public void Cria_e_Adiciona_Modelo_de_Aprovacao_Automatico()
         {
-            var approval = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            var approval = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
             approval.Add();
         }
 
@@ -560,7 +560,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Dve_Permitir_Adicionar_Contrato_de_Cliente_Com_Item_Medicao_Sem_Preco()
         {
             Cria_e_Adiciona_Modelo_de_Aprovacao_Automatico();
-            var contrato = CreateContract();
+            var contrato = CreateContract(ContractTypeEnum.Customer);
             // A customer contract accepts price 0 on lines billed by measurement; the other
             // billing types must still have a price, which the asserts below confirm.
             contrato.Lines.Where(c => c.IsBillingByMeasurement()).ToList().ForEach(c => c.PriceUnit = 0);
@@ -575,7 +575,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void Nao_Dve_Permitir_Adicionar_Contrato_de_Cliente_Com_Item_Recorrente_Sem_Preco()
         {
             Cria_e_Adiciona_Modelo_de_Aprovacao_Automatico();
-            var contrato = CreateContract();
+            var contrato = CreateContract(ContractTypeEnum.Customer);
             // A customer line billed by line value with price 0 makes Add throw
             // LessOrEqualZeroException.
             contrato.Lines.Where(c => c.IsBillingByLineValue()).ToList().ForEach(c => c.PriceUnit = 0);

@@ -236,10 +236,10 @@ public class MeasurementTaxTest : MeasurementTestBase
 
     private Measurement CriarMedicaoComImposto(decimal guarantee = 0, decimal baseTributavel = 100, bool withDiscount = false)
     {
-        var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+        var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Measurement);
         approvalPattern.Add();
         
-        var contract = GetSetupContract(withDiscount);
+        var contract = GetSetupContract(withDiscount, false);
 
         //Muda a base de todas as linhas para testar o calculo com a base diferente
         if (baseTributavel != 100)
@@ -294,7 +294,7 @@ public class MeasurementTaxTest : MeasurementTestBase
     {
         var measurement = CriarMedicaoComImposto();
 
-        MeasurementTestApproval.Cria_Sequencia_De_Aprovacao_De_Medicao();
+        MeasurementTestApproval.Cria_Sequencia_De_Aprovacao_De_Medicao("manager");
         Assert.DoesNotThrow(() => measurement.Add());
 
         var savedMeasurement = Factory.DBContractOne.GetByKey<Measurement>(measurement.Id);
