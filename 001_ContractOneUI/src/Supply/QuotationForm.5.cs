@@ -440,7 +440,7 @@ namespace ContractOne.UI.Supply
                     printingSystem1.PageSettings.SaveToXml(PrintPreview);
                     var content = File.ReadAllBytes(PrintPreview);
 
-                    layoutSettings.LayoutSettingsTypeEnum = LayoutSettingsTypeEnum.QuotationForm;
+                    layoutSettings.LayoutSettingsTypeEnum = LayoutSettingsTypeEnum.QuotationPrintLayout;
                     layoutSettings.Archive = new MemoryStream(content);
                     layoutSettings.FileName = Path.GetFileName(PrintPreview);
                     layoutSettings.ExtensionFile = Path.GetExtension(PrintPreview);
