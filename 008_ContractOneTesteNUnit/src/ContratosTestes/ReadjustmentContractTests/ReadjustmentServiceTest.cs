@@ -503,7 +503,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
 
             // An empty instalment list must be rejected with an exception rather than producing an
             // additive.
-            Assert.Throws<Exception>(() => _readjustmentService.ValidInstallmentsFromReadjustment(linhaParcelada, parcelas, false),
+            Assert.Throws<Exception>(() => _readjustmentService.ValidInstallmentsFromReadjustment(linhaParcelada, parcelas, false, null),
                 $"Não existe parcela para reajuste com status em aberto para ao item [1] - [Qualquer Item]");
         }
 

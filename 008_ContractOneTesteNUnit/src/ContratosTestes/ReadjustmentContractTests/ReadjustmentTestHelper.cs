@@ -131,14 +131,14 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
         {
             var financialIndex = DBContractOne.CreateObject<FinancialIndex>();
             financialIndex.Symbol = "IGPM";
-            financialIndex.IndexCategory = eIndexCategory.Mercado;
+            financialIndex.IndexCategory = eIndexCategory.eMarket;
             financialIndex.Name = "Índice Geral de Preço de Mercado";
-            financialIndex.CorrectionType = eCorrectionType.Juros_Compostos;
-            financialIndex.CorrectionMode = eCorrectionMode.Mensal;
+            financialIndex.CorrectionType = eCorrectionType.Monthly;
+            financialIndex.CorrectionMode = eCorrectionMode.eBefore;
             // Uses the same two decimal places as the quotations from Cria_Cotacao.
             financialIndex.DecimalPlacesIndex = 2;
             financialIndex.DaysUseful = false;
-            financialIndex.SourceIndex = eSourceIndex.Caixa_Economica_Federal;
+            financialIndex.SourceIndex = eSourceIndex.Federal;
             financialIndex.SourceState = "GO";
             financialIndex.SourceCounty = "1";
             financialIndex.SourceCodeCounty = 975;
@@ -154,7 +154,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
             var quotation = DBContractOne.CreateObject<FinancialIndexQuotation>();
             quotation.DateQotation = dateQuotation;
             quotation.AmountIndex = amountIndex;
-            quotation.QuotationTypeEnum = eFinancialIndexQuotationType.Manual;
+            quotation.QuotationTypeEnum = eFinancialIndexQuotationType.eReal;
             quotation.DecimalPlacesIndex = 2;
             return quotation;
         }
@@ -178,13 +178,14 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
         {
             var setting = new Setting();
             // Takes every readjustment line with an index date from now through twelve months
-            // ahead, with no partner, billing type or contract filter.
-            var readjustmentsFilters = new ReadjustmentQueryFilters(queryTypeEnum: ReadjustmentQueryTypeEnum.All,
-                contractBillingType: 0,
+            // ahead, with no partner, classification or contract filter.
+            var readjustmentsFilters = new ReadjustmentQueryFilters(companyId: 0,
                 cardCode: "",
-                financialIndexDateFrom: DateTime.Now,
-                financialIndexDateTo: DateTime.Now.AddMonths(12),
-                contractCode: 0);
+                contractId: 0,
+                representative: "",
+                startDate: DateTime.Now,
+                endDate: DateTime.Now.AddMonths(12),
+                classificationId: 0);
             return this._readjustmentService.GetReadjustments(readjustmentsFilters, setting.ConsiderCalculatedQuantityWhenReleasing);
         }
 
@@ -238,7 +239,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
 
         internal IReadjustmentDiffParam GetDiffParams()
         {
-            return new ReadjustmentDiffParam().SetCustomerParams(default, "I0001", "Item de Teste", "UN", 14, ReajustmentDiffBusinessPartnerSource.ContractLine)
+            return new ReadjustmentDiffParam().SetCustomerParams(default, "I0001", "Item de Teste", "UN", 14, ReajustmentDiffBusinessPartnerSource.ContractBusinessPartner)
                                       .SetProviderParams(default, "I0001", "Item de Teste", "UN", 7);
         }
     }
