@@ -25,7 +25,7 @@ namespace ContractOneTesteNUnit.HistoricsTests
             userField.EditSize = 100;
             userField.OnSap = false;
             userField.DefaultVal = "";
-            userField.DocumentType = ContractOne.DI.Approvals.ApprovalPlaceEnum.Document;
+            userField.DocumentType = ContractOne.DI.Approvals.ApprovalPlaceEnum.Contract;
             userField.DocumentLineType = UserFieldDocumentLineTypeEnum.Header;
             userField.ValidValues = "";
             userField.Required = false;

@@ -25,7 +25,7 @@ public class ImportationServiceHelper : TestBase
 
 	 public void Cria_Modelo_de_Aprovacao()
 	 {
-		var modeloDeAprovacao = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DocumentoDeVenda);
+		var modeloDeAprovacao = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
 
 		modeloDeAprovacao.Add();
     }
@@ -69,7 +69,7 @@ public class ImportationServiceHelper : TestBase
         
 
         line.DocEntry = 1;
-		line.TreeType = "0";
+		line.TreeType = 0;
 		line.ItemCode = "I01827";
 		line.Dscription = "Qualquer item";
 		line.Quantity = 4;
@@ -155,7 +155,7 @@ public class ImportationServiceHelper : TestBase
 
 		var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
-		documentImport.IntegrationSource = (int)IntegrationSourceEnum.Sbo;
+		documentImport.IntegrationSource = (int)IntegrationSourceEnum.SalesOrder;
 		documentImport.StatusImportEnum = ImportStatusEnum.WaintingImportation;
 		documentImport.ObjTypeEnum = BoObjectTypes.oQuotations;
 
@@ -192,7 +192,7 @@ public class ImportationServiceHelper : TestBase
 
         var documentImport = DBContractOne.CreateObject<DocumentImport>();
 
-        documentImport.IntegrationSource = (int)IntegrationSourceEnum.Sbn;
+        documentImport.IntegrationSource = (int)IntegrationSourceEnum.PurchaseOrder;
         documentImport.StatusImportEnum = ImportStatusEnum.WaintingImportation;
         documentImport.ObjTypeEnum = BoObjectTypes.oPurchaseQuotations;
 

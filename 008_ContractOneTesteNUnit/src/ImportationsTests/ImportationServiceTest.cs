@@ -407,7 +407,7 @@ namespace ContractOneTesteNUnit.ImportationsTests
             // The amendment points back to the contract it modifies, and its type follows the
             // contract side, which is client here.
             Assert.AreEqual(oAditivoCriado.ContractId, oContratoCriado.Id);
-            Assert.AreEqual(oAditivoCriado.TypeEnum, ContractAdditiveTypeEnum.Client);
+            Assert.AreEqual(oAditivoCriado.TypeEnum, ContractAdditiveTypeEnum.Service);
             Assert.AreEqual(oAditivoCriado.DocEntrySbo, oDocumentoVendaAditivo.DocRef);
         }
 

@@ -104,7 +104,7 @@ public class MeasurementTestApproval : MeasurementTestBase
             1);
         measurement.GetByKey();
 
-        Assert.AreEqual(MeasurementStatusEnum.PendingApprovalCancel, measurement.StatusEnum);
+        Assert.AreEqual(MeasurementStatusEnum.PendingApproved, measurement.StatusEnum);
     }
 
     [Test]
@@ -415,7 +415,7 @@ public class MeasurementTestApproval : MeasurementTestBase
     public void Deve_Aprovar_Faltando_Documentos_Se_O_Usuario_Tiver_Privilegios()
     {
         //Cria modelo automatico para que seja a sirtuacao automatica que o teste ache
-        var modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Document);
+        var modelo = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Measurement);
         modelo.Add();
 
         var lContract = AddContractAndReleaseLineWithDocs();

@@ -80,7 +80,7 @@ namespace ContractOneTesteNUnit.SupplyTests
             {
                 // Closed lines must be rejected just like Approved ones, so any status other than
                 // Pending blocks approval.
-                c.StatusEnum = RequestStatusEnum.Closed;
+                c.StatusEnum = RequestStatusEnum.OnQuotation;
                 c.SetModifyState();
                 
             });

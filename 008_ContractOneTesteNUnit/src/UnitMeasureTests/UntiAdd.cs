@@ -28,7 +28,7 @@ public class UntiAdd : TestBase
     {
         var unit = DBContractOne.CreateObject<UnitMeasure>();
         unit.Name = "Metro";
-        unit.TypeEnum = UnitTypeEnum.EnumeratedUnit;
+        unit.TypeEnum = UnitTypeEnum.Length;
         unit.TypeValue = 1;
 
 
@@ -52,7 +52,7 @@ public class UntiAdd : TestBase
         var unit = DBContractOne.CreateObject<UnitMeasure>();
         unit.Name = "Metro";
         unit.Symbol = "m";
-        unit.TypeEnum = UnitTypeEnum.EnumeratedUnit;
+        unit.TypeEnum = UnitTypeEnum.Length;
 
         Assert.Throws<ArgumentException>(() => unit.Add(), "O Valor da Conversão deve ser diferente de zero.");
     }
@@ -67,7 +67,7 @@ public class UntiAdd : TestBase
 
         unit.Name = "Metro";
         unit.Symbol = "mtr";
-        unit.TypeEnum = UnitTypeEnum.EnumeratedUnit;
+        unit.TypeEnum = UnitTypeEnum.Length;
         unit.TypeValue = 1;
         unit.DecForQuantity = 2;
         unit.DecForValue = 2;
@@ -77,7 +77,7 @@ public class UntiAdd : TestBase
         var loadedUnit = DBContractOne.GetByKey<UnitMeasure>(unit.Symbol);
         Assert.AreEqual(loadedUnit.Name, "Metro");
         Assert.AreEqual(loadedUnit.Symbol, "mtr");
-        Assert.AreEqual(loadedUnit.TypeEnum, UnitTypeEnum.EnumeratedUnit);
+        Assert.AreEqual(loadedUnit.TypeEnum, UnitTypeEnum.Length);
         Assert.AreEqual(loadedUnit.TypeValue, 1);
         Assert.AreEqual(loadedUnit.DecForQuantity, 2);
         Assert.AreEqual(loadedUnit.DecForValue, 2);
@@ -105,7 +105,7 @@ public class UntiAdd : TestBase
         var unidadeM = DBContractOne.CreateObject<UnitMeasure>();
         unidadeM.Name = "Metro";
         unidadeM.Symbol = "m";
-        unidadeM.TypeEnum = UnitTypeEnum.EnumeratedUnit;
+        unidadeM.TypeEnum = UnitTypeEnum.Length;
         unidadeM.TypeValue = 1;
         // Renames the first existing unit to "m", which clashes with the default "m" unit, so
         // Update must be rejected along with Add.
@@ -126,7 +126,7 @@ public class UntiAdd : TestBase
         var unidade = DBContractOne.CreateObject<UnitMeasure>();
         unidade.Name = "NovaUnidade";
         unidade.Symbol = "nv";
-        unidade.TypeEnum = UnitTypeEnum.EnumeratedUnit;
+        unidade.TypeEnum = UnitTypeEnum.Length;
         unidade.TypeValue = 1;
         unidade.DecForQuantity = casasDecimais;
 
@@ -147,7 +147,7 @@ public class UntiAdd : TestBase
         var unidade = DBContractOne.CreateObject<UnitMeasure>();
         unidade.Name = "NovaUnidade";
         unidade.Symbol = "nv";
-        unidade.TypeEnum = UnitTypeEnum.EnumeratedUnit;
+        unidade.TypeEnum = UnitTypeEnum.Length;
         unidade.TypeValue = 1;
         unidade.DecForValue = casasDecimais;
 

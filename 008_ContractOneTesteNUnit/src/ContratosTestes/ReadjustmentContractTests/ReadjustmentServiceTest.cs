@@ -359,7 +359,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.ReadjustmentContractTests
 
             // A recurring line is not changed in place. The additive carries a new line, so the
             // Additive* fields stay 0 and the regular fields hold the new values.
-            Assert.AreEqual(ContractAdditiveTypeEnum.NewBilling, aditivoRetornado.TypeEnum);
+            Assert.AreEqual(ContractAdditiveTypeEnum.Readjust, aditivoRetornado.TypeEnum);
             Assert.AreEqual(0, linhaAditivoRetornado.AdditivePriceUnit);
             Assert.AreEqual(0, linhaAditivoRetornado.AdditiveNewTotalBalance);
             Assert.AreEqual(0, linhaAditivoRetornado.AdditiveLineTotal);

@@ -124,7 +124,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[0];
 
-            var planilhaDeContrato = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ErrorContract);
+            var planilhaDeContrato = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ReimportHeader);
 
             return planilhaDeContrato;
         }
@@ -140,7 +140,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
 
             // Items with errors are read as ErrorLine, unlike the normal item read, which uses
             // Contract.
-            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ErrorLine);
+            var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ReimportLine);
 
             return planilhaDeItens;
         }
@@ -163,7 +163,7 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
         public void Adiciona_Modelo_De_Aprovacao_De_Contrato()
         {
             // pega o modelo
-            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Document);
+            var approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.Contract);
 
             // adiciona o modelo
             approvalPattern.Add();
