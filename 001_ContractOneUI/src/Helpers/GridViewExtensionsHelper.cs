@@ -114,7 +114,7 @@ namespace ContractOne.UI.Helpers
         {
             // This reads payment terms through the repository instead of the generic adapter, so
             // the key keeps whatever type column 0 has in the returned table.
-            var dataTable = _paymentTermRepository.GetPaymentTermsByGroupNumInt(dataBase: _companyDb);
+            var dataTable = _paymentTermRepository.GetPaymentTermsByGroupNumInt(companyDb: _companyDb);
             // Column 0 becomes the key and column 1 becomes the text. ToDictionary throws if two
             // rows share the same column 0 value, and throws if a column 0 value is null. A null
             // in column 1 gives a null display text.

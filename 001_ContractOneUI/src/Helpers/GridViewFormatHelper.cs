@@ -1,3 +1,4 @@
+using ContractOne.Common.Extentions;
 using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Approvals;
@@ -162,7 +163,7 @@ namespace ContractOne.UI.Helpers
             // The DocTotal column is formatted only when SumDec is set. For example, a SumDec of 3
             // gives the format "n3", so 1234.5 is shown as 1,234.500. When SumDec is zero or null,
             // the grid's default format stays.
-            if (!administration.SumDec.IsZeroOrNull())
+            if (!ContractOne.Domain.Extensions.ConvertionsExtensions.IsZeroOrNull(administration.SumDec))
                 gridViewToFormat.Columns[ContractDownPayment.FieldsName.DocTotal].DisplayFormat.FormatString = "n" + administration.SumDec;
         }
 
@@ -877,15 +878,12 @@ namespace ContractOne.UI.Helpers
 
         private static bool CheckApproval(Measurement msr)
         {
-            // Both Approved and ApprovedByDraft count as approved for invoices.
-            return msr.StatusInvoiceEnum == MeasurementStatusInvoiceEnum.Approved
-                || msr.StatusInvoiceEnum == MeasurementStatusInvoiceEnum.ApprovedByDraft;
+            return msr.StatusInvoiceEnum == MeasurementStatusInvoiceEnum.Approved;
         }
 
         private static bool CheckApprovalPurchaseOrder(Measurement msr)
         {
-            return msr.StatusPurchaseOrderEnum == MeasurementStatusInvoiceEnum.Approved
-                || msr.StatusPurchaseOrderEnum == MeasurementStatusInvoiceEnum.ApprovedByDraft;
+            return msr.StatusPurchaseOrderEnum == MeasurementStatusInvoiceEnum.Approved;
         }
 
         internal static void FormatMeasurementLine(DevExpress.XtraGrid.Views.Grid.GridView gridViewMsrLine, DBContractOne db, CenterConstHelper centerConstHelper)
@@ -1220,10 +1218,10 @@ namespace ContractOne.UI.Helpers
         public static KeyValuePair<string, Dictionary<object, string>> GetDocumentModels(string fieldName)
         {
             Dictionary<object, string> paymentModelsDictionary = new Dictionary<object, string>();
-            // Each enum member's name becomes the caption and its integer value becomes the key.
-            // Two members with the same value make Add throw.
-            foreach (object value in Enum.GetValues(typeof(eDocumentModelID)))
-                paymentModelsDictionary.Add(value.To<int>(), value.ToString());
+            // Each document model of the company (ONFM) gives its name as the caption and its
+            // entry as the key.
+            foreach (var model in DBContractOne.GetAll<DocumentModel>())
+                paymentModelsDictionary.Add(model.AbsEntry, model.NfmName);
             var d1 = new KeyValuePair<string, Dictionary<object, string>>(fieldName, paymentModelsDictionary);
             return d1;
         }
@@ -1239,15 +1237,12 @@ namespace ContractOne.UI.Helpers
         internal static void FormatAdditiveColors(this DevExpress.XtraGrid.Views.Grid.GridView gridViewAdditive)
         {
             Dictionary<ContractStatusEnum, Scenario> listStatusColorConfig = new Dictionary<ContractStatusEnum, Scenario>();
-            listStatusColorConfig.Add(ContractStatusEnum.New, Scenario.StatusNewAdd);
-            listStatusColorConfig.Add(ContractStatusEnum.ReleasedToApprovalProcedure, Scenario.StatusReleasedToApprovalProcedureAdd);
-            listStatusColorConfig.Add(ContractStatusEnum.AwaitingAnalyzerApproval, Scenario.StatusAwaitingAnalyzerApprovalAdd);
-            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.StatusApprovedAdd);
-            listStatusColorConfig.Add(ContractStatusEnum.DisApproved, Scenario.StatusDisApprovedAdd);
-            listStatusColorConfig.Add(ContractStatusEnum.ApprovalCanceled, Scenario.StatusApprovalCanceledAdd);
+            listStatusColorConfig.Add(ContractStatusEnum.PendingApproval, Scenario.AdditivePendingApproval);
+            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.AdditiveApproved);
+            listStatusColorConfig.Add(ContractStatusEnum.Disapproved, Scenario.AdditiveDisapproved);
             // Canceled reuses the guarantee scenario here, so additive rows and guarantee rows
             // share that cancel colour.
-            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.StatusCanceledGar);
+            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.ContractGuaranteePaymentCanceled);
 
             var allStates = DBContractOne.GetAll<ContractStatus>();
             foreach (ContractStatus contractStatus in allStates)
@@ -1280,15 +1275,12 @@ namespace ContractOne.UI.Helpers
         internal static void FormatDownPayColors(DevExpress.XtraGrid.Views.Grid.GridView gridViewDownPayment)
         {
             Dictionary<ContractStatusEnum, Scenario> listStatusColorConfig = new Dictionary<ContractStatusEnum, Scenario>();
-            listStatusColorConfig.Add(ContractStatusEnum.New, Scenario.StatusNewDown);
-            listStatusColorConfig.Add(ContractStatusEnum.ReleasedToApprovalProcedure, Scenario.StatusReleasedToApprovalProcedureDown);
-            listStatusColorConfig.Add(ContractStatusEnum.Generated, Scenario.StatusGenerateDown);
-            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.StatusApprovedDown);
-            listStatusColorConfig.Add(ContractStatusEnum.DisApproved, Scenario.StatusDisApprovedDown);
-            listStatusColorConfig.Add(ContractStatusEnum.ApprovalCanceled, Scenario.StatusApprovalCanceledDown);
-            listStatusColorConfig.Add(ContractStatusEnum.AwaitingAnalyzerApproval, Scenario.StatusAwaitingAnalyzerApprovalDown);
+            listStatusColorConfig.Add(ContractStatusEnum.PendingApproval, Scenario.ContractDownPendingApproval);
+            listStatusColorConfig.Add(ContractStatusEnum.PaymentProvisioned, Scenario.ContractDownPaymentProvisioned);
+            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.ContractDownApproved);
+            listStatusColorConfig.Add(ContractStatusEnum.Disapproved, Scenario.ContractDownDisapproved);
             // Canceled reuses the guarantee scenario, as the additive and disagreement maps do.
-            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.StatusCanceledGar);
+            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.ContractGuaranteePaymentCanceled);
 
             var allStates = DBContractOne.GetAll<ContractStatus>();
             foreach (ContractStatus contractStatus in allStates)
@@ -1314,15 +1306,12 @@ namespace ContractOne.UI.Helpers
         internal static void FormatContractColors(DevExpress.XtraGrid.Views.Grid.GridView gridViewContract)
         {
             Dictionary<ContractStatusEnum, Scenario> listStatusColorConfig = new Dictionary<ContractStatusEnum, Scenario>();
-            listStatusColorConfig.Add(ContractStatusEnum.New, Scenario.StatusNew);
-            listStatusColorConfig.Add(ContractStatusEnum.ReleasedToApprovalProcedure, Scenario.StatusReleasedForApprovalProvess);
-            listStatusColorConfig.Add(ContractStatusEnum.AwaitingAnalyzerApproval, Scenario.StatusAwaitingApproval);
-            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.StatusApproved);
-            listStatusColorConfig.Add(ContractStatusEnum.DisApproved, Scenario.StatusDisaproved);
-            listStatusColorConfig.Add(ContractStatusEnum.ApprovalCanceled, Scenario.StatusCancelApprovalProcess);
-            listStatusColorConfig.Add(ContractStatusEnum.Discount, Scenario.StatusDiscount);
-            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.StatusCanceled);
-            listStatusColorConfig.Add(ContractStatusEnum.Closed, Scenario.StatusClosed);
+            listStatusColorConfig.Add(ContractStatusEnum.PendingApproval, Scenario.ContractPendingApproval);
+            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.ContractApproved);
+            listStatusColorConfig.Add(ContractStatusEnum.Disapproved, Scenario.ContractDisapproved);
+            listStatusColorConfig.Add(ContractStatusEnum.Disagreement, Scenario.ContractDisagreement);
+            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.ContractCanceled);
+            listStatusColorConfig.Add(ContractStatusEnum.Closed, Scenario.ContractClosed);
 
             var allStates = DBContractOne.GetAll<ContractStatus>();
             foreach (ContractStatus contractStatus in allStates)
@@ -1346,11 +1335,10 @@ namespace ContractOne.UI.Helpers
         internal static void FormatMeasurementColors(DevExpress.XtraGrid.Views.Grid.GridView gridViewMeasurement)
         {
             Dictionary<MeasurementStatusEnum, Scenario> listStatusColorConfig = new Dictionary<MeasurementStatusEnum, Scenario>();
-            listStatusColorConfig.Add(MeasurementStatusEnum.ApprovalWaiting, Scenario.StatusApprovalWaitingMsr);
-            listStatusColorConfig.Add(MeasurementStatusEnum.Approved, Scenario.StatusApprovedMsr);
-            listStatusColorConfig.Add(MeasurementStatusEnum.Disaproved, Scenario.StatusDisapprovedMsr);
-            listStatusColorConfig.Add(MeasurementStatusEnum.Canceled, Scenario.StatusCanceledMsr);
-            listStatusColorConfig.Add(MeasurementStatusEnum.ApprovalCanceled, Scenario.StatusApprovalCanceledMsr);
+            listStatusColorConfig.Add(MeasurementStatusEnum.PendingApproved, Scenario.MeasurementPendingApproved);
+            listStatusColorConfig.Add(MeasurementStatusEnum.Approved, Scenario.MeasurementApproved);
+            listStatusColorConfig.Add(MeasurementStatusEnum.Disapproved, Scenario.MeasurementDisapproved);
+            listStatusColorConfig.Add(MeasurementStatusEnum.Canceled, Scenario.MeasurementCanceled);
 
             var allStates = DBContractOne.GetAll<MeasurementStatus>();
             foreach (MeasurementStatus measurementStatus in allStates)
@@ -1374,14 +1362,10 @@ namespace ContractOne.UI.Helpers
         internal static void FormatGuaranteeColors(DevExpress.XtraGrid.Views.Grid.GridView gridViewGuarantee)
         {
             Dictionary<ContractStatusEnum, Scenario> listStatusColorConfig = new Dictionary<ContractStatusEnum, Scenario>();
-            listStatusColorConfig.Add(ContractStatusEnum.New, Scenario.StatusNewGar);
-            listStatusColorConfig.Add(ContractStatusEnum.ReleasedToApprovalProcedure, Scenario.StatusReleasedToApprovalProcedureGar);
-            listStatusColorConfig.Add(ContractStatusEnum.AwaitingAnalyzerApproval, Scenario.StatusAwaitingAnalyzerApprovalGar);
-            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.StatusApprovedGar);
-            listStatusColorConfig.Add(ContractStatusEnum.DisApproved, Scenario.StatusDisApprovedGar);
-            listStatusColorConfig.Add(ContractStatusEnum.ApprovalCanceled, Scenario.StatusApprovalCanceledGar);
-            listStatusColorConfig.Add(ContractStatusEnum.Discount, Scenario.StatusDiscountGar);
-            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.StatusCanceledGar);
+            listStatusColorConfig.Add(ContractStatusEnum.PendingApproval, Scenario.ContractGuaranteePaymentPendingApproval);
+            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.ContractGuaranteePaymentApproved);
+            listStatusColorConfig.Add(ContractStatusEnum.Disapproved, Scenario.ContractGuaranteePaymentDisapproved);
+            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.ContractGuaranteePaymentCanceled);
 
             var allStates = DBContractOne.GetAll<ContractStatus>();
             foreach (ContractStatus contractStatus in allStates)
@@ -1406,14 +1390,11 @@ namespace ContractOne.UI.Helpers
         internal static void FormatDisagreementColors(DevExpress.XtraGrid.Views.Grid.GridView gridViewDisagreement)
         {
             Dictionary<ContractStatusEnum, Scenario> listStatusColorConfig = new Dictionary<ContractStatusEnum, Scenario>();
-            listStatusColorConfig.Add(ContractStatusEnum.New, Scenario.StatusNewDisCont);
-            listStatusColorConfig.Add(ContractStatusEnum.ReleasedToApprovalProcedure, Scenario.StatusReleasedToApprovalProcedureDisCont);
-            listStatusColorConfig.Add(ContractStatusEnum.AwaitingAnalyzerApproval, Scenario.StatusAwaitingAnalyzerApprovalDisCont);
-            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.StatusApprovedDisCont);
-            listStatusColorConfig.Add(ContractStatusEnum.DisApproved, Scenario.StatusDisApprovedDisCont);
-            listStatusColorConfig.Add(ContractStatusEnum.ApprovalCanceled, Scenario.StatusApprovalCanceledDisCont);
+            listStatusColorConfig.Add(ContractStatusEnum.PendingApproval, Scenario.DisagreementPendingApproval);
+            listStatusColorConfig.Add(ContractStatusEnum.Approved, Scenario.DisagreementApproved);
+            listStatusColorConfig.Add(ContractStatusEnum.Disapproved, Scenario.DisagreementDisapproved);
             // Canceled reuses the guarantee scenario as well.
-            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.StatusCanceledGar);
+            listStatusColorConfig.Add(ContractStatusEnum.Canceled, Scenario.ContractGuaranteePaymentCanceled);
 
             var allStates = DBContractOne.GetAll<ContractStatus>();
             foreach (ContractStatus contractStatus in allStates)
@@ -1489,7 +1470,7 @@ namespace ContractOne.UI.Helpers
                 sumDecsEdit.EditFormat.FormatString = "{0:n2}"; // força 2 casas decimais
                 sumDecsEdit.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                 sumDecsEdit.DisplayFormat.FormatString = "{0:n2}"; // força 2 casas decimais
-                sumDecsEdit.Mask.EditMask = Fmt("n{0}", decimalPlaces);
+                sumDecsEdit.Mask.EditMask = "n{0}".Fmt(decimalPlaces);
 
                 gridView.Columns[column].ColumnEdit = sumDecsEdit;
             }
