@@ -172,14 +172,14 @@ namespace ContractOne.UI.Budget
         private void OpenFormSteps(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             var item = GetStepSelected();
-            // Task steps open the task form for their origin task. Composition and kit steps open
+            // Task steps open the task form for their origin task. Material and service steps open
             // the item record for the code in the clicked cell. Any other step type does nothing.
             if (item.BudgetTypeEnum == BudgetTypeEnum.Task)
             {
                 var _task = DBContractOne.GetByKey<DI.Budget.Task>(item.OriginTaskId);
                 ShowTaskFormAddMode(_task);
             }
-            else if (item.BudgetTypeEnum == BudgetTypeEnum.Composition || item.BudgetTypeEnum == BudgetTypeEnum.Kit)
+            else if (item.BudgetTypeEnum == BudgetTypeEnum.Material || item.BudgetTypeEnum == BudgetTypeEnum.Service)
             {
                 // Columns[0] is passed only so the handler can reach the steps tree list.
                 OpenSAPFormByLinkedButton(grdSteps.Columns[0], BoLinkedObject.oItems);
@@ -190,14 +190,14 @@ namespace ContractOne.UI.Budget
             // The task is looked up by the Id of the focused node, so the focused row must be the
             // one whose button was pressed.
             var itemTask = DBContractOne.GetByKey<ContractOne.DI.Budget.Task>(((TreeList)grdItems).FocusedNode.GetValue("Id").To<int>(), "Task");
-            // Service tasks open the task form. Item and material tasks open the item record for
+            // Service tasks open the task form. Manpower and material tasks open the item record for
             // the code in the clicked cell. Any other task type does nothing.
             if (itemTask.TaskTypeEnum == DI.Budget.TaskTypeEnum.Service)
             {
                 var task = DBContractOne.GetByKey<DI.Budget.Task>(itemTask.Id);
                 ShowTaskFormAddMode(task);
             }
-            else if (itemTask.TaskTypeEnum == DI.Budget.TaskTypeEnum.Item || itemTask.TaskTypeEnum == DI.Budget.TaskTypeEnum.Material)
+            else if (itemTask.TaskTypeEnum == DI.Budget.TaskTypeEnum.Manpower || itemTask.TaskTypeEnum == DI.Budget.TaskTypeEnum.Material)
             {
                 OpenSAPFormByLinkedButton(grdItems.Columns[0], BoLinkedObject.oItems);
             }
