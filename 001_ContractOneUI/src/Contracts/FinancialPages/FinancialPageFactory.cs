@@ -312,7 +312,7 @@ public class FinancialPageFactory
 
     private MeasurementInstallmentsPage GetMsrInstallmentsProvisionedPage()
         => _msrInstallmentsProvisioned ??= new MeasurementInstallmentsPage(
-            _contractForm, _contractForm.gridViewBilled, DI.Measurements.MeasurementStatusEnum.Provisioned);
+            _contractForm, _contractForm.gridViewBilled, DI.Measurements.MeasurementStatusEnum.PaymentProvisioned);
 
     /// <summary>
     /// Resets every other link to regular weight and bolds the pressed item. A null item, which

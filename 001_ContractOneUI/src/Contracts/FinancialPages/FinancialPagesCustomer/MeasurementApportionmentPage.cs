@@ -128,8 +128,8 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesCustomer
         {
             BillingFilters filters = new BillingFilters();
             filters.ContractId = contract.Id;
-            // Only apportionments with status Concluded are listed, ordered by due date.
-            filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.Concluded;
+            // Only concluded apportionments (payment provisioned) are listed, ordered by due date.
+            filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.PaymentProvisioned;
 
             _contractForm.dataGridBill.DataSource =
                 BillingQueryService.GetMeasurementApportionmentsByFilter(filters, MeasurementApportionment.FieldsName.DueDate);

@@ -92,8 +92,8 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesCustomer
         {
             BillingFilters filters = new BillingFilters();
             filters.ContractId = contract.Id;
-            // Limits the list to measurements with status CollectionInProcess, sorted by due date.
-            filters.MeasurementStatusId = MeasurementStatusEnum.CollectionInProcess;
+            // Limits the list to measurements released for billing, sorted by due date.
+            filters.MeasurementStatusId = MeasurementStatusEnum.BillingAllowed;
 
             _contractForm.dataGridAllowMeasurements.DataSource =
                 BillingQueryService.GetBillingMeasurementsByFilter(filters, Measurement.FieldsName.DueDate);

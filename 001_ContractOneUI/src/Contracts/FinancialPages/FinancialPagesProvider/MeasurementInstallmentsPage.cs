@@ -247,7 +247,7 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesProvider
         }
 
         private static bool IsInvoiceStatus(MeasurementStatusEnum status) =>
-            status == MeasurementStatusEnum.Faturada;
+            status == MeasurementStatusEnum.PaymentProvisioned;
 
         #endregion
 
@@ -335,12 +335,12 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesProvider
         {
             // Order matters: no document wins over everything, cancellation over return, return
             // over open/closed. A canceled invoice that was also returned shows as Canceled.
-            if (installment.DocEntry <= 0) return InvoiceStatusEnum.NotFound;
+            if (installment.DocEntry <= 0) return InvoiceStatusEnum.None;
             if (installment.InvoiceCanceled) return InvoiceStatusEnum.Canceled;
             if (installment.ReturnDate.HasValue) return InvoiceStatusEnum.Returned;
             return installment.InvoiceClosed
-                ? InvoiceStatusEnum.NfClosed
-                : InvoiceStatusEnum.NfOpen;
+                ? InvoiceStatusEnum.Closed
+                : InvoiceStatusEnum.Open;
         }
 
         private static DataTable QueryInstallmentsWithDocument(
@@ -412,23 +412,8 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesProvider
 
         private static void AddMeasurementStatusFilter(TableQuery query, TableAdapterField statusColumn, MeasurementStatusEnum status)
         {
-            // Invoiced view also takes finished measurements, so the status test is grouped as
-            // (Status = Faturada OR Status = Finalizada) and added to Wheres as one block; adding
-            // the two to Where separately would not keep the OR inside its own group against the
-            // contract filter.
-            if (status == MeasurementStatusEnum.Faturada)
-            {
-                var statusWheres = new WhereCollection();
-                statusWheres.Add(new QueryParam(statusColumn, status));
-                statusWheres.Add(new QueryParam(statusColumn, MeasurementStatusEnum.Finalizada)
-                {
-                    Relationship = eRelationship.Or
-                });
-                query.Wheres.Add(statusWheres);
-                return;
-            }
 
-            // Every other status is matched exactly, with no grouping needed.
+            // The status is matched exactly.
             query.Where.Add(new QueryParam(statusColumn, status));
         }
 
@@ -530,7 +515,7 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesProvider
             installment.PurchaseOrderId = row.Field<int>(Measurement.FieldsName.PurchaseOrderId);
             installment.BillingTypeId = (int)BillingTypeEnum.Measurement;
             installment.SourceId = row.Field<int?>(ContractLine.FieldsName.SourceId) ??
-                                   (int)LineSourceNum.ItemCode;
+                                   (int)LineSourceNum.Contract;
             installment.ItemCode = row.Field<string>(MeasurementLine.FieldsName.ItemCode);
             installment.ItemName = row.Field<string>(MeasurementLine.FieldsName.ItemName);
             // Invoice due date here comes from TaxDate, while stored installments take DocDueDate.
