@@ -187,27 +187,27 @@ namespace ContractOne.Business.Measuriments
 
             measurement.Id = 0;
             measurement.CreateDate = DateTime.Now;
-            measurement.DateAdd = measurementAdd.CreateDate;
-            measurement.DueDate = measurementAdd.DueDate;
+            measurement.DateAdd = measurementAdd.CreateDate.GetValueOrDefault();
+            measurement.DueDate = measurementAdd.DueDate.GetValueOrDefault();
             measurement.StatusEnum = MeasurementStatusEnum.PendingApproved;
             measurement.UserName = measurement.UserName;
             measurement.Comments = measurementAdd.Comments;
             measurement.Currency = contract.Currency;
             measurement.TypeDocumentId = -902;
-            measurement.ContractId = measurementAdd.ContractId;
+            measurement.ContractId = measurementAdd.ContractId.GetValueOrDefault();
             measurement.ContractTypeId = contract.ContractTypeId;
             measurement.ReferenceDateInitial = measurementAdd.ReferenceDateInitial;
             measurement.ReferenceDateFinal = measurementAdd.ReferenceDateFinal;
-            measurement.DiscTotal = measurementAdd.DiscTotal;
-            measurement.DocTotal = measurementAdd.DocTotal;
-            measurement.ValueProvision = measurementAdd.ValueProvision;
-            measurement.DiscTotalNotDeduced = measurementAdd.DiscTotalNotDeduced;
-            measurement.DownPaymentTotal = measurementAdd.DownPaymentTotal;
-            measurement.PayTotal = measurementAdd.PayTotal;
+            measurement.DiscTotal = measurementAdd.DiscTotal.GetValueOrDefault();
+            measurement.DocTotal = measurementAdd.DocTotal.GetValueOrDefault();
+            measurement.ValueProvision = measurementAdd.ValueProvision.GetValueOrDefault();
+            measurement.DiscTotalNotDeduced = measurementAdd.DiscTotalNotDeduced.GetValueOrDefault();
+            measurement.DownPaymentTotal = measurementAdd.DownPaymentTotal.GetValueOrDefault();
+            measurement.PayTotal = measurementAdd.PayTotal.GetValueOrDefault();
             measurement.DiscPrcnt = measurement.DiscTotal / measurement.DocTotal;
-            measurement.GuaranteeTotal = measurementAdd.GuaranteeTotal;
+            measurement.GuaranteeTotal = measurementAdd.GuaranteeTotal.GetValueOrDefault();
             measurement.TX_CodCei = measurementAdd.TX_CodCei;
-            measurement.CompanyId = measurementAdd.CompanyId;
+            measurement.CompanyId = measurementAdd.CompanyId.GetValueOrDefault();
             measurement.SourceId = 0;
             measurement.StatusInvoiceId = 1;
             measurement.ContractTypeId = contract.ContractTypeId;
@@ -227,9 +227,9 @@ namespace ContractOne.Business.Measuriments
             }
             else
             {
-                if (setting.UseGroupNumFromMeasurement.HasValue)
+                if (setting.UseGroupNumFromMeasurement)
                 {
-                    measurement.GroupNum = measurementAdd.GroupNum;
+                    measurement.GroupNum = measurementAdd.GroupNum.GetValueOrDefault();
                 }
                 else
                 {
@@ -447,7 +447,7 @@ namespace ContractOne.Business.Measuriments
 
                         // InstallmentId is required for these lines; FillAddingMeasurementLines
                         // throws earlier when it is zero or null.
-                        Installment currentInstallment = _installmentRepository.GetByKey(line.InstallmentId.Value);
+                        Installment currentInstallment = _installmentRepository.GetByKey(line.InstallmentId);
                         currentInstallment.MeasurementId = measurement.Id;
 
                         // A closed installment is already consumed by another measurement and
@@ -486,7 +486,7 @@ namespace ContractOne.Business.Measuriments
                         foreach (var linesGroup in groupLines)
                         {
                             var item = linesGroup.First();
-                            var installmentId = item.InstallmentId.Value;
+                            var installmentId = item.InstallmentId;
 
                             var installment = _installmentRepository.GetByKey(installmentId);
 
@@ -639,13 +639,13 @@ namespace ContractOne.Business.Measuriments
             var oldInstallmentValue = currentInstallment.DocTotal;
 
             // Assigned before validation so the zero and negative checks see the new value.
-            currentInstallment.DocTotal = newValue.Value;
+            currentInstallment.DocTotal = newValue;
 
             ValidateNewValueInsertedInTheInstallment(currentInstallment.DocTotal);
 
             ValidateContractAndContractLine(contract, contractLine);
 
-            ValidateInstallments(installments, newValue.Value);
+            ValidateInstallments(installments, newValue);
 
             _installmentRepository.Update(currentInstallment);
 
@@ -653,7 +653,7 @@ namespace ContractOne.Business.Measuriments
             // means the rest shrink.
             var diffOfValue = oldInstallmentValue - newValue;
 
-            RefreshDocTotalOfInstallments(installments, diffOfValue.Value);
+            RefreshDocTotalOfInstallments(installments, diffOfValue);
         }
 
         /// <summary>
@@ -786,7 +786,7 @@ namespace ContractOne.Business.Measuriments
         private void ValidMeasurementDownPayment(Measurement measurement)
         {
             foreach (var downPay in _contractDownPaymentRepository.GetAllByContractId(
-                measurement.ContractId.Value))
+                measurement.ContractId))
             {
                 if (!measurement.MeasurementDownPayment.Any(down => down.Id == downPay.Id))
                 {
@@ -802,7 +802,7 @@ namespace ContractOne.Business.Measuriments
             foreach (var downPayment in measurement.MeasurementDownPayment)
             {
                 downPayment.MeasurId = measurement.Id;
-                downPayment.SequenceNumberMeasur = measurement.SequenceNumber.Value;
+                downPayment.SequenceNumberMeasur = measurement.SequenceNumber;
 
                 if (downPayment.ContractId != 0)
                 {
@@ -835,7 +835,7 @@ namespace ContractOne.Business.Measuriments
         /// </summary>
         private void ValidMeasurementTaxes(Measurement measurement)
         {
-            foreach (var taxe in _contractTaxRepository.GetAllByContractId(measurement.ContractId.Value))
+            foreach (var taxe in _contractTaxRepository.GetAllByContractId(measurement.ContractId))
             {
                 if (!measurement.Taxes.Any(tax => tax.ContractTaxId == taxe.Id))
                 {
@@ -855,7 +855,7 @@ namespace ContractOne.Business.Measuriments
                 {
                     if (tax.ContractTaxId != 0)
                     {
-                        var contractTax = _contractTaxRepository.GetByKey(tax.ContractTaxId.Value);
+                        var contractTax = _contractTaxRepository.GetByKey(tax.ContractTaxId);
                         if (contractTax is null)
                         {
                             throw new Exception(MessageService.Message(MessageSystem.NoContractTax));
@@ -883,7 +883,7 @@ namespace ContractOne.Business.Measuriments
         private void ValidMeasurementDocuments(Measurement measurement, List<IFormFile> files)
         {
             var documentsMandatories = _contractDocumentRepository.GetAllContractDocumentsByContractId(
-                measurement.ContractId.Value);
+                measurement.ContractId);
 
             foreach (var document in measurement.Documents)
             {
@@ -1154,7 +1154,7 @@ namespace ContractOne.Business.Measuriments
         /// </summary>
         private void ValidLinesContractLineId(Measurement measurement, Contract contract)
         {
-            var count = measurement.Lines.Count(x => x.IsListItemOrigin.IsIntToBool());
+            var count = measurement.Lines.Count(x => x.IsListItemOrigin);
 
             if (contract.Lines.FirstOrDefault()?.LineItems.Count == 0 && count == 0)
             {
@@ -1249,7 +1249,7 @@ namespace ContractOne.Business.Measuriments
         /// </summary>
         private void CheckContractAddConclusionDate(Contract contract, Measurement measurement)
         {
-            if (measurement.DateAdd.Value.Date > contract.DateConclusion.Value)
+            if (measurement.DateAdd.Date > contract.DateConclusion)
             {
                 throw new Exception(MessageService.Message(MessageSystem.MakeMeasurementAfterConcludedContract));
             }
@@ -1362,8 +1362,8 @@ namespace ContractOne.Business.Measuriments
                             MessageService.Message(MessageSystem.DocumentAlreadyExists));
                     }
 
-                    newLine.ContractLineId = line.ContractLineId;
-                    newLine.InstallmentId = line.InstallmentId;
+                    newLine.ContractLineId = line.ContractLineId.GetValueOrDefault();
+                    newLine.InstallmentId = line.InstallmentId.GetValueOrDefault();
                     newLine.MeasurementValue = installment.DocTotal;
                     newLine.MeasurementById = 1;
 
@@ -1416,22 +1416,22 @@ namespace ContractOne.Business.Measuriments
                 newLine.ItemName = line.ItemName;
                 newLine.ReferenceDateFinal = line.ReferenceDateFinal;
                 newLine.ReferenceDateInitial = line.ReferenceDateInitial;
-                newLine.PriceUnit = line.PriceUnit;
+                newLine.PriceUnit = line.PriceUnit.GetValueOrDefault();
                 newLine.Discount = line.Discount.IsNullIntToZero();
-                newLine.LineTotal = line.LineTotal;
-                newLine.DiscProratedMsr = line.DiscProratedMsr;
+                newLine.LineTotal = line.LineTotal.GetValueOrDefault();
+                newLine.DiscProratedMsr = line.DiscProratedMsr.GetValueOrDefault();
                 newLine.UseDiscountLine = Convert.ToInt32(settings.EditMeasurementDiscountLine);
-                newLine.MeasurementTotal = line.MeasurementTotal;
-                newLine.MeasurementValue = line.MeasurementValue;
-                newLine.TotalAfterDiscProratedMsr = line.TotalAfterDiscProratedMsr;
+                newLine.MeasurementTotal = line.MeasurementTotal.GetValueOrDefault();
+                newLine.MeasurementValue = line.MeasurementValue.GetValueOrDefault();
+                newLine.TotalAfterDiscProratedMsr = line.TotalAfterDiscProratedMsr.GetValueOrDefault();
                 newLine.IsListItemOrigin = Convert.ToInt32(line.IsListItemOrigin);
                 newLine.ContractLineItemId = line.ContractLineItemId;
-                newLine.ContractLineItemPrice = line.ContractLineItemPrice;
+                newLine.ContractLineItemPrice = line.ContractLineItemPrice.GetValueOrDefault();
                 newLine.ContractLineItemDesc = line.ContractLineItemDesc;
                 newLine.MeasurementLineItemSource = line.MeasurementLineItemSource.To<int>();
                 // Provisional id taken from the request line. Both branches below replace it with
                 // ContractLineId.
-                newLine.ContractLineId = line.Id;
+                newLine.ContractLineId = line.Id.GetValueOrDefault();
 
                 newLine.SourceId = contractLine.SourceId;
                 newLine.Quantity = contractLine.Quantity;
@@ -1457,9 +1457,9 @@ namespace ContractOne.Business.Measuriments
                 // carry no installment.
                 if (!contractLine.IsBillingByContract())
                 {
-                    newLine.ContractLineId = line.ContractLineId;
-                    newLine.MeasurementById = line.MeasurementById;
-                    newLine.MeasurementValue = line.MeasurementValue;
+                    newLine.ContractLineId = line.ContractLineId.GetValueOrDefault();
+                    newLine.MeasurementById = line.MeasurementById.GetValueOrDefault();
+                    newLine.MeasurementValue = line.MeasurementValue.GetValueOrDefault();
 
                     listLinesAdd.Add(newLine);
                 }
@@ -1488,8 +1488,8 @@ namespace ContractOne.Business.Measuriments
                                 MessageService.Message(MessageSystem.DocumentAlreadyExists));
                         }
 
-                        newLine.ContractLineId = line.ContractLineId;
-                        newLine.InstallmentId = line.InstallmentId;
+                        newLine.ContractLineId = line.ContractLineId.GetValueOrDefault();
+                        newLine.InstallmentId = line.InstallmentId.GetValueOrDefault();
                         // List-item and measured-installment lines keep the entered value. Other
                         // installment lines are measured for exactly the installment's value.
                         newLine.MeasurementValue = line.IsListItemOrigin ? line.MeasurementValue :
@@ -2386,14 +2386,14 @@ namespace ContractOne.Business.Measuriments
                         // When the line discount is editable, the line's own discount is
                         // subtracted here. Otherwise the document discount is apportioned later.
                         measurement.DocTotal +=
-                            line.UseDiscountLine.IsIntToBool()
+                            line.UseDiscountLine
                                 ? line.MeasurementTotal - line.Discount
                                 : line.MeasurementTotal;
 
                         measurement.GuaranteeTotal +=
                             line.GuaranteeTotal.IsNullOrZero() ? 0.0M : line.GuaranteeTotal;
 
-                        auxTaxTotal += line.TaxBase.IsNullOrZero() ? 0.0M : line.TaxBase.Value;
+                        auxTaxTotal += line.TaxBase.IsNullOrZero() ? 0.0M : line.TaxBase;
                     }
                 }
             }
@@ -2497,7 +2497,7 @@ namespace ContractOne.Business.Measuriments
             
             foreach (MeasurementLine line in measurement.Lines)
             {
-                if (!line.UseDiscountLine.IsIntToBool())
+                if (!line.UseDiscountLine)
                 {
                     decimal DiscOverridenValue;
                     var DiscountTotal = measurement.DiscTotal - measurement.DiscTotalNotDeduced;
@@ -2849,7 +2849,7 @@ namespace ContractOne.Business.Measuriments
 
             if (measurement.Lines.Any(c => 0M == c.MeasurementTotal && !c.IsCalculationSaleReport()))
             {
-                if (!IsGuaranteedCalculation(measurement.ContractId.Value))
+                if (!IsGuaranteedCalculation(measurement.ContractId))
                     throw new Exception("Existe linha sem valor de medição. Informe o valor da medição na linha ou remova a mesma.");
             }
 

@@ -80,6 +80,7 @@ public class Measurement
     [NotColumnAttribute] public decimal TotalAfterDiscMsrTwoDecimalTemp { get; set; } = 0.0M;
 
     [NotColumnAttribute] public bool NotGenerateApprovalSequence { get; set; } = false;
+    public bool IsNotGenerateApprovalSequence() => NotGenerateApprovalSequence;
 
     [NotColumnAttribute] public bool NotDeduceValue { get; set; } = false;
 

@@ -466,6 +466,11 @@ public class ContractLine
         return Liberated;
     }
 
+    /// <summary>
+    /// The name the contract and measurement services use.
+    /// </summary>
+    public bool IsLiberated() => IsLibered();
+
     public bool HasBalance()
     {
         return LineTotalBalance > 0;
