@@ -36,6 +36,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         readonly GridBand band;
         internal GridBandColumnCollection(GridBand band) { this.band = band; }
         public void AddRange(BandedGridColumn[] columns) { foreach (var c in columns) Add(c); }
+        /// <summary>The band's column of that name (or field name); null when it has none.</summary>
+        public BandedGridColumn this[string name] => this.FirstOrDefault(c => c.Name == name) ?? this.FirstOrDefault(c => c.FieldName == name);
         protected override void InsertItem(int index, BandedGridColumn item) { base.InsertItem(index, item); item.SetOwner(band); band.View?.OnColumnsChanged(); }
         protected override void RemoveItem(int index) { this[index].SetOwner(null); base.RemoveItem(index); band.View?.OnColumnsChanged(); }
     }
@@ -77,6 +79,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         internal GridBandCollection(BandedGridView view, GridBand parent) { this.view = view; this.parent = parent; }
         public void AddRange(GridBand[] bands) { foreach (var b in bands) Add(b); }
         public GridBand Add() { var b = new GridBand(); Add(b); return b; }
+        public new GridBand Add(GridBand band) { base.Add(band); return band; }
         public GridBand this[string name] => this.FirstOrDefault(b => b.Name == name || b.Caption == name);
         protected override void InsertItem(int index, GridBand item)
         {
