@@ -56,10 +56,10 @@ namespace ContractOne.UI.Contracts
 
         private void FillGridContract()
         {
-            // Only Pending contracts are listed, newest Id first.
+            // Only approved contracts (the ones Active accepts) are listed, newest Id first.
             var contracts = DBContractOne.GetAll<Contract>(new[]
                 {
-                    new KeyValuePair<string, object>(Contract.FieldsName.ContractStatusId, ContractStatusEnum.Pending)
+                    new KeyValuePair<string, object>(Contract.FieldsName.ContractStatusId, ContractStatusEnum.Approved)
                 })
                 .OrderByDescending(c => c.Id);
             grdContract.DataSource = contracts;

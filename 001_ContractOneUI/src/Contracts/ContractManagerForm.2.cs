@@ -221,7 +221,7 @@ namespace ContractOne.UI.Contracts
                     FillAdditiveLines(row);
                     // The flow has to be loaded before FillPatternSeqUser, which reads the focused
                     // flow row.
-                    FillApprovalFlows(gridAdditiveApprovalFlow, datakey, ContractOne.DI.Approvals.ApprovalPlaceEnum.Additive);
+                    FillApprovalFlows(gridAdditiveApprovalFlow, datakey, ContractOne.DI.Approvals.ApprovalPlaceEnum.ContractAdditive);
                     FillPatternSeqUser(viewAdditiveSeqUser, viewAdditiveApprovalFlow);
                 }
             }
@@ -256,7 +256,7 @@ namespace ContractOne.UI.Contracts
                 case ApprovalPlaceEnum.Measurement:
                     gridview = gridViewMsrLine;
                     break;
-                case ApprovalPlaceEnum.Additive:
+                case ApprovalPlaceEnum.ContractAdditive:
                     gridview = gridViewAdditiveLine;
                     break;
                 case ApprovalPlaceEnum.ContractModification:
@@ -301,12 +301,12 @@ namespace ContractOne.UI.Contracts
             var datakey = row[ContractAdditive.FieldsName.Id].To<int>();
             var contractId = row[ContractAdditive.FieldsName.ContractId].To<int>();
             // Captions are fixed before binding so the new lines show the right currency.
-            FormatCurrenciesIngrid(ApprovalPlaceEnum.Additive, contractId);
+            FormatCurrenciesIngrid(ApprovalPlaceEnum.ContractAdditive, contractId);
             var queries = new ContractAdditiveQuerys();
             var additives = queries.GetAdditiveLinesByAdditiveId(datakey, _dimensionService);
 
             // User field values are filled into the lines before they are bound.
-            _userFieldHelper.AddAndFillUserFields(new DocUserAdditiveLine(),additives, ApprovalPlaceEnum.Contract,UserFieldDocumentLineTypeEnum.DocLine);
+            _userFieldHelper.AddAndFillUserFields(new DocUserAdditiveLine(),additives, ApprovalPlaceEnum.Contract,UserFieldDocumentLineTypeEnum.Line);
             dataGridAdditiveLine.DataSource = additives;
         }
 
@@ -323,7 +323,7 @@ namespace ContractOne.UI.Contracts
                     ClearFieldsContractInfo();
 
                     ClearGridContractAddtvLines();
-                    FillContractAdditives(ContractStatusEnum.Open, searchValue: editTextSearchAdditive.Text);
+                    FillContractAdditives(ContractStatusEnum.None, searchValue: editTextSearchAdditive.Text);
                 }
 
                 // Down moves focus into the result grid. Escape in the grid returns focus to the
@@ -572,29 +572,29 @@ namespace ContractOne.UI.Contracts
                     case 0:
                         break;
                     case 1:
-                        FillContractAdditives(ContractStatusEnum.Open, contractSelected.Id, null);
+                        FillContractAdditives(ContractStatusEnum.None, contractSelected.Id, null);
                         break;
                     case 2:
                         editTextSearchDownPayment.Text = string.Empty;
-                        FillDowPays(ContractStatusEnum.Open, contractSelected.Id, null);
+                        FillDowPays(ContractStatusEnum.None, contractSelected.Id, null);
                         break;
                     case 3:
                         editTextMsrSearch.Text = string.Empty;
-                        FillMsr(MeasurementStatusEnum.Open, contractSelected.Id, null);
+                        FillMsr(MeasurementStatusEnum.None, contractSelected.Id, null);
                         break;
                     case 4:
                         editTextDisagrSearch.Text = string.Empty;
-                        FillDisagreementContracts(ContractStatusEnum.Open, contractSelected.Id, null);
+                        FillDisagreementContracts(ContractStatusEnum.None, contractSelected.Id, null);
                         break;
                     case 5:
                         // For a customer contract this only shows a warning. The guarantees are
                         // still loaded, and they are not filtered by the contract.
                         ValidContractType(contractSelected);
-                        FillGuarantees(ContractStatusEnum.Open, null);
+                        FillGuarantees(ContractStatusEnum.None, null);
                         break;
                     case 6:
                         editTextSearchContractModification.Text = string.Empty;
-                        FillContractModifications(EContractModificationStatus.Open, contractSelected.Id, null);
+                        FillContractModifications(EContractModificationStatus.None, contractSelected.Id, null);
                         break;
                 }
                 // A contract with id 0 leaves the balance panel as it is.

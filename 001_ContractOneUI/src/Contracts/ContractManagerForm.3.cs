@@ -27,7 +27,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillContract(ContractStatusEnum.Todos, Connection.Instance.ConnectionParameter.UserName);
+                FillContract(ContractStatusEnum.None, Connection.Instance.ConnectionParameter.UserName);
             }
             catch (Exception ex)
             {
@@ -39,7 +39,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillContract(ContractStatusEnum.Vigente, Connection.Instance.ConnectionParameter.UserName);
+                FillContract(ContractStatusEnum.Active, Connection.Instance.ConnectionParameter.UserName);
             }
             catch (Exception ex)
             {
@@ -63,7 +63,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillContract(ContractStatusEnum.Reprovado, Connection.Instance.ConnectionParameter.UserName);
+                FillContract(ContractStatusEnum.Disapproved, Connection.Instance.ConnectionParameter.UserName);
             }
             catch (Exception ex)
             {
@@ -196,7 +196,7 @@ namespace ContractOne.UI.Contracts
                 {
                     // Reloads every status filtered by the contract id, then searches the Id
                     // column for it so the saved contract gets focus.
-                    FillContract(ContractStatusEnum.Todos, Connection.Instance.ConnectionParameter.UserName, contract.Id.ToString());
+                    FillContract(ContractStatusEnum.None, Connection.Instance.ConnectionParameter.UserName, contract.Id.ToString());
                     this.gridViewContract.FocusedColumn = this.gridViewContract.Columns[Contract.FieldsName.Id];
                     gridViewContract.StartIncrementalSearch(contract.Id.ToString());
                     // Only a new contract refreshes the sub-grids here. An edited contract keeps
@@ -234,7 +234,7 @@ namespace ContractOne.UI.Contracts
         {
             this.dataGridContractLines.DataSource = null;
             this.dataGridContractLines.DataSource = _contractQry.GetContractLinesDataAndAdditiveField(contract.Id, _dimensionService, _userFieldHelper);
-            FormatCurrenciesIngrid(ApprovalPlaceEnum.ContractLineApproval, contract);
+            FormatCurrenciesIngrid(ApprovalPlaceEnum.Contract, contract);
         }
         /// <summary>
         /// Builds one ExpandoObject per contract line, with every public property of the line plus
@@ -267,7 +267,7 @@ namespace ContractOne.UI.Contracts
                 TableAdapterFieldCollection fields = new TableAdapterFieldCollection();
                 where.Add(new QueryParam(contractAdditive.Collumns[ContractAdditive.FieldsName.Id], eCondition.Equal, result[i].ContractAdditiveId));
                 fields.Add(contractAdditive.Collumns[ContractAdditive.FieldsName.DateAdd]);
-                query.Fields = fields;
+                query.Fields.AddRange(fields);
                 // The alias must match TableAdapterDateTime's column name so FillCollection can
                 // map the selected DateAdd onto DateTimeColumn.
                 contractAdditive.Collumns[ContractAdditive.FieldsName.DateAdd].Alias = TableAdapterDateTime.FieldsName.DateTimeColumn;
@@ -287,7 +287,7 @@ namespace ContractOne.UI.Contracts
             {
                 if (e.KeyCode == Keys.Enter)
                 {
-                    FillContract(ContractStatusEnum.Todos, Connection.Instance.ConnectionParameter.UserName, editTextSearch.Text);
+                    FillContract(ContractStatusEnum.None, Connection.Instance.ConnectionParameter.UserName, editTextSearch.Text);
                     FillContractSubGrids(false);
                 }
                 // Down arrow moves focus from the search box to the contract grid. Enter runs the

@@ -52,8 +52,9 @@ namespace ContractOne.UI.Contracts
                 var isUnblock = contract.IsBlocked();
                 string question = isUnblock ? "Deseja desbloquear o contrato selecionado?".i18n() : "Deseja bloquear o contrato selecionado?".i18n();
                 // The second argument is true only when blocking, so a comment is demanded for a
-                // block but not for an unblock.
-                var commentForm = new QuestionCommentForm(question, !isUnblock, 400, DefaultReasons.DefaultReasonPlaceEnum.Contract);
+                // block but not for an unblock. No default-reason place is kept for contract
+                // blocks, so the comment is typed.
+                var commentForm = new QuestionCommentForm(question, !isUnblock, 400, DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.None);
                 if (commentForm.ShowDialog(this) != DialogResult.Yes) return;
 
                 SetCursor(Cursors.WaitCursor);
@@ -65,7 +66,7 @@ namespace ContractOne.UI.Contracts
                 // reloading the list, so the grid shows Actived after an unblock and BlockByDemand
                 // after a block without another query.
                 var newContractStatusEnum =
-                    isUnblock == true ? ContractStatusEnum.Actived : ContractStatusEnum.BlockByDemand;
+                    isUnblock == true ? ContractStatusEnum.Active : ContractStatusEnum.Blocked;
 
                 // This writes to whichever row has focus, which is assumed to still be the
                 // contract read at the start; moving focus during the dialog would change a
@@ -87,7 +88,7 @@ namespace ContractOne.UI.Contracts
                 // The user is asked before the status check, so an inactive contract still shows
                 // the question and only then reports that it is not active.
                 var messageBox = MessageBox("Deseja liberar o serviço para medição?".i18n(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (contract.ContractStatusEnum != ContractStatusEnum.Actived)
+                if (contract.ContractStatusEnum != ContractStatusEnum.Active)
                     throw new Exception("Contrato não está ativo".i18n());
                 if (messageBox != DialogResult.Yes) return;
 
@@ -164,7 +165,7 @@ namespace ContractOne.UI.Contracts
                 // when the additive grid has no focused row.
                 var contract = this.GetContractByAddtvTab();
                 var additive = DBContractOne.CreateObject<ContractAdditive>();
-                additive.TypeEnum = ContractAdditiveTypeEnum.AdditiveTermination;
+                additive.TypeEnum = ContractAdditiveTypeEnum.Service;
                 // The type is set before FillByContract so the fill can depend on it.
                 additive.FillByContract(contract);
 
@@ -235,7 +236,7 @@ namespace ContractOne.UI.Contracts
                 this.CheckIfExistCorrectionPendingMeasurement(contract);
 
                 var additive = DBContractOne.CreateObject<ContractAdditive>();
-                additive.TypeEnum = ContractAdditiveTypeEnum.Adjustment;
+                additive.TypeEnum = ContractAdditiveTypeEnum.Readjust;
                 additive.FillByContract(contract);
 
                 var additiveForm = new ContractAdditiveForm(additive, BoFormMode.Add);
@@ -295,7 +296,7 @@ namespace ContractOne.UI.Contracts
 
                 var contract = GetContractTempFromContractInfo();
                 var additive = DBContractOne.CreateObject<ContractAdditive>();
-                additive.TypeEnum = ContractAdditiveTypeEnum.Identification;
+                additive.TypeEnum = ContractAdditiveTypeEnum.DateConclusion;
                 additive.FillByContract(contract);
 
                 var additiveForm = new ContractAdditiveForm(additive, BoFormMode.Add);
@@ -526,7 +527,7 @@ namespace ContractOne.UI.Contracts
             {
                 try
                 {
-                    this.FillDowPays(ContractStatusEnum.AwaitingConfirmation);
+                    this.FillDowPays(ContractStatusEnum.PendingApproval);
                 }
                 catch (Exception ex)
                 {
@@ -537,7 +538,7 @@ namespace ContractOne.UI.Contracts
             {
                 try
                 {
-                    this.FillDowPays(ContractStatusEnum.GrantedConfirmation);
+                    this.FillDowPays(ContractStatusEnum.Approved);
                 }
                 catch (Exception ex)
                 {

@@ -60,7 +60,7 @@ namespace ContractOne.UI.Contracts
         if (e.KeyCode == Keys.Enter)
         {
           SetCursor(Cursors.WaitCursor);
-          FillDowPays(ContractStatusEnum.Aberto, 0, editTextSearchDownPayment.Text);
+          FillDowPays(ContractStatusEnum.None, 0, editTextSearchDownPayment.Text);
         }
         else if (e.KeyCode == Keys.Down)
           dataGridDownPayment.Select();
@@ -233,7 +233,7 @@ namespace ContractOne.UI.Contracts
       try
       {
         ClearFieldsContractInfo();
-        FillDowPays(ContractStatusEnum.FullyApproved);
+        FillDowPays(ContractStatusEnum.PaymentProvisioned);
       }
       catch (Exception ex)
       {

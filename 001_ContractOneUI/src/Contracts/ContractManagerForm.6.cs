@@ -79,9 +79,9 @@ namespace ContractOne.UI.Contracts
 
 			// User fields are added to the lines before the grid is bound, so the extra columns
 			// exist when the data source is set.
-			_userFieldHelper.AddAndFillUserFields(new DocUserMeasurementLine(), lines, DI.Approvals.ApprovalPlaceEnum.MaterialsMeasurements,
-                UserFieldDocumentLineTypeEnum.Materials);
-			FormatCurrenciesIngrid(DI.Approvals.ApprovalPlaceEnum.MaterialsMeasurements, contractId);
+			_userFieldHelper.AddAndFillUserFields(new DocUserMeasurementLine(), lines, DI.Approvals.ApprovalPlaceEnum.Measurement,
+                UserFieldDocumentLineTypeEnum.Line);
+			FormatCurrenciesIngrid(DI.Approvals.ApprovalPlaceEnum.Measurement, contractId);
 
 			// Dimensions are filled for every line before keys are built, and the grid is bound
 			// only after both passes.
@@ -116,7 +116,7 @@ namespace ContractOne.UI.Contracts
 
 			var id = drw.Field<int>(Measurement.FieldsName.Id);
 
-			FillApprovalFlows(gridMsrApprovalFlow, id, DI.Approvals.ApprovalPlaceEnum.MaterialsMeasurements);
+			FillApprovalFlows(gridMsrApprovalFlow, id, DI.Approvals.ApprovalPlaceEnum.Measurement);
 		}
        
 		private void FillPatternSeqUser(GridView viewSeqUser, GridView viewApprovalFlow)
@@ -213,7 +213,7 @@ namespace ContractOne.UI.Contracts
 				{
 					// Enter searches across all statuses and contracts by the typed text, then
 					// refreshes the dependent grids from the new focus.
-					FillMsr(MeasurementStatusEnum.All, 0, editTextMsrSearch.Text);
+					FillMsr(MeasurementStatusEnum.None, 0, editTextMsrSearch.Text);
 					FillMsrLines();
 
 					// Cleared first so that a result with no focused row leaves the approval flow
@@ -241,7 +241,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillMsr(MeasurementStatusEnum.All, 0, null);
+                FillMsr(MeasurementStatusEnum.None, 0, null);
             }
             catch (Exception ex)
             {
@@ -253,7 +253,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillMsr(MeasurementStatusEnum.Pending, 0, null);
+                FillMsr(MeasurementStatusEnum.PendingApproved, 0, null);
             }
             catch (Exception ex)
             {
@@ -265,7 +265,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillMsr(MeasurementStatusEnum.InApproval, 0, null);
+                FillMsr(MeasurementStatusEnum.Approved, 0, null);
             }
             catch (Exception ex)
             {
@@ -339,7 +339,7 @@ namespace ContractOne.UI.Contracts
                     if (form.DialogResult == DialogResult.OK && !IsDisposed)
                     {
                         gridViewMsr.Focus();
-                        FillMsr(MeasurementStatusEnum.All, contract.Id, null);
+                        FillMsr(MeasurementStatusEnum.None, contract.Id, null);
                     }
                 };
             }
@@ -389,7 +389,7 @@ namespace ContractOne.UI.Contracts
                 if (form.DialogResult == DialogResult.OK && !IsDisposed)
                 {
                     gridViewMsr.Focus();
-                    FillMsr(MeasurementStatusEnum.All, measurement.ContractId, null);
+                    FillMsr(MeasurementStatusEnum.None, measurement.ContractId, null);
                 }
             };
         }
@@ -497,7 +497,7 @@ namespace ContractOne.UI.Contracts
                     if (IsDisposed) return;
 
                     gridViewMsr.Focus();
-                    FillMsr(MeasurementStatusEnum.All, contract.Id, null);
+                    FillMsr(MeasurementStatusEnum.None, contract.Id, null);
                 };
 
                 // Shown right after the invoice form opens, not after it is saved.
@@ -535,7 +535,7 @@ namespace ContractOne.UI.Contracts
                 // once.
                 _measurementService.Corrected(id);
 
-                FillMsr(MeasurementStatusEnum.All, contractId, null);
+                FillMsr(MeasurementStatusEnum.None, contractId, null);
                 FillMsrLines();
 
                 ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));

@@ -112,7 +112,7 @@ namespace ContractOne.UI.Contracts
                 if (_existModel)
                 {
                     GridViewFormatHelper.FormatDisagreementApprovalFlowModel(viewDisagreementApproval, dbContractOne);
-                    FillApprovalFlowsDisagreement(id, ApprovalPlaceEnum.Disagreement_Contract);
+                    FillApprovalFlowsDisagreement(id, ApprovalPlaceEnum.DisagreementContract);
                     FillPatternSeqUserDisagreement(viewDisagreementSeqUser, viewDisagreementApproval);
                 }
                 else
@@ -150,7 +150,7 @@ namespace ContractOne.UI.Contracts
                     // previous selection are not shown while the search reloads.
                     ClearGridDisagrLines();
                     viewDisagreementApproval.GridControl.DataSource = null;
-                    FillDisagreementContracts(ContractStatusEnum.All, 0, editTextDisagrSearch.Text);
+                    FillDisagreementContracts(ContractStatusEnum.None, 0, editTextDisagrSearch.Text);
                 }
 
                 // Down moves focus from the search box into the result grid.
@@ -167,7 +167,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillDisagreementContracts(ContractStatusEnum.All, 0, null);
+                FillDisagreementContracts(ContractStatusEnum.None, 0, null);
             }
             catch (Exception ex)
             {
@@ -179,7 +179,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillDisagreementContracts(ContractStatusEnum.Pending, 0, null);
+                FillDisagreementContracts(ContractStatusEnum.PendingApproval, 0, null);
             }
             catch (Exception ex)
             {
@@ -191,7 +191,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillDisagreementContracts(ContractStatusEnum.Disapprove, 0, null);
+                FillDisagreementContracts(ContractStatusEnum.Disapproved, 0, null);
             }
             catch (Exception ex)
             {
@@ -248,9 +248,9 @@ namespace ContractOne.UI.Contracts
                         // Reloads filtered by the contract of the new termination, then refreshes
                         // the contract info and the contract list, because a termination changes
                         // the contract balances.
-                        FillDisagreementContracts(ContractStatusEnum.All, disagreement.ContractId, null);
+                        FillDisagreementContracts(ContractStatusEnum.None, disagreement.ContractId, null);
                         SetContractInf(disagreement.ContractId);
-                        FillContract(ContractStatusEnum.All, Connection.Instance.ConnectionParameter.UserName);
+                        FillContract(ContractStatusEnum.None, Connection.Instance.ConnectionParameter.UserName);
                     };
                 }
                 else
@@ -263,9 +263,9 @@ namespace ContractOne.UI.Contracts
                         // terminations and the contract list unchanged.
                         if (form.DialogResult != DialogResult.OK || IsDisposed) return;
                         gridViewDisagreement.Focus();
-                        FillDisagreementContracts(ContractStatusEnum.All, id, null);
+                        FillDisagreementContracts(ContractStatusEnum.None, id, null);
                         SetContractInf(id);
-                        FillContract(ContractStatusEnum.All, Connection.Instance.ConnectionParameter.UserName);
+                        FillContract(ContractStatusEnum.None, Connection.Instance.ConnectionParameter.UserName);
                     };
                 }
             }
@@ -368,7 +368,7 @@ namespace ContractOne.UI.Contracts
                     {
                         if (IsDisposed) return;
                         gridViewDisagreement.Focus();
-                        FillDisagreementContracts(ContractStatusEnum.All, disagr.ContractId, null);
+                        FillDisagreementContracts(ContractStatusEnum.None, disagr.ContractId, null);
                     };
                 }
                 else
@@ -384,7 +384,7 @@ namespace ContractOne.UI.Contracts
                     {
                         if (form.DialogResult != DialogResult.OK || IsDisposed) return;
                         gridViewDisagreement.Focus();
-                        FillDisagreementContracts(ContractStatusEnum.All, disagr.ContractId, null);
+                        FillDisagreementContracts(ContractStatusEnum.None, disagr.ContractId, null);
                     };
                 }
             }
@@ -416,7 +416,7 @@ namespace ContractOne.UI.Contracts
             var guarantee = DBContractOne.CreateObject<ContractGuaranteePayment>();
             // "All" adds no status filter; any other status filters on StatusId by its integer
             // value.
-            if (pStatus != ContractStatusEnum.All)
+            if (pStatus != ContractStatusEnum.None)
             {
                 dt = guarantee.GetByParam(new List<QueryParam> {
                         new QueryParam(guarantee.Collumns[ContractGuaranteePayment.FieldsName.StatusId], pStatus.To<int>()) },
@@ -439,7 +439,7 @@ namespace ContractOne.UI.Contracts
             try
             {
                 if ((Keys)e.KeyCode == Keys.Enter)
-                    FillGuarantees(ContractStatusEnum.All, editTextGuaranteeSearch.Text);
+                    FillGuarantees(ContractStatusEnum.None, editTextGuaranteeSearch.Text);
 
                 if ((Keys)e.KeyCode == Keys.Down)
                     dataGridGuarantee.Select();
@@ -454,7 +454,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillGuarantees(ContractStatusEnum.All);
+                FillGuarantees(ContractStatusEnum.None);
             }
             catch (Exception ex)
             {
@@ -466,7 +466,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillGuarantees(ContractStatusEnum.Pending);
+                FillGuarantees(ContractStatusEnum.PendingApproval);
             }
             catch (Exception ex)
             {
@@ -520,7 +520,7 @@ namespace ContractOne.UI.Contracts
                 frm.FormClosed += (object s, FormClosedEventArgs args) =>
                 {
                     if (IsDisposed) return;
-                    FillGuarantees(ContractStatusEnum.All);
+                    FillGuarantees(ContractStatusEnum.None);
                 };
 
                 frm.Show();
@@ -593,7 +593,7 @@ namespace ContractOne.UI.Contracts
                 // does not leave the cursor busy.
                 SetCursor(Cursors.WaitCursor);
                 _guaranteePaymentService.Cancel(guarantee);
-                FillGuarantees(ContractStatusEnum.All);
+                FillGuarantees(ContractStatusEnum.None);
                 SetCursor(Cursors.Default);
 
                 this.ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));

@@ -113,7 +113,7 @@ namespace ContractOne.UI.Contracts
 
                 // The grid is refilled with every status because the corrected disagreement may
                 // now belong to a different status group than the current filter.
-                FillDisagreementContracts(ContractStatusEnum.All);
+                FillDisagreementContracts(ContractStatusEnum.None);
             }
             catch (Exception ex)
             {
@@ -251,7 +251,7 @@ namespace ContractOne.UI.Contracts
             {
                 ClearFieldsContractInfo();
                 ClearGridContractAddtvLines();
-                FillContractAdditives(ContractStatusEnum.Pending);
+                FillContractAdditives(ContractStatusEnum.PendingApproval);
             }
             catch (Exception ex)
             {
@@ -274,7 +274,7 @@ namespace ContractOne.UI.Contracts
             {
                 ClearFieldsContractInfo();
                 ClearGridContractAddtvLines();
-                FillContractAdditives(ContractStatusEnum.Refused);
+                FillContractAdditives(ContractStatusEnum.Disapproved);
             }
             catch (Exception ex)
             {
@@ -698,7 +698,7 @@ namespace ContractOne.UI.Contracts
 
                     // Reload filtered to just this contract's id, so the user sees its new state
                     // right away.
-                    FillContract(ContractStatusEnum.All, Obberel.DI.Connection.Instance.ConnectionParameter.UserName, contract.Id.ToString());
+                    FillContract(ContractStatusEnum.None, Obberel.DI.Connection.Instance.ConnectionParameter.UserName, contract.Id.ToString());
                 }
             }
             catch (Exception ex)
@@ -769,7 +769,7 @@ namespace ContractOne.UI.Contracts
                 // checked before touching the grid. The refresh happens only when the activation
                 // was confirmed and a MaxId came back.
                 if (!IsDisposed && form.DialogResult == DialogResult.OK && !form.MaxId.IsNullOrZero())
-                    FillContract(ContractStatusEnum.ActivationPending, Obberel.DI.Connection.Instance.ConnectionParameter.UserName, form.MaxId.To<string>());
+                    FillContract(ContractStatusEnum.Active, Obberel.DI.Connection.Instance.ConnectionParameter.UserName, form.MaxId.To<string>());
             };
         }
 

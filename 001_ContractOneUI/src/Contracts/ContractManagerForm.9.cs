@@ -67,7 +67,7 @@ namespace ContractOne.UI.Contracts
                 // This runs in finally so the transaction-control flag is reset even when
                 // validation, confirmation or the cancellation throws. Only the non-revenue branch
                 // of CancelMeasurement raises that flag.
-                this._sboTransactionControlService.SetTransactionControlPurchaseOrderProcess(DI.Sbo.SboTransactionControls.TransactionTypeEnum.MeasurementCancellation);
+                this._sboTransactionControlService.SetTransactionControlPurchaseOrderProcess(DI.Sbo.SboTransactionControls.TransactionTypeEnum.Cancel, false);
                 this.SetCursor(System.Windows.Forms.Cursors.Default);
             }
         }
@@ -84,7 +84,7 @@ namespace ContractOne.UI.Contracts
             }
             finally
             {
-                this._sboTransactionControlService.SetTransactionControlPurchaseOrderProcess(DI.Sbo.SboTransactionControls.TransactionTypeEnum.MeasurementCancellation);
+                this._sboTransactionControlService.SetTransactionControlPurchaseOrderProcess(DI.Sbo.SboTransactionControls.TransactionTypeEnum.Cancel, false);
                 this.SetCursor(System.Windows.Forms.Cursors.Default);
             }
         }
@@ -121,7 +121,7 @@ namespace ContractOne.UI.Contracts
             // confirmed.
             if (cancelInvoiceOnly && !measurement.IsSourceMedicao())
                 throw new Exception("É possível cancelar provisão vinculada a medição apenas para medições criadas manualmente.".i18n());
-            if (queryContract.IsContractType(measurement.ContractId, DI.Contracts.ContractTypeEnum.Revenue))
+            if (queryContract.IsContractType(measurement.ContractId, DI.Contracts.ContractTypeEnum.Customer))
             {
                 string u_TX_Just;
                 string cancellationMessage = ("Atenção! Ao cancelar algum item, todos os itens derivados da mesma parcela" +
@@ -159,7 +159,7 @@ namespace ContractOne.UI.Contracts
                 {
                     // This flag is raised just before the cancel that touches purchase orders. The
                     // callers reset it in their finally blocks.
-                    this._sboTransactionControlService.SetTransactionControlPurchaseOrderProcess(DI.Sbo.SboTransactionControls.TransactionTypeEnum.MeasurementCancellation, true);
+                    this._sboTransactionControlService.SetTransactionControlPurchaseOrderProcess(DI.Sbo.SboTransactionControls.TransactionTypeEnum.Cancel, true);
                     if (this._settingService.InformDefaultReasonForCancellation())
                         measurement.DefaultReasonToCancel = SelectDefaultReason();
                     measurement.Cancel(false);
@@ -177,7 +177,7 @@ namespace ContractOne.UI.Contracts
             // setting requires it. Provision-only cancellations never prompt for one.
             bool selectReason = !cancelInvoiceOnly && 
                                     this._settingService.InformDefaultReasonForCancellation();
-            var cancelPlace = selectReason ? DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancellation : 
+            var cancelPlace = selectReason ? DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel : 
                                              DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.None;
             var questionCommentForm = new ContractOne.UI.Approvations.QuestionCommentForm(message: message,
                                                                                             multipleSelection: false,
@@ -199,7 +199,7 @@ namespace ContractOne.UI.Contracts
 
         private int SelectDefaultReason()
         {
-            var selectionForm = new ContractOne.UI.Settings.DefaultReasons.DefaultReasonSelectForm(DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancellation);
+            var selectionForm = new ContractOne.UI.Settings.DefaultReasons.DefaultReasonSelectForm(DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel);
             selectionForm.ShowDialog(this);
             int defaultReasonId = selectionForm.DefaultReasonId;
             // Zero means no reason was picked, whether the dialog was cancelled or confirmed
