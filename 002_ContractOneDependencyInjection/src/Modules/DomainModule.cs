@@ -223,7 +223,7 @@ namespace ContractOne.DependencyInjection.Modules
         {
             services.AddScoped<IContractService, ContractService>();
             services.AddScoped<IContractLineService, ContractLineService>();
-            services.AddScoped<IInstallmentService, InstallmentService>();
+            services.AddScoped<ContractOne.Domain.Contracts.ContractLines.Installments.IInstallmentService, ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentService>();
             services.AddScoped<IClassificationService, ClassificationService>();
             services.AddScoped<IClassificationUserService, ClassificationUserService>();
             services.AddScoped<IContractRepresentativeService, ContractRepresentativeService>();

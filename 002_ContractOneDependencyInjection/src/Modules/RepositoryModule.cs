@@ -248,12 +248,12 @@ namespace ContractOne.DependencyInjection.Modules
 
         private static void BindsDisagreement(this IServiceCollection services)
         {
-            services.AddScoped<IDisagreementContractRepository, DisagreementContractRepository>();
+            services.AddScoped<IDisagreementContractRepository, ContractOne.Infra.DisagreementContracts.DisagreementContractRepository>();
         }
 
         private static void BindsArchive(this IServiceCollection services)
         {
-            services.AddScoped<IArchiveRepository, ArchiveRepository>();
+            services.AddScoped<ContractOne.DI.Archives.Repositories.IArchiveRepository, ContractOne.Infra.Archives.ArchiveRepository>();
         }
 
         /// <summary>

@@ -385,7 +385,7 @@ public static class ServiceModule
 
     private static void BindProject(this IServiceCollection services)
     {
-        services.AddScoped<IProjectService, ProjectService>();
+        services.AddScoped<IProjectService, ContractOne.DI.Settings.Projects.ProjectService>();
     }
 
     private static void BindSalesOrden(this IServiceCollection services)

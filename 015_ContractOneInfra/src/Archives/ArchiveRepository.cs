@@ -7,11 +7,11 @@ namespace ContractOne.Infra.Archives;
 /// <summary>
 /// Repository for archives, read by primary key.
 /// </summary>
-public class ArchiveRepository : IArchiveRepository
+public class ArchiveRepository : ContractOne.DI.Archives.Repositories.IArchiveRepository
 {
-    public Archive Get(int id) => DBContractOne.GetByKey<Archive>(id);
+    public ContractOne.DI.Archives.Archive Get(int id) => DBContractOne.GetByKey<ContractOne.DI.Archives.Archive>(id);
 
-    public void Add(Archive archive) => archive.Add();
+    public void Add(ContractOne.DI.Archives.Archive archive) => archive.Add();
 
-    public void Update(Archive archive) => archive.Update();
+    public void Update(ContractOne.DI.Archives.Archive archive) => archive.Update();
 }
