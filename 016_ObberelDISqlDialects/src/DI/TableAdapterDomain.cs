@@ -18,8 +18,14 @@ namespace Obberel.DI
             public static readonly string Description = "Description";
         }
 
-        private readonly TableAdapterField m_ID = new TableAdapterField(FieldsName.ID, "Código", DbType.Int32, 11, 0, true);
-        private readonly TableAdapterField m_Description = new TableAdapterField(FieldsName.Description, "Descrição", 254);
+        public struct FieldsDescription
+        {
+            public static readonly string ID = "Código";
+            public static readonly string Description = "Descrição";
+        }
+
+        private readonly TableAdapterField m_ID = new TableAdapterField(FieldsName.ID, FieldsDescription.ID, DbType.Int32, 11, 0, true);
+        private readonly TableAdapterField m_Description = new TableAdapterField(FieldsName.Description, FieldsDescription.Description, 254);
 
         public TableAdapterDomain(string tableName) : base(tableName, false)
         {
