@@ -148,7 +148,7 @@ namespace ContractOne.UI.Contracts
         {
             var listMeasurement = DBContractOne.GetAll<Measurement>(
                 new KeyValuePair<string, object>(Measurement.FieldsName.ContractId, _currentContract.Id),
-                new KeyValuePair<string, object>(Measurement.FieldsName.StatusId, MeasurementStatusEnum.Paid));
+                new KeyValuePair<string, object>(Measurement.FieldsName.StatusId, MeasurementStatusEnum.PaymentProvisioned));
             if (listMeasurement.Count != 0)
             {
                 SetEditVisible(BoFormMode.fm_VIEW_MODE);

@@ -380,10 +380,10 @@ public partial class ContractAdditiveCustomerForm : Obberel.UI.Form, IFormLangua
     private void InitilizaControls()
     {
         DBContractOne dbC1 = new DBContractOne();
-        // When no value is selected, the status defaults to Open and the type defaults to
-        // PriceAdjustment.
-        cboAdditiveStatus.FillValuesBy<ContractStatus, ContractStatusEnum>(dbC1, ContractStatusEnum.Open);
-        typeComboBox.FillValuesBy<ContractAdditiveType, ContractAdditiveTypeEnum>(dbC1, ContractAdditiveTypeEnum.PriceAdjustment);
+        // When no value is selected, the status stays unset and the type defaults to
+        // Readjust (a price adjustment).
+        cboAdditiveStatus.FillValuesBy<ContractStatus, ContractStatusEnum>(dbC1, ContractStatusEnum.None);
+        typeComboBox.FillValuesBy<ContractAdditiveType, ContractAdditiveTypeEnum>(dbC1, ContractAdditiveTypeEnum.Readjust);
 
 
         FormatGridLines(dbC1);

@@ -325,7 +325,6 @@ namespace ContractOne.UI.Contracts
                     case BalanceLineTypeEnum.Empty:
                         break;
                     case BalanceLineTypeEnum.Contract:
-                    case BalanceLineTypeEnum.FirstLevel:
                         _lnkButtonHelper.ShowContract(baseId);
                         break;
                     case BalanceLineTypeEnum.Additive:

@@ -39,7 +39,7 @@ namespace ContractOne.UI.Contracts
                         _contractModificationService.Update(_contractModification, processParam);
 
                     ContractOne.DI.Settings.Validations.UserValidationService.ExecuteValidation(
-                        ContractOne.DI.Settings.Validations.ValidationPlaceEnum.SaveContractModification,
+                        ContractOne.DI.Settings.Validations.ValidationPlaceEnum.ContractModification,
                         _contractModification.Id,
                         ContractOne.DI.Settings.Validations.UserValidation.TransactionType.Add);
                     trans.Commit();

@@ -130,9 +130,9 @@ namespace ContractOne.UI.Contracts
             // reports the amendment first.
             CheckIfExistPendingAdditive(contract);
 
-            // A measurement needs at least one line that is value-billed and released; lines of
-            // any other billing type, or unreleased ones, do not count.
-            if (!contract.Lines.Any(c => c.BillingTypeEnum == BillingTypeEnum.Value && c.Liberated))
+            // A measurement needs at least one line that is billed by measurement and released;
+            // lines of any other billing type, or unreleased ones, do not count.
+            if (!contract.Lines.Any(c => c.BillingTypeEnum == BillingTypeEnum.Measurement && c.Liberated))
                 throw new Exception("Não há item liberado para o contrato{0}.".i18n(contract.Id));
 
             Measurement measurement = DBContractOne.CreateObject<Measurement>();

@@ -180,9 +180,9 @@ namespace ContractOne.UI.Contracts
             var lista = statusSource.FillCollection<ContractStatus>(statusTable, null);
             foreach (ContractStatus contractStatus in lista)
             {
-                // Pending-approval and provisory contracts are kept out of the status filter, so
-                // neither can be selected here.
-                if (contractStatus.ID == ContractStatusEnum.PendingApproval || contractStatus.ID == ContractStatusEnum.Provisory)
+                // Pending-approval and draft (provisory) contracts are kept out of the status
+                // filter, so neither can be selected here.
+                if (contractStatus.ID == ContractStatusEnum.PendingApproval || contractStatus.ID == ContractStatusEnum.Draft)
                     continue;
 
                 // The combo key is the enum's integer value, and only the description is

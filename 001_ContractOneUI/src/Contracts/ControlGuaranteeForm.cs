@@ -334,7 +334,7 @@ namespace ContractOne.UI.Contracts
                         // A row whose Id is 0 has no measurement behind it and is tagged as an
                         // integration line; any nonzero Id is tagged as a measurement line. The
                         // same zero Id is what the salmon format condition highlights in the grid.
-                        contractGuaranteePaymentLine.OriginEnum = row["Id"].To<int>() == 0 ? ContractGuaranteePaymentLineOriginEnum.Integration : ContractGuaranteePaymentLineOriginEnum.Measurement;
+                        contractGuaranteePaymentLine.OriginEnum = row["Id"].To<int>() == 0 ? ContractGuaranteePaymentLineOriginEnum.DocUnrelated : ContractGuaranteePaymentLineOriginEnum.Measurement;
                         guaranteePayment.Lines.Add(contractGuaranteePaymentLine);
                     }
                 }

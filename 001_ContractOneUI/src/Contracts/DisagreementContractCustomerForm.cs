@@ -520,7 +520,7 @@ namespace ContractOne.UI.Contracts
             // count on lines billed by installment.
             if (IsValuesColumns(e))
             {
-                if (disagreement.BillingTypeEnum == BillingTypeEnum.Document)
+                if (disagreement.BillingTypeEnum == BillingTypeEnum.PerDocument)
                     e.Appearance.BackColor = System.Drawing.Color.SkyBlue;
             }
             else if (IsInstallmentColumn(e))
@@ -630,7 +630,7 @@ namespace ContractOne.UI.Contracts
         {
             // Editing is allowed only for these two statuses. SetEditableColumnsFromView uses this
             // to decide whether the balance and Sel columns open for input.
-            return _disagraeement.StatusEnum == ContractStatusEnum.Pending ||
+            return _disagraeement.StatusEnum == ContractStatusEnum.PendingApproval ||
                    _disagraeement.StatusEnum == ContractStatusEnum.PendingCorrection;
         }
 
@@ -705,7 +705,7 @@ namespace ContractOne.UI.Contracts
                                                  .Where(c => c.ID == DisagreementContractTypeEnum.Partial)
                                                  .ToDictionary(d => (object)d.ID.To<int>(), c => c.Description)
                                                  : DBContractOne.GetAll<DisagreementContractType>()
-                                                 .Where(c => c.ID != DisagreementContractTypeEnum.NoRecord)
+                                                 .Where(c => c.ID != DisagreementContractTypeEnum.None)
                                                  .ToDictionary(d => (object)d.ID.To<int>(), c => c.Description);
 
             // Partial is passed as the default value; which one is shown on load is then set by
@@ -838,7 +838,7 @@ namespace ContractOne.UI.Contracts
         private void FormatDefaultReason()
         {
             // Only default reasons registered for the termination place are offered in the picker.
-            var query = _defaultReasonService.GetDefaultReasonsQuery(new List<DefaultReasonPlaceEnum> { DefaultReasonPlaceEnum.Disagreement });
+            var query = _defaultReasonService.GetDefaultReasonsQuery(new List<DefaultReasonPlaceEnum> { DefaultReasonPlaceEnum.DisagreementCreate });
             var choose = new ChooseFromListHelper(txtDefaultReasonId,
                                                   txtDefaultReasonDesc,
                                                   query,

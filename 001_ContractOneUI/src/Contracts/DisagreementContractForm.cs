@@ -539,7 +539,7 @@ namespace ContractOne.UI.Contracts
         private void FormatDefaultReason()
         {
             var query = _defaultReasonService
-                .GetDefaultReasonsQuery(new List<DefaultReasonPlaceEnum> { DefaultReasonPlaceEnum.DisagreementContract });
+                .GetDefaultReasonsQuery(new List<DefaultReasonPlaceEnum> { DefaultReasonPlaceEnum.DisagreementCreate });
 
             var choose = new ChooseFromListHelper(
                    txtDefaultReasonId,

@@ -187,7 +187,7 @@ namespace ContractOne.UI.Contracts
         {
             // A line inserted in this session, or any line of a contract still in SAP draft,
             // counts as editable.
-            return _disagreementLine.StateRecord == eState.Inserted || _disagreementContractStatusEnum == ContractStatusEnum.SapDraft;
+            return _disagreementLine.StateRecord == eState.Inserted || _disagreementContractStatusEnum == ContractStatusEnum.Draft;
         }
 
         private bool DisagreementPartial()

@@ -155,7 +155,7 @@ namespace ContractOne.UI.Contracts
         {
             var db = new DBContractOne();
             lnkDocEntry.LinkedObjectType = BoLinkedObject.Document;
-            ComboBoxExtentionAdapter.FillValuesBy<ContractStatus, ContractStatusEnum>(cboStatus, db, ContractStatusEnum.Pending);
+            ComboBoxExtentionAdapter.FillValuesBy<ContractStatus, ContractStatusEnum>(cboStatus, db, ContractStatusEnum.PendingApproval);
             FormatDonwPaymentTotal();
             FormatContract();
             FormatCompany();
@@ -188,7 +188,7 @@ namespace ContractOne.UI.Contracts
             AdministrationSbo adminSbo = _administrationSboService.GetAdministrationSbo(companyDb);
             // The decimal places for the total follow the company's SumDec setting. A zero or null
             // keeps the designer's "n2" mask, so two places.
-            if (!adminSbo.SumDec.IsZeroOrNull())
+            if (!ContractOne.Domain.Extensions.ConvertionsExtensions.IsZeroOrNull(adminSbo.SumDec))
                 txtDocTotal.DecimalPlaces = (int)adminSbo.SumDec;
         }
 
@@ -388,7 +388,7 @@ namespace ContractOne.UI.Contracts
             var query = ContractOne.DI.Contracts.Contract.GetQuery(_contract, Program.GetUserName());
             // The contract picker lists only contracts in Pending status, as the query returned
             // for the current user allows.
-            query.Where.Add(new QueryParam(_contract.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractStatusId], ((int)ContractStatusEnum.Pending).To<int>()));
+            query.Where.Add(new QueryParam(_contract.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractStatusId], ((int)ContractStatusEnum.PendingApproval).To<int>()));
 
             var cfl = new ChooseFromListHelper(txtContractId,
                                                txtAlternateNumber,

@@ -68,7 +68,7 @@ namespace ContractOne.UI.Contracts
             // The choose-from-list helper fills both the code box and the name box, and offers
             // only items the repository returns for rental contracts.
             ChooseFromListHelper ItemCustomerCFL = new ChooseFromListHelper(this.txtItemCodeCustomer, this.txtItemNameCustomer,
-                this._itemRepository.GetItemsTableQuery(companyDb, ContractTypeEnum.Rent, true), Obberel.DI.B1.Itens.Item.FieldsName.ItemCode,
+                this._itemRepository.GetItemsTableQuery(companyDb, ContractTypeEnum.Customer, true), Obberel.DI.B1.Itens.Item.FieldsName.ItemCode,
                 Obberel.DI.B1.Itens.Item.FieldsName.ItemName, ContractOne.Common.Localizations.LanguageExtension.i18n("Itens"));
 
             ItemCustomerCFL.VisbleColumns.Add(Item.FieldsName.ItemCode);

@@ -107,7 +107,7 @@ namespace ContractOne.UI.Contracts.Additivies
 
             // The second argument is the value the combo starts on. FillControls overwrites it
             // with the additive's own status.
-            cboStatus.FillValues<ContractStatus, ContractStatusEnum>(db, ContractStatusEnum.Planed);
+            cboStatus.FillValues<ContractStatus, ContractStatusEnum>(db, ContractStatusEnum.None);
             typeComboBox.FillValues<ContractAdditiveType, ContractAdditiveTypeEnum>(db, ContractAdditiveTypeEnum.Readjustment);
 
             FormatDistributionValueGrid(db);

@@ -77,7 +77,7 @@ namespace ContractOne.UI.Contracts.Additivies
             }
 
             comboBoxMonth.ValidValues.Add(BillingMonthEnum.CurrentMonth, LanguageExtension.i18n("Mês Corrente"));
-            comboBoxMonth.ValidValues.Add(BillingMonthEnum.PreviousMonth, LanguageExtension.i18n("Mês Anterior"));
+            comboBoxMonth.ValidValues.Add(BillingMonthEnum.LastMonth, LanguageExtension.i18n("Mês Anterior"));
 
             comboBoxMonth.SelectedIndex = 0;
             comboBoxDay.SelectedIndex = 0;

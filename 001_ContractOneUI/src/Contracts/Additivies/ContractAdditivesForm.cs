@@ -326,7 +326,7 @@ namespace ContractOne.UI.Contracts.Additivies
             // A supplier contract, or an amendment of supplier type, opens the general amendment
             // form in view mode; anything else opens the customer amendment form. Both are shown
             // modeless.
-            if (_contract.ContractTypeEnum == ContractTypeEnum.Supplier || additive.TypeEnum == ContractAdditiveTypeEnum.Supplier)
+            if (_contract.ContractTypeEnum == ContractTypeEnum.Supplier)
                 new ContractAdditiveForm(additive, Obberel.UI.BoFormMode.View).Show();
             else
                 new ContractAdditiveCustomerForm(additive).Show();

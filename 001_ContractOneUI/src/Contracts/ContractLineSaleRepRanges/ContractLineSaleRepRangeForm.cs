@@ -230,7 +230,7 @@ namespace ContractOne.UI.Contracts.ContractLineSaleRepRanges
 
         private void FormatControls(DBContractOne db, bool edit)
         {
-            SaleReportValueSourceEnum valueSourceEnum = _contractLine.IsSaleRepValueSourceNone() ? global::ContractOne.DI.Contracts.SaleReportValueSourceEnum.IncludeValueFromRangeTable : _contractLine.SaleReportValueSourceEnum;
+            SaleReportValueSourceEnum valueSourceEnum = _contractLine.IsSaleRepValueSourceNone() ? global::ContractOne.DI.Contracts.SaleReportValueSourceEnum.FixedValue : _contractLine.SaleReportValueSourceEnum;
 
             cbSaleRepRangeType.FillValuesBy<SaleRepRangeType, SaleRepRangeTypeEnum>(db, _contractLine.SaleRepRangeTypeEnum);
             FormatControlSaleRepValueSource(valueSourceEnum);
@@ -244,7 +244,7 @@ namespace ContractOne.UI.Contracts.ContractLineSaleRepRanges
         {
             List<DI.Contracts.SaleReportValueSource> saleReportValueSources = DBContractOne.GetAll<DI.Contracts.SaleReportValueSource>();
             foreach (DI.Contracts.SaleReportValueSource item in saleReportValueSources)
-                if (!SaleReportValueSourceEnum.NoneSale.Equals(item.ID))
+                if (!SaleReportValueSourceEnum.None.Equals(item.ID))
                     cbSaleRepValueSource.ValidValues.Add(item.ID, item.Description);
 
                 cbSaleRepValueSource.Select(valueSourceEnum);
@@ -308,7 +308,7 @@ namespace ContractOne.UI.Contracts.ContractLineSaleRepRanges
         private void SetSaleReportValueBaseZeroIfNecessary()
         {
             SaleReportValueSourceEnum valueSource = GetValueSourceSelected();
-            if (SaleReportValueSourceEnum.IncludeValueFromRangeTable.Equals(valueSource))
+            if (SaleReportValueSourceEnum.FixedValue.Equals(valueSource))
                 txtSaleReportValueBase.EditValue = 0M;
         }
 

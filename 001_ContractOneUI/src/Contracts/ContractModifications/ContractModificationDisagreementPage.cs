@@ -258,7 +258,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
         private void ShowInstallmentsForm()
         {
             var line = viewDisagreementLine.GetSelected<DisagreementContractLine>();
-            var disagreementForm = new DisagreementContractInstallmentForm(_disagreement, line, DisagreementContractTypeEnum.ApprovedDisagreement, Obberel.UI.BoFormMode.fm_VIEW_MODE);
+            var disagreementForm = new DisagreementContractInstallmentForm(_disagreement, line, DisagreementContractTypeEnum.Approved, Obberel.UI.BoFormMode.fm_VIEW_MODE);
             disagreementForm.Show();
             // The installments form is not modal, so the handler checks that the main form still
             // exists when it closes. The row and total are then refreshed to reflect any changes

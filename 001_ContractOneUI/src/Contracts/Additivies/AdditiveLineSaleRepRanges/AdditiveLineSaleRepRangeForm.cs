@@ -305,7 +305,7 @@ namespace ContractOne.UI.Contracts.Additivies.AdditiveLineSaleRepRanges
             // A line with no source yet is shown as Percentage, so the range grid is the default
             // way to set it up.
             var valueSourceEnum = _additiveLine.IsSaleRepValueSourceNone()
-                ? SaleReportValueSourceEnum.Percentage
+                ? SaleReportValueSourceEnum.PercentageAboutSaleReport
                 : _additiveLine.SaleReportValueSourceEnum;
 
             cbSaleRepRangeType.FillValuesBy<SaleRepRangeType, SaleRepRangeTypeEnum>(db,
@@ -316,7 +316,7 @@ namespace ContractOne.UI.Contracts.Additivies.AdditiveLineSaleRepRanges
             // The range-type combo is enabled here from edit alone, even when the source is not
             // Percentage. SetControlsRangeEnable only adjusts this once the source combo changes.
             cbSaleRepRangeType.Enabled = cbSaleRepValueSource.Enabled = edit;
-            // The base value can be typed only for the FixedValue and HighestMonthlySale sources.
+            // The base value can be typed only for the FixedValue and HighestValue sources.
             txtSaleReportValueBase.Enabled = edit && IsValueSourceFixedOrHighestValue(valueSourceEnum);
             txtSaleReportValueBase.EditValue = _additiveLine.SaleReportValueBase;
         }
@@ -325,9 +325,9 @@ namespace ContractOne.UI.Contracts.Additivies.AdditiveLineSaleRepRanges
         {
             var saleReportValueSources = DBContractOne.GetAll<SaleReportValueSource>();
 
-            // NotDefined is left out of the list, so the user cannot pick it.
+            // None is left out of the list, so the user cannot pick it.
             foreach (var saleReportValueSource in saleReportValueSources)
-                if (!SaleReportValueSourceEnum.NotDefined.Equals(saleReportValueSource.ID))
+                if (!SaleReportValueSourceEnum.None.Equals(saleReportValueSource.ID))
                     cbSaleRepValueSource.ValidValues.Add(
                         saleReportValueSource.ID,
                         saleReportValueSource.Description);
@@ -402,7 +402,7 @@ namespace ContractOne.UI.Contracts.Additivies.AdditiveLineSaleRepRanges
 
         /// <summary>
         /// The range type and grid are editable only for Percentage; the base value only for
-        /// FixedValue or HighestMonthlySale. This ignores the amendment's edit flag.
+        /// FixedValue or HighestValue. This ignores the amendment's edit flag.
         /// </summary>
         private void SetControlsRangeEnable()
         {
@@ -427,11 +427,11 @@ namespace ContractOne.UI.Contracts.Additivies.AdditiveLineSaleRepRanges
         }
 
         private bool IsValueSourcePercentage(SaleReportValueSourceEnum valueSource) =>
-            SaleReportValueSourceEnum.Percentage.Equals(valueSource);
+            SaleReportValueSourceEnum.PercentageAboutSaleReport.Equals(valueSource);
 
         private bool IsValueSourceFixedOrHighestValue(SaleReportValueSourceEnum valueSource) =>
             (SaleReportValueSourceEnum.FixedValue.Equals(valueSource)
-             || SaleReportValueSourceEnum.HighestMonthlySale.Equals(valueSource));
+             || SaleReportValueSourceEnum.HighestValue.Equals(valueSource));
 
         /// <summary>
         /// Nothing happens when no row is selected.
