@@ -161,12 +161,12 @@ public class ContractSapOrdersCancelServiceTests
         SetupRateios(
             _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Closed),
             _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Canceled),
-            _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending, isCanceled: true));
+            _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending, cancelado: true));
 
         SetupMedicoes(
             _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Closed),
             _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Canceled),
-            _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Pending, isCanceled: true));
+            _helper.CriaMedicaoComPedidoDeCompra(PurchaseOrderDocEntry, MeasurementStatusInvoiceEnum.Pending, cancelada: true));
 
         Assert.That(ExecutaVerificacao(SapOrderType.Sales), Is.False);
         Assert.That(ExecutaVerificacao(SapOrderType.Purchase), Is.False);
@@ -325,7 +325,7 @@ public class ContractSapOrdersCancelServiceTests
     [Test]
     public async Task DeveIgnorarRateioCancelado()
     {
-        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending, isCanceled: true);
+        var rateio = _helper.CriaRateioComPedidoDeVenda(SalesOrderDocEntry, PreInvoiceStatusEnum.Pending, cancelado: true);
         SetupRateios(rateio);
 
         await ExecutaProcessoAsync(SapOrderType.Sales);
@@ -339,7 +339,7 @@ public class ContractSapOrdersCancelServiceTests
         var medicao = _helper.CriaMedicaoComPedidoDeCompra(
             PurchaseOrderDocEntry,
             MeasurementStatusInvoiceEnum.Pending,
-            isCanceled: true);
+            cancelada: true);
         SetupMedicoes(medicao);
 
         await ExecutaProcessoAsync(SapOrderType.Purchase);
