@@ -1,3 +1,4 @@
+extern alias DomainAssembly;
 using System.Collections.Generic;
 using ContractOne.Business.AccountingDeterminations;
 using ContractOne.Business.Accountings;
@@ -709,7 +710,8 @@ namespace ContractOne.Web{
             // distinct instances within one scope, depending on which type is requested.
             services.AddScoped<ContractService>();
             services.AddScoped<TypeValueService>();
-            services.AddScoped<ContractOne.Domain.Contracts.IContractDownPaymentService, ContractDownPaymentService>();
+            services.AddScoped<ContractOne.Domain.Contracts.IContractDownPaymentService, ContractOne.Domain.Contracts.ContractDownPaymentService>();
+            services.AddScoped<ContractOne.Domain.Services.Contracts.IContractDownPaymentService, ContractOne.Domain.Business_Contracts.ContractDownPaymentService>();
             services.AddScoped<IApprovalFlowDocService, ApprovalFlowDocService>();
 
             services.AddScoped< IAlternativeNumberContractService,  AlternativeNumberContractService>();
@@ -741,9 +743,7 @@ namespace ContractOne.Web{
             services.AddScoped< IApprovalFlowDisagreementContractService,  ApprovalFlowDisagreementContractService>();
             services.AddScoped< IUndertakingProductService,  UndertakingProductService>();
             services.AddScoped< IAccountingEntryService,  AccountingEntryService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped< ContractOne.Business.AccountingDeterminations.IAccountingDeterminationService,  AccountingDeterminationService>();
-#endif
+            services.AddScoped< ContractOne.Business.AccountingDeterminations.IAccountingDeterminationService,  DomainAssembly::ContractOne.DI.AccountingDeterminations.AccountingDeterminationService>();
             services.AddScoped< ICenterCostPeriodService,  CenterCostPeriodService>();
             services.AddScoped< IProductSaleReportService,  ProductSaleReportService>();
             services.AddScoped< IProductSaleReportStatusService,  ProductSaleReportStatusService>();
