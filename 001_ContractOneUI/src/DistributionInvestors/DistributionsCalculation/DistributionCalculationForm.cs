@@ -154,7 +154,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
                 // The keystroke is discarded before throwing, so the catch below can show the
                 // message without the character reaching the cell.
                 e.Handled = true;
-                throw new Exception(LanguageExtension.i18n("A edição de valores não é permitida para lançamentos com origem [{0}].", Domain.Helper.GetEnumDescription(distributionReleaseType.ValueOriginEnum)));
+                throw new Exception(LanguageExtension.i18n("A edição de valores não é permitida para lançamentos com origem [{0}].", ContractOne.Common.Extentions.ConvertExtentions.GetEnumDescription(distributionReleaseType.ValueOriginEnum)));
             }
             catch (Exception ex)
             {
