@@ -33,7 +33,7 @@ namespace ContractOne.UI.Contracts
         {
             GridViewFormatHelper.FormatContractAdditive(this.gridViewAdditive, db, _centerConstHelper);
 
-            GridViewFormatHelper.FormatContractAdditiveLine(gridViewAdditiveLine, db, _centerConstHelper, viewOnly: false);
+            GridViewFormatHelper.FormatContractAdditiveLine(gridViewAdditiveLine, db, _centerConstHelper);
             GridViewFormatHelper.FormatApprovalFlowStatus(gridViewAddiveSeq, db);
 
             GridViewFormatHelper.AddStateColumn(this.gridViewAdditive);
@@ -156,7 +156,7 @@ namespace ContractOne.UI.Contracts
         private void FormatContract(DBContractOne dbFactory)
         {
             GridViewFormatHelper.FormatContract(gridViewContract, dbFactory, _centerConstHelper);
-            GridViewFormatHelper.FormatContractLines(gridViewContractLines, dbFactory, _centerConstHelper, viewOnly: false);
+            GridViewFormatHelper.FormatContractLines(gridViewContractLines, dbFactory, _centerConstHelper);
             GridViewFormatHelper.FormatApprovalFlowStatus(gridViewContractApprovalFlow, dbFactory);
 
             GridViewFormatHelper.AddStateColumn(this.gridViewContract);
@@ -199,19 +199,19 @@ namespace ContractOne.UI.Contracts
                     case (int)TabApprovals.Measurement:
                         FillMsr();
                         break;
-                    case (int)TabApprovals.Discussion:
+                    case (int)TabApprovals.Disagreement:
                         FillDisagreement();
                         break;
-                    case (int)TabApprovals.Guarantee:
+                    case (int)TabApprovals.Guarantees:
                         FillGuarantees();
                         break;
-                    case (int)TabApprovals.MeasurementDocumentAttach:
+                    case (int)TabApprovals.MeasurementDocument:
                         // This tab hides the other panels before filling, and it always loads
-                        // attachments in the Waiting status.
+                        // attachments waiting on a lower sequence (PengingSeq).
                         HideAll();
-                        FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.Waiting);
+                        FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.PengingSeq);
                         break;
-                    case (int)TabApprovals.ChangeContractGeneralRevision:
+                    case (int)TabApprovals.ContractModification:
                         FillContractModifications();
                         break;
                 }
@@ -229,10 +229,10 @@ namespace ContractOne.UI.Contracts
                 // Every contract filter link clears the per-user pending flag before reloading, so
                 // the chosen status filter alone decides which rows load.
                 pendingForUser = false;
-                this.staticTextActiveStatus.Text = ContractOne.DI.Helpers.StatusHelper.StatusFilterDescription.GetDescriptionByStatus(ContractStatusEnum.Waiting);
+                this.staticTextActiveStatus.Text = ContractOne.DI.Helpers.StatusHelper.StatusFilterDescription.GetDescriptionByStatus(ContractStatusEnum.None);
                 // The chosen status is stored per tab, so returning to the tab later reloads with
                 // the same filter.
-                ChangeLastStatusSearch(TabApprovals.Contract, (int)FilterContractStatus.Waiting);
+                ChangeLastStatusSearch(TabApprovals.Contract, (int)ContractStatusEnum.None);
                 FillContracsByFilter();
             }
             catch (Exception ex)
@@ -246,7 +246,7 @@ namespace ContractOne.UI.Contracts
             try
             {
                 pendingForUser = false;
-                ChangeLastStatusSearch(TabApprovals.Contract, (int)FilterContractStatus.Pending);
+                ChangeLastStatusSearch(TabApprovals.Contract, (int)ContractStatusEnum.PendingApproval);
                 FillContracsByFilter();
             }
             catch (Exception ex)
@@ -260,7 +260,7 @@ namespace ContractOne.UI.Contracts
             try
             {
                 pendingForUser = false;
-                ChangeLastStatusSearch(TabApprovals.Contract, (int)FilterContractStatus.Rejected);
+                ChangeLastStatusSearch(TabApprovals.Contract, (int)ContractStatusEnum.Disapproved);
                 FillContracsByFilter();
             }
             catch (Exception ex)
@@ -454,7 +454,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.Additives, (int)FilterQuotationStatus.Waiting);
+                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractStatusEnum.None);
                 FillAdditivesByFilter();
             }
             catch (Exception ex)
@@ -594,7 +594,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)FilterDownPaymentStatus.Waiting);
+                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)ContractStatusEnum.None);
                 FillDowPays();
             }
             catch (Exception ex)
@@ -607,7 +607,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)FilterDownPaymentStatus.Pending);
+                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)ContractStatusEnum.PendingApproval);
                 FillDowPays();
             }
             catch (Exception ex)
@@ -620,7 +620,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)FilterDownPaymentStatus.Approval);
+                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)ContractStatusEnum.Approved);
                 FillDowPays();
             }
             catch (Exception ex)

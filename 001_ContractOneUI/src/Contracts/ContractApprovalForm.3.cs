@@ -185,7 +185,7 @@ namespace ContractOne.UI.Contracts
                 var questionCommentForm = new QuestionCommentForm(
                     "Deseja reprovar a sequência do adiantamento selecionado?".i18n(),
                     Setting.GetSetting().DownPayForceDisapprovalReason,
-                    nameGui: DefaultReasonPlaceEnum.DownPay);
+                    0, DefaultReasonPlaceEnum.None);
                 // Only an explicit Yes continues; the comment typed in the dialog becomes the
                 // disapproval reason, and the setting decides whether a reason is required.
                 if (questionCommentForm.ShowDialog(this) != DialogResult.Yes) return;
@@ -369,8 +369,8 @@ namespace ContractOne.UI.Contracts
             // Only the pending filter, with the user-only option on, narrows results to
             // measurements whose approval step is pending; any other status searches without an
             // approval condition.
-            if (filters.StatusId == (int)MeasurementStatusEnum.Pendente && this.pendingForUser)
-                approvalStatus = ApprovalFlowStatusEnum.Pendente;
+            if (filters.StatusId == (int)MeasurementStatusEnum.PendingApproved && this.pendingForUser)
+                approvalStatus = ApprovalFlowStatusEnum.Pending;
             var dataTabaleMsr = MeasurementQueryService.GetByFilter(filters, Program.GetUserName(), approvalStatus, this._dimensionService);
             this.FillDataSource(this.gridViewMsr, dataTabaleMsr, showMsgForRegistryNotFound);
         }
@@ -423,7 +423,7 @@ namespace ContractOne.UI.Contracts
             var measurementDocumentAttachId = this.gridViewMsrDoc.GetFocusedRowCellValue(MeasurementDocumentAttach.FieldsName.Id)?.To<int>() ?? 0;
             // With no attachment focused the flow grid stays empty.
             if (measurementDocumentAttachId.IsNullOrZero()) return;
-            var dtApporvalFlow = DBContractOne.CreateObject<ApprovalFlow>().GetDataTableBy(measurementDocumentAttachId, 0, ApprovalPlaceEnum.MeasurementDocumentAttachId);
+            var dtApporvalFlow = DBContractOne.CreateObject<ApprovalFlow>().GetDataTableBy(measurementDocumentAttachId, 0, ApprovalPlaceEnum.MeasurementDocuments);
             this.FillDataSource(this.gridViewMsrDocSeq, dtApporvalFlow, false);
             this.dataGridMsrDocSeq.DataSource = dtApporvalFlow;
             // Column widths are refitted after each reload because the flow content differs per

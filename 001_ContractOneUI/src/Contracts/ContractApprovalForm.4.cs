@@ -40,7 +40,7 @@ namespace ContractOne.UI.Contracts
 
             //Documento aprovavel
             var approvation = new UserFieldHelper();
-            approvation.AddAndFillUserFields(new DocUserMeasurementLine(), list, ApprovalPlaceEnum.Measurement, UserFieldDocumentLineTypeEnum.MeasurementLine);
+            approvation.AddAndFillUserFields(new DocUserMeasurementLine(), list, ApprovalPlaceEnum.Measurement, UserFieldDocumentLineTypeEnum.Line);
 
             // Lines with a zero MeasurementTotal stay out of the grid, but they were still passed
             // to AddAndFillUserFields above. The grid gets a deferred LINQ query, so the filter

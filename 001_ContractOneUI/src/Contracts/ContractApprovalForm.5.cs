@@ -51,7 +51,7 @@ namespace ContractOne.UI.Contracts
                 var row = gridViewGuarantee.GetFocusedDataRow();
                 if (row == null) throw new Exception("Por favor, selecione uma retenção para esta operação".i18n());
 
-                var formComment = new QuestionCommentForm("Deseja reprovar a sequência da retenção selecionada?".i18n(), Setting.GetSetting().GuaranteeForceDisapprovalReason, 0, DefaultReasons.DefaultReasonPlaceEnum.Guarantees);
+                var formComment = new QuestionCommentForm("Deseja reprovar a sequência da retenção selecionada?".i18n(), Setting.GetSetting().GuaranteeForceDisapprovalReason, 0, ContractOne.DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.None);
                 var result = formComment.ShowDialog(this);
                 // Anything other than Yes, including closing the dialog, cancels without touching
                 // the guarantee.
@@ -128,7 +128,7 @@ namespace ContractOne.UI.Contracts
                 // The approved list is never limited to the current user's pending items, so this
                 // flag is cleared before filling.
                 pendingForUser = false;
-                ChangeLastStatusSearch(TabApprovals.Contract, (int)ContractStatusEnum.ReleaseBalance);
+                ChangeLastStatusSearch(TabApprovals.Contract, (int)ContractStatusEnum.Approved);
                 FillContracsByFilter();
             }
             catch (Exception ex)
@@ -170,7 +170,7 @@ namespace ContractOne.UI.Contracts
             var filters = GetFilters();
 
             var contractStatus = (ContractStatusEnum)GetLastStatusSearch(TabApprovals.Contract);
-            var approvalFlowStatusEnum = ApprovalFlowStatusEnum.All;
+            var approvalFlowStatusEnum = ApprovalFlowStatusEnum.None;
             // "Blocked" together with pendingForUser is the "my pendings" view, which gets its own
             // label instead of the status name.
             if (contractStatus == ContractStatusEnum.Blocked && pendingForUser)
@@ -351,7 +351,7 @@ namespace ContractOne.UI.Contracts
                 case 6:
                     // The attachment tab always lists every approval status; there is no
                     // remembered status for it here.
-                    FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.All, showMsgForRegistryNotFound);
+                    FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.None, showMsgForRegistryNotFound);
                     break;
                 case 7:
                     FillContractModifications(showMsgForRegistryNotFound);
@@ -367,7 +367,7 @@ namespace ContractOne.UI.Contracts
             var filters = GetFilters();
             filters.StatusId = GetLastStatusSearch(TabApprovals.Additives);
             ChangeActiveStatus((ContractStatusEnum)filters.StatusId);
-            ApprovalFlowStatusEnum approvalFlowStatusEnum = ApprovalFlowStatusEnum.All;
+            ApprovalFlowStatusEnum approvalFlowStatusEnum = ApprovalFlowStatusEnum.None;
             // Same rule as for contracts: blocked plus pendingForUser means only this user's
             // pending approvals.
             if (filters.StatusId == (int)ContractStatusEnum.Blocked && pendingForUser)
@@ -397,7 +397,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.Disagreement, (int)ContractStatusEnum.Reproved);
+                ChangeLastStatusSearch(TabApprovals.Disagreement, (int)ContractStatusEnum.Disapproved);
                 FillDisagreement();
             }
             catch (Exception ex)
@@ -410,7 +410,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.Guarantees, (int)ContractStatusEnum.Reproved);
+                ChangeLastStatusSearch(TabApprovals.Guarantees, (int)ContractStatusEnum.Disapproved);
                 FillGuarantees();
             }
             catch (Exception ex)
@@ -433,7 +433,7 @@ namespace ContractOne.UI.Contracts
             var userFieldHelper = new UserFieldHelper();
             // Adds the line user-defined fields as extra values before binding, so the grid
             // columns exist when the data arrives.
-            userFieldHelper.AddAndFillUserFields(new DocUserContractLine(), lines, ApprovalPlaceEnum.Contract, UserFieldDocumentLineTypeEnum.MD_ROWS);
+            userFieldHelper.AddAndFillUserFields(new DocUserContractLine(), lines, ApprovalPlaceEnum.Contract, UserFieldDocumentLineTypeEnum.Line);
             FormatCurrenciesIngrid(ApprovalPlaceEnum.Contract, contractId);
 
             dataGridContractLines.DataSource = lines;
@@ -453,10 +453,10 @@ namespace ContractOne.UI.Contracts
                 case ApprovalPlaceEnum.Contract:
                     gridView = gridViewContractLines;
                     break;
-                case ApprovalPlaceEnum.Msr:
+                case ApprovalPlaceEnum.Measurement:
                     gridView = gridViewMsrLine;
                     break;
-                case ApprovalPlaceEnum.Additive:
+                case ApprovalPlaceEnum.ContractAdditive:
                     gridView = gridViewAdditiveLine;
                     break;
                 case ApprovalPlaceEnum.ContractModification:

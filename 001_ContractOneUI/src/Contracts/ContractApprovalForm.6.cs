@@ -54,29 +54,29 @@ namespace ContractOne.UI.Contracts
             DataRow currentRow = null;
             switch (tabControlContract.SelectedTabPageIndex)
             {
-                case (int)TabIndex.Contract:
+                case (int)TabApprovals.Contract:
                     // On the Contract tab the row is the contract itself, so its Id column is the
                     // contract id.
                     currentRow = gridViewContract.GetFocusedDataRow();
                     if (currentRow != null) contractId = currentRow[Contract.FieldsName.Id].To<int>();
                     break;
-                case (int)TabIndex.Additives:
+                case (int)TabApprovals.Additives:
                     currentRow = gridViewAdditive.GetFocusedDataRow();
                     if (currentRow != null) contractId = currentRow[ContractAdditive.FieldsName.ContractId].To<int>();
                     break;
-                case (int)TabIndex.DownPmt:
+                case (int)TabApprovals.DownPayment:
                     currentRow = gridViewDownPayment.GetFocusedDataRow();
                     if (currentRow != null) contractId = currentRow[ContractDownPayment.FieldsName.ContractId].To<int>();
                     break;
-                case (int)TabIndex.Msr:
+                case (int)TabApprovals.Measurement:
                     currentRow = gridViewMsr.GetFocusedDataRow();
                     if (currentRow != null) contractId = currentRow[Measurement.FieldsName.ContractId].To<int>();
                     break;
-                case (int)TabIndex.Dis:
+                case (int)TabApprovals.Disagreement:
                     currentRow = gridViewDisagreement.GetFocusedDataRow();
                     if (currentRow != null) contractId = currentRow[DisagreementContract.FieldsName.ContractId].To<int>();
                     break;
-                case (int)TabIndex.Gar:
+                case (int)TabApprovals.Guarantees:
                     currentRow = gridViewGuarantee.GetFocusedDataRow();
                     if (currentRow != null) contractId = currentRow[ContractGuaranteePayment.FieldsName.ContractId].To<int>();
                     break;
@@ -109,7 +109,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractAdditiveStatus.APPROVED);
+                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractStatusEnum.Approved);
                 FillAdditivesByFilter();
             }
             catch (Exception ex)
@@ -122,7 +122,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractAdditiveStatus.REJECTED);
+                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractStatusEnum.Disapproved);
                 FillAdditivesByFilter();
             }
             catch (Exception ex)
@@ -136,7 +136,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)TransactionFlowStatus.REJECTED);
+                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)ContractStatusEnum.Disapproved);
                 FillDowPays();
             }
             catch (Exception ex)
@@ -168,7 +168,7 @@ namespace ContractOne.UI.Contracts
                 // Unlike the additive and measurement handlers, this one never resets the flag. It
                 // stays true after this call.
                 pendingForUser = true;
-                ChangeLastStatusSearch(TabApprovals.Contract, (int)ApprovalFlowStatusEnum.PENDING);
+                ChangeLastStatusSearch(TabApprovals.Contract, (int)ApprovalFlowStatusEnum.Pending);
                 ListByFilter();
             }
             catch (Exception ex)
@@ -199,10 +199,10 @@ namespace ContractOne.UI.Contracts
             if (contractId <= 0) return;
 
 
-            // The contract is both the balance owner and the origin, with balance type CONTRACT.
-            var balanceForm = new ContractLineBalanceForm(contractId: contractId,
-                contractLineId: contractLineId,
-                balanceLineType: BalanceLineTypeEnum.CONTRACT, originContractId: contractId);
+            // The contract is both the balance owner and the origin, with balance type Contract.
+            var balanceForm = new ContractLineBalanceForm(contractId,
+                contractLineId,
+                BalanceLineTypeEnum.Contract, contractId);
             balanceForm.Show();
         }
 
@@ -843,7 +843,7 @@ namespace ContractOne.UI.Contracts
                 // Set only for the duration of the fill. The finally block resets it so later
                 // searches from other links are not narrowed to the current user.
                 pendingForUser = true;
-                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractAdditiveStatus.PENDING);
+                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractStatusEnum.PendingApproval);
                 FillAdditivesByFilter();
             }
             catch (Exception ex)
@@ -865,7 +865,7 @@ namespace ContractOne.UI.Contracts
             {
                 // Down payments, disagreements and guarantees narrow to the current user by
                 // passing the user name to the fill method, not through pendingForUser.
-                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)TransactionFlowStatus.PENDING);
+                ChangeLastStatusSearch(TabApprovals.DownPayment, (int)ContractStatusEnum.PendingApproval);
                 FillDowPays(userName: Program.GetUserName());
             }
             catch (Exception ex)
@@ -900,7 +900,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.Disagreement, (int)TransactionFlowStatus.PENDING);
+                ChangeLastStatusSearch(TabApprovals.Disagreement, (int)ContractStatusEnum.PendingApproval);
                 FillDisagreement(userName: Program.GetUserName());
             }
             catch (Exception ex)
@@ -913,7 +913,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.Guarantees, (int)TransactionFlowStatus.PENDING);
+                ChangeLastStatusSearch(TabApprovals.Guarantees, (int)ContractStatusEnum.PendingApproval);
                 FillGuarantees(userName: Program.GetUserName());
             }
             catch (Exception ex)
@@ -1022,7 +1022,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillMeasurementDocumentAttach(statusAproval: ApprovalFlowStatusEnum.PENDING);
+                FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.Pending);
             }
             catch (Exception ex)
             {
@@ -1034,7 +1034,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillMeasurementDocumentAttach(statusAproval: ApprovalFlowStatusEnum.APROVADO);
+                FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.Approve);
             }
             catch (Exception ex)
             {
@@ -1046,7 +1046,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                FillMeasurementDocumentAttach(statusAproval: ApprovalFlowStatusEnum.REJECTED);
+                FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.Disaprove);
             }
             catch (Exception ex)
             {
@@ -1076,7 +1076,7 @@ namespace ContractOne.UI.Contracts
             {
                 var data = MeasurementDocumentAttachService.GetAll(
                     contractId: 0,
-                    statusAproval: statusAproval,
+                    pStatus: statusAproval,
                     Connection.Instance.ConnectionParameter.UserName,
                     classificationService: _classificationService
                     );

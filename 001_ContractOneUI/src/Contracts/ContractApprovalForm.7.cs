@@ -10,6 +10,7 @@ using ContractOne.DI.Contracts.ContractModifications.ViewModels;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Settings.DefaultReasons;
 using ContractOne.Domain.Enums;
+using EContractModificationStatus = ContractOne.DI.Contracts.ContractModifications.EContractModificationStatus;
 using ContractOne.UI.Approvations;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
@@ -65,7 +66,7 @@ namespace ContractOne.UI.Contracts
                     // Approval flows are collected only after the user confirms, so cancelling the
                     // dialog leaves every document untouched.
                     List<ApprovalFlow> approvalFlows = GetSelectedsApprovalFlows(gridViewMsrDoc);
-                    ApprovalService approvalService = new ApprovalService(ApprovalPlaceEnum.MeasurementDocument);
+                    ApprovalService approvalService = new ApprovalService(ApprovalPlaceEnum.MeasurementDocuments);
                     // Events must be subscribed before Approve runs, or the service raises them
                     // with no listener on this form.
                     SignEventsFromServiceBilling(approvalService);
@@ -75,7 +76,7 @@ namespace ContractOne.UI.Contracts
 
                     // Reloads with status All instead of the last chosen filter, so documents
                     // whose status just changed still show in the list.
-                    FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.All, false);
+                    FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.None, false);
                     SetFocusedRowHandle(gridViewMsrDoc, focusedRowHandle);
                 }
                 catch(Exception ex)
@@ -115,11 +116,11 @@ namespace ContractOne.UI.Contracts
                     ContractOne.UI.Helpers.CursorHelper.SetCursor(this, Cursors.WaitCursor);
 
                     List<ApprovalFlow> approvalFlows = GetSelectedsApprovalFlows(gridViewMsrDoc);
-                    ApprovalService approvalService = new ApprovalService(ApprovalPlaceEnum.MeasurementDocument);
+                    ApprovalService approvalService = new ApprovalService(ApprovalPlaceEnum.MeasurementDocuments);
                     SignEventsFromServiceBilling(approvalService);
                     approvalService.Disaprove(approvalFlows, Program.GetUserName(), commentForm.Comment);
 
-                    FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.All, false);
+                    FillMeasurementDocumentAttach(ApprovalFlowStatusEnum.None, false);
                     SetFocusedRowHandle(gridViewMsrDoc, focusedRowHandle);
                 }
                 catch (Exception ex)
@@ -148,7 +149,7 @@ namespace ContractOne.UI.Contracts
 
             // Codes of the users this user stands in for. The user's own code is appended so their
             // own pending steps match too.
-            List<string> userApprovalSubstitutes = _approvalSubstituteService.GetUserApprovalCodes(ApprovalPlaceEnum.Disagreement, usercode);
+            List<string> userApprovalSubstitutes = _approvalSubstituteService.GetUserApprovalCodes(ApprovalPlaceEnum.DisagreementContract, usercode);
             userApprovalSubstitutes.Add(usercode);
 
             if (_approvalSequenceRepository.GetDisagreementInfoToApproval(disagreementId, userApprovalSubstitutes, out int approvalId, out string userApproval))
@@ -175,7 +176,7 @@ namespace ContractOne.UI.Contracts
             ContractDownPaymentApprovalSequence approval = null;
             string usercode = Program.GetUserName();
 
-            List<string> userApprovalSubstitutes = _approvalSubstituteService.GetUserApprovalCodes(ApprovalPlaceEnum.ContractDownPayment, usercode);
+            List<string> userApprovalSubstitutes = _approvalSubstituteService.GetUserApprovalCodes(ApprovalPlaceEnum.DownPayment, usercode);
             userApprovalSubstitutes.Add(usercode);
 
             if (_approvalSequenceRepository.GetDowPaymentInfoToApproval(downPaymentId, userApprovalSubstitutes, out int approvalId, out string userApproval))
@@ -198,7 +199,7 @@ namespace ContractOne.UI.Contracts
             ContractGuaranteePaymentApprovalSequence approval = null;
             string usercode = Program.GetUserName();
 
-            List<string> userApprovalSubstitutes = _approvalSubstituteService.GetUserApprovalCodes(ApprovalPlaceEnum.ContractGuaranteePayment, usercode);
+            List<string> userApprovalSubstitutes = _approvalSubstituteService.GetUserApprovalCodes(ApprovalPlaceEnum.GuaranteePayment, usercode);
             userApprovalSubstitutes.Add(usercode);
 
             if (_approvalSequenceRepository.GetGuaranteePaymentInfoToApproval(guaranteePaymentId, userApprovalSubstitutes, out int approvalId, out string userApproval))
@@ -281,7 +282,7 @@ namespace ContractOne.UI.Contracts
             try
             {
                 pendingForUser = true;
-                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)TabApprovalsWithOption.Pending);
+                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)EContractModificationStatus.PendingApproval);
                 FillContractModifications();
             }
             catch (Exception ex) { ShowMessageError(ex); }
@@ -295,7 +296,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)TabApprovalsWithOption.All);
+                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)EContractModificationStatus.None);
                 FillContractModifications();
             }
             catch (Exception ex) { ShowMessageError(ex); }
@@ -305,7 +306,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)TabApprovalsWithOption.Pending);
+                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)EContractModificationStatus.PendingApproval);
                 FillContractModifications();
             }
             catch (Exception ex) { ShowMessageError(ex); }
@@ -315,7 +316,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)TabApprovalsWithOption.Approved);
+                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)EContractModificationStatus.Approved);
                 FillContractModifications();
             }
             catch (Exception ex) { ShowMessageError(ex); }
@@ -325,7 +326,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)TabApprovalsWithOption.Disapproved);
+                ChangeLastStatusSearch(TabApprovals.ContractModification, (int)EContractModificationStatus.Disapproved);
                 FillContractModifications();
             }
             catch (Exception ex) { ShowMessageError(ex); }
@@ -340,10 +341,10 @@ namespace ContractOne.UI.Contracts
             FiltersContractApproval filters = GetFilters();
             filters.StatusId = GetLastStatusSearch(TabApprovals.ContractModification);
 
-            // WaitingApproval is passed only when the pending filter was chosen through "my
-            // pending". In every other case All is passed, and filters.StatusId alone narrows the
+            // Pending is passed only when the pending filter was chosen through "my
+            // pending". In every other case None (no flow filter) is passed, and filters.StatusId alone narrows the
             // list. So "Pending" and "My pending" share a status id but differ in this value.
-            ApprovalFlowStatusEnum statusId = filters.StatusId == (int)ApprovalFlowStatusEnum.WaitingApproval && pendingForUser ? ApprovalFlowStatusEnum.WaitingApproval : ApprovalFlowStatusEnum.All;
+            ApprovalFlowStatusEnum statusId = filters.StatusId == (int)ApprovalFlowStatusEnum.Pending && pendingForUser ? ApprovalFlowStatusEnum.Pending : ApprovalFlowStatusEnum.None;
 
             List<ContractModificationFlowViewModel> contractModificationFlowViewModels = _contractModificationService.GetContractModificationFlowViewModelsToApprovation(filters, Program.GetUserName(), statusId);
 
@@ -383,7 +384,7 @@ namespace ContractOne.UI.Contracts
 
             // History is read by modification id with sourceId 0 and the ContractModification
             // place.
-            DataTable dataTable = DBContractOne.CreateObject<ApprovalFlow>().GetDataTableBy(contractModificationFlowViewModel.Id, sourceId: 0, approvalPlaceEnum: ApprovalPlaceEnum.ContractModification);
+            DataTable dataTable = DBContractOne.CreateObject<ApprovalFlow>().GetDataTableBy(contractModificationFlowViewModel.Id, lineId: 0, placeId: ApprovalPlaceEnum.ContractModification);
 
             FillDataSource(viewContractModificationSeq, dataTable, false);
             viewContractModificationSeq.BestFitColumns();

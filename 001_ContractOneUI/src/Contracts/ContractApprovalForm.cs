@@ -312,9 +312,9 @@ namespace ContractOne.UI.Contracts
             _centerConstHelper = new CenterConstHelper(_dimensionService);
             SetAllText();
 
-            // allowPartial is false. If any formatting or listing step throws, the block leaves
+            // The transaction is not partial: if any formatting or listing step throws, the block leaves
             // without reaching trans.Complete() and the transaction is disposed incomplete.
-            using (TransManager trans = TransManager.GetTrans("default", allowPartial: false))
+            using (TransManager trans = TransManager.GetTrans("default", abortTransactionIfNotCompleted: true))
             {
                 // The splash manager is created inside the transaction and before FormatControls.
                 // ClosingDelay is 500, so the wait form closes after half a second.
