@@ -186,7 +186,7 @@ namespace ContractOne.UI.Contracts
                 var row = gridViewLines.GetSelected<ContractAdditiveLine>();
                 row.ItemCode = e.Record[Item.FieldsName.ItemCode].ToString();
                 row.ItemName = e.Record[Item.FieldsName.ItemName].ToString();
-                row.SourceEnum = LineSourceNum.CadastroManual;
+                row.SourceEnum = LineSourceNum.Additive;
                 row.TaxRate = 100m;
                 row.TypeEnum = _additive.TypeEnum;
                 FillMeasureUnitId(e, row);

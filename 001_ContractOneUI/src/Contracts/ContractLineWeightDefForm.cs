@@ -135,7 +135,7 @@ namespace ContractOne.UI.Contracts
         private void FormatCompany()
         {
             var companySource = DBContractOne.CreateObject<CompanySource>();
-            var companyQuery = new Obberel.DI.TableQuery(companySource, multiCompany: false);
+            var companyQuery = new Obberel.DI.TableQuery(companySource);
             var companyHelper = new Obberel.UI.Helpers.ChooseFromListHelper(
                 txtCompanyId,
                 txtCompanyName,

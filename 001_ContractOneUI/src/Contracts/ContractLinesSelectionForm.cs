@@ -160,10 +160,10 @@ namespace ContractOne.UI.Contracts
 
         private void SetReadOnlyColumns()
         {
-            GridViewFormatHelper.SetReadOnlyColumns(viewLines, new()
+            GridViewFormatHelper.SetReadOnlyColumns(viewLines, new List<string>
             {
                 ContractLineAbstract.FieldsName.ItemCode,
-            }, usePaint: true);
+            });
         }
 
         private void SetLinkedButtonColumns(LinkedButtonHelper linkedHelper)
@@ -322,9 +322,9 @@ namespace ContractOne.UI.Contracts
             // 
             // gridLines
             // 
-            gridLines.Dock = DockStyle.Fill;
+            gridLines.Dock = System.Windows.Forms.DockStyle.Fill;
             gridLines.DontSavePosition = false;
-            gridLines.Font = new Font("Tahoma", 7.25F, FontStyle.Regular, GraphicsUnit.Point);
+            gridLines.Font = new System.Drawing.Font("Tahoma", 7.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             gridLines.Location = new Point(3, 16);
             gridLines.MainView = viewLines;
             gridLines.Name = "gridLines";

@@ -367,7 +367,7 @@ public partial class ContractReadjustmentForm : Obberel.UI.Form, IFormLanguage
         var helper = new ChooseFromListHelper(
             txtItemCodeCustomer,
             txtItemNameCustomer,
-            _itemRepository.GetItemsTableQuery(companyDb, ContractTypeEnum.Customer)!,
+            _itemRepository.GetItemsTableQuery(companyDb, ContractTypeEnum.Customer, true)!,
             Item.FieldsName.ItemCode,
             Item.FieldsName.ItemName,
             LanguageExtension.i18n("Itens"));
@@ -385,7 +385,7 @@ public partial class ContractReadjustmentForm : Obberel.UI.Form, IFormLanguage
         var helper = new ChooseFromListHelper(
             txtItemCodeProvider,
             txtItemNameProvider,
-            _itemRepository.GetItemsTableQuery(companyDb, ContractTypeEnum.Provider)!,
+            _itemRepository.GetItemsTableQuery(companyDb, ContractTypeEnum.Provider, true)!,
             Item.FieldsName.ItemCode,
             Item.FieldsName.ItemName,
             LanguageExtension.i18n("Itens"));

@@ -1254,7 +1254,7 @@ namespace ContractOne.UI.Contracts
             // The date mask follows the current culture and overrides the day/month/year mask set
             // in the designer.
             var culturaPadrao = CultureInfo.CurrentCulture.Name;
-            this.cboDateDisagreement.Properties.Mask.EditMask = culturaPadrao.ObterFormatoDeDataPara();
+            this.cboDateDisagreement.Properties.Mask.EditMask = ContractOne.Common.Localizations.LocalizedDateFormat.ObterFormatoDeDataPara(culturaPadrao);
         }
 
         /// <summary>

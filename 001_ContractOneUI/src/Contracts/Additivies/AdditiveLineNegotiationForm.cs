@@ -182,8 +182,7 @@ namespace ContractOne.UI.Contracts.Additivies
 
         private void FillGrid(ContractAdditiveLine additiveLine)
         {
-            // The service result must be an IList, or this cast throws.
-            this._gridViewExpParam.Lines = (IList<AdditiveLineNegotiation>)this._limitValueService.CreateExpressionParamsBy(additiveLine);
+            this._gridViewExpParam.Lines = this._limitValueService.CreateExpressionParamsBy(additiveLine).ToList();
             this._gridViewExpParam.FillAll();
 
             this.viewLimitValues.BestFitColumns();

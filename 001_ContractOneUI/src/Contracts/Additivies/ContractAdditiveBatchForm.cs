@@ -27,7 +27,7 @@ using Contract = ContractOne.DI.Contracts.Contract;
 using ContractAdditiveMultipleAdjustment = ContractOne.DI.Contracts.Additivies.ContractAdditiveMultipleAdjustment;
 using ContractAdditiveMultipleAdjustmentHistoric = ContractOne.DI.Contracts.Additivies.ContractAdditiveMultipleAdjustmentHistoric;
 using Factory = ContractOne.DI.Factory;
-using ContractAdditiveDateConclusion = ContractOne.DI.Contracts.Additivies.ContractAdditiveDateConclusion;
+using ContractAdditiveDateConclusion = ContractOne.Domain.Additivies.ContractAdditiveDateConclusion;
 using ContractTypeEnum = ContractOne.DI.Contracts.ContractTypeEnum;
 
 namespace ContractOne.UI.Contracts.Additivies
@@ -286,8 +286,7 @@ namespace ContractOne.UI.Contracts.Additivies
         {
             var contractFields = Factory.DBContractOne.CreateObject<Contract>();
             TableQuery contractsQuery = new TableQuery(contractFields, true, "T0");
-            var searchOpenContracts = new QueryParamCollection() { { contractFields.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Open } };
-            contractsQuery.Where.AddRange(searchOpenContracts);
+            contractsQuery.Where.Add(new QueryParam(contractFields.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
             // The date-added range is applied only when both dates are set. If either is empty,
             // every open contract is listed regardless of date.
             if (txtStartDate.DateTime != DateTime.MinValue && txtEndDate.DateTime != DateTime.MinValue)

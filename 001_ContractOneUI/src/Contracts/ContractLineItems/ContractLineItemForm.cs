@@ -357,7 +357,7 @@ namespace ContractOne.UI.Contracts.ContractLineItems
             if (Verify.IsFormReadOnly(FormMode) && !_contract.IsDraft()) return;
             if (ChooseItem != null) return;
             var companyDb = Program.GetCompanyDb();
-            var tableQuery = _itemService.GeTableQueryItem(companyDb, true);
+            var tableQuery = _itemService.GeTableQueryItem(companyDb, true, false);
             ChooseItem = new ChooseFromListHelper(gridViewItems.Columns[ContractLineItem.FieldsName.ItemCode], gridViewItems.Columns[ContractLineItem.FieldsName.ItemName], tableQuery,
                 Obberel.DI.B1.Itens.Item.FieldsName.ItemCode, Obberel.DI.B1.Itens.Item.FieldsName.ItemName, "Itens".i18n());
             ChooseItem.VisbleColumns.Add(Obberel.DI.B1.Itens.Item.FieldsName.ItemCode);

@@ -281,7 +281,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             try
             {
                 if (!(sender is GridView view)) return;
-                var line = GetSelected<ContractAdditiveLine>(view);
+                var line = view.GetSelected<ContractAdditiveLine>();
                 if (line == null) return;
                 // The guaranteed minimum type is checked against whether the contract is a
                 // customer contract.
@@ -375,7 +375,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 if (IsEdtingMeasurementUnit(view))
                     if (view.ActiveEditor is LookUpEdit)
                     {
-                        var additiveLine = GetSelected<ContractAdditiveLine>(viewAdditiveServiceLine);
+                        var additiveLine = viewAdditiveServiceLine.GetSelected<ContractAdditiveLine>();
                         string companyDB = Program.GetCompanyDb();
                         bool isConstumerContract = _additive.IsConstumerContract();
                         var unitList = _unitService.GetUnitCustomerByGroup(additiveLine.ItemCode, companyDB, isConstumerContract);
@@ -423,7 +423,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
 
         private void SetContractLineSel(GridView view)
         {
-            var line = GetSelected<ContractAdditiveLine>(view);
+            var line = view.GetSelected<ContractAdditiveLine>();
             if (line == null) return;
             // The focused row's selection state is copied into Sel, because the save path reads
             // Sel rather than the grid selection.
@@ -1003,10 +1003,10 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 string companyDB = Program.GetCompanyDb();
                 var setting = ContractOne.DI.Settings.Setting.GetSetting();
                 var contract = _contract;
-                var row = GetSelected<ContractAdditiveLine>(viewAdditiveServiceLine);
+                var row = viewAdditiveServiceLine.GetSelected<ContractAdditiveLine>();
                 row.ItemCode = e.Record[Obberel.DI.B1.Itens.Item.FieldsName.ItemCode].ToString();
                 row.ItemName = e.Record[Obberel.DI.B1.Itens.Item.FieldsName.ItemName].ToString();
-                row.SourceEnum = LineSourceNum.Item;
+                row.SourceEnum = LineSourceNum.Additive;
                 row.TaxRate = 100;
                 row.TypeEnum = _additive.TypeEnum;
                 FillMeasureUnitId(e, row);
@@ -1284,7 +1284,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
 
         private ContractAdditiveLine GetLine()
         {
-            return GetSelected<ContractAdditiveLine>(viewAdditiveServiceLine);
+            return viewAdditiveServiceLine.GetSelected<ContractAdditiveLine>();
         }
 
         private void SetProjectDesc()
@@ -1711,12 +1711,11 @@ namespace ContractOne.UI.Contracts.ContractModifications
         }
 
         /// <summary>
-        /// The stack trace flag is not used here; the dialog always gets the exception and the main
-        /// form.
+        /// The stack trace flag is not used here; the dialog always gets the exception.
         /// </summary>
         private void ShowMessageError(Exception exception, bool showStackTace = false)
         {
-            Obberel.UI.Helpers.MessageExceptionForm.Show(exception, _mainForm);
+            Obberel.UI.Helpers.MessageExceptionForm.Show(exception);
         }
 
         public void SetTextOnStatusBar(string text, BoMessageTime seconds = BoMessageTime.Medium, BoStatusBarMessageType type = BoStatusBarMessageType.smt_Error)

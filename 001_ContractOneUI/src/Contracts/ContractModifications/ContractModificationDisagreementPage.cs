@@ -489,7 +489,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 var bytes = File.ReadAllBytes(dialog.FileName);
 
                 // Válida se o tamanho do arquivo é aceitável
-                _fileHelper.ValidFileLenght(bytes.Length);
+                _fileHelper.ValidFileLenght(bytes.Length, 100);
 
                 newValidationDoc.Archive = new MemoryStream(bytes);
                 newValidationDoc.FileName = Path.GetFileName(dialog.FileName);

@@ -377,7 +377,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 if (IsEdtingPrjCode(view) && view.ActiveEditor is LookUpEdit)
                 {
                     var validValuesCollection = new ValidValuesCollection();
-                    var prjCodes = new ProjectSboService().GetProjects(eYesNo.Yes);
+                    var prjCodes = new ProjectSboService().GetProjects(eYesNo.Yes, false);
 
                     foreach (var prjCode in prjCodes) validValuesCollection.Add(new ValidValue(prjCode.PrjCode, prjCode.PrjName));
                     var lookUp = (LookUpEdit)view.ActiveEditor;
@@ -896,7 +896,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 var gridLines = viewAdditiveServiceLine.GetSelected<ContractAdditiveLine>();
                 gridLines.ItemCode = e.Record[Item.FieldsName.ItemCode].ToString();
                 gridLines.ItemName = e.Record[Item.FieldsName.ItemName].ToString();
-                gridLines.SourceEnum = LineSourceNum.Item;
+                gridLines.SourceEnum = LineSourceNum.Additive;
                 gridLines.TaxRate = 100;
                 gridLines.TypeEnum = _additive.TypeEnum;
                 gridLines.DueDate = _dataBaseHelperRepository.GetServerDate();

@@ -40,8 +40,8 @@ namespace ContractOne.UI.Contracts.PriceReplacements
         {
             // Both permission checks run before any control is built, and each shows its own
             // message when it is denied.
-            Permission.HasPermission(ContractOne.DI.Security.Security.PriceReplacement, PermissionType.CREATE, showMessageErro: true);
-            Permission.HasPermission(ContractOne.DI.Security.Security.PriceReplacementAdd, PermissionType.CREATE, showMessageErro: true);
+            Permission.HasPermission(ContractOne.UI.Security.PriceReplacement, PermissionType.CREATE, true);
+            Permission.HasPermission(ContractOne.UI.Security.PriceReplacementAdd, PermissionType.CREATE, true);
             InitializeComponent();
             SetAllText();
             // Replaces the designer-created manager with one bound to this form that uses
