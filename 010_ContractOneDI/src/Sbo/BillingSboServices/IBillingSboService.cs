@@ -7,7 +7,7 @@ namespace ContractOne.DI.Sbo.BillingSboServices
     public interface IBillingSboService
     {
         /// <summary>
-        /// Sets the opening remarks on an order document before it is added.
+        /// Fills the reference dates into the remarks of an order being billed and saves the order.
         /// </summary>
         void SetOpeningRemarks(Documents order);
 
