@@ -176,10 +176,10 @@ namespace ContractOne.UI.Contracts
         {
             var contractReadjustments = Factory.DBContractOne.CreateObject<Classification>();
             var classificationType = new TableQuery(contractReadjustments, true, "T0");
-            classificationType.Where.Add(new QueryParam(contractReadjustments.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Produto));
-            // The OR relationship makes the filter TypeId = Produto OR TypeId = Serviço. Without
-            // it, both conditions would have to hold at once.
-            classificationType.Where.Add(new QueryParam(contractReadjustments.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Serviço) { Relationship = eRelationship.or });
+            classificationType.Where.Add(new QueryParam(contractReadjustments.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Buy));
+            // The OR relationship makes the filter TypeId = 1 OR TypeId = 2 (Buy or Sale, the
+            // provider and customer classifications). Without it, both conditions would have to hold at once.
+            classificationType.Where.Add(new QueryParam(contractReadjustments.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Sale) { Relationship = eRelationship.or });
 
             var chooseFromListHelper = new ChooseFromListHelper(txtClassificationId, txtClassificationDesc, classificationType, Classification.FieldsName.Id, Classification.FieldsName.Name, "Procurar Classificação".i18n());
             chooseFromListHelper.VisbleColumns.AddRange(new List<string>() { Classification.FieldsName.Id, Classification.FieldsName.Name });

@@ -6,6 +6,8 @@ namespace ContractOne.UI.Contracts
 
         private void InitializeComponent()
         {
+            statusBar = new System.Windows.Forms.StatusBar();
+            mainMenu = new System.Windows.Forms.Panel();
             splitClient = new Obberel.UI.SpliContainer();
             splitContent = new Obberel.UI.SpliContainer();
             tabControl = new Obberel.UI.TabControl();
@@ -720,6 +722,8 @@ namespace ContractOne.UI.Contracts
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             BackColor = System.Drawing.SystemColors.ControlLightLight;
             ClientSize = new System.Drawing.Size(1490, 1138);
+            Controls.Add(statusBar);
+            Controls.Add(mainMenu);
             Controls.Add(splitClient);
             Controls.Add(panelHead);
             Name = "ContractReadjustmentForm";
@@ -775,6 +779,8 @@ namespace ContractOne.UI.Contracts
             PerformLayout();
         }
 
+        private System.Windows.Forms.StatusBar statusBar;
+        private System.Windows.Forms.Panel mainMenu;
         private Obberel.UI.SpliContainer splitClient;
         private Obberel.UI.SpliContainer splitContent;
         private Obberel.UI.TabControl tabControl;
