@@ -380,7 +380,8 @@ namespace ContractOne.UI.Contracts.Drafts
 
         private void FillDocument()
         {
-            // Drafts that use queries get their data tables from those queries. The others use the
+            // Drafts that use queries get their data tables from those queries, run for document
+            // id 0 as the editor has no document (as the contract service's snapshot does). The others use the
             // fixed table set of their service. Installment drafts use the installment service,
             // and every other type uses the contract services.
             if (_currentDraft.UseQuery)
@@ -388,7 +389,7 @@ namespace ContractOne.UI.Contracts.Drafts
                 switch (_currentDraft.TypeEnum)
                 {
                     case DraftDocumentTypeEnum.Installment:
-                        _document = new DraftDocuments.Documents.DocumentSnap(_draftDocumentQueryService.GetDataTablesByQueries(eBookType.InstallmentBook, _currentDraft.Queries));
+                        _document = new DraftDocuments.Documents.DocumentSnap(_draftDocumentQueryService.GetDataTablesByQueries(0, _currentDraft.Queries));
                         break;
                     default:
                         _document = new DraftDocuments.Documents.DocumentSnap(_draftContractSignService.CreateTableSnap(_currentDraft.Queries));

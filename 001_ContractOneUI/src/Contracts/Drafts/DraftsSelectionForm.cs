@@ -182,12 +182,12 @@ namespace ContractOne.UI.Contracts.Drafts
         }
 
         /// <summary>
-        /// The system-user signer tab is usable only for the IntegraSign provider; every other type
+        /// The system-user signer tab is usable only for the InventSign provider (the one that adds system users as signers); every other type
         /// disables it.
         /// </summary>
         private void SetEnableTabRespUser(SignProviderTypeEnum signProviderTypeEnum)
         {
-            if (!signProviderTypeEnum.Equals(SignProviderTypeEnum.IntegraSign))
+            if (!signProviderTypeEnum.Equals(SignProviderTypeEnum.InventSign))
             {
                 tabRespUser.PageEnabled = false;
             }
@@ -222,14 +222,14 @@ namespace ContractOne.UI.Contracts.Drafts
             // no template exists for this type.
             var draft = _drafts.FirstOrDefault() ?? throw new Exception(LanguageExtension.i18n("Não há minutas cadastradas para este tipo de documento. Cadastre uma minuta antes de continuar."));
             // Only the first draft decides the initial state of the user-signer tab; a
-            // SignProviderId of 0 means no provider and falls back to ClickSign, which disables
+            // SignProviderId of 0 means no provider and falls back to None, which disables
             // that tab.
             var signProvider = draft!.SignProviderId == 0 ? null : DBContractOne.GetByKey<SignProvider>(draft!.SignProviderId);
 
             dataGrid!.DataSource = _drafts;
             // Initial state until a row is clicked; gridView_RowClick then recomputes it for the
             // clicked draft.
-            SetEnableTabRespUser(signProvider?.ProviderTypeEnum ?? ContractOne.DI.Settings.SignProviders.SignProviderTypeEnum.ClickSign);
+            SetEnableTabRespUser(signProvider?.ProviderTypeEnum ?? ContractOne.DI.Settings.SignProviders.SignProviderTypeEnum.None);
             gridView!.BestFitColumns();
         }
 
