@@ -208,8 +208,8 @@ public partial class ContractAdditiveCustomerForm : Obberel.UI.Form, IFormLangua
     private void ManageLayoutDefinition()
     {
         dataGridLines.DontSavePosition = true;
-        _layoutDefinitionHelper.RestoreLayout(gridViewLines, LayoutDefinitionFormTypeEnum.ContractCustomer, LayoutDefinitionViewTypeEnum.AdditiveLines);
-        _layoutDefinitionHelper.AddSaveLayoutMenuItems(this, dataGridLines, gridViewLines, LayoutDefinitionFormTypeEnum.ContractCustomer, LayoutDefinitionViewTypeEnum.AdditiveLines);
+        _layoutDefinitionHelper.RestoreLayout(gridViewLines, LayoutDefinitionFormTypeEnum.ContractAdditiveCustomerForm, LayoutDefinitionViewTypeEnum.ContractAdditiveLinesCustomerForm);
+        _layoutDefinitionHelper.AddSaveLayoutMenuItems(this, dataGridLines, gridViewLines, LayoutDefinitionFormTypeEnum.ContractAdditiveCustomerForm, LayoutDefinitionViewTypeEnum.ContractAdditiveLinesCustomerForm);
     }
 
     private void SetEvents()
