@@ -21,7 +21,8 @@ public class MessageService
     {
         var culture = CultureInfo.CurrentCulture;
         var message = Message(msg, culture);
-        return string.Format(message, parameters);
+        // a caller that passes no parameters (Validation.AssertNotNull without any) gets the text as it is
+        return parameters.Length == 0 ? message : string.Format(message, parameters);
     }
                 
 

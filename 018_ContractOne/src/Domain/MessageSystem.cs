@@ -3,7 +3,7 @@ namespace ContractOne.Domain
     /// <summary>
     /// Numbered codes for the messages users see. Each member has an explicit value, so the number
     /// does not depend on where the member sits in the list. The values run without gaps from 0 to
-    /// 609.
+    /// 619.
     /// </summary>
     public enum MessageSystem
     {
@@ -807,5 +807,19 @@ namespace ContractOne.Domain
         M21                                        = 607,
         M59                                        = 608,
         M460                                       = 609,
+        /// <summary>
+        /// Codes the infrastructure's purchase-document, approval, project, document-numbering and
+        /// DI repositories name.
+        /// </summary>
+        ApprovalDocumentNotFound                   = 610,
+        ConfigurationAuthorizationNoFound          = 611,
+        Document_Number_Not_Exist                  = 612,
+        MarketingDocumentCannotBeClosed            = 613,
+        NOT_FOUND                                  = 614,
+        OperacaoNaoRealizada                       = 615,
+        QueryApprovalRequest                       = 616,
+        RubricaDimensionNotFound                   = 617,
+        UserIsNotAnEmployee                        = 618,
+        recordSetisNull                            = 619,
     }
 }
