@@ -141,7 +141,7 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractStatusEnum.Blocked);
+                ChangeLastStatusSearch(TabApprovals.Additives, (int)ContractStatusEnum.PendingApproval);
                 FillAdditivesByFilter();
             }
             catch (Exception ex)
@@ -171,9 +171,9 @@ namespace ContractOne.UI.Contracts
 
             var contractStatus = (ContractStatusEnum)GetLastStatusSearch(TabApprovals.Contract);
             var approvalFlowStatusEnum = ApprovalFlowStatusEnum.None;
-            // "Blocked" together with pendingForUser is the "my pendings" view, which gets its own
+            // Pending approval (010's PendingApproval) together with pendingForUser is the "my pendings" view, which gets its own
             // label instead of the status name.
-            if (contractStatus == ContractStatusEnum.Blocked && pendingForUser)
+            if (contractStatus == ContractStatusEnum.PendingApproval && pendingForUser)
                 staticTextActiveStatus.Text = "Meus Pendentes".i18n();
             else
                 ChangeActiveStatus((ContractStatusEnum)contractStatus);
@@ -192,8 +192,8 @@ namespace ContractOne.UI.Contracts
             }
             else
             {
-                // Narrows the blocked list to approval steps still pending for the current user.
-                if (contractStatus == ContractStatusEnum.Blocked && pendingForUser) approvalFlowStatusEnum = ApprovalFlowStatusEnum.Pending;
+                // Narrows the pending list to approval steps still pending for the current user.
+                if (contractStatus == ContractStatusEnum.PendingApproval && pendingForUser) approvalFlowStatusEnum = ApprovalFlowStatusEnum.Pending;
                 var table = Contract.GetAllBy(
                     contractStatus,
                     filters.CompanyId,
@@ -368,9 +368,9 @@ namespace ContractOne.UI.Contracts
             filters.StatusId = GetLastStatusSearch(TabApprovals.Additives);
             ChangeActiveStatus((ContractStatusEnum)filters.StatusId);
             ApprovalFlowStatusEnum approvalFlowStatusEnum = ApprovalFlowStatusEnum.None;
-            // Same rule as for contracts: blocked plus pendingForUser means only this user's
+            // Same rule as for contracts: pending approval plus pendingForUser means only this user's
             // pending approvals.
-            if (filters.StatusId == (int)ContractStatusEnum.Blocked && pendingForUser)
+            if (filters.StatusId == (int)ContractStatusEnum.PendingApproval && pendingForUser)
                 approvalFlowStatusEnum = ApprovalFlowStatusEnum.Pending;
 
             var additivies = ContractAdditiveQueryService

@@ -168,7 +168,7 @@ namespace ContractOne.UI.Contracts
                 // Unlike the additive and measurement handlers, this one never resets the flag. It
                 // stays true after this call.
                 pendingForUser = true;
-                ChangeLastStatusSearch(TabApprovals.Contract, (int)ApprovalFlowStatusEnum.Pending);
+                ChangeLastStatusSearch(TabApprovals.Contract, (int)ContractStatusEnum.PendingApproval);
                 ListByFilter();
             }
             catch (Exception ex)
