@@ -191,10 +191,11 @@ namespace ContractOne.UI.Contracts.ItemReplacement
     {
       var query = DBContractOne.CreateObject<ContractOne.DI.Contracts.Contract>();
       var tableQuery = new TableQuery(query);
-      // The contract picker lists service contracts only. The second condition group admits
-      // contracts that are either approved or active.
+      // The contract picker lists customer (service) contracts only, whose replacements go to
+      // sales orders. The second condition group admits contracts that are either approved or
+      // active.
       tableQuery.Where.Add(new QueryParam(query.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractTypeId],
-        ContractTypeEnum.Service));
+        ContractTypeEnum.Customer));
 
       var where = new WhereCollection
       {
