@@ -198,6 +198,7 @@ namespace ContractOne.UI.Contracts
             cmdOk.TabIndex = 1;
             cmdOk.Text = "Ok";
             cmdOk.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            cmdOk.Click += CmdOk_Click;
             btnReadjustment.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             btnReadjustment.BackColor = System.Drawing.Color.Transparent;
             btnReadjustment.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
@@ -548,6 +549,7 @@ namespace ContractOne.UI.Contracts
             btnClearDataBases.Size = new System.Drawing.Size(284, 25);
             btnClearDataBases.TabIndex = 7;
             btnClearDataBases.Text = "Seguir a data padrão do reajuste";
+            btnClearDataBases.Click += btnClearDataBases_Click;
             chkKeepApportionmentConfig.GroupIndex = 1;
             chkKeepApportionmentConfig.Location = new System.Drawing.Point(1192, 32);
             chkKeepApportionmentConfig.Name = "chkKeepApportionmentConfig";
