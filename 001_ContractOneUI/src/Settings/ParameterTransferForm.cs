@@ -189,9 +189,9 @@ public class ParameterTransferForm : Form, IFormLanguage
     /// still yields a valid format.
     /// </summary>
     private ParameterExportFormat SelectedFormat =>
-        string.Equals(cboExportFormat.Text, nameof(ParameterExportFormat.XML), StringComparison.OrdinalIgnoreCase)
-            ? ParameterExportFormat.XML
-            : ParameterExportFormat.JSON;
+        string.Equals(cboExportFormat.Text, nameof(ParameterExportFormat.Xml), StringComparison.OrdinalIgnoreCase)
+            ? ParameterExportFormat.Xml
+            : ParameterExportFormat.Json;
 
     /// <summary>
     /// The name carries only today's date, so a second export on the same day to the same folder
