@@ -429,8 +429,8 @@ namespace ContractOne.Web{
             services.AddScoped<IDocumentPurchaseRepository,DocumentPurchaseRepository>();
 #endif
             services.AddScoped<IDimensionRepository,DimensionRepository>();
-            services.AddScoped<ICompanySourceRepository,CompanySourceRepository>();
-            services.AddScoped<IItemRepository,ItemRepository>();
+            services.AddScoped<ICompanySourceRepository,ContractOne.Infra.Company.CompanySourceRepository>();
+            services.AddScoped<IItemRepository,ContractOne.Infra.BusinessOne.Items.ItemRepository>();
             services.AddScoped<ICenterCostsCodeRepository,ContractOne.Infra.BusinessOne.CenterCosts.CenterCostsCodeRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IProjectRepository,ProjectRepository>();
@@ -517,7 +517,7 @@ namespace ContractOne.Web{
             services.AddScoped<IIndexCategoryRepository,IndexCategoryRepository>();
             services.AddScoped<IQuotationTypeRepository,QuotationTypeRepository>();
             services.AddScoped<ISourceIndexRepository,SourceIndexRepository>();
-            services.AddScoped<IWarehouseRepository,WarehouseRepository>();
+            services.AddScoped<IWarehouseRepository,ContractOne.Infra.BusinessOne.Warehouses.WarehouseRepository>();
             services.AddScoped<ICompanyDataBaseUserRepository,CompanyDataBaseUserRepository>();
             services.AddScoped<IAdditionalExpenseRepository,AdditionalExpenseRepository>();
             services.AddScoped<IAlternativeNumberContractRepository,AlternativeNumberContractRepository>();
@@ -607,7 +607,7 @@ namespace ContractOne.Web{
             services.AddScoped<IUserValidationRepository,UserValidationRepository>();
 #endif
             services.AddScoped<IQuotationSupplyAttachRepository,QuotationSupplyAttachRepository>();
-            services.AddScoped<IDefaultReasonRepository,DefaultReasonRepository>();
+            services.AddScoped<IDefaultReasonRepository,ContractOne.Infra.Settings.DefaultReasons.DefaultReasonRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractDownPaymentRepository,ContractDownPaymentRepository>();
 #endif

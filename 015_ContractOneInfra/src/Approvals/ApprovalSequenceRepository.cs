@@ -7,6 +7,9 @@ using Obberel.Framework;
 
 namespace ContractOne.Infra.Approvals;
 
+// Factory here is the add-on's DBContractOne factory of 010, not this assembly's ContractOne.Infra.Factory.
+using Factory = ContractOne.DI.Factory;
+
 public class ApprovalSequenceRepository : IApprovalSequenceRepository
 {
     #region Fields
@@ -71,19 +74,19 @@ public class ApprovalSequenceRepository : IApprovalSequenceRepository
     /// Shorthand that fixes the status to Pending. Returns null if the user has no pending step.
     /// </summary>
     public DisagreementContractApproval GetDisagreementApprovalPending(int disagreementId, string userName)
-        => this.GetDisagreementApproval(ContractStatusEnum.Pending, disagreementId, userName);
+        => this.GetDisagreementApproval(ContractStatusEnum.PendingApproval, disagreementId, userName);
 
     /// <summary>
     /// Shorthand that fixes the status to Pending for down payments.
     /// </summary>
     public ContractDownPaymentApprovalSequence GetDowPaymentApprovalPending(int downPaymentId, string userName)
-        => this.GetDowPaymentApproval(ContractStatusEnum.Pending, downPaymentId, userName);
+        => this.GetDowPaymentApproval(ContractStatusEnum.PendingApproval, downPaymentId, userName);
 
     /// <summary>
     /// Shorthand that fixes the status to Pending for guarantee payments.
     /// </summary>
     public ContractGuaranteePaymentApprovalSequence GetGuaranteePaymentApprovalPending(int guaranteePaymentId, string userName)
-        => this.GetGuaranteePaymentApproval(ContractStatusEnum.Pending, guaranteePaymentId, userName);
+        => this.GetGuaranteePaymentApproval(ContractStatusEnum.PendingApproval, guaranteePaymentId, userName);
 
     /// <summary>
     /// Finds the first approval of the disagreement in the given status whose sequence lists the
@@ -204,7 +207,7 @@ public class ApprovalSequenceRepository : IApprovalSequenceRepository
                                            { Value1Column = new QueryParam(userCtn.Collumns[ApprovalSequenceUser.FieldsName.SequenceId]) })));
 
         query.Where.Add(new(approvalCtn.Collumns[DisagreementContractApproval.FieldsName.DisagreementContractId], disagreementId));
-        query.Where.Add(new(approvalCtn.Collumns[DisagreementContractApproval.FieldsName.StatusId], ContractStatusEnum.Pending));
+        query.Where.Add(new(approvalCtn.Collumns[DisagreementContractApproval.FieldsName.StatusId], ContractStatusEnum.PendingApproval));
         // This is an IN filter, so a step matches if any of its assigned users is in the list. The
         // name returned is the one on the chosen row, so it is always one of the given names.
         query.Where.Add(new(userCtn.Collumns[ApprovalSequenceUser.FieldsName.UserName], Obberel.DI.eCondition.In, userNames));
@@ -253,7 +256,7 @@ public class ApprovalSequenceRepository : IApprovalSequenceRepository
                                            { Value1Column = new QueryParam(userCtn.Collumns[ApprovalSequenceUser.FieldsName.SequenceId]) })));
 
         query.Where.Add(new(approvalCtn.Collumns[ContractDownPaymentApprovalSequence.FieldsName.ContractDownPaymentId], downPaymentId));
-        query.Where.Add(new(approvalCtn.Collumns[ContractDownPaymentApprovalSequence.FieldsName.StatusId], ContractStatusEnum.Pending));
+        query.Where.Add(new(approvalCtn.Collumns[ContractDownPaymentApprovalSequence.FieldsName.StatusId], ContractStatusEnum.PendingApproval));
         query.Where.Add(new(userCtn.Collumns[ApprovalSequenceUser.FieldsName.UserName], Obberel.DI.eCondition.In, userNames));
 
         var result = approvalCtn.GetData(query);
@@ -297,7 +300,7 @@ public class ApprovalSequenceRepository : IApprovalSequenceRepository
                                            { Value1Column = new QueryParam(userCtn.Collumns[ApprovalSequenceUser.FieldsName.SequenceId]) })));
 
         query.Where.Add(new(approvalCtn.Collumns[ContractGuaranteePaymentApprovalSequence.FieldsName.ContractGuaranteePaymentId], downPaymentId));
-        query.Where.Add(new(approvalCtn.Collumns[ContractGuaranteePaymentApprovalSequence.FieldsName.StatusId], ContractStatusEnum.Pending));
+        query.Where.Add(new(approvalCtn.Collumns[ContractGuaranteePaymentApprovalSequence.FieldsName.StatusId], ContractStatusEnum.PendingApproval));
         query.Where.Add(new(userCtn.Collumns[ApprovalSequenceUser.FieldsName.UserName], Obberel.DI.eCondition.In, userNames));
 
         var result = approvalCtn.GetData(query);

@@ -5,6 +5,9 @@ using Obberel.DI;
 
 namespace ContractOne.Infra.Approvals;
 
+// Factory here is the add-on's DBContractOne factory of 010, not this assembly's ContractOne.Infra.Factory.
+using Factory = ContractOne.DI.Factory;
+
 public class ApprovalSequenceUserRepository : IApprovalSequenceUserRepository
 {
     /// <summary>

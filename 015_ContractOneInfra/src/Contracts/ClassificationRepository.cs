@@ -1,6 +1,7 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Helpers;
+using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Settings.ClassificationsUsers;
 using System.Collections.Generic;
 using System.Linq;

@@ -54,8 +54,8 @@ namespace ContractOne.Infra.Contracts
             if (classificationUserRestrictAccess.RestrictCntModificationByClassification)
                 _classificationUserRepository.AddJoinRestrictAccessByClassification(selectQuery, cntDoc, userName);
 
-            // All adds no status condition.
-            if (status != EContractModificationStatus.All)
+            // None (all statuses) adds no status condition.
+            if (status != EContractModificationStatus.None)
                 selectQuery.Where.Add(new QueryParam(cnt.Collumns[ContractModification.FieldsName.StatusId], (int)status));
 
             // A contractId of zero means all contracts.
@@ -103,7 +103,7 @@ namespace ContractOne.Infra.Contracts
             return anyValueFilter;
         }
         
-        public List<ContractModificationFlowViewModel> GetContractModificationFlowViewModelsToApprovation(FiltersContractApproval filter, string userName, ApprovalFlowStatusEnum statusFlow = ApprovalFlowStatusEnum.NotDefinied)
+        public List<ContractModificationFlowViewModel> GetContractModificationFlowViewModelsToApprovation(FiltersContractApproval filter, string userName, ApprovalFlowStatusEnum statusFlow = ApprovalFlowStatusEnum.None)
         {
             ClassificationUserRestrictAccess classificationUserRestrictAccess = _classificationUserRepository.GetClassificationUserRestrictAccess();
             IApprovalSubstituteService _approvalSubstituteService = new ApprovalSubstituteService();
@@ -164,8 +164,8 @@ namespace ContractOne.Infra.Contracts
                 selectQuery.Where.Add(new QueryParam(cntModification.Collumns[ContractModification.FieldsName.ContractId], filter.ContractId));
 
             // Pending goes into its own where collection while any other defined flow status goes
-            // into the main Where; NotDefinied adds no flow status condition.
-            if (statusFlow != ApprovalFlowStatusEnum.NotDefinied && statusFlow != ApprovalFlowStatusEnum.Pending)
+            // into the main Where; None adds no flow status condition.
+            if (statusFlow != ApprovalFlowStatusEnum.None && statusFlow != ApprovalFlowStatusEnum.Pending)
                 selectQuery.Where.Add(new QueryParam(approvalFlow.Collumns[ApprovalFlow.FieldsName.StatusId], statusFlow));
             else if (statusFlow == ApprovalFlowStatusEnum.Pending)
                 selectQuery.Wheres.Add(new WhereCollection(new QueryParam(approvalFlow.Collumns[ApprovalFlow.FieldsName.StatusId], ApprovalFlowStatusEnum.Pending)));

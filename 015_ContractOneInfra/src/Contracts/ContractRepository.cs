@@ -6,6 +6,7 @@ using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Repositories;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
+using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Provisions.ContractProvisions.Services;
 using ContractOne.DI.Settings;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
+using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryProvisions;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Repositories;
 using Obberel.DI;

@@ -6,6 +6,9 @@ using Obberel.DI.Extensions;
 
 namespace ContractOne.Infra.Provisions;
 
+// Factory here is the add-on's DBContractOne factory of 010, not this assembly's ContractOne.Infra.Factory.
+using Factory = ContractOne.DI.Factory;
+
 public class BeneficiaryProvisionRepository : IBeneficiaryProvisionRepository
 {    
     public BeneficiaryProvision Get(int id)

@@ -8,6 +8,7 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.BusinessPartners;
 using System.Collections.Generic;
+using Prefix = ContractOne.Domain.Prefix;
 
 namespace ContractOne.Infra.Sbo
 {

@@ -44,11 +44,11 @@ public class ItemRepository : IItemRepository
 		if (validItem)
 			mainTbQry.Where.Add(new QueryParam(item.Collumns[Item.FieldsName.validFor],
 				YesNoClass.ToYesNoString(eYesNo.Yes)));
-		// Service contracts list sellable items; every other contract type lists purchasable
+		// Customer contracts list sellable items; every other contract type lists purchasable
 		// items.
 		switch (contractType)
 		{
-			case ContractTypeEnum.Service:
+			case ContractTypeEnum.Customer:
 				mainTbQry.Where.Add(new QueryParam(item.Collumns[Item.FieldsName.SellItem],
 					YesNoClass.ToYesNoString(eYesNo.Yes)));
 				break;

@@ -71,7 +71,7 @@ public class WarehouseRepository : IWarehouseRepository
                 Value1Column = new QueryParam(companySource.Collumns[CompanySource.FieldsName.BusinessPlaceId])
             }))
             {
-                RelationShip = eJoinRelationShip.And
+                RelationShip = eJoinRelationShip.Inner
             });
 
             tq.Where.Add(new QueryParam(companySource.Collumns[CompanySource.FieldsName.Id], cmpSourceId));
@@ -100,7 +100,7 @@ public class WarehouseRepository : IWarehouseRepository
                 Value1Column = new QueryParam(companySource.Collumns[CompanySource.FieldsName.BusinessPlaceId])
             }))
             {
-                RelationShip = eJoinRelationShip.And
+                RelationShip = eJoinRelationShip.Inner
             });
 
             tq.Where.Add(new QueryParam(companySource.Collumns[CompanySource.FieldsName.Id], cmpSourceId));

@@ -1,6 +1,7 @@
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
+using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Measurements;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.DefaultReasons;

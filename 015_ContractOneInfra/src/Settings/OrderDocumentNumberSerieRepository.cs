@@ -1,5 +1,6 @@
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
+using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Settings.DocumentNumberSeries;
 using ContractOne.DI.Settings.Repositories;
 

@@ -1,5 +1,6 @@
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
+using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.ClassificationsUsers;
 using ContractOne.DI.Settings.Repositories;

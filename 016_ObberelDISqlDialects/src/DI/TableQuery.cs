@@ -197,6 +197,16 @@ namespace Obberel.DI
         public bool ParseNullToEmptyValue { get; set; } = true;
 
         public TableAdapter Table { get; set; }
+
+        /// <summary>
+        /// The query's table adapter (Table), by the name some repositories use.
+        /// </summary>
+        public TableAdapter Context
+        {
+            get { return Table; }
+            set { Table = value; }
+        }
+
         public bool IsMain { get; set; }
 
         /// <summary>

@@ -6,6 +6,7 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using Obberel.DI.B1.BusinessPartners;
 using System.Collections.Generic;
+using Prefix = ContractOne.Domain.Prefix;
 using System.Data;
 using System.Linq;
 
