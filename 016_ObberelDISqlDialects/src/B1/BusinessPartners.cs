@@ -36,6 +36,8 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string SlpCode = "SlpCode";
             public static readonly string State1 = "State1";
             public static readonly string validFor = "validFor";
+            public static readonly string frozenFrom = "frozenFrom";
+            public static readonly string frozenTo = "frozenTo";
         }
 
         public struct Description
@@ -60,6 +62,8 @@ namespace Obberel.DI.B1.BusinessPartners
             public static readonly string SlpCode = "SlpCode";
             public static readonly string State1 = "State1";
             public static readonly string validFor = "validFor";
+            public static readonly string frozenFrom = "frozenFrom";
+            public static readonly string frozenTo = "frozenTo";
         }
 
         private readonly TableAdapterField m_CardCode = new TableAdapterField(FieldsName.CardCode, Description.CardCode, 15) { IsKey = true };
@@ -80,6 +84,8 @@ namespace Obberel.DI.B1.BusinessPartners
         private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, Description.SlpCode, DbType.Int32);
         private readonly TableAdapterField m_State1 = new TableAdapterField(FieldsName.State1, Description.State1, 3);
         private readonly TableAdapterField m_validFor = new TableAdapterField(FieldsName.validFor, Description.validFor, 1);
+        private readonly TableAdapterField m_frozenFrom = new TableAdapterField(FieldsName.frozenFrom, Description.frozenFrom, DbType.DateTime);
+        private readonly TableAdapterField m_frozenTo = new TableAdapterField(FieldsName.frozenTo, Description.frozenTo, DbType.DateTime);
         private readonly TableAdapterField m_PymCode = new TableAdapterField(FieldsName.PymCode, Description.PymCode, 15);
         private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, Description.GroupNum, DbType.Int32);
 
@@ -113,6 +119,8 @@ namespace Obberel.DI.B1.BusinessPartners
         public int SlpCode { get { return m_SlpCode.GetInt32(); } set { m_SlpCode.Value = value; } }
         public string State1 { get { return m_State1.GetString(); } set { m_State1.Value = value; } }
         public string validFor { get { return m_validFor.GetString(); } set { m_validFor.Value = value; } }
+        public DateTime frozenFrom { get { return m_frozenFrom.GetDateTime(); } set { m_frozenFrom.Value = value; } }
+        public DateTime frozenTo { get { return m_frozenTo.GetDateTime(); } set { m_frozenTo.Value = value; } }
         public string PymCode { get { return m_PymCode.GetString(); } set { m_PymCode.Value = value; } }
         public int GroupNum { get { return m_GroupNum.GetInt32(); } set { m_GroupNum.Value = value; } }
     }
