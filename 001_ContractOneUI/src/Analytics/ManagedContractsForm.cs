@@ -256,9 +256,9 @@ namespace ContractOne.UI.Analytics
         {
             return
             [
-                new(ContractTypeEnum.All, "Todos".i18n()),
+                new(ContractTypeEnum.None, "Todos".i18n()),
                 new(ContractTypeEnum.Provider, "Fornecedores".i18n()),
-                new(ContractTypeEnum.Client, "Clientes".i18n())
+                new(ContractTypeEnum.Customer, "Clientes".i18n())
             ];
         }
 
@@ -266,11 +266,11 @@ namespace ContractOne.UI.Analytics
         {
             return
             [
-                new(BillingTypeEnum.All, "Todos".i18n()),
+                new(BillingTypeEnum.None, "Todos".i18n()),
                 new(BillingTypeEnum.Measurement, "Medição".i18n()),
-                new(BillingTypeEnum.Recurrent, "Recorrente".i18n()),
+                new(BillingTypeEnum.Recurrence, "Recorrente".i18n()),
                 new(BillingTypeEnum.Installment, "Parcelado".i18n()),
-                new(BillingTypeEnum.Calculated, "Calculado".i18n())
+                new(BillingTypeEnum.Calculation, "Calculado".i18n())
             ];
         }
 
@@ -288,14 +288,14 @@ namespace ContractOne.UI.Analytics
         private ContractTypeEnum GetSelectedContractType()
         {
             return cmbContractType.SelectedItem is not ComboItem<ContractTypeEnum> item
-                ? ContractTypeEnum.All
+                ? ContractTypeEnum.None
                 : item.Value;
         }
 
         private BillingTypeEnum GetSelectedItemType()
         {
             return cmbItemType.SelectedItem is not ComboItem<BillingTypeEnum> item
-                ? BillingTypeEnum.All
+                ? BillingTypeEnum.None
                 : item.Value;
         }
 
@@ -303,7 +303,7 @@ namespace ContractOne.UI.Analytics
         {
             ApplyActiveContractsKpi(analytics.ActiveContractsKpi);
             ApplyActiveBalanceKpi(analytics.ActiveBalanceKpi);
-            ApplyFinancialKpi(pnlKpiClient, lblKpiClientTitle, lblKpiClientValue, lblKpiClientDetail, "Receita contratada vs. faturada (clientes)".i18n(), analytics.ClientRevenueKpi, ContractTypeEnum.Client);
+            ApplyFinancialKpi(pnlKpiClient, lblKpiClientTitle, lblKpiClientValue, lblKpiClientDetail, "Receita contratada vs. faturada (clientes)".i18n(), analytics.ClientRevenueKpi, ContractTypeEnum.Customer);
             ApplyFinancialKpi(pnlKpiSupplier, lblKpiSupplierTitle, lblKpiSupplierValue, lblKpiSupplierDetail, "Medido vs. Provisionado (fornecedores)".i18n(), analytics.SupplierProvisionKpi, ContractTypeEnum.Provider);
             ApplyMeasurementPendingKpi(analytics.MeasurementPendingKpi);
             ApplySimpleKpi(lblKpiWithholdingOpenTitle, lblKpiWithholdingOpenValue, lblKpiWithholdingOpenDetail, "Retenção em aberto".i18n(), analytics.WithholdingOpenKpi);

@@ -380,9 +380,9 @@ namespace ContractOne.UI.Settings
             comboBoxUsageSupplier.FillValues<Usage>(Program.GetCompanyDb(), Usage.FieldsName.ID, Usage.FieldsName.Usage);
             comboBoxUsageFreight.FillValues<Usage>(Program.GetCompanyDb(), Usage.FieldsName.ID, Usage.FieldsName.Usage);
 
-            // The product sale report type combo is filled with the Undertaking option as its
+            // The product sale report type combo is filled with the per-contract option as its
             // argument.
-            cboProductSaleReportType.FillValuesBy<ProductSaleReportType, ProductSaleReportTypeEnum>(adapter, ProductSaleReportTypeEnum.Undertaking);
+            cboProductSaleReportType.FillValuesBy<ProductSaleReportType, ProductSaleReportTypeEnum>(adapter, ProductSaleReportTypeEnum.Contract);
 
             comboBoxFreightItem.FillValues(ContractOne.DI.Settings.Setting.GetItemOfFreigh(Program.GetCompanyDb()));
 

@@ -155,7 +155,7 @@ namespace ContractOne.UI.Undertakings
         }
         private void FormatProductStatusControl(DBContractOne db)
         {
-            ComboBoxExtentionAdapter.FillValuesBy<ProductStatusControlType, ProductStatusControlTypeEnum>(cboProductStatusControl, db, ProductStatusControlTypeEnum.ControlFinancial);
+            ComboBoxExtentionAdapter.FillValuesBy<ProductStatusControlType, ProductStatusControlTypeEnum>(cboProductStatusControl, db, ProductStatusControlTypeEnum.Yes);
         }
         private void FormatCountry(string companyDb)
         {

@@ -127,7 +127,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
         {
             try
             {
-                FillGridExpApportionment(ExpenseApportionmentStatusEnum.All);
+                FillGridExpApportionment(ExpenseApportionmentStatusEnum.None);
             }
             catch (Exception ex)
             {
@@ -138,7 +138,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
         {
             try
             {
-                FillGridExpApportionment(ExpenseApportionmentStatusEnum.Actived);
+                FillGridExpApportionment(ExpenseApportionmentStatusEnum.Active);
             }
             catch (Exception ex)
             {
@@ -641,7 +641,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
                 // IsDisposed guards against the list form closing before the child form it opened.
                 if (IsDisposed || form == null || !DialogResult.OK.Equals(form.DialogResult)) return;
 
-                FillGridExpApportionment(ExpenseApportionmentStatusEnum.Actived);
+                FillGridExpApportionment(ExpenseApportionmentStatusEnum.Active);
 
                 SetFocusedRowHandle(viewExpApp, _rowHandle);
                 _rowHandle = 0;
@@ -687,7 +687,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
                     CursorHelper.SetCursor(this, Cursors.WaitCursor);
                     _expAppServ.Close(selecteds);
 
-                    FillGridExpApportionment(ExpenseApportionmentStatusEnum.Actived);
+                    FillGridExpApportionment(ExpenseApportionmentStatusEnum.Active);
                     SetMultiSelectModeRowSelect();
                     ShowSucessfullMessage("Operação realizada com sucesso.");
                 }
@@ -761,7 +761,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
                     CursorHelper.SetCursor(this, Cursors.WaitCursor);
                     _expAppServ.Cancel(selecteds);
 
-                    FillGridExpApportionment(ExpenseApportionmentStatusEnum.Actived);
+                    FillGridExpApportionment(ExpenseApportionmentStatusEnum.Active);
                     SetMultiSelectModeRowSelect();
                     ShowSucessfullMessage("Operação realizada com sucesso.");
                 }

@@ -1139,7 +1139,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
         }
 
         /// <summary>
-        /// The status filter is always Open. The dates are read from the editors at call time, so
+        /// The status filter is always Active (open). The dates are read from the editors at call time, so
         /// the last-record fill uses whatever period is currently typed, even before it is
         /// confirmed by moving forward.
         /// </summary>
@@ -1150,7 +1150,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
                 txtItemCode.Text,
                 txtPeriodInitial.DateTime,
                 txtPeriodFinal.DateTime,
-                ExpenseApportionmentStatusEnum.Open);
+                ExpenseApportionmentStatusEnum.Active);
         }
 
         /// <summary>

@@ -413,13 +413,13 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
         }
 
         /// <summary>
-        /// The contract choose list is limited to active contracts of the Expense type.
+        /// The contract choose list is limited to active provider contracts (the expenses).
         /// </summary>
         private TableQuery GetContractQuery()
         {
             var contracts = ContractOne.DI.Factory.DBContractOne.CreateObject<Contract>();
             var query = new TableQuery(contracts, false);
-            query.Where.Add(new QueryParam(contracts.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Expense));
+            query.Where.Add(new QueryParam(contracts.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Provider));
             query.Where.Add(new QueryParam(contracts.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
             return query;
         }
@@ -653,9 +653,9 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
 
         private ProductExpenseFilter GetFilter()
         {
-            // Only periods with status WithoutClosure are requested. The dates are taken from the
+            // Only periods still Active (not closed by a provision) are requested. The dates are taken from the
             // two date editors as they stand.
-            return new ProductExpenseFilter(txtItemCode.EditValue.To<string>(), txtContractId.EditValue.To<int>(), txtPeriodInitial.DateTime, txtPeriodFinal.DateTime, ProductExpensePeriodStatusEnum.WithoutClosure);
+            return new ProductExpenseFilter(txtItemCode.EditValue.To<string>(), txtContractId.EditValue.To<int>(), txtPeriodInitial.DateTime, txtPeriodFinal.DateTime, ProductExpensePeriodStatusEnum.Active);
         }
 
         #endregion

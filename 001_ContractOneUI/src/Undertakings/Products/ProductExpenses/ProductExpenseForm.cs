@@ -420,7 +420,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             var contract = DBContractOne.CreateObject<Contract>();
             var query = new TableQuery(contract, false);
             query.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId],
-                ContractStatusEnum.Ativo));
+                ContractStatusEnum.Active));
 
             return query;
         }

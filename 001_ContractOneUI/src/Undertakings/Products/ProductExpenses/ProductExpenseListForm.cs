@@ -226,7 +226,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             try
             {
                 // Every period status is shown, with no restriction.
-                FillGridExpense(ProductExpensePeriodStatusEnum.Todos);
+                FillGridExpense(ProductExpensePeriodStatusEnum.None);
             }
             catch (Exception ex)
             {
@@ -243,7 +243,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             {
                 // Only active periods are shown. This is also the status the screen reloads with
                 // after a save or a removal.
-                FillGridExpense(ProductExpensePeriodStatusEnum.Ativo);
+                FillGridExpense(ProductExpensePeriodStatusEnum.Active);
             }
             catch (Exception ex)
             {
@@ -258,7 +258,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
         {
             try
             {
-                FillGridExpense(ProductExpensePeriodStatusEnum.Provisionado);
+                FillGridExpense(ProductExpensePeriodStatusEnum.Provisioned);
             }
             catch (Exception ex)
             {
@@ -585,7 +585,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             _expenseService.Remove(productExpense);
             // After a removal the list reloads with active periods, whatever status was shown
             // before.
-            FillGridExpense(ProductExpensePeriodStatusEnum.Ativo);
+            FillGridExpense(ProductExpensePeriodStatusEnum.Active);
             ShowSucessfullMessage("Operação realizada com sucesso.");
         }
 
@@ -610,7 +610,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
                 {
                     // The reload always uses the active status, not the filter the user last
                     // picked.
-                    FillGridExpense(ProductExpensePeriodStatusEnum.Ativo);
+                    FillGridExpense(ProductExpensePeriodStatusEnum.Active);
                 }
             }
             catch (Exception ex)

@@ -431,8 +431,8 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             var table = DBContractOne.CreateObject<Contract>();
             var list = new TableQuery(table, false);
 
-            // Only contracts whose status is AVA are offered for a line.
-            list.Where.Add(new QueryParam(table.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.AVA));
+            // Only active contracts are offered for a line.
+            list.Where.Add(new QueryParam(table.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
 
             return list;
         }

@@ -433,7 +433,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
         {
             var filter = new ProductExpenseFilter(txtItemCode.EditValue.To<string>(), 0,
                                                      txtPeriodInitial.DateTime, txtPeriodFinal.DateTime,
-                                                     ProductExpensePeriodStatusEnum.HasOpenDocument);
+                                                     ProductExpensePeriodStatusEnum.Active);
 
             return filter;
         }

@@ -47,7 +47,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpressions
         {
             // The source is fixed for this screen. It filters the rows that are loaded, and it is
             // stamped on every new or edited row.
-            _source = ProductExpressionSourceEnum.ContractCharge;
+            _source = ProductExpressionSourceEnum.ProductCharge;
             Initialize();
         }
         private void Initialize()

@@ -212,13 +212,13 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
         {
             // Each condition compares the Status cell with the enum's int value and colours the
             // whole row. This gives Pending yellow, Error salmon and Successful light green.
-            var colorPedding = new StyleFormatCondition(FormatConditionEnum.Equal, viewDocSaleReport.Columns[DocumentSaleReport.FieldsName.Status], null, (int)ImportStatusEnum.Pending, ImportStatusEnum.Pending, true);
+            var colorPedding = new StyleFormatCondition(FormatConditionEnum.Equal, viewDocSaleReport.Columns[DocumentSaleReport.FieldsName.Status], null, (int)ImportStatusEnum.WaintingImportation, ImportStatusEnum.WaintingImportation, true);
             colorPedding.Appearance.BackColor = Color.Yellow;
 
             var colorError = new StyleFormatCondition(FormatConditionEnum.Equal, viewDocSaleReport.Columns[DocumentSaleReport.FieldsName.Status], null, (int)ImportStatusEnum.Error, ImportStatusEnum.Error, true);
             colorError.Appearance.BackColor = Color.Salmon;
 
-            var colorSuccess = new StyleFormatCondition(FormatConditionEnum.Equal, viewDocSaleReport.Columns[DocumentSaleReport.FieldsName.Status], null, (int)ImportStatusEnum.Sucessfull, ImportStatusEnum.Sucessfull, true);
+            var colorSuccess = new StyleFormatCondition(FormatConditionEnum.Equal, viewDocSaleReport.Columns[DocumentSaleReport.FieldsName.Status], null, (int)ImportStatusEnum.Imported, ImportStatusEnum.Imported, true);
             colorSuccess.Appearance.BackColor = Color.LightGreen;
 
             viewDocSaleReport.FormatConditions.Add(colorPedding);
@@ -274,7 +274,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             {
                 // Pending is left out of the status filter, so users cannot filter by it, although
                 // the grid still colours Pending rows.
-                if (status.ID != ImportStatusEnum.Pending)
+                if (status.ID != ImportStatusEnum.WaintingImportation)
                     cboStatus.ValidValues.Add(status.ID, status.Description);
             }
         }

@@ -230,7 +230,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             // query replaces the unfiltered one set up in FormatContract each time the lookup
             // runs.
             query.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
-            query.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[Contract.FieldsName.ProductSaleReportType], ProductSaleReportTypeEnum.Manual));
+            query.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[Contract.FieldsName.ProductSaleReportType], ProductSaleReportTypeEnum.Item));
 
             return query;
         }
@@ -242,13 +242,13 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
 
             query.Where.Add(new Obberel.DI.QueryParam(contractLine.Collumns[ContractLine.FieldsName.ContractId], contractId));
             // Only sale-based lines qualify. A line also qualifies if it has no disagreement
-            // status, or if that status is Active or Partial.
-            query.Where.Add(new Obberel.DI.QueryParam(contractLine.Collumns[ContractLine.FieldsName.CalculationTypeId], CalculationTypeEnum.Sale));
+            // status, or if that status is None or Partial.
+            query.Where.Add(new Obberel.DI.QueryParam(contractLine.Collumns[ContractLine.FieldsName.CalculationTypeId], CalculationTypeEnum.Report));
 
             query.Wheres.Add(new Obberel.DI.WhereCollection()
             {
                 new Obberel.DI.QueryParam(contractLine.Collumns[ContractLine.FieldsName.DisagreedStatusId], Obberel.DI.eCondition.IsNull),
-                new Obberel.DI.QueryParam(contractLine.Collumns[ContractLine.FieldsName.DisagreedStatusId], DisagreementContractTypeEnum.Active) { Relationship = Obberel.DI.eRelationship.Or },
+                new Obberel.DI.QueryParam(contractLine.Collumns[ContractLine.FieldsName.DisagreedStatusId], DisagreementContractTypeEnum.None) { Relationship = Obberel.DI.eRelationship.Or },
                 new Obberel.DI.QueryParam(contractLine.Collumns[ContractLine.FieldsName.DisagreedStatusId], DisagreementContractTypeEnum.Partial) { Relationship = Obberel.DI.eRelationship.Or }
             });
 
@@ -438,9 +438,9 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             int contractId = GetContractIdByControl();
             var revenueTypeIds = GetRevenueTypeIds();
 
-            // Only OpenStaging entries are requested. The period comes straight from the two date
+            // Only Active (open) entries are requested. The period comes straight from the two date
             // editors with no check that the start is on or before the end.
-            return new ProductSaleReportFilter(contractId, txtPeriodInitial.DateTime, txtPeriodFinal.DateTime, ProductSaleReportStatusEnum.OpenStaging, revenueTypeIds, ContractLineId);
+            return new ProductSaleReportFilter(contractId, txtPeriodInitial.DateTime, txtPeriodFinal.DateTime, ProductSaleReportStatusEnum.Active, revenueTypeIds, ContractLineId);
         }
 
         #endregion
@@ -459,7 +459,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             // then reassigned so the grid shows the new rows. Save and the permission checks read
             // this same list.
             _prodSaleReports.Clear();
-            _prodSaleReports.AddRange(_saleReportServ.GenerateProdSaleReports(filter, ProductSaleReportTypeEnum.Manual));
+            _prodSaleReports.AddRange(_saleReportServ.GenerateProdSaleReports(filter, ProductSaleReportTypeEnum.Item));
 
             gridProdSaleReport.DataSource = _prodSaleReports;
             viewProdSaleReport.BestFitColumns();

@@ -201,11 +201,11 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
         {
             Contract contract = DBContractOne.CreateObject<Contract>();
             var query = new TableQuery(contract);
-            query.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.OPEN));
+            query.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
             query.Wheres.Add(new WhereCollection
             {
                 new QueryParam(contract.Collumns[Contract.FieldsName.ProductSaleReportType], eCondition.IsNull)
-                , new QueryParam(contract.Collumns[Contract.FieldsName.ProductSaleReportType], ProductSaleReportTypeEnum.ProductSaleReport) { Relationship = eRelationship.OR }
+                , new QueryParam(contract.Collumns[Contract.FieldsName.ProductSaleReportType], ProductSaleReportTypeEnum.Contract) { Relationship = eRelationship.OR }
             });
             return query;
         }
@@ -320,8 +320,8 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             var contractId = GetContractIdByControl();
             List<int> revenueTypeIds = GetRevenueTypeIds();
             // The status is passed both as the enum and as its int value.
-            var statusId = (int)ProductSaleReportStatusEnum.OPENED;
-            return new ProductSaleReportFilter(contractId, txtPeriodInitial.DateTime, txtPeriodFinal.DateTime, ProductSaleReportStatusEnum.OPENED, revenueTypeIds, statusId);
+            var statusId = (int)ProductSaleReportStatusEnum.Active;
+            return new ProductSaleReportFilter(contractId, txtPeriodInitial.DateTime, txtPeriodFinal.DateTime, ProductSaleReportStatusEnum.Active, revenueTypeIds, statusId);
         }
 
         private void GenerateOrListSaleReports()
@@ -333,7 +333,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             // The same list instance stays bound to the grid and is the one Save persists. It is
             // cleared and refilled rather than replaced.
             _prodSaleReports.Clear();
-            _prodSaleReports.AddRange(_saleReportServ.GenerateProdSaleReports(filter, ProductSaleReportTypeEnum.ProductSaleReport));
+            _prodSaleReports.AddRange(_saleReportServ.GenerateProdSaleReports(filter, ProductSaleReportTypeEnum.Contract));
             gridProdSaleReport.DataSource = _prodSaleReports;
             viewProdSaleReport.BestFitColumns();
             // Freshly generated or listed lines put the form into Update so OK will save them.

@@ -155,7 +155,7 @@ public partial class ProductSaleReportListForm : Obberel.UI.Form, IFormLanguage
 	{
 		try
 		{
-			FillGridSaleReport(ProductSaleReportStatusEnum.Provisional);
+			FillGridSaleReport(ProductSaleReportStatusEnum.Provisioned);
 		}
 		catch (Exception ex)
 		{
@@ -595,7 +595,7 @@ public partial class ProductSaleReportListForm : Obberel.UI.Form, IFormLanguage
 
 	private void ControlImportationSheet()
 	{
-		ProductSaleReportWizard wizard = new(ProductSaleReportTypeEnum.ByCategory);
+		ProductSaleReportWizard wizard = new(ProductSaleReportTypeEnum.Contract);
 		wizard.Show();
 		wizard.FormClosed += (s, e) =>
 		{
@@ -708,7 +708,7 @@ public partial class ProductSaleReportListForm : Obberel.UI.Form, IFormLanguage
 
 	private void ControlImportationSheetByItem()
 	{
-		ProductSaleReportWizard wizard = new(ProductSaleReportTypeEnum.ByItem);
+		ProductSaleReportWizard wizard = new(ProductSaleReportTypeEnum.Item);
 		wizard.Show();
 		wizard.FormClosed += (s, e) =>
 		{

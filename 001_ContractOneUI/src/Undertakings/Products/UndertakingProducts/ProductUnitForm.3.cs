@@ -237,7 +237,7 @@ namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
             // This value may be overridden a few lines below when no tree node is selected.
             product.Postable = optBtnActive.Checked;
             product.Code = txtCode.EditValue.To<string>();
-            product.StatusEnum = UndertakingProductStatusEnum.Avaliable;
+            product.StatusEnum = UndertakingProductStatusEnum.Available;
 
             // With nothing selected, an empty product stands in as the selection, and the new
             // product is forced to be a title. Its parent code then comes from that empty product.
