@@ -633,8 +633,8 @@ namespace ContractOne.UI.ProductExtraCosts
         }
 
         /// <summary>
-        /// Returns storage contracts joined to their classification (T0.ClassificationId = T1.Id)
-        /// and limited to the COR classification type. useStatusCondition adds the Active status
+        /// Returns customer contracts joined to their classification (T0.ClassificationId = T1.Id)
+        /// and limited to the condominium classification type. useStatusCondition adds the Active status
         /// filter.
         /// </summary>
         private static TableQuery GetContractQuery(bool useStatusCondition)
@@ -647,8 +647,8 @@ namespace ContractOne.UI.ProductExtraCosts
             tableQueryBuilder.Joins.Add(new Join(tableQueryClassification, new WhereCollection(new QueryParam(tableAdapter.Collumns[Contract.FieldsName.ClassificationId])
             { Value1Column = new QueryParam(tableClassification.Collumns[Classification.FieldsName.Id]) })));
 
-            tableQueryBuilder.Where.Add(new QueryParam(tableAdapter.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Storage));
-            tableQueryBuilder.Where.Add(new QueryParam(tableClassification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.COR));
+            tableQueryBuilder.Where.Add(new QueryParam(tableAdapter.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Customer));
+            tableQueryBuilder.Where.Add(new QueryParam(tableClassification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Condominium));
 
             if (useStatusCondition)
                 tableQueryBuilder.Where.Add(new QueryParam(tableAdapter.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));

@@ -57,9 +57,9 @@ namespace ContractOne.UI.ProductExtraCosts
             // the visible set are configured on the view before data is bound.
             FormatGridExtraCost(db, companyDb);
             FormatSaleReportControls();
-            // The form opens on the Preenchido status with the current month's date range, which
+            // The form opens on the Active (filled) status with the current month's date range, which
             // FormatSaleReportControls has just set.
-            FillGridExtraCost(ProductExtraCostStatusEnum.PREENCHIDO);
+            FillGridExtraCost(ProductExtraCostStatusEnum.Active);
             CreateContextMenus();
             CreateContextViewLineLog();
             SetEvents();
@@ -108,7 +108,7 @@ namespace ContractOne.UI.ProductExtraCosts
         {
             try
             {
-                FillGridExtraCost(ProductExtraCostStatusEnum.TODOS);
+                FillGridExtraCost(ProductExtraCostStatusEnum.None);
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace ContractOne.UI.ProductExtraCosts
         {
             try
             {
-                FillGridExtraCost(ProductExtraCostStatusEnum.PREENCHIDO);
+                FillGridExtraCost(ProductExtraCostStatusEnum.Active);
             }
             catch (Exception ex)
             {
@@ -132,7 +132,7 @@ namespace ContractOne.UI.ProductExtraCosts
         {
             try
             {
-                FillGridExtraCost(ProductExtraCostStatusEnum.ENCERRADO);
+                FillGridExtraCost(ProductExtraCostStatusEnum.Closed);
             }
             catch (Exception ex)
             {
@@ -144,7 +144,7 @@ namespace ContractOne.UI.ProductExtraCosts
         {
             try
             {
-                FillGridExtraCost(ProductExtraCostStatusEnum.PROVISIONADO);
+                FillGridExtraCost(ProductExtraCostStatusEnum.Billed);
             }
             catch (Exception ex)
             {
@@ -288,10 +288,10 @@ namespace ContractOne.UI.ProductExtraCosts
 
                 // The grid refreshes only when the child form closed with OK. Cancel keeps the
                 // current rows, focus and saved handle. Closing the form also reloads the
-                // Preenchido list, whatever filter was shown before.
+                // Active (filled) list, whatever filter was shown before.
                 if (!IsDisposed && productExtraCostForm != null && DialogResult.OK.Equals(productExtraCostForm.DialogResult))
                 {
-                    FillGridExtraCost(ProductExtraCostStatusEnum.PREENCHIDO);
+                    FillGridExtraCost(ProductExtraCostStatusEnum.Active);
                     SetFocusedRowHandle(viewCost, _rowHandle);
                     // Resets the handle so that a later refresh from another path does not reuse
                     // this position.
@@ -378,10 +378,10 @@ namespace ContractOne.UI.ProductExtraCosts
         {
             var contract = DBContractOne.CreateObject<DI.Contracts.Contract>();
             var query = new Obberel.DI.TableQuery(contract, false);
-            // Only contracts that are in progress and of condominium type can be chosen in the
+            // Only active customer contracts (condominium contracts) can be chosen in the
             // contract filter.
-            query.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[DI.Contracts.Contract.FieldsName.ContractStatusId], DI.Contracts.ContractStatusEnum.EM_ANDAMENTO));
-            query.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[DI.Contracts.Contract.FieldsName.ContractTypeId], DI.Contracts.ContractTypeEnum.CONDOMINIO));
+            query.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[DI.Contracts.Contract.FieldsName.ContractStatusId], DI.Contracts.ContractStatusEnum.Active));
+            query.Where.Add(new Obberel.DI.QueryParam(contract.Collumns[DI.Contracts.Contract.FieldsName.ContractTypeId], DI.Contracts.ContractTypeEnum.Customer));
             return query;
         }
 
@@ -500,7 +500,7 @@ namespace ContractOne.UI.ProductExtraCosts
             _rowHandle = viewCost.FocusedRowHandle;
             var extraCost = GetSelectedExtraCost();
             _extraCostServ.Remove(extraCost);
-            FillGridExtraCost(ProductExtraCostStatusEnum.PREENCHIDO);
+            FillGridExtraCost(ProductExtraCostStatusEnum.Active);
             ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
         }
 
@@ -513,7 +513,7 @@ namespace ContractOne.UI.ProductExtraCosts
             // added rows even if it did not finish.
             wizard.FormClosed += (s, e) =>
             {
-                FillGridExtraCost(ProductExtraCostStatusEnum.PREENCHIDO);
+                FillGridExtraCost(ProductExtraCostStatusEnum.Active);
                 SetFocusedRowHandle(viewCost, _rowHandle);
                 _rowHandle = 0;
             };
@@ -569,7 +569,7 @@ namespace ContractOne.UI.ProductExtraCosts
                 _extraCostServ.Reactivate(extraCosts);
                 // Reloads the Encerrado list after reactivating, which replaces whatever status
                 // filter was active before.
-                FillGridExtraCost(ProductExtraCostStatusEnum.ENCERRADO);
+                FillGridExtraCost(ProductExtraCostStatusEnum.Closed);
                 SetMultiSelectModeRowSelect();
                 ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
             }
@@ -604,9 +604,9 @@ namespace ContractOne.UI.ProductExtraCosts
 
                 Cursor = Cursors.WaitCursor;
                 _extraCostServ.Close(extraCosts);
-                // Reloads the Preenchido list after closing, which replaces whatever status filter
+                // Reloads the Active (filled) list after closing, which replaces whatever status filter
                 // was active before.
-                FillGridExtraCost(ProductExtraCostStatusEnum.PREENCHIDO);
+                FillGridExtraCost(ProductExtraCostStatusEnum.Active);
                 SetMultiSelectModeRowSelect();
                 ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
             }

@@ -1286,7 +1286,7 @@ namespace ContractOne.UI.Quotations
 
             // Only orders waiting for approval are coloured. An order with no pending flow step
             // keeps the default colours.
-            if (_order == null || _order.StatusEnum != QuotationStatusEnum.WaitingForApproval) return;
+            if (_order == null || _order.StatusEnum != QuotationStatusEnum.PendingApproval) return;
 
             var _approvalFlow = _order.GetFirstApprovalFlowPendingOrNull();
 
@@ -1318,7 +1318,7 @@ namespace ContractOne.UI.Quotations
 
             // Only orders waiting for approval get the sequence suffix. Other statuses show the
             // plain lookup description.
-            if (_order == null || _order.StatusEnum != QuotationStatusEnum.WaitingForApproval) return;
+            if (_order == null || _order.StatusEnum != QuotationStatusEnum.PendingApproval) return;
 
             var _seqPend = _order.GetFirstApprovalFlowPendingOrNull();
 
@@ -1524,7 +1524,7 @@ namespace ContractOne.UI.Quotations
 
                 Quotation _quotation = DBContractOne.CreateObject<Quotation>();
                 _quotation.DateLimit = DataBaseAdapter.GetServerDate();
-                _quotation.StatusEnum = QuotationStatusEnum.InQuotation;
+                _quotation.StatusEnum = QuotationStatusEnum.OnQuotation;
                 _quotation.UserName = Program.GetUserName();
                 _quotation.NotGroupItem = _settingService.Get().NotGroupItemOnQuotation;
                 QuotationHeaderForm _frm = new QuotationHeaderForm(_quotation);
@@ -1540,7 +1540,7 @@ namespace ContractOne.UI.Quotations
                         ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
                         // After creation, the grid switches to the "waiting for approval" list and
                         // searches for the new id.
-                        FillQuotations(QuotationStatusEnum.WaitingForApproval, _quotation.Id);
+                        FillQuotations(QuotationStatusEnum.PendingApproval, _quotation.Id);
                     }
                 }
             }
@@ -1593,7 +1593,7 @@ namespace ContractOne.UI.Quotations
             try
             {
 
-                FillQuotations(QuotationStatusEnum.WaitingForApproval);
+                FillQuotations(QuotationStatusEnum.PendingApproval);
             }
             catch (Exception ex)
             {
@@ -1740,7 +1740,7 @@ namespace ContractOne.UI.Quotations
 
         public bool IsApprovedOrPartialApproved(Quotation quotation)
         {
-            return quotation.StatusEnum == QuotationStatusEnum.Approved || quotation.StatusEnum == QuotationStatusEnum.PartialyApproved;
+            return quotation.StatusEnum == QuotationStatusEnum.Approved || quotation.StatusEnum == QuotationStatusEnum.PartialApproved;
         }
 
         private void FillOrders()
@@ -1784,7 +1784,7 @@ namespace ContractOne.UI.Quotations
                 ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
                 // After release, the grid switches to the "waiting for approval" list and searches
                 // for this quotation's id.
-                FillQuotations(QuotationStatusEnum.WaitingForApproval, _quotation.Id);
+                FillQuotations(QuotationStatusEnum.PendingApproval, _quotation.Id);
 
             }
             catch (Exception ex)
@@ -1850,7 +1850,7 @@ namespace ContractOne.UI.Quotations
             try
             {
 
-                FillQuotations(QuotationStatusEnum.InQuotation);
+                FillQuotations(QuotationStatusEnum.OnQuotation);
             }
             catch (Exception ex)
             {
@@ -1863,7 +1863,7 @@ namespace ContractOne.UI.Quotations
             try
             {
 
-                FillQuotations(QuotationStatusEnum.PartialyApproved);
+                FillQuotations(QuotationStatusEnum.PartialApproved);
             }
             catch (Exception ex)
             {
@@ -1886,7 +1886,7 @@ namespace ContractOne.UI.Quotations
                 CursorHelper.SetCursor(this, Cursors.Default);
                 if (_form.ShowDialog(this) != DialogResult.OK) return;
                 ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
-                FillQuotations(QuotationStatusEnum.WaitingForApproval, _quotation.Id);
+                FillQuotations(QuotationStatusEnum.PendingApproval, _quotation.Id);
             }
             catch (Exception ex)
             {
@@ -1900,7 +1900,7 @@ namespace ContractOne.UI.Quotations
 
         private bool isToApprove(Quotation quotation)
         {
-            return quotation.StatusEnum == QuotationStatusEnum.Approved || quotation.StatusEnum == QuotationStatusEnum.PartialyApproved;
+            return quotation.StatusEnum == QuotationStatusEnum.Approved || quotation.StatusEnum == QuotationStatusEnum.PartialApproved;
         }
 
         private void navBarItemAll_LinkClicked(object sender, NavBarLinkEventArgs e)
@@ -1921,7 +1921,7 @@ namespace ContractOne.UI.Quotations
             try
             {
 
-                FillQuotations(QuotationStatusEnum.QuotationFinalized);
+                FillQuotations(QuotationStatusEnum.Finished);
             }
             catch (Exception ex)
             {
@@ -1952,16 +1952,16 @@ namespace ContractOne.UI.Quotations
                 var contactPersons = _quotationRepository.GetContactPerson(_quotation.Id);
 
                 // Sending happens before the status change, so the status only moves to
-                // PricingInProgress after SendToSuppliers returns without throwing.
+                // SendedToSupplier after SendToSuppliers returns without throwing.
                 _quotation.SendToSuppliers(contactPersons);
 
-                _quotation.StatusEnum = QuotationStatusEnum.PricingInProgress;
+                _quotation.StatusEnum = QuotationStatusEnum.SendedToSupplier;
                 _quotationSaveService.UpdateQuotation(_quotation);
 
                 // Each supplier is reopened and saved one by one after the quotation itself is
                 // updated.
                 _quotation.Suppliers.ToList().ForEach(qs => {
-                    qs.StatusEnum = QuotationSupplierStatusEnum.Open;
+                    qs.StatusEnum = QuotationSupplierStatusEnum.OnQuotation;
                     qs.Update();
                 });
 
@@ -2027,7 +2027,7 @@ namespace ContractOne.UI.Quotations
                 _approvalService.SendToReopen(_quotationSelected);
                 // After reopening, the grid switches to the "waiting for approval" list without
                 // searching for a specific quotation.
-                FillQuotations(QuotationStatusEnum.WaitingForApproval);
+                FillQuotations(QuotationStatusEnum.PendingApproval);
             }
             catch (Exception ex)
             {
@@ -2038,7 +2038,7 @@ namespace ContractOne.UI.Quotations
         private void CheckIsToReOpenForApprove(Quotation quotationSelected)
         {
             // Only finalized quotations are refused. Any other status can be reopened.
-            if (quotationSelected.StatusEnum == QuotationStatusEnum.QuotationFinalized) throw new Exception(LanguageExtension.i18n("A Cotação [{0}] já foi finalizada!", quotationSelected.Id));
+            if (quotationSelected.StatusEnum == QuotationStatusEnum.Finished) throw new Exception(LanguageExtension.i18n("A Cotação [{0}] já foi finalizada!", quotationSelected.Id));
         }
 
         private void pendingCorrectionLink_LinkClicked(object sender, NavBarLinkEventArgs e)
@@ -2046,7 +2046,7 @@ namespace ContractOne.UI.Quotations
             try
             {
 
-                FillQuotations(QuotationStatusEnum.CorrectionRequest);
+                FillQuotations(QuotationStatusEnum.RequestCorrection);
             }
             catch (Exception ex)
             {

@@ -220,7 +220,7 @@ namespace ContractOne.UI.Supply
         }
 
         /// <summary>
-        /// Returns true only when the line's status is one of the two "reproved" statuses and the
+        /// Returns true only when the line's status is Disapproved and the
         /// first matching approval-flow record has a non-blank reason. lastHist is never null; it
         /// falls back to an empty ApprovalFlow.
         /// </summary>
@@ -231,14 +231,13 @@ namespace ContractOne.UI.Supply
             // A row that is not a PurchaseOrderLine returns false, with lastHist left empty.
             if (!(lineView.GetRow(rowHandle) is PurchaseOrderLine line)) return false;
 
-            var hasCommentsAttention = line.StatusEnum == QuotationStatusEnum.AnalisyReprovedFromOrder ||
-                                       line.StatusEnum == QuotationStatusEnum.AnalisyReprovedFromPrOrder;
+            var hasCommentsAttention = line.StatusEnum == QuotationStatusEnum.Disapproved;
 
-            // The flow is matched on the purchase-order place, the order id and the line id. The
+            // The flow is matched on the quotation place (where 010 keeps purchase approvals), the order id and the line id. The
             // first match is used.
             lastHist = DBContractOne.GetAll<ApprovalFlow>(
                     new KeyValuePair<string, object>(ApprovalFlow.FieldsName.PlaceId,
-                        ApprovalPlaceEnum.PurchaseOrder.To<int>()),
+                        ApprovalPlaceEnum.Quotation.To<int>()),
                     new KeyValuePair<string, object>(ApprovalFlow.FieldsName.DocId, line.PurchaseOrderId),
                     new KeyValuePair<string, object>(ApprovalFlow.FieldsName.DocLineId, line.Id)
                 ).FirstOrDefault() ??

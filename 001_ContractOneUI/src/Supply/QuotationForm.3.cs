@@ -128,9 +128,9 @@ namespace ContractOne.UI.Supply
         private void CreateLookupTypeColumn(BandedGridColumnLookUp bandedCol)
         {
             var gridLookUpEdit = new RepositoryItemGridLookUpEdit();
-            // SearchInThePriceList is left out of the choices, so it cannot be picked as a
-            // destination document type in this column.
-            var documentsType = DBContractOne.GetAll<QuotationDestinationDocType>().Where(c => c.ID != QuotationDestinationDocTypeEnum.SearchInThePriceList).ToList();
+            // Every destination document type 010 declares (contract, purchase order) can be picked
+            // in this column.
+            var documentsType = DBContractOne.GetAll<QuotationDestinationDocType>().ToList();
 
             gridLookUpEdit.DataSource = documentsType.ToDataTable();
             gridLookUpEdit.DisplayMember = QuotationDestinationDocType.FieldsName.Description;

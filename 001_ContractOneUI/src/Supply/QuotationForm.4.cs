@@ -201,14 +201,14 @@ namespace ContractOne.UI.Supply {
         }
 
         /// <summary>
-        /// Builds an open quotation line of request type from a request line and adds it to the
+        /// Builds an open (on quotation) line bound for a purchase order from a request line and adds it to the
         /// quotation. The request's LineId is stored as DocEntry, and the duplicate checks compare
         /// against that field.
         /// </summary>
         private ContractOne.DI.Supply.Quotations.QuotationLine AddQuotationLine(ContractOne.DI.Supply.RequestPurchaseLineSbo requestLine) {
             var newQuotationLine = DBContractOne.CreateObject<ContractOne.DI.Supply.Quotations.QuotationLine>();
-            newQuotationLine.DocTypeEnum = ContractOne.DI.Supply.Quotations.QuotationDestinationDocTypeEnum.inv_Request;
-            newQuotationLine.StatusEnum = ContractOne.DI.Supply.Quotations.QuotationStatusEnum.Opened;
+            newQuotationLine.DocTypeEnum = ContractOne.DI.Supply.Quotations.QuotationDestinationDocTypeEnum.PurchaseOrder;
+            newQuotationLine.StatusEnum = ContractOne.DI.Supply.Quotations.QuotationStatusEnum.OnQuotation;
             newQuotationLine.ItemCode = requestLine.ItemCode;
             newQuotationLine.ItemName = requestLine.ItemName;
             newQuotationLine.MeasureUnitId = requestLine.MeasureUnitId;

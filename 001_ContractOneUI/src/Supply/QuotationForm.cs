@@ -87,9 +87,9 @@ namespace ContractOne.UI.Supply
             QuotationGrid.RefreshDataSource();
             FillControls();
             FillItens();
-            // A quotation in browse state or already converted is shown read-only. IsEditableForm
-            // is narrower and treats every status other than Open as not editable.
-            if (quotation.StateRecord == Obberel.DI.eState.Browse || quotation.StatusEnum == QuotationStatusEnum.Converted)
+            // A quotation in browse state or already finished (converted) is shown read-only. IsEditableForm
+            // is narrower and treats every status other than OnQuotation as not editable.
+            if (quotation.StateRecord == Obberel.DI.eState.Browse || quotation.StatusEnum == QuotationStatusEnum.Finished)
                 SetFormReadOnly();
 
             // The collection handlers are attached only after the initial fill, so building the
@@ -136,7 +136,7 @@ namespace ContractOne.UI.Supply
 
         private bool IsEditableForm()
         {
-            return this._quotation.StatusEnum == QuotationStatusEnum.Open;
+            return this._quotation.StatusEnum == QuotationStatusEnum.OnQuotation;
         }
 
         /// <summary>

@@ -327,7 +327,7 @@ namespace ContractOne.UI.Supply
             requestGrid.DataSource = resultListRequests;
 
             // The line grid here shows only lines that are themselves pending correction.
-            FillLines(RequestStatusEnum.PendingCorrection);
+            FillLines(RequestStatusEnum.RequestCorrection);
             EnableButtonByStatus();
         }
 
@@ -421,7 +421,7 @@ namespace ContractOne.UI.Supply
         {
             try
             {
-                FillRequests(RequestStatusEnum.PendingApproval);
+                FillRequests(RequestStatusEnum.Pending);
             }
             catch (Exception ex)
             {

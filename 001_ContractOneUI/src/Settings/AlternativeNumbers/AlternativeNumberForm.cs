@@ -41,7 +41,7 @@ namespace ContractOne.UI.Settings.AlternativeNumbers
 
         private void FormatControls()
         {
-            cboContractType.FillValuesBy<ContractType, ContractTypeEnum>(new DBContractOne(), ContractTypeEnum.Undefined);
+            cboContractType.FillValuesBy<ContractType, ContractTypeEnum>(new DBContractOne(), ContractTypeEnum.None);
         }
 
         private void SetBinds()

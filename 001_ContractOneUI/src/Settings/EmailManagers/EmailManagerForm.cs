@@ -205,30 +205,30 @@ namespace ContractOne.UI.Settings.EmailManagers
         private string GetTemplateTagsByAlertDateBaseType()
         {
             var dataBaseType = GetAlertDateBaseTypeSelected();
-            if (AlertDateBaseTypeEnum.OpportunityStatus.Equals(dataBaseType))
+            if (AlertDateBaseTypeEnum.ContractStatusChange.Equals(dataBaseType))
                 return new EmailManagerContractStatusResult().ToString();
-            else if (AlertDateBaseTypeEnum.Measurement.Equals(dataBaseType))
+            else if (AlertDateBaseTypeEnum.MeasurementPendingApproval.Equals(dataBaseType))
                 return new EmailManagerMeasurementResult().ToString();
-            else if (AlertDateBaseTypeEnum.GuaranteePayment.Equals(dataBaseType))
+            else if (AlertDateBaseTypeEnum.GuaranteePaymentPendingApproval.Equals(dataBaseType))
                 return new EmailManagerGuaranteePaymentResult().ToString();
-            else if (AlertDateBaseTypeEnum.Readjustment.Equals(dataBaseType))
+            else if (AlertDateBaseTypeEnum.ContractNotReadjusted.Equals(dataBaseType))
                 return new EmailManagerReadjustmentResult().ToString();
             else if (AlertDateBaseTypeEnum.ContractDateEnd.Equals(dataBaseType)
-                || AlertDateBaseTypeEnum.CustomQuery.Equals(dataBaseType))
+                || AlertDateBaseTypeEnum.Custom.Equals(dataBaseType))
                 return new EmailManagerContractResult().ToString();
             else
                 return new EmailManagerContractLineResult().ToString();
         }
 
         /// <summary>
-        /// With no selection or an empty value this falls back to the date of the day, the same
+        /// With no selection or an empty value this falls back to None (not defined), the same
         /// default used to fill the combo.
         /// </summary>
         private AlertDateBaseTypeEnum GetAlertDateBaseTypeSelected()
         {
             if (cbAlertDateBaseType.Selected is null
                 || cbAlertDateBaseType.Selected.Value is null)
-                return AlertDateBaseTypeEnum.DateOfTheDay;
+                return AlertDateBaseTypeEnum.None;
 
             return (AlertDateBaseTypeEnum)cbAlertDateBaseType.Selected.Value.To<int>();
         }
@@ -241,9 +241,9 @@ namespace ContractOne.UI.Settings.EmailManagers
         private void SetControlsByAlertDateBaseType()
         {
             var dataBaseType = GetAlertDateBaseTypeSelected();
-            bool hasNoData = AlertDateBaseTypeEnum.OpportunityStatus.Equals(dataBaseType);
-            bool hasPersonalized = AlertDateBaseTypeEnum.CustomQuery.Equals(dataBaseType);
-            bool isReadjustment = AlertDateBaseTypeEnum.Readjustment.Equals(dataBaseType);
+            bool hasNoData = AlertDateBaseTypeEnum.ContractStatusChange.Equals(dataBaseType);
+            bool hasPersonalized = AlertDateBaseTypeEnum.Custom.Equals(dataBaseType);
+            bool isReadjustment = AlertDateBaseTypeEnum.ContractNotReadjusted.Equals(dataBaseType);
 
             // Even for other date types the controls stay disabled unless the form is in add or
             // update mode.
@@ -291,7 +291,7 @@ namespace ContractOne.UI.Settings.EmailManagers
         private void FormatControls(DBContractOne db, string companyDb)
         {
             FormatBusinessPlace(companyDb);
-            cbAlertDateBaseType.FillValuesBy<AlertDateBaseType, AlertDateBaseTypeEnum>(db, AlertDateBaseTypeEnum.DateOfTheDay);
+            cbAlertDateBaseType.FillValuesBy<AlertDateBaseType, AlertDateBaseTypeEnum>(db, AlertDateBaseTypeEnum.None);
 
             // The long pop delay keeps the tag list tooltip open long enough to be read.
             pictureInfo.ToolTipController.AutoPopDelay = 50000;

@@ -144,11 +144,11 @@ namespace ContractOne.UI.Settings.SignProviders
         }
 
         /// <summary>
-        /// EmailOTP uses only the key field, so the user and client id rows are hidden for it.
+        /// InventSign uses only the key field, so the user and client id rows are hidden for it.
         /// </summary>
         private void SetInvisibleOrVisibleFields(SignProviderTypeEnum singProviderType)
         {
-            if (SignProviderTypeEnum.EmailOTP == singProviderType)
+            if (SignProviderTypeEnum.InventSign == singProviderType)
             {
                 lbUserId.Visible = false;
                 txtUserId.Visible = false;
@@ -165,12 +165,12 @@ namespace ContractOne.UI.Settings.SignProviders
         }
 
         /// <summary>
-        /// Test requests and consent apply only to non-EmailOTP providers. Both are blocked
+        /// Test requests and consent apply only to providers other than InventSign. Both are blocked
         /// together so they stay in step.
         /// </summary>
         private void SetDisabledOrEnabledTab(SignProviderTypeEnum singProviderType)
         {
-            if (SignProviderTypeEnum.EmailOTP == singProviderType)
+            if (SignProviderTypeEnum.InventSign == singProviderType)
             {
                 tabPageGoLive.PageEnabled = false;
                 btnRequestConsent.Enabled = false;
@@ -188,7 +188,7 @@ namespace ContractOne.UI.Settings.SignProviders
         /// </summary>
         private void SetText(SignProviderTypeEnum singProviderType)
         {
-            if (SignProviderTypeEnum.EmailOTP == singProviderType)
+            if (SignProviderTypeEnum.InventSign == singProviderType)
             {
                 lbPrivateKeyRsa.Text = "Chave de acesso";
             }
@@ -261,8 +261,8 @@ namespace ContractOne.UI.Settings.SignProviders
 
         private void FormatEnviroment(DBContractOne db)
         {
-            // Sandbox is passed as the default selection for the environment list.
-            this.cboEnviroment.FillValuesBy<SignProviderEnviroment, SignProviderEnviromentEnum>(db, SignProviderEnviromentEnum.Sandbox);
+            // Developer (the test environment) is passed as the default selection for the environment list.
+            this.cboEnviroment.FillValuesBy<SignProviderEnviroment, SignProviderEnviromentEnum>(db, SignProviderEnviromentEnum.Developer);
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace ContractOne.UI.Settings.SignProviders
             string clientId = txtClientId.Text;
             var enviroment = (SignProviderEnviromentEnum)cboEnviroment.Selected.Value.To<int>();
             
-            if(SignProviderEnviromentEnum.NotDefined.Equals(enviroment))
+            if(SignProviderEnviromentEnum.None.Equals(enviroment))
                 throw new Exception(LanguageExtension.i18n("Ambiente inválido."));
             if (!string.IsNullOrEmpty(clientId))                           
             {
