@@ -477,7 +477,7 @@ namespace ContractOne.Web{
 #endif
             services.AddScoped<IAllowedMarketingDocumentsRepository,AllowedMarketingDocumentsRepository>();
             services.AddScoped<ICompanyDataBaseRepository,CompanyDataBaseRepository>();
-            services.AddScoped<IClassificationRepository,ClassificationRepository>();
+            services.AddScoped<IClassificationRepository, ContractOne.Infra.Classifications.ClassificationRepository>();
             services.AddScoped<IClassificationTypeRepository,ClassificationTypeRepository>();
             services.AddScoped<IClassificationProvisionTypeRepository,ClassificationProvisionTypeRepository>();
             services.AddScoped<IClassificationUserRepository,ContractOne.Infra.Classifications.ClassificationUserRepository>();

@@ -124,8 +124,8 @@ namespace ContractOne.Infra.ContractLineDistributionValues
             // matches a date of the 31st at 15:00.
             tbQryContractLineDistributionValue.Where.Add(new QueryParam(contractLine.Collumns[ContractLineAbstract.FieldsName.BirthdayDate], eCondition.Between, filters.StartDate, filters.EndDate.LastHour()));
 
-            // Keeps only release types whose value origin is parametrisation.
-            tbQryContractLineDistributionValue.Where.Add(new QueryParam(distributionReleaseType.Collumns[DistributionReleaseType.FieldsName.ValueOrigin], ReleaseValueOriginEnum.Parametrizacao));
+            // Keeps only release types whose value origin is parametrisation on the contract.
+            tbQryContractLineDistributionValue.Where.Add(new QueryParam(distributionReleaseType.Collumns[DistributionReleaseType.FieldsName.ValueOrigin], ReleaseValueOriginEnum.Contract));
 
             // Zero or a negative value means no company filter.
             if (filters.CompanyId > 0)

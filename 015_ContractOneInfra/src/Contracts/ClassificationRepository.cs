@@ -5,6 +5,7 @@ using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Settings.ClassificationsUsers;
 using System.Collections.Generic;
 using System.Linq;
+using Obberel.DI;
 
 namespace ContractOne.Infra.Contracts
 {
@@ -113,9 +114,9 @@ namespace ContractOne.Infra.Contracts
                 q.Where.Add(new Obberel.DI.QueryParam(clsUser.Collumns[ClassificationUser.FieldsName.UserCode], userCode));
             }
 
-            // The Contratos type selects only ContratoPadrao classifications. Any other contract
-            // type selects every classification except ContratoPadrao.
-            q.Where.Add(ContractTypeEnum.Contratos.Equals(contractType) ? new Obberel.DI.QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.ContratoPadrao) : new Obberel.DI.QueryParam(classification.Collumns[Classification.FieldsName.TypeId], Obberel.DI.eCondition.Different, ClassificationTypeEnum.ContratoPadrao));
+            // The Provider type selects only Buy classifications. Any other contract
+            // type selects every classification except Buy.
+            q.Where.Add(ContractTypeEnum.Provider.Equals(contractType) ? new Obberel.DI.QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Buy) : new Obberel.DI.QueryParam(classification.Collumns[Classification.FieldsName.TypeId], Obberel.DI.eCondition.Different, ClassificationTypeEnum.Buy));
 
             // A classification counts as active when NotActive is not true or is null, so rows
             // with no value count as active. The two conditions sit in their own collection so the

@@ -135,13 +135,9 @@ namespace ContractOne.Infra.Contracts
 
             tq.Joins.Add(new Join(tq_classification, new WhereCollection(new QueryParam(contract.Collumns[Contract.FieldsName.ClassificationId], classification.Collumns[Classification.FieldsName.Id]))));
 
-            // When classificationType is None, every classification type except
-            // NonComercialAgreement is listed. This means "no filter" still hides non-commercial
-            // agreements.
+            // When classificationType is None, every classification type is listed.
             if (!ClassificationTypeEnum.None.Equals(classificationType))
                 tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], classificationType));
-            else
-                tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], eCondition.NotEqualTo, ClassificationTypeEnum.NonComercialAgreement));
 
             if (!decimal.Zero.Equals(filters.ContractId))
                 tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.Id], filters.ContractId));
@@ -207,12 +203,9 @@ namespace ContractOne.Infra.Contracts
 
             tq.Joins.Add(new Join(tq_classification, new WhereCollection(new QueryParam(contract.Collumns[Contract.FieldsName.ClassificationId], classification.Collumns[Classification.FieldsName.Id]))));
 
-            // As in GetContracts, None excludes NonComercialAgreement rather than allowing every
-            // type.
+            // As in GetContracts, None allows every type.
             if (!ClassificationTypeEnum.None.Equals(classificationType))
                 tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], classificationType));
-            else
-                tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], eCondition.NotEqualTo, ClassificationTypeEnum.NonComercialAgreement));
 
 
             if (!decimal.Zero.Equals(filters.ContractId))
@@ -303,8 +296,8 @@ namespace ContractOne.Infra.Contracts
             tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.ClassificationProvisionType], eCondition.NotEqualTo, ClassificationProvisionTypeEnum.None));
             // Only classifications that use marketing document numbering are included.
             tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.UseMarketingDocNumbering], true));
-            // Restricts the list to client classifications.
-            tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Client));
+            // Restricts the list to client classifications (every type but Buy, as customer contracts take).
+            tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], eCondition.Different, ClassificationTypeEnum.Buy));
 
             if (!decimal.Zero.Equals(filters.ContractId))
                 tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.Id], filters.ContractId));
@@ -325,7 +318,7 @@ namespace ContractOne.Infra.Contracts
                 tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.PaymentMethod], filters.PaymentMethodCode));
 
             tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
-            tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.CustomerComercial));
+            tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Customer));
             // Only contracts whose business partner has validFor = 'Y' are listed; contracts of
             // other partners are excluded.
             tq.Where.Add(new QueryParam(businessPartner.Collumns[BusinessPartner.FieldsName.validFor], 'Y'));

@@ -62,9 +62,9 @@ public class MeasurementRepository : IMeasurementRepository
 
         TableQuery query = new(installment);
 
-        // An installment qualifies only if it is active and matches the line's measurement,
-        // contract line and installment id together.
-        query.Where.Add(new(installment.Collumns[Installment.FieldsName.InstallmentStatusId], InstallmentStatusEnum.Active));
+        // An installment qualifies only if the measurement closed it (closing records the
+        // measurement) and it matches the line's measurement, contract line and installment id together.
+        query.Where.Add(new(installment.Collumns[Installment.FieldsName.InstallmentStatusId], InstallmentStatusEnum.Closed));
         query.Where.Add(new(installment.Collumns[Installment.FieldsName.MeasurementId], msrLine.MeasurementId));
         query.Where.Add(new(installment.Collumns[Installment.FieldsName.ContractLineId], msrLine.ContractLineId));
         query.Where.Add(new(installment.Collumns[Installment.FieldsName.Id], eCondition.Equal, msrLine.InstallmentId));
@@ -79,12 +79,12 @@ public class MeasurementRepository : IMeasurementRepository
         TableQuery query = new(measurement);
 
         query.Where.Add(new(measurement.Collumns[Measurement.FieldsName.ContractId], contractId));
-        // These three status conditions are added as one group, so a measurement in any one of
-        // them counts.
+        // These three status conditions (pending approval, pending correction, approved and not yet
+        // provisioned) are added as one group, so a measurement in any one of them counts.
         query.Wheres.Add([
-             new(measurement.Collumns[Measurement.FieldsName.StatusId], eCondition.Equal, MeasurementStatusEnum.ConfirmedSap),
-             new(measurement.Collumns[Measurement.FieldsName.StatusId], eCondition.Equal, MeasurementStatusEnum.CreateToReverse),
-             new(measurement.Collumns[Measurement.FieldsName.StatusId], eCondition.Equal, MeasurementStatusEnum.Reverse)
+             new(measurement.Collumns[Measurement.FieldsName.StatusId], eCondition.Equal, MeasurementStatusEnum.PendingApproved),
+             new(measurement.Collumns[Measurement.FieldsName.StatusId], eCondition.Equal, MeasurementStatusEnum.PendingCorrection) { Relationship = eRelationship.Or },
+             new(measurement.Collumns[Measurement.FieldsName.StatusId], eCondition.Equal, MeasurementStatusEnum.Approved) { Relationship = eRelationship.Or }
         ]);
         // True as soon as one measurement of the contract has such a status.
         return measurement.FillCollection<Measurement>(query).Any();

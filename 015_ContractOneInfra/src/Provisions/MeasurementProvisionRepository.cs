@@ -108,12 +108,12 @@ namespace ContractOne.Infra.Provisions
             // Only measurements that already have a purchase order are listed.
             tbQry.Where.Add(new QueryParam(measurement.Collumns[Measurement.FieldsName.PurchaseOrderId], eCondition.Diferent, ZERO));
             tbQry.Where.Add(new QueryParam(measurement.Collumns[Measurement.FieldsName.StatusId], eCondition.Equal, filters.MeasurementStatus));
-            tbQry.Where.Add(new QueryParam(measurement.Collumns[Measurement.FieldsName.SourceId], eCondition.Equal, MeasurementSourceEnum.Measurement));
+            tbQry.Where.Add(new QueryParam(measurement.Collumns[Measurement.FieldsName.SourceId], eCondition.Equal, MeasurementSourceEnum.Medicao));
             // CreatedBy is compared with LessThan, so this depends on the numeric order of
-            // SourceApplicationEnum values.
-            tbQry.Where.Add(new QueryParam(measurement.Collumns[Measurement.FieldsName.CreatedBy], eCondition.LessThan, SourceApplicationEnum.Contract1));
+            // SourceApplicationEnum values: measurements of the add-on (and of no application) are kept.
+            tbQry.Where.Add(new QueryParam(measurement.Collumns[Measurement.FieldsName.CreatedBy], eCondition.LessThan, SourceApplicationEnum.ContractWeb));
             tbQry.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], eCondition.Equal, ContractStatusEnum.Active));
-            tbQry.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], eCondition.Equal, ContractTypeEnum.Fixed));
+            tbQry.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], eCondition.Equal, ContractTypeEnum.Provider));
 
             // Optional filters apply only when set: a positive BplId, a non-empty card code, a
             // positive contract id, a non-empty payment method.
