@@ -53,6 +53,8 @@ using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Bil
 using ContractOne.Services.Servicos;
 using ContractOne.DI.Settings.SignProviders.Services;
 using ContractOne.DependencyInjection;
+using CompanySourceService = ContractOne.DI.Settings.Services.CompanySourceService;
+using ProjectService = ContractOne.DI.Settings.Projects.ProjectService;
 
 namespace ContractOne.Services;
 
