@@ -205,7 +205,7 @@ namespace ContractOne.UI.Importation
 
             if (gridViewImportDocs.FocusedColumn.FieldName == "Sel")
             {
-                if (selected.StatusImportEnum == ImportStatusEnum.Importeted)
+                if (selected.StatusImportEnum == ImportStatusEnum.Imported)
                     e.Cancel = true;
             }
         }
@@ -264,13 +264,13 @@ namespace ContractOne.UI.Importation
             // Each condition colours the status cell by ImportStatusEnum value: waiting is yellow,
             // failed is salmon, imported is light green. The fourth argument is the condition
             // value; the fifth is the comparison value.
-            DevExpress.XtraGrid.StyleFormatCondition c1 = new DevExpress.XtraGrid.StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, gridViewImportDocs.Columns[DocumentImport.FieldsName.StatusImportId], null, 1, ImportStatusEnum.WaitToImport, true);
+            DevExpress.XtraGrid.StyleFormatCondition c1 = new DevExpress.XtraGrid.StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, gridViewImportDocs.Columns[DocumentImport.FieldsName.StatusImportId], null, 1, ImportStatusEnum.WaintingImportation, true);
             c1.Appearance.BackColor = System.Drawing.Color.Yellow;
 
-            DevExpress.XtraGrid.StyleFormatCondition c2 = new DevExpress.XtraGrid.StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, gridViewImportDocs.Columns[DocumentImport.FieldsName.StatusImportId], null, 3, ImportStatusEnum.FailOnImport, true);
+            DevExpress.XtraGrid.StyleFormatCondition c2 = new DevExpress.XtraGrid.StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, gridViewImportDocs.Columns[DocumentImport.FieldsName.StatusImportId], null, 3, ImportStatusEnum.Error, true);
             c2.Appearance.BackColor = System.Drawing.Color.Salmon;
 
-            DevExpress.XtraGrid.StyleFormatCondition c3 = new DevExpress.XtraGrid.StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, gridViewImportDocs.Columns[DocumentImport.FieldsName.StatusImportId], null, 2, ImportStatusEnum.Importeted, true);
+            DevExpress.XtraGrid.StyleFormatCondition c3 = new DevExpress.XtraGrid.StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, gridViewImportDocs.Columns[DocumentImport.FieldsName.StatusImportId], null, 2, ImportStatusEnum.Imported, true);
             c3.Appearance.BackColor = System.Drawing.Color.LightGreen;
 
             gridViewImportDocs.FormatConditions.Add(c1);
@@ -379,7 +379,7 @@ namespace ContractOne.UI.Importation
                 // imported and failed rows, so the user sees the outcome. The date pickers are
                 // still applied.
                 comboBoxSource.SelectedIndex = 0;
-                ListDocuments(editDateTimeStart.DateTime, editDateTimeEnd.DateTime, ImportStatusEnum.Importeted, ImportStatusEnum.FailOnImport);
+                ListDocuments(editDateTimeStart.DateTime, editDateTimeEnd.DateTime, ImportStatusEnum.Imported, ImportStatusEnum.Error);
                 CursorHelper.SetCursor(this, Cursors.Default);
             }
         }
@@ -479,7 +479,7 @@ namespace ContractOne.UI.Importation
                 // handler, then lists waiting rows with both dates at MinValue. The date pickers
                 // are not used, and the indices rely on the order the combo was filled.
                 comboBoxSource.SelectedIndex = 1;
-                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaitToImport);
+                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaintingImportation);
                 CursorHelper.SetCursor(this, Cursors.Default);
             }
         }
@@ -502,7 +502,7 @@ namespace ContractOne.UI.Importation
             finally
             {
                 comboBoxSource.SelectedIndex = 4;
-                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaitToImport);
+                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaintingImportation);
                 CursorHelper.SetCursor(this, Cursors.Default);
             }
         }
@@ -525,7 +525,7 @@ namespace ContractOne.UI.Importation
             finally
             {
                 comboBoxSource.SelectedIndex = 2;
-                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaitToImport);
+                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaintingImportation);
                 CursorHelper.SetCursor(this, Cursors.Default);
             }
         }
@@ -548,7 +548,7 @@ namespace ContractOne.UI.Importation
             finally
             {
                 comboBoxSource.SelectedIndex = 3;
-                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaitToImport);
+                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaintingImportation);
                 CursorHelper.SetCursor(this, Cursors.Default);
             }
         }
@@ -573,7 +573,7 @@ namespace ContractOne.UI.Importation
             finally
             {
                 comboBoxSource.SelectedIndex = 5;
-                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaitToImport);
+                ListDocuments(DateTime.MinValue, DateTime.MinValue, ImportStatusEnum.WaintingImportation);
                 CursorHelper.SetCursor(this, Cursors.Default);
             }
         }

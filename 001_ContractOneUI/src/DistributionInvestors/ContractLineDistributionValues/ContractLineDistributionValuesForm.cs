@@ -245,14 +245,14 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
                 // checked only in CellValueChanged.
                 if (e.Column.FieldName != ContractLineDistributionValue.FieldsName.FinancialReport) return;
                 var releaseType = _listDistRealiseTypes.FirstOrDefault(x => x.Id == lineDistributionValue.DistributionReleaseTypeId);
-                if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountDebit && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.ChartOfAccountReference)
+                if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.FinancialReport && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountingAccountBalance)
                 {
                     throw new Exception("Seleção do relatório financeiro não permitido para esse tipo de movimento".i18n());
                 }
 
-                // Only release types whose origin is ContractLineReference may use a calculation
-                // type other than NenhumCalculo. A null value is read as 0.
-                if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.ContractLineReference && !(((object)(e.Value ?? "0")).To<int>() == (int)CalculationTypeEnum.NenhumCalculo))
+                // Only release types whose origin is Calculated may use a calculation
+                // type other than None. A null value is read as 0.
+                if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.Calculated && !(((object)(e.Value ?? "0")).To<int>() == (int)CalculationTypeEnum.None))
                 {
                     throw new Exception("Seleção do tipo de cálculo não permitido para esse tipo de movimento".i18n());
                 }
@@ -301,7 +301,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
                 if (e.Column.FieldName == ContractLineDistributionValue.FieldsName.FinancialReport)
                 {
                     var releaseType = _listDistRealiseTypes.FirstOrDefault(x => x.Id == lineDistributionValue.DistributionReleaseTypeId);
-                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountDebit && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.ChartOfAccountReference)
+                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.FinancialReport && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountingAccountBalance)
                     {
                         throw new Exception("Seleção do relatório financeiro não permitido para esse tipo de movimento".i18n());
                     }
@@ -310,7 +310,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
                 if (e.Column.FieldName == ContractLineDistributionValue.FieldsName.CalculationTypeId)
                 {
                     var releaseType = _listDistRealiseTypes.FirstOrDefault(x => x.Id == lineDistributionValue.DistributionReleaseTypeId);
-                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.ContractLineReference && !(((object)(e.Value ?? "0")).To<int>() == (int)CalculationTypeEnum.NenhumCalculo))
+                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.Calculated && !(((object)(e.Value ?? "0")).To<int>() == (int)CalculationTypeEnum.None))
                     {
                         throw new Exception("Seleção do tipo de cálculo não permitido para esse tipo de movimento.".i18n());
                     }
@@ -559,7 +559,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
                     var row = viewDistributionValues.GetSelected<ContractLineDistributionValue>();
                     if (row == null || row.DistributionReleaseTypeId == 0) return;
                     var releaseType = _listDistRealiseTypes.FirstOrDefault(x => x.Id == row.DistributionReleaseTypeId);
-                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountDebit && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.ChartOfAccountReference)
+                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.FinancialReport && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountingAccountBalance)
                     {
                         throw new Exception("Seleção do relatório financeiro não permitida para esse tipo de movimento".i18n());
                     }
@@ -610,8 +610,8 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
         }
 
         /// <summary>
-        /// A financial report can be chosen only for release types whose origin is AccountDebit or
-        /// ChartOfAccountReference.
+        /// A financial report can be chosen only for release types whose origin is FinancialReport or
+        /// AccountingAccountBalance.
         /// </summary>
         private void FormatChooseFinancialReport(GridColumn financialReportCollum, GridColumn financialReportNameCollumn)
         {
@@ -629,7 +629,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
                     var row = viewDistributionValues.GetSelected<ContractLineDistributionValue>();
                     if (row == null || row.DistributionReleaseTypeId == 0) return;
                     var releaseType = _listDistRealiseTypes.FirstOrDefault(x => x.Id == row.DistributionReleaseTypeId);
-                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountDebit && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.ChartOfAccountReference)
+                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.FinancialReport && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountingAccountBalance)
                     {
                         throw new Exception("Seleção do relatório financeiro não permitida para esse tipo de movimento".i18n());
                     }
@@ -675,7 +675,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
 
         /// <summary>
         /// A balance account can be chosen only for release types whose origin is
-        /// ChartOfAccountReference.
+        /// AccountingAccountBalance.
         /// </summary>
         private void FormatChooseAccountBalance(GridColumn accountBalance, GridColumn accountBalanceName)
         {
@@ -693,7 +693,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
                     var row = viewDistributionValues.GetSelected<ContractLineDistributionValue>();
                     if (row == null || row.DistributionReleaseTypeId == 0) return;
                     var releaseType = _listDistRealiseTypes.FirstOrDefault(x => x.Id == row.DistributionReleaseTypeId);
-                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.ChartOfAccountReference)
+                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.AccountingAccountBalance)
                     {
                         throw new Exception("Seleção da Conta Saldo não permitida para esse tipo de movimento".i18n());
                     }

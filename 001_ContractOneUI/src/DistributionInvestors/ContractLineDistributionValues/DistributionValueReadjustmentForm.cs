@@ -93,8 +93,8 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
         {
             DI.Contracts.Contract _contract = DBContractOne.CreateObject<DI.Contracts.Contract>();
             TableQuery tableQuery = new TableQuery(_contract, false);
-            // Only active contracts of type Imobilizado can be picked.
-            tableQuery.Where.Add(new QueryParam(_contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Imobilizado));
+            // Only active provider contracts can be picked (those 010 readjusts distribution values of).
+            tableQuery.Where.Add(new QueryParam(_contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Provider));
             tableQuery.Where.Add(new QueryParam(_contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
 
             var chooseFromListHelper = new Obberel.UI.Helpers.ChooseFromListHelper
@@ -117,10 +117,10 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
             DI.Contracts.Classification _classification = DBContractOne.CreateObject<DI.Contracts.Classification>();
             // Alias T0 is the table alias for this query.
             TableQuery tableQuery = new TableQuery(_classification, true, "T0");
-            tableQuery.Where.Add(new QueryParam(_classification.Collumns[Classification.FieldsName.ClassificationProvisionType], ClassificationProvisionTypeEnum.Investment));
-            // The Or relationship lets classifications of provision type Investment or Imobilizado
+            tableQuery.Where.Add(new QueryParam(_classification.Collumns[Classification.FieldsName.ClassificationProvisionType], ClassificationProvisionTypeEnum.Centralized));
+            // The Or relationship lets classifications of provision type Centralized or Sprayed
             // through, rather than requiring both.
-            tableQuery.Where.Add(new QueryParam(_classification.Collumns[Classification.FieldsName.ClassificationProvisionType], ClassificationProvisionTypeEnum.Imobilizado) { Relationship = eRelationship.Or });
+            tableQuery.Where.Add(new QueryParam(_classification.Collumns[Classification.FieldsName.ClassificationProvisionType], ClassificationProvisionTypeEnum.Sprayed) { Relationship = eRelationship.Or });
 
             var chooseFromListHelper = new Obberel.UI.Helpers.ChooseFromListHelper(
                 this.txtClassificationId,

@@ -61,9 +61,9 @@ public partial class DistributionEventParamForm : Obberel.UI.Form
         FormatChooseContract();
         FormatReleaseTypeChoose();
         cboOrigin.SelectedValueChanged += CboOriginOnSelectedValueChanged;
-        // PaymentAnticipation is filtered out, so this dialog never offers that origin.
+        // Integration (events the system creates itself) is filtered out, so this dialog never offers that origin.
         var validValues = DBContractOne.GetAll<DistributionEventOrigin>()
-            .Where(x=> x.ID != DistributionEventOriginEnum.PaymentAnticipation).ToList();
+            .Where(x=> x.ID != DistributionEventOriginEnum.Integration).ToList();
         validValues.ForEach(t=> cboOrigin.ValidValues.Add(t.ID.To<int>(), t.Description) );
         // Selecting ReleaseType after the handler is attached raises
         // CboOriginOnSelectedValueChanged, which sets the initial enabled state; attaching the

@@ -34,7 +34,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
         /// into Modify mode; any other status is read-only.
         /// </summary>
         private readonly List<DistributionCalculationStatusEnum> _listStatusEditables = new List<DistributionCalculationStatusEnum>
-            {DistributionCalculationStatusEnum.Pending, DistributionCalculationStatusEnum.Completed, DistributionCalculationStatusEnum.CompletedWithoutSolvency};
+            {DistributionCalculationStatusEnum.Open, DistributionCalculationStatusEnum.Calculated, DistributionCalculationStatusEnum.CalculatedIrrf};
 
         private readonly List<DistributionReleaseType> _listDstributionReleaseType;
         private Obberel.UI.DataGrid grdDistRelease;

@@ -182,8 +182,8 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
         {
             var undertaking = Factory.DBContractOne.CreateObject<Undertaking>();
             var query       = new TableQuery(undertaking, false);
-            // Only undertakings in Active status are offered in the picker.
-            query.Where.Add(new QueryParam(undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Active));
+            // Only undertakings in Available status are offered in the picker.
+            query.Where.Add(new QueryParam(undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Available));
 
             var chooseFromListUndertaking = new ChooseFromListHelper(txtUndertaking, txtUndertakingName, query, Undertaking.FieldsName.Code, Undertaking.FieldsName.Name, "Empreendimentos".i18n());
             chooseFromListUndertaking.VisbleColumns.Add(Undertaking.FieldsName.Id);

@@ -211,16 +211,16 @@ namespace ContractOne.UI.Importation.ImportationSBO
                 // listed here opens nothing.
                 switch (integrationDataHist.IntegrationSourceEnum)
                 {
-                    case IntegrationSourceEnum.SBO:
+                    case IntegrationSourceEnum.SalesQuotation:
                         application.PeformLinkedButton(sender, new LinkedButtonEventArgs() { LinkedObjectType = BoLinkedObject.lf_Quotation, Values = new System.Collections.Generic.List<object>() { integrationDataHist.DocRef } });
                         break;
-                    case IntegrationSourceEnum.Importation:
+                    case IntegrationSourceEnum.SalesOrder:
                         application.PeformLinkedButton(sender, new LinkedButtonEventArgs() { LinkedObjectType = BoLinkedObject.lf_Order, Values = new System.Collections.Generic.List<object>() { integrationDataHist.DocRef } });
                         break;
-                    case IntegrationSourceEnum.ImportacaoPedidoSBO:
+                    case IntegrationSourceEnum.PurchaseQuotation:
                         application.PeformLinkedButton(sender, new LinkedButtonEventArgs() { LinkedObjectType = BoLinkedObject.lf_PurchaseQuotation, Values = new System.Collections.Generic.List<object>() { integrationDataHist.DocRef } });
                         break;
-                    case IntegrationSourceEnum.ImportacaoCompraSBO:
+                    case IntegrationSourceEnum.PurchaseOrder:
                         application.PeformLinkedButton(sender, new LinkedButtonEventArgs() { LinkedObjectType = BoLinkedObject.lf_PurchaseOrder, Values = new System.Collections.Generic.List<object>() { integrationDataHist.DocRef } });
                         break;
                 }

@@ -212,9 +212,9 @@ namespace ContractOne.UI.Importation.ImpotationSpreadSheet
                 // PlaceId decides what opens. Contracts open through the helper. Additives are
                 // loaded by key, and supplier additives open in view mode. Any other place opens
                 // nothing.
-                if (documentSheet.PlaceId == (int)ApprovalPlaceEnum.Contracts)
+                if (documentSheet.PlaceId == (int)ApprovalPlaceEnum.Contract)
                     new LinkedButtonHelper().ShowContract(documentSheet.DocEntry);
-                else if (documentSheet.PlaceId == (int)ApprovalPlaceEnum.ContractsAdditive)
+                else if (documentSheet.PlaceId == (int)ApprovalPlaceEnum.ContractAdditive)
                 {
                     ContractAdditive LoadContractAdditive = DBContractOne.GetByKey<ContractAdditive>(documentSheet.DocEntry);
                     if (documentSheet.ContractTypeEnum == ContractTypeEnum.Supplier)
@@ -579,14 +579,14 @@ namespace ContractOne.UI.Importation.ImpotationSpreadSheet
             if (chkReimport.Checked)
             {
                 // In reimport mode, the IDs of failed documents are fetched and handed to the
-                // service before the sheet is read, so that ReimportBySheetID reads can use them.
+                // service before the sheet is read, so that ReimportHeader reads can use them.
                 _idsToReimport = _sheetService.GetDocImportIds();
                 _sheetService.IdsToReimport = _idsToReimport;
 
-                sheetSalesInformation = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ReimportBySheetID);
+                sheetSalesInformation = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ReimportHeader);
             }
             else
-                sheetSalesInformation = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.Import);
+                sheetSalesInformation = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ImportSheet);
 
             // Column checking happens before the table is bound and stored. If it throws,
             // _sheetSalesInformation keeps its previous table.
@@ -632,10 +632,10 @@ namespace ContractOne.UI.Importation.ImpotationSpreadSheet
                 _idsToReimport = _sheetService.GetDocImportIds();
                 _sheetService.IdsToReimport = _idsToReimport;
 
-                sheetEnterprises = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ReimportBySheetID);
+                sheetEnterprises = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ReimportHeader);
             }
             else
-                sheetEnterprises = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.Import);
+                sheetEnterprises = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ImportSheet);
 
             // Same rule as for sales data: a failed column check leaves _sheetEnterprises
             // unchanged.
@@ -676,12 +676,12 @@ namespace ContractOne.UI.Importation.ImpotationSpreadSheet
             string sheetName = cboSheetProduct.SelectedItem.ToString();
             DataTable product = new DataTable();
 
-            // In reimport mode, products are read with ReimportByProduct, and no document IDs are
+            // In reimport mode, products are read with ReimportLine (by their document), and no document IDs are
             // fetched here.
             if (chkReimport.Checked)
-                product = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ReimportByProduct);
+                product = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ReimportLine);
             else
-                product = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.Import);            
+                product = _sheetService.GetSpreadsheet(filePath, sheetName, ImportSpreadSheetType.ImportSheet);            
 
             // A failed product column check leaves _sheetProducts unchanged.
             _sheetService.ValidSheetColumns(product, _sheetService.ProductFields);

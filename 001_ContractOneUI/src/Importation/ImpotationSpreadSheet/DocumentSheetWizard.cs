@@ -656,15 +656,15 @@ public partial class DocumentSheetWizard : Obberel.UI.Form, IFormLanguage
 
         DataTable sheet = new DataTable();
         // In re-import mode the ids are stored on the service before the sheet is read with the
-        // History type. Keep this order so the read can use them.
+        // ReimportHeader type. Keep this order so the read can use them.
         if(chkReimport.Checked)
         {
             _idsToReimport = _sheetService.GetDocImportIds();
             _sheetService.IdsToReimport = _idsToReimport;
-            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.History);
+            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.ReimportHeader);
         }                
         else
-            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.Normal);
+            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.ImportSheet);
 
         // Columns are checked before binding. If the check throws, the grid stays cleared and
         // _sheetHeader keeps its previous table.
@@ -686,12 +686,12 @@ public partial class DocumentSheetWizard : Obberel.UI.Form, IFormLanguage
         var sheetName = cboSheetLine.SelectedItem.ToString();
 
         DataTable sheet = new DataTable();
-        // In re-import mode the line sheet is read with the LineHistory type, like the
+        // In re-import mode the line sheet is read with the ReimportLine type, like the
         // grouped-item and equipment sheets.
         if (chkReimport.Checked)
-            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.LineHistory);
+            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.ReimportLine);
         else
-            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.Normal);
+            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.ImportSheet);
 
         // The line sheet is checked against LineFields, the header against ContractFields, so each
         // sheet has its own required columns.
@@ -711,9 +711,9 @@ public partial class DocumentSheetWizard : Obberel.UI.Form, IFormLanguage
 
         DataTable sheet = new DataTable();
         if (chkReimport.Checked)
-            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.LineHistory);
+            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.ReimportLine);
         else
-            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.Normal);
+            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.ImportSheet);
 
         // Grouped items are checked against GrouperItem columns before being bound to
         // grdGrouperItem.
@@ -733,9 +733,9 @@ public partial class DocumentSheetWizard : Obberel.UI.Form, IFormLanguage
 
         DataTable sheet = new DataTable();
         if (chkReimport.Checked)
-            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.LineHistory);
+            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.ReimportLine);
         else
-            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.Normal);
+            sheet = _sheetService.GetSpreadsheet(file, sheetName, ImportSpreadSheetType.ImportSheet);
 
         // Equipment rows are checked against the Equipment column set before they become the table
         // imported in the equipment mode.
