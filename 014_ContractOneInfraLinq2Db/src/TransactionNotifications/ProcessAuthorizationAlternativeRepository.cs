@@ -31,7 +31,7 @@ public class ProcessAuthorizationAlternativeRepository : BaseRepository<ProcessA
     /// </summary>
     public IEnumerable<ProcessAuthorizationAlternative> GetProcessAuthorizations(IProcessAuthorizationAlternativeParam procAuthorizationAlternativeParam)
     {
-        var procedure = "ProcessAuthorizationAlternative".DefaultTableName();
+        var procedure = $"\"{"ProcessAuthorizationAlternative".DefaultTableName()}\"";
         return Execute(_loggedCompany.CompanyDb, db => db.QueryProc<ProcessAuthorizationAlternative>(procedure,
                 new DataParameter(ProcessAuthorizationAlternativeParam.FieldsName.ContractId, procAuthorizationAlternativeParam.ContractId),
                 new DataParameter(ProcessAuthorizationAlternativeParam.FieldsName.MeansumentId, procAuthorizationAlternativeParam.MeansumentId),
