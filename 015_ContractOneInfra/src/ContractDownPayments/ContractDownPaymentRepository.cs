@@ -22,16 +22,17 @@ namespace ContractOne.Infra.ContractDownPayments
     public class ContractDownPaymentRepository : IContractDownPaymentRepository
     {
         /// <summary>
-        /// Only down payments that are active and still provisioned for pre-invoice are returned;
-        /// other statuses of the same contract are left out.
+        /// Only down payments that are provisioned with a real ERP document (pre-invoice approved
+        /// or absent) are returned; other statuses of the same contract are left out.
         /// </summary>
         public List<ContractDownPayment> GetAll(int contractId)
         {
-            return DBContractOne.GetAll<ContractDownPayment>(new KeyValuePair<string, object>(ContractDownPayment.FieldsName.ContractId, contractId), new KeyValuePair<string, object>(ContractDownPayment.FieldsName.StatusId, (int)ContractDownPaymentStatusEnum.Ativo), new KeyValuePair<string, object>(ContractDownPayment.FieldsName.PreInvoiceStatusId, (int)ContractDownPaymentPreInvoiceStatusEnum.Provisionado));
+            return DBContractOne.GetAll<ContractDownPayment>(new KeyValuePair<string, object>(ContractDownPayment.FieldsName.ContractId, contractId), new KeyValuePair<string, object>(ContractDownPayment.FieldsName.StatusId, (int)ContractStatusEnum.PaymentProvisioned))
+                                .Where(d => d.IsPreInvoiceApproved() || d.IsPreInvoiceNone()).ToList();
         }
 
         /// <summary>
-        /// Returns the first active, provisioned down payment tied to the document whose contract
+        /// Returns the first provisioned down payment (real ERP document) tied to the document whose contract
         /// has the given type, or null when none matches.
         /// </summary>
         public ContractDownPayment GetDownPaymentLinkedToDocumentByContractType(int docEntry, ContractTypeEnum contractType)
@@ -44,8 +45,8 @@ namespace ContractOne.Infra.ContractDownPayments
             // payment with no contract row is never returned.
             tableQuery.Joins.Add(new Join(tableQueryContract, new WhereCollection(new QueryParam(downPayment.Collumns[ContractDownPayment.FieldsName.ContractId]) { Value1Column = new QueryParam(contract.Collumns[Contract.FieldsName.Id]) })));
             tableQuery.Where.Add(new QueryParam(downPayment.Collumns[ContractDownPayment.FieldsName.DocEntry], docEntry));
-            tableQuery.Where.Add(new QueryParam(downPayment.Collumns[ContractDownPayment.FieldsName.StatusId], (int)ContractDownPaymentStatusEnum.Ativo));
-            tableQuery.Where.Add(new QueryParam(downPayment.Collumns[ContractDownPayment.FieldsName.PreInvoiceStatusId], (int)ContractDownPaymentPreInvoiceStatusEnum.Provisionado));
+            tableQuery.Where.Add(new QueryParam(downPayment.Collumns[ContractDownPayment.FieldsName.StatusId], (int)ContractStatusEnum.PaymentProvisioned));
+            tableQuery.Where.Add(new QueryParam(downPayment.Collumns[ContractDownPayment.FieldsName.PreInvoiceStatusId], eCondition.In, new[] { (int)DI.Contracts.Billings.Domain.PreInvoiceStatusEnum.None, (int)DI.Contracts.Billings.Domain.PreInvoiceStatusEnum.Approved }));
             tableQuery.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], (int)contractType));
             return downPayment.FillCollection<ContractDownPayment>(tableQuery).FirstOrDefault();
         }
@@ -62,8 +63,8 @@ namespace ContractOne.Infra.ContractDownPayments
         }
 
         /// <summary>
-        /// The SQL filter asks for status "C", but the rows kept are then narrowed in memory to
-        /// open documents, so both filters shape the result.
+        /// The SQL filter asks for status "C": a down payment document closes once it is paid, and
+        /// stays available to draw until it is applied in full.
         /// </summary>
         public List<ContractDownPaymentSboViewModel> GetDownPaymentsByCardCode(Measurement pMeasurement, eDocumentObjectType docObjType)
         {
@@ -74,11 +75,10 @@ namespace ContractOne.Infra.ContractDownPayments
             tableQuery.Where.Add(new QueryParam(conSbo.Collumns[Document.FieldsName.DocStatus],
                                                 "C"));
 
-            // A row is kept only if it is open, has some amount paid in either currency, and has
+            // A row is kept only if it has some amount paid in either currency, and has
             // applied less than its total. For example, a paid total of 1000 with 400 applied
             // stays in the list.
-            List<ContractDownPaymentSboViewModel> contractDownPayments = conSbo.FillCollection<ContractDownPaymentSboViewModel>(tableQuery).Where(d => d.DocStatus == eDocStatus.Open
-                                                                                                                                                  && (d.PaidSumFc != 0 || d.PaidSum != 0)
+            List<ContractDownPaymentSboViewModel> contractDownPayments = conSbo.FillCollection<ContractDownPaymentSboViewModel>(tableQuery).Where(d => (d.PaidSumFc != 0 || d.PaidSum != 0)
                                                                                                                                                   && d.DpmAppl < d.DocTotal).ToList();
 
             return contractDownPayments;

@@ -13,6 +13,7 @@ using Obberel.DI.B1.Documents;
 using Obberel.Framework;
 using em = ContractOne.DI.Measurements;
 using ec = ContractOne.DI.Contracts;
+using Prefix = ContractOne.Domain.Prefix;
 
 namespace ContractOne.Infra.Measurements
 {
@@ -36,7 +37,7 @@ namespace ContractOne.Infra.Measurements
 
             // The user field is added by name with no table alias, so it resolves against the
             // invoice header, the only table in this query.
-            TableQuery.Where.Add(new QueryParam(new TableAdapterField(UserFieldName(QueryUserService.UserFieldsName.MeasureId), null, DbType.Int32), measurementId));
+            TableQuery.Where.Add(new QueryParam(new TableAdapterField(Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasureId), null, DbType.Int32), measurementId));
             TableQuery.Where.Add(new QueryParam(document.Collumns[Document.FieldsName.CANCELED], "N"));
 
             var result = document.FillCollection<MeasurementAdjustmentInvoice>(TableQuery);
@@ -143,7 +144,7 @@ namespace ContractOne.Infra.Measurements
             DocumentSbo document = new DocumentSbo(companyDb, eDocumentObjectType.INVOICES);
             TableQuery TableQuery = new TableQuery(document);
 
-            TableQuery.Where.Add(new QueryParam(new TableAdapterField(UserFieldName(QueryUserService.UserFieldsName.MeasureId), null, DbType.Int32), measurementId));
+            TableQuery.Where.Add(new QueryParam(new TableAdapterField(Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasureId), null, DbType.Int32), measurementId));
             TableQuery.Where.Add(new QueryParam(document.Collumns[Document.FieldsName.CANCELED], NOT_CANCELED));
 
             var result = document.FillCollection<DocumentSbo>(TableQuery);
@@ -225,7 +226,7 @@ namespace ContractOne.Infra.Measurements
 
             // The user field is qualified with the header alias T1 so the filter reads the invoice
             // header and not the line table.
-            var UserFieldYTable = new TableAdapterField(UserFieldName(QueryUserService.UserFieldsName.MeasureId), null, DbType.Int32)
+            var UserFieldYTable = new TableAdapterField(Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasureId), null, DbType.Int32)
             { TableAlias = YTableQuery.Alias };
 
             TableQuery.Where.Add(new QueryParam(UserFieldYTable, measurementId));
@@ -518,7 +519,7 @@ namespace ContractOne.Infra.Measurements
                 new QueryParam(measurementOrder.Collumns[Document.FieldsName.DocEntry])
                 { Value1Column = new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.DocEntry]) },
                 new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.ContractLineId])
-                { Value1Column = new QueryParam(new TableAdapterField(UserFieldName(QueryUserService.UserFieldsName.ContractLineId), null, DbType.Int32)
+                { Value1Column = new QueryParam(new TableAdapterField(Prefix.UserFieldName(QueryUserService.UserFieldsName.ContractLineId), null, DbType.Int32)
                 { TableAlias = iTableQuery.Alias }) },
                 new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.TargetType], eDocumentObjectType.INVOICES)
             )));
@@ -547,8 +548,8 @@ namespace ContractOne.Infra.Measurements
             if (Verify.IsValidDate(filters.DateEnd))
                 tableQuery.Where.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.DateAdd], eCondition.LowerEqual, filters.DateEnd.LastHour()));
 
-            // Only lines with the Utility billing type are considered.
-            tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Utility));
+            // Only lines billed by measurement (consumption) are considered.
+            tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
             // Only measurements under approved contracts are considered.
             tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Approved));
             // Only closed orders are considered. The document-reference builders do not apply this
@@ -564,7 +565,7 @@ namespace ContractOne.Infra.Measurements
             // directly would OR the second status against everything before it.
             WhereCollection whereCollection = new WhereCollection();
             whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.Approved));
-            whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.GeneratedInvoice) { Relationship = eRelationship.OR });
+            whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.PaymentProvisioned) { Relationship = eRelationship.OR });
 
             tableQuery.Wheres.Add(whereCollection);
 
@@ -714,7 +715,7 @@ namespace ContractOne.Infra.Measurements
             tableQuery.Joins.Add(new Join(iTableQuery, new WhereCollection(
                 new QueryParam(measurementOrder.Collumns[Document.FieldsName.DocEntry]) { Value1Column = new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.DocEntry]) },
                 new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.ContractLineId])
-                { Value1Column = new QueryParam(new TableAdapterField(UserFieldName(QueryUserService.UserFieldsName.ContractLineId), null, DbType.Int32)
+                { Value1Column = new QueryParam(new TableAdapterField(Prefix.UserFieldName(QueryUserService.UserFieldsName.ContractLineId), null, DbType.Int32)
                 { TableAlias = iTableQuery.Alias }) },
                 new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.TargetType], eDocumentObjectType.DELIVERIES))));
 
@@ -745,7 +746,7 @@ namespace ContractOne.Infra.Measurements
             if (Verify.IsValidDate(filters.DateEnd))
                 tableQuery.Where.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.DateAdd], eCondition.LowerEqual, filters.DateEnd.LastHour()));
 
-            tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Utility));
+            tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
             tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Approved));
             // Only closed orders are considered, as on the direct path.
             tableQuery.Where.Add(new QueryParam(measurementOrder.Collumns[Document.FieldsName.DocStatus], DocStatus.ToDocStatusString(eDocStatus.CLOSED)));
@@ -755,7 +756,7 @@ namespace ContractOne.Infra.Measurements
             // The status OR is scoped in its own group; see the note on the direct path.
             WhereCollection whereCollection = new WhereCollection();
             whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.Approved));
-            whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.GeneratedInvoice) { Relationship = eRelationship.OR });
+            whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.PaymentProvisioned) { Relationship = eRelationship.OR });
 
             tableQuery.Wheres.Add(whereCollection);
 
@@ -906,9 +907,9 @@ namespace ContractOne.Infra.Measurements
             if (Verify.IsValidDate(filters.DateEnd))
                 tableQuery.Where.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.DateAdd], eCondition.LowerEqual, filters.DateEnd.LastHour()));
 
-            // Same Utility billing and approved-contract filters as the line paths. Order status
+            // Same billing-by-measurement and approved-contract filters as the line paths. Order status
             // is not restricted here.
-            tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Utility));
+            tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
             tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Approved));
             tableQuery.Where.Add(new QueryParam(measurementOrder.Collumns[Document.FieldsName.CANCELED], NOT_CANCELED));
             tableQuery.Where.Add(new QueryParam(adjustmentInvoice.Collumns[Document.FieldsName.CANCELED], NOT_CANCELED));
@@ -916,7 +917,7 @@ namespace ContractOne.Infra.Measurements
             // The status OR is scoped in its own group so it does not override the ANDed filters.
             WhereCollection whereCollection = new WhereCollection();
             whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.Approved));
-            whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.GeneratedInvoice) { Relationship = eRelationship.OR });
+            whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.PaymentProvisioned) { Relationship = eRelationship.OR });
 
             tableQuery.Wheres.Add(whereCollection);
 
@@ -1047,7 +1048,7 @@ namespace ContractOne.Infra.Measurements
                 new QueryParam(measurementOrder.Collumns[Document.FieldsName.DocEntry])
                 { Value1Column = new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.DocEntry]) },
                 new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.ContractLineId])
-                { Value1Column = new QueryParam(new TableAdapterField(UserFieldName(QueryUserService.UserFieldsName.ContractLineId), null, DbType.Int32)
+                { Value1Column = new QueryParam(new TableAdapterField(Prefix.UserFieldName(QueryUserService.UserFieldsName.ContractLineId), null, DbType.Int32)
                 { TableAlias = iTableQuery.Alias }) },
                 new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.TargetType], eDocumentObjectType.DELIVERIES))));
 
@@ -1086,7 +1087,7 @@ namespace ContractOne.Infra.Measurements
             if (Verify.IsValidDate(filters.DateEnd))
                 tableQuery.Where.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.DateAdd], eCondition.LowerEqual, filters.DateEnd.LastHour()));
 
-            tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Utility));
+            tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
             tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Approved));
             // Order status is not restricted on this path; only cancelled orders and invoices are
             // excluded.
@@ -1096,7 +1097,7 @@ namespace ContractOne.Infra.Measurements
             // The status OR is scoped in its own group so it stays ANDed with the other filters.
             WhereCollection whereCollection = new WhereCollection();
             whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.Approved));
-            whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.GeneratedInvoice) { Relationship = eRelationship.OR });
+            whereCollection.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.StatusId], em.MeasurementStatusEnum.PaymentProvisioned) { Relationship = eRelationship.OR });
 
             tableQuery.Wheres.Add(whereCollection);
 

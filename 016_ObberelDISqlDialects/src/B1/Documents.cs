@@ -223,6 +223,7 @@ namespace Obberel.DI.B1.Documents
             public static readonly string PayToCode = "PayToCode";
             public static readonly string GroupNum = "GroupNum";
             public static readonly string PaidSum = "PaidSum";
+            public static readonly string DpmAppl = "DpmAppl";
             public static readonly string DocTotalFC = "DocTotalFC";
             public static readonly string DiscSum = "DiscSum";
             public static readonly string SeqCode = "SeqCode";
@@ -262,6 +263,7 @@ namespace Obberel.DI.B1.Documents
             public static readonly string PayToCode = "PayToCode";
             public static readonly string GroupNum = "GroupNum";
             public static readonly string PaidSum = "PaidSum";
+            public static readonly string DpmAppl = "DpmAppl";
             public static readonly string DocTotalFC = "DocTotalFC";
             public static readonly string DiscSum = "DiscSum";
             public static readonly string SeqCode = "SeqCode";
@@ -297,6 +299,7 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_GroupNum = new TableAdapterField(FieldsName.GroupNum, Description.GroupNum, DbType.Int32);
         private readonly TableAdapterField m_Installmnt = new TableAdapterField(FieldsName.Installmnt, FieldsName.Installmnt, DbType.Int32);
         private readonly TableAdapterField m_PaidSum = new TableAdapterField(FieldsName.PaidSum, Description.PaidSum, DbType.Decimal);
+        private readonly TableAdapterField m_DpmAppl = new TableAdapterField(FieldsName.DpmAppl, Description.DpmAppl, DbType.Decimal);
         private readonly TableAdapterField m_DocTotalFC = new TableAdapterField(FieldsName.DocTotalFC, Description.DocTotalFC, DbType.Decimal);
         private readonly TableAdapterField m_DiscSum = new TableAdapterField(FieldsName.DiscSum, Description.DiscSum, DbType.Decimal);
         private readonly TableAdapterField m_SeqCode = new TableAdapterField(FieldsName.SeqCode, Description.SeqCode, DbType.Int32);
@@ -332,6 +335,8 @@ namespace Obberel.DI.B1.Documents
         public int GroupNum { get { return m_GroupNum.GetInt32(); } set { m_GroupNum.Value = value; } }
         public int Installmnt { get { return m_Installmnt.GetInt32(); } set { m_Installmnt.Value = value; } }
         public decimal PaidSum { get { return m_PaidSum.GetDecimal(); } set { m_PaidSum.Value = value; } }
+        /// <summary>The down payment already drawn on the document (DpmAppl).</summary>
+        public decimal DpmAppl { get { return m_DpmAppl.GetDecimal(); } set { m_DpmAppl.Value = value; } }
         public decimal DocTotalFC { get { return m_DocTotalFC.GetDecimal(); } set { m_DocTotalFC.Value = value; } }
         public decimal DiscSum { get { return m_DiscSum.GetDecimal(); } set { m_DiscSum.Value = value; } }
         public int SeqCode { get { return m_SeqCode.GetInt32(); } set { m_SeqCode.Value = value; } }

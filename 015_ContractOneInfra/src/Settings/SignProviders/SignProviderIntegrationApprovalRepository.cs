@@ -16,7 +16,7 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
 {
     /// <summary>
     /// Returns contract-approval flows whose pattern sequence has UseSignProvider set and whose
-    /// status is Revision or Wait.
+    /// status is pending (its own turn or a lower sequence's).
     /// </summary>
     public List<ApprovalFlow> GetApprovalFlowsToSignProvider()
     {
@@ -38,13 +38,13 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
             )));
 
         query.Where.Add(new QueryParam(sequence.Collumns[ApprovalPatternSeq.FieldsName.UseSignProvider], true));
-        query.Where.Add(new QueryParam(flow.Collumns[ApprovalFlow.FieldsName.PlaceId], ApprovalPlaceEnum.ContractApproval));
+        query.Where.Add(new QueryParam(flow.Collumns[ApprovalFlow.FieldsName.PlaceId], ApprovalPlaceEnum.Contract));
         // The status conditions sit in their own WhereCollection so the Or stays grouped, giving
-        // (Revision or Wait) rather than or-ing against the conditions added with Where.
+        // (Pending or PengingSeq) rather than or-ing against the conditions added with Where.
         query.Wheres.Add(new WhereCollection
             {
-                new QueryParam(flow.Collumns[ApprovalFlow.FieldsName.StatusId], ApprovalFlowStatusEnum.Revision),
-                new QueryParam(flow.Collumns[ApprovalFlow.FieldsName.StatusId], ApprovalFlowStatusEnum.Wait)
+                new QueryParam(flow.Collumns[ApprovalFlow.FieldsName.StatusId], ApprovalFlowStatusEnum.Pending),
+                new QueryParam(flow.Collumns[ApprovalFlow.FieldsName.StatusId], ApprovalFlowStatusEnum.PengingSeq)
                 {
                     Relationship = eRelationship.Or
                 }
@@ -56,7 +56,7 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
     
     /// <summary>
     /// Lists attachments of one contract that were generated and integrated with a provider of the
-    /// given type, limited to Active or RecalledByAmendment contracts.
+    /// given type, limited to Active contracts.
     /// </summary>
     public List<SignProviderIntegrationApproval> GetIntegrationApprovals(int contractId, SignProviderTypeEnum providerType)
     {
@@ -116,18 +116,14 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
                 }
             )));
 
-        query.Where.Add(new QueryParam(attach.Collumns[ContractDocumentAttach.FieldsName.Status],   ContractDocumentAttachStatusEnum.Integrated));
-        query.Where.Add(new QueryParam(attach.Collumns[ContractDocumentAttach.FieldsName.Source],   ContractDocumentAttachSourceEnum.Generated));
+        query.Where.Add(new QueryParam(attach.Collumns[ContractDocumentAttach.FieldsName.Status],   ContractDocumentAttachStatusEnum.Sent));
+        query.Where.Add(new QueryParam(attach.Collumns[ContractDocumentAttach.FieldsName.Source],   ContractDocumentAttachSourceEnum.DraftDocument));
         query.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.Id], contractId));
         query.Where.Add(new QueryParam(provider.Collumns[SignProvider.FieldsName.ProviderType], providerType));
-        // Grouped like the flow status filter so the Or covers just the two contract statuses.
+        // Grouped like the flow status filter.
         query.Wheres.Add(new WhereCollection
             {
-                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active),
-                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.RecalledByAmendment)
-                {
-                    Relationship = eRelationship.Or
-                }
+                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active)
             }
         );
 
@@ -136,7 +132,7 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
 
     /// <summary>
     /// Same selection as GetIntegrationApprovals but across all contracts, filtered to contracts in
-    /// Revision status instead of Active or RecalledByAmendment.
+    /// pending-approval status instead of Active.
     /// </summary>
     public List<SignProviderIntegrationApproval> GetIntegrationApprovalsByActiveContracts(SignProviderTypeEnum providerType)
     {
@@ -190,14 +186,14 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
                 }
             )));
 
-        query.Where.Add(new QueryParam(attach.Collumns[ContractDocumentAttach.FieldsName.Status],   ContractDocumentAttachStatusEnum.Integrated));
-        query.Where.Add(new QueryParam(attach.Collumns[ContractDocumentAttach.FieldsName.Source],   ContractDocumentAttachSourceEnum.Generated));
+        query.Where.Add(new QueryParam(attach.Collumns[ContractDocumentAttach.FieldsName.Status],   ContractDocumentAttachStatusEnum.Sent));
+        query.Where.Add(new QueryParam(attach.Collumns[ContractDocumentAttach.FieldsName.Source],   ContractDocumentAttachSourceEnum.DraftDocument));
         query.Where.Add(new QueryParam(provider.Collumns[SignProvider.FieldsName.ProviderType], providerType));
         // A single condition is still wrapped in its own collection, matching the shape of the
         // other status filters.
         query.Wheres.Add(new WhereCollection
             {
-                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Revision)
+                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.PendingApproval)
             }
         );
         
