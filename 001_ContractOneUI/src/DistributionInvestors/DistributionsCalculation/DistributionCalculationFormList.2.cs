@@ -373,21 +373,22 @@ public partial class DistributionCalculationFormList : Form
 
         if (distributionCalculation != null)
         {
-            // Counts the release entries while walking them; it is not read after the loop.
-            var counterReleased = 0;
-            distributionCalculation.DistributionCalculationsRelease.ForEach(dcr =>
+            // Every release of a calculation holds the same undertakings in its slots
+            // UndertakingId{n}/UndertakingPercent{n} (n = 1..10, filled from 1 on), so the first
+            // release gives the undertaking columns; the first empty slot ends them.
+            var dcr = distributionCalculation.DistributionCalculationsRelease.FirstOrDefault();
+            for (var n = 1; dcr?.GetType().GetProperty($"UndertakingId{n}")?.GetValue(dcr) is int undertakingId && undertakingId != 0; n++)
             {
-                counterReleased++;
-                // One lookup per release entry, so three entries mean three undertaking queries.
+                // One lookup per undertaking slot.
                 var undertaking = DBContractOne.GetAll<ContractOne.DI.Undertakings.Undertaking>(
-                    new KeyValuePair<string, object>(ContractOne.DI.Undertakings.Undertaking.FieldsName.Id, dcr.UndertakingId)).FirstOrDefault();
+                    new KeyValuePair<string, object>(ContractOne.DI.Undertakings.Undertaking.FieldsName.Id, undertakingId)).FirstOrDefault();
                 // If no undertaking matches the id, an empty name is kept so the name and percent
                 // lists stay the same length and aligned by index.
                 undertakings.Add(undertaking?.Name ?? "");
-                undertakingsPercent.Add(dcr.DistributionPercent.ToString("n2"));
-            });
-            // The dynamic column names are 1-based and follow the release order, e.g. three
-            // entries give UndertakingValue1, UndertakingValue2 and UndertakingValue3. They are
+                undertakingsPercent.Add(((decimal)dcr.GetType().GetProperty($"UndertakingPercent{n}").GetValue(dcr)).ToString("n2"));
+            }
+            // The dynamic column names are 1-based and follow the undertaking slots, e.g. three
+            // undertakings give UndertakingValue1, UndertakingValue2 and UndertakingValue3. They are
             // shown only if fields with these names exist in the release columns.
             for (var i = 1; i <= undertakings.Count; i++)
             {
@@ -412,7 +413,7 @@ public partial class DistributionCalculationFormList : Form
         viewDistRelease.Columns.Clear();
         viewDistRelease.FormatGrid(viewVisibleColumn);
 
-        // Index i-1 maps column UndertakingValue{i} back to the i-th release entry's name and
+        // Index i-1 maps column UndertakingValue{i} back to the i-th undertaking's name and
         // percent.
         for (var i = 1; i <= undertakings.Count; i++)
         {

@@ -107,9 +107,9 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             var listDistributionCalculationBeneficiary        = _distributionCalculationService.GetDistributionCalculationBeneficiaryBy(distributionCalculationUnit.Id);
             viewDistReleaseBeneficiary.GridControl.DataSource = listDistributionCalculationBeneficiary;
             viewDistReleaseBeneficiary.BestFitColumns();
-            // The unit/beneficiary splitter stays open only for the HoldblackAccrual release type
+            // The unit/beneficiary splitter stays open only for the shared distribution base release type (whose units 010 gives beneficiaries)
             // and is collapsed for every other type, including the blank unit's.
-            splitContainerUnid.Collapsed                      = distributionCalculationUnit.DistributionReleaseTypeId != ((BaseReleaseTypeEnum)DistributionReleaseTypeEnum.HoldblackAccrual).To<int>();
+            splitContainerUnid.Collapsed                      = distributionCalculationUnit.DistributionReleaseTypeId != BaseReleaseTypeEnum.DistributionBaseShared.To<int>();
 
         }
 
