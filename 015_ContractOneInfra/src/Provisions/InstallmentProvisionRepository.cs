@@ -16,6 +16,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
+// The line's recurrence, as 010's contract lines store it.
+using eRecurrenceType = ContractOne.DI.Contracts.Billings.RecurrenceTypeEnum;
 
 namespace ContractOne.Infra.Provisions
 {
@@ -98,9 +100,9 @@ namespace ContractOne.Infra.Provisions
             );
             // Installment status, contract status and contract type are matched by equality to a
             // single enum value each. Only liberated lines are used.
-            tbQryInst.Where.Add(new QueryParam(tbInstallment.Collumns[Installment.FieldsName.InstallmentStatusId], Obberel.DI.eCondition.eEqual, InstallmentStatusEnum.Canceled));
+            tbQryInst.Where.Add(new QueryParam(tbInstallment.Collumns[Installment.FieldsName.InstallmentStatusId], Obberel.DI.eCondition.eEqual, InstallmentStatusEnum.Open));
             tbQryInst.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractStatusId], Obberel.DI.eCondition.eEqual, ContractStatusEnum.Approved));
-            tbQryInst.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractTypeId], Obberel.DI.eCondition.eEqual, ContractTypeEnum.Sales));
+            tbQryInst.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractTypeId], Obberel.DI.eCondition.eEqual, ContractTypeEnum.Customer));
             tbQryInst.Where.Add(new QueryParam(tbContractLine.Collumns[ContractLineAbstract.FieldsName.Liberated], true));
             // I am using the CompanySource table because it has the bplId field
             if (filters.BplId > 0)
@@ -134,9 +136,9 @@ namespace ContractOne.Infra.Provisions
             // OR. The group as a whole is still joined by AND to the other conditions.
             tbQryInst.Wheres.Add(new WhereCollection
             {
-                new QueryParam(tbInstallment.Collumns[Installment.FieldsName.BillingTypeId], BillingTypeEnum.Open),
-                new QueryParam(tbInstallment.Collumns[Installment.FieldsName.BillingTypeId], BillingTypeEnum.OpenOut) { Relationship = eRelationship.Or },
-                new QueryParam(tbInstallment.Collumns[Installment.FieldsName.BillingTypeId], BillingTypeEnum.Fixed) { Relationship = eRelationship.Or },
+                new QueryParam(tbInstallment.Collumns[Installment.FieldsName.BillingTypeId], BillingTypeEnum.Installment),
+                new QueryParam(tbInstallment.Collumns[Installment.FieldsName.BillingTypeId], BillingTypeEnum.Recurrence) { Relationship = eRelationship.Or },
+                new QueryParam(tbInstallment.Collumns[Installment.FieldsName.BillingTypeId], BillingTypeEnum.MeasuredInstallment) { Relationship = eRelationship.Or },
             });
 
             // The order by Id is applied first. Because of that, Sequence only affects rows that
@@ -258,13 +260,13 @@ namespace ContractOne.Infra.Provisions
                 )
             );
             tbQryLine.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractStatusId], Obberel.DI.eCondition.eEqual, ContractStatusEnum.Approved));
-            tbQryLine.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractTypeId], Obberel.DI.eCondition.eEqual, ContractTypeEnum.Sales));
-            // Only measurement-billed lines on revenue or rental-revenue classifications are read
-            // here. Open, fixed and open-out lines come from installments instead.
+            tbQryLine.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractTypeId], Obberel.DI.eCondition.eEqual, ContractTypeEnum.Customer));
+            // Only measurement-billed lines on provisioned (centralized or spread) classifications are read
+            // here. Installment, recurrence and measured-installment lines come from installments instead.
             tbQryLine.Where.Add(new QueryParam(tbContractLine.Collumns[ContractLineAbstract.FieldsName.BillingType], BillingTypeEnum.Measurement));
             var classificationTypes = new List<ClassificationProvisionTypeEnum> {
-                ClassificationProvisionTypeEnum.Revenue,
-                ClassificationProvisionTypeEnum.RevenueRental
+                ClassificationProvisionTypeEnum.Centralized,
+                ClassificationProvisionTypeEnum.Sprayed
             };
             tbQryLine.Where.Add(new QueryParam(tbClassification.Collumns[Classification.FieldsName.ClassificationProvisionType], eCondition.eIn, classificationTypes));
             // I am using the CompanySource table because it has the bplId field
@@ -374,11 +376,12 @@ namespace ContractOne.Infra.Provisions
                             INNER JOIN[{MeasurementLine.Definition.TableName}] LN ON MSR.[{Measurement.FieldsName.Id}] = LN.[{MeasurementLine.FieldsName.MeasurementId}]
                             WHERE
                             (
-                             MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.Registered}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.WaitingInvoice}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.WaitingReceipt}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.ApprovedToCancel}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.ApprovedToClose}
+                             MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.PendingDocument}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.PendingApproved}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.Approved}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.PaymentProvisioned}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.PendingCorrection}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.BillingAllowed}
                             )
                             AND MSR.[{Measurement.FieldsName.ContractId}] = {tbAlias}.[{ContractLineAbstract.FieldsName.ContractId}]
                             AND LN.[{MeasurementLine.FieldsName.ContractLineId}] = {tbAlias}.[{ContractLineAbstract.FieldsName.Id}]
@@ -393,11 +396,12 @@ namespace ContractOne.Infra.Provisions
                             INNER JOIN[{MeasurementLine.Definition.TableName}] LN ON MSR.[{Measurement.FieldsName.Id}] = LN.[{MeasurementLine.FieldsName.MeasurementId}]
                             WHERE
                             (
-                             MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.Registered}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.WaitingInvoice}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.WaitingReceipt}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.ApprovedToCancel}
-                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.ApprovedToClose}
+                             MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.PendingDocument}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.PendingApproved}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.Approved}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.PaymentProvisioned}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.PendingCorrection}
+                             OR MSR.[{Measurement.FieldsName.StatusId}] = {(Int32)MeasurementStatusEnum.BillingAllowed}
                             )
                             AND MSR.[{Measurement.FieldsName.ContractId}] = {tbAlias}.[{ContractLineAbstract.FieldsName.ContractId}]
                             AND LN.[{MeasurementLine.FieldsName.ContractLineId}] = {tbAlias}.[{ContractLineAbstract.FieldsName.Id}]
@@ -465,11 +469,10 @@ namespace ContractOne.Infra.Provisions
             strBuilder.Append($" MONTHS_BETWEEN(TO_DATE(TO_VARCHAR(YEAR(IFNULL({columnQry}, {funcReplacementQry})) || '-' || MONTH(IFNULL({columnQry}, {funcReplacementQry})) || '-' ||'01')), TO_DATE(TO_VARCHAR(YEAR('{referenceDate:yyyy-MM-dd}') || '-' || MONTH('{referenceDate:yyyy-MM-dd}') || '-' || '01')))");
             strBuilder.Append($" - (CASE {tbAlias}.[{ContractLine.FieldsName.RecurrenceType}]");
             strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Monthly).ToString()} THEN 1");
-            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Bimonthly).ToString()} THEN 1");
             strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Yearly).ToString()} THEN 12");
-            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Biannual).ToString()} THEN 2");
+            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Bimonthly).ToString()} THEN 2");
             strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Quarterly).ToString()} THEN 3");
-            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Semiannual).ToString()} THEN 6");
+            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.SemiAnnual).ToString()} THEN 6");
             strBuilder.Append(" ELSE 0");
             strBuilder.Append(" END)) FROM DUMMY)");
             return strBuilder.ToString().FormatQuery();
@@ -480,18 +483,17 @@ namespace ContractOne.Infra.Provisions
             var funcReplacementQry = tbAlias + ".[" + replacementColumnName + "]";
             var strBuilder = new StringBuilder();
             // Start of the term: the same month shift as the due date, less one recurrence period.
-            // Monthly and Bimonthly take 1 month, Biannual 2, Quarterly 3, Semiannual 6 and Yearly
+            // Monthly takes 1 month, Bimonthly 2, Quarterly 3, Semiannual 6 and Yearly
             // 12. Any other recurrence takes 0, so the start falls on the shifted date itself.
             // With a base of 2024-01-10, a reference of 2024-06-01 and a Quarterly line, the start
             // is 2024-03-10.
             strBuilder.Append($"CAST(DATEADD(MONTH, DATEDIFF(MONTH, ISNULL({columnQry}, {funcReplacementQry}), '{referenceDate:yyyy-MM-dd}')");
             strBuilder.Append($" - (CASE {tbAlias}.[{ContractLine.FieldsName.RecurrenceType}]");
             strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Monthly).ToString()} THEN 1");
-            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Bimonthly).ToString()} THEN 1");
             strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Yearly).ToString()} THEN 12");
-            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Biannual).ToString()} THEN 2");
+            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Bimonthly).ToString()} THEN 2");
             strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Quarterly).ToString()} THEN 3");
-            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.Semiannual).ToString()} THEN 6");
+            strBuilder.Append($" WHEN {((Int32)eRecurrenceType.SemiAnnual).ToString()} THEN 6");
             strBuilder.Append(" ELSE 0");
             strBuilder.Append(" END),");
             strBuilder.Append($" ISNULL({columnQry}, {funcReplacementQry})) AS date)");
