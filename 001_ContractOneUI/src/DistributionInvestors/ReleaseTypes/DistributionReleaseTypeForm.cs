@@ -79,12 +79,12 @@ public partial class DistributionReleaseTypeForm : Obberel.UI.Form
  
         var systemValueOrigin = new List<ReleaseValueOriginEnum>()
         {
-            ReleaseValueOriginEnum.DebitosOrdensPagamentoFilialDocumentoAutorizacao,
-            ReleaseValueOriginEnum.CalculoContaContabil,
+            ReleaseValueOriginEnum.PreviousBase,
+            ReleaseValueOriginEnum.CalculatedBase,
         };
 
-        // The same rule applies to value origins: the two system origins are listed only when the
-        // record is a system record.
+        // The same rule applies to value origins: the two origins only 010's seeded system records
+        // take (previous base, calculated base) are listed only when the record is a system record.
         var valuesOrigins = _distributionReleaseType.System
             ? Factory.DBContractOne.GetAll<ReleaseValueOrigin>()
             : Factory.DBContractOne.GetAll<ReleaseValueOrigin>().Where(x => !systemValueOrigin.Contains(x.ID)).ToList();
@@ -97,9 +97,10 @@ public partial class DistributionReleaseTypeForm : Obberel.UI.Form
             !_distributionReleaseType.System;
         
         // This is the starting state, taken from the stored type. Item and usage open only for the
-        // two reverted service invoice types until the type combo changes.
+        // fixed and minimum rent types (which 010 saves with an item and a usage) until the type
+        // combo changes.
         itemCodeEd.Enabled = itemNameEd.Enabled = usageCodeEd.Enabled = usageNameEd.Enabled =
-            _distributionReleaseType.TypeEnum is ReleaseTypeEnum.RevertedServiceInvoice or ReleaseTypeEnum.RevertedServiceInvoiceTax;
+            _distributionReleaseType.TypeEnum is ReleaseTypeEnum.FixedRent or ReleaseTypeEnum.MinimumRent;
     }
 
     void CbCalcMethod_SelectedValueChanged(object? sender, EventArgs e)
@@ -140,9 +141,9 @@ public partial class DistributionReleaseTypeForm : Obberel.UI.Form
     }
 
     /// <summary>
-    /// Only the two reverted service invoice types and ReversedSubIndividualIncomeTax change
-    /// fields. The other cases, and any other method for ReversedSubIndividualIncomeTax, leave the
-    /// fields as the caller set them.
+    /// Only the fixed and minimum rent types and Others change fields, as 010's
+    /// DistributionReleaseType checks them on save. The other types, and any other method for
+    /// Others, leave the fields as the caller set them.
     /// </summary>
     void EnableDisableFields(ReleaseTypeEnum selected)
     {
@@ -150,45 +151,35 @@ public partial class DistributionReleaseTypeForm : Obberel.UI.Form
         
         switch (selected)
         {
-            case ReleaseTypeEnum.RevertedServiceInvoice:
+            case ReleaseTypeEnum.FixedRent:
                 withholdingTaxEd.Enabled =  withholdingTaxNameEd.Enabled = cbValueOrigin.Enabled = false;
-                // For this type the value origin is forced and locked, and item and usage are
-                // opened instead of withholding tax.
-                cbValueOrigin.Select(((int)ReleaseValueOriginEnum.DebitosOrdensPagamentoFilialDocumentoAutorizacao).To<int>());
+                // For this type the value origin is forced (the contract, as 010 saves it) and
+                // locked, and item and usage are opened instead of withholding tax.
+                cbValueOrigin.Select(((int)ReleaseValueOriginEnum.Contract).To<int>());
                 itemCodeEd.Enabled = itemNameEd.Enabled = usageCodeEd.Enabled = usageNameEd.Enabled = true;
                 break;
             
-            case ReleaseTypeEnum.RevertedServiceInvoiceTax:
-                withholdingTaxEd.Enabled =  withholdingTaxNameEd.Enabled = cbValueOrigin.Enabled = false;
-                cbValueOrigin.Select(((int)ReleaseValueOriginEnum.DebitosOrdensPagamentoFilialDocumentoAutorizacao).To<int>());
+            case ReleaseTypeEnum.MinimumRent:
+                withholdingTaxEd.Enabled =  withholdingTaxNameEd.Enabled = false;
                 itemCodeEd.Enabled = itemNameEd.Enabled = usageCodeEd.Enabled = usageNameEd.Enabled = true;
                 break;
             
-            case ReleaseTypeEnum.ReversedSubIndividualIncomeTax:
-                // BaseCalculo swaps withholding tax for item and usage. ValorBruto does the
+            case ReleaseTypeEnum.Others:
+                // Add swaps withholding tax for item and usage. ShootDown does the
                 // reverse.
                 switch (calcMethod)
                 {
-                    case (int)ReleaseCalcMethodEnum.BaseCalculo:
+                    case (int)ReleaseCalcMethodEnum.Add:
                         withholdingTaxEd.Enabled =  withholdingTaxNameEd.Enabled = false;
                         cbValueOrigin.Enabled = true;
                         itemCodeEd.Enabled = itemNameEd.Enabled = usageCodeEd.Enabled = usageNameEd.Enabled = true;
                         break;
                     
-                    case (int)ReleaseCalcMethodEnum.ValorBruto:
+                    case (int)ReleaseCalcMethodEnum.ShootDown:
                         withholdingTaxEd.Enabled =  withholdingTaxNameEd.Enabled = cbValueOrigin.Enabled = true;
                         itemCodeEd.Enabled = itemNameEd.Enabled = usageCodeEd.Enabled = usageNameEd.Enabled = false;
                         break;
                 }
-                break;
-            
-            case ReleaseTypeEnum.ReverseIncreaseSubCollectionIndividualIncome:
-                break;
-                
-            case ReleaseTypeEnum.ReversalDecreaseSubCollectionIndividualIncomeTax:
-                break;
-                
-            case ReleaseTypeEnum.DecreaseSubCollectionIndividualIncome:
                 break;
         }
     }

@@ -86,7 +86,7 @@ namespace ContractOne.UI.Supply.Quotations
             _linkedButtonHelper = new LinkedButtonHelper();
             _percCalculator = new PercentageCalculator();
             _sboRepository = new SboRepository();
-            _reqPurchaseLineSboServ = DependencyInjection.AppContractOneKernel.Resolve<IRequestPurchaseLineSboService>(sender: this);
+            _reqPurchaseLineSboServ = DependencyInjection.AppContractOneKernel.Resolve<IRequestPurchaseLineSboService>(anyClass: this);
             SelectedLines = new List<RequestPurchaseLineSbo>();
 
             DBContractOne db = new();
