@@ -142,8 +142,9 @@ namespace ContractOne.UI.Contracts
         }
 
         /// <summary>
-        /// The product type button applies only to Item classifications, so its visibility follows
-        /// the focused row; invalid handles such as the new item row are ignored.
+        /// The product type button applies only to Buy classifications (the ones the distribution
+        /// calculation restricts by product type), so its visibility follows the focused row;
+        /// invalid handles such as the new item row are ignored.
         /// </summary>
         private void ViewClassificationOnFocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
@@ -152,7 +153,7 @@ namespace ContractOne.UI.Contracts
                 if (!viewClassification.IsValidRowHandle(e.FocusedRowHandle)) return;
                 var classification = viewClassification.GetRow(e.FocusedRowHandle) as Classification;
                 if (classification == null) return;
-                cmdProductType.Visible = classification.TypeEnum == ClassificationTypeEnum.Item;
+                cmdProductType.Visible = classification.TypeEnum == ClassificationTypeEnum.Buy;
             }
             catch (Exception ex)
             {

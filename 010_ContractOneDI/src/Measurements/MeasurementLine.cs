@@ -1661,6 +1661,21 @@ namespace ContractOne.DI.Measurements
             OcrCode5Name = string.IsNullOrWhiteSpace(contractLine.OcrCode5Name) ? pContract.OcrCode5Name : contractLine.OcrCode5Name;
         }
 
+        /// <summary>
+        /// Builds the line's cost-centre keys: a line without a first-dimension cost centre takes
+        /// the given one (the item's), with its name. A null or blank code leaves the line as it is.
+        /// </summary>
+        public void CreateKeys(string ocrCode)
+        {
+            if (string.IsNullOrWhiteSpace(ocrCode) || !string.IsNullOrWhiteSpace(OcrCode)) return;
+
+            var costCenter = DBContractOne.CreateObject<Obberel.DI.B1.CenterCosts.CenterCostsCode>();
+            costCenter.GetByKey(ocrCode);
+
+            OcrCode = ocrCode;
+            OcrCodeName = costCenter.OcrName;
+        }
+
         internal void CleanOcrCodeIFNecessary(List<CenterCostsCodeDTO> difference)
         {
             foreach (CenterCostsCodeDTO item in difference)

@@ -320,6 +320,25 @@ namespace ContractOne.DI.Sbo
             return queryC;
         }
 
+        /// <summary>
+        /// The item's cost centre: the active cost centre of the first dimension whose code is the
+        /// item code. Null when there is none (or no item code).
+        /// </summary>
+        public ItemCostCenter GetCostCenterByItemCode(string itemCode)
+        {
+            if (string.IsNullOrWhiteSpace(itemCode)) return null;
+
+            var ccc = new CenterCostsCode(_companyDb);
+            var query = new TableQuery(ccc, false);
+            query.Where.Add(new QueryParam(ccc.Collumns[CenterCostsCode.FieldsName.OcrCode], itemCode));
+            query.Where.Add(new QueryParam(ccc.Collumns[CenterCostsCode.FieldsName.DimCode], DimensionId1));
+            query.Where.Add(new QueryParam(ccc.Collumns[CenterCostsCode.FieldsName.Active], "Y"));
+
+            var costCenter = ccc.FillCollection<CenterCostsCode>(query).FirstOrDefault();
+
+            return costCenter == null ? null : new ItemCostCenter { number1 = costCenter.OcrCode };
+        }
+
         public CenterCostsCode GetCostCode(string ocrCode)
         {
             var ccc = new CenterCostsCode(_companyDb);
