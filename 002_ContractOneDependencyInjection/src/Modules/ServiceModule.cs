@@ -261,6 +261,8 @@ public static class ServiceModule
         services.AddScoped<IImportationService, ImportationService>();
         services.AddScoped<IImportationSheetService, ImportationSheetService>();
         services.AddScoped<IDocumentImportService, DocumentImportService>();
+        // The spreadsheet checks the installment importation takes.
+        services.AddScoped<ContractOne.DI.Importations.SpreadsSheets.ISpreadSheetValidations, ContractOne.DI.Importations.SpreadsSheets.SpreadSheetValidations>();
     }
 
     private static void BindsUndertaking(this IServiceCollection services)
@@ -275,6 +277,8 @@ public static class ServiceModule
     {
         services.AddScoped<IClassificationTypeDocumentService, ClassificationTypeDocumentService>();
         services.AddScoped<ISignProviderDocumentApprovalService, SignProviderDocumentApprovalService>();
+        // The archive service the document approval takes, over the archive repository of RepositoryModule.
+        services.AddScoped<ContractOne.DI.Archives.Services.IArchiveService, ContractOne.DI.Archives.ArchiveService>();
         // The integration interface is bound to the DocuSign-specific implementation. Any code
         // that resolves ISignProviderIntegrationApprovalService receives that provider's class.
         // Adding another implementation for the same interface later in this module would take its
