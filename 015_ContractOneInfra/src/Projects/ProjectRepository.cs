@@ -19,6 +19,7 @@ using LinqToDB.Mapping;
 using ContractOne.Domain;
 using ContractOne.Domain.Sbo;
 using Project = ContractOne.Domain.BusinessOne.Projects.Project;
+using ISettingRepository = ContractOne.Domain.Security.Settings.ISettingRepository;
 
 namespace ContractOne.Infra.Projects
 {
@@ -372,7 +373,7 @@ namespace ContractOne.Infra.Projects
         /// </summary>
         public List<Project> GetPaginateProjects(int skip, int take)
         {
-            string sql = GetDefaultQuery().BuildSkipTakeClausuleWthiRowNumber(skip, take).ToSQLAnsi();
+            string sql = SQLHelper.BuildSkipTakeClausuleWthiRowNumber(GetDefaultQuery(), skip, take).ToSQLAnsi();
             return Get(db =>
             {
                 return db.Query<Project>(sql).ToList();
@@ -385,7 +386,7 @@ namespace ContractOne.Infra.Projects
             // The search text matches anywhere in the project name; quotes are escaped, but % and
             // _ in it still act as LIKE wildcards.
             string filter = @$" WHERE [OPRJ].[PrjName] LIKE '%{EscapeSqlValue(Like)}%'".ToSQLAnsi();
-            string sql = $"{GetDefaultQuery() + filter}".BuildSkipTakeClausuleWthiRowNumber(skip, take);
+            string sql = SQLHelper.BuildSkipTakeClausuleWthiRowNumber($"{GetDefaultQuery() + filter}", skip, take);
             return Get(db =>
             {
                 return db.Query<Project>(sql).ToList();

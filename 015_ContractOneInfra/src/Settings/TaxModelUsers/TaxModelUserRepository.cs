@@ -5,6 +5,8 @@ using ContractOne.Domain.Settings.TaxModelUsers;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Data;
 using LinqToDB.Mapping;
+using TaxModelUser = ContractOne.Domain.Security.Settings.TaxModelUsers.TaxModelUser;
+using ITaxModelUserRepository = ContractOne.Domain.Security.Settings.TaxModelUsers.ITaxModelUserRepository;
 
 namespace ContractOne.Infra.Settings.TaxModelUsers;
 
@@ -57,7 +59,7 @@ public class TaxModelUserRepository(IConnectionControl connectionControl) : Base
     /// Returns null when no row matches this company source and usage pair.
     /// </summary>
     public TaxModelUser? GetByCompanySourceIdAndUsageId(int companySouceId, int usageId) =>
-        GetRecordBy(TaxModelUserFilter.GetByCompanySourceIdAndUsageId(companySouceId, usageId));
+        GetRecordBy(c => c.CompanyId == companySouceId && c.SapUseId == usageId);
 
 
     protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)
