@@ -14,6 +14,7 @@ namespace ContractOne.Infra.BancoDeDados
         // the names some repositories use for the same connection control
         protected IConnectionControl aov => connectionControl;
         protected IConnectionControl ConnectionControl => connectionControl;
+        protected IConnectionControl _connectionControl => connectionControl;
         protected abstract void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder);
 
         protected BaseRepository(IConnectionControl connectionControl)

@@ -11,7 +11,8 @@ using LinqToDB.Mapping;
 using SAPbobsCOM;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;
-using static ContractOne.Domain.Cockpit.CockpitGlobal;
+using DocumentSboTypeEnum = ContractOne.Domain.Sbo.DocumentSboTypeEnum;
+using BoYesNoEnum = SAPbobsCOM.BoYesNoEnum;
 
 namespace ContractOne.Infra.Sbo
 {
