@@ -53,7 +53,7 @@ public class UserTableRepository : BaseRepository<UserTable>, ITableUserReposito
         {
             userTable.TableName = userField.TableName;
             userTable.TableDescription = userField.TableDescription;
-            userTable.TableType = userField.TableType;
+            userTable.TableType = (SAPbobsCOM.BoUTBTableType)userField.TableType;
 
             // Add returns zero on success; any other value is turned into an exception carrying
             // the company's last error text.

@@ -33,11 +33,11 @@ namespace ContractOne.Infra.Settings.Validate
         {
             // The query must return at least two columns: column 0 is converted to int as Retorno
             // and column 1 becomes Error. With no rows the result is null.
-            return Get(db => db.Query<UserValidationDto>(query, reader => new UserValidationDto
+            return Get(db => db.Query<UserValidationDto>(reader => new UserValidationDto
             {
                 Retorno = reader.GetValue(0).To<int>(),
                 Error = reader.GetValue(1).ToString()
-            }).FirstOrDefault());
+            }, query).FirstOrDefault());
         }
 
         public List<UserValidation> GetAll()

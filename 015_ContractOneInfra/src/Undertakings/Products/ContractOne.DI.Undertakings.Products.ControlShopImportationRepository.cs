@@ -30,8 +30,8 @@ namespace ContractOne.Infra.Undertakings.Products
       query.Where.Add(new QueryParam(controlShop.Collumns[DocumentSaleReport.FieldsName.Source], ProductSaleReportSourceEnum.ControlShop));
       query.Where.Add(new QueryParam(controlShop.Collumns[DocumentSaleReport.FieldsName.SaleDate], eCondition.Contains, periodInitial, periodFinal));
 
-      // Nothing means no status filter, so rows of every status are returned.
-      if (!ImportStatusEnum.Nothing.Equals(status))
+      // None means no status filter, so rows of every status are returned.
+      if (!ImportStatusEnum.None.Equals(status))
       {
         query.Where.Add(new QueryParam(controlShop.Collumns[DocumentSaleReport.FieldsName.Status], status));
       }
@@ -75,7 +75,7 @@ namespace ContractOne.Infra.Undertakings.Products
       var query = new TableQuery(contract, false, "T0");
       query.Fields.Add(contract.Collumns[Contract.FieldsName.Id]);
       query.Fields.Add(contract.Collumns[Contract.FieldsName.ContractStatusId]);
-      query.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Revenue));
+      query.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Customer));
       query.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
       // StoreId is compared as a string, so idLoja is converted first.
       query.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.StoreId], idLoja.To<string>()));
