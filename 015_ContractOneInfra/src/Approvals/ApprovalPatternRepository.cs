@@ -107,10 +107,9 @@ namespace ContractOne.Infra.Approvals
 
             fluentMappingBuilder.Entity<ApprovalPattern>().HasTableName(tabela)
                 .HasPrimaryKey(x => x.Id).HasIdentity(x => x.Id)
-                .Ignore(x => x.Place)
                 .Ignore(x => x.PlaceEnum)
-                .Ignore(x => x.Company)
-                .Ignore(x => x.Ranges);
+                .Ignore(x => x.Ranges)
+                .Ignore(x => x.RangesWithLevels);
         }
     }
 }

@@ -60,9 +60,7 @@ public class MeasurementDiscountRepository(IConnectionControl connectionControl)
         fluentMappingBuilder.Entity<MeasurementDiscount>()
             .HasTableName(tableName)
             .HasPrimaryKey(x => x.Id)
-            .HasIdentity(x => x.Id)
-            .Ignore(x => x.TypeDescription)
-            .Ignore(x => x.DiscountGroupDescription);
+            .HasIdentity(x => x.Id);
 
         string tableNameTypeValue = AddonHelper.AddonPrefix("TypeValue");
 
