@@ -82,15 +82,10 @@ namespace ContractOne.Infra.Measurements
         {
             string table = AddonHelper.AddonPrefix(nameof(MeasurementDownPayment)); //Tabela do SQL
 
-            // IsPaid, StatusId and Sel are excluded from the column mapping. Inserts and updates
-            // leave them out, and only the join query above fills StatusId.
             fluentMappingBuilder.Entity<MeasurementDownPayment>()
                 .HasIdentity(x => x.Id)
                 .HasPrimaryKey(x => x.Id)
                 .HasTableName(table)
-                .Ignore(x => x.IsPaid)
-                .Ignore(x => x.StatusId)
-                .Ignore(x => x.Sel)
 
                 ;
         }
