@@ -1,6 +1,7 @@
 // Stand-in for SAP's HANA client transaction (Sap.Data.Hana.HanaTransaction) used by the ERP code: a PostgreSQL transaction through Npgsql.
 using System.Data;
 using System.Data.Common;
+using System.Threading.Tasks;
 using Npgsql;
 
 namespace Sap.Data.Hana
@@ -35,6 +36,13 @@ namespace Sap.Data.Hana
         private void Ended()
         {
             if (_connection.Transaction == this) _connection.Transaction = null;
+        }
+
+        // The asynchronous form linq2db looks up (as on the connection); it answers synchronously.
+        public ValueTask DisposeAsync()
+        {
+            Dispose();
+            return default;
         }
 
         protected override void Dispose(bool disposing)
