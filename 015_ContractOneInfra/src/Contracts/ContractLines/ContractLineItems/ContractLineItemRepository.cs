@@ -31,10 +31,10 @@ public class ContractLineItemRepository : BaseRepository<ContractLineItem>, ICon
         fluentMappingBuilder
             .Entity<ContractLineItem>()
             .HasTableName(prefix)
-            .HasPrimaryKey(x => x.Id, Order.First)
+            .HasPrimaryKey(x => x.Id)
             .HasIdentity(x => x.Id)
-            .Ignore(x => x.Quantity, Order.First)
-            .Ignore(x => x.Total, Order.First)
+            .Ignore(x => x.Quantity)
+            .Ignore(x => x.Total)
             ;
     }
 
