@@ -15,6 +15,7 @@ namespace ContractOne.Infra.BancoDeDados
         protected IConnectionControl aov => connectionControl;
         protected IConnectionControl ConnectionControl => connectionControl;
         protected IConnectionControl _connectionControl => connectionControl;
+        protected IConnectionControl Db => connectionControl;
         protected abstract void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder);
 
         protected BaseRepository(IConnectionControl connectionControl)

@@ -12,6 +12,7 @@ using SAPbobsCOM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ContractOne.Common.Extentions;
 
 namespace ContractOne.Infra.Sbo
 {
