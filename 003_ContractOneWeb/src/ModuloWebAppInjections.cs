@@ -441,18 +441,14 @@ namespace ContractOne.Web{
             services.AddScoped<IUoMGroupDefinitionRepository,UoMGroupDefinitionRepository>();
             services.AddScoped<ContractOne.Domain.Contracts.IContractRepository, ContractOne.Infra.DomainContracts.ContractRepository>();
             services.AddScoped<IEmployeeRepository,EmployeeRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalPatternRepository,ApprovalPatternRepository>();
-#endif
             services.AddScoped<ContractOne.Domain.Users.IUserRepository,ContractOne.Infra.Users.UserRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalFlowRepository,ApprovalFlowRepository>();
 #endif
             services.AddScoped<IRequestPurchaseHistoricRepository,RequestPurchaseHistoricRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ISboRepository,SboRepository>();
             services.AddScoped<IDocumentNumberRepository,DocumentNumberRepository>();
-#endif
             services.AddScoped<IUserSettingsRepository,UserSettingsRepository>();
             services.AddScoped<IBudgetWorkRepository,BudgetWorkRepository>();
             services.AddScoped<IWorkPlanRepository,WorkPlanRepository>();
