@@ -102,7 +102,7 @@ namespace ContractOne.Integration.ControlShop
             document.ContractId = contractId;
             document.CompanySourceId = compSource.Id;
             document.SourceEnum = ProductSaleReportSourceEnum.ControlShop;
-            document.StatusEnum = ImportStatusEnum.Draft;
+            document.StatusEnum = ImportStatusEnum.WaintingImportation;
             document.ShopToken = compSource.ShopToken;
             document.StoreId = saleByDay.IDloja;
             document.FantasyName = saleByDay.NomeFantasia;
@@ -250,7 +250,7 @@ namespace ContractOne.Integration.ControlShop
         private void SetSucessReason(DocumentSaleReport docImport)
         {
             DocumentSaleReportHist reason = DBContractOne.CreateObject<DocumentSaleReportHist>();
-            reason.LogTypeEnum = ReasonTypeEnum.Info;
+            reason.LogTypeEnum = ReasonTypeEnum.Sucess;
             reason.Message = "Venda importada com sucesso";
             docImport.Reasons.Add(reason);
         }
