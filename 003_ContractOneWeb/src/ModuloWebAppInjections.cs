@@ -272,9 +272,7 @@ using ContractOne.Infra.Contracts.ContractLineDeliverys;
 using ContractOne.Infra.Contracts.ContractLines;
 using ContractOne.Infra.Contracts.ContractLines.Apportionments;
 using ContractOne.Infra.Contracts.ContractLines.ContractLineBalances;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Contracts.ContractLines.ContractLineItems;
-#endif
 using ContractOne.Infra.Contracts.ContractLines.ContractLineTrees;
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Contracts.ContractLines.Installments;
@@ -330,9 +328,7 @@ using ContractOne.Infra.Settings.TaxModelUsers;
 using ContractOne.Infra.Settings.TypesDocuments;
 using ContractOne.Infra.Settings.UndertakingWarehouses;
 using ContractOne.Infra.Settings.UnitMeasures;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Settings.Validate;
-#endif
 using ContractOne.Infra.UndertakingUsers;
 using ContractOne.Infra.UnitMeasurements;
 using ContractOne.Infra.Users;
@@ -553,8 +549,8 @@ namespace ContractOne.Web{
             services.AddScoped<ICurrenciesRepository,CurrenciesRepository>();
             services.AddScoped<IPaymentMethodsRepository,PaymentMethodsRepository>();
             services.AddScoped<IConditionPaymentRepository,ConditionPaymentRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<ITableUserRepository,UserTableRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUserFieldRepository,UserFieldRepository>();
 #endif
             services.AddScoped<ICustomLanguageRepository,CustomLanguageRepository>();
@@ -571,14 +567,10 @@ namespace ContractOne.Web{
             services.AddScoped<IAdministrationRepository,AdministrationRepository>();
             services.AddScoped<IContractDiscountLineBalanceRepository,ContractDiscountLineBalanceRepository>();
             services.AddScoped<IContractHistRepository,ContractHistRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementDiscountRepository,MeasurementDiscountRepository>();
-#endif
             services.AddScoped<IMeasurementDocumentAttachRepository,MeasurementDocumentAttachRepository>();
             services.AddScoped<IMeasurementDocumentRepository,MeasurementDocumentRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementDownPaymentRepository,MeasurementDownPaymentRepository>();
-#endif
             services.AddScoped<IMeasurementHistRepository,MeasurementHistRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementLineRepository,MeasurementLineRepository>();
@@ -600,8 +592,8 @@ namespace ContractOne.Web{
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUserFieldDHistRepository,UserFieldDHistRepository>();
             services.AddScoped<IUserFieldDRepository,UserFieldDRepository>();
-            services.AddScoped<IUserValidationRepository,UserValidationRepository>();
 #endif
+            services.AddScoped<IUserValidationRepository,UserValidationRepository>();
             services.AddScoped<IQuotationSupplyAttachRepository,QuotationSupplyAttachRepository>();
             services.AddScoped<IDefaultReasonRepository,ContractOne.Infra.Settings.DefaultReasons.DefaultReasonRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
@@ -639,9 +631,7 @@ namespace ContractOne.Web{
             services.AddScoped<ICenterCostPeriodRepository,CenterCostPeriodRepository>();
             services.AddScoped<IContractAdditiveDocumentAttachRepository,ContractAdditiveDocumentAttachRepository >();
             services.AddScoped<IPurchaseSettingsRepository,PurchaseSettingsRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractLineItemRepository,ContractLineItemRepository>();
-#endif
             services.AddScoped<IApprovalSubstituteCredentialRepository,ApprovalSubstituteCredentialRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractMeasurementDiscountRepository,ContractMeasurementDiscountRepository>();
