@@ -6,6 +6,7 @@ using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Services;
 using ContractOne.Domain.Services.CenterCostUsers;
 using ContractOne.Domain.Services.IRubricaService;
+using ContractOne.Common.Verifications;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Linq;
