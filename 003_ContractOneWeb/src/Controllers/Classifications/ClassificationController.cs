@@ -38,7 +38,7 @@ namespace ContractOne.Web.Controllers.Classifications
         {
             var classificationId = _classificationService.Add(classification);
 
-            return CreatedAtAction(nameof(GetById), new Response<int>(classificationId), classification);
+            return CreatedAtAction(nameof(GetById), new { id = classificationId }, new Response<int>(classificationId));
         }
 
         [Authorize]
