@@ -16,6 +16,10 @@ public interface IMeasurementApportionmentService
     MeasurementApportionment Get(int id);
     List<MeasurementApportionment> GetByIds(IEnumerable<int> ids);
     List<MeasurementApportionment> GetByBillingId(int billingId);
+    /// <summary>
+    /// The contract's apportionments allowed for billing.
+    /// </summary>
+    List<MeasurementApportionment> GetMrsAppByContractIdAndStatus(int contractId);
     bool ExistMeasurementApportionmentWaitingRelease(int measurementId);
     void Add(MeasurementApportionment measurementApportionment);
     void Update(MeasurementApportionment measurementApportionment);

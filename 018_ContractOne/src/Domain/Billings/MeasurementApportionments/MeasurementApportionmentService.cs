@@ -84,6 +84,13 @@ public class MeasurementApportionmentService : IMeasurementApportionmentService
         return _measurementApportionmentRepository.GetByBillingId(billingId);
     }
 
+    public List<MeasurementApportionment> GetMrsAppByContractIdAndStatus(int contractId)
+    {
+        return _measurementApportionmentRepository.GetByContractId(contractId)
+            .Where(msrApp => msrApp.StatusEnum == MeasurementApportionmentStatusEnum.BillingAllowed)
+            .ToList();
+    }
+
     public bool ExistMeasurementApportionmentWaitingRelease(int measurementId)
     {
         return _measurementApportionmentRepository.ExistMeasurementApportionmentWaitingRelease(measurementId);
