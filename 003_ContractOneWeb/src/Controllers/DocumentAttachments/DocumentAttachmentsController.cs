@@ -1,7 +1,7 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Contracts.ContractDocuments;
 using ContractOne.Domain.Enums;
-using ApprovalPlaceEnum = ContractOne.Domain.Approvals.ApprovalPlaceEnum;
+using ApprovalPlaceEnum = ContractOne.Web.Controllers.DocumentAttachments.DocumentAttachmentPlaceEnum;
 using ContractOne.Domain.Exeptions;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.Services.Contracts;

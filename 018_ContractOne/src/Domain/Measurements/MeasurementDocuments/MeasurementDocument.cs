@@ -20,7 +20,7 @@ public class MeasurementDocument
     /// Not mapped to a column; it has to be filled separately after loading before Validate can see
     /// the real attachments.
     /// </summary>
-    public List<MeasurementDocumentAttach> Attachments { get; private set; }
+    public List<MeasurementDocumentAttach> Attachments { get; set; }
         
     [Column(IsPrimaryKey = true, IsIdentity = true)]
     public int Id { get; set; }
