@@ -158,9 +158,11 @@ public class AdminApiTests
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         object host = new { host = "http://127.0.0.1", port };
-        Assert.That((await client.PatchAsJsonAsync("api-admin/Service/testarDisponibilidadeHost", host)).IsSuccessStatusCode, Is.False);
+        HttpResponseMessage busy = await client.PatchAsJsonAsync("api-admin/Service/testarDisponibilidadeHost", host);
+        Assert.That(await busy.Content.ReadAsStringAsync(), Does.Contain("disponivel"));
         string name = Unique("admin-tests-busy");
-        Assert.That((await client.PostAsJsonAsync("api-admin/Service", Service(name, port, "any"))).IsSuccessStatusCode, Is.False);
+        HttpResponseMessage refused = await client.PostAsJsonAsync("api-admin/Service", Service(name, port, "any"));
+        Assert.That(await refused.Content.ReadAsStringAsync(), Does.Contain("disponivel"));
         Assert.That((await ListByName(client, "Service", name)).GetArrayLength(), Is.Zero);
 
         listener.Stop();
