@@ -194,6 +194,41 @@ public class Contract
     public int CreatedBy { get; set; }
     [Column]
     public int ApprovalBy { get; set; }
+    /// <summary>
+    /// What the contract screens show and send beside the columns: the additives and
+    /// representatives, the classification, the names and descriptions of the codes, the user
+    /// who saves it, the files sent with it and the balance figures the service fills.
+    /// </summary>
+    [NotColumn]
+    public List<ContractAdditives.ContractAdditive> Additives { get; set; } = [];
+    [NotColumn]
+    public List<ContractRepresentative> Representatives { get; set; } = [];
+    [NotColumn]
+    public Classifications.Classification? Classification { get; set; }
+    [NotColumn]
+    public string? ClassificationName { get; set; }
+    [NotColumn]
+    public string? CompanyName { get; set; }
+    [NotColumn]
+    public string? ContractStatusName { get; set; }
+    [NotColumn]
+    public string? ContractTypeDesc { get; set; }
+    [NotColumn]
+    public string? ProjectDesc { get; set; }
+    [NotColumn]
+    public string? GroupNumDescription { get; set; }
+    [NotColumn]
+    public string? PaymentMethodDescription { get; set; }
+    [NotColumn]
+    public string? EngineerDesc { get; set; }
+    [NotColumn]
+    public string? UserCode { get; set; }
+    [NotColumn]
+    public List<Microsoft.AspNetCore.Http.IFormFile> FilesCollection { get; set; } = [];
+    [NotColumn]
+    public decimal InitialMeasurement { get; set; }
+    [NotColumn]
+    public decimal DisagreementTotal { get; set; }
     [NotColumn]
     public SourceApplicationEnum CreatedByEnum
     {

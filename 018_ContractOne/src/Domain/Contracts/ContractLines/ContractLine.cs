@@ -269,6 +269,38 @@ public class ContractLine
     public bool HasParticipation { get; set; }
 
     // Propriedades NOT COLUMN (Lógica/Transiente)
+    /// <summary>
+    /// What the contract screens show beside the codes: the item (with its units), the names of
+    /// the source, measurement type, usage, billing type, sales employee, project, financial
+    /// index, recurrence, warehouse and cost centre.
+    /// </summary>
+    [NotColumn]
+    public ContractOne.Domain.BusinessOne.Items.Item? Item { get; set; }
+    [NotColumn]
+    public string? Source { get; set; }
+    [NotColumn]
+    public string? SourceDesc { get; set; }
+    [NotColumn]
+    public string? MeasurementBy { get; set; }
+    [NotColumn]
+    public string? MeasurementByIdDesc { get; set; }
+    [NotColumn]
+    public string? UsageName { get; set; }
+    [NotColumn]
+    public string? BillingTypeDesc { get; set; }
+    [NotColumn]
+    public string? SlpNameDesc { get; set; }
+    [NotColumn]
+    public string? PrjCodeDesc { get; set; }
+    [NotColumn]
+    public string? FinancialIndexDesc { get; set; }
+    [NotColumn]
+    public string? RecurrenceTypeDesc { get; set; }
+    [NotColumn]
+    public string? WhsCodeDesc { get; set; }
+    [NotColumn]
+    public string? OcrCodeDesc { get; set; }
+
     [NotColumn]
     public LineSourceNum SourceEnum
     {
