@@ -495,9 +495,7 @@ namespace ContractOne.Web{
             services.AddScoped<ITaxCodeRepository,TaxCodeRepository>();
             services.AddScoped<IHolidayRepository,HolidayRepository>();
             services.AddScoped<IHolidayLineRepository,HolidayLineRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<ITaxModelUserRepository,TaxModelUserRepository>();
-#endif
+            services.AddScoped<ContractOne.Domain.Security.Settings.TaxModelUsers.ITaxModelUserRepository,TaxModelUserRepository>();
             services.AddScoped<IUndertakingUserRepository,UndertakingUserRepository>();
             services.AddScoped<IFinancialIndexRepository,FinancialIndexRepository>();
             services.AddScoped<IFinancialIndexQuotationRepository,FinancialIndexQuotationRepository>();
