@@ -751,9 +751,7 @@ namespace ContractOne.Web{
             services.AddScoped<IPurchaseSettingsService, PurchaseSettingsService>();
             services.AddScoped<ContractOne.Domain.Measurements.IMeasurementService,  MeasurementService>();
             services.AddScoped<  IMeasurementGroupService,  MeasurementGroupService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<  IMessageAlertService,  AlertMessageService>();
-#endif
+            services.AddScoped<  IMessageAlertService,  ContractOne.Business.Messages.AlertMessageService>();
             services.AddScoped< IFiscalNumberService,  FiscalNumberService>();
             services.AddScoped< IDocumentsNumberingService,  DocumentsNumberingService>();
             services.AddScoped< IAllowedMarketingDocumentsService, AllowedMarketingDocumentsService>();
@@ -810,35 +808,23 @@ namespace ContractOne.Web{
             services.AddScoped<  IBusinessPartnerService,  BusinessPartnerService>();
             services.AddScoped< IMeasurementApportionmentLineService,  MeasurementApportionmentLineService>();
             services.AddScoped< IMeasurementApportionmentService,  MeasurementApportionmentService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped< IReleaseInstallmentParamsBuilder, ReleaseInstallmentParamsBuilder >();
-#endif
+            services.AddScoped< ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Params.IReleaseInstallmentParamsBuilder, ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Params.ReleaseInstallmentParams.ReleaseInstallmentParamsBuilder >();
             services.AddScoped< IReleaseInstallmentService, ReleaseInstallmentService >();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped< IMeasurementLineService, MeasurementLineService >();
-#endif
+            services.AddScoped< ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineService, ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineService >();
             services.AddScoped< IApprovalContractDownPaymentService, ApprovalContractDownPaymentService >();
             services.AddScoped< IDefaultReasonService, DefaultReasonService >();
             services.AddScoped< IPurchaseTaxModelUserService, PurchaseTaxModelUserService >();
             services.AddScoped< IBillingLineService, BillingLineService >();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped< IBillingCalcParamsBuilder, BillingCalcParamsBuilder >();
-#endif
+            services.AddScoped< ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingCalcParamsBuilder, ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams.BillingCalcParamsBuilder >();
             services.AddScoped< IBillingInstallmentService, BillingInstallmentService >();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped< IInvoiceByBillingFac, InvoiceByBillingFac >();
-            services.AddScoped< IInvoiceLineByMsrAppFac, InvoiceLineByMsrAppFac >();
-            services.AddScoped< IInvoiceLineByMsrAppLineFac, InvoiceLineByMsrAppLineFac >();
-#endif
+            services.AddScoped< ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.IInvoiceByBillingFac, ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.InvoiceByBillingFac >();
+            services.AddScoped< ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.IInvoiceLineByMsrAppFac, ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.InvoiceLineByMsrAppFac >();
+            services.AddScoped< ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.IInvoiceLineByMsrAppLineFac, ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceLineByMsrAppLineFac >();
             services.AddScoped< ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.IInvoiceLineFacHelper, ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling.InvoiceLineFacHelper >();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped< IBillingInstallmentParamBuilder, BillingInstallmentParamBuilder >();
-#endif
+            services.AddScoped< ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingInstallmentParamBuilder, ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingInstallmentParams.BillingInstallmentParamBuilder >();
             services.AddScoped< IItemService, ItemService >();
             services.AddScoped< IBillingService, BillingService >();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped< IUserFieldDWithValueParamsBuilder, UserFieldDWithValueParamsBuilder >();
-#endif
+            services.AddScoped< ContractOne.Domain.UserFieldsDoc.IUserFieldDWithValueParamsBuilder, ContractOne.Domain.UserFieldsDoc.UserFieldDWithValueParams.UserFieldDWithValueParamsBuilder >();
             services.AddScoped< IUoMMasterDataService, UoMMasterDataService>();
             services.AddScoped< ISboDiService, SboDiService>();
             services.AddScoped< IDocumentService,DocumentService>();
