@@ -587,10 +587,8 @@ namespace ContractOne.Web{
             services.AddScoped<IQuotationSupplierLineRepository,QuotationSupplierLineRepository>();
             services.AddScoped<IQuotationSupplierRepository,QuotationSupplierRepository>();
             services.AddScoped<IContractSboRepository,ContractSboRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IUserFieldDHistRepository,UserFieldDHistRepository>();
-            services.AddScoped<IUserFieldDRepository,UserFieldDRepository>();
-#endif
+            services.AddScoped<IUserFieldDHistRepository,ContractOne.Infra.Sbo.UserDataDefinitions.UserFieldDHistRepository>();
+            services.AddScoped<IUserFieldDRepository,ContractOne.Infra.Sbo.UserDataDefinitions.UserFieldDRepository>();
             services.AddScoped<IUserValidationRepository,UserValidationRepository>();
             services.AddScoped<IQuotationSupplyAttachRepository,QuotationSupplyAttachRepository>();
             services.AddScoped<IDefaultReasonRepository,ContractOne.Infra.Settings.DefaultReasons.DefaultReasonRepository>();
@@ -642,9 +640,7 @@ namespace ContractOne.Web{
             services.AddScoped<IDraftDocumentRepository,DraftDocumentRepository>();
             services.AddScoped<IQuotationSupplierLineAdditionalExpensesRepository,QuotationSupplierLineAdditionalExpensesRepository>();
             services.AddScoped<IDisagreementContractHistRepository,DisagreementContractHistRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IUserFieldDLinkedTableRepository,UserFieldDLinkedTableRepository>();
-#endif
+            services.AddScoped<IUserFieldDLinkedTableRepository,ContractOne.Infra.Sbo.UserDataDefinitions.UserFieldDLinkedTableRepository>();
             services.AddScoped<IDisagreementContractLineInstallmentsRepository,DisagreementContractLineInstallmentsRepository>();
             services.AddScoped<IContractAdditiveDocumentRepository,ContractAdditiveDocumentRepository>();
             services.AddScoped<IDisagreementContractDocument,DisagremeentContractDocumentRepository>();
@@ -652,9 +648,7 @@ namespace ContractOne.Web{
             services.AddScoped<ITypeDocumentRepository,ContractOne.Infra.Settings.TypesDocuments.TypeDocumentRepository>();
             services.AddScoped<ITypeDocumentService,TypeDocumentService>();
             services.AddScoped<ITypeValueRepository,TypeValueRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IContractModificationRepository,ContractModificationRepository>();
-#endif
+            services.AddScoped<IContractModificationRepository,ContractOne.Infra.Contracts.ContractModifications.ContractModificationRepository>();
             services.AddScoped<IContractModificationLineRepository,ContractOne.Infra.Contracts.ContractModifications.ContractModificationLineRepository>();
             services.AddScoped<IPaymentTermRepository,PaymentTermsRepository>();
             services.AddScoped<IMeasurementApportionmentLineRepository,MeasurementApportionmentLineRepository>();
