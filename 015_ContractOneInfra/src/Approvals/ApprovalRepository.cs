@@ -8,6 +8,8 @@ using ContractOne.Domain.Users;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 using SAPbobsCOM;
+using BoYesNoEnum = SAPbobsCOM.BoYesNoEnum;
+using ServiceTypes = SAPbobsCOM.ServiceTypes;
 using System;
 using System.Collections.Generic;
 

@@ -114,9 +114,10 @@ namespace ContractOne.Infra.Measurements
 WHERE ( [T0].[MeasurementId] = {measurementId} )").ToSQLAnsi()).ToList());
         }
         /// <summary>
-        /// Sums MeasurementTotal for one measurement over lines that are service-billed or have a
-        /// license source. A line matching both is counted once. For example, a service line of 100
-        /// plus a license line of 50 gives 150.
+        /// Sums MeasurementTotal for one measurement over lines that are calculation-billed or come
+        /// from a linked measurement line (the two kinds 010 and 014 leave undeducted). A line
+        /// matching both is counted once. For example, a calculated line of 100 plus a linked line
+        /// of 50 gives 150.
         /// </summary>
         public decimal GetTotalToNotDeduceFromMsrLines(int measurementId)
         {
@@ -124,8 +125,8 @@ WHERE ( [T0].[MeasurementId] = {measurementId} )").ToSQLAnsi()).ToList());
             // that into 0.
             return Get<decimal>(
                 db => GetTable<MeasurementLine>(db).Where(c => c.MeasurementId == measurementId &&
-                 (c.BillingType == (int)EnumHelper.LineBillingType.Serviço
-                  || c.MeasurementLineSource == (int)EnumHelper.MeasurementLineSource.License)).Sum(c => c.MeasurementTotal) ?? 0);
+                 (c.BillingType == (int)ContractOne.Domain.Contracts.ContractLines.BillingTypeEnum.Calculation
+                  || c.MeasurementLineSource == (int)ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineSourceEnum.MeasurementLineLinked)).Sum(c => (decimal?)c.MeasurementTotal) ?? 0);
         }
 
 
@@ -157,25 +158,11 @@ WHERE ( [T0].[MeasurementId] = {measurementId} )").ToSQLAnsi()).ToList());
                 .HasPrimaryKey(x => x.Id)
                 .HasTableName(table)
 
-                .Ignore(x => x.LineItem)
                 .Ignore(x => x.BillingTypeEnum)
                 .Ignore(x => x.NotValiUserField)
                 .Ignore(x => x.MeasurementByEnum)
                 .Ignore(x => x.LineProcessTypeEnum)
                 .Ignore(x => x.TotalAfterDiscProratedMsrTwoDecimalTemp)
-                .Ignore(x => x.Origin)
-                .Ignore(x => x.MeasurementType)
-                .Ignore(x => x.Currency)
-                .Ignore(x => x.OcrName)
-                .Ignore(x => x.OcrName2)
-                .Ignore(x => x.WhsName)
-                .Ignore(x => x.BillingName)
-                .Ignore(x => x.LineProcessName)
-                .Ignore(x => x.CalculationName)
-                .Ignore(x => x.SaleRepRangeName)
-                .Ignore(x => x.UndertakingId)
-                .Ignore(x => x.ProductUnitName)
-                .Ignore(x => x.ProductPriceSourceDescription)
                 .Ignore(x => x.CalculationTypeEnum)
                 .Ignore(x => x.GuaranteedMinimumTypeEnum)
                 .Ignore(x => x.DiscPercentInstallment)

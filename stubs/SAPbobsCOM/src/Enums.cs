@@ -18,7 +18,7 @@ namespace SAPbobsCOM
 
     public enum BoFieldTypes { db_Alpha = 0, db_Memo = 1, db_Numeric = 2, db_Date = 3, db_Float = 4 }
 
-    public enum BoFldSubTypes { st_None = 0, st_Price = 1, st_Percentage = 2, st_Sum = 3, st_Time = 4 }
+    public enum BoFldSubTypes { st_None = 0, st_Price = 1, st_Percentage = 2, st_Sum = 3, st_Time = 4, st_Address = 5, st_Image = 6, st_Link = 7, st_Measurement = 8, st_Phone = 9, st_Quantity = 10, st_Rate = 11 }
 
     public enum BoDocumentTypes { dDocument_Items = 0, dDocument_Service = 1 }
 

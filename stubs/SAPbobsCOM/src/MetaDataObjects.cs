@@ -157,6 +157,13 @@ namespace SAPbobsCOM
                 case BoFldSubTypes.st_Percentage: return "%";
                 case BoFldSubTypes.st_Sum: return "S";
                 case BoFldSubTypes.st_Time: return "T";
+                case BoFldSubTypes.st_Address: return "?";
+                case BoFldSubTypes.st_Image: return "I";
+                case BoFldSubTypes.st_Link: return "B";
+                case BoFldSubTypes.st_Measurement: return "M";
+                case BoFldSubTypes.st_Phone: return "#";
+                case BoFldSubTypes.st_Quantity: return "Q";
+                case BoFldSubTypes.st_Rate: return "R";
                 default: return null;
             }
         }

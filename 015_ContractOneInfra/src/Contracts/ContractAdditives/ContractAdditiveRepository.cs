@@ -11,6 +11,7 @@ using ContractOne.Domain.Helper;
 using SAPbobsCOM;
 using ContractOne.Domain.Security.Settings.FinancialIndexes;
 using ContractOne.Domain.BusinessOne.Projects;
+using Project = ContractOne.Domain.BusinessOne.Projects.Project;
 using ContractOne.Domain.BusinessOne.warehouses;
 using LinqToDB.Data;
 using LinqToDB.Mapping;
@@ -95,7 +96,7 @@ namespace ContractOne.Infra.Contracts.ContractAdditives
         public bool ExistAdditivePendingApproval(int contractId)
         {
             // The parentheses around the two StatusId tests are required. Without them, the OR
-            // would match pending-consolidate rows from any contract, not only those of
+            // would match pending-correction rows from any contract, not only those of
             // contractId.
             string strSql = 
                 $@" 
@@ -103,11 +104,11 @@ namespace ContractOne.Infra.Contracts.ContractAdditives
                     FROM [IV_C1_ContractAdditive]
                     WHERE
                  ([ContractId] = {contractId}) AND([StatusId] = {(int)ContractStatusEnum.PendingApproval}
-                                               OR[StatusId] = {(int)ContractStatusEnum.PendingConsolidate})"
+                                               OR[StatusId] = {(int)ContractStatusEnum.PendingCorrection})"
 
             .ToSQLAnsi();
             // True as soon as one additive of the contract is pending approval or pending
-            // consolidation. A contract with no additives returns false.
+            // correction (the two pending statuses, as 014's ExistAdditivePending reads them). A contract with no additives returns false.
             return Get(db => db.Query<Domain.Contracts.ContractAdditives.ContractAdditive>(strSql).Any());
         }
         #region Services from Addon
@@ -118,11 +119,11 @@ namespace ContractOne.Infra.Contracts.ContractAdditives
         /// </summary>
         public List<ViewModelAdditive> GetAdditiveServiceOrReadjustment(int contractModificationId, int placeId)
         {
-            if (placeId == (int)ContractModificationItemOrigin.Service)
+            if (placeId == (int)ContractModificationLine.EContractModificationPlace.ServiceAdditive)
             {
-                return GetAdditiveServiceLines(contractModificationId, (int)ContractModificationItemOrigin.Service);
+                return GetAdditiveServiceLines(contractModificationId, (int)ContractModificationLine.EContractModificationPlace.ServiceAdditive);
             }
-            else if (placeId == (int)ContractModificationItemOrigin.Readjustment)
+            else if (placeId == (int)ContractModificationLine.EContractModificationPlace.ReadjustAdditive)
             {
                 return GetReadjustmentService(contractModificationId, placeId);
             }

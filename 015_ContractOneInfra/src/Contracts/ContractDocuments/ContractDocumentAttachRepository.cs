@@ -35,11 +35,12 @@ namespace ContractOne.Infra.Contracts.ContractDocuments
 
         /// <summary>
         /// Keeps only attachments of the given document that have no sign provider (null or 0) and
-        /// whose status is Ready or Error. Attachments in any other status are left out.
+        /// whose status is None or Open (the ones the sending service moves to Sent; the status enum
+        /// this filter named is declared nowhere). Attachments in any other status are left out.
         /// </summary>
         public List<Domain.Contracts.ContractDocuments.ContractDocumentAttach> GetFilteredAttachesByDocumentId(int documentId)
         {
-            return GetListBy(attach => attach.ContractDocumentId == documentId && (attach.SignProviderId == null || attach.SignProviderId == 0) && (attach.Status == Domain.DBEnum.ToPdfStatus.Ready || attach.Status == Domain.DBEnum.ToPdfStatus.Error));
+            return GetListBy(attach => attach.ContractDocumentId == documentId && (attach.SignProviderId == null || attach.SignProviderId == 0) && (attach.Status == (int)Domain.Enums.ContractDocumentAttachStatusEnum.None || attach.Status == (int)Domain.Enums.ContractDocumentAttachStatusEnum.Open));
         }
 
         public void Add(Domain.Contracts.ContractDocuments.ContractDocumentAttach contractDocumentAttach)

@@ -47,10 +47,9 @@ public class ContractGuaranteePaymentRepository : BaseRepository<Domain.Contract
         // on its own is also a namespace segment here.
         var nameClassTable = AddonHelper.AddonPrefix(nameof(Domain.Contracts.ContractGuaranteePayments.ContractGuaranteePayment));
         // The table name comes from the add-on prefix and the class name, with Id as the identity
-        // key. The creator and approver enum properties are not stored as columns.
+        // key. The approver enum property is not stored as a column.
         fluentMappingBuilder.Entity<Domain.Contracts.ContractGuaranteePayments.ContractGuaranteePayment>().HasTableName(nameClassTable)
             .HasPrimaryKey(x => x.Id).HasIdentity(x => x.Id)
-            .Ignore(x => x.CreatedByEnum)
             .Ignore(x => x.ApprovalByEnum);
     }
 }

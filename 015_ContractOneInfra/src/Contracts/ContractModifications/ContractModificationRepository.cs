@@ -60,17 +60,11 @@ public class ContractModificationRepository : BaseRepository<ContractModificatio
 
     public List<ContractModification> GetByDocIdAndIdModification(int id)
     {
-        // Eager-loads the contract and its business partner, newest start date first. After
-        // AsEnumerable each row is fetched again through GetByKeyToGetReferences, so one contract
-        // with N modifications costs N extra lookups.
-        return Get(bdm => bdm.ContractModifications
-            .LoadWith(x => x.Contract)
-            .LoadWith(x => x.Contract)
-            .ThenLoad(x => x.BusinessPartner)
+        // The contract's modifications, newest first. The domain's copy of the modification has no
+        // contract reference or start date to load or sort by, so it sorts by its creation date.
+        return Get(bdm => GetTable(bdm)
             .Where(x => x.ContractId == id)
-            .OrderByDescending(x => x.StartDate)
-            .AsEnumerable()
-            .Select(x => GetByKeyToGetReferences(x.Id))
+            .OrderByDescending(x => x.CreateDate)
             .ToList());
     }
 
@@ -93,8 +87,7 @@ public class ContractModificationRepository : BaseRepository<ContractModificatio
             ;
 
 
-        // Contract, CompanySource and the business partner are mapped here as well so the LoadWith
-        // navigation above can resolve their tables.
+        // Contract, CompanySource and the business partner are mapped here as well.
         var nameClassContract = AddonHelper.AddonPrefix(nameof(Contract));
         fluentMappingBuilder.Entity<Contract>().HasTableName(nameClassContract)
             .HasPrimaryKey(x => x.Id).HasIdentity(x => x.Id);

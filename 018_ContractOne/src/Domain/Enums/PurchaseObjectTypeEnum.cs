@@ -14,6 +14,11 @@ namespace ContractOne.Domain.Enums
         oQuotations = 23,
         oOrders = 17,
         oPurchaseQuotations = 540000006,
-        PURCHASE_ORDER = oPurchaseOrders
+        PURCHASE_ORDER = oPurchaseOrders,
+        // the types whose approval templates the approval repository switches by SQL: the purchase invoice, and the
+        // add-on's own contract and (service) measurement documents, by their ObjectTypeDocumentEnum codes
+        PurchaseInvoice = oPurchaseInvoices,
+        Contract = ObjectTypeDocumentEnum.Contract,
+        Service = ObjectTypeDocumentEnum.Measurement
     }
 }

@@ -49,15 +49,15 @@ namespace ContractOne.Infra.Data.UserDataDefinitions
                 userFieldsMd.TableName = userField.GetTableName();
                 userFieldsMd.Name = userField.FieldName;
                 userFieldsMd.Description = userField.FieldDescription;
-                userFieldsMd.Type = userField.Type.Value;
-                userFieldsMd.Mandatory = userField.Mandatory;
+                userFieldsMd.Type = (BoFieldTypes)userField.Type.Value;
+                userFieldsMd.Mandatory = (BoYesNoEnum)userField.Mandatory;
                 if (!string.IsNullOrWhiteSpace(userField.LinkedTo))
                 {
                     userFieldsMd.LinkedTable = userField.LinkedTo;
                 }
-                if (userField.SubType != FieldSubTypeEnum.NoSubType)
+                if (userField.SubType != FieldSubTypeEnum.st_None)
                 {
-                    userFieldsMd.SubType = userField.SubType;
+                    userFieldsMd.SubType = (BoFldSubTypes)Enum.Parse(typeof(BoFldSubTypes), userField.SubType.ToString());
                 }
                 if (userField.EditSize != 0)
                 {
