@@ -238,7 +238,6 @@ namespace ContractOne.Business.Contracts
             {
                 _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded)));
             }
-            _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded)));
         }
 
         private void CheckExceptions()
@@ -392,7 +391,9 @@ namespace ContractOne.Business.Contracts
 
         private void AddContractDiscount(ContractDiscount contractDiscount)
         {
-            Exceptions exceptions = contractDiscount.Validate();
+            // the discount's Validate throws at its first failed check
+            contractDiscount.Validate();
+            Exceptions exceptions = new Exceptions();
             _exceptions.JoinExceptions(exceptions);
             if (exceptions.HasExceptions(true))
             {
@@ -659,8 +660,8 @@ namespace ContractOne.Business.Contracts
 
         public void SetBalanceReference(MeasurementLine pMeasurement, ContractLineBalance pBalance)
         {
-            var lLine = _contractLineRepository.GetByKey(pMeasurement.ContractLineId.Value);
-            pBalance.ContractLineId = pMeasurement.ContractLineId.Value;
+            var lLine = _contractLineRepository.GetByKey(pMeasurement.ContractLineId);
+            pBalance.ContractLineId = pMeasurement.ContractLineId;
 
             if (lLine.IsToBilling())
             {
@@ -671,7 +672,7 @@ namespace ContractOne.Business.Contracts
                 pBalance.BaseTypeEnum = BalanceLineTypeEnum.Measurement;
             }
 
-            pBalance.BaseId = pMeasurement.MeasurementId.Value;
+            pBalance.BaseId = pMeasurement.MeasurementId;
 
         }
         #endregion
@@ -861,7 +862,7 @@ namespace ContractOne.Business.Contracts
                 return; // Linha ja liberada.
             }
 
-            contractLine.Liberated = ((object)true).To<int>();
+            contractLine.Liberated = true;
         }
 
         private void CheckExistContractInDataBase(Contract contract)
@@ -1561,19 +1562,19 @@ namespace ContractOne.Business.Contracts
         {
             if (!contractInDataBase.DateAdd.IsNull())
             {
-                contractInDataBase.DateAdd = DateTime.ParseExact(contractInDataBase.DateAdd.Value.ToString("yyyy-MM-dd"), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                contractInDataBase.DateAdd = DateTime.ParseExact(contractInDataBase.DateAdd.ToString("yyyy-MM-dd"), "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
             if (!contractInDataBase.DateEnd.IsNull())
             {
-                contractInDataBase.DateEnd = DateTime.ParseExact(contractInDataBase.DateEnd.Value.ToString("yyyy-MM-dd"), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                contractInDataBase.DateEnd = DateTime.ParseExact(contractInDataBase.DateEnd.ToString("yyyy-MM-dd"), "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
             if (!contractInDataBase.DateStart.IsNull())
             {
-                contractInDataBase.DateStart = DateTime.ParseExact(contractInDataBase.DateStart.Value.ToString("yyyy-MM-dd"), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                contractInDataBase.DateStart = DateTime.ParseExact(contractInDataBase.DateStart.ToString("yyyy-MM-dd"), "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
             if (!contractInDataBase.DateConclusion.IsNull())
             {
-                contractInDataBase.DateConclusion = DateTime.ParseExact(contractInDataBase.DateConclusion.Value.ToString("yyyy-MM-dd"), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                contractInDataBase.DateConclusion = DateTime.ParseExact(contractInDataBase.DateConclusion.ToString("yyyy-MM-dd"), "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
         }
 
@@ -1696,7 +1697,7 @@ namespace ContractOne.Business.Contracts
 
             var contractLineBalancer = new ContractLineBalance();
 
-            var contractLine = _contractLineRepository.GetByKey(measurementLine.ContractLineId.Value);
+            var contractLine = _contractLineRepository.GetByKey(measurementLine.ContractLineId);
             SetBalanceReference(measurementLine, contractLineBalancer);
             AppendBalance(contractLine, contractLineBalancer,
                 measurementLine.GeMeasuredQuantity(), (decimal)measurementLine.MeasurementTotal);
@@ -1792,7 +1793,7 @@ namespace ContractOne.Business.Contracts
 
             if (lContractDiscount.Id == 0)
             {
-                lContractDiscount.ContractId = measurement.ContractId.Value;
+                lContractDiscount.ContractId = measurement.ContractId;
                 lContractDiscount.Description = pMeasurementDiscount.Description;
                 lContractDiscount.TypeValueEnum = pMeasurementDiscount.TypeEnum;
                 lContractDiscount.DocTotal = pMeasurementDiscount.DocTotal;
@@ -1864,7 +1865,7 @@ namespace ContractOne.Business.Contracts
 
         public void CheckifExistsEnoughBalance(MeasurementLine pMeasurementLine)
         {
-            var lCurrentBalance = GetLastByContractLine(pMeasurementLine.ContractLineId.Value);
+            var lCurrentBalance = GetLastByContractLine(pMeasurementLine.ContractLineId);
             decimal vQuantity = pMeasurementLine.GeMeasuredQuantity();
             if (lCurrentBalance.Quantity < Math.Round(vQuantity, 6))
             {
@@ -1874,7 +1875,7 @@ namespace ContractOne.Business.Contracts
 
         public void CorrectQuantity(ContractLineBalance contractLineBalance, MeasurementLine pMeasurementLine, decimal quantityMsr)
         {
-            decimal? decimalQuantity = _settingRepository.GetSetting().ValueToConsiderLowOfDecimalQuantity ?? 0;
+            decimal? decimalQuantity = _settingRepository.GetSetting().ValueToConsiderLowOfDecimalQuantity;
             if (contractLineBalance.Quantity + decimalQuantity >= Math.Round(quantityMsr, 6))
             {
                 contractLineBalance.QtdBeforeCorrection = contractLineBalance.Quantity;
@@ -1918,7 +1919,7 @@ namespace ContractOne.Business.Contracts
 
         public void CloseContractIfAmountFinalized(Contract contract)
         {
-            if (contract.CloseWhenBalanceIsZero.IsIntToBool())
+            if (contract.CloseWhenBalanceIsZero)
             {
                 CloseContractIfNotPending(contract);
                 Update(contract);
@@ -1984,8 +1985,8 @@ namespace ContractOne.Business.Contracts
         {
             var contract = _contractRepository.GetByKey(contractId);
             var MedicaoInicial = GetInicialValue(contract.Id);
-            contract.MeasurementTotal = GetMeasurmentTotal(contract.Lines, contractId) + MedicaoInicial;
-            contract.Balance = GetBalanceToTal(contract.Id);
+            contract.MeasurementTotal = (GetMeasurmentTotal(contract.Lines, contractId) + MedicaoInicial).GetValueOrDefault();
+            contract.Balance = GetBalanceToTal(contract.Id).GetValueOrDefault();
             _contractRepository.Update(contract);
         }
 
@@ -2101,11 +2102,11 @@ namespace ContractOne.Business.Contracts
                     _connectionControl.StartTransactionSbo(_sboCompany);
                     foreach (var order in salesOrder)
                     {
-                        _sboRepository.SetType(order, DocumentSboTypeEnum.DeliveryRelease);
+                        _sboRepository.SetType(order, ContractOne.Domain.Enums.DocumentSboTypeEnum.DeliveryRelease);
                         _sboRepository.Add(order);
                         ContractLineDelivery delivery = new ContractLineDelivery() { ContractId = contract.Id, Date = DateTime.Now };
                         delivery.SalesOrderId = _sboRepository.GetNewObjectKey(_sboCompany);
-                        contract.Lines.Where(c => c.Delivered == 0).ToList().ForEach(c => c.Delivered = 1);
+                        contract.Lines.Where(c => !c.Delivered).ToList().ForEach(c => c.Delivered = true);
                         _contractLineDeliveryRepository.Add(delivery);
                         _contractRepository.Update(contract);
                         context.Complete();

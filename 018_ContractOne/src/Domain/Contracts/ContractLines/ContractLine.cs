@@ -399,6 +399,69 @@ public class ContractLine
 
     // Métodos de Validação
 
+    /// <summary>
+    /// Runs every check and gathers all messages instead of stopping at the first, so the caller
+    /// sees every problem at once: the initial balance (quantity not negative, amount not negative
+    /// and not above the line total) and, for recurrence lines, the birthday date and the
+    /// measurement by value.
+    /// </summary>
+    public Exeptions.Exceptions Validate()
+    {
+        var exceptions = new Exeptions.Exceptions();
+        if (InicialBalanceQuantity < 0)
+            exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.InitialBalancyQuantityIsNotEqualsZero)));
+        if (InicialBalance < 0)
+            exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.InicialBalanceIsNotNevativeNumber)));
+        if (InicialBalance > LineTotal)
+            exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.InitialBalanceIsNotBiggerThenLineTotal)));
+        if (BillingTypeEnum == BillingTypeEnum.Recurrence)
+        {
+            if (BirthdayDate == DateTime.MinValue)
+                exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.BirthdayLineNotInformed)));
+            if (MeasurementById != (int)Measurements.MeasurementByEnum.ByValue)
+                exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.ForRecurringBillingOnlyValueMeasurementTypeAllowed)));
+        }
+        return exceptions;
+    }
+
+    /// <summary>
+    /// Gives the installments and apportionments the line's keys and the contract's partner;
+    /// apportionment values left empty are filled from the line.
+    /// </summary>
+    public void SetInstallmentIdentifields(Contract contract)
+    {
+        Installments.ForEach(c =>
+        {
+            c.ContractId = ContractId;
+            c.ContractLineId = Id;
+            c.CardName = contract.CardName;
+            c.CardCode = contract.CardCode;
+        });
+
+        Apportionments.ForEach(c =>
+        {
+            c.ContractLineId = Id;
+            c.ContractId = ContractId;
+            c.LineNum = LineNum;
+            c.PriceUnit = PriceUnit;
+            c.Usages = c.Usages == 0 ? UsageId : c.Usages;
+            c.Quantity = c.Quantity == 0 ? QuantityBalance : c.Quantity;
+            c.Value = c.Value == 0 ? LineTotalBalance : c.Value;
+            c.WhsCode = string.IsNullOrEmpty(c.WhsCode) ? WhsCode : c.WhsCode;
+            c.ItemCode = string.IsNullOrEmpty(c.ItemCode) ? ItemCode : c.ItemCode;
+            c.ItemName = string.IsNullOrEmpty(c.ItemName) ? ItemName : c.ItemName;
+        });
+    }
+
+    /// <summary>
+    /// The line's balance after a balance movement: what the movement left.
+    /// </summary>
+    public void ChangeLineAfterDeduce(ContractLineBalances.ContractLineBalance contractLineBalance)
+    {
+        QuantityBalance = contractLineBalance.Quantity;
+        LineTotalBalance = contractLineBalance.Amount;
+    }
+
     public void ValidDueDateBase()
     {
         // An unset DateTime is equal to MinValue, so a due date that was never assigned is

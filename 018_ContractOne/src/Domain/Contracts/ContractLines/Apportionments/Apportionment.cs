@@ -42,5 +42,29 @@ namespace ContractOne.Domain.Contracts.ContractLines.Apportionments
         // Associations
         public BusinessPartnerDto BusinessPartnerDto { get; set; }
         #endregion
+
+        /// <summary>
+        /// The checks of the additive's apportionment rows (ContractAdditiveApportionment), which
+        /// hold the same fields: item, partner code and name, a percentage and a usage above zero,
+        /// an alternative item name of at most 4000 characters. Gathers every failure.
+        /// </summary>
+        public Exeptions.Exceptions Validate()
+        {
+            var exceptions = new Exeptions.Exceptions();
+            if (string.IsNullOrWhiteSpace(ItemCode))
+                exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.InvalidItemCode)));
+            if (string.IsNullOrEmpty(CardCode))
+                exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.CardCodeNotInformed)));
+            if (string.IsNullOrEmpty(CardName))
+                exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.CardNameNotInformed)));
+            if (Percentage <= decimal.Zero)
+                exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.PercentageIsNotEqualsZero)));
+            if (Usages <= 0)
+                exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.UsageIsNotNull)));
+            if (AlternativeItemName != null && AlternativeItemName.Length > 4000)
+                exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(MessageSystem.AlternativeItemNameLength,
+                    new[] { AlternativeItemName.Length.ToString() })));
+            return exceptions;
+        }
     }
 }
