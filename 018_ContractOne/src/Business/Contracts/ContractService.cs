@@ -60,7 +60,7 @@ using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
-using ContractRepresentative = ContractOne.Domain.Contracts.ContractRepresentative;
+using ContractRepresentative = ContractOne.Domain.Contracts.ContractRepresentatives.ContractRepresentative;
 using IContractLineService = ContractOne.Domain.Services.Contracts.IContractLineService;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 

@@ -202,7 +202,7 @@ public class Contract
     [NotColumn]
     public List<ContractAdditives.ContractAdditive> Additives { get; set; } = [];
     [NotColumn]
-    public List<ContractRepresentative> Representatives { get; set; } = [];
+    public List<ContractRepresentatives.ContractRepresentative> Representatives { get; set; } = [];
     [NotColumn]
     public Classifications.Classification? Classification { get; set; }
     [NotColumn]
@@ -305,6 +305,77 @@ public class Contract
 
     public bool IsClosed()
         => ContractStatusEnum == ContractStatusEnum.Closed;
+
+    /// <summary>
+    /// Gathers every failure of the header: a specific currency, partner, classification, type,
+    /// the alternative number (provider contracts, unless the automatic numbering of their type
+    /// gives it), the start, end and conclusion dates, a line at least and, for customer
+    /// contracts, the payment condition. automaticAlternativeNumber: a numbering is set up for the
+    /// contract's type.
+    /// </summary>
+    public Exeptions.Exceptions Validate(Setting setting, bool automaticAlternativeNumber)
+    {
+        var exceptions = new Exeptions.Exceptions();
+        void Check(bool fails, MessageSystem message)
+        {
+            if (fails) exceptions.Add(new Exeptions.ContractOneException(MessageService.Message(message)));
+        }
+        Check(string.IsNullOrWhiteSpace(Currency) || Currency == "##", MessageSystem.CurrencyIsNotNull);
+        Check(string.IsNullOrWhiteSpace(CardCode), MessageSystem.CardCodeNotInformed);
+        Check(ClassificationId <= 0, MessageSystem.InvalidClassificationId);
+        Check(ContractTypeEnum == ContractTypeEnum.None, MessageSystem.ContractTypeIsNotNull);
+        Check(!IsConstumerContract() && !(setting.EnableAutomaticAlternativeNumber && automaticAlternativeNumber)
+              && string.IsNullOrWhiteSpace(AlternateNumber), MessageSystem.AlternativeNumberNotSet);
+        Check(DateStart == DateTime.MinValue || DateEnd == DateTime.MinValue || DateEnd < DateStart, MessageSystem.InvalidDateEnd);
+        Check(DateConclusion == DateTime.MinValue, MessageSystem.InvalidDateConclusion);
+        Check(Lines.Count == 0, MessageSystem.LinesGroupIsNotNull);
+        Check(IsConstumerContract() && GroupNum == 0, MessageSystem.ConditionPaymentNotSet);
+        return exceptions;
+    }
+
+    /// <summary>
+    /// Once the header has its Id: every child record takes it.
+    /// </summary>
+    public void SetContractKey()
+    {
+        Lines.ForEach(c => c.ContractId = Id);
+        Additives.ForEach(c => c.ContractId = Id);
+        Taxes.ForEach(c => c.ContractId = Id);
+        Discounts.ForEach(c => c.ContractId = Id);
+        Documents.ForEach(c => c.ContractId = Id);
+        Deliveries.ForEach(c => c.ContractId = Id);
+        Representatives.ForEach(c => c.ContractId = Id);
+        Undertakings.ForEach(c => c.ContractId = Id);
+    }
+
+    /// <summary>
+    /// The lines' installments are in the contract's currency.
+    /// </summary>
+    public void SetCurrency()
+    {
+        Lines.ForEach(line => line.Installments.ForEach(installment => installment.Currency = Currency));
+    }
+
+    /// <summary>
+    /// While the contract can still be edited (no status yet, pending approval or correction) and
+    /// the setting extends it to the billing date: the conclusion date moves later, never earlier,
+    /// to the latest billing date of the lines' installments.
+    /// </summary>
+    public void UpdateDateConclusionOfContract(Setting setting)
+    {
+        if (!(ContractStatusEnum == ContractStatusEnum.None || IsPendingApproval() || ContractStatusEnum == ContractStatusEnum.PendingCorrection))
+            return;
+        if (!setting.ExtendToBillingDate)
+            return;
+        foreach (var line in Lines.Where(line => line.Installments.Count > 0))
+        {
+            var lastBilling = line.Installments.Max(c => c.DateBilling).Date;
+            if (lastBilling > DateConclusion.Date)
+                DateConclusion = lastBilling;
+        }
+    }
+
+    public bool IsAvailableProduct() => AvailableProduct;
 
     public void SetActive()
         => ContractStatusEnum = ContractStatusEnum.Active;

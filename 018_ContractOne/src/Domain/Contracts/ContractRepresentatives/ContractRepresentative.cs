@@ -14,4 +14,9 @@ public class ContractRepresentative
     [Column] public string CardCode { get; set; }
     [Column] public string CardName { get; set; }
     [Column] public bool Main { get; set; }
+
+    /// <summary>
+    /// A representative has no checks of its own: an empty list of messages.
+    /// </summary>
+    public Exeptions.Exceptions Validate() => new Exeptions.Exceptions();
 }
