@@ -129,7 +129,7 @@ namespace Obberel.DI
         public TableAdapter Owner { get; set; }
 
         /// <summary>
-        /// Raised when Value is set (not when it is read from the database).
+        /// Raised when Value is set (not when it is read from the database); on a row's field, only when it changes.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -163,6 +163,9 @@ namespace Obberel.DI
                     value = _valueNew;
                 }
 
+                // A value set again to what it holds raises no change: the owners' handlers that set each other's fields
+                // (a line's price from its total and back) settle once the values agree.
+                var unchanged = Equals(_value, value is DBNull ? null : value);
                 _value = value is DBNull ? null : value;
                 if (_copy || Owner == null)
                 {
@@ -174,6 +177,8 @@ namespace Obberel.DI
                     return;
                 if (Owner.StateRecord == eState.None)
                     Owner.StateRecord = eState.Modify;
+                if (unchanged)
+                    return;
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(Name));
                 Owner.OnFieldChanged(this);
             }
