@@ -12,7 +12,7 @@ export PGHOST=127.0.0.1 PGPORT=30015
 # serve HANA)
 NO_DECRYPT="FullyQualifiedName!~CryptoHelperTests.DecryptString_DeveDescriptografarCriptografar"
 NO_DB_UNIT="FullyQualifiedName!~MeasurementImportServiceTests.DeveGerarErroAoValidarContratoELinhas&FullyQualifiedName!~MeasurementImportServiceTests.NaoDeveGerarErroAoValidarContratoELinhas"
-ONLY_008="FullyQualifiedName!~ContractOneTesteNUnit.|FullyQualifiedName~ContractOneTesteNUnit.HelpersTets.ValidationsTests|FullyQualifiedName~ContractOneTesteNUnit.HistoricsTests.UserFieldDHistTest|FullyQualifiedName~ContractOneTesteNUnit.MeasurementTests.MeasurementByTest"
+ONLY_008="FullyQualifiedName!~ContractOneTesteNUnit.|FullyQualifiedName~ContractOneTesteNUnit.HelpersTets.ValidationsTests|FullyQualifiedName~ContractOneTesteNUnit.HistoricsTests.UserFieldDHistTest|FullyQualifiedName~ContractOneTesteNUnit.MeasurementTests.MeasurementByTest|FullyQualifiedName~ContractOneTesteNUnit.Jobs"
 dotnet test ContractOne.slnx --no-build --filter "$NO_DECRYPT&$NO_DB_UNIT&($ONLY_008)" 2>&1 | tee /tmp/contractone-test.log
 rc=${PIPESTATUS[0]}
 grep -oE 'Failed: +[0-9]+, Passed: +[0-9]+' /tmp/contractone-test.log | awk '{f+=$2; p+=$4} END {printf "%d passed, %d failed\n", p, f}'
