@@ -116,8 +116,8 @@ namespace ContractOne.UI
             mnuBillingStd.OnAfterClick += ShowForm<BillingForm>;
 
             // Comparing with == true treats both false and null as disabled, so a missing setting
-            // hides the calculated-billing entry.
-            if (settingContractMenu.UseBillingCalculation == true)
+            // (no settings row saved yet) hides the calculated-billing entry.
+            if (settingContractMenu?.UseBillingCalculation == true)
             {
                 // Uses the static MnuBillCalcDesc, not an inline literal, so other code can find
                 // or remove this entry by the same translated caption.

@@ -357,9 +357,9 @@ namespace ContractOne.UI
         private void SetServiceLayerSetting(DBContractOne dBContractOne)
         {
             // Reads settings from the database, so it fails if the connection bindings above are
-            // missing or wrong.
+            // missing or wrong. A company whose settings were never saved has no row: the defaults.
             var settingRepository = AppContractOneKernel.Resolve<ISettingRepository>(this);
-            var settingStartup = settingRepository.GetSettingStartupDto();
+            var settingStartup = settingRepository.GetSettingStartupDto() ?? new SettingStartupDto();
 
             AppContractOneKernel.Rebind<IServiceLayerSetting>(this, services => services.AddSingleton<IServiceLayerSetting>(sp => new ServiceLayerSetting()
             {

@@ -61,7 +61,8 @@ namespace DevExpress.Utils
         public Color BackColor2 { get; set; }
         public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = true; } }
         public Color BorderColor { get => borderColor; set { borderColor = value; Options.UseBorderColor = true; } }
-        public Font Font { get => font; set { font = value; Options.UseFont = true; } }
+        /// <summary>The font set, or (unset) the default font the text is drawn with.</summary>
+        public Font Font { get => GetFont(); set { font = value; Options.UseFont = true; } }
         public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
         public Image Image { get; set; }
         public void Assign(AppearanceObject other)

@@ -33,6 +33,7 @@ namespace SAPbouiCOM
             Controls.Add(_menuStrip);
             _stop.Click += (s, e) => _progressBar?.RequestStop();
             _messageTimer.Tick += (s, e) => { _messageTimer.Stop(); _message.Text = string.Empty; };
+            RefreshMenus();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
