@@ -452,9 +452,7 @@ namespace ContractOne.Web{
             services.AddScoped<IArchiveRepository,ArchiveRepository>();
 #endif
             services.AddScoped<IScriptApprovalRepository,ScriptApprovalRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IApprovalSboRepository,ApprovalRepository>();
-#endif
             services.AddScoped<IScriptApprovalQuery,ScriptApprovalQuery>();
             services.AddScoped<IBusinessPartnerRepository,BusinessPartnerRepository>();
             services.AddScoped<IAlertMessageRepository,AlertMessageRepository>();
@@ -514,14 +512,12 @@ namespace ContractOne.Web{
             services.AddScoped<IObjectTypeDocumentRepository,ObjectTypeDocumentRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractLineRepository,ContractLineRepository>();
-            services.AddScoped<IContractAdditiveRepository,ContractAdditiveRepository>();
 #endif
+            services.AddScoped<IContractAdditiveRepository,ContractAdditiveRepository>();
             services.AddScoped<IContractTaxRepository,ContractTaxRepository>();
             services.AddScoped<IContractDiscountRepository,ContractDiscountRepository>();
             services.AddScoped<IContractDocumentRepository,ContractOne.Infra.Contracts.ContractDocuments.ContractDocumentRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IContractDocumentAttachRepository, ContractDocumentAttachRepository>();
-#endif
+            services.AddScoped<IContractDocumentAttachRepository, ContractOne.Infra.Contracts.ContractDocuments.ContractDocumentAttachRepository>();
             services.AddScoped<IContractLineDeliveryRepository,ContractLineDeliveryRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractRepresentativeRepository,ContractRepresentativeRepository>();
@@ -548,9 +544,7 @@ namespace ContractOne.Web{
             services.AddScoped<IPaymentMethodsRepository,PaymentMethodsRepository>();
             services.AddScoped<IConditionPaymentRepository,ConditionPaymentRepository>();
             services.AddScoped<ITableUserRepository,UserTableRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IUserFieldRepository,UserFieldRepository>();
-#endif
             services.AddScoped<ICustomLanguageRepository,CustomLanguageRepository>();
             services.AddScoped<IDocumentTempRepository, DocumentTempRepository>();
             services.AddScoped<IBusinessPlaceRepository,ContractOne.Infra.BusinessOne.BusinessPlaces.BusinessPlaceRepository>();
@@ -570,8 +564,8 @@ namespace ContractOne.Web{
             services.AddScoped<IMeasurementDocumentRepository,MeasurementDocumentRepository>();
             services.AddScoped<IMeasurementDownPaymentRepository,MeasurementDownPaymentRepository>();
             services.AddScoped<IMeasurementHistRepository,MeasurementHistRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementLineRepository,MeasurementLineRepository>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementLineItemRepository,MeasurementLineItemRepository>();
             services.AddScoped<IMeasurementLineTaxRepository,MeasurementLineTaxRepository>();
             services.AddScoped<IMeasurementRepository,MeasurementRepository>();
@@ -615,9 +609,7 @@ namespace ContractOne.Web{
             services.AddScoped<IContractProductRepository,ContractProductRepository>();
 #endif
             services.AddScoped<IContractGuaranteePaymentSequenceRepository,ContractGuaranteePaymentSequenceRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractGuaranteePaymentRepository,ContractGuaranteePaymentRepository>();
-#endif
             services.AddScoped<IContractAdditiveMultipleAdjustmentRepository, ContractAdditiveMultipleAdjustmentRepository>();
             services.AddScoped<IAdditiveBusinessPartnerRepository,AdditiveBusinessPartnerRepository>();
             services.AddScoped<IProductSaleReportRepository,ProductSaleReportRepository>();
