@@ -75,6 +75,16 @@ public class ApportionmentRepository : BaseRepository<Apportionment>, IApportion
         Update(_loggedCompany.CompanyDb, apportionment);
     }
 
+    public void Add(Apportionment apportionment)
+    {
+        Add(_loggedCompany.CompanyDb, apportionment);
+    }
+
+    public void Remove(Apportionment apportionment)
+    {
+        Remove(_loggedCompany.CompanyDb, apportionment);
+    }
+
     protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder)
     {
     }

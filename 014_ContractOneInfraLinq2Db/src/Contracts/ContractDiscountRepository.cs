@@ -38,6 +38,20 @@ public class ContractDiscountRepository : BaseRepository<ContractDiscount>, ICon
         Update(_loggedCompany.CompanyDb, [contractDiscount]);
     }
 
+    public void Remove(ContractDiscount contractDiscount)
+    {
+        Remove(_loggedCompany.CompanyDb, [contractDiscount]);
+    }
+
+    /// <summary>
+    /// The contract's discounts that have no due date or are due by the end of today.
+    /// </summary>
+    public List<ContractDiscount> GetAllContractDiscountsByContactId(int contractId)
+    {
+        var lastHour = ContractOne.Domain.Helper.DateTimeHelper.LastHour(DateTime.Now);
+        return GetBy(_loggedCompany.CompanyDb, x => x.ContractId == contractId && (x.DueDate == null || x.DueDate <= lastHour));
+    }
+
     protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder)
     {
         

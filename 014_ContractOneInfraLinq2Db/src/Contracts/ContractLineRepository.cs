@@ -2,6 +2,7 @@ using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Integrity;
 using ContractOne.Infra.Linq2Db.Databases;
+using LinqToDB.Data;
 using LinqToDB.Mapping;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,6 +43,22 @@ namespace ContractOne.Infra.Linq2Db.Contracts
         {
             Remove(_loggedCompany.CompanyDb, contractLine
             );
+        }
+
+        /// <summary>
+        /// The count of the contract's lines plus one.
+        /// </summary>
+        public int GetNewSequence(int contractId)
+        {
+            return ExecuteWithTable(_loggedCompany.CompanyDb, table => table.Count(x => x.ContractId == contractId) + 1);
+        }
+
+        /// <summary>
+        /// Runs the given SQL text as it stands (built by UserFieldDExtension.BuildUpdateQuery).
+        /// </summary>
+        public void SaveUserFields(string query)
+        {
+            Execute(_loggedCompany.CompanyDb, db => db.Execute(query));
         }
         /// <summary>
         /// Sums the remaining line total balance over all lines of the contract.

@@ -35,6 +35,15 @@ namespace ContractOne.Infra.Linq2Db.Contracts
             });
         }
 
+        public List<ContractRepresentative> GetAllContractRepresentativesByContractId(int contractId)
+            => GetBy(_loggedCompany.CompanyDb, c => c.ContractId == contractId);
+
+        public void Add(ContractRepresentative contractRepresentative) => Add(_loggedCompany.CompanyDb, contractRepresentative);
+
+        public void Update(ContractRepresentative contractRepresentative) => Update(_loggedCompany.CompanyDb, contractRepresentative);
+
+        public void Remove(ContractRepresentative contractRepresentative) => Remove(_loggedCompany.CompanyDb, contractRepresentative);
+
         protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder) {}
     }
 }

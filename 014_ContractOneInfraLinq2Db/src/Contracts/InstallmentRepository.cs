@@ -107,6 +107,11 @@ namespace ContractOne.Infra.Linq2Db.Contracts
             Update(_loggedCompany.CompanyDb, installment);
         }
 
+        public void Remove(Installment installment)
+        {
+            Remove(_loggedCompany.CompanyDb, installment);
+        }
+
         /// <summary>
         /// The join only checks that the contract line exists; rows whose contract line is missing
         /// are dropped.

@@ -234,6 +234,23 @@ namespace ContractOne.Infra.Linq2Db.Measurements
             return measurement;
         }
 
+        /// <summary>
+        /// The contract's measurements' document totals less their lines that are not deducted
+        /// (calculation billing or line source 1, as MeasurementLineRepository.GetTotalToNotDeduceFromMsrLines).
+        /// </summary>
+        public decimal GetSumMeasurementedBy(int contractId)
+        {
+            return Execute(_loggedCompany.CompanyDb, db =>
+            {
+                var docTotal = GetTable(db).Where(m => m.ContractId == contractId).Sum(m => (decimal?)m.DocTotal) ?? 0m;
+                var notDeducted = (from line in GetTable<ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine>(db)
+                                   join msr in GetTable(db) on line.MeasurementId equals msr.Id
+                                   where msr.ContractId == contractId && (line.BillingType == 4 || line.MeasurementLineSource == 1)
+                                   select (decimal?)line.MeasurementTotal).Sum() ?? 0m;
+                return docTotal - notDeducted;
+            });
+        }
+
         public bool IsExistCorrectionPendingMeasurement(int contractId)
         {
             var pendingCorrection = (int)MeasurementStatusEnum.PendingCorrection;

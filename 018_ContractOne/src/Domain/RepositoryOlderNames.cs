@@ -32,6 +32,23 @@ namespace ContractOne.Domain.Contracts
     }
 }
 
+namespace ContractOne.Domain.Contracts.ContractDiscounts
+{
+    public static class ContractDiscountRepositoryOlderNames
+    {
+        public static ContractDiscount GetByKey(this IContractDiscountRepository repository, int id) => repository.Get(id);
+    }
+}
+
+namespace ContractOne.Domain.Contracts.ContractLines.Apportionments
+{
+    public static class ApportionmentRepositoryOlderNames
+    {
+        public static List<Apportionment> GetApportionmentsByContractLineId(this IApportionmentRepository repository, int contractLineId)
+            => repository.GetApportionmentsByContractLine(contractLineId);
+    }
+}
+
 namespace ContractOne.Domain.Measurements
 {
     public static class MeasurementRepositoryOlderNames

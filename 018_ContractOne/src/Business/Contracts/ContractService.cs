@@ -289,7 +289,7 @@ namespace ContractOne.Business.Contracts
             AddContractTaxes(contract.Taxes);
             AddContractDiscounts(contract.Discounts);
             AddContractDocuments(contract.Documents);
-            AddContractDeliveries(contract.Deliveries);
+            AddContractDeliveries(ToDeliveryRows(contract.Deliveries));
             AddContractRepresentatives(contract.Representatives);
         }
 
@@ -582,7 +582,7 @@ namespace ContractOne.Business.Contracts
         {
             var contractLineBalancer = new ContractLineBalance();
             SetBalanceReference(contractLine, contractLineBalancer);
-            if (contractLine.LineProcessType.Equals((int)LineProcessTypeEnum.Additive))
+            if (contractLine.IsSourceAdditive())
             {
                 contractLineBalancer.BaseTypeId = (int)BalanceLineTypeEnum.Additive;
                 contractLineBalancer.BaseId = contractLine.ContractAdditiveId;
@@ -620,8 +620,10 @@ namespace ContractOne.Business.Contracts
 
         private void UpdateBalance(ContractLine contractLine, ContractLineBalance contractLineBalancer)
         {
-            if (_contractRepository.GetByKey(contractLine.ContractId)
-                .ContractStatusId.Equals((int)ContractStatusEnum.Unrealized))
+            // A contract not yet in force (no status yet, pending approval or correction) has had no
+            // balance movements: the line's balance is what comes in.
+            if (_contractRepository.GetByKey(contractLine.ContractId).ContractStatusEnum
+                is ContractStatusEnum.None or ContractStatusEnum.PendingApproval or ContractStatusEnum.PendingCorrection)
             {
                 contractLineBalancer.Quantity = contractLineBalancer.QuantityIn;
                 contractLineBalancer.Amount = contractLineBalancer.AmountIn;
@@ -763,7 +765,7 @@ namespace ContractOne.Business.Contracts
                     RemoveContractLines(contractInDataBase.Lines);
                     RemoveContractAdditives(contractInDataBase.Additives);
                     RemoveContractTaxes(contractInDataBase.Taxes);
-                    RemoveContractDeliveries(contractInDataBase.Deliveries);
+                    RemoveContractDeliveries(ToDeliveryRows(contractInDataBase.Deliveries));
                     RemoveContractRepresentatives(contractInDataBase.Representatives);
                     RemoveContractDiscounts(contractInDataBase.Discounts);
                     RemoveContractDocuments(contractInDataBase.Documents);
@@ -918,9 +920,9 @@ namespace ContractOne.Business.Contracts
             List<ContractTax> contractTaxesToUpdate = contract.Taxes.Where(c => contractInDataBase.Taxes.Any(u => u.Id.Equals(c.Id))).ToList();
             List<ContractTax> contractTaxesToAdd = contract.Taxes.Where(c => !contractInDataBase.Taxes.Any(u => u.Id.Equals(c.Id))).ToList();
 
-            List<ContractLineDelivery> contractDeliveriesToRemove = contractInDataBase.Deliveries.Where(c => !contract.Deliveries.Any(u => u.Id.Equals(c.Id))).ToList();
-            List<ContractLineDelivery> contractDeliveriesToUpdate = contract.Deliveries.Where(c => contractInDataBase.Deliveries.Any(u => u.Id.Equals(c.Id))).ToList();
-            List<ContractLineDelivery> contractDeliveriesToAdd = contract.Deliveries.Where(c => !contractInDataBase.Deliveries.Any(u => u.Id.Equals(c.Id))).ToList();
+            List<ContractLineDelivery> contractDeliveriesToRemove = ToDeliveryRows(contractInDataBase.Deliveries.Where(c => !contract.Deliveries.Any(u => u.Id.Equals(c.Id))).ToList());
+            List<ContractLineDelivery> contractDeliveriesToUpdate = ToDeliveryRows(contract.Deliveries.Where(c => contractInDataBase.Deliveries.Any(u => u.Id.Equals(c.Id))).ToList());
+            List<ContractLineDelivery> contractDeliveriesToAdd = ToDeliveryRows(contract.Deliveries.Where(c => !contractInDataBase.Deliveries.Any(u => u.Id.Equals(c.Id))).ToList());
 
             List<ContractRepresentative> contractRepresentativesToRemove = contractInDataBase.Representatives.Where(c => !contract.Representatives.Any(u => u.Id.Equals(c.Id))).ToList();
             List<ContractRepresentative> contratRepresentativesToUpdate = contract.Representatives.Where(c => contractInDataBase.Representatives.Any(u => u.Id.Equals(c.Id))).ToList();
@@ -1484,7 +1486,7 @@ namespace ContractOne.Business.Contracts
                 document.Attachments = _contractDocumentAttachRepository.GetAllContractDocumentAttachesByContractId(document.Id);
             });
             contractInDataBase.Discounts = _contractDiscountRepository.GetAllContractDiscountsByContactId(contractId);
-            contractInDataBase.Deliveries = _contractLineDeliveryRepository.GetAllContractLineDeliveriesByContractId(contractId);
+            contractInDataBase.Deliveries = ToContractDeliveries(_contractLineDeliveryRepository.GetAllContractLineDeliveriesByContractId(contractId));
             contractInDataBase.Representatives = _contractRepresentativeRepository.GetAllContractRepresentativesByContractId(contractId);
             contractInDataBase.ClassificationName = _classificationRepository.GetById(contractInDataBase.ClassificationId)?.Name ?? string.Empty;
             contractInDataBase.ContractStatusName = _contractStatusRepository.GetByKey(contractInDataBase.ContractStatusId)?.Description ?? string.Empty;
@@ -1533,7 +1535,7 @@ namespace ContractOne.Business.Contracts
                     document.Attachments = _contractDocumentAttachRepository.GetAllContractDocumentAttachesByContractId(document.Id);
                 });
                 contractInDataBase.Discounts = _contractDiscountRepository.GetAllContractDiscountsByContactId(contractInDataBase.Id);
-                contractInDataBase.Deliveries = _contractLineDeliveryRepository.GetAllContractLineDeliveriesByContractId(contractInDataBase.Id);
+                contractInDataBase.Deliveries = ToContractDeliveries(_contractLineDeliveryRepository.GetAllContractLineDeliveriesByContractId(contractInDataBase.Id));
                 contractInDataBase.Representatives = _contractRepresentativeRepository.GetAllContractRepresentativesByContractId(contractInDataBase.Id);
                 contractInDataBase.ClassificationName = _classificationRepository.GetById(contractInDataBase.ClassificationId)?.Name ?? string.Empty;
                 contractInDataBase.ContractStatusName = _contractStatusRepository.GetByKey(contractInDataBase.ContractStatusId)?.Description ?? string.Empty;
@@ -2102,7 +2104,7 @@ namespace ContractOne.Business.Contracts
                     _connectionControl.StartTransactionSbo(_sboCompany);
                     foreach (var order in salesOrder)
                     {
-                        _sboRepository.SetType(order, ContractOne.Domain.Enums.DocumentSboTypeEnum.DeliveryRelease);
+                        _sboRepository.SetType(order, ContractOne.Domain.Sbo.DocumentSboTypeEnum.DeliveryRelease);
                         _sboRepository.Add(order);
                         ContractLineDelivery delivery = new ContractLineDelivery() { ContractId = contract.Id, Date = DateTime.Now };
                         delivery.SalesOrderId = _sboRepository.GetNewObjectKey(_sboCompany);
@@ -2313,6 +2315,14 @@ namespace ContractOne.Business.Contracts
 
             return isActive;
         }
+
+        // The contract holds its deliveries as the mapped ContractLineDeliveries rows; the delivery
+        // repository here keeps them as the ContractLineDeliverys rows of the same table.
+        private static List<ContractLineDelivery> ToDeliveryRows(IEnumerable<ContractOne.Domain.Contracts.ContractLineDeliveries.ContractLineDelivery> deliveries)
+            => deliveries.Select(c => new ContractLineDelivery { Id = c.Id, ContractId = c.ContractId, Date = c.Date, SalesOrderId = c.SalesOrderId }).ToList();
+
+        private static List<ContractOne.Domain.Contracts.ContractLineDeliveries.ContractLineDelivery> ToContractDeliveries(IEnumerable<ContractLineDelivery> deliveries)
+            => deliveries.Select(c => new ContractOne.Domain.Contracts.ContractLineDeliveries.ContractLineDelivery { Id = c.Id, ContractId = c.ContractId, Date = c.Date, SalesOrderId = c.SalesOrderId }).ToList();
 
         public decimal GetDownloadedFinancialBalanceOfContract(int contractId)
         {

@@ -78,4 +78,9 @@ public interface IMeasurementRepository
     /// True when a measurement of the contract waits for correction.
     /// </summary>
     bool IsExistCorrectionPendingMeasurement(int contractId);
+    /// <summary>
+    /// What the contract's measurements total, less their lines that are not deducted from the
+    /// contract's balance (as IMeasurementLineRepository.GetTotalToNotDeduceFromMsrLines counts them).
+    /// </summary>
+    decimal GetSumMeasurementedBy(int contractId);
 }

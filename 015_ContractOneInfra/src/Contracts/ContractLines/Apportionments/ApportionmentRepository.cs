@@ -27,6 +27,16 @@ namespace ContractOne.Infra.Contracts.ContractLines.Apportionments
             Update(apportionment, null);
         }
 
+        public void Add(Apportionment apportionment)
+        {
+            Add(apportionment, null);
+        }
+
+        public void Remove(Apportionment apportionment)
+        {
+            Remove(null, apportionment);
+        }
+
         /// <summary>
         /// Every split of the contract line effective up to the end of currentDate's day.
         /// </summary>

@@ -12,6 +12,14 @@ public interface IContractLineRepository
     void Update(ContractLine contractLine);
     void Remove(ContractLine contractLine);
     /// <summary>
+    /// The next line number of the contract: its count of lines plus one.
+    /// </summary>
+    int GetNewSequence(int contractId);
+    /// <summary>
+    /// Runs the user-field update the caller built (UserFieldDExtension.BuildUpdateQuery).
+    /// </summary>
+    void SaveUserFields(string query);
+    /// <summary>
     /// Sum over all lines of the contract.
     /// </summary>
     decimal GetContractLinesSum(int contractId);

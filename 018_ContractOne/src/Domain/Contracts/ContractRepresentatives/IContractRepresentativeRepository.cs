@@ -6,4 +6,8 @@ namespace ContractOne.Domain.Contracts.ContractRepresentatives;
 public interface IContractRepresentativeRepository
 {
     ContractRepresentative GetByContractId(int contractId);
+    List<ContractRepresentative> GetAllContractRepresentativesByContractId(int contractId);
+    void Add(ContractRepresentative contractRepresentative);
+    void Update(ContractRepresentative contractRepresentative);
+    void Remove(ContractRepresentative contractRepresentative);
 }

@@ -149,7 +149,7 @@ public static class UserFieldDExtension
     /// Returns an empty string when no column qualifies, so callers must not execute the result
     /// then.
     /// </summary>
-    public static string BuildUpdateQuery(Dictionary<string, object> userFieldColumns, List<UserFieldD> userFields, string tableName, string primaryKey, int id)
+    public static string BuildUpdateQuery(this Dictionary<string, object> userFieldColumns, List<UserFieldD> userFields, string tableName, string primaryKey, int id)
     {
         var columns = GetColumnsToUpdate(userFieldColumns, userFields);
 

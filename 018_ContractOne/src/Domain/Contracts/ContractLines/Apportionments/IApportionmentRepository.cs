@@ -7,6 +7,8 @@ public interface IApportionmentRepository
 {
     Apportionment Get(int id);
     void Update(Apportionment apportionment);
+    void Add(Apportionment apportionment);
+    void Remove(Apportionment apportionment);
     /// <summary>
     /// Returns apportionments in force at currentDate for the contract line.
     /// </summary>

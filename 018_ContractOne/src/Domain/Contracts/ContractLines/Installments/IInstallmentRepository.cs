@@ -20,6 +20,7 @@ public interface IInstallmentRepository
     List<Installment> GetByContractId(int contractId);
     void Add(Installment installment);
     void Update(Installment installment);
+    void Remove(Installment installment);
     /// <summary>
     /// Sets newStatus on the installments matching the expression and returns the affected row
     /// count.
