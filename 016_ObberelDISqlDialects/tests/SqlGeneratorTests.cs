@@ -53,7 +53,7 @@ namespace Obberel.DI.Tests
 
             Assert.That(row.Collumns.Select(c => c.Name), Is.EqualTo(new[] { "Id", "Name", "Amount", "DateAdd", "Active", "ParentId" }));
             Assert.That(row.KeyFields.Single().Name, Is.EqualTo("Id"));
-            Assert.That(row.StateRecord, Is.EqualTo(eState.Add));
+            Assert.That(row.StateRecord, Is.EqualTo(eState.New));
         }
 
         [Test]

@@ -103,6 +103,8 @@ public class DatabaseJobsTests
             var read = DBContractOne.GetByKey<Contract>(contract.Id);
             Assert.That(read.AlternateNumber, Is.EqualTo(contract.AlternateNumber));
             Assert.That(read.CardCode, Is.EqualTo("F0001"));
+            // The save's new-record steps ran: the creator is the logged user.
+            Assert.That(read.UserName, Is.EqualTo("manager"));
             Assert.That(read.Lines.Select(l => (l.ItemCode, l.Quantity)), Is.EqualTo(new[] { ("SRV001", 2m) }));
         }
     }

@@ -105,10 +105,15 @@ namespace Obberel.DI
     {
         private static readonly ConcurrentDictionary<Type, FieldInfo[]> FieldsByType = new ConcurrentDictionary<Type, FieldInfo[]>();
 
-        private eState _stateRecord = eState.Add;
+        private eState _stateRecord = eState.New;
 
+        /// <summary>
+        /// A loose adapter of no table (a query's own row) is just built (Add); a table's row starts New, the state the
+        /// add-on's save checks read as a record to insert.
+        /// </summary>
         public TableAdapter() : this(null, true)
         {
+            _stateRecord = eState.Add;
         }
 
         /// <summary>
