@@ -678,7 +678,7 @@ namespace ContractOne.Web{
             services.AddScoped<UserSession>();
             // Registering the concrete class and IContractService (at 671) separately gives two
             // distinct instances within one scope, depending on which type is requested.
-            services.AddScoped<ContractService>();
+            services.AddScoped<ContractOne.Domain.Contracts.ContractService>();
             services.AddScoped<TypeValueService>();
             services.AddScoped<ContractOne.Domain.Contracts.IContractDownPaymentService, ContractOne.Domain.Contracts.ContractDownPaymentService>();
             services.AddScoped<ContractOne.Domain.Services.Contracts.IContractDownPaymentService, ContractOne.Domain.Business_Contracts.ContractDownPaymentService>();
@@ -759,7 +759,11 @@ namespace ContractOne.Web{
             // the approval controllers take the service layer's interface
             services.AddScoped<  ContractOne.Domain.Services.Approvals.IApprovalPatternService,  ContractOne.Business.Approvals.ApprovalPatternService>();
             services.AddScoped< IApprovalAdditiveService,  ApprovalAdditiveService>();
-            services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractService>();
+            services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractOne.Domain.Contracts.ContractService>();
+#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
+            // the contract controller's service (018 Business/Contracts/ContractService.cs)
+            services.AddScoped< ContractOne.Domain.Services.Contracts.IContractService,  ContractOne.Business.Contracts.ContractService>();
+#endif
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
             services.AddScoped<  IDocumentPurchaseService,  DocumentPurchaseService>();
