@@ -16,6 +16,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using Obberel.DI.B1.Documents;
+using DocStatus = ContractOne.Domain.Enums.DocStatus;
+using ContractDownPayment = ContractOne.Domain.Contracts.ContractDownPayments.ContractDownPayment;
+using IContractDownPaymentRepository = ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository;
 
 namespace ContractOne.Infra.Contracts.ContractDownPayments
 {
@@ -53,6 +57,15 @@ namespace ContractOne.Infra.Contracts.ContractDownPayments
         }
 
         public List<ContractDownPayment> GetAllByContractId(int contractId)
+        {
+            return GetListBy(x => x.ContractId == contractId);
+        }
+
+        /// <summary>
+        /// The down payments the contract shows: all of them, whatever their status
+        /// (GetApproveDownPaysByContract keeps only the approved ones).
+        /// </summary>
+        public List<ContractDownPayment> GetShowDownPaysByContract(int contractId)
         {
             return GetListBy(x => x.ContractId == contractId);
         }
@@ -299,11 +312,13 @@ namespace ContractOne.Infra.Contracts.ContractDownPayments
         {
             return Get(db =>
             {
-                // The SBO document mappings are bound to the down payment table names on this
-                // connection before querying, so the shared document types read those tables here.
+                // The SBO document mappings are bound to the down payment header (ODPO) and the
+                // credit note lines based on it (RPC1) on this connection before querying, so the
+                // shared document types read those tables here (TableNameSapEnum gives the down
+                // payment and its lines one number, so their names are written out).
                 var mappingBuilder = new FluentMappingBuilder(new MappingSchema());
-                DocumentSbo.DefineMappingScheme(mappingBuilder, TableNameSapEnum.Downpayment.GetEnumDescription());
-                DocumentLineSbo.DefineMappingScheme(mappingBuilder, TableNameSapEnum.BDownPayment.GetEnumDescription());
+                DocumentSbo.DefineMappingScheme(mappingBuilder, "ODPO");
+                DocumentLineSbo.DefineMappingScheme(mappingBuilder, "RPC1");
                 db.AddMappingSchema(mappingBuilder.Build().MappingSchema);
 
                 ITable<DocumentSbo> table = GetTable<DocumentSbo>(db); //ODPO
@@ -312,11 +327,12 @@ namespace ContractOne.Infra.Contracts.ContractDownPayments
                 // A document counts as cancelled only when the header and at least one line whose
                 // BaseEntry points to it are both closed; a closed header with no such line
                 // returns false.
+                string closed = ((char)DocStatus.Close).ToString();
                 var result = table.Join(tableLine, ODPO => ODPO.DocEntry, RPC1 => RPC1.BaseEntry,
                                                (ODPO, RPC1) => new { ODPO, RPC1 })
                                 .Where(t => t.ODPO.DocEntry == docEntry &&
-                                            t.ODPO.DocStatus == DocStatus.C.ToString() &&
-                                            t.RPC1.LineStatus == DocStatus.C.ToString())
+                                            t.ODPO.DocStatus == closed &&
+                                            t.RPC1.LineStatus == closed)
                                             .Select(t => t.ODPO);
 
                 return result.Any();
@@ -324,11 +340,11 @@ namespace ContractOne.Infra.Contracts.ContractDownPayments
         }
 
         /// <summary>
-        /// Every contract type other than Sale maps to the purchase down payment object.
+        /// Every contract type other than the customer's (sale) maps to the purchase down payment object.
         /// </summary>
         public static eDocumentObjectType GetDownPaymentDocObjTypeByContractType(ContractTypeEnum contractType)
         {
-            return contractType == ContractTypeEnum.Sale
+            return contractType == ContractTypeEnum.Customer
                         ? eDocumentObjectType.DownPaymentsSales
                         : eDocumentObjectType.DownPaymentsPurchase;
         }

@@ -113,6 +113,32 @@ public class ContractLineRepository : BaseRepository<ContractLine>, IContractLin
     }
 
     /// <summary>
+    /// Obtém a linha de contrato identificada pelo Id (the interface's name for GetByKey).
+    /// </summary>
+    public ContractLine Get(int id) => GetByKey(id);
+
+    /// <summary>
+    /// Sums the initial balance over every line of the contract.
+    /// </summary>
+    public decimal GetInicialBalanceSumFromLines(int contractId)
+    {
+        return Get(db => GetTable<ContractLine>(db).Where(c => c.ContractId == contractId).Sum(c => c.InicialBalance));
+    }
+
+    /// <summary>
+    /// The quantity balance of one line; zero when no line has that id.
+    /// </summary>
+    public decimal GetContractLineQuantityBalance(int contractLineId)
+    {
+        return Get(db => GetTable<ContractLine>(db).Where(c => c.Id == contractLineId).Select(c => c.QuantityBalance).FirstOrDefault());
+    }
+
+    /// <summary>
+    /// The lines linked to the contract, as GetAllContractLinesByContractId.
+    /// </summary>
+    public List<ContractLine> GetAllContractLinesLikendContract(int id) => GetAllContractLinesByContractId(id);
+
+    /// <summary>
     /// Only the members listed as ignored stay out of the table mapping. A new computed or
     /// descriptive property on ContractLine must be added here, or linq2db will look for a column
     /// with that name.
@@ -125,42 +151,38 @@ public class ContractLineRepository : BaseRepository<ContractLine>, IContractLin
         fluentMappingBuilder
             .Entity<ContractLine>()
             .HasTableName(prefix)
-            .HasPrimaryKey(x => x.Id, Order.First)
+            .HasPrimaryKey(x => x.Id)
             .HasIdentity(x => x.Id)
-            .Ignore(x => x.Item, Order.First)
-            .Ignore(x => x.IsInitialMeasurement, Order.First)
-            .Ignore(x => x.CalcDaysProratedFromLastInst, Order.First)
-            .Ignore(x => x.AdditiveNewTotalBalance, Order.First)
-            .Ignore(x => x.AdditiveByParticipation, Order.First)
-            .Ignore(x => x.MeasurementByEnum, Order.First)
-            .Ignore(x => x.MeasurementBy, Order.First)
-            .Ignore(x => x.BillingTypeEnum, Order.First)
-            .Ignore(x => x.SourceEnum, Order.First)
-            .Ignore(x => x.Source, Order.First)
-            .Ignore(x => x.ReadjustmentValueTypeEnum, Order.First)
-            .Ignore(x => x.UseListItemsEnum, Order.First)
-            .Ignore(x => x.CalculationTypeEnum, Order.First)
-            .Ignore(x => x.SaleRepRangeTypeEnum, Order.First)
-            .Ignore(x => x.SaleReportValueSourceEnum, Order.First)
-            .Ignore(x => x.ProductPriceSourceEnum, Order.First)
-            .Ignore(x => x.GuaranteedMinimumTypeEnum, Order.First)
-            .Ignore(x => x.DisagreedStatusEnum, Order.First)
-            .Ignore(x => x.MeasurementByEnum, Order.First)
-            .Ignore(x => x.RecurrenceTypeEnum, Order.First)
-            .Ignore(x => x.CalculationTypeEnum, Order.First)
-            .Ignore(x => x.SourceDesc, Order.First)
-            .Ignore(x => x.MeasurementByIdDesc, Order.First)
-            .Ignore(x => x.UsageName, Order.First)
-            .Ignore(x => x.BillingTypeDesc, Order.First)
-            .Ignore(x => x.SlpNameDesc, Order.First)
-            .Ignore(x => x.PrjCodeDesc, Order.First)
-            .Ignore(x => x.FinancialIndexDesc, Order.First)
-            .Ignore(x => x.OcrCodeDesc, Order.First)
-            .Ignore(x => x.RecurrenceTypeDesc, Order.First)
-            .Ignore(x => x.WhsCodeDesc, Order.First)
-            .Ignore(x => x.OcrCodeDesc, Order.First)
-            .Ignore(x => x.ItemToBillDTO, Order.First)
-            .Ignore(x => x.UserFieldsTemp, Order.First)
+            .Ignore(x => x.Item)
+            .Ignore(x => x.CalcDaysProratedFromLastInst)
+            .Ignore(x => x.MeasurementByEnum)
+            .Ignore(x => x.MeasurementBy)
+            .Ignore(x => x.BillingTypeEnum)
+            .Ignore(x => x.SourceEnum)
+            .Ignore(x => x.Source)
+            .Ignore(x => x.ReadjustmentValueTypeEnum)
+            .Ignore(x => x.CalculationTypeEnum)
+            .Ignore(x => x.SaleRepRangeTypeEnum)
+            .Ignore(x => x.SaleReportValueSourceEnum)
+            .Ignore(x => x.ProductPriceSourceEnum)
+            .Ignore(x => x.GuaranteedMinimumTypeEnum)
+            .Ignore(x => x.DisagreedStatusEnum)
+            .Ignore(x => x.MeasurementByEnum)
+            .Ignore(x => x.RecurrenceTypeEnum)
+            .Ignore(x => x.CalculationTypeEnum)
+            .Ignore(x => x.SourceDesc)
+            .Ignore(x => x.MeasurementByIdDesc)
+            .Ignore(x => x.UsageName)
+            .Ignore(x => x.BillingTypeDesc)
+            .Ignore(x => x.SlpNameDesc)
+            .Ignore(x => x.PrjCodeDesc)
+            .Ignore(x => x.FinancialIndexDesc)
+            .Ignore(x => x.OcrCodeDesc)
+            .Ignore(x => x.RecurrenceTypeDesc)
+            .Ignore(x => x.WhsCodeDesc)
+            .Ignore(x => x.OcrCodeDesc)
+            .Ignore(x => x.ItemToBillDTO)
+            .Ignore(x => x.UserFieldsTemp)
             ;
     }
 }

@@ -10,14 +10,16 @@ namespace ContractOne.Infra.Contracts.ContractLines;
 public class ContractProductRepository(IConnectionControl connectionControl) : BaseRepository<ContractProduct>(connectionControl),
     IContractProductRepository
 {
-    /// <summary>
-    /// Unlike the other repositories' Add methods, this returns an int from the base Add.
-    /// </summary>
-    public int Add(ContractProduct contractProduct) => Add(contractProduct, null);
+    public void Add(ContractProduct contractProduct) => Add(contractProduct, null);
 
     public List<ContractProduct> GetAll() => GetAll(null);
 
     public ContractProduct GetByKey(int contractProductId) => GetRecordBy(x => x.Id == contractProductId);
+
+    public ContractProduct Get(int id) => GetByKey(id);
+
+    public List<ContractProduct> GetByContractUndertakingId(int contractUndertakingId) =>
+        GetListBy(x => x.ContractUndertakingId == contractUndertakingId);
 
     public void Remove(ContractProduct contractLine) => Remove(null, [contractLine]);
 

@@ -4,6 +4,8 @@ using ContractOne.Domain.Contracts.ContractRepresentatives;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 using System.Collections.Generic;
+using System.Linq;
+using ContractRepresentative = ContractOne.Domain.Contracts.ContractRepresentatives.ContractRepresentative;
 
 namespace ContractOne.Infra.Contracts.ContractRepresentatives
 {
@@ -25,6 +27,14 @@ namespace ContractOne.Infra.Contracts.ContractRepresentatives
         {
             // Every representative row for the contract; an empty list when there are none.
             return GetListBy(x => x.ContractId == contractId);
+        }
+
+        /// <summary>
+        /// The contract's first representative (lowest Id), or null when it has none.
+        /// </summary>
+        public ContractRepresentative GetByContractId(int contractId)
+        {
+            return Get(db => GetTable(db).Where(c => c.ContractId == contractId).OrderBy(c => c.Id).FirstOrDefault());
         }
 
         public void Remove(ContractRepresentative contractRepresentative)

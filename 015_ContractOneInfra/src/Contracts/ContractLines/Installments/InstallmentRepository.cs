@@ -5,6 +5,7 @@ using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Helper;
 using ContractOne.Domain.Measurements;
 using ContractOne.Infra.BancoDeDados;
+using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
 
 namespace ContractOne.Infra.Contracts.ContractLines.Installments;
 
@@ -33,9 +34,8 @@ public class InstallmentRepository : BaseRepository<Installment>, IInstallmentRe
     /// </summary>
     public DateTime GetDateBilling(int id)
     {
-        // Value throws if the matching installment has no billing date. When no installment has
-        // this Id, the result is default(DateTime) rather than an error.
-        return Get(db => GetTable<Installment>(db).Where(InstallmentFilter.GetById(id)).Select(c => c.DateBilling.Value).FirstOrDefault());
+        // When no installment has this Id, the result is default(DateTime) rather than an error.
+        return Get(db => GetTable<Installment>(db).Where(InstallmentFilter.GetById(id)).Select(c => c.DateBilling).FirstOrDefault());
     }
 
     /// <summary>
@@ -62,6 +62,54 @@ public class InstallmentRepository : BaseRepository<Installment>, IInstallmentRe
 
             return result;
         });
+    }
+
+    /// <summary>
+    /// Obtém as parcelas das medições informadas; an installment appears once for each measurement
+    /// line of those measurements that points at it.
+    /// </summary>
+    public List<Installment> GetInstallmentsByMeasurementIds(IEnumerable<int> measurementIds)
+    {
+        var ids = measurementIds.ToList();
+        return Get(db =>
+            (from installment in GetTable<Installment>(db)
+             join measurementLine in GetTable<MeasurementLine>(db)
+                 on (int?)installment.Id equals measurementLine.InstallmentId
+             where ids.Contains(measurementLine.MeasurementId)
+             select installment).ToList());
+    }
+
+    /// <summary>
+    /// Obtém as parcelas de uma linha de contrato.
+    /// </summary>
+    public List<Installment> GetInstalmentsByContractLine(int contractLineId)
+    {
+        return GetListBy(x => x.ContractLineId == contractLineId);
+    }
+
+    /// <summary>
+    /// Obtém as parcelas pelos Ids; an empty list matches nothing.
+    /// </summary>
+    public List<Installment> GetByIds(IEnumerable<int> ids)
+    {
+        var idList = ids.ToList();
+        return GetListBy(x => idList.Contains(x.Id));
+    }
+
+    /// <summary>
+    /// Sets the status of the installments the expression selects; returns the rows changed.
+    /// </summary>
+    public int UpdateOpenedInstallmentStatus(System.Linq.Expressions.Expression<Func<Installment, bool>> expression, InstallmentStatusEnum newStatus)
+    {
+        return Get(db => GetTable(db).Where(expression).Set(x => x.InstallmentStatusId, (int)newStatus).Update());
+    }
+
+    /// <summary>
+    /// Links the installment to a measurement; returns the rows changed.
+    /// </summary>
+    public int UpdateInstallmentMeasurement(int installmentId, int measurementId)
+    {
+        return Get(db => GetTable(db).Where(x => x.Id == installmentId).Set(x => x.MeasurementId, measurementId).Update());
     }
 
     /// <summary>
@@ -95,18 +143,19 @@ public class InstallmentRepository : BaseRepository<Installment>, IInstallmentRe
     {
         var instalments = Get(db =>
         {
-            // Each filter field that is null adds no condition, so an empty filter returns every
-            // installment that has a measurement line. Duplicates appear as in the join above.
+            // Each filter field left at its default (0, or no date) adds no condition, so an empty
+            // filter returns every installment that has a measurement line. Duplicates appear as
+            // in the join above. The filter is the domain's: a contract line, a billing-date range
+            // and a status.
             return
                 (from installment in GetTable<Installment>(db)
                 from measurementLine in GetTable<MeasurementLine>(db)
                 where
                     installment.Id == measurementLine.InstallmentId &&
-                    (installmentFilter.MeasurementId == null || installmentFilter.MeasurementId == measurementLine.MeasurementId) &&
-                    (installmentFilter.ContractId == null || installment.ContractId == installmentFilter.ContractId) &&
-                    (installmentFilter.InstallmentStatusId == null || installment.InstallmentStatusId == installmentFilter.InstallmentStatusId) &&
-                    (installmentFilter.DateBilling == null || installment.DateBilling == installmentFilter.DateBilling) &&
-                    (installmentFilter.IsOpen == null || installment.IsMarkForUpdate == installmentFilter.IsOpen)
+                    (installmentFilter.ContractLineId == 0 || installment.ContractLineId == installmentFilter.ContractLineId) &&
+                    (installmentFilter.StatusId == 0 || installment.InstallmentStatusId == installmentFilter.StatusId) &&
+                    (installmentFilter.InitialDate == default || installment.DateBilling >= installmentFilter.InitialDate) &&
+                    (installmentFilter.FinalDate == default || installment.DateBilling <= installmentFilter.FinalDate)
                 select installment).ToList();
 
         });
@@ -150,14 +199,13 @@ public class InstallmentRepository : BaseRepository<Installment>, IInstallmentRe
         fluentMappingBuilder
             .Entity<Installment>()
             .HasTableName(prefix)
-            .HasPrimaryKey(x => x.Id, Order.First)
+            .HasPrimaryKey(x => x.Id)
             .HasIdentity(x => x.Id)
-            .Ignore(x => x.InstallmentStatusEnum, Order.First)
-            .Ignore(x => x.IsOpen, Order.First)
-            .Ignore(x => x.BillingTypeEnum, Order.First)
-            .Ignore(x => x.RecurrenceTypeEnum, Order.First)
-            .Ignore(x => x.SourceEnum, Order.First)
-            .Ignore(x => x.ShouldWaitingAllowSalesOrder, Order.First)
+            .Ignore(x => x.InstallmentStatusEnum)
+            .Ignore(x => x.IsOpen)
+            .Ignore(x => x.BillingTypeEnum)
+            .Ignore(x => x.RecurrenceTypeEnum)
+            .Ignore(x => x.ShouldWaitingAllowSalesOrder)
             ;
     }
 }
