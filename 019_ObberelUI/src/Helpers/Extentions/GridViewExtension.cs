@@ -83,6 +83,7 @@ namespace Obberel.UI.Helpers.Extentions
         /// <summary>
         /// Gives each column of a field its caption (the field's description) and the format of
         /// its type; a column named in a format parameter shows the parameter's text for its code.
+        /// A grid formatted before it has columns or data gets a column per field.
         /// </summary>
         public static void FormatGrid(this GridView view, IEnumerable<TableAdapterField> fields, params KeyValuePair<string, Dictionary<object, string>>[] formats)
         {
@@ -90,9 +91,10 @@ namespace Obberel.UI.Helpers.Extentions
             try
             {
                 if (view.Columns.Count == 0) view.PopulateColumns();
+                var columnPerField = view.Columns.Count == 0;
                 foreach (var field in fields ?? Enumerable.Empty<TableAdapterField>())
                 {
-                    var column = view.Columns[field.ColumnName];
+                    var column = view.Columns[field.ColumnName] ?? (columnPerField ? view.Columns.AddVisible(field.ColumnName) : null);
                     if (column == null) continue;
                     if (!string.IsNullOrEmpty(field.Description)) column.Caption = field.Description;
                     FormatColumn(column, field);
