@@ -1,6 +1,8 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Security.Settings;
+using Setting = ContractOne.Domain.Settings.Setting;
 using SAPbobsCOM;
+using ContractOne.Domain.Extensions;
 using static ContractOne.Domain.Extensions.ConvertionsExtensions;
 
 namespace ContractOne.Infra.DocumentsPurchases.Selects
@@ -8,8 +10,8 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
     /// <summary>
     /// Builds SQL text for purchasing documents. Every query is written with bracketed identifiers
     /// and passed through ToSQLAnsi, so one template can serve both supported database engines. The
-    /// only engine-specific pieces are the boolean literals picked with Runtime.IsHana and the date
-    /// conversion from ToDate.
+    /// only engine-specific pieces are the boolean literals picked with Runtime.IsHana; ToDate's date
+    /// conversion reads alike on both.
     /// </summary>
     public static class SQLDocumentsSap92
     {

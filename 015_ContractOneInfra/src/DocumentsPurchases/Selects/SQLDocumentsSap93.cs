@@ -1,6 +1,7 @@
 using ContractOne.Domain;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Security.Settings;
+using Setting = ContractOne.Domain.Settings.Setting;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
