@@ -510,25 +510,19 @@ namespace ContractOne.Web{
             services.AddScoped<IAdditionalExpenseRepository,AdditionalExpenseRepository>();
             services.AddScoped<IAlternativeNumberContractRepository,AlternativeNumberContractRepository>();
             services.AddScoped<IObjectTypeDocumentRepository,ObjectTypeDocumentRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IContractLineRepository,ContractLineRepository>();
-#endif
+            services.AddScoped<IContractLineRepository,ContractOne.Infra.Contracts.ContractLines.ContractLineRepository>();
             services.AddScoped<IContractAdditiveRepository,ContractAdditiveRepository>();
             services.AddScoped<IContractTaxRepository,ContractTaxRepository>();
             services.AddScoped<IContractDiscountRepository,ContractDiscountRepository>();
             services.AddScoped<IContractDocumentRepository,ContractOne.Infra.Contracts.ContractDocuments.ContractDocumentRepository>();
             services.AddScoped<IContractDocumentAttachRepository, ContractOne.Infra.Contracts.ContractDocuments.ContractDocumentAttachRepository>();
             services.AddScoped<IContractLineDeliveryRepository,ContractLineDeliveryRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IContractRepresentativeRepository,ContractRepresentativeRepository>();
-#endif
+            services.AddScoped<IContractRepresentativeRepository,ContractOne.Infra.Contracts.ContractRepresentatives.ContractRepresentativeRepository>();
             services.AddScoped<IContractAdditiveLineRepository,ContractAdditiveLineRepository>();
             services.AddScoped<IContractAdditiveApportionmentRepository,ContractAdditiveApportionmentRepository>();
             services.AddScoped<IContractLineBalanceRepository,ContractLineBalanceRepository>();
             services.AddScoped<ISalesPersonRepository,SalesPersonRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IInstallmentRepository,InstallmentRepository>();
-#endif
+            services.AddScoped<IInstallmentRepository,ContractOne.Infra.Contracts.ContractLines.Installments.InstallmentRepository>();
             services.AddScoped<IProductTreeRepository,ProductTreeRepository>();
             services.AddScoped<IContractLineTreeRepository, ContractLineTreeRepository>();
             services.AddScoped<IApportionmentRepository, ApportionmentRepository>();
@@ -760,10 +754,8 @@ namespace ContractOne.Web{
             services.AddScoped<  ContractOne.Domain.Services.Approvals.IApprovalPatternService,  ContractOne.Business.Approvals.ApprovalPatternService>();
             services.AddScoped< IApprovalAdditiveService,  ApprovalAdditiveService>();
             services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractOne.Domain.Contracts.ContractService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             // the contract controller's service (018 Business/Contracts/ContractService.cs)
             services.AddScoped< ContractOne.Domain.Services.Contracts.IContractService,  ContractOne.Business.Contracts.ContractService>();
-#endif
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
             services.AddScoped<  IDocumentPurchaseService,  DocumentPurchaseService>();
