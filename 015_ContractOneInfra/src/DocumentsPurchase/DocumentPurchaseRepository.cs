@@ -39,6 +39,12 @@ using ContractOne.Domain.BusinessOne.Employees;
 using ContractOne.Domain.BusinessOne.Items;
 using ContractOne.Domain.Sbo.ApprovalRequests;
 using MeasurementLine = ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine;
+using Setting = ContractOne.Domain.Settings.Setting;
+using SourceApplicationEnum = ContractOne.Domain.Contracts.SourceApplicationEnum;
+using Contract = ContractOne.Domain.Contracts.Contract;
+using Document = ContractOne.Domain.Sbo.Documents.Document;
+using ObjectType = ContractOne.Domain.Enums.ObjectType;
+using IContractDownPaymentRepository = ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository;
 
 namespace ContractOne.Infra.DocumentsPurchase;
 
@@ -158,7 +164,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
 
         _document.DocDueDate = documentPurchase.DateNeed ?? System.DateTime.Now.AddMonths(1);
         if (
-                (documentPurchase.DateNeed is not null and > System.DateTime.MinValue))
+                (documentPurchase.DateNeed > System.DateTime.MinValue))
             _document.RequriedDate = (documentPurchase.DateNeed).Value;
 
         if (!Verify.IsNullOrZero(documentPurchase.PrjCode))
@@ -187,7 +193,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
         _document.UserFields.Fields.Item("U_WorkPlanId").Value = documentPurchase.WorkPlanId;
         _document.DocumentsOwner = documentPurchase.OwnerCode;
 
-        _document.UserFields.Fields.Item("U_CreatedBy").Value = SourceApplicationEnum.ContractOne;
+        _document.UserFields.Fields.Item("U_CreatedBy").Value = SourceApplicationEnum.ContractPlus;
 
         if (!Verify.IsNullOrZero(documentPurchase.PeyMethod))
         {
@@ -283,7 +289,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
 
     private string SelectPayment(string peyMethod)
     {
-        PaymentMethods returnData = _paymentMethodsRepository.GetByDescription(peyMethod);
+        PaymentMethod returnData = _paymentMethodsRepository.GetByDescription(peyMethod);
         return returnData.PayMethCod;
     }
 
@@ -485,6 +491,15 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
         return documentTemp;
     }
 
+    /// <summary>
+    /// The measurement's purchase order: Add with the measurement's contract and its comments.
+    /// </summary>
+    public void CreateMeasurementPurchaseOrder(Measurement measurement)
+    {
+        Contract contract = Get(db => GetTable<Contract>(db, null).FirstOrDefault(c => c.Id == measurement.ContractId));
+        Add(measurement, contract, measurement.Comments);
+    }
+
     public ResultDocument Add(Measurement measurement, Contract contract, string comments)
     {
         //Controle de transacão
@@ -524,7 +539,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
             if (!contract.GroupNum.IsZeroOrNull())
                 _document.PaymentGroupCode = contract.GroupNum.To<int>();
         }
-        else if (setting.UseGroupNumFromMeasurement is not null)
+        else if (setting.UseGroupNumFromMeasurement)
         {
             _document.PaymentGroupCode = measurement.GroupNum.To<int>();
         }
@@ -535,8 +550,8 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
 
         if (setting.UseMsrDateAddAsPurchaseOrderDocDate)
         {
-            _document.DocDate = measurement.DateAdd.Value;
-            _document.TaxDate = measurement.DateAdd.Value;
+            _document.DocDate = measurement.DateAdd;
+            _document.TaxDate = measurement.DateAdd;
         }
         else
         {
@@ -550,14 +565,14 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
 
         if ((measurement.DiscPrcnt).IsNullDecimalToZero() != 0 && contract.IsAccountsForParticipation() is false)
             _document.DiscountPercent = (measurement.DiscPrcnt).To<double>();
-        _document.DocDueDate = measurement.DueDate.Value;
-        _document.RequriedDate = measurement.DateAdd.Value;
+        _document.DocDueDate = measurement.DueDate;
+        _document.RequriedDate = measurement.DateAdd;
 
         if (!ValidateFieldHelper.IsNull(measurement.Comments)) _document.Comments = measurement.Comments;
 
         _document.DocType = BoDocumentTypes.dDocument_Items;
 
-        _document.UserFields.Fields.Item("U_CreatedBy").Value = SourceApplicationEnum.ContractOne;
+        _document.UserFields.Fields.Item("U_CreatedBy").Value = SourceApplicationEnum.ContractPlus;
 
         int startIndex = 0;
         int maxComprimento = 200;
@@ -774,26 +789,28 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
 
     private decimal GetLineTotalToInvoice(MeasurementLine msrLine)
     {
-        if (msrLine.UseDiscountLine == 1)
+        if (msrLine.UseDiscountLine)
         {
-            return Math.Round(msrLine.TaxCalcBase.Value, 4);
+            return Math.Round(msrLine.TaxCalcBase, 4);
         }
         else
         {
-            return Math.Round(msrLine.TaxCalcBase.Value + msrLine.Discount.Value, 4);
+            return Math.Round(msrLine.TaxCalcBase + msrLine.Discount, 4);
         }
     }
 
     private object GetQuantityToInvoice(MeasurementLine msrLine)
     {
-        return msrLine?.IsListItemOrigins() == true
+        return msrLine?.IsListItemOrigin == true
             ? GetQuantityByLineItem(msrLine)
             : GetQuantityByLine(msrLine);
     }
 
     private decimal GetQuantityByLineItem(MeasurementLine msrLine)
     {
-        MeasurementLineItem firstOrDefault = msrLine.LineItem.FirstOrDefault();
+        // The domain's measurement line holds no item list: its first item is read from the table.
+        MeasurementLineItem firstOrDefault = Get(db => GetTable<MeasurementLineItem>(db, null)
+            .Where(i => i.MeasurementLineId == msrLine.Id).OrderBy(i => i.Id).FirstOrDefault());
         return firstOrDefault?.Quantity ?? 0;
     }
 
@@ -816,15 +833,15 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
             _docTempRepository.Add(docTemp);
 
             var validationPlace = docPurchase.ObjType == "22"
-                ? ValidationPlaceEnum.PurchaseOrderMk
-                : ValidationPlaceEnum.PurchaseRequestMk;
+                ? ValidationPlaceEnum.PurchaseOrder
+                : ValidationPlaceEnum.PurchaseRequisition;
 
             _userValidationService.ExecuteValidation(validationPlace, docTemp.ProcessId, TransactionType.Add);
         }
 
         List<int> modelsId = new List<int>();
 
-        if (setting.EnableScriptApproval is not null)
+        if (setting.EnableScriptApproval)
         {
             if (setting.EnableScriptApproval.Equals(true))
             {
@@ -897,7 +914,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
             {
                 throw new SapDIException(MessageService.Message(MessageSystem.QueryApprovalRequest));
             }
-            else if (flag == ConstEnum.N.To<string>())
+            else if (flag == ((char)ConstEnum.No).ToString())
             {
                 SaveDraftToDocumentIfAutorized(doc, (ObjectType)doc.ObjType.To<int>());
             }
@@ -1647,7 +1664,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     {
         List<PurchaseInvoiceDownPayments> downPayments = new List<PurchaseInvoiceDownPayments>();
         string safeCardCode = cardCode?.Replace("'", "''");
-        string queryString = $"SELECT * FROM {GetTableDocument((int)ObjectType.oPurchaseDownPayments)} WHERE [CardCode] = '{safeCardCode}' AND [DocStatus] = '{DocStatus.Closed.GetEnumDescription()}'".ToSQLAnsi();
+        string queryString = $"SELECT * FROM {GetTableDocument((int)ObjectType.oPurchaseDownPayments)} WHERE [CardCode] = '{safeCardCode}' AND [DocStatus] = '{((char)DocStatus.Close).ToString()}'".ToSQLAnsi();
 
         var result = Get(db => db.Query<PurchaseInvoiceDownPayments>(queryString).ToList());
 
@@ -1731,7 +1748,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
         return Get(db =>
         {
             var modelApproval = db.Query<string>(query).FirstOrDefault();
-            if (modelApproval == null) return ConstEnum.N.ToString();
+            if (modelApproval == null) return ((char)ConstEnum.No).ToString();
             return modelApproval;
         });
     }
