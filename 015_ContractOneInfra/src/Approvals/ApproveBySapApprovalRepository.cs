@@ -37,12 +37,12 @@ public class ApproveBySapApprovalRepository : BaseRepository<object>, IApproveBy
 
         Execute(db =>
         {
-            // Every parameter row for the document's model is switched to ERP approval and ERP
-            // notification together.
-            db.Update<IV_C1_APP_PARAM>()
-                .Set(y => y.U_IsSboApp, c => true)
-                .Set(y => y.U_IsSboAppNotification, c => true)
-                .Where(x => x.U_ModelId == document.ModelId)
+            // Every parameter row for the document's model (the approval template its request
+            // runs, looked up above) is switched to ERP approval and ERP notification together.
+            db.GetTable<IV_C1_APP_PARAM>()
+                .Where(x => x.U_ModelId == _wtdCodeOWDD)
+                .Set(y => y.U_IsSboApp, true)
+                .Set(y => y.U_IsSboAppNotification, true)
                 .Update();
         });
 
