@@ -34,11 +34,13 @@ namespace ContractOne.Infra.Projects
     {
         private ICompanySourceRepository _companySourceRepository = companySourceRepository;
         private ISettingRepository _settingRepository = settingRepository;
+        private int? _dimensionRubricas;
         /// <summary>
-        /// Read once at construction, so a later change to the project dimension setting only takes
+        /// Read once, on first use (not at construction: the web API builds every repository before
+        /// the mappings exist), so a later change to the project dimension setting only takes
         /// effect for new repository instances.
         /// </summary>
-        public readonly int DIMENSION_RUBRICAS = settingRepository.GetSetting().DimensionProject;
+        public int DIMENSION_RUBRICAS => _dimensionRubricas ??= _settingRepository.GetSetting().DimensionProject;
         private readonly SboCompany _sboCompany = sboCompany;
 
         public void Add(Project project)
