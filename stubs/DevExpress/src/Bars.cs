@@ -290,10 +290,12 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A context menu of bar items; ShowPopup shows it as a ContextMenuStrip.</summary>
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
         ContextMenuStrip strip;
         public PopupMenu() { }
+        public void BeginInit() { }
+        public void EndInit() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
         public PopupMenu(BarManager manager) { Manager = manager; }
         public BarManager Manager { get; set; }
