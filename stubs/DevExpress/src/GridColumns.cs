@@ -75,7 +75,9 @@ namespace DevExpress.XtraGrid.Columns
         public int MaxWidth { get; set; }
         public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
         public RepositoryItem ColumnEdit { get => columnEdit; set { columnEdit = value; Changed(); } }
-        public RepositoryItem RealColumnEdit => columnEdit;
+        /// <summary>The column's editor, or (none set) the plain text editor the grid edits it with.</summary>
+        public RepositoryItem RealColumnEdit => columnEdit ?? (defaultEdit ??= new RepositoryItemTextEdit());
+        RepositoryItem defaultEdit;
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
