@@ -70,7 +70,15 @@ public class SettingRepository : BaseRepository<Setting>, ISettingRepository
 
     protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder)
     {
-        fluentMappingBuilder.Entity<Setting>().HasTableName(TableName);
+        // The display names and company flags are filled from other tables, as 015's mapping of the same entity says.
+        fluentMappingBuilder.Entity<Setting>().HasTableName(TableName)
+            .Ignore(x => x.CustomerUsageName, -1)
+            .Ignore(x => x.GuaranteeTaxDefaultName, -1)
+            .Ignore(x => x.UsageOfFreightName, -1)
+            .Ignore(x => x.FreightItemName, -1)
+            .Ignore(x => x.SupplierUsageName, -1)
+            .Ignore(x => x.SapMultiBranchEnabled, -1)
+            .Ignore(x => x.IsBrCompany, -1);
         fluentMappingBuilder.Entity<SettingRow>().HasTableName(TableName);
     }
 }
