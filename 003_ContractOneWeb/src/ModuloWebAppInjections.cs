@@ -580,9 +580,7 @@ namespace ContractOne.Web{
             services.AddScoped<IUserValidationRepository,UserValidationRepository>();
             services.AddScoped<IQuotationSupplyAttachRepository,QuotationSupplyAttachRepository>();
             services.AddScoped<IDefaultReasonRepository,ContractOne.Infra.Settings.DefaultReasons.DefaultReasonRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IContractDownPaymentRepository,ContractDownPaymentRepository>();
-#endif
+            services.AddScoped<ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository,ContractOne.Infra.Contracts.ContractDownPayments.ContractDownPaymentRepository>();
             services.AddScoped<IAccountRepository,AccountRepository>();
             services.AddScoped<IBudgetRepository,BudgetRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
