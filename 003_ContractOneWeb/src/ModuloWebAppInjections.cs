@@ -274,13 +274,9 @@ using ContractOne.Infra.Contracts.ContractLines.Apportionments;
 using ContractOne.Infra.Contracts.ContractLines.ContractLineBalances;
 using ContractOne.Infra.Contracts.ContractLines.ContractLineItems;
 using ContractOne.Infra.Contracts.ContractLines.ContractLineTrees;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Contracts.ContractLines.Installments;
-#endif
 using ContractOne.Infra.Contracts.ContractModifications;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Contracts.ContractRepresentatives;
-#endif
 using ContractOne.Infra.Contracts.ContractsStatus;
 using ContractOne.Infra.Contracts.ContractTaxs;
 using ContractOne.Infra.Contracts.ContractTypes;
@@ -296,6 +292,7 @@ using ContractOne.Infra.Data.UserDataDefinitions;
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.DocumentsPurchase;
 #endif
+using ContractOne.Infra.DocumentsNumberings;
 using ContractOne.Infra.FiscalModels;
 using ContractOne.Infra.FiscalNumbers;
 using ContractOne.Infra.FiscalUsages;
@@ -303,10 +300,8 @@ using ContractOne.Infra.Importations;
 using ContractOne.Infra.Measurements;
 using ContractOne.Infra.PaymentTerms;
 using ContractOne.Infra.PeaplePersons;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.Projects;
 using ContractOne.Infra.PurchaseInvoices;
-#endif
 using ContractOne.Infra.PurchaseOrders;
 using ContractOne.Infra.Quotations;
 using ContractOne.Infra.RequestPurchases;
@@ -428,9 +423,7 @@ namespace ContractOne.Web{
             services.AddScoped<ICompanySourceRepository,ContractOne.Infra.Company.CompanySourceRepository>();
             services.AddScoped<IItemRepository,ContractOne.Infra.BusinessOne.Items.ItemRepository>();
             services.AddScoped<ICenterCostsCodeRepository,ContractOne.Infra.BusinessOne.CenterCosts.CenterCostsCodeRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IProjectRepository,ProjectRepository>();
-#endif
             services.AddScoped<IMeasurementUnitRepository,MeasurementUnitRepository>();
             services.AddScoped<IMeasurementUnitGroupRepository,MeasurementUnitGroupRepository>();
             services.AddScoped<ILengthMeasureRepository,LengthMeasureRepository>();
@@ -461,10 +454,8 @@ namespace ContractOne.Web{
             services.AddScoped<IFiscalModelRepository,FiscalModelRepository>();
             services.AddScoped<IFiscalNumberRepository,FiscalNumberRepository>();
             services.AddScoped<IFiscalUsageRepository,FiscalUsageRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IDocumentsNumberingRepository,DocumentsNumberingsRepository>();
             services.AddScoped<IApproveBySapApprovalRepository,ApproveBySapApprovalRepository>();
-#endif
             services.AddScoped<IAllowedMarketingDocumentsRepository,AllowedMarketingDocumentsRepository>();
             services.AddScoped<ICompanyDataBaseRepository,CompanyDataBaseRepository>();
             services.AddScoped<IClassificationRepository, ContractOne.Infra.Classifications.ClassificationRepository>();
@@ -583,9 +574,7 @@ namespace ContractOne.Web{
             services.AddScoped<ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository,ContractOne.Infra.Contracts.ContractDownPayments.ContractDownPaymentRepository>();
             services.AddScoped<IAccountRepository,AccountRepository>();
             services.AddScoped<IBudgetRepository,BudgetRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IPurchaseInvoiceRepository,PurchaseInvoiceRepository>();
-#endif
             services.AddScoped<IMeasurementQuerysRepository,MeasurementQuerysRepository>();
             services.AddScoped<IContractAdditiveHistRepository,ContractAdditiveHistRepository>();
             services.AddScoped<IAdditiveLineSaleRepRangeRepository, AdditiveLineSaleRepRangeRepository>();
@@ -597,9 +586,7 @@ namespace ContractOne.Web{
             services.AddScoped<ContractOne.Domain.Contracts.IDisagreementContractRepository,ContractOne.Infra.Contracts.DisagreementContractRepository>();
             services.AddScoped<IUndertakingProductRepository,UndertakingProductRepository>();
             services.AddScoped<IDisagreementContractLineRepository,DisagreementContractLineRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IContractProductRepository,ContractProductRepository>();
-#endif
             services.AddScoped<IContractGuaranteePaymentSequenceRepository,ContractGuaranteePaymentSequenceRepository>();
             services.AddScoped<IContractGuaranteePaymentRepository,ContractGuaranteePaymentRepository>();
             services.AddScoped<IContractAdditiveMultipleAdjustmentRepository, ContractAdditiveMultipleAdjustmentRepository>();
@@ -636,9 +623,7 @@ namespace ContractOne.Web{
             services.AddScoped<IContractModificationLineRepository,ContractOne.Infra.Contracts.ContractModifications.ContractModificationLineRepository>();
             services.AddScoped<IPaymentTermRepository,PaymentTermsRepository>();
             services.AddScoped<IMeasurementApportionmentLineRepository,MeasurementApportionmentLineRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IMeasurementApportionmentRepository,MeasurementApportionmentRepository>();
-#endif
             services.AddScoped<IContractDownPaymentDocumentRepository,ContractDownPaymentDocumentRepository>();
             services.AddScoped<IContractDownPaymentDocumentAttachRepository,ContractDownPaymentDocumentAttachRepository>();
             // IDimensionRepository is also registered above, so this later entry is the one
