@@ -455,7 +455,7 @@ namespace ContractOne.Tests.Domain.Billings
             BillingService sut = _sut;
             // A provisioned invoice is still blocked while a sales order is linked to it.
             Billing faturamento = ConfiguraFaturamento(
-                BillingStatusEnum.ProvisionedInvoice,
+                BillingStatusEnum.PaymentProvisioned,
                 CodigoPedido);
 
             InvoiceModificationNotAllowedException result =
@@ -505,7 +505,16 @@ namespace ContractOne.Tests.Domain.Billings
         }
 
         /// <summary>
-        /// Each split is built in the InvoiceProcessing status, so it is accepted for billing
+        /// A blocked change leaves the invoice's original document number and never updates it.
+        /// </summary>
+        private void VerificaAlteracaoBloqueada(Billing faturamento)
+        {
+            Assert.That(faturamento.DocEntry, Is.EqualTo(CodigoNotaOriginal));
+            _repository.Verify(repository => repository.Update(It.IsAny<Billing>()), Times.Never);
+        }
+
+        /// <summary>
+        /// Each split is built in the BillingAllowed status, so it is accepted for billing
         /// unless a test changes the status. Its totals match the single-split constants.
         /// </summary>
         private static MeasurementApportionment CriaRateio(int codigo)
@@ -526,7 +535,7 @@ namespace ContractOne.Tests.Domain.Billings
                 DocTotal = TotalDocumento,
                 DiscTotal = DescontoLinhas,
                 HeaderDisc = DescontoCabecalho,
-                StatusEnum = MeasurementApportionmentStatusEnum.InvoiceProcessing
+                StatusEnum = MeasurementApportionmentStatusEnum.BillingAllowed
             };
         }
     }

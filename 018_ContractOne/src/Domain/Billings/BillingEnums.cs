@@ -24,15 +24,15 @@ public enum BillingStatusEnum
     WaitingBilling = 1,
 
     /// <summary>
-    /// Faturamento cancelado.
-    /// </summary>
-    [Description("Cancelado")]
-    PaymentProvisioned = 5,
-
-    /// <summary>
     /// Faturamento provisionado.
     /// </summary>
     [Description("Pagamento Provisionado")]
+    PaymentProvisioned = 5,
+
+    /// <summary>
+    /// Faturamento cancelado.
+    /// </summary>
+    [Description("Cancelado")]
     Canceled = 6,
 }
 

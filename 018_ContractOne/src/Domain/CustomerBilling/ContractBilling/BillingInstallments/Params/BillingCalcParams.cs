@@ -57,10 +57,11 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments
         public class BillingCalcParamsBuilder : IBillingCalcParamsBuilder
         {
             private BillingCalcParams _params = new BillingCalcParams();
-            public IBillingCalcParams Build()
+            public BillingCalcParams Build()
             {
                 return _params;
             }
+            IBillingCalcParams IBillingCalcParamsBuilder.Build() => Build();
             public IBillingCalcParamsBuilder SetDatesFromBillCalc(bool useDatesFromBillCalc)
             {
                 _params.UseDatesFromBillCalc = useDatesFromBillCalc;
