@@ -175,6 +175,8 @@ public static class Linq2DbModule
     services.AddScoped<ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineRepository, MeasurementLineRepository>();
     services.AddScoped<ContractOne.Domain.Measurements.MeasurementDownPayments.IMeasurementDownPaymentRepository, MeasurementDownPaymentRepository>();
     services.AddScoped<ContractOne.Domain.Measurements.MeasurementLines.MeasurementLineTaxes.IMeasurementLineTaxRepository, MeasurementLineTaxRepository>();
+    // The same class serves the domain's older copy of the interface (the standard billing's invoice by document takes it).
+    services.AddScoped<ContractOne.Domain.Measurements.IMeasurementLineTaxRepository, MeasurementLineTaxRepository>();
     services.AddScoped<ContractOne.Domain.Measurements.MeasurementHists.IMeasurementHistRepository, MeasurementHistRepository>();
   }
 

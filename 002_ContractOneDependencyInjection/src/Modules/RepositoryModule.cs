@@ -185,6 +185,9 @@ namespace ContractOne.DependencyInjection.Modules
             services.AddScoped<ISignProviderIntegrationApprovalRepository, SignProviderIntegrationApprovalRepository>();
             services.AddScoped<ISignProviderRepository, SignProviderRepository>();
             services.AddScoped<ISignProviderRequestRepository, SignProviderRequestRepository>();
+            // The provider's integration is DocuSign's, as the add-on's sign-provider screen and the services' DocuSign
+            // approval pair them (the PlugSign repository is the services' other pairing, built by hand there).
+            services.AddScoped<ISignProviderIntegrationRepository, ContractOne.Integration.DocuSign.SignProviderDocuSignRepository>();
             services.AddScoped<ITypeDocumentRepository, TypeDocumentRepository>();
             services.AddScoped<ISettingRepository, SettingRepository>();
             services.AddScoped<ICompanySourceRepository, CompanySourceRepository>();

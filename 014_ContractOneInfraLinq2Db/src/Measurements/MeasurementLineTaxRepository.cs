@@ -10,10 +10,10 @@ using System.Linq;
 namespace ContractOne.Infra.Linq2Db.Measurements
 {
     /// <summary>
-    /// Read-only access to the taxes of a measurement line; adding and updating go through the base
-    /// repository.
+    /// The taxes of a measurement line, for both copies of the repository interface (the domain's
+    /// in ContractOne.Domain.Measurements also adds, updates, removes and reads by key).
     /// </summary>
-    public class MeasurementLineTaxRepository : BaseRepository<MeasurementLineTax>, IMeasurementLineTaxRepository
+    public class MeasurementLineTaxRepository : BaseRepository<MeasurementLineTax>, IMeasurementLineTaxRepository, ContractOne.Domain.Measurements.IMeasurementLineTaxRepository
     {
         private readonly ILoggedCompany _loggedCompany;
         public MeasurementLineTaxRepository(ITransactionControl transactionControl, IMappingCache mappingCache, ILoggedCompany loggedCompany) : base(transactionControl, mappingCache)
@@ -32,6 +32,26 @@ namespace ContractOne.Infra.Linq2Db.Measurements
                 // company's database.
                 return GetTable<MeasurementLineTax>(db).Where(MeasurementLineTaxFilter.GetbyMeasurementLineId(measurementLineId)).ToList();
             });
+        }
+
+        public void Add(MeasurementLineTax measurementLineTax)
+        {
+            Add(_loggedCompany.CompanyDb, measurementLineTax);
+        }
+
+        public void Update(MeasurementLineTax measurementLineTax)
+        {
+            Update(_loggedCompany.CompanyDb, measurementLineTax);
+        }
+
+        public void Remove(MeasurementLineTax measurementLineTax)
+        {
+            Remove(_loggedCompany.CompanyDb, measurementLineTax);
+        }
+
+        public MeasurementLineTax GetByKey(int id)
+        {
+            return GetSimpleBy(_loggedCompany.CompanyDb, x => x.Id == id);
         }
 
         protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder)
