@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
+using ContractOne.Domain.Security.Exeptions;
 
 namespace ContractOne.Domain;
 
@@ -68,23 +70,37 @@ public class CryptoHelper
         if (string.IsNullOrEmpty(cipherText))
             return string.Empty;
         
-        byte[] iv = new byte[16];  // O vetor de inicialização (IV) para o modo CBC.
-        byte[] cipherBytes = Convert.FromBase64String(cipherText);
-
-        using (Aes aesAlg = Aes.Create())
+        try
         {
-            aesAlg.Key = Encoding.UTF8.GetBytes(_secretKey);  // A chave de criptografia.
-            aesAlg.IV = iv;  // O IV para descriptografia.
+            byte[] iv = new byte[16];  // O vetor de inicialização (IV) para o modo CBC.
+            byte[] cipherBytes = Convert.FromBase64String(cipherText);
 
-            var decryptor = aesAlg.CreateDecryptor(aesAlg.Key, aesAlg.IV);
-
-            using (var msDecrypt = new MemoryStream(cipherBytes))
-            using (var csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
-            using (var srDecrypt = new StreamReader(csDecrypt))
+            using (Aes aesAlg = Aes.Create())
             {
-                return srDecrypt.ReadToEnd();
+                aesAlg.Key = Encoding.UTF8.GetBytes(_secretKey);  // A chave de criptografia.
+                aesAlg.IV = iv;  // O IV para descriptografia.
+
+                var decryptor = aesAlg.CreateDecryptor(aesAlg.Key, aesAlg.IV);
+
+                using (var msDecrypt = new MemoryStream(cipherBytes))
+                using (var csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
+                using (var srDecrypt = new StreamReader(csDecrypt))
+                {
+                    return srDecrypt.ReadToEnd();
+                }
             }
         }
+        catch (Exception)
+        {
+            // Texto que não é Base64 ou não foi criptografado com esta chave.
+            throw new PasswordIsNotBase64Exception();
+        }
+    }
+
+    public static bool IsItBase64(string input)
+    {
+        Regex base64Regex = new Regex(@"^([A-Za-z0-9+/]{4})*([A-Za-z0-9+/]{3}=|[A-Za-z0-9+/]{2}==)?$");
+        return base64Regex.IsMatch(input);
     }
 
 }

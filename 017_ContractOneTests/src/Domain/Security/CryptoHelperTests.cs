@@ -1,5 +1,6 @@
 using System;
-using ContractOne.Domain.Security;
+using ContractOne.Domain;
+using ContractOne.Domain.Security.Exeptions;
 using NUnit.Framework;
 
 namespace ContractOne.Tests.Domain.Security;

@@ -4,6 +4,7 @@ using System.Text.Json;
 using ContractOne.Common.Verifications;
 using ContractOne.Domain.Settings;
 using ContractOne.DI.Settings;
+using Setting = ContractOne.DI.Settings.Setting;
 
 using NUnit.Framework;
 

@@ -1,3 +1,4 @@
+using ContractOne.Domain.Security.Exceptions;
 using NUnit.Framework;
 
 namespace ContractOne.Tests.Domain.Security.Exceptions;

@@ -1,3 +1,4 @@
+using ContractOne.Domain.Security.Exeptions;
 using System;
 using NUnit.Framework;
 
