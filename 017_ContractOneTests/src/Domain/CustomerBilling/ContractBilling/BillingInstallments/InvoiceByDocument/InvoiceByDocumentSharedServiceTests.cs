@@ -112,7 +112,7 @@ public partial class InvoiceByDocumentSharedServiceTests
             document: CriaPedidoParaCabecalho(),
             billing: billing,
             setting: new Setting(),
-            billingBranchId: 9,
+            bplId: 9,
             contract: new Contract());
 
         Assert.That(resultado.BoObjectTypesEnum, Is.EqualTo(eDocObjectType.oInvoices));
@@ -151,13 +151,13 @@ public partial class InvoiceByDocumentSharedServiceTests
             document: CriaPedidoParaCabecalho(),
             billing: billing,
             setting: setting,
-            billingBranchId: 9,
+            bplId: 9,
             contract: new Contract());
 
         // With UseGroupNumFromMeasurement on, the due date is expected to stay unset instead of
         // being copied from the order, so the payment terms can decide it.
         Assert.That(resultado.DocDueDate, Is.EqualTo(default(DateTime)));
-        // UseTaxLogon takes the branch assignment away from the caller's billingBranchId, so 9
+        // UseTaxLogon takes the branch assignment away from the caller's bplId, so 9
         // must not reach the invoice.
         Assert.That(resultado.BPL_IDAssignedToInvoice, Is.Not.EqualTo(9));
         // FutureDeliveyInvoice on the billing turns the invoice into a reserve invoice.
@@ -192,6 +192,52 @@ public partial class InvoiceByDocumentSharedServiceTests
         var campo = new Mock<SAPbobsCOM.Field>();
         campo.SetupGet(c => c.Value).Returns(valor);
         return campo.Object;
+    }
+
+    /// <summary>
+    /// Builds an order whose Lines cursor moves with SetCurrentLine, as the DI API's does: every
+    /// read of a line, its user fields, serial numbers and batches answers for the current line.
+    /// </summary>
+    private static SAPbobsCOM.IDocuments CriaPedidoComLinhas(LinhaPedido[] linhas)
+    {
+        var atual = 0;
+        var lines = new Mock<SAPbobsCOM.Document_Lines>();
+        lines.SetupGet(l => l.Count).Returns(linhas.Length);
+        lines.Setup(l => l.SetCurrentLine(It.IsAny<int>())).Callback<int>(i => atual = i);
+        lines.SetupGet(l => l.DocEntry).Returns(() => linhas[atual].DocEntry);
+        lines.SetupGet(l => l.LineNum).Returns(() => linhas[atual].LineNum);
+        lines.SetupGet(l => l.ItemCode).Returns(() => linhas[atual].ItemCode);
+        lines.SetupGet(l => l.Quantity).Returns(() => linhas[atual].Quantity);
+        lines.SetupGet(l => l.Price).Returns(() => linhas[atual].Price);
+        lines.SetupGet(l => l.DiscountPercent).Returns(() => linhas[atual].DiscountPercent);
+        lines.SetupGet(l => l.Usage).Returns(() => linhas[atual].Usage);
+
+        var campos = new Mock<SAPbobsCOM.Fields>();
+        campos.Setup(f => f.Item("U_MeasurementLineId")).Returns(() => CriaCampo(linhas[atual].MeasurementLineId));
+        campos.Setup(f => f.Item("U_ContractLineId")).Returns(() => CriaCampo(linhas[atual].ContractLineId));
+        var userFields = new Mock<SAPbobsCOM.UserFields>();
+        userFields.SetupGet(u => u.Fields).Returns(campos.Object);
+        lines.SetupGet(l => l.UserFields).Returns(userFields.Object);
+
+        var serie = 0;
+        var series = new Mock<SAPbobsCOM.SerialNumbers>();
+        series.SetupGet(s => s.Count).Returns(() => linhas[atual].Series.Length);
+        series.Setup(s => s.SetCurrentLine(It.IsAny<int>())).Callback<int>(i => serie = i);
+        series.SetupGet(s => s.SystemSerialNumber).Returns(() => linhas[atual].Series[serie].lineNum);
+        series.SetupGet(s => s.InternalSerialNumber).Returns(() => linhas[atual].Series[serie].serialNumber);
+        lines.SetupGet(l => l.SerialNumbers).Returns(series.Object);
+
+        var lote = 0;
+        var lotes = new Mock<SAPbobsCOM.DiBatchNumbers>();
+        lotes.SetupGet(b => b.Count).Returns(() => linhas[atual].Lotes.Length);
+        lotes.Setup(b => b.SetCurrentLine(It.IsAny<int>())).Callback<int>(i => lote = i);
+        lotes.SetupGet(b => b.BatchNumber).Returns(() => linhas[atual].Lotes[lote].batchNumber);
+        lotes.SetupGet(b => b.Quantity).Returns(() => linhas[atual].Lotes[lote].quantity);
+        lines.SetupGet(l => l.BatchNumbers).Returns(lotes.Object);
+
+        var pedido = new Mock<SAPbobsCOM.IDocuments>();
+        pedido.SetupGet(d => d.Lines).Returns(lines.Object);
+        return pedido.Object;
     }
 
     [Test]
@@ -285,8 +331,8 @@ public partial class InvoiceByDocumentSharedServiceTests
         {
             Lines =
             [
-                new BillingLine { MeasurementId = 10, BillingTypeEnum = BillingTypeEnum.MeasuredLinearMeasurement },
-                new BillingLine { MeasurementId = 10, BillingTypeEnum = BillingTypeEnum.MeasuredLinearMeasurement }
+                new BillingLine { MeasurementId = 10, BillingTypeEnum = BillingTypeEnum.Measurement },
+                new BillingLine { MeasurementId = 10, BillingTypeEnum = BillingTypeEnum.Measurement }
             ]
         };
 
@@ -318,7 +364,7 @@ public partial class InvoiceByDocumentSharedServiceTests
         {
             Lines =
             [
-                new BillingLine { MeasurementId = 10, BillingTypeEnum = BillingTypeEnum.EstimatedMeasurement }
+                new BillingLine { MeasurementId = 10, BillingTypeEnum = BillingTypeEnum.Installment }
             ]
         };
         var contractBilling = CriaSut();
