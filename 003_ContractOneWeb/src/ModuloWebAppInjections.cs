@@ -289,9 +289,7 @@ using ContractOne.Infra.Contracts.ObjectTypeDocuments;
 using ContractOne.Infra.Contracts.Readjustments;
 using ContractOne.Infra.Contracts.RecurrenceTypes;
 using ContractOne.Infra.Data.UserDataDefinitions;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
 using ContractOne.Infra.DocumentsPurchase;
-#endif
 using ContractOne.Infra.DocumentsNumberings;
 using ContractOne.Infra.FiscalModels;
 using ContractOne.Infra.FiscalNumbers;
@@ -416,9 +414,7 @@ namespace ContractOne.Web{
             services.AddScoped<IConnectionControl,ConnectionControl>();
             services.AddScoped<IAdministrationRepository,AdministrationRepository>();
             services.AddScoped<ContractOne.Domain.Security.Settings.ISettingRepository,ContractOne.Infra.Security.Settings.SettingRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IDocumentPurchaseRepository,DocumentPurchaseRepository>();
-#endif
             services.AddScoped<IDimensionRepository,DimensionRepository>();
             services.AddScoped<ICompanySourceRepository,ContractOne.Infra.Company.CompanySourceRepository>();
             services.AddScoped<IItemRepository,ContractOne.Infra.BusinessOne.Items.ItemRepository>();
@@ -441,9 +437,7 @@ namespace ContractOne.Web{
             services.AddScoped<IUserSettingsRepository,UserSettingsRepository>();
             services.AddScoped<IBudgetWorkRepository,BudgetWorkRepository>();
             services.AddScoped<IWorkPlanRepository,WorkPlanRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
             services.AddScoped<IArchiveRepository,ArchiveRepository>();
-#endif
             services.AddScoped<IScriptApprovalRepository,ScriptApprovalRepository>();
             services.AddScoped<IApprovalSboRepository,ApprovalRepository>();
             services.AddScoped<IScriptApprovalQuery,ScriptApprovalQuery>();

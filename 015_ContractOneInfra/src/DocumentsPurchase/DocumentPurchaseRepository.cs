@@ -1085,7 +1085,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
         {
             string stringQuery = string.Empty;
             stringQuery = _archiveRepository.GetDocumentArquive(id);
-            var result = db.Query<Archive>(stringQuery.ToSQLAnsi()).ToList();
+            var result = db.Query<Archive>(stringQuery.ToSQLAnsi(), new DataParameter("measurementId", id)).ToList();
 
             return result;
         });
