@@ -80,8 +80,9 @@ public class ReleaseOrderSlServiceTests
     }
 
     /// <summary>
-    /// Runs both when the linked sales order lookup finds the order and when it returns zero. The
-    /// same payload store and history entry are expected in both cases.
+    /// Runs both when the added order is read back and when it is not. An order that cannot be read
+    /// back after the add is an error: its history entry and payload are stored and the error goes
+    /// on to the caller.
     /// </summary>
     [TestCase(false)]
     [TestCase(true)]
@@ -98,32 +99,19 @@ public class ReleaseOrderSlServiceTests
             DocEntry = DocumentoCriadoId
         };
 
-        // The invoice lookup by integration key returns an existing entry in this test too. The
-        // verifications below then only hold if the service still builds and sends a new document
-        // in this path.
+        // No order carries the integration key yet and the apportionment holds no order, so the
+        // service must build and send a new one.
         _documentServiceMock
             .Setup(s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(
                 credentials,
-                ServiceLayerPathEntities.Invoices,
+                ServiceLayerPathEntities.Orders,
                 ChaveIntegracao,
-                DocumentSboTypeEnum.Invoice))
-            .ReturnsAsync(DocumentoExistenteId);
+                DocumentSboTypeEnum.PreInvoice))
+            .ReturnsAsync(SemDocumentoSap);
 
-        // The callback changes the same Document instance that AddDocumentAsync is set up to
-        // match. It puts a line pointing at the apportionment line RateioId so the stored payload
-        // can list that line as a child key.
         _serviceLayerDocumentBuilderMock
-            .Setup(s => s.BuildDocumentForAddDocument(
-                marketing,
-                DocumentSboTypeEnum.Invoice,
-                ServiceLayerPathEntities.Invoices,
-                It.IsAny<PayloadStorageConfig>()))
-            .Callback<IMarketingDocument, DocumentSboTypeEnum, ServiceLayerPathEntities, PayloadStorageConfig?>(
-                (_, _, _, ps) =>
-                {
-                    document.DocEntry = SemDocumentoSap;
-                    document.DocumentLines.Add(new DocumentLine { MarketingDocumentLine = new MarketingDocumentLine { Id = RateioId } });
-                });
+            .Setup(s => s.CreateDocument(marketing, ServiceLayerPathEntities.Orders))
+            .Returns(document);
 
         // This matches by reference to `document`. If the service sent a different Document
         // instance, the loose mock would return null instead of documentoAdicionado.
@@ -131,72 +119,44 @@ public class ReleaseOrderSlServiceTests
             .Setup(s => s.AddDocumentAsync(credentials, document))
             .ReturnsAsync(documentoAdicionado);
 
-        // The sales order entry is read from the created document's admin info. That entry then
-        // drives the order lookup and the payload LineId checked below.
-        _serviceLayerDocumentBuilderMock
-            .Setup(s => s.GetSalesOrderDocEntryFromAdminInfo(documentoAdicionado))
-            .Returns(PedidoVinculadoId);
-
         _documentServiceMock
-            .Setup(s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(
-                credentials,
-                ServiceLayerPathEntities.Orders,
-                PedidoVinculadoId,
-                DocumentSboTypeEnum.Order))
-            .ReturnsAsync(exists ? PedidoVinculadoId : SemDocumentoSap);
+            .Setup(s => s.DocumentExistAsync(credentials, ServiceLayerPathEntities.Orders, DocumentoCriadoId))
+            .ReturnsAsync(exists);
 
-        // Only the line whose MeasurementLineId equals RateioId matches the document line. The
-        // line with id 10 is there so the ChildPreKeys check shows matching rather than copying
-        // every id.
-        var measurementApportionment = new MeasurementApportionment
-        {
-            Lines = new List<MeasurementApportionmentLine>
-            {
-                new() { MeasurementLineId = 10 },
-                new() { MeasurementLineId = RateioId }
-            }
-        };
+        var measurementApportionment = new MeasurementApportionment { Id = RateioId };
 
         var sut = CriaSut();
 
-        // The finally block clears PayloadCaptureResolverContext summaries, which the service may
-        // fill during the call. Without it, state could carry over into later tests.
-        try
-        {
-            await sut.SaveDocumentAndUpdateMeasurementApportionment(
+        Task<ContractOne.Domain.TransactionNotifications.IProcessAuthorizationAlternativeReturn> Acao() =>
+            sut.SaveDocumentAndUpdateMeasurementApportionment(
                 marketing,
                 CriaPayloadStorageConfig(),
                 measurementApportionment,
                 credentials);
 
-            // The stored payload must be recorded as an "Add" against Orders, keyed by the linked
-            // sales order entry, and must include the matched apportionment line.
-            _billingInstallmentPayloadStorageServiceMock.Verify(
-                s => s.StorePayload(
-                        It.IsAny<int>(),
-                        It.Is<ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingInstallmentPayloadStorageParams>(
-                            p => p.LineId == PedidoVinculadoId &&
-                                 p.Method == "Add" &&
-                                 p.DocumentType == ServiceLayerPathEntities.Orders &&
-                                 p.ChildPreKeys.Contains(RateioId))),
-                Times.Once);
-
-            _measurementApportionmentHistPersistenceServiceMock.Verify(
-                s => s.Adicionar(It.Is<MeasurementApportionmentHist>(
-                        h => h.MeasurementApportionmentId == measurementApportionment.Id &&
-                             h.ActionType.Value == MeasurementApportionmentActionTypeEnum.Sent)),
-                Times.Once);
-        }
-        finally
+        if (exists)
         {
-            // Runs even if a verification throws, so a failing case still leaves the shared
-            // context empty.
-            PayloadCaptureResolverContext.ClearSummaries();
+            var resultado = await Acao();
+
+            Assert.That(resultado.DocEntry, Is.EqualTo(DocumentoCriadoId));
+            Assert.That(resultado.PreInvoiceStatusEnum, Is.EqualTo(PreInvoiceStatusEnum.Approved));
+            _billingInstallmentPayloadStorageServiceMock.Verify(
+                s => s.SaveFile(It.IsAny<PayloadStorageConfig>(), It.IsAny<string>(), It.IsAny<string>()),
+                Times.Never);
+            return;
         }
+
+        Assert.ThrowsAsync<ContractOne.Domain.Sbo.Documents.Exceptions.DocumentNotFoundException>(Acao);
+        _measurementApportionmentHistPersistenceServiceMock.Verify(
+            s => s.SaveHist(It.Is<SaveMeasurementApportionmentHistContext>(h => h.MeasurementApportionmentId == RateioId)),
+            Times.Once);
+        _billingInstallmentPayloadStorageServiceMock.Verify(
+            s => s.SaveFile(It.IsAny<PayloadStorageConfig>(), It.IsAny<string>(), It.IsAny<string>()),
+            Times.Once);
     }
 
     /// <summary>
-    /// When an invoice with the same integration key already exists, its entry is returned as
+    /// When an order with the same integration key already exists, its entry is returned as
     /// Approved and nothing new is posted, so releasing twice does not create a duplicate.
     /// </summary>
     [Test]
@@ -208,9 +168,9 @@ public class ReleaseOrderSlServiceTests
         _documentServiceMock
             .Setup(s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(
                 credentials,
-                ServiceLayerPathEntities.Invoices,
+                ServiceLayerPathEntities.Orders,
                 ChaveIntegracao,
-                DocumentSboTypeEnum.Invoice))
+                DocumentSboTypeEnum.PreInvoice))
             .ReturnsAsync(DocumentoExistenteId);
 
         var sut = CriaSut();
@@ -227,7 +187,7 @@ public class ReleaseOrderSlServiceTests
     }
 
     /// <summary>
-    /// When the invoice lookup finds nothing but the apportionment already holds a sales order
+    /// When the order lookup finds nothing but the apportionment already holds a sales order
     /// entry, that entry is returned and no document is added.
     /// </summary>
     [Test]
@@ -239,9 +199,9 @@ public class ReleaseOrderSlServiceTests
         _documentServiceMock
             .Setup(s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(
                 credentials,
-                ServiceLayerPathEntities.Invoices,
+                ServiceLayerPathEntities.Orders,
                 ChaveIntegracao,
-                DocumentSboTypeEnum.Invoice))
+                DocumentSboTypeEnum.PreInvoice))
             .ReturnsAsync(SemDocumentoSap);
 
         var measurementApportionment = new MeasurementApportionment

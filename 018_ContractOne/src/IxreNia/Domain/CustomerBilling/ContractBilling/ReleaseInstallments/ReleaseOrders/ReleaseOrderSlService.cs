@@ -80,9 +80,8 @@ public class ReleaseOrderSlService : IReleaseOrderSlService
 
     private async Task<int> GetExistingDocEntryAsync(IMarketingDocument marketingDocument, ServiceLayerUserCredentials serviceLayerUserCredentials)
     {
-        // The lookup uses the PreProvision type, which differs from the PreInvoice type used in
-        // the DI API path.
-        return await _documentService.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(serviceLayerUserCredentials, ServiceLayerPathEntities.Orders, marketingDocument.U_C1_IntegrationKey, DocumentSboTypeEnum.PreProvision).ConfigureAwait(false);
+        // The release orders are integrated as PreInvoice (type 3), as in the DI API path.
+        return await _documentService.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(serviceLayerUserCredentials, ServiceLayerPathEntities.Orders, marketingDocument.U_C1_IntegrationKey, DocumentSboTypeEnum.PreInvoice).ConfigureAwait(false);
     }
 
     private static string BuildFileName(IMarketingDocument marketingDocument, string extension) => $"{DocObjectType.GetName(marketingDocument.BoObjectTypesEnum)}_{DateTime.UtcNow:yyyyMMddHHmmss}.{extension}";
