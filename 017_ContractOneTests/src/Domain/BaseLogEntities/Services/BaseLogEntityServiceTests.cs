@@ -1,4 +1,3 @@
-using System.Data;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.BaseLogEntities;
 using ContractOne.Domain.BaseLogEntities.Enums;
@@ -72,18 +71,17 @@ public class BaseLogEntityServiceTests
         var sut = CriaSut();
         var contrato = new Contract();
 
-        // With an outer transaction open the service must join it; beginning, committing or
-        // rolling back here would end or undo work owned by the caller.
-        _baseLogEntityRepositoryMock.SetupGet(c => c.ExternalTransactionExists).Returns(true);
+        // The transaction belongs to the caller (ITransactionControl): the service only hands the
+        // log to the repository and never begins, commits or rolls back anything itself.
+        _baseLogEntityFactoryMock
+            .Setup(c => c.CreateLog<ContractLog, Contract>(It.IsAny<Contract>(), It.IsAny<string>(), It.IsAny<BaseLogEntityAction>()))
+            .Returns(CriaLogValido());
 
-        // No factory setup here, so CreateLog returns the mock default of null; the test still
-        // requires no exception on that path.
-        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.CreatedOrUpdated);
 
         Assert.DoesNotThrow(() => act());
-        _baseLogEntityRepositoryMock.Verify(c => c.BeginTransaction(It.IsAny<IsolationLevel>()), Times.Never);
-        _baseLogEntityRepositoryMock.Verify(c => c.CommitTransaction(), Times.Never);
-        _baseLogEntityRepositoryMock.Verify(c => c.RollbackTransaction(), Times.Never);
+        _baseLogEntityRepositoryMock.Verify(c => c.Add(It.IsAny<ContractLog>()), Times.Once);
+        _baseLogEntityRepositoryMock.VerifyNoOtherCalls();
     }
 
     /// <summary>
@@ -96,17 +94,17 @@ public class BaseLogEntityServiceTests
         var contrato = new Contract();
         var logEsperado = CriaLogValido();
 
-        // The setup matches only the connected user's name and the Create action; a different user
-        // or action yields null and the Verify on InsertLog fails.
+        // The setup matches only the connected user's name and the create-or-update action; a different user
+        // or action yields null and the Verify on Add fails.
         _baseLogEntityFactoryMock
-            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.Create))
+            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.CreatedOrUpdated))
             .Returns(logEsperado);
 
-        sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+        sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.CreatedOrUpdated);
 
         // Verifying by the same instance proves the factory's log is inserted unchanged rather
         // than rebuilt.
-        _baseLogEntityRepositoryMock.Verify(c => c.InsertLog(logEsperado), Times.Once);
+        _baseLogEntityRepositoryMock.Verify(c => c.Add(logEsperado), Times.Once);
     }
 
     /// <summary>
@@ -119,16 +117,14 @@ public class BaseLogEntityServiceTests
         var contrato = new Contract();
         var logEsperado = CriaLogValido();
 
-        _baseLogEntityRepositoryMock.SetupGet(c => c.ExternalTransactionExists).Returns(true);
         _baseLogEntityFactoryMock
-            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.Create))
+            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.CreatedOrUpdated))
             .Returns(logEsperado);
 
-        sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+        sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.CreatedOrUpdated);
 
-        _baseLogEntityRepositoryMock.Verify(c => c.BeginTransaction(It.IsAny<IsolationLevel>()), Times.Never);
-        _baseLogEntityRepositoryMock.Verify(c => c.CommitTransaction(), Times.Never);
-        _baseLogEntityRepositoryMock.Verify(c => c.RollbackTransaction(), Times.Never);
+        _baseLogEntityRepositoryMock.Verify(c => c.Add(It.IsAny<ContractLog>()), Times.Once);
+        _baseLogEntityRepositoryMock.VerifyNoOtherCalls();
     }
 
     /// <summary>
@@ -142,10 +138,10 @@ public class BaseLogEntityServiceTests
         var logEsperado = CriaLogValido();
 
         _baseLogEntityFactoryMock
-            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.Create))
+            .Setup(c => c.CreateLog<ContractLog, Contract>(contrato, NomeDeUsuario, BaseLogEntityAction.CreatedOrUpdated))
             .Returns(logEsperado);
 
-        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.CreatedOrUpdated);
 
         Assert.DoesNotThrow(() => act());
         // Exactly one read of UserName: the user comes from IConnectedUser alone, with no second
@@ -169,9 +165,9 @@ public class BaseLogEntityServiceTests
             .Setup(c => c.CreateLog<ContractLog, Contract>(It.IsAny<Contract>(), It.IsAny<string>(), It.IsAny<BaseLogEntityAction>()))
             .Returns(logEsperado);
 
-        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.Create);
+        var act = () => sut.Add<ContractLog, Contract>(contrato, BaseLogEntityAction.CreatedOrUpdated);
 
         Assert.DoesNotThrow(() => act());
-        _baseLogEntityRepositoryMock.Verify(c => c.InsertLog(logEsperado), Times.Once);
+        _baseLogEntityRepositoryMock.Verify(c => c.Add(logEsperado), Times.Once);
     }
 }

@@ -5,6 +5,7 @@ using ContractOne.Tests.Domain.Contracts.Helpers;
 using NUnit.Framework;
 using System;
 using System.Collections.Generic;
+using ContractLineNegotiation = ContractOne.Domain.Contracts.ContractLines.ContractLineNegotiations.ContractLineNegotiation;
 
 namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiations
 {
@@ -12,6 +13,22 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
     [TestFixture]
     public class ContractLineNegotiationTests
     {
+        /// <summary>
+        /// ContractLineHelper.CriaNegociacao builds the contract line's negotiation row; the rules
+        /// tested here live on the negotiation entity, which this builds with the same defaults.
+        /// </summary>
+        private static ContractLineNegotiation CriaNegociacao(int id = 1, string vigenciaInicial = "2026-01-01",
+            string vigenciaFinal = "2026-01-31", decimal negotiatedValue = 1000m,
+            ExpParamNegotiationTypeEnum negotiationType = ExpParamNegotiationTypeEnum.NegotiatedLimit) => new()
+        {
+            Id = id,
+            ContractLineId = 1,
+            EffectiveDateInitial = DateTime.Parse(vigenciaInicial),
+            EffectiveDateFinal = DateTime.Parse(vigenciaFinal),
+            NegotiatedValue = negotiatedValue,
+            NegotiationType = (int)negotiationType
+        };
+
 
         #region IsNegotiationType
         /// <summary>
@@ -27,7 +44,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
             ExpParamNegotiationTypeEnum tipo)
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31",
@@ -105,7 +122,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void Validate_NaoDeveLancarExcecao_QuandoNegociacaoForValida()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -122,7 +139,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void Validate_DeveLancarExcecao_QuandoVigenciaInicialNaoForInformada()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -140,7 +157,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void Validate_DeveLancarExcecao_QuandoVigenciaFinalNaoForInformada()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -161,7 +178,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void Validate_DeveLancarExcecao_QuandoVigenciaInicialForPosteriorAFinal()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-02-01",
                 "2026-01-31");
@@ -180,7 +197,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void Validate_DeveLancarExcecao_QuandoValorNegociadoNaoForInformado()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31",
@@ -200,7 +217,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void Validate_DeveLancarExcecao_QuandoTipoDeNegociacaoNaoForInformado()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31",
@@ -223,14 +240,14 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistOverlappedDate_NaoDeveLancarExcecao_QuandoNaoExistirIntervaloSubsequente()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-02-01",
                 "2026-02-28");
 
             var intervalos = new List<ContractLineNegotiation>
             {
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     1,
                     "2026-01-01",
                     "2026-01-31")
@@ -248,7 +265,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistOverlappedDate_NaoDeveLancarExcecao_QuandoIntervaloSubsequenteIniciarNoDiaSeguinte()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -258,7 +275,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
             var intervalos = new List<ContractLineNegotiation>
             {
                 negociacao,
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     2,
                     "2026-02-01",
                     "2026-02-28")
@@ -276,7 +293,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistOverlappedDate_DeveLancarExcecao_QuandoHouverLacunaEntreOsIntervalos()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -284,7 +301,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
             var intervalos = new List<ContractLineNegotiation>
             {
                 negociacao,
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     2,
                     "2026-02-05",
                     "2026-02-28")
@@ -305,7 +322,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistOverlappedDate_DeveLancarExcecao_QuandoIntervaloSubsequenteSobrepuserOAtual()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -313,7 +330,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
             var intervalos = new List<ContractLineNegotiation>
             {
                 negociacao,
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     2,
                     "2026-01-20",
                     "2026-02-28")
@@ -331,19 +348,19 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistOverlappedDate_DeveConsiderarOIntervaloMaisProximo_QuandoExistiremVariosSubsequentes()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
 
             var intervalos = new List<ContractLineNegotiation>
             {
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     3,
                     "2026-03-01",
                     "2026-03-31"),
                 negociacao,
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     2,
                     "2026-02-01",
                     "2026-02-28")
@@ -362,7 +379,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistDuplicateEndEffDate_NaoDeveLancarExcecao_QuandoVigenciaFinalForUnica()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -370,7 +387,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
             var intervalos = new List<ContractLineNegotiation>
             {
                 negociacao,
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     2,
                     "2026-02-01",
                     "2026-02-28")
@@ -388,7 +405,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistDuplicateEndEffDate_DeveLancarExcecao_QuandoVigenciaFinalEstiverDuplicada()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -396,7 +413,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
             var intervalos = new List<ContractLineNegotiation>
             {
                 negociacao,
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     2,
                     "2026-01-10",
                     "2026-01-31")
@@ -418,7 +435,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistDuplicateInitalEffDate_NaoDeveLancarExcecao_QuandoVigenciaInicialForUnica()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -426,7 +443,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
             var intervalos = new List<ContractLineNegotiation>
             {
                 negociacao,
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     2,
                     "2026-02-01",
                     "2026-02-28")
@@ -443,7 +460,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
         public void CheckIfExistDuplicateInitalEffDate_DeveLancarExcecao_QuandoVigenciaInicialEstiverDuplicada()
         {
             //Arrange
-            ContractLineNegotiation negociacao = ContractLineHelper.CriaNegociacao(
+            ContractLineNegotiation negociacao = CriaNegociacao(
                 1,
                 "2026-01-01",
                 "2026-01-31");
@@ -451,7 +468,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractLines.ContractLineNegotiati
             var intervalos = new List<ContractLineNegotiation>
             {
                 negociacao,
-                ContractLineHelper.CriaNegociacao(
+                CriaNegociacao(
                     2,
                     "2026-01-01",
                     "2026-02-28")
