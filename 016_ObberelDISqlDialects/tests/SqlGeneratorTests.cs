@@ -61,7 +61,7 @@ namespace Obberel.DI.Tests
         {
             var row = new SampleRow { DBName = "DB1" };
             var parent = new SampleRow { DBName = "DB1" };
-            var query = new TableQuery(row, true, "T0") { Top = 5 };
+            var query = new TableQuery(row, false, "T0") { Top = 5 };
             var parentQuery = new TableQuery(parent, false, "T1");
             query.Fields.Add(row.Collumns[SampleRow.FieldsName.Name]);
             query.Joins.Add(new Join(parentQuery, new WhereCollection(new QueryParam(row.Collumns[SampleRow.FieldsName.ParentId]) { Value1Column = new QueryParam(parent.Collumns[SampleRow.FieldsName.Id]) }), eJoinRelationShip.LeftJoin));
@@ -72,6 +72,26 @@ namespace Obberel.DI.Tests
 
             Assert.That(statment.Item1, Is.EqualTo("SELECT TOP 5 [T0].[Name] AS [Name] FROM [DB1].dbo.[IV_TEST_SampleRow] [T0] LEFT JOIN [DB1].dbo.[IV_TEST_SampleRow] [T1] ON ([T0].[ParentId] = [T1].[Id]) WHERE ([T0].[Amount] >= @p0 OR [T0].[Name] LIKE @p1)"));
             Assert.That(statment.Item2.Select(p => p.Value), Is.EqualTo(new object[] { 10m, "%a'b%" }));
+        }
+
+        [Test]
+        public void A_main_query_starts_with_its_table_fields_and_a_joined_one_adds_only_what_is_added_to_it()
+        {
+            var row = new SampleRow();
+            var parent = new SampleRow();
+            var query = new TableQuery(row, true, "T0");
+            var parentQuery = new TableQuery(parent, true, "T1");
+            query.Fields.Add(row.Collumns[SampleRow.FieldsName.Name]);
+            parentQuery.Fields.Add(new TableAdapterField(parent.Collumns[SampleRow.FieldsName.Name]) { Alias = "ParentName" });
+            query.Joins.Add(new Join(parentQuery, new WhereCollection(new QueryParam(row.Collumns[SampleRow.FieldsName.ParentId]) { Value1Column = new QueryParam(parent.Collumns[SampleRow.FieldsName.Id]) })));
+
+            var statment = new SqlGenerator(DbServerType.HANA).GetSelectStatment(query);
+
+            Assert.That(statment.Item1, Does.StartWith("SELECT \"T0\".\"Id\" AS \"Id\", \"T0\".\"Name\" AS \"Name\", \"T0\".\"Amount\" AS \"Amount\", \"T0\".\"DateAdd\" AS \"DateAdd\", \"T0\".\"Active\" AS \"Active\", \"T0\".\"ParentId\" AS \"ParentId\", \"T1\".\"Name\" AS \"ParentName\" FROM"));
+
+            query.Fields.Clear();
+            query.Fields.Add(row.Collumns[SampleRow.FieldsName.Id]);
+            Assert.That(new SqlGenerator(DbServerType.HANA).GetSelectStatment(query).Item1, Does.StartWith("SELECT \"T0\".\"Id\" AS \"Id\", \"T1\".\"Name\" AS \"ParentName\" FROM"));
         }
 
         [Test]

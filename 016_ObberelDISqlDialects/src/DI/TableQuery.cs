@@ -141,6 +141,8 @@ namespace Obberel.DI
     /// <summary>
     /// A SELECT on a TableAdapter's table: the fields (all stored fields when none is added),
     /// joins, where conditions, order, TOP and DISTINCT. SqlDialectFactory.Generator writes it.
+    /// Built with isMain true (the default), its Fields start with the table's stored fields,
+    /// which the caller extends or clears; built with false, they start empty.
     /// </summary>
     public class TableQuery
     {
@@ -163,6 +165,8 @@ namespace Obberel.DI
             IsMain = isUserTable ?? isAll ?? joinAutomatic ?? isHeader ?? withStringQuery ?? applyPermission ?? hasAliasList ?? condition ?? isMain;
             _alias = alias ?? pTableAlias ?? aliasTB ?? aliasName ?? TableName;
             ParseNullToEmptyValue = parseNullToEmpyVal;
+            if (IsMain && tableAdapter != null)
+                Fields.AddRange(_startFields = tableAdapter.TableFields);
         }
 
         public TableQuery(TableAdapter tableAdapter, bool? combineObjects, string alias = null)
@@ -180,6 +184,7 @@ namespace Obberel.DI
             _alias = query.Alias;
             ParseNullToEmptyValue = query.ParseNullToEmptyValue;
             Fields.AddRange(query.Fields);
+            _startFields = query._startFields;
             Where = new WhereCollection { Relationship = query.Where.Relationship };
             Where.AddRange(query.Where);
             Wheres.AddRange(query.Wheres);
@@ -225,6 +230,15 @@ namespace Obberel.DI
         }
 
         public TableAdapterFieldCollection Fields { get; } = new TableAdapterFieldCollection();
+
+        private List<TableAdapterField> _startFields = new List<TableAdapterField>();
+
+        /// <summary>
+        /// The fields a query joined to another adds to the select: the ones added to it, not the
+        /// table's fields it started with (while they still lead its Fields).
+        /// </summary>
+        internal IEnumerable<TableAdapterField> AddedFields =>
+            Fields.Skip(Fields.TakeWhile((f, i) => i < _startFields.Count && ReferenceEquals(f, _startFields[i])).Count());
         public WhereCollection Where { get; set; } = new WhereCollection();
         public List<WhereCollection> Wheres { get; } = new List<WhereCollection>();
         public List<Join> Joins { get; } = new List<Join>();

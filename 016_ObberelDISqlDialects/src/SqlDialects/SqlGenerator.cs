@@ -79,10 +79,11 @@ namespace Obberel.DI.SqlDialects
             var fields = new List<string>();
             foreach (var current in queries)
             {
-                var selected = current.Fields.Count == 0 && current == query && current.Table != null
-                    ? current.Table.TableFields
+                var selected = current != query ? current.AddedFields
+                    : current.Fields.Count == 0 && current.Table != null ? current.Table.TableFields
                     : current.Fields;
-                fields.AddRange(selected.Select(f => FieldSelect(queries, current, f)));
+                // A field the caller adds again to a query that started with it is read once.
+                fields.AddRange(selected.Distinct().Select(f => FieldSelect(queries, current, f)));
             }
 
             sql.Append(string.Join(", ", fields));
