@@ -1,4 +1,7 @@
+using ContractOne.Domain.Billings.BillingCalculations;
 using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.CustomerBilling.ContractBilling;
+using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.Models;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup;
@@ -127,25 +130,27 @@ public class ReleaseMeasurementAdditionalTests
             .ReturnsAsync(new ReleaseDocumentCreationContext(apportionment));
     }
 
+    private static DocumentToAllowDto CriaDocumento() => new() { DocumentToAllowId = MedicaoId, ContractId = ContratoId };
+
     /// <summary>
-    /// Both the grouped and ungrouped release paths must succeed on the same approved measurement.
+    /// Both the grouped and ungrouped release must succeed on the same approved measurement (a
+    /// measurement is always released through the group service, so both cases take one path).
     /// </summary>
     [TestCase(false)]
     [TestCase(true)]
     public async Task AllowBill_DevePersistirMedicaoERetornarSucesso_QuandoMedicaoEstiverAprovada(bool useGroup)
     {
         //arrange
-        var sut = _mocks.Criar<ReleaseMeasurementService>();
+        var sut = _mocks.CreateReleaseMeasurementService();
 
         //act
-        var resultado = await sut.AllowBill(MedicaoId, useGroup);
+        var resultado = await sut.AllowBill(null, [CriaDocumento()], new BillingCalculationProcess());
 
         //assert
         Assert.Multiple(() =>
         {
             Assert.That(resultado, Is.Not.Null);
-            Assert.That(resultado.IsSuccessful, Is.True);
-            Assert.That(resultado.IsFailure, Is.False);
+            Assert.That(resultado.HasError(), Is.False);
         });
     }
 
@@ -169,28 +174,28 @@ public class ReleaseMeasurementAdditionalTests
         switch (cenario)
         {
             case CenarioMedicaoInvalida.PendenteAprovacao:
-                _measurement.StatusEnum = MeasurementStatusEnum.Created;
+                _measurement.StatusEnum = MeasurementStatusEnum.PendingApproved;
                 break;
             case CenarioMedicaoInvalida.JaLiberada:
-                _measurement.StatusEnum = MeasurementStatusEnum.Liberated;
+                _measurement.StatusEnum = MeasurementStatusEnum.BillingAllowed;
                 break;
             // SemVencimento falls through to default: clearing DueDate leaves status Approved, so
             // the missing date alone causes the refusal.
             default:
-                _measurement.DueDate = null;
+                _measurement.DueDate = DateTime.MinValue;
                 break;
         }
 
-        var sut = _mocks.Criar<ReleaseMeasurementService>();
+        var sut = _mocks.CreateReleaseMeasurementService();
 
         //act
-        var resultado = await sut.AllowBill(MedicaoId);
+        var resultado = await sut.AllowBill(null, [CriaDocumento()], new BillingCalculationProcess());
 
         //assert
         Assert.Multiple(() =>
         {
             Assert.That(resultado, Is.Not.Null);
-            Assert.That(resultado.IsSuccessful, Is.False);
+            Assert.That(resultado.HasError(), Is.True);
         });
     }
 
@@ -208,10 +213,10 @@ public class ReleaseMeasurementAdditionalTests
                 It.IsAny<MeasurementApportionment>()))
             .ThrowsAsync(new InvalidOperationException("Falha ao lancar documento."));
 
-        var sut = _mocks.Criar<ReleaseMeasurementService>();
+        var sut = _mocks.CreateReleaseMeasurementService();
 
         //act
-        var resultado = await sut.AllowBill(MedicaoId);
+        var resultado = await sut.AllowBill(null, [CriaDocumento()], new BillingCalculationProcess());
 
         //assert
         Assert.Multiple(() =>
@@ -219,7 +224,7 @@ public class ReleaseMeasurementAdditionalTests
             // A throwing document post must come back as an unsuccessful result rather than an
             // exception out of AllowBill.
             Assert.That(resultado, Is.Not.Null);
-            Assert.That(resultado.IsSuccessful, Is.False);
+            Assert.That(resultado.HasError(), Is.True);
         });
     }
 }
