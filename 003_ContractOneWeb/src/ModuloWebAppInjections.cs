@@ -508,6 +508,8 @@ namespace ContractOne.Web{
             services.AddScoped<IContractLineBalanceRepository,ContractLineBalanceRepository>();
             services.AddScoped<ISalesPersonRepository,SalesPersonRepository>();
             services.AddScoped<IInstallmentRepository,ContractOne.Infra.Contracts.ContractLines.Installments.InstallmentRepository>();
+            // InstallmentController takes the class itself (its filter by measurement lines is not on the interface)
+            services.AddScoped<ContractOne.Infra.Contracts.ContractLines.Installments.InstallmentRepository>();
             services.AddScoped<IProductTreeRepository,ProductTreeRepository>();
             services.AddScoped<IContractLineTreeRepository, ContractLineTreeRepository>();
             services.AddScoped<IApportionmentRepository, ApportionmentRepository>();

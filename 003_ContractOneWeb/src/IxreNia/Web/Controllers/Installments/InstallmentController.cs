@@ -1,8 +1,10 @@
+using ContractOne.Domain.Billings.MeasurementApportionments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 using ContractOne.Domain.Contracts.ContractLines.Installments;
 using ContractOne.Domain.Services;
 using ContractOne.Domain.Services.Contracts;
+using ContractOne.Infra.Contracts.ContractLines.Installments;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
@@ -13,18 +15,22 @@ namespace IxreNia.Web.Controllers.Installments
     [Route("api/[controller]")]
     public class InstallmentController : ControllerBase
     {                
-        private readonly IInstallmentRepository _repository;
+        // the concrete repository: the filter of instalments of measurement lines is 015's, not the domain interface's
+        private readonly InstallmentRepository _repository;
         private readonly IReleaseInstallmentService _releaseInstallmentService;
         private readonly IBillingInstallmentService _billingInstallmentService;
         private readonly UserSession _userSession;
+        private readonly IMeasurementApportionmentRepository _measurementApportionmentRepository;
         private readonly ContractOne.Domain.Services.Contracts.IInstallmentService _iInstallmentService;
 
-        public InstallmentController(IInstallmentRepository repository,
+        public InstallmentController(InstallmentRepository repository,
             IReleaseInstallmentService releaseInstallmentService,
             IBillingInstallmentService billingInstallmentService,
             UserSession userSession,
-            ContractOne.Domain.Services.Contracts.IInstallmentService installmentService)
+            ContractOne.Domain.Services.Contracts.IInstallmentService installmentService,
+            IMeasurementApportionmentRepository measurementApportionmentRepository)
         {
+            _measurementApportionmentRepository = measurementApportionmentRepository;
             _repository = repository;
             _releaseInstallmentService = releaseInstallmentService;
             _billingInstallmentService = billingInstallmentService;
@@ -40,12 +46,14 @@ namespace IxreNia.Web.Controllers.Installments
         }
 
         [HttpPost("release")]
-        public IActionResult ReleaseInstallment([FromBody] ReleaseInstallmentRequest releaseInstallmentRequest)
+        public async Task<IActionResult> ReleaseInstallment([FromBody] ReleaseInstallmentRequest releaseInstallmentRequest)
         {
             try
             {
-                var currentUser = _userSession.GetUserClaims();
-                var result = _releaseInstallmentService.AllowBilling(releaseInstallmentRequest,currentUser.UserName);
+                // the instalments are released as the billing screen releases them, as documents of their contracts
+                var documents = _repository.GetByIds(releaseInstallmentRequest.InstallmentIds).Select(c => new DocumentToAllowDto
+                    { DocumentToAllowId = c.Id, ContractId = c.ContractId, DueDate = c.DueDate, CardCode = c.CardCode });
+                var result = await _releaseInstallmentService.AllowBilling(null, documents, false);
                 return Ok(result);
             }
             catch (Exception ex)
@@ -56,12 +64,14 @@ namespace IxreNia.Web.Controllers.Installments
         }
 
         [HttpPost("bill")]
-        public IActionResult BillInstallment([FromBody] BillInstallmentRequest billInstallmentRequest)
+        public async Task<IActionResult> BillInstallment([FromBody] BillInstallmentRequest billInstallmentRequest)
         {
             try
             {
-                var currentUser = _userSession.GetUserClaims();
-                var result = _billingInstallmentService.BillSimple(billInstallmentRequest, currentUser.UserName);
+                // the apportionments are billed as the billing screen bills them, as documents of their contracts
+                var documents = _measurementApportionmentRepository.GetByIds(billInstallmentRequest.MeasurementApportionmentIds).Select(c => new DocumentToBillDto
+                    { Id = c.Id, ContractId = c.ContractId, CardCode = c.CardCode, DueDate = c.DueDate, UsageId = c.UsageId, CompanyId = c.CompanyId });
+                var result = await _billingInstallmentService.Bill(documents, null);
                 return Ok(result);
             }
             catch (Exception ex)
