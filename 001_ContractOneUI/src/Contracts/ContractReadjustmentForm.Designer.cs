@@ -105,7 +105,6 @@ namespace ContractOne.UI.Contracts
             tabPageReadjuteds.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)dataGridReadjusteds).BeginInit();
             ((System.ComponentModel.ISupportInitialize)gridViewReadjusteds).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)panelHead).BeginInit();
             ((System.ComponentModel.ISupportInitialize)tabControl1).BeginInit();
             tabControl1.SuspendLayout();
             tabPageFilters.SuspendLayout();
@@ -175,6 +174,7 @@ namespace ContractOne.UI.Contracts
             dataGridReadjustment.Name = "dataGridReadjustment";
             dataGridReadjustment.Size = new System.Drawing.Size(1480, 253);
             dataGridReadjustment.TabIndex = 1;
+            dataGridReadjustment.ToolTipController = toolTipController1;
             dataGridReadjustment.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { gridViewReadjustment, gridView1 });
             gridViewReadjustment.DetailHeight = 379;
             gridViewReadjustment.Name = "gridViewReadjustment";
@@ -745,7 +745,6 @@ namespace ContractOne.UI.Contracts
             tabPageReadjuteds.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)dataGridReadjusteds).EndInit();
             ((System.ComponentModel.ISupportInitialize)gridViewReadjusteds).EndInit();
-            ((System.ComponentModel.ISupportInitialize)panelHead).EndInit();
             ((System.ComponentModel.ISupportInitialize)tabControl1).EndInit();
             tabControl1.ResumeLayout(false);
             tabPageFilters.ResumeLayout(false);

@@ -33,6 +33,7 @@ namespace Obberel.UI.Helpers
             _columns = columns;
             _table.Columns.Add(SelColumn, typeof(bool));
             _table.ColumnChanged += Table_ColumnChanged;
+            SetDataSource(Enumerable.Empty<TItem>());
         }
 
         /// <summary>The link records; setting it ticks the items they point at.</summary>
@@ -70,7 +71,7 @@ namespace Obberel.UI.Helpers
                 _filling = false;
             }
             _view.GridControl.DataSource = _table;
-            _view.PopulateColumns();
+            if (_view.Columns[SelColumn] == null) _view.PopulateColumns();
             _view.OptionsBehavior.Editable = true;
             foreach (DevExpress.XtraGrid.Columns.GridColumn column in _view.Columns)
                 column.OptionsColumn.AllowEdit = column.FieldName == SelColumn;

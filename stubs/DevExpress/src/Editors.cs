@@ -16,10 +16,10 @@ namespace DevExpress.XtraEditors
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
     public enum ShowNullValuePromptOptions { Default = 0, EmptyValue = 1, NullValue = 2, EditorFocused = 4, EditorReadOnly = 8 }
 
-    /// <summary>Base of the controls: look-and-feel, tool tips.</summary>
+    /// <summary>Base of the controls: look-and-feel, tool tips; a transparent back colour shows the parent.</summary>
     public class BaseControl : Control, ISupportInitialize
     {
-        public BaseControl() { }
+        public BaseControl() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public ToolTipController ToolTipController { get; set; }
         public virtual string ToolTip { get; set; } = "";

@@ -83,16 +83,19 @@ namespace Obberel.UI.Helpers.Extentions
         /// <summary>
         /// Gives each column of a field its caption (the field's description) and the format of
         /// its type; a column named in a format parameter shows the parameter's text for its code.
-        /// A grid formatted before it has columns or data gets a column per field.
+        /// A grid formatted before it has columns or data (or only unbound ones, as a tick column,
+        /// or only columns of none of the fields, as the billing lines' partner columns added first)
+        /// gets a column per field.
         /// </summary>
         public static void FormatGrid(this GridView view, IEnumerable<TableAdapterField> fields, params KeyValuePair<string, Dictionary<object, string>>[] formats)
         {
             view.BeginUpdate();
             try
             {
+                fields = (fields ?? Enumerable.Empty<TableAdapterField>()).ToList();
                 if (view.Columns.Count == 0) view.PopulateColumns();
-                var columnPerField = view.Columns.Count == 0;
-                foreach (var field in fields ?? Enumerable.Empty<TableAdapterField>())
+                var columnPerField = view.Columns.All(c => c.UnboundType != UnboundColumnType.Bound || !fields.Any(f => f.ColumnName == c.FieldName));
+                foreach (var field in fields)
                 {
                     var column = view.Columns[field.ColumnName] ?? (columnPerField ? view.Columns.AddVisible(field.ColumnName) : null);
                     if (column == null) continue;
