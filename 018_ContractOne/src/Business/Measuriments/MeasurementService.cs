@@ -46,6 +46,7 @@ using System.Linq;
 using IContractDownPaymentRepository = ContractOne.Domain.Contracts.ContractDownPayments.IContractDownPaymentRepository;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 using IMeasurementService = ContractOne.Domain.Services.Measurements.IMeasurementService;
+using InstallmentStatusEnum = ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum;
 
 #endregion
 
@@ -244,7 +245,7 @@ namespace ContractOne.Business.Measuriments
 
             measurement.CompanyId = contract.CompanyId;
 
-            if (contract.AllowChangePartner == (int) AllowChangePartnerEnum.Yes)
+            if (contract.AllowChangePartner)
             {
                 measurementAdd.IsValidCardCode();
                 measurementAdd.IsValidCardName();
@@ -290,13 +291,7 @@ namespace ContractOne.Business.Measuriments
                     FileName = attachment.FileName,
                     ExtensionFile = attachment.ExtensionFile,
                     ApprovalStatusEnum = attachment.ApprovalStatusEnum,
-                    Archive = new Archive
-                    {
-                        FileBase64String = attachment.Archive.FileBase64String,
-                        FileDate = attachment.Archive.FileDate,
-                        FileName = attachment.Archive.FileName,
-                        FileType = attachment.Archive.FileType
-                    }
+                    Archive = attachment.Archive
                 }).ToList()
             }).ToList();
         }
@@ -322,8 +317,6 @@ namespace ContractOne.Business.Measuriments
                 NotDeduce = discount.NotDeduce,
                 DiscBalance = discount.DiscBalance,
                 Manual = discount.Manual,
-                TypeDescription = discount.TypeDescription,
-                DiscountGroupDescription = discount.DiscountGroupDescription,
                 TypeEnum = discount.TypeEnum
             }).ToList();
 
@@ -400,8 +393,9 @@ namespace ContractOne.Business.Measuriments
             CheckIfIsAllowChangePartner(measurement, contract);
             CheckContractAddConclusionDate(contract, measurement);
 
-            // Runs before ProcessFields, which copies measurement.Id into every line.
-            measurement.SetMeasurementId();
+            // A stand-in id until the save gives the measurement its own; runs before ProcessFields,
+            // which copies measurement.Id into every line.
+            measurement.Id = 1;
 
             // Recomputes the totals from the lines and discounts. The DocTotal, DiscTotal and
             // PayTotal sent by the caller are overwritten here.
@@ -422,7 +416,7 @@ namespace ContractOne.Business.Measuriments
                 {
                     // The header is written first; its generated id is the foreign key for every
                     // child row below.
-                    measurement.Id = _measurementRepository.Add(measurement);
+                    _measurementRepository.Add(measurement);
 
                     // A zero line total is rejected only after the header insert. The rollback in
                     // the catch removes that row.
@@ -452,7 +446,7 @@ namespace ContractOne.Business.Measuriments
 
                         // A closed installment is already consumed by another measurement and
                         // cannot be linked twice.
-                        if (currentInstallment.InstallmentStatusId == (int) InstallmentStatusEnum.Close)
+                        if (currentInstallment.InstallmentStatusId == (int) InstallmentStatusEnum.Closed)
                         {
                             throw new Exception(
                                 $"Não é possível vincular a parcela {currentInstallment.Id}, ela não está aberta!");
@@ -461,9 +455,9 @@ namespace ContractOne.Business.Measuriments
                         // Lines that do not come from a list item close their installment at once.
                         // The line's value then replaces the installment value, and the difference
                         // is spread over the other open installments.
-                        if (line.IsListItemOrigin != 1)
+                        if (!line.IsListItemOrigin)
                         {
-                            currentInstallment.InstallmentStatusId = (int) InstallmentStatusEnum.Close;
+                            currentInstallment.InstallmentStatusId = (int) InstallmentStatusEnum.Closed;
                             RefreshAllDocTotalInstallments((int) line.ContractLineId, new List<MeasurementLine>(),
                                 currentInstallment, line);
                         }
@@ -490,7 +484,7 @@ namespace ContractOne.Business.Measuriments
 
                             var installment = _installmentRepository.GetByKey(installmentId);
 
-                            installment.InstallmentStatusId = (int) InstallmentStatusEnum.Close;
+                            installment.InstallmentStatusId = (int) InstallmentStatusEnum.Closed;
                             _installmentRepository.Update(installment);
 
                             var lines = linesGroup.ToList();
@@ -519,7 +513,7 @@ namespace ContractOne.Business.Measuriments
                         AddMeasurementTax(tax);
                     }
 
-                    foreach (var md in measurement.MeasurementDownPayment)
+                    foreach (var md in measurement.MsrDownPayments)
                     {
                         md.MeasurId = measurement.Id;
                         // The down payment row also stores the measurement sequence number. The
@@ -530,7 +524,7 @@ namespace ContractOne.Business.Measuriments
 
                     // Restores the request's down payment list on the in-memory measurement after
                     // the rows are saved.
-                    measurement.MeasurementDownPayment = measurementAdd.MeasurementDownPayments;
+                    measurement.MsrDownPayments = measurementAdd.MeasurementDownPayments;
 
                     // Approval flows start after every row exists, because the flow services
                     // receive the saved ids.
@@ -591,12 +585,12 @@ namespace ContractOne.Business.Measuriments
 
         private void ValidLinesMeasurementDownPayment(Measurement measurement, Contract contract)
         {
-            if (measurement.MeasurementDownPayment.IsNull())
+            if (measurement.MsrDownPayments.IsNull())
             {
                 return;
             }
 
-            measurement.MeasurementDownPayment.Any(measurementDownPayment =>
+            measurement.MsrDownPayments.Any(measurementDownPayment =>
                 measurementDownPayment.PaidSum > measurementDownPayment.Balance);
         }
 
@@ -608,7 +602,7 @@ namespace ContractOne.Business.Measuriments
         private void FillAddingMeasurementDownPayment(Measurement measurement,
             MeasurementAdd measurementAdd)
         {
-            measurement.MeasurementDownPayment = measurementAdd.MeasurementDownPayments;
+            measurement.MsrDownPayments = measurementAdd.MeasurementDownPayments;
         }
 
         /// <summary>
@@ -788,25 +782,25 @@ namespace ContractOne.Business.Measuriments
             foreach (var downPay in _contractDownPaymentRepository.GetAllByContractId(
                 measurement.ContractId))
             {
-                if (!measurement.MeasurementDownPayment.Any(down => down.Id == downPay.Id))
+                if (!measurement.MsrDownPayments.Any(down => down.Id == downPay.Id))
                 {
                     var newMeasurementDownPayment = new MeasurementDownPayment
                     {
                         ContractId = downPay.ContractId
                     };
 
-                    measurement.MeasurementDownPayment.Add(newMeasurementDownPayment);
+                    measurement.MsrDownPayments.Add(newMeasurementDownPayment);
                 }
             }
 
-            foreach (var downPayment in measurement.MeasurementDownPayment)
+            foreach (var downPayment in measurement.MsrDownPayments)
             {
                 downPayment.MeasurId = measurement.Id;
                 downPayment.SequenceNumberMeasur = measurement.SequenceNumber;
 
                 if (downPayment.ContractId != 0)
                 {
-                    var contractDownPayment = _contractDownPaymentRepository.GetByKey(downPayment.Id.Value);
+                    var contractDownPayment = _contractDownPaymentRepository.GetByKey(downPayment.Id);
 
                     if (contractDownPayment is null)
                     {
@@ -820,7 +814,6 @@ namespace ContractOne.Business.Measuriments
 
                     downPayment.DocEntry = contractDownPayment.DocEntry;
                     downPayment.DocTotal = contractDownPayment.DocTotal;
-                    downPayment.IsPaid = Verify.SetIntIsTrueOrFalse(contractDownPayment.IsToPays());
                     downPayment.PaidSum = contractDownPayment.PaidSum;
                 }
 
@@ -851,7 +844,6 @@ namespace ContractOne.Business.Measuriments
             {
                 tax.MeasurementId = measurement.Id;
 
-                if (tax.ContractTaxId is not null)
                 {
                     if (tax.ContractTaxId != 0)
                     {
@@ -915,9 +907,6 @@ namespace ContractOne.Business.Measuriments
                             uploadedFile.CopyTo(stream);
                         }
 
-                        measurementDocumentAttach.Archive.FileName = attachment.FileName;
-                        measurementDocumentAttach.Archive.FileDate = DateTime.Now;
-                        measurementDocumentAttach.Archive.DirectoryName = path;
                         measurementDocumentAttach.ExtensionFile = extension;
                         measurementDocumentAttach.FileName = uploadedFile.FileName;
                     }
@@ -953,13 +942,11 @@ namespace ContractOne.Business.Measuriments
                         .GetAllContractDocumentAttachesByDocumentId(
                             contractDocument.Id);
 
-                    document.NeedAttach = contractDocument.NeedAttach;
+                    document.NeedAttach = contractDocument.NeedAttach != 0;
                     document.Description = contractDocument.Description;
-                    document.NeedAttachInTheLastMeasurement = contractDocument.NeedAttachInTheLastMeasurement;
+                    document.NeedAttachInTheLastMeasurement = contractDocument.NeedAttachInTheLastMeasurement != 0;
                     document.DateAdd = DateTime.Now;
                 }
-
-                document.Attachments.ForEach(att => { att.Validate(); });
 
                 document.Validate();
             }
@@ -1278,7 +1265,7 @@ namespace ContractOne.Business.Measuriments
         {
             if (contract.CardCode != measurement.CardCode)
             {
-                if (contract.AllowChangePartner == 0 && contract.IsConstumerContract() == false)
+                if (!contract.AllowChangePartner && contract.IsConstumerContract() == false)
                 {
                     throw new Exception(
                         MessageService.Message(MessageSystem.CanNotChangePartnerInContract));
@@ -1417,14 +1404,14 @@ namespace ContractOne.Business.Measuriments
                 newLine.ReferenceDateFinal = line.ReferenceDateFinal;
                 newLine.ReferenceDateInitial = line.ReferenceDateInitial;
                 newLine.PriceUnit = line.PriceUnit.GetValueOrDefault();
-                newLine.Discount = line.Discount.IsNullIntToZero();
+                newLine.Discount = line.Discount.GetValueOrDefault();
                 newLine.LineTotal = line.LineTotal.GetValueOrDefault();
                 newLine.DiscProratedMsr = line.DiscProratedMsr.GetValueOrDefault();
-                newLine.UseDiscountLine = Convert.ToInt32(settings.EditMeasurementDiscountLine);
+                newLine.UseDiscountLine = settings.EditMeasurementDiscountLine;
                 newLine.MeasurementTotal = line.MeasurementTotal.GetValueOrDefault();
                 newLine.MeasurementValue = line.MeasurementValue.GetValueOrDefault();
                 newLine.TotalAfterDiscProratedMsr = line.TotalAfterDiscProratedMsr.GetValueOrDefault();
-                newLine.IsListItemOrigin = Convert.ToInt32(line.IsListItemOrigin);
+                newLine.IsListItemOrigin = line.IsListItemOrigin;
                 newLine.ContractLineItemId = line.ContractLineItemId;
                 newLine.ContractLineItemPrice = line.ContractLineItemPrice.GetValueOrDefault();
                 newLine.ContractLineItemDesc = line.ContractLineItemDesc;
@@ -1492,8 +1479,8 @@ namespace ContractOne.Business.Measuriments
                         newLine.InstallmentId = line.InstallmentId.GetValueOrDefault();
                         // List-item and measured-installment lines keep the entered value. Other
                         // installment lines are measured for exactly the installment's value.
-                        newLine.MeasurementValue = line.IsListItemOrigin ? line.MeasurementValue :
-                            line.BillingType == BillingTypeEnum.MeasuredInstallment ? line.MeasurementValue :
+                        newLine.MeasurementValue = line.IsListItemOrigin ? line.MeasurementValue.GetValueOrDefault() :
+                            line.BillingType == BillingTypeEnum.MeasuredInstallment ? line.MeasurementValue.GetValueOrDefault() :
                             installment.DocTotal;
                         // Contract-billed lines always use measure type 1, whatever the caller
                         // sent.
@@ -1622,7 +1609,7 @@ namespace ContractOne.Business.Measuriments
             if (!Verify.IsNull(measurementInDataBase.DateAdd))
             {
                 measurementInDataBase.DateAdd = DateTime.ParseExact(
-                    measurementInDataBase.DateAdd?.ToString("yyyy-MM-dd"),
+                    measurementInDataBase.DateAdd.ToString("yyyy-MM-dd"),
                     "yyyy-MM-dd",
                     CultureInfo.InvariantCulture);
             }
@@ -1684,7 +1671,7 @@ namespace ContractOne.Business.Measuriments
             {
                 doc.Attachments = _measurementDocumentAttachRepository.GetByMeasurementDocumentId(doc.Id);
             });
-            measurement.MeasurementDownPayment = _measurementDownPaymentRepository.GetByMeasurementId(measurement.Id);
+            measurement.MsrDownPayments = _measurementDownPaymentRepository.GetByMeasurementId(measurement.Id);
 
             measurement.Lines.ForEach(line =>
             {
@@ -1701,7 +1688,7 @@ namespace ContractOne.Business.Measuriments
             });
 
             measurement.Documents.ForEach(doc => { _measurementDocumentRepository.Remove(doc); });
-            measurement.MeasurementDownPayment.ForEach(down => { _measurementDownPaymentRepository.Remove(down); });
+            measurement.MsrDownPayments.ForEach(down => { _measurementDownPaymentRepository.Remove(down); });
 
             _measurementRepository.Remove(measurement);
         }
@@ -1801,7 +1788,6 @@ namespace ContractOne.Business.Measuriments
 
         private void AddMeasurementDocumentAttach(MeasurementDocumentAttach measurementDocumentAttach)
         {
-            measurementDocumentAttach.Validate();
             SaveArchives(measurementDocumentAttach);
             _measurementDocumentAttachRepository.Add(measurementDocumentAttach);
         }
@@ -1812,14 +1798,13 @@ namespace ContractOne.Business.Measuriments
         /// </summary>
         private void SaveArchives(MeasurementDocumentAttach measurementDocumentAttach)
         {
-            Archive archive = measurementDocumentAttach.Archive;
-
-            if (archive == null)
+            if (measurementDocumentAttach.Archive == null)
             {
                 throw new Exception();
             }
 
-            archive.SetFileMemory(archive.FileBase64String);
+            var archive = new Archive { FileName = measurementDocumentAttach.FileName, FileDate = DateTime.Now };
+            archive.SetFileMemory(measurementDocumentAttach.Archive);
             var fileId = _archiveRepository.Add(archive);
             measurementDocumentAttach.ArchiveId = fileId;
         }
@@ -2336,26 +2321,22 @@ namespace ContractOne.Business.Measuriments
         {
             var setting = _settingRepository.GetSetting();
 
-            if (line.LineTotalBalance < line.MeasurementValue &&
-                line.LineTotalBalance is not null && line.MeasurementValue is not null)
+            if (line.LineTotalBalance < line.MeasurementValue)
             {
                 var corretionValue = setting.ValueToConsiderLowOfDecimalBalance;
 
-                if (line.LineTotalBalance + corretionValue >= line.MeasurementValue &&
-                    line.LineTotalBalance + corretionValue is not null &&
-                    line.MeasurementValue is not null)
+                if (line.LineTotalBalance + corretionValue >= line.MeasurementValue)
                 {
                     line.ValueBeforeCorrection = line.MeasurementValue;
                     line.MeasurementValue = line.LineTotalBalance;
-                    line.Corrected = Verify.SetIntIsTrueOrFalse(true);
+                    line.Corrected = true;
                 }
 
                 if (!line.IsPriceGuarantee() && !line.IsBillingByCalculation())
                 {
                     var measurementTotal = line.GetMeasurementTotal((decimal) line.MeasurementValue);
 
-                    if (line.LineTotalBalance + corretionValue < measurementTotal &&
-                        line.LineTotalBalance + corretionValue is not null)
+                    if (line.LineTotalBalance + corretionValue < measurementTotal)
                     {
                         throw new NotEnoughBalanceLineException();
                     }
@@ -2413,9 +2394,6 @@ namespace ContractOne.Business.Measuriments
                     .Sum(taxe => taxe.TaxSum);
             }
 
-            // A missing down payment counts as zero so the subtraction below has a value.
-            measurement.DownPaymentTotal ??= 0;
-
             // Paid = total - discounts - taxes - guarantee - down payment, rounded to 2 decimals
             // away from zero. Example: 1000 - 50 - 30 - 100 - 0 = 820.
             measurement.PayTotal = Decimal.Round((decimal) (measurement.DocTotal -
@@ -2471,7 +2449,7 @@ namespace ContractOne.Business.Measuriments
             measurement.DiscTotal = measurement.Discounts.Sum(c => c.DiscTotal);
 
             // Discounts not deducted are tracked apart so the apportionment leaves them out.
-            measurement.DiscTotalNotDeduced = measurement.Discounts.Where(c => c.IsNotDeduce()).Sum(c => c.DiscTotal);
+            measurement.DiscTotalNotDeduced = measurement.Discounts.Where(c => c.NotDeduce).Sum(c => c.DiscTotal);
 
             RefreshDiscPrcnt(measurement);
         }
@@ -2885,7 +2863,7 @@ namespace ContractOne.Business.Measuriments
                 throw new Exception("Apenas medições com status [Aprovada] podem ser provisionadas.");
             }
 
-            if (measurement.HasPurchaseOrderAtached())
+            if (measurement.PurchaseOrderId > 0)
             {
                 if (measurement.CheckApprovalPurchaseOrder())
                 {
@@ -2954,7 +2932,18 @@ namespace ContractOne.Business.Measuriments
         {
             List<UserFieldD> UserFieldsList = GetUserFieldsWithValueFromMeasurement(measurement.Id, existOnSap);
             measurement.UserFieldsTemp.Clear();
-            measurement.UserFieldsTemp.AddRange(UserFieldsList);
+            // The measurement keeps its user fields as the UserFieldsDoc rows of the same definitions.
+            measurement.UserFieldsTemp.AddRange(UserFieldsList.Select(c => new ContractOne.Domain.UserFieldsDoc.UserFieldD
+            {
+                Id = c.Id, FieldName = c.FieldName, FieldDescription = c.FieldDescription, UFDocLineId = c.UFDocLineId,
+                SboTableName = c.SboTableName, Type = c.Type, Mandatory = c.Mandatory, EditSize = c.EditSize, OnSap = c.OnSap,
+                DefaultVal = c.DefaultVal, DocumentType = c.DocumentType, DocumentLineType = c.DocumentLineType,
+                ValidValues = c.ValidValues, Required = c.Required, LinkedTable = c.LinkedTable,
+                CopyToMeasurement = c.CopyToMeasurement, FieldBaseId = c.FieldBaseId,
+                UserFieldQueryId = int.TryParse(c.UserFieldQueryId, out var queryId) ? queryId : 0,
+                Validation = int.TryParse(c.Validation, out var validation) ? validation : 0,
+                Value = c.Value
+            }));
         }
 
         /// <summary>

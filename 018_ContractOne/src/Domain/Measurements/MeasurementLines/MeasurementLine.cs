@@ -33,6 +33,7 @@ public class MeasurementLine
         SaleRepRanges = new List<MeasurementLineSaleReportRange>();
         Guaranteeds = new List<MeasurementLineGuaranteed>();
         ExpApportionments = new List<MeasurementLineExpApp>();
+        LineItem = new List<MeasurementLineItem>();
         MeasurementNegotiation = new MeasurementLineNegotiation();
         CalculationTypeScript = new MeasurementLineCalcTypeScript();
     }
@@ -44,6 +45,11 @@ public class MeasurementLine
     public List<MeasurementLineSaleReportRange> SaleRepRanges { get; set; }
     public List<MeasurementLineGuaranteed> Guaranteeds { get; set; }
     public List<MeasurementLineExpApp> ExpApportionments { get; set; }
+    /// <summary>
+    /// The items of a line measured from the contract line's item list (the web API's measurement service saves them
+    /// with the line).
+    /// </summary>
+    public List<MeasurementLineItem> LineItem { get; set; }
     public MeasurementLineNegotiation MeasurementNegotiation { get; set; }
     public MeasurementLineCalcTypeScript CalculationTypeScript { get; set; }
 
