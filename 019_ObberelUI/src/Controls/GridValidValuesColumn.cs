@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -9,25 +10,38 @@ namespace Obberel.UI
     {
         public GridValidValuesColumn()
         {
-            ColumnEdit = Combo;
-            ValidValues = new GridValidValues(Combo);
+            ColumnEdit = LookUp;
+            ValidValues = new GridValidValues(LookUp);
         }
 
-        private RepositoryItemImageComboBox Combo { get; } = new RepositoryItemImageComboBox();
+        /// <summary>A look-up editor over the valid values (the dimension helper reads the column's editor as one).</summary>
+        private RepositoryItemLookUpEdit LookUp { get; } = new RepositoryItemLookUpEdit();
 
         public GridValidValues ValidValues { get; }
     }
 
     public class GridValidValues
     {
-        private readonly RepositoryItemImageComboBox _combo;
+        private readonly List<GridValidValue> _values = new List<GridValidValue>();
 
-        internal GridValidValues(RepositoryItemImageComboBox combo) => _combo = combo;
+        internal GridValidValues(RepositoryItemLookUpEdit lookUp)
+        {
+            lookUp.DataSource = _values;
+            lookUp.ValueMember = nameof(GridValidValue.Value);
+            lookUp.DisplayMember = nameof(GridValidValue.Description);
+        }
 
-        public int Count => _combo.Items.Count;
+        public int Count => _values.Count;
 
-        public void Add(object value, string description) => _combo.Items.Add(new ImageComboBoxItem(description, value));
+        public void Add(object value, string description) => _values.Add(new GridValidValue { Value = value, Description = description });
 
-        public void Clear() => _combo.Items.Clear();
+        public void Clear() => _values.Clear();
+    }
+
+    /// <summary>One valid value of a GridValidValuesColumn: the value stored and its description.</summary>
+    public class GridValidValue
+    {
+        public object Value { get; set; }
+        public string Description { get; set; }
     }
 }
