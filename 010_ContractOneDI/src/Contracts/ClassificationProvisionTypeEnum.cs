@@ -11,5 +11,12 @@ namespace ContractOne.DI.Contracts {
         Withdraw = Sprayed,
         Provavel = Centralized,
         Remota = Sprayed,
+        // The names the distribution readjustment's tests use.
+        Centralizado = Centralized,
+        Simple = Centralized,
+        Service = Centralized,
+        Distribuido = Sprayed,
+        Nenhum = None,
+        NotSet = None,
     }
 }

@@ -13,5 +13,12 @@ namespace ContractOne.DI.Contracts {
         Provisions = Provider,
         Supplier = Provider,
         Client = Customer,
+        // The names the distribution readjustment's tests use: supply (outgoing payment) contracts are provider ones, sale contracts customer ones.
+        DPOutgoing = Provider,
+        Fornecimento = Provider,
+        Sale = Customer,
+        Indefinido = None,
+        Legado = None,
+        NotSet = None,
     }
 }

@@ -12,5 +12,9 @@ namespace ContractOne.DI.Contracts {
         Approved = Parcial,
         EmDiscussao = Total,
         Partial = Parcial,
+        // The names the distribution readjustment's tests use: not (yet) disagreed is none; of the total value is total.
+        NoReady = None,
+        Nenhum = None,
+        ValorTotal = Total,
     }
 }

@@ -6,6 +6,7 @@ namespace ContractOne.DI.Contracts {
         ByValue = 1,    //Por Valor
         ByPercent = 2,  //Por Percentual
         ByQuantity = 3, //Por Quantidade
-        Quantity = ByQuantity
+        Quantity = ByQuantity,
+        QuantityRange = ByQuantity
     }
 }

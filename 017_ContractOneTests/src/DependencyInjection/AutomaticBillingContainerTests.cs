@@ -46,7 +46,7 @@ public class AutomaticBillingContainerTests
         _services.AddSingleton<IConnectedSapCompany>(new ConnectedSapCompany(false, true) { CompanyDb = "SBO_TESTE" });
         _services.AddSingleton<IConnectedUser>(new ConnectedUser { UserId = 1, UserName = "manager", Password = string.Empty });
         _services.AddSingleton<IDbConnectionString>(new DbConnectionString { IsHana = true, Server = "servidor:30015", CompanyDb = "SBO_TESTE" });
-        _services.AddSingleton<Common.ApplicationSettings.IApplicationSetting>(new Common.ApplicationSettings.ApplicationSetting { IsHana = true });
+        _services.AddSingleton<ContractOne.Common.ApplicationSettings.IApplicationSetting>(new ContractOne.Common.ApplicationSettings.ApplicationSetting { IsHana = true });
         _services.AddSingleton<IServiceLayerSetting>(new ServiceLayerSetting());
 
         // Registered last and separately so the failure test can remove exactly this one

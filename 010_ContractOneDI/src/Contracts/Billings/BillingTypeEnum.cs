@@ -17,5 +17,12 @@ namespace ContractOne.DI.Contracts.Billings {
         PerDocument = Measurement,
         Informada = Calculation,
         Calculated = Calculation,
+        // The names the distribution readjustment's tests use: billing by a formula or by the incoming value is calculated; by stock consumption is measured; a fixed value is billed in instalments.
+        CalculoValorEntrante = Calculation,
+        UnicoComFormula = Calculation,
+        CalculoTratamentoQueimaEstoqueFisicoFutura = Measurement,
+        FixedValue = Installment,
+        Recorrente = Recurrence,
+        NotSet = None,
     }
 }

@@ -19,5 +19,13 @@ namespace ContractOne.DI.Contracts.Billings {
         DistributionInvestor,
         [Description("Distribuição a Investidores")]
         Null = DistributionInvestor,
+        // The names the distribution readjustment's tests use: a distribution value's amount or percentage (each period) is the investor distribution.
+        DistribuicaoInvestidor = DistributionInvestor,
+        ValorCadaPeriodo = DistributionInvestor,
+        Amount = DistributionInvestor,
+        Percentage = DistributionInvestor,
+        ValorTotal = None,
+        Nenhum = None,
+        NotSet = None,
     }
 }

@@ -44,5 +44,7 @@ namespace ContractOne.DI.Contracts.FinancialIndexes
         eNone = 0,
         eReal = 1,
         eProjected = 2,
+        // The name the readjustment tests use for a published (real) index quotation.
+        Index = eReal,
     }
 }

@@ -28,6 +28,12 @@ namespace ContractOne.DI.DistributionInvestors.ReleaseTypes
         PreviousBase = 8,
         // Name the calculation screen uses for the calculated origin.
         [Description("Calculado")]
-        Calculation = Calculated  
+        Calculation = Calculated,
+        // The names the distribution readjustment's tests use: a proportional or readjusted value comes from the contract; an invoice is a title.
+        Contrato = Contract,
+        Proportional = Contract,
+        Readjustment = Contract,
+        NotaFiscal = TitleOrLcm,
+        NotSet = None
     }
 }

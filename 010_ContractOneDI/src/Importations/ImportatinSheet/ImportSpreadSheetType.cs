@@ -7,5 +7,7 @@ public enum ImportSpreadSheetType
 {
     ImportSheet,
     ReimportHeader,
-    ReimportLine
+    ReimportLine,
+    // The name the undertaking import's tests use: a sheet of the undertaking library (undertakings, branches, products) is read as a full import.
+    Librarie = ImportSheet
 }

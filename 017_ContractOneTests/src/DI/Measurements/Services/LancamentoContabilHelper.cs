@@ -135,14 +135,14 @@ namespace ContractOne.Tests.DI.Measurements.Services
             return total;
         }
 
-        internal static Contract CriarContrato(ContractTypeEnum contractType, bool accountsForParticipation)
+        internal static Contract CriarContrato(ContractTypeEnum contractType, bool discountParticipation)
         {
             return new Contract
             {
                 Id = 10,
                 CompanyId = 1,
                 ContractTypeEnum = contractType,
-                AccountsForParticipation = accountsForParticipation,
+                AccountsForParticipation = discountParticipation,
                 ProjectId = "PRJ-BASE",
                 CardCode = "C0001",
                 CardName = "Parceiro",
@@ -165,7 +165,7 @@ namespace ContractOne.Tests.DI.Measurements.Services
         /// Always builds exactly two lines, one per cost centre, so per-centre splitting can be
         /// tested.
         /// </summary>
-        internal static Measurement CriarMeasurement(decimal docTotal, decimal discTotal, decimal valorLinha1, decimal valorLinha2, string centro1, string centro2, decimal? payTotal = null)
+        internal static Measurement CriarMeasurement(decimal docTotal, decimal discTotal, decimal valorLinha1, decimal valorLinha2, string centro1 = null, string centro2 = null, decimal? payTotal = null)
         {
             var measurement = new Measurement
             {
@@ -223,7 +223,7 @@ namespace ContractOne.Tests.DI.Measurements.Services
         /// <summary>
         /// All lines share one cost centre; an empty sequence yields a measurement with no lines.
         /// </summary>
-        internal static Measurement CriarMeasurementComLinhas(decimal docTotal, decimal discTotal, IEnumerable<decimal> valoresLinhas, string ocrCode, decimal? payTotal = null)
+        internal static Measurement CriarMeasurementComLinhas(decimal docTotal, decimal discTotal, IEnumerable<decimal> valoresLinhas, string ocrCode = null, decimal? payTotal = null)
         {
             var measurement = new Measurement
             {

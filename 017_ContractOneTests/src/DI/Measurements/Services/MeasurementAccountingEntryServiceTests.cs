@@ -331,9 +331,9 @@ namespace ContractOne.Tests.DI.Measurements.Services
 			decimal valorParticipacao = Math.Round(269539.429m, 6);
 
 			Measurement measurement = LancamentoContabilHelper.CriarMeasurementComLinhas(
-				total: 16713820.16m,
-				balanceSheetMonetaryCorrection: 541454.42m,
-				valoresParticipacao: Enumerable.Repeat(valorParticipacao, 60));
+				docTotal: 16713820.16m,
+				discTotal: 541454.42m,
+				valoresLinhas: Enumerable.Repeat(valorParticipacao, 60));
 
 			IAccountingEntry resultado = LancamentoContabilHelper.InvocarGetAccountEntry(sut, contrato, classification, measurement);
 
@@ -361,9 +361,9 @@ namespace ContractOne.Tests.DI.Measurements.Services
 			decimal valorParticipacao = Math.Round(269539.429m, 6);
 
 			Measurement measurement = LancamentoContabilHelper.CriarMeasurementComLinhas(
-				total: 16713820.16m,
-				balanceSheetMonetaryCorrection: 541454.42m,
-				valoresParticipacao: Enumerable.Repeat(valorParticipacao, 60));
+				docTotal: 16713820.16m,
+				discTotal: 541454.42m,
+				valoresLinhas: Enumerable.Repeat(valorParticipacao, 60));
 
 			IAccountingEntry resultado = LancamentoContabilHelper.InvocarGetAccountEntry(sut, contrato, classification, measurement);
 
@@ -392,9 +392,9 @@ namespace ContractOne.Tests.DI.Measurements.Services
 			decimal valorParticipacao = Math.Round(278563.66933333333333333333333m, 6);
 
 			Measurement measurement = LancamentoContabilHelper.CriarMeasurementComLinhas(
-				total: 16713820.16m,
-				balanceSheetMonetaryCorrection: 0m,
-				valoresParticipacao: Enumerable.Repeat(valorParticipacao, 60));
+				docTotal: 16713820.16m,
+				discTotal: 0m,
+				valoresLinhas: Enumerable.Repeat(valorParticipacao, 60));
 
 			IAccountingEntry resultado = LancamentoContabilHelper.InvocarGetAccountEntry(sut, contrato, classification, measurement);
 
@@ -472,12 +472,12 @@ namespace ContractOne.Tests.DI.Measurements.Services
 			// The main line and the item share an account but have different cost centers.
 			// Consolidation groups by account and cost center, so the two debits stay separate.
 			Measurement measurement = LancamentoContabilHelper.CriarMeasurement(
-				amount: 100m,
-				advancePayment: 0m,
-				paymentAmount: 50m,
-				paymentAmountItem: 50m,
-				centerCost: "CC-A",
-				centerCostItem: "CC-B");
+				docTotal: 100m,
+				discTotal: 0m,
+				valorLinha1: 50m,
+				valorLinha2: 50m,
+				centro1: "CC-A",
+				centro2: "CC-B");
 
 			IAccountingEntry resultado = LancamentoContabilHelper.InvocarGetAccountEntry(sut, contrato, classification, measurement);
 
@@ -499,12 +499,12 @@ namespace ContractOne.Tests.DI.Measurements.Services
 			Contract contrato = LancamentoContabilHelper.CriarContrato(ContractTypeEnum.Client, false);
 			Classification classification = LancamentoContabilHelper.CriarClassificacao();
 			Measurement measurement = LancamentoContabilHelper.CriarMeasurement(
-				amount: 100m,
-				advancePayment: 0m,
-				paymentAmount: 50m,
-				paymentAmountItem: 50m,
-				centerCost: "CC-A",
-				centerCostItem: "CC-B");
+				docTotal: 100m,
+				discTotal: 0m,
+				valorLinha1: 50m,
+				valorLinha2: 50m,
+				centro1: "CC-A",
+				centro2: "CC-B");
 
 			IAccountingEntry resultado = LancamentoContabilHelper.InvocarGetAccountEntry(sut, contrato, classification, measurement);
 

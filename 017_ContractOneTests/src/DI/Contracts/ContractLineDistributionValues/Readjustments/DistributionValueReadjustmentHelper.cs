@@ -51,8 +51,8 @@ public class DistributionValueReadjustmentHelper
     /// billing, amount calculation.
     /// </summary>
     public DistributionValueReadjustment CriaReajusteDeDistribuicaoDeValorValido(decimal referenceValue = 2000m, decimal readjustmentPercent = 20m,
-    ContractStatusEnum contractStatus = ContractStatusEnum.Valid,
-    ContractTypeEnum contractType = ContractTypeEnum.DPOutgoing,
+    ContractStatusEnum statusContract = ContractStatusEnum.Valid,
+    ContractTypeEnum configurationType = ContractTypeEnum.DPOutgoing,
     BillingTypeEnum billingType = BillingTypeEnum.Measurement,
     CalculationTypeEnum calculationType = CalculationTypeEnum.Amount,
     ReleaseValueOriginEnum releaseValueOrigin = ReleaseValueOriginEnum.Proportional,
@@ -62,8 +62,8 @@ public class DistributionValueReadjustmentHelper
     {
         return new DistributionValueReadjustment
         {
-            ContractStatusEnum = contractStatus,
-            ContractTypeEnum = contractType,
+            ContractStatusEnum = statusContract,
+            ContractTypeEnum = configurationType,
             BillingTypeEnum = billingType,
             CalculationTypeEnum = calculationType,
             ValueOriginEnum = releaseValueOrigin,
@@ -97,8 +97,8 @@ public class DistributionValueReadjustmentHelper
     /// keeps NoReady, as in the valid record.
     /// </summary>
     public DistributionValueReadjustment CriaReajusteDeDistribuicaoDeValorInValido(decimal referenceValue = 2000m, decimal readjustmentPercent = 20m,
-    ContractStatusEnum contractStatus = ContractStatusEnum.NotSet,
-    ContractTypeEnum contractType = ContractTypeEnum.NotSet,
+    ContractStatusEnum statusContract = ContractStatusEnum.NotSet,
+    ContractTypeEnum configurationType = ContractTypeEnum.NotSet,
     BillingTypeEnum billingType = BillingTypeEnum.NotSet,
     CalculationTypeEnum calculationType = CalculationTypeEnum.NotSet,
     ReleaseValueOriginEnum releaseValueOrigin = ReleaseValueOriginEnum.NotSet,
@@ -110,8 +110,8 @@ public class DistributionValueReadjustmentHelper
         // compare them with fixed dates.
         return new DistributionValueReadjustment
         {
-            ContractStatusEnum = contractStatus,
-            ContractTypeEnum = contractType,
+            ContractStatusEnum = statusContract,
+            ContractTypeEnum = configurationType,
             BillingTypeEnum = billingType,
             CalculationTypeEnum = calculationType,
             ValueOriginEnum = releaseValueOrigin,
