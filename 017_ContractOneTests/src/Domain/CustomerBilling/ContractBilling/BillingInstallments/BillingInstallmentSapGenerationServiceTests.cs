@@ -107,60 +107,73 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
         }
 
         /// <summary>
-        /// Checks that the related entities are updated exactly once per call. Every argument is
-        /// matched with It.IsAny, so the assertion holds for any values passed through.
+        /// Once the SAP document is saved, the related entities are updated exactly once, inside one
+        /// completed transaction: the billing (payment provisioned, with the document's entry), the
+        /// installments of the measurements and the apportionments.
         /// </summary>
         [Test]
         public async Task ProcessBillingBySapGenerationRule_DeveAtualizarEntidadesRelacionadas_QuandoDocumentoSapForGerado()
         {
-            var sut = CriaSut();
-
-            await sut.ProcessBillingBySapGenerationRule(
-                billingParams: null!,
-                billing: null!,
-                sapCtx: null!);
-
-            _billingInstallmentProcessServiceMock.Verify(s =>
-                s.AtualizaEntidadesRelacionadasAoFaturamento(
-                    It.IsAny<DocumentInvoiceType>(),
-                    It.IsAny<ContractOne.Common.Sbo.MarketingDocuments.MarketingDocument.GrpoMarketingDocument?>(),
-                    It.IsAny<Billing>(),
-                    It.IsAny<IBillingCalcParams>(),
-                    It.IsAny<IEnumerable<int>>()),
-                Times.Once);
-        }
-
-        /// <summary>
-        /// With a document to generate, the invoice factory must return the sales-order-based
-        /// document, and that same instance must be handed to the retrying save.
-        /// </summary>
-        [Test]
-        public async Task ProcessBillingBySapGenerationRule_DeveGerarNotaPeloPedidoDeVenda_QuandoFaturamentoPossuirPedido()
-        {
             var billing = new Billing();
-            var marketingDocument = new ContractOne.Common.Sbo.SaleOrders.SaleOrder();
-            // GenerateDocOrderSap is false, so the assertion below expects IdDocOrderSap to be "0"
-            // after processing.
-            var setting = new Setting { GenerateDocOrderSap = false };
-            // The batch pointer is asserted exactly in the factory setup below, so the service
-            // must pass the contract's value through unchanged.
-            var contract = new Contract { NumbatchPointer = "LOTE-1" };
-            var billCalcParams = new BillingCalcParamsBuilder()
-                .SetGeneratePre(true)
+            var installment = new Installment();
+            var apportionment = new MeasurementApportionment();
+            var billingParams = new BillingInstallmentParamBuilder()
+                .SetNotGenerateDocSap(false)
                 .Build();
-
-            // The setup matches only this billing, this setting, true and "LOTE-1". Any other
-            // arguments get Moq's default null instead of the document, and the save verification
-            // then fails.
-            _invoiceByBillingFacMock
-                .Setup(f => f.SaveSapMarketingDocument(
+            var sapCtx = new IBillingInstallmentSapGenerationService.SapBillingContext(
+                new Setting(),
+                new Contract(),
+                1,
+                new BillingCalcParamsBuilder().Build(),
+                [apportionment],
+                new PayloadStorageConfig(false, string.Empty, false),
+                new ServiceLayerUserCredentials("user", "pwd"),
+                [1]);
+            _billingInstallmentProcessServiceMock.Setup(s =>
+                s.SaveSapDocumentsWithRetry(
+                    It.IsAny<IMarketingDocument>(),
                     billing,
                     It.IsAny<PayloadStorageConfig>(),
                     It.IsAny<ServiceLayerUserCredentials>(),
-                    setting,
-                    true,
-                    "LOTE-1"))
-                .ReturnsAsync(marketingDocument);
+                    It.IsAny<Setting>()))
+                .ReturnsAsync(123);
+            _installmentServiceMock.Setup(s => s.GetInstallmentsByMeasurementIds(It.IsAny<IEnumerable<int>>()))
+                .Returns([installment]);
+
+            var sut = CriaSut();
+
+            await sut.ProcessBillingBySapGenerationRule(billingParams, billing, sapCtx);
+
+            Assert.That(billing.IsStatusPaymentProvisioned(), Is.True);
+            Assert.That(billing.DocEntry, Is.EqualTo(123));
+            Assert.That(installment.DocEntry, Is.EqualTo(123));
+            _billingServiceMock.Verify(s => s.Update(billing), Times.Once);
+            _installmentServiceMock.Verify(s => s.Update(installment), Times.Once);
+            _measurementApportionmentServiceMock.Verify(s => s.Update(apportionment), Times.Once);
+            _transactionControlMock.Verify(t => t.Complete(), Times.Once);
+        }
+
+        /// <summary>
+        /// A billing with no sales order attached is invoiced from the billing itself: the invoice
+        /// factory's document, that same instance, must be handed to the retrying save.
+        /// </summary>
+        [Test]
+        public async Task ProcessBillingBySapGenerationRule_DeveGerarNotaPeloFaturamento_QuandoFaturamentoNaoPossuirPedido()
+        {
+            var billing = new Billing();
+            var marketingDocument = new MarketingDocument();
+            var setting = new Setting();
+            var contract = new Contract();
+            var billCalcParams = new BillingCalcParamsBuilder().Build();
+
+            // The setup matches only this billing, contract, setting, branch and parameters. Any
+            // other arguments get Moq's default null instead of the document, and the save
+            // verification then fails.
+            _invoiceByBillingFacMock
+                .Setup(f => f.GetInvoiceFromBilling(billing, contract, setting, 1, billCalcParams))
+                .Returns(marketingDocument);
+            _installmentServiceMock.Setup(s => s.GetInstallmentsByMeasurementIds(It.IsAny<IEnumerable<int>>()))
+                .Returns([]);
 
             var billingParams = new BillingInstallmentParamBuilder()
                 .SetNotGenerateDocSap(false)
@@ -180,7 +193,6 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
 
             await sut.ProcessBillingBySapGenerationRule(billingParams, billing, sapCtx);
 
-            Assert.That(billing.IdDocOrderSap, Is.EqualTo("0"));
             // The save is verified by reference: marketingDocument must be the exact object
             // returned by the factory.
             _billingInstallmentProcessServiceMock.Verify(s =>
@@ -191,6 +203,8 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
                     It.IsAny<ServiceLayerUserCredentials>(),
                     setting),
                 Times.Once);
+            _invoiceByDocumentGroupCreateServiceMock.Verify(s => s.GetInvoiceFromDocument(
+                It.IsAny<Billing>(), It.IsAny<Contract>(), It.IsAny<Setting>(), It.IsAny<int>(), It.IsAny<IBillingCalcParams>()), Times.Never);
         }
     }
 }
