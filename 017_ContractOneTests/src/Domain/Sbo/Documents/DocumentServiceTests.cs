@@ -13,6 +13,7 @@ using ContractOne.Domain.TransactionNotifications.ProcessAuthorizationAlternativ
 using ContractOne.Domain.Sbo;
 using System.Runtime.InteropServices;
 using ContractOne.Domain.Helpers.FileHelpers;
+using Document = ContractOne.Domain.Sbo.Documents.Document;
 
 namespace ContractOne.Tests.Domain.Sbo.Documents;
 
@@ -146,7 +147,8 @@ public partial class DocumentServiceTests
         _sboDiServiceMock.Verify(s => s.AddDocument(companyMock.Object, documentMock.Object, ""), Times.Once);
     }
 
-    [Test]
+    // STA threads exist only on Windows (Thread.SetApartmentState throws elsewhere)
+    [Test, Platform("Win")]
     public void SaveDocumentWhitoutProcessAuthorization_DeveAdicionarDocumentoEVerificarPersistencia_QuandoInvocado()
     {
         // The save path is run on a dedicated thread because the service demands a single-threaded
@@ -159,6 +161,41 @@ public partial class DocumentServiceTests
         // Join blocks until the worker finishes, so the test does not end while the save is still
         // running.
         thread.Join();
+        Assert.That(_staFailure, Is.Null);
+    }
+
+    private Exception _staFailure;
+
+    /// <summary>
+    /// The save adds the document built from the marketing document's XML and reads it back by
+    /// its DocEntry; the result carries that DocEntry, approved.
+    /// </summary>
+    private void RunSaveDocumentWhitoutProcessAuthorizationOnSta()
+    {
+        try
+        {
+            var companyMock = new Mock<ICompany>();
+            var documentMock = new Mock<IDocuments>();
+            var marketingDocumentMock = new Mock<IMarketingDocument>();
+            marketingDocumentMock.SetupGet(m => m.BoObjectTypesEnum).Returns(eDocObjectType.Invoice);
+            _marketingDocumentServiceMock.Setup(m => m.CreateDocumentXmlFile(marketingDocumentMock.Object)).Returns("<xml/>");
+            _transactionControlMock.Setup(t => t.Company<ICompany>(_connectedSapCompanyMock.Object, _connectedUserMock.Object, false))
+                .Returns(companyMock.Object);
+            _sboDiServiceMock.Setup(s => s.CreateDocument(companyMock.Object, BoObjectTypes.oInvoices, "<xml/>")).Returns(documentMock.Object);
+            _sboDiServiceMock.Setup(s => s.CreateDocument(companyMock.Object, BoObjectTypes.oInvoices)).Returns(documentMock.Object);
+            _sboDiServiceMock.Setup(s => s.AddDocument(companyMock.Object, documentMock.Object, "")).Returns(55);
+            _sboDiServiceMock.Setup(s => s.GetByKey(documentMock.Object, 55)).Returns(true);
+
+            var result = _sut.SaveDocumentWhitoutProcessAuthorization(marketingDocumentMock.Object);
+
+            Assert.That(result.DocEntry, Is.EqualTo(55));
+            Assert.That(result.PreInvoiceStatusEnum, Is.EqualTo(ContractOne.Domain.Billings.PreInvoiceStatusEnum.Approved));
+            _sboDiServiceMock.Verify(s => s.GetByKey(documentMock.Object, 55), Times.Once);
+        }
+        catch (Exception e)
+        {
+            _staFailure = e;
+        }
     }
 
     [Test]
@@ -180,11 +217,11 @@ public partial class DocumentServiceTests
     public void GetDocumentDocEntryByIntegrationKeyAndTypeAsync_DeveRetornarChave_QuandoChaveForValida()
     {
         // Arrange
-        _documentRepositoryMock.Setup(r => r.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(eDocObjectType.Invoice, 10, DocumentSboTypeEnum.Exit))
+        _documentRepositoryMock.Setup(r => r.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(eDocObjectType.Invoice, 10, DocumentSboTypeEnum.Invoice))
             .Returns(99);
 
         // Act
-        var result = _sut.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(eDocObjectType.Invoice, 10, DocumentSboTypeEnum.Exit);
+        var result = _sut.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(eDocObjectType.Invoice, 10, DocumentSboTypeEnum.Invoice);
 
         // Assert
         Assert.That(result, Is.EqualTo(99));
@@ -343,7 +380,8 @@ public partial class DocumentServiceTests
         Assert.That(result, Is.False);
     }
 
-    [Test]
+    // apartment states exist only on Windows (Thread.SetApartmentState throws elsewhere)
+    [Test, Platform("Win")]
     public void EnsureSTAThread_DeveLancarInvalidOperationException_QuandoThreadNaoForSTA()
     {
         // Arrange
@@ -377,7 +415,8 @@ public partial class DocumentServiceTests
         Assert.That(threadEx.Message, Does.Contain("STA (Single-Threaded Apartment)"));
     }
 
-    [Test]
+    // apartment states exist only on Windows (Thread.SetApartmentState throws elsewhere)
+    [Test, Platform("Win")]
     public void EnsureSTAThread_DevePassarSemExcecao_QuandoThreadForSTA()
     {
         // Arrange
