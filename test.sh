@@ -15,5 +15,12 @@ NO_DB_UNIT="FullyQualifiedName!~MeasurementImportServiceTests.DeveGerarErroAoVal
 ONLY_008="FullyQualifiedName!~ContractOneTesteNUnit.|FullyQualifiedName~ContractOneTesteNUnit.HelpersTets.ValidationsTests|FullyQualifiedName~ContractOneTesteNUnit.HistoricsTests.UserFieldDHistTest|FullyQualifiedName~ContractOneTesteNUnit.MeasurementTests.MeasurementByTest|FullyQualifiedName~ContractOneTesteNUnit.Jobs"
 dotnet test ContractOne.slnx --no-build --filter "$NO_DECRYPT&$NO_DB_UNIT&($ONLY_008)" 2>&1 | tee /tmp/contractone-test.log
 rc=${PIPESTATUS[0]}
-grep -oE 'Failed: +[0-9]+, Passed: +[0-9]+' /tmp/contractone-test.log | awk '{f+=$2; p+=$4} END {printf "%d passed, %d failed\n", p, f}'
+# the desktop add-on's screens (001_ContractOneUI/tests, net48): nunit3-console under Mono, in a virtual X display
+NUNIT="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
+MONO_IOMAP=all xvfb-run -a mono "$NUNIT" 001_ContractOneUI/tests/bin/Debug/net48/ContractOne.UI.Tests.dll --inprocess --noresult 2>&1 | tee /tmp/contractone-uitest.log
+[ "${PIPESTATUS[0]}" -ne 0 ] && [ "$rc" -eq 0 ] && rc=1
+{ grep -oE 'Failed: +[0-9]+, Passed: +[0-9]+' /tmp/contractone-test.log | awk '{print $4+0, $2+0}'
+  grep -oE 'Passed: [0-9]+, Failed: [0-9]+' /tmp/contractone-uitest.log | awk '{print $2+0, $4+0}'
+} | awk '{p+=$1; f+=$2} END {printf "%d passed, %d failed\n", p, f}'
+grep -oE 'Warnings: [0-9]+' /tmp/contractone-uitest.log | awk '$2 > 0 {print $2 " menu screens listed as not opening yet (warnings, see MenuScreenTests.FailingToday)"}'
 exit $rc
