@@ -30,6 +30,7 @@ using ContractOne.DI.Contracts.Services;
 using ContractOne.Infra.ContractDownPayments;
 using ContractOne.DI.Settings.Services;
 using ContractOne.DI.Settings.Repositories;
+using CompanySourceService = ContractOne.DI.Settings.Services.CompanySourceService;
 
 namespace ContractOneTesteNUnit.ContratosTestes
 {
@@ -210,7 +211,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void DeveGravarOsNiveisDeAprovacaoNoAdiantamentoQuandoOMesmoExistir()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
 
             List<ApprovalSequence> listaApproval = new List<ApprovalSequence>();
@@ -282,7 +283,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void SomenteUsuarioDoDepartamentoPodemAprovarOuReprovar()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
 
             List<ApprovalSequence> listaApproval = new List<ApprovalSequence>();
@@ -329,7 +330,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void SomenteDeveAprovarUmNivelSuperiorQuandoTodosOsInferioresForemAprovados()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
 
             List<ApprovalSequence> listaApproval = new List<ApprovalSequence>();
@@ -375,7 +376,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void DeveAlterarOStatusDaSequenciaParaAprovadoESalvarOUsuario()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
 
             List<ApprovalSequence> listaApproval = new List<ApprovalSequence>();
@@ -442,7 +443,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void ReprovarSequenciaDeveSalvarUsuarioAlterarOStatusDoContratoEDaSequanciaDeAprovacaoDoContratoIndependenteDoNivel()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
 
             List<ApprovalSequence> listaApproval = new List<ApprovalSequence>();
@@ -510,7 +511,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void ReprovarNaoDeveObrigarDizerUmMotivo()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
 
             List<ApprovalSequence> listaApproval = new List<ApprovalSequence>();
@@ -555,7 +556,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void AprovarOUltimoNivelDeveAtualizarOStatusDoContrato()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
 
             List<ApprovalSequence> listaApproval = new List<ApprovalSequence>();
@@ -636,7 +637,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void DeveAprovarQuandoNaoHouverSequencia()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
 
             //Criar Contrato
@@ -665,7 +666,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void DeveReprovarSomenteQuandoOStatusForPendenteAprovacao()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
             
             //Criar Contrato
@@ -700,7 +701,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         public void DeveAprovarSomenteQuandoOStatusForPendenteAprovacao()
         {
             //Arrange
-            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico();
+            ApprovalPattern approvalPattern = ModelosAprovacoes.Cria_Modelo_de_Aprovacao_Automatico(ApprovalPlaceEnum.DownPayment);
             approvalPattern.Add();
             
             //Criar Contrato

@@ -30,6 +30,8 @@ using ContractOne.DI.Contracts.Measurements.Services;
 using ContractOne.DI.Contracts.Measurements.Repositories;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Settings.Repositories;
+using Obberel.Framework;
+using CompanySourceService = ContractOne.DI.Settings.Services.CompanySourceService;
 
 namespace ContractOneTesteNUnit.ContratosTestes;
 

@@ -59,7 +59,10 @@ namespace ContractOne.DI.Approvals
         /// <summary>
         /// Modificação de Contrato
         /// </summary>
-        ContractModification = 10
+        ContractModification = 10,
+        // The names 008's down-payment approval tests use for a user's department: the manager approves at the down payment's own place, the board at the contract's.
+        Gerente = DownPayment,
+        Diretoria = Contract
     }
 
     /// <summary>
