@@ -5,6 +5,12 @@ namespace Obberel.UI
     /// <summary>The add-on's grid. DontSavePosition is set by the screens' designers (whether the column layout is left unsaved); nothing here stores layouts.</summary>
     public class DataGrid : GridControl
     {
+        /// <summary>The grid comes with a right-click menu, which the screens add their items to.</summary>
+        public DataGrid()
+        {
+            ContextMenuStrip = new System.Windows.Forms.ContextMenuStrip();
+        }
+
         public bool DontSavePosition { get; set; }
 
         /// <summary>

@@ -83,9 +83,9 @@ namespace Obberel.UI.Helpers.Extentions
         /// <summary>
         /// Gives each column of a field its caption (the field's description) and the format of
         /// its type; a column named in a format parameter shows the parameter's text for its code.
-        /// A grid formatted before it has columns or data (or only unbound ones, as a tick column,
-        /// or only columns of none of the fields, as the billing lines' partner columns added first)
-        /// gets a column per field.
+        /// A grid formatted before it has data (whatever columns the screen added first, as the billing
+        /// installments' payment method), or holding only unbound columns (a tick column) or columns
+        /// of none of the fields, gets a column for each field it has none for.
         /// </summary>
         public static void FormatGrid(this GridView view, IEnumerable<TableAdapterField> fields, params KeyValuePair<string, Dictionary<object, string>>[] formats)
         {
@@ -94,7 +94,7 @@ namespace Obberel.UI.Helpers.Extentions
             {
                 fields = (fields ?? Enumerable.Empty<TableAdapterField>()).ToList();
                 if (view.Columns.Count == 0) view.PopulateColumns();
-                var columnPerField = view.Columns.All(c => c.UnboundType != UnboundColumnType.Bound || !fields.Any(f => f.ColumnName == c.FieldName));
+                var columnPerField = view.DataSource == null || view.Columns.All(c => c.UnboundType != UnboundColumnType.Bound || !fields.Any(f => f.ColumnName == c.FieldName));
                 foreach (var field in fields)
                 {
                     var column = view.Columns[field.ColumnName] ?? (columnPerField ? view.Columns.AddVisible(field.ColumnName) : null);
