@@ -35,8 +35,9 @@ namespace ContractOne.UI.Tests
             var thread = new Thread(Run) { IsBackground = true, Name = "add-on UI" };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            if (!_ready.Wait(TimeSpan.FromMinutes(3))) throw new TimeoutException("The add-on did not start within 3 minutes");
-            if (_failure != null) throw new InvalidOperationException("The add-on did not start", _failure);
+            // a first start on an empty company database runs all the migrations
+            if (!_ready.Wait(TimeSpan.FromMinutes(4))) throw new TimeoutException("The add-on did not start within 4 minutes");
+            if (_failure != null) throw new InvalidOperationException($"The add-on did not start; it showed: {string.Join(" // ", TakeModals())}", _failure);
             StartDialogs = TakeModals();
         }
 
