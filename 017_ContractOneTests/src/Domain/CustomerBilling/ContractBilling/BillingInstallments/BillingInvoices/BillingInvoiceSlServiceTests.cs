@@ -16,6 +16,8 @@ using ContractOne.Domain.ServiceLayer.ValueObjects;
 using ContractOne.Domain.Settings.Dtos;
 using IDocumentService = ContractOne.Domain.ServiceLayer.Interfaces.IDocumentService;
 using Document = ContractOne.Domain.ServiceLayer.Documents.Entities.Document;
+using DocumentLine = ContractOne.Domain.ServiceLayer.Documents.Entities.DocumentLine;
+using IDocumentRepository = ContractOne.Domain.Sbo.Documents.IDocumentRepository;
 using Moq;
 using NUnit.Framework;
 
@@ -90,7 +92,7 @@ public class BillingInvoiceSlServiceTests
     // The builder returns the same _document instance the tests mutate, so lines added in a test
     // are the lines the service sees.
     _serviceLayerDocumentBuilderMock
-      .Setup(s => s.CreateDocument(_marketingDocument, ServiceLayerPathEntities.Invoice))
+      .Setup(s => s.CreateDocument(_marketingDocument, ServiceLayerPathEntities.Invoices))
       .Returns(_document);
   }
 
@@ -115,7 +117,7 @@ public class BillingInvoiceSlServiceTests
       .ReturnsAsync(new Document { DocEntry = docEntry });
 
     _documentServiceMock
-      .Setup(s => s.DocumentExistAsync(_credentials, ServiceLayerPathEntities.Invoice, docEntry))
+      .Setup(s => s.DocumentExistAsync(_credentials, ServiceLayerPathEntities.Invoices, docEntry))
       .ReturnsAsync(documentoExiste);
   }
 
@@ -174,10 +176,11 @@ public class BillingInvoiceSlServiceTests
       .Setup(r => r.GetDocEntryInvoice(12))
       .Returns(0);
 
-    // The lookup must use the invoice path, the integration key and the order type ORDR; any other
-    // argument misses this setup and the expected 888 is not returned.
+    // The lookup must use the invoice path, the integration key and the invoice integration type
+    // the billing's invoices carry (8); any other argument misses this setup and the expected 888
+    // is not returned.
     _documentServiceMock
-      .Setup(s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(_credentials, ServiceLayerPathEntities.Invoice, ChaveIntegracao, DocumentSboTypeEnum.ORDR))
+      .Setup(s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(_credentials, ServiceLayerPathEntities.Invoices, ChaveIntegracao, DocumentSboTypeEnum.Invoice))
       .ReturnsAsync(888);
 
     var sut = CriaSut();
@@ -226,19 +229,19 @@ public class BillingInvoiceSlServiceTests
       s => s.AddDocumentAsync(_credentials, _document),
       Times.Once);
     _serviceLayerDocumentBuilderMock.Verify(
-      s => s.CreateDocument(_marketingDocument, ServiceLayerPathEntities.Invoice),
+      s => s.CreateDocument(_marketingDocument, ServiceLayerPathEntities.Invoices),
       Times.Once);
     _documentRepositoryMock.Verify(r => r.GetDocEntryInvoice(It.IsAny<int>()), Times.Never);
     _documentServiceMock.Verify(
       s => s.GetDocumentDocEntryByIntegrationKeyAndTypeAsync(It.IsAny<ServiceLayerUserCredentials>(), It.IsAny<ServiceLayerPathEntities>(), It.IsAny<int>(), It.IsAny<DocumentSboTypeEnum>()),
       Times.Never);
-    // After the add, the returned DocEntry is checked for existence once and one billing history
-    // entry is written.
+    // After the add, the returned DocEntry is checked for existence once; the billing history
+    // records failures only, so none is written.
     _documentServiceMock.Verify(
-      s => s.DocumentExistAsync(_credentials, ServiceLayerPathEntities.Invoice, invoiceDocEntry),
+      s => s.DocumentExistAsync(_credentials, ServiceLayerPathEntities.Invoices, invoiceDocEntry),
       Times.Once);
     _billingInstallmentBillingHistServiceMock.Verify(
-      h => h.CriaHistorico(It.IsAny<SaveBillingHistContext>()),
-      Times.Once);
+      h => h.SaveHist(It.IsAny<SaveBillingHistContext>()),
+      Times.Never);
   }
 }
