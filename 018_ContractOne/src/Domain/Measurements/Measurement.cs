@@ -483,6 +483,7 @@ public class Measurement
     public bool PurchaseOrderIsClosed() => StatusPurchaseOrderEnum == MeasurementStatusInvoiceEnum.Closed;
     public bool PurchaseOrderIsCanceled() => StatusPurchaseOrderEnum == MeasurementStatusInvoiceEnum.Canceled;
     public void SetStatusPurchaseOrderCanceled() => StatusPurchaseOrderEnum = MeasurementStatusInvoiceEnum.Canceled;
+    public void SetStatusPurchaseOrderClosed() => StatusPurchaseOrderEnum = MeasurementStatusInvoiceEnum.Closed;
     public bool IsGuaranteedNegativeStatusNone() => GuaranteedNegativeStatusEnum == GuaranteedNegativeStatusEnum.None;
     public bool IsWaitingAllowSalesOrder() => GuaranteedNegativeStatusEnum.WaitingAllowSalesOrder == GuaranteedNegativeStatusEnum;
     public bool IsSalesOrderAllowed() => GuaranteedNegativeStatusEnum.SalesOrderAllowed == GuaranteedNegativeStatusEnum;

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using ContractOne.Domain.Billings;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.Disagreement;
+using ContractOne.Domain.Contracts.SapOrdersClose;
 using ContractOne.Domain.Enums;
 using ContractOne.Domain.ServiceLayer.Documents.Entities;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
@@ -113,7 +114,7 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         public async Task NaoDeveFecharPedidosQuandoServiceLayerDesabilitada()
         {
             var setting = CriaSetting(usaServiceLayer: false);
-            SetupContrato(ContractTypeEnum.DeVenda, setting, contractClosed: true);
+            SetupContrato(ContractTypeEnum.Customer, setting, contractClosed: true);
 
             var result = await ExecutaAsync();
 
@@ -132,7 +133,7 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         public async Task NaoDeveFecharPedidosQuandoParametroDesabilitado()
         {
             var setting = CriaSetting(fecharPedidosVenda: false, fecharPedidosCompra: false);
-            SetupContrato(ContractTypeEnum.DeVenda, setting, contractClosed: true);
+            SetupContrato(ContractTypeEnum.Customer, setting, contractClosed: true);
 
             await ExecutaAsync();
 
@@ -150,7 +151,7 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         public async Task DeveFecharPedidosDeVendaEEncerrarQuandoClienteComParametroESLAtivos()
         {
             var setting = CriaSetting(fecharPedidosVenda: true, fecharPedidosCompra: true);
-            SetupContrato(ContractTypeEnum.DeVenda, setting, contractClosed: true);
+            SetupContrato(ContractTypeEnum.Customer, setting, contractClosed: true);
             _contractRepositoryMock.Setup(c => c.AllLinesFinalized(ContractId)).Returns(true);
 
             await ExecutaAsync();
@@ -169,7 +170,7 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         public async Task DeveFecharPedidosDeCompraQuandoFornecedorComParametroESLAtivos()
         {
             var setting = CriaSetting(fecharPedidosVenda: true, fecharPedidosCompra: true);
-            SetupContrato(ContractTypeEnum.DeCompra, setting, contractClosed: true);
+            SetupContrato(ContractTypeEnum.Provider, setting, contractClosed: true);
             _contractRepositoryMock.Setup(c => c.AllLinesFinalized(ContractId)).Returns(true);
 
             await ExecutaAsync();
@@ -188,7 +189,7 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         public void DeveGerarErroQuandoSaldoEmAbertoEParametroAtivo()
         {
             var setting = CriaSetting(usaServiceLayer: true, fecharPedidosVenda: true, fecharPedidosCompra: false, encerrarComSaldo: false);
-            SetupContrato(ContractTypeEnum.DeVenda, setting, contractClosed: true);
+            SetupContrato(ContractTypeEnum.Customer, setting, contractClosed: true);
             _contractRepositoryMock.Setup(c => c.AllLinesFinalized(ContractId)).Returns(false);
 
             Assert.ThrowsAsync<Exception>(() => ExecutaAsync());
@@ -204,12 +205,35 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         public void DeveGerarErroQuandoContratoNaoForEncerrado()
         {
             var setting = CriaSetting(usaServiceLayer: true, fecharPedidosVenda: true, fecharPedidosCompra: false, encerrarComSaldo: true);
-            SetupContrato(ContractTypeEnum.DeVenda, setting, contractClosed: false);
+            SetupContrato(ContractTypeEnum.Customer, setting, contractClosed: false);
 
             Assert.ThrowsAsync<Exception>(async () => await ExecutaAsync());
             _transactionControlMock.Verify(t => t.Complete(), Times.Never);
         }
 
+        /// <summary>
+        /// Answers the settings and an active contract of the given type for ContractId; closing
+        /// it (CloseContractIfNotPending) sets it Closed only when contractClosed is true.
+        /// </summary>
+        private void SetupContrato(ContractTypeEnum contractType, Setting setting, bool contractClosed)
+        {
+            var contract = new Contract
+            {
+                Id = ContractId,
+                CompanyId = CompanyId,
+                ContractTypeEnum = contractType,
+                ContractStatusEnum = ContractStatusEnum.Active
+            };
 
+            _settingServiceMock.Setup(c => c.Get()).Returns(setting);
+            _contractServiceMock.Setup(c => c.Get(ContractId)).Returns(contract);
+            _contractServiceMock
+                .Setup(c => c.CloseContractIfNotPending(contract, setting, It.IsAny<bool>()))
+                .Callback(() =>
+                {
+                    if (contractClosed)
+                        contract.ContractStatusEnum = ContractStatusEnum.Closed;
+                });
+        }
     }
 }

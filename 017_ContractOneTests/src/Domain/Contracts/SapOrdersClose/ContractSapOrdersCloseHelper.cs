@@ -22,7 +22,7 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
 
         /// <summary>
         /// Builds an apportionment tied to one sales order; cancelled maps to Canceled, otherwise
-        /// Active, and the pre-invoice status defaults to Pending.
+        /// BillingAllowed, and the pre-invoice status defaults to Pending.
         /// </summary>
         public MeasurementApportionment CriaRateioComPedidoDeVenda(int salesOrderDocEntry, PreInvoiceStatusEnum statusPreFatura = PreInvoiceStatusEnum.Pending, bool cancelado = false) => new()
         {
@@ -30,12 +30,12 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
             ContractId = 1,
             SalesOrderDocEntry = salesOrderDocEntry,
             PreInvoiceStatusEnum = statusPreFatura,
-            StatusEnum = cancelado ? MeasurementApportionmentStatusEnum.Canceled : MeasurementApportionmentStatusEnum.Active
+            StatusEnum = cancelado ? MeasurementApportionmentStatusEnum.Canceled : MeasurementApportionmentStatusEnum.BillingAllowed
         };
 
         /// <summary>
         /// Builds a measurement whose PurchaseOrderId holds the purchase order doc entry; cancelled
-        /// maps to Canceled, otherwise PendingSchedule.
+        /// maps to Canceled, otherwise Approved.
         /// </summary>
         public Measurement CriaMedicaoComPedidoDeCompra(int purchaseOrderDocEntry, MeasurementStatusInvoiceEnum statusPedido = MeasurementStatusInvoiceEnum.Pending, bool cancelada = false) => new()
         {
@@ -43,7 +43,7 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
             ContractId = 1,
             PurchaseOrderId = purchaseOrderDocEntry,
             StatusPurchaseOrderEnum = statusPedido,
-            StatusEnum = cancelada ? MeasurementStatusEnum.Canceled : MeasurementStatusEnum.PendingSchedule
+            StatusEnum = cancelada ? MeasurementStatusEnum.Canceled : MeasurementStatusEnum.Approved
         };
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using ContractOne.Domain.Billings;
 using ContractOne.Domain.Billings.MeasurementApportionments;
+using ContractOne.Domain.Contracts.SapOrdersClose;
 using ContractOne.Domain.Measurements;
 using ContractOne.Domain.ServiceLayer.ValueObjects;
 using NUnit.Framework;
@@ -156,8 +157,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var rateio = _helper.CriaRateioComPedidoDeVenda(
                 salesOrderDocEntry: 0,
-                salesStatus: PreInvoiceStatusEnum.NaoFaturado,
-                isCanceled: false);
+                statusPreFatura: PreInvoiceStatusEnum.Approved,
+                cancelado: false);
             SetupRateios(rateio);
 
             await ExecutaProcessoAsync(SapOrderType.SalesOrder);
@@ -170,8 +171,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var rateio = _helper.CriaRateioComPedidoDeVenda(
                 salesOrderDocEntry: SalesOrderDocEntry,
-                salesStatus: PreInvoiceStatusEnum.NaoFaturado,
-                isCanceled: false);
+                statusPreFatura: PreInvoiceStatusEnum.Approved,
+                cancelado: false);
             SetupRateios(rateio);
             // The sales side looks up the invoice by apportionment id, while the purchase side
             // looks it up by purchase order doc entry.
@@ -205,8 +206,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var medicao = _helper.CriaMedicaoComPedidoDeCompra(
                 purchaseOrderDocEntry: PurchaseOrderDocEntry,
-                purchaseInvoiced: MeasurementStatusInvoiceEnum.Open,
-                isCancel: false);
+                statusPedido: MeasurementStatusInvoiceEnum.Approved,
+                cancelada: false);
             SetupMedicoes(medicao);
             // The purchase invoice lookup is keyed by the order's doc entry, unlike the sales
             // lookup that uses the apportionment id.
@@ -240,8 +241,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var rateio = _helper.CriaRateioComPedidoDeVenda(
                 salesOrderDocEntry: SalesOrderDocEntry,
-                salesStatus: PreInvoiceStatusEnum.NaoFaturado,
-                isCanceled: false);
+                statusPreFatura: PreInvoiceStatusEnum.Approved,
+                cancelado: false);
             SetupRateios(rateio);
             _measurementApportionmentRepositoryMock
                 .Setup(c => c.GetInvoiceLinkedOnMeasurementApportionment(rateio.Id))
@@ -258,8 +259,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var medicao = _helper.CriaMedicaoComPedidoDeCompra(
                 purchaseOrderDocEntry: PurchaseOrderDocEntry,
-                purchaseInvoiced: MeasurementStatusInvoiceEnum.Open,
-                isCancel: false);
+                statusPedido: MeasurementStatusInvoiceEnum.Approved,
+                cancelada: false);
             SetupMedicoes(medicao);
             _measurementRepositoryMock
                 .Setup(c => c.GetPurchaseInvoiceLinkedToPurchaseOrder(PurchaseOrderDocEntry))
@@ -272,7 +273,7 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         }
 
         /// <summary>
-        /// A Faturado status counts as already closed, so the closer is skipped; no invoice stub is
+        /// A Closed status counts as already closed, so the closer is skipped; no invoice stub is
         /// needed because the check is never reached.
         /// </summary>
         [Test]
@@ -280,8 +281,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var rateio = _helper.CriaRateioComPedidoDeVenda(
                 salesOrderDocEntry: SalesOrderDocEntry,
-                salesStatus: PreInvoiceStatusEnum.Faturado,
-                isCanceled: false);
+                statusPreFatura: PreInvoiceStatusEnum.Closed,
+                cancelado: false);
             SetupRateios(rateio);
 
             await ExecutaProcessoAsync(SapOrderType.SalesOrder);
@@ -294,8 +295,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var medicao = _helper.CriaMedicaoComPedidoDeCompra(
                 purchaseOrderDocEntry: PurchaseOrderDocEntry,
-                purchaseInvoiced: MeasurementStatusInvoiceEnum.Close,
-                isCancel: false);
+                statusPedido: MeasurementStatusInvoiceEnum.Closed,
+                cancelada: false);
             SetupMedicoes(medicao);
 
             await ExecutaProcessoAsync(SapOrderType.PurchaseOrder);
@@ -311,8 +312,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var rateio = _helper.CriaRateioComPedidoDeVenda(
                 salesOrderDocEntry: SalesOrderDocEntry,
-                salesStatus: PreInvoiceStatusEnum.NaoFaturado,
-                isCanceled: true);
+                statusPreFatura: PreInvoiceStatusEnum.Approved,
+                cancelado: true);
             SetupRateios(rateio);
 
             await ExecutaProcessoAsync(SapOrderType.SalesOrder);
@@ -325,8 +326,8 @@ namespace ContractOne.Tests.Domain.Contracts.SapOrdersClose
         {
             var medicao = _helper.CriaMedicaoComPedidoDeCompra(
                 purchaseOrderDocEntry: PurchaseOrderDocEntry,
-                purchaseInvoiced: MeasurementStatusInvoiceEnum.Open,
-                isCancel: true);
+                statusPedido: MeasurementStatusInvoiceEnum.Approved,
+                cancelada: true);
             SetupMedicoes(medicao);
 
             await ExecutaProcessoAsync(SapOrderType.PurchaseOrder);

@@ -280,6 +280,11 @@ public class MeasurementApportionment
     {
         PreInvoiceStatusEnum = PreInvoiceStatusEnum.Canceled;
     }
+
+    public void SetStatusSalesOrderClosed()
+    {
+        PreInvoiceStatusEnum = PreInvoiceStatusEnum.Closed;
+    }
     
     public bool IsBillingMeasurement()
     {
