@@ -1,6 +1,8 @@
 using ContractOne.Common.Localizations;
 using ContractOne.Domain.BaseLogEntities;
+using ContractOne.Domain.BaseLogEntities.Enums;
 using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Contracts.ContractLogs;
 using ContractOne.Domain.Contracts.Disagreement;
 using ContractOne.Domain.Contracts.SapOrdersCancel;
 using ContractOne.Domain.Enums;
@@ -147,7 +149,8 @@ public partial class ContractClosingServiceTests
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(true, true, true));
         // Both close-order parameters are on, yet no cancellation may happen because the contract
         // is already closed manually.
-        SetupContrato(ContractTypeEnum.Customer, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
+        SetupContrato(ContractTypeEnum.Customer, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Closed);
+        _contractServiceMock.Object.Get(ContractId).ContractStatusEnum = ContractStatusEnum.Closed;
 
         await ExecutaAsync();
         _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(It.IsAny<int>(), It.IsAny<SapOrderType>(), It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
@@ -162,7 +165,7 @@ public partial class ContractClosingServiceTests
         // close-order parameters off.
         var ent = useSl ? SapOrderType.Purchase : SapOrderType.Sales;
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(useSl, false, false));
-        SetupContrato(useSl ? ContractTypeEnum.Provider : ContractTypeEnum.Customer, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
+        SetupContrato(useSl ? ContractTypeEnum.Provider : ContractTypeEnum.Customer, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Closed);
     
         await ExecutaAsync();
         _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, ent, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
@@ -195,7 +198,7 @@ public partial class ContractClosingServiceTests
         // Only the sales parameter is on. A supplier contract must look at the purchase parameter
         // alone.
         _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting(useSl, true, false));
-        SetupContrato(ContractTypeEnum.Provider, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Manually);
+        SetupContrato(ContractTypeEnum.Provider, _settingServiceMock.Object.Get(), true, ContractStatusEnum.Closed);
 
         await ExecutaAsync();
         _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, SapOrderType.Purchase, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Never);
@@ -218,7 +221,7 @@ public partial class ContractClosingServiceTests
     public void DeveGerarErroQuandoSaldoEmAbertoEParametroAtivo()
     {
         var s = CriaSetting(true, true, false, encerrarComSaldo: false);
-        SetupContrato(ContractTypeEnum.Customer, s, true, ContractStatusEnum.Manually);
+        SetupContrato(ContractTypeEnum.Customer, s, true, ContractStatusEnum.Closed);
         _contractRepositoryMock.Setup(c => c.AllLinesFinalized(ContractId)).Returns(false);
 
         // The expected text goes through i18n with the same argument, so the comparison holds in
@@ -247,7 +250,7 @@ public partial class ContractClosingServiceTests
     public void DeveGerarErroQuandoContratoNaoForEncerrado()
     {
         var s = CriaSetting(fecharPedidosCompra: true, encerrarComSaldo: true);
-        SetupContrato(ContractTypeEnum.Provider, s, false, ContractStatusEnum.Manually);
+        SetupContrato(ContractTypeEnum.Provider, s, false, ContractStatusEnum.Closed);
 
         Assert.ThrowsAsync<Exception>(() => ExecutaAsync());
         // When the contract does not end up closed, the transaction is never completed, so nothing
@@ -260,24 +263,26 @@ public partial class ContractClosingServiceTests
     public async Task DeveGravarLogDoContratoEncerradoNaMesmaTransacaoDoEncerramento()
     {
         var transacaoConfirmada = false;
+        _settingServiceMock.Setup(c => c.Get()).Returns(CriaSetting());
+        SetupContrato(ContractTypeEnum.Customer, _settingServiceMock.Object.Get());
         // Keep the very instance the contract service hands out. The log callback reads its status
         // later, which shows whether the status was changed before the log was written.
         var contrato = _contractServiceMock.Object.Get(ContractId);
         var transacaoConfirmadaAntesDoLog = false;
-        var statusNoMomentoDoLog = ContractStatusEnum.Open;
+        var statusNoMomentoDoLog = ContractStatusEnum.Active;
 
         _transactionControlMock
             .Setup(t => t.Complete())
             .Callback(() => transacaoConfirmada = true);
         _baseLogEntityServiceMock
-            .Setup(s => s.RegisterLog(It.IsAny<IBaseLogEntity>()))
+            .Setup(s => s.Add<ContractLog, Contract>(It.IsAny<Contract>(), It.IsAny<BaseLogEntityAction>()))
             .Callback(() =>
             {
-                // If Complete() has not run yet when RegisterLog fires, the log is written inside
+                // If Complete() has not run yet when the log is added, the log is written inside
                 // the open closing transaction. If it were written after commit, this would be
                 // true and the assertion below would fail.
                 transacaoConfirmadaAntesDoLog = transacaoConfirmada;
-                // The status must already be Manually at log time, so the status change precedes
+                // The status must already be Closed at log time, so the status change precedes
                 // the log within the transaction.
                 statusNoMomentoDoLog = contrato.ContractStatusEnum;
             });
@@ -285,7 +290,7 @@ public partial class ContractClosingServiceTests
         await ExecutaAsync();
 
         Assert.That(transacaoConfirmadaAntesDoLog, Is.False);
-        Assert.That(statusNoMomentoDoLog, Is.EqualTo(ContractStatusEnum.Manually));
+        Assert.That(statusNoMomentoDoLog, Is.EqualTo(ContractStatusEnum.Closed));
         VerificaLogGravado();
     }
 
@@ -308,7 +313,7 @@ public partial class ContractClosingServiceTests
         _transactionControlMock.Verify(t => t.Complete(), Times.Once);
         // Declining only skips cancellation. The contract is still closed, committed once and
         // logged.
-        Assert.That(_contractServiceMock.Object.Get(ContractId).ContractStatusEnum, Is.EqualTo(ContractStatusEnum.Manually));
+        Assert.That(_contractServiceMock.Object.Get(ContractId).ContractStatusEnum, Is.EqualTo(ContractStatusEnum.Closed));
         VerificaLogGravado();
     }
 
@@ -328,7 +333,7 @@ public partial class ContractClosingServiceTests
     [TestCase(ContractTypeEnum.Provider, SapOrderType.Purchase, false, false)]
     public void DeveSolicitarConfirmacaoSomenteQuandoHaPedidosACancelar(ContractTypeEnum tipo, SapOrderType orderType, bool possuiPedidos, bool useSl = true)
     {
-        SetupContrato(tipo, CriaSetting(useSl, true, true), status: ContractStatusEnum.Manually);
+        SetupContrato(tipo, CriaSetting(useSl, true, true), status: ContractStatusEnum.Closed);
         _sapOrdersCancelServiceMock
             .Setup(c => c.HasLinkedSapOrdersToCancel(ContractId, orderType))
             .Returns(possuiPedidos);
@@ -342,7 +347,7 @@ public partial class ContractClosingServiceTests
     [TestCase(ContractTypeEnum.Provider)]
     public void NaoDeveSolicitarConfirmacaoQuandoParametroDesabilitado(ContractTypeEnum tipo)
     {
-        SetupContrato(tipo, CriaSetting(fecharPedidosVenda: false, fecharPedidosCompra: false), status: ContractStatusEnum.Manually);
+        SetupContrato(tipo, CriaSetting(fecharPedidosVenda: false, fecharPedidosCompra: false), status: ContractStatusEnum.Closed);
 
         Assert.That(ExecutaVerificacao(), Is.False);
         // With both close-order parameters off, linked orders are not even looked up.
@@ -373,7 +378,7 @@ public partial class ContractClosingServiceTests
         SetupContrato(
             ContractTypeEnum.Customer,
             CriaSetting(fecharPedidosVenda: true, encerrarComSaldo: false),
-            status: ContractStatusEnum.Manually);
+            status: ContractStatusEnum.Closed);
         // Unfinished lines with closing-with-balance off must refuse before any order lookup.
         _contractRepositoryMock.Setup(c => c.AllLinesFinalized(ContractId)).Returns(false);
 
@@ -389,7 +394,7 @@ public partial class ContractClosingServiceTests
         SetupContrato(
             ContractTypeEnum.Customer,
             CriaSetting(usaServiceLayer: false, fecharPedidosVenda: true),
-            status: ContractStatusEnum.Manually);
+            status: ContractStatusEnum.Closed);
         _sapOrdersCancelServiceMock
             .Setup(c => c.HasLinkedSapOrdersToCancel(ContractId, SapOrderType.Sales))
             .Returns(true);
@@ -401,4 +406,72 @@ public partial class ContractClosingServiceTests
             c => c.HasLinkedSapOrdersToCancel(ContractId, SapOrderType.Sales),
             Times.Once);
     }
+    /// <summary>
+    /// Answers the settings and an active contract of the given type for ContractId; closing it
+    /// (CloseContractIfNotPending) sets it to status only when contractClosed is true.
+    /// </summary>
+    private void SetupContrato(ContractTypeEnum contractType, Setting setting, bool contractClosed = true,
+        ContractStatusEnum status = ContractStatusEnum.Closed)
+    {
+        var contract = new Contract
+        {
+            Id = ContractId,
+            CompanyId = CompanyId,
+            ContractTypeEnum = contractType,
+            ContractStatusEnum = ContractStatusEnum.Active
+        };
+
+        _settingServiceMock.Setup(c => c.Get()).Returns(setting);
+        _contractServiceMock.Setup(c => c.Get(ContractId)).Returns(contract);
+        _contractServiceMock
+            .Setup(c => c.CloseContractIfNotPending(contract, setting, It.IsAny<bool>()))
+            .Callback(() =>
+            {
+                if (contractClosed)
+                    contract.ContractStatusEnum = status;
+            });
+    }
+
+    /// <summary>
+    /// Both order settings on; the cancellation reports one order it could not cancel, which the
+    /// closing must hand back while still closing the contract. The company's Service Layer
+    /// credentials are read only on the Service Layer flow.
+    /// </summary>
+    private async Task ExecutaCenarioDoisFluxosAsync(bool useServiceLayer, bool cancelaPedidos,
+        ContractTypeEnum type = ContractTypeEnum.Provider)
+    {
+        var falhas = new ContractSapOrdersCancelResult();
+        falhas.AddOrderNotCanceled(100, "erro");
+        _sapOrdersCancelServiceMock
+            .Setup(c => c.CancelLinkedSapOrdersAsync(ContractId, It.IsAny<SapOrderType>(), It.IsAny<Lazy<ServiceLayerUserCredentials>>()))
+            .Returns<int, SapOrderType, Lazy<ServiceLayerUserCredentials>>((_, _, credentials) =>
+            {
+                _ = credentials?.Value;
+                return Task.FromResult(falhas);
+            });
+        SetupContrato(type, CriaSetting(useServiceLayer, true, true));
+
+        var result = await ExecutaAsync(cancelaPedidos);
+
+        Assert.That(result.HasOrdersNotCanceled, Is.True);
+        _companySourceServiceMock.Verify(c => c.GetCompanySourceCredentialDto(CompanyId),
+            useServiceLayer ? Times.Once() : Times.Never());
+    }
+
+    /// <summary>
+    /// The orders of the given type were cancelled once, the contract ended closed and the
+    /// closing transaction was completed.
+    /// </summary>
+    private void VerificaEncerramentoEFechamento(SapOrderType orderType)
+    {
+        _sapOrdersCancelServiceMock.Verify(c => c.CancelLinkedSapOrdersAsync(ContractId, orderType, It.IsAny<Lazy<ServiceLayerUserCredentials>>()), Times.Once);
+        Assert.That(_contractServiceMock.Object.Get(ContractId).ContractStatusEnum, Is.EqualTo(ContractStatusEnum.Closed));
+        _transactionControlMock.Verify(t => t.Complete(), Times.Once);
+    }
+
+    private void VerificaLogGravado() =>
+        _baseLogEntityServiceMock.Verify(s => s.Add<ContractLog, Contract>(It.IsAny<Contract>(), It.IsAny<BaseLogEntityAction>()), Times.Once);
+
+    private void VerificaLogNaoGravado() =>
+        _baseLogEntityServiceMock.Verify(s => s.Add<ContractLog, Contract>(It.IsAny<Contract>(), It.IsAny<BaseLogEntityAction>()), Times.Never);
 }
