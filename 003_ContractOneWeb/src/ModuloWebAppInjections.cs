@@ -530,10 +530,8 @@ namespace ContractOne.Web{
             services.AddScoped<IDocumentTempRepository, DocumentTempRepository>();
             services.AddScoped<IBusinessPlaceRepository,ContractOne.Infra.BusinessOne.BusinessPlaces.BusinessPlaceRepository>();
             services.AddScoped<IAdministrationArchiveRepository, AdministrationArchiveRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IApprovalSequenceRepository,ApprovalSequenceRepository>();
-            services.AddScoped<IApprovalSequenceUserRepository,ApprovalSequenceUserRepository>();
-#endif
+            services.AddScoped<IApprovalSequenceRepository,ContractOne.Infra.DomainApprovals.ApprovalSequenceRepository>();
+            services.AddScoped<IApprovalSequenceUserRepository,ContractOne.Infra.DomainApprovals.ApprovalSequenceUserRepository>();
             services.AddScoped<IContractAdditiveDateConclusionRepository,ContractAdditiveDateConclusionRepository>();
             // IAdministrationRepository is also registered above, so this later entry is the one
             // resolved.
@@ -546,9 +544,9 @@ namespace ContractOne.Web{
             services.AddScoped<IMeasurementDownPaymentRepository,MeasurementDownPaymentRepository>();
             services.AddScoped<IMeasurementHistRepository,MeasurementHistRepository>();
             services.AddScoped<IMeasurementLineRepository,MeasurementLineRepository>();
+            services.AddScoped<IMeasurementLineItemRepository,ContractOne.Infra.DomainMeasurements.MeasurementLineItemRepository>();
+            services.AddScoped<IMeasurementLineTaxRepository,ContractOne.Infra.DomainMeasurements.MeasurementLineTaxRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IMeasurementLineItemRepository,MeasurementLineItemRepository>();
-            services.AddScoped<IMeasurementLineTaxRepository,MeasurementLineTaxRepository>();
             services.AddScoped<IMeasurementRepository,MeasurementRepository>();
 #endif
             services.AddScoped<IMeasurementTaxRepository,MeasurementTaxRepository>();
@@ -556,9 +554,7 @@ namespace ContractOne.Web{
             services.AddScoped<IPurchaseOrderRepository,PurchaseOrderRepository>();
             services.AddScoped<IQuotationLineItensRepository,QuotationLineItensRepository>();
             services.AddScoped<IQuotationLineRepository,QuotationLineRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IQuotationRepository,QuotationRepository>();
-#endif
+            services.AddScoped<IQuotationRepository,ContractOne.Infra.DomainQuotations.QuotationRepository>();
             services.AddScoped<IQuotationSupplierLineRepository,QuotationSupplierLineRepository>();
             services.AddScoped<IQuotationSupplierRepository,QuotationSupplierRepository>();
             services.AddScoped<IContractSboRepository,ContractSboRepository>();
@@ -596,9 +592,7 @@ namespace ContractOne.Web{
             services.AddScoped<IPurchaseSettingsRepository,PurchaseSettingsRepository>();
             services.AddScoped<IContractLineItemRepository,ContractLineItemRepository>();
             services.AddScoped<IApprovalSubstituteCredentialRepository,ApprovalSubstituteCredentialRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<IContractMeasurementDiscountRepository,ContractMeasurementDiscountRepository>();
-#endif
+            services.AddScoped<IContractMeasurementDiscountRepository,ContractOne.Infra.DomainMeasurements.ContractMeasurementDiscountRepository>();
             // Registered by concrete type only. Consumers, including RegisterConnection, must
             // request the class itself.
             services.AddScoped<WindowServiceConnectionRepository>();
@@ -628,8 +622,9 @@ namespace ContractOne.Web{
             services.AddScoped<IPurchaseTaxModelUserRepository,ContractOne.Infra.Settings.TaxModelUsers.PurchaseTaxModelUserRepository>();
             services.AddScoped<IBillingRepository,BillingRepository>();
             services.AddScoped<IUoMMasterDataRepository,UoMMasterDataRepository>();
+            // the domain's DI API wrapper is 014's (it takes nothing from 014's connection classes)
+            services.AddScoped<ISboDiRepository,ContractOne.Infra.Linq2Db.Sbo.SboDiRepository>();
 #if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
-            services.AddScoped<ISboDiRepository,SboDiRepository>();
             services.AddScoped<IDocumentRepository,DocumentRepository>();
 #endif
             services.AddScoped<IPurchaseCreditNoteLineRepository,PurchaseCreditNoteLineRepository>();

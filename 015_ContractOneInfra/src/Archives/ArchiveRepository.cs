@@ -47,14 +47,14 @@ public class ArchiveRepository : BaseRepository<Archive>, ContractOne.DI.Archive
     /// <summary>
     /// The query of a measurement's archives that go with its purchase document: the attachments of the
     /// measurement documents marked to be saved in the document (SaveAttachmentInNfe), as the add-on attaches
-    /// them. It takes the measurement's id as the parameter @measurementId.
+    /// them. It takes the measurement's id as its one parameter (HANA's positional marker, SQL Server's @measurementId).
     /// </summary>
     public string GetDocumentArquive(int id)
     {
         return $@"SELECT [T2].* FROM [{"Archive".AddonPrefix()}] [T2]
                   INNER JOIN [{"MeasurementDocumentAttach".AddonPrefix()}] [T1] ON [T1].[ArchiveId] = [T2].[Id]
                   INNER JOIN [{"MeasurementDocument".AddonPrefix()}] [T0] ON [T0].[Id] = [T1].[MeasurementDocumentId]
-                  WHERE [T0].[MeasurementId] = @measurementId AND [T0].[SaveAttachmentInNfe] = 1";
+                  WHERE [T0].[MeasurementId] = {(Runtime.IsHana ? "?" : "@measurementId")} AND [T0].[SaveAttachmentInNfe] = 1";
     }
 
     protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)

@@ -147,9 +147,13 @@ public class InstallmentRepository : BaseRepository<Installment>, IInstallmentRe
             // filter returns every installment that has a measurement line. Duplicates appear as
             // in the join above. The filter is the domain's: a contract line, a billing-date range
             // and a status.
+            // the tables are taken before the query: inside it linq2db would look GetTable up by name, which this
+            // repository declares more than once
+            var installments = GetTable<Installment>(db);
+            var measurementLines = GetTable<MeasurementLine>(db);
             return
-                (from installment in GetTable<Installment>(db)
-                from measurementLine in GetTable<MeasurementLine>(db)
+                (from installment in installments
+                from measurementLine in measurementLines
                 where
                     installment.Id == measurementLine.InstallmentId &&
                     (installmentFilter.ContractLineId == 0 || installment.ContractLineId == installmentFilter.ContractLineId) &&
