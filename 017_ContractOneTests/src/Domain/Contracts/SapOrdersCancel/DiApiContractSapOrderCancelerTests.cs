@@ -20,11 +20,27 @@ public class DiApiContractSapOrderCancelerTests
     private ICompany _company;
     private IDocuments _order;
 
+    /// <summary>
+    /// Fresh mocks for each test; the company and the order are plain mocked DI API objects.
+    /// </summary>
+    [SetUp]
+    public void Setup()
+    {
+        _sboService = new Mock<ISboDiService>();
+        _transaction = new Mock<ITransactionControl>();
+        _documents = new Mock<IDocumentService>();
+        _connectedCompany = new Mock<IConnectedSapCompany>().Object;
+        _connectedUser = new Mock<IConnectedUser>().Object;
+        _company = new Mock<ICompany>().Object;
+        _order = new Mock<IDocuments>().Object;
+        _transaction.Setup(c => c.Company<ICompany>(_connectedCompany, _connectedUser, false)).Returns(_company);
+    }
+
     private DiApiContractSapOrderCanceler CreateSut() =>
         new DiApiContractSapOrderCanceler(_sboService.Object, _transaction.Object, _connectedCompany, _connectedUser, _documents.Object);
 
     // Contrato de thread do SboDiService: toda execução DI API roda na thread que chama o serviço.
-    // Por isso o teste valida a thread fora do cancelador com GetOrder/Cancel/Release/StopTransaction.
+    // Por isso o teste valida a thread dentro de cada chamada DI API (CreateDocument/GetByKey/CancelDocument/ReleaseComObject).
     [TestCase(SapOrderType.Sales, BoObjectTypes.oOrders)]
     [TestCase(SapOrderType.Purchase, BoObjectTypes.oPurchaseOrders)]
     public async Task DeveCancelarTipoCorretoNaThreadChamadoraELiberarDocumento(SapOrderType type, BoObjectTypes objectType)
@@ -35,49 +51,39 @@ public class DiApiContractSapOrderCancelerTests
 
         // Both order types are stubbed so a wrong type mapping still returns an order and is
         // caught by the Verify on objectType, not by a null failure.
-        _sboService.Setup(c => c.GetOrder<IDocuments>(BoObjectTypes.oOrders))
+        foreach (var orderType in new[] { BoObjectTypes.oOrders, BoObjectTypes.oPurchaseOrders })
+            _sboService.Setup(c => c.CreateDocument(_company, orderType))
+                .Returns(() =>
+                {
+                    Assert.That(Environment.CurrentManagedThreadId, Is.EqualTo(threadId));
+                    return _order;
+                });
+        // The canceler looks the order up by its number 123, and the DI API object it fills is
+        // what must be cancelled and released.
+        _sboService.Setup(c => c.GetByKey(_order, 123, It.IsAny<string>()))
             .Returns(() =>
             {
                 Assert.That(Environment.CurrentManagedThreadId, Is.EqualTo(threadId));
-                return _order;
+                return true;
             });
-        _sboService.Setup(c => c.GetOrder<IDocuments>(BoObjectTypes.oPurchaseOrders))
-            .Returns(() =>
-            {
-                Assert.That(Environment.CurrentManagedThreadId, Is.EqualTo(threadId));
-                return _order;
-            });
-        _sboService.Setup(c => c.Cancel(It.IsAny<IDocuments>()))
+        _sboService.Setup(c => c.CancelDocument(_company, It.IsAny<IDocuments>(), It.IsAny<string>()))
             .Callback(() =>
             {
                 Assert.That(Environment.CurrentManagedThreadId, Is.EqualTo(threadId));
             });
-        _sboService.Setup(c => c.Release(It.IsAny<object>()))
+        _documents.Setup(c => c.ReleaseComObject(It.IsAny<object>()))
             .Callback(() =>
             {
                 Assert.That(Environment.CurrentManagedThreadId, Is.EqualTo(threadId));
             });
-        _sboService.Setup(c => c.StopTransaction())
-            .Callback(() =>
-            {
-                Assert.That(Environment.CurrentManagedThreadId, Is.EqualTo(threadId));
-            });
-
-        // The canceler looks up the order by number 123 through the document service, and the DI
-        // API object it returns is what must be cancelled and released.
-        _documents.Setup(c => c.BuscarPorNumeroInstanciaSingle(123, It.IsAny<bool>()))
-            .Returns(_order);
 
         await CreateSut().EnsureOrderCanceledAsync(null, type, 123);
 
-        // Never starting a transaction while probing TransactionActive four times pins the
-        // canceler to an externally owned transaction; changing the count of checks breaks this
-        // test.
-        _sboService.Verify(c => c.StartTransaction(), Times.Never);
-        _sboService.Verify(c => c.TransactionActive(), Times.Exactly(4));
-        _sboService.Verify(c => c.GetOrder<IDocuments>(objectType), Times.Once);
-        _sboService.Verify(c => c.Cancel(_order), Times.Once);
-        _sboService.Verify(c => c.Release(_order), Times.Once);
-        _sboService.Verify(c => c.StopTransaction(), Times.Once);
+        // The company is taken without opening a transaction: the transaction, if any, is the
+        // caller's.
+        _transaction.Verify(c => c.Company<ICompany>(_connectedCompany, _connectedUser, false), Times.Once);
+        _sboService.Verify(c => c.CreateDocument(_company, objectType), Times.Once);
+        _sboService.Verify(c => c.CancelDocument(_company, _order, It.IsAny<string>()), Times.Once);
+        _documents.Verify(c => c.ReleaseComObject(_order), Times.Once);
     }
 }
