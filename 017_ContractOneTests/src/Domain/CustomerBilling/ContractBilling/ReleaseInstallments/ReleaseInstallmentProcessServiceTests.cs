@@ -84,10 +84,11 @@ public class ReleaseInstallmentProcessServiceTests
         var serverDate = DateTime.Today;
         // Each mocked call appends a tag, so the list records the real order of the calls.
         var chamadas = new List<string>();
-        _installmentRepositoryMock.Setup(r => r.ChangeInstallmentOpenToClosed(installment))
-            .Callback(() => chamadas.Add("fechar-parcela"));
+        _installmentRepositoryMock.Setup(r => r.UpdateOpenedInstallmentStatus(It.IsAny<System.Linq.Expressions.Expression<Func<Installment, bool>>>(), ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum.Closed))
+            .Callback(() => chamadas.Add("fechar-parcela"))
+            .Returns(1);
         _measurementServiceMock
-            .Setup(m => m.InsertAndSendToSap(
+            .Setup(m => m.Add(
                 It.Is<Measurement>(m => ReferenceEquals(m, measurement)),
                 settings,
                 It.Is<Contract>(c => ReferenceEquals(c, contract)),
@@ -100,7 +101,7 @@ public class ReleaseInstallmentProcessServiceTests
                     // save that the later steps depend on.
                     m.Id = MeasurementId;
                 });
-        _measurementServiceMock.Setup(m => m.LinkMedicaoToInstallment(measurement))
+        _installmentRepositoryMock.Setup(r => r.UpdateInstallmentMeasurement(installment.Id, MeasurementId))
             .Callback(() => chamadas.Add("vincular-medicao"));
 
         sut.SaveMeasurementAndCloseOpenedInstallments(
@@ -110,10 +111,10 @@ public class ReleaseInstallmentProcessServiceTests
             measurement,
             serverDate);
 
-        _installmentRepositoryMock.Verify(r => r.ChangeInstallmentOpenToClosed(installment), Times.Once);
-        // The installment may be closed only after the measurement is inserted, and linking comes
-        // last.
-        Assert.That(chamadas, Is.EqualTo(new[] { "inserir-medicao", "fechar-parcela", "vincular-medicao" }));
+        Assert.That(installment.MeasurementId, Is.EqualTo(MeasurementId));
+        // The installment is closed before the measurement is inserted (one no longer open stops
+        // the run before a measurement is written), and linking comes last.
+        Assert.That(chamadas, Is.EqualTo(new[] { "fechar-parcela", "inserir-medicao", "vincular-medicao" }));
     }
 
     [Test]
@@ -124,6 +125,8 @@ public class ReleaseInstallmentProcessServiceTests
     {
         var sut = CriaSut();
         var installment = CriaParcelaAberta();
+        _installmentRepositoryMock.Setup(r => r.UpdateOpenedInstallmentStatus(It.IsAny<System.Linq.Expressions.Expression<Func<Installment, bool>>>(), ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum.Closed))
+            .Returns(1);
 
         // The measurement passed here is not null, but the insert is not set up, so it never gets
         // an id; this case is still expected to throw MeasurementEqualsNullException.

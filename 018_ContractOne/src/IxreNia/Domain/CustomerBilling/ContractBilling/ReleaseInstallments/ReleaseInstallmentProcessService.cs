@@ -97,6 +97,9 @@ public class ReleaseInstallmentProcessService(
 	private void SaveMeasurement(Measurement measurement, Setting setting, Contract contract, DateTime serverDate)
 	{
 		_measurementService.Add(measurement, setting, contract, serverDate);
+		// A measurement the save left without an id would link the installments to nothing.
+		if (measurement.Id == 0)
+			throw new MeasurementEqualsNullException();
 	}
 
 	private void PersistClosedInstallment(Installment installment)
