@@ -76,6 +76,8 @@ public class ReleaseReprocessAdditionalTests
             ContractId = ContratoId,
             InstallmentId = ParcelaId
         };
+        // Reprocessing needs the apportionment to be waiting for release as well.
+        _apportionment.SetStatusWaitingRelease();
 
         _installment = new Installment { Id = ParcelaId };
         // The installment starts closed. The invalid-status test reopens it to get the error path.
@@ -162,33 +164,31 @@ public class ReleaseReprocessAdditionalTests
     }
 
     /// <summary>
-    /// Cases are (group, serviceLayer, pending). With serviceLayer on, the save goes through the SL
-    /// service. With it off and pending off, it goes through DI API. With it off and pending on, it
-    /// falls back to the SL service.
+    /// Cases are (group, serviceLayer). An apportionment with lines is sent as a grouped order,
+    /// one without as a simple order. With the setting's UseServiceLayer on, the save goes through
+    /// the SL service, otherwise through the DI API.
     /// </summary>
-    [TestCase(false, false, false)]
-    [TestCase(false, true, true)]
-    [TestCase(true, false, true)]
-    [TestCase(true, true, false)]
+    [TestCase(false, false)]
+    [TestCase(false, true)]
+    [TestCase(true, false)]
+    [TestCase(true, true)]
     public async Task AllowBilling_DeveReprocessarDocumento_QuandoRateioEMedicaoAguardaremLiberacao(
         bool group,
-        bool serviceLayer,
-        bool pending)
+        bool serviceLayer)
     {
+        _mocks.Get<ISettingService>()
+            .Setup(s => s.Get())
+            .Returns(new Setting { UseServiceLayer = serviceLayer });
+        if (group)
+            _apportionment.Lines = [new ContractOne.Domain.Billings.MeasurementApportionments.MeasurementApportionmentLines.MeasurementApportionmentLine()];
+
         var service = _mocks.CreateReleaseInstallmentReprocessService();
         var allowDocuments = new[]
         {
             new DocumentToAllowDto
             {
-                // Both progress values are 100 and the quantity is 1, so the only thing that
-                // varies is the routing flags.
-                ApportionmentId = RateioId,
-                ReleaseApportionmentProgress = ProgressoConcluido,
-                MeasurementProgress = ProgressoConcluido,
-                ReleaseQuantity = QuantidadeUnitaria,
-                Group = group,
-                ServiceLayer = serviceLayer,
-                DiApiPendingSave = pending
+                DocumentToAllowId = RateioId,
+                ContractId = ContratoId
             }
         };
 
@@ -210,23 +210,11 @@ public class ReleaseReprocessAdditionalTests
             return;
         }
 
-        if (!pending)
-        {
-            _mocks.Get<IReleaseOrderDiApiService>().Verify(
-                s => s.SaveDocumentAndUpdateMeasurementApportionment(
-                    It.IsAny<IMarketingDocument>(),
-                    It.IsAny<PayloadStorageConfig>(),
-                    _apportionment),
-                Times.Once);
-            return;
-        }
-
-        _mocks.Get<IReleaseOrderSlService>().Verify(
+        _mocks.Get<IReleaseOrderDiApiService>().Verify(
             s => s.SaveDocumentAndUpdateMeasurementApportionment(
                 It.IsAny<IMarketingDocument>(),
                 It.IsAny<PayloadStorageConfig>(),
-                _apportionment,
-                It.IsAny<ContractOne.Domain.ServiceLayer.ValueObjects.ServiceLayerUserCredentials>()),
+                _apportionment),
             Times.Once);
     }
 
@@ -238,11 +226,11 @@ public class ReleaseReprocessAdditionalTests
         // other one stays valid.
         if (invalidMeasurement)
         {
-            _measurement.SetClose();
+            _measurement.SetBillingAllowed();
         }
         else
         {
-            _installment.SetReopen();
+            _installment.SetOpen();
         }
 
         var service = _mocks.CreateReleaseInstallmentReprocessService();
@@ -250,12 +238,8 @@ public class ReleaseReprocessAdditionalTests
         {
             new DocumentToAllowDto
             {
-                // MeasurementProgress is 101 here (100 + 1), unlike the matching 100/100 used in
-                // the success test.
-                ApportionmentId = RateioId,
-                ReleaseApportionmentProgress = ProgressoConcluido,
-                MeasurementProgress = ProgressoConcluido + 1,
-                ReleaseQuantity = QuantidadeUnitaria
+                DocumentToAllowId = RateioId,
+                ContractId = ContratoId
             }
         };
 
@@ -273,21 +257,21 @@ public class ReleaseReprocessAdditionalTests
     }
 
     [Test]
-    public async Task AllowBilling_DeveRegistrarErroSemReprocessar_QuandoRateioJaEstiverLiberado()
+    public async Task AllowBilling_NaoDeveReprocessar_QuandoRateioJaEstiverLiberado()
     {
-        // The apportionment is released before the service runs, so reprocessing it again has to
-        // be refused.
-        _apportionment.SetRelease();
+        // The apportionment is released before the service runs, so it is no longer waiting for
+        // release: the service skips it (no error entry) and sends nothing.
+        _apportionment.SetStatusBillingAllowed();
 
         var service = _mocks.CreateReleaseInstallmentReprocessService();
         var allowDocuments = new[]
         {
-            new DocumentToAllowDto { ApportionmentId = RateioId }
+            new DocumentToAllowDto { DocumentToAllowId = RateioId }
         };
 
         var result = await service.AllowBilling(null, allowDocuments, new BillingCalculationProcess());
 
-        Assert.That(result.result, Has.Count.EqualTo(1));
+        Assert.That(result.result, Is.Empty);
         _mocks.Get<IReleaseOrderDiApiService>().Verify(
             s => s.SaveDocumentAndUpdateMeasurementApportionment(
                 It.IsAny<IMarketingDocument>(),
