@@ -21,7 +21,7 @@ using ContractOne.Business.Measurements;
 using ContractOne.Business.ProductSaleReportsStatus;
 using ContractOne.Business.ProjectsService;
 using ContractOne.Business.PurchaseInvoices;
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
+#if NOT_YET_BUILT // 018's PurchaseOrderService stays out of its build: nothing calls it and it needs IApprovalFlowService.SendAllLinesToApproval, written nowhere
 using ContractOne.Business.PurchaseOrders;
 #endif
 using ContractOne.Business.Quotations;
@@ -428,7 +428,7 @@ namespace ContractOne.Web{
             services.AddScoped<IEmployeeRepository,EmployeeRepository>();
             services.AddScoped<IApprovalPatternRepository,ApprovalPatternRepository>();
             services.AddScoped<ContractOne.Domain.Users.IUserRepository,ContractOne.Infra.Users.UserRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
+#if NOT_YET_BUILT // no class implements the domain's IApprovalFlowRepository (015's ApprovalFlowRepository is the add-on's, on ContractOne.DI)
             services.AddScoped<IApprovalFlowRepository,ApprovalFlowRepository>();
 #endif
             services.AddScoped<IRequestPurchaseHistoricRepository,RequestPurchaseHistoricRepository>();
@@ -518,7 +518,7 @@ namespace ContractOne.Web{
             services.AddScoped<IApprovalUserRepository,ApprovalUserRepository>();
             // IApprovalFlowRepository is also registered above, so this later entry is the one
             // resolved.
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
+#if NOT_YET_BUILT // no class implements the domain's IApprovalFlowRepository (015's ApprovalFlowRepository is the add-on's, on ContractOne.DI)
             services.AddScoped<IApprovalFlowRepository,ApprovalFlowRepository>();
 #endif
             services.AddScoped<ICurrenciesRepository,CurrenciesRepository>();
@@ -546,7 +546,7 @@ namespace ContractOne.Web{
             services.AddScoped<IMeasurementLineRepository,MeasurementLineRepository>();
             services.AddScoped<IMeasurementLineItemRepository,ContractOne.Infra.DomainMeasurements.MeasurementLineItemRepository>();
             services.AddScoped<IMeasurementLineTaxRepository,ContractOne.Infra.DomainMeasurements.MeasurementLineTaxRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
+#if NOT_YET_BUILT // the domain's IMeasurementRepository is 014's MeasurementRepository, on 014's connection classes (ITransactionControl, IMappingCache, ILoggedCompany), which the web API does not set up
             services.AddScoped<IMeasurementRepository,MeasurementRepository>();
 #endif
             services.AddScoped<IMeasurementTaxRepository,MeasurementTaxRepository>();
@@ -624,7 +624,7 @@ namespace ContractOne.Web{
             services.AddScoped<IUoMMasterDataRepository,UoMMasterDataRepository>();
             // the domain's DI API wrapper is 014's (it takes nothing from 014's connection classes)
             services.AddScoped<ISboDiRepository,ContractOne.Infra.Linq2Db.Sbo.SboDiRepository>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
+#if NOT_YET_BUILT // the domain's IDocumentRepository is 014's DocumentRepository, on 014's connection classes, which the web API does not set up
             services.AddScoped<IDocumentRepository,DocumentRepository>();
 #endif
             services.AddScoped<IPurchaseCreditNoteLineRepository,PurchaseCreditNoteLineRepository>();
@@ -734,7 +734,7 @@ namespace ContractOne.Web{
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
             services.AddScoped<  IDocumentPurchaseService,  DocumentPurchaseService>();
             services.AddScoped< IApprovalDocumentService,  ApprovalDocumentService>();
-#if NOT_YET_BUILT // classes still out of the ContractOne.Domain/ContractOne.Infra builds
+#if NOT_YET_BUILT // 018's PurchaseOrderService stays out of its build: nothing calls it and it needs IApprovalFlowService.SendAllLinesToApproval, written nowhere
             services.AddScoped< IPurchaseOrderService,  PurchaseOrderService>();
 #endif
             services.AddScoped< IApprovalContractService,  ApprovalContractService>();
