@@ -30,6 +30,14 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
             _billingGroupServiceMock = new Mock<IBillingInstallmentGroupService>();
             _settingServiceMock = new Mock<ISettingService>();
             _helper = new DocumentToBillDtoHelper();
+            // Either service answers an empty response unless a test sets its own, as the service
+            // adds each one's results to its response.
+            _billingSimpleServiceMock
+                .Setup(s => s.Bill(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<bool>()))
+                .ReturnsAsync(new ContractOneResultResponse());
+            _billingGroupServiceMock
+                .Setup(s => s.Bill(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<bool>()))
+                .ReturnsAsync(new ContractOneResultResponse());
         }
 
         /// <summary>
@@ -77,10 +85,10 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
             await sut.Bill([], null);
 
             _billingSimpleServiceMock.Verify(
-                s => s.Bill(It.IsAny<DocumentToBillDto>(), It.IsAny<Setting>(), It.IsAny<BillingInstallmentParamBuilder>()),
+                s => s.Bill(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<bool>()),
                 Times.Never);
             _billingGroupServiceMock.Verify(
-                s => s.Bill(It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<Setting>(), It.IsAny<BillingInstallmentParamBuilder>()),
+                s => s.Bill(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<bool>()),
                 Times.Never);
         }
 
@@ -94,18 +102,18 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
             var setting = CriaSetting(groupInvoiceByCustomer: false);
             _settingServiceMock.Setup(s => s.Get()).Returns(setting);
 
-            var documento = _helper.CriaDocumentoSimples();
+            var documento = _helper.CriaDocumentoToBillDtoSimples();
 
             _billingSimpleServiceMock
-                .Setup(s => s.Bill(documento, setting, It.IsAny<BillingInstallmentParamBuilder>()))
-                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+                .Setup(s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(new[] { documento })), false))
+                .ReturnsAsync(new ContractOneResultResponse());
 
             var sut = CriaSut();
 
             await sut.Bill([documento], null);
 
             _billingSimpleServiceMock.Verify(
-                s => s.Bill(documento, setting, It.IsAny<BillingInstallmentParamBuilder>()),
+                s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(new[] { documento })), false),
                 Times.Once);
         }
 
@@ -116,10 +124,10 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
 
             var sut = CriaSut();
 
-            await sut.Bill([_helper.CriaDocumentoSimples()], null);
+            await sut.Bill([_helper.CriaDocumentoToBillDtoSimples()], null);
 
             _billingGroupServiceMock.Verify(
-                s => s.Bill(It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<Setting>(), It.IsAny<BillingInstallmentParamBuilder>()),
+                s => s.Bill(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<bool>()),
                 Times.Never);
         }
 
@@ -133,14 +141,14 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
             var setting = CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: false);
             _settingServiceMock.Setup(s => s.Get()).Returns(setting);
 
-            var documentos = new[] { _helper.CriaDocumentoSimples(), _helper.CriaDocumentoSimples() };
+            var documentos = new[] { _helper.CriaDocumentoToBillDtoSimples(), _helper.CriaDocumentoToBillDtoSimples() };
 
             _billingGroupServiceMock
                 .Setup(s => s.Bill(
+                    It.IsAny<Action<int>>(),
                     It.Is<IEnumerable<DocumentToBillDto>>(g => g != null),
-                    setting,
-                    It.IsAny<BillingInstallmentParamBuilder>()))
-                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+                    false))
+                .ReturnsAsync(new ContractOneResultResponse());
 
             var sut = CriaSut();
 
@@ -148,9 +156,9 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
 
             _billingGroupServiceMock.Verify(
                 s => s.Bill(
+                    It.IsAny<Action<int>>(),
                     It.Is<IEnumerable<DocumentToBillDto>>(g => g != null),
-                    setting,
-                    It.IsAny<BillingInstallmentParamBuilder>()),
+                    false),
                 Times.Once);
         }
 
@@ -165,16 +173,17 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
 
             var sut = CriaSut();
 
-            await sut.Bill([_helper.CriaDocumentoSimples()], null);
+            await sut.Bill([_helper.CriaDocumentoToBillDtoSimples()], null);
 
             _billingSimpleServiceMock.Verify(
-                s => s.Bill(It.IsAny<DocumentToBillDto>(), It.IsAny<Setting>(), It.IsAny<BillingInstallmentParamBuilder>()),
+                s => s.Bill(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToBillDto>>(), It.IsAny<bool>()),
                 Times.Never);
         }
 
         /// <summary>
-        /// With both flags on, the input is split: the first document is expected at the simple
-        /// service and the other two, as one group, at the group service.
+        /// With both flags on, the input is split per customer by the release type of the
+        /// customer's first document: the simple customer's document is expected at the simple
+        /// service and the grouped customer's two, as one group, at the group service.
         /// </summary>
         [Test]
         public async Task Bill_DeveChamarAmbosOsServicosQuandoAmbosParametrosVerdadeiros()
@@ -182,8 +191,8 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
             var setting = CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: true);
             _settingServiceMock.Setup(s => s.Get()).Returns(setting);
 
-            var documentoSimples = _helper.CriaDocumentoSimples();
-            var documentosAgrupados = new[] { _helper.CriaDocumentoSimples(), _helper.CriaDocumentoSimples() };
+            var documentoSimples = _helper.CriaDocumentoToBillDtoSimples("C001");
+            var documentosAgrupados = new[] { _helper.CriaDocumentoToBillDtoAgrupado("C002"), _helper.CriaDocumentoToBillDtoAgrupado("C002") };
             // The array is built as the simple document followed by the grouped ones, so the order
             // of documents in the input is the order checked below.
             var documentos = new DocumentToBillDto[1 + documentosAgrupados.Length];
@@ -191,78 +200,68 @@ namespace ContractOne.Tests.Domain.CustomerBilling.ContractBilling.BillingInstal
             Array.Copy(documentosAgrupados, 0, documentos, 1, documentosAgrupados.Length);
 
             _billingSimpleServiceMock
-                .Setup(s => s.Bill(documentoSimples, setting, It.IsAny<BillingInstallmentParamBuilder>()))
-                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+                .Setup(s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(new[] { documentoSimples })), false))
+                .ReturnsAsync(new ContractOneResultResponse());
 
-            // This setup matches the group argument by Moq's default equality against
-            // documentosAgrupados, so the service must pass something equal to that array.
+            // This setup matches the group argument by its contents against documentosAgrupados, so
+            // the service must pass those documents in that order.
             _billingGroupServiceMock
-                .Setup(s => s.Bill(documentosAgrupados, setting, It.IsAny<BillingInstallmentParamBuilder>()))
-                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+                .Setup(s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(documentosAgrupados)), false))
+                .ReturnsAsync(new ContractOneResultResponse());
 
             var sut = CriaSut();
 
             await sut.Bill(documentos, null);
 
             _billingSimpleServiceMock.Verify(
-                s => s.Bill(documentoSimples, setting, It.IsAny<BillingInstallmentParamBuilder>()),
+                s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(new[] { documentoSimples })), false),
                 Times.Once);
             _billingGroupServiceMock.Verify(
-                s => s.Bill(documentosAgrupados, setting, It.IsAny<BillingInstallmentParamBuilder>()),
+                s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(documentosAgrupados)), false),
                 Times.Once);
         }
 
         /// <summary>
-        /// Grouping is on and the release parameter is off. The verify below expects the simple
-        /// service to be called with this exact builder instance.
+        /// BillByBusinessParam sends a customer whose first document is released simply to the
+        /// simple service, with that customer's documents.
         /// </summary>
         [Test]
         public async Task BillByBusinessParam_DeveRotearDocumentosSimplesParaServicoSimple()
         {
-            var setting = CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: false);
-            _settingServiceMock.Setup(s => s.Get()).Returns(setting);
-
-            var documento = _helper.CriaDocumentoSimples();
-            // The verify compares by reference, so the service must forward this builder object as
-            // it is.
-            var builder = new BillingInstallmentParamBuilder();
+            var documento = _helper.CriaDocumentoToBillDtoSimples();
 
             _billingSimpleServiceMock
-                .Setup(s => s.Bill(documento, setting, builder))
-                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+                .Setup(s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(new[] { documento })), false))
+                .ReturnsAsync(new ContractOneResultResponse());
 
             var sut = CriaSut();
 
-            await sut.Bill([documento], null);
+            await sut.BillByBusinessParam(null, [documento]);
 
             _billingSimpleServiceMock.Verify(
-                s => s.Bill(documento, setting, builder),
+                s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(new[] { documento })), false),
                 Times.Once);
         }
 
         /// <summary>
-        /// The verify below expects the group service to be called with this exact builder and any
-        /// non-null group.
+        /// A customer whose first document is released grouped goes to the group service, with all
+        /// of that customer's documents.
         /// </summary>
         [Test]
         public async Task BillByBusinessParam_DeveRotearDocumentosAgrupadosParaServicoGroup()
         {
-            var setting = CriaSetting(groupInvoiceByCustomer: true, considerParameterReleaseInstallment: false);
-            _settingServiceMock.Setup(s => s.Get()).Returns(setting);
-
-            var documentos = new[] { _helper.CriaDocumentoSimples(), _helper.CriaDocumentoSimples() };
-            var builder = new BillingInstallmentParamBuilder();
+            var documentos = new[] { _helper.CriaDocumentoToBillDtoAgrupado(), _helper.CriaDocumentoToBillDtoAgrupado() };
 
             _billingGroupServiceMock
-                .Setup(s => s.Bill(It.Is<IEnumerable<DocumentToBillDto>>(g => g != null), setting, builder))
-                .ReturnsAsync(new ContractOneResultResponse(new List<ResultResponse>()));
+                .Setup(s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(documentos)), false))
+                .ReturnsAsync(new ContractOneResultResponse());
 
             var sut = CriaSut();
 
-            await sut.Bill(documentos, null);
+            await sut.BillByBusinessParam(null, documentos);
 
             _billingGroupServiceMock.Verify(
-                s => s.Bill(It.Is<IEnumerable<DocumentToBillDto>>(g => g != null), setting, builder),
+                s => s.Bill(It.IsAny<Action<int>>(), It.Is<IEnumerable<DocumentToBillDto>>(d => d.SequenceEqual(documentos)), false),
                 Times.Once);
         }
     }
