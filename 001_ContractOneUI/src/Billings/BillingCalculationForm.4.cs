@@ -304,7 +304,7 @@ namespace ContractOne.UI.Billings
         {
             var startDate = GetStartDateFilter();
             var endDate = GetEndDateFilter();
-            var dateType = cboDate.Selected.Value.To<string>();
+            var dateType = ((DateType)cboDate.Selected.Value).ColumnName();
 
             var filters = new GuaranteedFilters(startDate, endDate, dateType);
 
@@ -366,7 +366,7 @@ namespace ContractOne.UI.Billings
             var filters = GetFilters();
             // The date type applies only to the calculation query here; GetFilters does not set
             // it, so other callers that need it read cboDate themselves.
-            filters.DateType = cboDate.Selected.Value.To<string>();
+            filters.DateType = ((DateType)cboDate.Selected.Value).ColumnName();
 
             foreach (DataRow row in contracts.Rows)
             {
@@ -535,7 +535,7 @@ namespace ContractOne.UI.Billings
             var filters = GetFilters();
             // Only approved apportionments are listed in this grid.
             filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.BillingAllowed;
-            var apps = ContractOne.DI.Contracts.Billings.Services.BillingQueryService.GetMeasurementApportionmentsByFilter(filters, cboDate.Selected.Value.To<string>());
+            var apps = ContractOne.DI.Contracts.Billings.Services.BillingQueryService.GetMeasurementApportionmentsByFilter(filters, ((DateType)cboDate.Selected.Value).ColumnName());
             gridMsrApp.DataSource = apps;
             viewMsrApp.BestFitColumns();
         }
@@ -545,7 +545,7 @@ namespace ContractOne.UI.Billings
             var filters = GetFilters();
             // Only allowed billings are listed in this grid.
             filters.BillingStatusEnum = BillingStatusEnum.WaitingBilling;
-            var billings = ContractOne.DI.Contracts.Billings.Services.BillingQueryService.GetBillingByFilter(filters, cboDate.Selected.Value.To<string>());
+            var billings = ContractOne.DI.Contracts.Billings.Services.BillingQueryService.GetBillingByFilter(filters, ((DateType)cboDate.Selected.Value).ColumnName());
             gridBilling.DataSource = billings;
             viewBilling.BestFitColumns();
         }

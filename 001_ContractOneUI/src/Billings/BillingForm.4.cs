@@ -200,7 +200,7 @@ namespace ContractOne.UI.Billings
 
         private void FillReturnBillingsByFilter()
         {
-            dataGridReturnBilling.DataSource = BillingQueryService.GetReturnBillingByFilter(GetFilters(), cboDate.Selected.Value.To<String>());
+            dataGridReturnBilling.DataSource = BillingQueryService.GetReturnBillingByFilter(GetFilters(), ((DateType)cboDate.Selected.Value).ColumnName());
         }
 
         private void FillSelectedTotal()
@@ -251,7 +251,7 @@ namespace ContractOne.UI.Billings
             filters.BillingStatusEnum = BillingStatusEnum.WaitingBilling;
             var with = new TableQuery();
             var query = BillingQueryService.GetBillingDefaultngByFilter(filters,
-                    cboDate.Selected.Value.To<string>(), ref with);
+                    ((DateType)cboDate.Selected.Value).ColumnName(), ref with);
             // Custom user field columns are aliased into the query through the shared TableQuery,
             // which the query builder fills by ref, so both must use the same instance.
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
@@ -269,7 +269,7 @@ namespace ContractOne.UI.Billings
             filters.BillingStatusEnum = BillingStatusEnum.PaymentProvisioned;
             var with = new TableQuery();
             var query = BillingQueryService.GetBillingDefaultngByFilter(filters,
-                    cboDate.Selected.Value.To<string>(), ref with);
+                    ((DateType)cboDate.Selected.Value).ColumnName(), ref with);
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
                     UserFieldDocumentLineTypeEnum.Header, with);
             var listInstallmentsToAllow = billing.GetData(query);
@@ -283,7 +283,7 @@ namespace ContractOne.UI.Billings
 
             var with = new TableQuery();
             var query = BillingQueryService.GetInstallmentsToAllowViewModel(GetFilters(),
-                 cboDate.Selected.Value.To<string>(), Program.GetCompanyDb(), ref with);
+                 ((DateType)cboDate.Selected.Value).ColumnName(), Program.GetCompanyDb(), ref with);
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
                 UserFieldDocumentLineTypeEnum.Header, with);
             var listInstallmentsToAllow = installment.GetData(query);
@@ -518,7 +518,7 @@ namespace ContractOne.UI.Billings
             // user filtered on.
             filterAExecutar.MeasurementStatusId = MeasurementStatusEnum.WaitingRelease;
 
-            dataGridAllowMeasurements.DataSource = BillingQueryService.GetBillingMeasurementsByFilter(filterAExecutar, cboDate.Selected.Value.To<string>());
+            dataGridAllowMeasurements.DataSource = BillingQueryService.GetBillingMeasurementsByFilter(filterAExecutar, ((DateType)cboDate.Selected.Value).ColumnName());
         }
 
         private void FillMeasurementApportionmentByFilters()
@@ -528,7 +528,7 @@ namespace ContractOne.UI.Billings
             filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.WaitingRelease;
             var with = new TableQuery();
             var query = BillingQueryService.GetMeasurementApportionmentWaitingReleaseToBillViewModel(filters,
-                    cboDate.Selected.Value.To<string>(), ref with);
+                    ((DateType)cboDate.Selected.Value).ColumnName(), ref with);
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
                     UserFieldDocumentLineTypeEnum.Header, with);
 
@@ -548,7 +548,7 @@ namespace ContractOne.UI.Billings
             filters.MeasurementApportionmentStatusId = MeasurementApportionmentStatusEnum.WaitingRelease;
             var with = new TableQuery();
             var query = BillingQueryService.GetMeasurementApportionmentToBillViewModel(filters,
-                    cboDate.Selected.Value.To<string>(), ref with);
+                    ((DateType)cboDate.Selected.Value).ColumnName(), ref with);
             _userFieldHelper.AddUserFieldsColumnsAlias(query, ApprovalPlaceEnum.Measurement,
                     UserFieldDocumentLineTypeEnum.Header, with);
 

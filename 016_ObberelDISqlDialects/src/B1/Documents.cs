@@ -233,6 +233,7 @@ namespace Obberel.DI.B1.Documents
             public static readonly string Model = "Model";
             public static readonly string Installmnt = "Installmnt";
             public static readonly string CntctCode = "CntctCode";
+            public static readonly string ImportEnt = "ImportEnt";
         }
 
         public struct Description
@@ -310,6 +311,7 @@ namespace Obberel.DI.B1.Documents
         private readonly TableAdapterField m_SlpCode = new TableAdapterField(FieldsName.SlpCode, Description.SlpCode, DbType.Int32);
         private readonly TableAdapterField m_NumAtCard = new TableAdapterField(FieldsName.NumAtCard, Description.NumAtCard, 100);
         private readonly TableAdapterField m_CntctCode = new TableAdapterField(FieldsName.CntctCode, Description.CntctCode, DbType.Int32);
+        private readonly TableAdapterField m_ImportEnt = new TableAdapterField(FieldsName.ImportEnt, FieldsName.ImportEnt, DbType.Int32);
 
         public int DocEntry { get { return m_DocEntry.GetInt32(); } set { m_DocEntry.Value = value; } }
         public int DocNum { get { return m_DocNum.GetInt32(); } set { m_DocNum.Value = value; } }

@@ -23,4 +23,24 @@ namespace ContractOne.DI.Contracts.Billings {
         REFERENCIA = ReferenceDate,
         DocumentDate = DocDate,
     }
+
+    public static class DateTypeExtensions
+    {
+        /// <summary>
+        /// The name of the date's column: its first name above. The other names share its value, so
+        /// ToString may give any of them.
+        /// </summary>
+        public static string ColumnName(this DateType dateType)
+        {
+            switch (dateType)
+            {
+                case DateType.DueDate: return nameof(DateType.DueDate);
+                case DateType.DateBilling: return nameof(DateType.DateBilling);
+                case DateType.DateAdd: return nameof(DateType.DateAdd);
+                case DateType.ReferenceDate: return nameof(DateType.ReferenceDate);
+                case DateType.DocDate: return nameof(DateType.DocDate);
+                default: return dateType.ToString();
+            }
+        }
+    }
 }

@@ -1373,11 +1373,10 @@ namespace ContractOne.DI.Contracts.Billings.Services {
             if (!string.IsNullOrEmpty(filters.CardCode)) contractLineQuery.Where.Add(new QueryParam(contractModel.Collumns[Contract.FieldsName.CardCode], eCondition.Equals, filters.CardCode));
             if (!string.IsNullOrEmpty(filters.ProjectId)) contractLineQuery.Where.Add(new QueryParam(contractModel.Collumns[Contract.FieldsName.ProjectId], eCondition.Equals, filters.ProjectId));
             if (!0m.Equals(filters.ClassificationId)) contractLineQuery.Where.Add(new QueryParam(contractModel.Collumns[Contract.FieldsName.ClassificationId], filters.ClassificationId));
-            // Here dateType is an enum, and its ToString() name is used as the installment column,
-            // so its member names have to match column names exactly.
-            if (filters.StartDate > DateTime.MinValue && filters.EndDate > DateTime.MinValue) contractLineQuery.Where.Add(new QueryParam(installmentModel.Collumns[dateType.ToString()], eCondition.Between, filters.StartDate, filters.EndDate));
-            if (filters.StartDate > DateTime.MinValue && filters.EndDate == DateTime.MinValue) contractLineQuery.Where.Add(new QueryParam(installmentModel.Collumns[dateType.ToString()], eCondition.GreaterEqual, filters.StartDate));
-            if (filters.StartDate == DateTime.MinValue && filters.EndDate > DateTime.MinValue) contractLineQuery.Where.Add(new QueryParam(installmentModel.Collumns[dateType.ToString()], eCondition.LessEqual, filters.EndDate));
+            // Here dateType is an enum, and its column name is the installment column.
+            if (filters.StartDate > DateTime.MinValue && filters.EndDate > DateTime.MinValue) contractLineQuery.Where.Add(new QueryParam(installmentModel.Collumns[dateType.ColumnName()], eCondition.Between, filters.StartDate, filters.EndDate));
+            if (filters.StartDate > DateTime.MinValue && filters.EndDate == DateTime.MinValue) contractLineQuery.Where.Add(new QueryParam(installmentModel.Collumns[dateType.ColumnName()], eCondition.GreaterEqual, filters.StartDate));
+            if (filters.StartDate == DateTime.MinValue && filters.EndDate > DateTime.MinValue) contractLineQuery.Where.Add(new QueryParam(installmentModel.Collumns[dateType.ColumnName()], eCondition.LessEqual, filters.EndDate));
             if (filters.ContractId > 0) contractLineQuery.Where.Add(new QueryParam(installmentModel.Collumns[Installment.FieldsName.ContractId], filters.ContractId));
 
             contractLineQuery.OrderBy.Add(new OrderBy(new QueryParam(contractLineModel.Collumns[ContractLine.FieldsName.Id])));
