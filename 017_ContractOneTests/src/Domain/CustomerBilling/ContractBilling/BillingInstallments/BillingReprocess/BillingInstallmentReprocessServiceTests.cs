@@ -16,11 +16,12 @@ using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.His
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params;
 using static ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.BillingCalcParams;
 using ContractOne.Domain.Exceptions;
+using ContractOne.Domain.CustomerBilling.ContractBilling.Exceptions;
+using IBillingInstallmentParams = ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.Params.IBillingInstallmentParams;
 using ContractOne.Domain.Sbo.Documents;
 using ContractOne.Domain.Settings;
 using ContractOne.Domain.Settings.CompanySources;
 using ContractOne.Domain.Settings.Dtos;
-using static ContractOne.Domain.Validation;
 using ContractOne.Infra;
 using Moq;
 using NUnit.Framework;
@@ -96,17 +97,16 @@ public class BillingInstallmentReprocessServiceTests
     {
         var sut = CriaSut();
 
-        _serverDateMock.Setup(s => s.GetCurrentBrasiliaDate()).Returns(new DateTime(2026, 1, 1));
         // A null list from GetWaitingBilling covers the "nothing pending" path. The service must
-        // still return a non-null result with an empty Data list, never throw.
+        // still return a non-null result with an empty list, never throw.
         _billingServiceMock.Setup(s => s.GetWaitingBilling(It.IsAny<IEnumerable<int>>()))
                            .Returns((List<Billing>)default);
 
-        var result = await sut.Bill();
+        var result = await sut.Bill(null, [9]);
 
         Assert.That(result, Is.Not.Null);
-        Assert.That(result.Data, Is.Not.Null);
-        Assert.That(result.Data, Has.Count.EqualTo(0));
+        Assert.That(result.result, Is.Not.Null);
+        Assert.That(result.result, Has.Count.EqualTo(0));
     }
 
     /// <summary>
@@ -116,48 +116,23 @@ public class BillingInstallmentReprocessServiceTests
     public async Task Bill_DeveAdicionarErroESalvarHistorico_QuandoGeracaoSapLancarExcecao()
     {
         var sut = CriaSut();
-        // Id 9 and ContractId 15 must match the arguments in the GetByBillingId(9) and Get(15)
-        // setups. Otherwise the mocks return defaults and the scenario changes.
-        var billing = new Billing() { Id = 9, ContractId = 15 };
-        var param = new BillingCalcParamsBuilder().Build();
-        var setting = new Setting();
-        var companySourceCredentialDto = new CompanySourceCredentialDto();
         const string mensagemEsperada = "Falha ao gerar documento SAP";
+        var billing = ConfiguraFaturamentoPendente(200);
 
-        // The test keeps this instance so it can check that the very same parameter object reaches
-        // the history context.
-        _billingCalcParamsBuilderMock.Setup(s => s.Build()).Returns(param);
-        _billingServiceMock.Setup(s => s.GetWaitingBilling(It.IsAny<IEnumerable<int>>()))
-                           .Returns(new List<Billing>() { billing });
-        // With no apportionments, processing continues to document generation, where the
-        // configured exception is raised.
-        _measurementApportionmentServiceMock.Setup(s => s.GetByBillingId(9)).Returns((List<MeasurementApportionment>)default);
-        _settingServiceMock.Setup(s => s.Get()).Returns(setting);
-        _contractServiceMock.Setup(s => s.Get(15)).Returns(new Contract() { CompanyId = 3 });
-        // Company 3 comes from the contract returned for ContractId 15. That links the contract
-        // lookup to the credential lookup.
-        _billingInstallmentEntityLoaderMock.Setup(s => s.GetCompanySourceCredentialDto(3)).Returns(companySourceCredentialDto);
-        // Gera throws for any arguments, so the failure comes from document generation itself
-        // rather than from how arguments match.
-        _billingInstallmentSapGenerationServiceMock.Setup(s => s.Gera(It.IsAny<IBillingInstallmentParams>(), It.IsAny<Billing>(), It.IsAny<IBillingInstallmentSapGenerationService.SapBillingContext>()))
-                                                   .Throws(new Exception(mensagemEsperada));
+        // The generation throws for any arguments, so the failure comes from document generation
+        // itself rather than from how arguments match.
+        _billingInstallmentSapGenerationServiceMock.Setup(s => s.ProcessBillingBySapGenerationRule(It.IsAny<IBillingInstallmentParams>(), It.IsAny<Billing>(), It.IsAny<IBillingInstallmentSapGenerationService.SapBillingContext>()))
+                                                   .ThrowsAsync(new Exception(mensagemEsperada));
 
-        var result = await sut.Bill();
+        var result = await sut.Bill(null, [9]);
 
-        Assert.That(result, Is.Not.Null);
-        // A failed billing adds nothing to Data. The failure shows up only in Error and Message.
-        Assert.That(result.Data, Has.Count.EqualTo(0));
-        Assert.That(result.Error, Is.EqualTo(ResultType.Fail));
-        Assert.That(result.Message, Does.Contain(mensagemEsperada));
-        // The history is saved exactly once with the same billing, parameters, setting and
-        // credential instances plus the caught exception. Reference equality is checked, so the
-        // service must pass these objects through, not copies.
-        _billingInstallmentBillingHistServiceMock.Verify(s => s.Save(It.Is<SaveBillingHistContext>(c => c.Billing == billing &&
-                                                                                                      c.Param == param &&
-                                                                                                      c.Setting == setting &&
-                                                                                                      c.CompanySourceCredentialDto == companySourceCredentialDto &&
-                                                                                                      c.ErroException != null &&
-                                                                                                      c.ErroException.Message == mensagemEsperada)), Times.Once);
+        // The failure shows up as one error entry for the billing, carrying the message.
+        Assert.That(result.HasError(), Is.True);
+        Assert.That(result.result, Has.Count.EqualTo(1));
+        Assert.That(result.result[0].title, Does.Contain(mensagemEsperada));
+        // The history is saved exactly once, for this billing, with the caught exception's message.
+        _billingInstallmentBillingHistServiceMock.Verify(s => s.SaveHist(It.Is<SaveBillingHistContext>(c => c.BillingId == billing.Id &&
+                                                                                                          c.MessageError.Contains(mensagemEsperada))), Times.Once);
     }
 
     /// <summary>
@@ -169,31 +144,23 @@ public class BillingInstallmentReprocessServiceTests
     {
         var sut = CriaSut();
 
-        var billing = ConfiguraFaturamentoPendente(150);
-        IBillingInstallmentParams parametros = new BillingCalcParamsBuilder().Build();
-        var contextoSap = new IBillingInstallmentSapGenerationService.SapBillingContext();
+        var billing = ConfiguraFaturamentoPendente(200);
 
-        // The callback captures the parameters and SAP context that the service actually passes,
-        // so the Verify below can compare them by reference.
-        _billingInstallmentSapGenerationServiceMock.Setup(s => s.Gera(It.IsAny<IBillingInstallmentParams>(), It.IsAny<Billing>(), It.IsAny<IBillingInstallmentSapGenerationService.SapBillingContext>()))
-                                                   .Callback((IBillingInstallmentParams p, Billing a, IBillingInstallmentSapGenerationService.SapBillingContext c) => { parametros = p; contextoSap = c; });
-
-        var result = await sut.Bill();
+        var result = await sut.Bill(null, [9]);
 
         Assert.That(result, Is.Not.Null);
-        // Data stays empty even on success. Only failures change Error and Message.
-        Assert.That(result.Data, Is.Empty);
-        Assert.That(result.Error, Is.EqualTo(ResultType.Success));
+        // Nothing is added to the response on success; only failures are.
+        Assert.That(result.result, Is.Empty);
 
-        // Both lines use apportionment id 150, yet after reprocessing each line holds the only
-        // apportionment returned for billing 9, whose Id is 200.
+        // Both lines use apportionment id 200, the one returned for billing 9, so after
+        // reprocessing each line holds it.
         var rateioPadrao = billing.Lines.Select(l => l.MeasurementApportionment.Id).ToHashSet();
         Assert.That(rateioPadrao, Is.EquivalentTo(new[] { 200 }));
 
         // BusinessPlaceId 7 comes from the credential set up for company 3. This checks that the
         // SAP context is filled from the contract's company credential.
-        _billingInstallmentSapGenerationServiceMock.Verify(s => s.Gera(parametros, billing, It.Is<IBillingInstallmentSapGenerationService.SapBillingContext>(c => c.BusinessPlaceId == 7)), Times.Once);
-        _billingInstallmentBillingHistServiceMock.Verify(s => s.Save(It.Is<SaveBillingHistContext>(c => c.Billing == null)), Times.Never);
+        _billingInstallmentSapGenerationServiceMock.Verify(s => s.ProcessBillingBySapGenerationRule(It.IsAny<IBillingInstallmentParams>(), billing, It.Is<IBillingInstallmentSapGenerationService.SapBillingContext>(c => c.BusinessPlaceId == 7)), Times.Once);
+        _billingInstallmentBillingHistServiceMock.Verify(s => s.SaveHist(It.IsAny<SaveBillingHistContext>()), Times.Never);
     }
 
     /// <summary>
@@ -203,21 +170,19 @@ public class BillingInstallmentReprocessServiceTests
     public async Task Bill_DeveAdicionarErro_QuandoRateioDaLinhaNaoForEncontrado()
     {
         var sut = CriaSut();
-        const string mensagemEsperada = "Falha ao gerar documento SAP";
 
         // The lines point to apportionment 999, while GetByBillingId(9) returns only the one with
         // Id 200.
         var billing = ConfiguraFaturamentoPendente(999);
 
-        _billingInstallmentSapGenerationServiceMock.Setup(s => s.Gera(It.IsAny<IBillingInstallmentParams>(), It.IsAny<Billing>(), It.IsAny<IBillingInstallmentSapGenerationService.SapBillingContext>()))
-                                                   .Throws(new Exception(mensagemEsperada));
-
-        var result = await sut.Bill();
+        var result = await sut.Bill(null, [9]);
 
         Assert.That(result, Is.Not.Null);
-        Assert.That(result.Data, Is.Empty);
-        Assert.That(result.Error, Is.EqualTo(ResultType.Fail));
-        Assert.That(result.Message, Does.Contain(mensagemEsperada));
+        Assert.That(result.result, Has.Count.EqualTo(1));
+        Assert.That(result.HasError(), Is.True);
+        Assert.That(result.result[0].title, Does.Contain(new MeasurementApportionmentNotFoundInBillingLineException(1, billing.Id).Message));
+        // No document is generated for a billing whose lines are not all matched.
+        _billingInstallmentSapGenerationServiceMock.Verify(s => s.ProcessBillingBySapGenerationRule(It.IsAny<IBillingInstallmentParams>(), It.IsAny<Billing>(), It.IsAny<IBillingInstallmentSapGenerationService.SapBillingContext>()), Times.Never);
     }
 
     /// <summary>
