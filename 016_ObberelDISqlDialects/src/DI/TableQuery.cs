@@ -48,11 +48,19 @@ namespace Obberel.DI
         {
         }
 
+        /// <summary>
+        /// A value that is itself a field compares the field with that column (a join's condition).
+        /// </summary>
         public QueryParam(TableAdapterField field, eCondition condition, object value1, object value2 = null) : this(field)
         {
             Condition = condition;
             Value1 = value1;
             Value2 = value2;
+            if (value1 is TableAdapterField column)
+            {
+                Value1 = null;
+                Value1Column = new QueryParam(column);
+            }
         }
 
         public TableAdapterField Field { get; set; }
