@@ -546,9 +546,7 @@ namespace ContractOne.Web{
             services.AddScoped<IMeasurementLineRepository,MeasurementLineRepository>();
             services.AddScoped<IMeasurementLineItemRepository,ContractOne.Infra.DomainMeasurements.MeasurementLineItemRepository>();
             services.AddScoped<IMeasurementLineTaxRepository,ContractOne.Infra.DomainMeasurements.MeasurementLineTaxRepository>();
-#if NOT_YET_BUILT // the domain's IMeasurementRepository is 014's MeasurementRepository, on 014's connection classes (ITransactionControl, IMappingCache, ILoggedCompany), which the web API does not set up
-            services.AddScoped<IMeasurementRepository,MeasurementRepository>();
-#endif
+            services.AddScoped<IMeasurementRepository,ContractOne.Infra.DomainMeasurements.MeasurementRepository>();
             services.AddScoped<IMeasurementTaxRepository,MeasurementTaxRepository>();
             services.AddScoped<IPurchaseOrderLineRepository,PurchaseOrderLineRepository>();
             services.AddScoped<IPurchaseOrderRepository,PurchaseOrderRepository>();
@@ -691,6 +689,8 @@ namespace ContractOne.Web{
             services.AddScoped< ContractOne.Domain.Contracts.ContractProducts.IContractProductService,  ContractOne.Domain.Contracts.ContractProducts.ContractProductService>();
             services.AddScoped< IApprovalFlowContractGuaranteePaymentService,  ApprovalFlowContractGuaranteePaymentService>();
             services.AddScoped< ContractOne.Domain.Contracts.ContractLines.IContractLineService,  ContractOne.Domain.Contracts.ContractLines.ContractLineService>();
+            // the contract service (018 Business) takes the service layer's interface
+            services.AddScoped< ContractOne.Domain.Services.Contracts.IContractLineService,  ContractOne.Business.Contracts.ContractLineService>();
             services.AddScoped< IWarehouseService,  WarehouseService>();
             services.AddScoped< IDashBoardService,  DashBoardService>();
             services.AddScoped< IUserService,  UserService>();
@@ -703,7 +703,9 @@ namespace ContractOne.Web{
             services.AddScoped<  IScriptApprovalService,  ScriptApprovalService>();
             services.AddScoped<  ISettingsService,  SettingsService>();
             services.AddScoped<IPurchaseSettingsService, PurchaseSettingsService>();
-            services.AddScoped<ContractOne.Domain.Measurements.IMeasurementService,  MeasurementService>();
+            services.AddScoped<ContractOne.Domain.Measurements.IMeasurementService,  ContractOne.Domain.Measurements.MeasurementService>();
+            // the measurement controller takes the service layer's interface (018 Business/Measuriments/MeasurementService.cs)
+            services.AddScoped<ContractOne.Domain.Services.Measurements.IMeasurementService,  ContractOne.Business.Measuriments.MeasurementService>();
             services.AddScoped<  IMeasurementGroupService,  MeasurementGroupService>();
             services.AddScoped<  IMessageAlertService,  ContractOne.Business.Messages.AlertMessageService>();
             services.AddScoped< IFiscalNumberService,  FiscalNumberService>();
@@ -720,6 +722,8 @@ namespace ContractOne.Web{
             services.AddScoped< IDiscountGroupService,  DiscountGroupService>();
             services.AddScoped<  IHolidayService,  HolidayService>();
             services.AddScoped< ContractOne.Domain.Settings.TaxModelUsers.ITaxModelUserService,  ContractOne.Domain.Settings.TaxModelUsers.TaxModelUserService>();
+            // the tax-model controller takes the service layer's interface
+            services.AddScoped< ContractOne.Domain.Services.Settings.TaxModelUsers.ITaxModelUserService,  ContractOne.Business.Settings.TaxModelUsers.TaxModelUserService>();
             services.AddScoped<  IUndertakingUserService,  UndertakingUserService>();
             services.AddScoped< IFinancialIndexService,  FinancialIndexService>();
             services.AddScoped< IUndertakingWarehouseService,  UndertakingWarehouseService>();
