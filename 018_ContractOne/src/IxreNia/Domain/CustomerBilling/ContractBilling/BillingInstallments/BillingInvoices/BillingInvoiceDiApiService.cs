@@ -83,8 +83,12 @@ public class BillingInvoiceDiApiService : IBillingInvoiceDiApiService
         }
         catch (Exception ex)
         {
-            _billingInstallmentBillingHistService.SaveHist(new SaveBillingHistContext(billing.Id, ex.GetAllMessages("\n")));
-            _billingInstallmentPayloadStorageService.SaveFile(payloadStorageConfig, xml, fileName);
+            // The failure goes to the billing's history with the payload file it is stored in, as
+            // the release orders record theirs.
+            var errorContext = new DocumentErrorContext(payloadStorageConfig, billing, "xml", fileName, xml);
+            _billingInstallmentBillingHistService.SaveHist(new SaveBillingHistContext(errorContext.Billing.Id, 0, errorContext.Extension,
+                errorContext.PayloadStorageConfig.ServiceLayerPayloadPath, errorContext.FileName, ex.GetAllMessages("\n")));
+            _billingInstallmentPayloadStorageService.SaveFile(errorContext.PayloadStorageConfig, errorContext.Payload, errorContext.FileName);
             throw;
         }
     }

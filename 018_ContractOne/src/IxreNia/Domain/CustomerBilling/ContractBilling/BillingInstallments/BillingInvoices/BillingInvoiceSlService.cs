@@ -63,8 +63,9 @@ public class BillingInvoiceSlService : IBillingInvoiceSlService
             if (existingDocEntry != 0) return existingDocEntry;
         }
 
-        var fileName = $"{DocObjectType.GetName(marketingDocument.BoObjectTypesEnum)}_{DateTime.UtcNow:yyyyMMddHHmmss}.json";
-        var payload = JsonConvert.SerializeObject(document, Formatting.Indented);
+        var errorContext = new DocumentErrorContext(payloadStorageConfig, billing, "json",
+            $"{DocObjectType.GetName(marketingDocument.BoObjectTypesEnum)}_{DateTime.UtcNow:yyyyMMddHHmmss}.json",
+            JsonConvert.SerializeObject(document, Formatting.Indented));
 
         try
         {
@@ -78,10 +79,20 @@ public class BillingInvoiceSlService : IBillingInvoiceSlService
         }
         catch (Exception ex)
         {
-            _billingInstallmentBillingHistService.SaveHist(new SaveBillingHistContext(billing.Id, ex.GetAllMessages("\n")));
-            _billingInstallmentPayloadStorageService.SaveFile(payloadStorageConfig, payload, fileName);
+            HandleSaveError(errorContext, ex);
             throw;
         }
+    }
+
+    /// <summary>
+    /// The failure goes to the billing's history with the payload file it is stored in, as the
+    /// release orders record theirs.
+    /// </summary>
+    private void HandleSaveError(DocumentErrorContext errorContext, Exception ex)
+    {
+        _billingInstallmentBillingHistService.SaveHist(new SaveBillingHistContext(errorContext.Billing.Id, 0, errorContext.Extension,
+            errorContext.PayloadStorageConfig.ServiceLayerPayloadPath, errorContext.FileName, ex.GetAllMessages("\n")));
+        _billingInstallmentPayloadStorageService.SaveFile(errorContext.PayloadStorageConfig, errorContext.Payload, errorContext.FileName);
     }
 
     /// <summary>
