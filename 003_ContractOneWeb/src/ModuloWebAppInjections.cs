@@ -412,6 +412,7 @@ namespace ContractOne.Web{
             // Scoped per request. This is a different instance from the one RegisterConnection
             // captures for the shared SboCompany.
             services.AddScoped<IConnectionControl,ConnectionControl>();
+            services.AddScoped<ContractOne.Domain.Common.IServerDate,ContractOne.Infra.Databases.ServerDate>();
             services.AddScoped<IAdministrationRepository,AdministrationRepository>();
             services.AddScoped<ContractOne.Domain.Security.Settings.ISettingRepository,ContractOne.Infra.Security.Settings.SettingRepository>();
             services.AddScoped<IDocumentPurchaseRepository,DocumentPurchaseRepository>();
@@ -734,6 +735,8 @@ namespace ContractOne.Web{
             services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractOne.Domain.Contracts.ContractService>();
             // the contract controller's service (018 Business/Contracts/ContractService.cs)
             services.AddScoped< ContractOne.Domain.Services.Contracts.IContractService,  ContractOne.Business.Contracts.ContractService>();
+            // the contract service takes the service layer's contract-product interface
+            services.AddScoped< ContractOne.Domain.Services.Contracts.IContractProductService,  ContractOne.Business.Contracts.ContractProductService>();
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
             services.AddScoped<IMeasurementPurchaseOrderService,  MeasurementPurchaseOrderService>();
             services.AddScoped<  IDocumentPurchaseService,  DocumentPurchaseService>();
