@@ -134,7 +134,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void DataDeAdicaoDeveSerADataDaAdicao()
         {
-            ApprovalSequence sequence = Criar_Sequencia_de_Aprovacao(null, ApprovalPlaceEnum.Gerente);
+            ApprovalSequence sequence = Criar_Sequencia_de_Aprovacao(null, ApprovalPlaceEnum.DownPayment);
             sequence.Id = 2;
 
             ContractDownPaymentApprovalSequence contractApprovalSequence = DBContractOne.CreateObject<ContractDownPaymentApprovalSequence>();
@@ -149,7 +149,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void DataDeAtualizaoDeveSerADataDaAtualizacaoDoRegistro()
         {
-            ApprovalSequence sequence = Criar_Sequencia_de_Aprovacao(null, ApprovalPlaceEnum.Gerente);
+            ApprovalSequence sequence = Criar_Sequencia_de_Aprovacao(null, ApprovalPlaceEnum.DownPayment);
             sequence.Id = 2;
 
             ContractDownPaymentApprovalSequence contractApprovalSequence = DBContractOne.CreateObject<ContractDownPaymentApprovalSequence>();
@@ -170,7 +170,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void AdicionarUmaAprovacaoDeveFicarComStatusPendenteAprovacao()
         {
-            ApprovalSequence sequence = Criar_Sequencia_de_Aprovacao(null, ApprovalPlaceEnum.Gerente);
+            ApprovalSequence sequence = Criar_Sequencia_de_Aprovacao(null, ApprovalPlaceEnum.DownPayment);
             sequence.Id = 2;
 
             ContractDownPaymentApprovalSequence contractApprovalSequence = DBContractOne.CreateObject<ContractDownPaymentApprovalSequence>();
@@ -184,7 +184,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void DeveSerSalvoASequenciaAprovacaoNaAprovacaoContratoDoAdiantamento()
         {
-            ApprovalSequence sequence = Criar_Sequencia_de_Aprovacao(null, ApprovalPlaceEnum.Gerente);
+            ApprovalSequence sequence = Criar_Sequencia_de_Aprovacao(null, ApprovalPlaceEnum.DownPayment);
             sequence.Id = 2;
 
             ContractDownPaymentApprovalSequence contractApprovalSequence = DBContractOne.CreateObject<ContractDownPaymentApprovalSequence>();
@@ -217,7 +217,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             List<ApprovalSequence> listaApproval = new List<ApprovalSequence>();
             // The first level is created at Diretoria while the other two use the default place.
             // That difference is what decides which levels are copied to the down payment.
-            ApprovalSequence sequence01 = Criar_Sequencia_de_Aprovacao(Criar_Usuario_Aprovador("manager"), ApprovalPlaceEnum.Diretoria);
+            ApprovalSequence sequence01 = Criar_Sequencia_de_Aprovacao(Criar_Usuario_Aprovador("manager"), ApprovalPlaceEnum.Contract);
             listaApproval.Add(sequence01);
             ApprovalSequence sequence02 = Criar_Sequencia_de_Aprovacao(Criar_Usuario_Aprovador("jose"));
             listaApproval.Add(sequence02);
@@ -410,7 +410,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             User user = new User()
             {
                 USER_CODE = "manager",
-                Department = (short)ApprovalPlaceEnum.Gerente
+                Department = (short)ApprovalPlaceEnum.DownPayment
             };
 
             var sequenciaAprovacaao = ContractDownPayAprovalTest.Pegar_Sequencia_Aproval_do_Adiantamento(downPayment, sequence01); 
@@ -475,7 +475,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             User user = new User()
             {
                 USER_CODE = "manager",
-                Department = (short)ApprovalPlaceEnum.Gerente
+                Department = (short)ApprovalPlaceEnum.DownPayment
             };
 
             var sequenciaAprovacaao = ContractDownPayAprovalTest.Pegar_Sequencia_Aproval_do_Adiantamento(downPayment, sequence01);
@@ -545,7 +545,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             User user = new User()
             {
                 USER_CODE = "manager",
-                Department = (short)ApprovalPlaceEnum.Gerente
+                Department = (short)ApprovalPlaceEnum.DownPayment
             };
 
             // An empty reason is accepted when disapproving.
@@ -592,7 +592,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             User user01 = new User()
             {
                 USER_CODE = "manager",
-                Department = (short)ApprovalPlaceEnum.Gerente
+                Department = (short)ApprovalPlaceEnum.DownPayment
             };
 
             // The second approver carries the Diretoria department. Approving levels in order is
@@ -600,7 +600,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             User user02 = new User()
             {
                 USER_CODE = "jose",
-                Department = (short)ApprovalPlaceEnum.Diretoria
+                Department = (short)ApprovalPlaceEnum.Contract
             };
 
 
@@ -688,7 +688,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             User userToAprove2 = new User()
             {
                 USER_CODE = "ze",
-                Department = (short)ApprovalPlaceEnum.Gerente
+                Department = (short)ApprovalPlaceEnum.DownPayment
             };
 
             // Cancelling takes the down payment out of pending approval. The status check must
@@ -723,7 +723,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
             User userToAprove2 = new User()
             {
                 USER_CODE = "ze",
-                Department = (short)ApprovalPlaceEnum.Gerente
+                Department = (short)ApprovalPlaceEnum.DownPayment
             };
 
             downPayment.Cancel(_downPaymentSaveService);

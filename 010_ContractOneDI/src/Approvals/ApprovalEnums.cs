@@ -59,10 +59,7 @@ namespace ContractOne.DI.Approvals
         /// <summary>
         /// Modificação de Contrato
         /// </summary>
-        ContractModification = 10,
-        // The names 008's down-payment approval tests use for a user's department: the manager approves at the down payment's own place, the board at the contract's.
-        Gerente = DownPayment,
-        Diretoria = Contract
+        ContractModification = 10
     }
 
     /// <summary>

@@ -24,12 +24,5 @@ namespace ContractOne.DI.Contracts {
         PendenteAprovacao = PendingApproval,
         Pendente = PendingCorrection,
         Confirmado = Active,
-        // The names the distribution readjustment's tests use: a contract in force (valid, finished registering) is active; provisional is pending approval, one still being registered is a draft.
-        Valid = Active,
-        VigenciaAtiva = Active,
-        Finalizado = Active,
-        Provisorio = PendingApproval,
-        Cadastro = Draft,
-        NotSet = None,
     }
 }

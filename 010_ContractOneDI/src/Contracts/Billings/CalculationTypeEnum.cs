@@ -20,9 +20,13 @@ namespace ContractOne.DI.Contracts.Billings {
         [Description("Distribuição a Investidores")]
         Null = DistributionInvestor,
         // The names the distribution readjustment's tests use: a distribution value's amount or percentage (each period) is the investor distribution.
+        [Description("Distribuição a Investidores")]
         DistribuicaoInvestidor = DistributionInvestor,
+        [Description("Distribuição a Investidores")]
         ValorCadaPeriodo = DistributionInvestor,
+        [Description("Distribuição a Investidores")]
         Amount = DistributionInvestor,
+        [Description("Distribuição a Investidores")]
         Percentage = DistributionInvestor,
         ValorTotal = None,
         Nenhum = None,

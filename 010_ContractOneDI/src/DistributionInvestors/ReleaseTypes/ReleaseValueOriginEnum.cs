@@ -30,10 +30,16 @@ namespace ContractOne.DI.DistributionInvestors.ReleaseTypes
         [Description("Calculado")]
         Calculation = Calculated,
         // The names the distribution readjustment's tests use: a proportional or readjusted value comes from the contract; an invoice is a title.
+        // Each carries its value's description, since the name a value reads back as may be any of its names.
+        [Description("Contrato")]
         Contrato = Contract,
+        [Description("Contrato")]
         Proportional = Contract,
+        [Description("Contrato")]
         Readjustment = Contract,
+        [Description("Título Ou Lançamento Contábil Manual")]
         NotaFiscal = TitleOrLcm,
+        [Description("Não Informado")]
         NotSet = None
     }
 }

@@ -51,7 +51,7 @@ public class DistributionValueReadjustmentHelper
     /// billing, amount calculation.
     /// </summary>
     public DistributionValueReadjustment CriaReajusteDeDistribuicaoDeValorValido(decimal referenceValue = 2000m, decimal readjustmentPercent = 20m,
-    ContractStatusEnum statusContract = ContractStatusEnum.Valid,
+    ContractStatusEnum statusContract = ContractStatusEnum.Active,
     ContractTypeEnum configurationType = ContractTypeEnum.DPOutgoing,
     BillingTypeEnum billingType = BillingTypeEnum.Measurement,
     CalculationTypeEnum calculationType = CalculationTypeEnum.Amount,
@@ -97,7 +97,7 @@ public class DistributionValueReadjustmentHelper
     /// keeps NoReady, as in the valid record.
     /// </summary>
     public DistributionValueReadjustment CriaReajusteDeDistribuicaoDeValorInValido(decimal referenceValue = 2000m, decimal readjustmentPercent = 20m,
-    ContractStatusEnum statusContract = ContractStatusEnum.NotSet,
+    ContractStatusEnum statusContract = ContractStatusEnum.None,
     ContractTypeEnum configurationType = ContractTypeEnum.NotSet,
     BillingTypeEnum billingType = BillingTypeEnum.NotSet,
     CalculationTypeEnum calculationType = CalculationTypeEnum.NotSet,

@@ -61,13 +61,13 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             fakeLista.Add(_helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 20, 
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo)); 
             fakeLista.Add(_helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo));
             // This line differs from the other two in status, configuration type, billing type and
@@ -75,7 +75,7 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             fakeLista.Add(_helper.CriaReajusteDeDistribuicaoDeValorInValido(
                 referenceValue: 2000,
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Cadastro,
+                statusContract: ContractStatusEnum.Draft,
                 configurationType: ContractTypeEnum.Legado,
                 billingType: BillingTypeEnum.Recorrente,
                 calculationType: CalculationTypeEnum.ValorTotal));
@@ -111,14 +111,14 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajusteUm = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             
             var reajusteDois = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 4000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             
@@ -163,14 +163,14 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajusteUm = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             
             var reajusteDois = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 4000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             
@@ -211,7 +211,7 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajuste = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             
@@ -300,7 +300,7 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajuste = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             // These overwrite what the helper set, so the test cases control both inputs.
@@ -336,7 +336,7 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajuste = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             
@@ -365,7 +365,7 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajuste = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: valorDeReferencia, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             var sut = _helper.CriaServico(null, null, null, null, null);
@@ -380,7 +380,7 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajuste = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 0, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             var sut = _helper.CriaServico(null, null, null, null, null);
@@ -468,7 +468,7 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajuste = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 20,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             var sut = _helper.CriaServico(null, null, null, null, null);
@@ -483,7 +483,7 @@ namespace ContractOne.Tests.DI.Contracts.ContractLineDistributionValues.Readjust
             var reajuste = _helper.CriaReajusteDeDistribuicaoDeValorValido(
                 referenceValue: 2000, 
                 readjustmentPercent: 0,
-                statusContract: ContractStatusEnum.Finalizado,
+                statusContract: ContractStatusEnum.Active,
                 billingType: BillingTypeEnum.UnicoComFormula,
                 calculationType: CalculationTypeEnum.ValorCadaPeriodo);
             var sut = _helper.CriaServico(null, null, null, null, null);

@@ -32,7 +32,7 @@ public class DistributionValueReadjustmentTests
         // incoming-value billing, investor distribution, contract origin, centralized provision,
         // no termination. Each negative test changes exactly one of these, so a failure points at
         // the single rule under test.
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento, 
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento, 
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato, 
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -46,7 +46,7 @@ public class DistributionValueReadjustmentTests
     {
         // Provisional is the only non-active status covered here; other statuses are not
         // exercised.
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Provisorio, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.PendingApproval, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -58,7 +58,7 @@ public class DistributionValueReadjustmentTests
     [Test]
     public void DeveRetornarVerdadeiroSeContratoForDeFornecedor()
     {
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -71,7 +71,7 @@ public class DistributionValueReadjustmentTests
     public void DeveRetornarFalseSeContratoNaoForDeFornecedor()
     {
         // Indefinido stands in for any contract type other than Fornecimento.
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Indefinido,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Indefinido,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -83,7 +83,7 @@ public class DistributionValueReadjustmentTests
     [Test]
     public void DeveRetornarVerdadeiroSeForFaturamentoCalculado()
     {
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -97,7 +97,7 @@ public class DistributionValueReadjustmentTests
     {
         // A stock-burn billing calculation is used as the counterexample, showing that only
         // incoming-value billing counts as a billing calculation for this rule.
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoTratamentoQueimaEstoqueFisicoFutura, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -109,7 +109,7 @@ public class DistributionValueReadjustmentTests
     [Test]
     public void DeveRetornarVerdadeiroSeTipoDeCalculorForDistribuicaoAoInvestidor()
     {
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -123,7 +123,7 @@ public class DistributionValueReadjustmentTests
     {
         // Nenhum is the only other calculation type tried, so the rule is checked only against the
         // absence of a calculation type.
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.Nenhum, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -135,7 +135,7 @@ public class DistributionValueReadjustmentTests
     [Test]
     public void DeveRetornarVerdadeiroSeOrigemForContrato()
     {
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -148,7 +148,7 @@ public class DistributionValueReadjustmentTests
     public void DeveRetornarFalsoSeOrigemNaoForContrato()
     {
         // An invoice origin must not satisfy the contract-origin rule.
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.NotaFiscal,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -166,7 +166,7 @@ public class DistributionValueReadjustmentTests
     [Test]
     public void DeveRetornarVerdadeiroSeProvisaoDaClassificacaoForCentralizadoOuDistribuido(ClassificationProvisionTypeEnum classificationProvision)
     {
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             classificationProvision, DisagreementContractTypeEnum.Nenhum);
 
@@ -179,7 +179,7 @@ public class DistributionValueReadjustmentTests
     public void DeveRetornarFalsoSeProvisaoDaClassificacaoNaoForCentralizadoOuDistribuido()
     {
         // Nenhum is the single rejected provision value covered.
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Nenhum, DisagreementContractTypeEnum.Nenhum);
 
@@ -191,7 +191,7 @@ public class DistributionValueReadjustmentTests
     [Test]
     public void DeveRetornarVerdadeiroSeDistratoForDiferenteDeTotal()
     {
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.Nenhum);
 
@@ -207,7 +207,7 @@ public class DistributionValueReadjustmentTests
     {
         // Total-value termination is the case that blocks the readjustment, so the property must
         // turn false.
-        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.VigenciaAtiva, ContractTypeEnum.Fornecimento,
+        var readjust = _helper.CriaReajusteDeDistribuicaoDeValorValido(2000, 20, ContractStatusEnum.Active, ContractTypeEnum.Fornecimento,
             BillingTypeEnum.CalculoValorEntrante, CalculationTypeEnum.DistribuicaoInvestidor, ReleaseValueOriginEnum.Contrato,
             ClassificationProvisionTypeEnum.Centralizado, DisagreementContractTypeEnum.ValorTotal);
 
