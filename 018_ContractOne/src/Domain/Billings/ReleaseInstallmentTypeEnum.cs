@@ -23,6 +23,16 @@ public enum ReleaseInstallmentTypeEnum
     [Description("Parcial")]
     Partial = 3,
 
+    /// <summary>
+    /// A partner with no release type set (the column is null): the automatic billing releases it
+    /// as simple, while one set to None is left out. Never stored.
+    /// </summary>
     [Description("Não Definido")]
-    Null = None,
+    Null = -1,
+
+    // The names the automatic billing's tests use.
+    [Description("Não Definido")]
+    NotDefinied = Null,
+    [Description("Simples")]
+    Simples = Simple,
 }

@@ -3,6 +3,7 @@ using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.BillingSimple;
 using ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments;
 using log4net;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using static ContractOne.Common.Localizations.LanguageExtension;
@@ -94,6 +95,7 @@ public class AutomaticInstallmentBillingService : IAutomaticInstallmentBillingSe
         {
             DocumentToAllowId = installment.InstallmentId,
             ContractId = installment.ContractId,
+            AddressType = AddressTypeEnum.Installment,
             DueDate = installment.DueDate,
             CardCode = installment.CardCode,
             ReleaseInstallmentTypeEnum = installment.ReleaseInstallmentType
@@ -119,21 +121,18 @@ public class AutomaticInstallmentBillingService : IAutomaticInstallmentBillingSe
 
     private async Task Bill(AutomaticInstallmentToRelease installment, AutomaticBillingSummary summary)
     {
-        var documents = _query.GetDocumentsToBill(installment.InstallmentId, installment.ContractId);
-        // No pending documents is logged as a warning, and neither Billed nor Failed changes.
-        if (documents.Count == 0)
-        {
-            Logger.Warn(i18n("Parcela Nº [{0}] do contrato [{1}] foi liberada, mas não há pedido pendente de faturamento para ela.",
-                installment.InstallmentId, installment.ContractId));
-            return;
-        }
-
-        var response = await _billingInstallmentSimpleService.Bill(NoProgress, documents, notGenerateDocSap: false);
-        if (response.HasError())
+        // The installment's measurement documents waiting for billing are billed with the ERP
+        // document; a response with no entry means none was waiting, which counts as a failure.
+        var response = await _billingInstallmentSimpleService.GenerateBillingAccounts(
+            installment.ContractId, installment.InstallmentId, null, true, new List<int>());
+        if (response.HasError() || response.result.Count == 0)
         {
             summary.Failed++;
+            var reason = response.HasError()
+                ? i18n("Motivo: falha no faturamento.") + " " + GetErrors(response)
+                : i18n("Motivo: nenhum pedido pendente para faturar.");
             Logger.Error(i18n("Pedido da parcela Nº [{0}] do contrato [{1}] não foi faturado: {2}",
-                installment.InstallmentId, installment.ContractId, GetErrors(response)));
+                installment.InstallmentId, installment.ContractId, reason));
             return;
         }
 

@@ -40,6 +40,38 @@ public partial class AutomaticInstallmentBillingServiceTests
     /// The service logs through the log4net repository of its own assembly, so resetting that
     /// repository after each test stops appenders and captured events leaking into the next test.
     /// </summary>
+    /// <summary>
+    /// Each test starts from an enabled run with the default offset on a fixed server date, where
+    /// release and billing succeed and no installment is due; the service's log goes to a memory
+    /// appender.
+    /// </summary>
+    [SetUp]
+    public void SetUp()
+    {
+        _query = new Mock<IAutomaticInstallmentBillingQuery>();
+        _release = new Mock<IReleaseInstallmentService>();
+        _billing = new Mock<IBillingInstallmentSimpleService>();
+
+        _query.Setup(q => q.GetParameters()).Returns(new AutomaticBillingParameters(true, DiasAntesDoVencimento));
+        _query.Setup(q => q.GetServerDate()).Returns(DataServidor);
+        _query.Setup(q => q.GetInstallmentsDueOn(It.IsAny<DateTime>())).Returns(new List<AutomaticInstallmentToRelease>());
+        _release.Setup(r => r.AllowBilling(It.IsAny<Action<int>>(), It.IsAny<IEnumerable<DocumentToAllowDto>>(), It.IsAny<bool>()))
+            .ReturnsAsync(() => new ContractOneResultResponse());
+        _billing.Setup(b => b.GenerateBillingAccounts(It.IsAny<int>(), It.IsAny<int>(), It.IsAny<int?>(), It.IsAny<bool>(), It.IsAny<List<int>>()))
+            .ReturnsAsync(() =>
+            {
+                var response = new ContractOneResultResponse();
+                response.result.AddSuccess(ParcelaId);
+                return response;
+            });
+
+        _appender = new MemoryAppender();
+        log4net.Config.BasicConfigurator.Configure(
+            log4net.LogManager.GetRepository(typeof(AutomaticInstallmentBillingService).Assembly), _appender);
+
+        _service = new AutomaticInstallmentBillingService(_query.Object, _release.Object, _billing.Object);
+    }
+
     [TearDown]
     public void TearDown()
     {
@@ -99,7 +131,8 @@ public partial class AutomaticInstallmentBillingServiceTests
                 docs.Single().Id == ParcelaId &&
                 docs.Single().ContractDoc == ContratoId &&
                 docs.Single().AddressType == AddressTypeEnum.Installment &&
-                docs.Single().ReleaseInstallmentType == ReleaseInstallmentTypeEnum.Simples)), Times.Once);
+                docs.Single().ReleaseInstallmentType == ReleaseInstallmentTypeEnum.Simples),
+            It.IsAny<bool>()), Times.Once);
         // Billing is expected with a null third argument and true as the fourth, for the same
         // contract and installment that was released.
         _billing.Verify(b => b.GenerateBillingAccounts(ContratoId, ParcelaId, null, true, It.IsAny<List<int>>()), Times.Once);
@@ -260,4 +293,6 @@ public partial class AutomaticInstallmentBillingServiceTests
     /// i18n strings.
     /// </summary>
     private List<string> MensagensDoLog() => _appender.GetEvents().Select(e => e.RenderedMessage).ToList();
+
+    private bool LogContemTexto(string texto) => MensagensDoLog().Any(m => m.Contains(texto));
 }

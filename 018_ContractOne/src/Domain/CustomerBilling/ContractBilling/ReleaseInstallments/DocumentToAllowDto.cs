@@ -14,6 +14,15 @@ public class DocumentToAllowDto
   public DateTime DueDate { get; set; }
   public string CardCode { get; set; }
   public ReleaseInstallmentTypeEnum ReleaseInstallmentTypeEnum { get; set; }
+  /// <summary>
+  /// What DocumentToAllowId addresses: an installment, or (in measurement release) a measurement.
+  /// </summary>
+  public AddressTypeEnum AddressType { get; set; }
+
+  // The same fields by the names the automatic billing's callers use.
+  public int Id { get => DocumentToAllowId; set => DocumentToAllowId = value; }
+  public int ContractDoc { get => ContractId; set => ContractId = value; }
+  public ReleaseInstallmentTypeEnum ReleaseInstallmentType { get => ReleaseInstallmentTypeEnum; set => ReleaseInstallmentTypeEnum = value; }
 
   public bool IsReleaseInstallmentTypeNone()
     => ReleaseInstallmentTypeEnum is ReleaseInstallmentTypeEnum.None;

@@ -108,6 +108,31 @@ public class BillingInstallmentSimpleService : IBillingInstallmentSimpleService,
         return await BillInstallments(progressBarArgs, msrAppsViewModels, billingInstallmentParamBuilder);
     }
 
+    public async Task<ContractOneResultResponse> GenerateBillingAccounts(int contractId, int installmentId, int? measurementId, bool normalBilling, List<int> billedIds)
+    {
+        int msrId = measurementId ?? _installmentService.Get(installmentId).MeasurementId;
+        List<DocumentToBillDto> documents = _measurementApportionmentService.GetMrsAppByContractIdAndStatus(contractId)
+            .Where(msrApp => msrApp.MeasurementId == msrId)
+            .Select(msrApp => new DocumentToBillDto { Id = msrApp.Id, ContractId = contractId })
+            .ToList();
+
+        if (documents.Count == 0)
+            return new ContractOneResultResponse();
+
+        ContractOneResultResponse response = await Bill(null, documents, notGenerateDocSap: !normalBilling);
+        foreach (DocumentToBillDto document in documents)
+        {
+            // Bill records only the failures, each under its document's id.
+            if (response.result.Any(r => r.group == document.Id.ToString()))
+                continue;
+
+            response.result.AddSuccess(document.Id);
+            billedIds?.Add(document.Id);
+        }
+
+        return response;
+    }
+
     /// <summary>
     /// The interface's synchronous entry point: the documents of every group are billed as Bill
     /// does, with the simple builder's parameters and the system currency.
