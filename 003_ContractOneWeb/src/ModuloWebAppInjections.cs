@@ -735,6 +735,10 @@ namespace ContractOne.Web{
             services.AddScoped< ContractOne.Domain.Contracts.IContractService,  ContractOne.Domain.Contracts.ContractService>();
             // the contract controller's service (018 Business/Contracts/ContractService.cs)
             services.AddScoped< ContractOne.Domain.Services.Contracts.IContractService,  ContractOne.Business.Contracts.ContractService>();
+            // the instalment controller and the readjustment, additive-partner and disagreement approval services take the
+            // service layer's interfaces
+            services.AddScoped< ContractOne.Domain.Services.Contracts.IDisagreementContractService,  ContractOne.Business.Contracts.DisagreementContractService>();
+            services.AddScoped< ContractOne.Domain.Services.Contracts.IInstallmentService,  ContractOne.Domain.Business_Contracts.InstallmentService>();
             // the contract service takes the service layer's contract-product interface
             services.AddScoped< ContractOne.Domain.Services.Contracts.IContractProductService,  ContractOne.Business.Contracts.ContractProductService>();
             services.AddScoped< IApprovalFlowService,  ApprovalFlowService>();
