@@ -347,8 +347,9 @@ namespace Obberel.DI.SqlDialects
                 case DbType.Boolean: return _isHana ? "SMALLINT" : "BIT";
                 case DbType.Decimal:
                 case DbType.Currency:
+                    // a size with no decimal places given (a quotation's index value) keeps the default six
                     var size = field.Size > 0 ? field.Size : 19;
-                    var precision = field.Size > 0 ? field.Precision : 6;
+                    var precision = field.Precision > 0 ? field.Precision : 6;
                     return $"DECIMAL({size}, {precision})";
                 case DbType.Double: return _isHana ? "DOUBLE" : "FLOAT";
                 case DbType.Date: return "DATE";
