@@ -351,10 +351,7 @@ namespace Obberel.DI
     {
         TableField = 0,
         Collumn = TableField,
-        Content = TableField,
-        MAPPED = TableField,
         Name = TableField,
-        Source = TableField,
         Anything = 1,
         CalculateField = 2,
         Calculated = 3,
@@ -367,6 +364,11 @@ namespace Obberel.DI
         Customized = 10,
         Decimal = 11,
         Expression = 12,
+        // The kinds callers give with their SQL in Value (a contract's pending flow, a report's
+        // total, an invoice's total read from the outer query).
+        Content = Expression,
+        MAPPED = Expression,
+        Source = Expression,
         ExternalQuery = 13,
         Fixed = 14,
         FixedValue = 15,
