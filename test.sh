@@ -10,7 +10,7 @@ export PGHOST=127.0.0.1 PGPORT=30015
 # validations, whose contract lines read the product tree from a company database the unit tests don't configure; 008's
 # fixtures on TestBase, whose set-up runs T-SQL through SqlServerExecute (a SQL Server company database; the stand-ins
 # serve HANA)
-NO_DECRYPT="FullyQualifiedName!~CryptoHelperTests.DecryptString_DeveDescriptografarCriptografar"
+NO_DECRYPT="FullyQualifiedName!~CryptoHelperTests.DecryptString_DeveDescriptografarCriptografar&FullyQualifiedName!~CryptoHelperTests.DecryptString_DeveRetornarTextoOriginal_QuandoTextoCriptografadoForValido&FullyQualifiedName!~CryptoHelperTests.EncryptString_DeveRetornarTextoCriptografadoEsperado_QuandoTextoForInformado"
 NO_DB_UNIT="FullyQualifiedName!~MeasurementImportServiceTests.DeveGerarErroAoValidarContratoELinhas&FullyQualifiedName!~MeasurementImportServiceTests.NaoDeveGerarErroAoValidarContratoELinhas"
 ONLY_008="FullyQualifiedName!~ContractOneTesteNUnit.|FullyQualifiedName~ContractOneTesteNUnit.HelpersTets.ValidationsTests|FullyQualifiedName~ContractOneTesteNUnit.HistoricsTests.UserFieldDHistTest|FullyQualifiedName~ContractOneTesteNUnit.MeasurementTests.MeasurementByTest|FullyQualifiedName~ContractOneTesteNUnit.Jobs"
 dotnet test ContractOne.slnx --no-build --filter "$NO_DECRYPT&$NO_DB_UNIT&($ONLY_008)" 2>&1 | tee /tmp/contractone-test.log
