@@ -77,7 +77,8 @@ public sealed class WebHookRelayServer
                     var received = DateTime.Now;
                     var message = new Message
                     {
-                        id = received.ToString("yyyyMMddHHmmssff") + Guid.NewGuid().ToString("N"),
+                        // the importer keeps the part after the time prefix in a 10-character column
+                        id = received.ToString("yyyyMMddHHmmssff") + Guid.NewGuid().ToString("N").Substring(0, 10),
                         serviceId = request.Headers["serviceId"] ?? "",
                         body = reader.ReadToEnd(),
                         dataRecebimento = received
