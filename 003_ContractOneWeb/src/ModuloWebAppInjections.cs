@@ -429,9 +429,7 @@ namespace ContractOne.Web{
             services.AddScoped<IEmployeeRepository,EmployeeRepository>();
             services.AddScoped<IApprovalPatternRepository,ApprovalPatternRepository>();
             services.AddScoped<ContractOne.Domain.Users.IUserRepository,ContractOne.Infra.Users.UserRepository>();
-#if NOT_YET_BUILT // no class implements the domain's IApprovalFlowRepository (015's ApprovalFlowRepository is the add-on's, on ContractOne.DI)
-            services.AddScoped<IApprovalFlowRepository,ApprovalFlowRepository>();
-#endif
+            services.AddScoped<IApprovalFlowRepository,ContractOne.Infra.DomainApprovals.ApprovalFlowRepository>();
             services.AddScoped<IRequestPurchaseHistoricRepository,RequestPurchaseHistoricRepository>();
             services.AddScoped<ISboRepository,SboRepository>();
             services.AddScoped<IDocumentNumberRepository,DocumentNumberRepository>();
@@ -519,9 +517,7 @@ namespace ContractOne.Web{
             services.AddScoped<IApprovalUserRepository,ApprovalUserRepository>();
             // IApprovalFlowRepository is also registered above, so this later entry is the one
             // resolved.
-#if NOT_YET_BUILT // no class implements the domain's IApprovalFlowRepository (015's ApprovalFlowRepository is the add-on's, on ContractOne.DI)
-            services.AddScoped<IApprovalFlowRepository,ApprovalFlowRepository>();
-#endif
+            services.AddScoped<IApprovalFlowRepository,ContractOne.Infra.DomainApprovals.ApprovalFlowRepository>();
             services.AddScoped<ICurrenciesRepository,CurrenciesRepository>();
             services.AddScoped<IPaymentMethodsRepository,PaymentMethodsRepository>();
             services.AddScoped<IConditionPaymentRepository,ConditionPaymentRepository>();

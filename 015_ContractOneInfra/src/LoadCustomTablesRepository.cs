@@ -120,6 +120,8 @@ namespace ContractOne.Infra
                 .HasPrimaryKey(x => x.Id, -1)
                 .HasIdentity(x => x.Id)
                 .Ignore(x => x.PlaceEnum, -1);
+            // a domain table of the add-on's framework: its key column is ID
+            fluentMappingBuilder.Entity<ApprovalFlowStatus>().Property(x => x.Id).HasColumnName("ID");
 
             // ERP tables keep their native names without the add-on prefix; the brackets quote the
             // identifier and go into the generated SQL exactly as written.
