@@ -144,6 +144,14 @@ namespace ContractOne.Services.Tests
                 return command.ExecuteNonQuery();
         }
 
+        /// <summary>Deletes the rows of the table whose column holds one of the values, and the framework's add log of them.</summary>
+        public static void DeleteWithLog(string table, string column, Array values)
+        {
+            foreach (var name in new[] { table, table + "Log" })
+                if (Scalar("SELECT to_regclass($1)::text", $"{Schema}.\"{name}\"") is string)
+                    Execute($"DELETE FROM {Schema}.\"{name}\" WHERE \"{column}\" = ANY($1)", values);
+        }
+
         private static NpgsqlCommand Command(NpgsqlConnection connection, string sql, object[] values)
         {
             var command = new NpgsqlCommand(sql, connection);

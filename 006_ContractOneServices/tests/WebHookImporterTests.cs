@@ -36,10 +36,14 @@ namespace ContractOne.Services.Tests
         {
             CompanyDb.Execute($"UPDATE {Setting} SET \"ContractWebHookId\" = $1", _hookBefore);
             var ids = CompanyDb.Rows($"SELECT \"Id\" FROM {Imports} WHERE \"ContractOriginId\" = $1", _alternateNumber).Select(r => (int)r[0]).ToArray();
-            CompanyDb.Execute($"DELETE FROM {CompanyDb.Schema}.\"IV_C1_DocumentImportLine\" WHERE \"DocumentImportID\" = ANY($1)", ids);
-            CompanyDb.Execute($"DELETE FROM {CompanyDb.Schema}.\"IV_C1_DocumentImportRepresentative\" WHERE \"DocumentImportId\" = ANY($1)", ids);
-            CompanyDb.Execute($"DELETE FROM {Imports} WHERE \"Id\" = ANY($1)", ids);
-            CompanyDb.Execute($"DELETE FROM {History} WHERE \"DocRefWebHook\" = ANY($1)", (object)_messages.ToArray());
+            // the rows and the framework's add log of each
+            foreach (var log in new[] { "", "Log" })
+            {
+                CompanyDb.Execute($"DELETE FROM {CompanyDb.Schema}.\"IV_C1_DocumentImportLine{log}\" WHERE \"DocumentImportID\" = ANY($1)", ids);
+                CompanyDb.Execute($"DELETE FROM {CompanyDb.Schema}.\"IV_C1_DocumentImportRepresentative{log}\" WHERE \"DocumentImportId\" = ANY($1)", ids);
+                CompanyDb.Execute($"DELETE FROM {Imports.TrimEnd('"')}{log}\" WHERE \"Id\" = ANY($1)", ids);
+                CompanyDb.Execute($"DELETE FROM {History.TrimEnd('"')}{log}\" WHERE \"DocRefWebHook\" = ANY($1)", (object)_messages.ToArray());
+            }
         }
 
         /// <summary>Sends a message to the hook through the relay; answers its id as the importer names it (without the time prefix).</summary>
