@@ -170,7 +170,10 @@ namespace Obberel.DI.SqlDialects
             {
                 if (query.Table == field.Owner)
                     return query.Alias;
-                var owner = queries.FirstOrDefault(q => q.Table == field.Owner);
+                // A field of another adapter of the same table (a helper's own instance, as the
+                // contract columns the measurement lists add) is read from the query of that table.
+                var owner = queries.FirstOrDefault(q => q.Table == field.Owner)
+                            ?? queries.FirstOrDefault(q => q.Table != null && q.InternalQuery.Count == 0 && q.Table.TableName == field.Owner.TableName);
                 if (owner != null)
                     return owner.Alias;
             }
