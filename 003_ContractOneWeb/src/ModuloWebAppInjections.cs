@@ -372,6 +372,28 @@ namespace ContractOne.Web{
             // This registration is added after the placeholder, so it is the one every later
             // single resolution of IDbConnectionString receives.
             services.AddSingleton<IDbConnectionString>(x=> dbConnectionStringObj );
+            // The domain services' connection classes (014's), bound to the registered company and the request's user as
+            // the add-on binds them at its logon.
+            services.AddSingleton<ContractOne.Domain.ApplicationContext.IConnectedSapCompany>(new ContractOne.Infra.Linq2Db.Databases.ConnectedSapCompany(false, Runtime.IsHana) { CompanyDb = serviceConnection.DBName });
+            services.AddSingleton<ContractOne.Domain.ApplicationContext.IDbConnectionString>(new ContractOne.Infra.Linq2Db.Databases.DbConnectionString
+            {
+                IsHana = Runtime.IsHana,
+                Server = serviceConnection.FullServerName,
+                DbUser = serviceConnection.DBUser,
+                DbPassword = serviceConnection.DBPassword,
+                CompanyDb = serviceConnection.DBName,
+                UserName = serviceConnection.SAPUserName
+            });
+            services.AddSingleton<ContractOne.Domain.Integrity.ISboCompany<SAPbobsCOM.ICompany>>(sp => new SboCompanyOfWebApi(sp.GetRequiredService<SboCompany>()));
+            services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.ISboCompanyFactory, ContractOne.Infra.Linq2Db.Databases.SboCompanyFactory>();
+            services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.IDataConnectionFactory, ContractOne.Infra.Linq2Db.Databases.DataConnectionFactory>();
+            services.AddScoped<ContractOne.Domain.Integrity.ITransactionControl, ContractOne.Infra.Linq2Db.Integrity.TransactionControl>();
+            services.AddScoped<ContractOne.Domain.ApplicationContext.IConnectedUser>(sp =>
+            {
+                // the claims AuthTokenSetterFilter puts in the session before the controller is built
+                var userClaims = sp.GetRequiredService<UserSession>().GetUserClaims();
+                return new ContractOne.Infra.Linq2Db.Databases.ConnectedUser { UserId = userClaims.UserId, UserName = userClaims.UserName, Password = userClaims.Password };
+            });
             // A second temporary provider is built so that this IConnectionControl is created
             // after the real IDbConnectionString is registered. This instance is captured by the
             // SboCompany factory. It is not the scoped IConnectionControl that requests receive.
