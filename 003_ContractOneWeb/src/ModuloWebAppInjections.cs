@@ -374,7 +374,10 @@ namespace ContractOne.Web{
             services.AddSingleton<IDbConnectionString>(x=> dbConnectionStringObj );
             // The domain services' connection classes (014's), bound to the registered company and the request's user as
             // the add-on binds them at its logon.
-            services.AddSingleton<ContractOne.Domain.ApplicationContext.IConnectedSapCompany>(new ContractOne.Infra.Linq2Db.Databases.ConnectedSapCompany(false, Runtime.IsHana) { CompanyDb = serviceConnection.DBName });
+            var connectedSapCompany = new ContractOne.Infra.Linq2Db.Databases.ConnectedSapCompany(false, Runtime.IsHana) { CompanyDb = serviceConnection.DBName };
+            services.AddSingleton<ContractOne.Domain.ApplicationContext.IConnectedSapCompany>(connectedSapCompany);
+            services.AddSingleton<ContractOne.Domain.ApplicationContext.ILoggedCompany>(connectedSapCompany);
+            services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.IMappingCache, ContractOne.Infra.Linq2Db.Databases.MappingCache>();
             services.AddSingleton<ContractOne.Domain.ApplicationContext.IDbConnectionString>(new ContractOne.Infra.Linq2Db.Databases.DbConnectionString
             {
                 IsHana = Runtime.IsHana,
@@ -641,9 +644,8 @@ namespace ContractOne.Web{
             services.AddScoped<IUoMMasterDataRepository,UoMMasterDataRepository>();
             // the domain's DI API wrapper is 014's (it takes nothing from 014's connection classes)
             services.AddScoped<ISboDiRepository,ContractOne.Infra.Linq2Db.Sbo.SboDiRepository>();
-#if NOT_YET_BUILT // the domain's IDocumentRepository is 014's DocumentRepository, on 014's connection classes, which the web API does not set up
-            services.AddScoped<IDocumentRepository,DocumentRepository>();
-#endif
+            // the domain's document look-ups are 014's, on the connection classes bound in RegisterConnection
+            services.AddScoped<IDocumentRepository,ContractOne.Infra.Linq2Db.Sbo.DocumentRepository>();
             services.AddScoped<IPurchaseCreditNoteLineRepository,PurchaseCreditNoteLineRepository>();
             services.AddScoped<IDocumentImportRepository,DocumentImportRepository>();
             services.AddScoped<IIntegrationDataHistRepository,IntegrationDataHistRepository>();
