@@ -139,7 +139,7 @@ namespace ContractOne.UI.Contracts
             mainMenu.Size = new System.Drawing.Size(1484, 160);
             splitClient.Location = new System.Drawing.Point(0, 155);
             splitClient.Name = "splitClient";
-            splitClient.Orientation = System.Windows.Forms.Orientation.Vertical;
+            splitClient.Orientation = System.Windows.Forms.Orientation.Horizontal;
             splitClient.Panel1.Controls.Add(splitContent);
             splitClient.Panel1.Text = "Panel1";
             splitClient.Panel2.Text = "Panel2";
@@ -222,7 +222,6 @@ namespace ContractOne.UI.Contracts
             dataGridReadjusteds.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { gridViewReadjusteds });
             gridViewReadjusteds.Name = "gridViewReadjusteds";
             gridViewReadjusteds.OptionsBehavior.Editable = false;
-            panelHead.AutoSize = true;
             panelHead.Controls.Add(tabControl1);
             panelHead.Dock = System.Windows.Forms.DockStyle.Top;
             panelHead.Location = new System.Drawing.Point(0, 0);

@@ -410,6 +410,8 @@ namespace DevExpress.XtraTab
         public event TabPageCancelEventHandler Selecting;
         public void BeginInit() { }
         public void EndInit() => SyncPages();
+        /// <summary>The pages fill the control as it is shown (a size set while its layout was suspended is laid out here).</summary>
+        protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
