@@ -42,6 +42,9 @@ namespace ContractOne.Services.Tests
         [OneTimeSetUp]
         public void Start()
         {
+            // as the README starts the services: 007 reads the e-signature service's address from it
+            if (Environment.GetEnvironmentVariable("PLUGSIGN_BASEURL") == null)
+                Environment.SetEnvironmentVariable("PLUGSIGN_BASEURL", "http://127.0.0.1:5082/api/");
             if (Ports.All(Open)) return;
             var dll = Path.Combine(RepoRoot, "stubs/ServiceServers/bin/Debug/net10.0/ServiceServers.dll");
             _servers = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\"")
