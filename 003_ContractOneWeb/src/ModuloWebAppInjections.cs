@@ -378,6 +378,7 @@ namespace ContractOne.Web{
             services.AddSingleton<ContractOne.Domain.ApplicationContext.IConnectedSapCompany>(connectedSapCompany);
             services.AddSingleton<ContractOne.Domain.ApplicationContext.ILoggedCompany>(connectedSapCompany);
             services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.IMappingCache, ContractOne.Infra.Linq2Db.Databases.MappingCache>();
+            services.AddSingleton<ContractOne.Domain.ApplicationContext.IDatabaseConnectionTypes>(new ContractOne.Infra.Linq2Db.Databases.DatabaseConnectionTypes { EhHana = Runtime.IsHana });
             services.AddSingleton<ContractOne.Domain.ApplicationContext.IDbConnectionString>(new ContractOne.Infra.Linq2Db.Databases.DbConnectionString
             {
                 IsHana = Runtime.IsHana,
@@ -391,6 +392,20 @@ namespace ContractOne.Web{
             services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.ISboCompanyFactory, ContractOne.Infra.Linq2Db.Databases.SboCompanyFactory>();
             services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.IDataConnectionFactory, ContractOne.Infra.Linq2Db.Databases.DataConnectionFactory>();
             services.AddScoped<ContractOne.Domain.Integrity.ITransactionControl, ContractOne.Infra.Linq2Db.Integrity.TransactionControl>();
+            // the company's Service Layer settings, read once (on first use) as the add-on reads them at its logon
+            services.AddSingleton<ContractOne.Domain.ApplicationContext.IServiceLayerSetting>(sp =>
+            {
+                using var scope = sp.CreateScope();
+                var settingStartup = scope.ServiceProvider.GetRequiredService<ContractOne.Domain.Settings.ISettingRepository>().GetSettingStartupDto()
+                                     ?? new ContractOne.Domain.Settings.Dtos.SettingStartupDto();
+                return new ContractOne.Domain.Settings.ServiceLayerSetting
+                {
+                    UseServiceLayer = settingStartup.UseServiceLayer,
+                    ServiceLayerServer = settingStartup.ServiceLayerServer,
+                    SaveServiceLayerPayload = settingStartup.SaveServiceLayerPayload,
+                    ServiceLayerPayloadPath = settingStartup.ServiceLayerPayloadPath
+                };
+            });
             services.AddScoped<ContractOne.Domain.ApplicationContext.IConnectedUser>(sp =>
             {
                 // the claims AuthTokenSetterFilter puts in the session before the controller is built
@@ -840,6 +855,11 @@ namespace ContractOne.Web{
         /// before it runs. If it runs earlier, GetRequiredService throws at startup.
         /// </summary>
         internal static void Register(IServiceCollection services, IConfiguration configuration){
+            // The domain's services and 014's repositories as the add-on's kernel registers them (the billing and release
+            // services, their strategies and repositories); the web API's own registrations below come later and win.
+            ContractOne.DependencyInjection.Modules.DomainModule.AddDomainModule(services);
+            ContractOne.DependencyInjection.Modules.Linq2DbModule.AddLinq2DbModule(services);
+            ContractOne.Integration.Sbo.ServiceLayerModule.AddServiceLayerModule(services);
             RegisterRepositories(services);
             RegisterValidators(services);
             RegisterServices(services);
