@@ -106,6 +106,9 @@ public class ApprovalUserRepository : BaseRepository<ApprovalUser>, IApprovalUse
 
 
 
+            // HANA's ODBC path takes positional markers only, so the user name goes once a marker there.
+            var userNameMarker = Runtime.IsHana ? "?" : "@userName";
+
             // A user row matches either when it names the caller directly or when the caller is an
             // active substitute for that row's user at this place on the server date;
             // ApprovedBySubstitute is 1 only in the second case, 0 otherwise.
@@ -126,13 +129,13 @@ public class ApprovalUserRepository : BaseRepository<ApprovalUser>, IApprovalUse
 
 					WHERE
 						( [APP_SUBST].[Active] = 1
-					  	  AND [APP_SUBST].[UserSubstituteCode] = @userName
+					  	  AND [APP_SUBST].[UserSubstituteCode] = {userNameMarker}
 						  AND [APP_SUBST].[DateStart] <= '{dateCondition}'
 						  AND [APP_SUBST].[DateEnd] >= '{dateCondition}'
 						  AND [T1].[PlaceId] = {approval.PlaceId})) 
 					   	  [APP_SUBST] ON [T0].[UserName] = [UserApprovalCode]
 					WHERE
-						([T0].[SequenceId] ={approval.SequenceId}) AND([T0].[UserName] = @userName
+						([T0].[SequenceId] ={approval.SequenceId}) AND([T0].[UserName] = {userNameMarker}
 					  OR [T0].[UserName] =[UserApprovalCode])";
 
 
@@ -145,7 +148,10 @@ public class ApprovalUserRepository : BaseRepository<ApprovalUser>, IApprovalUse
 
             // A null userName is sent as an empty string, so it matches no user name rather than
             // comparing against NULL.
-            return db.Query<ApprovalUser>(sql, new DataParameter("userName", userName ?? string.Empty)).ToList();
+            var userNameParameters = Runtime.IsHana
+                ? new[] { new DataParameter("userName", userName ?? string.Empty), new DataParameter("userName2", userName ?? string.Empty) }
+                : new[] { new DataParameter("userName", userName ?? string.Empty) };
+            return db.Query<ApprovalUser>(sql, userNameParameters).ToList();
 
         });
     }
@@ -178,8 +184,8 @@ public class ApprovalUserRepository : BaseRepository<ApprovalUser>, IApprovalUse
 					LEFT JOIN [@IV_C1_AP_SUBST_PLC] IVCAPSP ON Usubs.[DocEntry] = IVCAPSP.[DocEntry]
 					WHERE
 					    Usubs.[U_Active] = 1 
-						AND IVCAPSP.[U_PlaceId] = @place
-						AND Usubs.[U_UserSubstituteCode] = @userCode
+						AND IVCAPSP.[U_PlaceId] = {(Runtime.IsHana ? "?" : "@place")}
+						AND Usubs.[U_UserSubstituteCode] = {(Runtime.IsHana ? "?" : "@userCode")}
 						AND Usubs.[U_DateStart] <= {dateNow}
 						AND Usubs.[U_DateEnd] >= {dateNow}
 						";

@@ -38,7 +38,7 @@ namespace ContractOne.Infra.Security.Settings
             var parameters = new List<DataParameter>();
             for (var i = 0; i < settings.Count; i++)
             {
-                query.Append($"[{settings[i].Name?.Replace("]", "]]")}] = @p{i}");
+                query.Append($"[{settings[i].Name?.Replace("]", "]]")}] = {(Runtime.IsHana ? "?" : $"@p{i}")}");
                 query.Append(i == settings.Count - 1 ? "" : ", ");
                 parameters.Add(new DataParameter($"p{i}", Convert.ToInt32(settings[i].Value)));
             }
