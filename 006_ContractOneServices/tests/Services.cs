@@ -155,6 +155,16 @@ namespace ContractOne.Services.Tests
                     Execute($"DELETE FROM {Schema}.\"{name}\" WHERE \"{column}\" = ANY($1)", values);
         }
 
+        /// <summary>Deletes contracts and every row (and add log) that names them or their lines.</summary>
+        public static void DeleteContracts(int[] ids)
+        {
+            var lines = Rows($"SELECT \"Id\" FROM {Schema}.\"IV_C1_ContractLine\" WHERE \"ContractId\" = ANY($1)", ids).Select(r => (int)r[0]).ToArray();
+            foreach (var (column, values) in new[] { ("ContractLineId", lines), ("ContractId", ids) })
+                foreach (var table in Rows("SELECT table_name FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND column_name = $1 AND data_type = 'integer'", column))
+                    Execute($"DELETE FROM {Schema}.\"{table[0]}\" WHERE \"{column}\" = ANY($1)", values);
+            DeleteWithLog("IV_C1_Contract", "Id", ids);
+        }
+
         private static NpgsqlCommand Command(NpgsqlConnection connection, string sql, object[] values)
         {
             var command = new NpgsqlCommand(sql, connection);
