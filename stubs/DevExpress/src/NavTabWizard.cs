@@ -408,8 +408,10 @@ namespace DevExpress.XtraTab
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event TabPageCancelEventHandler Selecting;
-        public void BeginInit() { }
-        public void EndInit() => SyncPages();
+        bool initializing;
+        /// <summary>Pages added while the designer initializes the control are shown at EndInit, at the sizes it gave them.</summary>
+        public void BeginInit() => initializing = true;
+        public void EndInit() { initializing = false; SyncPages(); }
         /// <summary>The pages fill the control as it is shown (a size set while its layout was suspended is laid out here).</summary>
         protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
         protected override void OnControlAdded(ControlEventArgs e)
@@ -426,14 +428,18 @@ namespace DevExpress.XtraTab
         }
         internal void SyncPages()
         {
+            if (initializing) return;
             syncing = true;
             try
             {
                 var keep = selected;
+                // The pages take the control's size (given while its layout may still be suspended), so
+                // their anchored controls keep their places.
+                tabs.Bounds = ClientRectangle;
                 tabs.TabPages.Clear();
                 foreach (var p in TabPages)
                 {
-                    if (p.Host == null) { p.Host = new TabPage(p.Text) { UseVisualStyleBackColor = true }; p.Dock = DockStyle.Fill; p.Host.Controls.Add(p); }
+                    if (p.Host == null) { p.Host = new TabPage(p.Text) { UseVisualStyleBackColor = true, Size = p.Size }; p.Dock = DockStyle.Fill; p.Host.Controls.Add(p); }
                     p.Host.Text = p.Text;
                     p.Host.ToolTipText = p.Tooltip;
                     if (p.PageVisible) tabs.TabPages.Add(p.Host);
