@@ -53,6 +53,7 @@ namespace ContractOne.Services.Tests
         {
             CompanyDb.DeleteWithLog("IV_C1_ContractDocumentAttachIntegrator", "ContractDocumentAttachId", new[] { _attach });
             CompanyDb.DeleteWithLog("IV_C1_ContractDocumentAttachFileHist", "ContractDocumentAttachId", new[] { _attach });
+            CompanyDb.DeleteWithLog("IV_C1_ContractDocumentAttachHist", "ContractDocumentAttachId", new[] { _attach });
             CompanyDb.DeleteWithLog("IV_C1_ContractDocumentAttach", "Id", new[] { _attach });
             CompanyDb.DeleteWithLog("IV_C1_Archive", "Id", new[] { _archive });
             CompanyDb.DeleteWithLog("IV_C1_ContractDocument", "Id", new[] { _document });
