@@ -86,8 +86,8 @@ namespace ContractOne.Services.Tests
 
         private static readonly Type Program = typeof(ProcessoDoServico).Assembly.GetType("ContractOne.Services.Program", true);
 
-        /// <summary>Creates the service named by the switch and runs its pass once for each configured company; answers the errors logged.</summary>
-        public static List<string> RunPass(string command, string passMethod)
+        /// <summary>Creates the service named by the switch and runs its pass once for each configured company; answers the errors logged (or those of the least level given and above).</summary>
+        public static List<string> RunPass(string command, string passMethod, Level least = null)
         {
             var services = (List<DefinicaoDeServico>)Program.GetField("ListaDeServicos", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             var definition = services.Single(d => d.Commando == command);
@@ -96,7 +96,7 @@ namespace ContractOne.Services.Tests
             Logged.Clear();
             typeof(ProcessoDoServico).GetMethod("ExecutarInfitamenteParaCadaEmpresa", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { definition.NomeDoServico, pass });
-            return Logged.GetEvents().Where(e => e.Level >= Level.Error)
+            return Logged.GetEvents().Where(e => e.Level >= (least ?? Level.Error))
                 .Select(e => e.RenderedMessage + (e.ExceptionObject != null ? " " + e.ExceptionObject : "")).ToList();
         }
     }
@@ -155,11 +155,12 @@ namespace ContractOne.Services.Tests
                     Execute($"DELETE FROM {Schema}.\"{name}\" WHERE \"{column}\" = ANY($1)", values);
         }
 
-        /// <summary>Deletes contracts and every row (and add log) that names them or their lines.</summary>
+        /// <summary>Deletes contracts and every row (and add log) that names them, their lines or their instalments.</summary>
         public static void DeleteContracts(int[] ids)
         {
             var lines = Rows($"SELECT \"Id\" FROM {Schema}.\"IV_C1_ContractLine\" WHERE \"ContractId\" = ANY($1)", ids).Select(r => (int)r[0]).ToArray();
-            foreach (var (column, values) in new[] { ("ContractLineId", lines), ("ContractId", ids) })
+            var installments = Rows($"SELECT \"Id\" FROM {Schema}.\"IV_C1_Installment\" WHERE \"ContractId\" = ANY($1)", ids).Select(r => (int)r[0]).ToArray();
+            foreach (var (column, values) in new[] { ("InstallmentId", installments), ("ContractLineId", lines), ("ContractId", ids) })
                 foreach (var table in Rows("SELECT table_name FROM information_schema.columns WHERE table_schema = 'SBO_TEST_DEMO' AND column_name = $1 AND data_type = 'integer'", column))
                     Execute($"DELETE FROM {Schema}.\"{table[0]}\" WHERE \"{column}\" = ANY($1)", values);
             DeleteWithLog("IV_C1_Contract", "Id", ids);
