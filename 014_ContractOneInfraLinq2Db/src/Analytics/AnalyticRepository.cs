@@ -36,8 +36,8 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
         _approvalPatternSeqUserRepositoy = approvalPatternSeqUserRepositoy;
 
         // Settings are read once, when the repository is built. Later changes take effect only in
-        // a new instance.
-        Setting = settingRepository.Get();
+        // a new instance. A company with no settings row gets the settings' defaults.
+        Setting = settingRepository.Get() ?? new Setting();
     }
 
     private IQueryable<Contract> GetContractQuery(DataConnection db)
@@ -87,12 +87,12 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
             var result =
                 from x in query
                 where x.DateAdd.Date >= filter.DateBegin && x.DateAdd.Date <= filter.DateEnd
-                group x by x.Currency into g
-                select new { Moeda = g.Key, Total = g.Sum(i => i.DocTotal) };
+                group x by new { x.DateAdd.Year, x.DateAdd.Month } into g
+                select new { Period = g.Key.Month.ToString("00") + "/" + g.Key.Year, Total = g.Sum(i => i.DocTotal) };
 
-            // Grouping by currency yields one row per key, so ToDictionary cannot meet a
-            // duplicate. Currencies with no matching contracts are absent rather than 0.
-            return result.ToDictionary(x => x.Moeda, x => x.Total);
+            // Keyed by the contract's month as "MM/yyyy" (the cash flow's months), one row per
+            // month, so ToDictionary cannot meet a duplicate. Months without contracts are absent.
+            return result.ToDictionary(x => x.Period, x => x.Total);
         });
     }
 
@@ -105,10 +105,10 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
             var result =
                 from x in query
                 where x.DateAdd.Date >= filter.DateBegin && x.DateAdd.Date <= filter.DateEnd
-                group x by x.Currency into g
-                select new { Moeda = g.Key, Total = g.Sum(i => i.DocTotal - i.Balance) };
+                group x by new { x.DateAdd.Year, x.DateAdd.Month } into g
+                select new { Period = g.Key.Month.ToString("00") + "/" + g.Key.Year, Total = g.Sum(i => i.DocTotal - i.Balance) };
 
-            return result.ToDictionary(x => x.Moeda, x => x.Total);
+            return result.ToDictionary(x => x.Period, x => x.Total);
         });
     }
 
@@ -122,10 +122,10 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
 
             var result =
                 from x in query
-                group x by x.Currency into g
-                select new { Moeda = g.Key, Total = g.Sum(i => i.DocTotal) };
+                group x by new { x.DateAdd.Year, x.DateAdd.Month } into g
+                select new { Period = g.Key.Month.ToString("00") + "/" + g.Key.Year, Total = g.Sum(i => i.DocTotal) };
 
-            return result.ToDictionary(x => x.Moeda, x => x.Total);
+            return result.ToDictionary(x => x.Period, x => x.Total);
         });
     }
 
@@ -138,10 +138,10 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
             var result =
                 from x in query
                 where x.DateAdd >= DateTime.Today.ToStartOfMonth() && x.DateAdd <= DateTime.Today.ToEndOfMonth()
-                group x by x.Currency into g
-                select new { Moeda = g.Key, Total = g.Sum(i => i.DocTotal) };
+                group x by new { x.DateAdd.Year, x.DateAdd.Month } into g
+                select new { Period = g.Key.Month.ToString("00") + "/" + g.Key.Year, Total = g.Sum(i => i.DocTotal) };
 
-            return result.ToDictionary(x => x.Moeda, x => x.Total);
+            return result.ToDictionary(x => x.Period, x => x.Total);
         });
     }
 
