@@ -94,7 +94,7 @@ namespace ContractOne.UI.Settings
                 if (UnitMeasure.FieldsName.Symbol.Equals(focus.FieldName))
                 {
                     var item = viewUnit.GetSelected<UnitMeasure>();
-                    e.Cancel = (item.StateRecord == Obberel.DI.eState.retrieved ||
+                    e.Cancel = item != null && (item.StateRecord == Obberel.DI.eState.retrieved ||
                                 item.StateRecord == Obberel.DI.eState.update);
                 }
                 grdUnit.Refresh();

@@ -255,7 +255,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual bool IsGroupRow(int rowHandle) => false;
         public int GetRowHandle(int listSourceIndex) => rows.IndexOf(listSourceIndex) is int h && h >= 0 ? h : GridControl.InvalidRowHandle;
         public int GetDataSourceRowIndex(int rowHandle) => DataIndex(rowHandle);
-        public virtual object GetRow(int rowHandle) { int i = DataIndex(rowHandle); return i >= 0 ? list[i] : null; }
+        public virtual object GetRow(int rowHandle) { int i = DataIndex(rowHandle); return i >= 0 && i < list.Count ? list[i] : null; }
         public DataRow GetDataRow(int rowHandle) => GetRow(rowHandle) is DataRowView v ? v.Row : GetRow(rowHandle) as DataRow;
         public object GetFocusedRow() => GetRow(focused);
         public DataRow GetFocusedDataRow() => GetDataRow(focused);
