@@ -111,7 +111,7 @@ namespace ContractOne.UI.Billings
             var billingFilters = GetFilters();
             // The date type is stored with the filters kept as CurrentBillingFilters but is not
             // part of GetFilters itself.
-            billingFilters.DateType = cboDate.Selected.Value.To<string>();
+            billingFilters.DateType = ((DateType)cboDate.Selected.Value).ColumnName();
             CurrentBillingFilters = billingFilters;
             return billingFilters;
         }
@@ -120,7 +120,7 @@ namespace ContractOne.UI.Billings
         {
             var startDate = GetStartDateFilter();
             var endDate = GetEndDateFilter();
-            var billCalcDateType = cboDate.Selected.Value.To<string>();
+            var billCalcDateType = ((DateType)cboDate.Selected.Value).ColumnName();
 
             return new GuaranteedFilters(startDate, endDate, billCalcDateType);
         }

@@ -1,5 +1,6 @@
 using ContractOne.Common.Localizations;
 using ContractOne.DI.Contracts;
+using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Billings.Interfaces;
 using ContractOne.DI.Provisions;
 using ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.BeneficiaryDistributions;
@@ -56,7 +57,7 @@ namespace ContractOne.UI.Provisions
             filter.ClassificationId = txtClassificationId.EditValue.To<int>();
             filter.StartDate = startDate;
             filter.EndDate = endDate;
-            filter.DateType = cboDate.Selected.Value.To<string>();
+            filter.DateType = ((DateType)cboDate.Selected.Value).ColumnName();
             // Resets the stored provision params to the same dates as this filter, so any later
             // call to GetProvisionParamsDocDates works on the range of the latest search.
             SetProvisionParams();

@@ -1,6 +1,7 @@
 using ContractOne.Common;
 using ContractOne.Common.Localizations;
 using ContractOne.DI;
+using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Provisions;
 using ContractOne.DI.Provisions.ContractProvisions;
 using ContractOne.DI.Provisions.ContractProvisions.Services;
@@ -38,7 +39,7 @@ namespace ContractOne.UI.Provisions
             provisionFilter.ContractId = txtContractId.EditValue.To<int>();
             provisionFilter.StartDate = startDate;
             provisionFilter.EndDate = endDate;
-            provisionFilter.DateType = cboDate.Selected.Value.To<string>();
+            provisionFilter.DateType = ((DateType)cboDate.Selected.Value).ColumnName();
             // Every search replaces _provisionParam, so the document dates applied later always go
             // with the date range of the last search, not with what the filter controls show at
             // that moment.

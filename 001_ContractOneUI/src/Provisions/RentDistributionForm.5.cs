@@ -401,7 +401,7 @@ namespace ContractOne.UI.Provisions
             var billCalcFilters = GetFilters();
             // GetFilters leaves DateType unset. Only the filters stored as current carry the
             // combo's date type.
-            billCalcFilters.DateType = cboDate.Selected.Value.To<string>();
+            billCalcFilters.DateType = ((DateType)cboDate.Selected.Value).ColumnName();
 
             CurrentBillingFilters = billCalcFilters;
 
@@ -417,7 +417,7 @@ namespace ContractOne.UI.Provisions
             DateTime dtEnd = DateTime.MinValue.Equals(txtEndDate.EditValue)
                 ? DateTime.MinValue : txtEndDate.EditValue.To<DateTime>().LastHour();
 
-            string type = cboDate.Selected.Value.To<string>();
+            string type = ((DateType)cboDate.Selected.Value).ColumnName();
 
             return new GuaranteedFilters(dtStart, dtEnd, type, 0, false);
         }
