@@ -150,13 +150,13 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements.Que
 			// The current date expression depends on the database engine, HANA or SQL Server, so
 			// the raw SQL stays valid on both.
 			string dateAdd = SqlFormat.IsHana() ? "(SELECT CURRENT_DATE FROM DUMMY)" : "GetDate()";
-			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceId]) { FieldType = eFieldType.TableField, Value = default(decimal) });
-			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceCardCode]) { FieldType = eFieldType.TableField, Value = "''" });
-			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceCardName]) { FieldType = eFieldType.TableField, Value = "''" });
-			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceDateAdd]) { FieldType = eFieldType.TableField, Value = dateAdd });
-			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceDocEntry]) { FieldType = eFieldType.TableField, Value = default(decimal) });
-			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceDocStatus]) { FieldType = eFieldType.TableField, Value = 0 });
-			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceDocTotal]) { FieldType = eFieldType.TableField, Value = default(decimal) });
+			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceId]) { FieldType = eFieldType.Constant, Value = default(decimal) });
+			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceCardCode]) { FieldType = eFieldType.Constant, Value = "''" });
+			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceCardName]) { FieldType = eFieldType.Constant, Value = "''" });
+			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceDateAdd]) { FieldType = eFieldType.Constant, Value = dateAdd });
+			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceDocEntry]) { FieldType = eFieldType.Constant, Value = default(decimal) });
+			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceDocStatus]) { FieldType = eFieldType.Constant, Value = 0 });
+			query.Fields.Add(new Obberel.DI.TableAdapterField(viewModel.Collumns[CondominiumMeasurementDocMarketing.FieldsName.CondominiumMeasurementInvoiceDocTotal]) { FieldType = eFieldType.Constant, Value = default(decimal) });
 		}
 
 		/// <summary>
