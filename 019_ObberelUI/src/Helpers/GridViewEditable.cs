@@ -39,8 +39,11 @@ namespace Obberel.UI.Helpers
             _shown.AllowNew = true;
             _shown.AddingNew += (s, e) => e.NewObject = new T();
             _shown.ListChanged += Shown_ListChanged;
+            // a grid with no columns of its own shows the table's fields (hidden properties too), set before its data
+            var ownColumns = view.Columns.Count > 0;
+            if (!ownColumns && new T() is TableAdapter fields) view.FormatGrid(fields.Collumns, formats);
             view.GridControl.DataSource = _shown;
-            if (new T() is TableAdapter table) view.FormatGrid(table.Collumns, formats);
+            if (ownColumns && new T() is TableAdapter table) view.FormatGrid(table.Collumns, formats);
             view.OptionsBehavior.Editable = true;
             view.OptionsView.NewItemRowPosition = NewItemRowPosition.Bottom;
             view.CellValueChanged += (s, e) => { if (view.GetRow(e.RowHandle) is T item) Changed(item); };

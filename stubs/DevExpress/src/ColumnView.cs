@@ -86,7 +86,9 @@ namespace DevExpress.XtraGrid.Views.Base
             RefreshData();
         }
         internal PropertyDescriptorCollection ItemProperties => list == null ? PropertyDescriptorCollection.Empty : ListBindingHelper.GetListItemProperties(list);
-        internal bool HasField(string field) => string.IsNullOrEmpty(field) ? false : list == null || ItemProperties.Find(field.Split('.')[0], true) != null;
+        // A column names a property of the rows even where the property is hidden from the designer (Browsable false).
+        internal bool HasField(string field) => string.IsNullOrEmpty(field) ? false : list == null || ItemProperties.Find(field.Split('.')[0], true) != null
+            || TypeDescriptor.GetProperties(ListBindingHelper.GetListItemType(list)).Find(field.Split('.')[0], true) != null;
         public override void PopulateColumns()
         {
             BeginUpdate();
@@ -310,9 +312,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         // ---- focus and selection ----
         public int FocusedRowHandle { get => focused; set => SetFocus(value, false); }
+        /// <summary>A view with rows keeps a focused row: the invalid handle given to it leaves the focus where it is.</summary>
         internal void SetFocus(int handle, bool force)
         {
-            if (!IsValidRowHandle(handle)) handle = rows.Count > 0 && handle >= rows.Count ? rows.Count - 1 : (rows.Count > 0 && handle >= 0 ? handle : (rows.Count == 0 ? GridControl.InvalidRowHandle : (handle == GridControl.InvalidRowHandle ? GridControl.InvalidRowHandle : 0)));
+            if (!IsValidRowHandle(handle)) handle = rows.Count > 0 && handle >= rows.Count ? rows.Count - 1 : (rows.Count > 0 && handle >= 0 ? handle : (rows.Count == 0 ? GridControl.InvalidRowHandle : (handle == GridControl.InvalidRowHandle ? (IsValidRowHandle(focused) ? focused : 0) : 0)));
             if (handle == focused && !force) return;
             int prev = focused;
             focused = handle;
