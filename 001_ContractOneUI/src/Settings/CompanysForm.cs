@@ -62,6 +62,7 @@ namespace ContractOne.UI.Settings
             // A new record comes from the factory; the branch list starts empty so btnOk has
             // something to pass if branch mode is later used.
             _company = DBContractOne.CreateObject<CompanySource>();
+            _company.StateRecord = Obberel.DI.eState.Add;
             _companySourceList = listCompanySource;
             _companySourceBranchesList = new List<CompanySource>();
             _companySourceService = AppContractOneKernel.Resolve<ICompanySourceService>(this);

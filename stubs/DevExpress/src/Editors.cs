@@ -59,6 +59,8 @@ namespace DevExpress.XtraEditors
             }
         }
         public bool IsModified { get; set; }
+        /// <summary>The value a grid hands its in-place editor as it shows it: no change of the user's, no change events.</summary>
+        internal void InitEditValue(object value) { oldEditValue = editValue; editValue = value; RefreshDisplay(); }
         public bool EnterMoveNextControl { get; set; }
         public bool InplaceType { get; internal set; }
         public virtual bool ReadOnly { get => Properties.ReadOnly; set { Properties.ReadOnly = value; OnPropertiesChanged(); } }
