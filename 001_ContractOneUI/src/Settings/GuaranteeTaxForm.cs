@@ -82,9 +82,9 @@ namespace ContractOne.UI.Settings
             var remove = _GuaranteeTax.Find(x => x == e.item);
             if (remove == null) return;
 
-            // A line still in the New state is kept in the list and marked Delete so SaveLines
-            // sees it; any other line is dropped from the list outright.
-            if (remove.StateRecord == eState.New)
+            // A saved line is kept in the list and marked Delete so SaveLines deletes it; a line
+            // still in the New state is dropped from the list outright.
+            if (remove.StateRecord != eState.New)
                 remove.StateRecord = eState.Delete;
             else
                 _GuaranteeTax.Remove(remove);
