@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using log4net.Core;
 using NUnit.Framework;
 
@@ -43,8 +44,14 @@ namespace ContractOne.Services.Tests
         public void CleanUp()
         {
             CompanyDb.Execute($"UPDATE {Setting} SET \"UseAutomaticInstallmentBilling\" = $1, \"DaysBeforeDueToBill\" = $2", _settingBefore[0], _settingBefore[1]);
+            foreach (var (head, lines) in new[] { ("ORDR", "RDR1"), ("OINV", "INV1") })
+            {
+                CompanyDb.Execute($"DELETE FROM {CompanyDb.Schema}.\"{lines}\" WHERE \"DocEntry\" IN (SELECT \"DocEntry\" FROM {CompanyDb.Schema}.\"{head}\" WHERE \"U_ContractId\" = $1)", _contract);
+                CompanyDb.Execute($"DELETE FROM {CompanyDb.Schema}.\"{head}\" WHERE \"U_ContractId\" = $1", _contract);
+            }
             CompanyDb.DeleteContracts(new[] { _contract });
             CompanyDb.DeleteWithLog("IV_C1_Classification", "Id", new[] { _classification });
+            CompanyDb.DeleteWithLog("IV_C1_TaxModelUser", "CompanyId", new[] { _company });
             CompanyDb.DeleteWithLog("IV_C1_CompanySource", "Id", new[] { _company });
             CompanyDb.Execute($"DELETE FROM {CompanyDb.Schema}.\"OCRD\" WHERE \"CardCode\" = 'C0006'");
         }
@@ -58,6 +65,22 @@ namespace ContractOne.Services.Tests
 
             Assert.That(warnings, Has.Count.EqualTo(1).And.Some.Contains($"Parcela Nº [{_installment}] do contrato [{_contract}] não foi liberada"));
             Assert.That(CompanyDb.Scalar($"SELECT \"InstallmentStatusId\" FROM {CompanyDb.Schema}.\"IV_C1_Installment\" WHERE \"Id\" = $1", _installment), Is.EqualTo(1), "open");
+        }
+
+        [Test, Apartment(ApartmentState.STA)] // the service runs its passes on an STA thread (the DI API needs one)
+        public void An_instalment_of_a_partner_released_simply_is_released_and_billed()
+        {
+            var s = CompanyDb.Schema;
+            // released simply (1), with payment terms as every ERP partner has them
+            CompanyDb.Execute($"UPDATE {s}.\"OCRD\" SET \"U_ReleaseInstallment\" = 1, \"GroupNum\" = 1 WHERE \"CardCode\" = 'C0006'");
+            // the company's output model by usage (the billing's sequence)
+            CompanyDb.Execute($"INSERT INTO {s}.\"IV_C1_TaxModelUser\" (\"CompanyId\", \"SapUseId\", \"SeqCode\") VALUES ($1, 9, -1)", _company);
+
+            var warnings = Services.RunPass("--c_automatic_billing", "ExecutarFaturamentoAutomatico", Level.Warn);
+
+            Assert.That(warnings, Is.Empty);
+            Assert.That(CompanyDb.Scalar($"SELECT \"InstallmentStatusId\" FROM {s}.\"IV_C1_Installment\" WHERE \"Id\" = $1", _installment), Is.EqualTo(2), "closed");
+            Assert.That(CompanyDb.Scalar($"SELECT count(*) FROM {s}.\"ORDR\" o JOIN {s}.\"OINV\" i ON i.\"U_InstallmentId\" = o.\"U_InstallmentId\" WHERE o.\"U_InstallmentId\" = $1", _installment), Is.EqualTo(1L), "its sales order and invoice");
         }
     }
 }

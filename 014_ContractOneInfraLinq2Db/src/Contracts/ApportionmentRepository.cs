@@ -6,6 +6,7 @@ using ContractOne.Domain.Contracts.ContractLines.Apportionments;
 using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Integrity;
 using ContractOne.Infra.Linq2Db.Databases;
+using LinqToDB;
 using LinqToDB.Mapping;
 using System.Linq;
 
@@ -38,7 +39,7 @@ public class ApportionmentRepository : BaseRepository<Apportionment>, IApportion
         {
             // The join restricts results to lines of the given contract. Distinct removes repeats
             // produced by the join.
-            var query = (from apportionment in GetTable<Apportionment>(db)
+            var query = (from apportionment in GetTable<Apportionment>(db).LoadWith(x => x.BusinessPartnerDto)
                 join contractLine in GetTable<ContractLine>(db)
                     on apportionment.ContractLineId equals contractLine.Id
                 where contractLine.ContractId == contractId
@@ -87,6 +88,8 @@ public class ApportionmentRepository : BaseRepository<Apportionment>, IApportion
 
     protected override void DefineStructure(FluentMappingBuilder fluentMappingBuilder)
     {
+        fluentMappingBuilder.Entity<Apportionment>()
+            .Association(x => x.BusinessPartnerDto, x => x.CardCode, bp => bp.CardCode);
     }
 
     public List<Apportionment> GetApportionmentsByContractLine(int contractLineId)

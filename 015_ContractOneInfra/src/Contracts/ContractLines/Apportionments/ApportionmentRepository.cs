@@ -2,6 +2,7 @@ using ContractOne.Common.Extentions;
 using ContractOne.Domain;
 using ContractOne.Domain.Contracts.ContractLines.Apportionments;
 using ContractOne.Infra.BancoDeDados;
+using LinqToDB;
 using LinqToDB.Mapping;
 using System;
 using System.Collections.Generic;
@@ -43,9 +44,11 @@ namespace ContractOne.Infra.Contracts.ContractLines.Apportionments
         public List<Apportionment> GetEffectiveApportionments(int contractId, int contractLineId, DateTime currentDate)
         {
             var lastHour = currentDate.LastHour();
-            return GetListBy(x => x.ContractId == contractId
-                                  && x.ContractLineId == contractLineId
-                                  && x.EffectiveDate <= lastHour);
+            return GetWithTable(table => table.LoadWith(x => x.BusinessPartnerDto)
+                .Where(x => x.ContractId == contractId
+                            && x.ContractLineId == contractLineId
+                            && x.EffectiveDate <= lastHour)
+                .ToList());
         }
 
         public List<Apportionment> GetApportionmentsByContractLine(int contractLineId)
@@ -70,10 +73,12 @@ namespace ContractOne.Infra.Contracts.ContractLines.Apportionments
         }
 
         /// <summary>
-        /// The table is mapped with the others in LoadCustomTablesRepository.
+        /// The table is mapped with the others in LoadCustomTablesRepository; here its business partner (by CardCode).
         /// </summary>
         protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)
         {
+            fluentMappingBuilder.Entity<Apportionment>()
+                .Association(x => x.BusinessPartnerDto, x => x.CardCode, bp => bp.CardCode);
         }
     }
 }

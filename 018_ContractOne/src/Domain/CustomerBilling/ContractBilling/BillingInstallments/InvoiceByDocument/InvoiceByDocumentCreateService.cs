@@ -85,8 +85,9 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments
             _invoiceProvisionHelper.SetDownPayment(invoice, measurementId);
 
             // The COM order is released only after its incoterms and lines have been read. An
-            // exception earlier on skips this release.
-            Marshal.ReleaseComObject(salesOrder);
+            // exception earlier on skips this release. Only a COM object is released.
+            if (Marshal.IsComObject(salesOrder))
+                Marshal.ReleaseComObject(salesOrder);
 
             return invoice;
         }
