@@ -56,7 +56,7 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
     
     /// <summary>
     /// Lists attachments of one contract that were generated and integrated with a provider of the
-    /// given type, limited to Active contracts.
+    /// given type, limited to contracts pending approval (the only ones the signature approves).
     /// </summary>
     public List<SignProviderIntegrationApproval> GetIntegrationApprovals(int contractId, SignProviderTypeEnum providerType)
     {
@@ -123,7 +123,7 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
         // Grouped like the flow status filter.
         query.Wheres.Add(new WhereCollection
             {
-                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active)
+                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.PendingApproval)
             }
         );
 
@@ -131,8 +131,8 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
     }
 
     /// <summary>
-    /// Same selection as GetIntegrationApprovals but across all contracts, filtered to contracts in
-    /// pending-approval status instead of Active.
+    /// Same selection as GetIntegrationApprovals but across all contracts, filtered to Active
+    /// contracts instead of those pending approval.
     /// </summary>
     public List<SignProviderIntegrationApproval> GetIntegrationApprovalsByActiveContracts(SignProviderTypeEnum providerType)
     {
@@ -193,7 +193,7 @@ public class SignProviderIntegrationApprovalRepository : ISignProviderIntegratio
         // other status filters.
         query.Wheres.Add(new WhereCollection
             {
-                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.PendingApproval)
+                new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active)
             }
         );
         
