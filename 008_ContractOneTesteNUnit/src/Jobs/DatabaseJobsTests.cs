@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ContractOne.DI.Approvals.Documents;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Contracts.Services;
@@ -70,9 +71,10 @@ public class DatabaseJobsTests
         contract.Lines.Add(new ContractLine
         {
             ItemCode = "SRV001", ItemName = "Servico", Quantity = 2, PriceUnit = 10m, MeasureUnitId = "UN", UsageId = 12,
-            MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Measurement,
-            RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence, DueDateBase = DateTime.Today.AddMonths(1)
+            MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment,
+            RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly, DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 3
         });
+        contract.Lines[0].RefreshInstallments();
         return contract;
     }
 
@@ -106,6 +108,10 @@ public class DatabaseJobsTests
             // The save's new-record steps ran: the creator is the logged user.
             Assert.That(read.UserName, Is.EqualTo("manager"));
             Assert.That(read.Lines.Select(l => (l.ItemCode, l.Quantity)), Is.EqualTo(new[] { ("SRV001", 2m) }));
+            // The total the line's balance gives is stored with the contract (the approval reads it), and the line's
+            // instalments are stored with the line.
+            Assert.That(new ApprovalContractService().GetTotalForAprove(contract.Id), Is.EqualTo(20m));
+            Assert.That(read.Lines[0].GetInstallments().Select(i => i.Sequence), Is.EqualTo(new[] { 1, 2, 3 }));
         }
     }
 

@@ -131,6 +131,11 @@ namespace ContractOne.DI.Contracts
             // validations run.
             Contract_OnAfterSave(sender, e);
 
+            // The line saves worked DocTotal and Balance out from the balances they wrote: the row takes them before the
+            // approval reads its stored total.
+            var totals = Obberel.DI.SqlDialects.SqlDialectFactory.Generator.GetUpdateStatment(this);
+            Connection.Instance.SqlServerExecute(totals.Item1, totals.Item2);
+
             if (!IsDraft())
             {
                 CreateApproval();

@@ -476,10 +476,11 @@ namespace Obberel.DI
                 }
             }
 
-            StateRecord = eState.None;
             if (_autoLog)
                 TableAdapterLog.Write(false);
+            // The after-add handlers still see the row as new (a contract line then adds its instalments).
             Raise(OnAfterAdd, eState.New);
+            StateRecord = eState.None;
         }
 
         /// <summary>
