@@ -72,7 +72,8 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments
             foreach (BillingLine line in billing.Lines)
                 _invoiceProvisionHelper.SetDownPayment(invoice, line.MeasurementId);
 
-            Marshal.ReleaseComObject(salesOrder);
+            if (Marshal.IsComObject(salesOrder))
+                Marshal.ReleaseComObject(salesOrder);
 
             return invoice;
         }
@@ -89,7 +90,8 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments
                 IDocuments salesOrder = _sboDiService.GetByKey(company, BoObjectTypes.oOrders, billingLine.SalesOrderDocEntry);
                 _invoiceByDocumentSharedService.UpdateRemarks(company, salesOrder, setting, billCalcParams.ServerDate);
                 invoice.Lines.AddRange(_invoiceByDocumentSharedService.CreateMarketingDocumentLinesFromDocument(invoice, salesOrder, billing, contract, setting, ref invoiceLinesCount));
-                Marshal.ReleaseComObject(salesOrder);
+                if (Marshal.IsComObject(salesOrder))
+                    Marshal.ReleaseComObject(salesOrder);
             }
         }
 
