@@ -37,8 +37,8 @@ namespace ContractOne.Services.Tests
             }
             var s = CompanyDb.Schema;
             _provider = Insert($"INSERT INTO {s}.\"IV_C1_SignProvider\" (\"Name\", \"ProviderType\", \"PrivateKeyRsa\") VALUES ('PlugSign 006', 2, $1) RETURNING \"Id\"", _token);
-            // a contract waiting for approval (the status the service's query of sent attachments asks for)
-            _contract = Insert($"INSERT INTO {s}.\"IV_C1_Contract\" (\"AlternateNumber\", \"ContractStatusId\", \"CardCode\", \"CardName\") VALUES ('T006-SIGN', 1, 'C0001', 'Cliente') RETURNING \"Id\"");
+            // an active contract (the status the service's query of sent attachments asks for)
+            _contract = Insert($"INSERT INTO {s}.\"IV_C1_Contract\" (\"AlternateNumber\", \"ContractStatusId\", \"CardCode\", \"CardName\") VALUES ('T006-SIGN', 4, 'C0001', 'Cliente') RETURNING \"Id\"");
             _document = Insert($"INSERT INTO {s}.\"IV_C1_ContractDocument\" (\"ContractId\", \"Description\") VALUES ($1, 'Contrato assinado') RETURNING \"Id\"", _contract);
             _archive = Insert($"INSERT INTO {s}.\"IV_C1_Archive\" (\"FileName\", \"FileDate\", \"FileType\", \"File\", \"DirectoryName\") VALUES ('contrato.pdf', now(), 'pdf', $1, 'contratos') RETURNING \"Id\"", Draft);
             // sent (2), generated from a draft document (2)

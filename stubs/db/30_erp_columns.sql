@@ -158,3 +158,12 @@ BEGIN
     EXECUTE format('ALTER TABLE %I ADD COLUMN IF NOT EXISTS "INMPrice" DECIMAL(19,6) DEFAULT 0', k || '1');
   END LOOP;
 END $$;
+
+-- the newer billing layer's document user fields (its duplicate-document check reads them), which no migration creates
+DO $$ DECLARE t text; BEGIN
+  FOREACH t IN ARRAY ARRAY['OQUT','ORDR','ODLN','ORDN','OINV','ORIN','ODPI','OPRQ','OPQT','OPOR','OPDN','ORPD','OPCH','ORPC','ODPO','ODRF','OIGE','OIGN','OPRR','ORRR','OCSI','OCSV','OCPI','OCPV'] LOOP
+    IF to_regclass(quote_ident(t)) IS NOT NULL THEN
+      EXECUTE format('ALTER TABLE %I ADD COLUMN IF NOT EXISTS "U_C1_IntegrationKey" INTEGER, ADD COLUMN IF NOT EXISTS "U_C1_IntegrationType" INTEGER', t);
+    END IF;
+  END LOOP;
+END $$;

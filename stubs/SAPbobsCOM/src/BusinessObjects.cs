@@ -288,7 +288,9 @@ namespace SAPbobsCOM
             foreach (var line in Lines.Filled)
             {
                 var quantity = Number(line, "Quantity", 1);
-                var price = line.ContainsKey("Price") ? Number(line, "Price", 0) : Number(line, "PriceBefDi", 0) * (1 - Number(line, "DiscPrcnt", 0) / 100);
+                var price = line.ContainsKey("Price") ? Number(line, "Price", 0)
+                    : !line.ContainsKey("PriceBefDi") && line.ContainsKey("LineTotal") ? Number(line, "LineTotal", 0) / quantity
+                    : Number(line, "PriceBefDi", 0) * (1 - Number(line, "DiscPrcnt", 0) / 100);
                 line["Quantity"] = quantity;
                 line["Price"] = price;
                 if (!line.ContainsKey("PriceBefDi")) line["PriceBefDi"] = price;
