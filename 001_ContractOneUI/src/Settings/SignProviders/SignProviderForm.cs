@@ -373,6 +373,7 @@ namespace ContractOne.UI.Settings.SignProviders
             _signProvider.SetModifyState();
             switch (_signProvider.StateRecord)
             {
+                case eState.New:
                 case eState.Add:
                     UpdateFormMode(cmdOk, BoFormMode.Add);
                     SetTextButtonTranslation(cmdOk, BoFormMode.Add);

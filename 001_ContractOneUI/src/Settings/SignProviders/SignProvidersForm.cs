@@ -50,6 +50,7 @@ namespace ContractOne.UI.Settings.SignProviders
             if (provider == null) return;
             Permission.HasPermission(Security.SignProviderEdit, PermissionType.Full, true);
             if (!ConfirmRemove()) return;
+            provider.StateRecord = Obberel.DI.eState.Remove;
             _service.Remove(provider);
         }
     }
