@@ -92,7 +92,7 @@ namespace ContractOne.DI.Provisions.RentDistributions.Services
             // subtracted. A negative result adds the shortfall.
             var subtractbleValue = rentDistTotalByGroup - baseValue;
 
-            if (!decimal.Zero.Equals(subtractbleValue))
+            if (!decimal.Zero.Equals(subtractbleValue) && rentDistGroupedUnd.Any())
             {
                 var lastRentDistGroupByUndertaking = rentDistGroupedUnd.Last();
                 foreach (var rentDist in lastRentDistGroupByUndertaking) rentDist.DistributionValue -= subtractbleValue;
