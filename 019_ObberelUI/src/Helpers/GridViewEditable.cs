@@ -118,7 +118,8 @@ namespace Obberel.UI.Helpers
                 try { _shown.Remove(item); } finally { _filling = false; }
                 return;
             }
-            if (item is TableAdapter table) table.StateRecord = eState.New;
+            // a line typed in is just built (Add): never saved, and open to the fields that only a line being added takes
+            if (item is TableAdapter table) table.StateRecord = eState.Add;
             Lines.Add(item);
             OnChangeList?.Invoke(this, new GridViewEditableEventArgs(item));
         }
@@ -137,7 +138,7 @@ namespace Obberel.UI.Helpers
             var args = new GridViewEditableEventArgs(item);
             OnRemoveList?.Invoke(this, args);
             if (args.Cancel) return;
-            if (item is TableAdapter table && table.StateRecord != eState.New) table.StateRecord = eState.Remove;
+            if (item is TableAdapter table && table.StateRecord != eState.New && table.StateRecord != eState.Add) table.StateRecord = eState.Remove;
             else Lines.Remove(item);
             _filling = true;
             try { _shown.Remove(item); } finally { _filling = false; }
