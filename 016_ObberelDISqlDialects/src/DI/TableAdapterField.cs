@@ -48,7 +48,8 @@ namespace Obberel.DI
             }
             IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey || isKeyField;
             AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
-                            || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue || autoInc;
+                            || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue || autoInc
+                            || (readOnly || isReadOnly) && IsKey; // a read-only key is numbered by the database
             ReadOnly = readOnly || isReadOnly;
             _value = value;
         }
