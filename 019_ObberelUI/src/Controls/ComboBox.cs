@@ -112,6 +112,13 @@ namespace Obberel.UI
             return selected != null ? selected.ToString() : base.GetText();
         }
 
+        /// <summary>The text of a valid value, as the box shows it, chooses that value.</summary>
+        protected override void SetText(string value)
+        {
+            var valid = ValidValues.FirstOrDefault(v => v.ToString() == value);
+            if (valid != null) EditValue = valid.Value; else base.SetText(value);
+        }
+
         /// <summary>Chooses a valid value by its value (the default), its position or its description.</summary>
         public void Select(object value, BoSearchKey searchKey = BoSearchKey.psk_ByValue)
         {

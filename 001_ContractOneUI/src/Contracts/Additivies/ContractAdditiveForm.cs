@@ -708,6 +708,8 @@ namespace ContractOne.UI.Contracts.Additivies
             _bind.SetDataSourceInformation(_additive);
             _bindDateConclusion.SetDataSourceInformation(_additive.DateConclusion);
             _bindMultipleAdjustments.SetDataSourceInformation(_additive.MultipleAdjustments);
+            // The partner change is read (or made empty) only for the additives that show it; the page binds it whatever the type.
+            if (_additive.AdditiveBusinessPartner == null) _additive.FillAdditiveBusinessPartner();
             _bindBusinessPartner.SetDataSourceInformation(_additive.AdditiveBusinessPartner);
 
             serviceView.FormatGrid<ContractAdditiveLine>(dbC1);
@@ -800,7 +802,10 @@ namespace ContractOne.UI.Contracts.Additivies
             _bindBusinessPartner.FillControls(_additive.AdditiveBusinessPartner);
             txtAlternateNumber.Text = _contract.AlternateNumber;
 
-            serviceGrid.DataSource = _additive.Lines;
+            // Service lines are typed in the grid (the item chosen from its list): a new one is the additive's.
+            var lines = new GridViewEditable<ContractAdditiveLine>(serviceView, _additive.Lines) { ReadOnly = !CanEditForm };
+            lines.OnAddList += (s, e) => { if (e.item is ContractAdditiveLine line) { line.SourceEnum = LineSourceNum.Additive; line.TypeEnum = _additive.TypeEnum; line.TaxRate = 100m; } };
+            new ChooseFromListHelper(serviceView.Columns[ContractAdditiveLine.FieldsName.ItemCode], serviceView.Columns[ContractAdditiveLine.FieldsName.ItemName], new TableQuery(new Obberel.DI.B1.Itens.Item(Program.GetCompanyDb()), false), Obberel.DI.B1.Itens.Item.FieldsName.ItemCode, Obberel.DI.B1.Itens.Item.FieldsName.ItemName, "Itens".i18n());
             // The attachments of each document are read before the grid shows them.
             _additive.Docs.ForEach(c => c.FillAttachments());
             grdDoc.DataSource = _additive.Docs;
