@@ -83,8 +83,8 @@ namespace ContractOne.UI.Settings
             if (remove == null) return;
 
             // A saved line is kept in the list and marked Delete so SaveLines deletes it; a line
-            // still in the New state is dropped from the list outright.
-            if (remove.StateRecord != eState.New)
+            // never saved (New or Add) is dropped from the list outright.
+            if (remove.StateRecord != eState.New && remove.StateRecord != eState.Add)
                 remove.StateRecord = eState.Delete;
             else
                 _GuaranteeTax.Remove(remove);

@@ -257,7 +257,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual bool IsGroupRow(int rowHandle) => false;
         public int GetRowHandle(int listSourceIndex) => rows.IndexOf(listSourceIndex) is int h && h >= 0 ? h : GridControl.InvalidRowHandle;
         public int GetDataSourceRowIndex(int rowHandle) => DataIndex(rowHandle);
-        public virtual object GetRow(int rowHandle) { int i = DataIndex(rowHandle); return i >= 0 && i < list.Count ? list[i] : null; }
+        /// <summary>While a line typed in the new item row is being added, that row is the line just added to the list.</summary>
+        bool addingNew;
+        public virtual object GetRow(int rowHandle) { if (rowHandle == GridControl.NewItemRowHandle && addingNew && list.Count > 0) return list[list.Count - 1]; int i = DataIndex(rowHandle); return i >= 0 && i < list.Count ? list[i] : null; }
         public DataRow GetDataRow(int rowHandle) => GetRow(rowHandle) is DataRowView v ? v.Row : GetRow(rowHandle) as DataRow;
         public object GetFocusedRow() => GetRow(focused);
         public DataRow GetFocusedDataRow() => GetDataRow(focused);
@@ -350,10 +352,11 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int before = rows.Count;
             object item = null;
+            focused = GridControl.NewItemRowHandle;
             BeginUpdate();
             try
             {
-                if (List is IBindingList bl && bl.AllowNew) item = bl.AddNew();
+                if (List is IBindingList bl && bl.AllowNew) { addingNew = true; try { item = bl.AddNew(); } finally { addingNew = false; } }
                 else
                 {
                     var t = List.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0];

@@ -44,7 +44,7 @@ namespace ContractOne.DI.Settings.TypesOfDocuments
             typeDocuments.Where(x => x.StateRecord != eState.Removed && x.StateRecord != eState.None).ToList().ForEach(type =>
             {
                 Validate(type);
-                if (type.StateRecord == eState.New)
+                if (type.StateRecord == eState.New || type.StateRecord == eState.Add)
                 {
                     _typeDocumentRepository.Add(type);
                 }
