@@ -13,8 +13,9 @@ using WinForm = System.Windows.Forms.Form;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// The add-on started as its Program.Main starts it (client stand-in, Startup with its licence check, the menus),
-    /// on a UI thread of its own whose message loop is Program.Main's. Tests hand work to that thread. A watcher on it
+    /// The add-on started as the program is started (ContractOne.UI.exe run as the entry assembly: Program.Main with the
+    /// client stand-in, Startup and its licence check, the menus), on a UI thread of its own whose message loop is
+    /// Program.Main's. Tests hand work to that thread. A watcher on it
     /// records and closes every modal window (the error dialog of Program.ShowMessageError, message boxes, modal screens).
     /// </summary>
     internal sealed class AddOn
@@ -49,9 +50,8 @@ namespace ContractOne.UI.Tests
                 watcher.Tick += (s, e) => CloseModals();
                 watcher.Start();
                 WinApplication.Idle += OnIdle;
-                typeof(Startup).Assembly.GetType("ContractOne.UI.Program")
-                    .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
-                    .Invoke(null, null);
+                // run as the program is run: the add-on is the entry assembly (its screens key their saved layouts by it)
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(Startup).Assembly.Location);
                 _failure = new InvalidOperationException("Program.Main ended without running its message loop");
             }
             catch (Exception ex)

@@ -19,12 +19,7 @@ namespace ContractOne.UI.Tests
         /// </summary>
         private static readonly Dictionary<string, string> FailingToday = new Dictionary<string, string>
         {
-            ["QuotationsForm"] = "NullReferenceException in GridViewFormatHelper.GetPath (RestoreLayoutFromRegistry)",
-            ["ContractApprovalForm"] = "NullReferenceException in GridViewFormatHelper.GetPath (RestoreLayoutFromRegistry)",
-            ["ApprovalForm"] = "DimensionHelper.SetForGrid: no valid values for dimension [1] of column [OcrCode] (RequestApprovalPage.FormatRequestLine)",
-            ["BillingForm"] = "NullReferenceException in BillingForm.FormatContractLine",
             ["MeasurementAdjustmentForm"] = "refused by its own rule: the company setting UseProcessMeasurementAdjustment is off in the database stand-in",
-            ["ManagedContractsForm"] = "NullReferenceException in AnalyticRepository.GetContractQuery",
         };
 
         public static IEnumerable<TestCaseData> Entries() =>
