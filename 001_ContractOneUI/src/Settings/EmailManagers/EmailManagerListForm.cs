@@ -395,6 +395,7 @@ namespace ContractOne.UI.Settings.EmailManagers
         private void ShowEmailManagerAdd()
         {
             var emailManager = DBContractOne.CreateObject<EmailManager>();
+            emailManager.StateRecord = Obberel.DI.eState.Add;
             var form = new EmailManagerForm(BoFormMode.fm_ADD_MODE, emailManager);
             form.Show();
             // Add and edit subscribe to FormClosed so the list refreshes after an OK close. View
