@@ -530,7 +530,7 @@ namespace ContractOne.DI.Provisions.ContractProvisions.Services
             _approvationDiService.DisableApprovalTemplates();
             // The document is released here, so the caller must not use it after AddDocument
             // returns.
-            Marshal.ReleaseComObject(document);
+            if (Marshal.IsComObject(document)) Marshal.ReleaseComObject(document);
             return sboReturn;
         }
 

@@ -93,7 +93,7 @@ namespace ContractOne.DI.Provisions.RentMeasurements.Services
             measurement.Update();
 
             // Releases the COM wrapper of the purchase order once it has been read and closed.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(purchaseOrder);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(purchaseOrder)) System.Runtime.InteropServices.Marshal.ReleaseComObject(purchaseOrder);
 
             return invoiceId;
         }
@@ -114,7 +114,7 @@ namespace ContractOne.DI.Provisions.RentMeasurements.Services
             _sboRepository.Add(invoice, "Erro ao provisionar medição (Nota Fiscal de Entrada) no SAP.");
             // The document is released before its key is read, because the key comes from the
             // company and not from this object.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(invoice);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(invoice)) System.Runtime.InteropServices.Marshal.ReleaseComObject(invoice);
 
             // GetNewObjectKey returns the key of the last object added on the company, so it must
             // be read right after Add and before anything else is added.
