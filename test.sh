@@ -19,8 +19,13 @@ rc=${PIPESTATUS[0]}
 NUNIT="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
 MONO_IOMAP=all xvfb-run -a mono "$NUNIT" 001_ContractOneUI/tests/bin/Debug/net48/ContractOne.UI.Tests.dll --inprocess --noresult 2>&1 | tee /tmp/contractone-uitest.log
 [ "${PIPESTATUS[0]}" -ne 0 ] && [ "$rc" -eq 0 ] && rc=1
+# the services' passes (006_ContractOneServices/tests, net48): nunit3-console under Mono against the database stand-in and
+# stubs/ServiceServers (started by the tests on its fixed ports when it is not running, stopped after)
+MONO_IOMAP=all mono "$NUNIT" 006_ContractOneServices/tests/bin/Debug/net48/ContractOne.Services.Tests.dll --inprocess --noresult 2>&1 | tee /tmp/contractone-svctest.log
+[ "${PIPESTATUS[0]}" -ne 0 ] && [ "$rc" -eq 0 ] && rc=1
 { grep -oE 'Failed: +[0-9]+, Passed: +[0-9]+' /tmp/contractone-test.log | awk '{print $4+0, $2+0}'
   grep -oE 'Passed: [0-9]+, Failed: [0-9]+' /tmp/contractone-uitest.log | awk '{print $2+0, $4+0}'
+  grep -oE 'Passed: [0-9]+, Failed: [0-9]+' /tmp/contractone-svctest.log | awk '{print $2+0, $4+0}'
 } | awk '{p+=$1; f+=$2} END {printf "%d passed, %d failed\n", p, f}'
 grep -oE 'Warnings: [0-9]+' /tmp/contractone-uitest.log | awk '$2 > 0 {print $2 " menu screens listed as not opening yet (warnings, see MenuScreenTests.FailingToday)"}'
 exit $rc

@@ -1,4 +1,3 @@
-#if UI_TESTS
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -221,4 +220,3 @@ namespace ContractOne.UI.Tests
             $"opened [{string.Join(", ", Opened.Select(t => t.Name))}]; modal [{string.Join(" // ", Modals)}]";
     }
 }
-#endif

@@ -1,4 +1,3 @@
-#if UI_TESTS
 using System.Linq;
 using System.Windows.Forms;
 using ContractOne.DI.Factory;
@@ -82,4 +81,3 @@ namespace ContractOne.UI.Tests
         }
     }
 }
-#endif

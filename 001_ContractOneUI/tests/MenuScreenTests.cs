@@ -1,4 +1,3 @@
-#if UI_TESTS
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,4 +47,3 @@ namespace ContractOne.UI.Tests
         }
     }
 }
-#endif
