@@ -72,7 +72,7 @@ namespace ContractOne.DI.Sbo.UserTableServices
             {
                 TableName = DocumentNumberTableName,
                 TableDescription = "Númeração de documento",
-                TableType = BoUTBTableType.bott_Document
+                TableType = BoUTBTableType.bott_MasterData
             };
         }
 
