@@ -114,9 +114,9 @@ namespace ContractOne.UI.Settings.Validations
         }
         private void CreateUserValidation(ValidationPlaceEnum? place, int? id)
         {
-            // Only Search loads from the database; every other mode, including Add, starts from a
-            // new object.
-            if (_formMode == BoFormMode.Search)
+            // Every mode but Add (edit, search) loads the record from the database; Add starts
+            // from a new object.
+            if (_formMode != BoFormMode.Add)
             {
                 _userValidation = DBContractOne.GetByKey<UserValidation>(id.To<int>(), "Validação de usuário".i18n());
                 _binds.FillControls(_userValidation);
