@@ -103,7 +103,7 @@ namespace SAPbobsCOM
             switch ((BoFieldTypes)Data.To(Get("Type"), typeof(BoFieldTypes)))
             {
                 case BoFieldTypes.db_Memo: return "TEXT";
-                case BoFieldTypes.db_Numeric: return size > 10 ? "BIGINT" : "INTEGER";
+                case BoFieldTypes.db_Numeric: return size > 11 ? "BIGINT" : "INTEGER";
                 case BoFieldTypes.db_Date: return (BoFldSubTypes)Data.To(Get("SubType"), typeof(BoFldSubTypes)) == BoFldSubTypes.st_Time ? "INTEGER" : "TIMESTAMP";
                 case BoFieldTypes.db_Float: return "DECIMAL(19,6)";
                 default: return $"VARCHAR({(size > 0 ? size : 10)})";
