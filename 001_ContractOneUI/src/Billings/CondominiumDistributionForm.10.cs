@@ -69,7 +69,7 @@ namespace ContractOne.UI.Billings
             DurationOfProcess = Obberel.DI.DataBaseAdapter.GetServerDate();
 
             // Owner totals below the amount to release are not accepted from this screen.
-            _distServ.AllowBilling(billCalcs, guaranteedFilters, billCalcParams, GetFilters(), false);
+            _distServ.AllowBilling(billCalcs, guaranteedFilters, billCalcParams, CurrentBillingFilters, false);
 
             SetTextDurationOfProcess(MessageDurationToAllow);
             FillGridContract();
