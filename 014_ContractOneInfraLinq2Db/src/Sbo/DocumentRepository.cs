@@ -85,10 +85,10 @@ namespace ContractOne.Infra.Linq2Db.Sbo
         {
             return Execute(_loggedCompany.CompanyDb, (db) =>
             {
-                // Mapping must be set for this document type before the table is queried.
+                // Mapping must be set for this document type before the table is queried: the table is the type's own.
                 Document.DefineMappingScheme(CreateMappingFromFluentMappingBuilder(_loggedCompany.CompanyDb, db), eDocObjectType);
                 var query = from c in db.GetTable<Document>()
-                            where c.U_C1_IntegrationKey == integrationKey && c.U_C1_IntegrationType == (int)integrationType && c.U_C1_IntegrationType == (int)eDocObjectType
+                            where c.U_C1_IntegrationKey == integrationKey && c.U_C1_IntegrationType == (int)integrationType
                             select c;
 
                 var retorno = query.FirstOrDefault();
