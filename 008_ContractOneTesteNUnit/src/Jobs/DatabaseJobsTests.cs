@@ -116,6 +116,23 @@ public class DatabaseJobsTests
     }
 
     [Test]
+    public void A_draft_edited_as_the_contract_screen_saves_it_stores_the_new_total()
+    {
+        ProgramStart.Start(out _);
+        var service = AppContractOneKernel.Resolve<IContractService>(this);
+        using (TransManager.GetTrans())
+        {
+            var contract = NewContract(AddClassification());
+            service.AddDraft(contract);
+            // ContractForm's OK on a draft: UpdateDraft. The line's balance is built again from 3 x 10.
+            var read = DBContractOne.GetByKey<Contract>(contract.Id);
+            read.Lines[0].Quantity = 3;
+            service.UpdateDraft(read);
+            Assert.That(new ApprovalContractService().GetTotalForAprove(contract.Id), Is.EqualTo(30m));
+        }
+    }
+
+    [Test]
     public void A_contract_without_a_partner_is_refused_by_the_save_itself()
     {
         ProgramStart.Start(out _);

@@ -320,8 +320,8 @@ namespace ContractOne.DI.Contracts
 
         /// <summary>
         /// Balances are rebuilt only while the contract is editable, and this happens after the
-        /// update so they reflect the values just saved. ActiveNewContract and the shared
-        /// after-save handler run in every case.
+        /// update so they reflect the values just saved; the row then takes the totals they give.
+        /// ActiveNewContract and the shared after-save handler run in every case.
         /// </summary>
         private void Contract_OnAfterUpdate(object sender, TableAdapterEventArgs e)
         {
@@ -333,6 +333,14 @@ namespace ContractOne.DI.Contracts
 
             ActiveNewContract(Id);
             Contract_OnAfterSave(sender, e);
+
+            // An editable contract's balances were built again after its row was written: the row takes the totals they give.
+            if (IsEditbale())
+            {
+                RefreshTotal();
+                var totals = Obberel.DI.SqlDialects.SqlDialectFactory.Generator.GetUpdateStatment(this);
+                Connection.Instance.SqlServerExecute(totals.Item1, totals.Item2);
+            }
         }
 
         /// <summary>

@@ -46,7 +46,8 @@ namespace Obberel.DI
                 Precision = scale;
                 DefaultValue = fifth;
             }
-            IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey || isKeyField;
+            // The identity field is the row's key (a contract line's balances name their Id so, and are removed by it).
+            IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey || isKeyField || identityField;
             AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
                             || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue || autoInc
                             || (readOnly || isReadOnly) && IsKey; // a read-only key is numbered by the database
