@@ -52,7 +52,7 @@ public class InstallmentProvisionRepository : BaseRepository<Installment>, IInst
     {
         return Execute(_loggedCompany.CompanyDb, db =>
         {
-            // Open installments of released lines of approved customer contracts. Unset filter
+            // Open installments of released lines of active provider contracts. Unset filter
             // fields (0, empty, DateTime.MinValue) add no condition; the due-date range is
             // inclusive at each end.
             var query =
@@ -63,8 +63,8 @@ public class InstallmentProvisionRepository : BaseRepository<Installment>, IInst
                 join cs in GetTable<CompanySource>(db) on c.CompanyId equals cs.Id
                 where inst.InstallmentStatusId == (int)InstallmentStatusEnum.Open
                       && BillingTypesToRelease.Contains(inst.BillingTypeId)
-                      && c.ContractStatusId == (int)ContractStatusEnum.Approved
-                      && c.ContractTypeId == (int)ContractTypeEnum.Customer
+                      && c.ContractStatusId == (int)ContractStatusEnum.Active
+                      && c.ContractTypeId == (int)ContractTypeEnum.Provider
                       && cl.Liberated
                       && (filter.BplId == 0 || cs.BusinessPlaceId == filter.BplId)
                       && (string.IsNullOrEmpty(filter.CardCode) || c.CardCode == filter.CardCode)
@@ -122,17 +122,21 @@ public class InstallmentProvisionRepository : BaseRepository<Installment>, IInst
 
         return Execute(_loggedCompany.CompanyDb, db =>
         {
-            // Released lines billed by calculation of approved customer contracts, with the same
+            // Released lines billed by calculation of active provider contracts, with the same
             // filter as GetOpenInstallments; a line counts as measured in the period when a live
-            // measurement of it has its reference span wholly inside the filter's dates.
+            // measurement of it has its reference span wholly inside the filter's dates. The
+            // subquery's tables are taken here: linq2db can't pick between BaseRepository's two
+            // GetTable overloads inside the expression.
+            var measurements = GetTable<Measurement>(db);
+            var measurementLines = GetTable<MeasurementLine>(db);
             var query =
                 from cl in GetTable<ContractLine>(db)
                 join c in GetTable<Contract>(db) on cl.ContractId equals c.Id
                 join cls in GetTable<Classification>(db) on c.ClassificationId equals cls.Id
                 join cs in GetTable<CompanySource>(db) on c.CompanyId equals cs.Id
                 where cl.BillingType == (int)BillingTypeEnum.Calculation
-                      && c.ContractStatusId == (int)ContractStatusEnum.Approved
-                      && c.ContractTypeId == (int)ContractTypeEnum.Customer
+                      && c.ContractStatusId == (int)ContractStatusEnum.Active
+                      && c.ContractTypeId == (int)ContractTypeEnum.Provider
                       && cl.Liberated
                       && (filter.BplId == 0 || cs.BusinessPlaceId == filter.BplId)
                       && (string.IsNullOrEmpty(filter.CardCode) || c.CardCode == filter.CardCode)
@@ -164,8 +168,8 @@ public class InstallmentProvisionRepository : BaseRepository<Installment>, IInst
                     DateBillingBase = cl.DateBillingBase,
                     ReferenceDate = cl.ReferenceDate,
                     HasMeasurementInPeriod = (
-                        from msr in GetTable<Measurement>(db)
-                        join ln in GetTable<MeasurementLine>(db) on msr.Id equals ln.MeasurementId
+                        from msr in measurements
+                        join ln in measurementLines on msr.Id equals ln.MeasurementId
                         where ln.ContractLineId == cl.Id
                               && msr.ContractId == cl.ContractId
                               && ActiveMeasurementStatuses.Contains(msr.StatusId)
