@@ -296,8 +296,8 @@ namespace ContractOne.Infra.Contracts
             tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.ClassificationProvisionType], eCondition.NotEqualTo, ClassificationProvisionTypeEnum.None));
             // Only classifications that use marketing document numbering are included.
             tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.UseMarketingDocNumbering], true));
-            // Restricts the list to client classifications (every type but Buy, as customer contracts take).
-            tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], eCondition.Different, ClassificationTypeEnum.Buy));
+            // Restricts the list to Buy classifications, the only ones that may use that numbering.
+            tq.Where.Add(new QueryParam(classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Buy));
 
             if (!decimal.Zero.Equals(filters.ContractId))
                 tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.Id], filters.ContractId));
@@ -318,7 +318,7 @@ namespace ContractOne.Infra.Contracts
                 tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.PaymentMethod], filters.PaymentMethodCode));
 
             tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Active));
-            tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Customer));
+            tq.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Provider));
             // Only contracts whose business partner has validFor = 'Y' are listed; contracts of
             // other partners are excluded.
             tq.Where.Add(new QueryParam(businessPartner.Collumns[BusinessPartner.FieldsName.validFor], 'Y'));
