@@ -242,9 +242,9 @@ namespace ContractOne.UI.Provisions
             var _classification = DBContractOne.CreateObject<ContractOne.DI.Contracts.Classification>();
 
             TableQuery table = new TableQuery(_classification, true, "T0");
-            // Only classifications of the sale type (the customer contracts listed here) are offered.
+            // Only classifications of the Buy type (the provider contracts listed here) are offered.
             // Classifications of other types do not apply to contract filtering.
-            table.Where.Add(new QueryParam(_classification.Collumns[Classification.FieldsName.TypeId], (ClassificationTypeEnum)ClassificationTypeEnum.Sale));
+            table.Where.Add(new QueryParam(_classification.Collumns[Classification.FieldsName.TypeId], (ClassificationTypeEnum)ClassificationTypeEnum.Buy));
 
             var chooseFromList = new ChooseFromListHelper(
                 txtClassificationId, txtClassificationDesc,
