@@ -149,7 +149,10 @@ namespace Obberel.DI
             get { return _value ?? DefaultValue; }
             set
             {
-                if (!_copy && Owner != null && !Owner.Loading && !_changing)
+                // A value the owner's PropertyChanging handler sets on the field being changed only stands for the
+                // current value while the handler checks the new one (which replaces it after): no events.
+                if (_changing) { _value = value is DBNull ? null : value; return; }
+                if (!_copy && Owner != null && !Owner.Loading)
                 {
                     _valueNew = value;
                     _changing = true;

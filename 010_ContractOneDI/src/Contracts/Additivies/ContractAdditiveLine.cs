@@ -564,8 +564,11 @@ namespace ContractOne.DI.Contracts.Additivies
             });
         }
 
+        // a row to insert: one just built (Add) or one the framework's table rows start as (New)
+        private static bool IsToAdd(TableAdapter row) => row.StateRecord == eState.Add || row.StateRecord == eState.New;
+
         public bool IsInstallmentToAdd() =>
-            Verify.IsEqualStateRecord(this, eState.Add) && (IsBillingByContract() || IsBillingByLineValue());
+            IsToAdd(this) && (IsBillingByContract() || IsBillingByLineValue());
 
         private void ContractAdditiveLine_OnAfterAdd(object sender, TableAdapterEventArgs e)
         {
@@ -730,7 +733,7 @@ namespace ContractOne.DI.Contracts.Additivies
             {
                 // Billing type can only be changed while the line is being added. On any other
                 // state the assignment is silently ignored.
-                if (StateRecord != eState.Add) return;
+                if (!IsToAdd(this)) return;
                 m_BillingType.Value = value;
                 ResetAutomaticBillingWhenNotInstallment();
                 UpdateBalanceLine();
@@ -776,7 +779,7 @@ namespace ContractOne.DI.Contracts.Additivies
             {
                 // Recurrence can only be changed on a line being added. The enum setter below has
                 // no such guard.
-                if (StateRecord != eState.Add) return;
+                if (!IsToAdd(this)) return;
                 m_RecurrenceType.Value = value;
             }
         }
@@ -870,7 +873,7 @@ namespace ContractOne.DI.Contracts.Additivies
             {
                 // The due date can change only on a new line or when AlterDueDate is set.
                 // Otherwise the assignment is ignored.
-                if (StateRecord != eState.Add && !AlterDueDate) return;
+                if (!IsToAdd(this) && !AlterDueDate) return;
                 m_DueDate.Value = value;
                 CreateInstalmentListByDateInterval();
             }
@@ -1340,7 +1343,7 @@ namespace ContractOne.DI.Contracts.Additivies
             // New rows that were never saved are dropped outright. Rows that already exist are
             // only marked Remove, so the next save deletes them from the database instead of
             // leaving them orphaned.
-            Installments.RemoveAll(c => eState.Add == c.StateRecord);
+            Installments.RemoveAll(c => IsToAdd(c));
             Installments.ForEach(c => c.StateRecord = eState.Remove);
 
             if (IsBillingByLineValue()) CreateInstalmentListByDateInterval();
@@ -1357,7 +1360,7 @@ namespace ContractOne.DI.Contracts.Additivies
             // This follows the same rule as CreateInstalment: unsaved rows are discarded and
             // persisted rows are marked Remove before the schedule is rebuilt up to the given
             // final date.
-            Installments.RemoveAll(c => eState.Add == c.StateRecord);
+            Installments.RemoveAll(c => IsToAdd(c));
             Installments.ForEach(c => c.StateRecord = eState.Remove);
 
             CreateInstalmentListByDateInterval(finalDate);
@@ -1743,7 +1746,7 @@ namespace ContractOne.DI.Contracts.Additivies
             List<ContractAdditiveApportionment> toBeDeleted = new List<ContractAdditiveApportionment>();
             foreach (var apportionmentLine in Apportionments)
             {
-                if (apportionmentLine.StateRecord == eState.Add)
+                if (IsToAdd(apportionmentLine))
                 {
                     toBeDeleted.Add(apportionmentLine);
                 }
@@ -2137,7 +2140,7 @@ namespace ContractOne.DI.Contracts.Additivies
             if (!IsBillingByCalculation()) return;
             InstallmentsTotal = 0;
             RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly;
-            Installments.RemoveAll(c => eState.Add.Equals(c.StateRecord));
+            Installments.RemoveAll(c => IsToAdd(c));
             Installments.ForEach(c => c.StateRecord = eState.Remove);
         }
 
@@ -2533,7 +2536,7 @@ namespace ContractOne.DI.Contracts.Additivies
 
             // Only on a new line must the apportioned value and quantity equal the balances
             // exactly, with no rounding tolerance.
-            if (StateRecord == eState.Add)
+            if (IsToAdd(this))
             {
                 if (validApportionments.Sum(c => c.Value) != LineTotalBalance)
                     throw new Exception(LanguageExtension.i18n("Valor do rateio não deve ser diferente do saldo da linha!"));

@@ -15,7 +15,7 @@ namespace ContractOne.DI.Contracts.MeasuredInstallmentAdjustments.Services
 		public List<MeasuredInstallmentContractLine> GetMsrInstContractLines(int contractId)
 		{
 			ContractLine contractLine = DBContractOne.CreateObject<ContractLine>();
-			TableQuery tbQry = new TableQuery(contractLine, false);
+			TableQuery tbQry = new TableQuery(contractLine);
 			AddQueryFields(tbQry);
 
 			tbQry.Where.Add(new QueryParam(contractLine.Collumns[ContractLine.FieldsName.ContractId], contractId));
