@@ -8,7 +8,7 @@ namespace ContractOne.UI.Quotations
 {
     /// <summary>
     /// The header of a new quotation: its closing date, comments and whether its items are kept
-    /// apart. OK hands it on to the quotation screen.
+    /// apart. OK stores a new one and hands it on to the quotation screen.
     /// </summary>
     public class QuotationHeaderForm : Obberel.UI.Form
     {
@@ -54,6 +54,8 @@ namespace ContractOne.UI.Quotations
             _quotation.DateLimit = dtDateLimit.Value.Date;
             _quotation.Comments = txtComments.Text;
             _quotation.NotGroupItem = chkNotGroupItem.Checked;
+            // the quotation is stored here: its lines and suppliers are stored as they are added, under its Id
+            if (_quotation.Id == 0) _quotation.Add();
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -38,7 +38,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public void AddRange(BandedGridColumn[] columns) { foreach (var c in columns) Add(c); }
         /// <summary>The band's column of that name (or field name); null when it has none.</summary>
         public BandedGridColumn this[string name] => this.FirstOrDefault(c => c.Name == name) ?? this.FirstOrDefault(c => c.FieldName == name);
-        protected override void InsertItem(int index, BandedGridColumn item) { base.InsertItem(index, item); item.SetOwner(band); band.View?.OnColumnsChanged(); }
+        protected override void InsertItem(int index, BandedGridColumn item) { base.InsertItem(index, item); item.SetOwner(band); band.View?.Columns.Add(item); band.View?.OnColumnsChanged(); }
         protected override void RemoveItem(int index) { this[index].SetOwner(null); base.RemoveItem(index); band.View?.OnColumnsChanged(); }
     }
     /// <summary>A band: a caption over a group of columns.</summary>
