@@ -460,7 +460,10 @@ namespace DevExpress.XtraWizard
     /// <summary>Base of the wizard pages: a panel with Text and the Allow* flags for the buttons.</summary>
     public class BaseWizardPage : Panel
     {
-        public BaseWizardPage() { Dock = DockStyle.Fill; Visible = false; }
+        public BaseWizardPage() { Dock = DockStyle.Fill; base.Visible = false; }
+        bool pageVisible = true;
+        /// <summary>A hidden page stays in the wizard but Next and Back pass over it.</summary>
+        public new bool Visible { get => pageVisible; set => pageVisible = value; }
         public bool AllowNext { get; set; } = true;
         public bool AllowBack { get; set; } = true;
         public bool AllowCancel { get; set; } = true;
@@ -498,7 +501,7 @@ namespace DevExpress.XtraWizard
     {
         readonly WizardControl owner;
         internal WizardPageCollection(WizardControl owner) { this.owner = owner; }
-        public void AddRange(BaseWizardPage[] pages) { foreach (var p in pages) Add(p); }
+        public void AddRange(BaseWizardPage[] pages) { foreach (var p in pages) { Remove(p); Add(p); } }
         protected override void InsertItem(int index, BaseWizardPage item) { item.Owner = owner; base.InsertItem(index, item); owner.OnPagesChanged(item); }
         protected override void RemoveItem(int index) { var p = this[index]; base.RemoveItem(index); owner.Body.Controls.Remove(p); owner.UpdateView(); }
     }
@@ -601,7 +604,7 @@ namespace DevExpress.XtraWizard
             if (d == Direction.Forward) { if (!selected.Validate(d)) return; NextClick?.Invoke(this, e); } else PrevClick?.Invoke(this, e);
             if (e.Handled) return;
             int i = Pages.IndexOf(selected) + (d == Direction.Forward ? 1 : -1);
-            while (i >= 0 && i < Pages.Count && !Pages[i].Enabled) i += d == Direction.Forward ? 1 : -1;
+            while (i >= 0 && i < Pages.Count && (!Pages[i].Enabled || !Pages[i].Visible)) i += d == Direction.Forward ? 1 : -1;
             if (i < 0 || i >= Pages.Count) return;
             var target = Pages[i];
             var ce = new WizardPageChangingEventArgs(selected, target, d);
@@ -623,7 +626,7 @@ namespace DevExpress.XtraWizard
         }
         internal void UpdateView()
         {
-            foreach (var p in Pages) p.Visible = p == selected;
+            foreach (Control p in Pages) p.Visible = p == selected;
             if (selected == null) return;
             int i = Pages.IndexOf(selected);
             bool last = i == Pages.Count - 1 || selected is CompletionWizardPage;
