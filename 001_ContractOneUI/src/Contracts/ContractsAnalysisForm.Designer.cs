@@ -128,6 +128,7 @@ namespace ContractOne.UI.Contracts
             this.cmdOk.Size = new System.Drawing.Size(81, 36);
             this.cmdOk.TabIndex = 1;
             this.cmdOk.Text = "Ok";
+            this.cmdOk.Click += new System.EventHandler(this.cmdOk_Click);
             // 
             // spliContainer1
             // 
@@ -219,6 +220,7 @@ namespace ContractOne.UI.Contracts
             this.btnSearch.Size = new System.Drawing.Size(81, 31);
             this.btnSearch.TabIndex = 1;
             this.btnSearch.Text = "Pesquisar";
+            this.btnSearch.Click += new System.EventHandler(this.FillGrid_Click);
             this.btnSearch.UseItemsClick = true;
             // 
             // btnClearFieldsContract
@@ -229,6 +231,7 @@ namespace ContractOne.UI.Contracts
             this.btnClearFieldsContract.Size = new System.Drawing.Size(103, 27);
             this.btnClearFieldsContract.TabIndex = 8;
             this.btnClearFieldsContract.Text = "      Recarregar";
+            this.btnClearFieldsContract.Click += new System.EventHandler(this.btnClearFieldsContract_Click);
             this.btnClearFieldsContract.UseItemsClick = true;
             // 
             // chkProvider
@@ -755,6 +758,7 @@ namespace ContractOne.UI.Contracts
             this.btnSearch2.Size = new System.Drawing.Size(82, 22);
             this.btnSearch2.TabIndex = 42;
             this.btnSearch2.Text = "Pesquisar";
+            this.btnSearch2.Click += new System.EventHandler(this.FillGrid_Click);
             this.btnSearch2.UseItemsClick = true;
             // 
             // btnClearLines
@@ -765,6 +769,7 @@ namespace ContractOne.UI.Contracts
             this.btnClearLines.Size = new System.Drawing.Size(94, 22);
             this.btnClearLines.TabIndex = 41;
             this.btnClearLines.Text = "Recarregar";
+            this.btnClearLines.Click += new System.EventHandler(this.btnClearLines_Click);
             this.btnClearLines.UseItemsClick = true;
             // 
             // panelGrid
