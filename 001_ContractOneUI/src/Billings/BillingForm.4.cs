@@ -514,9 +514,9 @@ namespace ContractOne.UI.Billings
         {
             var filterAExecutar = GetFilters();
 
-            // The measurement list is always limited to WaitingRelease, whatever status the
-            // user filtered on.
-            filterAExecutar.MeasurementStatusId = MeasurementStatusEnum.WaitingRelease;
+            // The measurement list is always limited to approved measurements (the ones the
+            // release accepts), whatever status the user filtered on.
+            filterAExecutar.MeasurementStatusId = MeasurementStatusEnum.Approved;
 
             dataGridAllowMeasurements.DataSource = BillingQueryService.GetBillingMeasurementsByFilter(filterAExecutar, ((DateType)cboDate.Selected.Value).ColumnName());
         }
