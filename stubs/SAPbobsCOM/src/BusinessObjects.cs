@@ -293,6 +293,8 @@ namespace SAPbobsCOM
                     : Number(line, "PriceBefDi", 0) * (1 - Number(line, "DiscPrcnt", 0) / 100);
                 line["Quantity"] = quantity;
                 line["Price"] = price;
+                if (!line.ContainsKey("Dscription") && line.TryGetValue("ItemCode", out var item) && item != null)
+                    line["Dscription"] = Company.Scalar("SELECT \"ItemName\" FROM \"OITM\" WHERE \"ItemCode\" = ?", item);
                 if (!line.ContainsKey("PriceBefDi")) line["PriceBefDi"] = price;
                 if (!line.ContainsKey("LineTotal")) line["LineTotal"] = Math.Round(quantity * price, 2);
                 if (!line.ContainsKey("OpenQty")) line["OpenQty"] = quantity;

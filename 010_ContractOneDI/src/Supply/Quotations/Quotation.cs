@@ -260,7 +260,8 @@ namespace ContractOne.DI.Supply.Quotations
             Suppliers.ToList().ForEach(c => c.QuotationId = Id);
 
             this.SaveLines<QuotationLine>(Lines);
-            this.SaveLines<QuotationSupplier>(Suppliers);
+            // The economical supplier is the screen's in-memory mirror of the best offers: it is never stored.
+            this.SaveLines<QuotationSupplier>(Suppliers.Where(c => !c.EconomicalSupplier).ToList());
         }
 
         /// <summary>
