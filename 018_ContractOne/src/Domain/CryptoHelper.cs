@@ -9,7 +9,7 @@ namespace ContractOne.Domain;
 
 public class CryptoHelper
 {
-    private static string _secretKey = "REPLACE_WITH_32_BYTE_SECRET_KEY!";
+    private static string _secretKey = "CHANGE_ME_32_CHARACTER_SECRETKEY"; // the same placeholder as 010's copy, which writes the passwords this one reads
 
     /// <summary>
     /// Criptografa o texto usando AES-256.
