@@ -59,7 +59,8 @@ namespace Obberel.DI
     }
 
     /// <summary>
-    /// The fields of a TableAdapter, found by name (ignoring case).
+    /// The fields of a TableAdapter, found by name (the one of that exact name first, then ignoring case: a query
+    /// holding a line's Id and an index's ID names each).
     /// </summary>
     public class TableAdapterFieldCollection : List<TableAdapterField>
     {
@@ -75,7 +76,7 @@ namespace Obberel.DI
         {
             get
             {
-                var field = Find(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
+                var field = Find(c => c.Name == name) ?? Find(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
                 if (field == null)
                     throw new KeyNotFoundException($"Campo [{name}] não encontrado.");
                 return field;

@@ -176,7 +176,7 @@ namespace ContractOne.DI.Contracts.Readjustment
 
             var whereDisagreement = new WhereCollection();
             whereDisagreement.Add(new QueryParam(contractLine.Collumns[ContractLineAbstract.FieldsName.DisagreedStatusId], eCondition.Diferent, DisagreementContractTypeEnum.Total));
-            whereDisagreement.Add(new QueryParam(contractLine.Collumns[ContractLineAbstract.FieldsName.DisagreedStatusId], eCondition.Is, DisagreementContractTypeEnum.Total) { Relationship = eRelationship.Or });
+            whereDisagreement.Add(new QueryParam(contractLine.Collumns[ContractLineAbstract.FieldsName.DisagreedStatusId], eCondition.IsNull, DisagreementContractTypeEnum.Total) { Relationship = eRelationship.Or });
             tbQryContract.Wheres.Add(whereDisagreement);
 
             WhereCollection wc = new WhereCollection();
