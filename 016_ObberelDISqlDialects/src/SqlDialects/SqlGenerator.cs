@@ -77,7 +77,9 @@ namespace Obberel.DI.SqlDialects
                 sql.Append("TOP ").Append(query.Top).Append(' ');
 
             var fields = new List<string>();
-            foreach (var current in queries)
+            // a derived table's fields (and those of the queries joined to it) are selected inside it
+            var inDerived = new HashSet<TableQuery>(queries.Where(q => q != query && Derived(queries, q)).SelectMany(q => q.AllQueries()));
+            foreach (var current in queries.Where(q => !inDerived.Contains(q)))
             {
                 var selected = current != query ? current.AddedFields
                     : current.Fields.Count == 0 && current.Table != null ? current.Table.TableFields
@@ -137,6 +139,13 @@ namespace Obberel.DI.SqlDialects
                     default: sql.Append(" INNER JOIN "); break;
                 }
 
+                if (Derived(queries, joined))
+                {
+                    sql.Append('(').Append(GetSelect(joined, parameters)).Append(") ").Append(Quote(joined.Alias));
+                    sql.Append(" ON ").Append(Where(queries, joined, join.Where, parameters) ?? "1 = 1");
+                    continue;
+                }
+
                 sql.Append(TableName(joined.Table)).Append(' ').Append(Quote(joined.Alias));
                 var on = new List<string>();
                 var joinWhere = Where(queries, joined, join.Where, parameters);
@@ -158,6 +167,19 @@ namespace Obberel.DI.SqlDialects
         }
 
         /// <summary>
+        /// A joined query whose own conditions name a query joined to it is read as a derived table
+        /// (its fields from its table and joins, under its conditions): joined flat, its conditions
+        /// would name a table not joined yet.
+        /// </summary>
+        private static bool Derived(List<TableQuery> queries, TableQuery joined)
+        {
+            var inner = joined.AllQueries().Skip(1).Select(q => q.Alias).ToList();
+            return inner.Count > 0 && new[] { joined.Where }.Concat(joined.Wheres).SelectMany(w => w)
+                .Any(p => inner.Contains(AliasOf(queries, joined, p.Field, p.AliasTableName))
+                          || p.Value1Column != null && inner.Contains(AliasOf(queries, joined, p.Value1Column.Field, p.Value1Column.AliasTableName)));
+        }
+
+        /// <summary>
         /// The alias of the query whose table the field belongs to; the given query's otherwise.
         /// </summary>
         private static string AliasOf(List<TableQuery> queries, TableQuery query, TableAdapterField field, string aliasTableName)
@@ -176,6 +198,13 @@ namespace Obberel.DI.SqlDialects
                             ?? queries.FirstOrDefault(q => q.Table != null && q.InternalQuery.Count == 0 && q.Table.TableName == field.Owner.TableName);
                 if (owner != null)
                     return owner.Alias;
+            }
+            // a field of no table that the query's table lacks is a column another query selects (a derived table's)
+            else if (query.Table != null && !query.Table.Collumns.Any(c => c.Name == field.Name))
+            {
+                var selecting = queries.FirstOrDefault(q => q != query && q.Fields.Any(f => f.ColumnName == field.ColumnName));
+                if (selecting != null)
+                    return selecting.Alias;
             }
 
             return query.Alias;
