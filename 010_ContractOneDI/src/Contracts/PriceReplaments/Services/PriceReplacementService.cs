@@ -204,7 +204,7 @@ public class PriceReplacementService(IItemService itemService, IPercentageCalcul
       replamentHist.PriceUnit = line.PriceUnit;
       replamentHist.LineTotal = line.LineTotal;
       replamentHist.NewPriceUnit = line.NewPriceUnit;
-      replamentHist.NewLineTotal = line.LineTotal;
+      replamentHist.NewLineTotal = Math.Round(line.Quantity * line.NewPriceUnit, 6);
       replamentHist.AlternateNumber = line.AlternateNumber;
       replamentHist.CardCode = line.CardCode;
       replamentHist.CardName = line.CardName;
