@@ -61,6 +61,12 @@ namespace Sap.Data.Hana
             schema = null;
             var tokens = UpdateFrom(Tokenize(sql));
             if (IsCreateProcedure(tokens)) return Procedure(tokens, sql);
+            // An anonymous block (DO BEGIN ... END) that declares nothing runs its statements as they stand.
+            var first = NextSignificant(tokens, -1);
+            var begin = first < 0 ? -1 : NextSignificant(tokens, first);
+            var end = tokens.FindLastIndex(t => t.Is("END"));
+            if (begin > 0 && tokens[first].Is("DO") && tokens[begin].Is("BEGIN") && end > begin && !tokens.Exists(t => t.Is("DECLARE")))
+                return Translate(Join(tokens.GetRange(begin + 1, end - begin - 1), 0), positional, out schema);
             var output = new List<Token>();
             var pendingLimit = new Dictionary<int, string>();
             var depth = 0;
