@@ -681,7 +681,11 @@ namespace ContractOne.UI.Measurements
                 using (var trans = TransManager.GetTrans())
                 {
                     if (FormMode == BoFormMode.fm_ADD_MODE)
+                    {
+                        // a new measurement goes to approval (or stays preliminary with no total), as the other creators set it
+                        if (currMeasurement.StatusEnum == MeasurementStatusEnum.None) currMeasurement.SetPendingOrPreliminaryInvoice();
                         _measurementService.AddMeasurement(currMeasurement);
+                    }
                     else
                         _measurementService.UpdateMeasurement(currMeasurement);
                     trans.Complete();
