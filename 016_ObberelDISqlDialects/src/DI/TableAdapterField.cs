@@ -168,8 +168,10 @@ namespace Obberel.DI
                     value = _valueNew;
                 }
 
-                // A value set again to what it holds raises no change: the owners' handlers that set each other's fields
-                // (a line's price from its total and back) settle once the values agree.
+                // A value set again to what it holds raises no change and leaves the row unchanged: the owners' handlers
+                // that set each other's fields (a line's price from its total and back) settle once the values agree, and a
+                // row read, saved elsewhere and given its own values again (a contract's lines on its update) is not
+                // written back over what was saved.
                 var unchanged = Equals(_value, value is DBNull ? null : value);
                 _value = value is DBNull ? null : value;
                 if (_copy || Owner == null)
@@ -180,10 +182,10 @@ namespace Obberel.DI
 
                 if (Owner.Loading)
                     return;
-                if (Owner.StateRecord == eState.None)
-                    Owner.StateRecord = eState.Modify;
                 if (unchanged)
                     return;
+                if (Owner.StateRecord == eState.None)
+                    Owner.StateRecord = eState.Modify;
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(Name));
                 Owner.OnFieldChanged(this);
             }
