@@ -61,12 +61,18 @@ namespace Sap.Data.Hana
             schema = null;
             var tokens = UpdateFrom(Tokenize(sql));
             if (IsCreateProcedure(tokens)) return Procedure(tokens, sql);
-            // An anonymous block (DO BEGIN ... END) that declares nothing runs its statements as they stand.
+            // An anonymous block (DO BEGIN ... END) that declares nothing runs its statements as they stand; one with
+            // DECLAREs is an unnamed procedure: created in pg_temp, called (its result set's rows read) and dropped.
             var first = NextSignificant(tokens, -1);
             var begin = first < 0 ? -1 : NextSignificant(tokens, first);
             var end = tokens.FindLastIndex(t => t.Is("END"));
             if (begin > 0 && tokens[first].Is("DO") && tokens[begin].Is("BEGIN") && end > begin && !tokens.Exists(t => t.Is("DECLARE")))
                 return Translate(Join(tokens.GetRange(begin + 1, end - begin - 1), 0), positional, out schema);
+            if (begin > 0 && tokens[first].Is("DO") && tokens[begin].Is("BEGIN") && end > begin)
+            {
+                var routine = Procedure(Tokenize("CREATE OR REPLACE PROCEDURE \"pg_temp\".\"hana_do\" AS " + Join(tokens.GetRange(begin, end - begin + 1), 0)), "");
+                return routine + (routine.Contains("CREATE PROCEDURE") ? "\nCALL pg_temp.hana_do();" : "\nSELECT * FROM pg_temp.hana_do();") + "\nDROP ROUTINE pg_temp.hana_do;";
+            }
             var output = new List<Token>();
             var pendingLimit = new Dictionary<int, string>();
             var depth = 0;
@@ -598,7 +604,7 @@ namespace Sap.Data.Hana
                 else
                 {
                     i++;
-                    if ((c == '<' || c == '>' || c == '!' || c == '|' || c == ':') && i < sql.Length && (sql[i] == '=' || sql[i] == '>' || sql[i] == '|' || sql[i] == ':'))
+                    if ((c == '<' || c == '>' || c == '!' || c == '|' || c == ':') && i < sql.Length && (sql[i] == '=' || sql[i] == '>' || sql[i] == '|' || sql[i] == ':' && c == ':'))
                         i++;
                     tokens.Add(new Token(Kind.Symbol, sql.Substring(start, i - start)));
                 }
