@@ -626,7 +626,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain {
             this.SetInstallmentsByMeasurement(this.billingLines.First().MeasurementId);
             // Releases the COM document right away instead of waiting for garbage collection,
             // since DI API objects hold unmanaged resources.
-            if (oInvoice != null)
+            if (oInvoice != null && System.Runtime.InteropServices.Marshal.IsComObject(oInvoice))
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oInvoice);
             // Persists the invoice DocEntry on the billing after the installments have been
             // updated.
@@ -657,7 +657,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain {
             // writes the same DocEntry to its installments more than once.
             var measurementIds = this.billingLines.Select(c => c.MeasurementId);
             this.SetInstallmentsByMeasurement(measurementIds);
-            if (oInvoice != null)
+            if (oInvoice != null && System.Runtime.InteropServices.Marshal.IsComObject(oInvoice))
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oInvoice);
             this.Update();
         }
