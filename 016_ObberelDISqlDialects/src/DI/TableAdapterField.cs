@@ -50,7 +50,7 @@ namespace Obberel.DI
             IsKey = isKey || key || isPrimaryKey || primaryKey || pPrimaryKey || isKeyField || identityField;
             AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
                             || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue || autoInc
-                            || (readOnly || isReadOnly) && IsKey; // a read-only key is numbered by the database
+                            || (readOnly || isReadOnly || isUnique) && IsKey; // a read-only or unique key is numbered by the database
             ReadOnly = readOnly || isReadOnly;
             _value = value;
         }

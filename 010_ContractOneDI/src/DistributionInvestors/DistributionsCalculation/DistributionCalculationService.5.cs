@@ -50,7 +50,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                     barraProgresso?.Invoke(
                         total, 
                         progresso, 
-                        "Aguarde enquanto a apuração do contrato [{0} - {1}] na referência [{2}] está sendo calculada.".i18n(dist.Id, dist.ContractId, dist.CardName, $"{dist.ReferenceDate:dd/MM/yyyy}")
+                        "Aguarde enquanto a apuração do contrato [{0} - {1}] na referência [{2}] está sendo calculada.".i18n(dist.ContractId, dist.CardName, $"{dist.ReferenceDate:dd/MM/yyyy}")
                     );
 
                     // The classification's product types limit which units are fetched. The units,
