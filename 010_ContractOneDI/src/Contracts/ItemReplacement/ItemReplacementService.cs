@@ -141,7 +141,7 @@ public class ItemReplacementService
         var whereStatus = new WhereCollection
         {
             new QueryParam(availableQtyStatus, eCondition.NullOrEmpty),
-            new QueryParam(availableQtyStatus, eCondition.Different, decimal.Zero)
+            new QueryParam(availableQtyStatus, eCondition.Equal, decimal.Zero)
             { Relationship = eRelationship.Or }
         };
 
