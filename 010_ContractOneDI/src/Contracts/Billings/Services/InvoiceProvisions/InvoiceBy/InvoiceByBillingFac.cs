@@ -175,11 +175,11 @@ public class InvoiceByBillingFac(IInvoiceBySalesOrderFacHelper invoiceBySalesOrd
 		if (_invoiceBySalesOrderFacHelper.SetDocDateAndTaxDate(stringBuilder, billCalcParams))
 			return;
 
-		// The current date is used as the tax date only when the setting asks for it and there is
-		// no installment (id 0); otherwise the installment's billing date is used.
-		var taxDate = setting.ConsiderBillingDateOnBilling && 0.Equals(installmentId)
-			? currentDate
-			: _contractQuery.GetDateBilling(installmentId);
+		// The installment's billing date is used as the tax date when the setting asks for it and
+		// there is an installment (a grouped release has id 0); otherwise the current date.
+		var taxDate = setting.ConsiderBillingDateOnBilling && !0.Equals(installmentId)
+			? _contractQuery.GetDateBilling(installmentId)
+			: currentDate;
 
 		stringBuilder.AppendFormat("<{0}>{1:yyyyMMdd}</{0}>", "DocDate", currentDate);
 		stringBuilder.AppendFormat("<{0}>{1:yyyyMMdd}</{0}>", "TaxDate", taxDate);

@@ -104,11 +104,11 @@ public class InvoiceBySalesOrderFac(IInvoiceBySalesOrderFacHelper invoiceProvisi
 		if (_invoiceProvisionFacHelper.SetDocDateAndTaxDate(stringBuilder, billCalcParams))
 			return;
 
-		// Tax date is the current date only when the setting asks for it and the installment id is
-		// 0; otherwise it is read for the installment.
-		var taxDate = setting.ConsiderBillingDateOnBilling && 0.Equals(installmentId)
-			? currentDate
-			: _contractQuery.GetDateBilling(installmentId);
+		// Tax date is the installment's billing date when the setting asks for it and there is an
+		// installment (a grouped release has id 0); otherwise the current date.
+		var taxDate = setting.ConsiderBillingDateOnBilling && !0.Equals(installmentId)
+			? _contractQuery.GetDateBilling(installmentId)
+			: currentDate;
 
 		stringBuilder.AppendFormat("<{0}>{1:yyyyMMdd}</{0}>", "DocDate", currentDate);
 		stringBuilder.AppendFormat("<{0}>{1:yyyyMMdd}</{0}>", "TaxDate", taxDate);
