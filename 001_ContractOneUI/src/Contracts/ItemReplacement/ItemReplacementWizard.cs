@@ -200,14 +200,15 @@ namespace ContractOne.UI.Contracts.ItemReplacement
       var where = new WhereCollection
       {
         new QueryParam(query.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractStatusId],
-          ContractStatusEnum.Approved)
+          ContractStatusEnum.Approved),
+        new QueryParam(query.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractStatusId],
+          ContractStatusEnum.Active)
         {
           // The OR relationship joins the two status conditions, so either status qualifies.
           Relationship = eRelationship.eOr
-        },
-        new QueryParam(query.Collumns[ContractOne.DI.Contracts.Contract.FieldsName.ContractStatusId],
-          ContractStatusEnum.Active)
+        }
       };
+      tableQuery.Wheres.Add(where);
 
       var chooseFromListHelper = new ChooseFromListHelper(txtContractId, txtContractDesc, tableQuery,
         ContractOne.DI.Contracts.Contract.FieldsName.Id, ContractOne.DI.Contracts.Contract.FieldsName.CardName, "Contratos".i18n());
