@@ -42,12 +42,12 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
             tbQry.Fields.AddRange(billCalculation.Collumns);
             tbQry.InternalQuery.Add(tbQuery);
 
-            // Only lines with no counted measurement in the period are listed: a line released in
-            // the period is left out. MSR_QTD must therefore keep this name in
-            // CreateFieldMeasurementQtd, because this filter refers to it by name only.
+            // Lines with no counted measurement in the period are dropped. MSR_QTD must therefore
+            // keep this name in CreateFieldMeasurementQtd, because this filter refers to it by
+            // name only.
             tbQry.Where.Add(new QueryParam(new TableAdapterField("MSR_QTD", null, DbType.Int32)
             {
-            }, eCondition.Equals, decimal.Zero));
+            }, eCondition.Different, decimal.Zero));
 
             // The due date is computed from the start of the period only. This keeps a line only
             // when the shifted due date, within the start month, also falls between StartDate and
