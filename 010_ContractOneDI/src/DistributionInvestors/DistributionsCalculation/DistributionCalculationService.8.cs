@@ -331,7 +331,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
             // Atualiza a barra de progresso
             progresso++;
             barraProgresso?.Invoke(total, progresso,
-                LanguageExtension.i18n($"Aguarde... Liberando apurações do contrato [{dist.ContractId} - {dist.CardName}] na referência [{dist.ReferenceDate:dd/MM/yyyy}]."));
+                LanguageExtension.i18n("Aguarde...Realizando a liberação da apuração [{0}] do contrato [{1} - {2}] na referencia [{3}]", dist.Id, dist.ContractId, dist.CardName, $"{dist.ReferenceDate:dd/MM/yyyy}"));
 
             try
             {
