@@ -167,3 +167,8 @@ DO $$ DECLARE t text; BEGIN
     END IF;
   END LOOP;
 END $$;
+
+-- a serial number's status (0 released), which the item replacement's serial picker reads
+DO $$ BEGIN
+  IF to_regclass('"OSRN"') IS NOT NULL THEN ALTER TABLE "OSRN" ADD COLUMN IF NOT EXISTS "Status" INTEGER DEFAULT 0; END IF;
+END $$;
