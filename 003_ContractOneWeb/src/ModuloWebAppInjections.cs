@@ -582,8 +582,6 @@ namespace ContractOne.Web{
             services.AddScoped<IMeasurementHistRepository,MeasurementHistRepository>();
             services.AddScoped<IMeasurementLineRepository,MeasurementLineRepository>();
             services.AddScoped<IMeasurementLineItemRepository,ContractOne.Infra.DomainMeasurements.MeasurementLineItemRepository>();
-            services.AddScoped<IMeasurementLineTaxRepository,ContractOne.Infra.DomainMeasurements.MeasurementLineTaxRepository>();
-            services.AddScoped<IMeasurementRepository,ContractOne.Infra.DomainMeasurements.MeasurementRepository>();
             services.AddScoped<IMeasurementTaxRepository,MeasurementTaxRepository>();
             services.AddScoped<IPurchaseOrderLineRepository,PurchaseOrderLineRepository>();
             services.AddScoped<IPurchaseOrderRepository,PurchaseOrderRepository>();
