@@ -2286,18 +2286,21 @@ namespace ContractOne.Business.Contracts
             var userfields = GetUserFieldsFromContract(contract, existOnSap);
             contract.UserFieldsTemp.Clear();
             // The contract keeps its user fields as the UserFieldsDoc rows of the same definitions.
-            contract.UserFieldsTemp.AddRange(userfields.Select(c => new ContractOne.Domain.UserFieldsDoc.UserFieldD
-            {
-                Id = c.Id, FieldName = c.FieldName, FieldDescription = c.FieldDescription, UFDocLineId = c.UFDocLineId,
-                SboTableName = c.SboTableName, Type = c.Type, Mandatory = c.Mandatory, EditSize = c.EditSize, OnSap = c.OnSap,
-                DefaultVal = c.DefaultVal, DocumentType = c.DocumentType, DocumentLineType = c.DocumentLineType,
-                ValidValues = c.ValidValues, Required = c.Required, LinkedTable = c.LinkedTable,
-                CopyToMeasurement = c.CopyToMeasurement, FieldBaseId = c.FieldBaseId,
-                UserFieldQueryId = int.TryParse(c.UserFieldQueryId, out var queryId) ? queryId : 0,
-                Validation = int.TryParse(c.Validation, out var validation) ? validation : 0,
-                Value = c.Value
-            }));
+            contract.UserFieldsTemp.AddRange(userfields.Select(ToUserFieldDoc));
         }
+
+        /// <summary>A user field definition with its value, as the UserFieldsDoc row a contract or measurement keeps.</summary>
+        public static ContractOne.Domain.UserFieldsDoc.UserFieldD ToUserFieldDoc(UserFieldD c) => new ContractOne.Domain.UserFieldsDoc.UserFieldD
+        {
+            Id = c.Id, FieldName = c.FieldName, FieldDescription = c.FieldDescription, UFDocLineId = c.UFDocLineId,
+            SboTableName = c.SboTableName, Type = c.Type, Mandatory = c.Mandatory, EditSize = c.EditSize, OnSap = c.OnSap,
+            DefaultVal = c.DefaultVal, DocumentType = c.DocumentType, DocumentLineType = c.DocumentLineType,
+            ValidValues = c.ValidValues, Required = c.Required, LinkedTable = c.LinkedTable,
+            CopyToMeasurement = c.CopyToMeasurement, FieldBaseId = c.FieldBaseId,
+            UserFieldQueryId = int.TryParse(c.UserFieldQueryId, out var queryId) ? queryId : 0,
+            Validation = int.TryParse(c.Validation, out var validation) ? validation : 0,
+            Value = c.Value
+        };
 
         public List<UserFieldD> GetUserFieldsFromContract(Contract contract, eYesNo existOnSap)
         {

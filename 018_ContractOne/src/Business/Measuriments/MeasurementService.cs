@@ -2933,17 +2933,7 @@ namespace ContractOne.Business.Measuriments
             List<UserFieldD> UserFieldsList = GetUserFieldsWithValueFromMeasurement(measurement.Id, existOnSap);
             measurement.UserFieldsTemp.Clear();
             // The measurement keeps its user fields as the UserFieldsDoc rows of the same definitions.
-            measurement.UserFieldsTemp.AddRange(UserFieldsList.Select(c => new ContractOne.Domain.UserFieldsDoc.UserFieldD
-            {
-                Id = c.Id, FieldName = c.FieldName, FieldDescription = c.FieldDescription, UFDocLineId = c.UFDocLineId,
-                SboTableName = c.SboTableName, Type = c.Type, Mandatory = c.Mandatory, EditSize = c.EditSize, OnSap = c.OnSap,
-                DefaultVal = c.DefaultVal, DocumentType = c.DocumentType, DocumentLineType = c.DocumentLineType,
-                ValidValues = c.ValidValues, Required = c.Required, LinkedTable = c.LinkedTable,
-                CopyToMeasurement = c.CopyToMeasurement, FieldBaseId = c.FieldBaseId,
-                UserFieldQueryId = int.TryParse(c.UserFieldQueryId, out var queryId) ? queryId : 0,
-                Validation = int.TryParse(c.Validation, out var validation) ? validation : 0,
-                Value = c.Value
-            }));
+            measurement.UserFieldsTemp.AddRange(UserFieldsList.Select(ContractOne.Business.Contracts.ContractService.ToUserFieldDoc));
         }
 
         /// <summary>
