@@ -858,8 +858,7 @@ namespace ContractOne.DI.Contracts
             finally
             {
                 // The recordset COM object is released even when the query throws.
-                if (rs != null && System.Runtime.InteropServices.Marshal.IsComObject(rs))
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(rs);
+                ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(rs);
             }
         }
 

@@ -626,8 +626,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain {
             this.SetInstallmentsByMeasurement(this.billingLines.First().MeasurementId);
             // Releases the COM document right away instead of waiting for garbage collection,
             // since DI API objects hold unmanaged resources.
-            if (oInvoice != null && System.Runtime.InteropServices.Marshal.IsComObject(oInvoice))
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oInvoice);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(oInvoice);
             // Persists the invoice DocEntry on the billing after the installments have been
             // updated.
             this.Update();
@@ -657,8 +656,7 @@ namespace ContractOne.DI.Contracts.Billings.Domain {
             // writes the same DocEntry to its installments more than once.
             var measurementIds = this.billingLines.Select(c => c.MeasurementId);
             this.SetInstallmentsByMeasurement(measurementIds);
-            if (oInvoice != null && System.Runtime.InteropServices.Marshal.IsComObject(oInvoice))
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oInvoice);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(oInvoice);
             this.Update();
         }
 

@@ -230,7 +230,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
 
             // Releases the COM document once the add has run. If Add throws, this line is skipped
             // and the object is not released here.
-            if (System.Runtime.InteropServices.Marshal.IsComObject(documents)) System.Runtime.InteropServices.Marshal.ReleaseComObject(documents);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(documents);
 
             return returnValue;
         }

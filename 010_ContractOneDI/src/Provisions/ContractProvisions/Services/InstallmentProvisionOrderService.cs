@@ -283,7 +283,7 @@ public class InstallmentProvisionOrderService(
 
         // Documents is a COM object. It is released here, so the caller must not touch the
         // document after this call.
-        if (System.Runtime.InteropServices.Marshal.IsComObject(document)) System.Runtime.InteropServices.Marshal.ReleaseComObject(document);
+        ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(document);
 
         return result;
     }

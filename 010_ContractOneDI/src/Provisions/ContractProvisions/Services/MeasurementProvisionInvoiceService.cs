@@ -530,7 +530,7 @@ namespace ContractOne.DI.Provisions.ContractProvisions.Services
             _approvationDiService.DisableApprovalTemplates();
             // The document is released here, so the caller must not use it after AddDocument
             // returns.
-            if (Marshal.IsComObject(document)) Marshal.ReleaseComObject(document);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(document);
             return sboReturn;
         }
 

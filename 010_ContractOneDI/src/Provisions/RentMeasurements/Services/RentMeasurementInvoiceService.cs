@@ -93,7 +93,7 @@ namespace ContractOne.DI.Provisions.RentMeasurements.Services
             measurement.Update();
 
             // Releases the COM wrapper of the purchase order once it has been read and closed.
-            if (System.Runtime.InteropServices.Marshal.IsComObject(purchaseOrder)) System.Runtime.InteropServices.Marshal.ReleaseComObject(purchaseOrder);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(purchaseOrder);
 
             return invoiceId;
         }
@@ -114,7 +114,7 @@ namespace ContractOne.DI.Provisions.RentMeasurements.Services
             _sboRepository.Add(invoice, "Erro ao provisionar medição (Nota Fiscal de Entrada) no SAP.");
             // The document is released before its key is read, because the key comes from the
             // company and not from this object.
-            if (System.Runtime.InteropServices.Marshal.IsComObject(invoice)) System.Runtime.InteropServices.Marshal.ReleaseComObject(invoice);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(invoice);
 
             // GetNewObjectKey returns the key of the last object added on the company, so it must
             // be read right after Add and before anything else is added.

@@ -62,7 +62,7 @@ public class RentMeasurementOrderService( ISboRepository sboRepository
         _sboRepository.Add(purchaseOrder, "Erro ao criar pedido de compra no SAP.");
         // Frees the DI API COM document right away so the unmanaged object is not held until
         // garbage collection.
-        if (System.Runtime.InteropServices.Marshal.IsComObject(purchaseOrder)) System.Runtime.InteropServices.Marshal.ReleaseComObject(purchaseOrder);
+        ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(purchaseOrder);
         return _sboRepository.GetNewObjectKey();
     }
     /// <summary>

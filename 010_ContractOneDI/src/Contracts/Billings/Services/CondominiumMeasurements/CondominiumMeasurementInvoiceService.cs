@@ -92,7 +92,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements
             var invoiceId = _billingProvisionSbo.Provision(invoice, setting, companySource, "Erro ao provisionar documento no SAP.");
             // The invoice COM object is released once provisioning returns its id, because it is
             // not used after this.
-            if (Marshal.IsComObject(invoice)) Marshal.ReleaseComObject(invoice);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(invoice);
             return invoiceId;
         }
 
@@ -278,7 +278,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements
                 CloseDocument(document);
                 // Each order is released as soon as it is closed, so that one COM object is not
                 // held per order for the whole loop.
-                if (Marshal.IsComObject(document)) Marshal.ReleaseComObject(document);
+                ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(document);
             }
         }
 

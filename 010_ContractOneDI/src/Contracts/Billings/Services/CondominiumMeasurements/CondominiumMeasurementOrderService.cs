@@ -94,7 +94,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements
             // The COM document is released once it is added. The new key is read afterwards from
             // the repository, not from the released object, so the document must not be touched
             // past this point.
-            if (Marshal.IsComObject(document)) Marshal.ReleaseComObject(document);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(document);
             return _sboRepository.GetNewObjectKey();
         }
 

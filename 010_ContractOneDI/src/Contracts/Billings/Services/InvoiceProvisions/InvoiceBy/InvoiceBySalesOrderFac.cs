@@ -50,7 +50,7 @@ public class InvoiceBySalesOrderFac(IInvoiceBySalesOrderFacHelper invoiceProvisi
 
 		// The order COM object is released once all reads from it are done; it must not be touched
 		// after this line.
-		if (Marshal.IsComObject(salesOrder)) Marshal.ReleaseComObject(salesOrder);
+		ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(salesOrder);
 
 		var xmlDocument = stringBuilder.ToString();
 		invoice.Browser.ReadXml(xmlDocument, 0);

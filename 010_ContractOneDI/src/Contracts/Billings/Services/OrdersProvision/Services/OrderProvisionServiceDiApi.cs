@@ -104,7 +104,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Services
             appSboService.DisableApprovalTemplates();
 
             // Releases the DI API COM object for the document; it must not be used after this.
-            if (Marshal.IsComObject(salesOrder)) Marshal.ReleaseComObject(salesOrder);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(salesOrder);
             return new OrderProvisionReturn(docEntryResult, preInvoiceStatus);
         }
 

@@ -86,8 +86,7 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments
 
             // The COM order is released only after its incoterms and lines have been read. An
             // exception earlier on skips this release. Only a COM object is released.
-            if (Marshal.IsComObject(salesOrder))
-                Marshal.ReleaseComObject(salesOrder);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(salesOrder);
 
             return invoice;
         }

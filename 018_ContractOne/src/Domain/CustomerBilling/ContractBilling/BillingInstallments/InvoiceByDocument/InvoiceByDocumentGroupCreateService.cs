@@ -72,8 +72,7 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments
             foreach (BillingLine line in billing.Lines)
                 _invoiceProvisionHelper.SetDownPayment(invoice, line.MeasurementId);
 
-            if (Marshal.IsComObject(salesOrder))
-                Marshal.ReleaseComObject(salesOrder);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(salesOrder);
 
             return invoice;
         }
@@ -90,8 +89,7 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments
                 IDocuments salesOrder = _sboDiService.GetByKey(company, BoObjectTypes.oOrders, billingLine.SalesOrderDocEntry);
                 _invoiceByDocumentSharedService.UpdateRemarks(company, salesOrder, setting, billCalcParams.ServerDate);
                 invoice.Lines.AddRange(_invoiceByDocumentSharedService.CreateMarketingDocumentLinesFromDocument(invoice, salesOrder, billing, contract, setting, ref invoiceLinesCount));
-                if (Marshal.IsComObject(salesOrder))
-                    Marshal.ReleaseComObject(salesOrder);
+                ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(salesOrder);
             }
         }
 
