@@ -13,12 +13,14 @@ export PGHOST=127.0.0.1 PGPORT=30015
 NO_DECRYPT="FullyQualifiedName!~CryptoHelperTests.DecryptString_DeveDescriptografarCriptografar&FullyQualifiedName!~CryptoHelperTests.DecryptString_DeveRetornarTextoOriginal_QuandoTextoCriptografadoForValido&FullyQualifiedName!~CryptoHelperTests.EncryptString_DeveRetornarTextoCriptografadoEsperado_QuandoTextoForInformado"
 NO_DB_UNIT="FullyQualifiedName!~MeasurementImportServiceTests.DeveGerarErroAoValidarContratoELinhas&FullyQualifiedName!~MeasurementImportServiceTests.NaoDeveGerarErroAoValidarContratoELinhas"
 ONLY_008="FullyQualifiedName!~ContractOneTesteNUnit.|FullyQualifiedName~ContractOneTesteNUnit.HelpersTets.ValidationsTests|FullyQualifiedName~ContractOneTesteNUnit.HistoricsTests.UserFieldDHistTest|FullyQualifiedName~ContractOneTesteNUnit.MeasurementTests.MeasurementByTest|FullyQualifiedName~ContractOneTesteNUnit.Jobs"
-dotnet test ContractOne.slnx --no-build --filter "$NO_DECRYPT&$NO_DB_UNIT&($ONLY_008)" 2>&1 | tee /tmp/contractone-test.log
-rc=${PIPESTATUS[0]}
-# the desktop add-on's screens (001_ContractOneUI/tests, net48): nunit3-console under Mono, in a virtual X display
+# the desktop add-on's screens (001_ContractOneUI/tests, net48): nunit3-console under Mono, in a virtual X display; run
+# first, as its start (the add-on's database start and migrations) makes the company's tables the other assemblies read
 NUNIT="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
 MONO_IOMAP=all xvfb-run -a mono "$NUNIT" 001_ContractOneUI/tests/bin/Debug/net48/ContractOne.UI.Tests.dll --inprocess --noresult 2>&1 | tee /tmp/contractone-uitest.log
-[ "${PIPESTATUS[0]}" -ne 0 ] && [ "$rc" -eq 0 ] && rc=1
+uirc=${PIPESTATUS[0]}
+dotnet test ContractOne.slnx --no-build --filter "$NO_DECRYPT&$NO_DB_UNIT&($ONLY_008)" 2>&1 | tee /tmp/contractone-test.log
+rc=${PIPESTATUS[0]}
+[ "$uirc" -ne 0 ] && [ "$rc" -eq 0 ] && rc=1
 # the services' passes (006_ContractOneServices/tests, net48): nunit3-console under Mono against the database stand-in and
 # stubs/ServiceServers (started by the tests on its fixed ports when it is not running, stopped after)
 MONO_IOMAP=all mono "$NUNIT" 006_ContractOneServices/tests/bin/Debug/net48/ContractOne.Services.Tests.dll --inprocess --noresult 2>&1 | tee /tmp/contractone-svctest.log

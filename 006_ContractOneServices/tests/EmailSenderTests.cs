@@ -80,6 +80,7 @@ namespace ContractOne.Services.Tests
             var sent = Sent();
             Assert.That(sent, Has.Length.EqualTo(1), "one message kept by the SMTP stand-in");
             Assert.That(File.ReadAllText(sent[0]), Does.Contain("X-Envelope-To: <alfa@example.com>").And.Contain("From: contratos@example.com"));
+            Assert.That(File.ReadAllText(sent[0]), Does.Contain("C0001 - Cliente").And.Contain("Empresa 006").And.Contain("Aviso do contrato"), "the template's body filled in");
             Assert.That(History(template), Is.EqualTo(new[] { new object[] { "alfa@example.com", _contract, "" } }), "sent, with no error");
         }
 
