@@ -104,7 +104,8 @@ namespace Obberel.DI.Tests
             var update = generator.GetUpdateStatment(row);
 
             Assert.That(insert.Item1, Is.EqualTo("INSERT INTO \"SCH\".\"IV_TEST_SampleRow\" (\"Name\", \"Amount\", \"DateAdd\", \"Active\", \"ParentId\") VALUES (:p0, :p1, :p2, :p3, :p4)"));
-            Assert.That(update.Item1, Does.EndWith("WHERE \"Id\" = :p5"));
+            // the update writes the fields set (changed), not every field
+            Assert.That(update.Item1, Is.EqualTo("UPDATE \"SCH\".\"IV_TEST_SampleRow\" SET \"Name\" = :p0, \"Amount\" = :p1 WHERE \"Id\" = :p2"));
             Assert.That(update.Item2.Last().Value, Is.EqualTo(7));
         }
 

@@ -154,8 +154,11 @@ namespace Obberel.DI
                 types = ex.Types.Where(t => t != null).ToArray();
             }
 
+            // One adapter per table, the table's own class before those derived from it (a command deriving from a
+            // table's class with an empty Create makes no table).
             var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            foreach (var type in types.Where(t => typeof(TableAdapter).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters && t.GetConstructor(Type.EmptyTypes) != null))
+            foreach (var type in types.Where(t => typeof(TableAdapter).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters && t.GetConstructor(Type.EmptyTypes) != null)
+                         .OrderBy(Depth))
             {
                 TableAdapter table;
                 try
@@ -172,6 +175,14 @@ namespace Obberel.DI
                 table.DBName = DataBaseName;
                 yield return table;
             }
+        }
+
+        private static int Depth(Type type)
+        {
+            var depth = 0;
+            for (var current = type.BaseType; current != null; current = current.BaseType)
+                depth++;
+            return depth;
         }
 
         /// <summary>

@@ -22,7 +22,8 @@ namespace Obberel.DI
 
     /// <summary>
     /// Where a row stands against the database: Add (a row just built) and New (marked new) are
-    /// inserted on Save, Modify is updated, Remove is deleted, None (read or saved) is left alone. Callers name the states in several ways;
+    /// inserted on Save, Modify is updated, Remove and Inactive (a stored row taken out of a list) are deleted, None
+    /// (read or saved) is left alone. Callers name the states in several ways;
     /// the synonyms share the value of the state they name.
     /// </summary>
     public enum eState
@@ -32,6 +33,7 @@ namespace Obberel.DI
         Modify = 2,
         Remove = 3,
         Add = 4,
+        Inactive = 5,
         ADD = Add,
         Accessed = None,
         Active = None,
@@ -74,7 +76,6 @@ namespace Obberel.DI
         Idle = None,
         Imported = None,
         InDataQueue = None,
-        Inactive = None,
         Inclusao = New,
         Initial = None,
         Insert = New,

@@ -51,6 +51,8 @@ namespace Obberel.DI
             AutoIncrement = autoIncrement || autoNumeric || isIdentity || isAutoNumber || pIdentity || identityField
                             || autoincrement || isAutoIncrement || pDBGenereted || isAuto_Increment || autoValue || autoInc
                             || (readOnly || isReadOnly || isUnique) && IsKey; // a read-only or unique key is numbered by the database
+            // An indexed identity is the row's key (a purchase order line's Id).
+            IsKey = IsKey || index && AutoIncrement;
             ReadOnly = readOnly || isReadOnly;
             _value = value;
         }
@@ -184,6 +186,7 @@ namespace Obberel.DI
                     return;
                 if (unchanged)
                     return;
+                Changed = true;
                 if (Owner.StateRecord == eState.None)
                     Owner.StateRecord = eState.Modify;
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(Name));
@@ -210,10 +213,27 @@ namespace Obberel.DI
             }
         }
 
+        /// <summary>
+        /// Set since the row was read or saved: Update writes only such fields, so a copy of the row that changed
+        /// other fields (a contract line's balance written through another copy) is not overwritten.
+        /// </summary>
+        internal bool Changed { get; set; }
+
+        /// <summary>
+        /// A value read from the database, held as the field's declared number type (a Decimal field read from an
+        /// integer column holds a decimal).
+        /// </summary>
         internal void SetLoadedValue(object value)
         {
             _value = value is DBNull ? null : value;
+            if (IsNumber(_value) && IsNumber(GetDbType()))
+                _value = ConvertTo(_value, GetDbType());
         }
+
+        private static bool IsNumber(object value) => value != null && !(value is Enum) && IsNumber(value.GetType());
+
+        private static bool IsNumber(Type type) => type == typeof(int) || type == typeof(short) || type == typeof(long) || type == typeof(decimal)
+                                                   || type == typeof(double) || type == typeof(float) || type == typeof(byte);
 
         public bool IsNull => Value == null;
 

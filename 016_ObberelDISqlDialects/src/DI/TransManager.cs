@@ -47,6 +47,16 @@ namespace Obberel.DI
             _completed = true;
         }
 
+        private readonly System.Collections.Generic.List<Action> _undo = new System.Collections.Generic.List<Action>();
+
+        /// <summary>
+        /// Runs the action if the transaction this one is or joins rolls back (a row saved in it takes back its key and state).
+        /// </summary>
+        public void OnRollback(Action undo)
+        {
+            (_root ?? this)._undo.Add(undo);
+        }
+
         public void Dispose()
         {
             if (_disposed)
@@ -66,7 +76,11 @@ namespace Obberel.DI
                 if (_completed && !_aborted)
                     Transaction.Commit();
                 else
+                {
                     Transaction.Rollback();
+                    for (var i = _undo.Count - 1; i >= 0; i--)
+                        _undo[i]();
+                }
             }
             finally
             {

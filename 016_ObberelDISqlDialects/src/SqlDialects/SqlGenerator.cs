@@ -99,7 +99,7 @@ namespace Obberel.DI.SqlDialects
             var joinWhere = new List<string>();
             AppendJoins(queries, query, sql, parameters, joinWhere);
 
-            // The query's own conditions, then each group joined to them by its Relationship.
+            // The query's own conditions, then each group as one parenthesised condition joined to them by AND.
             var where = new StringBuilder(Where(queries, query, query.Where, parameters) ?? string.Empty);
             foreach (var group in query.Wheres)
             {
@@ -107,7 +107,7 @@ namespace Obberel.DI.SqlDialects
                 if (groupSql == null)
                     continue;
                 if (where.Length > 0)
-                    where.Append(group.Relationship == eRelationship.Or ? " OR " : " AND ");
+                    where.Append(" AND ");
                 where.Append(groupSql);
             }
 
@@ -259,8 +259,9 @@ namespace Obberel.DI.SqlDialects
             for (var i = 0; i < where.Count; i++)
             {
                 var param = where[i];
+                // a group whose Relationship is Or joins all its conditions by OR (a search on several columns)
                 if (i > 0)
-                    sql.Append(param.Relationship == eRelationship.Or ? " OR " : param.Relationship == eRelationship.Not ? " AND NOT " : " AND ");
+                    sql.Append(param.Relationship == eRelationship.Or || where.Relationship == eRelationship.Or ? " OR " : param.Relationship == eRelationship.Not ? " AND NOT " : " AND ");
                 sql.Append(Condition(queries, query, param, parameters));
             }
 
@@ -332,7 +333,8 @@ namespace Obberel.DI.SqlDialects
         {
             var parameters = new List<TableAdapterField>();
             var fields = table.TableFields.Where(f => !f.AutoIncrement && !f.ReadOnly).ToList();
-            var values = fields.Select(f => AddParameter(parameters, f, f.Value)).ToList();
+            // an integer field never set is written as its default, 0 (a typed contract line's SourceId), not NULL
+            var values = fields.Select(f => AddParameter(parameters, f, f.Value ?? (IsInteger(f.DbType) ? (object)0 : null))).ToList();
             var sql = $"INSERT INTO {TableName(table)} ({string.Join(", ", fields.Select(f => Quote(f.Name)))}) VALUES ({string.Join(", ", values)})";
             return Tuple.Create(sql, parameters);
         }
@@ -340,8 +342,11 @@ namespace Obberel.DI.SqlDialects
         public Tuple<string, List<TableAdapterField>> GetUpdateStatment(TableAdapter table)
         {
             var parameters = new List<TableAdapterField>();
-            var sets = table.TableFields.Where(f => !f.IsKey && !f.AutoIncrement && !f.ReadOnly)
+            // only the fields changed since the row was read or saved; with none, the key is set to itself
+            var sets = table.TableFields.Where(f => !f.IsKey && !f.AutoIncrement && !f.ReadOnly && f.Changed)
                 .Select(f => Quote(f.Name) + " = " + AddParameter(parameters, f, f.Value)).ToList();
+            if (sets.Count == 0)
+                sets.AddRange(table.KeyFields.Select(k => Quote(k.Name) + " = " + Quote(k.Name)));
             var sql = $"UPDATE {TableName(table)} SET {string.Join(", ", sets)} WHERE {KeyWhere(table, parameters)}";
             return Tuple.Create(sql, parameters);
         }
@@ -352,6 +357,8 @@ namespace Obberel.DI.SqlDialects
             var sql = $"DELETE FROM {TableName(table)} WHERE {KeyWhere(table, parameters)}";
             return Tuple.Create(sql, parameters);
         }
+
+        private static bool IsInteger(DbType dbType) => dbType == DbType.Int16 || dbType == DbType.Int32 || dbType == DbType.Int64;
 
         private string KeyWhere(TableAdapter table, List<TableAdapterField> parameters)
         {
