@@ -102,9 +102,20 @@ namespace Obberel.UI
         }
 
         /// <summary>The valid value chosen, or null.</summary>
-        public ValidValue Selected => ValidValues.FirstOrDefault(v => Equals(v.Value, EditValue) || Convert.ToString(v.Value) == Convert.ToString(EditValue) && EditValue != null);
+        public ValidValue Selected => EditValue == null ? null : ValidValues.FirstOrDefault(v => SameValue(v.Value, EditValue));
 
-        protected override object ItemValue(object item) => item is ValidValue valid ? valid.Value : item;
+        /// <summary>An item given that is no ValidValue (SelectedItem) is a valid value's value or its description.</summary>
+        protected override object ItemValue(object item) => item is ValidValue valid ? valid.Value
+            : (ValidValues.FirstOrDefault(v => SameValue(v.Value, item)) ?? ValidValues.FirstOrDefault(v => item != null && v.Description == Convert.ToString(item)))?.Value ?? item;
+
+        /// <summary>Values alike: equal or of the same text, an enum counting as its number.</summary>
+        private static bool SameValue(object a, object b)
+        {
+            if (a == null || b == null) return Equals(a, b);
+            if (a is Enum) a = Convert.ToInt64(a);
+            if (b is Enum) b = Convert.ToInt64(b);
+            return Equals(a, b) || Convert.ToString(a) == Convert.ToString(b);
+        }
 
         protected override string GetText()
         {
@@ -131,8 +142,7 @@ namespace Obberel.UI
                     EditValue = ValidValues.FirstOrDefault(v => v.Description == Convert.ToString(value))?.Value;
                     break;
                 default:
-                    if (value is Enum) value = Convert.ToInt32(value);
-                    var valid = ValidValues.FirstOrDefault(v => Equals(v.Value, value) || Convert.ToString(v.Value) == Convert.ToString(value));
+                    var valid = ValidValues.FirstOrDefault(v => SameValue(v.Value, value));
                     EditValue = valid != null ? valid.Value : value;
                     break;
             }
