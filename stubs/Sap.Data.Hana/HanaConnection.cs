@@ -26,6 +26,8 @@ namespace Sap.Data.Hana
         {
             // HANA takes DateTime values of any kind for TIMESTAMP columns.
             AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
+            // HANA keeps DateTime.MinValue as 0001-01-01, not as PostgreSQL's -infinity.
+            AppContext.SetSwitch("Npgsql.DisableDateTimeInfinityConversions", true);
         }
 
         public HanaConnection() { }

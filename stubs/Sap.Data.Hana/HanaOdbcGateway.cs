@@ -99,8 +99,9 @@ namespace Sap.Data.Hana
         public static string Rewrite(string sql)
         {
             var start = sql.TrimStart().ToUpperInvariant();
-            // Inside a transaction the driver sends its BEGIN in front of the statement, in one message.
-            if (start.StartsWith("BEGIN;"))
+            // Inside a transaction the driver sends its BEGIN (or its RELEASE x;SAVEPOINT x; of the statement before) in
+            // front of the statement, in one message.
+            if ((start.StartsWith("BEGIN;") || start.StartsWith("RELEASE ") || start.StartsWith("SAVEPOINT ")) && sql.IndexOf(';') >= 0)
             {
                 var end = sql.IndexOf(';') + 1;
                 return sql.Substring(0, end) + Rewrite(sql.Substring(end));

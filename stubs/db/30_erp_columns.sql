@@ -172,3 +172,40 @@ END $$;
 DO $$ BEGIN
   IF to_regclass('"OSRN"') IS NOT NULL THEN ALTER TABLE "OSRN" ADD COLUMN IF NOT EXISTS "Status" INTEGER DEFAULT 0; END IF;
 END $$;
+
+-- Projects' change stamps (018's Project reads them), product trees' name, items' lead time in days, contact persons'
+-- middle name
+ALTER TABLE "OPRJ" ADD COLUMN IF NOT EXISTS "UpdateDate" TIMESTAMP, ADD COLUMN IF NOT EXISTS "DataSource" CHAR(1) DEFAULT 'I',
+  ADD COLUMN IF NOT EXISTS "UserSign" SMALLINT;
+UPDATE "OPRJ" SET "UserSign" = 1 WHERE "UserSign" IS NULL AND "PrjCode" IN ('PRJ01', 'PRJ02');
+ALTER TABLE "OITT" ADD COLUMN IF NOT EXISTS "Name" VARCHAR(100);
+ALTER TABLE "OITM" ADD COLUMN IF NOT EXISTS "LeadTime" INTEGER;
+ALTER TABLE "OCPR" ADD COLUMN IF NOT EXISTS "MiddleName" VARCHAR(50);
+
+-- A partner's tax ids: its own row in CRD7 (no address, AddrType 'S'), CNPJ in TaxId0 (CPF in TaxId4), as the ERP keeps
+-- them; one per seeded partner
+INSERT INTO "CRD7" ("CardCode", "Address", "AddrType", "TaxId0")
+  SELECT "CardCode", '', 'S', "LicTradNum" FROM "OCRD" P WHERE "CardCode" IN ('C0001', 'C0002', 'F0001', 'F0002')
+    AND NOT EXISTS (SELECT 1 FROM "CRD7" T WHERE T."CardCode" = P."CardCode" AND T."Address" = '');
+
+-- Payment terms' volume discount, interest on arrears and price list
+ALTER TABLE "OCTG" ADD COLUMN IF NOT EXISTS "VolumDscnt" DECIMAL(19,6) DEFAULT 0, ADD COLUMN IF NOT EXISTS "LatePyChrg" DECIMAL(19,6) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS "ListNum" SMALLINT DEFAULT 1;
+
+-- Project budgets (OBGS) and their distribution rules by dimension (BGT2); one for PRJ01 on dimension 1's two rules
+CREATE TABLE IF NOT EXISTS "OBGS" ("AbsId" INTEGER PRIMARY KEY, "Name" VARCHAR(100), "PrjCode" VARCHAR(20), "FinancYear" TIMESTAMP,
+  "UserSign" SMALLINT, "CreateDate" TIMESTAMP);
+CREATE TABLE IF NOT EXISTS "BGT2" ("Instance" INTEGER, "LineNum" INTEGER, "DimCode" INTEGER, "OcrCode" VARCHAR(8), "Amount" DECIMAL(19,6) DEFAULT 0,
+  PRIMARY KEY ("Instance", "LineNum"));
+INSERT INTO "OBGS" VALUES (1, 'Orcamento Edificio Central', 'PRJ01', DATE '2026-01-01', 1, DATE '2026-01-01') ON CONFLICT DO NOTHING;
+INSERT INTO "BGT2" VALUES (1, 0, 1, 'ADM', 10000), (1, 1, 1, 'OBRA', 50000) ON CONFLICT DO NOTHING;
+
+-- Documents' tax id of the partner (VATRegNum) and subtype ('--' none); in every document table alike, so drafts and
+-- documents keep the same columns in the same order
+DO $$
+DECLARE k text;
+BEGIN
+  FOREACH k IN ARRAY ARRAY['DRF','INV','POR','PCH','RDR','PRQ','PQT','QUT','DPI','DPO','DLN','RDN','RIN','RPC','PDN','RPD','IGN','IGE','CSI','CSV','CPI','CPV','RRR','PRR'] LOOP
+    EXECUTE format('ALTER TABLE %I ADD COLUMN IF NOT EXISTS "VATRegNum" VARCHAR(32), ADD COLUMN IF NOT EXISTS "DocSubType" VARCHAR(2) DEFAULT ''--''', 'O' || k);
+  END LOOP;
+END $$;
