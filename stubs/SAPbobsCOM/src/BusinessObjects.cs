@@ -156,7 +156,7 @@ namespace SAPbobsCOM
             var sets = Values.Where(v => columns.ContainsKey(v.Key) && !string.Equals(v.Key, Table.Key, StringComparison.OrdinalIgnoreCase)).ToList();
             if (sets.Count > 0)
                 Company.Execute($"UPDATE {Data.Quote(Table.Table)} SET {string.Join(", ", sets.Select(s => Data.Quote(columns[s.Key]) + " = ?"))} WHERE {KeyWhere()}",
-                    sets.Select(s => Data.ToDb(s.Value)).Concat(KeyArgs()).ToArray());
+                    sets.Select(s => Company.ToColumn(Table.Table, columns[s.Key], s.Value)).Concat(KeyArgs()).ToArray());
             if (Lines != null) WriteLines(true);
         }
 
@@ -189,7 +189,7 @@ namespace SAPbobsCOM
                     var sets = line.Where(v => columns.ContainsKey(v.Key) && v.Key != Table.Key && v.Key != Table.LineKey).ToList();
                     if (sets.Count > 0)
                         Company.Execute($"UPDATE {Data.Quote(Table.LinesTable)} SET {string.Join(", ", sets.Select(s => Data.Quote(columns[s.Key]) + " = ?"))} WHERE {Data.Quote(Table.Key)} = ? AND {Data.Quote(Table.LineKey)} = ?",
-                            sets.Select(s => Data.ToDb(s.Value)).Concat(new[] { line[Table.Key], line[Table.LineKey] }).ToArray());
+                            sets.Select(s => Company.ToColumn(Table.LinesTable, columns[s.Key], s.Value)).Concat(new[] { line[Table.Key], line[Table.LineKey] }).ToArray());
                 }
                 else Insert(Table.LinesTable, line);
             }
@@ -206,9 +206,10 @@ namespace SAPbobsCOM
         {
             var columns = Company.Columns(table);
             if (columns.Count == 0) throw new InvalidOperationException($"Table {table} does not exist in the company database");
-            var row = values.Where(v => columns.ContainsKey(v.Key) && v.Value != null).ToList();
-            Company.Execute($"INSERT INTO {Data.Quote(table)} ({string.Join(", ", row.Select(r => Data.Quote(columns[r.Key])))}) VALUES ({string.Join(", ", row.Select(r => "?"))})",
-                row.Select(r => Data.ToDb(r.Value)).ToArray());
+            var row = values.Where(v => columns.ContainsKey(v.Key)).Select(v => new KeyValuePair<string, object>(columns[v.Key], Company.ToColumn(table, columns[v.Key], v.Value)))
+                .Where(v => v.Value != null).ToList();
+            Company.Execute($"INSERT INTO {Data.Quote(table)} ({string.Join(", ", row.Select(r => Data.Quote(r.Key)))}) VALUES ({string.Join(", ", row.Select(r => "?"))})",
+                row.Select(r => r.Value).ToArray());
         }
 
         /// <summary>The object in the DI API's XML form: one section for the header, one for the lines.</summary>
@@ -285,8 +286,12 @@ namespace SAPbobsCOM
                 if (!Values.ContainsKey(date) || Values[date] == null || Data.To(Values[date], typeof(DateTime)).Equals(default(DateTime))) Values[date] = today;
             if (!Values.ContainsKey("CardName") && Values.TryGetValue("CardCode", out var card) && card != null)
                 Values["CardName"] = Company.Scalar("SELECT \"CardName\" FROM \"OCRD\" WHERE \"CardCode\" = ?", card);
+            if (Empty(Values, "GroupNum") && !Empty(Values, "CardCode"))
+                Values["GroupNum"] = Company.Scalar("SELECT \"GroupNum\" FROM \"OCRD\" WHERE \"CardCode\" = ?", Values["CardCode"]);
             foreach (var line in Lines.Filled)
             {
+                FromBaseLine(line);
+                ItemUnit(line);
                 var quantity = Number(line, "Quantity", 1);
                 var price = line.ContainsKey("Price") ? Number(line, "Price", 0)
                     : !line.ContainsKey("PriceBefDi") && line.ContainsKey("LineTotal") ? Number(line, "LineTotal", 0) / quantity
@@ -346,6 +351,135 @@ namespace SAPbobsCOM
             base.Add();
             if (CancelsDocEntry != null)
                 Company.Execute($"UPDATE {Data.Quote(Table.Table)} SET \"CANCELED\" = 'Y', \"DocStatus\" = 'C' WHERE \"DocEntry\" = ?", CancelsDocEntry);
+            if (_type == BoObjectTypes.oDrafts) return;
+            for (var i = 0; i < Lines.Rows.Count; i++)
+                if (Lines.Rows[i].Count > 0)
+                {
+                    if (Lines.ChildSets[i].TryGetValue("SerialNumbers", out var serials) && serials is LineSet set && set.Filled.Any()) AddSerials(Lines.Rows[i], set);
+                    if (CancelsDocEntry == null) DrawBaseLine(Lines.Rows[i]);
+                }
+        }
+
+        /// <summary>Line fields the ERP carries over from the base document's line when the target line leaves them out.</summary>
+        private static readonly string[] Carried = { "ItemCode", "Dscription", "Usage", "UomEntry", "UomCode", "unitMsr", "NumPerMsr", "WhsCode", "Project",
+            "TaxCode", "CFOPCode", "CSTCode", "OcrCode", "OcrCode2", "OcrCode3", "OcrCode4", "OcrCode5" };
+
+        /// <summary>Documents that count in purchase units (the rest, in sales units).</summary>
+        private static readonly string[] Purchasing = { "18", "19", "20", "21", "22", "163", "164", "204", "234000032", "540000006", "1470000113" };
+
+        private static bool Empty(Dictionary<string, object> row, string name)
+            => !row.TryGetValue(name, out var v) || v == null || v is string s && s.Length == 0;
+
+        /// <summary>The base document's line a line is based on (BaseType, BaseEntry, BaseLine), or null.</summary>
+        private static string BaseTable(Dictionary<string, object> line)
+            => Empty(line, "BaseEntry") || Empty(line, "BaseType") || Convert.ToInt32(line["BaseEntry"]) <= 0
+               || !ObjectTable.DocumentPrefixes.TryGetValue((BoObjectTypes)Convert.ToInt32(line["BaseType"]), out var prefix) ? null : prefix;
+
+        private void FromBaseLine(Dictionary<string, object> line)
+        {
+            var prefix = BaseTable(line);
+            if (prefix == null) return;
+            var baseLine = Rows($"SELECT * FROM {Data.Quote(prefix + "1")} WHERE \"DocEntry\" = ? AND \"LineNum\" = ?",
+                Convert.ToInt32(line["BaseEntry"]), Empty(line, "BaseLine") ? 0 : Convert.ToInt32(line["BaseLine"])).FirstOrDefault();
+            if (baseLine == null) return;
+            foreach (var pair in baseLine)
+                if ((Carried.Contains(pair.Key) || pair.Key.StartsWith("U_", StringComparison.Ordinal)) && Empty(line, pair.Key)) line[pair.Key] = pair.Value;
+            if (Empty(line, "Quantity")) line["Quantity"] = baseLine["OpenQty"];
+            if (Empty(line, "Price") && Empty(line, "PriceBefDi") && Empty(line, "LineTotal"))
+                foreach (var name in new[] { "Price", "PriceBefDi", "DiscPrcnt" }) line[name] = baseLine[name];
+        }
+
+        /// <summary>A line with an item and no unit counts in the item's purchase or sales unit (a manual unit: the item's unit text).</summary>
+        private void ItemUnit(Dictionary<string, object> line)
+        {
+            if (Empty(line, "ItemCode") || !Empty(line, "UomCode")) return;
+            var purchase = Purchasing.Contains(Convert.ToString(Values["ObjType"], CultureInfo.InvariantCulture));
+            var item = Rows($"SELECT \"UgpEntry\", {(purchase ? "\"PUoMEntry\", \"BuyUnitMsr\"" : "\"SUoMEntry\", \"SalUnitMsr\"")} FROM \"OITM\" WHERE \"ItemCode\" = ?",
+                line["ItemCode"]).FirstOrDefault();
+            if (item == null) return;
+            var entry = !Empty(line, "UomEntry") && Convert.ToInt32(line["UomEntry"]) != 0 ? line["UomEntry"] : item[purchase ? "PUoMEntry" : "SUoMEntry"];
+            var unit = Empty(item, "UgpEntry") || Convert.ToInt32(item["UgpEntry"]) == -1 || entry == null ? null
+                : Rows("SELECT \"UomCode\", \"UomName\" FROM \"OUOM\" WHERE \"UomEntry\" = ?", Convert.ToInt32(entry)).FirstOrDefault();
+            line["UomEntry"] = unit == null ? -1 : Convert.ToInt32(entry);
+            line["UomCode"] = unit == null ? "Manual" : unit["UomCode"];
+            if (Empty(line, "unitMsr")) line["unitMsr"] = unit == null ? item[purchase ? "BuyUnitMsr" : "SalUnitMsr"] : unit["UomName"];
+        }
+
+        /// <summary>The line's open quantity drawn from its base line; a base line drawn in full is closed, and its document with its last line.</summary>
+        private void DrawBaseLine(Dictionary<string, object> line)
+        {
+            var prefix = BaseTable(line);
+            if (prefix == null) return;
+            var entry = Convert.ToInt32(line["BaseEntry"]);
+            Company.Execute($"UPDATE {Data.Quote(prefix + "1")} SET \"OpenQty\" = GREATEST(\"OpenQty\" - ?, 0), \"TargetType\" = ?, \"TrgetEntry\" = ?,"
+                + " \"LineStatus\" = CASE WHEN \"OpenQty\" - ? <= 0 THEN 'C' ELSE \"LineStatus\" END WHERE \"DocEntry\" = ? AND \"LineNum\" = ?",
+                Number(line, "Quantity", 0), Convert.ToInt32(Table.ObjectCode), Values["DocEntry"], Number(line, "Quantity", 0), entry,
+                Empty(line, "BaseLine") ? 0 : Convert.ToInt32(line["BaseLine"]));
+            Company.Execute($"UPDATE {Data.Quote("O" + prefix)} SET \"DocStatus\" = 'C' WHERE \"DocEntry\" = ?"
+                + $" AND NOT EXISTS (SELECT 1 FROM {Data.Quote(prefix + "1")} WHERE \"DocEntry\" = ? AND \"LineStatus\" = 'O')", entry, entry);
+        }
+
+        /// <summary>Documents that take serials out of stock, and those that bring them in (the others only name them).</summary>
+        private static readonly string[] StockOut = { "13", "15", "21", "19", "60" }, StockIn = { "14", "16", "18", "20", "59" };
+
+        /// <summary>
+        /// The serial numbers of a line, kept as the ERP keeps them: the line's item transaction (OITL) with one row per serial
+        /// (ITL1) pointing at the serial's master data (OSRN, made for a new serial number); the warehouse's quantity of each
+        /// serial (OSRQ) follows the documents that move stock.
+        /// </summary>
+        private void AddSerials(Dictionary<string, object> line, LineSet serials)
+        {
+            var objType = Convert.ToInt32(Table.ObjectCode);
+            var sign = StockOut.Contains(Table.ObjectCode) ? -1 : StockIn.Contains(Table.ObjectCode) ? 1 : 0;
+            var logEntry = Convert.ToInt32(Company.Scalar("SELECT COALESCE(MAX(\"LogEntry\"), 0) + 1 FROM \"OITL\""));
+            Company.Execute("INSERT INTO \"OITL\" (\"LogEntry\", \"ItemCode\", \"DocEntry\", \"DocLine\", \"DocType\", \"DocQty\", \"ApplyEntry\", \"ApplyLine\","
+                + " \"ApplyType\", \"BaseType\", \"BaseEntry\", \"BaseLine\", \"LocCode\", \"StockEff\", \"CardCode\", \"CardName\") VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                logEntry, line["ItemCode"], Values["DocEntry"], line["LineNum"], objType, serials.Filled.Count() * (sign == 0 ? 1 : sign), Values["DocEntry"],
+                line["LineNum"], objType, Empty(line, "BaseType") ? -1 : Convert.ToInt32(line["BaseType"]), Empty(line, "BaseEntry") ? null : line["BaseEntry"],
+                Empty(line, "BaseLine") ? null : line["BaseLine"], Empty(line, "WhsCode") ? null : line["WhsCode"], (short)(sign == 0 ? 0 : 1),
+                Values.TryGetValue("CardCode", out var card) ? card : null, Values.TryGetValue("CardName", out var name) ? name : null);
+            foreach (var serial in serials.Filled)
+            {
+                var sysNumber = Empty(serial, "SystemSerialNumber") ? 0 : Convert.ToInt32(serial["SystemSerialNumber"]);
+                var dist = serial.TryGetValue("InternalSerialNumber", out var text) ? Convert.ToString(text) : null;
+                var master = Rows("SELECT \"SysNumber\", \"AbsEntry\" FROM \"OSRN\" WHERE \"ItemCode\" = ? AND " + (sysNumber > 0 ? "\"SysNumber\" = ?" : "\"DistNumber\" = ?"),
+                    line["ItemCode"], sysNumber > 0 ? (object)sysNumber : dist).FirstOrDefault();
+                if (master == null)
+                {
+                    master = new Dictionary<string, object>
+                    {
+                        ["SysNumber"] = Convert.ToInt32(Company.Scalar("SELECT COALESCE(MAX(\"SysNumber\"), 0) + 1 FROM \"OSRN\" WHERE \"ItemCode\" = ?", line["ItemCode"])),
+                        ["AbsEntry"] = Convert.ToInt32(Company.Scalar("SELECT COALESCE(MAX(\"AbsEntry\"), 0) + 1 FROM \"OSRN\"")),
+                    };
+                    Company.Execute("INSERT INTO \"OSRN\" (\"ItemCode\", \"SysNumber\", \"DistNumber\", \"AbsEntry\") VALUES (?, ?, ?, ?)",
+                        line["ItemCode"], master["SysNumber"], dist, master["AbsEntry"]);
+                }
+                Company.Execute("INSERT INTO \"ITL1\" (\"LogEntry\", \"ItemCode\", \"SysNumber\", \"Quantity\", \"MdAbsEntry\") VALUES (?, ?, ?, ?, ?)",
+                    logEntry, line["ItemCode"], master["SysNumber"], sign == 0 ? 1 : sign, master["AbsEntry"]);
+                if (sign == 0 || Empty(line, "WhsCode")) continue;
+                if (Company.Execute("UPDATE \"OSRQ\" SET \"Quantity\" = \"Quantity\" + ? WHERE \"ItemCode\" = ? AND \"SysNumber\" = ? AND \"WhsCode\" = ?",
+                        sign, line["ItemCode"], master["SysNumber"], line["WhsCode"]) == 0)
+                    Company.Execute("INSERT INTO \"OSRQ\" (\"AbsEntry\", \"ItemCode\", \"SysNumber\", \"WhsCode\", \"Quantity\") VALUES (?, ?, ?, ?, ?)",
+                        Convert.ToInt32(Company.Scalar("SELECT COALESCE(MAX(\"AbsEntry\"), 0) + 1 FROM \"OSRQ\"")), line["ItemCode"], master["SysNumber"], line["WhsCode"], Math.Max(sign, 0));
+            }
+        }
+
+        internal override bool Read(object[] keys)
+        {
+            if (!base.Read(keys) || _type == BoObjectTypes.oDrafts) return Loaded;
+            for (var i = 0; i < Lines.Rows.Count; i++)
+            {
+                if (Lines.Rows[i].Count == 0) continue;
+                var serials = Rows("SELECT N.\"DistNumber\" AS \"InternalSerialNumber\", N.\"SysNumber\" AS \"SystemSerialNumber\" FROM \"OITL\" L"
+                    + " JOIN \"ITL1\" I ON I.\"LogEntry\" = L.\"LogEntry\" JOIN \"OSRN\" N ON N.\"ItemCode\" = I.\"ItemCode\" AND N.\"SysNumber\" = I.\"SysNumber\""
+                    + " WHERE L.\"DocType\" = ? AND L.\"DocEntry\" = ? AND L.\"DocLine\" = ? ORDER BY N.\"SysNumber\"",
+                    Convert.ToInt32(Table.ObjectCode), Values["DocEntry"], Lines.Rows[i]["LineNum"]);
+                if (serials.Count == 0) continue;
+                var set = new LineSet(Company);
+                set.Load(serials);
+                Lines.ChildSets[i]["SerialNumbers"] = set;
+            }
+            return Loaded;
         }
 
         /// <summary>A draft becomes the document of the kind it stands for; the draft is closed.</summary>

@@ -62,6 +62,7 @@ namespace SAPbobsCOM
         private string _newObjectType = string.Empty;
         private bool _loginContext;
         private readonly Dictionary<string, Dictionary<string, string>> _columns = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, HashSet<string>> _typed = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
 
         public string Server { get; set; } = string.Empty;
         public string CompanyDB { get; set; } = string.Empty;
@@ -265,9 +266,23 @@ namespace SAPbobsCOM
         {
             if (_columns.TryGetValue(table, out var columns)) return columns;
             columns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            using (var reader = Reader("SELECT \"COLUMN_NAME\" FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\" = CURRENT_SCHEMA AND \"TABLE_NAME\" = ?", table))
-                while (reader.Read()) columns[reader.GetString(0)] = reader.GetString(0);
+            var typed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            using (var reader = Reader("SELECT \"COLUMN_NAME\", \"DATA_TYPE_NAME\" FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\" = CURRENT_SCHEMA AND \"TABLE_NAME\" = ?", table))
+                while (reader.Read())
+                {
+                    columns[reader.GetString(0)] = reader.GetString(0);
+                    if (!reader.GetString(1).Contains("CHAR") && reader.GetString(1) != "CLOB") typed.Add(reader.GetString(0));
+                }
+            _typed[table] = typed;
             return _columns[table] = columns;
+        }
+
+        /// <summary>A value as a column keeps it: an empty text in a number or date column is no value, as the ERP stores it.</summary>
+        internal object ToColumn(string table, string column, object value)
+        {
+            value = Data.ToDb(value);
+            Columns(table);
+            return value is string s && s.Length == 0 && _typed[table].Contains(column) ? null : value;
         }
 
         internal void ForgetColumns(string table) => _columns.Remove(table);
