@@ -412,6 +412,18 @@ namespace ServiceLayerStandIn
             if (!values.ContainsKey("Currency") && header.TryGetValue("DocCur", out var currency)) values["Currency"] = currency;
             if (!values.ContainsKey("Dscription") && values.TryGetValue("ItemCode", out var item))
                 values["Dscription"] = Scalar(connection, transaction, "SELECT \"ItemName\" FROM \"OITM\" WHERE \"ItemCode\" = ?", item);
+            // a line with an item and no unit counts in the item's purchase or sales unit, as the ERP fills it
+            if (values.TryGetValue("ItemCode", out item) && item != null && (!values.TryGetValue("UomCode", out var uom) || uom == null))
+            {
+                var purchase = Purchasing.Contains(objType);
+                var unit = Rows(connection, transaction, "SELECT U.\"UomEntry\", U.\"UomCode\", U.\"UomName\" FROM \"OITM\" I JOIN \"OUOM\" U ON U.\"UomEntry\" = "
+                    + (purchase ? "I.\"PUoMEntry\"" : "I.\"SUoMEntry\"") + " WHERE I.\"ItemCode\" = ? AND I.\"UgpEntry\" <> -1", item).FirstOrDefault()
+                    ?? new Dictionary<string, object> { ["UomEntry"] = -1, ["UomCode"] = "Manual", ["UomName"] = Scalar(connection, transaction,
+                        $"SELECT \"{(purchase ? "BuyUnitMsr" : "SalUnitMsr")}\" FROM \"OITM\" WHERE \"ItemCode\" = ?", item) };
+                values["UomEntry"] = unit["UomEntry"];
+                values["UomCode"] = unit["UomCode"];
+                if (!values.ContainsKey("unitMsr") || values["unitMsr"] == null) values["unitMsr"] = unit["UomName"];
+            }
             Insert(connection, transaction, entity.Lines, values);
         }
 
@@ -446,6 +458,8 @@ namespace ServiceLayerStandIn
                 values["DocNum"] = values.ContainsKey("DocNum") ? values["DocNum"] : Convert.ToInt32(Scalar(connection, transaction, $"SELECT COALESCE(MAX(\"DocNum\"), 0) + 1 FROM \"{target.Table}\" WHERE \"ObjType\" = ?", entity.ObjType));
                 values["ObjType"] = entity.ObjType;
                 if (!values.ContainsKey("CardName")) values["CardName"] = cardName;
+                if (!values.ContainsKey("GroupNum") || values["GroupNum"] == null)
+                    values["GroupNum"] = Scalar(connection, transaction, "SELECT \"GroupNum\" FROM \"OCRD\" WHERE \"CardCode\" = ?", cardCode);
                 if (!values.ContainsKey("DocDate")) values["DocDate"] = now.Date;
                 if (!values.ContainsKey("DocDueDate")) values["DocDueDate"] = values["DocDate"];
                 if (!values.ContainsKey("TaxDate")) values["TaxDate"] = values["DocDate"];
@@ -462,6 +476,7 @@ namespace ServiceLayerStandIn
                 if (!values.ContainsKey("DocTotal"))
                     values["DocTotal"] = Convert.ToDecimal(Scalar(connection, transaction, $"SELECT COALESCE(SUM(\"LineTotal\"), 0) FROM \"{target.Lines}\" WHERE \"DocEntry\" = ?", docEntry)) * (1 - Number(values, "DiscPrcnt") / 100);
                 Insert(connection, transaction, target.Table, values);
+                if (target == entity) DrawBaseLines(connection, transaction, entity, docEntry);
 
                 foreach (var request in approvalRequests)
                 {
@@ -478,6 +493,29 @@ namespace ServiceLayerStandIn
             }
 
             return Get(target, docEntry.ToString(CultureInfo.InvariantCulture), new Dictionary<string, string>());
+        }
+
+        /// <summary>Documents that count in purchase units (the rest, in sales units).</summary>
+        private static readonly string[] Purchasing = { "18", "19", "20", "21", "22", "204", "540000006", "1470000113" };
+
+        /// <summary>
+        /// The document's lines draw the open quantity of the lines they are based on; a base line drawn in full is closed,
+        /// and its document with its last open line, as the ERP does.
+        /// </summary>
+        private static void DrawBaseLines(IDbConnection connection, IDbTransaction transaction, Entity entity, int docEntry)
+        {
+            foreach (var line in Rows(connection, transaction, $"SELECT \"BaseType\", \"BaseEntry\", \"BaseLine\", \"Quantity\" FROM \"{entity.Lines}\" WHERE \"DocEntry\" = ? AND \"BaseEntry\" > 0", docEntry))
+            {
+                var source = Entities.Values.FirstOrDefault(e => e.Lines != null && e.ObjType == Convert.ToString(line["BaseType"], CultureInfo.InvariantCulture));
+                if (source == null) continue;
+                using (var command = Command(connection, transaction, $"UPDATE \"{source.Lines}\" SET \"OpenQty\" = GREATEST(\"OpenQty\" - ?, 0), \"TargetType\" = ?, \"TrgetEntry\" = ?,"
+                    + " \"LineStatus\" = CASE WHEN \"OpenQty\" - ? <= 0 THEN 'C' ELSE \"LineStatus\" END WHERE \"DocEntry\" = ? AND \"LineNum\" = ?",
+                    line["Quantity"], Convert.ToInt32(entity.ObjType), docEntry, line["Quantity"], line["BaseEntry"], line["BaseLine"] ?? 0))
+                    command.ExecuteNonQuery();
+                using (var command = Command(connection, transaction, $"UPDATE \"{source.Table}\" SET \"DocStatus\" = 'C' WHERE \"DocEntry\" = ?"
+                    + $" AND NOT EXISTS (SELECT 1 FROM \"{source.Lines}\" WHERE \"DocEntry\" = ? AND \"LineStatus\" = 'O')", line["BaseEntry"], line["BaseEntry"]))
+                    command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>
