@@ -209,7 +209,8 @@ namespace ContractOne.UI.Billings
             if (!view.Equals(viewLine))
                 return;
 
-            if (!NotChangeSelect)
+            // An empty line grid (its selection cleared) has no focused line to mark.
+            if (!NotChangeSelect && view.IsDataRow(view.FocusedRowHandle))
             {
                 bool selected = view.IsRowSelected(view.FocusedRowHandle);
                 BillingCalculation billCalc = view.GetSelected<BillingCalculation>();

@@ -682,8 +682,9 @@ namespace ContractOne.UI.Measurements
                 {
                     if (FormMode == BoFormMode.fm_ADD_MODE)
                     {
-                        // a new measurement goes to approval (or stays preliminary with no total), as the other creators set it
-                        if (currMeasurement.StatusEnum == MeasurementStatusEnum.None) currMeasurement.SetPendingOrPreliminaryInvoice();
+                        // a new measurement goes to approval (or stays preliminary with no total), as the other creators set it;
+                        // chosen again at each OK, as a refused OK's choice is no longer right
+                        if (currMeasurement.StatusEnum == MeasurementStatusEnum.None || currMeasurement.IsPendingApproval() || currMeasurement.IsPendingPreliminaryMeasurment()) currMeasurement.SetPendingOrPreliminaryInvoice();
                         _measurementService.AddMeasurement(currMeasurement);
                     }
                     else

@@ -509,8 +509,7 @@ namespace ContractOne.UI.SboForms
         }
         private void CleanProgressBar()
         {
-            if (oProgBar != null)
-                Marshal.ReleaseComObject(oProgBar);
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(oProgBar);
         }
 
         private void SBO_Application_ProgressBarEvent(ref ProgressBarEvent pVal, out bool BubbleEvent)

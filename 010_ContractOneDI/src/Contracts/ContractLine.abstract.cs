@@ -1234,9 +1234,9 @@ namespace ContractOne.DI.Contracts
 
         private void UpdateBalanceLine()
         {
-            // Balances are only recomputed once the record is in modify state. For other states
-            // the stored balances are left as they are.
-            if (IsModifyState())
+            // Balances are recomputed while the record is new or modified. For other states the
+            // stored balances are left as they are.
+            if (IsModifyState() || IsEqualStateRecord(eState.New))
             {
                 if (IsBillingByLineValue())
                 {

@@ -49,8 +49,8 @@ namespace ContractOne.Infra.Linq2Db.Sbo
             return Execute<int>(_loggedCompany.CompanyDb, (db) =>
             {
                 // The field name is a constant spliced into the text; the card code travels as a
-                // parameter.
-                var query = $"SELECT {ReleaseInstallmentFieldName} FROM OCRD WHERE CardCode = @CardCode";
+                // parameter. The names are quoted: the database keeps them in mixed case.
+                var query = $"SELECT \"{ReleaseInstallmentFieldName}\" FROM \"OCRD\" WHERE \"CardCode\" = @CardCode";
                 return db.Query<int>(query, new DataParameter("CardCode", cardCode)).FirstOrDefault();
             });
         }

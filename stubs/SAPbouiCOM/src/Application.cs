@@ -111,6 +111,7 @@ namespace SAPbouiCOM
         {
             var form = Forms.Add((int)formType, formUID);
             form.ObjectKey = objectKey;
+            ClientForms.Build(form, Company);
             Window?.ShowMessage($"{formType} [{objectKey}]", BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_None);
             var before = new ItemEvent { FormUID = form.UniqueID, FormType = form.Type, FormTypeCount = form.TypeCount, EventType = BoEventTypes.et_FORM_LOAD, BeforeAction = true };
             if (!RaiseItemEvent(form.UniqueID, before)) { Forms.Remove(form); return null; }

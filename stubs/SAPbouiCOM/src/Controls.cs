@@ -10,13 +10,13 @@ namespace SAPbouiCOM
 
     internal static class Controls
     {
-        internal static object Create(BoFormItemTypes type, Item item)
+        internal static object Create(BoFormItemTypes type, Item item, List<ValidValue> validValues = null)
         {
             switch (type)
             {
                 case BoFormItemTypes.it_BUTTON: return new Button(item);
                 case BoFormItemTypes.it_MATRIX: return new Matrix(item);
-                case BoFormItemTypes.it_COMBO_BOX: return new ComboBox(item);
+                case BoFormItemTypes.it_COMBO_BOX: return new ComboBox(item, validValues);
                 case BoFormItemTypes.it_CHECK_BOX: return new CheckBox(item);
                 default: return new EditText(item);
             }
@@ -35,10 +35,13 @@ namespace SAPbouiCOM
 
         public Item Item { get; }
 
+        /// <summary>Told after each change of the value (a matrix cell tells its matrix).</summary>
+        internal Action Changed;
+
         public string Value
         {
             get => _value;
-            set => _value = value ?? string.Empty;
+            set { _value = value ?? string.Empty; Changed?.Invoke(); }
         }
 
         public string String
@@ -58,6 +61,7 @@ namespace SAPbouiCOM
                     _value = number.ToString(CultureInfo.InvariantCulture);
                 else
                     _value = value;
+                Changed?.Invoke();
             }
         }
     }
@@ -91,13 +95,17 @@ namespace SAPbouiCOM
         public string Description { get; set; }
     }
 
-    /// <summary>A drop-down list of valid values; Selected is the chosen one.</summary>
+    /// <summary>A drop-down list of valid values; Selected is the chosen one. A matrix column's cells share the column's values.</summary>
     public class ComboBox
     {
-        internal ComboBox(Item item) => Item = item;
+        internal ComboBox(Item item, List<ValidValue> validValues = null)
+        {
+            Item = item;
+            ValidValues = validValues ?? new List<ValidValue>();
+        }
 
         public Item Item { get; }
-        public List<ValidValue> ValidValues { get; } = new List<ValidValue>();
+        public List<ValidValue> ValidValues { get; }
         public ValidValue Selected { get; private set; }
         public string Value => Selected?.Value ?? string.Empty;
 
@@ -136,6 +144,14 @@ namespace SAPbouiCOM
         public Item Item { get; }
         public Columns Columns { get; }
         public int RowCount { get; private set; }
+
+        /// <summary>An entry matrix keeps a blank row at its end: filling the last row adds the next one.</summary>
+        internal bool AddsBlankRow { get; set; }
+
+        internal void OnCellChanged(int rowIndex, EditText cell)
+        {
+            if (AddsBlankRow && rowIndex == RowCount - 1 && cell.Value.Length > 0) AddRow();
+        }
 
         /// <summary>Adds rows after the row given (-1: at the end).</summary>
         public void AddRow(int rowCount = 1, int position = -1)
@@ -198,9 +214,17 @@ namespace SAPbouiCOM
         public string TitleObject { get; set; }
         public Cells Cells { get; }
 
+        /// <summary>The values of the column's combo boxes, shared by all its cells.</summary>
+        public List<ValidValue> ValidValues { get; } = new List<ValidValue>();
+
         internal void InsertCells(int at, int count)
         {
-            for (var i = 0; i < count; i++) _cells.Insert(at, new Cell(Controls.Create(Type, _matrix.Item)));
+            for (var i = 0; i < count; i++)
+            {
+                var cell = new Cell(Controls.Create(Type, _matrix.Item, ValidValues));
+                if (cell.Specific is EditText text) text.Changed = () => _matrix.OnCellChanged(_cells.IndexOf(cell), text);
+                _cells.Insert(at, cell);
+            }
         }
 
         internal void RemoveCell(int index) => _cells.RemoveAt(index);

@@ -42,12 +42,13 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations.Structu
             tbQry.Fields.AddRange(billCalculation.Collumns);
             tbQry.InternalQuery.Add(tbQuery);
 
-            // Lines with no counted measurement in the period are dropped. MSR_QTD must therefore
-            // keep this name in CreateFieldMeasurementQtd, because this filter refers to it by
-            // name only.
+            // Only lines with no counted measurement in the period are listed: releasing a line
+            // makes its measurement, so a line released in the period drops out. MSR_QTD must
+            // therefore keep this name in CreateFieldMeasurementQtd, because this filter refers to
+            // it by name only.
             tbQry.Where.Add(new QueryParam(new TableAdapterField("MSR_QTD", null, DbType.Int32)
             {
-            }, eCondition.Different, decimal.Zero));
+            }, eCondition.Equals, decimal.Zero));
 
             // The due date is computed from the start of the period only. This keeps a line only
             // when the shifted due date, within the start month, also falls between StartDate and
