@@ -155,7 +155,7 @@ public partial class CondominiumStatementForm : Obberel.UI.Form
         if (condominiumStatement.Any())
         {
             var statement = condominiumStatement.FirstOrDefault();
-            txtUndertaking.EditValue = statement.Id;
+            txtUndertaking.EditValue = statement.UndertakingId;
         }
 
         _gridEditLine.Lines = condominiumStatement;
@@ -210,7 +210,7 @@ public partial class CondominiumStatementForm : Obberel.UI.Form
         var query = new TableQuery(undertaking);
         // Only available developments are offered in the choose-from list.
         query.Where.Add(new QueryParam(undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Available));
-        var helper = new ChooseFromListHelper(txtUndertaking, txtUndertakingName, query, Undertaking.FieldsName.Code, Undertaking.FieldsName.Name, "Empreendimentos".i18n());
+        var helper = new ChooseFromListHelper(txtUndertaking, txtUndertakingName, query, Undertaking.FieldsName.Id, Undertaking.FieldsName.Name, "Empreendimentos".i18n());
 
         helper.VisbleColumns.Add(Undertaking.FieldsName.Id);
         helper.VisbleColumns.Add(Undertaking.FieldsName.Code);

@@ -551,7 +551,7 @@ namespace ContractOne.Infra.Measurements
             // Only lines billed by measurement (consumption) are considered.
             tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
             // Only measurements under approved contracts are considered.
-            tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Approved));
+            tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Active));
             // Only closed orders are considered. The document-reference builders do not apply this
             // filter.
             tableQuery.Where.Add(new QueryParam(measurementOrder.Collumns[Document.FieldsName.DocStatus], DocStatus.ToDocStatusString(eDocStatus.CLOSED)));
@@ -747,7 +747,7 @@ namespace ContractOne.Infra.Measurements
                 tableQuery.Where.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.DateAdd], eCondition.LowerEqual, filters.DateEnd.LastHour()));
 
             tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
-            tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Approved));
+            tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Active));
             // Only closed orders are considered, as on the direct path.
             tableQuery.Where.Add(new QueryParam(measurementOrder.Collumns[Document.FieldsName.DocStatus], DocStatus.ToDocStatusString(eDocStatus.CLOSED)));
             tableQuery.Where.Add(new QueryParam(measurementOrder.Collumns[Document.FieldsName.CANCELED], NOT_CANCELED));
@@ -910,7 +910,7 @@ namespace ContractOne.Infra.Measurements
             // Same billing-by-measurement and approved-contract filters as the line paths. Order status
             // is not restricted here.
             tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
-            tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Approved));
+            tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Active));
             tableQuery.Where.Add(new QueryParam(measurementOrder.Collumns[Document.FieldsName.CANCELED], NOT_CANCELED));
             tableQuery.Where.Add(new QueryParam(adjustmentInvoice.Collumns[Document.FieldsName.CANCELED], NOT_CANCELED));
 
@@ -1088,7 +1088,7 @@ namespace ContractOne.Infra.Measurements
                 tableQuery.Where.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.DateAdd], eCondition.LowerEqual, filters.DateEnd.LastHour()));
 
             tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
-            tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Approved));
+            tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Active));
             // Order status is not restricted on this path; only cancelled orders and invoices are
             // excluded.
             tableQuery.Where.Add(new QueryParam(measurementOrder.Collumns[Document.FieldsName.CANCELED], NOT_CANCELED));

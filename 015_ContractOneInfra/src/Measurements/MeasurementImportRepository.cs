@@ -187,7 +187,7 @@ namespace ContractOne.Infra.Measurements
 
             query.Where.Add(new QueryParam(adapter.Collumns[ContractLine.FieldsName.BillingType], BillingTypeEnum.PerDocument));
 
-            query.Where.Add(new QueryParam(adapter.Collumns[ContractLine.FieldsName.MeasurementById], MeasurementByEnum.Quantity));
+            query.Where.Add(new QueryParam(adapter.Collumns[ContractLine.FieldsName.MeasurementById], MeasurementByEnum.ByValue));
 
 
             // Lines with no disagreement recorded have a null status rather than None, so both

@@ -101,8 +101,8 @@ namespace ContractOne.Infra.Provisions
             // Installment status, contract status and contract type are matched by equality to a
             // single enum value each. Only liberated lines are used.
             tbQryInst.Where.Add(new QueryParam(tbInstallment.Collumns[Installment.FieldsName.InstallmentStatusId], Obberel.DI.eCondition.eEqual, InstallmentStatusEnum.Open));
-            tbQryInst.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractStatusId], Obberel.DI.eCondition.eEqual, ContractStatusEnum.Approved));
-            tbQryInst.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractTypeId], Obberel.DI.eCondition.eEqual, ContractTypeEnum.Customer));
+            tbQryInst.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractStatusId], Obberel.DI.eCondition.eEqual, ContractStatusEnum.Active));
+            tbQryInst.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractTypeId], Obberel.DI.eCondition.eEqual, ContractTypeEnum.Provider));
             tbQryInst.Where.Add(new QueryParam(tbContractLine.Collumns[ContractLineAbstract.FieldsName.Liberated], true));
             // I am using the CompanySource table because it has the bplId field
             if (filters.BplId > 0)
@@ -259,8 +259,8 @@ namespace ContractOne.Infra.Provisions
                     )
                 )
             );
-            tbQryLine.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractStatusId], Obberel.DI.eCondition.eEqual, ContractStatusEnum.Approved));
-            tbQryLine.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractTypeId], Obberel.DI.eCondition.eEqual, ContractTypeEnum.Customer));
+            tbQryLine.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractStatusId], Obberel.DI.eCondition.eEqual, ContractStatusEnum.Active));
+            tbQryLine.Where.Add(new QueryParam(tbContract.Collumns[Contract.FieldsName.ContractTypeId], Obberel.DI.eCondition.eEqual, ContractTypeEnum.Provider));
             // Only measurement-billed lines on provisioned (centralized or spread) classifications are read
             // here. Installment, recurrence and measured-installment lines come from installments instead.
             tbQryLine.Where.Add(new QueryParam(tbContractLine.Collumns[ContractLineAbstract.FieldsName.BillingType], BillingTypeEnum.Measurement));

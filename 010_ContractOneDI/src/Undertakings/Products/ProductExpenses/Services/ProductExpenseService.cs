@@ -265,7 +265,12 @@ namespace ContractOne.DI.Undertakings.Products.ProductExpenses.Services
         {
             ValidIfExistExpenseByItemCode(expense);
 
-            expense.Add();
+            // Header, periods and lines are written in one transaction, so a refused period or line leaves nothing.
+            using (var tran = TransManager.GetTrans("default", true))
+            {
+                expense.Add();
+                tran.Complete();
+            }
 
             SetStatusDatabase(expense);
         }
@@ -274,7 +279,12 @@ namespace ContractOne.DI.Undertakings.Products.ProductExpenses.Services
         {
             ValidIfExistExpenseByItemCode(expense);
 
-            expense.Update();
+            // Header, periods and lines are written in one transaction, so a refused period or line leaves nothing.
+            using (var tran = TransManager.GetTrans("default", true))
+            {
+                expense.Update();
+                tran.Complete();
+            }
 
             SetStatusDatabase(expense);
         }
