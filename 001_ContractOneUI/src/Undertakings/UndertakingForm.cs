@@ -62,13 +62,13 @@ namespace ContractOne.UI.Undertakings
             // controls.
             SetBinds();
             FillControls();
-            // This runs after FillControls, so the enabled state reflects the loaded record and
-            // the form mode.
-            SetControlsReadOnly();
             SignEvents();
             SetAllText();
             UpdateFormMode(cmdOk, formMode);
             SetTextButtonTranslation(cmdOk, formMode);
+            // This runs after FillControls and UpdateFormMode, so the enabled state reflects the
+            // loaded record and the form mode.
+            SetControlsReadOnly();
         }
         private void SignEvents() 
         {
