@@ -118,8 +118,8 @@ namespace Obberel.UI.Helpers
                 try { _shown.Remove(item); } finally { _filling = false; }
                 return;
             }
-            // a line typed in is just built (Add): never saved, and open to the fields that only a line being added takes
-            if (item is TableAdapter table) table.StateRecord = eState.Add;
+            // a line typed in is new (New, as the entities and services look for a row to insert)
+            if (item is TableAdapter table) table.StateRecord = eState.New;
             Lines.Add(item);
             OnChangeList?.Invoke(this, new GridViewEditableEventArgs(item));
         }
