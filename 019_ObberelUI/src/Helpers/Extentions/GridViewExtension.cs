@@ -330,13 +330,16 @@ namespace Obberel.UI.Helpers.Extentions
 
         public static void AddSumSummary(this GridView view, string field, string format) => SetSummary(view, field, SummaryItemType.Sum, format);
 
-        /// <summary>Adds an unbound check box column (caption given) to select rows with.</summary>
+        /// <summary>
+        /// Adds a check box column (caption given) to select rows with: bound to the rows' field of
+        /// that name when they have one, kept by the grid (as a bool) when they have none.
+        /// </summary>
         public static void SetSelectColumn(this GridView view, string fieldName, string caption)
         {
             var column = view.Columns[fieldName];
             if (column == null)
             {
-                column = new GridColumn { FieldName = fieldName, UnboundType = UnboundColumnType.Boolean };
+                column = new GridColumn { FieldName = fieldName, UnboundDataType = typeof(bool) };
                 view.Columns.Add(column);
             }
             column.Caption = caption;
