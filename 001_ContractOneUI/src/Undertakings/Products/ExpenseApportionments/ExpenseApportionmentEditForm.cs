@@ -391,7 +391,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments
 
             // Editing needs both an editing form mode and CanEdit on the loaded record. Otherwise
             // every grid column and date control stays read-only.
-            _editControls = (BoFormMode.fm_EDIT_MODE.Equals(formMode) || BoFormMode.fm_EDIT_MODE.Equals(formMode))
+            _editControls = (BoFormMode.fm_EDIT_MODE.Equals(formMode) || BoFormMode.fm_UPDATE_MODE.Equals(formMode))
                 && _expApportionment.CanEdit();
         }
 
