@@ -538,11 +538,9 @@ namespace ContractOne.UI.ProductExtraCosts
 
         private void FormatProduct()
         {
+            // the query is the focused line's undertaking's; ChooseProduct_BeforeTryGetRecord sets it again for each line
             var row = viewProdExtraCost.GetSelected<ProductExtraCost>();
-            if (row == null)            
-                return;            
-
-            var productQry = _undkProductServ.GetTableQueryByUndertaking(row.UndertakingId);
+            var productQry = _undkProductServ.GetTableQueryByUndertaking(row?.UndertakingId ?? 0);
             var chooseProduct = new ChooseFromListHelper(viewProdExtraCost.Columns[ProductExtraCost.FieldsName.ProductCode],
                                                       viewProdExtraCost.Columns[ProductExtraCost.FieldsName.ProductName],
                                                       productQry,

@@ -106,7 +106,9 @@ namespace Obberel.UI.Helpers
             var button = new RepositoryItemButtonEdit();
             button.ButtonClick += (s, e) =>
             {
-                var text = Convert.ToString((s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column));
+                var value = (s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column);
+                // an empty number cell holds 0: nothing to search by
+                var text = value is IConvertible && !(value is string) && Convert.ToString(value) == "0" ? null : Convert.ToString(value);
                 TryGetRecord(text, byDescription, true);
             };
             column.View?.GridControl?.RepositoryItems.Add(button);
