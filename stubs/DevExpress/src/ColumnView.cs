@@ -298,7 +298,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int i = DataIndex(rowHandle);
             if (i < 0 || column == null) return;
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             SetValueByIndex(i, column, value);
             Display.InvalidateRowSafe(rowHandle);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column)));

@@ -192,7 +192,7 @@ namespace DevExpress.XtraEditors.Repository
             var mgr = MaskSettings.MaskManagerType;
             if (mgr == typeof(Data.Mask.NumericMaskManager)) type = MaskType.Numeric;
             if (mgr == typeof(Data.Mask.DateTimeMaskManager)) type = MaskType.DateTime;
-            if (string.IsNullOrEmpty(text)) return type == MaskType.None || type == MaskType.RegEx || type == MaskType.Regular || type == MaskType.Simple ? text : null;
+            if (string.IsNullOrEmpty(text)) return type == MaskType.None || type == MaskType.Numeric || type == MaskType.RegEx || type == MaskType.Regular || type == MaskType.Simple ? text : null;
             if (type == MaskType.Numeric)
             {
                 var s = new string(text.Where(c => char.IsDigit(c) || c == '-' || c == ',' || c == '.').ToArray());

@@ -43,14 +43,16 @@ namespace DevExpress.XtraGrid
             detailHost.Height = Math.Max(80, Math.Min(Height / 2, master.DetailHeight > 0 ? master.DetailHeight : 180));
             detailHost.Visible = detailSplitter.Visible = true;
         }
-        internal void HideDetail(Views.Grid.GridView master) { detailHost.Controls.Clear(); detailHost.Visible = detailSplitter.Visible = false; }
+        internal void HideDetail(Views.Grid.GridView master) { detailHost.Controls.Clear(); detailHost.Visible = detailSplitter.Visible = false; if (focusedView != null && focusedView.ParentView != null) focusedView = null; }
         public EmbeddedNavigator EmbeddedNavigator { get; } = new EmbeddedNavigator();
         public object MenuManager { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public bool UseDisabledStatePainter { get; set; } = true;
         public Views.Base.BaseView DefaultView => MainView;
-        public Views.Base.BaseView FocusedView { get => MainView; set { } }
+        BaseView focusedView;
+        /// <summary>The view the user last clicked or entered (a detail view among them), or the one set; the main view at first.</summary>
+        public Views.Base.BaseView FocusedView { get => focusedView ?? MainView; set => focusedView = value; }
         public object DataSource
         {
             get => dataSource;
@@ -64,6 +66,7 @@ namespace DevExpress.XtraGrid
             set
             {
                 mainView = value;
+                focusedView = null;
                 if (value != null) { if (value.GridControl != this) value.GridControl = this; }
                 ShowView();
                 if (!initializing && value != null) value.OnDataSourceChanged();
@@ -343,7 +346,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             RootGrid?.ShowDetail(detail, this);
             MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
         }
-        GridControl RootGrid { get { BaseView v = this; while (v.ParentView != null) v = v.ParentView; return v.GridControl ?? GridControl; } }
+        internal GridControl RootGrid { get { BaseView v = this; while (v.ParentView != null) v = v.ParentView; return v.GridControl ?? GridControl; } }
         static object ChildList(object row, string relation)
         {
             if (row is System.Data.DataRowView drv && drv.Row.Table.ChildRelations.Contains(relation)) return drv.CreateChildView(relation);

@@ -61,7 +61,7 @@ namespace DevExpress.XtraNavBar
         public bool Visible { get; set; } = true;
         public bool Enabled => Item?.Enabled ?? false;
         public NavBarControl NavBar => Group?.NavBar;
-        public void PerformClick() { Item?.RaiseClicked(this); Group?.NavBar?.RaiseLinkClicked(this); Group?.RaiseItemChanged(Item); }
+        public void PerformClick() { if (NavBar != null) NavBar.ActiveGroup = Group; Item?.RaiseClicked(this); Group?.NavBar?.RaiseLinkClicked(this); Group?.RaiseItemChanged(Item); }
     }
     public class NavLinkCollection : System.Collections.ObjectModel.Collection<NavBarItemLink>
     {
