@@ -550,7 +550,7 @@ namespace ContractOne.Infra.Measurements
 
             // Only lines billed by measurement (consumption) are considered.
             tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
-            // Only measurements under approved contracts are considered.
+            // Only measurements under active contracts are considered.
             tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Active));
             // Only closed orders are considered. The document-reference builders do not apply this
             // filter.
@@ -907,7 +907,7 @@ namespace ContractOne.Infra.Measurements
             if (Verify.IsValidDate(filters.DateEnd))
                 tableQuery.Where.Add(new QueryParam(measurement.Collumns[em.Measurement.FieldsName.DateAdd], eCondition.LowerEqual, filters.DateEnd.LastHour()));
 
-            // Same billing-by-measurement and approved-contract filters as the line paths. Order status
+            // Same billing-by-measurement and active-contract filters as the line paths. Order status
             // is not restricted here.
             tableQuery.Where.Add(new QueryParam(measurementLine.Collumns[MeasurementLine.FieldsName.BillingType], ContractOne.DI.Contracts.Billings.BillingTypeEnum.Measurement));
             tableQuery.Where.Add(new QueryParam(contract.Collumns[ec.Contract.FieldsName.ContractStatusId], ContractOne.DI.Contracts.ContractStatusEnum.Active));

@@ -163,7 +163,7 @@ namespace ContractOne.Infra.Measurements
 
         /// <summary>
         /// Returns the contract line for the item that is billed per document and measured by
-        /// quantity, or null if none qualifies.
+        /// value, or null if none qualifies.
         /// </summary>
         public MsrImportContractLineViewModel GetContractLineViewModel(int contractId, string itemCodeDefault)
         {
