@@ -66,28 +66,28 @@ namespace ContractOne.Infra.Approvals
         public ApprovalPattern Next(int id)
         {
             return Get<ApprovalPattern>((db) =>
-                db.Query<ApprovalPattern>($"SELECT TOP 1 * FROM [IV_C1_ApprovalPattern] WHERE Id > {id} ").FirstOrDefault(),
+                db.Query<ApprovalPattern>($"SELECT TOP 1 * FROM [IV_C1_ApprovalPattern] WHERE [Id] > {id} ORDER BY [Id] ".ToSQLAnsi()).FirstOrDefault(),
                 null);
         }
 
         public ApprovalPattern Previous(int id)
         {
             return Get<ApprovalPattern>((db) =>
-                db.Query<ApprovalPattern>($"SELECT TOP 1 * FROM [IV_C1_ApprovalPattern] WHERE Id < {id} ORDER BY Id DESC ").FirstOrDefault(),
+                db.Query<ApprovalPattern>($"SELECT TOP 1 * FROM [IV_C1_ApprovalPattern] WHERE [Id] < {id} ORDER BY [Id] DESC ".ToSQLAnsi()).FirstOrDefault(),
                 null);
         }
 
         public ApprovalPattern Last()
         {
             return Get<ApprovalPattern>((db) =>
-                db.Query<ApprovalPattern>($"SELECT TOP 1 * FROM [IV_C1_ApprovalPattern] ORDER BY Id DESC ").FirstOrDefault(),
+                db.Query<ApprovalPattern>($"SELECT TOP 1 * FROM [IV_C1_ApprovalPattern] ORDER BY [Id] DESC ".ToSQLAnsi()).FirstOrDefault(),
                 null);
         }
 
         public ApprovalPattern First()
         {
             return Get<ApprovalPattern>((db) =>
-                db.Query<ApprovalPattern>($"SELECT TOP 1 * FROM [IV_C1_ApprovalPattern] ").FirstOrDefault(),
+                db.Query<ApprovalPattern>($"SELECT TOP 1 * FROM [IV_C1_ApprovalPattern] ORDER BY [Id] ".ToSQLAnsi()).FirstOrDefault(),
                 null);
         }
 

@@ -180,15 +180,15 @@ public class ApprovalUserRepository : BaseRepository<ApprovalUser>, IApprovalUse
 					SELECT 
 						Usubs.*
 					FROM 
-						[@IV_C1_AP_SUBST] USubs
-					LEFT JOIN [@IV_C1_AP_SUBST_PLC] IVCAPSP ON Usubs.[DocEntry] = IVCAPSP.[DocEntry]
+						[IV_C1_ApprovalSubstitute] USubs
+					LEFT JOIN [IV_C1_ApprovalSubstitutePlace] IVCAPSP ON Usubs.[Id] = IVCAPSP.[ApprovalSubstituteId]
 					WHERE
-					    Usubs.[U_Active] = 1 
-						AND IVCAPSP.[U_PlaceId] = {(Runtime.IsHana ? "?" : "@place")}
-						AND Usubs.[U_UserSubstituteCode] = {(Runtime.IsHana ? "?" : "@userCode")}
-						AND Usubs.[U_DateStart] <= {dateNow}
-						AND Usubs.[U_DateEnd] >= {dateNow}
-						";
+					    Usubs.[Active] = 1 
+						AND IVCAPSP.[PlaceId] = {(Runtime.IsHana ? "?" : "@place")}
+						AND Usubs.[UserSubstituteCode] = {(Runtime.IsHana ? "?" : "@userCode")}
+						AND Usubs.[DateStart] <= {dateNow}
+						AND Usubs.[DateEnd] >= {dateNow}
+						".ToSQLAnsi();
 
 
             return db

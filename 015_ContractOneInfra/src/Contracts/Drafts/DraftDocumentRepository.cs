@@ -9,7 +9,7 @@ using System.Linq;
 namespace ContractOne.Infra.Contracts.Drafts
 {
 	/// <summary>
-	/// Reads draft documents. Only the read members return data.
+	/// Reads, creates, updates and deletes draft documents through the base repository.
 	/// </summary>
 	public class DraftDocumentRepository : BaseRepository<DraftDocument>, IDraftDocumentRepository
 	{
@@ -29,17 +29,19 @@ namespace ContractOne.Infra.Contracts.Drafts
 
 		public int Create(DraftDocument draftDocument)
 		{
-			throw new NotImplementedException();
+			return Add(draftDocument, null);
 		}
 
 		public DraftDocument Update(DraftDocument draftDocument)
     {
-			throw new NotImplementedException();
+			Update(draftDocument, null);
+
+			return GetById(draftDocument.Id);
     }
 
 		public void Delete(DraftDocument draftDocument)
     {
-			throw new NotImplementedException();
+			Remove(null, draftDocument);
     }
 
 		/// <summary>

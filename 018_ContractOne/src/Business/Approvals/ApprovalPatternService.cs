@@ -43,6 +43,12 @@ namespace ContractOne.Business.Approvals
                 exceptions.Add(new ContractOneException(MessageSystem.InvalidApprovalPattern));
             }
 
+            // the ranges are stored with their levels: a pattern without them is refused before its header is written
+            if (pattern.RangesWithLevels == null || pattern.RangesWithLevels.Count == 0)
+            {
+                exceptions.Add(new ContractOneException(MessageSystem.NoRanges));
+            }
+
             // Validation errors of the pattern itself stop the add before anything is written.
             if (exceptions.HasExceptions()) throw exceptions;
 
@@ -194,19 +200,17 @@ namespace ContractOne.Business.Approvals
         public void Remove(ApprovalPattern pattern)
         {
             var exceptions = new Exceptions();
-            // GetEffectivePatern throws rather than returning null when no pattern exists, so a
-            // missing pattern surfaces as that exception and not as the ApprovalsPedding error
-            // added below.
-            var patternInDb = GetEffectivePatern(pattern.PlaceId);
+            // the pattern sent, by its Id (GetById throws when there is none)
+            var patternInDb = GetById(pattern.Id);
             if (patternInDb == null)
             {
                 exceptions.Add(new ContractOneException(MessageSystem.ApprovalsPedding));
             }
 
             if (exceptions.HasExceptions()) throw exceptions;
-            // Errors from ValidateRemove are only collected here and thrown at the end, so ranges,
-            // levels and approvers are removed before the open-process check can stop the call.
+            // an open process refuses the removal before anything is removed
             exceptions.JoinExceptions(ValidateRemove(patternInDb));
+            if (exceptions.HasExceptions()) throw exceptions;
 
             patternInDb.RangesWithLevels.ForEach(range =>
             {

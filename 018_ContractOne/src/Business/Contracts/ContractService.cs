@@ -129,7 +129,7 @@ namespace ContractOne.Business.Contracts
             , ISettingRepository settingRepository, IClassificationUserRepository classificationUserRepository, IInstallmentRepository installmentRepository, IProductTreeRepository productTreeRepository, IContractLineTreeRepository contractLineTreeRepository,
             IContractLineItemRepository contractLineItemRepository, IItemRepository itemRepository, IContractAdditiveLineRepository contractAdditiveLineRepository, IApportionmentRepository apportionmentRepository, IContractAdditiveApportionmentRepository contractAdditiveApportionmentRepository
             , IAlternativeNumberContractRepository alternativeNumberContractRepository, IContractLineBalanceRepository contractLineBalanceRepository, IContractDiscountLineBalanceRepository contractDiscountLineBalanceRepository, IMeasurementRepository measurementRepository, IContractSboService contractSboService, ISboRepository sboRepository, IUploadFilesService uploadFilesService,
-            IUnitMeasureRepository unitMeasureRepository, ILineSourceRepository lineSourceRepository, IMeasurementByRepository measurementByRepository, IUndertakingProductService undertakingProductService, IContractLineService contractLineService, IContractProductService contractProductService, SboCompany sboCompany, IClassificationRepository classificationRepository, IContractStatusRepository contractStatusRepository, ICompanySourceRepository companySourceRepository, IDiscountGroupRepository discountGroupRepository, IContractTypeRepository contractTypeRepository, IProjectRepository projectRepository, IConditionPaymentRepository conditionPaymentRepository, ISalesPersonRepository salesPersonRepository, IFiscalUsageRepository fiscalUsageRepository, IBillingTypeRepository billingTypeRepository, IFinancialIndexRepository financialIndexRepository, IRecurrenceTypeRepository recurrenceTypeRepository, IWarehouseRepository warehouseRepository, ICenterCostsCodeRepository centerCostsCodeRepository, IBalanceService balanceService, IUserFieldDService userFieldDService, IPaymentMethodsRepository paymentMethodsRepository)
+            IUnitMeasureRepository unitMeasureRepository, ILineSourceRepository lineSourceRepository, IMeasurementByRepository measurementByRepository, IUndertakingProductService undertakingProductService, IContractLineService contractLineService, IContractProductService contractProductService, SboCompany sboCompany, IClassificationRepository classificationRepository, IContractStatusRepository contractStatusRepository, ICompanySourceRepository companySourceRepository, IDiscountGroupRepository discountGroupRepository, IContractTypeRepository contractTypeRepository, IProjectRepository projectRepository, IConditionPaymentRepository conditionPaymentRepository, ISalesPersonRepository salesPersonRepository, IFiscalUsageRepository fiscalUsageRepository, IBillingTypeRepository billingTypeRepository, IFinancialIndexRepository financialIndexRepository, IRecurrenceTypeRepository recurrenceTypeRepository, IWarehouseRepository warehouseRepository, ICenterCostsCodeRepository centerCostsCodeRepository, IBalanceService balanceService, IUserFieldDService userFieldDService, IPaymentMethodsRepository paymentMethodsRepository, IConnectionControl connectionControl)
         {
             _contractRepository = contractRepository;
             _contractLineRepository = contractLineRepository;
@@ -183,6 +183,7 @@ namespace ContractOne.Business.Contracts
             _balanceService = balanceService;
             _userFieldDService = userFieldDService;
             _paymentMethodsRepository = paymentMethodsRepository;
+            _connectionControl = connectionControl;
         }
         #endregion
 
@@ -204,7 +205,9 @@ namespace ContractOne.Business.Contracts
             CheckObject(contract);
             _exceptions.JoinExceptions(contract.Validate(GetDefaultSetting(), ExistContractAlternativeNumber(contract)));
             CheckExceptions();
-            using (TransactionScope ts = new TransactionScope(TransactionScopeOption.Required))
+            // the repositories' connections take no part in an ambient TransactionScope: the header and its children are
+            // stored in the connection control's unit of work, which rolls back when left without Complete
+            using (var ts = _connectionControl.StartTrans())
             {
                 try
                 {
@@ -259,7 +262,7 @@ namespace ContractOne.Business.Contracts
 
         private void SetAutomaticAlternativeNumber(Setting setting, Contract contract)
         {
-            if (!_alternativeNumberContractRepository.ExistNumberAlternative((ContractTypeEnum)contract.ContractTypeId) && setting.EnableAutomaticAlternativeNumber)
+            if (!_alternativeNumberContractRepository.ExistNumberAlternative((ContractTypeEnum)contract.ContractTypeId) || !setting.EnableAutomaticAlternativeNumber)
             {
                 return;
             }

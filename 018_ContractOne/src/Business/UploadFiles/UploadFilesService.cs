@@ -87,19 +87,11 @@ namespace ContractOne.Business.UploadFiles
 
         private string GetDirectory()
         {
-            string newPath;
             var folderUpload = FolderUpload();
+            // the folder is made under the web root, where SaveFileOnWebRoot writes the files
+            Directory.CreateDirectory(Path.Combine(_environment.WebRootPath, folderUpload));
 
-            if (!Directory.Exists(folderUpload))
-            {
-                newPath = Directory.CreateDirectory(folderUpload).FullName;
-            }
-            else
-            {
-                newPath = folderUpload;
-            }
-
-            return newPath + "/";
+            return folderUpload + "/";
         }
 
         public string FolderUpload()

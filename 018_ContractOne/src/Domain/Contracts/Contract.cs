@@ -334,11 +334,16 @@ public class Contract
     }
 
     /// <summary>
-    /// Once the header has its Id: every child record takes it.
+    /// Once the header has its Id: every child record takes it, the lines' installments and apportionments too.
     /// </summary>
     public void SetContractKey()
     {
-        Lines.ForEach(c => c.ContractId = Id);
+        Lines.ForEach(c =>
+        {
+            c.ContractId = Id;
+            c.Installments.ForEach(i => i.ContractId = Id);
+            c.Apportionments.ForEach(a => a.ContractId = Id);
+        });
         Additives.ForEach(c => c.ContractId = Id);
         Taxes.ForEach(c => c.ContractId = Id);
         Discounts.ForEach(c => c.ContractId = Id);

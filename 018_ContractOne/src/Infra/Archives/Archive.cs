@@ -25,6 +25,8 @@ namespace ContractOne.Infra.Archives
 
         public byte[]? File { get; private set; } = null!;
        
+        // the bytes go out as File; a MemoryStream can't be written as JSON
+        [Newtonsoft.Json.JsonIgnore]
         public MemoryStream? FileMemory { get; private set; } = null!;
 
         public string? FileBase64String { get; set; }

@@ -386,9 +386,9 @@ public class ContractLine
     /// services fill them to save with the line (as the older ContractLine copy carries them).
     /// </summary>
     [NotColumn]
-    public List<ContractOne.Domain.Sbo.UserDataDefinitions.UserFieldD> UserFields { get; set; }
+    public List<ContractOne.Domain.Sbo.UserDataDefinitions.UserFieldD> UserFields { get; set; } = [];
     [NotColumn]
-    public Dictionary<string, object> UserFieldColumns { get; set; }
+    public Dictionary<string, object> UserFieldColumns { get; set; } = new Dictionary<string, object>();
     [NotColumn]
     public List<ContractOne.Domain.Services.Measurements.ContractLineItem> LineItems { get; set; } = [];
     [NotColumn]

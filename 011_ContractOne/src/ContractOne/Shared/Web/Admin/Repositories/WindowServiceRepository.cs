@@ -322,6 +322,8 @@ namespace ContractOne.Shared.Web.Admin.Repositories
                 // An unchanged password keeps its stored ciphertext. When the custom logon is off,
                 // the next step then clears both credentials anyway.
                 service.Password = GetEncryptedPasswordBy(service, col);
+                // the request carries no creation date: the stored one is kept
+                service.CreationDate = col.FindById(service.Id).CreationDate;
                 ResetServiceCredentialsIfNecessary(service);
                 col.Update(service);
             }
