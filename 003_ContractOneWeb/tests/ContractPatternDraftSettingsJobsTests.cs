@@ -1,0 +1,288 @@
+using System.Net;
+using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using System.Text.Json;
+using ContractOne.Domain;
+using ContractOne.Domain.Security;
+using ContractOne.Shared.Web;
+using ContractOne.Shared.Web.Admin.Models;
+using ContractOne.Shared.Web.Admin.Repositories;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.AspNetCore.TestHost;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using Npgsql;
+using NUnit.Framework;
+
+namespace ContractOne.Web.Tests;
+
+// The web API's jobs behind login (issues 30 and 31.2/31.6), started as WebApiTests starts it, with a token carrying
+// the claims TokenHelper puts in one (the login itself ends at the licence refusal). Each test adds its own rows through
+// the API and removes them; what the API can't remove is removed from the database.
+public class ContractPatternDraftSettingsJobsTests
+{
+    private WebApplicationFactory<Program> _factory;
+    private string _connectionId, _serviceId;
+    private const string ServiceName = "web-tests-jobs";
+    // the company schema the tests run on (the suite's; another can be named for a try)
+    private static readonly string Company = Environment.GetEnvironmentVariable("C1_TEST_COMPANY") ?? "SBO_TEST_DEMO";
+
+    private class WebFactory(string serviceId) : WebApplicationFactory<Program>
+    {
+        protected override IHostBuilder? CreateHostBuilder() => null;
+
+        protected override IHost CreateHost(IHostBuilder builder)
+        {
+            builder.ConfigureHostConfiguration(c => c.AddInMemoryCollection(
+                new Dictionary<string, string?> { ["registered_service_id"] = serviceId }));
+            builder.UseEnvironment(Environments.Production);
+            builder.ConfigureContainer<IServiceCollection>((_, s) => s.AddSingleton<IServer, TestServer>());
+            return base.CreateHost(builder);
+        }
+    }
+
+    [OneTimeSetUp]
+    public void Start()
+    {
+        Environment.SetEnvironmentVariable("PGHOST", Environment.GetEnvironmentVariable("PGHOST") ?? "127.0.0.1");
+        Environment.SetEnvironmentVariable("PGPORT", Environment.GetEnvironmentVariable("PGPORT") ?? "30015");
+        _connectionId = Guid.NewGuid().ToString();
+        _serviceId = Guid.NewGuid().ToString();
+        using (var db = LiteDbHelper.GetDatabase())
+        {
+            db.GetCollection<ServiceConnection>().Insert(new ServiceConnection
+            {
+                Id = _connectionId, Name = ServiceName, ServerName = "127.0.0.1:5432", DBName = Company,
+                DBUser = "SYSTEM", DBPassword = CryptoHelper.EncryptString("Manager1"), DBProvider = 1, SAPHost = "127.0.0.1",
+                SAPUserName = "manager", SAPUserPassword = CryptoHelper.EncryptString("manager")
+            });
+            db.GetCollection<Service>().Insert(new Service
+            {
+                Id = _serviceId, Name = ServiceName, Host = "http://127.0.0.1", Port = 5020,
+                ServiceConnectionId = _connectionId, CreationDate = DateTime.Now
+            });
+        }
+        _factory = new WebFactory(_serviceId);
+    }
+
+    [OneTimeTearDown]
+    public void Stop()
+    {
+        _factory.Dispose();
+        using var db = LiteDbHelper.GetDatabase();
+        db.GetCollection<Service>().Delete(_serviceId);
+        db.GetCollection<ServiceConnection>().Delete(_connectionId);
+        if (Directory.Exists(LogConfiguration.GetLogPathBy(ServiceName)))
+            Directory.Delete(LogConfiguration.GetLogPathBy(ServiceName), true);
+    }
+
+    // the client of the company's user, with the token its login would give
+    private HttpClient Client()
+    {
+        HttpClient client = _factory.CreateClient();
+        string token = TokenHelper.GenerateToken(new UserClaims
+            { UserId = 1, UserName = "manager", UserFullName = "Manager", Password = CryptoHelper.EncryptString("manager") });
+        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+        return client;
+    }
+
+    private static void Sql(string sql)
+    {
+        using var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=SYSTEM;Password=Manager1;Database=SYSTEM");
+        connection.Open();
+        using var command = new NpgsqlCommand($"SET search_path TO \"{Company}\"; {sql}", connection);
+        command.ExecuteNonQuery();
+    }
+
+    private static async Task<JsonElement> Json(HttpResponseMessage response)
+    {
+        string body = await response.Content.ReadAsStringAsync();
+        Assert.That(response.IsSuccessStatusCode, body);
+        return body.Length == 0 ? default : JsonDocument.Parse(body).RootElement.Clone();
+    }
+
+    // a customer contract of two lines (the first in two instalments), as the contract screen posts it
+    private static MultipartFormDataContent ContractForm(int classificationId, string alternateNumber)
+    {
+        var fields = new Dictionary<string, string>
+        {
+            ["CardCode"] = "C0001", ["CardName"] = "Loja Alfa Ltda", ["ClassificationId"] = classificationId.ToString(), ["ContractTypeId"] = "2",
+            ["Currency"] = "R$", ["GroupNum"] = "1", ["AlternateNumber"] = alternateNumber, ["DateStart"] = "2026-12-01", ["DateEnd"] = "2027-11-30",
+            ["DateConclusion"] = "2027-11-30", ["DateAdd"] = "2026-12-15",
+        };
+        for (int i = 0; i < 2; i++)
+        {
+            string line = $"Lines[{i}].";
+            foreach (var (key, value) in new[] { ("ItemCode", i == 0 ? "SRV001" : "SRV002"), ("MeasurementById", "3"), ("MeasureUnitId", "UN"),
+                         ("Quantity", "2"), ("PriceUnit", "100"), ("LineTotal", "200"), ("QuantityBalance", "2"), ("LineTotalBalance", "200"),
+                         ("BillingType", i == 0 ? "2" : "1"), ("InstallmentsTotal", "2"), ("DueDateBase", "2026-12-10"), ("UsageId", "1") })
+                fields[line + key] = value;
+        }
+        for (int i = 0; i < 2; i++)
+            foreach (var (key, value) in new[] { ("Sequence", (i + 1).ToString()), ("ItemCode", "SRV001"), ("CardCode", "C0001"), ("DocTotal", "100"),
+                         ("DueDate", $"2027-0{i + 1}-20"), ("DateBilling", $"2027-0{i + 1}-15"), ("BillingTypeId", "2"), ("InstallmentStatusId", "1") })
+                fields[$"Lines[0].Installments[{i}].{key}"] = value;
+        var form = new MultipartFormDataContent();
+        foreach (var (key, value) in fields)
+            form.Add(new StringContent(value), key);
+        return form;
+    }
+
+    [Test]
+    public async Task Contract_IsCreatedWithItsLinesAndKeyedInstalments_AndARefusedOneLeavesNoRow()
+    {
+        HttpClient client = Client();
+        int classificationId = (await Json(await client.PostAsJsonAsync("api/classifications",
+            new { Name = "web-tests " + Guid.NewGuid().ToString("N")[..8], TypeId = 1 }))).GetProperty("Data").GetInt32();
+        string number = "WT-" + Guid.NewGuid().ToString("N")[..8];
+        int contractId = 0;
+        try
+        {
+            await Json(await client.PostAsync("api/contract", ContractForm(classificationId, number)));
+            contractId = (await Json(await client.GetAsync("api/contract"))).EnumerateArray()
+                .Single(c => c.GetProperty("AlternateNumber").GetString() == number).GetProperty("Id").GetInt32();
+            JsonElement contract = await Json(await client.GetAsync($"api/contract/{contractId}"));
+            Assert.That(contract.GetProperty("Lines").EnumerateArray().Select(l => l.GetProperty("ItemCode").GetString()),
+                Is.EqualTo(new[] { "SRV001", "SRV002" }));
+            Assert.That((await Json(await client.GetAsync($"api/Installment/openInstallmentsByContractId/{contractId}"))).GetArrayLength(),
+                Is.EqualTo(2));
+
+            // refused at its last step (a file of a refused kind): the header and lines stored before go back
+            string refused = number + "-R";
+            MultipartFormDataContent form = ContractForm(classificationId, refused);
+            form.Add(new ByteArrayContent(new byte[] { 1 }), "FilesCollection", "refused.exe");
+            Assert.That((await client.PostAsync("api/contract", form)).StatusCode, Is.EqualTo(HttpStatusCode.InternalServerError));
+            Assert.That((await Json(await client.GetAsync("api/contract"))).EnumerateArray()
+                .Count(c => c.GetProperty("AlternateNumber").GetString() == refused), Is.Zero);
+        }
+        finally
+        {
+            if (contractId != 0)
+                Sql($"DELETE FROM \"IV_C1_Installment\" WHERE \"ContractId\" = {contractId}; " +
+                    $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}; DELETE FROM \"IV_C1_Contract\" WHERE \"Id\" = {contractId}");
+            await client.DeleteAsync($"api/classifications/{classificationId}");
+        }
+    }
+
+    private static object Pattern(DateTime effectiveDate, bool withRanges = true) => new
+    {
+        CompanyId = 1, PlaceId = 4, HasRange = true, HasSeq = true, EffectiveDate = effectiveDate, UserName = "manager",
+        RangesWithLevels = withRanges
+            ? new[] { new { Description = "web-tests", AnyValue = 1, ApprovalRangeTypeId = 1,
+                ApprovalLevels = new[] { new { SeqId = 1, Name = "N1", Approvers = new[] { new { UserName = "manager" } } } } } }
+            : null
+    };
+
+    private static async Task<int> AddPattern(HttpClient client, DateTime effectiveDate) =>
+        (await Json(await client.PostAsJsonAsync("api/approvalPattern/add", Pattern(effectiveDate)))).GetProperty("Id").GetInt32();
+
+    private static async Task<int> PatternId(HttpClient client, string route) =>
+        (await Json(await client.GetAsync($"api/approvalPattern/{route}"))).GetProperty("Id").GetInt32();
+
+    // each test's patterns take effect on days of their own, later than any in force
+    private static DateTime EffectiveDay() => new DateTime(2090, 1, 1).AddDays(Random.Shared.Next(0, 3000) * 3);
+
+    [Test]
+    public async Task ApprovalPatterns_AreBrowsedInIdOrder()
+    {
+        HttpClient client = Client();
+        DateTime day = EffectiveDay();
+        int first = await AddPattern(client, day), second = await AddPattern(client, day.AddDays(1));
+        try
+        {
+            Assert.That(await PatternId(client, $"next/{first}"), Is.EqualTo(second));
+            Assert.That(await PatternId(client, $"previous/{second}"), Is.EqualTo(first));
+            Assert.That(await PatternId(client, "first"), Is.LessThanOrEqualTo(first));
+            Assert.That(await PatternId(client, "last"), Is.GreaterThanOrEqualTo(second));
+        }
+        finally
+        {
+            foreach (int id in new[] { second, first })
+                await client.PostAsJsonAsync("api/approvalPattern/remove", new { Id = id, PlaceId = 4, CompanyId = 1 });
+        }
+    }
+
+    [Test]
+    public async Task APatternWithoutRanges_IsRefusedWithNoRowWritten()
+    {
+        HttpClient client = Client();
+        int before = (await Json(await client.GetAsync("api/approvalPattern/getAll"))).GetArrayLength();
+        HttpResponseMessage refused = await client.PostAsJsonAsync("api/approvalPattern/add", Pattern(EffectiveDay(), withRanges: false));
+        Assert.That(refused.IsSuccessStatusCode, Is.False);
+        Assert.That((await Json(await client.GetAsync("api/approvalPattern/getAll"))).GetArrayLength(), Is.EqualTo(before));
+    }
+
+    [Test]
+    public async Task APatternRemoval_TakesTheIdSent_AndAnOpenProcessRefusesItBeforeAnythingIsRemoved()
+    {
+        HttpClient client = Client();
+        DateTime day = EffectiveDay();
+        int older = await AddPattern(client, day), inForce = await AddPattern(client, day.AddDays(1));
+        object Remove(int id) => new { Id = id, PlaceId = 4, CompanyId = 1 };
+        try
+        {
+            Sql($"INSERT INTO \"IV_C1_ApprovalFlow\" (\"CompanyId\", \"PlaceId\", \"PatternId\", \"DocId\", \"StatusId\") VALUES (1, 4, {older}, 0, 1)");
+            Assert.That((await client.PostAsJsonAsync("api/approvalPattern/remove", Remove(older))).StatusCode, Is.EqualTo(HttpStatusCode.Conflict));
+            Assert.That(await PatternId(client, $"{older}"), Is.EqualTo(older));
+            Assert.That(await PatternId(client, $"{inForce}"), Is.EqualTo(inForce));
+            Sql($"DELETE FROM \"IV_C1_ApprovalFlow\" WHERE \"PatternId\" = {older}");
+
+            await Json(await client.PostAsJsonAsync("api/approvalPattern/remove", Remove(older)));
+            Assert.That((await Json(await client.GetAsync("api/approvalPattern/getAll"))).EnumerateArray().Select(p => p.GetProperty("Id").GetInt32()),
+                Does.Not.Contain(older).And.Contain(inForce));
+        }
+        finally
+        {
+            Sql($"DELETE FROM \"IV_C1_ApprovalFlow\" WHERE \"PatternId\" = {older}");
+            foreach (int id in new[] { inForce, older })
+                await client.PostAsJsonAsync("api/approvalPattern/remove", Remove(id));
+        }
+    }
+
+    [Test]
+    public async Task DraftDocuments_AreCreatedPatchedAndDeleted()
+    {
+        HttpClient client = Client();
+        string name = "web-tests " + Guid.NewGuid().ToString("N")[..8];
+        JsonElement created = await Json(await client.PostAsJsonAsync("api/DraftDocuments",
+            new { Name = name, Type = 1, SignProviderName = "", UseQuery = false }));
+        int id = created.GetProperty("Id").GetInt32();
+        JsonElement patched = await Json(await client.PatchAsJsonAsync("api/DraftDocuments",
+            new { Id = id, Name = name + " 2", Type = 1, SignProviderName = "", UseQuery = true }));
+        Assert.That(patched.GetProperty("Name").GetString(), Is.EqualTo(name + " 2"));
+        Assert.That((await client.DeleteAsync($"api/DraftDocuments/{id}")).StatusCode, Is.EqualTo(HttpStatusCode.NoContent));
+        Assert.That((await Json(await client.GetAsync("api/DraftDocuments"))).EnumerateArray().Any(d => d.GetProperty("Id").GetInt32() == id),
+            Is.False);
+    }
+
+    [Test]
+    public async Task TheCompanyLogo_IsUploadedAndRemoved()
+    {
+        HttpClient client = Client();
+        string fileName = $"web-tests-{Guid.NewGuid():N}.png";
+        var form = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 0x89, 0x50, 0x4E, 0x47 }), "file", fileName } };
+        await Json(await client.PostAsync("api/settings/uploadLogoCompany", form));
+        int logoId = (await Json(await client.GetAsync("api/settings"))).GetProperty("CompanyLogoId").GetInt32();
+        try
+        {
+            Assert.That(logoId, Is.Not.Zero);
+            await Json(await client.DeleteAsync("api/settings/removeLogo"));
+            Assert.That((await Json(await client.GetAsync("api/settings"))).GetProperty("CompanyLogoId").GetInt32(), Is.Zero);
+        }
+        finally
+        {
+            Sql($"DELETE FROM \"IV_C1_Archive\" WHERE \"Id\" = {logoId}");
+            foreach (string file in Directory.GetFiles(AppContext.BaseDirectory + "/../../../../wwwroot/webapp/img/uploads", fileName))
+                File.Delete(file);
+        }
+    }
+
+    [Test]
+    public async Task PurchaseSettings_AnswerTheirDefaultRow()
+    {
+        JsonElement settings = await Json(await Client().GetAsync("api/purchaseSettings/default"));
+        Assert.That(settings.TryGetProperty("RequestPurchase", out _), Is.True);
+    }
+}
