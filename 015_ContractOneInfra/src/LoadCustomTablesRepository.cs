@@ -355,7 +355,8 @@ namespace ContractOne.Infra
                 .HasTableName(undertakingUser)
                 .HasPrimaryKey(x => x.Id, -1)
                 .HasIdentity(x => x.Id)
-                .Ignore(x => x.PrjName, -1);
+                .Ignore(x => x.PrjName, -1)
+                .Property(x => x.Locked).HasConversion(v => v == "Y" ? (short)1 : (short)0, v => v == 1 ? "Y" : "N");
 
             var allowMarketingDocument = AddonHelper.AddonPrefix("AllowedMarketingDocuments");
             fluentMappingBuilder
@@ -443,7 +444,10 @@ namespace ContractOne.Infra
                 .Entity<Holiday>()
                 .HasTableName(holiday)
                 .HasPrimaryKey(x => x.ID, -1)
-                .HasIdentity(x => x.ID);
+                .HasIdentity(x => x.ID)
+                .Property(x => x.CountryName).HasSkipOnInsert().HasSkipOnUpdate()
+                .Property(x => x.StateName).HasSkipOnInsert().HasSkipOnUpdate()
+                .Property(x => x.CountyName).HasSkipOnInsert().HasSkipOnUpdate();
 
             var holidayLine = AddonHelper.AddonPrefix("HolidayLine");
             fluentMappingBuilder
@@ -468,7 +472,9 @@ namespace ContractOne.Infra
                 .HasIdentity(x => x.ID)
                 .Ignore(x => x.SourceName, -1)
                 .Ignore(x => x.StateName, -1)
-                .Ignore(x => x.CountyName, -1);
+                .Ignore(x => x.CountyName, -1)
+                .Property(x => x.CategoryName).HasSkipOnInsert().HasSkipOnUpdate()
+                .Property(x => x.CorrectionName).HasSkipOnInsert().HasSkipOnUpdate();
 
 
             var financialIndexQuotation = AddonHelper.AddonPrefix("FinancialIndexQuotation");

@@ -222,7 +222,19 @@ namespace ContractOne.Infra.Linq2Db.Measurements
 
         public List<MeasurementPurchaseStatusViewModel> GetGroupingPurchaseStatusByContractId(int contractId) => GroupByPurchaseStatus(m => m.ContractId == contractId);
 
-        public Measurement? GetMeasurementById(int id) => Get(id);
+        /// <summary>
+        /// The header with its lines.
+        /// </summary>
+        public Measurement? GetMeasurementById(int id)
+        {
+            return Execute(_loggedCompany.CompanyDb, db =>
+            {
+                var measurement = GetTable(db).Where(MeasurementFilter.GetById(id)).FirstOrDefault();
+                if (measurement != null)
+                    measurement.Lines = GetTable<ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine>(db).Where(l => l.MeasurementId == id).ToList();
+                return measurement;
+            });
+        }
 
         /// <summary>
         /// The header only, its DateAdd without the time.

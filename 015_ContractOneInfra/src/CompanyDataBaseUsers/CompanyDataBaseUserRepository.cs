@@ -23,9 +23,9 @@ namespace ContractOne.Infra.CompanyDataBaseUsers
                 // The common schema is named differently on HANA and SQL Server, so the query text
                 // depends on the running database.
                 if (!Runtime.IsHana)
-                    return "SELECT * FROM [SBOCOMMON].[SRGC]".ToSQLAnsi();
-                else
                     return "SELECT * FROM [SBO-COMMON].[SRGC]".ToSQLAnsi();
+                else
+                    return "SELECT * FROM [SBOCOMMON].[SRGC]".ToSQLAnsi();
             }
         }
 

@@ -43,75 +43,9 @@ namespace ContractOne.Infra.Measurements
         }
 
 
-        /// <summary>
-        /// Unlike GetByMeasurementId, this selects explicit columns and renames several of them.
-        /// MsrLineCode becomes Id, and the enum-typed properties are filled from their raw columns.
-        /// The CalculationType column is read twice, as CalculationType and as CalculationTypeEnum.
-        /// </summary>
         public List<MeasurementLine> GetMeasurementLinesById(int measurementId)
         {
-            return Get<List<MeasurementLine>>(
-                db => db.Query<MeasurementLine>(($@" SELECT 
-										[T0].[MsrLineCode]                        AS [Id],
-										[T0].[ItemCode]                           AS [ItemCode], 
-										[T0].[ItemDescription]                    AS [ItemDescription], 
-										[T0].[Quantity]                           AS [Quantity], 
-										[T0].[Price]                              AS [Price], 
-										[T0].[UnrealizedPrice]                    AS [UnrealizedPrice], 
-										[T0].[MeasurementTotal]                   AS [MeasurementTotal], 
-										[T0].[MeasurementDescription]             AS [MeasurementDescription], 
-										[T0].[RegisteredHours]                    AS [RegisteredHours], 
-										[T0].[UnitaryHourValue]                   AS [UnitaryHourValue], 
-										[T0].[TotalOfHoursRegistered]             AS [TotalOfHoursRegistered], 
-										[T0].[Installment]                        AS [Installment], 
-										[T0].[LineIdDeliveryNote]                 AS [LineIdDeliveryNote], 
-										[T0].[DiscountValue]                      AS [DiscountValue], 
-										[T0].[EarlyPaymentDiscount]               AS [EarlyPaymentDiscount], 
-										[T0].[DataSource]                         AS [DataSource], 
-										[T0].[UoMCode]                            AS [UoMCode], 
-										[T0].[UoMEntry]                           AS [UoMEntry], 
-										[T0].[CFOPCode]                           AS [CFOPCode], 
-										[T0].[OcrCode]                            AS [OcrCode], 
-										[T0].[OcrCode2]                           AS [OcrCode2], 
-										[T0].[WhsCode]                            AS [WhsCode], 
-										[T0].[TaxCode]                            AS [TaxCode], 
-										[T0].[TaxTotal]                           AS [TaxTotal], 
-										[T0].[TaxPercentagePerRow]                AS [TaxPercentagePerRow], 
-										[T0].[BaseType]                           AS [BaseType], 
-										[T0].[BaseEntry]                          AS [BaseEntry], 
-										[T0].[CodeBarsProduct]                    AS [CodeBarsProduct], 
-										[T0].[CurrencyCode]                       AS [CurrencyCode], 
-										[T0].[BillingType]                        AS [BillingType], 
-										[T0].[MeasurementProcessType]             AS [LineProcessType], 
-										[T0].[CalculationType]                    AS [CalculationType], 
-										[T0].[SaleRepRangeType]                   AS [SaleRepRangeType], 
-										[T0].[UndertakingProduct]                 AS [UndertakingId], 
-										[T0].[PriceList]                          AS [PriceListId], 
-										[T0].[ProductUnit]                        AS [ProductUnit], 
-										[T0].[BaseLineNumber]                     AS [BaseLineNumber], 
-										[T0].[BaseCode]                           AS [BaseCode], 
-										[T0].[ProductPriceSource]                 AS [ProductPriceSource], 
-										[T0].[Valuation]                          AS [Valuation], 
-										[T0].[ValuePadronized]                    AS [ValuePadronized], 
-										[T0].[ValueMinimumGuaranteed]             AS [ValueMinimumGuaranteed], 
-										[T0].[GuaranteedAmount]                   AS [GuaranteedAmount], 
-										[T0].[AmountRealized]                     AS [AmountRealized], 
-										[T0].[AmountBalance]                      AS [AmountBalance], 
-										[T0].[MeasurementLineSource]              AS [MeasurementLineSource], 
-										[T0].[Fee]                                AS [Fee], 
-										[T0].[FeePercentage]                      AS [FeePercentage],  
-										[T0].[DiscountedAmount]                   AS [DiscountedAmount],
-										
-										[T0].[MeasurementBy]                      AS [MeasurementByEnum], 
-										[T0].[LineProcessType]                    AS [LineProcessTypeEnum], 
-										[T0].[CalculationType]                    AS [CalculationTypeEnum], 
-										[T0].[GuaranteedMinimumType]              AS [GuaranteedMinimumTypeEnum], 
-										[T0].[GuaranteedStatus]                   AS [GuaranteedStatusEnum], 
-										[T0].[GuaranteedMinimumStatus]            AS [GuaranteedMinimumStatusEnum], 
-										[T0].[MeasurementLineItemSource]          AS [MeasurementLineItemSourceEnum], 
-										[T0].[MeasurementLineSource] 
-							FROM [IV_C1_MeasurementLine] T0
-WHERE ( [T0].[MeasurementId] = {measurementId} )").ToSQLAnsi()).ToList());
+            return GetByMeasurementId(measurementId);
         }
         /// <summary>
         /// Sums MeasurementTotal for one measurement over lines that are calculation-billed or come

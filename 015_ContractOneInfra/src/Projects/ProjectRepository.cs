@@ -260,10 +260,9 @@ namespace ContractOne.Infra.Projects
 
         private string GetExtractProjectQuery(string prjCode, DateTime dateStart, DateTime dateEnd)
         {
-            // SET DATEFORMAT DMY makes the server read the date literals added below as
-            // day-month-year.
-            var sql = @$"
-                        SET DATEFORMAT DMY    
+            // On SQL Server, SET DATEFORMAT DMY makes the server read the date literals added below as
+            // day-month-year; HANA has no such statement.
+            var sql = (Runtime.IsHana ? string.Empty : "SET DATEFORMAT DMY") + @$"
                         Select 
                         [T9].[TransId],
                         [T9].[RefDate],

@@ -53,6 +53,6 @@ namespace ContractOne.Domain.Measurements
 {
     public static class MeasurementRepositoryOlderNames
     {
-        public static Measurement? GetByKey(this IMeasurementRepository repository, int id) => repository.Get(id);
+        public static Measurement? GetByKey(this IMeasurementRepository repository, int id) => repository.GetMeasurementById(id);
     }
 }

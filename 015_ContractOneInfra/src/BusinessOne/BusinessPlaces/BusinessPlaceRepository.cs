@@ -57,14 +57,14 @@ namespace ContractOne.Infra.BusinessOne.BusinessPlaces
 
         private string GetQuery(string userCode)
         {
-            return @"
+            return (@"
                 SELECT Distinct [T0].[BPLId], [T0].[BPLName], [T0].[MainBPL] , [T0].[DflWhs] 
 	                from 
 	                [OBPL] [T0]
 	                INNER JOIN [USR6] [T1] ON ([T1].[BPLId] = [T0].[BPLId])
 
                 where [T1].[UserCode] = '" + userCode?.Replace("'", "''") + @"'
-                AND [T0].[Disabled] = 'N'".ToSQLAnsi();
+                AND [T0].[Disabled] = 'N'").ToSQLAnsi();
         }
 
         public BusinessPlace GetBusinessPlace(int BPLId)

@@ -74,8 +74,8 @@ namespace ContractOne.Infra.Contracts.ContractDownPayments
         {
             return Get(db => GetTable<ContractDownPayment>(db)
                             .Where(item => item.ContractId == contractId &&
-                                          (item.StatusId == (int)ContractStatusEnum.Approved)))
-                .ToList();
+                                          (item.StatusId == (int)ContractStatusEnum.Approved))
+                .ToList());
         }
 
         public List<ContractDownPayment> GetByContractIdUsingPagination(int contractId, int skip)
@@ -84,8 +84,8 @@ namespace ContractOne.Infra.Contracts.ContractDownPayments
                             .Where(downPayment => downPayment.ContractId == contractId)
                             .OrderByDescending(d => d.Id)
                             .Skip(skip)
-                            .Take(quantityRowsDefined))
-                .ToList();
+                            .Take(quantityRowsDefined)
+                .ToList());
         }
 
         /// <summary>

@@ -44,7 +44,6 @@ namespace ContractOne.Infra.Settings.CenterCostPeriods
             var tecSetting = _settingsRepository.GetSetting();
             var sql = $@"
                 SELECT 
-                    [T2].[Id], 
 	                [T1].[DimCode], 
                     [T1].[OcrCode], 
                     [T1].[OcrName]                    
@@ -57,8 +56,7 @@ namespace ContractOne.Infra.Settings.CenterCostPeriods
 			                [IV_C1_CenterCostPeriod] AS [T2] 
 		                WHERE 
 			                    [T2].[DimCode]=[T1].[DimCode] 
-                            AND [T2].[OcrCode]=[T1].[OcrCode] 
-                            AND [T2].[PeriodName] = '{PeriodCode?.Replace("'", "''")}')";
+                            AND [T2].[OcrCode]=[T1].[OcrCode])";
             if (tecSetting.UseBlockingCenterCost.IsBool())
             {
                 sql += $" AND [T1].[DimCode] = '{tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero().SetIntIsTrueOrFalse()}'";

@@ -64,11 +64,12 @@ namespace ContractOne.Infra.Settings.Holidays
 
     /// <summary>
     /// Finds other holidays with the same country, state, county and year, excluding the record
-    /// itself, so an edit does not collide with its own row.
+    /// itself, so an edit does not collide with its own row. Read through GetAll's query, which
+    /// selects the joined names the mapping keeps as columns.
     /// </summary>
     public IEnumerable<Holiday> GetBy(Holiday holiday)
     {
-      return GetListBy(h => h.Country == holiday.Country &&
+      return GetAll().Where(h => h.Country == holiday.Country &&
                             h.State == holiday.State &&
                             h.County == holiday.County &&
                             h.Year == holiday.Year &&
@@ -91,7 +92,7 @@ namespace ContractOne.Infra.Settings.Holidays
       {
         // The header insert must come first, because its generated ID is copied to every line
         // before the lines are inserted.
-        db.InsertWithIdentity(holiday);
+        holiday.ID = db.InsertWithIdentity(holiday).To<int>();
         holiday.Lines.ForEach(l => { l.HolidayID = holiday.ID; });
         foreach (var line in holiday.Lines)
         {

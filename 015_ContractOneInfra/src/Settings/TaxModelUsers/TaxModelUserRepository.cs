@@ -16,8 +16,8 @@ namespace ContractOne.Infra.Settings.TaxModelUsers;
 public class TaxModelUserRepository(IConnectionControl connectionControl) : BaseRepository<TaxModelUser>(connectionControl), ITaxModelUserRepository
 {
     /// <summary>
-    /// Both inner joins drop usages with no matching OUSG or ONFM row; ONFM is joined on the usage
-    /// ID, not on SeqCode.
+    /// Both inner joins drop usages with no matching OUSG or NFN1 row; NFN1 is joined on the
+    /// series (SeqCode) the add-on's screen stores.
     /// </summary>
     private string query => @$"
 
@@ -26,12 +26,12 @@ public class TaxModelUserRepository(IConnectionControl connectionControl) : Base
 	            [T1].[SapUseId],
 	            [T1].[SeqCode],
 	            [T2].[Usage] AS [SapUsageDescription],
-	            [T3].[NfmName] AS [SeqDecription]
+	            [T3].[SeqName] AS [SeqDecription]
 	            FROM [IV_C1_TaxModelUser] AS [T1]
 	            INNER JOIN [OUSG] AS [T2]
 		            ON [T2].[ID] = [T1].[SapUseId]
-	            INNER JOIN [ONFM] AS [T3]
-		            ON [T3].[AbsEntry] = [T2].[ID]
+	            INNER JOIN [NFN1] AS [T3]
+		            ON [T3].[SeqCode] = [T1].[SeqCode]
 		
 
         ".ToSQLAnsi();

@@ -71,11 +71,11 @@ namespace ContractOne.Business.Settings.GuaranteeTaxes
         {
             var guaranteeTaxesInDataBase = GetAll();
 
-            var forRemoveGuarantee = guaranteeTaxesInDataBase.Where(guarantee => !guaranteeTaxes.Any(u => u.WtCode.Equals(guarantee.WtCode))).ToList();
+            var forRemoveGuarantee = guaranteeTaxesInDataBase.Where(guarantee => !guaranteeTaxes.Any(u => u.WtCode == guarantee.WtCode)).ToList();
             // Matching is by WtCode, but Update checks existence by Id. An incoming item with a
             // known code and an unset Id therefore throws.
-            var forUpdateGuarantee = guaranteeTaxes.Where(guarantee => guaranteeTaxesInDataBase.Any(u => u.WtCode.Equals(guarantee.WtCode))).ToList();
-            var forAddGuarantee = guaranteeTaxes.Where(guarantee => !guaranteeTaxesInDataBase.Any(u => u.WtCode.Equals(guarantee.WtCode))).ToList();
+            var forUpdateGuarantee = guaranteeTaxes.Where(guarantee => guaranteeTaxesInDataBase.Any(u => u.WtCode == guarantee.WtCode)).ToList();
+            var forAddGuarantee = guaranteeTaxes.Where(guarantee => !guaranteeTaxesInDataBase.Any(u => u.WtCode == guarantee.WtCode)).ToList();
 
              // Adds run before removals, so a code cannot be freed and reused within one call.
              foreach (var guaranteeTaxAdd in forAddGuarantee)

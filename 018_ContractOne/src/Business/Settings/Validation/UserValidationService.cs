@@ -51,7 +51,7 @@ namespace ContractOne.Business.Settings.Validation
         {
             userValidation.Validate();
 
-            ValidateQuery(userValidation.Query);
+            ValidateQuery(userValidation.Query.Replace("@transactionType", "'A'").Replace("@documentId", "0"));
 
             _userValidationRepository.Update(userValidation);
         }

@@ -13,7 +13,8 @@ namespace ContractOne.Domain.Security.Settings.GuaranteeTaxes
 
         public void Validate()
         {
-
+            if (string.IsNullOrEmpty(this.WtCode))
+                throw new System.Exception(MessageService.Message(MessageSystem.InvalidWtCode));
         }
     }
 }
