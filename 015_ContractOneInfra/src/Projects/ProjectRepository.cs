@@ -298,7 +298,7 @@ namespace ContractOne.Infra.Projects
                 sql += $" AND[T9].[RefDate]>='{dateStart}'\r\n                        AND[T9].[RefDate]<='{dateEnd}'";
             }
 
-            return sql;
+            return sql.ToSQLAnsi();
         }
 
         public Extract GetExtractProject(string prjCode, DateTime dateStart, DateTime dateEnd)
