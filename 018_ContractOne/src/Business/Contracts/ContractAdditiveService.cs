@@ -449,7 +449,7 @@ namespace ContractOne.Business.Contracts
 
             if (contract.IsZeroOrNull())
             {
-                throw new Exception(MessageService.Message(MessageSystem.ContractNotFounded));
+                throw new Exception(MessageService.Message(MessageSystem.ContractNotFounded, contractAdditiveDateConclusionAdd.ContractId.ToString()));
             }
 
             // Only one additive may wait for approval per contract. A new end-date additive is

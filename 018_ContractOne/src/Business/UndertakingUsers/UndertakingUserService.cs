@@ -195,7 +195,7 @@ namespace ContractOne.Business.UndertakingUsers
 
                 _undertakingUserRepository.Update(undertakingUser);
 
-                _contractOneResultResponse.result.Add(new ResultResponse(MessageType.Information.ToString(), MessageService.Message(MessageSystem.UpdateSuccessFull), undertakingUser.PrjCode));
+                _contractOneResultResponse.result.Add(new ResultResponse(MessageType.Information.ToString(), MessageService.Message(MessageSystem.UpdateSuccessFull, undertakingUser.PrjCode), undertakingUser.PrjCode));
             }
             catch (Exception error)
             {

@@ -134,7 +134,7 @@ namespace ContractOne.Domain.Business_Contracts
 
             if (!_contractRepository.ContractExistsInDb(contractId))
             {
-                throw new Exception(MessageService.Message(MessageSystem.ContractNotFounded));
+                throw new Exception(MessageService.Message(MessageSystem.ContractNotFounded, contractId.ToString()));
             }
 
             var installments = _installmentRepository.GetByContractId(contractId);

@@ -64,7 +64,7 @@ public class MeasurementAdd
         // A null or zero ContractId both count as no contract.
         if (ContractId == null || ContractId == 0)
         {
-            throw new Exception(MessageService.Message(MessageSystem.ContractNotFounded));
+            throw new Exception(MessageService.Message(MessageSystem.ContractNotFounded, ContractId.ToString()));
         }
     }
 

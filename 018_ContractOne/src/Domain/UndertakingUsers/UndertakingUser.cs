@@ -22,7 +22,7 @@ namespace ContractOne.Domain.UndertakingUsers
             ContractOneResultResponse result = new ContractOneResultResponse();
 
             if (String.IsNullOrEmpty(PrjCode))
-                result.result.Add(new ResultResponse(MessageType.Error.ToString(), MessageService.Message(MessageSystem.InvalidPrjCode), PrjCode));
+                result.result.Add(new ResultResponse(MessageType.Error.ToString(), MessageService.Message(MessageSystem.InvalidPrjCode, PrjCode), PrjCode));
 
             if (String.IsNullOrEmpty(UserName))
                 result.result.Add(new ResultResponse(MessageType.Error.ToString(), MessageService.Message(MessageSystem.InvalidUserCode), PrjCode));
