@@ -288,6 +288,36 @@ public class LookUpAndSettingsTests
         }
     }
 
+    // a measurement is read back with its lines (and its lines alone); an unknown one is refused naming it; a contract's
+    // down payments are listed. The rows are written as the add-on stores them, with ids of their own.
+    [Test]
+    public async Task Measurements_AreReadWithTheirLines_AndContractDownPaymentsListed()
+    {
+        try
+        {
+            Sql("INSERT INTO \"IV_C1_Measurement\" (\"Id\",\"ContractId\",\"CardCode\",\"CardName\",\"DateAdd\",\"DueDate\",\"CreateDate\",\"StatusId\",\"DocTotal\",\"Comments\") " +
+                "VALUES (987001, 987001, 'F0001', 'Construtora Gama Ltda', '2091-12-15', '2091-12-30', '2091-12-15', 2, 500, @m)");
+            Sql("INSERT INTO \"IV_C1_MeasurementLine\" (\"Id\",\"MeasurementId\",\"ContractLineId\",\"ItemCode\",\"Quantity\",\"MeasurementValue\",\"MeasurementTotal\",\"Notes\") " +
+                "VALUES (987001, 987001, 1, 'SRV001', 1, 200, 200, @m), (987002, 987001, 2, 'SRV002', 1, 300, 300, @m)");
+            Sql("INSERT INTO \"IV_C1_ContractDownPayment\" (\"ContractId\",\"CardCode\",\"DueDate\",\"StatusId\",\"DocTotal\",\"DateAdd\",\"Comments\") " +
+                "VALUES (987001, 'F0001', '2091-12-20', 1, 1000, '2091-12-15', @m), (987001, 'F0001', '2092-01-20', 2, 2500, '2091-12-15', @m)");
+
+            JsonElement measurement = await Json(await _client.GetAsync("api/measurement/GetByKey/987001"));
+            Assert.That(Strings(measurement.GetProperty("Lines"), "ItemCode"), Is.EquivalentTo(new[] { "SRV001", "SRV002" }));
+            Assert.That(Strings(await Json(await _client.GetAsync("api/measurementLines/GetByKey/987001")), "MeasurementTotal").Select(decimal.Parse), Is.EquivalentTo(new[] { 200m, 300m }));
+            Assert.That(await Refusal(await _client.GetAsync("api/measurement/GetByKey/987999")), Does.EndWith("[987999]"));
+
+            JsonElement downPayments = await Json(await _client.GetAsync("api/contractDownPayment/getByContractId/987001/0"));
+            Assert.That(Strings(downPayments, "DocTotal").Select(decimal.Parse), Is.EquivalentTo(new[] { 1000m, 2500m }));
+        }
+        finally
+        {
+            Sql("DELETE FROM \"IV_C1_MeasurementLine\" WHERE \"Notes\" LIKE @m");
+            Sql("DELETE FROM \"IV_C1_Measurement\" WHERE \"Comments\" LIKE @m");
+            Sql("DELETE FROM \"IV_C1_ContractDownPayment\" WHERE \"Comments\" LIKE @m");
+        }
+    }
+
     // the user's branches, the company databases of the common schema and the cost centres without period
     [Test]
     public async Task LookUps_OfBranchesCompanyDatabasesAndCostCentres_AnswerWithTheirRows()

@@ -1577,7 +1577,7 @@ namespace ContractOne.Business.Measuriments
 
             if (measurement == null)
             {
-                throw new Exception(MessageService.Message(MessageSystem.MeasurementNotFound));
+                throw new Exception(MessageService.Message(MessageSystem.MeasurementNotFound, id.ToString()));
             }
 
             return measurement;
@@ -1592,7 +1592,7 @@ namespace ContractOne.Business.Measuriments
 
             if (measurementInDataBase == null)
             {
-                throw new ContractOneException(MessageService.Message(MessageSystem.MeasurementNotFound));
+                throw new ContractOneException(MessageService.Message(MessageSystem.MeasurementNotFound, id.ToString()));
             }
 
             FormatDate(measurementInDataBase);
