@@ -62,6 +62,18 @@ namespace ContractOne.Services.Tests
         }
 
         [Test]
+        public void A_sales_line_with_no_contracted_quantity_is_refused_with_its_reason()
+        {
+            CompanyDb.Execute($"UPDATE {CompanyDb.Schema}.\"QUT1\" SET \"U_QtdHired\" = 0 WHERE \"DocEntry\" = $1", _quotation);
+
+            Services.RunPass("--c_import_docs", "ExecutarImportacaoDeDocumentosDoSAP");
+
+            Assert.That(CompanyDb.Scalar($"SELECT count(*) FROM {Imports} WHERE \"ContractOriginId\" = $1", _alternateNumber), Is.EqualTo(0));
+            var reasons = CompanyDb.Rows($"SELECT coalesce(\"Reason\", '') || coalesce(\"Comment\", '') FROM {CompanyDb.Schema}.\"IV_C1_IntegrationDataHist\" WHERE \"DocRef\" = $1 AND \"IntegrationSource\" = 1", _quotation);
+            Assert.That(reasons.Select(r => (string)r[0]), Has.Some.Contains("[Quantidade Contratada]"));
+        }
+
+        [Test]
         public void Nothing_is_copied_while_the_settings_do_not_ask_for_contracts_from_documents()
         {
             CompanyDb.Execute($"UPDATE {Setting} SET \"CreateContractAutomatic\" = 0");
