@@ -103,14 +103,24 @@ namespace Obberel.UI.Helpers
         private void AttachColumn(GridColumn column, bool byDescription)
         {
             if (column == null) return;
-            var button = new RepositoryItemButtonEdit();
+            // a column with a linked button only (GridViewExtension.SetLinkedButton) keeps it: the look-up's button goes beside it
+            var linked = column.ColumnEdit as RepositoryItemButtonEdit;
+            if (linked != null && linked.Buttons.Any(b => b.Caption != GridViewExtension.LinkedButtonCaption)) linked = null;
+            var button = linked ?? new RepositoryItemButtonEdit();
+            if (linked != null)
+            {
+                button.Buttons.Insert(0, new DevExpress.XtraEditors.Controls.EditorButton());
+                button.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
+            }
             button.ButtonClick += (s, e) =>
             {
+                if (e.Button?.Caption == GridViewExtension.LinkedButtonCaption) return;
                 var value = (s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column);
                 // an empty number cell holds 0: nothing to search by
                 var text = value is IConvertible && !(value is string) && Convert.ToString(value) == "0" ? null : Convert.ToString(value);
                 TryGetRecord(text, byDescription, true);
             };
+            if (linked != null) return;
             column.View?.GridControl?.RepositoryItems.Add(button);
             column.ColumnEdit = button;
         }

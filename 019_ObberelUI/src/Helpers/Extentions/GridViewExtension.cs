@@ -436,12 +436,25 @@ namespace Obberel.UI.Helpers.Extentions
 
         public static void SetLinkedButton(this GridView view, GridColumn column, ButtonPressedEventHandler handler, bool editable = true) => SetLinkedButton(column, handler, editable);
 
-        /// <summary>A button in the column's cells that runs the handler; with editable false the text can't be typed.</summary>
+        /// <summary>The caption of a linked button (a look-up's button of the same cells leaves its clicks alone).</summary>
+        internal const string LinkedButtonCaption = "→";
+
+        /// <summary>
+        /// A button in the column's cells that runs the handler; with editable false the text can't be typed.
+        /// A column with a look-up's button already keeps it: the linked button goes beside it.
+        /// </summary>
         public static void SetLinkedButton(this GridColumn column, ButtonPressedEventHandler handler, bool editable = true)
         {
+            var link = new EditorButton(ButtonPredefines.Glyph) { Caption = LinkedButtonCaption };
+            if (column.ColumnEdit is RepositoryItemButtonEdit lookUp)
+            {
+                lookUp.Buttons.Add(link);
+                lookUp.ButtonClick += (s, e) => { if (e.Button == link) handler(s, e); };
+                return;
+            }
             var button = new RepositoryItemButtonEdit { TextEditStyle = editable ? TextEditStyles.Standard : TextEditStyles.DisableTextEditor };
             button.Buttons.Clear();
-            button.Buttons.Add(new EditorButton(ButtonPredefines.Glyph) { Caption = "→" });
+            button.Buttons.Add(link);
             button.ButtonClick += handler;
             column.View?.GridControl?.RepositoryItems.Add(button);
             column.ColumnEdit = button;
