@@ -296,13 +296,24 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
+            // A value set on the new item row (picked from a look-up there) adds its line, as a value typed there does.
+            if (rowHandle == GridControl.NewItemRowHandle && column != null && HasNewItemRow && !addingNew)
+            {
+                Display.Pushing = true;
+                try { PushNewRowValue(column, value); } finally { Display.Pushing = false; }
+                ShowInEditor(focused, column);
+                return;
+            }
             int i = DataIndex(rowHandle);
             if (i < 0 || column == null) return;
             SetValueByIndex(i, column, value);
+            ShowInEditor(rowHandle, column);
             Display.InvalidateRowSafe(rowHandle);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column)));
             UpdateFooter();
         }
+        /// <summary>An editor open on the cell takes the value set, so closing it does not write its old text back.</summary>
+        void ShowInEditor(int rowHandle, GridColumn column) { if (rowHandle == focused && column == FocusedColumn) ActiveEditor?.InitEditValue(GetRowCellValue(rowHandle, column)); }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { var c = Columns.ColumnByFieldName(fieldName); if (c != null) SetRowCellValue(rowHandle, c, value); else { var r = GetRow(rowHandle); if (r != null) { var tmp = new GridColumn { FieldName = fieldName }; SetValueByIndex(DataIndex(rowHandle), tmp, value); Display.InvalidateRowSafe(rowHandle); } } }
         public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(focused, column, value);
         public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(focused, fieldName, value);
@@ -316,6 +327,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>A view with rows keeps a focused row: the invalid handle given to it leaves the focus where it is.</summary>
         internal void SetFocus(int handle, bool force)
         {
+            if (handle == GridControl.NewItemRowHandle && HasNewItemRow) { OnDisplayFocus(handle, null); Display.SyncFocus(); return; }
             if (!IsValidRowHandle(handle)) handle = rows.Count > 0 && handle >= rows.Count ? rows.Count - 1 : (rows.Count > 0 && handle >= 0 ? handle : (rows.Count == 0 ? GridControl.InvalidRowHandle : (handle == GridControl.InvalidRowHandle ? (IsValidRowHandle(focused) ? focused : 0) : 0)));
             if (handle == focused && !force) return;
             int prev = focused;
@@ -437,13 +449,21 @@ namespace DevExpress.XtraGrid.Views.Base
         public void AddNewRow()
         {
             object item = null;
-            if (List is IBindingList bl && bl.AllowNew) { item = bl.AddNew(); (item as IEditableObject)?.EndEdit(); }
-            else if (!(List.IsFixedSize || List.IsReadOnly))
+            // While the line is added it is the focused row (the list's add handlers fill the focused row).
+            int prev = focused;
+            focused = GridControl.NewItemRowHandle;
+            addingNew = true;
+            try
             {
-                var t = List.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0];
-                if (t != null && t.GetConstructor(Type.EmptyTypes) != null) { item = Activator.CreateInstance(t); List.Add(item); }
+                if (List is IBindingList bl && bl.AllowNew) { item = bl.AddNew(); (item as IEditableObject)?.EndEdit(); }
+                else if (!(List.IsFixedSize || List.IsReadOnly))
+                {
+                    var t = List.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0];
+                    if (t != null && t.GetConstructor(Type.EmptyTypes) != null) { item = Activator.CreateInstance(t); List.Add(item); }
+                }
             }
-            if (item == null) return;
+            finally { addingNew = false; }
+            if (item == null) { focused = prev; return; }
             RefreshData();
             int h = IndexOfRow(item);
             if (h >= 0) { FocusedRowHandle = h; InitNewRow?.Invoke(this, new InitNewRowEventArgs(h)); }

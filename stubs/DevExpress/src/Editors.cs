@@ -174,6 +174,8 @@ namespace DevExpress.XtraEditors
         protected override string GetText() => Properties.GetDisplayText(Properties.DisplayFormat, Properties.RaiseFormat(this, EditValue));
         protected override void SetText(string value) { EditValue = Properties.ParseText(value); }
         public override void SelectAll() => Box.SelectAll();
+        /// <summary>A character typed into the box from outside it (the key that opened a grid's cell editor).</summary>
+        internal void TypeChar(char c) { if (!Box.ReadOnly) Box.SelectedText = c.ToString(); }
         public int SelectionStart { get => Box.SelectionStart; set => Box.SelectionStart = value; }
         public int SelectionLength { get => Box.SelectionLength; set => Box.SelectionLength = value; }
         public string SelectedText { get => Box.SelectedText; set => Box.SelectedText = value; }

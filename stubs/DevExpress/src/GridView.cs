@@ -322,6 +322,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         // ---- master-detail: one expanded master row at a time; its detail (the level's view) is shown under the grid ----
         int expandedRow = GridControl.InvalidRowHandle, expandedRelation = -1;
         GridLevelNodeCollection Levels => ParentView == null ? GridControl?.LevelTree.Nodes : (ParentLevel?.Nodes);
+        /// <summary>New rows close the detail of the row expanded before (it showed the old rows' children).</summary>
+        internal override void OnDataSourceChanged()
+        {
+            if (expandedRow != GridControl.InvalidRowHandle) { expandedRow = GridControl.InvalidRowHandle; expandedRelation = -1; RootGrid?.HideDetail(this); }
+            base.OnDataSourceChanged();
+        }
         internal GridLevelNode ParentLevel;
         public void ExpandMasterRow(int rowHandle) => ExpandMasterRow(rowHandle, 0);
         public void ExpandMasterRow(int rowHandle, string relationName) { var i = GetRelationIndex(rowHandle, relationName); if (i >= 0) ExpandMasterRow(rowHandle, i); }
