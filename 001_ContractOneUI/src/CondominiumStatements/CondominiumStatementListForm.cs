@@ -379,7 +379,7 @@ namespace ContractOne.UI.CondominiumStatements
             getListQuery.Where.Add(new QueryParam(undertakingTable.Collumns[Undertaking.FieldsName.Status], UndertakingStatusEnum.Available));
 
             var lueUndertaking = new ChooseFromListHelper(txtUndertaking, txtUndertakingName, getListQuery,
-                Undertaking.FieldsName.Code, Undertaking.FieldsName.Name, LanguageExtension.i18n("Empreendimentos"));
+                Undertaking.FieldsName.Id, Undertaking.FieldsName.Name, LanguageExtension.i18n("Empreendimentos"));
 
             // These are the columns shown in the picker's list.
             lueUndertaking.VisbleColumns.Add(Undertaking.FieldsName.Id);
