@@ -391,7 +391,8 @@ namespace ContractOne.Web{
             services.AddSingleton<ContractOne.Domain.Integrity.ISboCompany<SAPbobsCOM.ICompany>>(sp => new SboCompanyOfWebApi(sp.GetRequiredService<SboCompany>()));
             services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.ISboCompanyFactory, ContractOne.Infra.Linq2Db.Databases.SboCompanyFactory>();
             services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.IDataConnectionFactory, ContractOne.Infra.Linq2Db.Databases.DataConnectionFactory>();
-            services.AddScoped<ContractOne.Domain.Integrity.ITransactionControl, ContractOne.Infra.Linq2Db.Integrity.TransactionControl>();
+            services.AddScoped<ContractOne.Infra.Linq2Db.Integrity.TransactionControl>();
+            services.AddScoped<ContractOne.Domain.Integrity.ITransactionControl, WebTransactionControl>();
             // the company's Service Layer settings, read once (on first use) as the add-on reads them at its logon
             services.AddSingleton<ContractOne.Domain.ApplicationContext.IServiceLayerSetting>(sp =>
             {
@@ -862,6 +863,54 @@ namespace ContractOne.Web{
             RegisterValidators(services);
             RegisterServices(services);
             RegisterConnection(services,configuration);
+        }
+    }
+
+    /// <summary>
+    /// The domain services' unit of work in the web API: 014's TransactionControl and the request's connection control
+    /// start, complete and roll back together, because the web API binds several of the domain's repository interfaces
+    /// to 015's classes, whose writes go through the connection control (a release refused after closing its
+    /// instalments leaves them open).
+    /// </summary>
+    internal sealed class WebTransactionControl(ContractOne.Infra.Linq2Db.Integrity.TransactionControl transactionControl,
+        IConnectionControl connectionControl) : ContractOne.Domain.Integrity.ITransactionControl
+    {
+        public ContractOne.Domain.Integrity.ITransactionControl StartTrans()
+        {
+            transactionControl.StartTrans();
+            connectionControl.StartTrans();
+            return this;
+        }
+
+        public T Company<T>(ContractOne.Domain.ApplicationContext.IConnectedSapCompany? sapCompany = null,
+            ContractOne.Domain.ApplicationContext.IConnectedUser? userSapCompany = null) where T : class
+            => transactionControl.Company<T>(sapCompany, userSapCompany);
+
+        public T Company<T>(ContractOne.Domain.ApplicationContext.IConnectedSapCompany? empresaDoSap = null,
+            ContractOne.Domain.ApplicationContext.IConnectedUser? usuEmpresaDoSap = null, bool openTransaction = false) where T : class
+            => transactionControl.Company<T>(empresaDoSap, usuEmpresaDoSap, openTransaction);
+
+        public T DataConnection<T>(ContractOne.Domain.ApplicationContext.IConnectedSapCompany? sapCompany = null) where T : class
+            => transactionControl.DataConnection<T>(sapCompany);
+
+        public T DataConnection<T>(string database) where T : class => transactionControl.DataConnection<T>(database);
+
+        public void Complete()
+        {
+            transactionControl.Complete();
+            connectionControl.Complete();
+        }
+
+        public void RollBack()
+        {
+            transactionControl.RollBack();
+            connectionControl.RollBack();
+        }
+
+        public void Dispose()
+        {
+            transactionControl.Dispose();
+            connectionControl.Dispose();
         }
     }
 }
