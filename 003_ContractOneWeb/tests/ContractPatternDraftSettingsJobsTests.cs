@@ -280,6 +280,14 @@ public class ContractPatternDraftSettingsJobsTests
     }
 
     [Test]
+    public async Task SettingsDefinitions_ListTheDescribedFlags_ButWorkPlanRequired()
+    {
+        JsonElement definitions = await Json(await Client().GetAsync("api/settings/definitions"));
+        string?[] names = definitions.EnumerateArray().Select(d => d.GetProperty("Name").GetString()).ToArray();
+        Assert.That(names, Does.Contain("ProjectRequired").And.Contain("UserViewOnlyOwnDocuments").And.Not.Contain("WorkPlanRequired"));
+    }
+
+    [Test]
     public async Task PurchaseSettings_AnswerTheirDefaultRow()
     {
         JsonElement settings = await Json(await Client().GetAsync("api/purchaseSettings/default"));

@@ -1,6 +1,8 @@
 // Callers in the business layer know it as ContractOne.Domain.Security.Settings.Setting: one class.
 global using Setting = ContractOne.Domain.Settings.Setting;
 
+using ContractOne.Domain.Attributes;
+
 namespace ContractOne.Domain.Settings
 {
     /// <summary>
@@ -45,7 +47,8 @@ namespace ContractOne.Domain.Settings
         public bool EditMeasurementDiscountLine { get; set; }
         public bool EnableAutomaticAlternativeNumber { get; set; }
         public bool EnableContract { get; set; }
-        public bool EnableCostCenterInDocument { get; set; }
+        [DescriptionField(MessageSystem.EnableCostCenterInDocuments)]
+        public bool? EnableCostCenterInDocument { get; set; }
         public bool EnableScriptApproval { get; set; }
         public bool ExtendToBillingDate { get; set; }
         public string FreightItemName { get; set; }
@@ -58,7 +61,8 @@ namespace ContractOne.Domain.Settings
         public bool IsBrCompany { get; set; }
         public int MiniumDaysToRequest { get; set; }
         public bool NotCloseContractPendingDocLinked { get; set; }
-        public bool ProjectRequired { get; set; }
+        [DescriptionField(MessageSystem.ProjectRequired)]
+        public bool? ProjectRequired { get; set; }
         public bool ReleaseDeliveryWhenApprovingAdditive { get; set; }
         public bool ReleaseServWhenActiveCustomerContract { get; set; }
         public bool ReleaseServWhenActiveProviderContract { get; set; }
@@ -88,11 +92,22 @@ namespace ContractOne.Domain.Settings
         public bool UseServiceLayer { get; set; }
         public bool UseTaxLogon { get; set; }
         public bool UseUnitContratSale { get; set; }
-        public bool UserViewOnlyOwnDocuments { get; set; }
-        public bool AllowApproverViewReqAndApprovedDoc { get; set; }
+        [DescriptionField(MessageSystem.UserViewOnlyOwnDocuments)]
+        public bool? UserViewOnlyOwnDocuments { get; set; }
+        [DescriptionField(MessageSystem.AllowApproverViewReqAndApprovedDoc)]
+        public bool? AllowApproverViewReqAndApprovedDoc { get; set; }
         public decimal ValueToConsiderLowOfDecimalBalance { get; set; }
         public decimal ValueToConsiderLowOfDecimalQuantity { get; set; }
         public string WhsCodeDefault { get; set; }
-        public bool WorkPlanRequired { get; set; }
+        [DescriptionField(MessageSystem.WorkPlanRequired)]
+        public bool? WorkPlanRequired { get; set; }
+        [DescriptionField(MessageSystem.EnableUsageMarketingDocuments)]
+        public bool? EnableUsageMarketingDocuments { get; set; }
+        [DescriptionField(MessageSystem.AllowEditPurchaseRequestAndOrderApproved)]
+        public bool? AllowEditPurchaseRequestAndOrderApproved { get; set; }
+        [DescriptionField(MessageSystem.AllowCancelPendingPurchaseOrder)]
+        public bool? AllowCancelPendingPurchaseOrder { get; set; }
+        [DescriptionField(MessageSystem.AllowCancelPendingPurchaseRequester)]
+        public bool? AllowCancelPendingPurchaseRequester { get; set; }
     }
 }
