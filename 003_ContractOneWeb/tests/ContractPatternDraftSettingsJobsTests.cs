@@ -166,6 +166,43 @@ public class ContractPatternDraftSettingsJobsTests
         }
     }
 
+    // the contract's attachment keeps the file sent with it, which a date additive's approval writes back with the
+    // contract's documents (an archive without it failed the additive on a null stream)
+    [Test]
+    public async Task AContractsAttachment_KeepsItsFileInItsArchive()
+    {
+        HttpClient client = Client();
+        int classificationId = (await Json(await client.PostAsJsonAsync("api/classifications",
+            new { Name = "web-tests " + Guid.NewGuid().ToString("N")[..8], TypeId = 1 }))).GetProperty("Data").GetInt32();
+        string number = "WT-" + Guid.NewGuid().ToString("N")[..8], fileName = $"web-tests-{Guid.NewGuid():N}.txt";
+        int contractId = 0;
+        try
+        {
+            MultipartFormDataContent form = ContractForm(classificationId, number);
+            form.Add(new StringContent("Contrato assinado"), "Documents[0].Description");
+            form.Add(new StringContent(fileName), "Documents[0].Attachments[0].FileName");
+            form.Add(new ByteArrayContent(new byte[] { 65, 66, 67 }), "FilesCollection", fileName);
+            await Json(await client.PostAsync("api/contract", form));
+            contractId = (await Json(await client.GetAsync("api/contract"))).EnumerateArray()
+                .Single(c => c.GetProperty("AlternateNumber").GetString() == number).GetProperty("Id").GetInt32();
+            int archiveId = (await Json(await client.GetAsync($"api/contract/{contractId}")))
+                .GetProperty("Documents")[0].GetProperty("Attachments")[0].GetProperty("ArchiveId").GetInt32();
+            JsonElement archive = await Json(await client.GetAsync($"api/DocumentAttachments/GetDocumentAttachment/{archiveId}"));
+            Assert.That(archive.GetProperty("File").GetBytesFromBase64(), Is.EqualTo(new byte[] { 65, 66, 67 }));
+        }
+        finally
+        {
+            if (contractId != 0)
+                Sql($"DELETE FROM \"IV_C1_Archive\" WHERE \"Id\" IN (SELECT A.\"ArchiveId\" FROM \"IV_C1_ContractDocumentAttach\" A JOIN \"IV_C1_ContractDocument\" D ON D.\"Id\" = A.\"ContractDocumentId\" WHERE D.\"ContractId\" = {contractId}); " +
+                    $"DELETE FROM \"IV_C1_ContractDocumentAttach\" WHERE \"ContractDocumentId\" IN (SELECT \"Id\" FROM \"IV_C1_ContractDocument\" WHERE \"ContractId\" = {contractId}); " +
+                    $"DELETE FROM \"IV_C1_ContractDocument\" WHERE \"ContractId\" = {contractId}; DELETE FROM \"IV_C1_Installment\" WHERE \"ContractId\" = {contractId}; " +
+                    $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}; DELETE FROM \"IV_C1_Contract\" WHERE \"Id\" = {contractId}");
+            await client.DeleteAsync($"api/classifications/{classificationId}");
+            foreach (string file in Directory.GetFiles(AppContext.BaseDirectory + "/../../../../wwwroot", fileName, SearchOption.AllDirectories))
+                File.Delete(file);
+        }
+    }
+
     private static object Pattern(DateTime effectiveDate, bool withRanges = true) => new
     {
         CompanyId = 1, PlaceId = 4, HasRange = true, HasSeq = true, EffectiveDate = effectiveDate, UserName = "manager",

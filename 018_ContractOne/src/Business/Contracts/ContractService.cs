@@ -258,6 +258,16 @@ namespace ContractOne.Business.Contracts
             contract.SetCurrency();
             contract.UpdateDateConclusionOfContract(setting);
             SetAutomaticAlternativeNumber(setting, contract);
+            // the attachments' files come with the contract: each attachment's archive keeps the file of its name
+            contract.Documents.SelectMany(document => document.Attachments).ToList()
+                .ForEach(attachment => attachment.Archive = ToMemoryStream(contract.FilesCollection.FirstOrDefault(file => file.FileName == attachment.FileName)));
+        }
+
+        private static MemoryStream ToMemoryStream(IFormFile file)
+        {
+            var stream = new MemoryStream();
+            file?.CopyTo(stream);
+            return stream;
         }
 
         private void SetAutomaticAlternativeNumber(Setting setting, Contract contract)
@@ -372,6 +382,7 @@ namespace ContractOne.Business.Contracts
             archive.FileName = contractDocumentAttach.FileName;
             archive.DirectoryName = _uploadFilesService.FolderUpload();
             archive.FileDate = DateTime.Now;
+            archive.SetFileMemory(contractDocumentAttach.Archive);
 
             var newArchiveId = _archiveRepository.Add(archive);
 
