@@ -391,8 +391,12 @@ namespace ContractOne.Web{
             services.AddSingleton<ContractOne.Domain.Integrity.ISboCompany<SAPbobsCOM.ICompany>>(sp => new SboCompanyOfWebApi(sp.GetRequiredService<SboCompany>()));
             services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.ISboCompanyFactory, ContractOne.Infra.Linq2Db.Databases.SboCompanyFactory>();
             services.AddSingleton<ContractOne.Infra.Linq2Db.Databases.IDataConnectionFactory, ContractOne.Infra.Linq2Db.Databases.DataConnectionFactory>();
-            services.AddScoped<ContractOne.Infra.Linq2Db.Integrity.TransactionControl>();
-            services.AddScoped<ContractOne.Domain.Integrity.ITransactionControl, WebTransactionControl>();
+            services.AddScoped<ContractOne.Domain.Integrity.ITransactionControl, ContractOne.Infra.Linq2Db.Integrity.TransactionControl>();
+            // the instalment release (InstallmentController) closes the instalments through 015's repository: its unit of
+            // work spans the request's connection control too
+            services.AddScoped<ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple.IReleaseInstallmentSimpleService>(sp =>
+                ActivatorUtilities.CreateInstance<ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple.ReleaseInstallmentSimpleService>(sp,
+                    new WebTransactionControl(sp.GetRequiredService<ContractOne.Domain.Integrity.ITransactionControl>(), sp.GetRequiredService<IConnectionControl>())));
             // the company's Service Layer settings, read once (on first use) as the add-on reads them at its logon
             services.AddSingleton<ContractOne.Domain.ApplicationContext.IServiceLayerSetting>(sp =>
             {
@@ -867,12 +871,12 @@ namespace ContractOne.Web{
     }
 
     /// <summary>
-    /// The domain services' unit of work in the web API: 014's TransactionControl and the request's connection control
-    /// start, complete and roll back together, because the web API binds several of the domain's repository interfaces
-    /// to 015's classes, whose writes go through the connection control (a release refused after closing its
-    /// instalments leaves them open).
+    /// The instalment release's unit of work in the web API: 014's TransactionControl and the request's connection
+    /// control start, complete and roll back together, because the web API binds the domain's instalment repository to
+    /// 015's class, whose writes go through the connection control (a release refused after closing its instalments
+    /// leaves them open).
     /// </summary>
-    internal sealed class WebTransactionControl(ContractOne.Infra.Linq2Db.Integrity.TransactionControl transactionControl,
+    internal sealed class WebTransactionControl(ContractOne.Domain.Integrity.ITransactionControl transactionControl,
         IConnectionControl connectionControl) : ContractOne.Domain.Integrity.ITransactionControl
     {
         public ContractOne.Domain.Integrity.ITransactionControl StartTrans()
