@@ -163,7 +163,7 @@ namespace ContractOne.Infra.Measurements
 
         /// <summary>
         /// Returns the contract line for the item that is billed per document and measured by
-        /// quantity, or null if none qualifies.
+        /// value, or null if none qualifies.
         /// </summary>
         public MsrImportContractLineViewModel GetContractLineViewModel(int contractId, string itemCodeDefault)
         {
@@ -187,7 +187,7 @@ namespace ContractOne.Infra.Measurements
 
             query.Where.Add(new QueryParam(adapter.Collumns[ContractLine.FieldsName.BillingType], BillingTypeEnum.PerDocument));
 
-            query.Where.Add(new QueryParam(adapter.Collumns[ContractLine.FieldsName.MeasurementById], MeasurementByEnum.Quantity));
+            query.Where.Add(new QueryParam(adapter.Collumns[ContractLine.FieldsName.MeasurementById], MeasurementByEnum.ByValue));
 
 
             // Lines with no disagreement recorded have a null status rather than None, so both
