@@ -87,6 +87,9 @@ namespace ContractOne.Business.Measuriments
         private readonly IMeasurementDiscountRepository _measurementDiscountRepository;
         private readonly IApprovalFlowMeasurementService _approvalFlowMeasurementService;
         private readonly IConnectionControl _connectionControl;
+        // The headers (014's MeasurementRepository) and, with them, the lines are written in 014's unit of work.
+        private readonly ContractOne.Domain.Integrity.ITransactionControl _transactionControl;
+        private readonly ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineRepository _headerMeasurementLineRepository;
         private readonly IDocumentPurchaseRepository _documentPurchaseRepository;
         private readonly IHostingEnvironment _environment;
         private readonly IApprovalFlowMeasurementDocumentService _approvalFlowMeasurementDocumentService;
@@ -131,7 +134,9 @@ namespace ContractOne.Business.Measuriments
             IApprovalFlowMeasurementDocumentService approvalFlowMeasurementDocumentService,
             IEmployeeService employeeService, IClassificationService classificationService,
             IPurchaseInvoiceService purchaseInvoiceService,
-            IUserFieldDService userFieldDService)
+            IUserFieldDService userFieldDService,
+            ContractOne.Domain.Integrity.ITransactionControl transactionControl,
+            ContractOne.Domain.Measurements.MeasurementLines.IMeasurementLineRepository headerMeasurementLineRepository)
         {
             _measurementRepository = measurementRepository;
             _contractService = contractService;
@@ -166,6 +171,8 @@ namespace ContractOne.Business.Measuriments
             _classificationService = classificationService;
             _purchaseInvoiceService = purchaseInvoiceService;
             _userFieldDService = userFieldDService;
+            _transactionControl = transactionControl;
+            _headerMeasurementLineRepository = headerMeasurementLineRepository;
         }
 
         #endregion
@@ -409,7 +416,9 @@ namespace ContractOne.Business.Measuriments
             CheckDocuments(contract, measurement);
 
             // The measurement and all of its children, installments, purchase order, validations
-            // and balance deductions commit together or not at all.
+            // and balance deductions commit together or not at all: the header and lines in 014's
+            // unit of work, the other children in the connection control's.
+            using (var unitOfWork = _transactionControl.StartTrans())
             using (var scope = _connectionControl.StartTrans())
             {
                 try
@@ -550,11 +559,13 @@ namespace ContractOne.Business.Measuriments
                     DeduceDoc(measurement);
 
                     scope.Complete();
+                    unitOfWork.Complete();
                 }
                 catch (Exception)
                 {
-                    // Undoes every write in this scope, including the header insert and
-                    // installment updates, then rethrows the original exception.
+                    // Undoes every write in this scope and the installment updates, then rethrows
+                    // the original exception; the unit of work, left without Complete, undoes the
+                    // header and lines.
                     scope.RollBack();
                     throw;
                 }
@@ -1718,7 +1729,7 @@ namespace ContractOne.Business.Measuriments
             // Rejects a line with no installment when the contract line bills by contract or by
             // line value, on non-customer contracts.
             CheckIfNeedInstallmentId(measurementLine);
-            _measurementLineRepository.Add(measurementLine);
+            _headerMeasurementLineRepository.Add(measurementLine);
 
             SetMeasurementLineItem(measurementLine);
             SetMeasurementTaxes(measurementLine);
