@@ -21,7 +21,7 @@ namespace ContractOne.Web.Tests;
 // Issue 32's look-up and settings routes, behind login: the web API started as WebApiTests starts it, a token with the
 // claims the code's TokenHelper puts in one (the login itself ends at the licence refusal). Each test writes its rows
 // through the API and removes them (by their marker) at the end.
-public class LookUpAndSettingsTests
+public partial class LookUpAndSettingsTests
 {
     private WebApplicationFactory<Program> _factory = null!;
     private HttpClient _client = null!;
