@@ -51,16 +51,16 @@ namespace ContractOne.Domain
         /// <summary>
         /// A value of another type is checked by its text.
         /// </summary>
-        public static void AssertIsNotNullOrEmpty(object value, MessageSystem message)
+        public static void AssertIsNotNullOrEmpty(object value, MessageSystem message, params string[] parameters)
         {
-            AssertIsNotNullOrEmpty(value?.ToString(), message);
+            AssertIsNotNullOrEmpty(value?.ToString(), message, parameters);
         }
 
-        public static void AssertIsNotNullOrEmpty(string value, MessageSystem message)
+        public static void AssertIsNotNullOrEmpty(string value, MessageSystem message, params string[] parameters)
         {
             if (string.IsNullOrEmpty(value))
             {
-                throw new ContractOneException(MessageService.Message(message));
+                throw new ContractOneException(MessageService.Message(message, parameters));
             }
         }
 

@@ -36,8 +36,8 @@ namespace ContractOne.Domain.WorkPlans
 
         public void Validate()
         {
-            Validation.AssertNotNull(InitialValue, MessageSystem.ValueNotInformed);
-            Validation.AssertNotNull(ApprovedValue, MessageSystem.ValueNotInformed);
+            Validation.AssertNotNull(InitialValue, MessageSystem.ValueNotInformed, nameof(InitialValue));
+            Validation.AssertNotNull(ApprovedValue, MessageSystem.ValueNotInformed, nameof(ApprovedValue));
         }
     }
 }

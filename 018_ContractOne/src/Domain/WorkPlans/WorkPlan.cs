@@ -105,8 +105,8 @@ namespace ContractOne.Domain.WorkPlans
                 x.Validate();
             });
 
-            Validation.AssertIsNotNullOrEmpty(this.PrjCode, MessageSystem.ValueNotInformed);
-            Validation.AssertIsNotNullOrEmpty(this.BudgetName, MessageSystem.ValueNotInformed);
+            Validation.AssertIsNotNullOrEmpty(this.PrjCode, MessageSystem.ValueNotInformed, MessageService.Message(MessageSystem.Project));
+            Validation.AssertIsNotNullOrEmpty(this.BudgetName, MessageSystem.ValueNotInformed, nameof(BudgetName));
         }
     }
 

@@ -36,8 +36,8 @@ namespace ContractOne.Domain.BusinessOne.Projects
         public void Validate()
         {
             // Both code and name are required and share the same message.
-            Validation.AssertIsNotNullOrEmpty(this.PrjCode, MessageSystem.ValueNotInformed);  
-            Validation.AssertIsNotNullOrEmpty(this.PrjName, MessageSystem.ValueNotInformed);
+            Validation.AssertIsNotNullOrEmpty(this.PrjCode, MessageSystem.ValueNotInformed, MessageService.Message(MessageSystem.Project));  
+            Validation.AssertIsNotNullOrEmpty(this.PrjName, MessageSystem.ValueNotInformed, MessageService.Message(MessageSystem.Name));
         }
     }
 }
