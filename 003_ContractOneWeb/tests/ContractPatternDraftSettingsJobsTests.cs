@@ -203,6 +203,43 @@ public class ContractPatternDraftSettingsJobsTests
         }
     }
 
+    // a release refused after its instalment was closed (the line has no balance yet) leaves the instalment open
+    [Test]
+    public async Task ARefusedInstalmentRelease_LeavesTheInstalmentOpen()
+    {
+        HttpClient client = Client();
+        int classificationId = (await Json(await client.PostAsJsonAsync("api/classifications",
+            new { Name = "web-tests " + Guid.NewGuid().ToString("N")[..8], TypeId = 1 }))).GetProperty("Data").GetInt32();
+        int companyId = Random.Shared.Next(9000, 9999), contractId = 0;
+        string number = "WT-" + Guid.NewGuid().ToString("N")[..8];
+        Sql($"INSERT INTO \"IV_C1_CompanySource\" (\"Id\", \"CompanyDb\", \"CompanyName\", \"UserName\", \"Password\", \"BusinessPlaceId\", \"Default\", \"IsCcc\") " +
+            $"VALUES ({companyId}, '{Company}', 'web-tests', 'manager', '{CryptoHelper.EncryptString("manager")}', 1, 0, 0)");
+        try
+        {
+            MultipartFormDataContent form = ContractForm(classificationId, number);
+            form.Add(new StringContent(companyId.ToString()), "CompanyId");
+            await Json(await client.PostAsync("api/contract", form));
+            contractId = (await Json(await client.GetAsync("api/contract"))).EnumerateArray()
+                .Single(c => c.GetProperty("AlternateNumber").GetString() == number).GetProperty("Id").GetInt32();
+            // activated, as its approval does
+            Sql($"UPDATE \"IV_C1_Contract\" SET \"ContractStatusId\" = 4 WHERE \"Id\" = {contractId}");
+            string open = $"api/Installment/openInstallmentsByContractId/{contractId}";
+            int instalmentId = (await Json(await client.GetAsync(open)))[0].GetProperty("Id").GetInt32();
+
+            JsonElement result = await Json(await client.PostAsJsonAsync("api/Installment/release", new { InstallmentIds = new[] { instalmentId } }));
+            Assert.That(result.GetProperty("result")[0].GetProperty("type").GetString(), Is.EqualTo("Error"));
+            Assert.That((await Json(await client.GetAsync(open))).GetArrayLength(), Is.EqualTo(2));
+        }
+        finally
+        {
+            if (contractId != 0)
+                Sql($"DELETE FROM \"IV_C1_Installment\" WHERE \"ContractId\" = {contractId}; " +
+                    $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}; DELETE FROM \"IV_C1_Contract\" WHERE \"Id\" = {contractId}");
+            Sql($"DELETE FROM \"IV_C1_CompanySource\" WHERE \"Id\" = {companyId}");
+            await client.DeleteAsync($"api/classifications/{classificationId}");
+        }
+    }
+
     private static object Pattern(DateTime effectiveDate, bool withRanges = true) => new
     {
         CompanyId = 1, PlaceId = 4, HasRange = true, HasSeq = true, EffectiveDate = effectiveDate, UserName = "manager",
