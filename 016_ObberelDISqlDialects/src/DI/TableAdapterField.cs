@@ -178,6 +178,8 @@ namespace Obberel.DI
                 _value = value is DBNull ? null : value;
                 if (_copy || Owner == null)
                 {
+                    // a field its row takes in after its constructor set it is still written by Update
+                    Changed = Changed || !_copy && !unchanged;
                     PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(Name));
                     return;
                 }
