@@ -21,7 +21,7 @@ namespace Obberel.DI
     }
 
     /// <summary>
-    /// Where a row stands against the database: Add (a row just built) and New (marked new) are
+    /// Where a row stands against the database: New (a row to insert; Add and the other synonyms name it too) is
     /// inserted on Save, Modify is updated, Remove and Inactive (a stored row taken out of a list) are deleted, None
     /// (read or saved) is left alone. Callers name the states in several ways;
     /// the synonyms share the value of the state they name.
@@ -32,7 +32,7 @@ namespace Obberel.DI
         New = 1,
         Modify = 2,
         Remove = 3,
-        Add = 4,
+        Add = New,
         Inactive = 5,
         ADD = Add,
         Accessed = None,

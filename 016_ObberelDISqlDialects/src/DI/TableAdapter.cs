@@ -109,12 +109,12 @@ namespace Obberel.DI
         private eState _stateRecord = eState.New;
 
         /// <summary>
-        /// A loose adapter of no table (a query's own row) is just built (Add); a table's row starts New, the state the
-        /// add-on's save checks read as a record to insert.
+        /// A loose adapter of no table (a query's own row) holds nothing to insert (None); a table's row starts New, the
+        /// state the add-on's save checks read as a record to insert.
         /// </summary>
         public TableAdapter() : this(null, true)
         {
-            _stateRecord = eState.Add;
+            _stateRecord = eState.None;
         }
 
         /// <summary>
@@ -574,7 +574,6 @@ namespace Obberel.DI
             switch (StateRecord)
             {
                 case eState.New:
-                case eState.Add:
                     Add();
                     break;
                 case eState.Modify:

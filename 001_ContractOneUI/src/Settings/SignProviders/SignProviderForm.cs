@@ -373,7 +373,6 @@ namespace ContractOne.UI.Settings.SignProviders
             _signProvider.SetModifyState();
             switch (_signProvider.StateRecord)
             {
-                case eState.New:
                 case eState.Add:
                     UpdateFormMode(cmdOk, BoFormMode.Add);
                     SetTextButtonTranslation(cmdOk, BoFormMode.Add);
