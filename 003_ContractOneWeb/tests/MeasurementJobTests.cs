@@ -11,7 +11,8 @@ namespace ContractOne.Web.Tests;
 public partial class LookUpAndSettingsTests
 {
     private const string MeasurementData =
-        "INSERT INTO \"IV_C1_Contract\" (\"Id\",\"CardCode\",\"CardName\",\"Currency\",\"ContractTypeId\",\"ContractStatusId\",\"CompanyId\",\"ClassificationId\",\"GroupNum\",\"DateAdd\",\"DateStart\",\"DateEnd\",\"DateConclusion\",\"DocTotal\",\"AlternateNumber\") VALUES (987001,'C0001','Loja Alfa Ltda','R$',2,4,1,0,1,'2091-01-01','2091-01-01','2091-12-31','2091-12-31',400,'wlkt');\n" +
+        "INSERT INTO \"IV_C1_Classification\" (\"Id\",\"Name\",\"TypeId\") VALUES (987001,'wlkt',1);\n" +
+        "INSERT INTO \"IV_C1_Contract\" (\"Id\",\"CardCode\",\"CardName\",\"Currency\",\"ContractTypeId\",\"ContractStatusId\",\"CompanyId\",\"ClassificationId\",\"GroupNum\",\"DateAdd\",\"DateStart\",\"DateEnd\",\"DateConclusion\",\"DocTotal\",\"AlternateNumber\") VALUES (987001,'C0001','Loja Alfa Ltda','R$',2,4,1,987001,1,'2091-01-01','2091-01-01','2091-12-31','2091-12-31',400,'wlkt');\n" +
         "INSERT INTO \"IV_C1_ContractLine\" (\"Id\",\"ContractId\",\"LineNum\",\"ItemCode\",\"ItemName\",\"Quantity\",\"PriceUnit\",\"LineTotal\",\"BillingType\",\"MeasureUnitId\",\"UsageId\",\"MeasurementById\",\"QuantityBalance\",\"LineTotalBalance\",\"InstallmentsTotal\") VALUES (987001,987001,0,'SRV001','Servico de manutencao',2,100,200,2,'UN',1,3,2,200,2),(987002,987001,1,'SRV002','Aluguel de sala comercial',2,100,200,2,'UN',1,3,2,200,2);\n" +
         "INSERT INTO \"IV_C1_Installment\" (\"Id\",\"ContractId\",\"ContractLineId\",\"Sequence\",\"DocTotal\",\"InstallmentStatusId\",\"BillingTypeId\",\"DueDate\",\"CardCode\",\"ItemCode\") VALUES (987001,987001,987001,1,100,1,2,'2091-02-01','C0001','SRV001'),(987002,987001,987001,2,100,2,2,'2091-03-01','C0001','SRV001'),(987003,987001,987002,1,100,1,2,'2091-02-01','C0001','SRV002'),(987004,987001,987002,2,100,1,2,'2091-03-01','C0001','SRV002');\n" +
         "INSERT INTO \"IV_C1_ContractLineBalance\" (\"Id\",\"ContractLineId\",\"BaseTypeId\",\"BaseId\",\"QuantityIn\",\"AmountIn\",\"QuantityOut\",\"AmountOut\",\"Quantity\",\"Amount\") VALUES (987001,987001,1,987001,2,200,0,0,2,200),(987002,987002,1,987001,2,200,0,0,2,200);\n" +
@@ -29,6 +30,7 @@ public partial class LookUpAndSettingsTests
         "DELETE FROM \"IV_C1_Installment\" WHERE \"ContractId\" = 987001;\n" +
         "DELETE FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = 987001;\n" +
         "DELETE FROM \"IV_C1_Contract\" WHERE \"Id\" = 987001;\n" +
+        "DELETE FROM \"IV_C1_Classification\" WHERE \"Id\" = 987001;\n" +
         "DELETE FROM \"IV_C1_ApprovalPatternSeqUser\" WHERE \"Id\" IN (987001, 987002);\n" +
         "DELETE FROM \"IV_C1_ApprovalPatternSeq\" WHERE \"Id\" IN (987001, 987002);\n" +
         "DELETE FROM \"IV_C1_ApprovalPatternRange\" WHERE \"Id\" = 987001;\n" +
@@ -46,9 +48,9 @@ public partial class LookUpAndSettingsTests
     };
 
     // an add refused after its header is written leaves no header; a measurement with two lines is added, read back with
-    // both lines and sent to approval at both levels of the pattern
+    // both lines, sent to approval and approved at both levels of the pattern
     [Test]
-    public async Task Measurement_WithTwoLines_IsAddedReadBackAndSentToApproval()
+    public async Task Measurement_WithTwoLines_IsAddedReadBackAndApprovedAtBothLevels()
     {
         try
         {
@@ -61,9 +63,14 @@ public partial class LookUpAndSettingsTests
             JsonElement measurement = await Json(await _client.GetAsync($"api/measurement/GetByKey/{id}"));
             Assert.That(Strings(measurement.GetProperty("Lines"), "ItemCode"), Is.EquivalentTo(new[] { "SRV001", "SRV002" }));
 
-            JsonElement[] flows = (await Json(await _client.GetAsync("api/approvalFlow/getAll"))).EnumerateArray()
-                .Where(f => f.GetProperty("PlaceId").GetInt32() == 3 && f.GetProperty("DocId").GetInt32() == id).ToArray();
-            Assert.That(flows.Select(f => f.GetProperty("SeqName").GetString()), Is.EquivalentTo(new[] { "N1", "N2" }));
+            foreach (string level in new[] { "N1", "N2" })
+            {
+                JsonElement[] flows = (await Json(await _client.GetAsync("api/approvalFlow/getAllPlaceId/3/1"))).EnumerateArray()
+                    .Where(f => f.GetProperty("DocId").GetInt32() == id).ToArray();
+                Assert.That(flows.Select(f => f.GetProperty("SeqName").GetString()), Is.EqualTo(new[] { level }));
+                await Json(await _client.PostAsJsonAsync("api/approvalFlow/approvalFlow", flows));
+            }
+            Assert.That((await Json(await _client.GetAsync($"api/measurement/GetByKey/{id}"))).GetProperty("StatusId").GetInt32(), Is.EqualTo(4));
         }
         finally
         {
