@@ -14,7 +14,7 @@ namespace Obberel.UI.Helpers
 {
     public delegate void ChooseFromListHandler(object sender, ChooseFromListEventArgs e);
 
-    /// <summary>Before the search (Cancel stops it) and after a record was chosen (Record).</summary>
+    /// <summary>Before the search (Cancel stops it) and after a record was chosen (Record; on a grid row Cancel keeps its cells).</summary>
     public class ChooseFromListEventArgs : EventArgs
     {
         public DataRow Record { get; set; }
@@ -151,8 +151,19 @@ namespace Obberel.UI.Helpers
             }
             if (records.Length == 0) return;
 
+            var after = new ChooseFromListEventArgs { Record = records[0], Records = records };
+            // a grid row's handlers see the row as it was (they check the pick against the rows, fill the
+            // row themselves) and may refuse it (Cancel): the cells take the pick after them, unless refused;
+            // a pick on the new item row adds its line first, which the handlers then fill
+            var view = _codeColumn?.View;
+            if (view != null && view.IsDataRow(view.FocusedRowHandle))
+            {
+                AfterTryGetRecord?.Invoke(this, after);
+                if (!after.Cancel) SetValues(records[0]);
+                return;
+            }
             SetValues(records[0]);
-            AfterTryGetRecord?.Invoke(this, new ChooseFromListEventArgs { Record = records[0], Records = records });
+            AfterTryGetRecord?.Invoke(this, after);
         }
 
         /// <summary>The records of the query whose field is (or, for Like, contains) the text; all when no text.</summary>

@@ -8,7 +8,7 @@ namespace Obberel.UI.Helpers.Extentions
     /// <summary>
     /// Fills a combo box's valid values from a table (key field to description field), from the
     /// lookup table of an enum (its ID to its Description) or from a map, and chooses the value
-    /// given (FillValuesBy: the first one when none is given).
+    /// given (the first one when none is given).
     /// </summary>
     public static class ComboBoxExtention
     {
@@ -29,17 +29,17 @@ namespace Obberel.UI.Helpers.Extentions
 
         public static void FillValuesBy<T>(this ComboBox combo, DataBaseAdapter db, string keyField, string descriptionField, object selected = null) where T : TableAdapter, new()
         {
-            Fill(combo, Rows(new T { DBName = db.DataBaseName }, keyField, descriptionField), selected, true);
+            Fill(combo, Rows(new T { DBName = db.DataBaseName }, keyField, descriptionField), selected);
         }
 
         public static void FillValuesBy<TDomain, TEnum>(this ComboBox combo, DataBaseAdapter db, TEnum? selected = null) where TDomain : TableAdapterDomain<TEnum>, new() where TEnum : struct
         {
-            Fill(combo, DomainRows<TDomain, TEnum>(db), selected, true);
+            Fill(combo, DomainRows<TDomain, TEnum>(db), selected);
         }
 
         public static void FillValuesBy(this ComboBox combo, Dictionary<object, string> values, object selected = null)
         {
-            Fill(combo, values, selected, true);
+            Fill(combo, values, selected);
         }
 
         public static void FillValues(this ComboBox combo, Dictionary<object, string> values, object selected = null)
@@ -64,12 +64,12 @@ namespace Obberel.UI.Helpers.Extentions
             return values.OrderBy(v => Convert.ToInt32(v.Key)).ToDictionary(v => (object)Convert.ToInt32(v.Key), v => v.Value);
         }
 
-        private static void Fill(ComboBox combo, Dictionary<object, string> values, object selected, bool firstWhenNone = false)
+        private static void Fill(ComboBox combo, Dictionary<object, string> values, object selected)
         {
             combo.ValidValues.Clear();
             foreach (var value in values) combo.ValidValues.Add(value.Key, value.Value);
             if (selected != null) combo.Select(selected);
-            else if (firstWhenNone && values.Count > 0) combo.SelectedIndex = 0;
+            else if (values.Count > 0) combo.SelectedIndex = 0;
         }
     }
 }
