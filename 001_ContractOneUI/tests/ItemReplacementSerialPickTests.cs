@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ContractOne.DependencyInjection;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.Contracts.Billings;
+using ContractOne.DI.Contracts.ItemReplacement;
+using ContractOne.DI.Contracts.Services;
+using ContractOne.DI.Factory;
+using ContractOne.DI.Sbo;
+using ContractOne.UI.Contracts.ItemReplacement;
+using DevExpress.XtraGrid.Views.Grid;
+using NUnit.Framework;
+using Obberel.DI;
+using Obberel.DI.SqlDialects;
+using SAPbobsCOM;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Adm. Contratos > Substituição de Item Entregue (issue 24.1): the new serial picked for a delivered serial takes its
+    /// row (Obberel.UI wrote the pick into the row before the wizard's check, which then found it there and answered
+    /// "Nº de série já informado"). The contract, the stock, the order and its delivery are made through the service and
+    /// the DI API stand-in, as the add-on's data would be.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class ItemReplacementSerialPickTests
+    {
+        private const int CompanyId = 936241;
+        private readonly string _tag = "T24-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        private readonly List<(string table, int entry)> _documents = new List<(string, int)>();
+
+        [Test]
+        public void A_new_serial_picked_for_a_delivered_one_takes_its_row()
+        {
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ItemReplacementWizard));
+            var (contractId, lineId) = AddOn.Instance.OnUi(AddRows);
+            try
+            {
+                ItemReplacementHist row = null;
+                var outcome = AddOn.Instance.Click(entry.Uid, form =>
+                {
+                    if (!(form is ItemReplacementWizard)) return;
+                    var wizard = (DevExpress.XtraWizard.WizardControl)form.Controls.Find("wizardControl1", true).Single();
+                    wizard.NextButton.PerformClick();
+                    var contract = (DevExpress.XtraEditors.BaseEdit)form.Controls.Find("txtContractId", true).Single();
+                    contract.EditValue = contractId.ToString();
+                    contract.IsModified = true;
+                    typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(contract, new object[] { new System.ComponentModel.CancelEventArgs() });
+                    var lines = View(form, "gridContractLines");
+                    lines.SelectRow(Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToInt32(lines.GetRowCellValue(h, "Id")) == lineId));
+                    wizard.NextButton.PerformClick();
+                    var replacement = View(form, "gridReplacement");
+                    replacement.FocusedRowHandle = Enumerable.Range(0, replacement.RowCount).Select(replacement.GetRowHandle).First(replacement.IsDataRow);
+                    replacement.FocusedColumn = replacement.Columns.ColumnByFieldName(ItemReplacementHist.FieldsName.NewDistNumber);
+                    replacement.ShowEditor();
+                    var button = (DevExpress.XtraEditors.ButtonEdit)replacement.ActiveEditor;
+                    Pick(_tag + "-B", () => button.PerformClick(button.Properties.Buttons[0]));
+                    replacement.HideEditor();
+                    row = replacement.GetFocusedRow() as ItemReplacementHist;
+                });
+
+                Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+                Assert.That(row?.DistNumber, Is.EqualTo(_tag + "-A"), "the delivered serial's row");
+                Assert.That((row?.NewDistNumber, row?.NewSysNumber), Is.EqualTo((_tag + "-B", AddOn.Instance.OnUi(() => SysNumber(_tag + "-B")))));
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => RemoveRows(contractId));
+            }
+        }
+
+        private static GridView View(Control form, string grid) => (GridView)form.Controls.Find(grid, true).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
+
+        /// <summary>
+        /// Presses the button and, in the list it opens, chooses the serial and OK. The add-on's watcher (AddOn) closes
+        /// every modal window: meanwhile its timer (Mono keeps a thread's timers in its X11 queue) chooses first.
+        /// </summary>
+        private static void Pick(string serial, Action press)
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
+            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
+            var queue = queues[System.Threading.Thread.CurrentThread];
+            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
+                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
+            foreach (var (timer, handler) in watchers)
+                tick.SetValue(timer, (EventHandler)((s, e) =>
+                {
+                    var list = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name == "ChooseFromListForm");
+                    var grid = list == null ? null : All(list).OfType<DataGridView>().First();
+                    var choice = grid?.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(((DataRowView)r.DataBoundItem)["DistNumber"]) == serial);
+                    if (choice != null)
+                    {
+                        grid.ClearSelection();
+                        choice.Selected = true;
+                        All(list).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    }
+                    handler(s, e);
+                }));
+            try { press(); }
+            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+        }
+
+        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>A customer contract with a serial item's line, two serials received, an order for the line and its delivery of the first.</summary>
+        private (int, int) AddRows()
+        {
+            Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Substituição', 1)", CompanyId);
+            var classification = DBContractOne.CreateObject<Classification>();
+            classification.Name = _tag;
+            classification.TypeEnum = ClassificationTypeEnum.Sale;
+            classification.Add();
+            var contract = DBContractOne.CreateObject<Contract>();
+            contract.CardCode = "C0001"; contract.CardName = "Loja Alfa Ltda"; contract.ContractTypeEnum = ContractTypeEnum.Customer;
+            contract.ClassificationId = classification.Id; contract.AlternateNumber = _tag; contract.Currency = "R$"; contract.GroupNum = 1; contract.CompanyId = CompanyId;
+            contract.DateStart = DateTime.Today; contract.DateEnd = DateTime.Today.AddMonths(12); contract.DateConclusion = DateTime.Today.AddMonths(6);
+            contract.Lines.Add(new ContractLine
+            {
+                LineNum = 1, ItemCode = "MAT001", ItemName = "Cimento 50kg", Quantity = 1, PriceUnit = 50m, MeasureUnitId = "UN", UsageId = 9, WhsCode = "01",
+                MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment, RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly,
+                DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 1
+            });
+            contract.Lines[0].RefreshInstallments();
+            contract.ValidFields(ContractOne.DI.Settings.Setting.GetSetting());
+            AppContractOneKernel.Resolve<IContractService>(new object()).Add(contract);
+
+            var repository = new SboRepository();
+            var receipt = repository.CreateDocument(BoObjectTypes.oInventoryGenEntry);
+            receipt.Lines.ItemCode = "MAT001"; receipt.Lines.Quantity = 2; receipt.Lines.WarehouseCode = "01"; receipt.Lines.Price = 10;
+            receipt.Lines.SerialNumbers.InternalSerialNumber = _tag + "-A"; receipt.Lines.SerialNumbers.Add(); receipt.Lines.SerialNumbers.InternalSerialNumber = _tag + "-B";
+            Add(repository, receipt, "IGN");
+            var order = repository.CreateDocument(BoObjectTypes.oOrders);
+            order.CardCode = "C0001"; order.UserFields.Fields.Item("U_ContractId").Value = contract.Id;
+            order.Lines.ItemCode = "MAT001"; order.Lines.Quantity = 1; order.Lines.Price = 50; order.Lines.WarehouseCode = "01";
+            order.Lines.UserFields.Fields.Item("U_ContractLineId").Value = contract.Lines[0].Id;
+            var orderEntry = Add(repository, order, "RDR");
+            var delivery = repository.CreateDocument(BoObjectTypes.oDeliveryNotes);
+            delivery.CardCode = "C0001"; delivery.UserFields.Fields.Item("U_ContractId").Value = contract.Id;
+            delivery.Lines.BaseType = 17; delivery.Lines.BaseEntry = orderEntry; delivery.Lines.BaseLine = 0;
+            delivery.Lines.SerialNumbers.InternalSerialNumber = _tag + "-A";
+            Add(repository, delivery, "DLN");
+            return (contract.Id, contract.Lines[0].Id);
+        }
+
+        private int Add(SboRepository repository, Documents document, string table)
+        {
+            repository.Add(document);
+            var entry = Convert.ToInt32(repository.GetNewObjectKey());
+            _documents.Add((table, entry));
+            return entry;
+        }
+
+        private static int SysNumber(string serial) => Scalar(@"SELECT ""SysNumber"" FROM ""OSRN"" WHERE ""DistNumber"" = " + Marker(0), serial);
+
+        /// <summary>The documents and their serial logs, the serials, the contract's rows, its classification and company.</summary>
+        private bool RemoveRows(int contractId)
+        {
+            foreach (var (table, entry) in _documents)
+            {
+                var type = table == "IGN" ? 59 : table == "RDR" ? 17 : 15;
+                foreach (var log in Rows(@"SELECT ""LogEntry"" FROM ""OITL"" WHERE ""DocType"" = " + Marker(0) + @" AND ""DocEntry"" = " + Marker(1), type, entry))
+                    Execute(@"DELETE FROM ""ITL1"" WHERE ""LogEntry"" = " + Marker(0), Convert.ToInt32(log));
+                Execute(@"DELETE FROM ""OITL"" WHERE ""DocType"" = " + Marker(0) + @" AND ""DocEntry"" = " + Marker(1), type, entry);
+                Execute($@"DELETE FROM ""{table}1"" WHERE ""DocEntry"" = " + Marker(0), entry);
+                Execute($@"DELETE FROM ""O{table}"" WHERE ""DocEntry"" = " + Marker(0), entry);
+            }
+            foreach (var serial in new[] { _tag + "-A", _tag + "-B" })
+            {
+                Execute(@"DELETE FROM ""OSRQ"" WHERE ""ItemCode"" = 'MAT001' AND ""SysNumber"" = " + Marker(0), SysNumber(serial));
+                Execute(@"DELETE FROM ""OSRN"" WHERE ""DistNumber"" = " + Marker(0), serial);
+            }
+            if (contractId > 0)
+            {
+                var schema = Connection.Instance.ConnectionParameter.CompanyDb;
+                foreach (var table in Rows("SELECT TABLE_NAME FROM TABLE_COLUMNS WHERE SCHEMA_NAME = " + Marker(0) + " AND COLUMN_NAME = 'ContractId'", schema).Cast<string>())
+                    Execute($@"DELETE FROM ""{table}"" WHERE ""ContractId"" = " + Marker(0), contractId);
+                Execute(@"DELETE FROM ""IV_C1_ContractLog"" WHERE ""Id"" = " + Marker(0), contractId);
+                Execute(@"DELETE FROM ""IV_C1_Contract"" WHERE ""Id"" = " + Marker(0), contractId);
+            }
+            foreach (var id in Rows(@"SELECT ""Id"" FROM ""IV_C1_Classification"" WHERE ""Name"" = " + Marker(0), _tag).Select(Convert.ToInt32))
+            {
+                Execute(@"DELETE FROM ""IV_C1_ClassificationLog"" WHERE ""Id"" = " + Marker(0), id);
+                Execute(@"DELETE FROM ""IV_C1_Classification"" WHERE ""Id"" = " + Marker(0), id);
+            }
+            Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), CompanyId);
+            return true;
+        }
+
+        private static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
+
+        private static void Execute(string sql, params object[] values) => Connection.Instance.SqlServerExecute(sql, Parameters(values));
+
+        private static int Scalar(string sql, params object[] values) => Rows(sql, values).Select(Convert.ToInt32).FirstOrDefault();
+
+        private static List<object> Rows(string sql, params object[] values) =>
+            Connection.Instance.SqlServerQuery(sql, Parameters(values)).Rows.Cast<DataRow>().Select(r => r[0]).ToList();
+
+        private static List<TableAdapterField> Parameters(object[] values) =>
+            values.Select((v, i) => new TableAdapterField("p" + i, null, v is int ? DbType.Int32 : DbType.String)
+            { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList();
+    }
+}
