@@ -296,6 +296,10 @@ CREATE TABLE IF NOT EXISTS "NFN1" ("ObjectCode" VARCHAR(20), "DocSubType" VARCHA
   "InitialNum" INTEGER, "NextNum" INTEGER, "LastNum" INTEGER, "Locked" CHAR(1) DEFAULT 'N', "SeriesStr" VARCHAR(3), "EnvTypeNFe" INTEGER, "IsDigital" CHAR(1) DEFAULT 'N',
   PRIMARY KEY ("ObjectCode", "DocSubType", "SeqCode"));
 CREATE TABLE IF NOT EXISTS "NFN3" ("SeqCode" INTEGER, "BPLId" INTEGER, "ObjectCode" VARCHAR(20), PRIMARY KEY ("SeqCode", "BPLId"));
+-- One electronic service NF sequence for outgoing invoices (13) and one for incoming ones (18), both of the main branch.
+INSERT INTO "NFN1" VALUES ('13', '--', 1, 'NFS-e Saida', 46, 1, 1, 999999, 'N', '1', 2, 'Y'),
+  ('18', '--', 2, 'NFS-e Entrada', 46, 1, 1, 999999, 'N', '1', 2, 'Y') ON CONFLICT DO NOTHING;
+INSERT INTO "NFN3" VALUES (1, 1, '13'), (2, 1, '18') ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS "OUQR" ("IntrnalKey" INTEGER PRIMARY KEY, "QCategory" INTEGER, "QName" VARCHAR(100), "QString" TEXT);
 CREATE TABLE IF NOT EXISTS "OQCN" ("CategoryId" INTEGER PRIMARY KEY, "CatName" VARCHAR(100));
 CREATE TABLE IF NOT EXISTS "CSHS" ("IndexID" INTEGER PRIMARY KEY, "FormID" VARCHAR(20), "ItemID" VARCHAR(50), "ColID" VARCHAR(50), "QueryId" INTEGER,

@@ -29,6 +29,7 @@ INSERT INTO "ITM1" SELECT "ItemCode", 1, 0 FROM "OITM" ON CONFLICT DO NOTHING;
 
 -- Nota fiscal sequences, financial report templates and their categories
 CREATE TABLE IF NOT EXISTS "ONFN" ("SeqCode" INTEGER PRIMARY KEY, "SeqName" VARCHAR(100), "BPLId" INTEGER);
+INSERT INTO "ONFN" VALUES (1, 'NFS-e Saida', 1), (2, 'NFS-e Entrada', 1) ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS "OFRT" ("AbsId" INTEGER PRIMARY KEY, "Name" VARCHAR(100));
 CREATE TABLE IF NOT EXISTS "OFRC" ("CatId" INTEGER, "Name" VARCHAR(100), "TemplateId" INTEGER, PRIMARY KEY ("CatId", "TemplateId"));
 
