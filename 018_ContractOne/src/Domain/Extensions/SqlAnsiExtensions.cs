@@ -19,10 +19,14 @@ public static class SqlAnsiExtensions
 
         var builder = new StringBuilder(sql.Length);
         var inLiteral = false;
+        var previous = '\0';
         foreach (var c in sql)
         {
             if (c == '\'') inLiteral = !inLiteral;
+            // [JDT1][T9] (a table and its alias) must stay two names: "JDT1" "T9", not "JDT1""T9"
+            if (!inLiteral && c == '[' && previous == ']') builder.Append(' ');
             builder.Append(!inLiteral && (c == '[' || c == ']') ? '"' : c);
+            previous = c;
         }
 
         return builder.ToString();
