@@ -239,7 +239,7 @@ namespace ContractOne.Business.Contracts
         {
             if (contract == null && contract == null)
             {
-                _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded)));
+                _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, string.Empty)));
             }
         }
 
@@ -885,7 +885,7 @@ namespace ContractOne.Business.Contracts
         {
             if (_contractRepository.GetByKey(contract.Id) == null)
             {
-                _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded)));
+                _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, contract.Id.ToString())));
             }
         }
 
@@ -1448,12 +1448,12 @@ namespace ContractOne.Business.Contracts
         public Contract GetByContractId(int contractId)
         {
             Contract contractInDataBase = _contractRepository.GetByKey(contractId);
-            FormatDate(contractInDataBase);
             if (contractInDataBase == null || contractInDataBase.Equals(null))
             {
 
-                throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded));
+                throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, contractId.ToString()));
             }
+            FormatDate(contractInDataBase);
             contractInDataBase.Lines = _contractLineRepository.GetAllContractLinesByContractId(contractId);
             contractInDataBase.Documents = _contractDocumentRepository.GetAllContractDocumentsByContractId(contractId);
             contractInDataBase.Discounts = _contractDiscountRepository.GetAllContractDiscountsByContactId(contractId);
@@ -1477,7 +1477,7 @@ namespace ContractOne.Business.Contracts
             if (contractInDataBase == null || contractInDataBase.Equals(null))
             {
 
-                throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded));
+                throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, contractId.ToString()));
             }
 
             FormatDate(contractInDataBase);
@@ -1526,7 +1526,7 @@ namespace ContractOne.Business.Contracts
             {
                 if (contractInDataBase == null || contractInDataBase.Equals(null))
                 {
-                    throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded));
+                    throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, alternativeNumber));
                 }
 
                 FormatDate(contractInDataBase);
