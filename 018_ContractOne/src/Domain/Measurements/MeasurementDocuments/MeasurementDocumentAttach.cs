@@ -55,7 +55,12 @@ public class MeasurementDocumentAttach
     /// Holds the file content in memory only; ArchiveId is the persisted link to the stored file.
     /// </summary>
     [NotColumn]
+    [Newtonsoft.Json.JsonIgnore]
     public MemoryStream Archive { get; set; }
+
+    // a MemoryStream can't be read or written as JSON: the request carries the file in base64, as Archive's FileBase64String
+    [NotColumn]
+    public string FileBase64String { set => Archive = new MemoryStream(Convert.FromBase64String(value)); }
 
     public void SetPending() => ApprovalStatusEnum = MeasurementDocumentAttachApprovalStatusEnum.PendingDocument;
     public void Disapprove() => ApprovalStatusEnum = MeasurementDocumentAttachApprovalStatusEnum.RejectedDocument;
