@@ -405,6 +405,8 @@ namespace ServiceLayerStandIn
             values["VisOrder"] = lineNum;
             values["ObjType"] = objType;
             if (!values.ContainsKey("Price") && values.ContainsKey("PriceBefDi")) values["Price"] = Number(values, "PriceBefDi") * (1 - Number(values, "DiscPrcnt") / 100);
+            // a line sent with its total and no price: the ERP derives the price from LineTotal / Quantity
+            if (!values.ContainsKey("Price") && values.ContainsKey("LineTotal") && Number(values, "Quantity") != 0) values["Price"] = Number(values, "LineTotal") / Number(values, "Quantity");
             if (!values.ContainsKey("LineTotal")) values["LineTotal"] = Number(values, "Quantity") * Number(values, "Price");
             if (!values.ContainsKey("OpenQty")) values["OpenQty"] = Number(values, "Quantity");
             if (!values.ContainsKey("GTotal")) values["GTotal"] = values["LineTotal"];
