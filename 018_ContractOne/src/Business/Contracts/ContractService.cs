@@ -1666,7 +1666,7 @@ namespace ContractOne.Business.Contracts
 
             if (line.Item == null)
             {
-                throw new ContractOneException(MessageService.Message(MessageSystem.InvalidItemCode));
+                throw new ContractOneException(MessageService.Message(MessageSystem.InvalidItemCode, line.ItemCode));
             }
 
             _itemRepository.setUnitItem(line.Item);

@@ -1342,7 +1342,7 @@ namespace ContractOne.Business.Measuriments
                     line.BillingType != BillingTypeEnum.Measurement)
                 {
                     throw new Exception(
-                        MessageService.Message(MessageSystem.InstallmentNotDefinedToWithTypeOfRevenueOfItem));
+                        MessageService.Message(MessageSystem.InstallmentNotDefinedToWithTypeOfRevenueOfItem, line.ItemCode));
                 }
 
                 if (!line.InstallmentId.IsZeroOrNull())
@@ -1468,7 +1468,7 @@ namespace ContractOne.Business.Measuriments
                     if (line.InstallmentId.IsZeroOrNull())
                     {
                         throw new Exception(
-                            MessageService.Message(MessageSystem.InstallmentNotDefinedToWithTypeOfRevenueOfItem));
+                            MessageService.Message(MessageSystem.InstallmentNotDefinedToWithTypeOfRevenueOfItem, line.ItemCode));
                     }
 
                     if (!line.InstallmentId.IsZeroOrNull())
