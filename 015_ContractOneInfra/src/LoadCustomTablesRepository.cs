@@ -425,8 +425,8 @@ namespace ContractOne.Infra
                 .HasTableName(taxModelUser)
                 .HasPrimaryKey(x => x.Id, -1)
                 .HasIdentity(x => x.Id)
-                .Ignore(x => x.SapUsageDescription, -1)
-                .Ignore(x => x.SeqDecription, -1);
+                .Property(x => x.SapUsageDescription).HasSkipOnInsert().HasSkipOnUpdate()
+                .Property(x => x.SeqDecription).HasSkipOnInsert().HasSkipOnUpdate();
 
 
             var settingTaxPartner = AddonHelper.AddonPrefix("SettingTaxPartner");

@@ -49,7 +49,7 @@ public class TaxModelUserRepository(IConnectionControl connectionControl) : Base
     /// here.
     /// </summary>
     public TaxModelUser? GetById(int id) =>
-        GetRecordBy(x => x.Id == id);
+        GetWithTable(t => t.Where(x => x.Id == id).Select(Stored).FirstOrDefault());
 
     public void Remove(TaxModelUser taxModelUser) => Remove(null, taxModelUser);
 
@@ -59,7 +59,11 @@ public class TaxModelUserRepository(IConnectionControl connectionControl) : Base
     /// Returns null when no row matches this company source and usage pair.
     /// </summary>
     public TaxModelUser? GetByCompanySourceIdAndUsageId(int companySouceId, int usageId) =>
-        GetRecordBy(c => c.CompanyId == companySouceId && c.SapUseId == usageId);
+        GetWithTable(t => t.Where(c => c.CompanyId == companySouceId && c.SapUseId == usageId).Select(Stored).FirstOrDefault());
+
+    // the table's own columns (the descriptions are the list query's)
+    private static readonly System.Linq.Expressions.Expression<Func<TaxModelUser, TaxModelUser>> Stored =
+        x => new TaxModelUser { Id = x.Id, SapUseId = x.SapUseId, SeqCode = x.SeqCode, CompanyId = x.CompanyId };
 
 
     protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)

@@ -663,7 +663,7 @@ namespace ContractOne.Business.DocumentsPurchase
             var documentPurchase = _documentPurchaseRepository.GetByKey(docEntry, objType, isDraft);
             if (documentPurchase == null)
             {
-                throw new Exception(MessageService.Message(MessageSystem.DocumentNotFound));
+                throw new Exception(MessageService.Message(MessageSystem.DocumentNotFound, docEntry.ToString()));
             }
 
             // Draft lines are always read with object type 112, whatever the document's own type.
@@ -687,7 +687,7 @@ namespace ContractOne.Business.DocumentsPurchase
             }
             if (documentPurchase == null)
             {
-                throw new Exception(MessageService.Message(MessageSystem.DocumentNotFound));
+                throw new Exception(MessageService.Message(MessageSystem.DocumentNotFound, docEntry.ToString()));
             }
 
             documentPurchase.Lines = _documentPurchaseRepository.GetLines(documentPurchase.Id, (isDraft) ? 112 : documentPurchase.ObjType.To<int>());
