@@ -61,13 +61,5 @@ namespace Obberel.DI.Tests
 
             Assert.That(row.Collumns["Quantity"].Value, Is.TypeOf<decimal>().And.EqualTo(0m));
         }
-
-        [Test]
-        public void An_integer_field_never_set_is_inserted_as_0()
-        {
-            var insert = new SqlGenerator(DbServerType.HANA).GetInsertStatment(new SampleRow { Name = "typed line" });
-
-            Assert.That(insert.Item2.Single(p => p.Name == SampleRow.FieldsName.ParentId).Value, Is.EqualTo(0));
-        }
     }
 }

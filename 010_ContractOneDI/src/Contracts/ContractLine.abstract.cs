@@ -324,6 +324,11 @@ namespace ContractOne.DI.Contracts
             if (StateRecord == eState.New && Notes.Length > 100)
                 throw new Exception("O campo notas não pode ultrapassar 100 caracteres.".i18n());
 
+            // A line typed into the contract comes from the contract, as those it copies from requests and quotations
+            // (the per-measurement report joins the line's source).
+            if (StateRecord == eState.New && SourceEnum == LineSourceNum.None)
+                SourceEnum = LineSourceNum.Contract;
+
             if (contract == null)
                 throw new Exception("Contrato não informado para linha {0}".i18n(Id));
 

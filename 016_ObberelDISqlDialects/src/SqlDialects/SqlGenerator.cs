@@ -333,8 +333,7 @@ namespace Obberel.DI.SqlDialects
         {
             var parameters = new List<TableAdapterField>();
             var fields = table.TableFields.Where(f => !f.AutoIncrement && !f.ReadOnly).ToList();
-            // an integer field never set is written as its default, 0 (a typed contract line's SourceId), not NULL
-            var values = fields.Select(f => AddParameter(parameters, f, f.Value ?? (IsInteger(f.DbType) ? (object)0 : null))).ToList();
+            var values = fields.Select(f => AddParameter(parameters, f, f.Value)).ToList();
             var sql = $"INSERT INTO {TableName(table)} ({string.Join(", ", fields.Select(f => Quote(f.Name)))}) VALUES ({string.Join(", ", values)})";
             return Tuple.Create(sql, parameters);
         }
@@ -357,8 +356,6 @@ namespace Obberel.DI.SqlDialects
             var sql = $"DELETE FROM {TableName(table)} WHERE {KeyWhere(table, parameters)}";
             return Tuple.Create(sql, parameters);
         }
-
-        private static bool IsInteger(DbType dbType) => dbType == DbType.Int16 || dbType == DbType.Int32 || dbType == DbType.Int64;
 
         private string KeyWhere(TableAdapter table, List<TableAdapterField> parameters)
         {
