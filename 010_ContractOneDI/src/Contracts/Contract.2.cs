@@ -131,8 +131,10 @@ namespace ContractOne.DI.Contracts
             // validations run.
             Contract_OnAfterSave(sender, e);
 
-            // The line saves worked DocTotal and Balance out from the balances they wrote: the row takes them before the
-            // approval reads its stored total.
+            // The row takes the DocTotal and Balance of the balances the line saves wrote (a line typed with its balance
+            // already worked out tells no change when its save writes the same balance) before the approval reads its
+            // stored total.
+            RefreshTotal();
             var totals = Obberel.DI.SqlDialects.SqlDialectFactory.Generator.GetUpdateStatment(this);
             Connection.Instance.SqlServerExecute(totals.Item1, totals.Item2);
 
