@@ -1062,8 +1062,7 @@ namespace ContractOne.DI.Contracts
             {
                 CheckQuantityLessInitialBalanceQuantity();
                 // Rounded to 6 places. For example, Quantity 3 × PriceUnit 12.5 gives LineTotal
-                // 37.5. LineTotal is in the changed-notify list, so this assignment can also run
-                // the LineTotal branch, which recomputes PriceUnit from it.
+                // 37.5. Set inside this handler, it does not run the LineTotal branch.
                 LineTotal = Math.Round(Quantity * PriceUnit, 6);
                 RefreshTaxBase();
                 UpdateBalanceLine();

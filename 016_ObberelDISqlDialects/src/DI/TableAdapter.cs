@@ -189,22 +189,30 @@ namespace Obberel.DI
         /// </summary>
         public event PropertyChangingEventHandler PropertyChanging;
 
+        // Set while the row's PropertyChanging/PropertyChanged handlers run: the fields they set raise no events (a
+        // disagreement line's handlers set each other's value and quantity, and its changing handler resets both).
+        private bool _raising;
+
         internal void OnFieldChanging(TableAdapterField field)
         {
-            if (Loading || PropertyChanging == null)
+            if (Loading || _raising || PropertyChanging == null)
                 return;
             if (PropertyChangingNotify != null && !PropertyChangingNotify.Contains(field.Name))
                 return;
-            PropertyChanging(field, new PropertyChangingEventArgs(field.Name));
+            _raising = true;
+            try { PropertyChanging(field, new PropertyChangingEventArgs(field.Name)); }
+            finally { _raising = false; }
         }
 
         internal void OnFieldChanged(TableAdapterField field)
         {
-            if (Loading || PropertyChanged == null)
+            if (Loading || _raising || PropertyChanged == null)
                 return;
             if (PropertyChangedNotify != null && !PropertyChangedNotify.Contains(field.Name))
                 return;
-            PropertyChanged(this, new PropertyChangedEventArgs(field.Name));
+            _raising = true;
+            try { PropertyChanged(this, new PropertyChangedEventArgs(field.Name)); }
+            finally { _raising = false; }
         }
 
         /// <summary>

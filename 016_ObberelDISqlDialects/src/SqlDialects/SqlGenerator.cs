@@ -202,6 +202,10 @@ namespace Obberel.DI.SqlDialects
             // a field of no table that the query's table lacks is a column another query selects (a derived table's)
             else if (query.Table != null && !query.Table.Collumns.Any(c => c.Name == field.Name))
             {
+                // a column a caller added to another query's table (a draft line's U_ContractLineId) is read from it
+                var holding = queries.FirstOrDefault(q => q.Table != null && q.Table.Collumns.Any(c => ReferenceEquals(c, field)));
+                if (holding != null)
+                    return holding.Alias;
                 var selecting = queries.FirstOrDefault(q => q != query && q.Fields.Any(f => f.ColumnName == field.ColumnName));
                 if (selecting != null)
                     return selecting.Alias;
