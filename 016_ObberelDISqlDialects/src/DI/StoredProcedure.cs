@@ -6,7 +6,8 @@ namespace Obberel.DI
 {
     /// <summary>
     /// A stored procedure of the add-on's database: its TableAdapterField fields are its
-    /// parameters, by name; Execute calls it with their values and keeps what it returns in Result.
+    /// parameters, by name; Execute calls it with their values and keeps what it returns in Result (its callers read
+    /// it after Execute() as after Execute(true)).
     /// ScriptNames are the keys of the scripts that create it.
     /// </summary>
     public class StoredProcedure : TableAdapter
@@ -36,7 +37,7 @@ namespace Obberel.DI
         {
         }
 
-        public void Execute(bool withResult = false)
+        public void Execute(bool withResult = true)
         {
             var generator = SqlDialectFactory.Generator;
             var isHana = generator.DbServerType == DbServerType.Hana;
