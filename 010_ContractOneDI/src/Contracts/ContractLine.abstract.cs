@@ -324,6 +324,11 @@ namespace ContractOne.DI.Contracts
             if (StateRecord == eState.New && Notes.Length > 100)
                 throw new Exception("O campo notas não pode ultrapassar 100 caracteres.".i18n());
 
+            // A line typed into the contract comes from the contract, as those it copies from requests and quotations
+            // (the per-measurement report joins the line's source).
+            if (StateRecord == eState.New && SourceEnum == LineSourceNum.None)
+                SourceEnum = LineSourceNum.Contract;
+
             if (contract == null)
                 throw new Exception("Contrato não informado para linha {0}".i18n(Id));
 
@@ -1057,8 +1062,7 @@ namespace ContractOne.DI.Contracts
             {
                 CheckQuantityLessInitialBalanceQuantity();
                 // Rounded to 6 places. For example, Quantity 3 × PriceUnit 12.5 gives LineTotal
-                // 37.5. LineTotal is in the changed-notify list, so this assignment can also run
-                // the LineTotal branch, which recomputes PriceUnit from it.
+                // 37.5. Set inside this handler, it does not run the LineTotal branch.
                 LineTotal = Math.Round(Quantity * PriceUnit, 6);
                 RefreshTaxBase();
                 UpdateBalanceLine();

@@ -202,6 +202,10 @@ namespace Obberel.DI.SqlDialects
             // a field of no table that the query's table lacks is a column another query selects (a derived table's)
             else if (query.Table != null && !query.Table.Collumns.Any(c => c.Name == field.Name))
             {
+                // a column a caller added to another query's table (a draft line's U_ContractLineId) is read from it
+                var holding = queries.FirstOrDefault(q => q.Table != null && q.Table.Collumns.Any(c => ReferenceEquals(c, field)));
+                if (holding != null)
+                    return holding.Alias;
                 var selecting = queries.FirstOrDefault(q => q != query && q.Fields.Any(f => f.ColumnName == field.ColumnName));
                 if (selecting != null)
                     return selecting.Alias;
@@ -333,8 +337,7 @@ namespace Obberel.DI.SqlDialects
         {
             var parameters = new List<TableAdapterField>();
             var fields = table.TableFields.Where(f => !f.AutoIncrement && !f.ReadOnly).ToList();
-            // an integer field never set is written as its default, 0 (a typed contract line's SourceId), not NULL
-            var values = fields.Select(f => AddParameter(parameters, f, f.Value ?? (IsInteger(f.DbType) ? (object)0 : null))).ToList();
+            var values = fields.Select(f => AddParameter(parameters, f, f.Value)).ToList();
             var sql = $"INSERT INTO {TableName(table)} ({string.Join(", ", fields.Select(f => Quote(f.Name)))}) VALUES ({string.Join(", ", values)})";
             return Tuple.Create(sql, parameters);
         }
@@ -357,8 +360,6 @@ namespace Obberel.DI.SqlDialects
             var sql = $"DELETE FROM {TableName(table)} WHERE {KeyWhere(table, parameters)}";
             return Tuple.Create(sql, parameters);
         }
-
-        private static bool IsInteger(DbType dbType) => dbType == DbType.Int16 || dbType == DbType.Int32 || dbType == DbType.Int64;
 
         private string KeyWhere(TableAdapter table, List<TableAdapterField> parameters)
         {
