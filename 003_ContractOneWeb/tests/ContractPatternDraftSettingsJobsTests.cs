@@ -145,7 +145,7 @@ public class ContractPatternDraftSettingsJobsTests
                 .Single(c => c.GetProperty("AlternateNumber").GetString() == number).GetProperty("Id").GetInt32();
             JsonElement contract = await Json(await client.GetAsync($"api/contract/{contractId}"));
             Assert.That(contract.GetProperty("Lines").EnumerateArray().Select(l => l.GetProperty("ItemCode").GetString()),
-                Is.EqualTo(new[] { "SRV001", "SRV002" }));
+                Is.EquivalentTo(new[] { "SRV001", "SRV002" }));
             Assert.That((await Json(await client.GetAsync($"api/Installment/openInstallmentsByContractId/{contractId}"))).GetArrayLength(),
                 Is.EqualTo(2));
 

@@ -31,7 +31,7 @@ public class DistributionAccountBalanceJobTests
                 Account = "ZZ-DESKB", ContractId = 1, ContractLineId = 1, ContractLineDistribValueId = 1,
                 DataStar = new DateTime(2026, 11, 1), DataEnd = new DateTime(2026, 11, 30)
             };
-            balance.Execute(true);
+            balance.Execute();
 
             Assert.That(Convert.ToDecimal(balance.Result.Rows[0][0]), Is.EqualTo(700m));
         }

@@ -195,8 +195,7 @@ namespace ContractOne.DI.Contracts
             if ((BalanceDisCont == decimal.Zero && BalanceDisContQuantity == decimal.Zero) || PriceUnit == decimal.Zero)
                 return;
 
-            // The recalculation sets the other notified field, which raises this handler again;
-            // with the same proportion the second pass yields the same figures.
+            // The recalculation sets the other notified field; set inside this handler, it raises no events.
             if (e.PropertyName == FieldsName.BalanceDisContQuantity)
                 SetCalcBalanceDisCont();
             else
