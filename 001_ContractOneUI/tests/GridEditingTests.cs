@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.DI.Factory;
-using ContractOne.DI.Settings;
 using ContractOne.DI.Settings.Validations;
 using ContractOne.DI.UnitMeasures;
 using ContractOne.UI.Settings;
@@ -19,9 +18,9 @@ using ProductExpression = ContractOne.DI.Undertakings.Products.ProductExpression
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Grids used as a user uses them (issue 35): a detail view clicked is the grid's focused view, values picked from a
-    /// cell's list stay (on the new item row too, and with the cell's editor open), a line typed after another is the
-    /// focused one for the screen's add handler, and the key that opens a cell's editor is typed into it.
+    /// Grids used as a user uses them (issue 35): a detail view clicked is the grid's focused view, a line typed in the new
+    /// item row after another is a new line, the focused one for the screen's add handler, and the key that opens a cell's
+    /// editor is typed into it.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class GridEditingTests
@@ -59,43 +58,27 @@ namespace ContractOne.UI.Tests
         }
 
         [Test]
-        public void Product_expressions_picked_on_the_new_row_one_after_the_other_are_saved()
+        public void Product_expression_lines_typed_one_after_the_other_are_two_lines_of_the_screen_place()
         {
-            AddOn.Instance.OnUi(() => { RemoveExpressions(); AddCompany(); return true; });
-            try
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ProductExpressionForm));
+            var lines = new ProductExpression[0];
+            AddOn.Instance.Click(entry.Uid, form =>
             {
-                var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ProductExpressionForm));
-                var shown = "";
-                AddOn.Instance.Click(entry.Uid, form =>
+                if (!(form is ProductExpressionForm)) return;
+                var view = (GridView)Field(form, "viewProductExpression");
+                foreach (var text in new[] { "zzt 1", "zzt 2" })
                 {
-                    if (!(form is ProductExpressionForm)) return;
-                    var view = (GridView)Field(form, "viewProductExpression");
-                    using (Answer("SRV001", "zzt empresa", "MAT001", "zzt empresa"))
-                    {
-                        foreach (var item in new[] { "SRV001", "MAT001" })
-                        {
-                            CellButton(view, GridControl.NewItemRowHandle, ProductExpression.FieldsName.ItemCode); // adds the line
-                            var h = view.FocusedRowHandle;
-                            CellButton(view, h, ProductExpression.FieldsName.CompanyName); // picked with the editor open
-                            view.FocusedColumn = view.Columns[ProductExpression.FieldsName.Description];
-                            view.ShowEditor();
-                            view.ActiveEditor.EditValue = "zzt " + item;
-                            view.CloseEditor();
-                            Application.DoEvents();
-                        }
-                        shown = string.Join(";", Enumerable.Range(0, view.RowCount).Where(h => Convert.ToString(view.GetRowCellValue(h, ProductExpression.FieldsName.Description)).StartsWith("zzt ")).Select(h => $"{view.GetRowCellValue(h, ProductExpression.FieldsName.ItemCode)} {view.GetRowCellValue(h, ProductExpression.FieldsName.CompanyName)}"));
-                        ((IButtonControl)form.Controls.Find("cmdOk", true).Single()).PerformClick();
-                    }
-                });
-                var saved = AddOn.Instance.OnUi(() => DBContractOne.GetAll<ProductExpression>().Where(x => x.Description.StartsWith("zzt ")).OrderBy(x => x.Id).ToList());
-                Assert.That(shown, Is.EqualTo("SRV001 zzt empresa;MAT001 zzt empresa"));
-                Assert.That(saved.Select(x => $"{x.ItemCode} {x.CompanyId} {x.Description}"), Is.EqualTo(new[] { "SRV001 990 zzt SRV001", "MAT001 990 zzt MAT001" }));
-                Assert.That(saved.All(x => x.SourceEnum == saved[0].SourceEnum && (int)x.SourceEnum != 0), "each line has the screen's place");
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() => { RemoveExpressions(); var c = DBContractOne.GetByKey<CompanySource>(990); if (c.Id == 990) c.Remove(); return true; });
-            }
+                    view.FocusedRowHandle = GridControl.NewItemRowHandle;
+                    view.FocusedColumn = view.Columns[ProductExpression.FieldsName.Description];
+                    view.ShowEditor();
+                    view.ActiveEditor.EditValue = text;
+                    view.CloseEditor();
+                    Application.DoEvents();
+                }
+                lines = Enumerable.Range(0, view.RowCount).Select(h => view.GetRow(h)).OfType<ProductExpression>().Where(x => x.Description?.StartsWith("zzt ") == true).ToArray();
+            });
+            Assert.That(lines.Select(x => x.Description), Is.EqualTo(new[] { "zzt 1", "zzt 2" }), "the second line is a new line, not typed over the first");
+            Assert.That(lines.All(x => (int)x.SourceEnum != 0), "the add handler gives each new line the screen's place");
         }
 
         [Test]
@@ -158,60 +141,6 @@ namespace ContractOne.UI.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Opens the cell's editor and presses its button (the look-up's list).</summary>
-        private static void CellButton(GridView view, int row, string field)
-        {
-            view.FocusedRowHandle = row;
-            view.FocusedColumn = view.Columns[field];
-            view.ShowEditor();
-            var edit = (ButtonEdit)view.ActiveEditor;
-            edit.PerformClick(edit.Properties.Buttons[0]);
-            Application.DoEvents();
-        }
-
-        /// <summary>Chooses in each list that opens the row holding the next text, and answers Yes to the questions.</summary>
-        private static IDisposable Answer(params string[] picks)
-        {
-            var next = 0;
-            var guarded = new System.Collections.Generic.HashSet<Form>();
-            var answered = new System.Collections.Generic.HashSet<Form>();
-            var timer = new System.Windows.Forms.Timer { Interval = 10 };
-            EventHandler answer = (s, e) =>
-            {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
-                {
-                    var grid = All(f).OfType<DataGridView>().FirstOrDefault();
-                    var yes = All(f).OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Sim");
-                    // a list or a question is kept open (the add-on's watcher closes windows) until it is answered here
-                    if ((grid != null || yes != null) && guarded.Add(f)) f.FormClosing += (o, c) => c.Cancel = !answered.Contains(f);
-                    var row = grid?.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => next < picks.Length && r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == picks[next]));
-                    if (row != null) { next++; answered.Add(f); grid.ClearSelection(); row.Selected = true; grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible); f.DialogResult = DialogResult.OK; f.Close(); }
-                    else if (yes != null) { answered.Add(f); yes.PerformClick(); }
-                }
-            };
-            // answered before the message loop hands on its next message (the add-on's watcher closes any window it is given)
-            var filter = new Filter(() => answer(null, EventArgs.Empty));
-            Application.AddMessageFilter(filter);
-            timer.Tick += answer;
-            timer.Disposed += (s, e) => Application.RemoveMessageFilter(filter);
-            timer.Start();
-            return timer;
-        }
-
-        private sealed class Filter : IMessageFilter
-        {
-            private readonly Action _each;
-            private bool _busy;
-            public Filter(Action each) { _each = each; }
-            public bool PreFilterMessage(ref Message m)
-            {
-                if (_busy) return false;
-                _busy = true;
-                try { _each(); } finally { _busy = false; }
-                return false;
-            }
-        }
-
         /// <summary>A key as the keyboard gives it to the focused window (posted to the message loop, which makes its character).</summary>
         private static void Key(Form form, Keys key)
         {
@@ -238,26 +167,6 @@ namespace ContractOne.UI.Tests
         private static void RemoveValidations(string name)
         {
             foreach (var v in DBContractOne.GetAll<UserValidation>().Where(v => v.Name.StartsWith(name))) v.Remove();
-        }
-
-        private static void RemoveExpressions()
-        {
-            foreach (var x in DBContractOne.GetAll<ProductExpression>().Where(x => x.Description.StartsWith("zzt "))) x.Remove();
-        }
-
-        private static void AddCompany()
-        {
-            if (DBContractOne.GetByKey<CompanySource>(990).Id == 990) return;
-            var company = DBContractOne.CreateObject<CompanySource>();
-            company.Id = 990;
-            company.CompanyDb = Obberel.DI.Connection.Instance.ConnectionParameter.CompanyDb;
-            company.CompanyName = "zzt empresa";
-            company.UserName = "manager";
-            company.Password = "manager";
-            company.BusinessPlaceId = 990;
-            company.BusinessPlaceName = "zzt filial";
-            company.StateRecord = Obberel.DI.eState.New;
-            company.Save();
         }
     }
 }

@@ -406,7 +406,9 @@ namespace DevExpress.XtraEditors.Repository
     {
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
         public char SeparatorChar { get; set; } = ',';
-        public object DataSource { get; set; }
+        object dataSource;
+        /// <summary>The rows the items are made of: a new list makes the items again (a report reopened lists its own revenue types).</summary>
+        public object DataSource { get => dataSource; set { dataSource = value; Items.Clear(); } }
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
         public bool ShowButtons { get; set; } = true;
