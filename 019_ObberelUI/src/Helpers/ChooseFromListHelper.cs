@@ -14,7 +14,7 @@ namespace Obberel.UI.Helpers
 {
     public delegate void ChooseFromListHandler(object sender, ChooseFromListEventArgs e);
 
-    /// <summary>Before the search (Cancel stops it) and after a record was chosen (Record).</summary>
+    /// <summary>Before the search (Cancel stops it) and after a record was chosen (Record; on a grid row Cancel keeps its cells).</summary>
     public class ChooseFromListEventArgs : EventArgs
     {
         public DataRow Record { get; set; }
@@ -103,12 +103,24 @@ namespace Obberel.UI.Helpers
         private void AttachColumn(GridColumn column, bool byDescription)
         {
             if (column == null) return;
-            var button = new RepositoryItemButtonEdit();
+            // a column with a linked button only (GridViewExtension.SetLinkedButton) keeps it: the look-up's button goes beside it
+            var linked = column.ColumnEdit as RepositoryItemButtonEdit;
+            if (linked != null && linked.Buttons.Any(b => b.Caption != GridViewExtension.LinkedButtonCaption)) linked = null;
+            var button = linked ?? new RepositoryItemButtonEdit();
+            if (linked != null)
+            {
+                button.Buttons.Insert(0, new DevExpress.XtraEditors.Controls.EditorButton());
+                button.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
+            }
             button.ButtonClick += (s, e) =>
             {
-                var text = Convert.ToString((s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column));
+                if (e.Button?.Caption == GridViewExtension.LinkedButtonCaption) return;
+                var value = (s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column);
+                // an empty number cell holds 0: nothing to search by
+                var text = value is IConvertible && !(value is string) && Convert.ToString(value) == "0" ? null : Convert.ToString(value);
                 TryGetRecord(text, byDescription, true);
             };
+            if (linked != null) return;
             column.View?.GridControl?.RepositoryItems.Add(button);
             column.ColumnEdit = button;
         }
@@ -139,8 +151,19 @@ namespace Obberel.UI.Helpers
             }
             if (records.Length == 0) return;
 
+            var after = new ChooseFromListEventArgs { Record = records[0], Records = records };
+            // a grid row's handlers see the row as it was (they check the pick against the rows, fill the
+            // row themselves) and may refuse it (Cancel): the cells take the pick after them, unless refused;
+            // a pick on the new item row adds its line first, which the handlers then fill
+            var view = _codeColumn?.View;
+            if (view != null && view.IsDataRow(view.FocusedRowHandle))
+            {
+                AfterTryGetRecord?.Invoke(this, after);
+                if (!after.Cancel) SetValues(records[0]);
+                return;
+            }
             SetValues(records[0]);
-            AfterTryGetRecord?.Invoke(this, new ChooseFromListEventArgs { Record = records[0], Records = records });
+            AfterTryGetRecord?.Invoke(this, after);
         }
 
         /// <summary>The records of the query whose field is (or, for Like, contains) the text; all when no text.</summary>

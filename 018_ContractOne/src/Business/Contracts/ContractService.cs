@@ -129,7 +129,7 @@ namespace ContractOne.Business.Contracts
             , ISettingRepository settingRepository, IClassificationUserRepository classificationUserRepository, IInstallmentRepository installmentRepository, IProductTreeRepository productTreeRepository, IContractLineTreeRepository contractLineTreeRepository,
             IContractLineItemRepository contractLineItemRepository, IItemRepository itemRepository, IContractAdditiveLineRepository contractAdditiveLineRepository, IApportionmentRepository apportionmentRepository, IContractAdditiveApportionmentRepository contractAdditiveApportionmentRepository
             , IAlternativeNumberContractRepository alternativeNumberContractRepository, IContractLineBalanceRepository contractLineBalanceRepository, IContractDiscountLineBalanceRepository contractDiscountLineBalanceRepository, IMeasurementRepository measurementRepository, IContractSboService contractSboService, ISboRepository sboRepository, IUploadFilesService uploadFilesService,
-            IUnitMeasureRepository unitMeasureRepository, ILineSourceRepository lineSourceRepository, IMeasurementByRepository measurementByRepository, IUndertakingProductService undertakingProductService, IContractLineService contractLineService, IContractProductService contractProductService, SboCompany sboCompany, IClassificationRepository classificationRepository, IContractStatusRepository contractStatusRepository, ICompanySourceRepository companySourceRepository, IDiscountGroupRepository discountGroupRepository, IContractTypeRepository contractTypeRepository, IProjectRepository projectRepository, IConditionPaymentRepository conditionPaymentRepository, ISalesPersonRepository salesPersonRepository, IFiscalUsageRepository fiscalUsageRepository, IBillingTypeRepository billingTypeRepository, IFinancialIndexRepository financialIndexRepository, IRecurrenceTypeRepository recurrenceTypeRepository, IWarehouseRepository warehouseRepository, ICenterCostsCodeRepository centerCostsCodeRepository, IBalanceService balanceService, IUserFieldDService userFieldDService, IPaymentMethodsRepository paymentMethodsRepository)
+            IUnitMeasureRepository unitMeasureRepository, ILineSourceRepository lineSourceRepository, IMeasurementByRepository measurementByRepository, IUndertakingProductService undertakingProductService, IContractLineService contractLineService, IContractProductService contractProductService, SboCompany sboCompany, IClassificationRepository classificationRepository, IContractStatusRepository contractStatusRepository, ICompanySourceRepository companySourceRepository, IDiscountGroupRepository discountGroupRepository, IContractTypeRepository contractTypeRepository, IProjectRepository projectRepository, IConditionPaymentRepository conditionPaymentRepository, ISalesPersonRepository salesPersonRepository, IFiscalUsageRepository fiscalUsageRepository, IBillingTypeRepository billingTypeRepository, IFinancialIndexRepository financialIndexRepository, IRecurrenceTypeRepository recurrenceTypeRepository, IWarehouseRepository warehouseRepository, ICenterCostsCodeRepository centerCostsCodeRepository, IBalanceService balanceService, IUserFieldDService userFieldDService, IPaymentMethodsRepository paymentMethodsRepository, IConnectionControl connectionControl)
         {
             _contractRepository = contractRepository;
             _contractLineRepository = contractLineRepository;
@@ -183,6 +183,7 @@ namespace ContractOne.Business.Contracts
             _balanceService = balanceService;
             _userFieldDService = userFieldDService;
             _paymentMethodsRepository = paymentMethodsRepository;
+            _connectionControl = connectionControl;
         }
         #endregion
 
@@ -204,7 +205,9 @@ namespace ContractOne.Business.Contracts
             CheckObject(contract);
             _exceptions.JoinExceptions(contract.Validate(GetDefaultSetting(), ExistContractAlternativeNumber(contract)));
             CheckExceptions();
-            using (TransactionScope ts = new TransactionScope(TransactionScopeOption.Required))
+            // the repositories' connections take no part in an ambient TransactionScope: the header and its children are
+            // stored in the connection control's unit of work, which rolls back when left without Complete
+            using (var ts = _connectionControl.StartTrans())
             {
                 try
                 {
@@ -236,7 +239,7 @@ namespace ContractOne.Business.Contracts
         {
             if (contract == null && contract == null)
             {
-                _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded)));
+                _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, string.Empty)));
             }
         }
 
@@ -255,11 +258,21 @@ namespace ContractOne.Business.Contracts
             contract.SetCurrency();
             contract.UpdateDateConclusionOfContract(setting);
             SetAutomaticAlternativeNumber(setting, contract);
+            // the attachments' files come with the contract: each attachment's archive keeps the file of its name
+            contract.Documents.SelectMany(document => document.Attachments).ToList()
+                .ForEach(attachment => attachment.Archive = ToMemoryStream(contract.FilesCollection.FirstOrDefault(file => file.FileName == attachment.FileName)));
+        }
+
+        private static MemoryStream ToMemoryStream(IFormFile file)
+        {
+            var stream = new MemoryStream();
+            file?.CopyTo(stream);
+            return stream;
         }
 
         private void SetAutomaticAlternativeNumber(Setting setting, Contract contract)
         {
-            if (!_alternativeNumberContractRepository.ExistNumberAlternative((ContractTypeEnum)contract.ContractTypeId) && setting.EnableAutomaticAlternativeNumber)
+            if (!_alternativeNumberContractRepository.ExistNumberAlternative((ContractTypeEnum)contract.ContractTypeId) || !setting.EnableAutomaticAlternativeNumber)
             {
                 return;
             }
@@ -369,6 +382,7 @@ namespace ContractOne.Business.Contracts
             archive.FileName = contractDocumentAttach.FileName;
             archive.DirectoryName = _uploadFilesService.FolderUpload();
             archive.FileDate = DateTime.Now;
+            archive.SetFileMemory(contractDocumentAttach.Archive);
 
             var newArchiveId = _archiveRepository.Add(archive);
 
@@ -871,7 +885,7 @@ namespace ContractOne.Business.Contracts
         {
             if (_contractRepository.GetByKey(contract.Id) == null)
             {
-                _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded)));
+                _exceptions.Add(new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, contract.Id.ToString())));
             }
         }
 
@@ -1434,12 +1448,12 @@ namespace ContractOne.Business.Contracts
         public Contract GetByContractId(int contractId)
         {
             Contract contractInDataBase = _contractRepository.GetByKey(contractId);
-            FormatDate(contractInDataBase);
             if (contractInDataBase == null || contractInDataBase.Equals(null))
             {
 
-                throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded));
+                throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, contractId.ToString()));
             }
+            FormatDate(contractInDataBase);
             contractInDataBase.Lines = _contractLineRepository.GetAllContractLinesByContractId(contractId);
             contractInDataBase.Documents = _contractDocumentRepository.GetAllContractDocumentsByContractId(contractId);
             contractInDataBase.Discounts = _contractDiscountRepository.GetAllContractDiscountsByContactId(contractId);
@@ -1463,7 +1477,7 @@ namespace ContractOne.Business.Contracts
             if (contractInDataBase == null || contractInDataBase.Equals(null))
             {
 
-                throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded));
+                throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, contractId.ToString()));
             }
 
             FormatDate(contractInDataBase);
@@ -1512,7 +1526,7 @@ namespace ContractOne.Business.Contracts
             {
                 if (contractInDataBase == null || contractInDataBase.Equals(null))
                 {
-                    throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded));
+                    throw new ContractOneException(MessageService.Message(MessageSystem.ContractNotFounded, alternativeNumber));
                 }
 
                 FormatDate(contractInDataBase);
@@ -1652,7 +1666,7 @@ namespace ContractOne.Business.Contracts
 
             if (line.Item == null)
             {
-                throw new ContractOneException(MessageService.Message(MessageSystem.InvalidItemCode));
+                throw new ContractOneException(MessageService.Message(MessageSystem.InvalidItemCode, line.ItemCode));
             }
 
             _itemRepository.setUnitItem(line.Item);
