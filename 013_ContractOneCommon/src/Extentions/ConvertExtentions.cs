@@ -14,7 +14,8 @@ namespace ContractOne.Common.Extentions
     {
         /// <summary>
         /// Null, DBNull and blank text give default(T); enums take their name or number; text
-        /// numbers are read in the invariant culture first, then in the current one.
+        /// numbers are read in the invariant culture first, then in the current one; text that is no number gives
+        /// default(T) (the user-field screen reads every description typed as a number).
         /// </summary>
         /// <remarks>
         /// The unused params array makes this the weaker overload: a file that also imports the
@@ -34,7 +35,9 @@ namespace ContractOne.Common.Extentions
                 if (type.IsEnum) return (T)Enum.Parse(type, text, true);
                 if (type == typeof(bool)) return (T)(object)(text == "1" || text.Equals("Y", StringComparison.OrdinalIgnoreCase) || text.Equals("true", StringComparison.OrdinalIgnoreCase));
                 try { return (T)Convert.ChangeType(text, type, CultureInfo.InvariantCulture); }
-                catch (FormatException) { return (T)Convert.ChangeType(text, type, CultureInfo.CurrentCulture); }
+                catch (FormatException) { }
+                try { return (T)Convert.ChangeType(text, type, CultureInfo.CurrentCulture); }
+                catch (FormatException) { return default; }
             }
 
             if (type.IsEnum) return (T)Enum.ToObject(type, Convert.ToInt64(value, CultureInfo.InvariantCulture));
