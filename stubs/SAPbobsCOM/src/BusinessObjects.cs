@@ -288,6 +288,10 @@ namespace SAPbobsCOM
                 Values["CardName"] = Company.Scalar("SELECT \"CardName\" FROM \"OCRD\" WHERE \"CardCode\" = ?", card);
             if (Empty(Values, "GroupNum") && !Empty(Values, "CardCode"))
                 Values["GroupNum"] = Company.Scalar("SELECT \"GroupNum\" FROM \"OCRD\" WHERE \"CardCode\" = ?", Values["CardCode"]);
+            // the partner's currency; a partner in all currencies (##) is billed in the local one
+            if (Empty(Values, "DocCur") && !Empty(Values, "CardCode"))
+                Values["DocCur"] = Company.Scalar("SELECT CASE WHEN COALESCE(P.\"Currency\", '##') = '##' THEN A.\"MainCurncy\" ELSE P.\"Currency\" END"
+                    + " FROM \"OCRD\" P, \"OADM\" A WHERE P.\"CardCode\" = ?", Values["CardCode"]);
             foreach (var line in Lines.Filled)
             {
                 FromBaseLine(line);
