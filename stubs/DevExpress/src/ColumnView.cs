@@ -539,6 +539,7 @@ namespace DevExpress.XtraGrid.Views.Base
         // ---- columns shown ----
         internal void OnColumnsChanged() { if (!IsUpdating) RebuildDisplayColumns(); }
         internal void OnColumnChanged(GridColumn c) { if (!IsUpdating) RebuildDisplayColumns(); }
+        internal void OnColumnEditChanged(GridColumn c) { if (!IsUpdating) Display.SetColumnReadOnly(c); }
         internal void OnColumnMoved(GridColumn c) { }
         internal void OnColumnWidth(GridColumn c) { if (!IsUpdating) Display.SetColumnWidth(c); }
         protected override void OnEndUpdate() { RebuildDisplayColumns(); }

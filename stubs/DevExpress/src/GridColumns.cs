@@ -17,8 +17,9 @@ namespace DevExpress.XtraGrid.Columns
     {
         internal GridColumn Owner;
         bool allowEdit = true, readOnly;
-        public bool AllowEdit { get => allowEdit; set { allowEdit = value; Owner?.Changed(); } }
-        public bool ReadOnly { get => readOnly; set { readOnly = value; Owner?.Changed(); } }
+        // Only the shown column's edit flag follows (a handler may set these while the grid opens an editor).
+        public bool AllowEdit { get => allowEdit; set { allowEdit = value; Owner?.View?.OnColumnEditChanged(Owner); } }
+        public bool ReadOnly { get => readOnly; set { readOnly = value; Owner?.View?.OnColumnEditChanged(Owner); } }
         public bool AllowFocus { get; set; } = true;
         public Utils.DefaultBoolean AllowSort { get; set; } = Utils.DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
