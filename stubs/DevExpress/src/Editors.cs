@@ -45,6 +45,17 @@ namespace DevExpress.XtraEditors
         internal void AttachRepositoryItem(RepositoryItem item) { if (properties != null) properties.Changed -= OnItemChanged; properties = item; item.Changed += OnItemChanged; OnPropertiesChanged(); }
         protected override void Dispose(bool disposing) { if (disposing && properties != null) properties.Changed -= OnItemChanged; base.Dispose(disposing); }
         protected virtual void OnPropertiesChanged() { }
+        // Mono's ShowDialog disables and re-enables the owner form through its Enabled (Windows disables only its window),
+        // so an editor raises no EnabledChanged when only its form's Enabled turned (UserFieldCreationForm clears its
+        // description on EnabledChanged: any message box wiped it).
+        bool formEnabled = true;
+        protected override void OnParentEnabledChanged(EventArgs e)
+        {
+            var form = FindForm();
+            var formToggled = form != null && form.Enabled != formEnabled && XtraGrid.Views.Base.RepositoryItemCell.OnMono;
+            if (form != null) formEnabled = form.Enabled;
+            if (!formToggled) base.OnParentEnabledChanged(e);
+        }
         public virtual string EditorTypeName => GetType().Name;
         [Bindable(true)]
         public virtual object EditValue
