@@ -4,6 +4,7 @@ namespace ContractOne.UI.Contracts
     {
         private System.ComponentModel.IContainer components = null;
 
+#if READJUSTMENT_LAYOUT_REPEAT // the layout built is ContractReadjustmentForm.2.Designer.cs (both tabs, Reajustar and Ok below them)
         private void InitializeComponent()
         {
             statusBar = new System.Windows.Forms.StatusBar();
@@ -778,6 +779,7 @@ namespace ContractOne.UI.Contracts
             ResumeLayout(false);
             PerformLayout();
         }
+#endif
 
         private System.Windows.Forms.StatusBar statusBar;
         private System.Windows.Forms.Panel mainMenu;
