@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ContractOne.DI.Factory;
+using ContractOne.DI.Undertakings.Products.ProductSaleReports;
+using ContractOne.UI.Undertakings.Products.ProductSaleReports;
+using DevExpress.XtraGrid.Views.Grid;
+using NUnit.Framework;
+using Obberel.DI;
+using Obberel.DI.SqlDialects;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Informativo de Venda > Adm. Informativo de Venda (issue 33.5): Encerrar once, the check boxes of two active sale
+    /// reports of this month clicked, Encerrar again and Yes: both are closed (a click on a second row's check box was
+    /// lost, so only one report could be closed at a time).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class SaleReportCloseTests
+    {
+        private const int ContractId = 933501;
+
+        [Test]
+        public void Two_sale_reports_ticked_in_the_list_are_closed()
+        {
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ProductSaleReportListForm));
+            var ids = AddOn.Instance.OnUi(Add);
+            try
+            {
+                var outcome = AddOn.Instance.Click(entry.Uid, form =>
+                {
+                    if (!(form is ProductSaleReportListForm)) return;
+                    var view = (GridView)typeof(ProductSaleReportListForm).GetField("viewProdSaleReport", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    Link(form, "navBarItemClose");
+                    foreach (var id in ids) Tick(view, id);
+                    AnswerYes(() => Link(form, "navBarItemClose"));
+                });
+                Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+                var status = AddOn.Instance.OnUi(() => ids.Select(id => DBContractOne.GetByKey<ProductSaleReport>(id).StatusEnum).ToList());
+                Assert.That(status, Is.All.EqualTo(ProductSaleReportStatusEnum.Closed));
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => Connection.Instance.SqlServerExecute(@"DELETE FROM ""IV_C1_ProductSaleReport"" WHERE ""ContractId"" = " + SqlDialectFactory.Generator.ParameterMarker(0),
+                    new List<TableAdapterField> { new TableAdapterField("p0", null, System.Data.DbType.Int32) { Value = ContractId, ParameterName = SqlDialectFactory.Generator.ParameterName(0) } }));
+            }
+        }
+
+        private static void Link(Control form, string item)
+        {
+            var nav = (DevExpress.XtraNavBar.NavBarControl)form.Controls.Find("navBarControlSaleReport", true).Single();
+            nav.Items.Cast<DevExpress.XtraNavBar.NavBarItem>().Single(i => i.Name == item).Links.First().PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>A left click on the row's check box, as the mouse gives it to the grid.</summary>
+        private static void Tick(GridView view, int id)
+        {
+            var display = (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            var row = Enumerable.Range(0, view.RowCount).Single(h => Convert.ToInt32(view.GetRowCellValue(h, ProductSaleReport.FieldsName.Id)) == id);
+            var cell = display.GetCellDisplayRectangle(0, row, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (var name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(display, new object[] { click });
+            Application.DoEvents();
+        }
+
+        /// <summary>Answers Yes to the confirmation the press raises (the watcher closes modal windows as No), as CondominiumStatementJobTests does.</summary>
+        private static void AnswerYes(Action press)
+        {
+            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
+            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
+            var queue = queues[System.Threading.Thread.CurrentThread];
+            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
+                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
+            foreach (var (timer, handler) in watchers)
+                tick.SetValue(timer, (EventHandler)((s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name.Contains("MessageBox"));
+                    All(box ?? new Form()).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim" }.Contains(b.Text))?.PerformClick();
+                    handler(s, e);
+                }));
+            try { press(); }
+            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+        }
+
+        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>Two active sale reports of this month (the list's first filter) on a contract id of their own.</summary>
+        private static List<int> Add()
+        {
+            var ids = new List<int>();
+            foreach (var day in new[] { 1, 2 })
+            {
+                var report = DBContractOne.CreateObject<ProductSaleReport>();
+                report.ContractId = ContractId;
+                report.SaleDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, day);
+                report.RevenueTypeId = 1;
+                report.SaleValue = 100m * day;
+                report.SourceEnum = ProductSaleReportSourceEnum.ContractOne;
+                report.StatusEnum = ProductSaleReportStatusEnum.Active;
+                report.SetTypeContract();
+                report.Add();
+                ids.Add(report.Id);
+            }
+            return ids;
+        }
+    }
+}
