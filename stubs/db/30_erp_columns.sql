@@ -31,6 +31,7 @@ INSERT INTO "ITM1" SELECT "ItemCode", 1, 0 FROM "OITM" ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS "ONFN" ("SeqCode" INTEGER PRIMARY KEY, "SeqName" VARCHAR(100), "BPLId" INTEGER);
 INSERT INTO "ONFN" VALUES (1, 'NFS-e Saida', 1), (2, 'NFS-e Entrada', 1) ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS "OFRT" ("AbsId" INTEGER PRIMARY KEY, "Name" VARCHAR(100));
+ALTER TABLE "OFRT" ADD COLUMN IF NOT EXISTS "DocType" CHAR(1);
 CREATE TABLE IF NOT EXISTS "OFRC" ("CatId" INTEGER, "Name" VARCHAR(100), "TemplateId" INTEGER, PRIMARY KEY ("CatId", "TemplateId"));
 
 -- The ERP's version: in the common schema (SINF, read by the add-on) and in the company (CINF, read by the licence library);
