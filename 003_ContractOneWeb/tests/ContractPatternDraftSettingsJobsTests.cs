@@ -23,70 +23,18 @@ namespace ContractOne.Web.Tests;
 // the API and removes them; what the API can't remove is removed from the database.
 public class ContractPatternDraftSettingsJobsTests
 {
-    private WebApplicationFactory<Program> _factory;
-    private string _connectionId, _serviceId;
+    private RegisteredWebApi _api;
     private const string ServiceName = "web-tests-jobs";
     // the company schema the tests run on (the suite's; another can be named for a try)
     private static readonly string Company = Environment.GetEnvironmentVariable("C1_TEST_COMPANY") ?? "SBO_TEST_DEMO";
 
-    private class WebFactory(string serviceId) : WebApplicationFactory<Program>
-    {
-        protected override IHostBuilder? CreateHostBuilder() => null;
-
-        protected override IHost CreateHost(IHostBuilder builder)
-        {
-            builder.ConfigureHostConfiguration(c => c.AddInMemoryCollection(
-                new Dictionary<string, string?> { ["registered_service_id"] = serviceId }));
-            builder.UseEnvironment(Environments.Production);
-            builder.ConfigureContainer<IServiceCollection>((_, s) => s.AddSingleton<IServer, TestServer>());
-            return base.CreateHost(builder);
-        }
-    }
-
     [OneTimeSetUp]
-    public void Start()
-    {
-        Environment.SetEnvironmentVariable("PGHOST", Environment.GetEnvironmentVariable("PGHOST") ?? "127.0.0.1");
-        Environment.SetEnvironmentVariable("PGPORT", Environment.GetEnvironmentVariable("PGPORT") ?? "30015");
-        _connectionId = Guid.NewGuid().ToString();
-        _serviceId = Guid.NewGuid().ToString();
-        using (var db = LiteDbHelper.GetDatabase())
-        {
-            db.GetCollection<ServiceConnection>().Insert(new ServiceConnection
-            {
-                Id = _connectionId, Name = ServiceName, ServerName = "127.0.0.1:5432", DBName = Company,
-                DBUser = "SYSTEM", DBPassword = CryptoHelper.EncryptString("Manager1"), DBProvider = 1, SAPHost = "127.0.0.1",
-                SAPUserName = "manager", SAPUserPassword = CryptoHelper.EncryptString("manager")
-            });
-            db.GetCollection<Service>().Insert(new Service
-            {
-                Id = _serviceId, Name = ServiceName, Host = "http://127.0.0.1", Port = 5020,
-                ServiceConnectionId = _connectionId, CreationDate = DateTime.Now
-            });
-        }
-        _factory = new WebFactory(_serviceId);
-    }
+    public void Start() => _api = new RegisteredWebApi(ServiceName, Company);
 
     [OneTimeTearDown]
-    public void Stop()
-    {
-        _factory.Dispose();
-        using var db = LiteDbHelper.GetDatabase();
-        db.GetCollection<Service>().Delete(_serviceId);
-        db.GetCollection<ServiceConnection>().Delete(_connectionId);
-        if (Directory.Exists(LogConfiguration.GetLogPathBy(ServiceName)))
-            Directory.Delete(LogConfiguration.GetLogPathBy(ServiceName), true);
-    }
+    public void Stop() => _api.Dispose();
 
-    // the client of the company's user, with the token its login would give
-    private HttpClient Client()
-    {
-        HttpClient client = _factory.CreateClient();
-        string token = TokenHelper.GenerateToken(new UserClaims
-            { UserId = 1, UserName = "manager", UserFullName = "Manager", Password = CryptoHelper.EncryptString("manager") });
-        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-        return client;
-    }
+    private HttpClient Client() => _api.AuthorizedClient();
 
     private static void Sql(string sql)
     {

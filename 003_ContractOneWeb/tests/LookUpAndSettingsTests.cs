@@ -23,67 +23,21 @@ namespace ContractOne.Web.Tests;
 // through the API and removes them (by their marker) at the end.
 public partial class LookUpAndSettingsTests
 {
-    private WebApplicationFactory<Program> _factory = null!;
+    private RegisteredWebApi _api = null!;
     private HttpClient _client = null!;
-    private string _connectionId = "", _serviceId = "";
     private const string ServiceName = "web-lookups";
     private const string Marker = "wlkt";
     private const string Db = "Host=127.0.0.1;Port=5432;Username=SYSTEM;Password=Manager1;Database=SYSTEM";
 
-    private class WebFactory(string serviceId) : WebApplicationFactory<Program>
-    {
-        protected override IHostBuilder? CreateHostBuilder() => null;
-
-        protected override IHost CreateHost(IHostBuilder builder)
-        {
-            builder.ConfigureHostConfiguration(c => c.AddInMemoryCollection(
-                new Dictionary<string, string?> { ["registered_service_id"] = serviceId }));
-            builder.UseEnvironment(Environments.Production);
-            builder.ConfigureContainer<IServiceCollection>((_, s) => s.AddSingleton<IServer, TestServer>());
-            return base.CreateHost(builder);
-        }
-    }
-
     [OneTimeSetUp]
     public void Start()
     {
-        Environment.SetEnvironmentVariable("PGHOST", Environment.GetEnvironmentVariable("PGHOST") ?? "127.0.0.1");
-        Environment.SetEnvironmentVariable("PGPORT", Environment.GetEnvironmentVariable("PGPORT") ?? "30015");
-        _connectionId = Guid.NewGuid().ToString();
-        _serviceId = Guid.NewGuid().ToString();
-        using (var db = LiteDbHelper.GetDatabase())
-        {
-            db.GetCollection<ServiceConnection>().Insert(new ServiceConnection
-            {
-                Id = _connectionId, Name = ServiceName, ServerName = "127.0.0.1:5432", DBName = "SBO_TEST_DEMO",
-                DBUser = "SYSTEM", DBPassword = CryptoHelper.EncryptString("Manager1"), DBProvider = 1, SAPHost = "127.0.0.1",
-                SAPUserName = "manager", SAPUserPassword = CryptoHelper.EncryptString("manager")
-            });
-            db.GetCollection<Service>().Insert(new Service
-            {
-                Id = _serviceId, Name = ServiceName, Host = "http://127.0.0.1", Port = 5020,
-                ServiceConnectionId = _connectionId, CreationDate = DateTime.Now
-            });
-        }
-        _factory = new WebFactory(_serviceId);
-        _client = _factory.CreateClient();
-        string token = TokenHelper.GenerateToken(new UserClaims
-        {
-            UserId = 1, UserFullName = "Manager", UserName = "manager", Password = CryptoHelper.EncryptString("manager")
-        });
-        _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+        _api = new RegisteredWebApi(ServiceName);
+        _client = _api.AuthorizedClient();
     }
 
     [OneTimeTearDown]
-    public void Stop()
-    {
-        _factory.Dispose();
-        using var db = LiteDbHelper.GetDatabase();
-        db.GetCollection<Service>().Delete(_serviceId);
-        db.GetCollection<ServiceConnection>().Delete(_connectionId);
-        if (Directory.Exists(LogConfiguration.GetLogPathBy(ServiceName)))
-            Directory.Delete(LogConfiguration.GetLogPathBy(ServiceName), true);
-    }
+    public void Stop() => _api.Dispose();
 
     private static void Sql(string sql)
     {

@@ -20,62 +20,14 @@ namespace ContractOne.Web.Tests;
 // registers a connection and a service in the registry as the admin API stores them, and deletes them at the end.
 public class WebApiTests
 {
-    private WebApplicationFactory<Program> _factory;
-    private string _connectionId, _serviceId;
+    private RegisteredWebApi _api;
     private const string ServiceName = "web-tests";
 
-    // No CreateHostBuilder: the factory runs Program.Main, its host configuration given as Main's arguments, in the
-    // environment `dotnet run` gives it (Production). Main chooses Kestrel on the service's address while its
-    // configuration is built, after the factory chose the test server: the test server is chosen again once all
-    // services are registered.
-    private class WebFactory(string serviceId) : WebApplicationFactory<Program>
-    {
-        protected override IHostBuilder? CreateHostBuilder() => null;
-
-        protected override IHost CreateHost(IHostBuilder builder)
-        {
-            builder.ConfigureHostConfiguration(c => c.AddInMemoryCollection(
-                new Dictionary<string, string?> { ["registered_service_id"] = serviceId }));
-            builder.UseEnvironment(Environments.Production);
-            builder.ConfigureContainer<IServiceCollection>((_, s) => s.AddSingleton<IServer, TestServer>());
-            return base.CreateHost(builder);
-        }
-    }
-
     [OneTimeSetUp]
-    public void Start()
-    {
-        Environment.SetEnvironmentVariable("PGHOST", Environment.GetEnvironmentVariable("PGHOST") ?? "127.0.0.1");
-        Environment.SetEnvironmentVariable("PGPORT", Environment.GetEnvironmentVariable("PGPORT") ?? "30015");
-        _connectionId = Guid.NewGuid().ToString();
-        _serviceId = Guid.NewGuid().ToString();
-        using (var db = LiteDbHelper.GetDatabase())
-        {
-            db.GetCollection<ServiceConnection>().Insert(new ServiceConnection
-            {
-                Id = _connectionId, Name = ServiceName, ServerName = "127.0.0.1:5432", DBName = "SBO_TEST_DEMO",
-                DBUser = "SYSTEM", DBPassword = CryptoHelper.EncryptString("Manager1"), DBProvider = 1, SAPHost = "127.0.0.1",
-                SAPUserName = "manager", SAPUserPassword = CryptoHelper.EncryptString("manager")
-            });
-            db.GetCollection<Service>().Insert(new Service
-            {
-                Id = _serviceId, Name = ServiceName, Host = "http://127.0.0.1", Port = 5020,
-                ServiceConnectionId = _connectionId, CreationDate = DateTime.Now
-            });
-        }
-        _factory = new WebFactory(_serviceId);
-    }
+    public void Start() => _api = new RegisteredWebApi(ServiceName);
 
     [OneTimeTearDown]
-    public void Stop()
-    {
-        _factory.Dispose();
-        using var db = LiteDbHelper.GetDatabase();
-        db.GetCollection<Service>().Delete(_serviceId);
-        db.GetCollection<ServiceConnection>().Delete(_connectionId);
-        if (Directory.Exists(LogConfiguration.GetLogPathBy(ServiceName)))
-            Directory.Delete(LogConfiguration.GetLogPathBy(ServiceName), true);
-    }
+    public void Stop() => _api.Dispose();
 
     private static FormUrlEncodedContent Login(string password) =>
         new(new Dictionary<string, string> { ["userName"] = "manager", ["password"] = password });
@@ -83,7 +35,7 @@ public class WebApiTests
     [Test]
     public async Task AnEndpointWithoutLogin_AnswersWithTheCompanysRows()
     {
-        HttpResponseMessage response = await _factory.CreateClient().GetAsync("api/currencies");
+        HttpResponseMessage response = await _api.Factory.CreateClient().GetAsync("api/currencies");
         Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.OK), await response.Content.ReadAsStringAsync());
         Assert.That((await response.Content.ReadFromJsonAsync<JsonElement>()).GetArrayLength(), Is.GreaterThan(0));
     }
@@ -92,21 +44,21 @@ public class WebApiTests
     public void Start_WithAServiceTheRegistryDoesNotHold_FailsNamingIt()
     {
         string unknown = Guid.NewGuid().ToString();
-        using WebFactory factory = new(unknown);
+        using RegisteredWebApi.WebFactory factory = new(unknown);
         Assert.That(() => factory.CreateClient(), Throws.Exception.With.Message.Contains($"[{unknown}]"));
     }
 
     [Test]
     public async Task AProtectedEndpoint_RefusesARequestWithoutAToken()
     {
-        HttpResponseMessage response = await _factory.CreateClient().GetAsync("api/recurrenceType");
+        HttpResponseMessage response = await _api.Factory.CreateClient().GetAsync("api/recurrenceType");
         Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.Unauthorized));
     }
 
     [Test]
     public async Task Login_OfTheCompanysUser_EndsAtTheLicenceChecksRefusal()
     {
-        HttpResponseMessage response = await _factory.CreateClient().PostAsync("api/security/token", Login("manager"));
+        HttpResponseMessage response = await _api.Factory.CreateClient().PostAsync("api/security/token", Login("manager"));
         string body = await response.Content.ReadAsStringAsync();
         Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.InternalServerError), body);
         Assert.That(JsonDocument.Parse(body).RootElement.GetProperty("detail").GetString(), Does.Contain("licença"));
@@ -115,7 +67,7 @@ public class WebApiTests
     [Test]
     public async Task Login_WithAWrongPassword_IsRefusedBeforeTheLicenceCheck()
     {
-        HttpResponseMessage response = await _factory.CreateClient().PostAsync("api/security/token", Login("wrong"));
+        HttpResponseMessage response = await _api.Factory.CreateClient().PostAsync("api/security/token", Login("wrong"));
         string body = await response.Content.ReadAsStringAsync();
         Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.InternalServerError), body);
         Assert.That(JsonDocument.Parse(body).RootElement.GetProperty("detail").GetString(), Is.EqualTo("Invalid credentials"));
@@ -125,7 +77,7 @@ public class WebApiTests
     [Test]
     public async Task CustomLanguage_IsAddedOverwrittenByItsKeyAndRemoved()
     {
-        HttpClient client = _factory.CreateClient();
+        HttpClient client = _api.Factory.CreateClient();
         string key = "webtests" + Guid.NewGuid().ToString("N")[..8];
         foreach (string value in new[] { "first", "second" })
             Assert.That((await client.PostAsJsonAsync("api/CustomLanguage", new { Key = key, Value = value, Locale = "pt-BR" })).StatusCode,

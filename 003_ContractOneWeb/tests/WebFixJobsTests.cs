@@ -22,68 +22,15 @@ namespace ContractOne.Web.Tests;
 // project WFXT) and removes them at the end.
 public class WebFixJobsTests
 {
-    private string _connectionId = "", _serviceId = "";
-    private WebFactory _factory = null!;
+    private RegisteredWebApi _api = null!;
     private const string ServiceName = "web-tests-webfix";
     private static readonly string Company = Environment.GetEnvironmentVariable("C1_TEST_COMPANY") ?? "SBO_TEST_DEMO";
 
-    private class WebFactory(string serviceId) : WebApplicationFactory<Program>
-    {
-        protected override IHostBuilder? CreateHostBuilder() => null;
-
-        protected override IHost CreateHost(IHostBuilder builder)
-        {
-            builder.ConfigureHostConfiguration(c => c.AddInMemoryCollection(
-                new Dictionary<string, string?> { ["registered_service_id"] = serviceId }));
-            builder.UseEnvironment(Environments.Production);
-            builder.ConfigureContainer<IServiceCollection>((_, s) => s.AddSingleton<IServer, TestServer>());
-            return base.CreateHost(builder);
-        }
-    }
-
     [OneTimeSetUp]
-    public void Start()
-    {
-        Environment.SetEnvironmentVariable("PGHOST", Environment.GetEnvironmentVariable("PGHOST") ?? "127.0.0.1");
-        Environment.SetEnvironmentVariable("PGPORT", Environment.GetEnvironmentVariable("PGPORT") ?? "30015");
-        _connectionId = Guid.NewGuid().ToString();
-        _serviceId = Guid.NewGuid().ToString();
-        using (var db = LiteDbHelper.GetDatabase())
-        {
-            db.GetCollection<ServiceConnection>().Insert(new ServiceConnection
-            {
-                Id = _connectionId, Name = ServiceName, ServerName = "127.0.0.1:5432", DBName = Company,
-                DBUser = "SYSTEM", DBPassword = CryptoHelper.EncryptString("Manager1"), DBProvider = 1, SAPHost = "127.0.0.1",
-                SAPUserName = "manager", SAPUserPassword = CryptoHelper.EncryptString("manager")
-            });
-            db.GetCollection<Service>().Insert(new Service
-            {
-                Id = _serviceId, Name = ServiceName, Host = "http://127.0.0.1", Port = 5020,
-                ServiceConnectionId = _connectionId, CreationDate = DateTime.Now
-            });
-        }
-        _factory = new WebFactory(_serviceId);
-    }
+    public void Start() => _api = new RegisteredWebApi(ServiceName, Company);
 
     [OneTimeTearDown]
-    public void Stop()
-    {
-        _factory.Dispose();
-        using var db = LiteDbHelper.GetDatabase();
-        db.GetCollection<Service>().Delete(_serviceId);
-        db.GetCollection<ServiceConnection>().Delete(_connectionId);
-        if (Directory.Exists(LogConfiguration.GetLogPathBy(ServiceName)))
-            Directory.Delete(LogConfiguration.GetLogPathBy(ServiceName), true);
-    }
-
-    private static HttpClient Client(WebFactory factory)
-    {
-        HttpClient client = factory.CreateClient();
-        string token = TokenHelper.GenerateToken(new UserClaims
-            { UserId = 1, UserName = "manager", UserFullName = "Manager", Password = CryptoHelper.EncryptString("manager") });
-        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-        return client;
-    }
+    public void Stop() => _api.Dispose();
 
     private static object? Sql(string sql)
     {
@@ -105,7 +52,7 @@ public class WebFixJobsTests
     [Test]
     public async Task WorkPlanExtract_ReadsTheProjectsJournalLinesAgainstItsBudget()
     {
-        HttpClient client = Client(_factory);
+        HttpClient client = _api.AuthorizedClient();
         object dimension = Sql("SELECT \"DimensionProject\" FROM \"IV_C1_Setting\"")!;
         try
         {
@@ -140,7 +87,7 @@ public class WebFixJobsTests
     [Test]
     public async Task AContractNotFound_IsRefusedNamingItsId()
     {
-        HttpResponseMessage response = await Client(_factory).GetAsync("api/contract/986999");
+        HttpResponseMessage response = await _api.AuthorizedClient().GetAsync("api/contract/986999");
         Assert.That(response.IsSuccessStatusCode, Is.False);
         Assert.That(JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement.GetProperty("detail").GetString(),
             Does.EndWith("[986999]"));
@@ -157,7 +104,7 @@ public class WebFixJobsTests
     [Test]
     public async Task AMeasurementsAttachment_IsStoredWithItsBytesAndReadBack()
     {
-        HttpClient client = Client(_factory);
+        HttpClient client = _api.AuthorizedClient();
         string file = Convert.ToBase64String("webfix attachment"u8.ToArray());
         try
         {
@@ -209,8 +156,8 @@ public class WebFixJobsTests
         object settings = Sql("SELECT \"UseServiceLayer\" || '|' || COALESCE(\"ServiceLayerServer\", '') FROM \"IV_C1_Setting\"")!;
         string[] kept = settings.ToString()!.Split('|');
         int companyId = Random.Shared.Next(9000, 9999);
-        using var factory = new WebFactory(_serviceId);
-        HttpClient client = Client(factory);
+        using var factory = new RegisteredWebApi.WebFactory(_api.ServiceId);
+        HttpClient client = RegisteredWebApi.AuthorizedClient(factory);
         try
         {
             Sql("UPDATE \"IV_C1_Setting\" SET \"UseServiceLayer\" = 1, \"ServiceLayerServer\" = 'https://127.0.0.1:50000/b1s/v1/'; " +
