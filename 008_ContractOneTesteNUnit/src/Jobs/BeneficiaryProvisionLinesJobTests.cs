@@ -27,29 +27,7 @@ public class BeneficiaryProvisionLinesJobTests
         // left uncompleted: everything rolls back
         using (TransManager.GetTrans())
         {
-            var classification = DBContractOne.CreateObject<Classification>();
-            classification.Name = "Jobs";
-            classification.TypeEnum = ClassificationTypeEnum.Buy;
-            classification.Add();
-            var contract = DBContractOne.CreateObject<Contract>();
-            contract.CardCode = "F0001";
-            contract.CardName = "Fornecedor";
-            contract.ContractTypeEnum = ContractTypeEnum.Provider;
-            contract.ClassificationId = classification.Id;
-            contract.AlternateNumber = "JOBS-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            contract.Currency = "R$";
-            contract.DateStart = DateTime.Today.AddDays(1);
-            contract.DateEnd = DateTime.Today.AddMonths(20);
-            contract.DateConclusion = DateTime.Today.AddMonths(10);
-            contract.GroupNum = 1;
-            contract.CompanyId = 1;
-            contract.Lines.Add(new ContractLine
-            {
-                ItemCode = "SRV001", ItemName = "Servico", Quantity = 2, PriceUnit = 10m, MeasureUnitId = "UN", UsageId = 12,
-                MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment,
-                RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly, DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 3
-            });
-            contract.Lines[0].RefreshInstallments();
+            var contract = DatabaseJobsTests.NewContract(DatabaseJobsTests.AddClassification());
             AppContractOneKernel.Resolve<IContractService>(this).Add(contract);
             // the contract approved, activated and its line released (other jobs), and the company the contract names
             Connection.Instance.SqlServerExecute($@"UPDATE ""{Contract.Definition.TableName}"" SET ""ContractStatusId"" = {(int)ContractStatusEnum.Active} WHERE ""Id"" = {contract.Id}");

@@ -54,7 +54,7 @@ public class DatabaseJobsTests
         Assert.That(again, Is.False);
     }
 
-    private static Contract NewContract(Classification classification)
+    internal static Contract NewContract(Classification classification)
     {
         var contract = DBContractOne.CreateObject<Contract>();
         contract.CardCode = "F0001";
@@ -78,7 +78,7 @@ public class DatabaseJobsTests
         return contract;
     }
 
-    private static Classification AddClassification()
+    internal static Classification AddClassification()
     {
         var classification = DBContractOne.CreateObject<Classification>();
         classification.Name = "Jobs";

@@ -26,28 +26,7 @@ public class MeasurementAdjustmentListJobTests
         // left uncompleted: everything rolls back
         using (TransManager.GetTrans())
         {
-            var classification = DBContractOne.CreateObject<Classification>();
-            classification.Name = "Jobs";
-            classification.TypeEnum = ClassificationTypeEnum.Buy;
-            classification.Add();
-            var contract = DBContractOne.CreateObject<Contract>();
-            contract.CardCode = "F0001";
-            contract.CardName = "Fornecedor";
-            contract.ContractTypeEnum = ContractTypeEnum.Provider;
-            contract.ClassificationId = classification.Id;
-            contract.AlternateNumber = "JOBS-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            contract.Currency = "R$";
-            contract.DateStart = DateTime.Today;
-            contract.DateEnd = DateTime.Today.AddMonths(12);
-            contract.DateConclusion = DateTime.Today.AddMonths(12);
-            contract.GroupNum = 1;
-            contract.CompanyId = 1;
-            contract.Lines.Add(new ContractLine
-            {
-                ItemCode = "SRV001", ItemName = "Servico", Quantity = 10, PriceUnit = 100m, MeasureUnitId = "UN", UsageId = 12,
-                MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Measurement,
-                RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence, DueDateBase = DateTime.Today
-            });
+            var contract = MeasurementGeneratorLookupJobTests.NewByValueContract();
             AppContractOneKernel.Resolve<IContractService>(this).Add(contract);
             var lineId = contract.Lines[0].Id;
             // the contract activated, its measurement of 150 approved with its purchase order (closed) and the ERP's
