@@ -60,6 +60,7 @@ namespace DevExpress.XtraRichEdit
             Box.TextChanged += (s, e) =>
             {
                 if (highlighting) return;
+                OnBoxTextChanged();
                 OnTextChanged(EventArgs.Empty);
                 ContentChanged?.Invoke(this, EventArgs.Empty);
                 ModifiedChanged?.Invoke(this, EventArgs.Empty);
@@ -91,6 +92,12 @@ namespace DevExpress.XtraRichEdit
         public event EventHandler DocumentLoaded;
         public event EventHandler EmptyDocumentCreated;
         protected void RaiseDocumentLoaded() => DocumentLoaded?.Invoke(this, EventArgs.Empty);
+        /// <summary>The user (or a caller) changed the box's text.</summary>
+        internal virtual void OnBoxTextChanged() { }
+        /// <summary>A document was read into the box.</summary>
+        internal virtual void OnDocumentTextLoaded() { }
+        /// <summary>Runs the writing of a document with its fields shown by their codes (the native format) or by their results.</summary>
+        internal virtual void InView(bool fieldCodes, Action write) => write();
         public void ReplaceService<T>(T service) where T : class { services[typeof(T)] = service; RunHighlight(); }
         public void AddService(Type type, object service) => services[type] = service;
         public void RemoveService(Type type) => services.Remove(type);
@@ -132,12 +139,13 @@ namespace DevExpress.XtraRichEdit
             else if (format == DocumentFormat.Html) HtmlText = text;
             else if (text.TrimStart().StartsWith(@"{\rtf")) Box.Rtf = text;
             else Box.Text = text;
+            OnDocumentTextLoaded();
             Box.Modified = false;
             RaiseDocumentLoaded();
         }
         public void SaveDocument(string path, DocumentFormat format) { using (var s = File.Create(path)) SaveDocument(s, format); }
         /// <summary>Writes the document in the format asked: RTF (also for the native formats), text, HTML, PDF or a plain .docx.</summary>
-        public void SaveDocument(Stream stream, DocumentFormat format)
+        public void SaveDocument(Stream stream, DocumentFormat format) => InView(format.Value == 100, () =>
         {
             switch (format.Value)
             {
@@ -148,7 +156,7 @@ namespace DevExpress.XtraRichEdit
                 case 100: Write(stream, NativeMarker + "\n" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Box.Text)) + "\n" + Box.Rtf); break;
                 default: Write(stream, Box.Rtf); break;
             }
-        }
+        });
         const string NativeMarker = "SNAP-DOCUMENT 1";
         static void Write(Stream s, string text) { var b = new UTF8Encoding(false).GetBytes(text ?? ""); s.Write(b, 0, b.Length); }
         static void WriteDocx(Stream stream, IEnumerable<string> lines)
@@ -189,11 +197,11 @@ namespace DevExpress.XtraRichEdit.Commands
         public XtraRichEdit.RichEditControl Control { get; }
         public abstract void Execute();
     }
-    /// <summary>Toggles showing field codes of a Snap document.</summary>
+    /// <summary>Shows the codes of all fields of a Snap document in place of their results.</summary>
     public class ShowAllFieldCodesCommand : RichEditCommand
     {
         public ShowAllFieldCodesCommand(XtraRichEdit.RichEditControl control) : base(control) { }
-        public override void Execute() { if (Control is Snap.SnapControl s) s.ShowFieldCodes = !s.ShowFieldCodes; }
+        public override void Execute() { if (Control is Snap.SnapControl s) s.ShowFieldCodes = true; }
     }
 }
 
@@ -360,7 +368,8 @@ namespace DevExpress.Snap.Core.API
         public DataSourceInfoCollection DataSources { get; } = new DataSourceInfoCollection();
         public object DataSource { get; set; }
         public void BeginUpdateDataSource() { }
-        public void EndUpdateDataSource() { }
+        /// <summary>The fields shown by their results take the data sources' values again.</summary>
+        public void EndUpdateDataSource() => (Owner as Snap.SnapControl)?.UpdateResults();
         public event BeforeInsertSnListEventHandler BeforeInsertSnList;
         public event PrepareSnListEventHandler PrepareSnList;
         /// <summary>Inserts a list of the data fields at the end: raises BeforeInsertSnList and PrepareSnList, then writes the list field.</summary>
@@ -378,16 +387,31 @@ namespace DevExpress.Snap.Core.API
             if (code.StartsWith("SNTEXT", StringComparison.OrdinalIgnoreCase)) return new SnText { DataFieldName = code.Substring(6).Trim() };
             return null;
         }
-        public SnText CreateSnText(DocumentPosition position, string dataFieldName) { InsertText(position, "{SNTEXT " + dataFieldName + "}"); return new SnText { DataFieldName = dataFieldName }; }
+        public SnText CreateSnText(DocumentPosition position, string dataFieldName) { InsertText(position, "{SNTEXT " + dataFieldName + "}"); (Owner as Snap.SnapControl)?.UpdateResults(); return new SnText { DataFieldName = dataFieldName }; }
     }
 }
 
 namespace DevExpress.Snap
 {
-    /// <summary>The Snap editor: a rich edit control whose document holds data sources and Snap fields.</summary>
+    /// <summary>
+    /// The Snap editor: a rich edit control whose document holds data sources and Snap fields. A field is written
+    /// {SNTEXT path} (the value at a data path: "source.member", or a member of the list's record inside a list) or
+    /// {SNLIST path row-template} (the row template laid out once for each record of the list at the path; a path with
+    /// spaces is quoted). Unless field codes are shown, the box shows each field's result for the data sources' current
+    /// (first) record; the native format keeps the codes and the other formats (PDF among them) the results.
+    /// </summary>
     public class SnapControl : XtraRichEdit.RichEditControl
     {
-        /// <summary>The right-click menu lists the fields of the data sources; picking one inserts it at the caret.</summary>
+        /// <summary>A field shown by its result: where the result stands in the box, and the field's code.</summary>
+        sealed class ShownField { public int Start, Length; public string Code; }
+        sealed class FieldText { public int Start, Length; public string Code; }
+        /// <summary>The fields shown by their results; null while the box shows the codes (the box is then the template).</summary>
+        List<ShownField> shown = new List<ShownField>();
+        string shownText = "";
+        bool showFieldCodes;
+        int caret;
+
+        /// <summary>The right-click menu lists the fields of the data sources (lists as sub-menus of their records' fields); picking one inserts it at the caret.</summary>
         public SnapControl()
         {
             var menu = new ContextMenuStrip();
@@ -396,24 +420,232 @@ namespace DevExpress.Snap
                 menu.Items.Clear();
                 foreach (var source in Document.DataSources)
                 {
-                    var item = new ToolStripMenuItem(source.DataSourceName);
+                    var names = source.DataSource as Data.IDisplayNameProvider;
+                    var item = new ToolStripMenuItem(names?.GetDataSourceDisplayName() ?? source.DataSourceName);
                     var list = source.DataSource is System.Data.DataTable dt ? dt.DefaultView : source.DataSource as IList;
                     if (list != null)
-                        foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(list))
-                        {
-                            var path = source.DataSourceName + "." + p.Name;
-                            item.DropDownItems.Add(p.DisplayName, null, (s2, e2) => Document.CreateSnText(Document.CaretPosition, path));
-                        }
+                        AddFields(item, ListBindingHelper.GetListItemProperties(list), names, new string[0], new List<string> { source.DataSourceName ?? "" });
                     menu.Items.Add(item);
                 }
                 e.Cancel = menu.Items.Count == 0;
             };
             Box.ContextMenuStrip = menu;
         }
+
+        /// <summary>
+        /// The fields of a record (a list's or an object's fields as a sub-menu): those the data source's display names hide
+        /// (null) are left out. levels holds the data path of each list level down to this record.
+        /// </summary>
+        void AddFields(ToolStripMenuItem parent, PropertyDescriptorCollection fields, Data.IDisplayNameProvider names, string[] accessors, List<string> levels)
+        {
+            foreach (PropertyDescriptor p in fields)
+            {
+                var fieldAccessors = accessors.Concat(new[] { p.Name }).ToArray();
+                var caption = names == null ? p.DisplayName : names.GetFieldDisplayName(fieldAccessors);
+                if (caption == null) continue;
+                var path = levels.Take(levels.Count - 1).Concat(new[] { levels.Last() + (levels.Last().Length > 0 ? "." : "") + p.Name }).ToList();
+                var itemType = p.PropertyType == typeof(string) ? null : p.PropertyType.GetInterfaces().Concat(new[] { p.PropertyType })
+                    .FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))?.GetGenericArguments()[0];
+                if (itemType != null && fieldAccessors.Length < 6)
+                {
+                    var list = new ToolStripMenuItem(caption);
+                    AddFields(list, TypeDescriptor.GetProperties(itemType), names, fieldAccessors, path.Concat(new[] { "" }).ToList());
+                    parent.DropDownItems.Add(list);
+                }
+                else if (Type.GetTypeCode(p.PropertyType) == TypeCode.Object && p.PropertyType != typeof(object) && !p.PropertyType.IsValueType && fieldAccessors.Length < 6)
+                {
+                    var record = new ToolStripMenuItem(caption);
+                    AddFields(record, TypeDescriptor.GetProperties(p.PropertyType), names, fieldAccessors, path);
+                    if (record.DropDownItems.Count > 0) parent.DropDownItems.Add(record);
+                    else parent.DropDownItems.Add(caption, null, (s, e) => InsertField(path));
+                }
+                else parent.DropDownItems.Add(caption, null, (s, e) => InsertField(path));
+            }
+        }
+
+        static string Quote(string name) => Regex.IsMatch(name ?? "", @"[\s{}""]") ? "\"" + name.Replace("\"", "") + "\"" : name;
+        static string Unquote(string path) { path = path.Trim(); return path.Length > 1 && path[0] == '"' && path[path.Length - 1] == '"' ? path.Substring(1, path.Length - 2) : path; }
+
+        /// <summary>
+        /// Inserts the field at the caret (a field of a list's record as a list with that field in its row template; inside
+        /// that list's template when the caret stands in it), as a field dropped from Snap's data explorer.
+        /// </summary>
+        void InsertField(List<string> levels)
+        {
+            int at = Box.SelectionStart;
+            var inList = shown == null ? TopFields(Box.Text).FirstOrDefault(f => f.Start < at && at < f.Start + f.Length && Unquote(ListParts(f.Code)?.Item1 ?? "\"\"") == levels[0]) : null;
+            if (inList != null && levels.Count > 1) levels = levels.Skip(1).ToList();
+            string code = "{SNTEXT " + Quote(levels.Last()) + "}";
+            for (int i = levels.Count - 2; i >= 0; i--) code = "{SNLIST " + Quote(levels[i]) + " " + code + (i == levels.Count - 2 ? "\n" : "") + "}";
+            var inResult = shown?.FirstOrDefault(f => f.Start < at && at < f.Start + f.Length);
+            if (inResult != null) at = inResult.Start + inResult.Length;
+            Document.InsertText(new DocumentPosition(at), code);
+            UpdateResults();
+            OnDragDrop(new DragEventArgs(new DataObject(DataFormats.Text, code), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
         protected override Document CreateDocument() => new Core.API.SnapDocument(this);
         public new Core.API.SnapDocument Document => (Core.API.SnapDocument)base.Document;
-        public bool ShowFieldCodes { get; set; }
+        public bool ShowFieldCodes
+        {
+            get => showFieldCodes;
+            set { if (showFieldCodes == value) return; showFieldCodes = value; Silently(value ? (Action)ShowCodes : ShowResults); }
+        }
         public object DataSource { get => Document.DataSource; set => Document.DataSource = value; }
+
+        /// <summary>Changes the box's text for the view, not for the user: no change events, the modified flag kept, the caret where it stood in the text.</summary>
+        void Silently(Action change)
+        {
+            bool modified = Box.Modified;
+            caret = Box.SelectionStart;
+            Highlight(change);
+            Box.Select(Math.Min(caret, Box.TextLength), 0);
+            Box.Modified = modified;
+        }
+
+        /// <summary>Replaces a field's code or result; the caret moves with the text after it, or to the end of the field it stood in.</summary>
+        void Replace(int start, int length, string text)
+        {
+            Box.Select(start, length);
+            Box.SelectedText = text;
+            if (caret >= start + length) caret += text.Length - length;
+            else if (caret > start) caret = start + text.Length;
+        }
+
+        /// <summary>Puts each field's result in place of its code (the box holds the codes).</summary>
+        void ShowResults()
+        {
+            shown = new List<ShownField>();
+            int shift = 0;
+            foreach (var f in TopFields(Box.Text))
+            {
+                var result = Result(f.Code, null);
+                Replace(f.Start + shift, f.Length, result);
+                shown.Add(new ShownField { Start = f.Start + shift, Length = result.Length, Code = f.Code });
+                shift += result.Length - f.Length;
+            }
+            shownText = Box.Text;
+        }
+
+        /// <summary>Puts each field's code back in place of its result.</summary>
+        void ShowCodes()
+        {
+            for (int i = shown.Count - 1; i >= 0; i--) Replace(shown[i].Start, shown[i].Length, "{" + shown[i].Code + "}");
+            shown = null;
+        }
+
+        /// <summary>Lays the fields' results out again from the data (when field codes are not shown).</summary>
+        internal void UpdateResults() { if (shown != null) Silently(() => { ShowCodes(); ShowResults(); }); }
+
+        internal override void OnDocumentTextLoaded() { if (!showFieldCodes) Silently(ShowResults); }
+
+        internal override void InView(bool fieldCodes, Action write)
+        {
+            if (fieldCodes == (shown == null)) { write(); return; }
+            Silently(fieldCodes ? (Action)ShowCodes : ShowResults);
+            try { write(); } finally { Silently(fieldCodes ? (Action)ShowResults : ShowCodes); }
+        }
+
+        /// <summary>
+        /// Follows an edit of the results view: fields before it stay, fields after it move, fields it removed whole go,
+        /// and a field it runs into takes it in (its result is laid out from the data again).
+        /// </summary>
+        internal override void OnBoxTextChanged()
+        {
+            if (shown == null) return;
+            string now = Box.Text, was = shownText;
+            int caret = Math.Min(Box.SelectionStart, now.Length), s = 0;
+            while (s < Math.Min(now.Length - caret, was.Length) && now[now.Length - 1 - s] == was[was.Length - 1 - s]) s++;
+            int p = 0;
+            while (p < Math.Min(now.Length, was.Length) - s && now[p] == was[p]) p++;
+            int removed = was.Length - s - p, added = now.Length - s - p, end = p + removed;
+            foreach (var f in shown.ToList())
+            {
+                int fEnd = f.Start + f.Length;
+                if (fEnd <= p) continue;
+                if (f.Start >= end) { f.Start += added - removed; continue; }
+                if (removed > 0 && f.Start >= p && fEnd <= end) { shown.Remove(f); continue; }
+                int start = Math.Min(f.Start, p);
+                f.Length = Math.Max(fEnd, end) + added - removed - start;
+                f.Start = start;
+            }
+            shownText = now;
+        }
+
+        /// <summary>The Snap fields at the top of a text (a list's own fields are part of its code), with the code between the braces.</summary>
+        static List<FieldText> TopFields(string text)
+        {
+            var fields = new List<FieldText>();
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (text[i] != '{') continue;
+                int depth = 0, j = i;
+                for (; j < text.Length; j++) if (text[j] == '{') depth++; else if (text[j] == '}' && --depth == 0) break;
+                if (j == text.Length) continue;
+                var code = text.Substring(i + 1, j - i - 1);
+                if (!Regex.IsMatch(code, @"^\s*SN(TEXT|LIST)\b", RegexOptions.IgnoreCase)) continue;
+                fields.Add(new FieldText { Start = i, Length = j - i + 1, Code = code });
+                i = j;
+            }
+            return fields;
+        }
+
+        /// <summary>A list's data path and row template.</summary>
+        static Tuple<string, string> ListParts(string code)
+        {
+            var m = Regex.Match(code, "^\\s*SNLIST\\s+(\"[^\"]*\"|[^\\s{}]+)\\s?(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            return m.Success ? Tuple.Create(m.Groups[1].Value, m.Groups[2].Value) : null;
+        }
+
+        /// <summary>A field's result for a record (null: the data sources' current records).</summary>
+        string Result(string code, object record)
+        {
+            var list = ListParts(code);
+            if (list == null) return Format(Value(Unquote(Regex.Replace(code, @"^\s*SNTEXT", "", RegexOptions.IgnoreCase)), record));
+            var rows = new StringBuilder();
+            foreach (var row in Records(Value(Unquote(list.Item1), record)))
+            {
+                int at = 0;
+                foreach (var f in TopFields(list.Item2)) { rows.Append(list.Item2, at, f.Start - at).Append(Result(f.Code, row)); at = f.Start + f.Length; }
+                rows.Append(list.Item2, at, list.Item2.Length - at);
+            }
+            return rows.ToString();
+        }
+
+        static string Format(object value) => Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture) ?? "";
+
+        /// <summary>The value at a data path: a member of the list's record, else "source.member" of a data source's current record, else a member of DataSource's.</summary>
+        object Value(string path, object record)
+        {
+            if (record != null && TryMember(record, path, out var value)) return value;
+            foreach (var source in Document.DataSources.Where(d => d.DataSourceName != null).OrderByDescending(d => d.DataSourceName.Length))
+            {
+                if (path == source.DataSourceName) return source.DataSource;
+                if (path.StartsWith(source.DataSourceName + ".") && TryMember(Records(source.DataSource).FirstOrDefault(), path.Substring(source.DataSourceName.Length + 1), out value)) return value;
+            }
+            return DataSource != null && TryMember(Records(DataSource).FirstOrDefault(), path, out value) ? value : null;
+        }
+
+        static bool TryMember(object item, string path, out object value)
+        {
+            value = null;
+            if (item == null) return false;
+            var members = TypeDescriptor.GetProperties(item);
+            var member = members.Find(path, false);
+            if (member != null) { value = member.GetValue(item); return true; }
+            int dot = path.IndexOf('.');
+            member = dot > 0 ? members.Find(path.Substring(0, dot), false) : null;
+            return member != null && TryMember(Records(member.GetValue(item)).FirstOrDefault(), path.Substring(dot + 1), out value);
+        }
+
+        /// <summary>The records of a list (a table's rows); a single object is one record.</summary>
+        static IEnumerable<object> Records(object source)
+        {
+            if (source == null || source is DBNull) return Enumerable.Empty<object>();
+            if (source is System.Data.DataTable table) return table.DefaultView.Cast<object>();
+            if (source is IEnumerable list && !(source is string)) return list.Cast<object>();
+            return new[] { source };
+        }
     }
 }
 
