@@ -402,11 +402,10 @@ namespace DevExpress.Snap
     /// </summary>
     public class SnapControl : XtraRichEdit.RichEditControl
     {
-        /// <summary>A field shown by its result: where the result stands in the box, and the field's code.</summary>
-        sealed class ShownField { public int Start, Length; public string Code; }
-        sealed class FieldText { public int Start, Length; public string Code; }
+        /// <summary>A field in a text: where its code (or, shown, its result) stands, and the code between its braces.</summary>
+        sealed class FieldAt { public int Start, Length; public string Code; }
         /// <summary>The fields shown by their results; null while the box shows the codes (the box is then the template).</summary>
-        List<ShownField> shown = new List<ShownField>();
+        List<FieldAt> shown = new List<FieldAt>();
         string shownText = "";
         bool showFieldCodes;
         int caret;
@@ -468,7 +467,7 @@ namespace DevExpress.Snap
 
         /// <summary>
         /// Inserts the field at the caret (a field of a list's record as a list with that field in its row template; inside
-        /// that list's template when the caret stands in it), as a field dropped from Snap's data explorer.
+        /// that list's template when the caret stands in it), as a field dropped from Snap's data explorer is (DragDrop is raised).
         /// </summary>
         void InsertField(List<string> levels)
         {
@@ -515,13 +514,13 @@ namespace DevExpress.Snap
         /// <summary>Puts each field's result in place of its code (the box holds the codes).</summary>
         void ShowResults()
         {
-            shown = new List<ShownField>();
+            shown = new List<FieldAt>();
             int shift = 0;
             foreach (var f in TopFields(Box.Text))
             {
                 var result = Result(f.Code, null);
                 Replace(f.Start + shift, f.Length, result);
-                shown.Add(new ShownField { Start = f.Start + shift, Length = result.Length, Code = f.Code });
+                shown.Add(new FieldAt { Start = f.Start + shift, Length = result.Length, Code = f.Code });
                 shift += result.Length - f.Length;
             }
             shownText = Box.Text;
@@ -573,9 +572,9 @@ namespace DevExpress.Snap
         }
 
         /// <summary>The Snap fields at the top of a text (a list's own fields are part of its code), with the code between the braces.</summary>
-        static List<FieldText> TopFields(string text)
+        static List<FieldAt> TopFields(string text)
         {
-            var fields = new List<FieldText>();
+            var fields = new List<FieldAt>();
             for (int i = 0; i < text.Length; i++)
             {
                 if (text[i] != '{') continue;
@@ -584,7 +583,7 @@ namespace DevExpress.Snap
                 if (j == text.Length) continue;
                 var code = text.Substring(i + 1, j - i - 1);
                 if (!Regex.IsMatch(code, @"^\s*SN(TEXT|LIST)\b", RegexOptions.IgnoreCase)) continue;
-                fields.Add(new FieldText { Start = i, Length = j - i + 1, Code = code });
+                fields.Add(new FieldAt { Start = i, Length = j - i + 1, Code = code });
                 i = j;
             }
             return fields;
