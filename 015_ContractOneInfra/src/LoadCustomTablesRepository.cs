@@ -470,9 +470,9 @@ namespace ContractOne.Infra
                 .HasTableName(financialIndex)
                 .HasPrimaryKey(x => x.ID, -1)
                 .HasIdentity(x => x.ID)
-                .Ignore(x => x.SourceName, -1)
-                .Ignore(x => x.StateName, -1)
-                .Ignore(x => x.CountyName, -1)
+                .Property(x => x.SourceName).HasSkipOnInsert().HasSkipOnUpdate()
+                .Property(x => x.StateName).HasSkipOnInsert().HasSkipOnUpdate()
+                .Property(x => x.CountyName).HasSkipOnInsert().HasSkipOnUpdate()
                 .Property(x => x.CategoryName).HasSkipOnInsert().HasSkipOnUpdate()
                 .Property(x => x.CorrectionName).HasSkipOnInsert().HasSkipOnUpdate();
 

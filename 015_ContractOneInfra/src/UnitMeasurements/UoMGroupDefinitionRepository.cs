@@ -32,7 +32,7 @@ namespace ContractOne.Infra.UnitMeasurements
         /// </summary>
         public List<UomDefinitionGroup> GetIdList(int id)
         {
-            string query = $"SELECT * FROM UGP1 WHERE UgpEntry = {id}".ToSQLAnsi();
+            string query = $"SELECT * FROM [UGP1] WHERE [UgpEntry] = {id}".ToSQLAnsi();
             return Get(db => db.Query<UomDefinitionGroup>(query).ToList());
         }
 

@@ -21,6 +21,7 @@ namespace ContractOne.Web.Controllers.Commons
         {
             var purchaseTypes = Enum.GetValues(typeof(PurchaseObjectTypeEnum))
                  .Cast<PurchaseObjectTypeEnum>()
+                 .Distinct()
                  .Select(v => new TypeDescription<int>((int)v))
                  .ToList();
 

@@ -30,8 +30,7 @@ namespace ContractOne.Infra.BusinessOne.Items
 
     public List<Item> GetByItemName(string itemName)
     {
-      // Searches InvntItem, not ItemName, for the given text.
-      return GetListBy(c => c.InvntItem.Contains(itemName));
+      return GetListBy(c => c.ItemName.Contains(itemName));
     }
 
     public List<Item> GetAll()

@@ -70,8 +70,8 @@ namespace ContractOne.Infra.Settings.CenterCostPeriods
         public CenterCostPeriod GetByKey(int centerCostId)
          => GetRecordBy(x => x.Id == centerCostId);
 
-        public List<CenterCostPeriod> GetByCenterCostCode(string dimCode)
-            => GetListBy(x => x.DimCode == dimCode);
+        public List<CenterCostPeriod> GetByCenterCostCode(string ocrCode)
+            => GetListBy(x => x.OcrCode == ocrCode);
 
         public CenterCostPeriod GetByCenterCostAndDimCode(string ocrCode, string dimCode)
          => GetRecordBy(x => x.DimCode == dimCode && x.OcrCode == ocrCode);
@@ -80,7 +80,7 @@ namespace ContractOne.Infra.Settings.CenterCostPeriods
         {
             var sql = $@"
                 DELETE FROM [IV_C1_CenterCostPeriod]
-		                WHERE   [ID]={CenterCostPeriod.Id} 
+		                WHERE   [Id]={CenterCostPeriod.Id} 
             ".ToSQLAnsi();
             Execute((db) =>
             {

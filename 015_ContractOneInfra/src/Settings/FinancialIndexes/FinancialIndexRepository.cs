@@ -29,6 +29,7 @@ namespace ContractOne.Infra.Settings.FinancialIndexes
                       T0.[Name],
                       T0.[CorrectionType],
                       T2.[Description] AS [CorrectionName],
+                      T0.[CorrectionMode],
                       T0.[DecimalPlacesIndex],
                       T0.[DaysUseful],
                       T0.[SourceIndex],

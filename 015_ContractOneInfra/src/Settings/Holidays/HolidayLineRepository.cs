@@ -57,7 +57,7 @@ public class HolidayLineRepository(IConnectionControl connectionControl) : BaseR
                             WHERE '{date:yyyy-MM-dd}' BETWEEN HL.[StrDate] AND HL.[EndDate]".ToSQLAnsi();
 
     public IEnumerable<HolidayLine> GetByDate(DateTime date) =>
-            Get(db =>  db.Query<HolidayLine>(GetByDateQuery(date)).AsEnumerable());
+            Get(db =>  db.Query<HolidayLine>(GetByDateQuery(date)).ToList());
 
     protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)
     {

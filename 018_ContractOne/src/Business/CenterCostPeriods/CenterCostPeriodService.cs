@@ -34,7 +34,7 @@ namespace ContractOne.Business.CenterCostPeriods
             {
                 validateCenterCost.result.Add(new ResultResponse(Domain.Enums.MessageType.Error.ToString(), Domain.MessageService.Message(Domain.MessageSystem.InvalidCenterCostCode), ""));
             }
-            var centerCostPeriodsInDataBase = GetAllCenterCostPeriodInnerOcr();
+            var centerCostPeriodsInDataBase = GetAllCenterCostPeriods();
             // A duplicate DimCode and OcrCode pair is reported straight into the shared response,
             // not into the validation result, so on its own it does not stop the insert below.
             if (centerCostPeriodsInDataBase.Any(c => c.DimCode == centerCostPeriod.DimCode && c.OcrCode == centerCostPeriod.OcrCode))

@@ -209,7 +209,7 @@ namespace ContractOne.Business.WorkPlans
 
             if (workPlan == null)
             {
-                throw new Exception(MessageService.Message(MessageSystem.DocumentNotFound));
+                throw new Exception(MessageService.Message(MessageSystem.DocumentNotFound, id.ToString()));
             }
 
             workPlan.Lines = _workPlanRepository.GetLinesWorkPlan(id);

@@ -102,6 +102,7 @@ namespace ContractOne.Business.Settings.FinancialIndexes
             var linesToAdd = financialIndex.Quotations
                                 .Where(quotation => !financialIndexInDb.Quotations.Any(q => q.ID.Equals(quotation.ID)))
                                 .ToList();
+            linesToAdd.ForEach(line => line.FinancialIndex = financialIndex.ID);
 
             _quotationRepository.Delete(linesToRemove);
             _quotationRepository.Update(linesToUpdate);

@@ -25,8 +25,6 @@ namespace ContractOne.Business.Settings.Validation
 
             ValidateQuery(queryValue);
 
-            userValidation.Query = userValidation.Query.Replace("'", "''");
-
             _userValidationRepository.Add(userValidation);
         }
 
