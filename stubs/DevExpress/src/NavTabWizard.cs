@@ -167,7 +167,7 @@ namespace DevExpress.XtraNavBar
             Groups = new NavBarGroupCollection(this);
             Items = new NavItemCollection(this);
             Controls.Add(panel);
-            panel.Resize += (s, e) => { foreach (Control c in panel.Controls) c.Width = panel.ClientSize.Width - 6; };
+            panel.Resize += (s, e) => { foreach (Control c in panel.Controls) if (c is NavLinkLabel nl) nl.FitTo(ItemWidth - 12); else c.Width = ItemWidth; };
         }
         public NavBarGroupCollection Groups { get; }
         public NavItemCollection Items { get; }
@@ -234,7 +234,7 @@ namespace DevExpress.XtraNavBar
             rebuildQueued = false;
             panel.SuspendLayout();
             panel.Controls.Clear();
-            int w = Math.Max(50, panel.ClientSize.Width - 6);
+            int w = ItemWidth;
             foreach (var g in Groups.Where(g => g.Visible))
             {
                 var header = new System.Windows.Forms.Button { Text = g.Caption, Image = g.ImageOptions.SmallImage, ImageAlign = ContentAlignment.MiddleLeft, TextImageRelation = TextImageRelation.ImageBeforeText, TextAlign = ContentAlignment.MiddleLeft, Width = w, Height = 26, FlatStyle = FlatStyle.Flat, Font = new Font(Font, FontStyle.Bold), Tag = g, Margin = new Padding(2, 2, 2, 0) };
@@ -255,18 +255,42 @@ namespace DevExpress.XtraNavBar
                 foreach (var l in g.ItemLinks.Where(x => x.Visible && x.Item != null && x.Item.Visible))
                 {
                     if (l.Item is NavBarSeparatorItem) { panel.Controls.Add(new Label { Height = 2, Width = w, BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D, Margin = new Padding(8, 3, 2, 3) }); continue; }
-                    var link = new LinkLabel { Text = l.Item.Caption, Enabled = l.Item.Enabled, AutoSize = false, Width = w - 12, Height = 20, Margin = new Padding(14, 1, 2, 1), Tag = l, Image = l.Item.ImageOptions.SmallImage, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(l.Item.ImageOptions.SmallImage != null ? 18 : 0, 0, 0, 0) };
-                    link.LinkBehavior = LinkBehavior.HoverUnderline;
-                    link.LinkClicked += (s, e) => ((NavBarItemLink)((Control)s).Tag).PerformClick();
+                    var link = new NavLinkLabel(this, l.Item.ImageOptions.SmallImage) { Text = l.Item.Caption, Enabled = l.Item.Enabled, AutoSize = false, Width = w - 12, Height = 20, Margin = new Padding(14, 1, 2, 1), Tag = l, TextAlign = ContentAlignment.MiddleLeft };
                     var tipText = l.Item.SuperTip?.ToString() ?? l.Item.Hint;
                     if (!string.IsNullOrEmpty(tipText)) Tip.SetToolTip(link, tipText);
                     panel.Controls.Add(link);
+                    link.FitTo(w - 12);
                 }
             }
             panel.ResumeLayout();
         }
         static readonly System.Windows.Forms.ToolTip Tip = new System.Windows.Forms.ToolTip();
         protected override void OnCreateControl() { base.OnCreateControl(); RebuildNow(); }
+        /// <summary>The width of a header, room kept for the bar's scroll bar (Mono's is drawn over the client area).</summary>
+        int ItemWidth => Math.Max(50, panel.ClientSize.Width - 6 - SystemInformation.VerticalScrollBarWidth);
+        /// <summary>A click on a link is also the bar's MouseUp, in the bar's coordinates (raised before LinkClicked).</summary>
+        internal void RaiseMouseUp(Control link, MouseEventArgs e) { var p = PointToClient(link.PointToScreen(e.Location)); OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta)); }
+    }
+    /// <summary>
+    /// A link of the bar: a label (Mono's LinkLabel draws its text shifted and clipped by a left padding) whose image is
+    /// drawn in the left padding, beside the caption; a caption wider than the link goes on to more lines. It is
+    /// underlined under the mouse; a click is the bar's MouseUp, then the link's click.
+    /// </summary>
+    internal class NavLinkLabel : Label
+    {
+        readonly NavBarControl bar;
+        readonly Image image;
+        internal NavLinkLabel(NavBarControl bar, Image image) { this.bar = bar; this.image = image; Padding = new Padding(image != null ? 18 : 0, 0, 0, 0); ForeColor = Color.Blue; Cursor = Cursors.Hand; }
+        internal void FitTo(int width) { Width = width; Height = Math.Max(20, TextRenderer.MeasureText(Text, Font, new Size(width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak).Height + 4); }
+        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); if (image != null) e.Graphics.DrawImage(image, new Rectangle(1, (Height - 16) / 2, 16, 16)); }
+        protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); Font = new Font(Font, FontStyle.Underline); }
+        protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); Font = new Font(Font, FontStyle.Regular); }
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            bar.RaiseMouseUp(this, e);
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && Enabled && ClientRectangle.Contains(e.Location)) ((NavBarItemLink)Tag).PerformClick();
+        }
     }
     [Flags] public enum DragDropFlags { None = 0, AllowDrag = 1, AllowDrop = 2, AllowOuterDrop = 4, Default = 7 }
     public enum SkinExplorerBarViewScrollStyle { Default, Buttons, ScrollBar }
@@ -444,7 +468,8 @@ namespace DevExpress.XtraTab
                     p.Host.ToolTipText = p.Tooltip;
                     if (p.PageVisible) tabs.TabPages.Add(p.Host);
                 }
-                if (keep == null || !keep.PageVisible || keep.TabControl != this) keep = TabPages.FirstOrDefault(p => p.PageVisible);
+                // A page chosen before it is added (designer code sets SelectedTabPage before TabPages.AddRange) stays chosen.
+                if (keep == null || !keep.PageVisible || keep.TabControl != this && keep.Host != null) keep = TabPages.FirstOrDefault(p => p.PageVisible);
                 selected = keep;
                 if (keep?.Host != null && tabs.TabPages.Contains(keep.Host)) tabs.SelectedTab = keep.Host;
             }

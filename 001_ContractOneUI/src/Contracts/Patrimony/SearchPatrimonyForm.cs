@@ -68,9 +68,6 @@ namespace ContractOne.UI.Contracts.Patrimony
 
         void InitializeForm()
         {
-            // With the tab headers hidden, users cannot switch pages, so the page selected in code
-            // decides which grid the List button fills.
-            tabControlPatrimony.ShowTabHeader = DefaultBoolean.False;
             FillCombo();
             FormatChooseContrat();
             FormatChooseBP();
@@ -1048,7 +1045,6 @@ namespace ContractOne.UI.Contracts.Patrimony
             // 
             xtraTabPageRastreability.Controls.Add(grdRastreability);
             xtraTabPageRastreability.Name = "xtraTabPageRastreability";
-            xtraTabPageRastreability.PageVisible = false;
             xtraTabPageRastreability.Size = new System.Drawing.Size(770, 250);
             xtraTabPageRastreability.Text = "Rastreabilidade";
             // 
