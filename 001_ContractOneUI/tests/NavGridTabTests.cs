@@ -1,0 +1,184 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ContractOne.DI.Approvals;
+using ContractOne.DI.Factory;
+using ContractOne.DI.Migration.SBO;
+using ContractOne.DI.UserFieldsDoc;
+using ContractOne.UI.Contracts.Patrimony;
+using ContractOne.UI.DistributionInvestors.DistributionsCalculation;
+using ContractOne.UI.Migration;
+using DevExpress.XtraGrid.Views.Grid;
+using NUnit.Framework;
+using Obberel.DI;
+using Obberel.DI.SqlDialects;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// The grid, nav bar and tab pages of the DevExpress replacement as users click them (issue 40): a master row's
+    /// expand button shown with the indicator hidden (Campos de Usuário's sections), a nav-bar link click that is the
+    /// bar's MouseUp (the link menus placed from it), both pages of Consulta de Patrimônios reachable.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class NavGridTabTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        [Test]
+        public void A_user_field_is_removed_from_its_section_opened_by_the_section_expand_button()
+        {
+            var name = "zzt" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(UserFieldForm));
+            AddOn.Instance.OnUi(() => AddField(name));
+            try
+            {
+                var outcome = AddOn.Instance.Click(entry.Uid, form =>
+                {
+                    if (!(form is UserFieldForm)) return;
+                    GridView docs = (GridView)Field(form, "gridViewDoc"), sections = (GridView)Field(form, "gridViewLine"), fields = (GridView)Field(form, "gridViewFields");
+                    Click(docs, -1, Row(docs, r => ((UserFieldDocument)r).Lines.Any(l => l.DocTableName == "IV_C1_Contract")));
+                    Click(sections, -1, Row(sections, r => ((UserFieldDocumentLine)r).DocTableName == "IV_C1_Contract"));
+                    Click(fields, 0, Row(fields, r => ((UserFieldD)r).FieldName == name));
+                    AnsweringYes(() => ((IButtonControl)form.Controls.Find("btnRemove", true).Single()).PerformClick());
+                });
+                Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+                Assert.That(AddOn.Instance.OnUi(() => Columns("U_" + name)), Is.Empty, "the field's columns are dropped");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { foreach (var f in DBContractOne.GetAll<UserFieldD>().Where(f => f.FieldName == name)) new MigrationAddOn(f).RemoveUserFieldD(); return true; });
+            }
+        }
+
+        [Test]
+        public void A_click_on_the_calculate_link_of_the_distribution_list_opens_its_menu()
+        {
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(DistributionCalculationFormList));
+            string[] menu = null;
+            var outcome = AddOn.Instance.Click(entry.Uid, form =>
+            {
+                if (!(form is DistributionCalculationFormList)) return;
+                var nav = form.Controls.Find("navBarControlDistCalc", true).OfType<DevExpress.XtraNavBar.NavBarControl>().Single();
+                var group = nav.Groups.Cast<DevExpress.XtraNavBar.NavBarGroup>().Single(g => g.Name == "navBarGroupDistProcess");
+                ((Button)All(nav).Single(c => c.Tag == group)).PerformClick();
+                Application.DoEvents();
+                var link = All(nav).Single(c => (c.Tag as DevExpress.XtraNavBar.NavBarItemLink)?.Item.Name == "navBarItemDistProcessCalculate");
+                Mouse(link, link.Width / 3, link.Height / 2, "OnMouseDown", "OnMouseUp", "OnMouseClick");
+                var strips = (System.Collections.IEnumerable)typeof(ToolStripManager).GetField("toolstrips", Any).GetValue(null);
+                menu = strips.Cast<WeakReference>().Select(w => w.Target).OfType<ContextMenuStrip>().Where(s => s.Visible)
+                    .SelectMany(s => s.Items.Cast<ToolStripItem>().Select(i => i.Text)).ToArray();
+                foreach (var s in strips.Cast<WeakReference>().Select(w => w.Target).OfType<ContextMenuStrip>()) s.Close();
+            });
+            Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+            Assert.That(menu, Does.Contain("Calcular"));
+        }
+
+        [Test]
+        public void Both_asset_search_pages_are_chosen_by_their_tab_headers()
+        {
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(SearchPatrimonyForm));
+            var chosen = new System.Collections.Generic.List<string>();
+            DataTable assets = null;
+            var outcome = AddOn.Instance.Click(entry.Uid, form =>
+            {
+                if (!(form is SearchPatrimonyForm)) return;
+                var pages = (DevExpress.XtraTab.XtraTabControl)form.Controls.Find("tabControlPatrimony", true).Single();
+                var tabs = pages.Controls.OfType<TabControl>().Single();
+                chosen.Add(pages.SelectedTabPage.Text);
+                foreach (var page in new[] { "Consulta de Patrimônio", "Rastreabilidade" })
+                {
+                    var index = tabs.TabPages.Cast<TabPage>().ToList().FindIndex(p => p.Text == page);
+                    if (index < 0) continue;
+                    var header = tabs.GetTabRect(index);
+                    Mouse(tabs, header.X + header.Width / 2, header.Y + header.Height / 2, "OnMouseDown", "OnMouseUp");
+                    chosen.Add(pages.SelectedTabPage.Text);
+                    if (pages.SelectedTabPageIndex == 1) ((IButtonControl)form.Controls.Find("cmdList", true).Single()).PerformClick();
+                }
+                assets = ((DevExpress.XtraGrid.GridControl)form.Controls.Find("gridPatrimony", true).Single()).DataSource as DataTable;
+            });
+            Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+            Assert.That(chosen, Is.EqualTo(new[] { "Rastreabilidade", "Consulta de Patrimônio", "Rastreabilidade" }), "the designer's page first, then each page clicked");
+            Assert.That(assets, Is.Not.Null, "Patrimônios' search ran from its page");
+        }
+
+        // ---- the screens' controls, as a user works them ----
+
+        private static object Field(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+                if (t.GetField(name, Any) is FieldInfo f) return f.GetValue(o);
+            return null;
+        }
+
+        private static int Row(GridView view, Func<object, bool> match) => Enumerable.Range(0, view.RowCount).Single(h => match(view.GetRow(h)));
+
+        /// <summary>A left click in a cell of the view (column -1: the row's header, where its expand button is).</summary>
+        private static void Click(GridView view, int column, int row)
+        {
+            var display = (DataGridView)Field(view, "Display");
+            var r = column < 0 ? display.GetRowDisplayRectangle(row, false) : display.GetCellDisplayRectangle(column, row, false);
+            Mouse(display, r.X + (column < 0 ? 6 : r.Width / 2), r.Y + r.Height / 2, "OnMouseDown", "OnMouseUp", "OnMouseClick");
+        }
+
+        private static void Mouse(Control control, int x, int y, params string[] events)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            foreach (var m in events) typeof(Control).GetMethod(m, Any).Invoke(control, new object[] { e });
+            Application.DoEvents();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>
+        /// Presses and answers Yes to the message boxes it raises: the add-on's watcher (AddOn), which closes every modal
+        /// window, first presses their Yes while the press runs (its timer is found in Mono's X11 queue of the thread).
+        /// </summary>
+        private static void AnsweringYes(Action press)
+        {
+            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", Any);
+            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", Any).GetValue(null);
+            var queue = queues[System.Threading.Thread.CurrentThread];
+            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", Any).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
+                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
+            foreach (var (timer, handler) in watchers)
+                tick.SetValue(timer, (EventHandler)((s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name.Contains("MessageBox")).ToList())
+                        All(box).OfType<Button>().FirstOrDefault(b => b.Text.TrimStart('&') == "Yes" || b.Text.TrimStart('&') == "Sim")?.PerformClick();
+                    handler(s, e);
+                }));
+            try { press(); }
+            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+        }
+
+        // ---- rows of the tests ----
+
+        /// <summary>A text field of the contract's header, made as Campos de Usuário's Adicionar makes it.</summary>
+        private static bool AddField(string name)
+        {
+            var section = DBContractOne.GetAll<UserFieldDocumentLine>().Single(l => l.DocTableName == "IV_C1_Contract");
+            var field = DBContractOne.CreateObject<UserFieldD>();
+            field.SboTableName = section.DocTableName;
+            field.UFDocLineId = section.Id;
+            field.StateRecord = eState.Insert;
+            field.DocumentLineType = section.TypeEnum;
+            field.DocumentType = (ApprovalPlaceEnum)section.UserFieldDocId;
+            field.FieldName = name;
+            field.FieldDescription = name;
+            field.Type = DbType.String;
+            field.EditSize = 10;
+            field.ValidValues = "[]";
+            new MigrationAddOn(field).AddUserFieldD();
+            return true;
+        }
+
+        private static string[] Columns(string column) =>
+            Connection.Instance.SqlServerQuery("SELECT TABLE_NAME FROM TABLE_COLUMNS WHERE SCHEMA_NAME = " + SqlDialectFactory.Generator.ParameterMarker(0) + " AND COLUMN_NAME = "
+                + SqlDialectFactory.Generator.ParameterMarker(1), new[] { Connection.Instance.ConnectionParameter.CompanyDb, column }
+                .Select((v, i) => new TableAdapterField("p" + i, null, DbType.String) { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList())
+            .Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).ToArray();
+    }
+}
