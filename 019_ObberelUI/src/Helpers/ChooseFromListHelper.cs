@@ -112,20 +112,37 @@ namespace Obberel.UI.Helpers
                 button.Buttons.Insert(0, new DevExpress.XtraEditors.Controls.EditorButton());
                 button.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             }
+            var typed = false;
             button.ButtonClick += (s, e) =>
             {
                 if (e.Button?.Caption == GridViewExtension.LinkedButtonCaption) return;
-                var value = (s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column);
-                // an empty number cell holds 0: nothing to search by
-                var text = value is IConvertible && !(value is string) && Convert.ToString(value) == "0" ? null : Convert.ToString(value);
-                TryGetRecord(text, byDescription, true);
+                TryGetRecord(TextOf((s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column)), byDescription, true);
+                typed = false;
             };
+            // a code typed into the cell (its editor posting it) is looked up when the cell is left, as an editor's is
+            var view = column.View;
+            if (view != null && !byDescription)
+            {
+                view.CellValueChanged += (s, e) => typed |= e.Column == column && !_filling && view.ActiveEditor != null && view.FocusedColumn == column;
+                view.HiddenEditor += (s, e) =>
+                {
+                    if (!typed) return;
+                    typed = false;
+                    if (!view.IsDataRow(view.FocusedRowHandle)) return;
+                    var text = TextOf(view.GetFocusedRowCellValue(column));
+                    if (string.IsNullOrWhiteSpace(text)) SetValues(null);
+                    else TryGetRecord(text, false, false);
+                };
+            }
             if (linked != null) return;
             column.View?.GridControl?.RepositoryItems.Add(button);
             column.ColumnEdit = button;
         }
 
         private static string TextOf(Control control) => Convert.ToString(control.GetValue());
+
+        // an empty number cell holds 0: nothing to search by
+        private static string TextOf(object value) => value is IConvertible && !(value is string) && Convert.ToString(value) == "0" ? null : Convert.ToString(value);
 
         /// <summary>
         /// Looks the text up (by code, or by description); the list opens when asked, or when
@@ -176,8 +193,9 @@ namespace Obberel.UI.Helpers
                 object value = text.Trim();
                 if (condition == eCondition.Equal && field.DbType != DbType.String && field.DbType != DbType.AnsiString)
                 {
+                    // text that is no value of the key's type (a name typed where the key is a number) is no key
                     try { value = TableAdapterField.ConvertTo(value, TypeOf(field.DbType)); }
-                    catch (Exception) { condition = eCondition.Like; }
+                    catch (Exception) { return new DataTable(); }
                 }
                 filter = new WhereCollection(new QueryParam(field, condition, value));
                 Query.Wheres.Add(filter);
