@@ -543,8 +543,8 @@ namespace ContractOne.UI.Billings
         private void FillGridBilling()
         {
             var filters = GetFilters();
-            // Only allowed billings are listed in this grid.
-            filters.BillingStatusEnum = BillingStatusEnum.WaitingBilling;
+            // Only billed billings are listed in this grid.
+            filters.BillingStatusEnum = BillingStatusEnum.PaymentProvisioned;
             var billings = ContractOne.DI.Contracts.Billings.Services.BillingQueryService.GetBillingByFilter(filters, ((DateType)cboDate.Selected.Value).ColumnName());
             gridBilling.DataSource = billings;
             viewBilling.BestFitColumns();

@@ -11,9 +11,8 @@ namespace ContractOne.UI.Helpers
     {
         public static decimal FormatDecimal(this EditText editText)
         {
-            // A null editor yields 0. Dots are turned into commas before the conversion, so "12.5"
-            // is read as "12,5".
-            return editText == null ? 0 : editText.EditValue.To<string>().Replace(".", ",").To<decimal>();
+            // A null editor yields 0; the editor's number is taken as it holds it.
+            return editText == null ? 0 : editText.EditValue.To<decimal>();
         }
 
         public static void FormatDateTime(this EditDateTime control, string mask)

@@ -61,11 +61,11 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
 
     private IQueryable<Contract> GetEligibleContractsQuery(DataConnection db, AnalyticsFilter filter, ContractTypeEnum contractType, bool filterContractDate = true)
     {
-        // Only approved contracts of the requested type count.
+        // Only active contracts of the requested type count.
         var base1 =
             from x in
                 (from x in GetContractQuery(db)
-                where x.ContractStatusId == ContractStatusEnum.Approved.Code()
+                where x.ContractStatusId == ContractStatusEnum.Active.Code()
                 select x)
             where x.ContractTypeId == contractType.Code()
             select x;

@@ -262,7 +262,7 @@ namespace ContractOne.Infra.Provisions
             contractQry.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.Id], distFilter.ContractId));
             contractQry.Where.Add(new QueryParam(contractLine.Collumns[ContractLine.FieldsName.Id], distFilter.ContractLineId));
             contractQry.Where.Add(new QueryParam(sUndertakingProduct.Collumns[UndertakingProduct.FieldsName.Postable], true));
-            contractQry.Where.Add(new QueryParam(sUndertakingProduct.Collumns[UndertakingProduct.FieldsName.Status], UndertakingProductStatusEnum.Available));
+            contractQry.Where.Add(new QueryParam(sUndertakingProduct.Collumns[UndertakingProduct.FieldsName.Status], UndertakingProductStatusEnum.Distributable));
             // Only undertakings with product status control switched on take part, since the
             // product status filter above means nothing without it.
             contractQry.Where.Add(new QueryParam(undertaking.Collumns[Undertaking.FieldsName.ProductStatusControl], 1));
@@ -403,7 +403,7 @@ namespace ContractOne.Infra.Provisions
             contractQry.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.Id], distFilter.ContractId));
             contractQry.Where.Add(new QueryParam(contractLine.Collumns[ContractLine.FieldsName.Id], distFilter.ContractLineId));
             contractQry.Where.Add(new QueryParam(sUndertakingProduct.Collumns[UndertakingProduct.FieldsName.Postable], true));
-            contractQry.Where.Add(new QueryParam(sUndertakingProduct.Collumns[UndertakingProduct.FieldsName.Status], UndertakingProductStatusEnum.Available));
+            contractQry.Where.Add(new QueryParam(sUndertakingProduct.Collumns[UndertakingProduct.FieldsName.Status], UndertakingProductStatusEnum.Distributable));
             // Only active (beneficiary) periods are read, as in the rent distribution, so a product with no such period
             // produces no row in this query at all.
             contractQry.Where.Add(new QueryParam(productPeriod.Collumns[UndertakingProductPeriod.FieldsName.Status], UndertakingProductPeriodStatusEnum.Active));

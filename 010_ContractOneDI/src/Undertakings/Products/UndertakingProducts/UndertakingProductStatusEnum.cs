@@ -10,5 +10,7 @@ namespace ContractOne.DI.Undertakings.Products.UndertakingProducts
         Unavailable = 2,
         Reserved = 3,
         Blocked = 4,
+        /// <summary>A unit an approved contract holds (under product status control, approval makes it Unavailable).</summary>
+        Distributable = Unavailable,
     }
 }
