@@ -335,11 +335,11 @@ namespace ContractOne.UI.Migration
                 throw new Exception("Não encontrado campo de usuário com o código {0}".i18n(userFieldD.Id));
 
             UserFieldCreationForm formUserField = new UserFieldCreationForm(userAuxiliar);
+
+            if (formUserField.ShowDialog() != DialogResult.OK) return;
             // The record is marked as an update so MigrationAddOn changes the existing field
             // rather than creating a new one.
             userAuxiliar.StateRecord = Obberel.DI.eState.Update;
-
-            if (formUserField.ShowDialog() != DialogResult.OK) return;
 
             var msg = "Deseja realmente atualizar o campo?".i18n();
 
