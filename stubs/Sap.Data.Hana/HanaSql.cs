@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 
 namespace Sap.Data.Hana
@@ -59,7 +60,7 @@ namespace Sap.Data.Hana
         public static string Translate(string sql, List<string> positional, out string schema)
         {
             schema = null;
-            var tokens = UpdateFrom(Tokenize(sql));
+            var tokens = SetOperationNumbers(UpdateFrom(Tokenize(sql)));
             if (IsCreateProcedure(tokens)) return Procedure(tokens, sql);
             // An anonymous block (DO BEGIN ... END) that declares nothing runs its statements as they stand; one with
             // DECLAREs is an unnamed procedure: created in pg_temp, called (its result set's rows read) and dropped.
@@ -279,6 +280,80 @@ namespace Sap.Data.Hana
                 output.Add(new Token(Kind.Word, " LIMIT " + last));
 
             return Join(output, 0);
+        }
+
+        /// <summary>
+        /// HANA matches the columns of a set operation (UNION, INTERSECT, EXCEPT, MINUS) by converting them: a string column
+        /// against a bare number in another branch (.. UNION ALL SELECT 0 AS x ..) becomes a number. PostgreSQL refuses such a
+        /// pair, so the other branches' expressions at that place are wrapped in hana_set_number (the database's function,
+        /// stubs/db/11_hana_catalog.sql: a string to a number, any other type as it is).
+        /// </summary>
+        private static List<Token> SetOperationNumbers(List<Token> tokens)
+        {
+            bool IsSetOperator(Token t) => t.Is("UNION") || t.Is("INTERSECT") || t.Is("EXCEPT") || t.Is("MINUS");
+            var wraps = new SortedSet<(int start, int end)>();
+            for (var i = 0; i < tokens.Count; i++)
+            {
+                if (!IsSetOperator(tokens[i])) continue;
+                // The chain: from the bracket that holds the operator (or the start) to the one that closes it (or the end).
+                int from = i, to = i, level = 0;
+                while (from > 0 && !(tokens[from - 1].Text == "(" && level == 0))
+                    level += tokens[--from].Text == ")" ? 1 : tokens[from].Text == "(" ? -1 : 0;
+                level = 0;
+                while (to < tokens.Count - 1 && !(tokens[to + 1].Text == ")" && level == 0) && tokens[to + 1].Text != ";")
+                    level += tokens[++to].Text == "(" ? 1 : tokens[to].Text == ")" ? -1 : 0;
+                // Each branch's select list, cut into its columns: (first token, last token of the expression, a bare number?, a literal?).
+                var branches = new List<List<(int start, int end, bool number, bool literal)>>();
+                List<(int, int, bool, bool)> columns = null;
+                int itemStart = -1, asAt = -1;
+                void Close(int end)
+                {
+                    var last = asAt >= 0 ? asAt - 1 : end;
+                    var significant = new List<Token>();
+                    for (var k = itemStart; k <= last; k++) if (tokens[k].Kind != Kind.Space) significant.Add(tokens[k]);
+                    var number = significant.Count > 0 && significant[significant.Count - 1].Kind == Kind.Number
+                                 && (significant.Count == 1 || significant.Count == 2 && significant[0].Text == "-");
+                    // Other literals and markers (NULL, '..', ?) are left for PostgreSQL to type, as it does.
+                    var literal = number || significant.Count == 1 && (significant[0].Kind == Kind.String || significant[0].Kind == Kind.Param || significant[0].Is("NULL"));
+                    if (significant.Count > 0) columns.Add((itemStart, last, number, literal));
+                    itemStart = -1; asAt = -1;
+                }
+                level = 0;
+                for (var k = from; k <= to; k++)
+                {
+                    var t = tokens[k];
+                    if (t.Text == "(") level++;
+                    if (t.Text == ")") level--;
+                    if (level != 0 || t.Text == "(" || t.Text == ")")
+                    {
+                        if (columns != null && itemStart < 0 && t.Kind != Kind.Space) itemStart = k;
+                        continue;
+                    }
+                    if (t.Is("SELECT") && columns == null) { columns = new List<(int, int, bool, bool)>(); branches.Add(columns); continue; }
+                    if (columns == null || t.Kind == Kind.Space) continue;
+                    if (t.Is("FROM") || IsSetOperator(t))
+                    {
+                        if (itemStart >= 0) Close(k - 1);
+                        columns = null;
+                        continue;
+                    }
+                    if (itemStart < 0 && (t.Is("DISTINCT") || t.Is("ALL")) && columns.Count == 0) continue;
+                    if (t.Text == ",") { if (itemStart >= 0) Close(k - 1); continue; }
+                    if (t.Is("AS")) { asAt = k; continue; }
+                    if (itemStart < 0) itemStart = k;
+                }
+                if (columns != null && itemStart >= 0) Close(to);
+                if (branches.Count < 2) continue;
+                var count = branches.Min(b => b.Count);
+                for (var c = 0; c < count; c++)
+                    if (branches.Any(b => b[c].number))
+                        foreach (var b in branches.Where(b => !b[c].literal)) wraps.Add((b[c].start, b[c].end));
+            }
+            if (wraps.Count == 0) return tokens;
+            var result = new List<Token>(tokens);
+            foreach (var (position, open) in wraps.SelectMany(w => new[] { (w.end + 1, false), (w.start, true) }).OrderByDescending(p => p.Item1))
+                result.InsertRange(position, open ? new[] { new Token(Kind.Word, "hana_set_number"), new Token(Kind.Symbol, "(") } : new[] { new Token(Kind.Symbol, ")") });
+            return result;
         }
 
         /// <summary>

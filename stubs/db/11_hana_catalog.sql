@@ -98,6 +98,11 @@ CREATE OR REPLACE FUNCTION months_between(a timestamp, b timestamp) RETURNS inte
   AS 'SELECT ((extract(year FROM b) - extract(year FROM a)) * 12 + extract(month FROM b) - extract(month FROM a))::int';
 CREATE OR REPLACE FUNCTION seconds_between(a timestamp, b timestamp) RETURNS bigint LANGUAGE sql IMMUTABLE AS 'SELECT extract(epoch FROM b - a)::bigint';
 CREATE OR REPLACE FUNCTION year(d timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(year FROM d)::int';
+-- A set operation's column against a bare number in another branch (the translation wraps it): HANA converts a string to a number.
+CREATE OR REPLACE FUNCTION hana_set_number(a anyelement) RETURNS anyelement LANGUAGE sql IMMUTABLE AS 'SELECT a';
+CREATE OR REPLACE FUNCTION hana_set_number(a varchar) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT a::numeric';
+CREATE OR REPLACE FUNCTION hana_set_number(a text) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT a::numeric';
+CREATE OR REPLACE FUNCTION hana_set_number(a char) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT a::numeric';
 CREATE OR REPLACE FUNCTION month(d timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(month FROM d)::int';
 CREATE OR REPLACE FUNCTION dayofmonth(d timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(day FROM d)::int';
 CREATE OR REPLACE FUNCTION day(d timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(day FROM d)::int';

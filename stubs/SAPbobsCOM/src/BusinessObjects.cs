@@ -429,7 +429,7 @@ namespace SAPbobsCOM
         /// <summary>
         /// The serial numbers of a line, kept as the ERP keeps them: the line's item transaction (OITL) with one row per serial
         /// (ITL1) pointing at the serial's master data (OSRN, made for a new serial number); the warehouse's quantity of each
-        /// serial (OSRQ) follows the documents that move stock.
+        /// serial (OSRQ) and the serial's place and status (OSRI) follow the documents that move stock.
         /// </summary>
         private void AddSerials(Dictionary<string, object> line, LineSet serials)
         {
@@ -461,6 +461,12 @@ namespace SAPbobsCOM
                 Company.Execute("INSERT INTO \"ITL1\" (\"LogEntry\", \"ItemCode\", \"SysNumber\", \"Quantity\", \"MdAbsEntry\") VALUES (?, ?, ?, ?, ?)",
                     logEntry, line["ItemCode"], master["SysNumber"], sign == 0 ? 1 : sign, master["AbsEntry"]);
                 if (sign == 0 || Empty(line, "WhsCode")) continue;
+                // The serial's place (OSRI): in the warehouse and available (0) after a document that brings it in, out (1) after one that takes it out.
+                if (Company.Execute("UPDATE \"OSRI\" SET \"WhsCode\" = ?, \"Status\" = ?, \"SuppSerial\" = (SELECT \"MnfSerial\" FROM \"OSRN\" WHERE \"ItemCode\" = ? AND \"SysNumber\" = ?)"
+                        + " WHERE \"ItemCode\" = ? AND \"SysSerial\" = ?", line["WhsCode"], (short)(sign > 0 ? 0 : 1), line["ItemCode"], master["SysNumber"], line["ItemCode"], master["SysNumber"]) == 0)
+                    Company.Execute("INSERT INTO \"OSRI\" (\"ItemCode\", \"SysSerial\", \"IntrSerial\", \"SuppSerial\", \"ItemName\", \"WhsCode\", \"Status\") SELECT N.\"ItemCode\", N.\"SysNumber\","
+                        + " N.\"DistNumber\", N.\"MnfSerial\", I.\"ItemName\", ?, ? FROM \"OSRN\" N LEFT JOIN \"OITM\" I ON I.\"ItemCode\" = N.\"ItemCode\" WHERE N.\"ItemCode\" = ? AND N.\"SysNumber\" = ?",
+                        line["WhsCode"], (short)(sign > 0 ? 0 : 1), line["ItemCode"], master["SysNumber"]);
                 if (Company.Execute("UPDATE \"OSRQ\" SET \"Quantity\" = \"Quantity\" + ? WHERE \"ItemCode\" = ? AND \"SysNumber\" = ? AND \"WhsCode\" = ?",
                         sign, line["ItemCode"], master["SysNumber"], line["WhsCode"]) == 0)
                     Company.Execute("INSERT INTO \"OSRQ\" (\"AbsEntry\", \"ItemCode\", \"SysNumber\", \"WhsCode\", \"Quantity\") VALUES (?, ?, ?, ?, ?)",

@@ -81,7 +81,7 @@ namespace ContractOne.DI.Contracts.Patrimony
 										T0.[ItemCode],
 										T0.[ItemName] AS [ItemName],
 										0 AS [ContractID],
-                                        0 AS [ContractStatus],
+                                        '' AS [ContractStatus],
 										'' AS [CardCode],
 										'' AS [CardName],
                                         0.0 AS [Balance],
