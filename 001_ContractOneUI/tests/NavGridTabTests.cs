@@ -32,7 +32,8 @@ namespace ContractOne.UI.Tests
         {
             var name = "zzt" + Guid.NewGuid().ToString("N").Substring(0, 6);
             var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(UserFieldForm));
-            AddOn.Instance.OnUi(() => AddField(name));
+            string described = null;
+            AddOn.Instance.OnUi(() => AddField(name) && Execute(@"INSERT INTO ""OUTB"" (""TableName"", ""Descr"", ""ObjectType"") VALUES (" + M(0) + ", " + M(1) + ", 0)", name, name));
             try
             {
                 var outcome = AddOn.Instance.Click(entry.Uid, form =>
@@ -42,14 +43,17 @@ namespace ContractOne.UI.Tests
                     Click(docs, -1, Row(docs, r => ((UserFieldDocument)r).Lines.Any(l => l.DocTableName == "IV_C1_Contract")));
                     Click(sections, -1, Row(sections, r => ((UserFieldDocumentLine)r).DocTableName == "IV_C1_Contract"));
                     Click(fields, 0, Row(fields, r => ((UserFieldD)r).FieldName == name));
+                    AnsweringYes(() => ((IButtonControl)form.Controls.Find("btnAdd", true).Single()).PerformClick(), name + " editado");
+                    described = DBContractOne.GetAll<UserFieldD>().Single(f => f.FieldName == name).FieldDescription;
                     AnsweringYes(() => ((IButtonControl)form.Controls.Find("btnRemove", true).Single()).PerformClick());
                 });
+                Assert.That(described, Is.EqualTo(name + " editado"), "the description typed on Atualizar is stored");
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
                 Assert.That(AddOn.Instance.OnUi(() => Columns("U_" + name)), Is.Empty, "the field's columns are dropped");
             }
             finally
             {
-                AddOn.Instance.OnUi(() => { foreach (var f in DBContractOne.GetAll<UserFieldD>().Where(f => f.FieldName == name)) new MigrationAddOn(f).RemoveUserFieldD(); return true; });
+                AddOn.Instance.OnUi(() => { foreach (var f in DBContractOne.GetAll<UserFieldD>().Where(f => f.FieldName == name)) new MigrationAddOn(f).RemoveUserFieldD(); return Execute(@"DELETE FROM ""OUTB"" WHERE ""TableName"" = " + M(0), name); });
             }
         }
 
@@ -81,13 +85,16 @@ namespace ContractOne.UI.Tests
         {
             var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(SearchPatrimonyForm));
             var chosen = new System.Collections.Generic.List<string>();
-            DataTable assets = null;
+            DataTable assets = null, movements = null;
+            var serial = "T40-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var returned = AddOn.Instance.OnUi(() => Returned(serial));
             var outcome = AddOn.Instance.Click(entry.Uid, form =>
             {
                 if (!(form is SearchPatrimonyForm)) return;
                 var pages = (DevExpress.XtraTab.XtraTabControl)form.Controls.Find("tabControlPatrimony", true).Single();
                 var tabs = pages.Controls.OfType<TabControl>().Single();
                 chosen.Add(pages.SelectedTabPage.Text);
+                ((DevExpress.XtraEditors.BaseEdit)form.Controls.Find("txtSerial", true).Single()).EditValue = serial;
                 foreach (var page in new[] { "Consulta de Patrimônio", "Rastreabilidade" })
                 {
                     var index = tabs.TabPages.Cast<TabPage>().ToList().FindIndex(p => p.Text == page);
@@ -95,13 +102,16 @@ namespace ContractOne.UI.Tests
                     var header = tabs.GetTabRect(index);
                     Mouse(tabs, header.X + header.Width / 2, header.Y + header.Height / 2, "OnMouseDown", "OnMouseUp");
                     chosen.Add(pages.SelectedTabPage.Text);
-                    if (pages.SelectedTabPageIndex == 1) ((IButtonControl)form.Controls.Find("cmdList", true).Single()).PerformClick();
+                    ((IButtonControl)form.Controls.Find("cmdList", true).Single()).PerformClick();
                 }
                 assets = ((DevExpress.XtraGrid.GridControl)form.Controls.Find("gridPatrimony", true).Single()).DataSource as DataTable;
+                movements = ((DevExpress.XtraGrid.GridControl)form.Controls.Find("grdRastreability", true).Single()).DataSource as DataTable;
             });
+            AddOn.Instance.OnUi(() => RemoveReturned(returned, serial));
             Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
             Assert.That(chosen, Is.EqualTo(new[] { "Rastreabilidade", "Consulta de Patrimônio", "Rastreabilidade" }), "the designer's page first, then each page clicked");
             Assert.That(assets, Is.Not.Null, "Patrimônios' search ran from its page");
+            Assert.That(movements?.Rows.Cast<DataRow>().Select(r => r["DistNumber"] + " " + r["dvDocEntry"] + " " + r["StatusStock"]), Does.Contain(serial + " " + returned + " Disponível"), "Rastreabilidade lists the return");
         }
 
         // ---- the screens' controls, as a user works them ----
@@ -136,7 +146,7 @@ namespace ContractOne.UI.Tests
         /// Presses and answers Yes to the message boxes it raises: the add-on's watcher (AddOn), which closes every modal
         /// window, first presses their Yes while the press runs (its timer is found in Mono's X11 queue of the thread).
         /// </summary>
-        private static void AnsweringYes(Action press)
+        private static void AnsweringYes(Action press, string description = null)
         {
             var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", Any);
             var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", Any).GetValue(null);
@@ -146,6 +156,11 @@ namespace ContractOne.UI.Tests
             foreach (var (timer, handler) in watchers)
                 tick.SetValue(timer, (EventHandler)((s, e) =>
                 {
+                    foreach (var edit in Application.OpenForms.OfType<UserFieldCreationForm>().Where(f => f.Modal && description != null).ToList())
+                    {
+                        ((DevExpress.XtraEditors.BaseEdit)edit.Controls.Find("editTextDesc", true).Single()).EditValue = description;
+                        for (var i = 0; i < 2 && edit.Visible; i++) ((IButtonControl)edit.Controls.Find("btnAdd", true).Single()).PerformClick();
+                    }
                     foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name.Contains("MessageBox")).ToList())
                         All(box).OfType<Button>().FirstOrDefault(b => b.Text.TrimStart('&') == "Yes" || b.Text.TrimStart('&') == "Sim")?.PerformClick();
                     handler(s, e);
@@ -172,6 +187,39 @@ namespace ContractOne.UI.Tests
             field.EditSize = 10;
             field.ValidValues = "[]";
             new MigrationAddOn(field).AddUserFieldD();
+            return true;
+        }
+
+        /// <summary>A serial returned into warehouse 01, an asset warehouse, with its manufacturer's serial, as the ERP holds it.</summary>
+        private static int Returned(string serial)
+        {
+            var repository = new ContractOne.DI.Sbo.SboRepository();
+            var document = repository.CreateDocument(SAPbobsCOM.BoObjectTypes.oReturns);
+            document.CardCode = "C0001"; document.Lines.ItemCode = "MAT001"; document.Lines.Quantity = 1; document.Lines.WarehouseCode = "01"; document.Lines.Price = 10;
+            document.Lines.SerialNumbers.InternalSerialNumber = serial;
+            repository.Add(document);
+            var entry = Convert.ToInt32(repository.GetNewObjectKey());
+            Execute(@"UPDATE ""OSRN"" SET ""MnfSerial"" = ""DistNumber"" WHERE ""DistNumber"" = " + M(0), serial);
+            Execute(@"UPDATE ""OSRI"" SET ""SuppSerial"" = ""IntrSerial"" WHERE ""IntrSerial"" = " + M(0), serial);
+            Execute(@"INSERT INTO ""IV_C1_StockPatrimony"" (""WhsCode"", ""WhsName"") VALUES ('01', " + M(0) + ")", serial);
+            return entry;
+        }
+
+        private static bool RemoveReturned(int entry, string serial)
+        {
+            Execute(@"DELETE FROM ""ITL1"" WHERE ""LogEntry"" IN (SELECT ""LogEntry"" FROM ""OITL"" WHERE ""DocType"" = 16 AND ""DocEntry"" = " + M(0) + ")", entry);
+            foreach (var table in new[] { "OITL", "RDN1", "ORDN" }) Execute($@"DELETE FROM ""{table}"" WHERE " + (table == "OITL" ? @"""DocType"" = 16 AND " : "") + @"""DocEntry"" = " + M(0), entry);
+            Execute(@"DELETE FROM ""OSRQ"" WHERE ""SysNumber"" IN (SELECT ""SysNumber"" FROM ""OSRN"" WHERE ""ItemCode"" = 'MAT001' AND ""DistNumber"" = " + M(0) + @") AND ""ItemCode"" = 'MAT001'", serial);
+            foreach (var (table, column) in new[] { ("OSRI", "IntrSerial"), ("OSRN", "DistNumber"), ("IV_C1_StockPatrimony", "WhsName") }) Execute($@"DELETE FROM ""{table}"" WHERE ""{column}"" = " + M(0), serial);
+            return true;
+        }
+
+        private static string M(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
+
+        private static bool Execute(string sql, params object[] values)
+        {
+            Connection.Instance.SqlServerExecute(sql, values.Select((v, i) => new TableAdapterField("p" + i, null, v is int ? DbType.Int32 : DbType.String)
+                { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList());
             return true;
         }
 
