@@ -291,6 +291,7 @@ namespace Sap.Data.Hana
         private static List<Token> SetOperationNumbers(List<Token> tokens)
         {
             bool IsSetOperator(Token t) => t.Is("UNION") || t.Is("INTERSECT") || t.Is("EXCEPT") || t.Is("MINUS");
+            bool IsName(Token t) => t.Kind == Kind.Quoted || t.Kind == Kind.Word && !Keywords.Contains(t.Text);
             var wraps = new SortedSet<(int start, int end)>();
             for (var i = 0; i < tokens.Count; i++)
             {
@@ -311,10 +312,19 @@ namespace Sap.Data.Hana
                     var last = asAt >= 0 ? asAt - 1 : end;
                     var significant = new List<Token>();
                     for (var k = itemStart; k <= last; k++) if (tokens[k].Kind != Kind.Space) significant.Add(tokens[k]);
+                    // An alias without AS (x "alias") stays outside the expression.
+                    var n = significant.Count;
+                    if (asAt < 0 && n >= 2 && IsName(significant[n - 1]) && (IsName(significant[n - 2]) || significant[n - 2].Text == ")" || significant[n - 2].Is("END")
+                                                                             || significant[n - 2].Kind == Kind.Number || significant[n - 2].Kind == Kind.String))
+                    {
+                        last = tokens.LastIndexOf(significant[n - 1], last) - 1;
+                        significant.RemoveAt(n - 1);
+                    }
                     var number = significant.Count > 0 && significant[significant.Count - 1].Kind == Kind.Number
                                  && (significant.Count == 1 || significant.Count == 2 && significant[0].Text == "-");
-                    // Other literals and markers (NULL, '..', ?) are left for PostgreSQL to type, as it does.
-                    var literal = number || significant.Count == 1 && (significant[0].Kind == Kind.String || significant[0].Kind == Kind.Param || significant[0].Is("NULL"));
+                    // Other literals and markers (NULL, '..', ?) are left for PostgreSQL to type, as it does; so is a star.
+                    var literal = number || significant.Count == 1 && (significant[0].Kind == Kind.String || significant[0].Kind == Kind.Param || significant[0].Is("NULL"))
+                                  || significant.Count > 0 && significant[significant.Count - 1].Text == "*";
                     if (significant.Count > 0) columns.Add((itemStart, last, number, literal));
                     itemStart = -1; asAt = -1;
                 }

@@ -462,8 +462,9 @@ namespace SAPbobsCOM
                     logEntry, line["ItemCode"], master["SysNumber"], sign == 0 ? 1 : sign, master["AbsEntry"]);
                 if (sign == 0 || Empty(line, "WhsCode")) continue;
                 // The serial's place (OSRI): in the warehouse and available (0) after a document that brings it in, out (1) after one that takes it out.
-                if (Company.Execute("UPDATE \"OSRI\" SET \"WhsCode\" = ?, \"Status\" = ?, \"SuppSerial\" = (SELECT \"MnfSerial\" FROM \"OSRN\" WHERE \"ItemCode\" = ? AND \"SysNumber\" = ?)"
-                        + " WHERE \"ItemCode\" = ? AND \"SysSerial\" = ?", line["WhsCode"], (short)(sign > 0 ? 0 : 1), line["ItemCode"], master["SysNumber"], line["ItemCode"], master["SysNumber"]) == 0)
+                if (Company.Execute("UPDATE \"OSRI\" SET \"WhsCode\" = ?, \"Status\" = ?, \"IntrSerial\" = (SELECT \"DistNumber\" FROM \"OSRN\" WHERE \"ItemCode\" = ? AND \"SysNumber\" = ?),"
+                        + " \"SuppSerial\" = (SELECT \"MnfSerial\" FROM \"OSRN\" WHERE \"ItemCode\" = ? AND \"SysNumber\" = ?) WHERE \"ItemCode\" = ? AND \"SysSerial\" = ?",
+                        line["WhsCode"], (short)(sign > 0 ? 0 : 1), line["ItemCode"], master["SysNumber"], line["ItemCode"], master["SysNumber"], line["ItemCode"], master["SysNumber"]) == 0)
                     Company.Execute("INSERT INTO \"OSRI\" (\"ItemCode\", \"SysSerial\", \"IntrSerial\", \"SuppSerial\", \"ItemName\", \"WhsCode\", \"Status\") SELECT N.\"ItemCode\", N.\"SysNumber\","
                         + " N.\"DistNumber\", N.\"MnfSerial\", I.\"ItemName\", ?, ? FROM \"OSRN\" N LEFT JOIN \"OITM\" I ON I.\"ItemCode\" = N.\"ItemCode\" WHERE N.\"ItemCode\" = ? AND N.\"SysNumber\" = ?",
                         line["WhsCode"], (short)(sign > 0 ? 0 : 1), line["ItemCode"], master["SysNumber"]);
