@@ -171,6 +171,7 @@ namespace ContractOne.UI.Tests
             foreach (var serial in new[] { _tag + "-A", _tag + "-B" })
             {
                 Execute(@"DELETE FROM ""OSRQ"" WHERE ""ItemCode"" = 'MAT001' AND ""SysNumber"" = " + Marker(0), SysNumber(serial));
+                Execute(@"DELETE FROM ""OSRI"" WHERE ""IntrSerial"" = " + Marker(0), serial);
                 Execute(@"DELETE FROM ""OSRN"" WHERE ""DistNumber"" = " + Marker(0), serial);
             }
             if (contractId > 0)
