@@ -132,8 +132,15 @@ namespace ContractOne.UI.Tests
                         Execute(@"INSERT INTO ""IV_C1_BillingLine"" (""Id"", ""BillingId"", ""ContractId"", ""ItemCode"", ""DateAdd"", ""DueDate"", ""DocTotal"") VALUES ({0}, {0}, {1}, 'SRV001', {2}, {2}, 100)",
                             id, Id, DateTime.Today);
                     }
-                    // as SettingForm.AddOrRemoveMenuItem does once the setting is saved on
-                    menus.AddMenu<BillingCalculationForm>(menus.GetMenuItemBy(ContractMenuService.MnuContractOneDesc), Obberel.UI.BoMenuType.mt_STRING, path);
+                    // as SettingForm.AddOrRemoveMenuItem does once the setting is saved on; an entry removed earlier in this
+                    // run (MenuScreenTests) comes back only at the add-on's restart, which puts its item back in the client
+                    var removed = menus.GetMenuItemBy(path, valid: false);
+                    if (removed == null) menus.AddMenu<BillingCalculationForm>(menus.GetMenuItemBy(ContractMenuService.MnuContractOneDesc), Obberel.UI.BoMenuType.mt_STRING, path);
+                    else if (!Obberel.UI.ApplicationSAP.GetInstance().SAPApp.Menus.Exists(removed.UID))
+                    {
+                        var subMenus = Obberel.UI.ApplicationSAP.GetInstance().SAPApp.Menus.Item(removed.Parent.UID).SubMenus;
+                        subMenus.Add(removed.UID, path, SAPbouiCOM.BoMenuType.mt_STRING, subMenus.Count);
+                    }
                     return true;
                 });
                 var outcome = AddOn.Instance.Click(AddOn.Instance.OnUi(() => menus.GetMenuItemBy(path).UID), form =>
