@@ -1097,7 +1097,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
 
         string defaultQuery = SQLDocumentsSap92.GetDefaultQuery(tableName);
 
-        string strSql = $"SELECT * FROM ({defaultQuery}) [T0] WHERE [T0].ROWNUM=1";
+        string strSql = $"SELECT * FROM ({defaultQuery}) [T0] WHERE [T0].ROWNUM=1".ToSQLAnsi();
 
         return Get(db => db.Query<Domain.DocumentsPurchase.DocumentPurchase>(strSql).FirstOrDefault());
     }
@@ -1108,7 +1108,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
 
         string defaultQuery = SQLDocumentsSap92.GetDefaultQuery(tableName);
 
-        string strSql = $"SELECT * FROM ({defaultQuery}) [T0] WHERE [T0].[ContractId]={contractId}";
+        string strSql = $"SELECT * FROM ({defaultQuery}) [T0] WHERE [T0].[ContractId]={contractId}".ToSQLAnsi();
 
         return Get(db => db.Query<Domain.DocumentsPurchase.DocumentPurchase>(strSql).ToList());
     }
@@ -1155,7 +1155,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
             string maxSql = $"SELECT Max([Id]) FROM ({SQLDocumentsSap92.GetDefaultQuery(tableName)}) [T0]".ToSQLAnsi();
             int id = db.Execute<int>(maxSql);
 
-            string queryDocument = $"SELECT * FROM ({SQLDocumentsSap92.GetDefaultQuery(tableName)}) [T0] WHERE [T0].[DocEntry]={id}";
+            string queryDocument = $"SELECT * FROM ({SQLDocumentsSap92.GetDefaultQuery(tableName)}) [T0] WHERE [T0].[Id]={id}".ToSQLAnsi();
 
             return db.Query<Domain.DocumentsPurchase.DocumentPurchase>(queryDocument).FirstOrDefault();
         });
@@ -1856,7 +1856,9 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
             .Ignore(
                 x => x.ApprovalByEnum)
             .Ignore(
-                x => x.CreatedByEnum);
+                x => x.CreatedByEnum)
+            .Property(x => x.DocType).HasConversion(v => v == (int)BoDocumentTypes.dDocument_Service ? "S" : "I",
+                v => v == "S" ? (int)BoDocumentTypes.dDocument_Service : (int)BoDocumentTypes.dDocument_Items);
     }
 
     ResultDocument IDocumentPurchaseRepository.Add(Measurement measurement, Contract contract, string comments)

@@ -560,13 +560,7 @@ namespace ContractOne.Business.Contracts
                 AddApportiments(contractLine.Apportionments, contractLine.Id);
             }
 
-            if (contractLine.BillingType != (int)BillingTypeEnum.Recurrence)
-            {
-                if (!contractLine.InicialBalance.Equals(0m) || !contractLine.InicialBalanceQuantity.Equals(0m))
-                {
-                    InitContractLineBalance(contractLine);
-                }
-            }
+            InitContractLineBalance(contractLine);
             if (contractLine.LineItems.Any())
             {
                 AddContractLineItems(contractLine.LineItems, contractLine.Id);
@@ -577,7 +571,10 @@ namespace ContractOne.Business.Contracts
         private void InitContractLineBalance(ContractLine contractLine)
         {
             Append(contractLine);
-            DeductedInicialBalance(contractLine);
+            if (!contractLine.InicialBalance.Equals(0m) || !contractLine.InicialBalanceQuantity.Equals(0m))
+            {
+                DeductedInicialBalance(contractLine);
+            }
         }
 
         private void DeductedInicialBalance(ContractLine contractLine)

@@ -198,7 +198,7 @@ namespace ContractOne.Business.Measuriments
             measurement.DateAdd = measurementAdd.CreateDate.GetValueOrDefault();
             measurement.DueDate = measurementAdd.DueDate.GetValueOrDefault();
             measurement.StatusEnum = MeasurementStatusEnum.PendingApproved;
-            measurement.UserName = measurement.UserName;
+            measurement.UserName = measurementAdd.UserName;
             measurement.Comments = measurementAdd.Comments;
             measurement.Currency = contract.Currency;
             measurement.TypeDocumentId = -902;
