@@ -1857,8 +1857,8 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
                 x => x.ApprovalByEnum)
             .Ignore(
                 x => x.CreatedByEnum)
-            .Property(x => x.DocType).HasConversion(v => v == (int)BoDocumentTypes.dDocument_Service ? "S" : "I",
-                v => v == "S" ? (int)BoDocumentTypes.dDocument_Service : (int)BoDocumentTypes.dDocument_Items);
+            .Ignore(
+                x => x.DocType);
     }
 
     ResultDocument IDocumentPurchaseRepository.Add(Measurement measurement, Contract contract, string comments)
