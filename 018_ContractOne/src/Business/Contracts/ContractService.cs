@@ -1,5 +1,6 @@
 using ContractOne.Domain;
 using ContractOne.Domain.BusinessOne.Administrations;
+using ContractOne.Domain.Business_Approvals.ApprovalFlowServices;
 using ContractOne.Domain.BusinessOne.CenterCosts.Distribuitions;
 using ContractOne.Domain.BusinessOne.CoditionPayments;
 using ContractOne.Domain.BusinessOne.FiscalUsages;
@@ -45,6 +46,7 @@ using ContractOne.Domain.Security.Settings.FinancialIndexes;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.Sbo.UserDataDefinitions;
 using ContractOne.Domain.Security.Settings.UnitMeasures;
+using ContractOne.Domain.Services.Approvals.Documents;
 using ContractOne.Domain.Services.Contracts;
 using ContractOne.Domain.Services.Measurements;
 using ContractOne.Domain.Services.Sbo.UserDataDefinitions;
@@ -52,6 +54,7 @@ using ContractOne.Domain.Services.UploadFiles;
 using ContractOne.Common.Verifications;
 using ContractOne.Infra.Archives;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -108,6 +111,7 @@ namespace ContractOne.Business.Contracts
         private IContractProductService _contractProductService;
         private SboCompany _sboCompany;
         private readonly IConnectionControl _connectionControl;
+        private readonly IServiceProvider _serviceProvider;
         private readonly IClassificationRepository _classificationRepository;
         private readonly IContractStatusRepository _contractStatusRepository;
         private readonly ICompanySourceRepository _companySourceRepository;
@@ -129,7 +133,7 @@ namespace ContractOne.Business.Contracts
             , ISettingRepository settingRepository, IClassificationUserRepository classificationUserRepository, IInstallmentRepository installmentRepository, IProductTreeRepository productTreeRepository, IContractLineTreeRepository contractLineTreeRepository,
             IContractLineItemRepository contractLineItemRepository, IItemRepository itemRepository, IContractAdditiveLineRepository contractAdditiveLineRepository, IApportionmentRepository apportionmentRepository, IContractAdditiveApportionmentRepository contractAdditiveApportionmentRepository
             , IAlternativeNumberContractRepository alternativeNumberContractRepository, IContractLineBalanceRepository contractLineBalanceRepository, IContractDiscountLineBalanceRepository contractDiscountLineBalanceRepository, IMeasurementRepository measurementRepository, IContractSboService contractSboService, ISboRepository sboRepository, IUploadFilesService uploadFilesService,
-            IUnitMeasureRepository unitMeasureRepository, ILineSourceRepository lineSourceRepository, IMeasurementByRepository measurementByRepository, IUndertakingProductService undertakingProductService, IContractLineService contractLineService, IContractProductService contractProductService, SboCompany sboCompany, IClassificationRepository classificationRepository, IContractStatusRepository contractStatusRepository, ICompanySourceRepository companySourceRepository, IDiscountGroupRepository discountGroupRepository, IContractTypeRepository contractTypeRepository, IProjectRepository projectRepository, IConditionPaymentRepository conditionPaymentRepository, ISalesPersonRepository salesPersonRepository, IFiscalUsageRepository fiscalUsageRepository, IBillingTypeRepository billingTypeRepository, IFinancialIndexRepository financialIndexRepository, IRecurrenceTypeRepository recurrenceTypeRepository, IWarehouseRepository warehouseRepository, ICenterCostsCodeRepository centerCostsCodeRepository, IBalanceService balanceService, IUserFieldDService userFieldDService, IPaymentMethodsRepository paymentMethodsRepository, IConnectionControl connectionControl)
+            IUnitMeasureRepository unitMeasureRepository, ILineSourceRepository lineSourceRepository, IMeasurementByRepository measurementByRepository, IUndertakingProductService undertakingProductService, IContractLineService contractLineService, IContractProductService contractProductService, SboCompany sboCompany, IClassificationRepository classificationRepository, IContractStatusRepository contractStatusRepository, ICompanySourceRepository companySourceRepository, IDiscountGroupRepository discountGroupRepository, IContractTypeRepository contractTypeRepository, IProjectRepository projectRepository, IConditionPaymentRepository conditionPaymentRepository, ISalesPersonRepository salesPersonRepository, IFiscalUsageRepository fiscalUsageRepository, IBillingTypeRepository billingTypeRepository, IFinancialIndexRepository financialIndexRepository, IRecurrenceTypeRepository recurrenceTypeRepository, IWarehouseRepository warehouseRepository, ICenterCostsCodeRepository centerCostsCodeRepository, IBalanceService balanceService, IUserFieldDService userFieldDService, IPaymentMethodsRepository paymentMethodsRepository, IConnectionControl connectionControl, IServiceProvider serviceProvider)
         {
             _contractRepository = contractRepository;
             _contractLineRepository = contractLineRepository;
@@ -184,6 +188,7 @@ namespace ContractOne.Business.Contracts
             _userFieldDService = userFieldDService;
             _paymentMethodsRepository = paymentMethodsRepository;
             _connectionControl = connectionControl;
+            _serviceProvider = serviceProvider;
         }
         #endregion
 
@@ -216,6 +221,7 @@ namespace ContractOne.Business.Contracts
                     AddContract(contract);
                     BeforeAddChildrens(contract);
                     AddChildrens(contract);
+                    SendDocToApproval(contract);
                     UploadFiles(contract.FilesCollection);
                     ts.Complete();
                 }
@@ -225,6 +231,14 @@ namespace ContractOne.Business.Contracts
                     throw ex;
                 }
             }
+        }
+
+        // as the add-on's contract after its add (CreateApproval): the contract place's effective pattern approves it or
+        // opens its approval flow
+        private void SendDocToApproval(Contract contract)
+        {
+            var approvalContractService = (IApprovalService)_serviceProvider.GetService<IApprovalContractService>();
+            _serviceProvider.GetService<IApprovalFlowDocService>().SendDocToApproval(contract.Id, 0, contract.UserName, contract.ContractTypeEnum, approvalContractService);
         }
 
         private void UploadFiles(List<IFormFile> files)

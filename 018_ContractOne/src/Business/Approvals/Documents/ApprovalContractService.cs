@@ -24,7 +24,7 @@ namespace ContractOne.Business.Approvals.Documents
     /// Applies approval decisions to a whole contract: it changes the status, updates installments
     /// where needed, and writes one contract-level history entry for each step.
     /// </summary>
-    public class ApprovalContractService : IApprovalContractService
+    public class ApprovalContractService : IApprovalContractService, IApprovalService
     {
         private readonly IContractLineRepository _contractLineRepository;
         private readonly IInstallmentRepository _installmentRepository;
