@@ -6,8 +6,8 @@ using NUnit.Framework;
 namespace ContractOne.Web.Tests;
 
 // Issue 42 behind login: a contract posted to api/contract (its form fields, as the web client sends them) with ordinary
-// lines is measured, and the measurement keeps its user; purchase requests are browsed first/last/next/previous. Each
-// test writes its rows (ids 988xxx, marker cmrt) and removes them at the end.
+// lines is approved by its add and measured, and the measurement keeps its user; purchase requests are browsed
+// first/last/next/previous. Each test writes its rows (ids 988xxx, marker cmrt) and removes them at the end.
 public class ContractMeasureReleaseTests
 {
     private RegisteredWebApi _api = null!;
@@ -71,7 +71,9 @@ public class ContractMeasureReleaseTests
                 ["DocTotal"] = "400", ["AlternateNumber"] = "cmrt"
             }.Concat(Line(0, "SRV001")).Concat(Line(1, "SRV002"));
             await Json(await _client.PostAsync("api/contract", new FormUrlEncodedContent(form)));
-            // activated as the add-on's contract manager leaves it ("Ativar" on an approved contract)
+            // its add sends it to approval, which approves it at once where no contract pattern is in force
+            Assert.That(Sql($"SELECT \"ContractStatusId\" FROM \"IV_C1_Contract\" WHERE \"Id\" IN {contract}"), Is.EqualTo(2));
+            // activated as the add-on's contract manager leaves it ("Ativar" on the approved contract)
             Sql($"UPDATE \"IV_C1_Contract\" SET \"ContractStatusId\" = 4 WHERE \"Id\" IN {contract}");
             int contractId = Convert.ToInt32(Sql(contract));
             var measured = new[] { "SRV001", "SRV002" }.Select(item => new
@@ -95,7 +97,8 @@ public class ContractMeasureReleaseTests
                 $"DELETE FROM \"IV_C1_MeasurementHist\" WHERE \"MeasurementId\" IN {measurements}; " +
                 $"DELETE FROM \"IV_C1_MeasurementLine\" WHERE \"MeasurementId\" IN {measurements}; DELETE FROM \"IV_C1_Measurement\" WHERE \"Id\" IN {measurements}; " +
                 $"DELETE FROM \"IV_C1_ContractLineBalance\" WHERE \"ContractLineId\" IN {lines}; DELETE FROM \"IV_C1_Installment\" WHERE \"ContractLineId\" IN {lines}; " +
-                $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"Id\" IN {lines}; DELETE FROM \"IV_C1_Contract\" WHERE \"AlternateNumber\" = 'cmrt'; " +
+                $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"Id\" IN {lines}; DELETE FROM \"IV_C1_ContractHist\" WHERE \"ContractId\" IN {contract}; " +
+                "DELETE FROM \"IV_C1_Contract\" WHERE \"AlternateNumber\" = 'cmrt'; " +
                 "DELETE FROM \"IV_C1_Classification\" WHERE \"Id\" = 988001; DELETE FROM \"IV_C1_ApprovalPatternSeqUser\" WHERE \"Id\" = 988001; " +
                 "DELETE FROM \"IV_C1_ApprovalPatternSeq\" WHERE \"Id\" = 988001; DELETE FROM \"IV_C1_ApprovalPatternRange\" WHERE \"Id\" = 988001; " +
                 "DELETE FROM \"IV_C1_ApprovalPattern\" WHERE \"Id\" = 988001");
