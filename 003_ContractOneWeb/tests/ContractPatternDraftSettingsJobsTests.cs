@@ -109,6 +109,7 @@ public class ContractPatternDraftSettingsJobsTests
         {
             if (contractId != 0)
                 Sql($"DELETE FROM \"IV_C1_Installment\" WHERE \"ContractId\" = {contractId}; " +
+                    $"DELETE FROM \"IV_C1_ContractLineBalance\" WHERE \"ContractLineId\" IN (SELECT \"Id\" FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}); DELETE FROM \"IV_C1_ContractHist\" WHERE \"ContractId\" = {contractId}; " +
                     $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}; DELETE FROM \"IV_C1_Contract\" WHERE \"Id\" = {contractId}");
             await client.DeleteAsync($"api/classifications/{classificationId}");
         }
@@ -144,6 +145,7 @@ public class ContractPatternDraftSettingsJobsTests
                 Sql($"DELETE FROM \"IV_C1_Archive\" WHERE \"Id\" IN (SELECT A.\"ArchiveId\" FROM \"IV_C1_ContractDocumentAttach\" A JOIN \"IV_C1_ContractDocument\" D ON D.\"Id\" = A.\"ContractDocumentId\" WHERE D.\"ContractId\" = {contractId}); " +
                     $"DELETE FROM \"IV_C1_ContractDocumentAttach\" WHERE \"ContractDocumentId\" IN (SELECT \"Id\" FROM \"IV_C1_ContractDocument\" WHERE \"ContractId\" = {contractId}); " +
                     $"DELETE FROM \"IV_C1_ContractDocument\" WHERE \"ContractId\" = {contractId}; DELETE FROM \"IV_C1_Installment\" WHERE \"ContractId\" = {contractId}; " +
+                    $"DELETE FROM \"IV_C1_ContractLineBalance\" WHERE \"ContractLineId\" IN (SELECT \"Id\" FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}); DELETE FROM \"IV_C1_ContractHist\" WHERE \"ContractId\" = {contractId}; " +
                     $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}; DELETE FROM \"IV_C1_Contract\" WHERE \"Id\" = {contractId}");
             await client.DeleteAsync($"api/classifications/{classificationId}");
             foreach (string file in Directory.GetFiles(AppContext.BaseDirectory + "/../../../../wwwroot", fileName, SearchOption.AllDirectories))
@@ -182,6 +184,7 @@ public class ContractPatternDraftSettingsJobsTests
         {
             if (contractId != 0)
                 Sql($"DELETE FROM \"IV_C1_Installment\" WHERE \"ContractId\" = {contractId}; " +
+                    $"DELETE FROM \"IV_C1_ContractLineBalance\" WHERE \"ContractLineId\" IN (SELECT \"Id\" FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}); DELETE FROM \"IV_C1_ContractHist\" WHERE \"ContractId\" = {contractId}; " +
                     $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"ContractId\" = {contractId}; DELETE FROM \"IV_C1_Contract\" WHERE \"Id\" = {contractId}");
             Sql($"DELETE FROM \"IV_C1_CompanySource\" WHERE \"Id\" = {companyId}");
             await client.DeleteAsync($"api/classifications/{classificationId}");
