@@ -13,8 +13,8 @@ using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
-using Npgsql;
 using NUnit.Framework;
+using static ContractOne.Web.Tests.RegisteredWebApi;
 
 namespace ContractOne.Web.Tests;
 
@@ -25,8 +25,6 @@ public class ContractPatternDraftSettingsJobsTests
 {
     private RegisteredWebApi _api;
     private const string ServiceName = "web-tests-jobs";
-    // the company schema the tests run on (the suite's; another can be named for a try)
-    private static readonly string Company = Environment.GetEnvironmentVariable("C1_TEST_COMPANY") ?? "SBO_TEST_DEMO";
 
     [OneTimeSetUp]
     public void Start() => _api = new RegisteredWebApi(ServiceName, Company);
@@ -35,21 +33,6 @@ public class ContractPatternDraftSettingsJobsTests
     public void Stop() => _api.Dispose();
 
     private HttpClient Client() => _api.AuthorizedClient();
-
-    private static void Sql(string sql)
-    {
-        using var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=SYSTEM;Password=Manager1;Database=SYSTEM");
-        connection.Open();
-        using var command = new NpgsqlCommand($"SET search_path TO \"{Company}\"; {sql}", connection);
-        command.ExecuteNonQuery();
-    }
-
-    private static async Task<JsonElement> Json(HttpResponseMessage response)
-    {
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.That(response.IsSuccessStatusCode, body);
-        return body.Length == 0 ? default : JsonDocument.Parse(body).RootElement.Clone();
-    }
 
     // a customer contract of two lines (the first in two instalments), as the contract screen posts it
     private static MultipartFormDataContent ContractForm(int classificationId, string alternateNumber)

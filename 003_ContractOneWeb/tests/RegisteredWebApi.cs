@@ -1,4 +1,5 @@
 using System.Net.Http.Headers;
+using System.Text.Json;
 using ContractOne.Domain;
 using ContractOne.Domain.Security;
 using ContractOne.Shared.Web;
@@ -10,6 +11,8 @@ using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Npgsql;
+using NUnit.Framework;
 
 namespace ContractOne.Web.Tests;
 
@@ -41,6 +44,26 @@ internal sealed class RegisteredWebApi : IDisposable
             });
         }
         Factory = new WebFactory(ServiceId);
+    }
+
+    // the company the tests run on (C1_TEST_COMPANY, else SBO_TEST_DEMO)
+    public static readonly string Company = Environment.GetEnvironmentVariable("C1_TEST_COMPANY") ?? "SBO_TEST_DEMO";
+
+    // a statement run straight on the company's schema; its first value
+    public static object? Sql(string sql)
+    {
+        using var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=SYSTEM;Password=Manager1;Database=SYSTEM");
+        connection.Open();
+        using var command = new NpgsqlCommand($"SET search_path TO \"{Company}\"; {sql}", connection);
+        return command.ExecuteScalar();
+    }
+
+    // the answer's JSON, the answer refused unless it is a success
+    public static async Task<JsonElement> Json(HttpResponseMessage response)
+    {
+        string body = await response.Content.ReadAsStringAsync();
+        Assert.That(response.IsSuccessStatusCode, body);
+        return body.Length == 0 ? default : JsonDocument.Parse(body).RootElement.Clone();
     }
 
     // the client of the company's user, with the token its login would give (the login itself ends at the licence refusal)

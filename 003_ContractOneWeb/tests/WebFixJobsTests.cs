@@ -12,8 +12,8 @@ using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
-using Npgsql;
 using NUnit.Framework;
+using static ContractOne.Web.Tests.RegisteredWebApi;
 
 namespace ContractOne.Web.Tests;
 
@@ -24,28 +24,12 @@ public class WebFixJobsTests
 {
     private RegisteredWebApi _api = null!;
     private const string ServiceName = "web-tests-webfix";
-    private static readonly string Company = Environment.GetEnvironmentVariable("C1_TEST_COMPANY") ?? "SBO_TEST_DEMO";
 
     [OneTimeSetUp]
     public void Start() => _api = new RegisteredWebApi(ServiceName, Company);
 
     [OneTimeTearDown]
     public void Stop() => _api.Dispose();
-
-    private static object? Sql(string sql)
-    {
-        using var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=SYSTEM;Password=Manager1;Database=SYSTEM");
-        connection.Open();
-        using var command = new NpgsqlCommand($"SET search_path TO \"{Company}\"; {sql}", connection);
-        return command.ExecuteScalar();
-    }
-
-    private static async Task<JsonElement> Json(HttpResponseMessage response)
-    {
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.That(response.IsSuccessStatusCode, body);
-        return body.Length == 0 ? default : JsonDocument.Parse(body).RootElement.Clone();
-    }
 
     // [JDT1][T9] (a table and its alias) reaches the database as two names; the extract reads the project's journal
     // lines against its budget lines in the DimensionProject dimension

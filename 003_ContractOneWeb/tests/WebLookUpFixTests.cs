@@ -1,8 +1,8 @@
 using System.Net.Http.Json;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using Npgsql;
 using NUnit.Framework;
+using static ContractOne.Web.Tests.RegisteredWebApi;
 
 namespace ContractOne.Web.Tests;
 
@@ -12,7 +12,6 @@ public class WebLookUpFixTests
 {
     private RegisteredWebApi _api = null!;
     private HttpClient _client = null!;
-    private static readonly string Company = Environment.GetEnvironmentVariable("C1_TEST_COMPANY") ?? "SBO_TEST_DEMO";
 
     [OneTimeSetUp]
     public void Start()
@@ -23,14 +22,6 @@ public class WebLookUpFixTests
 
     [OneTimeTearDown]
     public void Stop() => _api.Dispose();
-
-    private static object? Sql(string sql)
-    {
-        using var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=SYSTEM;Password=Manager1;Database=SYSTEM");
-        connection.Open();
-        using var command = new NpgsqlCommand($"SET search_path TO \"{Company}\"; {sql}", connection);
-        return command.ExecuteScalar();
-    }
 
     private static async Task<JsonNode> Json(HttpResponseMessage response)
     {
