@@ -8,6 +8,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -50,8 +51,6 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        private static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
-
         /// <summary>Types into a header editor and leaves it (its validation runs).</summary>
         private static void Type(Control form, string name, object value)
         {
@@ -85,8 +84,6 @@ namespace ContractOne.UI.Tests
             Execute(@"DELETE FROM ""IV_C1_Classification"" WHERE ""Id"" = " + Marker(0), Id);
             return true;
         }
-
-        private static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
 
         private static void Execute(string sql, params object[] values) => Connection.Instance.SqlServerExecute(sql,
             values.Select((v, i) => new TableAdapterField("p" + i, null, v is DateTime ? DbType.DateTime : DbType.Int32)

@@ -9,6 +9,7 @@ using Obberel.DI;
 using Obberel.DI.SqlDialects;
 using ApplicationSAP = Obberel.UI.ApplicationSAP;
 using SAPbouiCOM;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -115,11 +116,6 @@ namespace ContractOne.UI.Tests
             Execute(@"DELETE FROM ""IV_C1_Contract"" WHERE ""Id"" IN (" + Marker(0) + ", " + Marker(1) + ")", CustomerId, SupplierId);
             Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), CompanyId);
         }
-
-        private static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
-
-        private static void Execute(string sql, params object[] values) =>
-            Connection.Instance.SqlServerExecute(sql, Parameters(values));
 
         private static T Scalar<T>(string sql) => Connection.Instance.SqlExecuteScalar<T>(sql);
 

@@ -9,6 +9,7 @@ using ContractOne.UI.CondominiumStatements;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -104,8 +105,6 @@ namespace ContractOne.UI.Tests
             try { press(); }
             finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
         }
-
-        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         private static int Add()
         {

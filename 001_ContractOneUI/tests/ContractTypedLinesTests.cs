@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -91,8 +92,6 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        private static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
-
         /// <summary>Types into a header editor and leaves it (its validation runs, as a choose-from-list's).</summary>
         private static void Type(Control form, string name, object value)
         {
@@ -134,12 +133,6 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        private static void Pump(int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(10); }
-        }
-
         /// <summary>A sale classification and a company (the main branch's) for the contract.</summary>
         private static int AddRows()
         {
@@ -169,17 +162,5 @@ namespace ContractOne.UI.Tests
             return true;
         }
 
-        private static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
-
-        private static void Execute(string sql, params object[] values) => Connection.Instance.SqlServerExecute(sql, Parameters(values));
-
-        private static int Scalar(string sql, params object[] values) => Rows(sql, values).Select(Convert.ToInt32).FirstOrDefault();
-
-        private static List<object> Rows(string sql, params object[] values) =>
-            Connection.Instance.SqlServerQuery(sql, Parameters(values)).Rows.Cast<DataRow>().Select(r => r[0]).ToList();
-
-        private static List<TableAdapterField> Parameters(object[] values) =>
-            values.Select((v, i) => new TableAdapterField("p" + i, null, v is int ? DbType.Int32 : DbType.String)
-            { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList();
     }
 }

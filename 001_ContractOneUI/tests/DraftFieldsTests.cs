@@ -19,6 +19,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -137,12 +138,6 @@ namespace ContractOne.UI.Tests
             return null;
         }
 
-        private static void Pump(int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
-        }
-
         /// <summary>A customer contract saved as the contract screen saves it, and a contract draft with no template yet.</summary>
         private (int, int) AddRows()
         {
@@ -198,15 +193,8 @@ namespace ContractOne.UI.Tests
             return true;
         }
 
-        private static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
-
-        private static void Execute(string sql, params object[] values) => Connection.Instance.SqlServerExecute(sql, Parameters(values));
-
         private static int Scalar(string sql, params object[] values) =>
             Connection.Instance.SqlServerQuery(sql, Parameters(values)).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).FirstOrDefault();
 
-        private static List<TableAdapterField> Parameters(object[] values) =>
-            values.Select((v, i) => new TableAdapterField("p" + i, null, v is int ? DbType.Int32 : DbType.String)
-            { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList();
     }
 }

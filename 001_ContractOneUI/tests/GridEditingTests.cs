@@ -14,6 +14,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using ProductExpression = ContractOne.DI.Undertakings.Products.ProductExpressions.ProductExpression;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -155,11 +156,6 @@ namespace ContractOne.UI.Tests
                 for (var i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
                 focused = All(form).LastOrDefault(c => c.Focused && !All(c).Any(x => x.Focused)) ?? focused;
             }
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control root)
-        {
-            foreach (Control c in root.Controls) { yield return c; foreach (var d in All(c)) yield return d; }
         }
 
         // ---- rows of the test ----

@@ -9,6 +9,7 @@ using ContractOne.UI.DistributionInvestors.AccountingScenarios;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -107,12 +108,5 @@ namespace ContractOne.UI.Tests
 
         private static Control Find(Control form, string name) => form.Controls.Find(name, true).First();
 
-        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
-        private static void Pump(int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
-        }
     }
 }

@@ -16,6 +16,7 @@ using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
 using SAPbobsCOM;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -104,8 +105,6 @@ namespace ContractOne.UI.Tests
             finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
         }
 
-        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         /// <summary>A customer contract with a serial item's line, two serials received, an order for the line and its delivery of the first.</summary>
         private (int, int) AddRows()
         {
@@ -191,17 +190,5 @@ namespace ContractOne.UI.Tests
             return true;
         }
 
-        private static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
-
-        private static void Execute(string sql, params object[] values) => Connection.Instance.SqlServerExecute(sql, Parameters(values));
-
-        private static int Scalar(string sql, params object[] values) => Rows(sql, values).Select(Convert.ToInt32).FirstOrDefault();
-
-        private static List<object> Rows(string sql, params object[] values) =>
-            Connection.Instance.SqlServerQuery(sql, Parameters(values)).Rows.Cast<DataRow>().Select(r => r[0]).ToList();
-
-        private static List<TableAdapterField> Parameters(object[] values) =>
-            values.Select((v, i) => new TableAdapterField("p" + i, null, v is int ? DbType.Int32 : DbType.String)
-            { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList();
     }
 }

@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -148,13 +149,6 @@ namespace ContractOne.UI.Tests
             Pump(1000);
         }
 
-        private static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control c in root.Controls) { yield return c; foreach (var d in All(c)) yield return d; }
-        }
-
-        private static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
-
         private static void Type(Control form, string name, object value)
         {
             var edit = (DevExpress.XtraEditors.BaseEdit)Find(form, name);
@@ -167,12 +161,6 @@ namespace ContractOne.UI.Tests
                     if (m != null) { m.Invoke(edit, new[] { argument }); break; }
                 }
             Pump(100);
-        }
-
-        private static void Pump(int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
         private static int AddRows()
@@ -205,17 +193,5 @@ namespace ContractOne.UI.Tests
             return true;
         }
 
-        private static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
-
-        private static void Execute(string sql, params object[] values) => Connection.Instance.SqlServerExecute(sql, Parameters(values));
-
-        private static int Scalar(string sql, params object[] values) => Rows(sql, values).Select(Convert.ToInt32).FirstOrDefault();
-
-        private static List<object> Rows(string sql, params object[] values) =>
-            Connection.Instance.SqlServerQuery(sql, Parameters(values)).Rows.Cast<DataRow>().Select(r => r[0]).ToList();
-
-        private static List<TableAdapterField> Parameters(object[] values) =>
-            values.Select((v, i) => new TableAdapterField("p" + i, null, v is int ? DbType.Int32 : DbType.String)
-            { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList();
     }
 }

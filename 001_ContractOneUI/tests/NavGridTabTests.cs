@@ -14,6 +14,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -33,7 +34,7 @@ namespace ContractOne.UI.Tests
             var name = "zzt" + Guid.NewGuid().ToString("N").Substring(0, 6);
             var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(UserFieldForm));
             string described = null;
-            AddOn.Instance.OnUi(() => AddField(name) && Execute(@"INSERT INTO ""OUTB"" (""TableName"", ""Descr"", ""ObjectType"") VALUES (" + M(0) + ", " + M(1) + ", 0)", name, name));
+            AddOn.Instance.OnUi(() => AddField(name) && Execute(@"INSERT INTO ""OUTB"" (""TableName"", ""Descr"", ""ObjectType"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 0)", name, name));
             try
             {
                 var outcome = AddOn.Instance.Click(entry.Uid, form =>
@@ -53,7 +54,7 @@ namespace ContractOne.UI.Tests
             }
             finally
             {
-                AddOn.Instance.OnUi(() => { foreach (var f in DBContractOne.GetAll<UserFieldD>().Where(f => f.FieldName == name)) new MigrationAddOn(f).RemoveUserFieldD(); return Execute(@"DELETE FROM ""OUTB"" WHERE ""TableName"" = " + M(0), name); });
+                AddOn.Instance.OnUi(() => { foreach (var f in DBContractOne.GetAll<UserFieldD>().Where(f => f.FieldName == name)) new MigrationAddOn(f).RemoveUserFieldD(); return Execute(@"DELETE FROM ""OUTB"" WHERE ""TableName"" = " + Marker(0), name); });
             }
         }
 
@@ -140,8 +141,6 @@ namespace ContractOne.UI.Tests
             Application.DoEvents();
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         /// <summary>
         /// Presses and answers Yes to the message boxes it raises: the add-on's watcher (AddOn), which closes every modal
         /// window, first presses their Yes while the press runs (its timer is found in Mono's X11 queue of the thread).
@@ -199,27 +198,18 @@ namespace ContractOne.UI.Tests
             document.Lines.SerialNumbers.InternalSerialNumber = serial;
             repository.Add(document);
             var entry = Convert.ToInt32(repository.GetNewObjectKey());
-            Execute(@"UPDATE ""OSRN"" SET ""MnfSerial"" = ""DistNumber"" WHERE ""DistNumber"" = " + M(0), serial);
-            Execute(@"UPDATE ""OSRI"" SET ""SuppSerial"" = ""IntrSerial"" WHERE ""IntrSerial"" = " + M(0), serial);
-            Execute(@"INSERT INTO ""IV_C1_StockPatrimony"" (""WhsCode"", ""WhsName"") VALUES ('01', " + M(0) + ")", serial);
+            Execute(@"UPDATE ""OSRN"" SET ""MnfSerial"" = ""DistNumber"" WHERE ""DistNumber"" = " + Marker(0), serial);
+            Execute(@"UPDATE ""OSRI"" SET ""SuppSerial"" = ""IntrSerial"" WHERE ""IntrSerial"" = " + Marker(0), serial);
+            Execute(@"INSERT INTO ""IV_C1_StockPatrimony"" (""WhsCode"", ""WhsName"") VALUES ('01', " + Marker(0) + ")", serial);
             return entry;
         }
 
         private static bool RemoveReturned(int entry, string serial)
         {
-            Execute(@"DELETE FROM ""ITL1"" WHERE ""LogEntry"" IN (SELECT ""LogEntry"" FROM ""OITL"" WHERE ""DocType"" = 16 AND ""DocEntry"" = " + M(0) + ")", entry);
-            foreach (var table in new[] { "OITL", "RDN1", "ORDN" }) Execute($@"DELETE FROM ""{table}"" WHERE " + (table == "OITL" ? @"""DocType"" = 16 AND " : "") + @"""DocEntry"" = " + M(0), entry);
-            Execute(@"DELETE FROM ""OSRQ"" WHERE ""SysNumber"" IN (SELECT ""SysNumber"" FROM ""OSRN"" WHERE ""ItemCode"" = 'MAT001' AND ""DistNumber"" = " + M(0) + @") AND ""ItemCode"" = 'MAT001'", serial);
-            foreach (var (table, column) in new[] { ("OSRI", "IntrSerial"), ("OSRN", "DistNumber"), ("IV_C1_StockPatrimony", "WhsName") }) Execute($@"DELETE FROM ""{table}"" WHERE ""{column}"" = " + M(0), serial);
-            return true;
-        }
-
-        private static string M(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
-
-        private static bool Execute(string sql, params object[] values)
-        {
-            Connection.Instance.SqlServerExecute(sql, values.Select((v, i) => new TableAdapterField("p" + i, null, v is int ? DbType.Int32 : DbType.String)
-                { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList());
+            Execute(@"DELETE FROM ""ITL1"" WHERE ""LogEntry"" IN (SELECT ""LogEntry"" FROM ""OITL"" WHERE ""DocType"" = 16 AND ""DocEntry"" = " + Marker(0) + ")", entry);
+            foreach (var table in new[] { "OITL", "RDN1", "ORDN" }) Execute($@"DELETE FROM ""{table}"" WHERE " + (table == "OITL" ? @"""DocType"" = 16 AND " : "") + @"""DocEntry"" = " + Marker(0), entry);
+            Execute(@"DELETE FROM ""OSRQ"" WHERE ""SysNumber"" IN (SELECT ""SysNumber"" FROM ""OSRN"" WHERE ""ItemCode"" = 'MAT001' AND ""DistNumber"" = " + Marker(0) + @") AND ""ItemCode"" = 'MAT001'", serial);
+            foreach (var (table, column) in new[] { ("OSRI", "IntrSerial"), ("OSRN", "DistNumber"), ("IV_C1_StockPatrimony", "WhsName") }) Execute($@"DELETE FROM ""{table}"" WHERE ""{column}"" = " + Marker(0), serial);
             return true;
         }
 

@@ -10,6 +10,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -87,8 +88,6 @@ namespace ContractOne.UI.Tests
             try { press(); }
             finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
         }
-
-        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         /// <summary>Two active sale reports of this month (the list's first filter) on a contract id of their own.</summary>
         private static List<int> Add()

@@ -16,6 +16,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -186,8 +187,6 @@ namespace ContractOne.UI.Tests
         private static void Nav(Control form, string bar, string item) =>
             ((DevExpress.XtraNavBar.NavBarControl)Find(form, bar)).Items.Cast<DevExpress.XtraNavBar.NavBarItem>().Single(i => i.Name == item).Links.First().PerformClick();
 
-        private static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
-
         private static GridView View(Control form, string grid) => (GridView)((GridControl)Find(form, grid)).MainView;
 
         /// <summary>Types into a header editor and leaves it (its validation runs, as a choose-from-list's).</summary>
@@ -256,8 +255,6 @@ namespace ContractOne.UI.Tests
             finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
         }
 
-        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         private static void Invoke(object target, string method, object argument)
         {
             for (var type = target.GetType(); type != null; type = type.BaseType)
@@ -265,12 +262,6 @@ namespace ContractOne.UI.Tests
                 var m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
                 if (m != null) { m.Invoke(target, new[] { argument }); return; }
             }
-        }
-
-        private static void Pump(int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
         /// <summary>The contract's rows (its additives', its sales order's and every table's that keeps a contract id) and the classification.</summary>
@@ -294,19 +285,7 @@ namespace ContractOne.UI.Tests
             return Execute(@"DELETE FROM ""IV_C1_Classification"" WHERE ""Id"" = " + Marker(0), classification);
         }
 
-        private static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
-
-        private static bool Execute(string sql, params object[] values) { Connection.Instance.SqlServerExecute(sql, Parameters(values)); return true; }
-
-        private static int Scalar(string sql, params object[] values) => Rows(sql, values).Select(Convert.ToInt32).FirstOrDefault();
-
         private static List<string> Names(string sql, params object[] values) => AddOn.Instance.OnUi(() => Rows(sql, values).Select(Convert.ToString).ToList());
 
-        private static List<object> Rows(string sql, params object[] values) =>
-            Connection.Instance.SqlServerQuery(sql, Parameters(values)).Rows.Cast<DataRow>().Select(r => r[0]).ToList();
-
-        private static List<TableAdapterField> Parameters(object[] values) =>
-            values.Select((v, i) => new TableAdapterField("p" + i, null, v is int ? DbType.Int32 : DbType.String)
-            { Value = v, ParameterName = SqlDialectFactory.Generator.ParameterName(i) }).ToList();
     }
 }

@@ -19,6 +19,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
@@ -217,8 +218,6 @@ namespace ContractOne.UI.Tests
             return true;
         }
 
-        private static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
-
         private static void Click(Control form, string name) => ((IButtonControl)Find(form, name)).PerformClick();
 
         private static void Nav(Control form, string item) => All(form).OfType<DevExpress.XtraNavBar.NavBarControl>()
@@ -249,8 +248,6 @@ namespace ContractOne.UI.Tests
                     if (m != null) { m.Invoke(edit, new[] { argument }); break; }
                 }
         }
-
-        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         /// <summary>Runs the statement with {n} standing for the n-th value, passed as a parameter.</summary>
         private static bool Execute(string sql, params object[] values)
