@@ -23,8 +23,9 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// Adm. Contratos > Substituição de Item Entregue (issue 24.1): the new serial picked for a delivered serial takes its
     /// row (Obberel.UI wrote the pick into the row before the wizard's check, which then found it there and answered
-    /// "Nº de série já informado"). The contract, the stock, the order and its delivery are made through the service and
-    /// the DI API stand-in, as the add-on's data would be.
+    /// "Nº de série já informado"). Issue 47.3: with one of two serials delivered on one line replaced, the return is
+    /// valued at the one unit returned (its line total was the delivered quantity's). The contract, the stock, the order
+    /// and its delivery are made through the service and the DI API stand-in, as the add-on's data would be.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ItemReplacementSerialPickTests
@@ -34,10 +35,10 @@ namespace ContractOne.UI.Tests
         private readonly List<(string table, int entry)> _documents = new List<(string, int)>();
 
         [Test]
-        public void A_new_serial_picked_for_a_delivered_one_takes_its_row()
+        public void A_new_serial_picked_for_one_of_two_delivered_takes_its_row_and_its_return_is_one_unit()
         {
             var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ItemReplacementWizard));
-            var (contractId, lineId) = AddOn.Instance.OnUi(AddRows);
+            var (contractId, lineId, deliveryEntry) = AddOn.Instance.OnUi(AddRows);
             try
             {
                 ItemReplacementHist row = null;
@@ -54,18 +55,23 @@ namespace ContractOne.UI.Tests
                     lines.SelectRow(Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToInt32(lines.GetRowCellValue(h, "Id")) == lineId));
                     wizard.NextButton.PerformClick();
                     var replacement = View(form, "gridReplacement");
-                    replacement.FocusedRowHandle = Enumerable.Range(0, replacement.RowCount).Select(replacement.GetRowHandle).First(replacement.IsDataRow);
+                    replacement.FocusedRowHandle = Enumerable.Range(0, replacement.RowCount).Select(replacement.GetRowHandle)
+                        .First(h => replacement.IsDataRow(h) && (string)replacement.GetRowCellValue(h, ItemReplacementHist.FieldsName.DistNumber) == _tag + "-A");
                     replacement.FocusedColumn = replacement.Columns.ColumnByFieldName(ItemReplacementHist.FieldsName.NewDistNumber);
                     replacement.ShowEditor();
                     var button = (DevExpress.XtraEditors.ButtonEdit)replacement.ActiveEditor;
-                    Pick(_tag + "-B", () => button.PerformClick(button.Properties.Buttons[0]));
+                    Pick(_tag + "-C", () => button.PerformClick(button.Properties.Buttons[0]));
                     replacement.HideEditor();
                     row = replacement.GetFocusedRow() as ItemReplacementHist;
+                    Pick(null, () => wizard.NextButton.PerformClick());
                 });
 
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
                 Assert.That(row?.DistNumber, Is.EqualTo(_tag + "-A"), "the delivered serial's row");
-                Assert.That((row?.NewDistNumber, row?.NewSysNumber), Is.EqualTo((_tag + "-B", AddOn.Instance.OnUi(() => SysNumber(_tag + "-B")))));
+                Assert.That((row?.NewDistNumber, row?.NewSysNumber), Is.EqualTo((_tag + "-C", AddOn.Instance.OnUi(() => SysNumber(_tag + "-C")))));
+                var returned = AddOn.Instance.OnUi(() => Connection.Instance.SqlServerQuery(@"SELECT L.""Quantity"", L.""LineTotal"", D.""DocTotal"" FROM ""RDN1"" L JOIN ""ORDN"" D ON D.""DocEntry"" = L.""DocEntry""
+                    WHERE L.""BaseType"" = 15 AND L.""BaseEntry"" = " + Marker(0), Parameters(new object[] { deliveryEntry })).Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(Convert.ToDecimal)).ToList());
+                Assert.That(returned, Is.EqualTo(new[] { new[] { 1m, 50m, 50m } }), "the return's quantity, line total and document total: one unit at 50");
             }
             finally
             {
@@ -76,8 +82,9 @@ namespace ContractOne.UI.Tests
         private static GridView View(Control form, string grid) => (GridView)form.Controls.Find(grid, true).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
 
         /// <summary>
-        /// Presses the button and, in the list it opens, chooses the serial and OK. The add-on's watcher (AddOn) closes
-        /// every modal window: meanwhile its timer (Mono keeps a thread's timers in its X11 queue) chooses first.
+        /// Presses the button and, in the list it opens, chooses the serial and OK, or answers the confirmation it asks Yes.
+        /// The add-on's watcher (AddOn) closes every modal window: meanwhile its timer (Mono keeps a thread's timers in its
+        /// X11 queue) chooses first.
         /// </summary>
         private static void Pick(string serial, Action press)
         {
@@ -99,14 +106,16 @@ namespace ContractOne.UI.Tests
                         choice.Selected = true;
                         All(list).OfType<Button>().First(b => b.Text == "OK").PerformClick();
                     }
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name.Contains("MessageBox"));
+                    All(box ?? new Form()).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim" }.Contains(b.Text))?.PerformClick();
                     handler(s, e);
                 }));
             try { press(); }
             finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
         }
 
-        /// <summary>A customer contract with a serial item's line, two serials received, an order for the line and its delivery of the first.</summary>
-        private (int, int) AddRows()
+        /// <summary>A customer contract with a serial item's line 2 x 50, three serials received, an order for the line and its delivery of the first two.</summary>
+        private (int, int, int) AddRows()
         {
             Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Substituição', 1)", CompanyId);
             var classification = DBContractOne.CreateObject<Classification>();
@@ -119,7 +128,7 @@ namespace ContractOne.UI.Tests
             contract.DateStart = DateTime.Today; contract.DateEnd = DateTime.Today.AddMonths(12); contract.DateConclusion = DateTime.Today.AddMonths(6);
             contract.Lines.Add(new ContractLine
             {
-                LineNum = 1, ItemCode = "MAT001", ItemName = "Cimento 50kg", Quantity = 1, PriceUnit = 50m, MeasureUnitId = "UN", UsageId = 9, WhsCode = "01",
+                LineNum = 1, ItemCode = "MAT001", ItemName = "Cimento 50kg", Quantity = 2, PriceUnit = 50m, MeasureUnitId = "UN", UsageId = 9, WhsCode = "01",
                 MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment, RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly,
                 DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 1
             });
@@ -129,20 +138,20 @@ namespace ContractOne.UI.Tests
 
             var repository = new SboRepository();
             var receipt = repository.CreateDocument(BoObjectTypes.oInventoryGenEntry);
-            receipt.Lines.ItemCode = "MAT001"; receipt.Lines.Quantity = 2; receipt.Lines.WarehouseCode = "01"; receipt.Lines.Price = 10;
+            receipt.Lines.ItemCode = "MAT001"; receipt.Lines.Quantity = 3; receipt.Lines.WarehouseCode = "01"; receipt.Lines.Price = 10;
             receipt.Lines.SerialNumbers.InternalSerialNumber = _tag + "-A"; receipt.Lines.SerialNumbers.Add(); receipt.Lines.SerialNumbers.InternalSerialNumber = _tag + "-B";
+            receipt.Lines.SerialNumbers.Add(); receipt.Lines.SerialNumbers.InternalSerialNumber = _tag + "-C";
             Add(repository, receipt, "IGN");
             var order = repository.CreateDocument(BoObjectTypes.oOrders);
             order.CardCode = "C0001"; order.UserFields.Fields.Item("U_ContractId").Value = contract.Id;
-            order.Lines.ItemCode = "MAT001"; order.Lines.Quantity = 1; order.Lines.Price = 50; order.Lines.WarehouseCode = "01";
+            order.Lines.ItemCode = "MAT001"; order.Lines.Quantity = 2; order.Lines.Price = 50; order.Lines.WarehouseCode = "01";
             order.Lines.UserFields.Fields.Item("U_ContractLineId").Value = contract.Lines[0].Id;
             var orderEntry = Add(repository, order, "RDR");
             var delivery = repository.CreateDocument(BoObjectTypes.oDeliveryNotes);
             delivery.CardCode = "C0001"; delivery.UserFields.Fields.Item("U_ContractId").Value = contract.Id;
             delivery.Lines.BaseType = 17; delivery.Lines.BaseEntry = orderEntry; delivery.Lines.BaseLine = 0;
-            delivery.Lines.SerialNumbers.InternalSerialNumber = _tag + "-A";
-            Add(repository, delivery, "DLN");
-            return (contract.Id, contract.Lines[0].Id);
+            delivery.Lines.SerialNumbers.InternalSerialNumber = _tag + "-A"; delivery.Lines.SerialNumbers.Add(); delivery.Lines.SerialNumbers.InternalSerialNumber = _tag + "-B";
+            return (contract.Id, contract.Lines[0].Id, Add(repository, delivery, "DLN"));
         }
 
         private int Add(SboRepository repository, Documents document, string table)
@@ -155,19 +164,22 @@ namespace ContractOne.UI.Tests
 
         private static int SysNumber(string serial) => Scalar(@"SELECT ""SysNumber"" FROM ""OSRN"" WHERE ""DistNumber"" = " + Marker(0), serial);
 
-        /// <summary>The documents and their serial logs, the serials, the contract's rows, its classification and company.</summary>
+        /// <summary>The documents (and the replacement's return and order) and their serial logs, the serials, the contract's rows, its classification and company.</summary>
         private bool RemoveRows(int contractId)
         {
+            var delivery = _documents.Single(d => d.table == "DLN").entry;
+            _documents.AddRange(Rows(@"SELECT DISTINCT ""DocEntry"" FROM ""RDN1"" WHERE ""BaseType"" = 15 AND ""BaseEntry"" = " + Marker(0), delivery).Select(e => ("RDN", Convert.ToInt32(e))).ToList());
+            _documents.AddRange(Rows(@"SELECT ""DocEntry"" FROM ""ORDR"" WHERE ""U_ContractId"" = " + Marker(0), contractId).Select(e => ("RDR", Convert.ToInt32(e))).Except(_documents).ToList());
             foreach (var (table, entry) in _documents)
             {
-                var type = table == "IGN" ? 59 : table == "RDR" ? 17 : 15;
+                var type = table == "IGN" ? 59 : table == "RDR" ? 17 : table == "RDN" ? 16 : 15;
                 foreach (var log in Rows(@"SELECT ""LogEntry"" FROM ""OITL"" WHERE ""DocType"" = " + Marker(0) + @" AND ""DocEntry"" = " + Marker(1), type, entry))
                     Execute(@"DELETE FROM ""ITL1"" WHERE ""LogEntry"" = " + Marker(0), Convert.ToInt32(log));
                 Execute(@"DELETE FROM ""OITL"" WHERE ""DocType"" = " + Marker(0) + @" AND ""DocEntry"" = " + Marker(1), type, entry);
                 Execute($@"DELETE FROM ""{table}1"" WHERE ""DocEntry"" = " + Marker(0), entry);
                 Execute($@"DELETE FROM ""O{table}"" WHERE ""DocEntry"" = " + Marker(0), entry);
             }
-            foreach (var serial in new[] { _tag + "-A", _tag + "-B" })
+            foreach (var serial in new[] { _tag + "-A", _tag + "-B", _tag + "-C" })
             {
                 Execute(@"DELETE FROM ""OSRQ"" WHERE ""ItemCode"" = 'MAT001' AND ""SysNumber"" = " + Marker(0), SysNumber(serial));
                 Execute(@"DELETE FROM ""OSRI"" WHERE ""IntrSerial"" = " + Marker(0), serial);

@@ -569,8 +569,7 @@ public class ItemReplacementService
         devolutionLine.Price = docDeliveryLine.Price;
         devolutionLine.UnitPrice = docDeliveryLine.UnitPrice;
         devolutionLine.ProjectCode = docDeliveryLine.ProjectCode;
-        // The total uses the full delivered quantity, not the returned count.
-        devolutionLine.LineTotal = docDeliveryLine.Quantity * docDeliveryLine.UnitPrice;
+        devolutionLine.LineTotal = qty * docDeliveryLine.UnitPrice;
         devolutionLine.Usage = docDeliveryLine.Usage;
         devolutionLine.WarehouseCode = docDeliveryLine.WarehouseCode;
         devolutionLine.BaseEntry = docDeliveryLine.DocEntry;
