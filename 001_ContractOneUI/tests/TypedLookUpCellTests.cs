@@ -11,6 +11,7 @@ using ContractOne.DI.Undertakings;
 using ContractOne.UI.CondominiumStatements;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Undertakings.Products.ExpenseApportionments.AccountDefinitions;
+using ContractOne.UI.Undertakings.Products.ProductExpenses;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using NUnit.Framework;
@@ -24,7 +25,9 @@ namespace ContractOne.UI.Tests
     /// Issue 39: codes typed into grid cells that have a look-up are looked up when the cell is left, as a header
     /// editor's are (the contract's lines and representatives, a customer additive's line, an account definition's
     /// sub-item), the company typed beside Empresa shows its name, and a name typed into a picker keyed on an integer
-    /// Id opens the list (the key look-up ran LIKE on the integer column: 42883).
+    /// Id opens the list (the key look-up ran LIKE on the integer column: 42883). Issue 47: a contract typed into an
+    /// expense line's contract cell keeps its alternate number (the look-up's own name column, the customer's name, was
+    /// written over the one its handler set).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class TypedLookUpCellTests
@@ -174,6 +177,64 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        [Test]
+        public void An_expense_lines_contracts_typed_by_code_keep_their_alternate_numbers()
+        {
+            var item = _alternate.Replace("T39", "T47");
+            var alternates = new[] { item + "-A", item + "-B" };
+            var contracts = new[] { 947301, 947302 };
+            AddOn.Instance.OnUi(() =>
+            {
+                Execute(@"INSERT INTO ""OITM"" (""ItemCode"", ""ItemName"", ""validFor"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 'Y')", item, "Despesa " + item);
+                foreach (var i in new[] { 0, 1 })
+                    Execute(@"INSERT INTO ""IV_C1_Contract"" (""Id"", ""AlternateNumber"", ""CardCode"", ""CardName"", ""ContractStatusId"") VALUES (" + Marker(0) + ", " + Marker(1) + ", " + Marker(2) + ", " + Marker(3) + ", " + Marker(4) + ")",
+                        contracts[i], alternates[i], i == 0 ? "C0001" : "C0002", i == 0 ? "Loja Alfa Ltda" : "Mercado Beta SA", (int)ContractStatusEnum.Active);
+                return true;
+            });
+            try
+            {
+                var outcome = AddOn.Instance.Click(Entry(typeof(ProductExpenseListForm)), list =>
+                {
+                    if (!(list is ProductExpenseListForm)) return;
+                    var form = Open<ProductExpenseForm>(() => Nav(list, "navBarControlExpense", "navBarItemAddExpense"));
+                    Type(form, "txtItemCode", item);
+                    var periods = View(form, "gridPeriod");
+                    TypeNewRow(periods, "PeriodInitial", DateTime.Today.AddDays(1 - DateTime.Today.Day));
+                    TypeCell(periods, 0, "PeriodFinal", DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(1).AddDays(-1));
+                    var lines = View(form, "gridPeriodLine");
+                    TypeNewRow(lines, "ContractId", contracts[0]);
+                    TypeCell(lines, 0, "Quantity", 2m);
+                    TypeNewRow(lines, "Quantity", 3m);
+                    TypeCell(lines, 1, "ContractId", contracts[1]);
+                    Pump(300);
+                    Answering(() => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
+                    if (!form.IsDisposed) form.Dispose();
+                });
+                Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+                Assert.That(Names(@"SELECT l.""ContractId"" || '/' || l.""ContractAlternateNumber"" FROM ""IV_C1_ProductExpensePeriodLine"" l JOIN ""IV_C1_ProductExpensePeriod"" p ON p.""Id"" = l.""ProductExpensePeriodId""
+                    JOIN ""IV_C1_ProductExpense"" e ON e.""Id"" = p.""ProductExpenseId"" WHERE e.""ItemCode"" = " + Marker(0) + @" ORDER BY l.""Id""", item),
+                    Is.EqualTo(new[] { contracts[0] + "/" + alternates[0], contracts[1] + "/" + alternates[1] }));
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    var expenses = @"(SELECT ""Id"" FROM ""IV_C1_ProductExpense"" WHERE ""ItemCode"" = " + Marker(0) + ")";
+                    var periods = @"(SELECT ""Id"" FROM ""IV_C1_ProductExpensePeriod"" WHERE ""ProductExpenseId"" IN " + expenses + ")";
+                    foreach (var log in new[] { "Log", "" })
+                    {
+                        Execute($@"DELETE FROM ""IV_C1_ProductExpensePeriodLine{log}"" WHERE ""ProductExpensePeriodId"" IN " + periods, item);
+                        Execute($@"DELETE FROM ""IV_C1_ProductExpensePeriod{log}"" WHERE ""ProductExpenseId"" IN " + expenses, item);
+                    }
+                    Execute(@"DELETE FROM ""IV_C1_ProductExpenseLog"" WHERE ""ItemCode"" = " + Marker(0), item);
+                    Execute(@"DELETE FROM ""IV_C1_ProductExpense"" WHERE ""ItemCode"" = " + Marker(0), item);
+                    foreach (var id in contracts)
+                        Execute(@"DELETE FROM ""IV_C1_Contract"" WHERE ""Id"" = " + Marker(0), id);
+                    return Execute(@"DELETE FROM ""OITM"" WHERE ""ItemCode"" = " + Marker(0), item);
+                });
+            }
+        }
+
         private static string Entry(System.Type screen) => AddOn.Instance.MenuEntries().Single(e => e.Screen == screen).Uid;
 
         private static T Open<T>(Action press) where T : System.Windows.Forms.Form
@@ -207,14 +268,18 @@ namespace ContractOne.UI.Tests
             var row = view.RowCount - 1;
             var cells = new Dictionary<string, object> { ["Quantity"] = 2m, ["PriceUnit"] = 100m, ["UsageId"] = 9, ["BillingType"] = 2, ["InstallmentsTotal"] = 1, ["RecurrenceType"] = 2 };
             foreach (var cell in cells.Concat(more))
-            {
-                view.FocusedRowHandle = row;
-                view.FocusedColumn = view.Columns.ColumnByFieldName(cell.Key);
-                view.ShowEditor();
-                view.ActiveEditor.EditValue = cell.Value;
-                view.CloseEditor();
-                Pump(50);
-            }
+                TypeCell(view, row, cell.Key, cell.Value);
+        }
+
+        /// <summary>Typing into a row's cell through its editor and leaving it.</summary>
+        private static void TypeCell(GridView view, int row, string field, object value)
+        {
+            view.FocusedRowHandle = row;
+            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
+            view.ShowEditor();
+            view.ActiveEditor.EditValue = value;
+            view.CloseEditor();
+            Pump(50);
         }
 
         /// <summary>A click on the grid's new-item row under the column, then typing into its editor and leaving it.</summary>

@@ -169,14 +169,20 @@ namespace Obberel.UI.Helpers
             if (records.Length == 0) return;
 
             var after = new ChooseFromListEventArgs { Record = records[0], Records = records };
-            // a grid row's handlers see the row as it was (they check the pick against the rows, fill the
-            // row themselves) and may refuse it (Cancel): the cells take the pick after them, unless refused;
-            // a pick on the new item row adds its line first, which the handlers then fill
+            // a grid row's handlers see the row's code as it was (they check the pick against the rows' codes)
+            // and its name taken from the pick; what they set on the row stands (a name of their own, the
+            // code they fill); unless they set the code, it takes the pick after them, or, refused (Cancel),
+            // the name is put back; a pick on the new item row adds its line first, which the handlers then fill
             var view = _codeColumn?.View;
             if (view != null && view.IsDataRow(view.FocusedRowHandle))
             {
+                var code = view.GetFocusedRowCellValue(_codeColumn);
+                var name = _nameColumn == null ? null : view.GetFocusedRowCellValue(_nameColumn);
+                SetValues(records[0], withCode: false);
                 AfterTryGetRecord?.Invoke(this, after);
-                if (!after.Cancel) SetValues(records[0]);
+                if (!Equals(view.GetFocusedRowCellValue(_codeColumn), code)) return;
+                if (!after.Cancel) SetValues(records[0], withName: false);
+                else if (_nameColumn != null) view.SetFocusedRowCellValue(_nameColumn, name);
                 return;
             }
             SetValues(records[0]);
@@ -236,8 +242,8 @@ namespace Obberel.UI.Helpers
             }
         }
 
-        /// <summary>Puts the record's code and name in the fields (or the focused row's cells); null clears the name.</summary>
-        private void SetValues(DataRow record)
+        /// <summary>Puts the record's code and name in the fields (or the focused row's cells, one of them when told); null clears the name.</summary>
+        private void SetValues(DataRow record, bool withCode = true, bool withName = true)
         {
             _filling = true;
             try
@@ -247,8 +253,8 @@ namespace Obberel.UI.Helpers
                 if (_codeColumn != null)
                 {
                     var view = _codeColumn.View;
-                    if (record != null) view.SetFocusedRowCellValue(_codeColumn, code);
-                    if (_nameColumn != null) view.SetFocusedRowCellValue(_nameColumn, name);
+                    if (record != null && withCode) view.SetFocusedRowCellValue(_codeColumn, code);
+                    if (_nameColumn != null && withName) view.SetFocusedRowCellValue(_nameColumn, name);
                     return;
                 }
                 if (record != null) SetValue(_codeControl, code);
