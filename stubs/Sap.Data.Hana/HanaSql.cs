@@ -286,13 +286,14 @@ namespace Sap.Data.Hana
         /// HANA matches the columns of a set operation (UNION, INTERSECT, EXCEPT, MINUS) by converting them: a string column
         /// against a bare number in another branch (.. UNION ALL SELECT 0 AS x ..) becomes a number. PostgreSQL refuses such a
         /// pair, so the other branches' expressions at that place are wrapped in hana_set_number (the database's function,
-        /// stubs/db/11_hana_catalog.sql: a string to a number, any other type as it is).
+        /// stubs/db/11_hana_catalog.sql: a string to a number, any other type as it is); a bare column without an alias keeps
+        /// its name (HANA names the result's column after it).
         /// </summary>
         private static List<Token> SetOperationNumbers(List<Token> tokens)
         {
             bool IsSetOperator(Token t) => t.Is("UNION") || t.Is("INTERSECT") || t.Is("EXCEPT") || t.Is("MINUS");
             bool IsName(Token t) => t.Kind == Kind.Quoted || t.Kind == Kind.Word && !Keywords.Contains(t.Text);
-            var wraps = new SortedSet<(int start, int end)>();
+            var wraps = new SortedSet<(int start, int end, string name)>();
             for (var i = 0; i < tokens.Count; i++)
             {
                 if (!IsSetOperator(tokens[i])) continue;
@@ -303,9 +304,10 @@ namespace Sap.Data.Hana
                 level = 0;
                 while (to < tokens.Count - 1 && !(tokens[to + 1].Text == ")" && level == 0) && tokens[to + 1].Text != ";")
                     level += tokens[++to].Text == "(" ? 1 : tokens[to].Text == ")" ? -1 : 0;
-                // Each branch's select list, cut into its columns: (first token, last token of the expression, a bare number?, a literal?).
-                var branches = new List<List<(int start, int end, bool number, bool literal)>>();
-                List<(int, int, bool, bool)> columns = null;
+                // Each branch's select list, cut into its columns: (first token, last token of the expression, a bare number?, a literal?,
+                // the name of a bare column without an alias).
+                var branches = new List<List<(int start, int end, bool number, bool literal, string name)>>();
+                List<(int, int, bool, bool, string)> columns = null;
                 int itemStart = -1, asAt = -1;
                 void Close(int end)
                 {
@@ -314,6 +316,7 @@ namespace Sap.Data.Hana
                     for (var k = itemStart; k <= last; k++) if (tokens[k].Kind != Kind.Space) significant.Add(tokens[k]);
                     // An alias without AS (x "alias") stays outside the expression.
                     var n = significant.Count;
+                    var name = asAt < 0 && n % 2 == 1 && significant.Select((t, k) => k % 2 == 0 ? IsName(t) : t.Text == ".").All(b => b) ? Name(significant[n - 1]) : null;
                     if (asAt < 0 && n >= 2 && IsName(significant[n - 1]) && (IsName(significant[n - 2]) || significant[n - 2].Text == ")" || significant[n - 2].Is("END")
                                                                              || significant[n - 2].Kind == Kind.Number || significant[n - 2].Kind == Kind.String))
                     {
@@ -325,7 +328,7 @@ namespace Sap.Data.Hana
                     // Other literals and markers (NULL, '..', ?) are left for PostgreSQL to type, as it does; so is a star.
                     var literal = number || significant.Count == 1 && (significant[0].Kind == Kind.String || significant[0].Kind == Kind.Param || significant[0].Is("NULL"))
                                   || significant.Count > 0 && significant[significant.Count - 1].Text == "*";
-                    if (significant.Count > 0) columns.Add((itemStart, last, number, literal));
+                    if (significant.Count > 0) columns.Add((itemStart, last, number, literal, name));
                     itemStart = -1; asAt = -1;
                 }
                 level = 0;
@@ -339,7 +342,7 @@ namespace Sap.Data.Hana
                         if (columns != null && itemStart < 0 && t.Kind != Kind.Space) itemStart = k;
                         continue;
                     }
-                    if (t.Is("SELECT") && columns == null) { columns = new List<(int, int, bool, bool)>(); branches.Add(columns); continue; }
+                    if (t.Is("SELECT") && columns == null) { columns = new List<(int, int, bool, bool, string)>(); branches.Add(columns); continue; }
                     if (columns == null || t.Kind == Kind.Space) continue;
                     if (t.Is("FROM") || IsSetOperator(t))
                     {
@@ -357,12 +360,12 @@ namespace Sap.Data.Hana
                 var count = branches.Min(b => b.Count);
                 for (var c = 0; c < count; c++)
                     if (branches.Any(b => b[c].number))
-                        foreach (var b in branches.Where(b => !b[c].literal)) wraps.Add((b[c].start, b[c].end));
+                        foreach (var b in branches.Where(b => !b[c].literal)) wraps.Add((b[c].start, b[c].end, b[c].name));
             }
             if (wraps.Count == 0) return tokens;
             var result = new List<Token>(tokens);
-            foreach (var (position, open) in wraps.SelectMany(w => new[] { (w.end + 1, false), (w.start, true) }).OrderByDescending(p => p.Item1))
-                result.InsertRange(position, open ? new[] { new Token(Kind.Word, "hana_set_number"), new Token(Kind.Symbol, "(") } : new[] { new Token(Kind.Symbol, ")") });
+            foreach (var (position, open, name) in wraps.SelectMany(w => new[] { (w.end + 1, false, w.name), (w.start, true, w.name) }).OrderByDescending(p => p.Item1))
+                result.InsertRange(position, Tokenize(open ? "hana_set_number(" : name == null ? ")" : ") AS " + name));
             return result;
         }
 

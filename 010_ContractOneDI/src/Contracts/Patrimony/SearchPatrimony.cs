@@ -147,9 +147,8 @@ namespace ContractOne.DI.Contracts.Patrimony
             if (!string.IsNullOrEmpty(patrimonyFilter.DisNumber))
             {
                 sqlQuery += $@" AND T8.[DistNumber] LIKE '%{EscapeSql(patrimonyFilter.DisNumber)}%' ";
-                // In the available half the serial filter matches SuppSerial rather than
-                // DistNumber. Both use a contains match, for example "12" matches "A1234".
-                secondQuery += $@" AND T0.[SuppSerial] LIKE '%{EscapeSql(patrimonyFilter.DisNumber)}%' ";
+                // Both use a contains match, for example "12" matches "A1234".
+                secondQuery += $@" AND T0.[IntrSerial] LIKE '%{EscapeSql(patrimonyFilter.DisNumber)}%' ";
             }
 
             if (!string.IsNullOrEmpty(patrimonyFilter.MnfSerial))
