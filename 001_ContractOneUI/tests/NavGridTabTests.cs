@@ -3,7 +3,11 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ContractOne.DependencyInjection;
 using ContractOne.DI.Approvals;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.Contracts.Billings;
+using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Migration.SBO;
 using ContractOne.DI.UserFieldsDoc;
@@ -21,12 +25,14 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// The grid, nav bar and tab pages of the DevExpress replacement as users click them (issue 40): a master row's
     /// expand button shown with the indicator hidden (Campos de Usuário's sections), a nav-bar link click that is the
-    /// bar's MouseUp (the link menus placed from it), both pages of Consulta de Patrimônios reachable.
+    /// bar's MouseUp (the link menus placed from it), both pages of Consulta de Patrimônios reachable; Rastreabilidade finds a
+    /// returned serial by its number, with its delivery, and shows each row's contract balance (issue 47).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class NavGridTabTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        private const int CompanyId = 947471;
 
         [Test]
         public void A_user_field_is_removed_from_its_section_opened_by_the_section_expand_button()
@@ -87,7 +93,7 @@ namespace ContractOne.UI.Tests
             var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(SearchPatrimonyForm));
             var chosen = new System.Collections.Generic.List<string>();
             DataTable assets = null, movements = null;
-            var serial = "T40-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var serial = "T47-" + Guid.NewGuid().ToString("N").Substring(0, 6);
             var returned = AddOn.Instance.OnUi(() => Returned(serial));
             var outcome = AddOn.Instance.Click(entry.Uid, form =>
             {
@@ -108,11 +114,12 @@ namespace ContractOne.UI.Tests
                 assets = ((DevExpress.XtraGrid.GridControl)form.Controls.Find("gridPatrimony", true).Single()).DataSource as DataTable;
                 movements = ((DevExpress.XtraGrid.GridControl)form.Controls.Find("grdRastreability", true).Single()).DataSource as DataTable;
             });
-            AddOn.Instance.OnUi(() => RemoveReturned(returned, serial));
+            AddOn.Instance.OnUi(() => RemoveReturned(returned.documents, returned.contract, serial));
             Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
             Assert.That(chosen, Is.EqualTo(new[] { "Rastreabilidade", "Consulta de Patrimônio", "Rastreabilidade" }), "the designer's page first, then each page clicked");
             Assert.That(assets, Is.Not.Null, "Patrimônios' search ran from its page");
-            Assert.That(movements?.Rows.Cast<DataRow>().Select(r => r["DistNumber"] + " " + r["dvDocEntry"] + " " + r["StatusStock"]), Does.Contain(serial + " " + returned + " Disponível"), "Rastreabilidade lists the return");
+            Assert.That(movements?.Rows.Cast<DataRow>().Select(r => $"{r["DistNumber"]} {r["dlDocEntry"]} {r["dvDocEntry"]} {r["StatusStock"]} {r["Balance"]:0.##}"),
+                Is.EquivalentTo(new[] { $"{serial} {returned.delivery} 0 Alocado 3500", $"{serial} 0 {returned.entry} Disponível 0" }), "Rastreabilidade lists the delivery, with its contract's balance, and the return");
         }
 
         // ---- the screens' controls, as a user works them ----
@@ -189,28 +196,68 @@ namespace ContractOne.UI.Tests
             return true;
         }
 
-        /// <summary>A serial returned into warehouse 01, an asset warehouse, with its manufacturer's serial, as the ERP holds it.</summary>
-        private static int Returned(string serial)
+        /// <summary>
+        /// A serial as the ERP holds it: received into warehouse 01 (an asset warehouse) with a manufacturer's serial of its own,
+        /// delivered on the order Liberar Entrega makes for a customer contract's line (balance 3,500) and returned.
+        /// </summary>
+        private static (int contract, int delivery, int entry, (string table, int type, int entry)[] documents) Returned(string serial)
         {
+            Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Rastreabilidade', 1)", CompanyId);
+            var classification = DBContractOne.CreateObject<Classification>();
+            classification.Name = serial; classification.TypeEnum = ClassificationTypeEnum.Sale; classification.AllowInsertSalesOrderToDelivery = true;
+            classification.Add();
+            var contract = DBContractOne.CreateObject<Contract>();
+            contract.CardCode = "C0001"; contract.CardName = "Loja Alfa Ltda"; contract.ContractTypeEnum = ContractTypeEnum.Customer; contract.ClassificationId = classification.Id;
+            contract.AlternateNumber = serial; contract.Currency = "R$"; contract.GroupNum = 1; contract.CompanyId = CompanyId; contract.DateStart = DateTime.Today; contract.DateEnd = contract.DateConclusion = DateTime.Today.AddMonths(12);
+            contract.Lines.Add(new ContractLine
+            {
+                LineNum = 1, ItemCode = "MAT001", ItemName = "Cimento 50kg", Quantity = 1, PriceUnit = 3500m, MeasureUnitId = "UN", UsageId = 9, WhsCode = "01",
+                MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment, RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly,
+                DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 1
+            });
+            contract.Lines[0].RefreshInstallments();
+            contract.ValidFields(ContractOne.DI.Settings.Setting.GetSetting());
+            AppContractOneKernel.Resolve<IContractService>(new object()).Add(contract);
+            contract.GetByKey();
+            contract.InsertSalesOrder();
+            var order = Scalar(@"SELECT ""SalesOrderId"" FROM ""IV_C1_ContractLineDelivery"" WHERE ""ContractId"" = " + Marker(0), contract.Id);
+
             var repository = new ContractOne.DI.Sbo.SboRepository();
+            int Add(SAPbobsCOM.Documents document) { repository.Add(document); return Convert.ToInt32(repository.GetNewObjectKey()); }
+            var receipt = repository.CreateDocument(SAPbobsCOM.BoObjectTypes.oInventoryGenEntry);
+            receipt.Lines.ItemCode = "MAT001"; receipt.Lines.Quantity = 1; receipt.Lines.WarehouseCode = "01"; receipt.Lines.Price = 10;
+            receipt.Lines.SerialNumbers.InternalSerialNumber = serial;
+            var received = Add(receipt);
+            Execute(@"UPDATE ""OSRN"" SET ""MnfSerial"" = " + Marker(0) + @" WHERE ""DistNumber"" = " + Marker(1), "F" + serial.Substring(4), serial);
+            var delivery = repository.CreateDocument(SAPbobsCOM.BoObjectTypes.oDeliveryNotes);
+            delivery.CardCode = "C0001"; delivery.Lines.BaseType = 17; delivery.Lines.BaseEntry = order; delivery.Lines.BaseLine = 0;
+            delivery.Lines.SerialNumbers.InternalSerialNumber = serial;
+            var delivered = Add(delivery);
             var document = repository.CreateDocument(SAPbobsCOM.BoObjectTypes.oReturns);
             document.CardCode = "C0001"; document.Lines.ItemCode = "MAT001"; document.Lines.Quantity = 1; document.Lines.WarehouseCode = "01"; document.Lines.Price = 10;
             document.Lines.SerialNumbers.InternalSerialNumber = serial;
-            repository.Add(document);
-            var entry = Convert.ToInt32(repository.GetNewObjectKey());
-            Execute(@"UPDATE ""OSRN"" SET ""MnfSerial"" = ""DistNumber"" WHERE ""DistNumber"" = " + Marker(0), serial);
-            Execute(@"UPDATE ""OSRI"" SET ""SuppSerial"" = ""IntrSerial"" WHERE ""IntrSerial"" = " + Marker(0), serial);
+            var entry = Add(document);
             Execute(@"INSERT INTO ""IV_C1_StockPatrimony"" (""WhsCode"", ""WhsName"") VALUES ('01', " + Marker(0) + ")", serial);
-            return entry;
+            return (contract.Id, delivered, entry, new[] { ("IGN", 59, received), ("RDR", 17, order), ("DLN", 15, delivered), ("RDN", 16, entry) });
         }
 
-        private static bool RemoveReturned(int entry, string serial)
+        private static bool RemoveReturned((string table, int type, int entry)[] documents, int contract, string serial)
         {
-            Execute(@"DELETE FROM ""ITL1"" WHERE ""LogEntry"" IN (SELECT ""LogEntry"" FROM ""OITL"" WHERE ""DocType"" = 16 AND ""DocEntry"" = " + Marker(0) + ")", entry);
-            foreach (var table in new[] { "OITL", "RDN1", "ORDN" }) Execute($@"DELETE FROM ""{table}"" WHERE " + (table == "OITL" ? @"""DocType"" = 16 AND " : "") + @"""DocEntry"" = " + Marker(0), entry);
+            foreach (var (table, type, entry) in documents)
+            {
+                Execute(@"DELETE FROM ""ITL1"" WHERE ""LogEntry"" IN (SELECT ""LogEntry"" FROM ""OITL"" WHERE ""DocType"" = " + Marker(0) + @" AND ""DocEntry"" = " + Marker(1) + ")", type, entry);
+                Execute(@"DELETE FROM ""OITL"" WHERE ""DocType"" = " + Marker(0) + @" AND ""DocEntry"" = " + Marker(1), type, entry);
+                foreach (var name in new[] { table + "1", "O" + table }) Execute($@"DELETE FROM ""{name}"" WHERE ""DocEntry"" = " + Marker(0), entry);
+            }
             Execute(@"DELETE FROM ""OSRQ"" WHERE ""SysNumber"" IN (SELECT ""SysNumber"" FROM ""OSRN"" WHERE ""ItemCode"" = 'MAT001' AND ""DistNumber"" = " + Marker(0) + @") AND ""ItemCode"" = 'MAT001'", serial);
             foreach (var (table, column) in new[] { ("OSRI", "IntrSerial"), ("OSRN", "DistNumber"), ("IV_C1_StockPatrimony", "WhsName") }) Execute($@"DELETE FROM ""{table}"" WHERE ""{column}"" = " + Marker(0), serial);
-            return true;
+            foreach (var table in new[] { "IV_C1_ContractLineBalance", "IV_C1_ContractLineBalanceLog" })
+                Execute($@"DELETE FROM ""{table}"" WHERE ""ContractLineId"" IN (SELECT ""Id"" FROM ""IV_C1_ContractLine"" WHERE ""ContractId"" = " + Marker(0) + ")", contract);
+            foreach (var table in Rows("SELECT TABLE_NAME FROM TABLE_COLUMNS WHERE SCHEMA_NAME = " + Marker(0) + " AND COLUMN_NAME = 'ContractId'", Connection.Instance.ConnectionParameter.CompanyDb))
+                Execute($@"DELETE FROM ""{table}"" WHERE ""ContractId"" = " + Marker(0), contract);
+            foreach (var table in new[] { "IV_C1_ContractLog", "IV_C1_Contract" }) Execute($@"DELETE FROM ""{table}"" WHERE ""Id"" = " + Marker(0), contract);
+            foreach (var table in new[] { "IV_C1_ClassificationLog", "IV_C1_Classification" }) Execute($@"DELETE FROM ""{table}"" WHERE ""Name"" = " + Marker(0), serial);
+            return Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), CompanyId);
         }
 
         private static string[] Columns(string column) =>
