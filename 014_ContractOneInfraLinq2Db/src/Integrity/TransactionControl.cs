@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
 using ContractOne.Infra.Linq2Db.Databases;
+using LinqToDB;
+using LinqToDB.Mapping;
 using SAPbobsCOM;
 
 namespace ContractOne.Infra.Linq2Db.Integrity;
@@ -11,21 +13,31 @@ namespace ContractOne.Infra.Linq2Db.Integrity;
 /// Reference-counted unit of work over the company database and the DI API company: every
 /// StartTrans adds a reference and every Dispose removes one. The connections (one per database)
 /// and the transactions live until the count returns to zero; only the last reference commits in
-/// Complete, and leaving without Complete rolls everything back.
+/// Complete, and leaving without Complete rolls everything back. Given the connection control (the web API's), the
+/// company database's connection is the control's and its transaction the control's: begun through the control when
+/// the unit of work holds none, else joined, so 014's and 015's rows commit or roll back as one.
 /// </summary>
 public class TransactionControl : ITransactionControl
 {
     private readonly ISboCompanyFactory _sboCompanyFactory;
     private readonly IDataConnectionFactory _dataConnectionFactory;
     private readonly IConnectedSapCompany _connectedSapCompany;
+    private readonly ContractOne.Domain.IConnectionControl? _connectionControl;
+    // 014's mapping on the control's connection, apart from 015's; a locked schema, so that every such connection gets
+    // the one combination of it with the provider's schema, on which the repositories build their mapping
+    private static readonly MappingSchema SharedMappingSchema = new SharedSchema();
+    private sealed class SharedSchema() : LinqToDB.Internal.Mapping.LockedMappingSchema("ContractOne.Infra.Linq2Db");
+    private bool _connectionControlStarted;
     private readonly Dictionary<string, DataConnection> _connections = new(StringComparer.OrdinalIgnoreCase);
     private ICompany? _company;
     private int _referenceCount;
     private bool _inTransaction;
     private object LockObject { get; } = new();
 
-    public TransactionControl(ISboCompanyFactory sboCompanyFactory, IDataConnectionFactory dataConnectionFactory, IConnectedSapCompany connectedSapCompany)
+    public TransactionControl(ISboCompanyFactory sboCompanyFactory, IDataConnectionFactory dataConnectionFactory, IConnectedSapCompany connectedSapCompany,
+        ContractOne.Domain.IConnectionControl? connectionControl = null)
     {
+        _connectionControl = connectionControl;
         _sboCompanyFactory = sboCompanyFactory;
         _dataConnectionFactory = dataConnectionFactory;
         _connectedSapCompany = connectedSapCompany;
@@ -68,12 +80,38 @@ public class TransactionControl : ITransactionControl
     {
         lock (LockObject)
         {
+            if (_connectionControl != null && (string.IsNullOrWhiteSpace(database) || string.Equals(database, _connectedSapCompany.CompanyDb, StringComparison.OrdinalIgnoreCase)))
+                return (T)(object)SharedConnection();
             var connection = GetConnection(string.IsNullOrWhiteSpace(database) ? _connectedSapCompany.CompanyDb : database);
             // The database transaction begins on first use, inside the unit of work.
             if (_inTransaction && connection.Transaction == null)
                 connection.BeginTransaction();
             return (T)(object)connection;
         }
+    }
+
+    private DataConnection SharedConnection()
+    {
+        var shared = _connectionControl!.DataConnection();
+        if (_inTransaction && shared.Transaction == null && !_connectionControlStarted)
+        {
+            _connectionControl.StartTrans();
+            _connectionControlStarted = true;
+        }
+        var options = new DataOptions().UseMappingSchema(SharedMappingSchema);
+        options = shared.Transaction != null
+            ? options.UseTransaction(shared.DataProvider, shared.Transaction)
+            : options.UseConnection(shared.DataProvider, shared.OpenDbConnection());
+        return new DataConnection(options, GetConnection(_connectedSapCompany.CompanyDb).DbConnectionString);
+    }
+
+    // The unit of work's hold on the connection control ends with it: its Complete commits, its RollBack rolls back.
+    private void EndConnectionControl(bool commit)
+    {
+        if (!_connectionControlStarted) return;
+        _connectionControlStarted = false;
+        if (commit) _connectionControl!.Complete(); else _connectionControl!.RollBack();
+        _connectionControl.Dispose();
     }
 
     private DataConnection GetConnection(string database)
@@ -101,6 +139,7 @@ public class TransactionControl : ITransactionControl
 
             foreach (var connection in _connections.Values)
                 connection.Transaction?.Commit();
+            EndConnectionControl(true);
         }
     }
 
@@ -118,6 +157,7 @@ public class TransactionControl : ITransactionControl
             {
                 foreach (var connection in _connections.Values)
                     connection.Transaction?.Rollback();
+                EndConnectionControl(false);
             }
         }
     }

@@ -417,7 +417,8 @@ namespace ContractOne.Business.Measuriments
 
             // The measurement and all of its children, installments, purchase order, validations
             // and balance deductions commit together or not at all: the header and lines in 014's
-            // unit of work, the other children in the connection control's.
+            // unit of work, the other children in the connection control's; given the connection
+            // control (the web API), the unit of work writes on its connection and transaction.
             using (var unitOfWork = _transactionControl.StartTrans())
             using (var scope = _connectionControl.StartTrans())
             {
@@ -565,7 +566,7 @@ namespace ContractOne.Business.Measuriments
                 {
                     // Undoes every write in this scope and the installment updates, then rethrows
                     // the original exception; the unit of work, left without Complete, undoes the
-                    // header and lines.
+                    // header and lines where they are not in this scope's transaction.
                     scope.RollBack();
                     throw;
                 }
