@@ -6,7 +6,8 @@ using static ContractOne.Web.Tests.RegisteredWebApi;
 namespace ContractOne.Web.Tests;
 
 // Issue 42 behind login: a contract posted to api/contract (its form fields, as the web client sends them) with ordinary
-// lines is approved by its add and measured, and the measurement keeps its user; purchase requests are browsed
+// lines is approved by its add and measured where no measurement pattern is in force (saved and approved at once, with
+// its user, balance rows and instalments); purchase requests are browsed
 // first/last/next/previous. Each test writes its rows (ids 988xxx, marker cmrt) and removes them at the end.
 public class ContractMeasureReleaseTests
 {
@@ -34,7 +35,8 @@ public class ContractMeasureReleaseTests
     };
 
     // the contract's ordinary lines (no initial balance) get their balance, so the active contract is measured on both;
-    // the measurement keeps the user of the token
+    // with no measurement pattern the measurement is approved by its add, keeps the user of the token, draws both lines'
+    // balances and closes their instalments
     [Test]
     public async Task AContractMadeThroughTheApi_IsMeasuredOnItsOrdinaryLines_AndTheMeasurementKeepsItsUser()
     {
@@ -43,11 +45,7 @@ public class ContractMeasureReleaseTests
         const string measurements = $"(SELECT \"Id\" FROM \"IV_C1_Measurement\" WHERE \"ContractId\" IN {contract})";
         try
         {
-            Sql("INSERT INTO \"IV_C1_Classification\" (\"Id\",\"Name\",\"TypeId\") VALUES (988001,'cmrt',1);\n" +
-                "INSERT INTO \"IV_C1_ApprovalPattern\" (\"Id\",\"CompanyId\",\"PlaceId\",\"IsAuto\",\"HasRange\",\"HasSeq\",\"HasQuery\",\"EffectiveDate\",\"UserName\") VALUES (988001,1,3,0,1,1,0,'2026-01-01','manager');\n" +
-                "INSERT INTO \"IV_C1_ApprovalPatternRange\" (\"Id\",\"PatternId\",\"AnyValue\",\"InitialValue\",\"EndValue\",\"ApprovalRangeTypeId\",\"ContractTypeId\") VALUES (988001,988001,1,0,0,0,0);\n" +
-                "INSERT INTO \"IV_C1_ApprovalPatternSeq\" (\"Id\",\"RangeId\",\"SeqId\",\"Name\",\"ApproveLowerSequences\") VALUES (988001,988001,1,'N1',0);\n" +
-                "INSERT INTO \"IV_C1_ApprovalPatternSeqUser\" (\"Id\",\"SequenceId\",\"UserName\") VALUES (988001,988001,'manager');");
+            Sql("INSERT INTO \"IV_C1_Classification\" (\"Id\",\"Name\",\"TypeId\") VALUES (988001,'cmrt',1);");
             var form = new Dictionary<string, string>
             {
                 ["CardCode"] = "C0001", ["CardName"] = "Loja Alfa Ltda", ["Currency"] = "R$", ["ContractTypeId"] = "2", ["ClassificationId"] = "988001",
@@ -73,7 +71,9 @@ public class ContractMeasureReleaseTests
                 DocTotal = 200, DiscTotal = 0, PayTotal = 200, CompanyId = 1, Lines = measured
             }))).GetInt32();
             Assert.That(Sql($"SELECT COUNT(*) FROM \"IV_C1_MeasurementLine\" WHERE \"MeasurementId\" = {id}"), Is.EqualTo(2L));
-            Assert.That(Sql($"SELECT \"UserName\" FROM \"IV_C1_Measurement\" WHERE \"Id\" = {id}"), Is.EqualTo("manager"));
+            Assert.That(Sql($"SELECT \"UserName\" || \"StatusId\" FROM \"IV_C1_Measurement\" WHERE \"Id\" = {id}"), Is.EqualTo("manager4"));
+            Assert.That(Sql($"SELECT COUNT(*) FROM \"IV_C1_ContractLineBalance\" WHERE \"BaseTypeId\" = 6 AND \"BaseId\" = {id} AND \"ContractLineId\" IN {lines}"), Is.EqualTo(2L));
+            Assert.That(Sql($"SELECT COUNT(*) FROM \"IV_C1_Installment\" WHERE \"MeasurementId\" = {id} AND \"InstallmentStatusId\" = 2"), Is.EqualTo(2L));
         }
         finally
         {
@@ -83,9 +83,7 @@ public class ContractMeasureReleaseTests
                 $"DELETE FROM \"IV_C1_ContractLineBalance\" WHERE \"ContractLineId\" IN {lines}; DELETE FROM \"IV_C1_Installment\" WHERE \"ContractLineId\" IN {lines}; " +
                 $"DELETE FROM \"IV_C1_ContractLine\" WHERE \"Id\" IN {lines}; DELETE FROM \"IV_C1_ContractHist\" WHERE \"ContractId\" IN {contract}; " +
                 "DELETE FROM \"IV_C1_Contract\" WHERE \"AlternateNumber\" = 'cmrt'; " +
-                "DELETE FROM \"IV_C1_Classification\" WHERE \"Id\" = 988001; DELETE FROM \"IV_C1_ApprovalPatternSeqUser\" WHERE \"Id\" = 988001; " +
-                "DELETE FROM \"IV_C1_ApprovalPatternSeq\" WHERE \"Id\" = 988001; DELETE FROM \"IV_C1_ApprovalPatternRange\" WHERE \"Id\" = 988001; " +
-                "DELETE FROM \"IV_C1_ApprovalPattern\" WHERE \"Id\" = 988001");
+                "DELETE FROM \"IV_C1_Classification\" WHERE \"Id\" = 988001");
         }
     }
 
