@@ -114,16 +114,6 @@ namespace ContractOne.UI.Tests
             Pump(300);
         }
 
-        private static void TypeCell(GridView view, int row, string field, object value)
-        {
-            view.FocusedRowHandle = row;
-            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
-            view.ShowEditor();
-            view.ActiveEditor.EditValue = value;
-            view.CloseEditor();
-            Pump(50);
-        }
-
         private static void Invoke(object target, string method, object argument)
         {
             for (var type = target.GetType(); type != null; type = type.BaseType)

@@ -24,6 +24,17 @@ namespace ContractOne.UI.Tests
             while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
+        /// <summary>Typing into a row's cell through its editor and leaving it.</summary>
+        internal static void TypeCell(DevExpress.XtraGrid.Views.Grid.GridView view, int row, string field, object value)
+        {
+            view.FocusedRowHandle = row;
+            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
+            view.ShowEditor();
+            view.ActiveEditor.EditValue = value;
+            view.CloseEditor();
+            Pump(50);
+        }
+
         internal static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
 
         internal static bool Execute(string sql, params object[] values) { Connection.Instance.SqlServerExecute(sql, Parameters(values)); return true; }

@@ -271,17 +271,6 @@ namespace ContractOne.UI.Tests
                 TypeCell(view, row, cell.Key, cell.Value);
         }
 
-        /// <summary>Typing into a row's cell through its editor and leaving it.</summary>
-        private static void TypeCell(GridView view, int row, string field, object value)
-        {
-            view.FocusedRowHandle = row;
-            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
-            view.ShowEditor();
-            view.ActiveEditor.EditValue = value;
-            view.CloseEditor();
-            Pump(50);
-        }
-
         /// <summary>A click on the grid's new-item row under the column, then typing into its editor and leaving it.</summary>
         private static void TypeNewRow(GridView view, string field, object value)
         {
