@@ -117,24 +117,7 @@ namespace ContractOne.UI.Tests
         /// <summary>A customer contract with a serial item's line 2 x 50, three serials received, an order for the line and its delivery of the first two.</summary>
         private (int, int, int) AddRows()
         {
-            Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Substituição', 1)", CompanyId);
-            var classification = DBContractOne.CreateObject<Classification>();
-            classification.Name = _tag;
-            classification.TypeEnum = ClassificationTypeEnum.Sale;
-            classification.Add();
-            var contract = DBContractOne.CreateObject<Contract>();
-            contract.CardCode = "C0001"; contract.CardName = "Loja Alfa Ltda"; contract.ContractTypeEnum = ContractTypeEnum.Customer;
-            contract.ClassificationId = classification.Id; contract.AlternateNumber = _tag; contract.Currency = "R$"; contract.GroupNum = 1; contract.CompanyId = CompanyId;
-            contract.DateStart = DateTime.Today; contract.DateEnd = DateTime.Today.AddMonths(12); contract.DateConclusion = DateTime.Today.AddMonths(6);
-            contract.Lines.Add(new ContractLine
-            {
-                LineNum = 1, ItemCode = "MAT001", ItemName = "Cimento 50kg", Quantity = 2, PriceUnit = 50m, MeasureUnitId = "UN", UsageId = 9, WhsCode = "01",
-                MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment, RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly,
-                DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 1
-            });
-            contract.Lines[0].RefreshInstallments();
-            contract.ValidFields(ContractOne.DI.Settings.Setting.GetSetting());
-            AppContractOneKernel.Resolve<IContractService>(new object()).Add(contract);
+            var contract = AddMaterialContract(_tag, CompanyId, 2, 50m);
 
             var repository = new SboRepository();
             var receipt = repository.CreateDocument(BoObjectTypes.oInventoryGenEntry);

@@ -202,22 +202,7 @@ namespace ContractOne.UI.Tests
         /// </summary>
         private static (int contract, int delivery, int entry, (string table, int type, int entry)[] documents) Returned(string serial)
         {
-            Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Rastreabilidade', 1)", CompanyId);
-            var classification = DBContractOne.CreateObject<Classification>();
-            classification.Name = serial; classification.TypeEnum = ClassificationTypeEnum.Sale; classification.AllowInsertSalesOrderToDelivery = true;
-            classification.Add();
-            var contract = DBContractOne.CreateObject<Contract>();
-            contract.CardCode = "C0001"; contract.CardName = "Loja Alfa Ltda"; contract.ContractTypeEnum = ContractTypeEnum.Customer; contract.ClassificationId = classification.Id;
-            contract.AlternateNumber = serial; contract.Currency = "R$"; contract.GroupNum = 1; contract.CompanyId = CompanyId; contract.DateStart = DateTime.Today; contract.DateEnd = contract.DateConclusion = DateTime.Today.AddMonths(12);
-            contract.Lines.Add(new ContractLine
-            {
-                LineNum = 1, ItemCode = "MAT001", ItemName = "Cimento 50kg", Quantity = 1, PriceUnit = 3500m, MeasureUnitId = "UN", UsageId = 9, WhsCode = "01",
-                MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment, RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly,
-                DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 1
-            });
-            contract.Lines[0].RefreshInstallments();
-            contract.ValidFields(ContractOne.DI.Settings.Setting.GetSetting());
-            AppContractOneKernel.Resolve<IContractService>(new object()).Add(contract);
+            var contract = AddMaterialContract(serial, CompanyId, 1, 3500m);
             contract.GetByKey();
             contract.InsertSalesOrder();
             var order = Scalar(@"SELECT ""SalesOrderId"" FROM ""IV_C1_ContractLineDelivery"" WHERE ""ContractId"" = " + Marker(0), contract.Id);

@@ -3,6 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ContractOne.DependencyInjection;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.Contracts.Billings;
+using ContractOne.DI.Contracts.Services;
+using ContractOne.DI.Factory;
 using Obberel.DI;
 using Obberel.DI.SqlDialects;
 
@@ -33,6 +38,31 @@ namespace ContractOne.UI.Tests
             view.ActiveEditor.EditValue = value;
             view.CloseEditor();
             Pump(50);
+        }
+
+        /// <summary>
+        /// A customer contract of C0001 with one MAT001 line (warehouse 01, one monthly instalment), added through the contract
+        /// service as its screen adds it, on a company row of its own; its sales classification lets a sales order go to delivery.
+        /// </summary>
+        internal static Contract AddMaterialContract(string tag, int companyId, int quantity, decimal price)
+        {
+            Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 1)", companyId, tag);
+            var classification = DBContractOne.CreateObject<Classification>();
+            classification.Name = tag; classification.TypeEnum = ClassificationTypeEnum.Sale; classification.AllowInsertSalesOrderToDelivery = true;
+            classification.Add();
+            var contract = DBContractOne.CreateObject<Contract>();
+            contract.CardCode = "C0001"; contract.CardName = "Loja Alfa Ltda"; contract.ContractTypeEnum = ContractTypeEnum.Customer; contract.ClassificationId = classification.Id;
+            contract.AlternateNumber = tag; contract.Currency = "R$"; contract.GroupNum = 1; contract.CompanyId = companyId; contract.DateStart = DateTime.Today; contract.DateEnd = contract.DateConclusion = DateTime.Today.AddMonths(12);
+            contract.Lines.Add(new ContractLine
+            {
+                LineNum = 1, ItemCode = "MAT001", ItemName = "Cimento 50kg", Quantity = quantity, PriceUnit = price, MeasureUnitId = "UN", UsageId = 9, WhsCode = "01",
+                MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment, RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly,
+                DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 1
+            });
+            contract.Lines[0].RefreshInstallments();
+            contract.ValidFields(ContractOne.DI.Settings.Setting.GetSetting());
+            AppContractOneKernel.Resolve<IContractService>(new object()).Add(contract);
+            return contract;
         }
 
         internal static string Marker(int index) => SqlDialectFactory.Generator.ParameterMarker(index);
