@@ -9,7 +9,7 @@ using Obberel.DI.B1.WithholdingTaxes;
 namespace Obberel.DI.B1.Helpers
 {
     /// <summary>
-    /// Reads single company records by their codes; null when there is none.
+    /// Reads single company records by their codes; null when there is none, unless the method says otherwise.
     /// </summary>
     public static class B1Helper
     {
@@ -40,9 +40,12 @@ namespace Obberel.DI.B1.Helpers
             return GetBy(new User(companyDb), User.FieldsName.USER_CODE, userCode);
         }
 
+        /// <summary>
+        /// The business partner of the code; an empty one when there is none.
+        /// </summary>
         public static BusinessPartner GetBusinessPartner(string cardCode, string companyDb)
         {
-            return GetBy(new BusinessPartner(companyDb), BusinessPartner.FieldsName.CardCode, cardCode);
+            return GetBy(new BusinessPartner(companyDb), BusinessPartner.FieldsName.CardCode, cardCode) ?? new BusinessPartner(companyDb);
         }
 
         public static Item GetItem(string itemCode, string companyDb)
