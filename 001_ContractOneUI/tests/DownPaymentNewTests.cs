@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.Factory;
+using ContractOne.UI.Contracts;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using NUnit.Framework;
+using Obberel.DI;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 52.3: Contratos > an active contract > Adiantamento > Novo opens the down payment screen (the contract screen
+    /// hands over a down payment with no partner, whose payment term was read from a partner looked up by an empty code:
+    /// NullReferenceException), an amount typed is saved by OK, and one that passes the contract's balance is refused.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class DownPaymentNewTests
+    {
+        private const int CompanyId = 952301;
+        private readonly string _alternate = "T52-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        [Test]
+        public void A_down_payment_typed_on_an_active_contract_is_saved_and_one_over_its_balance_refused()
+        {
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ContractManagerForm)).Uid;
+            var classification = AddOn.Instance.OnUi(() =>
+            {
+                Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 1)", CompanyId, _alternate);
+                var c = DBContractOne.CreateObject<Classification>();
+                c.Name = _alternate;
+                c.TypeEnum = ClassificationTypeEnum.Sale;
+                c.Add();
+                return c.Id;
+            });
+            try
+            {
+                var refusals = new List<Shown>();
+                var outcome = AddOn.Instance.Click(entry, manager =>
+                {
+                    if (!(manager is ContractManagerForm)) return;
+                    var form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
+                    ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select(2);
+                    Type(form, "txtCardCode", "C0001");
+                    Type(form, "txtCompanyId", CompanyId);
+                    Type(form, "txtClassificationId", classification);
+                    Type(form, "txtAlternateNumber", _alternate);
+                    Type(form, "txtEndDate", DateTime.Today.AddMonths(12));
+                    Type(form, "txtDateConclusion", DateTime.Today);
+                    Type(form, "editTextGroupNum", 1);
+                    var lines = View(form, "grdLine");
+                    var display = (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lines);
+                    display.CurrentCell = display[display.Columns["ItemCode"].Index, display.RowCount - 1];
+                    lines.ShowEditor();
+                    lines.ActiveEditor.EditValue = "MAT001";
+                    lines.CloseEditor();
+                    Pump(300);
+                    var cells = new Dictionary<string, object> { ["Quantity"] = 2m, ["PriceUnit"] = 100m, ["UsageId"] = 9, ["BillingType"] = 2, ["InstallmentsTotal"] = 1, ["RecurrenceType"] = 2,
+                        ["MeasureUnitId"] = "h", ["WhsCode"] = "01", ["DueDateBase"] = DateTime.Today.AddMonths(1) };
+                    foreach (var cell in cells)
+                        TypeCell(lines, lines.RowCount - 1, cell.Key, cell.Value);
+                    Answering(() => ((IButtonControl)Find(form, "cmdOK")).PerformClick());
+                    Assert.That(form.IsDisposed, "the contract saved by OK");
+
+                    var contracts = View(manager, "dataGridContract");
+                    Nav(manager, "navBarItemContractApproved");
+                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Equals(contracts.GetRowCellValue(h, "AlternateNumber"), _alternate));
+                    Answering(() => Nav(manager, "navBarItemContractActivate"));
+                    Nav(manager, "navBarItemContractAll");
+                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Equals(contracts.GetRowCellValue(h, "AlternateNumber"), _alternate));
+                    Pump(300);
+
+                    foreach (var amount in new[] { 150m, 60m }) // the contract's balance is 200
+                    {
+                        var downPayment = Open<DownPaymentForm>(() => Nav(manager, "navBarItemNewDownPmt"));
+                        Type(downPayment, "txtDocTotal", amount);
+                        Type(downPayment, "txtDueDate", DateTime.Today.AddDays(10));
+                        Answering(() => ((IButtonControl)Find(downPayment, "cmdOk")).PerformClick());
+                        if (!downPayment.IsDisposed) downPayment.Dispose();
+                    }
+                });
+
+                var id = AddOn.Instance.OnUi(() => Scalar(@"SELECT ""Id"" FROM ""IV_C1_Contract"" WHERE ""AlternateNumber"" = " + Marker(0), _alternate));
+                Assert.That(outcome.Errors.Select(e => e.Text), Has.Exactly(1).Items.And.All.Contains("Não há saldo disponível para novos adiantamentos"), outcome.ToString());
+                Assert.That(AddOn.Instance.OnUi(() => Rows(@"SELECT ""DocTotal"" FROM ""IV_C1_ContractDownPayment"" WHERE ""ContractId"" = " + Marker(0), id).Select(Convert.ToDecimal).ToList()),
+                    Is.EqualTo(new[] { 150m }), "the down payment saved; the one over the balance not");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => RemoveRows(classification));
+            }
+        }
+
+        private static T Open<T>(Action press) where T : Form
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            press();
+            Pump(1000);
+            return Application.OpenForms.Cast<Form>().OfType<T>().Single(f => !before.Contains(f));
+        }
+
+        private static void Nav(Control form, string item) =>
+            ((DevExpress.XtraNavBar.NavBarControl)Find(form, "navBarControlContract")).Items.Cast<DevExpress.XtraNavBar.NavBarItem>().Single(i => i.Name == item).Links.First().PerformClick();
+
+        private static GridView View(Control form, string grid) => (GridView)((GridControl)Find(form, grid)).MainView;
+
+        /// <summary>Types into a header editor and leaves it (its validation runs, as a choose-from-list's).</summary>
+        private static void Type(Control form, string name, object value)
+        {
+            var edit = (DevExpress.XtraEditors.BaseEdit)Find(form, name);
+            edit.EditValue = value;
+            edit.IsModified = true;
+            foreach (var (method, argument) in new[] { ("OnValidating", (object)new System.ComponentModel.CancelEventArgs()), ("OnValidated", EventArgs.Empty) })
+                for (var type = edit.GetType(); type != null; type = type.BaseType)
+                {
+                    var m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                    if (m != null) { m.Invoke(edit, new[] { argument }); break; }
+                }
+            Pump(100);
+        }
+
+        /// <summary>
+        /// Runs the action answering its message boxes Yes (or OK) as a user does; the add-on's watcher (AddOn) closes and
+        /// records every other modal window: its timer (Mono keeps a thread's timers in its X11 queue) answers first.
+        /// </summary>
+        private static void Answering(Action press)
+        {
+            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
+            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
+            var queue = queues[System.Threading.Thread.CurrentThread];
+            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
+                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
+            foreach (var (timer, handler) in watchers)
+                tick.SetValue(timer, (EventHandler)((s, e) =>
+                {
+                    var modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (modal != null && modal.GetType().Name.Contains("MessageBox"))
+                        All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
+                    handler(s, e);
+                }));
+            try { press(); Pump(500); }
+            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+        }
+
+        /// <summary>The contract's rows (every table's that keeps a contract id), the classification and the company.</summary>
+        private bool RemoveRows(int classification)
+        {
+            var id = Scalar(@"SELECT ""Id"" FROM ""IV_C1_Contract"" WHERE ""AlternateNumber"" = " + Marker(0), _alternate);
+            if (id > 0)
+            {
+                var schema = Connection.Instance.ConnectionParameter.CompanyDb;
+                foreach (var table in Rows("SELECT TABLE_NAME FROM TABLE_COLUMNS WHERE SCHEMA_NAME = " + Marker(0) + " AND COLUMN_NAME = 'ContractId'", schema).Cast<string>())
+                    Execute($@"DELETE FROM ""{table}"" WHERE ""ContractId"" = " + Marker(0), id);
+                Execute(@"DELETE FROM ""IV_C1_ContractLog"" WHERE ""Id"" = " + Marker(0), id);
+                Execute(@"DELETE FROM ""IV_C1_Contract"" WHERE ""Id"" = " + Marker(0), id);
+            }
+            Execute(@"DELETE FROM ""IV_C1_ClassificationLog"" WHERE ""Id"" = " + Marker(0), classification);
+            Execute(@"DELETE FROM ""IV_C1_Classification"" WHERE ""Id"" = " + Marker(0), classification);
+            return Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), CompanyId);
+        }
+    }
+}
