@@ -664,6 +664,7 @@ namespace ContractOne.UI.Contracts.Additivies
         private readonly Dictionary<string, Control> _bindMultipleAdjustments = new Dictionary<string, Control>();
         private readonly Dictionary<string, Control> _bindBusinessPartner = new Dictionary<string, Control>();
         private bool CanEditForm { get; }
+        private bool _fillingDates;
 
         public ContractAdditiveForm(ContractAdditive additive, BoFormMode formMode)
         {
@@ -710,6 +711,9 @@ namespace ContractOne.UI.Contracts.Additivies
             _bindMultipleAdjustments.SetDataSourceInformation(_additive.MultipleAdjustments);
             // The partner change is read (or made empty) only for the additives that show it; the page binds it whatever the type.
             if (_additive.AdditiveBusinessPartner == null) _additive.FillAdditiveBusinessPartner();
+            // A new partner change replaces the contract's partner, kept as the old one; the new partner (of the contract's type) is looked up by its code or picked.
+            if (_additive.AdditiveBusinessPartner.StateRecord == eState.New) { _additive.AdditiveBusinessPartner.OldCardCode = _contract.CardCode; _additive.AdditiveBusinessPartner.OldCardName = _contract.CardName; }
+            new ChooseFromListHelper(txtNewBusPartnerCode, txtNewBusPartnerDesc, new ContractOne.DI.Sbo.BusinessPartnerService().GetBusinessPartner(_contract.IsConstumerContract() ? Obberel.DI.B1.BusinessPartners.eCardType.Customer : Obberel.DI.B1.BusinessPartners.eCardType.Supplier, Program.GetCompanyDb()), Obberel.DI.B1.BusinessPartners.BusinessPartner.FieldsName.CardCode, Obberel.DI.B1.BusinessPartners.BusinessPartner.FieldsName.CardName, "Parceiros de Negócios".i18n());
             _bindBusinessPartner.SetDataSourceInformation(_additive.AdditiveBusinessPartner);
 
             serviceView.FormatGrid<ContractAdditiveLine>(dbC1);
@@ -797,15 +801,35 @@ namespace ContractOne.UI.Contracts.Additivies
         private void FillControls()
         {
             _bind.FillControls(_additive);
+            // The dates shown are the record's (the contract's current ones): no date typed by the user.
+            _fillingDates = true;
             _bindDateConclusion.FillControls(_additive.DateConclusion);
+            _fillingDates = false;
             _bindMultipleAdjustments.FillControls(_additive.MultipleAdjustments);
             _bindBusinessPartner.FillControls(_additive.AdditiveBusinessPartner);
             txtAlternateNumber.Text = _contract.AlternateNumber;
 
+            // A new readjustment's lines are the contract's, each readjusted by the % Aditivo typed on the Ajuste page.
+            if (_additive.IsAdditiveOfReadjust() && _additive.Lines.Count == 0)
+                foreach (var contractLine in _contract.Lines)
+                {
+                    var line = DBContractOne.CreateObject<ContractAdditiveLine>();
+                    line.TypeEnum = _additive.TypeEnum;
+                    line.FillByContractLine(contractLine);
+                    line.SourceEnum = LineSourceNum.Additive;
+                    _additive.Lines.Add(line);
+                }
             // Service lines are typed in the grid (the item chosen from its list): a new one is the additive's.
             var lines = new GridViewEditable<ContractAdditiveLine>(serviceView, _additive.Lines) { ReadOnly = !CanEditForm };
             lines.OnAddList += (s, e) => { if (e.item is ContractAdditiveLine line) { line.SourceEnum = LineSourceNum.Additive; line.TypeEnum = _additive.TypeEnum; line.TaxRate = 100m; } };
             new ChooseFromListHelper(serviceView.Columns[ContractAdditiveLine.FieldsName.ItemCode], serviceView.Columns[ContractAdditiveLine.FieldsName.ItemName], new TableQuery(new Obberel.DI.B1.Itens.Item(Program.GetCompanyDb()), false), Obberel.DI.B1.Itens.Item.FieldsName.ItemCode, Obberel.DI.B1.Itens.Item.FieldsName.ItemName, "Itens".i18n());
+            // The Ajuste page shows the same grid of the additive's lines, only % Aditivo typed.
+            if (_additive.IsAdditiveOfReadjust())
+            {
+                readjustedPage.Controls.Add(serviceGrid);
+                serviceView.SetEditableOnly(new[] { ContractAdditiveLine.FieldsName.AdditivePercent });
+                serviceView.OptionsView.NewItemRowPosition = NewItemRowPosition.None;
+            }
             // The attachments of each document are read before the grid shows them.
             _additive.Docs.ForEach(c => c.FillAttachments());
             grdDoc.DataSource = _additive.Docs;
@@ -873,7 +897,7 @@ namespace ContractOne.UI.Contracts.Additivies
         {
             try
             {
-                if (_additive == null || !CanEditForm) return;
+                if (_additive == null || !CanEditForm || _fillingDates) return;
                 _bindDateConclusion.FillClass(_additive.DateConclusion);
                 _additive.ModifyStateDateConclusion();
             }
