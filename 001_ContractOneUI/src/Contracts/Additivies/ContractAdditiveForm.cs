@@ -665,6 +665,7 @@ namespace ContractOne.UI.Contracts.Additivies
         private readonly Dictionary<string, Control> _bindBusinessPartner = new Dictionary<string, Control>();
         private bool CanEditForm { get; }
         private bool _fillingDates;
+        private GridViewEditable<ContractAdditiveLine> _lines;
 
         public ContractAdditiveForm(ContractAdditive additive, BoFormMode formMode)
         {
@@ -820,8 +821,8 @@ namespace ContractOne.UI.Contracts.Additivies
                     _additive.Lines.Add(line);
                 }
             // Service lines are typed in the grid (the item chosen from its list): a new one is the additive's.
-            var lines = new GridViewEditable<ContractAdditiveLine>(serviceView, _additive.Lines) { ReadOnly = !CanEditForm };
-            lines.OnAddList += (s, e) => { if (e.item is ContractAdditiveLine line) { line.SourceEnum = LineSourceNum.Additive; line.TypeEnum = _additive.TypeEnum; line.TaxRate = 100m; } };
+            _lines = new GridViewEditable<ContractAdditiveLine>(serviceView, _additive.Lines) { ReadOnly = !CanEditForm };
+            _lines.OnAddList += (s, e) => { if (e.item is ContractAdditiveLine line) { line.SourceEnum = LineSourceNum.Additive; line.TypeEnum = _additive.TypeEnum; line.TaxRate = 100m; } };
             new ChooseFromListHelper(serviceView.Columns[ContractAdditiveLine.FieldsName.ItemCode], serviceView.Columns[ContractAdditiveLine.FieldsName.ItemName], new TableQuery(new Obberel.DI.B1.Itens.Item(Program.GetCompanyDb()), false), Obberel.DI.B1.Itens.Item.FieldsName.ItemCode, Obberel.DI.B1.Itens.Item.FieldsName.ItemName, "Itens".i18n());
             // The Ajuste page shows the same grid of the additive's lines, only % Aditivo typed.
             if (_additive.IsAdditiveOfReadjust())
@@ -926,6 +927,8 @@ namespace ContractOne.UI.Contracts.Additivies
                 Cursor.Current = Cursors.WaitCursor;
                 if (FormMode == BoFormMode.fm_ADD_MODE)
                 {
+                    // A readjustment refused for want of a % keeps none of its lines: they are the grid's again.
+                    _additive.Lines = _lines.Lines;
                     _additive.ValidAvailableProduct();
                     using (var trans = TransManager.GetTrans())
                     {
