@@ -19,9 +19,12 @@ namespace ContractOne.Common.Verifications
             return formMode == BoFormMode.fm_EDIT_MODE || formMode == BoFormMode.fm_UPDATE_MODE;
         }
 
+        /// <summary>
+        /// No record (a grid's new item row, whose line is not added until a value is entered) is one to add (New).
+        /// </summary>
         public static bool IsEqualStateRecord(TableAdapter tableAdapter, eState state)
         {
-            return tableAdapter.StateRecord == state;
+            return (tableAdapter?.StateRecord ?? eState.New) == state;
         }
     }
 }
