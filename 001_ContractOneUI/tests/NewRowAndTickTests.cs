@@ -239,6 +239,7 @@ namespace ContractOne.UI.Tests
         /// <summary>Presses the first button of the cell's open editor (a look-up's, or the linked button where it is alone).</summary>
         internal static void PressButton(GridView view)
         {
+            Assert.That(view.ActiveEditor, Is.InstanceOf<DevExpress.XtraEditors.ButtonEdit>(), "the cell's editor opened");
             var edit = (DevExpress.XtraEditors.ButtonEdit)view.ActiveEditor;
             edit.PerformClick(edit.Properties.Buttons[0]);
             Pump(300);
