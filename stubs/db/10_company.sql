@@ -183,6 +183,8 @@ CREATE TABLE IF NOT EXISTS "DRF1" ("DocEntry" INTEGER, "LineNum" INTEGER, "VisOr
   "ShipDate" TIMESTAMP, "PQTReqDate" TIMESTAMP, "FreeTxt" VARCHAR(100), "Text" VARCHAR(4000), "LineVendor" VARCHAR(15), "ItemType" INTEGER DEFAULT 4,
   "DocDate" TIMESTAMP, "WtLiable" CHAR(1) DEFAULT 'N', PRIMARY KEY ("DocEntry", "LineNum"));
 CREATE TABLE IF NOT EXISTS "DRF5" ("AbsEntry" INTEGER, "WTCode" VARCHAR(4), "Rate" DECIMAL(19,6), "TaxbleAmnt" DECIMAL(19,6), "WTAmnt" DECIMAL(19,6), "LineNum" INTEGER);
+-- the withholding row's account (the withholding code's account, which the retention list groups by)
+ALTER TABLE "DRF5" ADD COLUMN IF NOT EXISTS "Account" VARCHAR(15);
 CREATE TABLE IF NOT EXISTS "DRF12" ("DocEntry" INTEGER PRIMARY KEY, "TaxId0" VARCHAR(32), "TaxId1" VARCHAR(32), "MainUsage" INTEGER, "Carrier" VARCHAR(15));
 DO $$
 DECLARE k text;
@@ -193,6 +195,7 @@ BEGIN
     EXECUTE format('CREATE TABLE IF NOT EXISTS %I (LIKE "ODRF" INCLUDING ALL)', 'O' || k);
     EXECUTE format('CREATE TABLE IF NOT EXISTS %I (LIKE "DRF1" INCLUDING ALL)', k || '1');
     EXECUTE format('CREATE TABLE IF NOT EXISTS %I (LIKE "DRF5" INCLUDING ALL)', k || '5');
+    EXECUTE format('ALTER TABLE %I ADD COLUMN IF NOT EXISTS "Account" VARCHAR(15)', k || '5');
     EXECUTE format('CREATE TABLE IF NOT EXISTS %I (LIKE "DRF12" INCLUDING ALL)', k || '12');
   END LOOP;
 END $$;
