@@ -332,7 +332,9 @@ namespace Obberel.UI.Helpers.Extentions
 
         /// <summary>
         /// Adds a check box column (caption given) to select rows with: bound to the rows' field of
-        /// that name when they have one, kept by the grid (as a bool) when they have none.
+        /// that name when they have one, kept by the grid (as a bool) when they have none. It sets
+        /// no editor: the grid ticks a bool column with its own check box (the retention list writes
+        /// the column's editor into the ticked cell before the tick; an editor there can't be stored).
         /// </summary>
         public static void SetSelectColumn(this GridView view, string fieldName, string caption)
         {
@@ -345,7 +347,6 @@ namespace Obberel.UI.Helpers.Extentions
             column.Caption = caption;
             column.Visible = true;
             column.VisibleIndex = 0;
-            column.ColumnEdit = new RepositoryItemCheckEdit();
             column.OptionsColumn.AllowEdit = true;
             view.OptionsBehavior.Editable = true;
         }
