@@ -402,9 +402,8 @@ namespace ContractOne.UI.Contracts.Additivies
                 contractAdditiveMultipleAdjustment.NewPayMethod = editTextPaymentMethodCode.Text;
             }
 
-            // New payment terms are applied only to supplier contracts. Other contract types in
-            // the batch keep their terms even when the option is checked.
-            if (chkPaymentTerms.Checked && contract.ContractTypeEnum == ContractTypeEnum.Supplier)
+            // The new payment terms typed are given to every selected contract, customer or supplier.
+            if (chkPaymentTerms.Checked)
             {
                 contractAdditiveMultipleAdjustment.NewPaymentTerms = txtNewPaymentTerms.Text.To<int>();
             }
