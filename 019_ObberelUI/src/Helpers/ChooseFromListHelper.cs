@@ -170,23 +170,41 @@ namespace Obberel.UI.Helpers
 
             var after = new ChooseFromListEventArgs { Record = records[0], Records = records };
             // a grid row's handlers see the row's code as it was (they check the pick against the rows' codes)
-            // and its name taken from the pick; what they set on the row stands (a name of their own, the
-            // code they fill); unless they set the code, it takes the pick after them, or, refused (Cancel),
-            // the name is put back; a pick on the new item row adds its line first, which the handlers then fill
+            // and its name taken from the pick (a pick on the new item row adds its line first, with the code,
+            // which the handlers then fill); what they set on the row stands (a name of their own, the code they
+            // fill) and goes through the view, so the cell's open editor shows it and leaving the cell keeps it;
+            // unless they set the code, it takes the pick after them; refused (Cancel), the row's code and name
+            // are put back (on the new item row: left empty)
             var view = _codeColumn?.View;
-            if (view != null && view.IsDataRow(view.FocusedRowHandle))
+            if (view != null)
             {
-                var code = view.GetFocusedRowCellValue(_codeColumn);
-                var name = _nameColumn == null ? null : view.GetFocusedRowCellValue(_nameColumn);
-                SetValues(records[0], withCode: false);
+                var newRow = !view.IsDataRow(view.FocusedRowHandle);
+                var code = newRow ? null : view.GetFocusedRowCellValue(_codeColumn);
+                var name = newRow || _nameColumn == null ? null : view.GetFocusedRowCellValue(_nameColumn);
+                SetValues(records[0], withCode: newRow);
                 AfterTryGetRecord?.Invoke(this, after);
-                if (!Equals(view.GetFocusedRowCellValue(_codeColumn), code)) return;
-                if (!after.Cancel) SetValues(records[0], withName: false);
-                else if (_nameColumn != null) view.SetFocusedRowCellValue(_nameColumn, name);
+                if (after.Cancel) SetCells(code, name);
+                else if (!newRow && Equals(view.GetFocusedRowCellValue(_codeColumn), code)) SetValues(records[0], withName: false);
+                else SetCells(view.GetFocusedRowCellValue(_codeColumn), _nameColumn == null ? null : view.GetFocusedRowCellValue(_nameColumn));
                 return;
             }
             SetValues(records[0]);
             AfterTryGetRecord?.Invoke(this, after);
+        }
+
+        /// <summary>Sets the focused row's code and name cells through the view (an open editor shows them).</summary>
+        private void SetCells(object code, object name)
+        {
+            _filling = true;
+            try
+            {
+                _codeColumn.View.SetFocusedRowCellValue(_codeColumn, code);
+                if (_nameColumn != null) _codeColumn.View.SetFocusedRowCellValue(_nameColumn, name);
+            }
+            finally
+            {
+                _filling = false;
+            }
         }
 
         /// <summary>The records of the query whose field is (or, for Like, contains) the text; all when no text.</summary>

@@ -455,7 +455,8 @@ namespace Obberel.UI.Helpers.Extentions
             var button = new RepositoryItemButtonEdit { TextEditStyle = editable ? TextEditStyles.Standard : TextEditStyles.DisableTextEditor };
             button.Buttons.Clear();
             button.Buttons.Add(link);
-            button.ButtonClick += handler;
+            // a look-up set later puts its own button beside the link (ChooseFromListHelper): only the link runs the handler
+            button.ButtonClick += (s, e) => { if (e.Button == link) handler(s, e); };
             column.View?.GridControl?.RepositoryItems.Add(button);
             column.ColumnEdit = button;
             column.OptionsColumn.AllowEdit = true;
