@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ContractOne.UI.Contracts;
+using ContractOne.UI.Contracts.Additivies;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using NUnit.Framework;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 50: a contract line's apportionment (Aditivos > Novo serviço, the line's Rateio "→"): an item and a partner
+    /// picked with the cells' buttons, each cell left, are saved with their names (the apportionment screen did not open:
+    /// its header images had no resources).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class AdditiveApportionmentPickTests
+    {
+        private const int CompanyId = 950601;
+        private (string key, object value)? _pending;
+
+        [Test]
+        public void An_item_and_a_partner_picked_on_a_service_additives_apportionment_are_saved()
+        {
+            var tag = AdditivePages.Tag("T50A");
+            var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AddMaterialContract(tag, CompanyId, 2, 100m)));
+            var shown = new List<string>();
+            var opened = false;
+            try
+            {
+                var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ContractManagerForm));
+                AddOn.Instance.Click(entry.Uid, manager =>
+                {
+                    if (!(manager is ContractManagerForm)) return;
+                    Answering(shown, () =>
+                    {
+                        Nav(manager, "navBarItemContractAll");
+                        var contracts = View(manager, "dataGridContract");
+                        contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
+                        Pump(300);
+                        var before = Application.OpenForms.Cast<Form>().ToList();
+                        Nav(manager, "navBarItemNewAdditive");
+                        Pump(1000);
+                        var form = Application.OpenForms.OfType<ContractAdditiveCustomerForm>().Single(f => !before.Contains(f));
+                        var lines = View(form, "dataGridLines");
+                        Pick(lines, GridControl.NewItemRowHandle, "ItemCode", "ItemCode", "SRV001");
+                        foreach (var (field, value) in new (string, object)[] { ("Quantity", 2m), ("PriceUnit", 100m), ("UsageId", 9), ("BillingType", 1), ("MeasurementById", 1) })
+                            TypeCell(lines, 0, field, value);
+
+                        var tries = 0;
+                        Action work = null;
+                        work = () =>
+                        {
+                            var screen = Application.OpenForms.OfType<ContractAdditiveContractAdditiveApportionmentForm>().FirstOrDefault(f => f.Visible);
+                            if (screen == null) { if (++tries < 5000) form.BeginInvoke(work); return; }
+                            opened = true;
+                            var apportionment = View(screen, "grdApportionment");
+                            Pick(apportionment, 0, "ItemCode", "ItemCode", "SRV002");
+                            Pick(apportionment, 0, "CardCode", "CardCode", "C0002");
+                            for (var i = 0; i < 2 && screen.Visible; i++) { ((IButtonControl)Find(screen, "cmdOK")).PerformClick(); Pump(300); }
+                            if (screen.Visible) screen.Close();
+                        };
+                        form.BeginInvoke(work);
+                        Press(lines, 0, "ApportionmentEffectiveId", true);
+                        ((IButtonControl)Find(form, "cmdOK")).PerformClick();
+                        Pump(500);
+                        if (!form.IsDisposed) form.Dispose();
+                    });
+                });
+                Assert.That(opened, Is.True, "the apportionment screen opened; status bar: " + Status());
+                Assert.That(shown, Has.None.Contains("Erro"), string.Join(" // ", shown));
+                Assert.That(AdditivePages.Read(@"SELECT p.""ItemCode"" || '/' || p.""ItemName"" || '/' || p.""CardCode"" || '/' || p.""CardName"" || '/' || ROUND(p.""Percentage"", 2)
+                    FROM ""IV_C1_ContractAdditiveApportionment"" p JOIN ""IV_C1_ContractAdditiveLine"" l ON l.""Id"" = p.""ContractAdditiveLineId""
+                    JOIN ""IV_C1_ContractAdditive"" a ON a.""Id"" = l.""ContractAdditiveId"" WHERE a.""ContractId"" = " + Marker(0), contract),
+                    Is.EqualTo(new[] { "SRV002/Aluguel de sala comercial/C0002/Mercado Beta SA/100.00" }));
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, CompanyId));
+            }
+        }
+
+        private static void Nav(Control form, string item) => All(form).OfType<DevExpress.XtraNavBar.NavBarControl>()
+            .SelectMany(n => n.Items.Cast<DevExpress.XtraNavBar.NavBarItem>()).Single(i => i.Name == item).Links.First().PerformClick();
+
+        private static GridView View(Control form, string grid) => (GridView)((GridControl)Find(form, grid)).MainView;
+
+        private static string Status() => AddOn.Instance.OnUi(() => Application.OpenForms.Cast<Form>().SelectMany(f => All(f)).OfType<StatusStrip>()
+            .SelectMany(s => s.Items.Cast<ToolStripItem>()).Select(i => i.Text).FirstOrDefault(t => !string.IsNullOrEmpty(t)));
+
+        /// <summary>A click on the row's cell (the new item row's: on the grid's last row) and on its look-up button (or its linked button).</summary>
+        private static void Press(GridView view, int row, string field, bool link)
+        {
+            if (row == GridControl.NewItemRowHandle)
+            {
+                var display = (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                display.CurrentCell = display[display.Columns[field].Index, display.RowCount - 1];
+            }
+            view.FocusedRowHandle = row;
+            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
+            view.ShowEditor();
+            var edit = (ButtonEdit)view.ActiveEditor;
+            edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => (b.Caption == "→") == link));
+            Pump(300);
+        }
+
+        /// <summary>The record whose key is the value chosen in the list the cell's look-up button opens, OK; then a click on another cell of the row.</summary>
+        private void Pick(GridView view, int row, string field, string key, object value)
+        {
+            _pending = (key, value);
+            Press(view, row, field, false);
+            _pending = null;
+            view.FocusedColumn = view.VisibleColumns.First(c => c.FieldName != field);
+            Pump(100);
+        }
+
+        /// <summary>
+        /// Runs the action answering its dialogs as a user does (the add-on's watcher would close every modal window,
+        /// the apportionment screen too: its timer answers instead): in a choose-from-list the pending record, then OK;
+        /// Yes (or OK) to message boxes; any other window listed and closed.
+        /// </summary>
+        private void Answering(List<string> shown, Action press)
+        {
+            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
+            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
+            var queue = queues[System.Threading.Thread.CurrentThread];
+            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
+                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
+            foreach (var (timer, handler) in watchers)
+                tick.SetValue(timer, (EventHandler)((s, e) =>
+                {
+                    var modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !(f is ContractAdditiveContractAdditiveApportionmentForm));
+                    if (modal == null) return;
+                    if (modal.GetType().Name == "ChooseFromListForm" && _pending != null)
+                    {
+                        var grid = All(modal).OfType<DataGridView>().First();
+                        grid.ClearSelection();
+                        grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(((DataRowView)r.DataBoundItem)[_pending.Value.key]) == Convert.ToString(_pending.Value.value)).Selected = true;
+                        _pending = null;
+                        modal.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                    shown.Add(modal.GetType().Name + ": " + modal.Text + " | " + string.Join(" | ", All(modal).OfType<TextBoxBase>().Select(t => t.Text)));
+                    var answer = All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text));
+                    if (modal.GetType().Name.Contains("MessageBox") && answer != null) answer.PerformClick();
+                    else modal.Close();
+                }));
+            try { press(); Pump(300); }
+            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+        }
+    }
+}
