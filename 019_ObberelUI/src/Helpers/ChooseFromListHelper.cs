@@ -119,19 +119,25 @@ namespace Obberel.UI.Helpers
                 TryGetRecord(TextOf((s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column)), byDescription, true);
                 typed = false;
             };
-            // a code typed into the cell (its editor posting it) is looked up when the cell is left, as an editor's is
+            // a code typed into the cell (its editor posting it) is looked up when the cell is left, as an editor's is:
+            // with the row holding its code as it was (the screen's handlers see it so, as on a pick); found nothing, the
+            // typed code stays
             var view = column.View;
             if (view != null && !byDescription)
             {
+                object shown = null;
+                view.ShownEditor += (s, e) => { if (view.FocusedColumn == column) shown = view.IsDataRow(view.FocusedRowHandle) ? view.GetFocusedRowCellValue(column) : null; };
                 view.CellValueChanged += (s, e) => typed |= e.Column == column && !_filling && view.ActiveEditor != null && view.FocusedColumn == column;
                 view.HiddenEditor += (s, e) =>
                 {
                     if (!typed) return;
                     typed = false;
                     if (!view.IsDataRow(view.FocusedRowHandle)) return;
-                    var text = TextOf(view.GetFocusedRowCellValue(column));
-                    if (string.IsNullOrWhiteSpace(text)) SetValues(null);
-                    else TryGetRecord(text, false, false);
+                    var value = view.GetFocusedRowCellValue(column);
+                    var text = TextOf(value);
+                    if (string.IsNullOrWhiteSpace(text)) { SetValues(null); return; }
+                    SetCode(shown);
+                    if (!TryGetRecord(text, false, false)) SetCode(value);
                 };
             }
             if (linked != null) return;
@@ -148,11 +154,11 @@ namespace Obberel.UI.Helpers
         /// Looks the text up (by code, or by description); the list opens when asked, or when
         /// the text matches no single record.
         /// </summary>
-        private void TryGetRecord(string text, bool byDescription, bool openList)
+        private bool TryGetRecord(string text, bool byDescription, bool openList)
         {
             var before = new ChooseFromListEventArgs();
             BeforeTryGetRecord?.Invoke(this, before);
-            if (before.Cancel) return;
+            if (before.Cancel) return false;
 
             DataRow[] records = null;
             if (!openList && !string.IsNullOrWhiteSpace(text))
@@ -166,7 +172,7 @@ namespace Obberel.UI.Helpers
                 if (table.Rows.Count == 0 && !string.IsNullOrWhiteSpace(text)) table = Search(null, null, eCondition.Like);
                 records = ChooseFromListForm.Choose(_title, table, VisbleColumns, AllowSelectionsMultiples, Formats);
             }
-            if (records.Length == 0) return;
+            if (records.Length == 0) return false;
 
             var after = new ChooseFromListEventArgs { Record = records[0], Records = records };
             // a grid row's handlers see the row's code as it was (they check the pick against the rows' codes)
@@ -186,10 +192,19 @@ namespace Obberel.UI.Helpers
                 if (after.Cancel) SetCells(code, name);
                 else if (!newRow && Equals(view.GetFocusedRowCellValue(_codeColumn), code)) SetValues(records[0], withName: false);
                 else SetCells(view.GetFocusedRowCellValue(_codeColumn), _nameColumn == null ? null : view.GetFocusedRowCellValue(_nameColumn));
-                return;
+                return true;
             }
             SetValues(records[0]);
             AfterTryGetRecord?.Invoke(this, after);
+            return true;
+        }
+
+        /// <summary>Sets the focused row's code cell through the view.</summary>
+        private void SetCode(object code)
+        {
+            _filling = true;
+            try { _codeColumn.View.SetFocusedRowCellValue(_codeColumn, code); }
+            finally { _filling = false; }
         }
 
         /// <summary>Sets the focused row's code and name cells through the view (an open editor shows them).</summary>
