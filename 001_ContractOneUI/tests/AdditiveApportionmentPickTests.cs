@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ContractOne.UI.Approvations;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Contracts.Additivies;
+using ContractOne.UI.Settings;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -209,6 +210,73 @@ namespace ContractOne.UI.Tests
                     return Execute(@"DELETE FROM ""IV_C1_ApprovalSubstitute"" WHERE ""Id"" > " + Marker(0), _lastId);
                 });
             }
+        }
+    }
+
+    /// <summary>
+    /// Parâmetros do Imposto e Parceiro: a row typed on the new item row, entered by a click from another column of a saved
+    /// row, is a new row (the click opened the editor on the row above: the screen opens it from FocusedColumnChanged, which
+    /// the grid raised before it focused the clicked row).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class TaxPartnerNewRowTests
+    {
+        private const int CompanyId = 950602;
+
+        [Test]
+        public void A_row_typed_on_the_new_row_after_a_saved_one_is_added()
+        {
+            AddOn.Instance.OnUi(() =>
+            {
+                Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Empresa I50B', 1)", CompanyId);
+                foreach (var code in new[] { "Z53", "Z54" })
+                {
+                    Execute(@"INSERT INTO ""OWHT"" (""WTCode"", ""WTName"", ""Rate"", ""Inactive"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 1.5, 'N')", code, "Retido " + code);
+                    Execute(@"INSERT INTO ""OSTC"" (""Code"", ""Name"", ""Rate"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 10)", code + "T", "Imposto " + code);
+                }
+                return Execute(@"INSERT INTO ""IV_C1_SettingTaxPartner"" (""CompanySourceId"", ""WtCode"", ""WtName"", ""CardCode"", ""CardName"", ""CfopCode"", ""TaxCode"") VALUES (" + Marker(0) + ", 'Z53', 'Retido Z53', 'C0001', 'Loja Alfa Ltda', '5933', 'Z53T')", CompanyId);
+            });
+            try
+            {
+                var outcome = AddOn.Instance.Click(Screens.Entry(typeof(SettingTaxPartnerForm)), form =>
+                {
+                    if (!(form is SettingTaxPartnerForm)) return;
+                    ((Obberel.UI.ComboBox)Find(form, "cboCompanySource")).Select(CompanyId);
+                    Pump(300);
+                    var view = Screens.View(form, "grdPartner");
+                    Click(view, 0, "CfopCode");
+                    foreach (var (field, value) in new[] { ("WtCode", "Z54"), ("CardCode", "C0002"), ("TaxCode", "Z54T"), ("CfopCode", "5102") })
+                    {
+                        Click(view, 1, field);
+                        view.ShowEditor(); // typing into the cell opens its editor
+                        view.ActiveEditor.EditValue = value;
+                    }
+                    Click(view, 0, "CfopCode");
+                    Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOK")).PerformClick());
+                });
+                Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+                Assert.That(Screens.Names(@"SELECT ""WtCode"" || '/' || ""WtName"" || '/' || ""CardCode"" || '/' || ""CardName"" || '/' || ""TaxCode"" || '/' || ""CfopCode"" FROM ""IV_C1_SettingTaxPartner"" WHERE ""CompanySourceId"" = " + Marker(0) + @" ORDER BY ""WtCode""", CompanyId),
+                    Is.EqualTo(new[] { "Z53/Retido Z53/C0001/Loja Alfa Ltda/Z53T/5933", "Z54/Retido Z54/C0002/Mercado Beta SA/Z54T/5102" }));
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    Execute(@"DELETE FROM ""IV_C1_SettingTaxPartnerLog"" WHERE ""CompanySourceId"" = " + Marker(0), CompanyId);
+                    Execute(@"DELETE FROM ""IV_C1_SettingTaxPartner"" WHERE ""CompanySourceId"" = " + Marker(0), CompanyId);
+                    Execute(@"DELETE FROM ""OSTC"" WHERE ""Code"" IN ('Z53T', 'Z54T')");
+                    Execute(@"DELETE FROM ""OWHT"" WHERE ""WTCode"" IN ('Z53', 'Z54')");
+                    return Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), CompanyId);
+                });
+            }
+        }
+
+        /// <summary>A click on the row's cell (row index as shown: the new item row is the last).</summary>
+        private static void Click(GridView view, int row, string field)
+        {
+            var display = (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            display.CurrentCell = display[display.Columns[field].Index, row];
+            Pump(100);
         }
     }
 }

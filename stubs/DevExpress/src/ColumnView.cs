@@ -342,18 +342,18 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (!OptionsSelection.MultiSelect) SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, focused));
         }
+        /// <summary>A click on a cell: its row is focused before FocusedColumnChanged (a screen opening the editor there opens it on that row).</summary>
         internal void OnDisplayFocus(int handle, GridColumn column)
         {
-            if (column != null && column != focusedColumn) { var p = focusedColumn; focusedColumn = column; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(p, column)); }
+            var left = column != null && column != focusedColumn ? focusedColumn : column;
+            if (left != column) focusedColumn = column;
             if (HasNewItemRow && handle == rows.Count) handle = GridControl.NewItemRowHandle;
             if (handle == GridControl.NewItemRowHandle)
             {
-                if (focused == handle) return;
-                int prev = focused; focused = handle;
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, focused));
-                return;
+                if (focused != handle) { int prev = focused; focused = handle; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, focused)); }
             }
-            if (handle != focused) SetFocus(handle, false);
+            else if (handle != focused) SetFocus(handle, false);
+            if (left != column) FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(left, column));
         }
         /// <summary>An empty row at the bottom where a new line is typed (NewItemRowPosition set, grid editable, list can grow).</summary>
         internal bool HasNewItemRow => this is Grid.GridView gv && gv.OptionsView.NewItemRowPosition != Grid.NewItemRowPosition.None && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly
