@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.UI.Approvations;
 using ContractOne.UI.Contracts;
@@ -88,11 +87,6 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        private static void Nav(Control form, string item) => All(form).OfType<DevExpress.XtraNavBar.NavBarControl>()
-            .SelectMany(n => n.Items.Cast<DevExpress.XtraNavBar.NavBarItem>()).Single(i => i.Name == item).Links.First().PerformClick();
-
-        private static GridView View(Control form, string grid) => (GridView)((GridControl)Find(form, grid)).MainView;
-
         private static string Status() => AddOn.Instance.OnUi(() => Application.OpenForms.Cast<Form>().SelectMany(f => All(f)).OfType<StatusStrip>()
             .SelectMany(s => s.Items.Cast<ToolStripItem>()).Select(i => i.Text).FirstOrDefault(t => !string.IsNullOrEmpty(t)));
 
@@ -101,7 +95,7 @@ namespace ContractOne.UI.Tests
         {
             if (row == GridControl.NewItemRowHandle)
             {
-                var display = (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                var display = Display(view);
                 display.CurrentCell = display[display.Columns[field].Index, display.RowCount - 1];
             }
             view.FocusedRowHandle = row;
@@ -127,36 +121,25 @@ namespace ContractOne.UI.Tests
         /// the apportionment screen too: its timer answers instead): in a choose-from-list the pending record, then OK;
         /// Yes (or OK) to message boxes; any other window listed and closed.
         /// </summary>
-        private void Answering(List<string> shown, Action press)
+        private void Answering(List<string> shown, Action press) => BeforeWatcher(() =>
         {
-            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
-            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, handler) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
-                {
-                    var modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !(f is ContractAdditiveContractAdditiveApportionmentForm));
-                    if (modal == null) return;
-                    if (modal.GetType().Name == "ChooseFromListForm" && _pending != null)
-                    {
-                        var grid = All(modal).OfType<DataGridView>().First();
-                        grid.ClearSelection();
-                        grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(((DataRowView)r.DataBoundItem)[_pending.Value.key]) == Convert.ToString(_pending.Value.value)).Selected = true;
-                        _pending = null;
-                        modal.DialogResult = DialogResult.OK;
-                        return;
-                    }
-                    shown.Add(modal.GetType().Name + ": " + modal.Text + " | " + string.Join(" | ", All(modal).OfType<TextBoxBase>().Select(t => t.Text)));
-                    var answer = All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text));
-                    if (modal.GetType().Name.Contains("MessageBox") && answer != null) answer.PerformClick();
-                    else modal.Close();
-                }));
-            try { press(); Pump(300); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
-        }
+            var modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !(f is ContractAdditiveContractAdditiveApportionmentForm));
+            if (modal == null) return false;
+            if (modal.GetType().Name == "ChooseFromListForm" && _pending != null)
+            {
+                var grid = All(modal).OfType<DataGridView>().First();
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(((DataRowView)r.DataBoundItem)[_pending.Value.key]) == Convert.ToString(_pending.Value.value)).Selected = true;
+                _pending = null;
+                modal.DialogResult = DialogResult.OK;
+                return false;
+            }
+            shown.Add(modal.GetType().Name + ": " + modal.Text + " | " + string.Join(" | ", All(modal).OfType<TextBoxBase>().Select(t => t.Text)));
+            var answer = All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text));
+            if (modal.GetType().Name.Contains("MessageBox") && answer != null) answer.PerformClick();
+            else modal.Close();
+            return false;
+        }, () => { press(); Pump(300); });
     }
 
     /// <summary>
@@ -174,13 +157,13 @@ namespace ContractOne.UI.Tests
             _lastId = AddOn.Instance.OnUi(() => Scalar(@"SELECT COALESCE(MAX(""Id""), 0) FROM ""IV_C1_ApprovalSubstitute"""));
             try
             {
-                var outcome = AddOn.Instance.Click(Screens.Entry(typeof(ApprovalConfigurationForm)), form =>
+                var outcome = AddOn.Instance.Click(Entry(typeof(ApprovalConfigurationForm)), form =>
                 {
                     if (!(form is ApprovalConfigurationForm)) return;
                     var tabs = (DevExpress.XtraTab.XtraTabControl)Find(form, "tblApprovalConfiguration");
                     tabs.SelectedTabPage = tabs.TabPages.Single(p => p.Name == "pageApprovalSubstitute");
                     Pump(300);
-                    var view = Screens.View(form, "gridAppSubstPattern");
+                    var view = View(form, "gridAppSubstPattern");
                     var row = view.RowCount;
                     Screens.Click(view, row, "UserApprovalCode");
                     Screens.Answering("manager", () => Screens.PressButton(view));
@@ -189,14 +172,14 @@ namespace ContractOne.UI.Tests
                     Screens.Click(view, row, "DateStart");
                     Pump(300);
                     Screens.Click(view, row, "Pattern");
-                    var places = Screens.Open<ContractOne.UI.Approvations.ApprovalPlaceSelectionForm>(() => Screens.PressButton(view));
-                    Screens.Click(Screens.View(places, "gridAppPlace"), 1, "__DX_Select");
+                    var places = Open<ContractOne.UI.Approvations.ApprovalPlaceSelectionForm>(() => Screens.PressButton(view));
+                    Screens.Click(View(places, "gridAppPlace"), 1, "__DX_Select");
                     ((IButtonControl)Find(places, "cmdOk")).PerformClick();
                     Pump(300);
                     Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
                 });
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
-                Assert.That(Screens.Names(@"SELECT ""UserApprovalCode"" || '/' || ""UserApprovalName"" || '/' || ""UserSubstituteCode"" || '/' || COALESCE(""UserSubstituteName"", '') FROM ""IV_C1_ApprovalSubstitute"" WHERE ""Id"" > " + Marker(0), _lastId),
+                Assert.That(Names(@"SELECT ""UserApprovalCode"" || '/' || ""UserApprovalName"" || '/' || ""UserSubstituteCode"" || '/' || COALESCE(""UserSubstituteName"", '') FROM ""IV_C1_ApprovalSubstitute"" WHERE ""Id"" > " + Marker(0), _lastId),
                     Is.EqualTo(new[] { "manager/Manager/buyer/Comprador" }));
             }
             finally
@@ -238,12 +221,12 @@ namespace ContractOne.UI.Tests
             });
             try
             {
-                var outcome = AddOn.Instance.Click(Screens.Entry(typeof(SettingTaxPartnerForm)), form =>
+                var outcome = AddOn.Instance.Click(Entry(typeof(SettingTaxPartnerForm)), form =>
                 {
                     if (!(form is SettingTaxPartnerForm)) return;
                     ((Obberel.UI.ComboBox)Find(form, "cboCompanySource")).Select(CompanyId);
                     Pump(300);
-                    var view = Screens.View(form, "grdPartner");
+                    var view = View(form, "grdPartner");
                     Click(view, 0, "CfopCode");
                     foreach (var (field, value) in new[] { ("WtCode", "Z54"), ("CardCode", "C0002"), ("TaxCode", "Z54T"), ("CfopCode", "5102") })
                     {
@@ -255,7 +238,7 @@ namespace ContractOne.UI.Tests
                     Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOK")).PerformClick());
                 });
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
-                Assert.That(Screens.Names(@"SELECT ""WtCode"" || '/' || ""WtName"" || '/' || ""CardCode"" || '/' || ""CardName"" || '/' || ""TaxCode"" || '/' || ""CfopCode"" FROM ""IV_C1_SettingTaxPartner"" WHERE ""CompanySourceId"" = " + Marker(0) + @" ORDER BY ""WtCode""", CompanyId),
+                Assert.That(Names(@"SELECT ""WtCode"" || '/' || ""WtName"" || '/' || ""CardCode"" || '/' || ""CardName"" || '/' || ""TaxCode"" || '/' || ""CfopCode"" FROM ""IV_C1_SettingTaxPartner"" WHERE ""CompanySourceId"" = " + Marker(0) + @" ORDER BY ""WtCode""", CompanyId),
                     Is.EqualTo(new[] { "Z53/Retido Z53/C0001/Loja Alfa Ltda/Z53T/5933", "Z54/Retido Z54/C0002/Mercado Beta SA/Z54T/5102" }));
             }
             finally
@@ -274,7 +257,7 @@ namespace ContractOne.UI.Tests
         /// <summary>A click on the row's cell (row index as shown: the new item row is the last).</summary>
         private static void Click(GridView view, int row, string field)
         {
-            var display = (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            var display = Display(view);
             display.CurrentCell = display[display.Columns[field].Index, row];
             Pump(100);
         }

@@ -61,21 +61,6 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        /// <summary>Types into the editor and leaves it, as a user does (its look-up fills the name).</summary>
-        private static void Type(Control form, string name, object value)
-        {
-            var edit = (DevExpress.XtraEditors.BaseEdit)Find(form, name);
-            edit.EditValue = value;
-            edit.IsModified = true;
-            foreach (var (method, argument) in new (string, object)[] { ("OnValidating", new System.ComponentModel.CancelEventArgs()), ("OnValidated", EventArgs.Empty) })
-                for (var type = edit.GetType(); type != null; type = type.BaseType)
-                {
-                    var m = type.GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
-                    if (m != null) { m.Invoke(edit, new[] { argument }); break; }
-                }
-            Pump(100);
-        }
-
         /// <summary>An active customer contract (C0001) and an active provider contract (F0002), both on 30 days' terms.</summary>
         private static bool AddRows()
         {

@@ -34,7 +34,7 @@ namespace ContractOne.UI.Tests
                 var outcome = AdditivePages.OnManager(contract, "navBarItemNewAdditiveData", form =>
                 {
                     shownEnd = Convert.ToDateTime(((DevExpress.XtraEditors.BaseEdit)Find(form, "oldDateTimeDateEnd")).EditValue);
-                    AdditivePages.Type(form, "newDateEditDateTime", DateTime.Today.AddMonths(9));
+                    Type(form, "newDateEditDateTime", DateTime.Today.AddMonths(9));
                 });
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
                 Assert.That(shownEnd, Is.EqualTo(end), "the contract's current end date shown");
@@ -102,7 +102,7 @@ namespace ContractOne.UI.Tests
             {
                 var outcome = AdditivePages.OnManager(contract, "navBarItemAdditiveBusinessPartner", form =>
                 {
-                    AdditivePages.Type(form, "txtNewBusPartnerCode", "C0002");
+                    Type(form, "txtNewBusPartnerCode", "C0002");
                     shown = Find(form, "txtNewBusPartnerDesc").Text;
                 });
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
@@ -186,20 +186,6 @@ namespace ContractOne.UI.Tests
                     if (!form.IsDisposed) form.Dispose();
                 }
             });
-        }
-
-        private static void Nav(Control form, string item) =>
-            All(form).OfType<DevExpress.XtraNavBar.NavBarControl>().SelectMany(n => n.Items.Cast<DevExpress.XtraNavBar.NavBarItem>()).Single(i => i.Name == item).Links.First().PerformClick();
-
-        /// <summary>Types into a header editor and leaves it (its validation runs, as a choose-from-list's).</summary>
-        internal static void Type(Control form, string name, object value)
-        {
-            var edit = (DevExpress.XtraEditors.BaseEdit)Find(form, name);
-            edit.IsModified = true;
-            edit.EditValue = value;
-            foreach (var (method, argument) in new (string, object)[] { ("OnValidating", new System.ComponentModel.CancelEventArgs()), ("OnValidated", EventArgs.Empty) })
-                typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(edit, new[] { argument });
-            Pump(100);
         }
 
         internal static List<string> Read(string sql, params object[] values) => AddOn.Instance.OnUi(() => Rows(sql, values).Select(v => v is DateTime d ? d.ToString("yyyy-MM-dd") : Convert.ToString(v)).ToList());

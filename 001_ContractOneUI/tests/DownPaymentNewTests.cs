@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Factory;
@@ -54,7 +53,7 @@ namespace ContractOne.UI.Tests
                     Type(form, "txtDateConclusion", DateTime.Today);
                     Type(form, "editTextGroupNum", 1);
                     var lines = View(form, "grdLine");
-                    var display = (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lines);
+                    var display = Display(lines);
                     display.CurrentCell = display[display.Columns["ItemCode"].Index, display.RowCount - 1];
                     lines.ShowEditor();
                     lines.ActiveEditor.EditValue = "MAT001";
@@ -96,57 +95,8 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        private static T Open<T>(Action press) where T : Form
-        {
-            var before = Application.OpenForms.Cast<Form>().ToList();
-            press();
-            Pump(1000);
-            return Application.OpenForms.Cast<Form>().OfType<T>().Single(f => !before.Contains(f));
-        }
-
-        private static void Nav(Control form, string item) =>
-            ((DevExpress.XtraNavBar.NavBarControl)Find(form, "navBarControlContract")).Items.Cast<DevExpress.XtraNavBar.NavBarItem>().Single(i => i.Name == item).Links.First().PerformClick();
-
-        private static GridView View(Control form, string grid) => (GridView)((GridControl)Find(form, grid)).MainView;
-
-        /// <summary>Types into a header editor and leaves it (its validation runs, as a choose-from-list's).</summary>
-        private static void Type(Control form, string name, object value)
-        {
-            var edit = (DevExpress.XtraEditors.BaseEdit)Find(form, name);
-            edit.EditValue = value;
-            edit.IsModified = true;
-            foreach (var (method, argument) in new[] { ("OnValidating", (object)new System.ComponentModel.CancelEventArgs()), ("OnValidated", EventArgs.Empty) })
-                for (var type = edit.GetType(); type != null; type = type.BaseType)
-                {
-                    var m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                    if (m != null) { m.Invoke(edit, new[] { argument }); break; }
-                }
-            Pump(100);
-        }
-
-        /// <summary>
-        /// Runs the action answering its message boxes Yes (or OK) as a user does; the add-on's watcher (AddOn) closes and
-        /// records every other modal window: its timer (Mono keeps a thread's timers in its X11 queue) answers first.
-        /// </summary>
-        private static void Answering(Action press)
-        {
-            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
-            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, handler) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
-                {
-                    var modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                    if (modal != null && modal.GetType().Name.Contains("MessageBox"))
-                        All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
-                    handler(s, e);
-                }));
-            try { press(); Pump(500); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
-        }
+        /// <summary>Runs the action answering its message boxes Yes (or OK) as a user does; the add-on's watcher closes and records every other modal window.</summary>
+        private static void Answering(Action press) => BeforeWatcher(() => { AnswerMessageBox(Modal()); return true; }, () => { press(); Pump(500); });
 
         /// <summary>The contract's rows (every table's that keeps a contract id), the classification and the company.</summary>
         private bool RemoveRows(int classification)

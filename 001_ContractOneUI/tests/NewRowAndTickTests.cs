@@ -46,25 +46,25 @@ namespace ContractOne.UI.Tests
         [Test]
         public void An_account_picked_on_the_new_row_of_an_empty_line_grid_is_saved()
         {
-            var outcome = AddOn.Instance.Click(Screens.Entry(typeof(AccountDefinitionListForm)), list =>
+            var outcome = AddOn.Instance.Click(Entry(typeof(AccountDefinitionListForm)), list =>
             {
                 if (!(list is AccountDefinitionListForm)) return;
-                var form = Screens.Open<AccountDefinitionForm>(() => Screens.Nav(list, "navBarControl1", "navBarItemAddAccDef"));
-                Screens.Type(form, "txtCompanyId", CompanyId);
-                Screens.Type(form, "txtItemCode", "SRV001");
-                var items = Screens.View(form, "gridItem");
+                var form = Open<AccountDefinitionForm>(() => Nav(list, "navBarItemAddAccDef"));
+                Type(form, "txtCompanyId", CompanyId);
+                Type(form, "txtItemCode", "SRV001");
+                var items = View(form, "gridItem");
                 Screens.Click(items, items.RowCount, "ItemCode");
                 items.ActiveEditor.EditValue = "SRV002";
                 items.CloseEditor();
                 Pump(300);
-                var lines = Screens.View(form, "gridItemLine");
+                var lines = View(form, "gridItemLine");
                 Screens.Click(lines, lines.RowCount, "AcctCode");
                 Screens.Answering("1.01.01", () => Screens.PressButton(lines));
                 Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
                 if (!form.IsDisposed) form.Dispose();
             });
             Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
-            Assert.That(Screens.Names(@"SELECT i.""ItemCode"" || '/' || l.""AcctCode"" FROM ""IV_C1_AccountDefinitionItemLine"" l JOIN ""IV_C1_AccountDefinitionItem"" i ON i.""Id"" = l.""AccountDefinitionItemId""
+            Assert.That(Names(@"SELECT i.""ItemCode"" || '/' || l.""AcctCode"" FROM ""IV_C1_AccountDefinitionItemLine"" l JOIN ""IV_C1_AccountDefinitionItem"" i ON i.""Id"" = l.""AccountDefinitionItemId""
                 JOIN ""IV_C1_AccountDefinition"" d ON d.""Id"" = i.""AccountDefinitionId"" WHERE d.""CompanyId"" = " + Marker(0), CompanyId), Is.EqualTo(new[] { "SRV002/1.01.01" }));
         }
     }
@@ -95,13 +95,13 @@ namespace ContractOne.UI.Tests
         [Test]
         public void A_substitute_typed_on_the_new_row_is_saved_with_its_pattern()
         {
-            var outcome = AddOn.Instance.Click(Screens.Entry(typeof(ApprovalConfigurationForm)), form =>
+            var outcome = AddOn.Instance.Click(Entry(typeof(ApprovalConfigurationForm)), form =>
             {
                 if (!(form is ApprovalConfigurationForm)) return;
                 var tabs = (DevExpress.XtraTab.XtraTabControl)Find(form, "tblApprovalConfiguration");
                 tabs.SelectedTabPage = tabs.TabPages.Single(p => p.Name == "pageApprovalSubstitute");
                 Pump(300);
-                var view = Screens.View(form, "gridAppSubstPattern");
+                var view = View(form, "gridAppSubstPattern");
                 var row = view.RowCount;
                 Screens.Click(view, row, "UserApprovalCode");
                 Screens.Answering("manager", () => Screens.PressButton(view));
@@ -110,14 +110,14 @@ namespace ContractOne.UI.Tests
                 view.CloseEditor();
                 Pump(300);
                 Screens.Click(view, row, "Pattern");
-                var places = Screens.Open<ApprovalPlaceSelectionForm>(() => Screens.PressButton(view));
-                Screens.Click(Screens.View(places, "gridAppPlace"), 1, "__DX_Select");
+                var places = Open<ApprovalPlaceSelectionForm>(() => Screens.PressButton(view));
+                Screens.Click(View(places, "gridAppPlace"), 1, "__DX_Select");
                 ((IButtonControl)Find(places, "cmdOk")).PerformClick();
                 Pump(300);
                 Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
             });
             Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
-            Assert.That(Screens.Names(@"SELECT s.""UserApprovalCode"" || '/' || s.""UserSubstituteCode"" || '/' || COUNT(p.""Id"") FROM ""IV_C1_ApprovalSubstitute"" s JOIN ""IV_C1_ApprovalSubstitutePlace"" p ON p.""ApprovalSubstituteId"" = s.""Id""
+            Assert.That(Names(@"SELECT s.""UserApprovalCode"" || '/' || s.""UserSubstituteCode"" || '/' || COUNT(p.""Id"") FROM ""IV_C1_ApprovalSubstitute"" s JOIN ""IV_C1_ApprovalSubstitutePlace"" p ON p.""ApprovalSubstituteId"" = s.""Id""
                 WHERE s.""Id"" > " + Marker(0) + @" GROUP BY s.""UserApprovalCode"", s.""UserSubstituteCode""", _lastId), Is.EqualTo(new[] { "manager/buyer/1" }));
         }
     }
@@ -164,11 +164,11 @@ namespace ContractOne.UI.Tests
         [Test]
         public void One_click_ticks_a_user_not_focused_on_each_classification()
         {
-            var outcome = AddOn.Instance.Click(Screens.Entry(typeof(ClassificationUserForm)), form =>
+            var outcome = AddOn.Instance.Click(Entry(typeof(ClassificationUserForm)), form =>
             {
                 if (!(form is ClassificationUserForm)) return;
-                var classes = Screens.View(form, "gridClassification");
-                var users = Screens.View(form, "gridUsers");
+                var classes = View(form, "gridClassification");
+                var users = View(form, "gridUsers");
                 foreach (var (id, user) in _classifications.Zip(new[] { "buyer", "manager" }, (c, u) => (c, u)))
                 {
                     Screens.Click(classes, Enumerable.Range(0, classes.RowCount).Single(h => Equals(classes.GetRowCellValue(h, "Id"), id)), "Name");
@@ -180,9 +180,9 @@ namespace ContractOne.UI.Tests
             });
             Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
             var ids = "(" + Marker(0) + ", " + Marker(1) + ")";
-            Assert.That(Screens.Names(@"SELECT ""ClassificationId"" || '/' || ""UserCode"" FROM ""IV_C1_ClassificationUser"" WHERE ""ClassificationId"" IN " + ids + @" ORDER BY ""ClassificationId""", _classifications[0], _classifications[1]),
+            Assert.That(Names(@"SELECT ""ClassificationId"" || '/' || ""UserCode"" FROM ""IV_C1_ClassificationUser"" WHERE ""ClassificationId"" IN " + ids + @" ORDER BY ""ClassificationId""", _classifications[0], _classifications[1]),
                 Is.EqualTo(new[] { _classifications[0] + "/buyer", _classifications[1] + "/manager" }));
-            Assert.That(Screens.Names(@"SELECT ""UserCode"" FROM ""IV_C1_ClassificationUserLog"" WHERE ""WasDeletedLog"" = 1 AND ""ClassificationId"" IN " + ids, _classifications[0], _classifications[1]),
+            Assert.That(Names(@"SELECT ""UserCode"" FROM ""IV_C1_ClassificationUserLog"" WHERE ""WasDeletedLog"" = 1 AND ""ClassificationId"" IN " + ids, _classifications[0], _classifications[1]),
                 Is.Empty, "a removal logged: the tick was undone and made again");
         }
     }
@@ -190,34 +190,6 @@ namespace ContractOne.UI.Tests
     /// <summary>What the issue 51 tests do as a user: open a screen, click a cell, press its editor's button, answer dialogs.</summary>
     internal static class Screens
     {
-        internal static string Entry(Type screen) => AddOn.Instance.MenuEntries().Single(e => e.Screen == screen).Uid;
-
-        internal static T Open<T>(Action press) where T : Form
-        {
-            var before = Application.OpenForms.Cast<Form>().ToList();
-            press();
-            Pump(1000);
-            return Application.OpenForms.Cast<Form>().OfType<T>().Single(f => !before.Contains(f));
-        }
-
-        internal static void Nav(Control form, string bar, string item) =>
-            ((DevExpress.XtraNavBar.NavBarControl)Find(form, bar)).Items.Cast<DevExpress.XtraNavBar.NavBarItem>().Single(i => i.Name == item).Links.First().PerformClick();
-
-        internal static GridView View(Control form, string grid) => (GridView)((GridControl)Find(form, grid)).MainView;
-
-        internal static void Type(Control form, string name, object value)
-        {
-            var edit = (DevExpress.XtraEditors.BaseEdit)Find(form, name);
-            edit.EditValue = value;
-            edit.IsModified = true;
-            Invoke(edit, "OnValidating", new System.ComponentModel.CancelEventArgs());
-            Invoke(edit, "OnValidated", EventArgs.Empty);
-            Pump(100);
-        }
-
-        private static DataGridView Display(GridView view) =>
-            (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
-
         /// <summary>
         /// A left click on the cell as Mono's grid takes it: its form and the grid take the focus, then mouse down, click, mouse
         /// click, mouse up (the new item row is row RowCount).
@@ -250,33 +222,18 @@ namespace ContractOne.UI.Tests
         /// taken, Yes (or OK) to message boxes. The add-on's watcher (AddOn) closes every modal window unanswered: its timer
         /// (Mono keeps a thread's timers in its X11 queue) answers first.
         /// </summary>
-        internal static void Answering(string filter, Action press)
+        internal static void Answering(string filter, Action press) => BeforeWatcher(() =>
         {
-            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
-            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, handler) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
-                {
-                    var modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                    var list = modal?.Controls.OfType<DataGridView>().FirstOrDefault();
-                    if (list != null)
-                    {
-                        modal.Controls.OfType<TextBox>().First().Text = filter;
-                        if (list.Rows.Count > 0) { list.Rows[0].Selected = true; modal.DialogResult = DialogResult.OK; }
-                    }
-                    else if (modal != null && modal.GetType().Name.Contains("MessageBox"))
-                        All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
-                    handler(s, e);
-                }));
-            try { press(); Pump(500); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
-        }
-
-        internal static List<string> Names(string sql, params object[] values) => AddOn.Instance.OnUi(() => Rows(sql, values).Select(Convert.ToString).ToList());
+            var modal = Modal();
+            var list = modal?.Controls.OfType<DataGridView>().FirstOrDefault();
+            if (list != null)
+            {
+                modal.Controls.OfType<TextBox>().First().Text = filter;
+                if (list.Rows.Count > 0) { list.Rows[0].Selected = true; modal.DialogResult = DialogResult.OK; }
+            }
+            else AnswerMessageBox(modal);
+            return true;
+        }, () => { press(); Pump(500); });
 
         private static void Invoke(object target, string method, object argument)
         {

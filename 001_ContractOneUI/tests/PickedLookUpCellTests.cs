@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.DI.Contracts;
 using ContractOne.DI.Undertakings.Products.ExpenseApportionments.AccountDefinitions;
@@ -186,44 +185,14 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        private static string Entry(System.Type screen) => AddOn.Instance.MenuEntries().Single(e => e.Screen == screen).Uid;
-
-        private static T Open<T>(Action press) where T : Form
-        {
-            var before = Application.OpenForms.Cast<Form>().ToList();
-            press();
-            Pump(1000);
-            return Application.OpenForms.Cast<Form>().OfType<T>().Single(f => !before.Contains(f));
-        }
-
-        private static void Nav(Control form, string item) => All(form).OfType<DevExpress.XtraNavBar.NavBarControl>()
-            .SelectMany(n => n.Items.Cast<DevExpress.XtraNavBar.NavBarItem>()).Single(i => i.Name == item).Links.First().PerformClick();
-
-        private static GridView View(Control form, string grid) => (GridView)((GridControl)Find(form, grid)).MainView;
-
         private static string Row(GridView view, int row) => view.GetRowCellValue(row, "ItemCode") + "/" + view.GetRowCellValue(row, "ItemName");
-
-        /// <summary>Types into a header editor and leaves it (its validation runs, as a choose-from-list's).</summary>
-        private static void Type(Control form, string name, object value)
-        {
-            var edit = (BaseEdit)Find(form, name);
-            edit.EditValue = value;
-            edit.IsModified = true;
-            foreach (var (method, argument) in new[] { ("OnValidating", (object)new System.ComponentModel.CancelEventArgs()), ("OnValidated", EventArgs.Empty) })
-                for (var type = edit.GetType(); type != null; type = type.BaseType)
-                {
-                    var m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                    if (m != null) { m.Invoke(edit, new[] { argument }); break; }
-                }
-            Pump(100);
-        }
 
         /// <summary>A click on the row's cell (the new item row's: on the grid's last row).</summary>
         private static void Focus(GridView view, int row, string field)
         {
             if (row == GridControl.NewItemRowHandle)
             {
-                var display = (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                var display = Display(view);
                 display.CurrentCell = display[display.Columns[field].Index, display.RowCount - 1];
             }
             view.FocusedRowHandle = row;
@@ -258,27 +227,12 @@ namespace ContractOne.UI.Tests
         /// OK) to message boxes. The add-on's watcher (AddOn) closes every modal window unanswered: its timer (Mono keeps a
         /// thread's timers in its X11 queue) answers first.
         /// </summary>
-        private static void Answering(Action press, Action<Form> choose = null)
+        private static void Answering(Action press, Action<Form> choose = null) => BeforeWatcher(() =>
         {
-            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
-            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, handler) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
-                {
-                    var modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                    if (modal?.GetType().Name == "ChooseFromListForm" && choose != null) { choose(modal); modal.DialogResult = DialogResult.OK; }
-                    else if (modal != null && modal.GetType().Name.Contains("MessageBox"))
-                        All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
-                    handler(s, e);
-                }));
-            try { press(); Pump(300); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
-        }
-
-        private static List<string> Names(string sql, params object[] values) => AddOn.Instance.OnUi(() => Rows(sql, values).Select(Convert.ToString).ToList());
+            var modal = Modal();
+            if (modal?.GetType().Name == "ChooseFromListForm" && choose != null) { choose(modal); modal.DialogResult = DialogResult.OK; }
+            else AnswerMessageBox(modal);
+            return true;
+        }, () => { press(); Pump(300); });
     }
 }

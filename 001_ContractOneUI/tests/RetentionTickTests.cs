@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.UI.Contracts;
 using NUnit.Framework;
@@ -19,8 +18,6 @@ namespace ContractOne.UI.Tests
     [TestFixture, NonParallelizable]
     public class RetentionTickTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-
         [Test]
         public void Two_retentions_of_single_ticked_rows_are_saved_with_the_ticked_total()
         {
@@ -83,22 +80,15 @@ namespace ContractOne.UI.Tests
         private static void Confirming(Action press)
         {
             var confirmed = new HashSet<Form>();
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", Any);
-            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", Any).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", Any).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, handler) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
-                {
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name.Contains("MessageBox")).ToList())
-                        All(box).OfType<Button>().FirstOrDefault(b => b.Text.TrimStart('&') == "Yes" || b.Text.TrimStart('&') == "Sim")?.PerformClick();
-                    var payment = Application.OpenForms.OfType<GuaranteePaymentForm>().FirstOrDefault(f => f.Modal && f.Visible && confirmed.Add(f));
-                    if (payment != null) payment.BeginInvoke(new Action(((IButtonControl)Find(payment, "cmdOk")).PerformClick));
-                    else handler(s, e);
-                }));
-            try { press(); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+            BeforeWatcher(() =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name.Contains("MessageBox")).ToList())
+                    All(box).OfType<Button>().FirstOrDefault(b => b.Text.TrimStart('&') == "Yes" || b.Text.TrimStart('&') == "Sim")?.PerformClick();
+                var payment = Application.OpenForms.OfType<GuaranteePaymentForm>().FirstOrDefault(f => f.Modal && f.Visible && confirmed.Add(f));
+                if (payment == null) return true;
+                payment.BeginInvoke(new Action(((IButtonControl)Find(payment, "cmdOk")).PerformClick));
+                return false;
+            }, press);
         }
     }
 }

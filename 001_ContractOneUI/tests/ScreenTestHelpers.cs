@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.DependencyInjection;
 using ContractOne.DI.Contracts;
@@ -27,6 +28,72 @@ namespace ContractOne.UI.Tests
         {
             var end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        /// <summary>The menu entry that opens the screen.</summary>
+        internal static string Entry(Type screen) => AddOn.Instance.MenuEntries().Single(e => e.Screen == screen).Uid;
+
+        /// <summary>The screen of the type that the action opens.</summary>
+        internal static T Open<T>(Action press) where T : Form
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            press();
+            Pump(1000);
+            return Application.OpenForms.Cast<Form>().OfType<T>().Single(f => !before.Contains(f));
+        }
+
+        /// <summary>A click on the form's nav-bar link of the item.</summary>
+        internal static void Nav(Control form, string item) => All(form).OfType<DevExpress.XtraNavBar.NavBarControl>()
+            .SelectMany(n => n.Items.Cast<DevExpress.XtraNavBar.NavBarItem>()).Single(i => i.Name == item).Links.First().PerformClick();
+
+        internal static DevExpress.XtraGrid.Views.Grid.GridView View(Control form, string grid) =>
+            (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)Find(form, grid)).MainView;
+
+        /// <summary>The grid that shows the view's rows (the new item row is its last).</summary>
+        internal static DataGridView Display(DevExpress.XtraGrid.Views.Base.ColumnView view) =>
+            (DataGridView)typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetField("Display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+
+        /// <summary>Types into a header editor and leaves it (its validation runs, as a choose-from-list's).</summary>
+        internal static void Type(Control form, string name, object value)
+        {
+            var edit = (DevExpress.XtraEditors.BaseEdit)Find(form, name);
+            edit.EditValue = value;
+            edit.IsModified = true;
+            foreach (var (method, argument) in new (string, object)[] { ("OnValidating", new System.ComponentModel.CancelEventArgs()), ("OnValidated", EventArgs.Empty) })
+                typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new[] { argument });
+            Pump(100);
+        }
+
+        /// <summary>The query's first column, each value as text.</summary>
+        internal static List<string> Names(string sql, params object[] values) => AddOn.Instance.OnUi(() => Rows(sql, values).Select(Convert.ToString).ToList());
+
+        /// <summary>
+        /// Runs the action with the add-on's watcher (AddOn), which closes every modal window unanswered, asking answer first
+        /// at each of its ticks: answer deals with the windows as a user does and tells whether the watcher then runs. The
+        /// watcher's timer is found in Mono's X11 queue of the thread.
+        /// </summary>
+        internal static void BeforeWatcher(Func<bool> answer, Action press)
+        {
+            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
+            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
+            var queue = queues[System.Threading.Thread.CurrentThread];
+            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
+                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
+            foreach (var (timer, handler) in watchers)
+                tick.SetValue(timer, (EventHandler)((s, e) => { if (answer()) handler(s, e); }));
+            try { press(); }
+            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+        }
+
+        /// <summary>The modal window shown, if any.</summary>
+        internal static Form Modal() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+
+        /// <summary>A message box answered Yes (or OK); any other window is left.</summary>
+        internal static void AnswerMessageBox(Form modal)
+        {
+            if (modal != null && modal.GetType().Name.Contains("MessageBox"))
+                All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
         }
 
         /// <summary>Typing into a row's cell through its editor and leaving it.</summary>
