@@ -136,8 +136,8 @@ namespace Obberel.UI.Helpers
                     var value = view.GetFocusedRowCellValue(column);
                     var text = TextOf(value);
                     if (string.IsNullOrWhiteSpace(text)) { SetValues(null); return; }
-                    SetCode(shown);
-                    if (!TryGetRecord(text, false, false)) SetCode(value);
+                    SetCells(shown, null, withName: false);
+                    if (!TryGetRecord(text, false, false)) SetCells(value, null, withName: false);
                 };
             }
             if (linked != null) return;
@@ -199,22 +199,14 @@ namespace Obberel.UI.Helpers
             return true;
         }
 
-        /// <summary>Sets the focused row's code cell through the view.</summary>
-        private void SetCode(object code)
-        {
-            _filling = true;
-            try { _codeColumn.View.SetFocusedRowCellValue(_codeColumn, code); }
-            finally { _filling = false; }
-        }
-
-        /// <summary>Sets the focused row's code and name cells through the view (an open editor shows them).</summary>
-        private void SetCells(object code, object name)
+        /// <summary>Sets the focused row's code cell, and its name cell unless told not to, through the view (an open editor shows them).</summary>
+        private void SetCells(object code, object name, bool withName = true)
         {
             _filling = true;
             try
             {
                 _codeColumn.View.SetFocusedRowCellValue(_codeColumn, code);
-                if (_nameColumn != null) _codeColumn.View.SetFocusedRowCellValue(_nameColumn, name);
+                if (withName && _nameColumn != null) _codeColumn.View.SetFocusedRowCellValue(_nameColumn, name);
             }
             finally
             {
