@@ -345,6 +345,17 @@ namespace ContractOne.UI.Billings
             this.dataGridBill.MainView = this.gridViewBill;
             this.dataGridBill.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.gridViewBill });
             this.gridViewBill.GridControl = this.dataGridBill;
+            this.gridViewBill.OptionsSelection.MultiSelect = true;
+            this.gridViewBill.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CheckBoxRowSelect;
+            this.gridViewBill.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(this.gridViewBill_SelectionChanged);
+            this.gridViewBill.ColumnFilterChanged += new System.EventHandler(this.gridViewBill_ColumnFilterChanged);
+            // its right-click menu: Faturar and Visualizar Log
+            this.dataGridBill.ContextMenuStrip = this.contextMenuBilling;
+            this.contextMenuBilling.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.faturarToolStripMenuItemBilling, this.menuItemShowAllowedLog });
+            this.faturarToolStripMenuItemBilling.Text = "Faturar";
+            this.faturarToolStripMenuItemBilling.Click += new System.EventHandler(this.faturarToolStripMenuItemBilling_Click);
+            this.menuItemShowAllowedLog.Text = "Visualizar Log";
+            this.menuItemShowAllowedLog.Click += new System.EventHandler(this.menuItemShowAllowedLog_Click);
             InitializeComponentPart2();
             InitializeComponentPart3();
             InitializeComponentPart4();
