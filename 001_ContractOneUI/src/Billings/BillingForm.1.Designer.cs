@@ -342,7 +342,9 @@ namespace ContractOne.UI.Billings
             this.txtPaymentMethodCode.Size = new System.Drawing.Size(78, 17);
             this.splitClient.Panel2.Controls.Add(this.splitContent);
             // dataGridBill: the measurements to bill
+            this.dataGridBill.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridBill.MainView = this.gridViewBill;
+            this.dataGridBill.Name = "dataGridBill";
             this.dataGridBill.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.gridViewBill });
             this.gridViewBill.GridControl = this.dataGridBill;
             this.gridViewBill.OptionsSelection.MultiSelect = true;
