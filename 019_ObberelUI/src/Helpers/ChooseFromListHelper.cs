@@ -103,6 +103,9 @@ namespace Obberel.UI.Helpers
         private void AttachColumn(GridColumn column, bool byDescription)
         {
             if (column == null) return;
+            // a column kept from typing (read-only: GridViewExtension.SetEditableOnly) before its look-up comes takes its values
+            // through the look-up: it opens its editor for the button, and nothing typed there is stored
+            if (column.OptionsColumn.ReadOnly) column.OptionsColumn.AllowEdit = true;
             // a column with a linked button only (GridViewExtension.SetLinkedButton) keeps it: the look-up's button goes beside it
             var linked = column.ColumnEdit as RepositoryItemButtonEdit;
             if (linked != null && linked.Buttons.Any(b => b.Caption != GridViewExtension.LinkedButtonCaption)) linked = null;

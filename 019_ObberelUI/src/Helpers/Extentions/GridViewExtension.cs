@@ -256,7 +256,7 @@ namespace Obberel.UI.Helpers.Extentions
             }
         }
 
-        /// <summary>Only the columns named may be edited.</summary>
+        /// <summary>Only the columns named may be edited (the others read-only; a look-up set on one afterwards opens it for its button).</summary>
         public static void SetEditableOnly(this GridView view, IEnumerable<string> fields)
         {
             SetAllEditable(view, false);
