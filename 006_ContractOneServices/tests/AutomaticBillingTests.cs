@@ -67,12 +67,13 @@ namespace ContractOne.Services.Tests
             Assert.That(CompanyDb.Scalar($"SELECT \"InstallmentStatusId\" FROM {CompanyDb.Schema}.\"IV_C1_Installment\" WHERE \"Id\" = $1", _installment), Is.EqualTo(1), "open");
         }
 
-        [Test, Apartment(ApartmentState.STA)] // the service runs its passes on an STA thread (the DI API needs one)
-        public void An_instalment_of_a_partner_released_simply_is_released_and_billed()
+        [TestCase(1), TestCase(null, TestName = "An_instalment_of_a_partner_with_no_release_type_is_released_and_billed_as_simply")]
+        [Apartment(ApartmentState.STA)] // the service runs its passes on an STA thread (the DI API needs one)
+        public void An_instalment_of_a_partner_released_simply_is_released_and_billed(int? releaseType)
         {
             var s = CompanyDb.Schema;
-            // released simply (1), with payment terms as every ERP partner has them
-            CompanyDb.Execute($"UPDATE {s}.\"OCRD\" SET \"U_ReleaseInstallment\" = 1, \"GroupNum\" = 1 WHERE \"CardCode\" = 'C0006'");
+            // released simply (1) or not set (as the seed's partners), with payment terms as every ERP partner has them
+            CompanyDb.Execute($"UPDATE {s}.\"OCRD\" SET \"U_ReleaseInstallment\" = $1, \"GroupNum\" = 1 WHERE \"CardCode\" = 'C0006'", releaseType);
             // the company's output model by usage (the billing's sequence)
             CompanyDb.Execute($"INSERT INTO {s}.\"IV_C1_TaxModelUser\" (\"CompanyId\", \"SapUseId\", \"SeqCode\") VALUES ($1, 9, -1)", _company);
 

@@ -11,11 +11,11 @@ public class ReleaseInstallmentSimpleStrategy(IReleaseInstallmentSimpleService s
     private readonly IReleaseInstallmentSimpleService _service = service;
 
     /// <summary>
-    /// Simple documents, and documents without a type when grouping is off, are released one by
-    /// one; this condition complements the group strategy.
+    /// Simple documents, the automatic billing's partners with no release type (Null), and documents
+    /// without a type when grouping is off, are released one by one; this condition complements the group strategy.
     /// </summary>
     public bool CanHandle(DocumentToAllowDto document, bool sourceGroup) =>
-		document.IsReleaseInstallmentTypeSimple() ||
+		document.IsReleaseInstallmentTypeSimple() || document.ReleaseInstallmentTypeEnum is Billings.ReleaseInstallmentTypeEnum.Null ||
 		(document.IsReleaseInstallmentTypeNone() && !sourceGroup);
 
     public async Task<ContractOneResultResponse> AllowBilling(Action<int> progressBarArgs,
