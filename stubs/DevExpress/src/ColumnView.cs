@@ -27,6 +27,7 @@ namespace DevExpress.XtraGrid.Views.Base
         readonly Dictionary<(int, GridColumn), object> unbound = new Dictionary<(int, GridColumn), object>();
         internal GridDisplay Display;
         object ownDataSource;
+        object typing; // the line typed on the new item row stays where it was typed until its row is left
         public ColumnView()
         {
             Columns = CreateColumnCollection();
@@ -111,7 +112,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int prev = focused;
             RebuildRows();
             int idx = focusedRow == null ? -1 : IndexOfRow(focusedRow);
-            focused = idx >= 0 ? idx : rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(prev, rows.Count - 1));
+            focused = idx >= 0 ? idx : prev == GridControl.NewItemRowHandle && HasNewItemRow ? prev : rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(prev, rows.Count - 1));
             Display.SyncRows();
             if (prev != focused) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, focused));
             UpdateFooter();
@@ -147,6 +148,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 };
                 result.Sort(cmp);
             }
+            int t = typing == null ? -1 : l.IndexOf(typing);
+            if (result.Remove(t)) result.Add(t);
             rows = result;
         }
         internal static int CompareValues(object a, object b)
@@ -358,7 +361,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>An empty row at the bottom where a new line is typed (NewItemRowPosition set, grid editable, list can grow).</summary>
         internal bool HasNewItemRow => this is Grid.GridView gv && gv.OptionsView.NewItemRowPosition != Grid.NewItemRowPosition.None && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly
             && list != null && (List is IBindingList bl ? bl.AllowNew : !(List.IsFixedSize || List.IsReadOnly));
-        /// <summary>A value typed in the new item row: adds the item to the list, raises InitNewRow, sets the value.</summary>
+        /// <summary>A value typed in the new item row: adds the item to the list (kept last, under the user's next click, until its row is left), raises InitNewRow, sets the value.</summary>
         internal void PushNewRowValue(GridColumn column, object value)
         {
             int before = rows.Count;
@@ -376,6 +379,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             finally { UpdateCount--; }
             if (item == null) return;
+            typing = item;
             RebuildRows();
             int h = IndexOfRow(item);
             if (h < 0) return;
@@ -439,7 +443,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return e.Valid;
         }
-        internal void OnRowLeaving() => ValidateCurrentRow();
+        /// <summary>A row left: a line typed on the new item row is then sorted and grouped with the others, once the click has focused its row.</summary>
+        internal void OnRowLeaving() { ValidateCurrentRow(); if (typing != null) Display.BeginInvoke(new Action(() => { typing = null; RefreshData(); })); }
         readonly Dictionary<(int, GridColumn), string> columnErrors = new Dictionary<(int, GridColumn), string>();
         public void SetColumnError(GridColumn column, string errorText) { int i = DataIndex(focused); if (string.IsNullOrEmpty(errorText)) columnErrors.Remove((i, column)); else columnErrors[(i, column)] = errorText; Display.InvalidateRowSafe(focused); }
         public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType type) => SetColumnError(column, errorText);
