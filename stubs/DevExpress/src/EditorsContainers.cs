@@ -234,7 +234,7 @@ namespace DevExpress.XtraEditors
             split.Panel2.Controls.Add(Panel2);
             Controls.Add(split);
             Size = new Size(300, 200);
-            split.SplitterMoved += (s, e) => { splitterPosition = FixedPanel == SplitFixedPanel.Panel2 ? (horizontal ? split.Width : split.Height) - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance; SplitterPositionChanged?.Invoke(this, EventArgs.Empty); SplitterMoved?.Invoke(this, EventArgs.Empty); };
+            split.SplitterMoved += (s, e) => { if (!applying) splitterPosition = FixedPanel == SplitFixedPanel.Panel2 ? (horizontal ? split.Width : split.Height) - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance; SplitterPositionChanged?.Invoke(this, EventArgs.Empty); SplitterMoved?.Invoke(this, EventArgs.Empty); };
         }
         public SplitGroupPanel Panel1 { get; }
         public SplitGroupPanel Panel2 { get; }
@@ -259,10 +259,28 @@ namespace DevExpress.XtraEditors
         public event EventHandler SplitterMoved;
         public void SetPanelCollapsed(bool value) => Collapsed = value;
         public int SplitterDistance => split.SplitterDistance;
-        bool initializing;
+        bool initializing, applying;
         public void BeginInit() => initializing = true;
         public void EndInit() { initializing = false; Apply(); }
         protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); Apply(); }
+        /// <summary>The splitter keeps its place as the form scales (fonts, DPI).</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            if ((specified & BoundsSpecified.Size) != 0) ScalePosition(factor);
+        }
+        void ScalePosition(SizeF factor)
+        {
+            SplitterPosition = (int)Math.Round(splitterPosition * (horizontal ? factor.Width : factor.Height));
+            // Mono's scaling stops at the inner split (a ContainerControl): the splits in the panels scale with this one
+            foreach (var inner in Within(split)) inner.ScalePosition(factor);
+        }
+        static IEnumerable<SplitContainerControl> Within(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+                if (c is SplitContainerControl s) yield return s;
+                else if (!(c is ContainerControl)) foreach (var inner in Within(c)) yield return inner;
+        }
         void Apply()
         {
             if (initializing) return;
@@ -276,7 +294,9 @@ namespace DevExpress.XtraEditors
             if (total <= split.SplitterWidth + 2) return;
             int d = fixedPanel == SplitFixedPanel.Panel2 ? total - splitterPosition - split.SplitterWidth : splitterPosition;
             d = Math.Max(0, Math.Min(total - split.SplitterWidth - 1, d));
-            try { if (split.SplitterDistance != d) split.SplitterDistance = d; } catch (InvalidOperationException) { }
+            // the inner splitter, clamped while the control is smaller than the panels' places, leaves SplitterPosition as set
+            applying = true;
+            try { if (split.SplitterDistance != d) split.SplitterDistance = d; } catch (InvalidOperationException) { } finally { applying = false; }
         }
     }
 
