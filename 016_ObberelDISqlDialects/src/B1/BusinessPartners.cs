@@ -298,6 +298,9 @@ namespace Obberel.DI.B1.BusinessPartners
         public string State { get { return m_State.GetString(); } set { m_State.Value = value; } }
         public string Country { get { return m_Country.GetString(); } set { m_Country.Value = value; } }
         public string ZipCode { get { return m_ZipCode.GetString(); } set { m_ZipCode.Value = value; } }
+
+        /// <summary>Reads the partner's address of the name and kind, the kind as the table keeps it (B or S).</summary>
+        public bool GetByKey(string cardCode, string address, eAdresType adresType) => GetByKey(cardCode, address, (object)AdresTypeClass.ToString(adresType));
     }
 
     /// <summary>
