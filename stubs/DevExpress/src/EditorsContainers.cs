@@ -259,9 +259,9 @@ namespace DevExpress.XtraEditors
         public event EventHandler SplitterMoved;
         public void SetPanelCollapsed(bool value) => Collapsed = value;
         public int SplitterDistance => split.SplitterDistance;
-        bool initializing, applying;
-        public void BeginInit() => initializing = true;
-        public void EndInit() { initializing = false; Apply(); }
+        bool applying;
+        public void BeginInit() { }
+        public void EndInit() => Apply();
         protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); Apply(); }
         /// <summary>The splitter keeps its place as the form scales (fonts, DPI).</summary>
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
@@ -283,7 +283,9 @@ namespace DevExpress.XtraEditors
         }
         void Apply()
         {
-            if (initializing) return;
+            // the panels take their sizes as Size and SplitterPosition are set, also while the designer's code has the layout
+            // suspended: the controls it places in them keep their anchors to the panels' designed sides
+            if (split.Size != ClientSize) split.Size = ClientSize;
             split.Orientation = horizontal ? Orientation.Vertical : Orientation.Horizontal;
             split.FixedPanel = fixedPanel == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : fixedPanel == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
             var collapse1 = panelVisibility == SplitPanelVisibility.Panel2 || (collapsed && CollapsePanel == SplitCollapsePanel.Panel1);
