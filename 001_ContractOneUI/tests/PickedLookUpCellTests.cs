@@ -19,8 +19,8 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// Issue 50: a code picked with a grid cell's look-up button, whose AfterTryGetRecord handler sets the code on the row
     /// itself, stays when the cell is left (the cell's open editor kept its old text and wrote it back: tax partners went
-    /// empty, an account definition's account went back); a pick the screen refuses leaves the row as it was, on the new
-    /// item row too; the expense line's contract cell's look-up button opens only the list (its linked button's handler
+    /// empty, an account definition's account went back); a pick the screen refuses leaves the row as it was, and on the new
+    /// item row no line (issue 56.4: it left an empty one, and OK refused it until removed by hand); the expense line's contract cell's look-up button opens only the list (its linked button's handler
     /// ran for it too and opened the contract).
     /// </summary>
     [TestFixture, NonParallelizable]
@@ -104,8 +104,8 @@ namespace ContractOne.UI.Tests
                     Type(form, "txtItemCode", "SRV001");
                     var items = View(form, "gridItem");
                     Pick(items, GridControl.NewItemRowHandle, "ItemCode", "ItemCode", ItemCode);
-                    refused.Add(Row(items, 0));
-                    Pick(items, 0, "ItemCode", "ItemCode", "SRV002");
+                    refused.Add(items.RowCount + " lines");
+                    Pick(items, GridControl.NewItemRowHandle, "ItemCode", "ItemCode", "SRV002");
                     Pick(View(form, "gridItemLine"), GridControl.NewItemRowHandle, "AcctCode", "AcctCode", "4.01.01");
                     Answering(() => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
                     if (!form.IsDisposed) form.Dispose();
@@ -122,7 +122,7 @@ namespace ContractOne.UI.Tests
                     if (!form.IsDisposed) form.Dispose();
                 });
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
-                Assert.That(refused, Is.EqualTo(new[] { "/", "SRV002/Aluguel de sala comercial" }), "the rows after the refused picks (new, saved)");
+                Assert.That(refused, Is.EqualTo(new[] { "0 lines", "SRV002/Aluguel de sala comercial" }), "the rows after the refused picks (new, saved)");
                 Assert.That(Names(@"SELECT i.""ItemCode"" || '/' || i.""ItemName"" || '/' || l.""AcctCode"" || '/' || l.""AcctName"" FROM ""IV_C1_AccountDefinitionItem"" i
                     JOIN ""IV_C1_AccountDefinition"" d ON d.""Id"" = i.""AccountDefinitionId"" JOIN ""IV_C1_AccountDefinitionItemLine"" l ON l.""AccountDefinitionItemId"" = i.""Id"" WHERE d.""CompanyId"" = " + Marker(0), CompanyId),
                     Is.EqualTo(new[] { "SRV002/Aluguel de sala comercial/3.01.01/Receita de alugueis" }));
@@ -188,7 +188,7 @@ namespace ContractOne.UI.Tests
         private static string Row(GridView view, int row) => view.GetRowCellValue(row, "ItemCode") + "/" + view.GetRowCellValue(row, "ItemName");
 
         /// <summary>A click on the row's cell (the new item row's: on the grid's last row).</summary>
-        private static void Focus(GridView view, int row, string field)
+        internal static void Focus(GridView view, int row, string field)
         {
             if (row == GridControl.NewItemRowHandle)
             {
@@ -204,7 +204,7 @@ namespace ContractOne.UI.Tests
         /// chosen in the list that opens and OK; then a click on another cell of the row, leaving the cell. Tells whether
         /// the list opened.
         /// </summary>
-        private static bool Pick(GridView view, int row, string field, string key, object value, bool link = false)
+        internal static bool Pick(GridView view, int row, string field, string key, object value, bool link = false)
         {
             Focus(view, row, field);
             view.ShowEditor();
@@ -227,7 +227,7 @@ namespace ContractOne.UI.Tests
         /// OK) to message boxes. The add-on's watcher (AddOn) closes every modal window unanswered: its timer (Mono keeps a
         /// thread's timers in its X11 queue) answers first.
         /// </summary>
-        private static void Answering(Action press, Action<Form> choose = null) => BeforeWatcher(() =>
+        internal static void Answering(Action press, Action<Form> choose = null) => BeforeWatcher(() =>
         {
             var modal = Modal();
             if (modal?.GetType().Name == "ChooseFromListForm" && choose != null) { choose(modal); modal.DialogResult = DialogResult.OK; }

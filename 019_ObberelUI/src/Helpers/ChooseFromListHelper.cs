@@ -86,6 +86,10 @@ namespace Obberel.UI.Helpers
         public event ChooseFromListHandler BeforeTryGetRecord;
         public event ChooseFromListHandler AfterTryGetRecord;
 
+        /// <summary>The code column of the look-up filling a line on its view's new item row: GridViewEditable lists that line
+        /// after the look-up's handlers (they list it themselves, as a line not yet listed, or it is listed as it is written).</summary>
+        internal static GridColumn FillingNewLine;
+
         private void AttachEditor(Control control, bool byDescription)
         {
             if (control is ButtonEdit buttonEdit)
@@ -113,6 +117,7 @@ namespace Obberel.UI.Helpers
                 button.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             }
             var typed = false;
+            var editing = false;
             button.ButtonClick += (s, e) =>
             {
                 if (e.Button?.Caption == GridViewExtension.LinkedButtonCaption) return;
@@ -121,29 +126,48 @@ namespace Obberel.UI.Helpers
             };
             // a code typed into the cell (its editor posting it) is looked up when the cell is left, as an editor's is:
             // with the row holding its code as it was (the screen's handlers see it so, as on a pick); found nothing, the
-            // typed code stays
+            // typed code stays; refused (BeforeTryGetRecord), the cell keeps its code as it was (a line typed on the new item
+            // row goes); typed on the new item row, the line is the screen's to list (as a pick there)
             var view = column.View;
             if (view != null && !byDescription)
             {
                 object shown = null;
-                view.ShownEditor += (s, e) => { if (view.FocusedColumn == column) shown = view.IsDataRow(view.FocusedRowHandle) ? view.GetFocusedRowCellValue(column) : null; };
-                view.CellValueChanged += (s, e) => typed |= e.Column == column && !_filling && view.ActiveEditor != null && view.FocusedColumn == column;
+                var newLine = false;
+                view.ShownEditor += (s, e) =>
+                {
+                    if (view.FocusedColumn != column) return;
+                    editing = true;
+                    newLine = !view.IsDataRow(view.FocusedRowHandle);
+                    shown = newLine ? null : view.GetFocusedRowCellValue(column);
+                    if (newLine) FillingNewLine = column;
+                };
+                // the view's own CellValueChanged handlers may close the editor (RefreshData) before this one runs
+                view.CellValueChanged += (s, e) => typed |= e.Column == column && !_filling && (view.ActiveEditor != null || editing) && view.FocusedColumn == column;
                 view.HiddenEditor += (s, e) =>
                 {
-                    if (!typed) return;
+                    editing = false;
+                    if (!typed)
+                    {
+                        if (FillingNewLine == column) FillingNewLine = null;
+                        return;
+                    }
                     typed = false;
                     if (!view.IsDataRow(view.FocusedRowHandle)) return;
                     var value = view.GetFocusedRowCellValue(column);
                     var text = TextOf(value);
                     if (string.IsNullOrWhiteSpace(text)) { SetValues(null); return; }
                     SetCells(shown, null, withName: false);
-                    if (!TryGetRecord(text, false, false)) SetCells(value, null, withName: false);
+                    var found = TryGetRecord(text, false, false, newLine);
+                    if (found == false) SetCells(value, null, withName: false);
+                    else if (found == null && newLine) view.DeleteRow(view.FocusedRowHandle);
                 };
             }
             if (linked != null) return;
             column.View?.GridControl?.RepositoryItems.Add(button);
             column.ColumnEdit = button;
         }
+
+        private static bool Same(object a, object b) => Equals(a is DataRowView x ? x.Row : a, b is DataRowView y ? y.Row : b);
 
         private static string TextOf(Control control) => Convert.ToString(control.GetValue());
 
@@ -152,13 +176,13 @@ namespace Obberel.UI.Helpers
 
         /// <summary>
         /// Looks the text up (by code, or by description); the list opens when asked, or when
-        /// the text matches no single record.
+        /// the text matches no single record. Null when BeforeTryGetRecord refused it, false when nothing was chosen.
         /// </summary>
-        private bool TryGetRecord(string text, bool byDescription, bool openList)
+        private bool? TryGetRecord(string text, bool byDescription, bool openList, bool newLine = false)
         {
             var before = new ChooseFromListEventArgs();
             BeforeTryGetRecord?.Invoke(this, before);
-            if (before.Cancel) return false;
+            if (before.Cancel) return null;
 
             DataRow[] records = null;
             if (!openList && !string.IsNullOrWhiteSpace(text))
@@ -177,20 +201,33 @@ namespace Obberel.UI.Helpers
             var after = new ChooseFromListEventArgs { Record = records[0], Records = records };
             // a grid row's handlers see the row's code as it was (they check the pick against the rows' codes)
             // and its name taken from the pick (a pick on the new item row adds its line first, with the code,
-            // which the handlers then fill); what they set on the row stands (a name of their own, the code they
-            // fill) and goes through the view, so the cell's open editor shows it and leaving the cell keeps it;
-            // unless they set the code, it takes the pick after them; refused (Cancel), the row's code and name
-            // are put back (on the new item row: left empty)
+            // which the handlers then fill: not listed yet, the screen lists it); what they set on the row stands
+            // (a name of their own, the code they fill) and goes through the view, so the cell's open editor shows
+            // it and leaving the cell keeps it; unless they set the code, it takes the pick after them; refused
+            // (Cancel), the row's code and name are put back (a new line goes; one the handlers dropped stays so).
+            // Several records chosen: the handlers place them, the row keeps what they set
             var view = _codeColumn?.View;
             if (view != null)
             {
                 var newRow = !view.IsDataRow(view.FocusedRowHandle);
                 var code = newRow ? null : view.GetFocusedRowCellValue(_codeColumn);
                 var name = newRow || _nameColumn == null ? null : view.GetFocusedRowCellValue(_nameColumn);
-                SetValues(records[0], withCode: newRow);
-                AfterTryGetRecord?.Invoke(this, after);
-                if (after.Cancel) SetCells(code, name);
-                else if (!newRow && Equals(view.GetFocusedRowCellValue(_codeColumn), code)) SetValues(records[0], withName: false);
+                object row;
+                if (newRow || newLine) FillingNewLine = _codeColumn;
+                try
+                {
+                    SetValues(records[0], withCode: newRow, withName: !AllowSelectionsMultiples);
+                    row = view.GetFocusedRow();
+                    AfterTryGetRecord?.Invoke(this, after);
+                }
+                finally
+                {
+                    if (FillingNewLine == _codeColumn) FillingNewLine = null;
+                }
+                if ((newRow || newLine) && !Same(view.GetFocusedRow(), row)) return true;
+                if (after.Cancel && (newRow || newLine)) view.DeleteRow(view.FocusedRowHandle);
+                else if (after.Cancel) SetCells(code, name);
+                else if (!newRow && !AllowSelectionsMultiples && Equals(view.GetFocusedRowCellValue(_codeColumn), code)) SetValues(records[0], withName: false);
                 else SetCells(view.GetFocusedRowCellValue(_codeColumn), _nameColumn == null ? null : view.GetFocusedRowCellValue(_nameColumn));
                 return true;
             }

@@ -31,6 +31,7 @@ namespace Obberel.UI.Helpers
         private readonly ToolStripMenuItem _removeMenu;
         private bool _readOnly;
         private bool _filling;
+        private T _unlisted;
 
         public GridViewEditable(GridView view, IList<T> lines, params KeyValuePair<string, Dictionary<object, string>>[] formats)
         {
@@ -110,6 +111,13 @@ namespace Obberel.UI.Helpers
             if (_filling || e.ListChangedType != ListChangedType.ItemAdded) return;
             var item = _shown[e.NewIndex];
             if (Lines.Contains(item)) return;
+            // a line a look-up fills on the new item row is listed after its handlers (ChooseFromListHelper): by them, or as it is written
+            if (ChooseFromListHelper.FillingNewLine?.View == GridView) { _unlisted = item; return; }
+            Add(item);
+        }
+
+        private void Add(T item)
+        {
             var args = new GridViewEditableEventArgs(item);
             OnAddList?.Invoke(this, args);
             if (args.Cancel)
@@ -126,6 +134,12 @@ namespace Obberel.UI.Helpers
 
         private void Changed(T item)
         {
+            if (item == _unlisted)
+            {
+                if (ChooseFromListHelper.FillingNewLine?.View == GridView) return;
+                _unlisted = null;
+                if (!Lines.Contains(item)) { Add(item); return; }
+            }
             if (item is TableAdapter table && table.StateRecord == eState.None) table.StateRecord = eState.Modify;
             if (!Lines.Contains(item)) Lines.Add(item);
             OnChangeList?.Invoke(this, new GridViewEditableEventArgs(item));
