@@ -40,10 +40,14 @@ namespace ContractOne.UI.Tests
                 {
                     if (!(form is SettingForm)) return;
                     var view = View(form, "grdStockPatrimony");
+                    // its tabs clicked, as a user reaches the grid
+                    for (Control c = Display(view); c != null; c = c.Parent)
+                        if (c is DevExpress.XtraTab.XtraTabPage page && page.TabControl != null) page.TabControl.SelectedTabPage = page;
                     foreach (var (code, typed) in new[] { ("Z56A", false), ("Z56B", true), ("Z56A", false), ("Z56A", true) })
                     {
                         if (!typed) { PickedLookUpCellTests.Pick(view, GridControl.NewItemRowHandle, "WhsCode", "WhsCode", code); continue; }
                         Screens.Click(view, view.RowCount, "WhsCode");
+                        view.ShowEditor(); // the key typed opens it
                         view.ActiveEditor.EditValue = code;
                         view.CloseEditor();
                         Pump(300);
