@@ -47,7 +47,6 @@ namespace ContractOne.UI.Tests
                     {
                         if (!typed) { PickedLookUpCellTests.Pick(view, GridControl.NewItemRowHandle, "WhsCode", "WhsCode", code); continue; }
                         Screens.Click(view, view.RowCount, "WhsCode");
-                        view.ShowEditor(); // the key typed opens it
                         view.ActiveEditor.EditValue = code;
                         view.CloseEditor();
                         Pump(300);

@@ -161,6 +161,7 @@ namespace Obberel.UI.Helpers
                     if (string.IsNullOrWhiteSpace(text)) { SetValues(null); return; }
                     SetCells(shown, null, withName: false);
                     var found = TryGetRecord(text, false, false, newLine);
+                    if (FillingNewLine == column) FillingNewLine = null;
                     if (found == false) SetCells(value, null, withName: false);
                     else if (found == null && newLine) view.DeleteRow(view.FocusedRowHandle);
                 };

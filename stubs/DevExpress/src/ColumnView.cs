@@ -443,8 +443,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return e.Valid;
         }
-        /// <summary>A row left: a line typed on the new item row is then sorted and grouped with the others, once the click has focused its row.</summary>
-        internal void OnRowLeaving() { ValidateCurrentRow(); if (typing != null) Display.BeginInvoke(new Action(() => { typing = null; RefreshData(); })); }
+        /// <summary>A row left: a line typed on the new item row is then sorted and grouped with the others, once the click has focused its row (the editor it opened stays open).</summary>
+        internal void OnRowLeaving() { ValidateCurrentRow(); if (typing != null) Display.BeginInvoke(new Action(() => { typing = null; var editing = IsEditing; RefreshData(); if (editing && !IsEditing) ShowEditor(); })); }
         readonly Dictionary<(int, GridColumn), string> columnErrors = new Dictionary<(int, GridColumn), string>();
         public void SetColumnError(GridColumn column, string errorText) { int i = DataIndex(focused); if (string.IsNullOrEmpty(errorText)) columnErrors.Remove((i, column)); else columnErrors[(i, column)] = errorText; Display.InvalidateRowSafe(focused); }
         public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType type) => SetColumnError(column, errorText);
