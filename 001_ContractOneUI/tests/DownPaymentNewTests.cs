@@ -14,9 +14,9 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 52.3: Contratos > an active contract > Adiantamento > Novo opens the down payment screen (the contract screen
-    /// hands over a down payment with no partner, whose payment term was read from a partner looked up by an empty code:
-    /// NullReferenceException), an amount typed is saved by OK, and one that passes the contract's balance is refused.
+    /// Issue 52.3: Contratos > an active contract > Adiantamento > Novo opens the down payment screen (its payment term was
+    /// read from a partner looked up by an empty code: NullReferenceException), an amount typed is saved by OK with the
+    /// contract's partner and that partner's payment term, and one that passes the contract's balance is refused.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class DownPaymentNewTests
@@ -86,8 +86,8 @@ namespace ContractOne.UI.Tests
 
                 var id = AddOn.Instance.OnUi(() => Scalar(@"SELECT ""Id"" FROM ""IV_C1_Contract"" WHERE ""AlternateNumber"" = " + Marker(0), _alternate));
                 Assert.That(outcome.Errors.Select(e => e.Text), Has.Exactly(1).Items.And.All.Contains("Não há saldo disponível para novos adiantamentos"), outcome.ToString());
-                Assert.That(AddOn.Instance.OnUi(() => Rows(@"SELECT ""DocTotal"" FROM ""IV_C1_ContractDownPayment"" WHERE ""ContractId"" = " + Marker(0), id).Select(Convert.ToDecimal).ToList()),
-                    Is.EqualTo(new[] { 150m }), "the down payment saved; the one over the balance not");
+                Assert.That(AddOn.Instance.OnUi(() => Rows(@"SELECT ""DocTotal"" || '/' || ""CardCode"" || '/' || ""GroupCode"" FROM ""IV_C1_ContractDownPayment"" WHERE ""ContractId"" = " + Marker(0), id).Select(Convert.ToString).ToList()),
+                    Is.EqualTo(new[] { "150.000000/C0001/1" }), "the down payment saved with the contract's partner and its payment term; the one over the balance not");
             }
             finally
             {

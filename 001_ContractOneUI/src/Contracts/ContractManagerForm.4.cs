@@ -583,6 +583,10 @@ namespace ContractOne.UI.Contracts
                 // The release date comes from the database server, not the local clock, so it
                 // matches server-side dates.
                 downPayment.ReleaseDate = DataBaseAdapter.GetServerDate();
+                // The partner is the contract's, as the down payment screen's contract look-up takes it; its payment term
+                // follows from it there.
+                downPayment.CardCode = contract.CardCode;
+                downPayment.CardName = contract.CardName;
 
                 var downPaymentForm = new DownPaymentForm(downPayment, BoFormMode.Add);
                 downPaymentForm.Show();
