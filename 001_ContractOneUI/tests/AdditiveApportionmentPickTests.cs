@@ -143,60 +143,6 @@ namespace ContractOne.UI.Tests
     }
 
     /// <summary>
-    /// Issue 50: Configuração de Aprovações > Aprovador Substituto: a substitute typed by code on the new row keeps its name
-    /// (the screen leaves the row's substitute out of its look-up, and the typed code was looked up after it was posted).
-    /// </summary>
-    [TestFixture, NonParallelizable]
-    public class ApprovalSubstituteTypedCodeTests
-    {
-        private int _lastId;
-
-        [Test]
-        public void A_substitute_typed_by_code_on_the_new_row_is_saved_with_its_name()
-        {
-            _lastId = AddOn.Instance.OnUi(() => Scalar(@"SELECT COALESCE(MAX(""Id""), 0) FROM ""IV_C1_ApprovalSubstitute"""));
-            try
-            {
-                var outcome = AddOn.Instance.Click(Entry(typeof(ApprovalConfigurationForm)), form =>
-                {
-                    if (!(form is ApprovalConfigurationForm)) return;
-                    var tabs = (DevExpress.XtraTab.XtraTabControl)Find(form, "tblApprovalConfiguration");
-                    tabs.SelectedTabPage = tabs.TabPages.Single(p => p.Name == "pageApprovalSubstitute");
-                    Pump(300);
-                    var view = View(form, "gridAppSubstPattern");
-                    var row = view.RowCount;
-                    Screens.Click(view, row, "UserApprovalCode");
-                    Screens.Answering("manager", () => Screens.PressButton(view));
-                    Screens.Click(view, row, "UserSubstituteCode");
-                    view.ActiveEditor.EditValue = "buyer";
-                    Screens.Click(view, row, "DateStart");
-                    Pump(300);
-                    Screens.Click(view, row, "Pattern");
-                    var places = Open<ContractOne.UI.Approvations.ApprovalPlaceSelectionForm>(() => Screens.PressButton(view));
-                    Screens.Click(View(places, "gridAppPlace"), 1, "__DX_Select");
-                    ((IButtonControl)Find(places, "cmdOk")).PerformClick();
-                    Pump(300);
-                    Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
-                });
-                Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
-                Assert.That(Names(@"SELECT ""UserApprovalCode"" || '/' || ""UserApprovalName"" || '/' || ""UserSubstituteCode"" || '/' || COALESCE(""UserSubstituteName"", '') FROM ""IV_C1_ApprovalSubstitute"" WHERE ""Id"" > " + Marker(0), _lastId),
-                    Is.EqualTo(new[] { "manager/Manager/buyer/Comprador" }));
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() =>
-                {
-                    var ids = @"(SELECT ""Id"" FROM ""IV_C1_ApprovalSubstitute"" WHERE ""Id"" > " + Marker(0) + ")";
-                    Execute(@"DELETE FROM ""IV_C1_ApprovalSubstitutePlaceLog"" WHERE ""ApprovalSubstituteId"" IN " + ids, _lastId);
-                    Execute(@"DELETE FROM ""IV_C1_ApprovalSubstitutePlace"" WHERE ""ApprovalSubstituteId"" IN " + ids, _lastId);
-                    Execute(@"DELETE FROM ""IV_C1_ApprovalSubstituteLog"" WHERE ""Id"" > " + Marker(0), _lastId);
-                    return Execute(@"DELETE FROM ""IV_C1_ApprovalSubstitute"" WHERE ""Id"" > " + Marker(0), _lastId);
-                });
-            }
-        }
-    }
-
-    /// <summary>
     /// Parâmetros do Imposto e Parceiro: a row typed on the new item row, entered by a click from another column of a saved
     /// row, is a new row (the click opened the editor on the row above: the screen opens it from FocusedColumnChanged, which
     /// the grid raised before it focused the clicked row).

@@ -89,21 +89,14 @@ namespace ContractOne.UI.Tests
         private static void Answering(List<string> boxes, Action press)
         {
             var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
-            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, _) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.GetType().Name.Contains("MessageBox"));
-                    if (box == null) return;
-                    boxes.Add(box.GetType().GetField("msgbox_text", flags)?.GetValue(box) as string);
-                    All(box).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
-                }));
-            try { press(); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+            BeforeWatcher(() =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.GetType().Name.Contains("MessageBox"));
+                if (box == null) return false;
+                boxes.Add(box.GetType().GetField("msgbox_text", flags)?.GetValue(box) as string);
+                AnswerMessageBox(box);
+                return false;
+            }, press);
         }
 
         private static Control Find(Control form, string name) => form.Controls.Find(name, true).First();

@@ -88,30 +88,21 @@ namespace ContractOne.UI.Tests
         /// </summary>
         private static void Pick(string serial, Action press)
         {
-            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
-            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, handler) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
+            BeforeWatcher(() =>
+            {
+                var list = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name == "ChooseFromListForm");
+                var grid = list == null ? null : All(list).OfType<DataGridView>().First();
+                var choice = grid?.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(((DataRowView)r.DataBoundItem)["DistNumber"]) == serial);
+                if (choice != null)
                 {
-                    var list = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name == "ChooseFromListForm");
-                    var grid = list == null ? null : All(list).OfType<DataGridView>().First();
-                    var choice = grid?.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(((DataRowView)r.DataBoundItem)["DistNumber"]) == serial);
-                    if (choice != null)
-                    {
-                        grid.ClearSelection();
-                        choice.Selected = true;
-                        All(list).OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                    }
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name.Contains("MessageBox"));
-                    All(box ?? new Form()).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim" }.Contains(b.Text))?.PerformClick();
-                    handler(s, e);
-                }));
-            try { press(); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+                    grid.ClearSelection();
+                    choice.Selected = true;
+                    All(list).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                }
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name.Contains("MessageBox"));
+                All(box ?? new Form()).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim" }.Contains(b.Text))?.PerformClick();
+                return true;
+            }, press);
         }
 
         /// <summary>A customer contract with a serial item's line 2 x 50, three serials received, an order for the line and its delivery of the first two.</summary>

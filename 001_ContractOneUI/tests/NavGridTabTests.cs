@@ -154,25 +154,17 @@ namespace ContractOne.UI.Tests
         /// </summary>
         private static void AnsweringYes(Action press, string description = null)
         {
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", Any);
-            var queues = (System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", Any).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", Any).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, handler) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
+            BeforeWatcher(() =>
+            {
+                foreach (var edit in Application.OpenForms.OfType<UserFieldCreationForm>().Where(f => f.Modal && description != null).ToList())
                 {
-                    foreach (var edit in Application.OpenForms.OfType<UserFieldCreationForm>().Where(f => f.Modal && description != null).ToList())
-                    {
-                        ((DevExpress.XtraEditors.BaseEdit)edit.Controls.Find("editTextDesc", true).Single()).EditValue = description;
-                        for (var i = 0; i < 2 && edit.Visible; i++) ((IButtonControl)edit.Controls.Find("btnAdd", true).Single()).PerformClick();
-                    }
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name.Contains("MessageBox")).ToList())
-                        All(box).OfType<Button>().FirstOrDefault(b => b.Text.TrimStart('&') == "Yes" || b.Text.TrimStart('&') == "Sim")?.PerformClick();
-                    handler(s, e);
-                }));
-            try { press(); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+                    ((DevExpress.XtraEditors.BaseEdit)edit.Controls.Find("editTextDesc", true).Single()).EditValue = description;
+                    for (var i = 0; i < 2 && edit.Visible; i++) ((IButtonControl)edit.Controls.Find("btnAdd", true).Single()).PerformClick();
+                }
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name.Contains("MessageBox")).ToList())
+                    All(box).OfType<Button>().FirstOrDefault(b => b.Text.TrimStart('&') == "Yes" || b.Text.TrimStart('&') == "Sim")?.PerformClick();
+                return true;
+            }, press);
         }
 
         // ---- rows of the tests ----

@@ -72,7 +72,9 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// Issue 51.2: Configuração de Aprovações > Aprovador Substituto: a substitute is added on the grid's new item row
     /// (entering it raised NullReferenceException: the screen's ShowingEditor has no row there), its pattern chosen with
-    /// the read-only pattern cell's button, and saved.
+    /// the read-only pattern cell's button, and saved; the substitute typed by code keeps its name when the cell is left by a
+    /// click (issue 50: the screen leaves the row's substitute out of its look-up, and the typed code was looked up after it
+    /// was posted).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ApprovalSubstituteNewRowTests
@@ -107,7 +109,7 @@ namespace ContractOne.UI.Tests
                 Screens.Answering("manager", () => Screens.PressButton(view));
                 Screens.Click(view, row, "UserSubstituteCode");
                 view.ActiveEditor.EditValue = "buyer";
-                view.CloseEditor();
+                Screens.Click(view, row, "DateStart");
                 Pump(300);
                 Screens.Click(view, row, "Pattern");
                 var places = Open<ApprovalPlaceSelectionForm>(() => Screens.PressButton(view));
@@ -117,8 +119,9 @@ namespace ContractOne.UI.Tests
                 Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
             });
             Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
-            Assert.That(Names(@"SELECT s.""UserApprovalCode"" || '/' || s.""UserSubstituteCode"" || '/' || COUNT(p.""Id"") FROM ""IV_C1_ApprovalSubstitute"" s JOIN ""IV_C1_ApprovalSubstitutePlace"" p ON p.""ApprovalSubstituteId"" = s.""Id""
-                WHERE s.""Id"" > " + Marker(0) + @" GROUP BY s.""UserApprovalCode"", s.""UserSubstituteCode""", _lastId), Is.EqualTo(new[] { "manager/buyer/1" }));
+            Assert.That(Names(@"SELECT s.""UserApprovalCode"" || '/' || s.""UserApprovalName"" || '/' || s.""UserSubstituteCode"" || '/' || COALESCE(s.""UserSubstituteName"", '') || '/' || COUNT(p.""Id"")
+                FROM ""IV_C1_ApprovalSubstitute"" s JOIN ""IV_C1_ApprovalSubstitutePlace"" p ON p.""ApprovalSubstituteId"" = s.""Id"" WHERE s.""Id"" > " + Marker(0) + @"
+                GROUP BY s.""UserApprovalCode"", s.""UserApprovalName"", s.""UserSubstituteCode"", s.""UserSubstituteName""", _lastId), Is.EqualTo(new[] { "manager/Manager/buyer/Comprador/1" }));
         }
     }
 

@@ -289,24 +289,14 @@ namespace ContractOne.UI.Tests
         /// </summary>
         private static void Answering(Action press)
         {
-            var flags = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-            var tick = typeof(System.Windows.Forms.Timer).GetField("Tick", flags);
-            var queues = (System.Collections.Hashtable)typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", flags).GetValue(null);
-            var queue = queues[System.Threading.Thread.CurrentThread];
-            var watchers = ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", flags).GetValue(queue)).Cast<System.Windows.Forms.Timer>()
-                .Select(t => (timer: t, handler: tick.GetValue(t) as EventHandler)).Where(w => w.handler?.Target is AddOn).ToList();
-            foreach (var (timer, handler) in watchers)
-                tick.SetValue(timer, (EventHandler)((s, e) =>
-                {
-                    var modal = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                    var list = modal?.Controls.OfType<DataGridView>().FirstOrDefault();
-                    if (list != null && list.Rows.Count > 0) { list.Rows[0].Selected = true; modal.DialogResult = DialogResult.OK; }
-                    else if (modal != null && modal.GetType().Name.Contains("MessageBox"))
-                        All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
-                    handler(s, e);
-                }));
-            try { press(); Pump(500); }
-            finally { foreach (var (timer, handler) in watchers) tick.SetValue(timer, handler); }
+            BeforeWatcher(() =>
+            {
+                var modal = Modal();
+                var list = modal?.Controls.OfType<DataGridView>().FirstOrDefault();
+                if (list != null && list.Rows.Count > 0) { list.Rows[0].Selected = true; modal.DialogResult = DialogResult.OK; }
+                else AnswerMessageBox(modal);
+                return true;
+            }, () => { press(); Pump(500); });
         }
 
         private static void Invoke(object target, string method, object argument)
