@@ -318,6 +318,8 @@ namespace ContractOne.UI.Billings
             this.splitClient.Panel1.Controls.Add(this.staticText2);
             this.staticText2.Location = new System.Drawing.Point(11, 105);
             this.staticText2.Name = "staticText2";
+            this.staticText2.Size = new System.Drawing.Size(123, 17);
+            this.staticText2.Text = "Classificação";
             this.splitClient.Panel1.Controls.Add(this.txtClassificationId);
             this.txtClassificationId.Location = new System.Drawing.Point(134, 105);
             this.txtClassificationId.Name = "txtClassificationId";
@@ -327,6 +329,8 @@ namespace ContractOne.UI.Billings
             this.splitClient.Panel1.Controls.Add(this.staticText3);
             this.staticText3.Location = new System.Drawing.Point(11, 123);
             this.staticText3.Name = "staticText3";
+            this.staticText3.Size = new System.Drawing.Size(123, 17);
+            this.staticText3.Text = "Forma de Pagamento";
             this.splitClient.Panel1.Controls.Add(this.linkedButton1);
             this.linkedButton1.Location = new System.Drawing.Point(114, 123);
             this.linkedButton1.Name = "linkedButton1";

@@ -1,0 +1,27 @@
+using ContractOne.UI.Billings;
+using NUnit.Framework;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Faturamento Padrão (issue 63, item 2): the Classificação and Forma de pagamento filters are labelled as the filters
+    /// above them are (their labels had no text and no size: 0 px wide).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class BillingFilterLabelsTests
+    {
+        [Test]
+        public void The_classification_and_payment_method_filters_are_labelled()
+        {
+            string classification = null, paymentMethod = null;
+            AddOn.Instance.Click(Entry(typeof(BillingForm)), form =>
+            {
+                if (!(form is BillingForm)) return;
+                classification = Find(form, "staticText2").Text;
+                paymentMethod = Find(form, "staticText3").Text;
+            });
+            Assert.That(new[] { classification, paymentMethod }, Is.EqualTo(new[] { "Classificação", "Forma de Pagamento" }));
+        }
+    }
+}
