@@ -160,7 +160,7 @@ namespace ContractOne.UI.Contracts
             // Header
             splitClient.Dock = System.Windows.Forms.DockStyle.Top;
             splitClient.Name = "splitClient";
-            splitClient.Size = new System.Drawing.Size(1000, 122);
+            splitClient.Size = new System.Drawing.Size(1000, 200);
             splitClient.Horizontal = false;
             staticText7.Text = "Nº Aditivo";
             staticText7.Name = "staticText7";
@@ -330,7 +330,7 @@ namespace ContractOne.UI.Contracts
             txtComments.Dock = System.Windows.Forms.DockStyle.Fill;
             splitClient.Panel2.Controls.Add(txtComments);
             splitClient.Panel2.Controls.Add(lblComments);
-            splitClient.SplitterPosition = 880;
+            splitClient.SplitterPosition = 120;
             // Lines and documents
             splitContent.Dock = System.Windows.Forms.DockStyle.Fill;
             splitContent.Name = "splitContent";
