@@ -21,7 +21,9 @@ namespace ContractOne.UI.Tests
     /// itself, stays when the cell is left (the cell's open editor kept its old text and wrote it back: tax partners went
     /// empty, an account definition's account went back); a pick the screen refuses leaves the row as it was, and on the new
     /// item row no line (issue 56.4: it left an empty one, and OK refused it until removed by hand); the expense line's contract cell's look-up button opens only the list (its linked button's handler
-    /// ran for it too and opened the contract).
+    /// ran for it too and opened the contract). Issue 62: a sub-item typed on the new row of the empty grid and refused goes
+    /// when a click leaves its cell (its going took the grid's current cell from the click: the add-on stopped), and the one
+    /// typed next is saved.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class PickedLookUpCellTests
@@ -129,20 +131,54 @@ namespace ContractOne.UI.Tests
             }
             finally
             {
-                AddOn.Instance.OnUi(() =>
-                {
-                    var definitions = @"(SELECT ""Id"" FROM ""IV_C1_AccountDefinition"" WHERE ""CompanyId"" IN (" + Marker(0) + ", " + Marker(1) + "))";
-                    var items = @"(SELECT ""Id"" FROM ""IV_C1_AccountDefinitionItem"" WHERE ""AccountDefinitionId"" IN " + definitions + ")";
-                    foreach (var log in new[] { "", "Log" })
-                    {
-                        Execute($@"DELETE FROM ""IV_C1_AccountDefinitionItemLine{log}"" WHERE ""AccountDefinitionItemId"" IN " + items, CompanyId, CompanyId + 1);
-                        Execute($@"DELETE FROM ""IV_C1_AccountDefinitionItem{log}"" WHERE ""AccountDefinitionId"" IN " + definitions, CompanyId, CompanyId + 1);
-                    }
-                    Execute(@"DELETE FROM ""IV_C1_AccountDefinitionLog"" WHERE ""CompanyId"" IN (" + Marker(0) + ", " + Marker(1) + ")", CompanyId, CompanyId + 1);
-                    return Execute(@"DELETE FROM ""IV_C1_AccountDefinition"" WHERE ""CompanyId"" IN (" + Marker(0) + ", " + Marker(1) + ")", CompanyId, CompanyId + 1);
-                });
+                RemoveDefinitions();
             }
         }
+
+        [Test]
+        public void A_refused_sub_item_typed_on_the_empty_grid_goes_and_the_next_typed_is_saved()
+        {
+            AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_AccountDefinition"" (""CompanyId"", ""ItemCode"", ""ItemName"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 'Item I50')", CompanyId + 1, ItemCode));
+            try
+            {
+                var outcome = AddOn.Instance.Click(Entry(typeof(AccountDefinitionListForm)), list =>
+                {
+                    if (!(list is AccountDefinitionListForm)) return;
+                    var form = Open<AccountDefinitionForm>(() => Nav(list, "navBarItemAddAccDef"));
+                    Type(form, "txtCompanyId", CompanyId);
+                    Type(form, "txtItemCode", "SRV001");
+                    var items = View(form, "gridItem");
+                    foreach (var code in new[] { ItemCode, "SRV002" })
+                    {
+                        Screens.Click(items, items.RowCount, "ItemCode");
+                        items.ActiveEditor.EditValue = code;
+                        Screens.Click(items, items.RowCount, "ItemName");
+                    }
+                    Answering(() => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
+                    if (!form.IsDisposed) form.Dispose();
+                });
+                Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+                Assert.That(Names(@"SELECT i.""ItemCode"" || '/' || i.""ItemName"" FROM ""IV_C1_AccountDefinitionItem"" i
+                    JOIN ""IV_C1_AccountDefinition"" d ON d.""Id"" = i.""AccountDefinitionId"" WHERE d.""CompanyId"" = " + Marker(0), CompanyId), Is.EqualTo(new[] { "SRV002/Aluguel de sala comercial" }));
+            }
+            finally
+            {
+                RemoveDefinitions();
+            }
+        }
+
+        private static void RemoveDefinitions() => AddOn.Instance.OnUi(() =>
+        {
+            var definitions = @"(SELECT ""Id"" FROM ""IV_C1_AccountDefinition"" WHERE ""CompanyId"" IN (" + Marker(0) + ", " + Marker(1) + "))";
+            var items = @"(SELECT ""Id"" FROM ""IV_C1_AccountDefinitionItem"" WHERE ""AccountDefinitionId"" IN " + definitions + ")";
+            foreach (var log in new[] { "", "Log" })
+            {
+                Execute($@"DELETE FROM ""IV_C1_AccountDefinitionItemLine{log}"" WHERE ""AccountDefinitionItemId"" IN " + items, CompanyId, CompanyId + 1);
+                Execute($@"DELETE FROM ""IV_C1_AccountDefinitionItem{log}"" WHERE ""AccountDefinitionId"" IN " + definitions, CompanyId, CompanyId + 1);
+            }
+            Execute(@"DELETE FROM ""IV_C1_AccountDefinitionLog"" WHERE ""CompanyId"" IN (" + Marker(0) + ", " + Marker(1) + ")", CompanyId, CompanyId + 1);
+            return Execute(@"DELETE FROM ""IV_C1_AccountDefinition"" WHERE ""CompanyId"" IN (" + Marker(0) + ", " + Marker(1) + ")", CompanyId, CompanyId + 1);
+        });
 
         [Test]
         public void The_expense_lines_contract_cell_opens_the_list_with_its_button_and_the_contract_with_its_link()

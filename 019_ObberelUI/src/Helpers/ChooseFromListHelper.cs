@@ -27,7 +27,8 @@ namespace Obberel.UI.Helpers
     /// Fills a code field and its name field from the records of a query: what is typed in the
     /// code field is looked up on leaving it (one match fills both); the field's button, or a
     /// code that matches no single record, opens the list of records to choose from (filtered by
-    /// the text). Works on two editors or on two columns of a grid (the focused row's cells).
+    /// the text; all of them on a column kept from typing). Works on two editors or on two columns
+    /// of a grid (the focused row's cells).
     /// </summary>
     public class ChooseFromListHelper
     {
@@ -124,7 +125,8 @@ namespace Obberel.UI.Helpers
             button.ButtonClick += (s, e) =>
             {
                 if (e.Button?.Caption == GridViewExtension.LinkedButtonCaption) return;
-                TryGetRecord(TextOf((s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column)), byDescription, true);
+                // a column kept from typing has no text of the user's to filter by: its cell's record is to be changed
+                TryGetRecord(column.OptionsColumn.ReadOnly ? null : TextOf((s as BaseEdit)?.EditValue ?? column.View.GetFocusedRowCellValue(column)), byDescription, true);
                 typed = false;
             };
             // a code typed into the cell (its editor posting it) is looked up when the cell is left, as an editor's is:
@@ -163,12 +165,27 @@ namespace Obberel.UI.Helpers
                     var found = TryGetRecord(text, false, false, newLine);
                     if (FillingNewLine == column) FillingNewLine = null;
                     if (found == false) SetCells(value, null, withName: false);
-                    else if (found == null && newLine) view.DeleteRow(view.FocusedRowHandle);
+                    else if (found == null && newLine) DeleteLine(view, true);
                 };
             }
             if (linked != null) return;
             column.View?.GridControl?.RepositoryItems.Add(button);
             column.ColumnEdit = button;
+        }
+
+        /// <summary>
+        /// Removes the focused line; a typed one once the grid has left its cell: its look-up runs inside the grid's ending of
+        /// the edit (the click that left the cell), whose current cell went with the line on an empty grid.
+        /// </summary>
+        private static void DeleteLine(DevExpress.XtraGrid.Views.Base.ColumnView view, bool typed)
+        {
+            var line = view.GetFocusedRow();
+            if (!typed || view.GridControl == null || !view.GridControl.IsHandleCreated) { view.DeleteRow(view.FocusedRowHandle); return; }
+            view.GridControl.BeginInvoke(new Action(() =>
+            {
+                for (var h = 0; h < view.RowCount; h++)
+                    if (Same(view.GetRow(h), line)) { view.DeleteRow(h); return; }
+            }));
         }
 
         private static bool Same(object a, object b) => Equals(a is DataRowView x ? x.Row : a, b is DataRowView y ? y.Row : b);
@@ -229,7 +246,7 @@ namespace Obberel.UI.Helpers
                     if (FillingNewLine == _codeColumn) FillingNewLine = null;
                 }
                 if ((newRow || newLine) && !Same(view.GetFocusedRow(), row)) return true;
-                if (after.Cancel && (newRow || newLine)) view.DeleteRow(view.FocusedRowHandle);
+                if (after.Cancel && (newRow || newLine)) DeleteLine(view, newLine);
                 else if (after.Cancel) SetCells(code, name);
                 else if (!newRow && !AllowSelectionsMultiples && Equals(view.GetFocusedRowCellValue(_codeColumn), code)) SetValues(records[0], withName: false);
                 else SetCells(view.GetFocusedRowCellValue(_codeColumn), _nameColumn == null ? null : view.GetFocusedRowCellValue(_nameColumn));
