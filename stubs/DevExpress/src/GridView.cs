@@ -403,7 +403,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
 
         // ---- row styles and custom draw ----
-        internal void ApplyRowStyles(int rowHandle, GridColumn column, AppearanceObject a)
+        /// <summary>The row's appearance (row, format conditions, RowStyle, RowCellStyle); true when RowCellStyle gave the cell its back colour.</summary>
+        internal bool ApplyRowStyles(int rowHandle, GridColumn column, AppearanceObject a)
         {
             if (Appearance.Row.Options.UseBackColor || Appearance.Row.Options.UseForeColor || Appearance.Row.Options.UseFont) a.Assign(Appearance.Row);
             var row = GetRow(rowHandle);
@@ -415,7 +416,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (fc.Matches(v, row)) Merge(a, fc.Appearance);
             }
             if (RowStyle != null) { var e = new RowStyleEventArgs(rowHandle, a); RowStyle(this, e); }
-            if (RowCellStyle != null) { var e = new RowCellStyleEventArgs(rowHandle, column, value, a); RowCellStyle(this, e); }
+            if (RowCellStyle == null) return false;
+            var (used, back) = (a.Options.UseBackColor, a.BackColor);
+            RowCellStyle(this, new RowCellStyleEventArgs(rowHandle, column, value, a));
+            return a.Options.UseBackColor && (!used || a.BackColor != back);
         }
         static void Merge(AppearanceObject a, AppearanceObject b)
         {
