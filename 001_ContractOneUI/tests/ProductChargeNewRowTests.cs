@@ -56,6 +56,25 @@ namespace ContractOne.UI.Tests
                 Is.EqualTo(new[] { "I59 Fundo/12.5/1", "I59 Seguro/3.0/1", "I59 Taxa/8.0/3" }));
         }
 
+        /// <summary>The value cell clicked after a description typed on the new item row opens its editor for the value typed next (the line's refresh closed it: a user's value was lost).</summary>
+        [Test]
+        public void The_value_cell_clicked_on_the_new_row_opens_its_editor()
+        {
+            object value = null;
+            AddOn.Instance.Click(Entry(typeof(ProductChargeForm)), form =>
+            {
+                if (!(form is ProductChargeForm)) return;
+                var view = View(form, "gridProductCharge");
+                var row = view.RowCount;
+                Screens.Click(view, row, "Description");
+                view.ActiveEditor.EditValue = "I59 Taxa";
+                Screens.Click(view, row, "ChargeValue");
+                if (view.ActiveEditor != null) { view.ActiveEditor.EditValue = 8m; view.CloseEditor(); }
+                value = view.GetRowCellValue(row, "ChargeValue");
+            });
+            Assert.That(value, Is.EqualTo(8m));
+        }
+
         /// <summary>A charge's cells typed on the new item row, each cell clicked where the row was.</summary>
         private static void TypeCharge(GridView view, string description, decimal value)
         {
