@@ -21,11 +21,10 @@ namespace ContractOne.UI.Undertakings.Products
 
         protected override void FormatGrid()
         {
-            viewList.SetEditable(new List<string>
+            viewList.SetEditableOnly(new List<string>
                                  {
                                  UndertakingProductStatus.FieldsName.UserDescription
-                                 },
-                                 true);
+                                 });
             // The statuses are the system's own: only their user description is edited.
             GridEdit.OnAddList += (s, e) => e.Cancel = true;
             GridEdit.OnRemoveList += (s, e) => e.Cancel = true;
