@@ -10,7 +10,8 @@ namespace ContractOne.UI.Tests
 {
     /// <summary>
     /// Empreendimento > Empreendimentos (issue 22.5): an undertaking opened for edit from the list can be edited (its
-    /// controls were set read-only while the form was still in its starting OK mode).
+    /// controls were set read-only while the form was still in its starting OK mode), and its country's code, put in by the
+    /// screen, shows the country's name (the look-up filled names only for codes typed or picked).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class UndertakingEditModeTests
@@ -18,13 +19,14 @@ namespace ContractOne.UI.Tests
         private const string Code = "ZZT225";
 
         [Test]
-        public void An_undertaking_opened_for_edit_is_editable()
+        public void An_undertaking_opened_for_edit_is_editable_and_names_its_country()
         {
             var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(UndertakingListForm));
             var id = AddOn.Instance.OnUi(Add);
             try
             {
                 bool? nameEnabled = null;
+                string country = null;
                 var outcome = AddOn.Instance.Click(entry.Uid, list =>
                 {
                     if (!(list is UndertakingListForm)) return;
@@ -35,11 +37,13 @@ namespace ContractOne.UI.Tests
                     nav.Items.Cast<DevExpress.XtraNavBar.NavBarItem>().Single(i => i.Name == "navBarItemEdit").Links.First().PerformClick();
                     var edit = Application.OpenForms.Cast<Form>().Single(f => f is UndertakingForm && !before.Contains(f));
                     nameEnabled = edit.Controls.Find("txtName", true).Single().Enabled;
+                    country = edit.Controls.Find("txtCountryName", true).Single().Text;
                     edit.Dispose();
                 });
 
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
                 Assert.That(nameEnabled, Is.True);
+                Assert.That(country, Is.EqualTo("Brasil"));
             }
             finally
             {
@@ -52,6 +56,7 @@ namespace ContractOne.UI.Tests
             var undertaking = DBContractOne.CreateObject<Undertaking>();
             undertaking.Code = Code;
             undertaking.Name = "Empreendimento de teste 22.5";
+            undertaking.Country = "BR";
             undertaking.StateRecord = Obberel.DI.eState.New;
             undertaking.Save();
             return undertaking.Id;

@@ -103,6 +103,18 @@ namespace Obberel.UI.Helpers
                     if (string.IsNullOrWhiteSpace(TextOf(control))) SetValues(null);
                     else TryGetRecord(TextOf(control), false, false);
                 };
+            // a code the screen puts in (its bindings, its own code) shows its record's name, as a code looked up does
+            if (control is BaseEdit code && !byDescription && _nameControl != null)
+                code.EditValueChanged += (s, e) =>
+                {
+                    var text = TextOf(code.EditValue);
+                    if (_filling || code.IsModified || Query == null || string.IsNullOrWhiteSpace(text)) return;
+                    var found = Search(text, _keyField, eCondition.Equal);
+                    if (found.Rows.Count != 1) return;
+                    _filling = true;
+                    try { SetValue(_nameControl, Value(found.Rows[0], _descriptionField)); }
+                    finally { _filling = false; }
+                };
         }
 
         private void AttachColumn(GridColumn column, bool byDescription)
