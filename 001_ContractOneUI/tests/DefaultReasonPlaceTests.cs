@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Configuração > Motivos Padrões (issue 22.2): a reason opened for edit shows its place by name (Obberel.UI's
+    /// Configuração > Motivos Padrões (issue 22.2): a reason opened for edit shows its place by its caption (Obberel.UI's
     /// ComboBox.Select with the place's enum) and its OK saves it (ComboBox.Selected finds the place).
     /// </summary>
     [TestFixture, NonParallelizable]
@@ -40,7 +40,7 @@ namespace ContractOne.UI.Tests
                 });
 
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
-                Assert.That(place, Is.EqualTo(nameof(DefaultReasonPlaceEnum.DisagreementCreate)));
+                Assert.That(place, Is.EqualTo(DefaultReasonPlace.EnumDescription.DisagreementCreate));
                 Assert.That(AddOn.Instance.OnUi(() => DBContractOne.GetByKey<DefaultReason>(id).Reason), Is.EqualTo(Reason + " editado"));
             }
             finally

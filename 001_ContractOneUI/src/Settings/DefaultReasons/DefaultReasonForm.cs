@@ -47,8 +47,8 @@ public class DefaultReasonForm : Obberel.UI.Form
         ResumeLayout(false);
 
         _defaultReasonService = DependencyInjection.AppContractOneKernel.Resolve<IDefaultReasonService>(this);
-        foreach (DefaultReasonPlaceEnum place in Enum.GetValues(typeof(DefaultReasonPlaceEnum)))
-            cboPlace.ValidValues.Add(place, place.ToString());
+        foreach (var place in new Helpers.GridViewExtensionsHelper(Program.GetCompanyDb()).GetDefaultReasonPlacesExtension(DefaultReason.FieldsName.PlaceId).Value)
+            cboPlace.ValidValues.Add((DefaultReasonPlaceEnum)(int)place.Key, place.Value);
 
         FormMode = mode;
         _defaultReason = mode == BoFormMode.fm_ADD_MODE ? new DefaultReason() : _defaultReasonService.Get(defaultReasonId);
