@@ -71,6 +71,7 @@ namespace ContractOne.UI.Tests
                         lines.FocusedColumn = lines.Columns.ColumnByFieldName("MeasurementValue");
                         lines.ShowEditor();
                         Assert.That(lines.ActiveEditor, Is.Not.Null, "the measured value cell opens its editor");
+                        Assert.That(All(lines.ActiveEditor).OfType<System.Windows.Forms.TextBox>().Select(b => b.ReadOnly), Is.EqualTo(new[] { false }), "the measured value can be typed");
                         lines.ActiveEditor.EditValue = 300m;
                         lines.CloseEditor();
                         Pump(100);

@@ -441,7 +441,8 @@ namespace Obberel.UI.Helpers.Extentions
         internal const string LinkedButtonCaption = "→";
 
         /// <summary>
-        /// A button in the column's cells that runs the handler; with editable false the text can't be typed.
+        /// A button in the column's cells that runs the handler; with editable false the text of a read-only column can't be
+        /// typed (a column the screen made editable, as a measured value, keeps its typing).
         /// A column with a look-up's button already keeps it: the linked button goes beside it.
         /// </summary>
         public static void SetLinkedButton(this GridColumn column, ButtonPressedEventHandler handler, bool editable = true)
@@ -453,7 +454,7 @@ namespace Obberel.UI.Helpers.Extentions
                 lookUp.ButtonClick += (s, e) => { if (e.Button == link) handler(s, e); };
                 return;
             }
-            var button = new RepositoryItemButtonEdit { TextEditStyle = editable ? TextEditStyles.Standard : TextEditStyles.DisableTextEditor };
+            var button = new RepositoryItemButtonEdit { TextEditStyle = editable || !column.OptionsColumn.ReadOnly ? TextEditStyles.Standard : TextEditStyles.DisableTextEditor };
             button.Buttons.Clear();
             button.Buttons.Add(link);
             // a look-up set later puts its own button beside the link (ChooseFromListHelper): only the link runs the handler
