@@ -285,6 +285,8 @@ namespace ContractOne.UI.Billings
             this.SuspendLayout();
             // splitClient: the filters above, the tabs (splitContent) below
             this.splitClient.Dock = System.Windows.Forms.DockStyle.Fill;
+            // the form's size (set with its controls, later): the buttons anchored to the filters' right edge keep their place
+            this.splitClient.Size = new System.Drawing.Size(926, 557);
             this.splitClient.Horizontal = false;
             this.splitClient.Name = "splitClient";
             this.splitClient.SplitterPosition = 170;
