@@ -93,17 +93,14 @@ namespace ContractOne.UI.Tests
         [Test]
         public void A_refused_sub_item_pick_leaves_its_row_and_an_account_picked_on_a_saved_line_is_kept()
         {
-            // the item is another definition's main item: as a sub-item it is refused
-            AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_AccountDefinition"" (""CompanyId"", ""ItemCode"", ""ItemName"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 'Item I50')", CompanyId + 1, ItemCode));
+            AddOtherMainItem();
             var refused = new List<string>();
             try
             {
                 var outcome = AddOn.Instance.Click(Entry(typeof(AccountDefinitionListForm)), list =>
                 {
                     if (!(list is AccountDefinitionListForm)) return;
-                    var form = Open<AccountDefinitionForm>(() => Nav(list, "navBarItemAddAccDef"));
-                    Type(form, "txtCompanyId", CompanyId);
-                    Type(form, "txtItemCode", "SRV001");
+                    var form = NewDefinition(list);
                     var items = View(form, "gridItem");
                     Pick(items, GridControl.NewItemRowHandle, "ItemCode", "ItemCode", ItemCode);
                     refused.Add(items.RowCount + " lines");
@@ -138,15 +135,13 @@ namespace ContractOne.UI.Tests
         [Test]
         public void A_refused_sub_item_typed_on_the_empty_grid_goes_and_the_next_typed_is_saved()
         {
-            AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_AccountDefinition"" (""CompanyId"", ""ItemCode"", ""ItemName"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 'Item I50')", CompanyId + 1, ItemCode));
+            AddOtherMainItem();
             try
             {
                 var outcome = AddOn.Instance.Click(Entry(typeof(AccountDefinitionListForm)), list =>
                 {
                     if (!(list is AccountDefinitionListForm)) return;
-                    var form = Open<AccountDefinitionForm>(() => Nav(list, "navBarItemAddAccDef"));
-                    Type(form, "txtCompanyId", CompanyId);
-                    Type(form, "txtItemCode", "SRV001");
+                    var form = NewDefinition(list);
                     var items = View(form, "gridItem");
                     foreach (var code in new[] { ItemCode, "SRV002" })
                     {
@@ -165,6 +160,19 @@ namespace ContractOne.UI.Tests
             {
                 RemoveDefinitions();
             }
+        }
+
+        /// <summary>The test's sub-item made another company's definition's main item: as a sub-item it is refused.</summary>
+        private static void AddOtherMainItem() =>
+            AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_AccountDefinition"" (""CompanyId"", ""ItemCode"", ""ItemName"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 'Item I50')", CompanyId + 1, ItemCode));
+
+        /// <summary>A new definition of the test's company for SRV001, opened from the list.</summary>
+        private static AccountDefinitionForm NewDefinition(Form list)
+        {
+            var form = Open<AccountDefinitionForm>(() => Nav(list, "navBarItemAddAccDef"));
+            Type(form, "txtCompanyId", CompanyId);
+            Type(form, "txtItemCode", "SRV001");
+            return form;
         }
 
         private static void RemoveDefinitions() => AddOn.Instance.OnUi(() =>

@@ -95,20 +95,20 @@ namespace Obberel.UI.Helpers
         {
             if (control is ButtonEdit buttonEdit)
                 buttonEdit.ButtonClick += (s, e) => TryGetRecord(TextOf(control), byDescription, true);
-            if (control is BaseEdit edit && !byDescription)
-                edit.Validating += (s, e) =>
-                {
-                    if (_filling || !edit.IsModified) return;
-                    edit.IsModified = false;
-                    if (string.IsNullOrWhiteSpace(TextOf(control))) SetValues(null);
-                    else TryGetRecord(TextOf(control), false, false);
-                };
+            if (!(control is BaseEdit edit) || byDescription) return;
+            edit.Validating += (s, e) =>
+            {
+                if (_filling || !edit.IsModified) return;
+                edit.IsModified = false;
+                if (string.IsNullOrWhiteSpace(TextOf(control))) SetValues(null);
+                else TryGetRecord(TextOf(control), false, false);
+            };
             // a code the screen puts in (its bindings, its own code) shows its record's name, as a code looked up does
-            if (control is BaseEdit code && !byDescription && _nameControl != null)
-                code.EditValueChanged += (s, e) =>
+            if (_nameControl != null)
+                edit.EditValueChanged += (s, e) =>
                 {
-                    var text = TextOf(code.EditValue);
-                    if (_filling || code.IsModified || Query == null || string.IsNullOrWhiteSpace(text)) return;
+                    var text = TextOf(edit.EditValue);
+                    if (_filling || edit.IsModified || Query == null || string.IsNullOrWhiteSpace(text)) return;
                     var found = Search(text, _keyField, eCondition.Equal);
                     if (found.Rows.Count != 1) return;
                     _filling = true;
