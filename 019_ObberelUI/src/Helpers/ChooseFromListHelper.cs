@@ -103,12 +103,13 @@ namespace Obberel.UI.Helpers
                 if (string.IsNullOrWhiteSpace(TextOf(control))) SetValues(null);
                 else TryGetRecord(TextOf(control), false, false);
             };
-            // a code the screen puts in (its bindings, its own code) shows its record's name, as a code looked up does
+            // a code the screen puts in (its bindings, its own code) shows its record's name, as a code looked up does:
+            // within the screen's filter (its BeforeTryGetRecord handlers; refused, the name stays)
             if (_nameControl != null)
                 edit.EditValueChanged += (s, e) =>
                 {
                     var text = TextOf(edit.EditValue);
-                    if (_filling || edit.IsModified || Query == null || string.IsNullOrWhiteSpace(text)) return;
+                    if (_filling || edit.IsModified || string.IsNullOrWhiteSpace(text) || !Before() || Query == null) return;
                     var found = Search(text, _keyField, eCondition.Equal);
                     if (found.Rows.Count != 1) return;
                     _filling = true;
@@ -213,9 +214,7 @@ namespace Obberel.UI.Helpers
         /// </summary>
         private bool? TryGetRecord(string text, bool byDescription, bool openList, bool newLine = false)
         {
-            var before = new ChooseFromListEventArgs();
-            BeforeTryGetRecord?.Invoke(this, before);
-            if (before.Cancel) return null;
+            if (!Before()) return null;
 
             DataRow[] records = null;
             if (!openList && !string.IsNullOrWhiteSpace(text))
@@ -267,6 +266,14 @@ namespace Obberel.UI.Helpers
             SetValues(records[0]);
             AfterTryGetRecord?.Invoke(this, after);
             return true;
+        }
+
+        /// <summary>Runs the screen's BeforeTryGetRecord handlers (they may set the query's filter); false when they refused the look-up.</summary>
+        private bool Before()
+        {
+            var before = new ChooseFromListEventArgs();
+            BeforeTryGetRecord?.Invoke(this, before);
+            return !before.Cancel;
         }
 
         /// <summary>Sets the focused row's code cell, and its name cell unless told not to, through the view (an open editor shows them).</summary>
