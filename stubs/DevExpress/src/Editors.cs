@@ -261,7 +261,12 @@ namespace DevExpress.XtraEditors
     /// <summary>Editor with a drop-down: the combo button opens the popup the subclass builds.</summary>
     public abstract class PopupBaseEdit : ButtonEdit
     {
-        ToolStripDropDown drop;
+        /// <summary>
+        /// The popup. Mono's Show gives it the application's keyboard capture, which a click on its item gives back and Close
+        /// does not (hidden, it took every key typed after a pick): it closes as that click does.
+        /// </summary>
+        sealed class Drop : ToolStripDropDown { public void CloseGivingKeysBack() { OnItemClicked(new ToolStripItemClickedEventArgs(Items[0])); Close(); } }
+        Drop drop;
         public PopupBaseEdit()
         {
             Box.Click += (s, e) => { if (Properties.TextEditStyle == TextEditStyles.DisableTextEditor && !Properties.ReadOnly) ShowPopup(); };
@@ -284,7 +289,7 @@ namespace DevExpress.XtraEditors
             if (Properties.ReadOnly || !Enabled || !Properties.RaiseQueryPopUp(this)) return;
             var content = CreatePopupControl();
             if (content == null) return;
-            drop = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = Properties.CloseOnOuterMouseClick };
+            drop = new Drop { Padding = Padding.Empty, AutoClose = Properties.CloseOnOuterMouseClick };
             var host = new ToolStripControlHost(content) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = content.Size };
             drop.Items.Add(host);
             drop.Closed += (s, e) => Properties.RaiseClosed(this);
@@ -300,7 +305,7 @@ namespace DevExpress.XtraEditors
             ClosePopup();
             if (e.AcceptValue) SetEditValueFromUser(e.Value);
         }
-        public virtual void ClosePopup() { if (drop != null) { var d = drop; drop = null; d.Close(); } }
+        public virtual void ClosePopup() { if (drop != null) { var d = drop; drop = null; d.CloseGivingKeysBack(); } }
         public void RefreshEditValue() => RefreshDisplay();
     }
 
