@@ -178,6 +178,8 @@ namespace ContractOne.UI.Contracts
             }
 
             FillControls();
+            // The company is not bound: shown is the down payment's, or the contract's while it has none (its look-up names it).
+            txtCompanyId.Text = (currDownPay.CompanyId == 0 ? _contract.CompanyId : currDownPay.CompanyId).To<string>();
             PrivateControlsByPartner();
             _lnkButtonHelper.SetContract(lnkContract, txtContractId);
         }

@@ -18,6 +18,7 @@ using DevExpress.XtraNavBar;
 using Obberel;
 using Obberel.DI;
 using Obberel.DI.B1.CenterCosts;
+using Obberel.DI.B1.PaymentTerms;
 using Obberel.DI.B1.Projects;
 using Obberel.DI.B1.Usages;
 using Obberel.DI.B1.Warehouses;
@@ -530,6 +531,10 @@ namespace ContractOne.UI.Measurements
             chooseCardCodeName.VisbleColumns.Add(Contract.FieldsName.DocTotal);
 
             chooseCardCodeName.AfterTryGetRecord += this.choose_AfterTryGetRecord;
+
+            // The header's company and payment term show their names; the term is typed or picked among the ERP's.
+            new ChooseFromListHelper(txtCompanyId, txtCompanyName, new TableQuery(DBContractOne.CreateObject<CompanySource>(), false), CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName, LanguageExtension.i18n("Empresas"));
+            new ChooseFromListHelper(txtGroupNum, txtButtonGroupName, new TableQuery(new PaymentTerm(Program.GetCompanyDb()), false), PaymentTerm.FieldsName.GroupNum, PaymentTerm.FieldsName.PymntGroup, LanguageExtension.i18n("Condições de pagamento"));
         }
 
         #region Screen
