@@ -13,6 +13,8 @@ using ContractOne.DI.Contracts.Additivies.AdditiveBusinessPartners;
 using ContractOne.DI.Contracts.Queries;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers.FileHelpers;
+using ContractOne.DI.Sbo.Repositories;
+using ContractOne.DI.Settings;
 using ContractOne.UI.ExtentionsUI;
 using ContractOne.UI.Helpers;
 using DevExpress.XtraEditors;
@@ -23,6 +25,9 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Obberel.DI;
+using Obberel.DI.B1.PaymentMethods;
+using Obberel.DI.B1.PaymentTerms;
+using Obberel.DI.B1.Warehouses;
 using Obberel.UI;
 using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
@@ -710,6 +715,10 @@ namespace ContractOne.UI.Contracts.Additivies
             _bind.SetDataSourceInformation(_additive);
             _bindDateConclusion.SetDataSourceInformation(_additive.DateConclusion);
             _bindMultipleAdjustments.SetDataSourceInformation(_additive.MultipleAdjustments);
+            // A new multiple adjustment changes the contract's current company, payment terms and method: they are its old ones
+            // (as ContractAdditiveBatchForm.FillContractAdditiveMultipleAdjustmentByFormsAndAdd takes them).
+            if (_additive.MultipleAdjustments.StateRecord == eState.New) { _additive.MultipleAdjustments.OldCompanyId = _contract.CompanyId; _additive.MultipleAdjustments.OldPaymentTerms = _contract.GroupNum.ToString(); _additive.MultipleAdjustments.OldPayMethod = _contract.PaymentMethod; }
+            FormatMultipleAdjustments();
             // The partner change is read (or made empty) only for the additives that show it; the page binds it whatever the type.
             if (_additive.AdditiveBusinessPartner == null) _additive.FillAdditiveBusinessPartner();
             // A new partner change replaces the contract's partner, kept as the old one; the new partner (of the contract's type) is looked up by its code or picked.
@@ -747,6 +756,48 @@ namespace ContractOne.UI.Contracts.Additivies
                 ContractAdditiveDocumentAttach.FieldsName.ExtensionFile
             }, false);
             viewAtach.CustomRowFilter += (s, e) => HideDeleted(grdAtach.DataSource as List<ContractAdditiveDocumentAttach>, e);
+        }
+
+        /// <summary>
+        /// The multiple adjustments page as ContractAdditiveBatchForm's: a tick enables its code and name (Desconto de Participação
+        /// and the partner change their sub-option; SetEvents, chk*_CheckChange), the new values are looked up (FormatChoses).
+        /// </summary>
+        private void FormatMultipleAdjustments()
+        {
+            foreach (var tick in new[] { chkCompanyId, chkPaymentTerms, chkPayMethod, chkWhsCode, chkAsForParticipation, chkChangePartner })
+                tick.CheckedChanged += (s, e) =>
+                {
+                    txtNewCompanyId.Enabled = txtNewCompanyName.Enabled = chkCompanyId.Checked;
+                    txtNewPaymentTerms.Enabled = txtNewPaymentTermsName.Enabled = chkPaymentTerms.Checked;
+                    editTextPaymentMethodCode.Enabled = editTextPaymentMethodDesc.Enabled = chkPayMethod.Checked;
+                    txtNewWhsCode.Enabled = txtNewWhsName.Enabled = chkWhsCode.Checked;
+                    chkAccountsForParticipation.Enabled = chkAsForParticipation.Checked;
+                    chkAllowChangePartner.Enabled = chkChangePartner.Checked;
+                };
+
+            var companyDb = Program.GetCompanyDb();
+            var company = new ChooseFromListHelper(txtNewCompanyId, txtNewCompanyName, new TableQuery(DBContractOne.CreateObject<CompanySource>(), false), CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName, "Empresas".i18n());
+            company.VisbleColumns.AddRange(new[] { CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName, CompanySource.FieldsName.CompanyDb });
+            new ChooseFromListHelper(txtNewPaymentTerms, txtNewPaymentTermsName, new TableQuery(new PaymentTerm(companyDb), false), PaymentTerm.FieldsName.GroupNum, PaymentTerm.FieldsName.PymntGroup, "Condições de pagamento".i18n());
+            new ChooseFromListHelper(editTextPaymentMethodCode, editTextPaymentMethodDesc, new TableQuery(new PaymentMethod(companyDb), false), PaymentMethod.FieldsName.PayMethCod, PaymentMethod.FieldsName.Descript, "Formas de pagamento".i18n());
+            var warehouses = AppContractOneKernel.Resolve<IWarehouseRepository>(this);
+            var stock = new ChooseFromListHelper(txtNewWhsCode, txtNewWhsName, warehouses.GetQueryBy(0, companyDb), Warehouse.FieldsName.WhsCode, Warehouse.FieldsName.WhsName, "Depósitos".i18n());
+            // The list holds the active warehouses of the business place of the new company (the contract's while the company is not changed).
+            stock.BeforeTryGetRecord += (s, e) =>
+            {
+                try
+                {
+                    if (chkCompanyId.Checked && string.IsNullOrEmpty(txtNewCompanyId.Text))
+                        throw new Exception("Empresa não informada.".i18n());
+                    var companyId = chkCompanyId.Checked ? txtNewCompanyId.Text.To<int>() : _contract.CompanyId;
+                    stock.Query = warehouses.GetQueryActivesBy(DBContractOne.GetByKey<CompanySource>(companyId, "Empresa".i18n()).BusinessPlaceId, companyDb);
+                }
+                catch (Exception ex)
+                {
+                    e.Cancel = true;
+                    ShowMessageError(ex, false);
+                }
+            };
         }
 
         /// <summary>Rows marked for deletion stay in their list until the save, out of sight.</summary>
