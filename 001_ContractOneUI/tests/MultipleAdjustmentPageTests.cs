@@ -6,7 +6,8 @@ namespace ContractOne.UI.Tests
 {
     /// <summary>
     /// Issue 66.1: Contratos > Múltiplos Ajustes: the tick enables the new payment terms, typed and shown by name; OK saves the
-    /// adjustment with the contract's terms as the old ones, and the contract takes the new terms on approval.
+    /// adjustment with the contract's terms as the old ones, and the contract takes the new terms on approval. The header names
+    /// the contract's company.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class MultipleAdjustmentPageTests
@@ -17,17 +18,19 @@ namespace ContractOne.UI.Tests
             var tag = AdditivePages.Tag("T66M");
             var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AddMaterialContract(tag, 966101, 2, 100m)));
             bool enabled = false;
-            string shown = null;
+            string shown = null, company = null;
             try
             {
                 var outcome = AdditivePages.OnManager(contract, "navBarAddMultipleAdjustments", form =>
                 {
+                    company = Find(form, "txtCompanyName").Text;
                     ((CheckBox)Find(form, "chkPaymentTerms")).Checked = true;
                     enabled = Find(form, "txtNewPaymentTerms").Enabled;
                     Type(form, "txtNewPaymentTerms", -1);
                     shown = Find(form, "txtNewPaymentTermsName").Text;
                 });
                 Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+                Assert.That(company, Is.EqualTo(tag), "the header names the contract's company");
                 Assert.That(enabled, Is.True, "the tick enables the new terms");
                 Assert.That(shown, Is.EqualTo("A vista"), "the new terms' name");
                 Assert.That(AdditivePages.Read(@"SELECT m.""OldCompanyId"" || '/' || m.""OldPaymentTerms"" || '/' || m.""NewPaymentTerms"" FROM ""IV_C1_ContractAdditiveMultipleAdjustment"" m JOIN ""IV_C1_ContractAdditive"" a ON a.""Id"" = m.""ContractAdditiveId"" WHERE a.""ContractId"" = " + Marker(0), contract),
