@@ -263,24 +263,20 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
         public void EndInit() => Apply();
         protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); Apply(); }
-        /// <summary>The splitter keeps its place as the form scales (fonts, DPI).</summary>
+        /// <summary>The splitter and the panels' controls keep their places as the form scales (fonts, DPI).</summary>
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
             base.ScaleControl(factor, specified);
-            if ((specified & BoundsSpecified.Size) != 0) ScalePosition(factor);
+            if ((specified & BoundsSpecified.Size) == 0) return;
+            splitterPosition = (int)Math.Round(splitterPosition * (horizontal ? factor.Width : factor.Height));
+            // Mono's scaling stops at the inner split (a ContainerControl): the panels take their scaled sizes, then
+            // their controls, the splits among them too, scale in them, as WinForms scales a container's children
+            Panel1.SuspendLayout(); Panel2.SuspendLayout();
+            Apply();
+            foreach (var panel in new[] { Panel1, Panel2 }) { foreach (Control c in panel.Controls) c.Scale(factor); panel.ResumeLayout(false); }
         }
-        void ScalePosition(SizeF factor)
-        {
-            SplitterPosition = (int)Math.Round(splitterPosition * (horizontal ? factor.Width : factor.Height));
-            // Mono's scaling stops at the inner split (a ContainerControl): the splits in the panels scale with this one
-            foreach (var inner in Within(split)) inner.ScalePosition(factor);
-        }
-        static IEnumerable<SplitContainerControl> Within(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-                if (c is SplitContainerControl s) yield return s;
-                else if (!(c is ContainerControl)) foreach (var inner in Within(c)) yield return inner;
-        }
+        /// <summary>Mono scales none of the children: ScaleControl scales the panels' controls, once.</summary>
+        protected override bool ScaleChildren => false;
         void Apply()
         {
             // the panels take their sizes as Size and SplitterPosition are set, also while the designer's code has the layout
