@@ -51,16 +51,16 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        private const int WmKeyDown = 0x100, WmChar = 0x102, WmLButtonDown = 0x201, WmLButtonUp = 0x202;
+        internal const int WmKeyDown = 0x100, WmChar = 0x102, WmLButtonDown = 0x201, WmLButtonUp = 0x202;
 
-        private static void Click(Control control, int x, int y)
+        internal static void Click(Control control, int x, int y)
         {
             Post(control, WmLButtonDown, 1, y << 16 | x);
             Post(control, WmLButtonUp, 0, y << 16 | x);
         }
 
         /// <summary>A message queued for the window, as the X server's input comes (Mono's message loop then deals it out).</summary>
-        private static void Post(Control control, int msg, int wParam, int lParam)
+        internal static void Post(Control control, int msg, int wParam, int lParam)
         {
             var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                 .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4 && m.GetParameters()[0].ParameterType == typeof(IntPtr));

@@ -263,7 +263,8 @@ namespace DevExpress.XtraEditors
     {
         /// <summary>
         /// The popup. Mono's Show gives it the application's keyboard capture, which a click on its item gives back and Close
-        /// does not (hidden, it took every key typed after a pick): it closes as that click does.
+        /// does not (hidden, it took every key typed after a pick): it closes as that click does. The list it shows takes the
+        /// focus; closed, it hands it back to the editor, which keeps the keys after a pick (Tab, Enter).
         /// </summary>
         sealed class Drop : ToolStripDropDown { public void CloseGivingKeysBack() { OnItemClicked(new ToolStripItemClickedEventArgs(Items[0])); Close(); } }
         Drop drop;
@@ -305,7 +306,7 @@ namespace DevExpress.XtraEditors
             ClosePopup();
             if (e.AcceptValue) SetEditValueFromUser(e.Value);
         }
-        public virtual void ClosePopup() { if (drop != null) { var d = drop; drop = null; d.CloseGivingKeysBack(); } }
+        public virtual void ClosePopup() { if (drop != null) { var d = drop; drop = null; var focused = d.ContainsFocus; d.CloseGivingKeysBack(); if (focused) Focus(); } }
         public void RefreshEditValue() => RefreshDisplay();
     }
 
