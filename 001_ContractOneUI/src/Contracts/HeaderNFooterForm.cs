@@ -244,7 +244,7 @@ namespace ContractOne.UI.Contracts
             Appearance.Font = new System.Drawing.Font("Tahoma", 7.85f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             Appearance.Options.UseFont = true;
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(643, 504);
             Controls.Add(btnCancel);
             Controls.Add(btnOk);
