@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Measurements;
 using NUnit.Framework;
@@ -10,18 +13,51 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// Contratos > an active contract: Medições > Nova names the header's company and payment term on opening and a term typed
     /// (both names stayed blank, a term typed was saved unchecked); Adiantamento > Novo names the contract's company (blank).
+    /// A click on the measurement's Adiantamentos link reaches it: the split scaled with the form while its panels' controls
+    /// kept their designed places, so the link, anchored to the totals' bottom right, lay under the additional expenses' field
+    /// and link.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class HeaderCompanyTermTests
     {
-        private const int CompanyId = 966101;
-
         [Test]
         public void The_measurement_and_the_down_payment_name_their_company_and_the_measurement_its_payment_term()
         {
-            var tag = AdditivePages.Tag("TMSR");
-            var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AddMaterialContract(tag, CompanyId, 2, 100m)));
             var shown = new List<string>();
+            var tag = OnActiveContract("TMSR", 966101, manager =>
+            {
+                var measurement = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
+                shown.Add(Find(measurement, "txtCompanyName").Text + " / " + Find(measurement, "txtButtonGroupName").Text);
+                Type(measurement, "txtGroupNum", -1);
+                shown.Add(Find(measurement, "txtButtonGroupName").Text);
+                measurement.Dispose();
+                var downPayment = Open<DownPaymentForm>(() => Nav(manager, "navBarItemNewDownPmt"));
+                shown.Add(Find(downPayment, "txtCompanyName").Text);
+                downPayment.Dispose();
+            });
+            Assert.That(shown, Is.EqualTo(new[] { tag + " / 30 dias", "A vista", tag }), "measurement on opening, its term typed; the down payment");
+        }
+
+        [Test]
+        public void The_down_payments_link_is_what_a_click_on_it_reaches()
+        {
+            string reached = null;
+            OnActiveContract("TLNK", 966102, manager =>
+            {
+                var measurement = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
+                var link = Find(measurement, "lnkDownPayByMeasur");
+                var centre = new Point(link.Left + link.Width / 2, link.Top + link.Height / 2);
+                reached = link.Parent.ClientRectangle.Contains(link.Bounds) ? link.Parent.GetChildAtPoint(centre, GetChildAtPointSkip.Invisible)?.Name : "outside its panel";
+                measurement.Dispose();
+            });
+            Assert.That(reached, Is.EqualTo("lnkDownPayByMeasur"), "the control a click on the link's centre reaches");
+        }
+
+        /// <summary>An active contract of its own company, its lines released, focused on Contratos > Todos; removed after.</summary>
+        private static string OnActiveContract(string prefix, int companyId, Action<Form> onManager)
+        {
+            var tag = AdditivePages.Tag(prefix);
+            var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AddMaterialContract(tag, companyId, 2, 100m)));
             try
             {
                 AddOn.Instance.OnUi(() => Execute(@"UPDATE ""IV_C1_ContractLine"" SET ""Liberated"" = 1 WHERE ""ContractId"" = " + Marker(0), contract));
@@ -32,21 +68,14 @@ namespace ContractOne.UI.Tests
                     var contracts = View(manager, "dataGridContract");
                     contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => System.Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
                     Pump(300);
-                    var measurement = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
-                    shown.Add(Find(measurement, "txtCompanyName").Text + " / " + Find(measurement, "txtButtonGroupName").Text);
-                    Type(measurement, "txtGroupNum", -1);
-                    shown.Add(Find(measurement, "txtButtonGroupName").Text);
-                    measurement.Dispose();
-                    var downPayment = Open<DownPaymentForm>(() => Nav(manager, "navBarItemNewDownPmt"));
-                    shown.Add(Find(downPayment, "txtCompanyName").Text);
-                    downPayment.Dispose();
+                    onManager(manager);
                 });
-                Assert.That(shown, Is.EqualTo(new[] { tag + " / 30 dias", "A vista", tag }), "measurement on opening, its term typed; the down payment");
             }
             finally
             {
-                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, CompanyId));
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, companyId));
             }
+            return tag;
         }
     }
 }
