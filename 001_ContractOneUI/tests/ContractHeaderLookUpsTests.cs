@@ -70,5 +70,36 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, 966201) && Execute(@"DELETE FROM ""OOCR"" WHERE ""OcrCode"" = 'T662'") && Execute(@"DELETE FROM ""OPRC"" WHERE ""PrcCode"" = 'T662'"));
             }
         }
+
+        /// <summary>Issue 70.2: on Visualizar every name box with a look-up is disabled, as the partner's and company's are, and its "…" lists nothing.</summary>
+        [Test]
+        public void Visualizar_disables_each_looked_up_name_and_its_list()
+        {
+            var tag = AdditivePages.Tag("T702");
+            var contract = AddOn.Instance.OnUi(() => AddMaterialContract(tag, 970201, 1, 100m).Id);
+            var names = NameBoxes.Concat(new[] { "txtClassificationDesc", "txtOcrCodeName2", "txtOcrCodeName3", "txtOcrCodeName4" }).ToList();
+            List<string> enabled = null, listed = new List<string>();
+            try
+            {
+                var outcome = AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                {
+                    if (!(manager is Contracts.ContractManagerForm)) return;
+                    Nav(manager, "navBarItemContractAll");
+                    var contracts = View(manager, "dataGridContract");
+                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
+                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractView"));
+                    enabled = names.Where(n => Find(form, n).Enabled).ToList();
+                    foreach (var box in names.Select(n => (DevExpress.XtraEditors.ButtonEdit)Find(form, n)))
+                        PickedLookUpCellTests.Answering(() => box.PerformClick(box.Properties.Buttons[0]), list => listed.Add(box.Name));
+                    form.Dispose();
+                });
+                Assert.That(enabled, Is.Empty, "the name boxes enabled on Visualizar; " + outcome);
+                Assert.That(listed, Is.Empty, "the name boxes whose \"…\" listed records");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, 970201));
+            }
+        }
     }
 }
