@@ -96,12 +96,15 @@ namespace Obberel.UI.Helpers
             if (control is ButtonEdit buttonEdit)
                 buttonEdit.ButtonClick += (s, e) => TryGetRecord(TextOf(control), byDescription, true);
             if (!(control is BaseEdit edit) || byDescription) return;
+            // a code typed that is looked up and nothing chosen: the box takes back the code it held before the typing
+            object shown = null;
+            edit.EditValueChanging += (s, e) => { if (!edit.IsModified) shown = e.OldValue; };
             edit.Validating += (s, e) =>
             {
                 if (_filling || !edit.IsModified) return;
                 edit.IsModified = false;
                 if (string.IsNullOrWhiteSpace(TextOf(control))) SetValues(null);
-                else TryGetRecord(TextOf(control), false, false);
+                else if (TryGetRecord(TextOf(control), false, false) == false) SetValue(control, shown);
             };
             // a code the screen puts in (its bindings, its own code) shows its record's name, as a code looked up does:
             // within the screen's filter (its BeforeTryGetRecord handlers; refused, the name stays)
@@ -143,9 +146,9 @@ namespace Obberel.UI.Helpers
                 typed = false;
             };
             // a code typed into the cell (its editor posting it) is looked up when the cell is left, as an editor's is:
-            // with the row holding its code as it was (the screen's handlers see it so, as on a pick); found nothing, the
-            // typed code stays; refused (BeforeTryGetRecord), the cell keeps its code as it was (a line typed on the new item
-            // row goes); typed on the new item row, the line is the screen's to list (as a pick there)
+            // with the row holding its code as it was (the screen's handlers see it so, as on a pick); nothing chosen or
+            // refused (BeforeTryGetRecord), the cell keeps its code as it was (a line typed on the new item row goes);
+            // typed on the new item row, the line is the screen's to list (as a pick there)
             var view = column.View;
             if (view != null && !byDescription)
             {
@@ -177,8 +180,7 @@ namespace Obberel.UI.Helpers
                     SetCells(shown, null, withName: false);
                     var found = TryGetRecord(text, false, false, newLine);
                     if (FillingNewLine == column) FillingNewLine = null;
-                    if (found == false) SetCells(value, null, withName: false);
-                    else if (found == null && newLine) DeleteLine(view, true);
+                    if (found != true && newLine) DeleteLine(view, true);
                 };
             }
             if (linked != null) return;
