@@ -292,6 +292,7 @@ namespace DevExpress.XtraEditors
             if (content == null) return;
             drop = new Drop { Padding = Padding.Empty, AutoClose = Properties.CloseOnOuterMouseClick };
             var host = new ToolStripControlHost(content) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = content.Size };
+            content.SizeChanged += (s, e) => { host.Size = content.Size; content.Location = Point.Empty; }; // the drop's font, given as it shows, resizes a calendar: the drop holds it whole
             drop.Items.Add(host);
             drop.Closed += (s, e) => Properties.RaiseClosed(this);
             Properties.RaisePopup(this);
@@ -350,6 +351,8 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
         protected override IList ListItems => Properties.Items;
         protected override object ItemValue(object item) => item is ImageComboBoxItem i ? i.Value : item;
+        /// <summary>A list of values: text typed picks the item it is the description of; text of no item is not taken.</summary>
+        protected override void OnBoxTextChanged() { var item = Properties.Items.FirstOrDefault(i => string.Equals(i.Description, Box.Text, StringComparison.CurrentCultureIgnoreCase)); if (item != null) SetEditValueFromUser(item.Value); }
     }
 
     /// <summary>Look-up editor: lists DataSource rows showing DisplayMember; EditValue is the ValueMember of the row picked.</summary>
