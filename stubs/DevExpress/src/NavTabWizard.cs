@@ -338,6 +338,8 @@ namespace DevExpress.XtraTab
         public DefaultBoolean ShowCloseButton { get; set; }
         public XtraTabControl TabControl { get; internal set; }
         internal TabPage Host;
+        /// <summary>Showing a page of a tab control brings it forward (selects it).</summary>
+        public new void Show() { base.Show(); if (TabControl != null) TabControl.SelectedTabPage = this; }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); if (Host != null) Host.Text = Text; }
     }
     public class XtraTabPageCollection : System.Collections.ObjectModel.Collection<XtraTabPage>
