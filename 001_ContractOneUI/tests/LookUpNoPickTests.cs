@@ -75,5 +75,39 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.OnUi(() => AdditivePages.Remove(Scalar(@"SELECT ""Id"" FROM ""IV_C1_Contract"" WHERE ""AlternateNumber"" = " + Marker(0), tag), tag, company));
             }
         }
+
+        /// <summary>'3' typed and Tab on the new item row, the list closed: the line goes and Tab moves on (the add-on's screen
+        /// thread died in Mono's grid: the cell Tab moved to belonged to the rows shown before the list). Keys posted to its loop.</summary>
+        [Test]
+        public void Tab_from_a_code_no_record_has_on_the_new_item_row_with_nothing_picked_drops_the_line()
+        {
+            var entry = Entry(typeof(ContractManagerForm));
+            Form manager = null, form = null;
+            try
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    manager = Open<ContractManagerForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
+                    ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select(2);
+                    var lines = View(form, "grdLine");
+                    lines.FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
+                    lines.FocusedColumn = lines.Columns.ColumnByFieldName(ContractLine.FieldsName.ItemCode);
+                    lines.ShowEditor();
+                    var box = All(lines.ActiveEditor).OfType<TextBox>().Single();
+                    DropDownPickKeysTests.Post(box, DropDownPickKeysTests.WmChar, '3', 1);
+                    DropDownPickKeysTests.Post(box, DropDownPickKeysTests.WmKeyDown, (int)Keys.Tab, 1);
+                    return true;
+                });
+                System.Threading.Thread.Sleep(3000);
+                var lines = AddOn.Instance.OnUi(() => View(form, "grdLine").RowCount + "/" + View(form, "grdLine").FocusedColumn.FieldName, 20);
+
+                Assert.That(lines, Is.EqualTo("0/" + ContractLine.FieldsName.ItemName), "no line, the cell after Item focused");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { form?.Dispose(); manager?.Dispose(); return true; }, 20);
+            }
+        }
     }
 }
