@@ -54,5 +54,42 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.OnUi(() => { form?.Dispose(); manager?.Dispose(); return true; });
             }
         }
+
+        /// <summary>Faturamento Padrão: a click into Data início and a day picked from its calendar left the old date in the box while it had the focus.</summary>
+        [Test]
+        public void A_day_picked_into_the_focused_date_box_shows_in_it_at_once()
+        {
+            var entry = Entry(typeof(ContractOne.UI.Billings.BillingForm));
+            Form form = null;
+            try
+            {
+                var day = AddOn.Instance.OnUi(() =>
+                {
+                    form = Open<ContractOne.UI.Billings.BillingForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    var start = (DateEdit)Find(form, "txtStartDate");
+                    var box = All(start).OfType<TextBox>().Single();
+                    Click(box, 5, box.Height / 2);
+                    Pump(300);
+                    var button = All(start).OfType<Button>().First();
+                    Click(button, button.Width / 2, button.Height / 2);
+                    Pump(500);
+                    var drop = (ToolStripDropDown)typeof(PopupBaseEdit).GetField("drop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(start);
+                    var calendar = (MonthCalendar)((ToolStripControlHost)drop.Items[0]).Control;
+                    var date = start.DateTime.AddDays(start.DateTime.Day == 16 ? -1 : 16 - start.DateTime.Day);
+                    var cell = Enumerable.Range(0, calendar.Width / 2).SelectMany(x => Enumerable.Range(0, calendar.Height / 2).Select(y => new Point(2 * x, 2 * y)))
+                        .Where(p => calendar.HitTest(p).HitArea == MonthCalendar.HitArea.Date && calendar.HitTest(p).Time == date).ToList();
+                    Click(calendar, (int)cell.Average(p => p.X), (int)cell.Average(p => p.Y));
+                    return date;
+                });
+                System.Threading.Thread.Sleep(2000);
+                var shown = AddOn.Instance.OnUi(() => { var start = (DateEdit)Find(form, "txtStartDate"); var box = All(start).OfType<TextBox>().Single(); return new object[] { start.EditValue, box.Focused, box.Text }; });
+
+                Assert.That(shown, Is.EqualTo(new object[] { day, true, day.ToString("d") }), "Data início's value, its box focused, the box's text");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { form?.Dispose(); return true; });
+            }
+        }
     }
 }

@@ -174,7 +174,7 @@ namespace DevExpress.XtraEditors
             if (Box.Focused) return;
             SetBoxText(GetText());
         }
-        void ShowEditText()
+        protected void ShowEditText()
         {
             if (Properties.ReadOnly) return;
             var v = EditValue;
@@ -306,6 +306,7 @@ namespace DevExpress.XtraEditors
             Properties.RaiseCloseUp(this, e);
             ClosePopup();
             if (e.AcceptValue) SetEditValueFromUser(e.Value);
+            if (Box.Focused) ShowEditText(); // the focus handed back showed the old value: the pick shows at once
         }
         public virtual void ClosePopup() { if (drop != null) { var d = drop; drop = null; var focused = d.ContainsFocus; d.CloseGivingKeysBack(); if (focused) Focus(); } }
         public void RefreshEditValue() => RefreshDisplay();
