@@ -142,8 +142,8 @@ namespace ContractOne.DI.Undertakings.Products.UndertakingProducts.Services
         }
         public void SaveProductPeriod(UndertakingProduct product, UndertakingProductPeriod period)
         {
-            // A period with no pending change is not validated or saved.
-            if (Verify.IsEqualStateRecord(period, Obberel.DI.eState.NoChange)) return;
+            // A period with no pending change, in itself or in its owners, is not validated or saved.
+            if (Verify.IsEqualStateRecord(period, Obberel.DI.eState.NoChange) && period.Owners.All(c => Verify.IsEqualStateRecord(c, Obberel.DI.eState.NoChange))) return;
 
             //Validatições para adicionar valores na Mesma tabela
             period.Validate();
