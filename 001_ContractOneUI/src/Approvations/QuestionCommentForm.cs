@@ -104,9 +104,11 @@ namespace ContractOne.UI.Approvations
             // 
             // staticTextQuestion
             // 
+            this.staticTextQuestion.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.staticTextQuestion.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this.staticTextQuestion.Location = new Point(12, 12);
             this.staticTextQuestion.Name = "staticTextQuestion";
-            this.staticTextQuestion.Size = new Size(456, 34);
+            this.staticTextQuestion.Size = new Size(456, 38);
             this.staticTextQuestion.TabIndex = 0;
             // 
             // staticTextComment
