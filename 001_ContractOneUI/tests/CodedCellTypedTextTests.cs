@@ -51,18 +51,5 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.OnUi(() => { form?.Dispose(); manager?.Dispose(); return true; });
             }
         }
-
-        /// <summary>The cell's editor opened, the text typed into it and Tab pressed; the add-on's loop deals them out.</summary>
-        private static bool TypeAndTab(Form form, int row, string field, string text)
-        {
-            var view = View(form, "grdLine");
-            view.FocusedRowHandle = row;
-            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
-            view.ShowEditor();
-            var box = All(form).OfType<TextBox>().Single(b => b.Focused);
-            foreach (var c in text) Post(box, WmChar, c, 1);
-            Post(box, WmKeyDown, (int)Keys.Tab, 1);
-            return true;
-        }
     }
 }

@@ -59,6 +59,19 @@ namespace ContractOne.UI.Tests
             Post(control, WmLButtonUp, 0, y << 16 | x);
         }
 
+        /// <summary>A cell of the lines grid (grdLine): its editor opened, the text typed into it and Tab pressed; the add-on's loop deals them out.</summary>
+        internal static bool TypeAndTab(Form form, int row, string field, string text)
+        {
+            var view = View(form, "grdLine");
+            view.FocusedRowHandle = row;
+            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
+            view.ShowEditor();
+            var box = All(form).OfType<TextBox>().Single(b => b.Focused);
+            foreach (var c in text) Post(box, WmChar, c, 1);
+            Post(box, WmKeyDown, (int)Keys.Tab, 1);
+            return true;
+        }
+
         /// <summary>A message queued for the window, as the X server's input comes (Mono's message loop then deals it out).</summary>
         internal static void Post(Control control, int msg, int wParam, int lParam)
         {

@@ -90,14 +90,7 @@ namespace ContractOne.UI.Tests
                     manager = Open<ContractManagerForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
                     form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
                     ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select(2);
-                    var lines = View(form, "grdLine");
-                    lines.FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
-                    lines.FocusedColumn = lines.Columns.ColumnByFieldName(ContractLine.FieldsName.ItemCode);
-                    lines.ShowEditor();
-                    var box = All(lines.ActiveEditor).OfType<TextBox>().Single();
-                    DropDownPickKeysTests.Post(box, DropDownPickKeysTests.WmChar, '3', 1);
-                    DropDownPickKeysTests.Post(box, DropDownPickKeysTests.WmKeyDown, (int)Keys.Tab, 1);
-                    return true;
+                    return DropDownPickKeysTests.TypeAndTab(form, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "3");
                 });
                 System.Threading.Thread.Sleep(3000);
                 var lines = AddOn.Instance.OnUi(() => View(form, "grdLine").RowCount + "/" + View(form, "grdLine").FocusedColumn.FieldName, 20);

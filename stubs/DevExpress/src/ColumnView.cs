@@ -412,14 +412,16 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public int SelectedRowsCount => GetSelectedRows().Length;
         public bool IsRowSelected(int rowHandle) => OptionsSelection.MultiSelect ? GetSelectedRows().Contains(rowHandle) : rowHandle == focused;
-        public void SelectRow(int rowHandle) { int i = DataIndex(rowHandle); if (i < 0) return; if (selected.Add(i)) { Display.SyncSelection(); UpdateFooter(); SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Add, rowHandle)); } }
-        public void UnselectRow(int rowHandle) { int i = DataIndex(rowHandle); if (selected.Remove(i)) { Display.SyncSelection(); UpdateFooter(); SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Remove, rowHandle)); } }
-        public void SelectRange(int startRowHandle, int endRowHandle) { for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) { int i = DataIndex(h); if (i >= 0) selected.Add(i); } Display.SyncSelection(); UpdateFooter(); SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1)); }
+        public void SelectRow(int rowHandle) { int i = DataIndex(rowHandle); if (i < 0) return; if (selected.Add(i)) { Display.SyncSelection(); SelectionDone(System.ComponentModel.CollectionChangeAction.Add, rowHandle); } }
+        public void UnselectRow(int rowHandle) { int i = DataIndex(rowHandle); if (selected.Remove(i)) { Display.SyncSelection(); SelectionDone(System.ComponentModel.CollectionChangeAction.Remove, rowHandle); } }
+        public void SelectRange(int startRowHandle, int endRowHandle) { for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) { int i = DataIndex(h); if (i >= 0) selected.Add(i); } Display.SyncSelection(); SelectionDone(System.ComponentModel.CollectionChangeAction.Refresh, -1); }
         public void SelectRows(int startRowHandle, int endRowHandle) => SelectRange(startRowHandle, endRowHandle);
-        public void ClearSelection() { selected.Clear(); Display.SyncSelection(); UpdateFooter(); SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1)); }
-        public void SelectAll() { foreach (var i in rows) selected.Add(i); Display.SyncSelection(); UpdateFooter(); SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1)); }
+        public void ClearSelection() { selected.Clear(); Display.SyncSelection(); SelectionDone(System.ComponentModel.CollectionChangeAction.Refresh, -1); }
+        public void SelectAll() { foreach (var i in rows) selected.Add(i); Display.SyncSelection(); SelectionDone(System.ComponentModel.CollectionChangeAction.Refresh, -1); }
         internal void ToggleCheckSelection(int rowHandle, bool value) { if (value) SelectRow(rowHandle); else UnselectRow(rowHandle); }
-        internal void OnDisplaySelectionChanged() { UpdateFooter(); SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1)); }
+        internal void OnDisplaySelectionChanged() => SelectionDone(System.ComponentModel.CollectionChangeAction.Refresh, -1);
+        /// <summary>A selection changed: the footer's selection summaries follow it, then the screen is told.</summary>
+        void SelectionDone(System.ComponentModel.CollectionChangeAction action, int rowHandle) { UpdateFooter(); SelectionChanged?.Invoke(this, new Data.SelectionChangedEventArgs(action, rowHandle)); }
         internal bool IsDataIndexSelected(int dataIndex) => selected.Contains(dataIndex);
         public void MakeRowVisible(int rowHandle) => Display.MakeRowVisible(rowHandle);
         public void MakeRowVisible(int rowHandle, bool invalidate) => Display.MakeRowVisible(rowHandle);
