@@ -308,6 +308,7 @@ namespace ContractOne.UI.Measurements
                     // Controls are refilled before the additional expenses percentage is
                     // recalculated, so the recalculation runs after the line and its taxes are
                     // gone.
+                    ReadHeader();
                     this.FillControls();
 
                     currMeasurement.RecalcAdditionalExpensesPercent();
@@ -377,6 +378,7 @@ namespace ContractOne.UI.Measurements
                     // measurement total, before the controls reread them.
                     lineSel.RefreshTaxTotal();
                     currMeasurement.RefreshTotal();
+                    ReadHeader();
                     FillControls();
                 }
             }
@@ -600,6 +602,12 @@ namespace ContractOne.UI.Measurements
             grdDiscount.RefreshDataSource();
         }
 
+        /// <summary>What the user typed or picked in the header, read into the measurement while it may be changed, so a refill keeps it.</summary>
+        private void ReadHeader()
+        {
+            if (FormMode == BoFormMode.fm_ADD_MODE || FormMode == BoFormMode.fm_UPDATE_MODE) binds.FillClass(currMeasurement);
+        }
+
         private void SetFormMode(BoFormMode formMode)
         {
             BoFormMode mode;
@@ -772,7 +780,7 @@ namespace ContractOne.UI.Measurements
             {
                 var downPayments = ContractOne.DI.Contracts.Measurements.MeasurementQueryBusiness.GetContractDownPaymentsOpened(currMeasurement.ContractId);
                 var form = new DownPaymentMeasurForm(downPayments, currMeasurement, FormMode);
-                form.FormClosed += (s, a) => { if (!IsDisposed) FillControls(); };
+                form.FormClosed += (s, a) => { if (!IsDisposed) { ReadHeader(); FillControls(); } };
                 form.Show();
             }
             catch (Exception ex)
@@ -790,6 +798,7 @@ namespace ContractOne.UI.Measurements
                 form.FormClosed += (s, a) =>
                 {
                     if (IsDisposed || form.DialogResult != System.Windows.Forms.DialogResult.OK || form.SelectedCntCompSource == null) return;
+                    ReadHeader();
                     _measurementService.SetMeasurementByContractCompanySrc(currMeasurement, form.SelectedCntCompSource, Program.GetCompanyDb());
                     FillControls();
                 };
@@ -809,6 +818,7 @@ namespace ContractOne.UI.Measurements
                 var form = new ContractLinesSelectionForm(_contract.Lines.Where(c => c.Liberated).ToList());
                 if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
 
+                ReadHeader();
                 currMeasurement.FillLinesBy(_contract, form.SelectedLines, currMeasurement.DateAdd);
                 _gridEditLine.Lines = currMeasurement.Lines.ToList();
                 currMeasurement.RefreshTotal();
