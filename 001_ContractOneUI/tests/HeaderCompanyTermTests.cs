@@ -15,7 +15,7 @@ namespace ContractOne.UI.Tests
     /// (both names stayed blank, a term typed was saved unchecked); Adiantamento > Novo names the contract's company (blank).
     /// A click on the measurement's Adiantamentos link reaches it: the split scaled with the form while its panels' controls
     /// kept their designed places, so the link, anchored to the totals' bottom right, lay under the additional expenses' field
-    /// and link.
+    /// and link. A term typed before the contract's lines are added stays and is saved (the lines' refill put the contract's back).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class HeaderCompanyTermTests
@@ -51,6 +51,27 @@ namespace ContractOne.UI.Tests
                 measurement.Dispose();
             });
             Assert.That(reached, Is.EqualTo("lnkDownPayByMeasur"), "the control a click on the link's centre reaches");
+        }
+
+        [Test]
+        public void A_term_typed_before_the_contract_lines_are_added_is_saved()
+        {
+            string shown = null;
+            var tag = OnActiveContract("T74", 974101, manager =>
+            {
+                var contract = View(manager, "dataGridContract").GetFocusedRowCellValue("Id");
+                Execute(@"UPDATE ""IV_C1_ContractLine"" SET ""BillingType"" = 1 WHERE ""ContractId"" = " + Marker(0), contract); // billed by measurement
+                var measurement = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
+                Type(measurement, "txtGroupNum", -1);
+                AddAllContractLines(measurement);
+                TypeCell(View(measurement, "grdLine"), 0, "MeasurementValue", 100m);
+                shown = Find(measurement, "txtGroupNum").Text;
+                ((IButtonControl)Find(measurement, "cmdOK")).PerformClick();
+                Pump(500);
+                if (!measurement.IsDisposed) measurement.Dispose();
+                shown += " / " + string.Join(", ", Rows(@"SELECT ""GroupNum"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0), contract));
+            });
+            Assert.That(shown, Is.EqualTo("-1 / -1"), "the header's term after the lines were added, the measurement's term saved (issue 74)");
         }
 
         /// <summary>An active contract of its own company, its lines released, focused on Contratos > Todos; removed after.</summary>

@@ -54,18 +54,7 @@ namespace ContractOne.UI.Tests
                     {
                         ((IButtonControl)Find(form, "cmdOK")).PerformClick(); // no lines: refused
                         Pump(300);
-                        // the lines picker is answered as it shows (before the modal watcher closes it): all lines ticked, OK
-                        var tries = 0;
-                        Action picker = null;
-                        picker = () =>
-                        {
-                            var pick = System.Windows.Forms.Application.OpenForms.OfType<Contracts.ContractLinesSelectionForm>().FirstOrDefault(f => f.Visible);
-                            if (pick == null) { if (++tries < 5000) form.BeginInvoke(picker); return; }
-                            ((GridView)All(pick).OfType<GridControl>().First().MainView).SelectAll();
-                            ((IButtonControl)Find(pick, "cmdOk")).PerformClick();
-                        };
-                        form.BeginInvoke(picker);
-                        ((IButtonControl)Find(form, "btnCtrLines")).PerformClick();
+                        AddAllContractLines(form);
                         var lines = (GridView)((GridControl)Find(form, "grdLine")).MainView;
                         lines.FocusedRowHandle = 0;
                         lines.FocusedColumn = lines.Columns.ColumnByFieldName("MeasurementValue");

@@ -96,6 +96,22 @@ namespace ContractOne.UI.Tests
                 All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
         }
 
+        /// <summary>A measurement's "Adicionar Linhas do Contrato" pressed, its picker answered as it shows (before the modal watcher closes it): all lines ticked, OK.</summary>
+        internal static void AddAllContractLines(Form measurement)
+        {
+            var tries = 0;
+            Action picker = null;
+            picker = () =>
+            {
+                var pick = Application.OpenForms.OfType<ContractOne.UI.Contracts.ContractLinesSelectionForm>().FirstOrDefault(f => f.Visible);
+                if (pick == null) { if (++tries < 5000) measurement.BeginInvoke(picker); return; }
+                ((DevExpress.XtraGrid.Views.Grid.GridView)All(pick).OfType<DevExpress.XtraGrid.GridControl>().First().MainView).SelectAll();
+                ((IButtonControl)Find(pick, "cmdOk")).PerformClick();
+            };
+            measurement.BeginInvoke(picker);
+            ((IButtonControl)Find(measurement, "btnCtrLines")).PerformClick();
+        }
+
         /// <summary>Typing into a row's cell through its editor and leaving it.</summary>
         internal static void TypeCell(DevExpress.XtraGrid.Views.Grid.GridView view, int row, string field, object value)
         {
