@@ -178,7 +178,7 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.ReadOnly) return;
             var v = EditValue;
-            string t = v is string s ? s : Properties.EditFormat.FormatType != FormatType.None ? Properties.EditFormat.GetDisplayText(v) : v is decimal || v is double || v is float ? Convert.ToString(v) : GetText();
+            string t = v is string s && !(Properties is RepositoryItemImageComboBox) ? s : Properties.EditFormat.FormatType != FormatType.None ? Properties.EditFormat.GetDisplayText(v) : v is decimal || v is double || v is float ? Convert.ToString(v) : GetText();
             SetBoxText(t);
         }
         protected void SetBoxText(string t) { Updating = true; try { if (Box.Text != t) Box.Text = t; } finally { Updating = false; } }
@@ -196,7 +196,7 @@ namespace DevExpress.XtraEditors
         public void Paste() => Box.Paste();
         public void Cut() => Box.Cut();
         public void ScrollToCaret() => Box.ScrollToCaret();
-        public new bool Focus() => Box.Focus();
+        public new bool Focus() => Box.Visible ? Box.Focus() : base.Focus();
         public override bool Focused => Box.Focused || base.Focused;
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (!Box.Focused) Box.Focus(); }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Box.Font = Font; }
@@ -294,6 +294,7 @@ namespace DevExpress.XtraEditors
             var host = new ToolStripControlHost(content) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = content.Size };
             content.SizeChanged += (s, e) => { host.Size = content.Size; content.Location = Point.Empty; }; // the drop's font, given as it shows, resizes a calendar: the drop holds it whole
             drop.Items.Add(host);
+            drop.Closing += (s, e) => { if (e.CloseReason == ToolStripDropDownCloseReason.Keyboard && drop == s) { e.Cancel = true; ClosePopup(); } }; // Esc: closed as a pick closes it, handing the keys back
             drop.Closed += (s, e) => Properties.RaiseClosed(this);
             Properties.RaisePopup(this);
             drop.Show(this, new Point(0, Height));
