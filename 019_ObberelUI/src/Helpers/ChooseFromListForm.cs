@@ -68,11 +68,16 @@ namespace Obberel.UI.Helpers
         private DataRow[] Chosen => _grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index)
             .Select(r => r.DataBoundItem).OfType<DataRowView>().Select(v => v.Row).ToArray();
 
-        /// <summary>Shows the rows and returns the ones chosen (none when cancelled).</summary>
-        public static DataRow[] Choose(string title, DataTable table, IList<string> visibleColumns, bool multiple, IList<FormatConditionChoose> formats)
+        /// <summary>Shows the rows over the owner's window and returns the ones chosen (none when cancelled); closed, the list
+        /// gives the focus back to the control of the owner's window that held it (no window manager may activate it again).</summary>
+        public static DataRow[] Choose(Control owner, string title, DataTable table, IList<string> visibleColumns, bool multiple, IList<FormatConditionChoose> formats)
         {
             using (var form = new ChooseFromListForm(title, table, visibleColumns, multiple, formats))
-                return form.ShowDialog() == DialogResult.OK ? form.Chosen : new DataRow[0];
+            {
+                var result = form.ShowDialog(owner);
+                owner?.FindForm()?.ActiveControl?.Focus();
+                return result == DialogResult.OK ? form.Chosen : new DataRow[0];
+            }
         }
     }
 }

@@ -228,7 +228,7 @@ namespace Obberel.UI.Helpers
             {
                 var table = Search(text, _descriptionField, eCondition.Like);
                 if (table.Rows.Count == 0 && !string.IsNullOrWhiteSpace(text)) table = Search(null, null, eCondition.Like);
-                records = ChooseFromListForm.Choose(_title, table, VisbleColumns, AllowSelectionsMultiples, Formats);
+                records = ChooseFromListForm.Choose(_codeControl ?? _codeColumn?.View?.GridControl, _title, table, VisbleColumns, AllowSelectionsMultiples, Formats);
             }
             if (records.Length == 0) return false;
 
