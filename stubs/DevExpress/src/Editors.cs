@@ -264,13 +264,19 @@ namespace DevExpress.XtraEditors
         /// <summary>
         /// The popup. Mono's Show gives it the application's keyboard capture, which a click on its item gives back and Close
         /// does not (hidden, it took every key typed after a pick): it closes as that click does. The list it shows takes the
-        /// focus; closed, it hands it back to the editor, which keeps the keys after a pick (Tab, Enter).
+        /// focus and the keys the capture gives the drop first (arrows, Enter; Esc closes the drop); closed, it hands the focus
+        /// back to the editor, which keeps the keys after a pick (Tab, Enter).
         /// </summary>
-        sealed class Drop : ToolStripDropDown { public void CloseGivingKeysBack() { OnItemClicked(new ToolStripItemClickedEventArgs(Items[0])); Close(); } }
+        sealed class Drop : ToolStripDropDown
+        {
+            public void CloseGivingKeysBack() { OnItemClicked(new ToolStripItemClickedEventArgs(Items[0])); Close(); }
+            protected override bool ProcessDialogKey(Keys keyData) => (keyData == Keys.Escape || !ContainsFocus) && base.ProcessDialogKey(keyData);
+        }
         Drop drop;
         public PopupBaseEdit()
         {
             Box.Click += (s, e) => { if (Properties.TextEditStyle == TextEditStyles.DisableTextEditor && !Properties.ReadOnly) ShowPopup(); };
+            Box.PreviewKeyDown += (s, e) => { if (e.Alt && e.KeyCode == Keys.Down) e.IsInputKey = true; }; // not the form's arrow key moving the focus on
             Box.KeyDown += (s, e) => { if (e.Alt && e.KeyCode == Keys.Down || e.KeyCode == Keys.F4) ShowPopup(); };
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPopupBase();
