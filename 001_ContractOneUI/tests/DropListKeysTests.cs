@@ -47,6 +47,36 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        /// <summary>Contratos > Novo, Data de Conclusão's calendar: Right, Enter takes the day after the one shown.</summary>
+        [Test]
+        public void Right_Enter_on_an_open_calendar_takes_the_next_day()
+        {
+            var entry = Entry(typeof(ContractManagerForm));
+            Form manager = null, form = null;
+            try
+            {
+                var wanted = AddOn.Instance.OnUi(() =>
+                {
+                    manager = Open<ContractManagerForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
+                    var date = (PopupBaseEdit)Find(form, "txtDateConclusion");
+                    date.ShowPopup();
+                    var drop = (ToolStripDropDown)typeof(PopupBaseEdit).GetField("drop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(date);
+                    var calendar = (MonthCalendar)((ToolStripControlHost)drop.Items[0]).Control;
+                    foreach (var key in new[] { Keys.Right, Keys.Enter }) Post(calendar, WmKeyDown, (int)key, 1);
+                    return (object)calendar.SelectionStart.Date.AddDays(1);
+                });
+                System.Threading.Thread.Sleep(2000);
+                var (value, open) = AddOn.Instance.OnUi(() => { var date = (DateEdit)Find(form, "txtDateConclusion"); return (date.EditValue, date.IsPopupOpen); });
+
+                Assert.That(new[] { value, open }, Is.EqualTo(new[] { wanted, false }), "Data de Conclusão took the next day, the calendar closed");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { form?.Dispose(); manager?.Dispose(); return true; });
+            }
+        }
+
         /// <summary>Alt+Down in Tipo de Contrato's box opens its list (the form took it as an arrow key and moved the focus on). Real keys: the modifier is the X server's.</summary>
         [Test]
         public void Alt_Down_in_a_combo_opens_its_list()

@@ -422,7 +422,7 @@ namespace DevExpress.XtraEditors
             var cal = new MonthCalendar { MaxSelectionCount = 1 };
             if (EditValue is DateTime d && d > cal.MinDate && d < cal.MaxDate) cal.SetDate(d);
             cal.DateSelected += (s, e) => AcceptPopupValue(e.Start.Date);
-            cal.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) ClosePopup(); else if (e.KeyCode == Keys.Delete) AcceptPopupValue(null); };
+            cal.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) ClosePopup(); else if (e.KeyCode == Keys.Delete) AcceptPopupValue(null); else if (e.KeyCode == Keys.Enter) AcceptPopupValue(cal.SelectionStart.Date); };
             return cal;
         }
     }
