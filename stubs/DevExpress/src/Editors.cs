@@ -264,13 +264,19 @@ namespace DevExpress.XtraEditors
         /// <summary>
         /// The popup. Mono's Show gives it the application's keyboard capture, which a click on its item gives back and Close
         /// does not (hidden, it took every key typed after a pick): it closes as that click does. The list it shows takes the
-        /// focus; closed, it hands it back to the editor, which keeps the keys after a pick (Tab, Enter).
+        /// focus and the keys the capture gives the drop first (arrows, Enter; Esc closes the drop); closed, it hands the focus
+        /// back to the editor, which keeps the keys after a pick (Tab, Enter).
         /// </summary>
-        sealed class Drop : ToolStripDropDown { public void CloseGivingKeysBack() { OnItemClicked(new ToolStripItemClickedEventArgs(Items[0])); Close(); } }
+        sealed class Drop : ToolStripDropDown
+        {
+            public void CloseGivingKeysBack() { OnItemClicked(new ToolStripItemClickedEventArgs(Items[0])); Close(); }
+            protected override bool ProcessDialogKey(Keys keyData) => (keyData == Keys.Escape || !ContainsFocus) && base.ProcessDialogKey(keyData);
+        }
         Drop drop;
         public PopupBaseEdit()
         {
             Box.Click += (s, e) => { if (Properties.TextEditStyle == TextEditStyles.DisableTextEditor && !Properties.ReadOnly) ShowPopup(); };
+            Box.PreviewKeyDown += (s, e) => { if (e.Alt && e.KeyCode == Keys.Down) e.IsInputKey = true; }; // not the form's arrow key moving the focus on
             Box.KeyDown += (s, e) => { if (e.Alt && e.KeyCode == Keys.Down || e.KeyCode == Keys.F4) ShowPopup(); };
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPopupBase();
@@ -416,7 +422,7 @@ namespace DevExpress.XtraEditors
             var cal = new MonthCalendar { MaxSelectionCount = 1 };
             if (EditValue is DateTime d && d > cal.MinDate && d < cal.MaxDate) cal.SetDate(d);
             cal.DateSelected += (s, e) => AcceptPopupValue(e.Start.Date);
-            cal.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) ClosePopup(); else if (e.KeyCode == Keys.Delete) AcceptPopupValue(null); };
+            cal.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) ClosePopup(); else if (e.KeyCode == Keys.Delete) AcceptPopupValue(null); else if (e.KeyCode == Keys.Enter) AcceptPopupValue(cal.SelectionStart.Date); };
             return cal;
         }
     }
