@@ -33,6 +33,8 @@ namespace ContractOne.UI.Settings
         {
             InitializeComponent();
             InitializeForm();
+            // Starts out of OK mode, so the first press builds the list and only the second closes.
+            FormMode = BoFormMode.fm_ADD_MODE;
         }
 
         private void InitializeForm()
