@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,7 +39,7 @@ namespace ContractOne.UI.Tests
                     return true;
                 });
                 Thread.Sleep(1000);
-                Process.Start(new ProcessStartInfo("xdotool", "key alt+Down") { UseShellExecute = false }).WaitForExit();
+                KeyboardKeys(() => View(form, "grdUnit").ActiveEditor, "alt+Down");
                 Thread.Sleep(2000);
                 var open = AddOn.Instance.OnUi(() => { var view = View(form, "grdUnit"); return view.IsEditing + "/" + (view.ActiveEditor as PopupBaseEdit)?.IsPopupOpen; });
 

@@ -112,6 +112,15 @@ namespace ContractOne.UI.Tests
             ((IButtonControl)Find(measurement, "btnCtrLines")).PerformClick();
         }
 
+        /// <summary>Keys as the keyboard gives them (xdotool: a posted key carries no modifier), the pointer put over the control first, as this X server gives the keys to the window under it.</summary>
+        internal static void KeyboardKeys(Func<Control> over, string keys)
+        {
+            var at = AddOn.Instance.OnUi(() => { var c = over(); return c.PointToScreen(new System.Drawing.Point(c.Width / 2, c.Height / 2)); });
+            System.Diagnostics.Process.Start("xdotool", $"mousemove {at.X} {at.Y}").WaitForExit();
+            System.Threading.Thread.Sleep(300);
+            System.Diagnostics.Process.Start("xdotool", "key " + keys).WaitForExit();
+        }
+
         /// <summary>Typing into a row's cell through its editor and leaving it.</summary>
         internal static void TypeCell(DevExpress.XtraGrid.Views.Grid.GridView view, int row, string field, object value)
         {
