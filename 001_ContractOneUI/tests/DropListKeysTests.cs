@@ -47,6 +47,39 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        /// <summary>A list opened on a cell with no value: Down, Enter takes the first item (Down went to the second). Contratos > Novo, a new line's Utilização.</summary>
+        [Test]
+        public void Down_Enter_on_the_open_list_of_a_cell_with_no_value_takes_the_first_item()
+        {
+            var entry = Entry(typeof(ContractManagerForm));
+            Form manager = null, form = null;
+            try
+            {
+                var wanted = AddOn.Instance.OnUi(() =>
+                {
+                    manager = Open<ContractManagerForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
+                    var view = View(form, "grdLine");
+                    PickedLookUpCellTests.Focus(view, DevExpress.XtraGrid.GridControl.NewItemRowHandle, "UsageId");
+                    view.ShowEditor();
+                    var usage = (PopupBaseEdit)view.ActiveEditor;
+                    usage.ShowPopup();
+                    var drop = (ToolStripDropDown)typeof(PopupBaseEdit).GetField("drop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(usage);
+                    var list = (ListBox)((ToolStripControlHost)drop.Items[0]).Control;
+                    foreach (var key in new[] { Keys.Down, Keys.Enter }) Post(list, WmKeyDown, (int)key, 1);
+                    return Convert.ToString(list.Items[0]);
+                });
+                System.Threading.Thread.Sleep(2000);
+                var text = AddOn.Instance.OnUi(() => View(form, "grdLine").ActiveEditor?.Text);
+
+                Assert.That(text, Is.EqualTo(wanted), "Utilização took the first item");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { form?.Dispose(); manager?.Dispose(); return true; });
+            }
+        }
+
         /// <summary>Contratos > Novo, Data de Conclusão's calendar: Right, Enter takes the day after the one shown.</summary>
         [Test]
         public void Right_Enter_on_an_open_calendar_takes_the_next_day()

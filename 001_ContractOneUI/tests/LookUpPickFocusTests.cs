@@ -36,5 +36,29 @@ namespace ContractOne.UI.Tests
             });
             Assert.That(after, Is.EqualTo("1 30 dias True"), "the payment term picked and its box focused; " + outcome);
         }
+
+        /// <summary>The list opened with a click on the box's button: after the pick the focus is in the box (it stayed on the button, typing going nowhere).</summary>
+        [Test]
+        public void A_pick_from_the_list_opened_by_a_click_on_its_button_leaves_the_focus_in_the_box()
+        {
+            var focused = false;
+            var outcome = AddOn.Instance.Click(Entry(typeof(ContractManagerForm)), manager =>
+            {
+                if (!(manager is ContractManagerForm)) return;
+                var form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
+                var box = (DevExpress.XtraEditors.ButtonEdit)Find(form, "editTextButtonGroupName");
+                var button = All(box).OfType<Button>().First();
+                var at = button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2));
+                PickedLookUpCellTests.Answering(() => System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit(), list =>
+                {
+                    var grid = All(list).OfType<DataGridView>().First();
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(((DataRowView)r.DataBoundItem)["GroupNum"]) == "1").Selected = true;
+                });
+                focused = All(box).OfType<TextBox>().First().Focused;
+                form.Dispose();
+            });
+            Assert.That(focused, Is.True, "the box focused after the pick; " + outcome);
+        }
     }
 }

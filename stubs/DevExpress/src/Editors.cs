@@ -237,7 +237,7 @@ namespace DevExpress.XtraEditors
                     Text = b.DisplayCaption(), Image = b.Image, Enabled = b.Enabled && Enabled, Tag = b, FlatStyle = FlatStyle.Flat,
                     Width = b.Width > 0 ? b.Width : 20, Height = Math.Max(18, Height - 2), Margin = Padding.Empty, TabStop = false
                 };
-                btn.Click += (s, e) => PerformClick((EditorButton)((Control)s).Tag);
+                btn.Click += (s, e) => { Box.Focus(); PerformClick((EditorButton)((Control)s).Tag); }; // the box takes the focus: the button never holds it
                 if (b.Image == null)
                 {
                     // The glyph is drawn centred: a narrow flat button would clip its text.
@@ -348,7 +348,7 @@ namespace DevExpress.XtraEditors
             list.Size = new Size(Math.Max(Width, 80), Math.Max(1, Math.Min(ListItems.Count, Properties.DropDownRows)) * list.ItemHeight + 4);
             list.SelectedIndex = Math.Min(SelectedIndex, list.Items.Count - 1);
             list.MouseClick += (s, e) => { if (list.SelectedIndex >= 0) AcceptPopupValue(ItemValue(list.SelectedItem)); };
-            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.SelectedIndex >= 0) AcceptPopupValue(ItemValue(list.SelectedItem)); else if (e.KeyCode == Keys.Escape) ClosePopup(); };
+            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.SelectedIndex >= 0) AcceptPopupValue(ItemValue(list.SelectedItem)); else if (e.KeyCode == Keys.Escape) ClosePopup(); else if (e.KeyCode == Keys.Down && list.SelectedIndex < 0) { list.SelectedIndex = 0; e.Handled = true; } }; // none selected: Mono's mark on item 0 made Down skip it
             return list;
         }
     }
