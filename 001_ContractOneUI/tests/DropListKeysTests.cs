@@ -126,7 +126,7 @@ namespace ContractOne.UI.Tests
                     return ((PopupBaseEdit)Find(form, "cboContractType")).Focus();
                 });
                 System.Threading.Thread.Sleep(500);
-                System.Diagnostics.Process.Start("xdotool", "key alt+Down").WaitForExit();
+                KeyboardKeys(() => Find(form, "cboContractType"), "alt+Down");
                 System.Threading.Thread.Sleep(2000);
                 var open = AddOn.Instance.OnUi(() => ((PopupBaseEdit)Find(form, "cboContractType")).IsPopupOpen);
 
