@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using ContractOne.UI.Contracts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using NUnit.Framework;
@@ -19,47 +17,34 @@ namespace ContractOne.UI.Tests
     public class ImageComboFocusedTextTests
     {
         [Test]
-        public void A_lines_unit_box_shows_the_items_description_when_entered_and_after_a_pick()
+        public void A_lines_unit_box_shows_the_items_description_when_entered_and_after_a_pick() => OnNewContract(form =>
         {
-            var entry = Entry(typeof(ContractManagerForm));
-            Form manager = null, form = null;
-            try
+            AddOn.Instance.OnUi(() =>
             {
-                AddOn.Instance.OnUi(() =>
-                {
-                    manager = Open<ContractManagerForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
-                    form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
-                    ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select(2);
-                    return TypeAndTab(form, GridControl.NewItemRowHandle, "ItemCode", "SRV001");
-                });
-                System.Threading.Thread.Sleep(2000);
-                var shown = AddOn.Instance.OnUi(() =>
-                {
-                    var view = View(form, "grdLine");
-                    view.FocusedRowHandle = 0;
-                    view.FocusedColumn = view.Columns.ColumnByFieldName("MeasureUnitId");
-                    view.ShowEditor();
-                    var edit = (ImageComboBoxEdit)view.ActiveEditor;
-                    edit.ShowPopup();
-                    var drop = (ToolStripDropDown)typeof(PopupBaseEdit).GetField("drop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
-                    var list = (ListBox)((ToolStripControlHost)drop.Items[0]).Control;
-                    var item = list.GetItemRectangle(list.Items.Cast<object>().Select(Convert.ToString).ToList().IndexOf("Metro Quadrados"));
-                    Click(list, item.X + 5, item.Y + item.Height / 2);
-                    Pump(1000);
-                    var picked = All(edit).OfType<TextBox>().Single().Text;
-                    view.FocusedColumn = view.Columns.ColumnByFieldName("Quantity");
-                    view.FocusedColumn = view.Columns.ColumnByFieldName("MeasureUnitId");
-                    view.ShowEditor();
-                    Pump(300);
-                    return new[] { picked, All(view.ActiveEditor).OfType<TextBox>().Single().Text, view.GetRowCellValue(0, "MeasureUnitId") };
-                });
+                ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select(2);
+                return TypeAndTab(form, GridControl.NewItemRowHandle, "ItemCode", "SRV001");
+            });
+            System.Threading.Thread.Sleep(2000);
+            var shown = AddOn.Instance.OnUi(() =>
+            {
+                var view = View(form, "grdLine");
+                view.FocusedRowHandle = 0;
+                view.FocusedColumn = view.Columns.ColumnByFieldName("MeasureUnitId");
+                view.ShowEditor();
+                var edit = (ImageComboBoxEdit)view.ActiveEditor;
+                var list = (ListBox)ShowDrop(edit);
+                var item = list.GetItemRectangle(list.Items.Cast<object>().Select(Convert.ToString).ToList().IndexOf("Metro Quadrados"));
+                Click(list, item.X + 5, item.Y + item.Height / 2);
+                Pump(1000);
+                var picked = All(edit).OfType<TextBox>().Single().Text;
+                view.FocusedColumn = view.Columns.ColumnByFieldName("Quantity");
+                view.FocusedColumn = view.Columns.ColumnByFieldName("MeasureUnitId");
+                view.ShowEditor();
+                Pump(300);
+                return new[] { picked, All(view.ActiveEditor).OfType<TextBox>().Single().Text, view.GetRowCellValue(0, "MeasureUnitId") };
+            });
 
-                Assert.That(shown, Is.EqualTo(new object[] { "Metro Quadrados", "Metro Quadrados", "m2" }), "the item shown after the pick and on entering the cell again, its value taken");
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() => { form?.Dispose(); manager?.Dispose(); return true; });
-            }
-        }
+            Assert.That(shown, Is.EqualTo(new object[] { "Metro Quadrados", "Metro Quadrados", "m2" }), "the item shown after the pick and on entering the cell again, its value taken");
+        });
     }
 }

@@ -112,6 +112,35 @@ namespace ContractOne.UI.Tests
             ((IButtonControl)Find(measurement, "btnCtrLines")).PerformClick();
         }
 
+        /// <summary>Contratos > Novo as the add-on opens it (the manager, then its Novo), handed to the test; both closed after.</summary>
+        internal static void OnNewContract(Action<Form> test)
+        {
+            var entry = Entry(typeof(ContractOne.UI.Contracts.ContractManagerForm));
+            Form manager = null, form = null;
+            try
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    manager = Open<ContractOne.UI.Contracts.ContractManagerForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    form = Open<ContractOne.UI.Contracts.ContractForm>(() => Nav(manager, "navBarItemContractNew"));
+                    return true;
+                });
+                test(form);
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { form?.Dispose(); manager?.Dispose(); return true; });
+            }
+        }
+
+        /// <summary>The editor's drop opened: what it shows (the list, the calendar).</summary>
+        internal static Control ShowDrop(DevExpress.XtraEditors.PopupBaseEdit editor)
+        {
+            editor.ShowPopup();
+            var drop = (ToolStripDropDown)typeof(DevExpress.XtraEditors.PopupBaseEdit).GetField("drop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+            return ((ToolStripControlHost)drop.Items[0]).Control;
+        }
+
         /// <summary>Keys as the keyboard gives them (xdotool: a posted key carries no modifier), the pointer put over the control first, as this X server gives the keys to the window under it.</summary>
         internal static void KeyboardKeys(Func<Control> over, string keys)
         {
