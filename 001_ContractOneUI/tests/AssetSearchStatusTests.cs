@@ -25,5 +25,21 @@ namespace ContractOne.UI.Tests
             Assert.That(outcome.Opens(typeof(SearchPatrimonyForm)), outcome.ToString());
             Assert.That(index, Is.EqualTo(0));
         }
+
+        /// <summary>A customer typed as the filter, Listar: the serials' half of the query reads OSRI's CardCode (the database stand-in's OSRI lacked it: an SQL error).</summary>
+        [Test]
+        public void The_asset_search_lists_by_customer()
+        {
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(SearchPatrimonyForm));
+            var outcome = AddOn.Instance.Click(entry.Uid, form =>
+            {
+                if (!(form is SearchPatrimonyForm)) return;
+                ScreenTestHelpers.Type(form, "txtCardCode", "C0001");
+                ((System.Windows.Forms.IButtonControl)ScreenTestHelpers.Find(form, "cmdList")).PerformClick();
+                ScreenTestHelpers.Pump(500);
+            });
+
+            Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+        }
     }
 }
