@@ -13,8 +13,8 @@ namespace ContractOne.UI.Tests
 {
     /// <summary>
     /// Keys and clicks in the grids of Configurações: Alt+Down in Unidades de Medida's Tipo cell closed the cell and left no
-    /// control with the focus (the list never opened); Esc in Tipos de Documento's Descrição cell left no focus, so Delete
-    /// removed no row; a click on a column's header did not sort. Clicks and keys are posted to the add-on's own message
+    /// control with the focus (the list never opened), and with no editor open it moved down a row; Esc in Tipos de
+    /// Documento's Descrição cell left no focus, so Delete removed no row; a click on a column's header did not sort. Clicks and keys are posted to the add-on's own message
     /// loop (Alt+Down sent as the keyboard gives it: a posted key carries no Alt).
     /// </summary>
     [TestFixture, NonParallelizable]
@@ -44,6 +44,35 @@ namespace ContractOne.UI.Tests
                 var open = AddOn.Instance.OnUi(() => { var view = View(form, "grdUnit"); return view.IsEditing + "/" + (view.ActiveEditor as PopupBaseEdit)?.IsPopupOpen; });
 
                 Assert.That(open, Is.EqualTo("True/True"), "the cell still in edit, its list open");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { if (form != null) (View(form, "grdUnit").ActiveEditor as PopupBaseEdit)?.ClosePopup(); form?.Dispose(); return true; });
+            }
+        }
+
+        [Test]
+        public void Alt_Down_on_a_combo_cell_with_no_editor_open_opens_its_list()
+        {
+            var entry = Entry(typeof(UnitMeasureForm));
+            Form form = null;
+            try
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    form = Open<UnitMeasureForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    var view = View(form, "grdUnit");
+                    view.FocusedRowHandle = 0;
+                    view.FocusedColumn = view.Columns.ColumnByFieldName("TypeId");
+                    Display(view).Focus();
+                    return true;
+                });
+                Thread.Sleep(1000);
+                KeyboardKeys(() => Display(View(form, "grdUnit")), "alt+Down");
+                Thread.Sleep(2000);
+                var open = AddOn.Instance.OnUi(() => { var view = View(form, "grdUnit"); return view.IsEditing + "/" + (view.ActiveEditor as PopupBaseEdit)?.IsPopupOpen; });
+
+                Assert.That(open, Is.EqualTo("True/True"), "the cell's editor open, its list open");
             }
             finally
             {
