@@ -23,36 +23,15 @@ namespace ContractOne.UI.Tests
         private const int Id = 958731;
 
         [Test]
-        public void Alt_Down_in_a_combo_cell_opens_its_list()
-        {
-            var entry = Entry(typeof(UnitMeasureForm));
-            Form form = null;
-            try
-            {
-                AddOn.Instance.OnUi(() =>
-                {
-                    form = Open<UnitMeasureForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
-                    var view = View(form, "grdUnit");
-                    view.FocusedRowHandle = 0;
-                    view.FocusedColumn = view.Columns.ColumnByFieldName("TypeId");
-                    view.ShowEditor();
-                    return true;
-                });
-                Thread.Sleep(1000);
-                KeyboardKeys(() => View(form, "grdUnit").ActiveEditor, "alt+Down");
-                Thread.Sleep(2000);
-                var open = AddOn.Instance.OnUi(() => { var view = View(form, "grdUnit"); return view.IsEditing + "/" + (view.ActiveEditor as PopupBaseEdit)?.IsPopupOpen; });
-
-                Assert.That(open, Is.EqualTo("True/True"), "the cell still in edit, its list open");
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() => { if (form != null) (View(form, "grdUnit").ActiveEditor as PopupBaseEdit)?.ClosePopup(); form?.Dispose(); return true; });
-            }
-        }
+        public void Alt_Down_in_a_combo_cell_opens_its_list() =>
+            Assert.That(AltDownOnType(editorOpen: true), Is.EqualTo("True/True"), "the cell still in edit, its list open");
 
         [Test]
-        public void Alt_Down_on_a_combo_cell_with_no_editor_open_opens_its_list()
+        public void Alt_Down_on_a_combo_cell_with_no_editor_open_opens_its_list() =>
+            Assert.That(AltDownOnType(editorOpen: false), Is.EqualTo("True/True"), "the cell's editor open, its list open");
+
+        /// <summary>Unidades de Medida, row 0's Tipo current (its editor open, or only the grid focused), Alt+Down as the keyboard gives it: the cell in edit / its list open.</summary>
+        private static string AltDownOnType(bool editorOpen)
         {
             var entry = Entry(typeof(UnitMeasureForm));
             Form form = null;
@@ -64,15 +43,13 @@ namespace ContractOne.UI.Tests
                     var view = View(form, "grdUnit");
                     view.FocusedRowHandle = 0;
                     view.FocusedColumn = view.Columns.ColumnByFieldName("TypeId");
-                    Display(view).Focus();
+                    if (editorOpen) view.ShowEditor(); else Display(view).Focus();
                     return true;
                 });
                 Thread.Sleep(1000);
-                KeyboardKeys(() => Display(View(form, "grdUnit")), "alt+Down");
+                KeyboardKeys(() => editorOpen ? (Control)View(form, "grdUnit").ActiveEditor : Display(View(form, "grdUnit")), "alt+Down");
                 Thread.Sleep(2000);
-                var open = AddOn.Instance.OnUi(() => { var view = View(form, "grdUnit"); return view.IsEditing + "/" + (view.ActiveEditor as PopupBaseEdit)?.IsPopupOpen; });
-
-                Assert.That(open, Is.EqualTo("True/True"), "the cell's editor open, its list open");
+                return AddOn.Instance.OnUi(() => { var view = View(form, "grdUnit"); return view.IsEditing + "/" + (view.ActiveEditor as PopupBaseEdit)?.IsPopupOpen; });
             }
             finally
             {

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.UI.Settings;
 using DevExpress.XtraEditors;
@@ -27,9 +26,7 @@ namespace ContractOne.UI.Tests
                 {
                     form = Open<SettingForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
                     var combo = (PopupBaseEdit)Find(form, "cboProductSaleReportType");
-                    combo.ShowPopup();
-                    var drop = (ToolStripDropDown)typeof(PopupBaseEdit).GetField("drop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(combo);
-                    var list = (ListBox)((ToolStripControlHost)drop.Items[0]).Control;
+                    var list = (ListBox)ShowDrop(combo);
                     var item = list.GetItemRectangle(list.Items.Count - 1);
                     Click(list, item.X + 5, item.Y + item.Height / 2);
                     Pump(1000);

@@ -25,12 +25,7 @@ namespace ContractOne.UI.Tests
                 var form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
                 var box = (DevExpress.XtraEditors.ButtonEdit)Find(form, "editTextButtonGroupName");
                 All(box).OfType<TextBox>().First().Focus();
-                PickedLookUpCellTests.Answering(() => box.PerformClick(box.Properties.Buttons[0]), list =>
-                {
-                    var grid = All(list).OfType<DataGridView>().First();
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(((DataRowView)r.DataBoundItem)["GroupNum"]) == "1").Selected = true;
-                });
+                PickedLookUpCellTests.Answering(() => box.PerformClick(box.Properties.Buttons[0]), ChooseTermOne);
                 after = Find(form, "editTextGroupNum").Text + " " + box.Text + " " + box.ContainsFocus;
                 form.Dispose();
             });
@@ -49,16 +44,19 @@ namespace ContractOne.UI.Tests
                 var box = (DevExpress.XtraEditors.ButtonEdit)Find(form, "editTextButtonGroupName");
                 var button = All(box).OfType<Button>().First();
                 var at = button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2));
-                PickedLookUpCellTests.Answering(() => System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit(), list =>
-                {
-                    var grid = All(list).OfType<DataGridView>().First();
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(((DataRowView)r.DataBoundItem)["GroupNum"]) == "1").Selected = true;
-                });
+                PickedLookUpCellTests.Answering(() => System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit(), ChooseTermOne);
                 focused = All(box).OfType<TextBox>().First().Focused;
                 form.Dispose();
             });
             Assert.That(focused, Is.True, "the box focused after the pick; " + outcome);
+        }
+
+        /// <summary>Payment term 1 chosen in the look-up's list.</summary>
+        private static void ChooseTermOne(Form list)
+        {
+            var grid = All(list).OfType<DataGridView>().First();
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(((DataRowView)r.DataBoundItem)["GroupNum"]) == "1").Selected = true;
         }
     }
 }
