@@ -54,20 +54,15 @@ namespace ContractOne.UI.Tests
                         foreach (var (field, value) in new (string, object)[] { ("Quantity", 2m), ("PriceUnit", 100m), ("UsageId", 9), ("BillingType", 1), ("MeasurementById", 1) })
                             TypeCell(lines, 0, field, value);
 
-                        var tries = 0;
-                        Action work = null;
-                        work = () =>
+                        WhenShown<ContractAdditiveContractAdditiveApportionmentForm>(form, screen =>
                         {
-                            var screen = Application.OpenForms.OfType<ContractAdditiveContractAdditiveApportionmentForm>().FirstOrDefault(f => f.Visible);
-                            if (screen == null) { if (++tries < 5000) form.BeginInvoke(work); return; }
                             opened = true;
                             var apportionment = View(screen, "grdApportionment");
                             Pick(apportionment, 0, "ItemCode", "ItemCode", "SRV002");
                             Pick(apportionment, 0, "CardCode", "CardCode", "C0002");
                             for (var i = 0; i < 2 && screen.Visible; i++) { ((IButtonControl)Find(screen, "cmdOK")).PerformClick(); Pump(300); }
                             if (screen.Visible) screen.Close();
-                        };
-                        form.BeginInvoke(work);
+                        });
                         Press(lines, 0, "ApportionmentEffectiveId", true);
                         ((IButtonControl)Find(form, "cmdOK")).PerformClick();
                         Pump(500);

@@ -33,12 +33,8 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.Click(entry.Uid, list =>
                 {
                     if (!(list is AccountingScenarioFormList)) return;
-                    var tries = 0;
-                    Action work = null;
-                    work = () =>
+                    Action<AccountingScenarioForm> work = form =>
                     {
-                        var form = Application.OpenForms.OfType<AccountingScenarioForm>().FirstOrDefault(f => f.Visible);
-                        if (form == null) { if (++tries < 5000) list.BeginInvoke(work); return; }
                         try
                         {
                             ((Obberel.UI.ComboBox)Find(form, "typeCbo")).Select(1);
@@ -64,7 +60,7 @@ namespace ContractOne.UI.Tests
                     };
                     Answering(boxes, () =>
                     {
-                        list.BeginInvoke(work);
+                        WhenShown(list, work);
                         ((IButtonControl)Find(list, "cmdAdd")).PerformClick();
                     });
                 });

@@ -31,22 +31,8 @@ namespace ContractOne.UI.Tests
                     var tabs = (DevExpress.XtraTab.XtraTabControl)Find(setting, "tabSetting");
                     tabs.SelectedTabPage = tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Name == "pageCompany");
                     Pump(300);
-                    var tries = 0;
-                    Action company = null, branches = null;
-                    branches = () =>
+                    WhenShown<CompanysForm>(setting, form =>
                     {
-                        var batch = Application.OpenForms.OfType<BranchesForm>().FirstOrDefault(f => f.Visible);
-                        if (batch == null) { if (++tries < 5000) setting.BeginInvoke(branches); return; }
-                        View(batch, "gridBranch").SelectAll();
-                        ((IButtonControl)Find(batch, "btnNewCompany")).PerformClick();
-                        Pump(300);
-                        openAfterFirstPress = batch.Visible;
-                        if (openAfterFirstPress) ((IButtonControl)Find(batch, "btnNewCompany")).PerformClick();
-                    };
-                    company = () =>
-                    {
-                        var form = Application.OpenForms.OfType<CompanysForm>().FirstOrDefault(f => f.Visible);
-                        if (form == null) { if (++tries < 5000) setting.BeginInvoke(company); return; }
                         Type(form, "txtCompanyDbId", Obberel.DI.Connection.Instance.ConnectionParameter.CompanyDb);
                         Type(form, "comboBoxServerType", 9); // HANA
                         Type(form, "txtUser", "manager");
@@ -59,10 +45,16 @@ namespace ContractOne.UI.Tests
                             Pump(300);
                             ((IButtonControl)Find(form, "btnOk")).PerformClick();
                         }));
-                        setting.BeginInvoke(branches);
+                        WhenShown<BranchesForm>(setting, batch =>
+                        {
+                            View(batch, "gridBranch").SelectAll();
+                            ((IButtonControl)Find(batch, "btnNewCompany")).PerformClick();
+                            Pump(300);
+                            openAfterFirstPress = batch.Visible;
+                            if (openAfterFirstPress) ((IButtonControl)Find(batch, "btnNewCompany")).PerformClick();
+                        });
                         ((IButtonControl)add).PerformClick();
-                    };
-                    setting.BeginInvoke(company);
+                    });
                     BeforeWatcher(() => Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible && !(f is CompanysForm) && !(f is BranchesForm)),
                         () => ((IButtonControl)Find(setting, "btnNewCompany")).PerformClick());
                     return true;

@@ -96,19 +96,28 @@ namespace ContractOne.UI.Tests
                 All(modal).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "&Yes", "Sim", "&Sim", "OK", "&OK" }.Contains(b.Text))?.PerformClick();
         }
 
-        /// <summary>A measurement's "Adicionar Linhas do Contrato" pressed, its picker answered as it shows (before the modal watcher closes it): all lines ticked, OK.</summary>
-        internal static void AddAllContractLines(Form measurement)
+        /// <summary>The action on the window of the type as soon as it shows (a modal one before the modal watcher closes it), looked for again on the invoker's loop until then.</summary>
+        internal static void WhenShown<T>(Control invoker, Action<T> act) where T : Form
         {
             var tries = 0;
-            Action picker = null;
-            picker = () =>
+            Action wait = null;
+            wait = () =>
             {
-                var pick = Application.OpenForms.OfType<ContractOne.UI.Contracts.ContractLinesSelectionForm>().FirstOrDefault(f => f.Visible);
-                if (pick == null) { if (++tries < 5000) measurement.BeginInvoke(picker); return; }
+                var shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (shown == null) { if (++tries < 5000) invoker.BeginInvoke(wait); return; }
+                act(shown);
+            };
+            invoker.BeginInvoke(wait);
+        }
+
+        /// <summary>A measurement's "Adicionar Linhas do Contrato" pressed, its picker answered as it shows: all lines ticked, OK.</summary>
+        internal static void AddAllContractLines(Form measurement)
+        {
+            WhenShown<ContractOne.UI.Contracts.ContractLinesSelectionForm>(measurement, pick =>
+            {
                 ((DevExpress.XtraGrid.Views.Grid.GridView)All(pick).OfType<DevExpress.XtraGrid.GridControl>().First().MainView).SelectAll();
                 ((IButtonControl)Find(pick, "cmdOk")).PerformClick();
-            };
-            measurement.BeginInvoke(picker);
+            });
             ((IButtonControl)Find(measurement, "btnCtrLines")).PerformClick();
         }
 
