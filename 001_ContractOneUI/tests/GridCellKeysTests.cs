@@ -14,7 +14,7 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// Keys and clicks in the grids of Configurações: Alt+Down in Unidades de Medida's Tipo cell closed the cell and left no
     /// control with the focus (the list never opened), and with no editor open it moved down a row; Esc in Tipos de
-    /// Documento's Descrição cell left no focus, so Delete removed no row; a click on a column's header did not sort. Clicks and keys are posted to the add-on's own message
+    /// Documento's Descrição cell left no focus, so Delete removed no row; a click on a column's header did not sort; a click on a row's indicator left another row focused. Clicks and keys are posted to the add-on's own message
     /// loop (Alt+Down sent as the keyboard gives it: a posted key carries no Alt).
     /// </summary>
     [TestFixture, NonParallelizable]
@@ -107,6 +107,32 @@ namespace ContractOne.UI.Tests
                 var names = AddOn.Instance.OnUi(() => { var view = View(form, "grdUnit"); return Enumerable.Range(0, view.RowCount).Select(r => Convert.ToString(view.GetRowCellValue(r, "Name"))).ToList(); });
 
                 Assert.That(names, Is.Not.Empty.And.EqualTo(names.OrderBy(n => n, StringComparer.CurrentCulture).ToList()), "the rows in Descrição's order");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { form?.Dispose(); return true; });
+            }
+        }
+
+        [Test]
+        public void A_click_on_a_row_indicator_focuses_its_row()
+        {
+            var entry = Entry(typeof(UnitMeasureForm));
+            Form form = null;
+            try
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    form = Open<UnitMeasureForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    var view = View(form, "grdUnit");
+                    view.FocusedRowHandle = view.RowCount - 1;
+                    var row = Display(view).GetRowDisplayRectangle(0, false);
+                    Click(Display(view), Display(view).RowHeadersWidth / 2, row.Y + row.Height / 2);
+                    return true;
+                });
+                Thread.Sleep(2000);
+
+                Assert.That(AddOn.Instance.OnUi(() => View(form, "grdUnit").FocusedRowHandle), Is.EqualTo(0), "the row whose indicator was clicked focused");
             }
             finally
             {
