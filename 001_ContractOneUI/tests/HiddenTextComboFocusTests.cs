@@ -43,5 +43,18 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.OnUi(() => { form?.Dispose(); return true; });
             }
         }
+
+        /// <summary>Issue 80.1: Contratos > Novo, Moeda (no text box) shows its item; Alt+Down with the focus on it opens its list.</summary>
+        [Test]
+        public void A_combo_with_no_text_box_shows_its_item_and_Alt_Down_opens_its_list() => OnNewContract(form =>
+        {
+            AddOn.Instance.OnUi(() => { form.Activate(); return ((PopupBaseEdit)Find(form, "cboCurrency")).Focus(); });
+            System.Threading.Thread.Sleep(500);
+            KeyboardKeys(() => Find(form, "cboCurrency"), "alt+Down");
+            System.Threading.Thread.Sleep(2000);
+            var (shown, open) = AddOn.Instance.OnUi(() => (All(Find(form, "cboCurrency")).OfType<TextBox>().FirstOrDefault(b => b.Visible)?.Text, ((PopupBaseEdit)Find(form, "cboCurrency")).IsPopupOpen));
+
+            Assert.That(new object[] { shown, open }, Is.EqualTo(new object[] { "R$", true }), "Moeda shows R$, Alt+Down opened its list");
+        });
     }
 }

@@ -165,7 +165,6 @@ namespace DevExpress.XtraEditors
             if (p.Appearance.Options.UseBackColor) Box.BackColor = p.Appearance.BackColor;
             if (p.Appearance.Options.UseForeColor) Box.ForeColor = p.Appearance.ForeColor;
             Box.TextAlign = p.Appearance.TextOptions.HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right : p.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
-            Box.Visible = !(p is RepositoryItemButtonEdit be && be.TextEditStyle == TextEditStyles.HideTextEditor);
         }
         protected override void OnCreateControl() { base.OnCreateControl(); ApplyProperties(); RefreshDisplay(); }
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); }
