@@ -142,7 +142,7 @@ namespace DevExpress.XtraEditors
             Host.Controls.Add(Box);
             Controls.Add(Host);
             Forward(Box);
-            Box.TextChanged += (s, e) => { if (!Updating) OnBoxTextChanged(); OnTextChanged(EventArgs.Empty); };
+            Box.TextChanged += (s, e) => { if (!Updating) { typing = true; try { OnBoxTextChanged(); } finally { typing = false; } } OnTextChanged(EventArgs.Empty); };
             Box.GotFocus += (s, e) => { ShowEditText(); };
             Box.LostFocus += (s, e) => RefreshDisplay();
         }
@@ -168,10 +168,12 @@ namespace DevExpress.XtraEditors
         }
         protected override void OnCreateControl() { base.OnCreateControl(); ApplyProperties(); RefreshDisplay(); }
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); }
+        bool typing;
+        /// <summary>A focused box shows a value given by code as it is edited; what the user is typing is not rewritten.</summary>
         public override void RefreshDisplay()
         {
-            if (Box.Focused) return;
-            SetBoxText(GetText());
+            if (!Box.Focused || Properties.ReadOnly) SetBoxText(GetText());
+            else if (!typing) ShowEditText();
         }
         protected void ShowEditText()
         {
