@@ -498,6 +498,7 @@ namespace ContractOne.UI.Measurements
             this.lkAdditionalExpenses.Size = new System.Drawing.Size(13, 10);
             this.lkAdditionalExpenses.TabIndex = 84;
             this.lkAdditionalExpenses.Text = "linkedButton2";
+            this.lkAdditionalExpenses.Click += new System.EventHandler(this.lkAdditionalExpenses_Click);
 
             // 
             // lbAdditionalExpenses

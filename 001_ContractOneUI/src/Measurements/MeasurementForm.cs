@@ -789,6 +789,24 @@ namespace ContractOne.UI.Measurements
             }
         }
 
+        /// <summary>The measurement's additional expenses: those OK gives go into the measurement and its expenses total.</summary>
+        private void lkAdditionalExpenses_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var form = new MeasurementAdditionalExpenseForm(FormMode, currMeasurement);
+                if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                ReadHeader();
+                ContractOne.DependencyInjection.AppContractOneKernel.Resolve<ContractOne.DI.Contracts.Measurements.MeasurementAdditionalExpenses.IMeasurementAdditionalExpenseService>(this)
+                    .SynchronizeAdditionalExpenses(currMeasurement, form.CreateAdditionalExpenseCommands.ToList());
+                FillControls();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
         /// <summary>The measurement is billed by the company chosen among the contract's companies.</summary>
         private void btnCntCompSource_Click(object sender, EventArgs e)
         {
