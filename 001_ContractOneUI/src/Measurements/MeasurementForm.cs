@@ -1102,15 +1102,14 @@ namespace ContractOne.UI.Measurements
             }
         }
 
-        /// <summary>The approval history of the focused attachment.</summary>
+        /// <summary>The approval levels of the focused attachment.</summary>
         private void visualizarNiveisDeAprovacaoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
                 var attach = GetFocusedAttachment();
                 if (attach == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
-                MessageBox(string.IsNullOrEmpty(attach.ApprovalHistory) ? LanguageExtension.i18n("Nenhum registro encontrado.") : attach.ApprovalHistory,
-                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                new MeasurementDocumentApprovalFlowForm(attach).ShowDialog(this);
             }
             catch (Exception ex)
             {
