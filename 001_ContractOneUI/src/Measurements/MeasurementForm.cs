@@ -882,8 +882,13 @@ namespace ContractOne.UI.Measurements
             try
             {
                 var line = GetSelectedLine();
-                if (line == null || line.ContractLineItemId == 0) return;
-                new LinkedButtonHelper().ShowContract(currMeasurement.ContractId);
+                if (line == null) return;
+                ReadHeader();
+                // the items the line is measured by: what OK changes replaces the measurement's lines of its contract line
+                if (new MeasurementLineItems.MeasurementLineItemsForm(currMeasurement, line, _contract, FormMode).ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                _gridEditLine.Lines = currMeasurement.Lines.ToList();
+                currMeasurement.RefreshTotal();
+                FillControls();
             }
             catch (Exception ex)
             {
