@@ -869,7 +869,14 @@ namespace ContractOne.UI.Measurements
             {
                 var line = GetSelectedLine();
                 if (line == null) return;
-                ContractLineBalanceForm.ShowBalanceForm(line);
+                // how the line's measured value was calculated, in the window of its calculation (none for a line with none)
+                Obberel.UI.Form form = line.IsCalculationExpression() ? new MeasurementLineExpressionForm(line)
+                    : line.IsCalculationSaleReport() ? new MeasurementLineSaleGuaranteedForm(line)
+                    : line.IsCalculationExpApp() ? new MeasurementLineExpAppForm(line)
+                    : line.IsCalculationScript() ? new MeasurementLineCalcTypeScriptForm(line)
+                    : line.IsCalculationSpreadSheet() ? new MeasurementLineExpenseForm(line)
+                    : line.IsInstallmentMinValue() ? new MeasurementLineGuaranteedForm(line) : null;
+                form?.ShowDialog(this);
             }
             catch (Exception ex)
             {
