@@ -794,9 +794,11 @@ namespace ContractOne.UI.Measurements
         {
             try
             {
+                // the expenses' percentages are of the measurement's total as its lines give it now
+                ReadHeader();
+                currMeasurement.RefreshTotal();
                 var form = new MeasurementAdditionalExpenseForm(FormMode, currMeasurement);
                 if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
-                ReadHeader();
                 ContractOne.DependencyInjection.AppContractOneKernel.Resolve<ContractOne.DI.Contracts.Measurements.MeasurementAdditionalExpenses.IMeasurementAdditionalExpenseService>(this)
                     .SynchronizeAdditionalExpenses(currMeasurement, form.CreateAdditionalExpenseCommands.ToList());
                 FillControls();
