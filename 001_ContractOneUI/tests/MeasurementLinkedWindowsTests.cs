@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ContractOne.UI.Contracts;
+using ContractOne.UI.Measurements;
+using DevExpress.XtraEditors;
+using NUnit.Framework;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 78: Contratos > a provider contract > Medições > Nova, its lines added (SRV001 billed by measurement, SRV002 an
+    /// instalment of minimum value): the windows its links open.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class MeasurementLinkedWindowsTests
+    {
+        [Test]
+        public void Despesas_puts_the_expenses_typed_into_the_measurement_total()
+        {
+            object shown = null;
+            OnNewMeasurement(measurement =>
+            {
+                WhenShown<MeasurementAdditionalExpenseForm>(measurement, expenses =>
+                {
+                    TypeCell(View(expenses, "gridAdditionalExpenses"), 0, "LineTotal", 45m);
+                    Answering(() => ((IButtonControl)Find(expenses, "cmdOk")).PerformClick());
+                });
+                ((IButtonControl)Find(measurement, "lkAdditionalExpenses")).PerformClick();
+                Pump(300);
+                shown = ((BaseEdit)Find(measurement, "txtAdditionalExpenses")).EditValue;
+            });
+            Assert.That(shown, Is.EqualTo(45m), "the expenses total after the expense window's OK");
+        }
+
+        [Test]
+        public void A_value_link_opens_the_window_of_the_lines_calculation_and_none_for_a_line_with_none()
+        {
+            var outcome = OnNewMeasurement(measurement =>
+            {
+                var lines = View(measurement, "grdLine");
+                foreach (var row in new[] { 1, 0 })
+                {
+                    lines.FocusedRowHandle = row;
+                    PressLink(lines, "MeasurementValue");
+                }
+            });
+            Assert.That(outcome.Modals.Select(m => m.Type.Name), Is.EqualTo(new[] { nameof(MeasurementLineGuaranteedForm) }), "the minimum value's window for SRV002, none for SRV001; shown: " + outcome);
+        }
+
+        /// <summary>A click on the focused row's cell and its linked button ("→").</summary>
+        private static void PressLink(DevExpress.XtraGrid.Views.Grid.GridView view, string field)
+        {
+            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
+            view.ShowEditor();
+            var edit = (ButtonEdit)view.ActiveEditor;
+            edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+            Pump(500);
+        }
+
+        private static void Answering(Action press) => BeforeWatcher(() => { AnswerMessageBox(Modal()); return true; }, () => { press(); Pump(500); });
+
+        /// <summary>The contract (released; SRV001 billed by measurement, SRV002 a minimum-value instalment), Medições > Nova with its lines; all removed after.</summary>
+        private static ClickOutcome OnNewMeasurement(Action<Form> test)
+        {
+            const int companyId = 978201;
+            var tag = AdditivePages.Tag("T78");
+            var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AdditivePages.AddProviderContract(tag, companyId)));
+            try
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    Execute(@"UPDATE ""IV_C1_ContractLine"" SET ""Liberated"" = 1, ""BillingType"" = 1 WHERE ""ItemCode"" = 'SRV001' AND ""ContractId"" = " + Marker(0), contract);
+                    return Execute(@"UPDATE ""IV_C1_ContractLine"" SET ""Liberated"" = 1, ""CalculationTypeId"" = 5 WHERE ""ItemCode"" = 'SRV002' AND ""ContractId"" = " + Marker(0), contract);
+                });
+                return AddOn.Instance.Click(Entry(typeof(ContractManagerForm)), manager =>
+                {
+                    if (!(manager is ContractManagerForm)) return;
+                    Nav(manager, "navBarItemContractAll");
+                    Pump(500);
+                    var contracts = View(manager, "dataGridContract");
+                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
+                    Pump(300);
+                    var measurement = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
+                    try
+                    {
+                        AddAllContractLines(measurement);
+                        Pump(500);
+                        TypeCell(View(measurement, "grdLine"), 0, "MeasurementValue", 100m);
+                        test(measurement);
+                    }
+                    finally
+                    {
+                        if (!measurement.IsDisposed) measurement.Dispose();
+                    }
+                });
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, companyId));
+            }
+        }
+    }
+}
