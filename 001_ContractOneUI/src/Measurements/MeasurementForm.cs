@@ -789,6 +789,26 @@ namespace ContractOne.UI.Measurements
             }
         }
 
+        /// <summary>The measurement's additional expenses: those OK gives go into the measurement and its expenses total.</summary>
+        private void lkAdditionalExpenses_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // the expenses' percentages are of the measurement's total as its lines give it now
+                ReadHeader();
+                currMeasurement.RefreshTotal();
+                var form = new MeasurementAdditionalExpenseForm(FormMode, currMeasurement);
+                if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                ContractOne.DependencyInjection.AppContractOneKernel.Resolve<ContractOne.DI.Contracts.Measurements.MeasurementAdditionalExpenses.IMeasurementAdditionalExpenseService>(this)
+                    .SynchronizeAdditionalExpenses(currMeasurement, form.CreateAdditionalExpenseCommands.ToList());
+                FillControls();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError(ex);
+            }
+        }
+
         /// <summary>The measurement is billed by the company chosen among the contract's companies.</summary>
         private void btnCntCompSource_Click(object sender, EventArgs e)
         {
@@ -851,7 +871,14 @@ namespace ContractOne.UI.Measurements
             {
                 var line = GetSelectedLine();
                 if (line == null) return;
-                ContractLineBalanceForm.ShowBalanceForm(line);
+                // how the line's measured value was calculated, in the window of its calculation (none for a line with none)
+                Obberel.UI.Form form = line.IsCalculationExpression() ? new MeasurementLineExpressionForm(line)
+                    : line.IsCalculationSaleReport() ? new MeasurementLineSaleGuaranteedForm(line)
+                    : line.IsCalculationExpApp() ? new MeasurementLineExpAppForm(line)
+                    : line.IsCalculationScript() ? new MeasurementLineCalcTypeScriptForm(line)
+                    : line.IsCalculationSpreadSheet() ? new MeasurementLineExpenseForm(line)
+                    : line.IsInstallmentMinValue() ? new MeasurementLineGuaranteedForm(line) : null;
+                form?.ShowDialog(this);
             }
             catch (Exception ex)
             {
@@ -864,8 +891,13 @@ namespace ContractOne.UI.Measurements
             try
             {
                 var line = GetSelectedLine();
-                if (line == null || line.ContractLineItemId == 0) return;
-                new LinkedButtonHelper().ShowContract(currMeasurement.ContractId);
+                if (line == null) return;
+                ReadHeader();
+                // the items the line is measured by: what OK changes replaces the measurement's lines of its contract line
+                if (new MeasurementLineItems.MeasurementLineItemsForm(currMeasurement, line, _contract, FormMode).ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                _gridEditLine.Lines = currMeasurement.Lines.ToList();
+                currMeasurement.RefreshTotal();
+                FillControls();
             }
             catch (Exception ex)
             {
@@ -1084,15 +1116,14 @@ namespace ContractOne.UI.Measurements
             }
         }
 
-        /// <summary>The approval history of the focused attachment.</summary>
+        /// <summary>The approval levels of the focused attachment.</summary>
         private void visualizarNiveisDeAprovacaoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
                 var attach = GetFocusedAttachment();
                 if (attach == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
-                MessageBox(string.IsNullOrEmpty(attach.ApprovalHistory) ? LanguageExtension.i18n("Nenhum registro encontrado.") : attach.ApprovalHistory,
-                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                new MeasurementDocumentApprovalFlowForm(attach).ShowDialog(this);
             }
             catch (Exception ex)
             {
