@@ -23,8 +23,7 @@ namespace ContractOne.UI.Contracts
             // The start date defaults to one month from today.
             txtDueDate.EditValue = DateTime.Now.AddMonths(1);
             ContractDateConclusion = contractDateConclusion;
-            // The designer gives btnOk a DialogResult of Cancel, so this handler must set OK
-            // itself before closing.
+            // btnOk has no DialogResult of its own: this handler sets OK once the lines are made.
             btnOk.Click += btnOk_Click;
         }
 
