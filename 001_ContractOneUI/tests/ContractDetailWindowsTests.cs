@@ -9,7 +9,8 @@ namespace ContractOne.UI.Tests
 {
     /// <summary>
     /// Contratos > Novo opens the windows the contract screen's first-commit fields name (issue 79): Descontos/Impostos'
-    /// 'Adicionar Parcelas' opens the discount instalments window, whose lines join the discounts grid.
+    /// 'Adicionar Parcelas' opens the discount instalments window, whose lines join the discounts grid; a draft's line changed
+    /// with Editar has its stored instalments follow.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ContractDetailWindowsTests
@@ -34,5 +35,42 @@ namespace ContractOne.UI.Tests
             });
             Assert.That(dueDates, Is.EqualTo(string.Join(",", Enumerable.Range(0, 3).Select(m => DateTime.Today.AddDays(1).AddMonths(m).ToString("yyyy-MM-dd")))));
         });
+
+        [Test]
+        public void A_drafts_line_changed_with_Editar_has_its_instalments_follow()
+        {
+            var tag = AdditivePages.Tag("T79D");
+            var contract = AddOn.Instance.OnUi(() =>
+            {
+                var id = AdditivePages.AddProviderContract(tag, 979004).Id;
+                Execute(@"UPDATE ""IV_C1_Contract"" SET ""ContractStatusId"" = " + Marker(0) + @" WHERE ""Id"" = " + Marker(1), (int)ContractStatusEnum.Draft, id);
+                return id;
+            });
+            try
+            {
+                AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                {
+                    if (!(manager is Contracts.ContractManagerForm)) return;
+                    Nav(manager, "navBarItemContractAll");
+                    var contracts = View(manager, "dataGridContract");
+                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
+                    Pump(300);
+                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractEdit"));
+                    var lines = View(form, "grdLine");
+                    var row = Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToString(lines.GetRowCellValue(h, ContractLine.FieldsName.ItemCode)) == "SRV001");
+                    TypeCell(lines, row, ContractLine.FieldsName.Quantity, 6m);
+                    TypeCell(lines, row, ContractLine.FieldsName.PriceUnit, 110m);
+                    ((IButtonControl)Find(form, "cmdOK")).PerformClick();
+                    Pump(500);
+                    if (!form.IsDisposed) form.Dispose();
+                });
+                var instalments = Names(@"SELECT ""DocTotal"" FROM ""IV_C1_Installment"" WHERE ""ContractId"" = " + Marker(0) + @" ORDER BY ""ItemCode""", contract).Select(decimal.Parse);
+                Assert.That(instalments, Is.EqualTo(new[] { 660m, 200m }), "SRV001 6 x 110, SRV002 as it was");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, 979004));
+            }
+        }
     }
 }
