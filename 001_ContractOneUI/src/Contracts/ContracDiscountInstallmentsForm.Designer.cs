@@ -196,6 +196,7 @@ namespace ContractOne.UI.Contracts
             // btnOk
             //
             btnOk.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
+            btnOk.DialogResult = DialogResult.Cancel;
             btnOk.Location = new Point(6, 94);
             btnOk.LookAndFeel.SkinName = "SAP_Classic";
             btnOk.Name = "btnOk";

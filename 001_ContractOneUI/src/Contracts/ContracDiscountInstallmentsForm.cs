@@ -23,7 +23,8 @@ namespace ContractOne.UI.Contracts
             // The start date defaults to one month from today.
             txtDueDate.EditValue = DateTime.Now.AddMonths(1);
             ContractDateConclusion = contractDateConclusion;
-            // btnOk has no DialogResult of its own: this handler sets OK once the lines are made.
+            // The designer gives btnOk a DialogResult of Cancel, so this handler must set OK
+            // itself before closing.
             btnOk.Click += btnOk_Click;
         }
 

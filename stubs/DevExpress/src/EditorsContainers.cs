@@ -89,8 +89,9 @@ namespace DevExpress.XtraEditors
         public void PerformClick() { if (Enabled) OnClick(EventArgs.Empty); }
         protected override void OnClick(EventArgs e)
         {
-            base.OnClick(e);
+            // as a WinForms button: the form takes the button's result before its Click handlers run, which may change it
             if (DialogResult != DialogResult.None && FindForm() is Form f) f.DialogResult = DialogResult;
+            base.OnClick(e);
         }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (!Inner.Focused) Inner.Focus(); }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Inner.Font = Font; }
