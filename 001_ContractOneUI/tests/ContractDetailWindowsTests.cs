@@ -9,8 +9,8 @@ namespace ContractOne.UI.Tests
 {
     /// <summary>
     /// Contratos > Novo opens the windows the contract screen's first-commit fields name (issue 79): Descontos/Impostos'
-    /// 'Adicionar Parcelas' opens the discount instalments window, whose lines join the discounts grid; a draft's line changed
-    /// with Editar has its stored instalments follow.
+    /// 'Adicionar Parcelas' opens the discount instalments window, whose lines join the discounts grid; 'Copiar de: > Contrato'
+    /// opens the copy wizard and shows the contract it fills; a draft's line changed with Editar has its stored instalments follow.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ContractDetailWindowsTests
@@ -35,6 +35,46 @@ namespace ContractOne.UI.Tests
             });
             Assert.That(dueDates, Is.EqualTo(string.Join(",", Enumerable.Range(0, 3).Select(m => DateTime.Today.AddDays(1).AddMonths(m).ToString("yyyy-MM-dd")))));
         });
+
+        [Test]
+        public void Copiar_de_Contrato_shows_the_contract_the_wizard_fills()
+        {
+            var tag = AdditivePages.Tag("T79C");
+            var source = AddOn.Instance.OnUi(() => AdditivePages.AddProviderContract(tag, 979005));
+            try
+            {
+                OnNewContract(form =>
+                {
+                    var shown = AddOn.Instance.OnUi(() =>
+                    {
+                        ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Provider);
+                        var copy = typeof(Contracts.ContractForm).GetField("barButtonContractCopy", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                        BeforeWatcher(() =>
+                        {
+                            if (!(Modal() is Contracts.ContractCopyWizard wizard)) return true;
+                            var next = ((DevExpress.XtraWizard.WizardControl)Find(wizard, "wizardControl1")).NextButton;
+                            if (!next.Visible) return false;
+                            Type(wizard, "txtContractId", source.Id);
+                            next.PerformClick();
+                            Type(wizard, "txtClassificationId", source.ClassificationId);
+                            next.PerformClick();
+                            View(wizard, "gridLine").SelectAll();
+                            next.PerformClick();
+                            All(wizard).OfType<Button>().Single(b => b.Visible && b.Text == "&Finalizar").PerformClick();
+                            return false;
+                        }, () => { if (Find(form, "buttonCopyFrom").Enabled) ((DevExpress.XtraBars.BarItem)copy).PerformClick(); });
+                        Pump(300);
+                        var lines = View(form, "grdLine");
+                        return Find(form, "txtCardCode").Text + ":" + string.Join(",", Enumerable.Range(0, lines.RowCount).Select(r => lines.GetRowCellValue(r, ContractLine.FieldsName.ItemCode)));
+                    });
+                    Assert.That(shown, Is.EqualTo("F0001:SRV001,SRV002"));
+                });
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(source.Id, tag, 979005));
+            }
+        }
 
         [Test]
         public void A_drafts_line_changed_with_Editar_has_its_instalments_follow()

@@ -121,8 +121,8 @@ namespace ContractOne.UI.Contracts
         }
 
         /// <summary>
-        /// The copy is already saved by the time Finish is clicked, so this only reports OK to the
-        /// caller.
+        /// The new contract is already filled (not saved) by the time Finish is clicked, so this only
+        /// reports OK to the caller, which shows it and saves it.
         /// </summary>
         private void WizardControl1_FinishClick(object sender, CancelEventArgs e)
         {

@@ -269,6 +269,7 @@ public partial class ContractForm : Obberel.UI.Form, IFormLanguage
         ((BarItem)barButtonContractCopy).Caption = "Contrato";
         ((BarItem)barButtonContractCopy).Id = 7;
         ((BarItem)barButtonContractCopy).Name = "barButtonContractCopy";
+        barButtonContractCopy.ItemClick += barButtonContractCopy_ItemClick;
         staticText5.LinkedTo = txtCountyAndState;
         ((System.Windows.Forms.Control)staticText5).Location = new System.Drawing.Point(4, 77);
         ((System.Windows.Forms.Control)staticText5).Name = "staticText5";
