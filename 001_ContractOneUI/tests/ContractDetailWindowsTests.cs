@@ -10,7 +10,7 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// Contratos > Novo opens the windows the contract screen's first-commit fields name (issue 79): Descontos/Impostos'
     /// 'Adicionar Parcelas' opens the discount instalments window, whose lines join the discounts grid; 'Copiar de: > Contrato'
-    /// opens the copy wizard and shows the contract it fills; a draft's line changed with Editar has its stored instalments follow.
+    /// opens the copy wizard and shows the contract it fills; a line's linked columns open its windows; a draft's line changed with Editar has its stored instalments follow.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ContractDetailWindowsTests
@@ -75,6 +75,28 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.OnUi(() => AdditivePages.Remove(source.Id, tag, 979005));
             }
         }
+
+        [Test]
+        public void A_lines_calculation_type_opens_its_negotiation_window_editable_on_a_new_contract() => OnNewContract(form =>
+        {
+            var opened = AddOn.Instance.OnUi(() =>
+            {
+                ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Provider);
+                var lines = View(form, "grdLine");
+                TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
+                lines.FocusedRowHandle = 0;
+                lines.FocusedColumn = lines.Columns.ColumnByFieldName(ContractLine.FieldsName.CalculationTypeId);
+                lines.ShowEditor();
+                var edit = lines.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
+                edit?.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+                Pump(500);
+                var window = Application.OpenForms.OfType<Contracts.ContractLineNegotiationForm>().SingleOrDefault();
+                var shown = window == null ? "none" : Find(window, "cboCondominiumIndexType").Enabled.ToString();
+                window?.Dispose();
+                return shown;
+            });
+            Assert.That(opened, Is.EqualTo("True"), "the negotiation window, its index editable");
+        });
 
         [Test]
         public void A_drafts_line_changed_with_Editar_has_its_instalments_follow()
