@@ -49,6 +49,32 @@ namespace ContractOne.UI.Tests
             Assert.That(outcome.Modals.Select(m => m.Type.Name), Is.EqualTo(new[] { nameof(MeasurementLineGuaranteedForm) }), "the minimum value's window for SRV002, none for SRV001; shown: " + outcome);
         }
 
+        [Test]
+        public void Niveis_de_aprovacao_opens_the_approval_levels_of_the_attachment_added()
+        {
+            var file = System.IO.Path.GetTempFileName();
+            object shown = null;
+            OnNewMeasurement(measurement =>
+            {
+                ((DevExpress.XtraTab.XtraTabControl)Find(measurement, "tblContract")).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)Find(measurement, "pageDoc");
+                ((IButtonControl)Find(measurement, "buttonNewDoc")).PerformClick();
+                // the file dialog answered as a user does: the file's path in its name box, Open
+                BeforeWatcher(() =>
+                {
+                    var open = Modal();
+                    if (open == null || !open.GetType().FullName.Contains("CommonDialog")) return true;
+                    All(open).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    All(open).OfType<Button>().Single(b => b.Text.Contains("Open")).PerformClick();
+                    return false;
+                }, () => { ((IButtonControl)Find(measurement, "buttonNewAttachFile")).PerformClick(); Pump(300); });
+                WhenShown<MeasurementDocumentApprovalFlowForm>(measurement, levels => { shown = Find(levels, "fileTextEdit").Text; levels.Close(); });
+                Find(measurement, "gridAttach").ContextMenuStrip.Items["niveisDeAprovacaotoolStripMenuItem"].PerformClick();
+                Pump(500);
+            });
+            System.IO.File.Delete(file);
+            Assert.That(shown, Is.EqualTo(System.IO.Path.GetFileName(file)), "the approval levels' window of the attachment added");
+        }
+
         /// <summary>A click on the focused row's cell and its linked button ("→").</summary>
         private static void PressLink(DevExpress.XtraGrid.Views.Grid.GridView view, string field)
         {
