@@ -75,6 +75,36 @@ namespace ContractOne.UI.Tests
             Assert.That(shown, Is.EqualTo(System.IO.Path.GetFileName(file)), "the approval levels' window of the attachment added");
         }
 
+        [Test]
+        public void A_line_items_link_measures_the_line_by_the_items_and_the_total_shows_them()
+        {
+            decimal before = 0, after = 0;
+            object measured = null;
+            OnNewMeasurement(measurement =>
+            {
+                var lines = View(measurement, "grdLine");
+                // an item of SRV001's contract line, which no screen adds: 5 an hour
+                Execute(@"INSERT INTO ""IV_C1_ContractLineItem"" (""ContractLineId"", ""Sequence"", ""Description"", ""MeasureUnitId"", ""PriceUnit"", ""ItemCode"", ""UseInMeasurement"") VALUES (" + Marker(0) + ", 1, 'Parafuso', 'h', 5, 'SRV001', 1)", lines.GetRowCellValue(0, "ContractLineId"));
+                before = Convert.ToDecimal(((BaseEdit)Find(measurement, "txtDocTotal")).EditValue);
+                WhenShown<ContractOne.UI.Measurements.MeasurementLineItems.MeasurementLineItemsForm>(measurement, items =>
+                {
+                    var view = View(items, "grdItem");
+                    view.SelectRow(0);
+                    // the quantity typed in its cell's editor
+                    Display(view).CurrentCell = Display(view)["Quantity", 0];
+                    view.ShowEditor();
+                    view.ActiveEditor.EditValue = 10m;
+                    view.CloseEditor();
+                    Answering(() => ((IButtonControl)Find(items, "cmdOk")).PerformClick());
+                });
+                lines.FocusedRowHandle = 0;
+                PressLink(lines, "ContractLineItemId");
+                measured = Enumerable.Range(0, lines.RowCount).Where(h => (string)lines.GetRowCellValue(h, "ItemCode") == "SRV001").Select(h => lines.GetRowCellValue(h, "MeasurementValue")).ToList();
+                after = Convert.ToDecimal(((BaseEdit)Find(measurement, "txtDocTotal")).EditValue);
+            });
+            Assert.That((measured, after - before), Is.EqualTo(((object)new[] { 50m }, -50m)), "SRV001 measured by its item (10 x 5), and the total with it instead of the 100 typed");
+        }
+
         /// <summary>A click on the focused row's cell and its linked button ("→").</summary>
         private static void PressLink(DevExpress.XtraGrid.Views.Grid.GridView view, string field)
         {
@@ -85,7 +115,8 @@ namespace ContractOne.UI.Tests
             Pump(500);
         }
 
-        private static void Answering(Action press) => BeforeWatcher(() => { AnswerMessageBox(Modal()); return true; }, () => { press(); Pump(500); });
+        /// <summary>The press, its message boxes answered Yes (the last modal window shown, over the window pressed in).</summary>
+        private static void Answering(Action press) => BeforeWatcher(() => { AnswerMessageBox(Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible)); return true; }, () => { press(); Pump(500); });
 
         /// <summary>The contract (released; SRV001 billed by measurement, SRV002 a minimum-value instalment), Medições > Nova with its lines; all removed after.</summary>
         private static ClickOutcome OnNewMeasurement(Action<Form> test)
@@ -124,6 +155,7 @@ namespace ContractOne.UI.Tests
             }
             finally
             {
+                AddOn.Instance.OnUi(() => Execute(@"DELETE FROM ""IV_C1_ContractLineItem"" WHERE ""ContractLineId"" IN (SELECT ""Id"" FROM ""IV_C1_ContractLine"" WHERE ""ContractId"" = " + Marker(0) + ")", contract));
                 AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, companyId));
             }
         }
