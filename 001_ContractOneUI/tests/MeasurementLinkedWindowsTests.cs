@@ -105,6 +105,40 @@ namespace ContractOne.UI.Tests
             Assert.That((measured, after - before), Is.EqualTo(((object)new[] { 50m }, -50m)), "SRV001 measured by its item (10 x 5), and the total with it instead of the 100 typed");
         }
 
+        [Test]
+        public void A_saved_measurements_Despesas_shows_its_stored_expenses()
+        {
+            object offered = null;
+            OnNewMeasurement(measurement =>
+            {
+                // SRV002 measured by its instalment
+                var lines = View(measurement, "grdLine");
+                TypeCell(lines, 1, "InstallmentId", Scalar(@"SELECT ""Id"" FROM ""IV_C1_Installment"" WHERE ""ContractLineId"" = " + Marker(0), lines.GetRowCellValue(1, "ContractLineId")));
+                TypeCell(lines, 1, "MeasurementValue", 50m);
+                WhenShown<MeasurementAdditionalExpenseForm>(measurement, expenses =>
+                {
+                    TypeCell(View(expenses, "gridAdditionalExpenses"), 0, "LineTotal", 45m);
+                    Answering(() => ((IButtonControl)Find(expenses, "cmdOk")).PerformClick());
+                });
+                ((IButtonControl)Find(measurement, "lkAdditionalExpenses")).PerformClick();
+                Pump(300);
+                Answering(() => ((IButtonControl)Find(measurement, "cmdOK")).PerformClick());
+                // Medições > Editar on the measurement saved
+                var manager = Application.OpenForms.OfType<ContractManagerForm>().Single();
+                Nav(manager, "navBarItemAllMsr");
+                Pump(500);
+                var saved = View(manager, "dataGridMsr");
+                var id = Scalar(@"SELECT MAX(""Id"") FROM ""IV_C1_Measurement""");
+                saved.FocusedRowHandle = Enumerable.Range(0, saved.RowCount).Single(h => Convert.ToInt32(saved.GetRowCellValue(h, "Id")) == id);
+                var reopened = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrEdit"));
+                WhenShown<MeasurementAdditionalExpenseForm>(reopened, expenses => { offered = View(expenses, "gridAdditionalExpenses").GetRowCellValue(0, "LineTotal"); expenses.Close(); });
+                ((IButtonControl)Find(reopened, "lkAdditionalExpenses")).PerformClick();
+                Pump(300);
+                reopened.Dispose();
+            });
+            Assert.That(offered, Is.EqualTo(45m), "the expense saved, offered again by the reopened measurement's Despesas");
+        }
+
         /// <summary>A click on the focused row's cell and its linked button ("→").</summary>
         private static void PressLink(DevExpress.XtraGrid.Views.Grid.GridView view, string field)
         {
@@ -155,6 +189,7 @@ namespace ContractOne.UI.Tests
             }
             finally
             {
+                AddOn.Instance.OnUi(() => Execute(@"DELETE FROM ""IV_C1_MeasurementAdditionalExpense"" WHERE ""MeasurementId"" IN (SELECT ""Id"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0) + ")", contract));
                 AddOn.Instance.OnUi(() => Execute(@"DELETE FROM ""IV_C1_ContractLineItem"" WHERE ""ContractLineId"" IN (SELECT ""Id"" FROM ""IV_C1_ContractLine"" WHERE ""ContractId"" = " + Marker(0) + ")", contract));
                 AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, companyId));
             }

@@ -583,6 +583,7 @@ namespace ContractOne.UI.Measurements
             grdTax.DataSource = currMeasurement.Taxes;
             grdDiscount.DataSource = currMeasurement.Discounts;
             currMeasurement.Documents.ForEach(c => c.FillAttachments());
+            if (currMeasurement.Id != 0) currMeasurement.FillAdditionalExpenses();
             grdDoc.DataSource = currMeasurement.Documents;
             gridDoc.DataSource = currMeasurement.Documents;
             FillControls();
