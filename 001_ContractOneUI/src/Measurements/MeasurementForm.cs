@@ -1052,6 +1052,7 @@ namespace ContractOne.UI.Measurements
                 attach.Archive = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(dialog.FileName));
                 attach.FileName = System.IO.Path.GetFileName(dialog.FileName);
                 attach.ExtensionFile = System.IO.Path.GetExtension(dialog.FileName);
+                attach.ContractTypeId = currMeasurement.ContractTypeId;
                 doc.Attachments.Add(attach);
                 doc.Received = true;
                 doc.SetModifyState();
