@@ -82,6 +82,26 @@ namespace ContractOne.UI.Tests
             Assert.That(open, Is.True, "Tipo de Contrato's list open");
         });
 
+        /// <summary>A new line's Utilização list closed by a click on the grid's scroll bar, which takes no focus (issue 80.4): the hidden list kept the focus, Down, Down, Enter picked from it unseen.</summary>
+        [Test]
+        public void A_cell_list_closed_by_a_click_on_the_grid_scroll_bar_holds_no_keys() => OnNewContract(form =>
+        {
+            var list = AddOn.Instance.OnUi(() =>
+            {
+                var view = View(form, "grdLine");
+                PickedLookUpCellTests.Focus(view, DevExpress.XtraGrid.GridControl.NewItemRowHandle, "UsageId");
+                view.ShowEditor();
+                var shown = ShowDrop((PopupBaseEdit)view.ActiveEditor);
+                var bar = All(Display(view)).OfType<HScrollBar>().Single();
+                Click(bar, bar.Width / 2, bar.Height / 2);
+                return shown;
+            });
+            Thread.Sleep(2000);
+            var (open, held) = AddOn.Instance.OnUi(() => (((PopupBaseEdit)View(form, "grdLine").ActiveEditor)?.IsPopupOpen, list.ContainsFocus));
+
+            Assert.That(new object[] { open, held }, Is.EqualTo(new object[] { false, false }), "the list closed, holding no keys");
+        });
+
         [Test]
         public void Esc_on_an_open_list_closes_it_and_the_editor_keeps_the_keys() => OnNewContract(form =>
         {

@@ -302,7 +302,7 @@ namespace DevExpress.XtraEditors
             content.SizeChanged += (s, e) => { host.Size = content.Size; content.Location = Point.Empty; }; // the drop's font, given as it shows, resizes a calendar: the drop holds it whole
             drop.Items.Add(host);
             drop.Closing += (s, e) => { if (e.CloseReason == ToolStripDropDownCloseReason.Keyboard && drop == s) { e.Cancel = true; ClosePopup(); } }; // Esc: closed as a pick closes it, handing the keys back
-            drop.Closed += (s, e) => Properties.RaiseClosed(this);
+            drop.Closed += (s, e) => { if (drop == s) { drop = null; if (((Control)s).ContainsFocus) Focus(); } Properties.RaiseClosed(this); }; // closed by a click outside it on no control that takes the focus (a grid's scroll bar): its hidden list kept the focus and the keys
             Properties.RaisePopup(this);
             drop.Show(this, new Point(0, Height));
             content.Focus();
