@@ -122,12 +122,13 @@ namespace ContractOne.UI.Tests
                     var row = Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToString(lines.GetRowCellValue(h, ContractLine.FieldsName.ItemCode)) == "SRV001");
                     TypeCell(lines, row, ContractLine.FieldsName.Quantity, 6m);
                     TypeCell(lines, row, ContractLine.FieldsName.PriceUnit, 110m);
+                    TypeCell(lines, row, ContractLine.FieldsName.InstallmentsTotal, 2);
                     ((IButtonControl)Find(form, "cmdOK")).PerformClick();
                     Pump(500);
                     if (!form.IsDisposed) form.Dispose();
                 });
                 var instalments = Names(@"SELECT ""DocTotal"" FROM ""IV_C1_Installment"" WHERE ""ContractId"" = " + Marker(0) + @" ORDER BY ""ItemCode""", contract).Select(decimal.Parse);
-                Assert.That(instalments, Is.EqualTo(new[] { 660m, 200m }), "SRV001 6 x 110, SRV002 as it was");
+                Assert.That(instalments, Is.EqualTo(new[] { 330m, 330m, 200m }), "SRV001 6 x 110 in 2 instalments, SRV002 as it was");
             }
             finally
             {
