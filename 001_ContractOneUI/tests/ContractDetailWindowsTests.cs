@@ -99,6 +99,26 @@ namespace ContractOne.UI.Tests
         });
 
         [Test]
+        public void A_lines_item_list_opens_only_for_a_line_whose_billing_may_list_items() => OnNewContract(form =>
+        {
+            var opened = AddOn.Instance.OnUi(() =>
+            {
+                ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Provider);
+                var lines = View(form, "grdLine");
+                TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
+                TypeCell(lines, 0, ContractLine.FieldsName.UseListItems, 1);
+                lines.ShowEditor();
+                var edit = lines.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
+                edit?.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+                Pump(500);
+                var window = Application.OpenForms.OfType<Contracts.ContractLineItems.ContractLineItemForm>().SingleOrDefault();
+                window?.Dispose();
+                return window != null;
+            });
+            Assert.That(opened, Is.False, "a line billed by none: its items would be dropped on save");
+        });
+
+        [Test]
         public void A_drafts_line_changed_with_Editar_has_its_instalments_follow()
         {
             var tag = AdditivePages.Tag("T79D");
