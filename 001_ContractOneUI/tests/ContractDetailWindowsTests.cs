@@ -99,6 +99,26 @@ namespace ContractOne.UI.Tests
         });
 
         [Test]
+        public void A_lines_item_list_opens_only_for_a_line_whose_billing_may_list_items() => OnNewContract(form =>
+        {
+            var opened = AddOn.Instance.OnUi(() =>
+            {
+                ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Provider);
+                var lines = View(form, "grdLine");
+                TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
+                TypeCell(lines, 0, ContractLine.FieldsName.UseListItems, 1);
+                lines.ShowEditor();
+                var edit = lines.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
+                edit?.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+                Pump(500);
+                var window = Application.OpenForms.OfType<Contracts.ContractLineItems.ContractLineItemForm>().SingleOrDefault();
+                window?.Dispose();
+                return window != null;
+            });
+            Assert.That(opened, Is.False, "a line billed by none: its items would be dropped on save");
+        });
+
+        [Test]
         public void A_drafts_line_changed_with_Editar_has_its_instalments_follow()
         {
             var tag = AdditivePages.Tag("T79D");
@@ -122,12 +142,13 @@ namespace ContractOne.UI.Tests
                     var row = Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToString(lines.GetRowCellValue(h, ContractLine.FieldsName.ItemCode)) == "SRV001");
                     TypeCell(lines, row, ContractLine.FieldsName.Quantity, 6m);
                     TypeCell(lines, row, ContractLine.FieldsName.PriceUnit, 110m);
+                    TypeCell(lines, row, ContractLine.FieldsName.InstallmentsTotal, 2);
                     ((IButtonControl)Find(form, "cmdOK")).PerformClick();
                     Pump(500);
                     if (!form.IsDisposed) form.Dispose();
                 });
                 var instalments = Names(@"SELECT ""DocTotal"" FROM ""IV_C1_Installment"" WHERE ""ContractId"" = " + Marker(0) + @" ORDER BY ""ItemCode""", contract).Select(decimal.Parse);
-                Assert.That(instalments, Is.EqualTo(new[] { 660m, 200m }), "SRV001 6 x 110, SRV002 as it was");
+                Assert.That(instalments, Is.EqualTo(new[] { 330m, 330m, 200m }), "SRV001 6 x 110 in 2 instalments, SRV002 as it was");
             }
             finally
             {
