@@ -91,31 +91,31 @@ namespace ContractOne.UI.Tests
         [Test]
         public void A_click_on_a_column_header_sorts_by_it()
         {
-            var entry = Entry(typeof(UnitMeasureForm));
-            Form form = null;
-            try
+            var names = AfterUnitsGridClick(view =>
             {
-                AddOn.Instance.OnUi(() =>
-                {
-                    form = Open<UnitMeasureForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
-                    var grid = Display(View(form, "grdUnit"));
-                    var head = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Descrição").Index, -1, false);
-                    Click(grid, head.X + head.Width / 2, head.Y + head.Height / 2);
-                    return true;
-                });
-                Thread.Sleep(2000);
-                var names = AddOn.Instance.OnUi(() => { var view = View(form, "grdUnit"); return Enumerable.Range(0, view.RowCount).Select(r => Convert.ToString(view.GetRowCellValue(r, "Name"))).ToList(); });
+                var grid = Display(view);
+                var head = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Descrição").Index, -1, false);
+                return new System.Drawing.Point(head.X + head.Width / 2, head.Y + head.Height / 2);
+            }, view => Enumerable.Range(0, view.RowCount).Select(r => Convert.ToString(view.GetRowCellValue(r, "Name"))).ToList());
 
-                Assert.That(names, Is.Not.Empty.And.EqualTo(names.OrderBy(n => n, StringComparer.CurrentCulture).ToList()), "the rows in Descrição's order");
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() => { form?.Dispose(); return true; });
-            }
+            Assert.That(names, Is.Not.Empty.And.EqualTo(names.OrderBy(n => n, StringComparer.CurrentCulture).ToList()), "the rows in Descrição's order");
         }
 
         [Test]
         public void A_click_on_a_row_indicator_focuses_its_row()
+        {
+            var focused = AfterUnitsGridClick(view =>
+            {
+                view.FocusedRowHandle = view.RowCount - 1;
+                var row = Display(view).GetRowDisplayRectangle(0, false);
+                return new System.Drawing.Point(Display(view).RowHeadersWidth / 2, row.Y + row.Height / 2);
+            }, view => view.FocusedRowHandle);
+
+            Assert.That(focused, Is.EqualTo(0), "the row whose indicator was clicked focused");
+        }
+
+        /// <summary>Unidades de Medida opened, a click posted to its grid at the point given, and what is read of the grid after.</summary>
+        private static T AfterUnitsGridClick<T>(Func<DevExpress.XtraGrid.Views.Grid.GridView, System.Drawing.Point> point, Func<DevExpress.XtraGrid.Views.Grid.GridView, T> read)
         {
             var entry = Entry(typeof(UnitMeasureForm));
             Form form = null;
@@ -124,15 +124,12 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.OnUi(() =>
                 {
                     form = Open<UnitMeasureForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
-                    var view = View(form, "grdUnit");
-                    view.FocusedRowHandle = view.RowCount - 1;
-                    var row = Display(view).GetRowDisplayRectangle(0, false);
-                    Click(Display(view), Display(view).RowHeadersWidth / 2, row.Y + row.Height / 2);
+                    var at = point(View(form, "grdUnit"));
+                    Click(Display(View(form, "grdUnit")), at.X, at.Y);
                     return true;
                 });
                 Thread.Sleep(2000);
-
-                Assert.That(AddOn.Instance.OnUi(() => View(form, "grdUnit").FocusedRowHandle), Is.EqualTo(0), "the row whose indicator was clicked focused");
+                return AddOn.Instance.OnUi(() => read(View(form, "grdUnit")));
             }
             finally
             {
