@@ -51,6 +51,32 @@ namespace ContractOne.UI.Tests
             Assert.That(focused, Is.True, "the box focused after the pick; " + outcome);
         }
 
+        /// <summary>Enter on the list's grid picks the row selected, as OK does (the grid took it to move a row down, the list stayed open).</summary>
+        [Test]
+        public void Enter_on_the_list_grid_picks_its_row()
+        {
+            string after = null;
+            var outcome = AddOn.Instance.Click(Entry(typeof(ContractManagerForm)), manager =>
+            {
+                if (!(manager is ContractManagerForm)) return;
+                var form = Open<ContractForm>(() => Nav(manager, "navBarItemContractNew"));
+                var box = (DevExpress.XtraEditors.ButtonEdit)Find(form, "editTextButtonGroupName");
+                BeforeWatcher(() =>
+                {
+                    if (!(Modal() is Form list) || list.Tag != null) return true;
+                    var grid = All(list).OfType<DataGridView>().First();
+                    ChooseTermOne(list);
+                    grid.Focus();
+                    list.Tag = "enter";
+                    DropDownPickKeysTests.Post(grid, DropDownPickKeysTests.WmKeyDown, (int)Keys.Enter, 1);
+                    return false;
+                }, () => { box.PerformClick(box.Properties.Buttons[0]); Pump(300); });
+                after = Find(form, "editTextGroupNum").Text + " " + box.Text;
+                form.Dispose();
+            });
+            Assert.That(after, Is.EqualTo("1 30 dias"), "the payment term picked by Enter; " + outcome);
+        }
+
         /// <summary>Payment term 1 chosen in the look-up's list.</summary>
         private static void ChooseTermOne(Form list)
         {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace Obberel.UI.Helpers
 {
     /// <summary>
-    /// The list of records to choose one from: a filter box over the rows, double click or OK
+    /// The list of records to choose one from: a filter box over the rows, double click, Enter or OK
     /// chooses, Esc cancels.
     /// </summary>
     internal class ChooseFromListForm : System.Windows.Forms.Form
@@ -54,6 +54,14 @@ namespace Obberel.UI.Helpers
             _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) { DialogResult = DialogResult.OK; Close(); } };
             _filter.TextChanged += (s, e) => _rows.RowFilter = Filter(table, _filter.Text);
             KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) { DialogResult = DialogResult.Cancel; Close(); } };
+        }
+
+        /// <summary>Enter on the grid chooses its row as OK does (the grid would take it to move a row down).</summary>
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
+        {
+            if (keyData != Keys.Enter || !_grid.Focused) return base.ProcessCmdKey(ref msg, keyData);
+            DialogResult = DialogResult.OK;
+            return true;
         }
 
         /// <summary>Rows with any text column containing the text typed.</summary>
