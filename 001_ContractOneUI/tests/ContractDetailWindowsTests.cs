@@ -81,16 +81,7 @@ namespace ContractOne.UI.Tests
         {
             var opened = AddOn.Instance.OnUi(() =>
             {
-                ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Provider);
-                var lines = View(form, "grdLine");
-                TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
-                lines.FocusedRowHandle = 0;
-                lines.FocusedColumn = lines.Columns.ColumnByFieldName(ContractLine.FieldsName.CalculationTypeId);
-                lines.ShowEditor();
-                var edit = lines.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
-                edit?.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
-                Pump(500);
-                var window = Application.OpenForms.OfType<Contracts.ContractLineNegotiationForm>().SingleOrDefault();
+                var window = PressLineLink<Contracts.ContractLineNegotiationForm>(form, ContractLine.FieldsName.CalculationTypeId);
                 var shown = window == null ? "none" : Find(window, "cboCondominiumIndexType").Enabled.ToString();
                 window?.Dispose();
                 return shown;
@@ -103,20 +94,28 @@ namespace ContractOne.UI.Tests
         {
             var opened = AddOn.Instance.OnUi(() =>
             {
-                ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Provider);
-                var lines = View(form, "grdLine");
-                TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
-                TypeCell(lines, 0, ContractLine.FieldsName.UseListItems, 1);
-                lines.ShowEditor();
-                var edit = lines.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
-                edit?.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
-                Pump(500);
-                var window = Application.OpenForms.OfType<Contracts.ContractLineItems.ContractLineItemForm>().SingleOrDefault();
+                var window = PressLineLink<Contracts.ContractLineItems.ContractLineItemForm>(form, ContractLine.FieldsName.UseListItems, 1);
                 window?.Dispose();
                 return window != null;
             });
             Assert.That(opened, Is.False, "a line billed by none: its items would be dropped on save");
         });
+
+        /// <summary>A provider line SRV001 typed on the new contract, its cell of the field (typed the value given) and the cell's '→' pressed: the window of that type opened, or none.</summary>
+        private static T PressLineLink<T>(Form form, string field, object value = null) where T : Form
+        {
+            ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Provider);
+            var lines = View(form, "grdLine");
+            TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
+            if (value != null) TypeCell(lines, 0, field, value);
+            lines.FocusedRowHandle = 0;
+            lines.FocusedColumn = lines.Columns.ColumnByFieldName(field);
+            lines.ShowEditor();
+            var edit = lines.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
+            edit?.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+            Pump(500);
+            return Application.OpenForms.OfType<T>().SingleOrDefault();
+        }
 
         [Test]
         public void A_drafts_line_changed_with_Editar_has_its_instalments_follow()
