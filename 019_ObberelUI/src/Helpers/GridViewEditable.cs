@@ -75,7 +75,11 @@ namespace Obberel.UI.Helpers
             set
             {
                 _readOnly = value;
-                GridView.OptionsBehavior.Editable = !value;
+                // read-only, not uneditable: its cells open (a linked button opens its window) and keep what they hold; a
+                // look-up's button changes nothing there
+                GridView.OptionsBehavior.ReadOnly = value;
+                foreach (var button in GridView.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => c.ColumnEdit).OfType<DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit>().SelectMany(b => b.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>()))
+                    button.Enabled = !value || button.Caption == GridViewExtension.LinkedButtonCaption;
                 GridView.OptionsView.NewItemRowPosition = value ? NewItemRowPosition.None : NewItemRowPosition.Bottom;
                 _removeMenu.Enabled = !value;
             }
