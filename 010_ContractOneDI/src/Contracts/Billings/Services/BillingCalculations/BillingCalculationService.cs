@@ -550,7 +550,10 @@ public class BillingCalculationService(
     /// </summary>
     private void SaveMeasurement(Measurement measurement)
     {
+        var added = measurement.Lines.Where(c => eState.Add.Equals(c.StateRecord)).ToList();
         measurement.Add();
+        // Add leaves each line saved (None); the lines it added are new again for the owner negotiation and script below.
+        added.ForEach(c => c.StateRecord = eState.Add);
         foreach (var msrLine in measurement.Lines)
         {
             _prodExpenseServ.ClosePeriodLines(msrLine.Expenses, msrLine);
