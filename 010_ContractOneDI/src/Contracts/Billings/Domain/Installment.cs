@@ -850,8 +850,9 @@ namespace ContractOne.DI.Contracts.Billings.Domain
 
         private void AddGuaranteedFromGuaranteedMinimum(MeasurementLine measurementLine)
         {
-            // This applies only to lines flagged as installment minimum value, and only when
-            // guaranteed lines were attached to this installment.
+            // A minimum-value line keeps the installment's value, guaranteed lines or none (its
+            // Garantido Mínimo shows it); only guaranteed lines attached to this installment are deducted.
+            if (measurementLine.IsInstallmentMinValue()) measurementLine.InstallmentDocTotal = DocTotal;
             if (measurementLine.IsInstallmentMinValue() && GuaranteedsMinimum.Any())
             {
                 measurementLine.Guaranteeds.AddRange(GuaranteedsMinimum);
@@ -860,7 +861,6 @@ namespace ContractOne.DI.Contracts.Billings.Domain
                 // of 500 with guaranteed lines summing to 120, the line measures 380, while
                 // InstallmentDocTotal keeps 500.
                 measurementLine.MeasurementValue = Math.Round(DocTotal - sumGuanranteedMinimumValue, 6);
-                measurementLine.InstallmentDocTotal = DocTotal;
 
                 measurementLine.SetMeasurementLineRefGuaranteedMinimumStatus(GuaranteedMinimumStatusEnum.LinkedAtCalculationMinimumValue);
             }
