@@ -177,7 +177,7 @@ namespace ContractOne.UI.Measurements
             {
                 // Rows with no open balance cannot take an amount; the editor is cancelled and a
                 // status message explains why.
-                MeasurementDownPayment medd = viewDownPaymentMeasur.GetSelected<MeasurementDownPayment>();
+                ContractDownPayment medd = viewDownPaymentMeasur.GetSelected<ContractDownPayment>();
                 if (medd.Balance <= 0)
                 {
                     e.Cancel = true;

@@ -780,7 +780,8 @@ namespace ContractOne.UI.Measurements
             try
             {
                 var downPayments = ContractOne.DI.Contracts.Measurements.MeasurementQueryBusiness.GetContractDownPaymentsOpened(currMeasurement.ContractId);
-                var form = new DownPaymentMeasurForm(downPayments, currMeasurement, FormMode);
+                // the window edits in its edit mode (a measurement being edited is in update mode here)
+                var form = new DownPaymentMeasurForm(downPayments, currMeasurement, FormMode == BoFormMode.fm_UPDATE_MODE ? BoFormMode.fm_EDIT_MODE : FormMode);
                 form.FormClosed += (s, a) => { if (!IsDisposed) { ReadHeader(); FillControls(); } };
                 form.Show();
             }
