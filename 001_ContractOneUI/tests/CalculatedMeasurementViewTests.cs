@@ -1,0 +1,204 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ContractOne.DependencyInjection;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.Contracts.Billings;
+using ContractOne.DI.Contracts.Billings.Domain;
+using ContractOne.DI.Contracts.Services;
+using ContractOne.DI.Factory;
+using ContractOne.DI.Measurements;
+using ContractOne.UI.Billings;
+using ContractOne.UI.Contracts;
+using ContractOne.UI.Measurements;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using NUnit.Framework;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 89: a customer contract (SRV002 a guaranteed minimum-value instalment of 300, MAT001 calculated by a calculation
+    /// type whose script totals 150, SRV001 billed by measurement) released by Faturamento Calculado's Liberar; the measurements it makes, opened in Medições.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class CalculatedMeasurementViewTests
+    {
+        private const int CompanyId = 989201;
+        private readonly string _tag = AdditivePages.Tag("T89");
+        private int _contract, _calcType;
+        private bool _was;
+
+        [OneTimeSetUp]
+        public void Release()
+        {
+            var menus = new ContractMenuService();
+            AddOn.Instance.OnUi(() =>
+            {
+                _calcType = AddContract();
+                _was = Switch(true);
+                // as SettingForm does once the setting is saved on (UnitsProvisionBillingTests)
+                if (menus.GetMenuItemBy(ContractMenuService.MnuBillCalcDesc, valid: false) == null)
+                    menus.AddMenu<BillingCalculationForm>(menus.GetMenuItemBy(ContractMenuService.MnuContractOneDesc), Obberel.UI.BoMenuType.mt_STRING, ContractMenuService.MnuBillCalcDesc);
+                return true;
+            });
+            AddOn.Instance.Click(AddOn.Instance.OnUi(() => menus.GetMenuItemBy(ContractMenuService.MnuBillCalcDesc).UID), form =>
+            {
+                if (!(form is BillingCalculationForm)) return;
+                Type(form, "txtStartDate", new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1));
+                Type(form, "txtEndDate", new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1));
+                Nav(form, "navBarItemBillCalcSearch");
+                var contracts = View(form, "gridContract");
+                contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == _contract);
+                contracts.SelectRow(contracts.FocusedRowHandle);
+                var items = View(form, "gridLine");
+                for (var h = 0; h < items.RowCount; h++) items.SelectRow(h);
+                Answering(() => Nav(form, "navBarItemAllowBill"));
+            });
+        }
+
+        [OneTimeTearDown]
+        public void Remove() => AddOn.Instance.OnUi(() =>
+        {
+            Execute(@"DELETE FROM ""IV_C1_MeasurementLineCalcTypeScript"" WHERE ""CalculationTypeId"" = " + Marker(0), _calcType);
+            Execute(@"DELETE FROM ""IV_C1_CalculationType"" WHERE ""ID"" = " + Marker(0), _calcType);
+            Execute(@"DELETE FROM ""IV_C1_MeasurementLine"" WHERE ""MeasurementId"" IN (SELECT ""Id"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0) + ")", _contract);
+            Switch(_was);
+            return AdditivePages.Remove(_contract, _tag, CompanyId);
+        });
+
+        [Test]
+        public void A_measurement_opened_for_viewing_opens_its_lines_calculation_and_keeps_its_value()
+        {
+            object value = null;
+            var outcome = OnMeasurement("MAT001", measurement =>
+            {
+                var lines = View(measurement, "grdLine");
+                lines.FocusedRowHandle = 0;
+                lines.FocusedColumn = lines.Columns.ColumnByFieldName("MeasurementValue");
+                lines.ShowEditor();
+                var edit = (ButtonEdit)lines.ActiveEditor;
+                edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+                Pump(500);
+                TypeCell(lines, 0, "MeasurementValue", 999m);
+                value = lines.GetRowCellValue(0, "MeasurementValue");
+            });
+            Assert.That((outcome.Modals.Select(m => m.Type.Name).ToList(), Convert.ToDecimal(value)), Is.EqualTo((new[] { nameof(MeasurementLineCalcTypeScriptForm) }.ToList(), 150m)), outcome.ToString());
+        }
+
+        [Test]
+        public void The_calculated_measurement_keeps_the_script_its_value_came_from() =>
+            Assert.That(Names(@"SELECT S.""DocTotal"" FROM ""IV_C1_MeasurementLineCalcTypeScript"" S JOIN ""IV_C1_MeasurementLine"" L ON L.""Id"" = S.""MeasurementLineId"" WHERE L.""ItemCode"" = 'MAT001' AND L.""MeasurementId"" IN (SELECT ""Id"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0) + ")", _contract)
+                .Select(decimal.Parse), Is.EqualTo(new[] { 150m }));
+
+        [Test]
+        public void The_minimum_value_measurement_keeps_the_instalment_value() =>
+            Assert.That(Names(@"SELECT COALESCE(""InstallmentDocTotal"", 0) FROM ""IV_C1_MeasurementLine"" WHERE ""ItemCode"" = 'SRV002' AND ""MeasurementId"" IN (SELECT ""Id"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0) + ")", _contract)
+                .Select(decimal.Parse), Is.EqualTo(new[] { 300m }));
+
+        [Test]
+        public void Adiantamentos_of_a_measurement_being_corrected_puts_the_down_payment_ticked_in_it()
+        {
+            var attached = -1;
+            var outcome = OnMeasurement("SRV002", measurement =>
+            {
+                ((Obberel.UI.LinkedButton)Find(measurement, "lnkDownPayByMeasur")).PerformClick();
+                Pump(500);
+                var window = Application.OpenForms.OfType<DownPaymentMeasurForm>().Single();
+                var view = View(window, "grdDownPaymentMeasur");
+                view.FocusedRowHandle = 0;
+                view.FocusedColumn = view.Columns.ColumnByFieldName("Sel");
+                Display(view).Focus();
+                DropDownPickKeysTests.Post(Display(view), DropDownPickKeysTests.WmKeyDown, (int)Keys.Space, 1);
+                Pump(300);
+                ((IButtonControl)Find(window, "cmdOk")).PerformClick();
+                Pump(300);
+                attached = ((Measurement)typeof(MeasurementForm).GetField("currMeasurement", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(measurement)).MsrDownPayments.Count;
+            }, correcting: true);
+            Assert.That(attached, Is.EqualTo(1), outcome.ToString());
+        }
+
+        /// <summary>Contratos, the contract, Medições > Todas, the measurement of the item (put under correction first, as a reviewer does), Editar.</summary>
+        private ClickOutcome OnMeasurement(string item, Action<Form> test, bool correcting = false)
+        {
+            var id = AddOn.Instance.OnUi(() => Scalar(@"SELECT MAX(M.""Id"") FROM ""IV_C1_Measurement"" M JOIN ""IV_C1_MeasurementLine"" L ON L.""MeasurementId"" = M.""Id"" WHERE M.""ContractId"" = " + Marker(0) + @" AND L.""ItemCode"" = " + Marker(1), _contract, item));
+            if (correcting) AddOn.Instance.OnUi(() => Execute(@"UPDATE ""IV_C1_Measurement"" SET ""StatusId"" = 7 WHERE ""Id"" = " + Marker(0), id));
+            return AddOn.Instance.Click(Entry(typeof(ContractManagerForm)), manager =>
+            {
+                if (!(manager is ContractManagerForm)) return;
+                Nav(manager, "navBarItemContractAll");
+                var contracts = View(manager, "dataGridContract");
+                contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == _contract);
+                Pump(300);
+                if (correcting)
+                {
+                    var downPayment = Open<DownPaymentForm>(() => Nav(manager, "navBarItemNewDownPmt"));
+                    Type(downPayment, "txtDocTotal", 20m);
+                    Type(downPayment, "txtDueDate", DateTime.Today.AddDays(10));
+                    Answering(() => ((IButtonControl)Find(downPayment, "cmdOk")).PerformClick());
+                    if (!downPayment.IsDisposed) downPayment.Dispose();
+                }
+                Nav(manager, "navBarItemAllMsr");
+                Pump(500);
+                var saved = View(manager, "dataGridMsr");
+                saved.FocusedRowHandle = Enumerable.Range(0, saved.RowCount).Single(h => Convert.ToInt32(saved.GetRowCellValue(h, "Id")) == id);
+                var measurement = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrEdit"));
+                try { test(measurement); }
+                finally { foreach (var f in Application.OpenForms.OfType<DownPaymentMeasurForm>().ToList()) f.Dispose(); measurement.Dispose(); }
+            });
+        }
+
+        /// <summary>The press, its message boxes answered Yes (the last modal window shown).</summary>
+        private static void Answering(Action press) => BeforeWatcher(() => { AnswerMessageBox(Modal()); return true; }, () => { press(); Pump(500); });
+
+        /// <summary>The calculation type (its script totals 150) and the active contract with its company, classification and main representative; the type's id.</summary>
+        private int AddContract()
+        {
+            Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 1)", CompanyId, _tag);
+            var classification = DBContractOne.CreateObject<Classification>();
+            classification.Name = _tag; classification.TypeEnum = ClassificationTypeEnum.Sale;
+            classification.Add();
+            var calcType = DBContractOne.CreateObject<CalculationType>();
+            calcType.Description = _tag; calcType.Query = @"SELECT CAST(100 AS DECIMAL(19,6)) AS ""base_value"", CAST(150 AS DECIMAL(19,6)) AS ""total""";
+            new ContractOne.DI.Contracts.Billings.Services.CalculationTypeService(new ContractOne.Infra.Billings.CalculationTypeRepository()).Add(calcType);
+            var contract = DBContractOne.CreateObject<Contract>();
+            contract.CardCode = "C0001"; contract.CardName = "Loja Alfa Ltda"; contract.ContractTypeEnum = ContractTypeEnum.Customer; contract.ClassificationId = classification.Id;
+            contract.AlternateNumber = _tag; contract.Currency = "R$"; contract.GroupNum = 1; contract.CompanyId = CompanyId; contract.DateStart = DateTime.Today; contract.DateEnd = contract.DateConclusion = DateTime.Today.AddMonths(12);
+            contract.Representatives = new System.Collections.ObjectModel.ObservableCollection<ContractRepresentative> { new ContractRepresentative { CardCode = "F0001", CardName = "Construtora Gama Ltda", Main = true } };
+            var instalment = new ContractLine
+            {
+                LineNum = 1, ItemCode = "SRV002", Quantity = 1, PriceUnit = 300m, MeasureUnitId = "h", UsageId = 9, MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment,
+                RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly, DueDateBase = DateTime.Today, InstallmentsTotal = 1, CalculationTypeEnum = CalculationTypeEnum.MinimumValue, Guaranteed = true
+            };
+            contract.Lines.Add(instalment);
+            instalment.RefreshInstallments();
+            contract.Lines.Add(new ContractLine
+            {
+                LineNum = 2, ItemCode = "MAT001", Quantity = 1, PriceUnit = 500m, MeasureUnitId = "h", UsageId = 9, WhsCode = "01", MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Calculation,
+                RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly, DueDateBase = DateTime.Today, BirthdayDate = DateTime.Today.AddMonths(12), ReferenceDate = DateTime.Today.AddMonths(-1), CalculationTypeId = calcType.ID
+            });
+            // a line billed by measurement leaves the contract a balance for a down payment
+            contract.Lines.Add(new ContractLine
+            {
+                LineNum = 3, ItemCode = "SRV001", Quantity = 1, PriceUnit = 1000m, MeasureUnitId = "h", UsageId = 9, MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Measurement,
+                RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence, DueDateBase = DateTime.Today
+            });
+            contract.ValidFields(ContractOne.DI.Settings.Setting.GetSetting());
+            AppContractOneKernel.Resolve<IContractService>(new object()).Add(contract);
+            _contract = AdditivePages.Activate(contract);
+            return calcType.ID;
+        }
+
+        /// <summary>The company setting UseBillingCalculation switched (UnitsProvisionBillingTests); its former value.</summary>
+        private static bool Switch(bool on)
+        {
+            var setting = ContractOne.DI.Settings.Setting.GetSetting();
+            var was = setting.UseBillingCalculation;
+            setting.UseBillingCalculation = on;
+            var update = Obberel.DI.SqlDialects.SqlDialectFactory.Generator.GetUpdateStatment(setting);
+            Obberel.DI.Connection.Instance.SqlServerExecute(update.Item1, update.Item2);
+            return was;
+        }
+    }
+}
