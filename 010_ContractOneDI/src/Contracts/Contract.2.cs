@@ -46,6 +46,8 @@ namespace ContractOne.DI.Contracts
             Taxes = new ObservableCollection<ContractTax>(DBContractOne.GetAll<ContractTax>(new KeyValuePair<string, object>(ContractTax.FieldsName.ContractId, Id)));
             Representatives = new ObservableCollection<ContractRepresentative>(DBContractOne.GetAll<ContractRepresentative>(new KeyValuePair<string, object>(ContractRepresentative.FieldsName.ContractId, Id)));
             FillContractCompanySources();
+            FillContractUndertakings();
+            Undertakings.ForEach(c => c.FillContractProducts());
 
             // CurrentValue is derived on every load, not read as stored. For example, DocTotal
             // 1000 plus AdditiveTotal 250 gives 1250.
