@@ -146,6 +146,7 @@ namespace ContractOne.UI.Measurements
 			this.txtAlternateNumber.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
 			this.txtAlternateNumber.Size = new System.Drawing.Size(169, 17);
 			this.txtAlternateNumber.TabIndex = 4;
+			this.lnkContract.LinkedObjectType = BoLinkedObject.lf_Contract;
 			this.lnkContract.LinkedTo = this.txtContractId;
 			this.lnkContract.Location = new System.Drawing.Point(120, 6);
 			this.lnkContract.Name = "lnkContract";

@@ -485,6 +485,7 @@ namespace ContractOne.UI.Measurements
             binds.Add(Measurement.FieldsName.ReferenceDateFinal, editDateTermFinal);
             binds.Add(Measurement.FieldsName.TX_CodCei, txtTX_CodCei);
             binds.Add(Measurement.FieldsName.AdditionalExpenseTotal, txtAdditionalExpenses);
+            binds.Add(Measurement.FieldsName.UndertakingId, txtUndId);
 
             // Field handlers are attached after all binds are registered, so every bound field is
             // found.
@@ -537,6 +538,7 @@ namespace ContractOne.UI.Measurements
             // The header's company and payment term show their names; the term is typed or picked among the ERP's.
             new ChooseFromListHelper(txtCompanyId, txtCompanyName, new TableQuery(DBContractOne.CreateObject<CompanySource>(), false), CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName, LanguageExtension.i18n("Empresas"));
             new ChooseFromListHelper(txtGroupNum, txtButtonGroupName, new TableQuery(new PaymentTerm(Program.GetCompanyDb()), false), PaymentTerm.FieldsName.GroupNum, PaymentTerm.FieldsName.PymntGroup, LanguageExtension.i18n("Condições de pagamento"));
+            new ChooseFromListHelper(txtUndId, txtBtnUndName, new TableQuery(DBContractOne.CreateObject<ContractOne.DI.Undertakings.Undertaking>(), false), ContractOne.DI.Undertakings.Undertaking.FieldsName.Id, ContractOne.DI.Undertakings.Undertaking.FieldsName.Name, LanguageExtension.i18n("Empreendimentos"));
         }
 
         #region Screen
@@ -576,6 +578,8 @@ namespace ContractOne.UI.Measurements
             FormatLine(companyDb, db);
             FormatTax();
             FormatDocuments(db);
+            cboSource.FillValuesBy<MeasurementSource, MeasurementSourceEnum>(db);
+            cboStatusInvoice.FillValuesBy<MeasurementStatusInvoice, MeasurementStatusInvoiceEnum>(db);
             SetBinds();
             binds.SetDataSourceInformation(currMeasurement);
 
@@ -584,12 +588,15 @@ namespace ContractOne.UI.Measurements
             grdDiscount.DataSource = currMeasurement.Discounts;
             currMeasurement.Documents.ForEach(c => c.FillAttachments());
             if (currMeasurement.Id != 0) currMeasurement.FillAdditionalExpenses();
+            if (currMeasurement.Id != 0) currMeasurement.FillProducts();
             grdDoc.DataSource = currMeasurement.Documents;
             gridDoc.DataSource = currMeasurement.Documents;
             FillControls();
             FillAttachments();
+            new LinkedButtonHelper().SetContract(lnkContract, txtContractId);
 
             SetFormMode(formMode);
+            txtUndId.Enabled = txtBtnUndName.Enabled = FormMode != BoFormMode.fm_VIEW_MODE;
             SetAllText();
         }
 
@@ -601,6 +608,7 @@ namespace ContractOne.UI.Measurements
             _gridEditLine.FillAll();
             grdTax.RefreshDataSource();
             grdDiscount.RefreshDataSource();
+            gridMsrProduct.DataSource = currMeasurement.Products.Where(p => p.StateRecord != eState.Delete).ToList();
         }
 
         /// <summary>What the user typed or picked in the header, read into the measurement while it may be changed, so a refill keeps it.</summary>
@@ -851,14 +859,17 @@ namespace ContractOne.UI.Measurements
             }
         }
 
-        /// <summary>The undertaking's products of the measurement, from the products its lines measure.</summary>
+        /// <summary>The undertaking's products the user picks become the measurement's products.</summary>
         private void btnProducts_Click(object sender, EventArgs e)
         {
             try
             {
-                currMeasurement.FillProducts();
-                gridMsrProduct.DataSource = currMeasurement.Products;
-                viewMsrProduct.RefreshData();
+                ReadHeader();
+                var products = DBContractOne.GetAll<UndertakingProduct>(new KeyValuePair<string, object>(UndertakingProduct.FieldsName.UndertakingId, currMeasurement.UndertakingId));
+                var form = new Undertakings.Products.UndertakingProducts.UndertakingProductSelectionForm(products, currMeasurement.Products.Where(p => p.StateRecord != eState.Delete).Select(p => p.ProductUnitId));
+                if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+                currMeasurement.AddOrRemoveProducts(form.Selecteds);
+                FillControls();
             }
             catch (Exception ex)
             {
