@@ -269,7 +269,7 @@ namespace ContractOne.UI.Billings
             // linkedButton1
             // 
             this.linkedButton1.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_BusinessPartner;
-            this.linkedButton1.LinkedTo = null;
+            this.linkedButton1.LinkedTo = this.txtRepresentativeCode;
             ((System.Windows.Forms.Control)(this.linkedButton1)).Location = new System.Drawing.Point(119, 73);
             ((System.Windows.Forms.Control)(this.linkedButton1)).Name = "linkedButton1";
             ((System.Windows.Forms.Control)(this.linkedButton1)).Size = new System.Drawing.Size(20, 14);
@@ -279,7 +279,7 @@ namespace ContractOne.UI.Billings
             // lnkCardCode
             // 
             this.lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_BusinessPartner;
-            this.lnkCardCode.LinkedTo = null;
+            this.lnkCardCode.LinkedTo = this.txtCardCode;
             ((System.Windows.Forms.Control)(this.lnkCardCode)).Location = new System.Drawing.Point(119, 37);
             ((System.Windows.Forms.Control)(this.lnkCardCode)).Name = "lnkCardCode";
             ((System.Windows.Forms.Control)(this.lnkCardCode)).Size = new System.Drawing.Size(20, 14);
