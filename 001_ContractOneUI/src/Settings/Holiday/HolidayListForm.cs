@@ -60,7 +60,11 @@ namespace ContractOne.UI.Settings.Holiday
 
         private void FormatGrid()
         {
-            _gridHoliday = new GridViewEditable<HolidayHeader>(viewHoliday, new List<HolidayHeader>());
+            var db = new DBContractOne();
+            _gridHoliday = new GridViewEditable<HolidayHeader>(viewHoliday, new List<HolidayHeader>(),
+                db.CreateFormatGridParam<Obberel.DI.B1.Countries.Country>(HolidayHeader.FieldsName.Country, Obberel.DI.B1.Countries.Country.FieldsName.Code, Obberel.DI.B1.Countries.Country.FieldsName.Name),
+                db.CreateFormatGridParam<Obberel.DI.B1.States.State>(HolidayHeader.FieldsName.State, Obberel.DI.B1.States.State.FieldsName.Code, Obberel.DI.B1.States.State.FieldsName.Name),
+                db.CreateFormatGridParam<Obberel.DI.B1.Counties.County>(HolidayHeader.FieldsName.County, Obberel.DI.B1.Counties.County.FieldsName.AbsId, Obberel.DI.B1.Counties.County.FieldsName.Name));
             viewHoliday.SetEditable(new List<string>
                                     {
                                         HolidayHeader.FieldsName.Description,
