@@ -123,7 +123,7 @@ namespace ContractOne.UI.Tests
                     if (!(form is HolidayListForm)) return;
                     var view = View(form, "grdHoliday");
                     var row = view.RowCount;
-                    foreach (var (field, typed) in new (string, object)[] { ("Description", tag), ("Year", 2026), ("Country", "Brasil"), ("State", "Rio de Janeiro"), ("County", "Rio de Janeiro") })
+                    foreach (var (field, typed) in new (string, object)[] { ("Description", tag), ("Year", 2099), ("Country", "Brasil"), ("State", "Rio de Janeiro"), ("County", "Rio de Janeiro") })
                     {
                         Screens.Click(view, row, field);
                         view.ShowEditor();
