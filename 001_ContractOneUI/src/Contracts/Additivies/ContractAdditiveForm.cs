@@ -874,7 +874,15 @@ namespace ContractOne.UI.Contracts.Additivies
                     _additive.Lines.Add(line);
                 }
             // Service lines are typed in the grid (the item chosen from its list): a new one is the additive's.
-            _lines = new GridViewEditable<ContractAdditiveLine>(serviceView, _additive.Lines) { ReadOnly = !CanEditForm };
+            // Its coded columns list their records, picked and shown by name, as the customer additive's lines do.
+            var lists = new GridViewExtensionsHelper(Program.GetCompanyDb());
+            var dbC1 = new DBContractOne();
+            _lines = new GridViewEditable<ContractAdditiveLine>(serviceView, _additive.Lines, lists.MeasurementByExtension(), lists.UnitMeasureExtension(), lists.LineSourceExtension(), lists.UsageExtension(),
+                lists.BillingTypeExtension(), lists.RecurrenceTypeExtension(), lists.WhsCodeExtension(), lists.FinancialIndexExtension(), lists.ProjectCodeExtension(), lists.SalesPersonExtension(),
+                lists.ReadjustmentValueTypeExtension(), lists.CalculationTypeExprension(), lists.GetSaleRepValueSource(), lists.GuaranteedMinimumTypeExtension(),
+                Extensions.GridViewExtensionAdapter.CreateFormatGridParam<MinimumValueType>(dbC1, ContractAdditiveLine.FieldsName.MinimumValueTypeId, TableAdapterDomain<MinimumValueTypeEnum>.FieldsName.ID, TableAdapterDomain<MinimumValueTypeEnum>.FieldsName.Description),
+                Extensions.GridViewExtensionAdapter.CreateFormatGridParam<ProductPriceSource>(dbC1, ContractAdditiveLine.FieldsName.ProductPriceSource, TableAdapterDomain<ProductPriceSourceEnum>.FieldsName.ID, TableAdapterDomain<ProductPriceSourceEnum>.FieldsName.Description),
+                new KeyValuePair<string, Dictionary<object, string>>(ContractAdditiveLine.FieldsName.Segment, ContractSboService.GetUserFieldValuesFromSegment())) { ReadOnly = !CanEditForm };
             _lines.OnAddList += (s, e) => { if (e.item is ContractAdditiveLine line) { line.SourceEnum = LineSourceNum.Additive; line.TypeEnum = _additive.TypeEnum; line.TaxRate = 100m; } };
             new ChooseFromListHelper(serviceView.Columns[ContractAdditiveLine.FieldsName.ItemCode], serviceView.Columns[ContractAdditiveLine.FieldsName.ItemName], new TableQuery(new Obberel.DI.B1.Itens.Item(Program.GetCompanyDb()), false), Obberel.DI.B1.Itens.Item.FieldsName.ItemCode, Obberel.DI.B1.Itens.Item.FieldsName.ItemName, "Itens".i18n());
             // The Ajuste page shows the same grid of the additive's lines, only % Aditivo typed.

@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ContractOne.DI.Contracts.Additivies;
+using ContractOne.UI.Contracts.Additivies;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using NUnit.Framework;
+using static ContractOne.UI.Tests.DropDownPickKeysTests;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 87: a provider contract's Aditivos > Novo serviço, its lines typed: their coded cells list names to pick (they took
+    /// numbers), their cells open the line's instalments and negotiation (none opened), and the Total follows them (it stayed 0, and was saved so).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class ProviderAdditiveLinesTests
+    {
+        [Test]
+        public void A_usage_and_a_unit_are_picked_by_name_and_saved_as_codes()
+        {
+            var shown = new string[2];
+            var lines = OnNewServiceAdditive(987101, form =>
+            {
+                var view = TypeLine(form, "SRV001", 3m, 100m);
+                Pick(view, ContractAdditiveLine.FieldsName.UsageId, "Servico");
+                Pick(view, ContractAdditiveLine.FieldsName.MeasureUnitId, "Metro");
+                shown[0] = view.GetRowCellDisplayText(0, ContractAdditiveLine.FieldsName.UsageId);
+                shown[1] = view.GetRowCellDisplayText(0, ContractAdditiveLine.FieldsName.MeasureUnitId);
+            }, @"SELECT l.""UsageId"" || '/' || l.""MeasureUnitId""");
+            Assert.That(shown, Is.EqualTo(new[] { "Servico", "Metro" }), "the names shown");
+            Assert.That(lines, Is.EqualTo(new[] { "16/m" }), "their codes saved");
+        }
+
+        /// <summary>A provider contract's new service additive (Contratos, Aditivos > Novo serviço), filled and Inserir pressed; the column read from its saved lines (l) and additive (a).</summary>
+        private static System.Collections.Generic.List<string> OnNewServiceAdditive(int companyId, Action<Form> fill, string select)
+        {
+            var tag = AdditivePages.Tag("T87");
+            var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AdditivePages.AddProviderContract(tag, companyId)));
+            try
+            {
+                AdditivePages.OnManager(contract, "navBarItemNewAdditive", fill);
+                return AdditivePages.Read(select + @" FROM ""IV_C1_ContractAdditiveLine"" l JOIN ""IV_C1_ContractAdditive"" a ON a.""Id"" = l.""ContractAdditiveId"" WHERE a.""ContractId"" = " + Marker(0), contract);
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, companyId));
+            }
+        }
+
+        /// <summary>A line typed on the new item row: its item, quantity, price, two monthly instalments (billing by instalments, usage 12, by value, in hours, warehouse 01).</summary>
+        private static GridView TypeLine(Form form, string item, decimal quantity, decimal price)
+        {
+            var view = View(form, "serviceGrid");
+            TypeCell(view, GridControl.NewItemRowHandle, ContractAdditiveLine.FieldsName.ItemCode, item);
+            var row = view.RowCount - 1;
+            foreach (var (field, value) in new (string, object)[] { ("Quantity", quantity), ("PriceUnit", price), ("BillingType", 2), ("RecurrenceType", 2), ("InstallmentsTotal", 2),
+                ("DueDate", DateTime.Today.AddMonths(1)), ("UsageId", 12), ("MeasurementById", 1), ("MeasureUnitId", "h"), ("WhsCode", "01") })
+                TypeCell(view, row, field, value);
+            return view;
+        }
+
+        /// <summary>The first line's cell opened, its list dropped and the item of the name clicked.</summary>
+        private static void Pick(GridView view, string field, string name)
+        {
+            view.FocusedRowHandle = 0;
+            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
+            view.ShowEditor();
+            var list = (ListBox)ShowDrop((DevExpress.XtraEditors.PopupBaseEdit)view.ActiveEditor);
+            var item = list.GetItemRectangle(list.Items.Cast<object>().Select(Convert.ToString).ToList().IndexOf(name));
+            Click(list, item.X + 5, item.Y + item.Height / 2);
+            Pump(300);
+            view.CloseEditor();
+        }
+    }
+}
