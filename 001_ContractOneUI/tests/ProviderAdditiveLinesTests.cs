@@ -34,6 +34,19 @@ namespace ContractOne.UI.Tests
             Assert.That(lines, Is.EqualTo(new[] { "16/m" }), "their codes saved");
         }
 
+        [Test]
+        public void A_lines_instalments_and_negotiation_open_from_its_cells()
+        {
+            var opened = new string[2];
+            OnNewServiceAdditive(987102, form =>
+            {
+                var view = TypeLine(form, "SRV001", 3m, 100m);
+                opened[0] = PressLink(view, ContractAdditiveLine.FieldsName.InstallmentsTotal, w => w is ContractAdditiveInstallmentsForm ? View(w, "dataGridLine").RowCount + " instalments" : null);
+                opened[1] = PressLink(view, ContractAdditiveLine.FieldsName.CalculationTypeId, w => (w as AdditiveLineNegotiationForm)?.Text);
+            }, "SELECT 1");
+            Assert.That(opened, Is.EqualTo(new[] { "2 instalments", "Atribuição de índice de cálculo" }), "the line's windows");
+        }
+
         /// <summary>A provider contract's new service additive (Contratos, Aditivos > Novo serviço), filled and Inserir pressed; the column read from its saved lines (l) and additive (a).</summary>
         private static System.Collections.Generic.List<string> OnNewServiceAdditive(int companyId, Action<Form> fill, string select)
         {
@@ -73,6 +86,24 @@ namespace ContractOne.UI.Tests
             Click(list, item.X + 5, item.Y + item.Height / 2);
             Pump(300);
             view.CloseEditor();
+        }
+
+        /// <summary>The first line's cell opened and its '→' pressed: what the window opened shows (it closed after), or null.</summary>
+        private static string PressLink(GridView view, string field, Func<Form, string> read)
+        {
+            view.FocusedRowHandle = 0;
+            view.FocusedColumn = view.Columns.ColumnByFieldName(field);
+            view.ShowEditor();
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            var edit = view.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
+            var link = edit?.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().FirstOrDefault(b => b.Caption == "→");
+            if (link != null) edit.PerformClick(link);
+            Pump(500);
+            var window = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f));
+            var shown = window == null ? null : read(window);
+            window?.Dispose();
+            view.CloseEditor();
+            return shown;
         }
     }
 }

@@ -885,6 +885,31 @@ namespace ContractOne.UI.Contracts.Additivies
                 new KeyValuePair<string, Dictionary<object, string>>(ContractAdditiveLine.FieldsName.Segment, ContractSboService.GetUserFieldValuesFromSegment())) { ReadOnly = !CanEditForm };
             _lines.OnAddList += (s, e) => { if (e.item is ContractAdditiveLine line) { line.SourceEnum = LineSourceNum.Additive; line.TypeEnum = _additive.TypeEnum; line.TaxRate = 100m; } };
             new ChooseFromListHelper(serviceView.Columns[ContractAdditiveLine.FieldsName.ItemCode], serviceView.Columns[ContractAdditiveLine.FieldsName.ItemName], new TableQuery(new Obberel.DI.B1.Itens.Item(Program.GetCompanyDb()), false), Obberel.DI.B1.Itens.Item.FieldsName.ItemCode, Obberel.DI.B1.Itens.Item.FieldsName.ItemName, "Itens".i18n());
+            // A line's item, instalments, apportionment, sale-report ranges and negotiation open their windows, as the customer additive's lines do.
+            serviceView.Columns[ContractAdditiveLine.FieldsName.ItemCode].SetLinkedButton(BoLinkedObject.lf_Items);
+            serviceView.Columns[ContractAdditiveLine.FieldsName.InstallmentsTotal].SetLinkedButton((s, e) => ShowLineWindow(line =>
+            {
+                // The count typed in the cell (1 for none) makes the line's instalments again before they are shown.
+                var count = Math.Max(serviceView.EditingValue.To<int>(), 1);
+                if (line.InstallmentsTotal != count || line.Installments.IsEmpty())
+                {
+                    line.InstallmentsTotal = count;
+                    line.AssertRecurrenceType();
+                    line.AssertInstallmentsQuantityForSingleInstallment();
+                    line.RefreshInstallments();
+                    line.SetDateBillingFromInstallments(line.BillingMonth, line.BillingDay);
+                }
+                return new ContractAdditiveInstallmentsForm(line, _additive);
+            }), false);
+            serviceView.Columns[ContractAdditiveLine.FieldsName.ApportionmentEffectiveId].SetLinkedButton((s, e) => ShowLineWindow(line =>
+            {
+                _additive.ValidateApportionment(line);
+                new ContractAdditiveContractAdditiveApportionmentForm(_additive, true).ShowDialog(this);
+                return null;
+            }), false);
+            serviceView.Columns[ContractAdditiveLine.FieldsName.SaleReportValueSource].SetLinkedButton((s, e) => ShowLineWindow(line => line.CanUseSaleRepRange() ? new AdditiveLineSaleRepRanges.AdditiveLineSaleRepRangeForm(_additive, line)
+                : throw new Exception("Processo disponível apenas para itens faturados por \"Cálculo\" e tipo de cálculo \"Informativo de Venda\" ou definido pelo usuário.".i18n())), false);
+            serviceView.Columns[ContractAdditiveLine.FieldsName.CalculationTypeId].SetLinkedButton((s, e) => ShowLineWindow(line => new AdditiveLineNegotiationForm(_additive, line)), false);
             // The Ajuste page shows the same grid of the additive's lines, only % Aditivo typed.
             if (_additive.IsAdditiveOfReadjust())
             {
@@ -896,6 +921,19 @@ namespace ContractOne.UI.Contracts.Additivies
             _additive.Docs.ForEach(c => c.FillAttachments());
             grdDoc.DataSource = _additive.Docs;
             FillAttachments();
+        }
+
+        /// <summary>The window of the focused line, shown; what refuses it goes to the status bar.</summary>
+        private void ShowLineWindow(Func<ContractAdditiveLine, System.Windows.Forms.Form> window)
+        {
+            try
+            {
+                if (serviceView.GetFocusedRow() is ContractAdditiveLine line) window(line)?.Show();
+            }
+            catch (Exception ex)
+            {
+                SetTextOnStatusBar(ex.Message);
+            }
         }
 
         /// <summary>Only the page of the additive's type is shown, with the documents page.</summary>
