@@ -47,6 +47,20 @@ namespace ContractOne.UI.Tests
             Assert.That(opened, Is.EqualTo(new[] { "2 instalments", "Atribuição de índice de cálculo" }), "the line's windows");
         }
 
+        [Test]
+        public void The_total_follows_the_lines_and_is_saved()
+        {
+            string total = null;
+            var saved = OnNewServiceAdditive(987103, form =>
+            {
+                TypeLine(form, "SRV001", 3m, 100m);
+                TypeLine(form, "SRV002", 2m, 250m);
+                total = Find(form, "editTextDocTotal").Text;
+            }, @"SELECT DISTINCT ROUND(a.""DocTotal"", 2) || ''");
+            Assert.That(total, Is.EqualTo("800.00"), "the Total shown");
+            Assert.That(saved, Is.EqualTo(new[] { "800.00" }), "the Total saved");
+        }
+
         /// <summary>A provider contract's new service additive (Contratos, Aditivos > Novo serviço), filled and Inserir pressed; the column read from its saved lines (l) and additive (a).</summary>
         private static System.Collections.Generic.List<string> OnNewServiceAdditive(int companyId, Action<Form> fill, string select)
         {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ContractOne.Common.Extentions;
 using System.IO;
+using System.Linq;
 using ContractOne.Common.Localizations;
 using ContractOne.DependencyInjection;
 using ContractOne.DI.Archives;
@@ -884,6 +885,12 @@ namespace ContractOne.UI.Contracts.Additivies
                 Extensions.GridViewExtensionAdapter.CreateFormatGridParam<ProductPriceSource>(dbC1, ContractAdditiveLine.FieldsName.ProductPriceSource, TableAdapterDomain<ProductPriceSourceEnum>.FieldsName.ID, TableAdapterDomain<ProductPriceSourceEnum>.FieldsName.Description),
                 new KeyValuePair<string, Dictionary<object, string>>(ContractAdditiveLine.FieldsName.Segment, ContractSboService.GetUserFieldValuesFromSegment())) { ReadOnly = !CanEditForm };
             _lines.OnAddList += (s, e) => { if (e.item is ContractAdditiveLine line) { line.SourceEnum = LineSourceNum.Additive; line.TypeEnum = _additive.TypeEnum; line.TaxRate = 100m; } };
+            // The total follows the lines (less the removed ones) as they are typed, added and removed.
+            _lines.OnChangeList += (s, e) =>
+            {
+                _additive.DocTotal = _lines.Lines.Where(c => c.StateRecord != eState.Remove).Sum(c => c.LineTotalBalance);
+                _bind.FillControl(_additive.Collumns[ContractAdditive.FieldsName.DocTotal]);
+            };
             new ChooseFromListHelper(serviceView.Columns[ContractAdditiveLine.FieldsName.ItemCode], serviceView.Columns[ContractAdditiveLine.FieldsName.ItemName], new TableQuery(new Obberel.DI.B1.Itens.Item(Program.GetCompanyDb()), false), Obberel.DI.B1.Itens.Item.FieldsName.ItemCode, Obberel.DI.B1.Itens.Item.FieldsName.ItemName, "Itens".i18n());
             // A line's item, instalments, apportionment, sale-report ranges and negotiation open their windows, as the customer additive's lines do.
             serviceView.Columns[ContractAdditiveLine.FieldsName.ItemCode].SetLinkedButton(BoLinkedObject.lf_Items);
