@@ -93,6 +93,28 @@ namespace ContractOne.UI.Contracts
             vGridControlAdressPayToCode.BestFit();
         }
 
+        /// <summary>The partner's ship-to addresses, listed as FillAddressPayToCode lists its bill-to ones.</summary>
+        private void FillAddressShipToCode()
+        {
+            cbAddressShipToCode.ValidValues.Clear();
+            cbAddressShipToCode.ValidValues.Add("", "");
+            foreach (var address in new BusinessPartnerService().GetAddressBy(Program.GetCompanyDb(), txtCardCode.EditValue.To<string>(), eAdresType.ShipTo))
+                cbAddressShipToCode.ValidValues.Add(address.Address, address.Address);
+        }
+
+        /// <summary>The ship-to address chosen, in its grid; none chosen leaves the grid empty.</summary>
+        private void FillVerticalGridControlsShipToCode()
+        {
+            vGridControlAdressShipToCode.DataSource = null;
+            string address = cbAddressShipToCode.Selected?.Value.To<string>();
+            if (string.IsNullOrEmpty(address))
+                return;
+            BusinessPartnerAddress business = new BusinessPartnerAddress(Program.GetCompanyDb());
+            business.GetByKey(txtCardCode.EditValue.To<string>(), address, eAdresType.ShipTo);
+            vGridControlAdressShipToCode.DataSource = new List<BusinessPartnerAddress>() { business };
+            vGridControlAdressShipToCode.BestFit();
+        }
+
 
 
         /// <summary>
