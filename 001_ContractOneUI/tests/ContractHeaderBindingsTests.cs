@@ -51,6 +51,15 @@ namespace ContractOne.UI.Tests
         });
 
         [Test]
+        public void Rmv_calculation_type_lists_its_types_and_the_contract_keeps_the_one_chosen()
+        {
+            List<string> listed = null;
+            var outcome = Save(form => { listed = Listed(form, "cbRmvCalculationTypeId"); Type(form, "cbRmvCalculationTypeId", (int)RmvCalculationTypeEnum.CubicMeter); });
+            Assert.That(listed, Is.EqualTo(new[] { "0", "1", "2", "3" }), "the RMV calculation types; shown: " + outcome);
+            Assert.That(Saved(Contract.FieldsName.RmvCalculationTypeId), Is.EqualTo(new[] { "2" }), "saved; shown: " + outcome);
+        }
+
+        [Test]
         public void Ship_to_lists_the_partners_ship_to_addresses_shows_the_one_chosen_and_the_contract_keeps_it()
         {
             List<string> listed = null, shown = null;
