@@ -74,6 +74,13 @@ namespace ContractOne.UI.Tests
             Assert.That(Saved(Contract.FieldsName.ShipToCode), Is.EqualTo(new[] { "T85 ENT 2" }), "saved; shown: " + outcome);
         }
 
+        [Test]
+        public void Allow_change_on_measurement_ticked_is_kept_by_the_contract()
+        {
+            var outcome = Save(form => typeof(CheckBox).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Find(form, "chkCanChangeOnMeasurement"), new object[] { EventArgs.Empty }));
+            Assert.That(Saved(Contract.FieldsName.AllowChangePartner), Is.EqualTo(new[] { "1" }), "saved ticked; shown: " + outcome);
+        }
+
         private static List<string> Listed(Form form, string combo) => ((Obberel.UI.ComboBox)Find(form, combo)).ValidValues.Select(v => Convert.ToString(v.Value)).ToList();
 
         private List<string> Saved(string field) => Names($@"SELECT ""{field}"" FROM ""IV_C1_Contract"" WHERE ""AlternateNumber"" = " + Marker(0), _alternate);
