@@ -81,6 +81,15 @@ namespace ContractOne.UI.Tests
             Assert.That(Saved(Contract.FieldsName.AllowChangePartner), Is.EqualTo(new[] { "1" }), "saved ticked; shown: " + outcome);
         }
 
+        [Test]
+        public void A_new_contract_lists_the_company_currencies_and_keeps_the_one_chosen()
+        {
+            List<string> listed = null;
+            var outcome = Save(form => { listed = Listed(form, "cboCurrency"); Type(form, "cboCurrency", "US$"); });
+            Assert.That(listed, Is.EqualTo(Names(@"SELECT ""CurrCode"" FROM ""OCRN"" ORDER BY ""CurrCode""")).And.Contain("US$"), "the company's currencies; shown: " + outcome);
+            Assert.That(Saved(Contract.FieldsName.Currency), Is.EqualTo(new[] { "US$" }), "saved; shown: " + outcome);
+        }
+
         private static List<string> Listed(Form form, string combo) => ((Obberel.UI.ComboBox)Find(form, combo)).ValidValues.Select(v => Convert.ToString(v.Value)).ToList();
 
         private List<string> Saved(string field) => Names($@"SELECT ""{field}"" FROM ""IV_C1_Contract"" WHERE ""AlternateNumber"" = " + Marker(0), _alternate);
