@@ -286,7 +286,7 @@ namespace DevExpress.XtraEditors
             split.Orientation = horizontal ? Orientation.Vertical : Orientation.Horizontal;
             split.FixedPanel = fixedPanel == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : fixedPanel == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
             var collapse1 = panelVisibility == SplitPanelVisibility.Panel2 || (collapsed && CollapsePanel == SplitCollapsePanel.Panel1);
-            var collapse2 = panelVisibility == SplitPanelVisibility.Panel1 || (collapsed && CollapsePanel != SplitCollapsePanel.Panel1);
+            var collapse2 = panelVisibility == SplitPanelVisibility.Panel1 || (collapsed && CollapsePanel == SplitCollapsePanel.Panel2);
             split.Panel1Collapsed = collapse1;
             split.Panel2Collapsed = collapse2 && !collapse1;
             int total = horizontal ? split.Width : split.Height;
