@@ -8,7 +8,8 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Contratos (issue 84): the Descontos/Impostos page shows its Impostos grid beside Descontos.
+    /// Contratos (issue 84): the Descontos/Impostos page shows its Impostos grid beside Descontos; a withholding tax's code
+    /// typed there fills its row from the ERP's tax, its base the contract's lines'.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ContractTaxAndDraftTests
@@ -24,6 +25,28 @@ namespace ContractOne.UI.Tests
                 return Find(form, "grdTax").Visible && Find(form, "grdDiscount").Visible;
             });
             Assert.That(shown, Is.True, "Impostos beside Descontos");
+        });
+
+        [Test]
+        public void A_tax_code_typed_fills_its_row_from_the_withholding_tax() => OnNewContract(form =>
+        {
+            var row = AddOn.Instance.OnUi(() =>
+            {
+                Execute(@"INSERT INTO ""OWHT"" (""WTCode"", ""WTName"", ""Rate"", ""Inactive"", ""Category"", ""EffecDate"", ""PrctBsAmnt"") VALUES ('T84', 'Retido T84', 1.5, 'N', 'I', " + Marker(0) + ", 100)", "2020-01-01");
+                try
+                {
+                    ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Customer);
+                    var lines = View(form, "grdLine");
+                    TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
+                    TypeCell(lines, 0, ContractLine.FieldsName.Quantity, 2m);
+                    TypeCell(lines, 0, ContractLine.FieldsName.PriceUnit, 100m);
+                    var taxes = View(form, "grdTax");
+                    TypeCell(taxes, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractTax.FieldsName.WtCode, "T84");
+                    return string.Join("|", new[] { ContractTax.FieldsName.WtName, ContractTax.FieldsName.Category, ContractTax.FieldsName.TaxSum }.Select(f => Convert.ToString(taxes.GetRowCellValue(0, f))));
+                }
+                finally { Execute(@"DELETE FROM ""OWHT"" WHERE ""WTCode"" = 'T84'"); }
+            });
+            Assert.That(row, Does.Match(@"^Retido T84\|I\|3\.0*$"), "name, category and 1.5% of the line's 200");
         });
     }
 }
