@@ -9,7 +9,8 @@ namespace ContractOne.UI.Tests
 {
     /// <summary>
     /// Contratos (issue 84): the Descontos/Impostos page shows its Impostos grid beside Descontos; a withholding tax's code
-    /// typed there fills its row from the ERP's tax, its base the contract's lines'.
+    /// typed there fills its row from the ERP's tax, its base the contract's lines'. A draft opened with Editar stores the
+    /// 'Informativo de Venda Padrão' picked.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ContractTaxAndDraftTests
@@ -48,5 +49,45 @@ namespace ContractOne.UI.Tests
             });
             Assert.That(row, Does.Match(@"^Retido T84\|I\|3\.0*$"), "name, category and 1.5% of the line's 200");
         });
+
+        [Test]
+        public void A_drafts_sale_report_type_picked_is_stored() => OnDraft("T84S", 984301, (form, contract) =>
+        {
+            ((Obberel.UI.ComboBox)Find(form, "cboProductSaleReportType")).Select((int)DI.Undertakings.Products.ProductSaleReports.ProductSaleReportTypeEnum.Contract);
+            ((IButtonControl)Find(form, "cmdOK")).PerformClick();
+            Pump(500);
+        }, contract =>
+            Assert.That(Names(@"SELECT ""ProductSaleReportType"" FROM ""IV_C1_Contract"" WHERE ""Id"" = " + Marker(0), contract), Is.EqualTo(new[] { "1" })));
+
+        /// <summary>A provider draft (F0001, two lines) opened from Contratos with Editar, handed to the action; then the check on its id, its rows removed after.</summary>
+        private static void OnDraft(string prefix, int company, Action<Form, int> act, Action<int> check)
+        {
+            var tag = AdditivePages.Tag(prefix);
+            var contract = AddOn.Instance.OnUi(() =>
+            {
+                var id = AdditivePages.AddProviderContract(tag, company).Id;
+                Execute(@"UPDATE ""IV_C1_Contract"" SET ""ContractStatusId"" = " + Marker(0) + @" WHERE ""Id"" = " + Marker(1), (int)ContractStatusEnum.Draft, id);
+                return id;
+            });
+            try
+            {
+                AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                {
+                    if (!(manager is Contracts.ContractManagerForm)) return;
+                    Nav(manager, "navBarItemContractAll");
+                    var contracts = View(manager, "dataGridContract");
+                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
+                    Pump(300);
+                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractEdit"));
+                    try { act(form, contract); }
+                    finally { if (!form.IsDisposed) form.Dispose(); }
+                });
+                check(contract);
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, company));
+            }
+        }
     }
 }
