@@ -10,7 +10,8 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// Contratos (issue 84): the Descontos/Impostos page shows its Impostos grid beside Descontos; a withholding tax's code
     /// typed there fills its row from the ERP's tax, its base the contract's lines'. A draft opened with Editar stores the
-    /// 'Informativo de Venda Padrão' picked.
+    /// 'Informativo de Venda Padrão' picked, becomes a contract by 'Atualizar Contrato' with its own alternative number, and
+    /// stores the 'Empresas para medição' typed.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ContractTaxAndDraftTests
@@ -58,6 +59,32 @@ namespace ContractOne.UI.Tests
             Pump(500);
         }, contract =>
             Assert.That(Names(@"SELECT ""ProductSaleReportType"" FROM ""IV_C1_Contract"" WHERE ""Id"" = " + Marker(0), contract), Is.EqualTo(new[] { "1" })));
+
+        [Test]
+        public void A_provider_draft_becomes_a_contract_with_its_own_alternative_number() => OnDraft("T84A", 984401, (form, contract) =>
+        {
+            ((DevExpress.XtraBars.BarItem)typeof(Contracts.ContractForm).GetField("UpdateContract", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form)).PerformClick();
+            Pump(500);
+        }, contract => Assert.That(Names(@"SELECT ""ContractStatusId"" FROM ""IV_C1_Contract"" WHERE ""Id"" = " + Marker(0), contract), Is.Not.EqualTo(new[] { ((int)ContractStatusEnum.Draft).ToString() })));
+
+        [Test]
+        public void A_drafts_measurement_companies_typed_are_stored() => OnDraft("T84B", 984402, (form, contract) =>
+        {
+            Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyDb"", ""CompanyName"", ""BusinessPlaceId"") VALUES (984403, " + Marker(0) + ", 'Outra', 3)", Obberel.DI.Connection.Instance.ConnectionParameter.CompanyDb);
+            try
+            {
+                var companies = Open<Contracts.ContractCompanySources.ContractCompanySourceForm>(() => ((IButtonControl)Find(form, "btnCntCompSource")).PerformClick());
+                var view = View(companies, "gridContractCompSource");
+                view.FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
+                view.FocusedColumn = view.Columns.ColumnByFieldName("CompanySourceId");
+                view.ShowEditor();
+                if (view.ActiveEditor != null) TypeCell(view, DevExpress.XtraGrid.GridControl.NewItemRowHandle, "CompanySourceId", "984403");
+                BeforeWatcher(() => { AnswerMessageBox(Modal()); return true; }, () => { ((IButtonControl)Find(companies, "cmdOk")).PerformClick(); Pump(500); });
+                ((IButtonControl)Find(form, "cmdOK")).PerformClick();
+                Pump(500);
+            }
+            finally { Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = 984403"); }
+        }, contract => Assert.That(Names(@"SELECT ""CompanySourceId"" FROM ""IV_C1_ContractCompanySource"" WHERE ""ContractId"" = " + Marker(0), contract), Is.EqualTo(new[] { "984403" })));
 
         /// <summary>A provider draft (F0001, two lines) opened from Contratos with Editar, handed to the action; then the check on its id, its rows removed after.</summary>
         private static void OnDraft(string prefix, int company, Action<Form, int> act, Action<int> check)

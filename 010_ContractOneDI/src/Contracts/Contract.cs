@@ -516,7 +516,7 @@ namespace ContractOne.DI.Contracts
                 && IsConstumerContract()
                 && !string.IsNullOrEmpty(AlternateNumber) && setting.NotRepeatCustAltNumber)
             {
-                if (contractQuery.ExistContractWithAlternativeNumber(AlternateNumber, ContractTypeEnum))
+                if (contractQuery.ExistContractWithAlternativeNumber(AlternateNumber, ContractTypeEnum, Id))
                     throw new Exception(LanguageExtension.i18n("Existe contrato de cliente criado com o número alternativo [{0}] informado.", AlternateNumber));
             }
 
@@ -527,7 +527,7 @@ namespace ContractOne.DI.Contracts
                 && !string.IsNullOrEmpty(AlternateNumber)
                 && !setting.EnableAutomaticAlternativeNumber)
             {
-                if (contractQuery.ExistContractWithAlternativeNumber(AlternateNumber, ContractTypeEnum))
+                if (contractQuery.ExistContractWithAlternativeNumber(AlternateNumber, ContractTypeEnum, Id))
                     throw new AlternativeNumberAlreadyUsedException();
             }
 

@@ -369,10 +369,10 @@ namespace ContractOne.DI.Contracts.Queries
         }
 
         /// <summary>
-        /// True when a contract of the given type already uses the trimmed alternate number. The
-        /// same number under another type does not count.
+        /// True when another contract of the given type already uses the trimmed alternate number. The
+        /// same number under another type, or the contract's own (a saved draft's), does not count.
         /// </summary>
-        public bool ExistContractWithAlternativeNumber(string alternateNumber, ContractTypeEnum type)
+        public bool ExistContractWithAlternativeNumber(string alternateNumber, ContractTypeEnum type, int contractId)
         {
             var alternateNumberTrim = alternateNumber.Trim();
 
@@ -381,6 +381,7 @@ namespace ContractOne.DI.Contracts.Queries
             var tableQuery = new TableQuery(contract, false);
             tableQuery.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.AlternateNumber], alternateNumberTrim));
             tableQuery.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], type));
+            tableQuery.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.Id], eCondition.Different, contractId));
 
             var dt = contract.GetData(tableQuery);
 
