@@ -11,7 +11,7 @@ namespace ContractOne.UI.Tests
     /// Contratos (issue 84): the Descontos/Impostos page shows its Impostos grid beside Descontos; a withholding tax's code
     /// typed there fills its row from the ERP's tax, its base the contract's lines'. A draft opened with Editar stores the
     /// 'Informativo de Venda Padrão' picked, becomes a contract by 'Atualizar Contrato' with its own alternative number, and
-    /// stores the 'Empresas para medição' typed.
+    /// stores the 'Empresas para medição' typed. A pending contract opened with Editar stores a line's listed items.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ContractTaxAndDraftTests
@@ -86,14 +86,40 @@ namespace ContractOne.UI.Tests
             finally { Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = 984403"); }
         }, contract => Assert.That(Names(@"SELECT ""CompanySourceId"" FROM ""IV_C1_ContractCompanySource"" WHERE ""ContractId"" = " + Marker(0), contract), Is.EqualTo(new[] { "984403" })));
 
-        /// <summary>A provider draft (F0001, two lines) opened from Contratos with Editar, handed to the action; then the check on its id, its rows removed after.</summary>
-        private static void OnDraft(string prefix, int company, Action<Form, int> act, Action<int> check)
+        [Test]
+        public void A_pending_contracts_line_items_are_stored() => OnDraft("T84I", 984501, (form, contract) =>
+        {
+            var lines = View(form, "grdLine");
+            var row = Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToString(lines.GetRowCellValue(h, ContractLine.FieldsName.ItemCode)) == "SRV001");
+            foreach (var (field, value) in new (string, object)[] { (ContractLine.FieldsName.BillingType, 1), (ContractLine.FieldsName.RecurrenceType, 1), (ContractLine.FieldsName.InstallmentsTotal, 0), (ContractLine.FieldsName.UseListItems, 1) })
+                TypeCell(lines, row, field, value);
+            lines.FocusedColumn = lines.Columns.ColumnByFieldName(ContractLine.FieldsName.UseListItems);
+            lines.ShowEditor();
+            var link = (DevExpress.XtraEditors.ButtonEdit)lines.ActiveEditor;
+            var window = Open<Contracts.ContractLineItems.ContractLineItemForm>(() => link.PerformClick(link.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→")));
+            var items = View(window, "dataGridItems");
+            TypeCell(items, DevExpress.XtraGrid.GridControl.NewItemRowHandle, "ItemCode", "SRV001");
+            foreach (var (field, value) in new (string, object)[] { ("MeasureUnitId", "h"), ("PriceUnit", 10m) })
+            {
+                Display(items).CurrentCell = Display(items).Rows[0].Cells[field]; // a click on the cell
+                items.ShowEditor();
+                items.ActiveEditor.EditValue = value;
+                items.CloseEditor();
+            }
+            BeforeWatcher(() => { AnswerMessageBox(Modal()); return true; }, () => { ((IButtonControl)Find(window, "cmdOk")).PerformClick(); Pump(500); });
+            ((IButtonControl)Find(form, "cmdOK")).PerformClick();
+            Pump(500);
+        }, contract => Assert.That(Names(@"SELECT i.""ItemCode"" FROM ""IV_C1_ContractLineItem"" i JOIN ""IV_C1_ContractLine"" l ON l.""Id"" = i.""ContractLineId"" WHERE l.""ContractId"" = " + Marker(0), contract), Is.EqualTo(new[] { "SRV001" })),
+            ContractStatusEnum.PendingApproval);
+
+        /// <summary>A provider draft (F0001, two lines; or a contract of the status) opened from Contratos with Editar, handed to the action; then the check on its id, its rows removed after.</summary>
+        private static void OnDraft(string prefix, int company, Action<Form, int> act, Action<int> check, ContractStatusEnum status = ContractStatusEnum.Draft)
         {
             var tag = AdditivePages.Tag(prefix);
             var contract = AddOn.Instance.OnUi(() =>
             {
                 var id = AdditivePages.AddProviderContract(tag, company).Id;
-                Execute(@"UPDATE ""IV_C1_Contract"" SET ""ContractStatusId"" = " + Marker(0) + @" WHERE ""Id"" = " + Marker(1), (int)ContractStatusEnum.Draft, id);
+                Execute(@"UPDATE ""IV_C1_Contract"" SET ""ContractStatusId"" = " + Marker(0) + @" WHERE ""Id"" = " + Marker(1), (int)status, id);
                 return id;
             });
             try
