@@ -32,7 +32,7 @@ namespace ContractOne.UI.Settings
         {
             var docNumber = viewList.GetSelected<DocumentNumber>();
             if (docNumber == null) return;
-            using (var form = new DocumentNumberForm(BoFormMode.Update, docNumber)) form.ShowDialog(this);
+            using (var form = new DocumentNumberForm(BoFormMode.fm_EDIT_MODE, docNumber)) form.ShowDialog(this);
         }
 
         protected override void RemoveRecord()
