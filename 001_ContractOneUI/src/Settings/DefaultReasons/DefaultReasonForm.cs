@@ -54,12 +54,19 @@ public class DefaultReasonForm : Obberel.UI.Form
         _defaultReason = mode == BoFormMode.fm_ADD_MODE ? new DefaultReason() : _defaultReasonService.Get(defaultReasonId);
         cboPlace.Select(_defaultReason.PlaceEnum);
         txtReason.Text = _defaultReason.Reason;
+        cboPlace.Enabled = txtReason.Enabled = mode != BoFormMode.fm_VIEW_MODE;
     }
 
     private void cmdOk_Click(object sender, EventArgs e)
     {
         try
         {
+            if (FormMode == BoFormMode.fm_VIEW_MODE)
+            {
+                Close();
+                return;
+            }
+
             _defaultReason.PlaceId = (int)(DefaultReasonPlaceEnum)cboPlace.Selected.Value;
             _defaultReason.Reason = txtReason.Text;
             _defaultReasonService.ValidIfNull(_defaultReason);
