@@ -385,6 +385,9 @@ namespace ContractOne.UI.Contracts.ItemReplacement
       viewReplacement.BestFitColumns();
 
       FormatDistNumber();
+
+      viewReplacement.Columns[ContractOne.DI.Contracts.ItemReplacement.ItemReplacementHist.FieldsName.DistNumber].SetLinkedButton(LinkedButtonDistNumberReplacement, false);
+      viewReplacement.Columns[ContractOne.DI.Contracts.ItemReplacement.ItemReplacementHist.FieldsName.NewDistNumber].SetLinkedButton(LinkedButtonNewDistNumberReplacement);
     }
 
     private void FormatDistNumber()
@@ -698,6 +701,8 @@ namespace ContractOne.UI.Contracts.ItemReplacement
       viewItemHist.Columns[ContractOne.DI.Contracts.ItemReplacement.ItemReplacementHist.FieldsName.DevolutionDocEntry].SetLinkedButton(BoLinkedObject.lf_Returns);
       viewItemHist.Columns[ContractOne.DI.Contracts.ItemReplacement.ItemReplacementHist.FieldsName.SalesOrderDocEntry].SetLinkedButton(BoLinkedObject.lf_Order);
       viewItemHist.Columns[ContractOne.DI.Contracts.ItemReplacement.ItemReplacementHist.FieldsName.ItemCode].SetLinkedButton(BoLinkedObject.Items);
+      viewItemHist.Columns[ContractOne.DI.Contracts.ItemReplacement.ItemReplacementHist.FieldsName.DistNumber].SetLinkedButton(LinkedButtonDistNumberHist, false);
+      viewItemHist.Columns[ContractOne.DI.Contracts.ItemReplacement.ItemReplacementHist.FieldsName.NewDistNumber].SetLinkedButton(LinkedButtonNewDistNumberHist, false);
 
       // The date column shows time down to minutes, so several swaps on the same day stay
       // distinguishable.
