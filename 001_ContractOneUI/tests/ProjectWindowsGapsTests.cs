@@ -11,7 +11,7 @@ using ContractOne.UI.Settings.DefaultReasons;
 using ContractOne.UI.Settings.DocumentsNumber;
 using ContractOne.UI.Undertakings;
 using NUnit.Framework;
-using Obberel.UI;
+using ApplicationSAP = Obberel.UI.ApplicationSAP;
 using SAPbobsCOM;
 using static ContractOne.UI.Tests.ScreenTestHelpers;
 
@@ -215,6 +215,70 @@ namespace ContractOne.UI.Tests
             foreach (var id in Rows(@"SELECT ""Id"" FROM ""IV_C1_Classification"" WHERE ""Name"" = " + Marker(0), tag).Select(Convert.ToInt32))
                 foreach (var table in new[] { "IV_C1_ClassificationLog", "IV_C1_Classification" }) Execute($@"DELETE FROM ""{table}"" WHERE ""Id"" = " + Marker(0), id);
             return Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = 936288");
+        }
+
+        /// <summary>
+        /// 88.1: Contratos, a provider contract's retention made (Retenção > Nova, an invoice ticked, OK, Sim, the payment's
+        /// OK: approved, no approval set), then Retenções > Aprovados, the payment, Provisionar, Sim, the payment method picked
+        /// in its window, OK: the ERP's payable document with the payment's terms and method.
+        /// </summary>
+        [Test]
+        public void A_guarantee_payment_provisioned_makes_the_payable_document_with_its_terms_and_method()
+        {
+            var entry = Entry(typeof(ContractOne.UI.Contracts.ContractManagerForm));
+            var tax = Names(@"SELECT ""GuaranteeTaxDefault"" FROM ""IV_C1_Setting""").FirstOrDefault();
+            try
+            {
+                AddOn.Instance.OnUi(() => RetentionScreen.AddRows() && Execute(@"UPDATE ""IV_C1_Setting"" SET ""GuaranteeTaxDefault"" = 'ISENTO'")
+                    && Execute(@"INSERT INTO ""CRD2"" (""CardCode"", ""PymCode"") VALUES ('F0001', 'TED')")
+                    && Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (936188, 'Retencao 88', 1)")
+                    && Execute(@"UPDATE ""IV_C1_Contract"" SET ""CompanyId"" = 936188 WHERE ""Id"" = " + Marker(0), RetentionScreen.Contract));
+                var outcome = AddOn.Instance.Click(entry, manager =>
+                {
+                    if (!(manager is ContractOne.UI.Contracts.ContractManagerForm)) return;
+                    var retention = RetentionScreen.Open(manager);
+                    RetentionScreen.Press(retention, "cmdList");
+                    var view = RetentionScreen.View(retention);
+                    RetentionScreen.ClickCell(view, RetentionScreen.CheckColumn(view, "sel"), 0);
+                    Answering(() => RetentionScreen.Press(retention, "cmdOk"));
+                    if (!retention.IsDisposed) retention.Dispose();
+                    RetentionScreen.Link(manager, "navBarItemApprovalGuarantee");
+                    var payments = View(manager, "dataGridGuarantee");
+                    payments.FocusedRowHandle = Enumerable.Range(0, payments.RowCount).Single(h => Convert.ToInt32(payments.GetRowCellValue(h, "ContractId")) == RetentionScreen.Contract);
+                    var before = Application.OpenForms.Cast<Form>().ToList();
+                    Answering(() => RetentionScreen.Link(manager, "navBarItemProvGuarantee"));
+                    var provisioning = Application.OpenForms.OfType<ContractOne.UI.Contracts.GuaranteePaymentForm>().Single(f => !before.Contains(f));
+                    if (All(provisioning).Any(c => c.Name == "txtPaymentMethodCode")) Type(provisioning, "txtPaymentMethodCode", "TED");
+                    ((IButtonControl)Find(provisioning, "cmdOk")).PerformClick();
+                    Pump(300);
+                    provisioning.Dispose();
+                });
+                var document = Names(@"SELECT D.""GroupNum"" || '/' || D.""PeyMethod"" || '/' || D.""CardCode"" FROM ""IV_C1_ContractGuaranteePayment"" P JOIN ""OPCH"" D ON D.""DocEntry"" = P.""DocEntry"" WHERE P.""ContractId"" = " + Marker(0), RetentionScreen.Contract);
+                Assert.That(document, Is.EqualTo(new[] { "1/TED/F0001" }), "the payable document's terms, method and partner; shown: " + outcome);
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    foreach (var entryKey in Rows(@"SELECT ""DocEntry"" FROM ""IV_C1_ContractGuaranteePayment"" WHERE ""ContractId"" = " + Marker(0) + @" AND ""DocEntry"" > 0", RetentionScreen.Contract).Select(Convert.ToInt32).ToList())
+                        foreach (var table in new[] { "PCH1", "PCH12", "PCH13", "PCH2", "PCH21", "PCH4", "PCH6", "PCH9", "OPCH" }) Execute($@"DELETE FROM ""{table}"" WHERE ""DocEntry"" = " + Marker(0), entryKey);
+                    return Execute(@"DELETE FROM ""CRD2"" WHERE ""CardCode"" = 'F0001' AND ""PymCode"" = 'TED'") && Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = 936188") && Execute(@"UPDATE ""IV_C1_Setting"" SET ""GuaranteeTaxDefault"" = " + Marker(0), tax ?? "") && RetentionScreen.RemoveRows();
+                });
+            }
+        }
+
+        /// <summary>Presses while the add-on's watcher first answers its questions Sim and a modal payment window's OK once (its timer in Mono's X11 queue).</summary>
+        private static void Answering(Action press)
+        {
+            var confirmed = new HashSet<Form>();
+            BeforeWatcher(() =>
+            {
+                AnswerMessageBox(Modal());
+                var payment = Application.OpenForms.OfType<ContractOne.UI.Contracts.GuaranteePaymentForm>().FirstOrDefault(f => f.Modal && f.Visible && confirmed.Add(f));
+                if (payment == null) return true;
+                payment.BeginInvoke(new Action(((IButtonControl)Find(payment, "cmdOk")).PerformClick));
+                return false;
+            }, press);
         }
     }
 }
