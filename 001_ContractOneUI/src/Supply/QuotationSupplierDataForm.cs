@@ -1,6 +1,11 @@
 using ContractOne.DI.Supply.Quotations;
+using ContractOne.DI.Factory;
 using Obberel.DI;
+using Obberel.DI.B1.BusinessPartners;
+using Obberel.DI.B1.PaymentTerms;
+using Obberel.Framework;
 using Obberel.UI;
+using Obberel.UI.Helpers;
 using Obberel.UI.Helpers.Extentions;
 using System;
 using System.Collections.Generic;
@@ -32,6 +37,14 @@ namespace ContractOne.UI.Supply
         private readonly EditText txtDiscountPercent;
         private readonly StaticText lbFreightValue;
         private readonly EditText txtFreightValue;
+        private readonly StaticText lbIncoterms;
+        private readonly Obberel.UI.ComboBox cboIncoterms;
+        private readonly StaticText lbConditionPayment;
+        private readonly EditText txtConditionPayment;
+        private readonly EditText txtConditionPaymentName;
+        private readonly StaticText lbCarrier;
+        private readonly EditText txtCarrier;
+        private readonly EditText txtCarrierName;
         private readonly Obberel.UI.DataGrid lineGrid;
         private readonly DevExpress.XtraGrid.Views.Grid.GridView lineView;
         private readonly Obberel.UI.Button cmdOk;
@@ -52,7 +65,15 @@ namespace ContractOne.UI.Supply
             txtDiscountPercent = new EditText { Location = new Point(145, 83), Size = new Size(80, 20), Name = "txtDiscountPercent" };
             lbFreightValue = new StaticText { Text = "Frete", Location = new Point(250, 85), Size = new Size(100, 17), Name = "lbFreightValue" };
             txtFreightValue = new EditText { Location = new Point(355, 83), Size = new Size(120, 20), Name = "txtFreightValue" };
-            lineGrid = new Obberel.UI.DataGrid { Location = new Point(12, 115), Size = new Size(660, 230), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, Name = "lineGrid" };
+            lbIncoterms = new StaticText { Text = "Tipo frete", Location = new Point(490, 85), Size = new Size(70, 17), Name = "lbIncoterms" };
+            cboIncoterms = new Obberel.UI.ComboBox { Location = new Point(565, 83), Size = new Size(107, 20), Name = "cboIncoterms" };
+            lbConditionPayment = new StaticText { Text = "Cond. pagamento", Location = new Point(12, 110), Size = new Size(130, 17), Name = "lbConditionPayment" };
+            txtConditionPayment = new EditText { Location = new Point(145, 108), Size = new Size(80, 20), Name = "txtConditionPayment" };
+            txtConditionPaymentName = new EditText { Location = new Point(228, 108), Size = new Size(247, 20), Name = "txtConditionPaymentName" };
+            lbCarrier = new StaticText { Text = "Transportadora", Location = new Point(12, 135), Size = new Size(130, 17), Name = "lbCarrier" };
+            txtCarrier = new EditText { Location = new Point(145, 133), Size = new Size(80, 20), Name = "txtCarrier" };
+            txtCarrierName = new EditText { Location = new Point(228, 133), Size = new Size(247, 20), Name = "txtCarrierName" };
+            lineGrid = new Obberel.UI.DataGrid { Location = new Point(12, 165), Size = new Size(660, 180), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, Name = "lineGrid" };
             lineView = new DevExpress.XtraGrid.Views.Grid.GridView { GridControl = lineGrid };
             lineGrid.MainView = lineView;
             cmdOk = new Obberel.UI.Button { Text = "OK", Location = new Point(12, 355), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Left, Name = "cmdOk" };
@@ -64,7 +85,7 @@ namespace ContractOne.UI.Supply
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(684, 388);
-            Controls.AddRange(new Control[] { lbSupplier, lbDaysForDelivery, txtDaysForDelivery, lbDueDate, dtDueDate, lbPaymentMethod, txtPaymentMethod, lbExpirationDate, dtExpirationDate, lbDiscountPercent, txtDiscountPercent, lbFreightValue, txtFreightValue, lineGrid, cmdOk, cmdCancel });
+            Controls.AddRange(new Control[] { lbSupplier, lbDaysForDelivery, txtDaysForDelivery, lbDueDate, dtDueDate, lbPaymentMethod, txtPaymentMethod, lbExpirationDate, dtExpirationDate, lbDiscountPercent, txtDiscountPercent, lbFreightValue, txtFreightValue, lbIncoterms, cboIncoterms, lbConditionPayment, txtConditionPayment, txtConditionPaymentName, lbCarrier, txtCarrier, txtCarrierName, lineGrid, cmdOk, cmdCancel });
             Name = "QuotationSupplierDataForm";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Dados do fornecedor";
@@ -78,6 +99,7 @@ namespace ContractOne.UI.Supply
             txtPaymentMethod.Text = supplier.PaymentMethod;
             txtDiscountPercent.Text = supplier.DiscountPercent.ToString(CultureInfo.CurrentCulture);
             txtFreightValue.Text = supplier.FreightValue.ToString(CultureInfo.CurrentCulture);
+            FormatFreightAndTerms();
             lineGrid.DataSource = lines;
             lineView.PopulateColumns();
             lineView.SetVisbleOnly(new List<string> { QuotationSupplierLine.FieldsName.ItemCode, QuotationSupplierLine.FieldsName.ItemName, QuotationSupplierLine.FieldsName.Quantity, QuotationSupplierLine.FieldsName.PriceUnit, QuotationSupplierLine.FieldsName.DiscountPercent, QuotationSupplierLine.FieldsName.PriceUnitAfterDisc, QuotationSupplierLine.FieldsName.LineTotal });
@@ -86,6 +108,20 @@ namespace ContractOne.UI.Supply
             if (editable)
                 lineView.SetEditable(new List<string> { QuotationSupplierLine.FieldsName.Quantity, QuotationSupplierLine.FieldsName.PriceUnit, QuotationSupplierLine.FieldsName.DiscountPercent });
             txtDaysForDelivery.Enabled = dtDueDate.Enabled = dtExpirationDate.Enabled = txtPaymentMethod.Enabled = txtDiscountPercent.Enabled = txtFreightValue.Enabled = editable;
+            cboIncoterms.Enabled = txtConditionPayment.Enabled = txtConditionPaymentName.Enabled = txtCarrier.Enabled = txtCarrierName.Enabled = editable;
+        }
+
+        /// <summary>The supplier's freight type (its list), payment terms and carrier (a vendor).</summary>
+        private void FormatFreightAndTerms()
+        {
+            var companyDb = Program.GetCompanyDb();
+            cboIncoterms.FillValuesBy<TypeFreight, TypeFreightEnum>(new DBContractOne(), _supplier.IncotermsEnum);
+            new ChooseFromListHelper(txtConditionPayment, txtConditionPaymentName, new TableQuery(new PaymentTerm(companyDb), false), PaymentTerm.FieldsName.GroupNum, PaymentTerm.FieldsName.PymntGroup, "Condições de pagamento");
+            var carriers = new DI.Sbo.BusinessPartnerService().GetBusinessPartner(eCardType.cSupplier, companyDb);
+            new ChooseFromListHelper(txtCarrier, txtCarrierName, carriers, BusinessPartner.FieldsName.CardCode, BusinessPartner.FieldsName.CardName, "Transportadoras");
+            if (_supplier.ConditionPayment != 0) txtConditionPayment.Text = _supplier.ConditionPayment.ToString();
+            txtCarrier.Text = _supplier.Carrier;
+            txtCarrierName.Text = _supplier.CarrierName;
         }
 
         private void cmdOk_Click(object sender, EventArgs e)
@@ -101,6 +137,10 @@ namespace ContractOne.UI.Supply
                     _supplier.PaymentMethod = txtPaymentMethod.Text;
                     _supplier.DiscountPercent = string.IsNullOrWhiteSpace(txtDiscountPercent.Text) ? 0 : decimal.Parse(txtDiscountPercent.Text, CultureInfo.CurrentCulture);
                     _supplier.FreightValue = string.IsNullOrWhiteSpace(txtFreightValue.Text) ? 0 : decimal.Parse(txtFreightValue.Text, CultureInfo.CurrentCulture);
+                    if (cboIncoterms.Selected != null) _supplier.Incoterms = cboIncoterms.Selected.Value.To<int>();
+                    _supplier.ConditionPayment = txtConditionPayment.Text.To<short>();
+                    _supplier.Carrier = txtCarrier.Text;
+                    _supplier.CarrierName = txtCarrierName.Text;
                     _supplier.SetModifyState();
                     foreach (var line in _lines) line.SetModifyState();
                 }
