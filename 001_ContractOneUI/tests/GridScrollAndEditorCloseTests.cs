@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
+using ContractOne.DI.Contracts;
+using ContractOne.DI.Contracts.Billings;
 using ContractOne.UI.Settings;
 using NUnit.Framework;
 using static ContractOne.UI.Tests.ScreenTestHelpers;
@@ -9,10 +11,12 @@ namespace ContractOne.UI.Tests
     /// <summary>
     /// Issue 83.1: Parâmetros do Imposto e Parceiro, a row's Estado list open, a click on the grid's scroll bar: the grid
     /// scrolls and the keys typed next stay with the cell's editor (the scroll bar took the focus, and the 'c' of 'Acre'
-    /// pressed the form's Cancelar by its mnemonic: the form closed).
+    /// pressed the form's Cancelar by its mnemonic: the form closed). Issue 83.2: Contratos > Novo, a line billed 'Calculado' by
+    /// sale report, its 'Origem do valor do inf. de venda' cell's '→' pressed and the ranges window saved with a value source and
+    /// closed: a click on another cell of the line keeps that source (the cell's editor, open with the old value, wrote it back).
     /// </summary>
     [TestFixture, NonParallelizable]
-    public class GridScrollBarFocusTests
+    public class GridScrollAndEditorCloseTests
     {
         private const int CompanyId = 950831;
 
@@ -61,6 +65,36 @@ namespace ContractOne.UI.Tests
                 });
             }
         }
+
+        [Test]
+        public void A_value_set_by_a_window_while_its_cell_editor_is_open_stays_when_another_cell_is_clicked() => OnNewContract(form =>
+        {
+            var lines = View(form, "grdLine");
+            AddOn.Instance.OnUi(() =>
+            {
+                ((Obberel.UI.ComboBox)Find(form, "cboContractType")).Select((int)ContractTypeEnum.Customer);
+                TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
+                TypeCell(lines, 0, ContractLine.FieldsName.BillingType, (int)BillingTypeEnum.Calculation);
+                TypeCell(lines, 0, ContractLine.FieldsName.CalculationTypeId, (int)CalculationTypeEnum.Report);
+                lines.FocusedColumn = lines.Columns.ColumnByFieldName(ContractLine.FieldsName.SaleReportValueSource);
+                lines.ShowEditor();
+                var edit = (DevExpress.XtraEditors.ButtonEdit)lines.ActiveEditor;
+                edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+                Pump(500);
+                var ranges = Application.OpenForms.OfType<Contracts.ContractLineSaleRepRanges.ContractLineSaleRepRangeForm>().Single();
+                ((Obberel.UI.ComboBox)Find(ranges, "cbSaleRepValueSource")).Select((int)SaleReportValueSourceEnum.PercentageAboutSaleReport);
+                BeforeWatcher(() => { AnswerMessageBox(Modal()); return true; }, () => { ((IButtonControl)Find(ranges, "cmdOk")).PerformClick(); Pump(500); });
+                ((IButtonControl)Find(ranges, "cmdCancel")).PerformClick();
+                var grid = Display(lines);
+                var cell = grid.GetCellDisplayRectangle(grid.Columns[lines.Columns.ColumnByFieldName(ContractLine.FieldsName.SaleRepRangeType).Name].Index, 0, false);
+                DropDownPickKeysTests.Click(grid, cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+                return true;
+            });
+            System.Threading.Thread.Sleep(2000);
+            var source = AddOn.Instance.OnUi(() => lines.GetRowCellValue(0, ContractLine.FieldsName.SaleReportValueSource) + " " + Application.OpenForms.OfType<Contracts.ContractLineSaleRepRanges.ContractLineSaleRepRangeForm>().Count());
+
+            Assert.That(source, Is.EqualTo((int)SaleReportValueSourceEnum.PercentageAboutSaleReport + " 0"), "the source the ranges window saved, the window closed");
+        });
 
         /// <summary>Real clicks and keys (xdotool); the add-on's loop deals them out.</summary>
         private static void Input(string args)
