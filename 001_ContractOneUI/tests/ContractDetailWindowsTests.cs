@@ -118,6 +118,42 @@ namespace ContractOne.UI.Tests
         }
 
         [Test]
+        public void A_viewed_contracts_line_opens_its_negotiation_window()
+        {
+            var tag = AdditivePages.Tag("T89V");
+            var contract = AddOn.Instance.OnUi(() => AdditivePages.AddProviderContract(tag, 979006).Id);
+            string opened = null;
+            try
+            {
+                AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                {
+                    if (!(manager is Contracts.ContractManagerForm)) return;
+                    Nav(manager, "navBarItemContractAll");
+                    var contracts = View(manager, "dataGridContract");
+                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
+                    Pump(300);
+                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractView"));
+                    var lines = View(form, "grdLine");
+                    lines.FocusedRowHandle = 0;
+                    lines.FocusedColumn = lines.Columns.ColumnByFieldName(ContractLine.FieldsName.CalculationTypeId);
+                    lines.ShowEditor();
+                    var edit = lines.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
+                    edit?.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+                    Pump(500);
+                    var window = Application.OpenForms.OfType<Contracts.ContractLineNegotiationForm>().SingleOrDefault();
+                    opened = window == null ? "no window" : "opened";
+                    window?.Dispose();
+                    form.Dispose();
+                });
+                Assert.That(opened, Is.EqualTo("opened"), "the line's Tipo de Cálculo '→' on a contract opened with Visualizar");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, 979006));
+            }
+        }
+
+        [Test]
         public void A_drafts_line_changed_with_Editar_has_its_instalments_follow()
         {
             var tag = AdditivePages.Tag("T79D");
