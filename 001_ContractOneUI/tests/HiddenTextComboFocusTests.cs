@@ -54,7 +54,7 @@ namespace ContractOne.UI.Tests
             System.Threading.Thread.Sleep(2000);
             var (shown, open) = AddOn.Instance.OnUi(() => (All(Find(form, "cboCurrency")).OfType<TextBox>().FirstOrDefault(b => b.Visible)?.Text, ((PopupBaseEdit)Find(form, "cboCurrency")).IsPopupOpen));
 
-            Assert.That(new object[] { shown, open }, Is.EqualTo(new object[] { "R$", true }), "Moeda shows R$, Alt+Down opened its list");
+            Assert.That(new object[] { shown, open }, Is.EqualTo(new object[] { "Real", true }), "Moeda shows R$ by its name, Alt+Down opened its list");
         });
     }
 }
