@@ -108,6 +108,12 @@ namespace ContractOne.UI.Tests
             var lines = View(form, "grdLine");
             TypeCell(lines, DevExpress.XtraGrid.GridControl.NewItemRowHandle, ContractLine.FieldsName.ItemCode, "SRV001");
             if (value != null) TypeCell(lines, 0, field, value);
+            return PressLink<T>(lines, field);
+        }
+
+        /// <summary>The first line's cell of the field entered and its '→' pressed: the window of that type opened, or none.</summary>
+        private static T PressLink<T>(DevExpress.XtraGrid.Views.Grid.GridView lines, string field) where T : Form
+        {
             lines.FocusedRowHandle = 0;
             lines.FocusedColumn = lines.Columns.ColumnByFieldName(field);
             lines.ShowEditor();
@@ -117,6 +123,17 @@ namespace ContractOne.UI.Tests
             return Application.OpenForms.OfType<T>().SingleOrDefault();
         }
 
+        /// <summary>Contratos > Todos, the contract focused, opened with the navigation link given.</summary>
+        private static void OnContract(int contract, string nav, Action<Form> test) => AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+        {
+            if (!(manager is Contracts.ContractManagerForm)) return;
+            Nav(manager, "navBarItemContractAll");
+            var contracts = View(manager, "dataGridContract");
+            contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
+            Pump(300);
+            test(Open<Contracts.ContractForm>(() => Nav(manager, nav)));
+        });
+
         [Test]
         public void A_viewed_contracts_line_opens_its_negotiation_window()
         {
@@ -125,22 +142,9 @@ namespace ContractOne.UI.Tests
             string opened = null;
             try
             {
-                AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                OnContract(contract, "navBarItemContractView", form =>
                 {
-                    if (!(manager is Contracts.ContractManagerForm)) return;
-                    Nav(manager, "navBarItemContractAll");
-                    var contracts = View(manager, "dataGridContract");
-                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                    Pump(300);
-                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractView"));
-                    var lines = View(form, "grdLine");
-                    lines.FocusedRowHandle = 0;
-                    lines.FocusedColumn = lines.Columns.ColumnByFieldName(ContractLine.FieldsName.CalculationTypeId);
-                    lines.ShowEditor();
-                    var edit = lines.ActiveEditor as DevExpress.XtraEditors.ButtonEdit;
-                    edit?.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
-                    Pump(500);
-                    var window = Application.OpenForms.OfType<Contracts.ContractLineNegotiationForm>().SingleOrDefault();
+                    var window = PressLink<Contracts.ContractLineNegotiationForm>(View(form, "grdLine"), ContractLine.FieldsName.CalculationTypeId);
                     opened = window == null ? "no window" : "opened";
                     window?.Dispose();
                     form.Dispose();
@@ -165,14 +169,8 @@ namespace ContractOne.UI.Tests
             });
             try
             {
-                AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                OnContract(contract, "navBarItemContractEdit", form =>
                 {
-                    if (!(manager is Contracts.ContractManagerForm)) return;
-                    Nav(manager, "navBarItemContractAll");
-                    var contracts = View(manager, "dataGridContract");
-                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                    Pump(300);
-                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractEdit"));
                     var lines = View(form, "grdLine");
                     var row = Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToString(lines.GetRowCellValue(h, ContractLine.FieldsName.ItemCode)) == "SRV001");
                     TypeCell(lines, row, ContractLine.FieldsName.Quantity, 6m);
