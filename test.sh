@@ -15,6 +15,9 @@ NO_DB_UNIT="FullyQualifiedName!~MeasurementImportServiceTests.DeveGerarErroAoVal
 ONLY_008="FullyQualifiedName!~ContractOneTesteNUnit.|FullyQualifiedName~ContractOneTesteNUnit.HelpersTets.ValidationsTests|FullyQualifiedName~ContractOneTesteNUnit.HistoricsTests.UserFieldDHistTest|FullyQualifiedName~ContractOneTesteNUnit.MeasurementTests.MeasurementByTest|FullyQualifiedName~ContractOneTesteNUnit.Jobs"
 # the desktop add-on's screens (001_ContractOneUI/tests, net48): nunit3-console under Mono, in a virtual X display; run
 # first, as its start (the add-on's database start and migrations) makes the company's tables the other assemblies read
+# Mono's file dialog reopens the folder it remembers from an earlier run (~/.mono/mwf_config) and hangs when that folder is
+# gone, so the screens' file dialogs start from none
+rm -f "$HOME/.mono/mwf_config"
 NUNIT="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
 MONO_IOMAP=all xvfb-run -a mono "$NUNIT" 001_ContractOneUI/tests/bin/Debug/net48/ContractOne.UI.Tests.dll --inprocess --noresult 2>&1 | tee /tmp/contractone-uitest.log
 uirc=${PIPESTATUS[0]}
