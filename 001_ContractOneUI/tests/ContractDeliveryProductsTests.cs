@@ -78,15 +78,8 @@ namespace ContractOne.UI.Tests
                 Type(form, "txtEndDate", DateTime.Today.AddMonths(12));
                 Type(form, "txtDateConclusion", DateTime.Today);
                 Type(form, "editTextGroupNum", 1);
-                var lines = View(form, "grdLine");
-                var display = Display(lines);
-                display.CurrentCell = display[display.Columns[ContractLine.FieldsName.ItemCode].Index, display.RowCount - 1];
-                lines.ShowEditor();
-                lines.ActiveEditor.EditValue = "SRV001";
-                lines.CloseEditor();
-                foreach (var cell in new Dictionary<string, object> { [ContractLine.FieldsName.Quantity] = 1m, [ContractLine.FieldsName.PriceUnit] = 100m,
-                    [ContractLine.FieldsName.BillingType] = (int)BillingTypeEnum.Measurement, [ContractLine.FieldsName.RecurrenceType] = (int)RecurrenceTypeEnum.NoRecurrence, [ContractLine.FieldsName.DueDateBase] = DateTime.Today.AddMonths(1), [ContractLine.FieldsName.MeasureUnitId] = "h", [ContractLine.FieldsName.UsageId] = 9 })
-                    TypeCell(lines, lines.RowCount - 1, cell.Key, cell.Value);
+                TypeServiceLine(View(form, "grdLine"), new Dictionary<string, object> { [ContractLine.FieldsName.Quantity] = 1m, [ContractLine.FieldsName.PriceUnit] = 100m,
+                    [ContractLine.FieldsName.BillingType] = (int)BillingTypeEnum.Measurement, [ContractLine.FieldsName.RecurrenceType] = (int)RecurrenceTypeEnum.NoRecurrence, [ContractLine.FieldsName.DueDateBase] = DateTime.Today.AddMonths(1), [ContractLine.FieldsName.MeasureUnitId] = "h", [ContractLine.FieldsName.UsageId] = 9 });
                 Pick<UndertakingSelectionForm>(form, "btnContractUndertakings", "gridUndertaking", _code);
                 TypeCell(View(form, "gridCntUndertaking"), 0, "DistributionPrct", 100m);
                 Pick<UndertakingProductSelectionForm>(form, "btnContractProducts", "gridProductUnit", _code + "1", _code + "2");

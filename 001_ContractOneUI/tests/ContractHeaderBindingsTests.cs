@@ -107,15 +107,8 @@ namespace ContractOne.UI.Tests
             Type(form, "txtDateConclusion", DateTime.Today);
             Type(form, "editTextGroupNum", 1);
             pick(form);
-            var lines = View(form, "grdLine");
-            var display = Display(lines);
-            display.CurrentCell = display[display.Columns[ContractLine.FieldsName.ItemCode].Index, display.RowCount - 1];
-            lines.ShowEditor();
-            lines.ActiveEditor.EditValue = "SRV001";
-            lines.CloseEditor();
-            foreach (var cell in new Dictionary<string, object> { [ContractLine.FieldsName.Quantity] = 1m, [ContractLine.FieldsName.PriceUnit] = 100m, [ContractLine.FieldsName.BillingType] = (int)BillingTypeEnum.Installment,
-                [ContractLine.FieldsName.InstallmentsTotal] = 1, [ContractLine.FieldsName.RecurrenceType] = (int)RecurrenceTypeEnum.Monthly, [ContractLine.FieldsName.DueDateBase] = DateTime.Today.AddMonths(1), [ContractLine.FieldsName.MeasureUnitId] = "h", [ContractLine.FieldsName.UsageId] = 9 })
-                TypeCell(lines, lines.RowCount - 1, cell.Key, cell.Value);
+            TypeServiceLine(View(form, "grdLine"), new Dictionary<string, object> { [ContractLine.FieldsName.Quantity] = 1m, [ContractLine.FieldsName.PriceUnit] = 100m, [ContractLine.FieldsName.BillingType] = (int)BillingTypeEnum.Installment,
+                [ContractLine.FieldsName.InstallmentsTotal] = 1, [ContractLine.FieldsName.RecurrenceType] = (int)RecurrenceTypeEnum.Monthly, [ContractLine.FieldsName.DueDateBase] = DateTime.Today.AddMonths(1), [ContractLine.FieldsName.MeasureUnitId] = "h", [ContractLine.FieldsName.UsageId] = 9 });
             ((IButtonControl)Find(form, "cmdOK")).PerformClick();
             Pump(500);
             if (!form.IsDisposed) form.Dispose();

@@ -68,15 +68,8 @@ namespace ContractOne.UI.Tests
                 listed = ((Obberel.UI.ComboBox)Find(form, "cbAddressPayToCode")).ValidValues.Select(v => Convert.ToString(v.Value)).ToList();
                 Type(form, "cbAddressPayToCode", "T58 COB 2");
                 shown = All(Find(form, "vGridControlAdressPayToCode")).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToList();
-                var lines = View(form, "grdLine");
-                var display = Display(lines);
-                display.CurrentCell = display[display.Columns[ContractLine.FieldsName.ItemCode].Index, display.RowCount - 1];
-                lines.ShowEditor();
-                lines.ActiveEditor.EditValue = "SRV001";
-                lines.CloseEditor();
-                foreach (var cell in new Dictionary<string, object> { [ContractLine.FieldsName.Quantity] = 1m, [ContractLine.FieldsName.PriceUnit] = 100m,
-                    [ContractLine.FieldsName.BillingType] = (int)BillingTypeEnum.Measurement, [ContractLine.FieldsName.RecurrenceType] = (int)RecurrenceTypeEnum.NoRecurrence, [ContractLine.FieldsName.DueDateBase] = DateTime.Today.AddMonths(1), [ContractLine.FieldsName.MeasureUnitId] = "h", [ContractLine.FieldsName.UsageId] = 9 })
-                    TypeCell(lines, lines.RowCount - 1, cell.Key, cell.Value);
+                TypeServiceLine(View(form, "grdLine"), new Dictionary<string, object> { [ContractLine.FieldsName.Quantity] = 1m, [ContractLine.FieldsName.PriceUnit] = 100m,
+                    [ContractLine.FieldsName.BillingType] = (int)BillingTypeEnum.Measurement, [ContractLine.FieldsName.RecurrenceType] = (int)RecurrenceTypeEnum.NoRecurrence, [ContractLine.FieldsName.DueDateBase] = DateTime.Today.AddMonths(1), [ContractLine.FieldsName.MeasureUnitId] = "h", [ContractLine.FieldsName.UsageId] = 9 });
                 ((IButtonControl)Find(form, "cmdOK")).PerformClick();
                 Pump(500);
                 if (!form.IsDisposed) form.Dispose();

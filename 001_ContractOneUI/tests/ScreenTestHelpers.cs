@@ -170,6 +170,18 @@ namespace ContractOne.UI.Tests
             Pump(50);
         }
 
+        /// <summary>A contract's new line as a user types it: SRV001 in the new row's item cell, then the cells given.</summary>
+        internal static void TypeServiceLine(DevExpress.XtraGrid.Views.Grid.GridView lines, Dictionary<string, object> cells)
+        {
+            var display = Display(lines);
+            display.CurrentCell = display[display.Columns[ContractLine.FieldsName.ItemCode].Index, display.RowCount - 1];
+            lines.ShowEditor();
+            lines.ActiveEditor.EditValue = "SRV001";
+            lines.CloseEditor();
+            foreach (var cell in cells)
+                TypeCell(lines, lines.RowCount - 1, cell.Key, cell.Value);
+        }
+
         /// <summary>
         /// A customer contract of C0001 with one MAT001 line (warehouse 01, one monthly instalment), added through the contract
         /// service as its screen adds it, on a company row of its own; its sales classification lets a sales order go to delivery.
