@@ -32,7 +32,7 @@ namespace ContractOne.UI.Tests
                 Execute(@"UPDATE ""IV_C1_Contract"" SET ""PaymentMethod"" = 'BOLETO', ""SlpCode"" = -1, ""ProjectId"" = 'PRJ01', ""OcrCode"" = 'ADM', ""OcrCode5"" = 'T662' WHERE ""Id"" = " + Marker(0), id);
                 return id;
             });
-            List<string> typed = null, listed = null, shown = null;
+            List<string> typed = null, listed = null, shown = null, columns = null;
             string picked = null;
             try
             {
@@ -49,6 +49,9 @@ namespace ContractOne.UI.Tests
                         grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(((DataRowView)r.DataBoundItem)["PayMethCod"]) == "TED").Selected = true;
                     });
                     picked = Find(form, "editTextPaymentMethodCode").Text + " " + methods.Text;
+                    var companies = (DevExpress.XtraEditors.ButtonEdit)Find(form, "txtCompanyName");
+                    PickedLookUpCellTests.Answering(() => companies.PerformClick(companies.Properties.Buttons[0]), list =>
+                        columns = All(list).OfType<DataGridView>().First().Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.DataPropertyName).ToList());
                     foreach (var (box, code) in new (string, object)[] { ("editTextGroupNum", 1), ("editTextSlpCode", -1), ("editTextPrjectId", "PRJ01"), ("txtOcrCode", "ADM"), ("txtOcrCode5", "T662"), ("txtProductOwnerCode", "F0001") })
                         Type(form, box, code);
                     typed = NameBoxes.Except(new[] { "editTextPaymentMethodDesc" }).Select(n => Find(form, n).Text).ToList();
@@ -63,6 +66,7 @@ namespace ContractOne.UI.Tests
                 Assert.That(typed, Is.EqualTo(Expected.Concat(new[] { "Construtora Gama Ltda" })), "Novo's names of the codes typed; shown: " + outcome);
                 Assert.That(listed, Is.EqualTo(new[] { "BOLETO", "TED" }), "the payment methods listed by \"…\"");
                 Assert.That(picked, Is.EqualTo("TED Transferencia"), "the one picked");
+                Assert.That(columns, Is.EqualTo(new[] { "Id", "CompanyName" }), "the companies listed by their code and name (not their database user and password)");
                 Assert.That(shown, Is.EqualTo(Expected.Concat(new[] { "Boleto bancario" })), "Visualizar's names");
             }
             finally

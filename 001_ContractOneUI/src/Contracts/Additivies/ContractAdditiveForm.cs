@@ -721,7 +721,7 @@ namespace ContractOne.UI.Contracts.Additivies
             if (_additive.MultipleAdjustments.StateRecord == eState.New) { _additive.MultipleAdjustments.OldCompanyId = _contract.CompanyId; _additive.MultipleAdjustments.OldPaymentTerms = _contract.GroupNum.ToString(); _additive.MultipleAdjustments.OldPayMethod = _contract.PaymentMethod; }
             FormatMultipleAdjustments();
             // The contract's company, shown in the header, with its name.
-            new ChooseFromListHelper(txtCompanyId, txtCompanyName, new TableQuery(DBContractOne.CreateObject<CompanySource>(), false), CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName, "Empresas".i18n());
+            new ChooseFromListHelper(txtCompanyId, txtCompanyName, new TableQuery(DBContractOne.CreateObject<CompanySource>(), false), CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName, "Empresas".i18n()) { VisbleColumns = { CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName } };
             // The partner change is read (or made empty) only for the additives that show it; the page binds it whatever the type.
             if (_additive.AdditiveBusinessPartner == null) _additive.FillAdditiveBusinessPartner();
             // A new partner change replaces the contract's partner, kept as the old one; the new partner (of the contract's type) is looked up by its code or picked.
