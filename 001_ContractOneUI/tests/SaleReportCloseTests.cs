@@ -50,6 +50,56 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        /// <summary>
+        /// Informativo de Venda > Novo on an active contract whose line reports sales of a revenue type, two days with saved
+        /// reports, Gerar/Listar: the saved reports are listed with their values (the screen looked for them on contract line 1,
+        /// so it listed new empty days, and OK refused them as already there).
+        /// </summary>
+        [Test]
+        public void The_contract_screen_lists_the_saved_sale_reports_of_the_period()
+        {
+            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ProductSaleReportListForm));
+            AddOn.Instance.OnUi(() => AddContract() ? Add() : null);
+            try
+            {
+                var listed = new List<decimal>();
+                var outcome = AddOn.Instance.Click(entry.Uid, form =>
+                {
+                    if (!(form is ProductSaleReportListForm)) return;
+                    var screen = Open<ProductSaleReportForm>(() => Link(form, "navBarItemAddSaleReport"));
+                    Type(screen, "txtContractId", ContractId);
+                    Type(screen, "txtPeriodInitial", new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1));
+                    Type(screen, "txtPeriodFinal", new DateTime(DateTime.Today.Year, DateTime.Today.Month, 2));
+                    ((CheckedListBox)ShowDrop((DevExpress.XtraEditors.CheckedComboBoxEdit)Find(screen, "cboRevenueType"))).SetItemChecked(0, true);
+                    Pump(100);
+                    ((IButtonControl)Find(screen, "btnList")).PerformClick();
+                    var view = View(screen, "gridProdSaleReport");
+                    listed.AddRange(Enumerable.Range(0, view.RowCount).Select(h => Convert.ToDecimal(view.GetRowCellValue(h, ProductSaleReport.FieldsName.SaleValue))));
+                    screen.Dispose();
+                });
+                Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+                Assert.That(listed, Is.EqualTo(new[] { 100m, 200m }));
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    foreach (var (table, column) in new[] { ("IV_C1_ProductSaleReport", "ContractId"), ("IV_C1_ContractLineSaleRepRange", "Id"), ("IV_C1_ContractLine", "Id"), ("IV_C1_Contract", "Id"), ("IV_C1_ProductRevenueType", "Id") })
+                        Execute($@"DELETE FROM ""{table}"" WHERE ""{column}"" = " + Marker(0), ContractId);
+                    return true;
+                });
+            }
+        }
+
+        /// <summary>An active contract of contract-level reports whose line takes a percentage of its revenue type's sales (all on ContractId as their ids).</summary>
+        private static bool AddContract()
+        {
+            Execute(@"INSERT INTO ""IV_C1_ProductRevenueType"" (""Id"", ""Description"") VALUES (" + Marker(0) + ", 'Receita I933')", ContractId);
+            Execute(@"INSERT INTO ""IV_C1_Contract"" (""Id"", ""AlternateNumber"", ""ContractStatusId"", ""ProductSaleReportType"") VALUES (" + Marker(0) + ", 'I933', 4, 1)", ContractId);
+            Execute(@"INSERT INTO ""IV_C1_ContractLine"" (""Id"", ""ContractId"", ""LineNum"", ""ItemCode"", ""CalculationTypeId"", ""SaleReportValueSource"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 1, 'SRV001', 2, 1)", ContractId, ContractId);
+            return Execute(@"INSERT INTO ""IV_C1_ContractLineSaleRepRange"" (""Id"", ""ContractLineId"", ""RevenueTypeId"", ""Percent"") VALUES (" + Marker(0) + ", " + Marker(1) + ", " + Marker(2) + ", 10)", ContractId, ContractId, ContractId);
+        }
+
         private static void Link(Control form, string item)
         {
             var nav = (DevExpress.XtraNavBar.NavBarControl)form.Controls.Find("navBarControlSaleReport", true).Single();
@@ -89,7 +139,7 @@ namespace ContractOne.UI.Tests
                 var report = DBContractOne.CreateObject<ProductSaleReport>();
                 report.ContractId = ContractId;
                 report.SaleDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, day);
-                report.RevenueTypeId = 1;
+                report.RevenueTypeId = ContractId;
                 report.SaleValue = 100m * day;
                 report.SourceEnum = ProductSaleReportSourceEnum.ContractOne;
                 report.StatusEnum = ProductSaleReportStatusEnum.Active;

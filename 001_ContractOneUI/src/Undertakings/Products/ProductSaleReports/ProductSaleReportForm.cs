@@ -319,9 +319,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
         {
             var contractId = GetContractIdByControl();
             List<int> revenueTypeIds = GetRevenueTypeIds();
-            // The status is passed both as the enum and as its int value.
-            var statusId = (int)ProductSaleReportStatusEnum.Active;
-            return new ProductSaleReportFilter(contractId, txtPeriodInitial.DateTime, txtPeriodFinal.DateTime, ProductSaleReportStatusEnum.Active, revenueTypeIds, statusId);
+            return new ProductSaleReportFilter(contractId, txtPeriodInitial.DateTime, txtPeriodFinal.DateTime, ProductSaleReportStatusEnum.Active, revenueTypeIds, 0);
         }
 
         private void GenerateOrListSaleReports()
