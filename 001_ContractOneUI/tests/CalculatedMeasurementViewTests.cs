@@ -63,6 +63,7 @@ namespace ContractOne.UI.Tests
         {
             Execute(@"DELETE FROM ""IV_C1_MeasurementLineCalcTypeScript"" WHERE ""CalculationTypeId"" = " + Marker(0), _calcType);
             Execute(@"DELETE FROM ""IV_C1_CalculationType"" WHERE ""ID"" = " + Marker(0), _calcType);
+            Execute(@"DELETE FROM ""DPI15"" WHERE ""DocEntry"" IN (SELECT ""DocEntry"" FROM ""IV_C1_ContractDownPayment"" WHERE ""ContractId"" = " + Marker(0) + ")", _contract);
             Execute(@"DELETE FROM ""IV_C1_MeasurementLine"" WHERE ""MeasurementId"" IN (SELECT ""Id"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0) + ")", _contract);
             Switch(_was);
             return AdditivePages.Remove(_contract, _tag, CompanyId);
@@ -119,8 +120,22 @@ namespace ContractOne.UI.Tests
             Assert.That(attached, Is.EqualTo(1), outcome.ToString());
         }
 
+        [Test]
+        public void Adiantamentos_lists_a_provisioned_down_payment_with_its_ERP_balance()
+        {
+            var balances = "";
+            var outcome = OnMeasurement("MAT001", measurement =>
+            {
+                ((Obberel.UI.LinkedButton)Find(measurement, "lnkDownPayByMeasur")).PerformClick();
+                Pump(500);
+                var view = View(Application.OpenForms.OfType<DownPaymentMeasurForm>().Single(), "grdDownPaymentMeasur");
+                balances = string.Join("|", Enumerable.Range(0, view.RowCount).Select(h => Convert.ToDecimal(view.GetRowCellValue(h, "Balance")).ToString("0.00")));
+            }, provisioned: true);
+            Assert.That(balances, Does.Contain("20.00"), outcome.ToString());
+        }
+
         /// <summary>Contratos, the contract, Medições > Todas, the measurement of the item (put under correction first, as a reviewer does), Editar.</summary>
-        private ClickOutcome OnMeasurement(string item, Action<Form> test, bool correcting = false)
+        private ClickOutcome OnMeasurement(string item, Action<Form> test, bool correcting = false, bool provisioned = false)
         {
             var id = AddOn.Instance.OnUi(() => Scalar(@"SELECT MAX(M.""Id"") FROM ""IV_C1_Measurement"" M JOIN ""IV_C1_MeasurementLine"" L ON L.""MeasurementId"" = M.""Id"" WHERE M.""ContractId"" = " + Marker(0) + @" AND L.""ItemCode"" = " + Marker(1), _contract, item));
             if (correcting) AddOn.Instance.OnUi(() => Execute(@"UPDATE ""IV_C1_Measurement"" SET ""StatusId"" = 7 WHERE ""Id"" = " + Marker(0), id));
@@ -131,13 +146,22 @@ namespace ContractOne.UI.Tests
                 var contracts = View(manager, "dataGridContract");
                 contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == _contract);
                 Pump(300);
-                if (correcting)
+                if (correcting || provisioned)
                 {
                     var downPayment = Open<DownPaymentForm>(() => Nav(manager, "navBarItemNewDownPmt"));
                     Type(downPayment, "txtDocTotal", 20m);
                     Type(downPayment, "txtDueDate", DateTime.Today.AddDays(10));
                     Answering(() => ((IButtonControl)Find(downPayment, "cmdOk")).PerformClick());
                     if (!downPayment.IsDisposed) downPayment.Dispose();
+                }
+                if (provisioned)
+                {
+                    // Provisionar makes the ERP down payment; the customer's payment of it is the ERP's (DPI15)
+                    Nav(manager, "navBarItemAllDownPmt");
+                    var downPayments = View(manager, "dataGridDownPayment");
+                    downPayments.FocusedRowHandle = Enumerable.Range(0, downPayments.RowCount).Last(h => Convert.ToInt32(downPayments.GetRowCellValue(h, "ContractId")) == _contract);
+                    Answering(() => Nav(manager, "navBarItemProvisioneDownPmt"));
+                    Execute(@"INSERT INTO ""DPI15"" (""DocEntry"", ""PaidNet"", ""PaidNetFc"", ""DpApplNet"", ""DpApplNetF"") SELECT ""DocEntry"", ""DocTotal"", 0, 0, 0 FROM ""IV_C1_ContractDownPayment"" WHERE ""DocEntry"" > 0 AND ""ContractId"" = " + Marker(0), _contract);
                 }
                 Nav(manager, "navBarItemAllMsr");
                 Pump(500);
