@@ -179,8 +179,8 @@ namespace ContractOne.DI.Contracts.Measurements
         }
 
         /// <summary>
-        /// Down payments for the contract that are still pending, approved or provisioned (the ERP
-        /// document whose balance a measurement draws), meaning they are not in a closed or cancelled status.
+        /// Down payments for the contract that are still pending or approved, meaning they are not
+        /// in a closed or cancelled status.
         /// </summary>
         public static List<ContractDownPayment> GetContractDownPaymentsOpened(int contractId)
         {
@@ -191,8 +191,7 @@ namespace ContractOne.DI.Contracts.Measurements
             { 
                 ContractStatusEnum.PendingApproval, 
                 ContractStatusEnum.PendingCorrection, 
-                ContractStatusEnum.Approved, 
-                ContractStatusEnum.PaymentProvisioned 
+                ContractStatusEnum.Approved 
             };
 
             downQuery.Where.Add(new QueryParam(downPayment.Collumns[ContractDownPayment.FieldsName.ContractId], contractId));
