@@ -156,12 +156,13 @@ namespace ContractOne.UI.Tests
                 }
                 if (provisioned)
                 {
-                    // Provisionar makes the ERP down payment; the customer's payment of it is the ERP's (DPI15)
+                    // Provisionar makes the ERP down payment; the customer's payment of it is the ERP's (DPI15, the document closed as paid)
                     Nav(manager, "navBarItemAllDownPmt");
                     var downPayments = View(manager, "dataGridDownPayment");
                     downPayments.FocusedRowHandle = Enumerable.Range(0, downPayments.RowCount).Last(h => Convert.ToInt32(downPayments.GetRowCellValue(h, "ContractId")) == _contract);
                     Answering(() => Nav(manager, "navBarItemProvisioneDownPmt"));
                     Execute(@"INSERT INTO ""DPI15"" (""DocEntry"", ""PaidNet"", ""PaidNetFc"", ""DpApplNet"", ""DpApplNetF"") SELECT ""DocEntry"", ""DocTotal"", 0, 0, 0 FROM ""IV_C1_ContractDownPayment"" WHERE ""DocEntry"" > 0 AND ""ContractId"" = " + Marker(0), _contract);
+                    Execute(@"UPDATE ""ODPI"" SET ""DocStatus"" = 'C', ""PaidToDate"" = ""DocTotal"", ""PaidSum"" = ""DocTotal"" WHERE ""DocEntry"" IN (SELECT ""DocEntry"" FROM ""IV_C1_ContractDownPayment"" WHERE ""ContractId"" = " + Marker(0) + ")", _contract);
                 }
                 Nav(manager, "navBarItemAllMsr");
                 Pump(500);

@@ -782,12 +782,12 @@ namespace ContractOne.UI.Measurements
             }
         }
 
-        /// <summary>The contract's open down payments this measurement may use.</summary>
+        /// <summary>The ERP down payments this measurement may draw on, as the down payment service lists them for a measurement.</summary>
         private void lnkDownPayByMeasur_Click(object sender, EventArgs e)
         {
             try
             {
-                var downPayments = ContractOne.DI.Contracts.Measurements.MeasurementQueryBusiness.GetContractDownPaymentsOpened(currMeasurement.ContractId);
+                var downPayments = ContractOne.DependencyInjection.AppContractOneKernel.Resolve<ContractOne.DI.Contracts.ContractDownPayments.IContractDownPaymentService>(this).GetDownPayments(false, currMeasurement);
                 // the window edits in its edit mode (a measurement being edited is in update mode here)
                 var form = new DownPaymentMeasurForm(downPayments, currMeasurement, FormMode == BoFormMode.fm_UPDATE_MODE ? BoFormMode.fm_EDIT_MODE : FormMode);
                 form.FormClosed += (s, a) => { if (!IsDisposed) { ReadHeader(); FillControls(); } };
