@@ -118,7 +118,7 @@ namespace ContractOne.Infra.ContractDownPayments
             companyDb = companyDb?.Replace("]", "]]");
             // Revenue contracts read the incoming down-payment table, and every other contract
             // type reads the outgoing one.
-            string downPaymentTable = contractTypeEnum == ContractTypeEnum.Receita ? "DPI15" : "DPO15";
+            string downPaymentTable = contractTypeEnum == ContractTypeEnum.Customer ? "DPI15" : "DPO15";
             string documentTable = ContractDownPaymentQueryService.GetDownPaymentDocumentTable(contractTypeEnum);
             string openNetExpression = ContractDownPaymentQueryService.GetDownPaymentCommittedExpression("T0", "T2");
             string downPaymentHeaderTable = ContractDownPayment.Definition.TableName;
@@ -184,7 +184,7 @@ namespace ContractOne.Infra.ContractDownPayments
         public decimal GetBalance(string companyDb, ContractTypeEnum contractTypeEnum, int measurementIdToIgnore, int docEntry)
         {
             companyDb = companyDb?.Replace("]", "]]");
-            string downPaymentTable = contractTypeEnum == ContractTypeEnum.Receita ? "DPI15" : "DPO15";
+            string downPaymentTable = contractTypeEnum == ContractTypeEnum.Customer ? "DPI15" : "DPO15";
             string documentTable = ContractDownPaymentQueryService.GetDownPaymentDocumentTable(contractTypeEnum);
             // T1 here is the document table, unlike in the committed query, where T1 is the
             // contract header and T2 is the document.
