@@ -99,46 +99,34 @@ namespace ContractOne.UI.Tests
                 .Select(decimal.Parse), Is.EqualTo(new[] { 300m }));
 
         [Test]
-        public void Adiantamentos_of_a_measurement_being_corrected_puts_the_down_payment_ticked_in_it()
+        public void Adiantamentos_of_a_measurement_being_corrected_saves_the_down_payment_typed_with_it()
         {
-            var attached = -1;
             var outcome = OnMeasurement("SRV002", measurement =>
             {
                 ((Obberel.UI.LinkedButton)Find(measurement, "lnkDownPayByMeasur")).PerformClick();
                 Pump(500);
                 var window = Application.OpenForms.OfType<DownPaymentMeasurForm>().Single();
                 var view = View(window, "grdDownPaymentMeasur");
-                view.FocusedRowHandle = 0;
-                view.FocusedColumn = view.Columns.ColumnByFieldName("Sel");
-                Display(view).Focus();
-                DropDownPickKeysTests.Post(Display(view), DropDownPickKeysTests.WmKeyDown, (int)Keys.Space, 1);
-                Pump(300);
+                TypeCell(view, Enumerable.Range(0, view.RowCount).Single(h => Convert.ToDecimal(view.GetRowCellValue(h, "Balance")) == 20m), "PaidSum", 15m);
                 ((IButtonControl)Find(window, "cmdOk")).PerformClick();
                 Pump(300);
-                attached = ((Measurement)typeof(MeasurementForm).GetField("currMeasurement", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(measurement)).MsrDownPayments.Count;
+                Answering(() => ((IButtonControl)Find(measurement, "cmdOK")).PerformClick());
             }, correcting: true);
-            Assert.That(attached, Is.EqualTo(1), outcome.ToString());
+            Assert.That(Names(@"SELECT ""PaidSum"" FROM ""IV_C1_MeasurementDownPayment"" WHERE ""ContractId"" = " + Marker(0) + @" UNION ALL SELECT ""DownPaymentTotal"" FROM ""IV_C1_Measurement"" WHERE ""DownPaymentTotal"" <> 0 AND ""ContractId"" = " + Marker(0), _contract)
+                .Select(decimal.Parse), Is.EqualTo(new[] { 15m, 15m }), outcome.ToString());
         }
 
-        [Test]
-        public void Adiantamentos_lists_a_provisioned_down_payment_with_its_ERP_balance()
-        {
-            var balances = "";
-            var outcome = OnMeasurement("MAT001", measurement =>
-            {
-                ((Obberel.UI.LinkedButton)Find(measurement, "lnkDownPayByMeasur")).PerformClick();
-                Pump(500);
-                var view = View(Application.OpenForms.OfType<DownPaymentMeasurForm>().Single(), "grdDownPaymentMeasur");
-                balances = string.Join("|", Enumerable.Range(0, view.RowCount).Select(h => Convert.ToDecimal(view.GetRowCellValue(h, "Balance")).ToString("0.00")));
-            }, provisioned: true);
-            Assert.That(balances, Does.Contain("20.00"), outcome.ToString());
-        }
-
-        /// <summary>Contratos, the contract, Medições > Todas, the measurement of the item (put under correction first, as a reviewer does), Editar.</summary>
-        private ClickOutcome OnMeasurement(string item, Action<Form> test, bool correcting = false, bool provisioned = false)
+        /// <summary>Contratos, the contract, Medições > Todas, the measurement of the item (put under correction first, as a reviewer does, with a paid down payment of 20 of the contract), Editar.</summary>
+        private ClickOutcome OnMeasurement(string item, Action<Form> test, bool correcting = false)
         {
             var id = AddOn.Instance.OnUi(() => Scalar(@"SELECT MAX(M.""Id"") FROM ""IV_C1_Measurement"" M JOIN ""IV_C1_MeasurementLine"" L ON L.""MeasurementId"" = M.""Id"" WHERE M.""ContractId"" = " + Marker(0) + @" AND L.""ItemCode"" = " + Marker(1), _contract, item));
-            if (correcting) AddOn.Instance.OnUi(() => Execute(@"UPDATE ""IV_C1_Measurement"" SET ""StatusId"" = 7 WHERE ""Id"" = " + Marker(0), id));
+            // under correction (its balances given back) with its approval flow asking for it, as Aprovações > Correção leaves them
+            if (correcting) AddOn.Instance.OnUi(() =>
+            {
+                var msr = DBContractOne.GetByKey<Measurement>(id, "Medição");
+                msr.CorrectionRequest(); msr.Update();
+                return Execute(@"INSERT INTO ""IV_C1_ApprovalFlow"" (""PlaceId"", ""DocId"", ""DocLineId"", ""SeqId"", ""StatusId"") VALUES (3, " + Marker(0) + ", 0, 1, 3)", id);
+            });
             return AddOn.Instance.Click(Entry(typeof(ContractManagerForm)), manager =>
             {
                 if (!(manager is ContractManagerForm)) return;
@@ -146,16 +134,13 @@ namespace ContractOne.UI.Tests
                 var contracts = View(manager, "dataGridContract");
                 contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == _contract);
                 Pump(300);
-                if (correcting || provisioned)
+                if (correcting)
                 {
                     var downPayment = Open<DownPaymentForm>(() => Nav(manager, "navBarItemNewDownPmt"));
                     Type(downPayment, "txtDocTotal", 20m);
                     Type(downPayment, "txtDueDate", DateTime.Today.AddDays(10));
                     Answering(() => ((IButtonControl)Find(downPayment, "cmdOk")).PerformClick());
                     if (!downPayment.IsDisposed) downPayment.Dispose();
-                }
-                if (provisioned)
-                {
                     // Provisionar makes the ERP down payment; the customer's payment of it is the ERP's (DPI15, the document closed as paid)
                     Nav(manager, "navBarItemAllDownPmt");
                     var downPayments = View(manager, "dataGridDownPayment");

@@ -790,7 +790,8 @@ namespace ContractOne.UI.Measurements
                 var downPayments = ContractOne.DependencyInjection.AppContractOneKernel.Resolve<ContractOne.DI.Contracts.ContractDownPayments.IContractDownPaymentService>(this).GetDownPayments(false, currMeasurement);
                 // the window edits in its edit mode (a measurement being edited is in update mode here)
                 var form = new DownPaymentMeasurForm(downPayments, currMeasurement, FormMode == BoFormMode.fm_UPDATE_MODE ? BoFormMode.fm_EDIT_MODE : FormMode);
-                form.FormClosed += (s, a) => { if (!IsDisposed) { ReadHeader(); FillControls(); } };
+                // the measurement's down payment total is what it draws from them
+                form.FormClosed += (s, a) => { if (!IsDisposed) { ReadHeader(); currMeasurement.DownPaymentTotal = currMeasurement.MsrDownPayments.Sum(d => d.PaidSum); FillControls(); } };
                 form.Show();
             }
             catch (Exception ex)
