@@ -782,15 +782,16 @@ namespace ContractOne.UI.Measurements
             }
         }
 
-        /// <summary>The contract's open down payments this measurement may use.</summary>
+        /// <summary>The ERP down payments this measurement may draw on, as the down payment service lists them for a measurement.</summary>
         private void lnkDownPayByMeasur_Click(object sender, EventArgs e)
         {
             try
             {
-                var downPayments = ContractOne.DI.Contracts.Measurements.MeasurementQueryBusiness.GetContractDownPaymentsOpened(currMeasurement.ContractId);
+                var downPayments = ContractOne.DependencyInjection.AppContractOneKernel.Resolve<ContractOne.DI.Contracts.ContractDownPayments.IContractDownPaymentService>(this).GetDownPayments(false, currMeasurement);
                 // the window edits in its edit mode (a measurement being edited is in update mode here)
                 var form = new DownPaymentMeasurForm(downPayments, currMeasurement, FormMode == BoFormMode.fm_UPDATE_MODE ? BoFormMode.fm_EDIT_MODE : FormMode);
-                form.FormClosed += (s, a) => { if (!IsDisposed) { ReadHeader(); FillControls(); } };
+                // the measurement's down payment total is what it draws from them
+                form.FormClosed += (s, a) => { if (!IsDisposed) { ReadHeader(); currMeasurement.DownPaymentTotal = currMeasurement.MsrDownPayments.Sum(d => d.PaidSum); FillControls(); } };
                 form.Show();
             }
             catch (Exception ex)
