@@ -599,7 +599,7 @@ namespace ContractOne.UI.Undertakings
                     DI.Historics.HistoricAbstract.FieldsName.MachineName
                 };
                 frmHist.FormatGrid<UndertakingHist>(includedColumns);
-                frmHist.FillGrid<UndertakingHist>(UndertakingHist.FieldsName.UndertakingId, 0);
+                frmHist.FillGrid(DBContractOne.GetAll<UndertakingHist>());
                 frmHist.ShowDialog(this);
             }
             catch (Exception ex)
