@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using ContractOne.UI.Settings;
 using DevExpress.XtraEditors;
 using NUnit.Framework;
 using static ContractOne.UI.Tests.DropDownPickKeysTests;
@@ -101,6 +102,33 @@ namespace ContractOne.UI.Tests
 
             Assert.That(new object[] { open, held }, Is.EqualTo(new object[] { false, false }), "the list closed, holding no keys");
         });
+
+        /// <summary>Issue 93.1: Parâmetros Gerais > Fornecedor, 'Item de frete' lists none (the company has no purchase-only non-stock item): Down on its open list threw from ListBox.SelectedIndex and ended the add-on.</summary>
+        [Test]
+        public void Down_on_an_open_list_with_no_item_does_nothing()
+        {
+            var entry = Entry(typeof(SettingForm));
+            Form form = null;
+            try
+            {
+                var count = AddOn.Instance.OnUi(() =>
+                {
+                    form = Open<SettingForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    ((DevExpress.XtraTab.XtraTabControl)Find(form, "tabSetting")).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)Find(form, "pageProvider");
+                    var list = (ListBox)ShowDrop((PopupBaseEdit)Find(form, "comboBoxFreightItem"));
+                    Post(list, WmKeyDown, (int)Keys.Down, 1);
+                    return list.Items.Count;
+                });
+                Thread.Sleep(2000);
+                var open = AddOn.Instance.OnUi(() => ((PopupBaseEdit)Find(form, "comboBoxFreightItem")).IsPopupOpen, 20);
+
+                Assert.That(new object[] { count, open }, Is.EqualTo(new object[] { 0, true }), "Item de frete's empty list still open after Down, the add-on up");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { form?.Dispose(); return true; }, 20);
+            }
+        }
 
         [Test]
         public void Esc_on_an_open_list_closes_it_and_the_editor_keeps_the_keys() => OnNewContract(form =>

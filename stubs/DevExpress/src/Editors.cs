@@ -349,7 +349,7 @@ namespace DevExpress.XtraEditors
             list.Size = new Size(Math.Max(Width, 80), Math.Max(1, Math.Min(ListItems.Count, Properties.DropDownRows)) * list.ItemHeight + 4);
             list.SelectedIndex = Math.Min(SelectedIndex, list.Items.Count - 1);
             list.MouseClick += (s, e) => { if (list.SelectedIndex >= 0) AcceptPopupValue(ItemValue(list.SelectedItem)); };
-            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.SelectedIndex >= 0) AcceptPopupValue(ItemValue(list.SelectedItem)); else if (e.KeyCode == Keys.Escape) ClosePopup(); else if (e.KeyCode == Keys.Down && list.SelectedIndex < 0) { list.SelectedIndex = 0; e.Handled = true; } }; // none selected: Mono's mark on item 0 made Down skip it
+            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.SelectedIndex >= 0) AcceptPopupValue(ItemValue(list.SelectedItem)); else if (e.KeyCode == Keys.Escape) ClosePopup(); else if (e.KeyCode == Keys.Down && list.SelectedIndex < 0 && list.Items.Count > 0) { list.SelectedIndex = 0; e.Handled = true; } }; // none selected: Mono's mark on item 0 made Down skip it
             return list;
         }
     }
