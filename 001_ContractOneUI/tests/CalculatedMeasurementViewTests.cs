@@ -8,6 +8,9 @@ using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Contracts.Services;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
+using ContractOne.DI.Settings.DocumentExpressions;
+using ContractOne.DI.Undertakings.Products.ProductExpenses;
+using ContractOne.DI.Undertakings.Products.ProductExpressions;
 using ContractOne.UI.Billings;
 using ContractOne.UI.Contracts;
 using ContractOne.UI.Measurements;
@@ -20,7 +23,8 @@ namespace ContractOne.UI.Tests
 {
     /// <summary>
     /// Issue 89: a customer contract (SRV002 a guaranteed minimum-value instalment of 300, MAT001 calculated by a calculation
-    /// type whose script totals 150, SRV001 billed by measurement) released by Faturamento Calculado's Liberar; the measurements it makes, opened in Medições.
+    /// type whose script totals 150, SRV001 billed by measurement, MAT002 by the expression [Preço Unitário] of 200, SRV001 again by the spreadsheet of
+    /// its expenses, a period of 3) released by Faturamento Calculado's Liberar; the measurements it makes, opened in Medições.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class CalculatedMeasurementViewTests
@@ -64,6 +68,13 @@ namespace ContractOne.UI.Tests
             Execute(@"DELETE FROM ""IV_C1_MeasurementLineCalcTypeScript"" WHERE ""CalculationTypeId"" = " + Marker(0), _calcType);
             Execute(@"DELETE FROM ""IV_C1_CalculationType"" WHERE ""ID"" = " + Marker(0), _calcType);
             Execute(@"DELETE FROM ""DPI15"" WHERE ""DocEntry"" IN (SELECT ""DocEntry"" FROM ""IV_C1_ContractDownPayment"" WHERE ""ContractId"" = " + Marker(0) + ")", _contract);
+            foreach (var table in new[] { "IV_C1_MeasurementLineExpressionField", "IV_C1_MeasurementLineExpense" })
+                Execute($@"DELETE FROM ""{table}"" WHERE ""MeasurementLineId"" IN (SELECT L.""Id"" FROM ""IV_C1_MeasurementLine"" L JOIN ""IV_C1_Measurement"" M ON M.""Id"" = L.""MeasurementId"" WHERE M.""ContractId"" = " + Marker(0) + ")", _contract);
+            Execute(@"DELETE FROM ""IV_C1_ProductExpensePeriod"" WHERE ""ProductExpenseId"" IN (SELECT ""Id"" FROM ""IV_C1_ProductExpense"" WHERE ""ItemName"" = " + Marker(0) + ")", _tag);
+            Execute(@"DELETE FROM ""IV_C1_ProductExpense"" WHERE ""ItemName"" = " + Marker(0), _tag);
+            Execute(@"DELETE FROM ""IV_C1_DocumentExpressionLine"" WHERE ""DocumentExpressionId"" IN (SELECT ""DocumentExpressionId"" FROM ""IV_C1_ProductExpression"" WHERE ""Description"" = " + Marker(0) + ")", _tag);
+            Execute(@"DELETE FROM ""IV_C1_DocumentExpression"" WHERE ""Id"" IN (SELECT ""DocumentExpressionId"" FROM ""IV_C1_ProductExpression"" WHERE ""Description"" = " + Marker(0) + ")", _tag);
+            Execute(@"DELETE FROM ""IV_C1_ProductExpression"" WHERE ""Description"" = " + Marker(0), _tag);
             Execute(@"DELETE FROM ""IV_C1_MeasurementLine"" WHERE ""MeasurementId"" IN (SELECT ""Id"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0) + ")", _contract);
             Switch(_was);
             return AdditivePages.Remove(_contract, _tag, CompanyId);
@@ -114,6 +125,26 @@ namespace ContractOne.UI.Tests
             }, correcting: true);
             Assert.That(Names(@"SELECT ""PaidSum"" FROM ""IV_C1_MeasurementDownPayment"" WHERE ""ContractId"" = " + Marker(0) + @" UNION ALL SELECT ""DownPaymentTotal"" FROM ""IV_C1_Measurement"" WHERE ""DownPaymentTotal"" <> 0 AND ""ContractId"" = " + Marker(0), _contract)
                 .Select(decimal.Parse), Is.EqualTo(new[] { 15m, 15m }), outcome.ToString());
+        }
+
+        [Test]
+        public void A_saved_measurements_expression_and_spreadsheet_windows_list_its_stored_rows()
+        {
+            var shown = new System.Collections.Generic.List<object>();
+            void Listed<T>(string item, string grid, string field) where T : Form => OnMeasurement(item, measurement =>
+            {
+                WhenShown<T>(measurement, window => { var rows = View(window, grid); shown.AddRange(Enumerable.Range(0, rows.RowCount).Select(h => rows.GetRowCellValue(h, field))); window.Close(); });
+                var lines = View(measurement, "grdLine");
+                lines.FocusedRowHandle = 0;
+                lines.FocusedColumn = lines.Columns.ColumnByFieldName("MeasurementValue");
+                lines.ShowEditor();
+                var edit = (ButtonEdit)lines.ActiveEditor;
+                edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+                Pump(500);
+            });
+            Listed<MeasurementLineExpressionForm>("MAT002", "gridExpressionField", "DocFieldDescription");
+            Listed<MeasurementLineExpenseForm>("SRV001", "gridMsrLineExpense", "Quantity");
+            Assert.That(shown, Is.EqualTo(new object[] { "[Preço Unitário]", 3m }), "the field of MAT002's expression and the period of SRV001's spreadsheet, as stored");
         }
 
         /// <summary>Contratos, the contract, Medições > Todas, the measurement of the item (put under correction first, as a reviewer does, with a paid down payment of 20 of the contract), Editar.</summary>
@@ -194,9 +225,29 @@ namespace ContractOne.UI.Tests
                 LineNum = 3, ItemCode = "SRV001", Quantity = 1, PriceUnit = 1000m, MeasureUnitId = "h", UsageId = 9, MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Measurement,
                 RecurrenceTypeEnum = RecurrenceTypeEnum.NoRecurrence, DueDateBase = DateTime.Today
             });
+            foreach (var (item, calculation, by) in new[] { ("MAT002", CalculationTypeEnum.Expression, MeasurementByEnum.ByValue), ("SRV001", CalculationTypeEnum.SpreadSheet, MeasurementByEnum.ByQuantity) })
+                contract.Lines.Add(new ContractLine
+                {
+                    LineNum = contract.Lines.Count + 1, ItemCode = item, Quantity = 1, PriceUnit = 200m, MeasureUnitId = "h", UsageId = 9, WhsCode = "01", MeasurementByEnum = by, BillingTypeEnum = BillingTypeEnum.Calculation,
+                    RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly, DueDateBase = DateTime.Today, BirthdayDate = DateTime.Today.AddMonths(12), ReferenceDate = DateTime.Today.AddMonths(-1), CalculationTypeEnum = calculation
+                });
             contract.ValidFields(ContractOne.DI.Settings.Setting.GetSetting());
             AppContractOneKernel.Resolve<IContractService>(new object()).Add(contract);
             _contract = AdditivePages.Activate(contract);
+            // MAT002's expression (Expressões: the contract line's unit price) and SRV001's expenses of the contract (a period of 3 in the month billed)
+            var expression = DBContractOne.CreateObject<DocumentExpression>();
+            expression.Expression = "[Preço Unitário]";
+            expression.Lines.Add(new DocumentExpressionLine { SourceEnum = DocumentExpressionLineSourceEnum.ContractLine, TypeEnum = DocumentExpressionLineTypeEnum.Value, DocTableName = "IV_C1_ContractLine", DocFieldName = "PriceUnit", DocFieldDescription = "[Preço Unitário]" });
+            expression.Add();
+            var productExpression = DBContractOne.CreateObject<ProductExpression>();
+            productExpression.Description = _tag; productExpression.CompanyId = CompanyId; productExpression.ItemCode = "MAT002"; productExpression.DocumentExpressionId = expression.Id; productExpression.SourceEnum = ProductExpressionSourceEnum.ProductCharge;
+            productExpression.Add();
+            var expense = DBContractOne.CreateObject<ProductExpense>();
+            expense.ItemCode = "SRV001"; expense.ItemName = _tag;
+            var period = new ProductExpensePeriod { PeriodInitial = DateTime.Today.AddMonths(-1), PeriodFinal = DateTime.Today.AddMonths(-1).AddDays(10), StatusEnum = ProductExpensePeriodStatusEnum.Active };
+            period.Lines.Add(new ProductExpensePeriodLine { ContractId = _contract, ContractAlternateNumber = _tag, Quantity = 3m, StatusEnum = ProductExpensePeriodStatusEnum.Active });
+            expense.Periods.Add(period);
+            expense.Add();
             return calcType.ID;
         }
 

@@ -23,7 +23,8 @@ namespace ContractOne.UI.Measurements
             SetAllText();
             var db = new DBContractOne();
             // Kept in a field because FillGrid binds this same list; it must be assigned before
-            // FillGrid runs.
+            // FillGrid runs. A saved line's expenses are stored; the calculation's own list is kept only by a line not yet saved.
+            if (line.Id != 0 && line.Expenses.Count == 0) line.FillExpenses();
             _expenses = line.Expenses;
             FormatGrid(db);
             FillGrid();

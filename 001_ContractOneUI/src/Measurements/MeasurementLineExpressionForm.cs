@@ -46,6 +46,8 @@ namespace ContractOne.UI.Measurements
             InitializeComponent();
             DBContractOne dbContractOne = new DBContractOne();
             _msrLine = line;
+            // a saved line's fields are stored; the calculation's own list is kept only by a line not yet saved
+            if (line.Id != 0 && line.ExpressionFields.Count == 0) line.FillExpressionFields();
             _expressionFields = line.ExpressionFields;
             line.FillMeasurementOwner();
             SetAllText();
