@@ -66,6 +66,50 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        /// <summary>Issue 93.2: the window narrowed, a row's Estado editor open, the grid scrolled sideways by a click on its scroll bar: the
+        /// editor moves with its cell, and a click on the cell now shown where it was ticks that cell (the editor stayed there, over it).</summary>
+        [Test]
+        public void A_click_on_a_cell_after_the_grid_scrolls_sideways_edits_that_cell_not_the_open_editors()
+        {
+            var entry = Entry(typeof(SettingTaxPartnerForm));
+            AddOn.Instance.OnUi(() =>
+            {
+                Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Empresa I93', 1)", CompanyId + 1);
+                return Execute(@"INSERT INTO ""IV_C1_SettingTaxPartner"" (""CompanySourceId"", ""WtCode"", ""WtName"", ""CardCode"", ""CardName"", ""UseState"", ""State"", ""CfopCode"") VALUES (" + Marker(0) + ", 'Z93', 'Retido Z93', 'C0001', 'Loja Alfa Ltda', 1, 'SP', '5101')", CompanyId + 1);
+            });
+            Form form = null;
+            try
+            {
+                DataGridView grid = null;
+                var (cell, bar) = AddOn.Instance.OnUi(() =>
+                {
+                    form = Open<SettingTaxPartnerForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    ((Obberel.UI.ComboBox)Find(form, "cboCompanySource")).Select(CompanyId + 1);
+                    form.Width = 500;
+                    Pump(300);
+                    grid = Display(View(form, "grdPartner"));
+                    var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns["State"].Index, 0, false));
+                    var h = All(grid).OfType<HScrollBar>().Single();
+                    return (new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2), h.PointToScreen(new System.Drawing.Point(h.Width - 40, h.Height / 2)));
+                });
+                Input("mousemove " + cell.X + " " + cell.Y + " click 1 sleep 0.5 click 1");
+                Input("mousemove " + bar.X + " " + bar.Y + " click 1");
+                var tick = AddOn.Instance.OnUi(() => grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns["NotEnabledTaxBase"].Index, 0, false)));
+                Input("mousemove " + (tick.X + tick.Width / 2) + " " + (tick.Y + tick.Height / 2) + " click 1");
+                var after = AddOn.Instance.OnUi(() => View(form, "grdPartner").GetRowCellValue(0, "NotEnabledTaxBase") + " " + View(form, "grdPartner").GetRowCellValue(0, "State"));
+                Assert.That(after, Is.EqualTo("True SP"), "the cell clicked ticked, the Estado kept");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    form?.Dispose();
+                    Execute(@"DELETE FROM ""IV_C1_SettingTaxPartner"" WHERE ""CompanySourceId"" = " + Marker(0), CompanyId + 1);
+                    return Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), CompanyId + 1);
+                });
+            }
+        }
+
         [Test]
         public void A_value_set_by_a_window_while_its_cell_editor_is_open_stays_when_another_cell_is_clicked() => OnNewContract(form =>
         {
