@@ -98,7 +98,7 @@ namespace ContractOne.UI.Tests
                 return shown;
             });
             Thread.Sleep(2000);
-            var (open, held) = AddOn.Instance.OnUi(() => (((PopupBaseEdit)View(form, "grdLine").ActiveEditor)?.IsPopupOpen, list.ContainsFocus));
+            var (open, held) = AddOn.Instance.OnUi(() => (((PopupBaseEdit)View(form, "grdLine").ActiveEditor)?.IsPopupOpen == true, list.ContainsFocus));
 
             Assert.That(new object[] { open, held }, Is.EqualTo(new object[] { false, false }), "the list closed, holding no keys");
         });
