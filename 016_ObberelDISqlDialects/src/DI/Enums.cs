@@ -25,6 +25,7 @@ namespace Obberel.DI
     /// inserted on Save, Modify is updated, Remove and Inactive (a stored row taken out of a list) are deleted, None
     /// (read or saved) is left alone. Callers name the states in several ways;
     /// the synonyms share the value of the state they name.
+    /// stNoneAdd (a record being filled from stored values, whose handlers then keep those values) is a state of its own.
     /// </summary>
     public enum eState
     {
@@ -198,7 +199,7 @@ namespace Obberel.DI
         stInserting = New,
         stNew = New,
         stNone = None,
-        stNoneAdd = Add,
+        stNoneAdd = 4,
         stRemove = Remove,
         stRemoved = Remove,
         stUpdate = Modify,

@@ -55,7 +55,7 @@ namespace Obberel.DI
     /// </summary>
     public abstract class DataObject
     {
-        public virtual string DBName { get; set; }
+        [Browsable(false)] public virtual string DBName { get; set; }
     }
 
     /// <summary>
@@ -100,7 +100,8 @@ namespace Obberel.DI
     /// <summary>
     /// A row of one table. The table's columns are the TableAdapterField fields the class declares;
     /// Add, Update, Remove and Save write the row through the dialect of the connection, with the
-    /// values as parameters, and raise the before/after events; StateRecord tells what Save does.
+    /// values as parameters, and raise the before/after events; StateRecord tells what Save does. Its table, state,
+    /// log and database are not browsable: a grid of rows with no columns set shows their fields only.
     /// </summary>
     public class TableAdapter : DataObject, INotifyPropertyChanged
     {
@@ -236,8 +237,8 @@ namespace Obberel.DI
             });
         }
 
-        public string TableName { get; set; }
-        public bool IsCompanyTable { get; set; }
+        [Browsable(false)] public string TableName { get; set; }
+        [Browsable(false)] public bool IsCompanyTable { get; set; }
 
         /// <summary>
         /// The messages of the last validation of the row.
@@ -250,7 +251,7 @@ namespace Obberel.DI
         /// </summary>
         public List<TableAdapterField> TableFields => Collumns.Where(c => c.IsTableField).ToList();
 
-        public eState StateRecord
+        [Browsable(false)] public eState StateRecord
         {
             get { return _stateRecord; }
             set
@@ -284,7 +285,7 @@ namespace Obberel.DI
         /// <summary>
         /// The history of this table's rows.
         /// </summary>
-        public Logs.TableAdapterLog TableAdapterLog => _tableAdapterLog ?? (_tableAdapterLog = new Logs.TableAdapterLog(this));
+        [Browsable(false)] public Logs.TableAdapterLog TableAdapterLog => _tableAdapterLog ?? (_tableAdapterLog = new Logs.TableAdapterLog(this));
 
         private bool _autoLog = true;
 
@@ -399,9 +400,9 @@ namespace Obberel.DI
         /// When set, Create fills the table with InicialValues (set by the OnBeforeLoadValues
         /// handlers), matched to the stored rows by the InicialFieldName column.
         /// </summary>
-        public bool InicialValue { get; set; }
+        [Browsable(false)] public bool InicialValue { get; set; }
 
-        public string InicialFieldName { get; set; }
+        [Browsable(false)] public string InicialFieldName { get; set; }
 
         public List<TableAdapter> InicialValues { get; set; } = new List<TableAdapter>();
 
