@@ -10,9 +10,9 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 92.1: Cotações > Nova, a request of two lines, F0001's freight typed (F9), its prices typed and its lines ticked,
+    /// Issue 92.1: Cotações > Nova, a request of two lines, its prices typed and its lines ticked, F0001's freight typed (F9),
     /// OK: the lines store their products total and freight share (a new line's recalculation was skipped as if it were
-    /// being filled from stored values), which the purchase orders spread.
+    /// being filled from stored values, and the supplier's window spread no freight), which the purchase orders spread.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class QuotationFreightTests
@@ -57,13 +57,6 @@ namespace ContractOne.UI.Tests
                             });
                             ((IButtonControl)Find(quotation, "AddBusinessParnterButton")).PerformClick();
                             var prices = View(quotation, "QuotationGrid");
-                            prices.FocusedColumn = prices.Columns.ColumnByFieldName("F0001PriceUnit");
-                            WhenShown<QuotationSupplierDataForm>(quotation, data =>
-                            {
-                                Type(data, "txtFreightValue", "35.5");
-                                ((IButtonControl)Find(data, "cmdOk")).PerformClick();
-                            });
-                            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(quotation, new object[] { new KeyEventArgs(Keys.F9) });
                             foreach (var (item, price) in new[] { ("MAT001", 25m), ("MAT002", 80m) })
                             {
                                 var row = Enumerable.Range(0, prices.RowCount).Single(h => Convert.ToString(prices.GetRowCellValue(h, "ItemCode")) == item);
@@ -73,6 +66,13 @@ namespace ContractOne.UI.Tests
                                 prices.CloseEditor();
                                 Screens.Click(prices, row, "F0001Accept");
                             }
+                            prices.FocusedColumn = prices.Columns.ColumnByFieldName("F0001PriceUnit");
+                            WhenShown<QuotationSupplierDataForm>(quotation, data =>
+                            {
+                                Type(data, "txtFreightValue", "35.5");
+                                ((IButtonControl)Find(data, "cmdOk")).PerformClick();
+                            });
+                            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(quotation, new object[] { new KeyEventArgs(Keys.F9) });
                             ((IButtonControl)Find(quotation, "OKButton")).PerformClick();
                         };
                         ((IButtonControl)Find(header, "cmdOk")).PerformClick();

@@ -280,6 +280,7 @@ namespace ContractOne.UI.Supply {
                                     ? Obberel.UI.BoFormMode.fmAdd
                                     : Obberel.UI.BoFormMode.fmUpdate;
             if(new QuotationSupplierDataForm(quotationSupplier, supplierLines, mode).ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
+                this.CalcFreightAndDiscountProratedLines(quotationSupplier);
                 this.SetItensDataBySupplier(cardCode.ToString());
             }
             SetEconomicalPurchaseData();
