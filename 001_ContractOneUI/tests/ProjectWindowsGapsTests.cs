@@ -268,8 +268,8 @@ namespace ContractOne.UI.Tests
         }
 
         /// <summary>
-        /// 88.4: Cotações > Nova, OK, Novo: an ERP purchase request's line picked; Novo PN: F0001; its price typed; F9: the
-        /// supplier's data window, carrier F0002 typed, freight type and terms picked, OK; the quotation's OK, Sim: stored.
+        /// 88.4: Cotações > Nova, OK, Novo: an ERP purchase request's line picked; Novo PN: F0001; its price typed; ticked; F9: the
+        /// supplier's data window, carrier F0002 typed, freight type and terms picked, OK; the quotation's OK, Sim: stored, the line with its total and freight share.
         /// </summary>
         [Test]
         public void A_quotation_suppliers_carrier_freight_type_and_terms_are_stored()
@@ -314,6 +314,7 @@ namespace ContractOne.UI.Tests
                             prices.ShowEditor();
                             prices.ActiveEditor.EditValue = 100m;
                             prices.CloseEditor();
+                            Screens.Click(prices, 0, "F0001Accept");
                             WhenShown<ContractOne.UI.Supply.QuotationSupplierDataForm>(quotation, data =>
                             {
                                 try
@@ -342,6 +343,8 @@ namespace ContractOne.UI.Tests
                 });
                 var supplier = Names(@"SELECT S.""Carrier"" || '/' || S.""CarrierName"" || '/' || S.""Incoterms"" || '/' || S.""ConditionPayment"" || '/' || S.""FreightValue"" FROM ""IV_C1_QuotationSupplier"" S JOIN ""IV_C1_QuotationLine"" L ON L.""QuotationId"" = S.""QuotationId"" WHERE L.""DocEntry"" = " + Marker(0), request);
                 Assert.That(supplier, Is.EqualTo(new[] { "F0002/Servicos Delta ME/1/-1/50.000000" }), "errors: " + string.Join(" // ", errors));
+                // 92.1: the priced line stores its products total (a new line's recalculation was skipped) and, the freight typed after the price, its freight share
+                Assert.That(Names(@"SELECT S.""ProductsTotalValue"" || '/' || S.""FreightProrated"" FROM ""IV_C1_QuotationSupplierLine"" S JOIN ""IV_C1_QuotationLine"" L ON L.""Id"" = S.""QuotationLineId"" WHERE L.""DocEntry"" = " + Marker(0), request), Is.EqualTo(new[] { "400.000000/50.000000" }));
             }
             finally
             {
