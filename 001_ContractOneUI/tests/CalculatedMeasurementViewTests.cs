@@ -86,13 +86,7 @@ namespace ContractOne.UI.Tests
             object value = null;
             var outcome = OnMeasurement("MAT001", measurement =>
             {
-                var lines = View(measurement, "grdLine");
-                lines.FocusedRowHandle = 0;
-                lines.FocusedColumn = lines.Columns.ColumnByFieldName("MeasurementValue");
-                lines.ShowEditor();
-                var edit = (ButtonEdit)lines.ActiveEditor;
-                edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
-                Pump(500);
+                var lines = PressValueArrow(measurement);
                 TypeCell(lines, 0, "MeasurementValue", 999m);
                 value = lines.GetRowCellValue(0, "MeasurementValue");
             });
@@ -134,17 +128,24 @@ namespace ContractOne.UI.Tests
             void Listed<T>(string item, string grid, string field) where T : Form => OnMeasurement(item, measurement =>
             {
                 WhenShown<T>(measurement, window => { var rows = View(window, grid); shown.AddRange(Enumerable.Range(0, rows.RowCount).Select(h => rows.GetRowCellValue(h, field))); window.Close(); });
-                var lines = View(measurement, "grdLine");
-                lines.FocusedRowHandle = 0;
-                lines.FocusedColumn = lines.Columns.ColumnByFieldName("MeasurementValue");
-                lines.ShowEditor();
-                var edit = (ButtonEdit)lines.ActiveEditor;
-                edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
-                Pump(500);
+                PressValueArrow(measurement);
             });
             Listed<MeasurementLineExpressionForm>("MAT002", "gridExpressionField", "DocFieldDescription");
             Listed<MeasurementLineExpenseForm>("SRV001", "gridMsrLineExpense", "Quantity");
             Assert.That(shown, Is.EqualTo(new object[] { "[Preço Unitário]", 3m }), "the field of MAT002's expression and the period of SRV001's spreadsheet, as stored");
+        }
+
+        /// <summary>The measurement's first line: its measured value's editor opened and its '→' pressed.</summary>
+        private static GridView PressValueArrow(Form measurement)
+        {
+            var lines = View(measurement, "grdLine");
+            lines.FocusedRowHandle = 0;
+            lines.FocusedColumn = lines.Columns.ColumnByFieldName("MeasurementValue");
+            lines.ShowEditor();
+            var edit = (ButtonEdit)lines.ActiveEditor;
+            edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Caption == "→"));
+            Pump(500);
+            return lines;
         }
 
         /// <summary>Contratos, the contract, Medições > Todas, the measurement of the item (put under correction first, as a reviewer does, with a paid down payment of 20 of the contract), Editar.</summary>
