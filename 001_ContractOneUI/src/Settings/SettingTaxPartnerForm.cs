@@ -344,11 +344,11 @@ namespace ContractOne.UI.Settings
 
         private void AssertUniqueItens()
         {
-            // Rows are grouped across the whole list, every company and every StateRecord, by
-            // partner, withheld tax and company. Two rows with the same three values stop the
-            // save.
-            if (_taxesPartner.GroupBy(x => new { x.CardCode, x.WtCode, x.CompanySourceId }).Any(a => a.Count() > 1))
-                throw new Exception(i18n("Existem parceiros com imposto duplicado, empresa: {0}"));
+            // Rows not removed are grouped across the whole list, every company, by partner,
+            // withheld tax and company. Two rows with the same three values stop the save.
+            var duplicate = _taxesPartner.Where(x => x.StateRecord != Obberel.DI.eState.Remove).GroupBy(x => new { x.CardCode, x.WtCode, x.CompanySourceId }).FirstOrDefault(a => a.Count() > 1);
+            if (duplicate != null)
+                throw new Exception(i18n("Existem parceiros com imposto duplicado, empresa: {0}", cboCompanySource.ValidValues.FirstOrDefault(v => v.Value.To<int>() == duplicate.Key.CompanySourceId)?.Description));
         }
         #endregion
 
