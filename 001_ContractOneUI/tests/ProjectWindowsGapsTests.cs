@@ -278,6 +278,7 @@ namespace ContractOne.UI.Tests
             var entry = Entry(typeof(ContractOne.UI.Quotations.QuotationsForm));
             var errors = new List<string>();
             Action<Form> filled = null;
+            string selected = null;
             try
             {
                 AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (938804, 'Cotacao 88', 1)")
@@ -326,6 +327,7 @@ namespace ContractOne.UI.Tests
                                 catch (InvalidOperationException e) { errors.Add(e.Message); data.Close(); }
                             });
                             typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(quotation, new object[] { new KeyEventArgs(Keys.F9) });
+                            selected = Find(quotation, "TotalApprovalsTxt").Text;
                             ((IButtonControl)Find(quotation, "OKButton")).PerformClick();
                         };
                         ((IButtonControl)Find(header, "cmdOk")).PerformClick();
@@ -345,6 +347,8 @@ namespace ContractOne.UI.Tests
                 Assert.That(supplier, Is.EqualTo(new[] { "F0002/Servicos Delta ME/1/-1/50.000000" }), "errors: " + string.Join(" // ", errors));
                 // 92.1: the priced line stores its products total (a new line's recalculation was skipped) and, the freight typed after the price, its freight share
                 Assert.That(Names(@"SELECT S.""ProductsTotalValue"" || '/' || S.""FreightProrated"" FROM ""IV_C1_QuotationSupplierLine"" S JOIN ""IV_C1_QuotationLine"" L ON L.""Id"" = S.""QuotationLineId"" WHERE L.""DocEntry"" = " + Marker(0), request), Is.EqualTo(new[] { "400.000000/50.000000" }));
+                // 96.3: Total Selecionado follows the freight at the supplier window's OK
+                Assert.That(selected, Is.EqualTo(450m.ToString("n2")));
             }
             finally
             {

@@ -282,6 +282,7 @@ namespace ContractOne.UI.Supply {
             if(new QuotationSupplierDataForm(quotationSupplier, supplierLines, mode).ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 this.CalcFreightAndDiscountProratedLines(quotationSupplier);
                 this.SetItensDataBySupplier(cardCode.ToString());
+                SetSelectedTotal();
             }
             SetEconomicalPurchaseData();
             this.QuotationAdvBandedGridView.RefreshData();
