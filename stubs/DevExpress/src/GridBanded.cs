@@ -7,6 +7,7 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
@@ -93,7 +94,52 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     /// <summary>A grid view whose columns sit under bands; shown as the bands' columns in band order.</summary>
     public class BandedGridView : GridView
     {
-        public BandedGridView() { Bands = new GridBandCollection(this, null); }
+        public BandedGridView()
+        {
+            Bands = new GridBandCollection(this, null);
+            // The column headers take a band row above them, where the bands' captions are drawn over their columns.
+            Display.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            Display.ColumnHeadersHeight = 2 * BandRowHeight;
+            Display.FontChanged += (s, e) => Display.ColumnHeadersHeight = 2 * BandRowHeight;
+            Display.CellPainting += PaintColumnHeader;
+            Display.Paint += (s, e) => PaintBands(e.Graphics);
+        }
+        int BandRowHeight => (Display.ColumnHeadersDefaultCellStyle.Font ?? Display.Font).Height + 8;
+        /// <summary>A column's header, in the header's lower part (the band row is above it).</summary>
+        void PaintColumnHeader(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex != -1 || e.ColumnIndex < 0 || !(Display.Columns[e.ColumnIndex].Tag is BandedGridColumn)) return;
+            e.PaintBackground(e.CellBounds, false);
+            var r = new Rectangle(e.CellBounds.X + 2, e.CellBounds.Y + BandRowHeight, e.CellBounds.Width - 4, e.CellBounds.Height - BandRowHeight);
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, r, e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            e.Handled = true;
+        }
+        /// <summary>Each band's caption over its shown columns, with the band's header appearance (or the band panel's).</summary>
+        void PaintBands(Graphics g)
+        {
+            if (!Display.ColumnHeadersVisible) return;
+            var spans = new List<(GridBand band, Rectangle r)>();
+            foreach (var dc in Display.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex))
+            {
+                var r = Display.GetCellDisplayRectangle(dc.Index, -1, false);
+                if (!(dc.Tag is BandedGridColumn c) || c.OwnerBand == null || r.Width <= 0) continue;
+                r = new Rectangle(r.X, r.Y, r.Width, BandRowHeight);
+                if (spans.Count > 0 && spans[spans.Count - 1].band == c.OwnerBand && spans[spans.Count - 1].r.Right == r.X) spans[spans.Count - 1] = (c.OwnerBand, Rectangle.Union(spans[spans.Count - 1].r, r));
+                else spans.Add((c.OwnerBand, r));
+            }
+            foreach (var (band, r) in spans)
+            {
+                var a = band.AppearanceHeader; var p = Appearance.BandPanel;
+                var back = a.Options.UseBackColor ? a.BackColor : p.Options.UseBackColor ? p.BackColor : Display.ColumnHeadersDefaultCellStyle.BackColor;
+                var fore = a.Options.UseForeColor ? a.ForeColor : p.Options.UseForeColor ? p.ForeColor : Display.ColumnHeadersDefaultCellStyle.ForeColor;
+                var font = a.Options.UseFont ? a.Font : p.Options.UseFont ? p.Font : Display.ColumnHeadersDefaultCellStyle.Font ?? Display.Font;
+                var h = a.Options.UseTextOptions ? a.TextOptions.HAlignment : HorzAlignment.Center;
+                using (var b = new SolidBrush(back.IsEmpty ? SystemColors.Control : back)) g.FillRectangle(b, r);
+                g.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
+                TextRenderer.DrawText(g, band.Caption, font, Rectangle.Inflate(r, -2, 0), fore.IsEmpty ? SystemColors.ControlText : fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis
+                    | (h == HorzAlignment.Near ? TextFormatFlags.Left : h == HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.HorizontalCenter));
+            }
+        }
         public BandedGridView(GridControl grid) : this() { GridControl = grid; }
         protected override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
         internal override GridColumn CreateColumn() => new BandedGridColumn();
@@ -104,6 +150,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             var h = base.CalcHitInfo(pt);
             var b = new ViewInfo.BandedGridHitInfo { HitTest = h.HitTest, RowHandle = h.RowHandle, Column = h.Column, HitPoint = h.HitPoint, View = this };
             b.Band = (h.Column as BandedGridColumn)?.OwnerBand;
+            // the band row: the band over the column there, or the panel where no column is
+            var local = Display.IsHandleCreated && Display.Parent != null ? Display.PointToClient(Display.Parent.PointToScreen(pt)) : pt;
+            if (Display.ColumnHeadersVisible && local.Y >= 0 && local.Y <= BandRowHeight && (h.HitTest == GridHitTest.Column || h.HitTest == GridHitTest.EmptyRow)) { b.HitTest = b.Band != null ? GridHitTest.Band : GridHitTest.BandPanel; b.Column = null; }
             return b;
         }
         public new ViewInfo.BandedGridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
@@ -125,5 +174,5 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 }
 namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {
-    public class BandedGridHitInfo : Grid.ViewInfo.GridHitInfo { public GridBand Band { get; set; } public bool InBand => Band != null; public bool InBandPanel2 => Band != null; }
+    public class BandedGridHitInfo : Grid.ViewInfo.GridHitInfo { public GridBand Band { get; set; } public bool InBand => Band != null; public bool InBandPanel2 => Band != null; public new bool InBandPanel => HitTest == Grid.ViewInfo.GridHitTest.Band || HitTest == Grid.ViewInfo.GridHitTest.BandPanel; }
 }
