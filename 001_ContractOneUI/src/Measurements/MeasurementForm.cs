@@ -578,6 +578,7 @@ namespace ContractOne.UI.Measurements
             FormatLine(companyDb, db);
             FormatTax();
             FormatDocuments(db);
+            cboStatus.FillValuesBy<MeasurementStatus, MeasurementStatusEnum>(db);
             cboSource.FillValuesBy<MeasurementSource, MeasurementSourceEnum>(db);
             cboStatusInvoice.FillValuesBy<MeasurementStatusInvoice, MeasurementStatusInvoiceEnum>(db);
             SetBinds();
