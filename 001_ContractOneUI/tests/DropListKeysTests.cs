@@ -130,6 +130,35 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        /// <summary>Issue 97.3: Parâmetros Gerais > Fornecedor, Utilização padrão holding its first item: F4 on its open list marked 'Servico' (Mono's list searched the key's code as the letter 's'), so Down, Enter took it, not the item below the value.</summary>
+        [Test]
+        public void F4_on_an_open_list_leaves_the_mark_on_the_value()
+        {
+            var entry = Entry(typeof(SettingForm));
+            Form form = null;
+            try
+            {
+                var wanted = AddOn.Instance.OnUi(() =>
+                {
+                    form = Open<SettingForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    ((DevExpress.XtraTab.XtraTabControl)Find(form, "tabSetting")).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)Find(form, "pageProvider");
+                    var list = (ListBox)ShowDrop((PopupBaseEdit)Find(form, "comboBoxUsageSupplier"));
+                    foreach (var key in new[] { Keys.Home, Keys.Enter }) Post(list, WmKeyDown, (int)key, 1);
+                    return Convert.ToString(list.Items[1]);
+                });
+                Thread.Sleep(2000);
+                AddOn.Instance.OnUi(() => { var list = ShowDrop((PopupBaseEdit)Find(form, "comboBoxUsageSupplier")); foreach (var key in new[] { Keys.F4, Keys.Down, Keys.Enter }) Post(list, WmKeyDown, (int)key, 1); return true; });
+                Thread.Sleep(2000);
+                var text = AddOn.Instance.OnUi(() => Find(form, "comboBoxUsageSupplier").Text, 20);
+
+                Assert.That(text, Is.EqualTo(wanted), "F4, Down, Enter took the item below the value held");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => { form?.Dispose(); return true; }, 20);
+            }
+        }
+
         [Test]
         public void Esc_on_an_open_list_closes_it_and_the_editor_keeps_the_keys() => OnNewContract(form =>
         {

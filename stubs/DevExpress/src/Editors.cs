@@ -265,13 +265,14 @@ namespace DevExpress.XtraEditors
         /// <summary>
         /// The popup. Mono's Show gives it the application's keyboard capture, which a click on its item gives back and Close
         /// does not (hidden, it took every key typed after a pick): it closes as that click does. The list it shows takes the
-        /// focus and the keys the capture gives the drop first (arrows, Enter; Esc closes the drop); closed, it hands the focus
+        /// focus and the keys the capture gives the drop first (arrows, Enter; Esc closes the drop; a function key is kept from
+        /// it: Mono's list searches its items by the key's code as a letter, F4 went to 's'); closed, it hands the focus
         /// back to the editor, which keeps the keys after a pick (Tab, Enter).
         /// </summary>
         sealed class Drop : ToolStripDropDown
         {
             public void CloseGivingKeysBack() { OnItemClicked(new ToolStripItemClickedEventArgs(Items[0])); Close(); }
-            protected override bool ProcessDialogKey(Keys keyData) => (keyData == Keys.Escape || !ContainsFocus) && base.ProcessDialogKey(keyData);
+            protected override bool ProcessDialogKey(Keys keyData) => (keyData & Keys.KeyCode) >= Keys.F1 && (keyData & Keys.KeyCode) <= Keys.F24 || (keyData == Keys.Escape || !ContainsFocus) && base.ProcessDialogKey(keyData);
         }
         Drop drop;
         public PopupBaseEdit()
