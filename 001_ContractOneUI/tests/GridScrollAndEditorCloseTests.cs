@@ -110,6 +110,49 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        /// <summary>Issue 97.4: a row's Estado editor open, the grid scrolled down a row by a click on its scroll bar's arrow: the row leaves the
+        /// view and its edit ends, so a click on the row now shown where it was focuses that row (the editor stayed there, over its cell).</summary>
+        [Test]
+        public void A_click_on_a_cell_after_the_grid_scrolls_down_edits_that_cell_not_the_open_editors()
+        {
+            var entry = Entry(typeof(SettingTaxPartnerForm));
+            AddOn.Instance.OnUi(() =>
+            {
+                Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Empresa I97', 1)", CompanyId + 2);
+                for (var i = 0; i < 30; i++)
+                    Execute(@"INSERT INTO ""IV_C1_SettingTaxPartner"" (""CompanySourceId"", ""WtCode"", ""WtName"", ""CardCode"", ""CardName"", ""UseState"", ""State"", ""CfopCode"") VALUES (" + Marker(0) + ", 'Z97', 'Retido Z97', 'C0001', 'Loja Alfa Ltda', 1, 'SP', " + Marker(1) + ")", CompanyId + 2, (5101 + i).ToString());
+                return true;
+            });
+            Form form = null;
+            try
+            {
+                var (cell, arrow) = AddOn.Instance.OnUi(() =>
+                {
+                    form = Open<SettingTaxPartnerForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    ((Obberel.UI.ComboBox)Find(form, "cboCompanySource")).Select(CompanyId + 2);
+                    Pump(300);
+                    var grid = Display(View(form, "grdPartner"));
+                    var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns["State"].Index, 0, false));
+                    var v = All(grid).OfType<VScrollBar>().Single();
+                    return (new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2), v.PointToScreen(new System.Drawing.Point(v.Width / 2, v.Height - v.Width / 2)));
+                });
+                Input("mousemove " + cell.X + " " + cell.Y + " click 1 sleep 0.5 click 1");
+                Input("mousemove " + arrow.X + " " + arrow.Y + " click 1");
+                Input("mousemove " + cell.X + " " + cell.Y + " click 1");
+                var after = AddOn.Instance.OnUi(() => View(form, "grdPartner").FocusedRowHandle + " " + View(form, "grdPartner").GetRowCellValue(0, "State"));
+                Assert.That(after, Is.EqualTo("1 SP"), "the row clicked focused, the first row's Estado kept");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    form?.Dispose();
+                    Execute(@"DELETE FROM ""IV_C1_SettingTaxPartner"" WHERE ""CompanySourceId"" = " + Marker(0), CompanyId + 2);
+                    return Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), CompanyId + 2);
+                });
+            }
+        }
+
         [Test]
         public void A_value_set_by_a_window_while_its_cell_editor_is_open_stays_when_another_cell_is_clicked() => OnNewContract(form =>
         {
