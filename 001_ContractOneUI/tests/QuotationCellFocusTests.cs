@@ -1,0 +1,104 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using NUnit.Framework;
+using ApplicationSAP = Obberel.UI.ApplicationSAP;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 97.2: Cotações > Nova, a purchase request's line picked, supplier F0001 added; real clicks on the line's F0001 Quantidade,
+    /// then its Preço Unit., and F9: the price's editor opens on that first click and keeps the focus, and F9 opens the supplier's data
+    /// (the view's LostFocus, raised as its own editor took the focus, refreshed the rows: the editor closed and no control kept the focus).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class QuotationCellFocusTests
+    {
+        [Test]
+        public void A_click_on_a_price_cell_opens_its_editor_and_the_windows_keys_work()
+        {
+            const int request = 939702;
+            var entry = Entry(typeof(ContractOne.UI.Quotations.QuotationsForm));
+            string seen = null, data = "no supplier data";
+            Action<Form> filled = null;
+            try
+            {
+                AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Cotacao 97', 1)", request)
+                    && Execute(@"INSERT INTO ""OPRQ"" (""DocEntry"", ""DocNum"", ""ObjType"", ""DocStatus"", ""BPLId"") VALUES (" + Marker(0) + ", " + Marker(0) + ", '1470000113', 'O', 1)", request)
+                    && Execute(@"INSERT INTO ""PRQ1"" (""DocEntry"", ""LineNum"", ""ObjType"", ""LineStatus"", ""ItemCode"", ""Dscription"", ""Quantity"", ""OpenQty"", ""WhsCode"", ""UomCode"", ""unitMsr"") VALUES (" + Marker(0) + ", 0, '1470000113', 'O', 'MAT002', 'Material 2', 4, 4, '01', 'Manual', 'UN')", request));
+                AddOn.Instance.OnUi(() =>
+                {
+                    var quotations = Open<ContractOne.UI.Quotations.QuotationsForm>(() => ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    WhenShown<ContractOne.UI.Quotations.QuotationHeaderForm>(quotations, header =>
+                    {
+                        filled = quotation =>
+                        {
+                            WhenShown<ContractOne.UI.Supply.Quotations.QuotationRequestSboSearchForm>(quotation, search =>
+                            {
+                                ((IButtonControl)Find(search, "SearchButton")).PerformClick();
+                                Pump(1000);
+                                var lines = View(search, "RequestGrid");
+                                lines.ClearSelection();
+                                lines.SelectRow(Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToInt32(lines.GetRowCellValue(h, "DocNum")) == request && Convert.ToInt32(lines.GetRowCellValue(h, "CompanyId")) == request));
+                                ((IButtonControl)Find(search, "OKButton")).PerformClick();
+                            });
+                            ((IButtonControl)Find(quotation, "NewItemButton")).PerformClick();
+                            WhenShown<ContractOne.UI.Supply.QuotationBusinessPartnerSearchForm>(quotation, partners =>
+                            {
+                                Type(partners, "searchTxt", "F0001");
+                                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Find(partners, "searchTxt"), new object[] { new KeyEventArgs(Keys.Enter) });
+                                View(partners, "businessPartnerGrd").SelectRow(0);
+                                ((IButtonControl)Find(partners, "OKButton")).PerformClick();
+                            });
+                            ((IButtonControl)Find(quotation, "AddBusinessParnterButton")).PerformClick();
+                            var prices = View(quotation, "QuotationGrid");
+                            var grid = Display(prices);
+                            foreach (var field in new[] { "F0001Quantity", "F0001PriceUnit" })
+                            {
+                                var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns[field].Index, 0, false));
+                                Input("mousemove " + (r.X + r.Width / 2) + " " + (r.Y + r.Height / 2) + " click 1");
+                            }
+                            var editor = prices.FocusedColumn.FieldName + " " + (prices.ActiveEditor?.ContainsFocus ?? false);
+                            Input("key F9");
+                            seen = editor + " " + data;
+                            ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
+                        };
+                        ((IButtonControl)Find(header, "cmdOk")).PerformClick();
+                    });
+                    BeforeWatcher(() =>
+                    {
+                        var modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                        AnswerMessageBox(modal);
+                        if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); }
+                        if (modal is ContractOne.UI.Supply.QuotationForm shown && filled != null) { var fill = filled; filled = null; shown.BeginInvoke((Action)(() => fill(shown))); }
+                        return modal == null;
+                    }, () => Nav(quotations, "NewQuotationNavBarItem"));
+                    quotations.Dispose();
+                    return true;
+                });
+                Assert.That(seen, Is.EqualTo("F0001PriceUnit True Dados do fornecedor"), "the price's editor open with the focus, F9's window");
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    foreach (var id in Rows(@"SELECT ""QuotationId"" FROM ""IV_C1_QuotationLine"" WHERE ""DocEntry"" = " + Marker(0), request).Select(Convert.ToInt32).ToList())
+                    {
+                        foreach (var table in new[] { "IV_C1_QuotationSupplierLine", "IV_C1_QuotationLineItens", "IV_C1_QuotationSupplier", "IV_C1_QuotationLine" }) Execute($@"DELETE FROM ""{table}"" WHERE ""QuotationId"" = " + Marker(0), id);
+                        Execute(@"DELETE FROM ""IV_C1_Quotation"" WHERE ""Id"" = " + Marker(0), id);
+                    }
+                    return Execute(@"DELETE FROM ""PRQ1"" WHERE ""DocEntry"" = " + Marker(0), request) && Execute(@"DELETE FROM ""OPRQ"" WHERE ""DocEntry"" = " + Marker(0), request)
+                        && Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), request);
+                });
+            }
+        }
+
+        /// <summary>Real clicks and keys (xdotool), dealt out by the window's loop here.</summary>
+        private static void Input(string args)
+        {
+            System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+            Pump(1000);
+        }
+    }
+}
