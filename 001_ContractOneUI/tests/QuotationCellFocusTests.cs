@@ -9,8 +9,8 @@ namespace ContractOne.UI.Tests
 {
     /// <summary>
     /// Issue 97.2: Cotações > Nova, a purchase request's line picked, supplier F0001 added; real clicks on the line's F0001 Quantidade,
-    /// then its Preço Unit., and F9: the price's editor opens on that first click and keeps the focus, and F9 opens the supplier's data
-    /// (the view's LostFocus, raised as its own editor took the focus, refreshed the rows: the editor closed and no control kept the focus).
+    /// then its Preço Unit., and a real F9: the price's editor opens on that click and keeps the focus, and F9 opens the supplier's data
+    /// (the cell editor took F9 past the window's KeyPreview: nothing opened).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class QuotationCellFocusTests
