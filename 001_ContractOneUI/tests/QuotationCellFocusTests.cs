@@ -8,9 +8,10 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 97.2: Cotações > Nova, a purchase request's line picked, supplier F0001 added; real clicks on the line's F0001 Quantidade,
-    /// then its Preço Unit., and a real F9: the price's editor opens on that click and keeps the focus, and F9 opens the supplier's data
-    /// (the cell editor took F9 past the window's KeyPreview: nothing opened).
+    /// Issue 97.2: Cotações > Nova, a purchase request's line picked, supplier F0001 added, the window maximised (the supplier's columns in
+    /// view); real clicks on the line's F0001 Preço Unit., then its read-only Quantidade, and a real F9: Quantidade's editor holds the focus
+    /// and F9 opens the supplier's data (the quotation's LostFocus refresh closed the editor just opened, leaving no control focused; the
+    /// cell editor took F9 past the window's KeyPreview).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class QuotationCellFocusTests
@@ -54,7 +55,9 @@ namespace ContractOne.UI.Tests
                             ((IButtonControl)Find(quotation, "AddBusinessParnterButton")).PerformClick();
                             var prices = View(quotation, "QuotationGrid");
                             var grid = Display(prices);
-                            foreach (var field in new[] { "F0001Quantity", "F0001PriceUnit" })
+                            quotation.WindowState = FormWindowState.Maximized;
+                            Pump(500);
+                            foreach (var field in new[] { "F0001PriceUnit", "F0001Quantity" })
                             {
                                 var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns[field].Index, 0, false));
                                 Input("mousemove " + (r.X + r.Width / 2) + " " + (r.Y + r.Height / 2) + " click 1");
@@ -77,7 +80,7 @@ namespace ContractOne.UI.Tests
                     quotations.Dispose();
                     return true;
                 });
-                Assert.That(seen, Is.EqualTo("F0001PriceUnit True Dados do fornecedor"), "the price's editor open with the focus, F9's window");
+                Assert.That(seen, Is.EqualTo("F0001Quantity True Dados do fornecedor"), "the clicked cell's editor open with the focus, F9's window");
             }
             finally
             {
