@@ -35,24 +35,7 @@ namespace ContractOne.UI.Tests
                     {
                         filled = quotation =>
                         {
-                            WhenShown<ContractOne.UI.Supply.Quotations.QuotationRequestSboSearchForm>(quotation, search =>
-                            {
-                                ((IButtonControl)Find(search, "SearchButton")).PerformClick();
-                                Pump(1000);
-                                var lines = View(search, "RequestGrid");
-                                lines.ClearSelection();
-                                lines.SelectRow(Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToInt32(lines.GetRowCellValue(h, "DocNum")) == request && Convert.ToInt32(lines.GetRowCellValue(h, "CompanyId")) == request));
-                                ((IButtonControl)Find(search, "OKButton")).PerformClick();
-                            });
-                            ((IButtonControl)Find(quotation, "NewItemButton")).PerformClick();
-                            WhenShown<ContractOne.UI.Supply.QuotationBusinessPartnerSearchForm>(quotation, partners =>
-                            {
-                                Type(partners, "searchTxt", "F0001");
-                                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Find(partners, "searchTxt"), new object[] { new KeyEventArgs(Keys.Enter) });
-                                View(partners, "businessPartnerGrd").SelectRow(0);
-                                ((IButtonControl)Find(partners, "OKButton")).PerformClick();
-                            });
-                            ((IButtonControl)Find(quotation, "AddBusinessParnterButton")).PerformClick();
+                            PickRequestAndAddF0001(quotation, request);
                             var prices = View(quotation, "QuotationGrid");
                             var grid = Display(prices);
                             quotation.WindowState = FormWindowState.Maximized;

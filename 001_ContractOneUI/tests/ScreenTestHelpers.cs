@@ -42,6 +42,29 @@ namespace ContractOne.UI.Tests
             return Application.OpenForms.Cast<Form>().OfType<T>().Single(f => !before.Contains(f));
         }
 
+        /// <summary>Cotação: Novo, the purchase request's line picked in the search (request and company numbered alike); Novo PN: F0001 searched and added.</summary>
+        internal static void PickRequestAndAddF0001(Form quotation, int request)
+        {
+            WhenShown<ContractOne.UI.Supply.Quotations.QuotationRequestSboSearchForm>(quotation, search =>
+            {
+                ((IButtonControl)Find(search, "SearchButton")).PerformClick();
+                Pump(1000);
+                var lines = View(search, "RequestGrid");
+                lines.ClearSelection();
+                lines.SelectRow(Enumerable.Range(0, lines.RowCount).Single(h => Convert.ToInt32(lines.GetRowCellValue(h, "DocNum")) == request && Convert.ToInt32(lines.GetRowCellValue(h, "CompanyId")) == request));
+                ((IButtonControl)Find(search, "OKButton")).PerformClick();
+            });
+            ((IButtonControl)Find(quotation, "NewItemButton")).PerformClick();
+            WhenShown<ContractOne.UI.Supply.QuotationBusinessPartnerSearchForm>(quotation, partners =>
+            {
+                Type(partners, "searchTxt", "F0001");
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find(partners, "searchTxt"), new object[] { new KeyEventArgs(Keys.Enter) });
+                View(partners, "businessPartnerGrd").SelectRow(0);
+                ((IButtonControl)Find(partners, "OKButton")).PerformClick();
+            });
+            ((IButtonControl)Find(quotation, "AddBusinessParnterButton")).PerformClick();
+        }
+
         /// <summary>A click on the form's nav-bar link of the item.</summary>
         internal static void Nav(Control form, string item) => All(form).OfType<DevExpress.XtraNavBar.NavBarControl>()
             .SelectMany(n => n.Items.Cast<DevExpress.XtraNavBar.NavBarItem>()).Single(i => i.Name == item).Links.First().PerformClick();
