@@ -89,6 +89,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             item.SetView(view ?? parent?.View);
             (view ?? parent?.View)?.OnColumnsChanged();
         }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); (view ?? parent?.View)?.OnColumnsChanged(); }
     }
 
     /// <summary>A grid view whose columns sit under bands; shown as the bands' columns in band order.</summary>
