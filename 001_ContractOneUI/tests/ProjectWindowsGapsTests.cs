@@ -275,77 +275,41 @@ namespace ContractOne.UI.Tests
         public void A_quotation_suppliers_carrier_freight_type_and_terms_are_stored()
         {
             const int request = 938804;
-            var entry = Entry(typeof(ContractOne.UI.Quotations.QuotationsForm));
             var errors = new List<string>();
-            Action<Form> filled = null;
             string selected = null;
-            try
+            List<string> supplier = null, line = null;
+            OnNewQuotation(request, quotation =>
             {
-                AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (938804, 'Cotacao 88', 1)")
-                    && Execute(@"INSERT INTO ""OPRQ"" (""DocEntry"", ""DocNum"", ""ObjType"", ""DocStatus"", ""BPLId"") VALUES (" + Marker(0) + ", " + Marker(0) + ", '1470000113', 'O', 1)", request)
-                    && Execute(@"INSERT INTO ""PRQ1"" (""DocEntry"", ""LineNum"", ""ObjType"", ""LineStatus"", ""ItemCode"", ""Dscription"", ""Quantity"", ""OpenQty"", ""WhsCode"", ""UomCode"", ""unitMsr"") VALUES (" + Marker(0) + ", 0, '1470000113', 'O', 'MAT002', 'Material 2', 4, 4, '01', 'Manual', 'UN')", request));
-                AddOn.Instance.OnUi(() =>
+                PickRequestAndAddF0001(quotation, request);
+                var prices = View(quotation, "QuotationGrid");
+                prices.FocusedRowHandle = 0;
+                prices.FocusedColumn = prices.Columns.ColumnByFieldName("F0001PriceUnit");
+                prices.ShowEditor();
+                prices.ActiveEditor.EditValue = 100m;
+                prices.CloseEditor();
+                Screens.Click(prices, 0, "F0001Accept");
+                WhenShown<ContractOne.UI.Supply.QuotationSupplierDataForm>(quotation, data =>
                 {
-                    var quotations = Open<ContractOne.UI.Quotations.QuotationsForm>(() => ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
-                    WhenShown<ContractOne.UI.Quotations.QuotationHeaderForm>(quotations, header =>
+                    try
                     {
-                        filled = quotation =>
-                        {
-                            PickRequestAndAddF0001(quotation, request);
-                            var prices = View(quotation, "QuotationGrid");
-                            prices.FocusedRowHandle = 0;
-                            prices.FocusedColumn = prices.Columns.ColumnByFieldName("F0001PriceUnit");
-                            prices.ShowEditor();
-                            prices.ActiveEditor.EditValue = 100m;
-                            prices.CloseEditor();
-                            Screens.Click(prices, 0, "F0001Accept");
-                            WhenShown<ContractOne.UI.Supply.QuotationSupplierDataForm>(quotation, data =>
-                            {
-                                try
-                                {
-                                    foreach (var (box, value) in new[] { ("txtFreightValue", "50"), ("txtConditionPayment", "-1"), ("txtCarrier", "F0002") }) Type(data, box, value);
-                                    ((Obberel.UI.ComboBox)Find(data, "cboIncoterms")).SelectedIndex = 1;
-                                    ((IButtonControl)Find(data, "cmdOk")).PerformClick();
-                                }
-                                catch (InvalidOperationException e) { errors.Add(e.Message); data.Close(); }
-                            });
-                            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(quotation, new object[] { new KeyEventArgs(Keys.F9) });
-                            selected = Find(quotation, "TotalApprovalsTxt").Text;
-                            ((IButtonControl)Find(quotation, "OKButton")).PerformClick();
-                        };
-                        ((IButtonControl)Find(header, "cmdOk")).PerformClick();
-                    });
-                    BeforeWatcher(() =>
-                    {
-                        var modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                        AnswerMessageBox(modal);
-                        if (modal is ContractOne.UI.Supply.QuotationForm shown && filled != null) { var fill = filled; filled = null; shown.BeginInvoke((Action)(() => fill(shown))); }
-                        if (modal?.GetType().Name == "MessageExceptionForm") { errors.Add(modal.Text); modal.Close(); }
-                        return modal == null;
-                    }, () => Nav(quotations, "NewQuotationNavBarItem"));
-                    quotations.Dispose();
-                    return true;
-                });
-                var supplier = Names(@"SELECT S.""Carrier"" || '/' || S.""CarrierName"" || '/' || S.""Incoterms"" || '/' || S.""ConditionPayment"" || '/' || S.""FreightValue"" FROM ""IV_C1_QuotationSupplier"" S JOIN ""IV_C1_QuotationLine"" L ON L.""QuotationId"" = S.""QuotationId"" WHERE L.""DocEntry"" = " + Marker(0), request);
-                Assert.That(supplier, Is.EqualTo(new[] { "F0002/Servicos Delta ME/1/-1/50.000000" }), "errors: " + string.Join(" // ", errors));
-                // 92.1: the priced line stores its products total (a new line's recalculation was skipped) and, the freight typed after the price, its freight share
-                Assert.That(Names(@"SELECT S.""ProductsTotalValue"" || '/' || S.""FreightProrated"" FROM ""IV_C1_QuotationSupplierLine"" S JOIN ""IV_C1_QuotationLine"" L ON L.""Id"" = S.""QuotationLineId"" WHERE L.""DocEntry"" = " + Marker(0), request), Is.EqualTo(new[] { "400.000000/50.000000" }));
-                // 96.3: Total Selecionado follows the freight at the supplier window's OK
-                Assert.That(selected, Is.EqualTo(450m.ToString("n2")));
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() =>
-                {
-                    foreach (var id in Rows(@"SELECT ""QuotationId"" FROM ""IV_C1_QuotationLine"" WHERE ""DocEntry"" = " + Marker(0), request).Select(Convert.ToInt32).ToList())
-                    {
-                        foreach (var table in new[] { "IV_C1_QuotationSupplierLine", "IV_C1_QuotationLineItens", "IV_C1_QuotationSupplier", "IV_C1_QuotationLine" }) Execute($@"DELETE FROM ""{table}"" WHERE ""QuotationId"" = " + Marker(0), id);
-                        Execute(@"DELETE FROM ""IV_C1_Quotation"" WHERE ""Id"" = " + Marker(0), id);
+                        foreach (var (box, value) in new[] { ("txtFreightValue", "50"), ("txtConditionPayment", "-1"), ("txtCarrier", "F0002") }) Type(data, box, value);
+                        ((Obberel.UI.ComboBox)Find(data, "cboIncoterms")).SelectedIndex = 1;
+                        ((IButtonControl)Find(data, "cmdOk")).PerformClick();
                     }
-                    return Execute(@"DELETE FROM ""PRQ1"" WHERE ""DocEntry"" = " + Marker(0), request) && Execute(@"DELETE FROM ""OPRQ"" WHERE ""DocEntry"" = " + Marker(0), request)
-                        && Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = 938804");
+                    catch (InvalidOperationException e) { errors.Add(e.Message); data.Close(); }
                 });
-            }
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(quotation, new object[] { new KeyEventArgs(Keys.F9) });
+                selected = Find(quotation, "TotalApprovalsTxt").Text;
+                ((IButtonControl)Find(quotation, "OKButton")).PerformClick();
+                // the stored rows, read before the quotation is removed
+                supplier = Rows(@"SELECT S.""Carrier"" || '/' || S.""CarrierName"" || '/' || S.""Incoterms"" || '/' || S.""ConditionPayment"" || '/' || S.""FreightValue"" FROM ""IV_C1_QuotationSupplier"" S JOIN ""IV_C1_QuotationLine"" L ON L.""QuotationId"" = S.""QuotationId"" WHERE L.""DocEntry"" = " + Marker(0), request).Select(Convert.ToString).ToList();
+                line = Rows(@"SELECT S.""ProductsTotalValue"" || '/' || S.""FreightProrated"" FROM ""IV_C1_QuotationSupplierLine"" S JOIN ""IV_C1_QuotationLine"" L ON L.""Id"" = S.""QuotationLineId"" WHERE L.""DocEntry"" = " + Marker(0), request).Select(Convert.ToString).ToList();
+            }, modal => { if (modal.GetType().Name == "MessageExceptionForm") { errors.Add(modal.Text); modal.Close(); } });
+            Assert.That(supplier, Is.EqualTo(new[] { "F0002/Servicos Delta ME/1/-1/50.000000" }), "errors: " + string.Join(" // ", errors));
+            // 92.1: the priced line stores its products total (a new line's recalculation was skipped) and, the freight typed after the price, its freight share
+            Assert.That(line, Is.EqualTo(new[] { "400.000000/50.000000" }));
+            // 96.3: Total Selecionado follows the freight at the supplier window's OK
+            Assert.That(selected, Is.EqualTo(450m.ToString("n2")));
         }
 
         /// <summary>Presses while the add-on's watcher first answers its questions Sim and a modal payment window's OK once (its timer in Mono's X11 queue).</summary>

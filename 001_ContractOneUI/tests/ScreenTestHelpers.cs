@@ -55,14 +55,71 @@ namespace ContractOne.UI.Tests
                 ((IButtonControl)Find(search, "OKButton")).PerformClick();
             });
             ((IButtonControl)Find(quotation, "NewItemButton")).PerformClick();
+            AddSupplier(quotation, "F0001");
+        }
+
+        /// <summary>Cotação: Novo PN, the partner searched by its code and added.</summary>
+        internal static void AddSupplier(Form quotation, string code)
+        {
             WhenShown<ContractOne.UI.Supply.QuotationBusinessPartnerSearchForm>(quotation, partners =>
             {
-                Type(partners, "searchTxt", "F0001");
+                Type(partners, "searchTxt", code);
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find(partners, "searchTxt"), new object[] { new KeyEventArgs(Keys.Enter) });
                 View(partners, "businessPartnerGrd").SelectRow(0);
                 ((IButtonControl)Find(partners, "OKButton")).PerformClick();
             });
             ((IButtonControl)Find(quotation, "AddBusinessParnterButton")).PerformClick();
+        }
+
+        /// <summary>
+        /// An ERP purchase request with a MAT002 line (request and company numbered alike); Cotações > Nova, OK: the quotation window
+        /// is handed to <paramref name="filled"/>, every other modal window first to <paramref name="seen"/>, message boxes answered Sim.
+        /// The request, its company and the quotations made from it are removed afterwards.
+        /// </summary>
+        internal static void OnNewQuotation(int request, Action<Form> filled, Action<Form> seen = null)
+        {
+            var entry = Entry(typeof(ContractOne.UI.Quotations.QuotationsForm));
+            try
+            {
+                AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Cotacao " + request + @"', 1)", request)
+                    && Execute(@"INSERT INTO ""OPRQ"" (""DocEntry"", ""DocNum"", ""ObjType"", ""DocStatus"", ""BPLId"") VALUES (" + Marker(0) + ", " + Marker(0) + ", '1470000113', 'O', 1)", request)
+                    && Execute(@"INSERT INTO ""PRQ1"" (""DocEntry"", ""LineNum"", ""ObjType"", ""LineStatus"", ""ItemCode"", ""Dscription"", ""Quantity"", ""OpenQty"", ""WhsCode"", ""UomCode"", ""unitMsr"") VALUES (" + Marker(0) + ", 0, '1470000113', 'O', 'MAT002', 'Material 2', 4, 4, '01', 'Manual', 'UN')", request));
+                AddOn.Instance.OnUi(() =>
+                {
+                    var quotations = Open<ContractOne.UI.Quotations.QuotationsForm>(() => Obberel.UI.ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    WhenShown<ContractOne.UI.Quotations.QuotationHeaderForm>(quotations, header => ((IButtonControl)Find(header, "cmdOk")).PerformClick());
+                    BeforeWatcher(() =>
+                    {
+                        var modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                        AnswerMessageBox(modal);
+                        if (modal is ContractOne.UI.Supply.QuotationForm shown && filled != null) { var fill = filled; filled = null; shown.BeginInvoke((Action)(() => fill(shown))); }
+                        else if (modal != null) seen?.Invoke(modal);
+                        return modal == null;
+                    }, () => Nav(quotations, "NewQuotationNavBarItem"));
+                    quotations.Dispose();
+                    return true;
+                });
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    foreach (var id in Rows(@"SELECT ""QuotationId"" FROM ""IV_C1_QuotationLine"" WHERE ""DocEntry"" = " + Marker(0), request).Select(Convert.ToInt32).ToList())
+                    {
+                        foreach (var table in new[] { "IV_C1_QuotationSupplierLine", "IV_C1_QuotationLineItens", "IV_C1_QuotationSupplier", "IV_C1_QuotationLine" }) Execute($@"DELETE FROM ""{table}"" WHERE ""QuotationId"" = " + Marker(0), id);
+                        Execute(@"DELETE FROM ""IV_C1_Quotation"" WHERE ""Id"" = " + Marker(0), id);
+                    }
+                    return Execute(@"DELETE FROM ""PRQ1"" WHERE ""DocEntry"" = " + Marker(0), request) && Execute(@"DELETE FROM ""OPRQ"" WHERE ""DocEntry"" = " + Marker(0), request)
+                        && Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), request);
+                });
+            }
+        }
+
+        /// <summary>Real clicks and keys (xdotool), dealt out by the add-on's loop here.</summary>
+        internal static void Input(string args)
+        {
+            System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+            Pump(1000);
         }
 
         /// <summary>A click on the form's nav-bar link of the item.</summary>
