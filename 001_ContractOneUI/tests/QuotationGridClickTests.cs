@@ -1,0 +1,122 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using NUnit.Framework;
+using ApplicationSAP = Obberel.UI.ApplicationSAP;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 101.2 and 101.3: Cotações > Nova, a purchase request's line picked, supplier F0001 added (its search window closed), the window
+    /// maximised; real clicks and keys (xdotool) on the quotation's grid.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class QuotationGridClickTests
+    {
+        /// <summary>A click on F0001's Total Analisado (a cell that opens no editor) gives the grid the focus: a real F9 opens the supplier's data.</summary>
+        [Test]
+        public void A_click_on_a_cell_without_editor_leaves_the_windows_keys_working()
+        {
+            var seen = OnQuotation(939711, (prices, data) =>
+            {
+                Click(prices, "F0001LineTotalOfAnalysis", 0);
+                Input("key F9");
+                return data();
+            });
+            Assert.That(seen, Is.EqualTo("Dados do fornecedor"), "F9's window after the click");
+        }
+
+        /// <summary>
+        /// A real double-click on F0001's band header opens its data; after that window the next click is a single one (on the band header it
+        /// opens nothing: Mono had kept the click count at 2, and it opened the window again), and one click on Preço Unit. opens the editor:
+        /// 25 typed there is the line's price once a click on its Quantidade ends the edit.
+        /// </summary>
+        [Test]
+        public void The_first_click_after_the_band_headers_window_opens_the_cells_editor()
+        {
+            var seen = OnQuotation(939712, (prices, data) =>
+            {
+                Click(prices, "F0001PriceUnit", -1, "click --repeat 2 --delay 80 1");
+                var opened = data();
+                Click(prices, "F0001PriceUnit", -1);
+                opened += " " + data();
+                Click(prices, "F0001PriceUnit", 0);
+                Input("type 25");
+                Click(prices, "F0001Quantity", 0);
+                return opened + " " + Convert.ToString(prices.GetRowCellValue(0, "F0001PriceUnit"));
+            });
+            Assert.That(seen, Is.EqualTo("Dados do fornecedor no supplier data 25"), "the band's window, none on the next single click, then the price typed after one click");
+        }
+
+        /// <summary>The quotation with the request's line and F0001; test gets its grid's view and the supplier window shown since it last asked.</summary>
+        private static string OnQuotation(int request, Func<DevExpress.XtraGrid.Views.Grid.GridView, Func<string>, string> test)
+        {
+            var entry = Entry(typeof(ContractOne.UI.Quotations.QuotationsForm));
+            string seen = null, data = "no supplier data";
+            Action<Form> filled = null;
+            try
+            {
+                AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Cotacao 101', 1)", request)
+                    && Execute(@"INSERT INTO ""OPRQ"" (""DocEntry"", ""DocNum"", ""ObjType"", ""DocStatus"", ""BPLId"") VALUES (" + Marker(0) + ", " + Marker(0) + ", '1470000113', 'O', 1)", request)
+                    && Execute(@"INSERT INTO ""PRQ1"" (""DocEntry"", ""LineNum"", ""ObjType"", ""LineStatus"", ""ItemCode"", ""Dscription"", ""Quantity"", ""OpenQty"", ""WhsCode"", ""UomCode"", ""unitMsr"") VALUES (" + Marker(0) + ", 0, '1470000113', 'O', 'MAT002', 'Material 2', 4, 4, '01', 'Manual', 'UN')", request));
+                AddOn.Instance.OnUi(() =>
+                {
+                    var quotations = Open<ContractOne.UI.Quotations.QuotationsForm>(() => ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
+                    WhenShown<ContractOne.UI.Quotations.QuotationHeaderForm>(quotations, header =>
+                    {
+                        filled = quotation =>
+                        {
+                            PickRequestAndAddF0001(quotation, request);
+                            var prices = View(quotation, "QuotationGrid");
+                            quotation.WindowState = FormWindowState.Maximized;
+                            Pump(500);
+                            seen = test(prices, () => { var shown = data; data = "no supplier data"; return shown; });
+                            ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
+                        };
+                        ((IButtonControl)Find(header, "cmdOk")).PerformClick();
+                    });
+                    BeforeWatcher(() =>
+                    {
+                        var modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                        AnswerMessageBox(modal);
+                        if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); }
+                        if (modal is ContractOne.UI.Supply.QuotationForm shown && filled != null) { var fill = filled; filled = null; shown.BeginInvoke((Action)(() => fill(shown))); }
+                        return modal == null;
+                    }, () => Nav(quotations, "NewQuotationNavBarItem"));
+                    quotations.Dispose();
+                    return true;
+                });
+                return seen;
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() =>
+                {
+                    foreach (var id in Rows(@"SELECT ""QuotationId"" FROM ""IV_C1_QuotationLine"" WHERE ""DocEntry"" = " + Marker(0), request).Select(Convert.ToInt32).ToList())
+                    {
+                        foreach (var table in new[] { "IV_C1_QuotationSupplierLine", "IV_C1_QuotationLineItens", "IV_C1_QuotationSupplier", "IV_C1_QuotationLine" }) Execute($@"DELETE FROM ""{table}"" WHERE ""QuotationId"" = " + Marker(0), id);
+                        Execute(@"DELETE FROM ""IV_C1_Quotation"" WHERE ""Id"" = " + Marker(0), id);
+                    }
+                    return Execute(@"DELETE FROM ""PRQ1"" WHERE ""DocEntry"" = " + Marker(0), request) && Execute(@"DELETE FROM ""OPRQ"" WHERE ""DocEntry"" = " + Marker(0), request)
+                        && Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), request);
+                });
+            }
+        }
+
+        /// <summary>A real click (or the given xdotool clicks) on the row's cell of the column, or on its band header (row -1).</summary>
+        private static void Click(DevExpress.XtraGrid.Views.Grid.GridView prices, string field, int row, string clicks = "click 1")
+        {
+            var grid = Display(prices);
+            var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns[field].Index, row, false));
+            Input("mousemove " + (r.X + r.Width / 2) + " " + (row < 0 ? r.Y + 4 : r.Y + r.Height / 2) + " " + clicks);
+        }
+
+        /// <summary>Real clicks and keys (xdotool), dealt out by the window's loop here.</summary>
+        private static void Input(string args)
+        {
+            System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+            Pump(1000);
+        }
+    }
+}
