@@ -1,8 +1,6 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
-using ApplicationSAP = Obberel.UI.ApplicationSAP;
 using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
@@ -52,56 +50,17 @@ namespace ContractOne.UI.Tests
         /// <summary>The quotation with the request's line and F0001; test gets its grid's view and the supplier window shown since it last asked.</summary>
         private static string OnQuotation(int request, Func<DevExpress.XtraGrid.Views.Grid.GridView, Func<string>, string> test)
         {
-            var entry = Entry(typeof(ContractOne.UI.Quotations.QuotationsForm));
             string seen = null, data = "no supplier data";
-            Action<Form> filled = null;
-            try
+            OnNewQuotation(request, quotation =>
             {
-                AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", 'Cotacao 101', 1)", request)
-                    && Execute(@"INSERT INTO ""OPRQ"" (""DocEntry"", ""DocNum"", ""ObjType"", ""DocStatus"", ""BPLId"") VALUES (" + Marker(0) + ", " + Marker(0) + ", '1470000113', 'O', 1)", request)
-                    && Execute(@"INSERT INTO ""PRQ1"" (""DocEntry"", ""LineNum"", ""ObjType"", ""LineStatus"", ""ItemCode"", ""Dscription"", ""Quantity"", ""OpenQty"", ""WhsCode"", ""UomCode"", ""unitMsr"") VALUES (" + Marker(0) + ", 0, '1470000113', 'O', 'MAT002', 'Material 2', 4, 4, '01', 'Manual', 'UN')", request));
-                AddOn.Instance.OnUi(() =>
-                {
-                    var quotations = Open<ContractOne.UI.Quotations.QuotationsForm>(() => ApplicationSAP.GetInstance().SAPApp.ActivateMenuItem(entry));
-                    WhenShown<ContractOne.UI.Quotations.QuotationHeaderForm>(quotations, header =>
-                    {
-                        filled = quotation =>
-                        {
-                            PickRequestAndAddF0001(quotation, request);
-                            var prices = View(quotation, "QuotationGrid");
-                            quotation.WindowState = FormWindowState.Maximized;
-                            Pump(500);
-                            seen = test(prices, () => { var shown = data; data = "no supplier data"; return shown; });
-                            ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
-                        };
-                        ((IButtonControl)Find(header, "cmdOk")).PerformClick();
-                    });
-                    BeforeWatcher(() =>
-                    {
-                        var modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                        AnswerMessageBox(modal);
-                        if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); }
-                        if (modal is ContractOne.UI.Supply.QuotationForm shown && filled != null) { var fill = filled; filled = null; shown.BeginInvoke((Action)(() => fill(shown))); }
-                        return modal == null;
-                    }, () => Nav(quotations, "NewQuotationNavBarItem"));
-                    quotations.Dispose();
-                    return true;
-                });
-                return seen;
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() =>
-                {
-                    foreach (var id in Rows(@"SELECT ""QuotationId"" FROM ""IV_C1_QuotationLine"" WHERE ""DocEntry"" = " + Marker(0), request).Select(Convert.ToInt32).ToList())
-                    {
-                        foreach (var table in new[] { "IV_C1_QuotationSupplierLine", "IV_C1_QuotationLineItens", "IV_C1_QuotationSupplier", "IV_C1_QuotationLine" }) Execute($@"DELETE FROM ""{table}"" WHERE ""QuotationId"" = " + Marker(0), id);
-                        Execute(@"DELETE FROM ""IV_C1_Quotation"" WHERE ""Id"" = " + Marker(0), id);
-                    }
-                    return Execute(@"DELETE FROM ""PRQ1"" WHERE ""DocEntry"" = " + Marker(0), request) && Execute(@"DELETE FROM ""OPRQ"" WHERE ""DocEntry"" = " + Marker(0), request)
-                        && Execute(@"DELETE FROM ""IV_C1_CompanySource"" WHERE ""Id"" = " + Marker(0), request);
-                });
-            }
+                PickRequestAndAddF0001(quotation, request);
+                var prices = View(quotation, "QuotationGrid");
+                quotation.WindowState = FormWindowState.Maximized;
+                Pump(500);
+                seen = test(prices, () => { var shown = data; data = "no supplier data"; return shown; });
+                ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
+            }, modal => { if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); } });
+            return seen;
         }
 
         /// <summary>A real click (or the given xdotool clicks) on the row's cell of the column, or on its band header (row -1).</summary>
@@ -110,13 +69,6 @@ namespace ContractOne.UI.Tests
             var grid = Display(prices);
             var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns[field].Index, row, false));
             Input("mousemove " + (r.X + r.Width / 2) + " " + (row < 0 ? r.Y + 4 : r.Y + r.Height / 2) + " " + clicks);
-        }
-
-        /// <summary>Real clicks and keys (xdotool), dealt out by the window's loop here.</summary>
-        private static void Input(string args)
-        {
-            System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
-            Pump(1000);
         }
     }
 }
