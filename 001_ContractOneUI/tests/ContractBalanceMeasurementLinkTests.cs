@@ -19,45 +19,25 @@ namespace ContractOne.UI.Tests
         [Test]
         public void The_arrow_of_a_Faturamento_row_opens_its_measurement()
         {
-            const int companyId = 910001;
-            var tag = AdditivePages.Tag("T100");
-            var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AdditivePages.AddProviderContract(tag, companyId)));
             string opened = "nothing", expected = null;
-            try
+            OnNewMeasurement((manager, measurement, tag) =>
             {
-                AddOn.Instance.OnUi(() => Execute(@"UPDATE ""IV_C1_ContractLine"" SET ""Liberated"" = 1, ""BillingType"" = 1 WHERE ""ContractId"" = " + Marker(0), contract));
-                AddOn.Instance.Click(Entry(typeof(ContractManagerForm)), manager =>
-                {
-                    if (!(manager is ContractManagerForm)) return;
-                    Nav(manager, "navBarItemContractAll");
-                    Pump(500);
-                    var contracts = View(manager, "dataGridContract");
-                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                    Pump(300);
-                    var measurement = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
-                    AddAllContractLines(measurement);
-                    Pump(500);
-                    foreach (var row in new[] { 0, 1 }) TypeCell(View(measurement, "grdLine"), row, "MeasurementValue", 100m);
-                    ((IButtonControl)Find(measurement, "cmdOK")).PerformClick();
-                    Pump(500);
-                    var balance = Open<ContractLineBalanceForm>(() => Click(Find(manager, "linkedButtonContractBalance")));
-                    balance.WindowState = FormWindowState.Maximized;
-                    var rows = View(balance, "amountGrid");
-                    var billing = Enumerable.Range(0, rows.RowCount).First(h => Convert.ToInt32(rows.GetRowCellValue(h, "BaseTypeId")) == 6);
-                    expected = rows.GetRowCellValue(billing, "BaseId") + " " + Obberel.UI.BoFormMode.fm_VIEW_MODE;
-                    var grid = Display(rows);
-                    var cell = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns["BaseId"].Index, billing, false));
-                    Input("mousemove " + (cell.X + cell.Width / 2) + " " + (cell.Y + cell.Height / 2) + " click 1");
-                    Click(All(rows.ActiveEditor).OfType<Button>().Single());
-                    var shown = Application.OpenForms.OfType<MeasurementForm>().SingleOrDefault(f => f != measurement);
-                    if (shown != null) opened = Find(shown, "txtId").Text + " " + shown.FormMode;
-                    foreach (var form in new Form[] { shown, balance, measurement }) form?.Dispose();
-                });
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, companyId));
-            }
+                TypeCell(View(measurement, "grdLine"), 1, "MeasurementValue", 100m);
+                ((IButtonControl)Find(measurement, "cmdOK")).PerformClick();
+                Pump(500);
+                var balance = Open<ContractLineBalanceForm>(() => Click(Find(manager, "linkedButtonContractBalance")));
+                balance.WindowState = FormWindowState.Maximized;
+                var rows = View(balance, "amountGrid");
+                var billing = Enumerable.Range(0, rows.RowCount).First(h => Convert.ToInt32(rows.GetRowCellValue(h, "BaseTypeId")) == 6);
+                expected = rows.GetRowCellValue(billing, "BaseId") + " " + Obberel.UI.BoFormMode.fm_VIEW_MODE;
+                var grid = Display(rows);
+                var cell = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns["BaseId"].Index, billing, false));
+                Input("mousemove " + (cell.X + cell.Width / 2) + " " + (cell.Y + cell.Height / 2) + " click 1");
+                Click(All(rows.ActiveEditor).OfType<Button>().Single());
+                var shown = Application.OpenForms.OfType<MeasurementForm>().SingleOrDefault(f => f != measurement);
+                if (shown != null) opened = Find(shown, "txtId").Text + " " + shown.FormMode;
+                foreach (var form in new Form[] { shown, balance }) form?.Dispose();
+            });
             Assert.That(opened, Is.EqualTo(expected), "the measurement of the Faturamento row, opened by its '→'");
         }
 
@@ -66,13 +46,6 @@ namespace ContractOne.UI.Tests
         {
             var at = control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2));
             Input("mousemove " + at.X + " " + at.Y + " click 1");
-        }
-
-        /// <summary>Real clicks (xdotool), dealt out by the window's loop here.</summary>
-        private static void Input(string args)
-        {
-            System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
-            Pump(1000);
         }
     }
 }

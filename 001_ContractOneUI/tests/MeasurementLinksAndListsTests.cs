@@ -26,7 +26,7 @@ namespace ContractOne.UI.Tests
         public void The_contract_arrow_opens_the_measurements_contract()
         {
             string shown = null, number = null;
-            OnNewMeasurement((measurement, tag) =>
+            OnNewMeasurement((manager, measurement, tag) =>
             {
                 number = tag;
                 var contract = Open<ContractForm>(() => ((IButtonControl)Find(measurement, "lnkContract")).PerformClick());
@@ -40,7 +40,7 @@ namespace ContractOne.UI.Tests
         public void Origem_and_Status_do_Documento_list_their_descriptions()
         {
             var listed = new string[0];
-            OnNewMeasurement((measurement, tag) => listed = new[] { "cboSource", "cboStatusInvoice" }
+            OnNewMeasurement((manager, measurement, tag) => listed = new[] { "cboSource", "cboStatusInvoice" }
                 .SelectMany(n => ((Obberel.UI.ComboBox)Find(measurement, n)).ValidValues.Select(v => v.Description)).ToArray());
             Assert.That(listed, Is.EqualTo(Names(@"SELECT ""Description"" FROM ""IV_C1_MeasurementSource"" ORDER BY ""ID""")
                 .Concat(Names(@"SELECT ""Description"" FROM ""IV_C1_MeasurementStatusInvoice"" ORDER BY ""ID"""))));
@@ -54,7 +54,7 @@ namespace ContractOne.UI.Tests
             object saved = null, shown = null;
             try
             {
-                OnNewMeasurement((measurement, tag) =>
+                OnNewMeasurement((manager, measurement, tag) =>
                 {
                     var lines = View(measurement, "grdLine");
                     TypeCell(lines, 1, "InstallmentId", Scalar(@"SELECT ""Id"" FROM ""IV_C1_Installment"" WHERE ""ContractLineId"" = " + Marker(0), lines.GetRowCellValue(1, "ContractLineId")));
@@ -75,7 +75,6 @@ namespace ContractOne.UI.Tests
                     var id = Scalar(@"SELECT MAX(""Id"") FROM ""IV_C1_Measurement""");
                     saved = Rows(@"SELECT ""ProductUnitCode"" FROM ""IV_C1_MeasurementProduct"" WHERE ""MeasurementId"" = " + Marker(0) + @" ORDER BY ""ProductUnitCode""", id);
                     // Medições > Editar on the measurement saved
-                    var manager = Application.OpenForms.OfType<ContractManagerForm>().Single();
                     Nav(manager, "navBarItemAllMsr");
                     Pump(500);
                     var list = View(manager, "dataGridMsr");
@@ -170,44 +169,6 @@ namespace ContractOne.UI.Tests
                 product.Save();
             }
             return undertaking;
-        }
-
-        /// <summary>A released provider contract (SRV001 billed by measurement), Medições > Nova with its lines, SRV001 measured 100; all removed after.</summary>
-        private static void OnNewMeasurement(Action<Form, string> test)
-        {
-            const int companyId = 978601;
-            var tag = AdditivePages.Tag("T86");
-            var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AdditivePages.AddProviderContract(tag, companyId)));
-            try
-            {
-                AddOn.Instance.OnUi(() => Execute(@"UPDATE ""IV_C1_ContractLine"" SET ""Liberated"" = 1, ""BillingType"" = 1 WHERE ""ContractId"" = " + Marker(0), contract));
-                AddOn.Instance.Click(Entry(typeof(ContractManagerForm)), manager =>
-                {
-                    if (!(manager is ContractManagerForm)) return;
-                    Nav(manager, "navBarItemContractAll");
-                    Pump(500);
-                    var contracts = View(manager, "dataGridContract");
-                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                    Pump(300);
-                    var measurement = Open<MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
-                    try
-                    {
-                        AddAllContractLines(measurement);
-                        Pump(500);
-                        TypeCell(View(measurement, "grdLine"), 0, "MeasurementValue", 100m);
-                        test(measurement, tag);
-                    }
-                    finally
-                    {
-                        if (!measurement.IsDisposed) measurement.Dispose();
-                    }
-                });
-            }
-            finally
-            {
-                AddOn.Instance.OnUi(() => Execute(@"DELETE FROM ""IV_C1_MeasurementProduct"" WHERE ""MeasurementId"" IN (SELECT ""Id"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0) + ")", contract));
-                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, companyId));
-            }
         }
     }
 }

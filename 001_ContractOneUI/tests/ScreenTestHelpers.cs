@@ -190,6 +190,48 @@ namespace ContractOne.UI.Tests
             invoker.BeginInvoke(wait);
         }
 
+        /// <summary>
+        /// A released provider contract (its lines billed by measurement), the contracts' manager on it, Medições > Nova with its lines, the
+        /// first measured 100; test gets the manager, the measurement and the contract's tag. The contract and its measurements are removed after.
+        /// </summary>
+        internal static void OnNewMeasurement(Action<Form, Form, string> test)
+        {
+            const int companyId = 978601;
+            var tag = AdditivePages.Tag("T86");
+            var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AdditivePages.AddProviderContract(tag, companyId)));
+            try
+            {
+                AddOn.Instance.OnUi(() => Execute(@"UPDATE ""IV_C1_ContractLine"" SET ""Liberated"" = 1, ""BillingType"" = 1 WHERE ""ContractId"" = " + Marker(0), contract));
+                AddOn.Instance.Click(Entry(typeof(ContractOne.UI.Contracts.ContractManagerForm)), manager =>
+                {
+                    if (!(manager is ContractOne.UI.Contracts.ContractManagerForm)) return;
+                    Nav(manager, "navBarItemContractAll");
+                    Pump(500);
+                    var contracts = View(manager, "dataGridContract");
+                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
+                    Pump(300);
+                    var measurement = Open<ContractOne.UI.Measurements.MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
+                    try
+                    {
+                        AddAllContractLines(measurement);
+                        Pump(500);
+                        TypeCell(View(measurement, "grdLine"), 0, "MeasurementValue", 100m);
+                        test(manager, measurement, tag);
+                    }
+                    finally
+                    {
+                        if (!measurement.IsDisposed) measurement.Dispose();
+                    }
+                });
+            }
+            finally
+            {
+                AddOn.Instance.OnUi(() => new[] { "IV_C1_MeasurementProduct", "IV_C1_MeasurementLine", "IV_C1_MeasurementHist" }.All(table =>
+                    Execute($@"DELETE FROM ""{table}"" WHERE ""MeasurementId"" IN (SELECT ""Id"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0) + ")", contract)));
+                AddOn.Instance.OnUi(() => AdditivePages.Remove(contract, tag, companyId));
+            }
+        }
+
         /// <summary>A measurement's "Adicionar Linhas do Contrato" pressed, its picker answered as it shows: all lines ticked, OK.</summary>
         internal static void AddAllContractLines(Form measurement)
         {
