@@ -30,9 +30,7 @@ namespace ContractOne.UI.Tests
                 var rows = View(balance, "amountGrid");
                 var billing = Enumerable.Range(0, rows.RowCount).First(h => Convert.ToInt32(rows.GetRowCellValue(h, "BaseTypeId")) == 6);
                 expected = rows.GetRowCellValue(billing, "BaseId") + " " + Obberel.UI.BoFormMode.fm_VIEW_MODE;
-                var grid = Display(rows);
-                var cell = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns["BaseId"].Index, billing, false));
-                Input("mousemove " + (cell.X + cell.Width / 2) + " " + (cell.Y + cell.Height / 2) + " click 1");
+                ClickCell(rows, "BaseId", billing);
                 Click(All(rows.ActiveEditor).OfType<Button>().Single());
                 var shown = Application.OpenForms.OfType<MeasurementForm>().SingleOrDefault(f => f != measurement);
                 if (shown != null) opened = Find(shown, "txtId").Text + " " + shown.FormMode;

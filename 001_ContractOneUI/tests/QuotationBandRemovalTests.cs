@@ -21,16 +21,15 @@ namespace ContractOne.UI.Tests
             {
                 PickRequestAndAddF0001(quotation, 101001);
                 AddSupplier(quotation, "F0002");
-                var grid = Display(View(quotation, "QuotationGrid"));
+                var view = View(quotation, "QuotationGrid");
                 // the window on the whole screen, as it asks to be maximised (no window manager does it here): F0001's columns in view
                 quotation.Bounds = Screen.PrimaryScreen.WorkingArea;
                 Pump(500);
-                var band = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns["F0001PriceUnit"].Index, -1, false));
-                Input("mousemove " + (band.X + band.Width / 2) + " " + (band.Y + 5) + " click 3");
+                ClickCell(view, "F0001PriceUnit", -1, "click 3");
                 var menu = Find(quotation, "QuotationGrid").ContextMenuStrip;
                 var remove = menu.RectangleToScreen(menu.Items["removeSupplierToolStripMenuItem"].Bounds);
                 Input("mousemove " + (remove.X + remove.Width / 2) + " " + (remove.Y + remove.Height / 2) + " click 1");
-                seen = string.Join(",", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Name.StartsWith("F000")).Select(c => c.Name));
+                seen = string.Join(",", Display(view).Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Name.StartsWith("F000")).Select(c => c.Name));
                 ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
             });
             Assert.That(seen, Is.EqualTo("F0002LineTotalOfAnalysis,F0002PriceAnalysis,F0002PriceUnit,F0002Quantity,F0002Accept"), "the supplier columns shown after F0001's removal");

@@ -21,14 +21,9 @@ namespace ContractOne.UI.Tests
             {
                 PickRequestAndAddF0001(quotation, 939702);
                 var prices = View(quotation, "QuotationGrid");
-                var grid = Display(prices);
                 quotation.WindowState = FormWindowState.Maximized;
                 Pump(500);
-                foreach (var field in new[] { "F0001PriceUnit", "F0001Quantity" })
-                {
-                    var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns[field].Index, 0, false));
-                    Input("mousemove " + (r.X + r.Width / 2) + " " + (r.Y + r.Height / 2) + " click 1");
-                }
+                foreach (var field in new[] { "F0001PriceUnit", "F0001Quantity" }) ClickCell(prices, field, 0);
                 var editor = prices.FocusedColumn.FieldName + " " + (prices.ActiveEditor?.ContainsFocus ?? false);
                 Input("key F9");
                 seen = editor + " " + data;

@@ -18,7 +18,7 @@ namespace ContractOne.UI.Tests
         {
             var seen = OnQuotation(939711, (prices, data) =>
             {
-                Click(prices, "F0001LineTotalOfAnalysis", 0);
+                ClickCell(prices, "F0001LineTotalOfAnalysis", 0);
                 Input("key F9");
                 return data();
             });
@@ -35,13 +35,13 @@ namespace ContractOne.UI.Tests
         {
             var seen = OnQuotation(939712, (prices, data) =>
             {
-                Click(prices, "F0001PriceUnit", -1, "click --repeat 2 --delay 80 1");
+                ClickCell(prices, "F0001PriceUnit", -1, "click --repeat 2 --delay 80 1");
                 var opened = data();
-                Click(prices, "F0001PriceUnit", -1);
+                ClickCell(prices, "F0001PriceUnit", -1);
                 opened += " " + data();
-                Click(prices, "F0001PriceUnit", 0);
+                ClickCell(prices, "F0001PriceUnit", 0);
                 Input("type 25");
-                Click(prices, "F0001Quantity", 0);
+                ClickCell(prices, "F0001Quantity", 0);
                 return opened + " " + Convert.ToString(prices.GetRowCellValue(0, "F0001PriceUnit"));
             });
             Assert.That(seen, Is.EqualTo("Dados do fornecedor no supplier data 25"), "the band's window, none on the next single click, then the price typed after one click");
@@ -61,14 +61,6 @@ namespace ContractOne.UI.Tests
                 ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
             }, modal => { if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); } });
             return seen;
-        }
-
-        /// <summary>A real click (or the given xdotool clicks) on the row's cell of the column, or on its band header (row -1).</summary>
-        private static void Click(DevExpress.XtraGrid.Views.Grid.GridView prices, string field, int row, string clicks = "click 1")
-        {
-            var grid = Display(prices);
-            var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns[field].Index, row, false));
-            Input("mousemove " + (r.X + r.Width / 2) + " " + (row < 0 ? r.Y + 4 : r.Y + r.Height / 2) + " " + clicks);
         }
     }
 }

@@ -115,6 +115,14 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        /// <summary>A real click (or the given xdotool clicks) on the row's cell of the column, or on its band header (row -1).</summary>
+        internal static void ClickCell(DevExpress.XtraGrid.Views.Grid.GridView view, string field, int row, string clicks = "click 1")
+        {
+            var grid = Display(view);
+            var r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(grid.Columns[field].Index, row, false));
+            Input("mousemove " + (r.X + r.Width / 2) + " " + (row < 0 ? r.Y + 4 : r.Y + r.Height / 2) + " " + clicks);
+        }
+
         /// <summary>Real clicks and keys (xdotool), dealt out by the add-on's loop here.</summary>
         internal static void Input(string args)
         {
