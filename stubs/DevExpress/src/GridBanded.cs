@@ -49,7 +49,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public string Caption { get; set; } = "";
         public string Name { get; set; } = "";
         public string CustomizationCaption { get; set; } = "";
-        public bool Visible { get; set; } = true;
+        bool visible = true; public bool Visible { get => visible; set { visible = value; View?.OnColumnsChanged(); } }
         public int VisibleIndex { get; set; }
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; }

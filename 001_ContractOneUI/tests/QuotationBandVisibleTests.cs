@@ -1,0 +1,36 @@
+using System.Linq;
+using System.Windows.Forms;
+using NUnit.Framework;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 106.1: Cotações > Nova, a purchase request's line picked, F0001 added; a real click on 'Dados compra econômica' shows the
+    /// 'COMPRA ECONÔMICA' band's columns at once, a second click hides them (the stand-in's band took Visible without redrawing the grid).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class QuotationBandVisibleTests
+    {
+        [Test]
+        public void The_economical_purchase_box_shows_and_hides_its_band_at_once()
+        {
+            string seen = null;
+            OnNewQuotation(106001, quotation =>
+            {
+                PickRequestAndAddF0001(quotation, 106001);
+                var grid = Display(View(quotation, "QuotationGrid"));
+                var box = Find(quotation, "checkBoxEconomicalPurchase");
+                var r = box.RectangleToScreen(box.ClientRectangle);
+                string Shown() => string.Join(",", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Name.StartsWith("EconomicalPurchase")).Select(c => c.Name));
+                Input("mousemove " + (r.X + 8) + " " + (r.Y + r.Height / 2) + " click 1");
+                seen = "ticked: " + Shown();
+                Input("mousemove " + (r.X + 8) + " " + (r.Y + r.Height / 2) + " click 1");
+                seen += "; unticked: " + Shown();
+                ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
+            });
+            Assert.That(seen, Is.EqualTo("ticked: EconomicalPurchaseBandedNameLineTotalOfAnalysis,EconomicalPurchaseBandedNamePriceAnalysis,EconomicalPurchaseBandedNamePriceUnit,EconomicalPurchaseBandedNameQuantity; unticked: "),
+                "the economical purchase band's columns shown after a click on its box, then after a second click");
+        }
+    }
+}
