@@ -429,7 +429,7 @@ namespace ContractOne.UI.Supply
             if (e.KeyCode == Keys.F3) RemoveItemButtonClick(sender, e);
             else if (e.KeyCode == Keys.F4) AddBusinessParnterButtonClick(sender, e);
             else if (e.KeyCode == Keys.Escape) CancelButtonClick(sender, e);
-            else if (e.KeyCode == Keys.F9) OpenQuotationSupplierDataForm(QuotationAdvBandedGridView.FocusedColumn.Tag.ToString());
+            else if (e.KeyCode == Keys.F9) OpenQuotationSupplierDataForm(QuotationAdvBandedGridView.FocusedColumn.Tag?.ToString());
         }
 
         private void RemoveItemButtonClick(object sender, EventArgs e)
