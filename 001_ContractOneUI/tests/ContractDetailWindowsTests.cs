@@ -123,17 +123,6 @@ namespace ContractOne.UI.Tests
             return Application.OpenForms.OfType<T>().SingleOrDefault();
         }
 
-        /// <summary>Contratos > Todos, the contract focused, opened with the navigation link given.</summary>
-        private static void OnContract(int contract, string nav, Action<Form> test) => AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
-        {
-            if (!(manager is Contracts.ContractManagerForm)) return;
-            Nav(manager, "navBarItemContractAll");
-            var contracts = View(manager, "dataGridContract");
-            contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-            Pump(300);
-            test(Open<Contracts.ContractForm>(() => Nav(manager, nav)));
-        });
-
         [Test]
         public void A_viewed_contracts_line_opens_its_negotiation_window()
         {

@@ -32,14 +32,8 @@ namespace ContractOne.UI.Tests
                         TypeCell(view, view.RowCount - 1, field, value);
                 });
                 Assert.That(added.Errors, Is.Empty, added.ToString());
-                AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                OnContract(contract, "navBarItemContractView", form =>
                 {
-                    if (!(manager is Contracts.ContractManagerForm)) return;
-                    Nav(manager, "navBarItemContractAll");
-                    var contracts = View(manager, "dataGridContract");
-                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                    Pump(300);
-                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractView"));
                     shown = string.Join(" / ", new[] { "editTextActual", "editTextInitialMsr", "editTextDisagreement" }.Select(n => Find(form, n).Text));
                     form.Dispose();
                 });

@@ -85,13 +85,8 @@ namespace ContractOne.UI.Tests
             List<string> enabled = null, listed = new List<string>();
             try
             {
-                var outcome = AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                var outcome = OnContract(contract, "navBarItemContractView", form =>
                 {
-                    if (!(manager is Contracts.ContractManagerForm)) return;
-                    Nav(manager, "navBarItemContractAll");
-                    var contracts = View(manager, "dataGridContract");
-                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractView"));
                     enabled = names.Where(n => Find(form, n).Enabled).ToList();
                     foreach (var box in names.Select(n => (DevExpress.XtraEditors.ButtonEdit)Find(form, n)))
                         PickedLookUpCellTests.Answering(() => box.PerformClick(box.Properties.Buttons[0]), list => listed.Add(box.Name));

@@ -124,14 +124,8 @@ namespace ContractOne.UI.Tests
             });
             try
             {
-                AddOn.Instance.Click(Entry(typeof(Contracts.ContractManagerForm)), manager =>
+                OnContract(contract, "navBarItemContractEdit", form =>
                 {
-                    if (!(manager is Contracts.ContractManagerForm)) return;
-                    Nav(manager, "navBarItemContractAll");
-                    var contracts = View(manager, "dataGridContract");
-                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                    Pump(300);
-                    var form = Open<Contracts.ContractForm>(() => Nav(manager, "navBarItemContractEdit"));
                     try { act(form, contract); }
                     finally { if (!form.IsDisposed) form.Dispose(); }
                 });
