@@ -100,9 +100,7 @@ namespace ContractOne.UI.Supply
 
         private void checkBoxLastPurchase_CheckedChanged(object sender, EventArgs e)
         {
-            // This relies on the last-purchase band being the last band in the view. Adding a band
-            // after it would make this checkbox toggle the wrong one.
-            QuotationAdvBandedGridView.Bands[QuotationAdvBandedGridView.Bands.Count - 1].Visible = checkBoxLastPurchase.Checked;
+            QuotationAdvBandedGridView.Bands["itemPurchaseBand"].Visible = checkBoxLastPurchase.Checked;
         }
 
         private void checkBoxEconomicalPurchase_CheckedChanged(object sender, EventArgs e)
