@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using NUnit.Framework;
 using static ContractOne.UI.Tests.ScreenTestHelpers;
 
@@ -16,19 +15,13 @@ namespace ContractOne.UI.Tests
         [Test]
         public void A_click_on_a_price_cell_opens_its_editor_and_the_windows_keys_work()
         {
-            string seen = null, data = "no supplier data";
-            OnNewQuotation(939702, quotation =>
+            var seen = OnQuotation(939702, (prices, data) =>
             {
-                PickRequestAndAddF0001(quotation, 939702);
-                var prices = View(quotation, "QuotationGrid");
-                quotation.WindowState = FormWindowState.Maximized;
-                Pump(500);
                 foreach (var field in new[] { "F0001PriceUnit", "F0001Quantity" }) ClickCell(prices, field, 0);
                 var editor = prices.FocusedColumn.FieldName + " " + (prices.ActiveEditor?.ContainsFocus ?? false);
                 Input("key F9");
-                seen = editor + " " + data;
-                ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
-            }, modal => { if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); } });
+                return editor + " " + data();
+            });
             Assert.That(seen, Is.EqualTo("F0001Quantity True Dados do fornecedor"), "the clicked cell's editor open with the focus, F9's window");
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using NUnit.Framework;
 using static ContractOne.UI.Tests.ScreenTestHelpers;
 
@@ -45,22 +44,6 @@ namespace ContractOne.UI.Tests
                 return opened + " " + Convert.ToString(prices.GetRowCellValue(0, "F0001PriceUnit"));
             });
             Assert.That(seen, Is.EqualTo("Dados do fornecedor no supplier data 25"), "the band's window, none on the next single click, then the price typed after one click");
-        }
-
-        /// <summary>The quotation with the request's line and F0001; test gets its grid's view and the supplier window shown since it last asked.</summary>
-        private static string OnQuotation(int request, Func<DevExpress.XtraGrid.Views.Grid.GridView, Func<string>, string> test)
-        {
-            string seen = null, data = "no supplier data";
-            OnNewQuotation(request, quotation =>
-            {
-                PickRequestAndAddF0001(quotation, request);
-                var prices = View(quotation, "QuotationGrid");
-                quotation.WindowState = FormWindowState.Maximized;
-                Pump(500);
-                seen = test(prices, () => { var shown = data; data = "no supplier data"; return shown; });
-                ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
-            }, modal => { if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); } });
-            return seen;
         }
     }
 }

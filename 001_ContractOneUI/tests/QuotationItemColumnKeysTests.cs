@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using NUnit.Framework;
 using static ContractOne.UI.Tests.ScreenTestHelpers;
 
@@ -15,21 +14,15 @@ namespace ContractOne.UI.Tests
         [Test]
         public void F9_on_an_items_column_does_nothing_and_on_a_suppliers_column_opens_its_data()
         {
-            string seen = null, data = "no supplier data";
-            OnNewQuotation(910501, quotation =>
+            var seen = OnQuotation(910501, (prices, data) =>
             {
-                PickRequestAndAddF0001(quotation, 910501);
-                var prices = View(quotation, "QuotationGrid");
-                quotation.WindowState = FormWindowState.Maximized;
-                Pump(500);
                 ClickCell(prices, "ItemName", 0);
                 Input("key F9");
-                seen = prices.FocusedColumn.FieldName + " " + data + " " + quotation.Visible;
+                var first = prices.FocusedColumn.FieldName + " " + data() + " " + prices.GridControl.FindForm().Visible;
                 ClickCell(prices, "F0001PriceUnit", 0);
                 Input("key F9");
-                seen += ", " + data;
-                ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
-            }, modal => { if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); } });
+                return first + ", " + data();
+            });
             Assert.That(seen, Is.EqualTo("ItemName no supplier data True, Dados do fornecedor"), "F9 on Descrição, the quotation still open, then F9 on F0001's price");
         }
     }

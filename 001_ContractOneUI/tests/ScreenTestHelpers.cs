@@ -115,6 +115,22 @@ namespace ContractOne.UI.Tests
             }
         }
 
+        /// <summary>Cotações > Nova with the request's line and F0001, the window maximised; test gets its grid's view and the supplier window shown since it last asked.</summary>
+        internal static string OnQuotation(int request, Func<DevExpress.XtraGrid.Views.Grid.GridView, Func<string>, string> test)
+        {
+            string seen = null, data = "no supplier data";
+            OnNewQuotation(request, quotation =>
+            {
+                PickRequestAndAddF0001(quotation, request);
+                var prices = View(quotation, "QuotationGrid");
+                quotation.WindowState = FormWindowState.Maximized;
+                Pump(500);
+                seen = test(prices, () => { var shown = data; data = "no supplier data"; return shown; });
+                ((IButtonControl)Find(quotation, "cancelButton")).PerformClick();
+            }, modal => { if (modal is ContractOne.UI.Supply.QuotationSupplierDataForm window) { data = window.Text; window.Close(); } });
+            return seen;
+        }
+
         /// <summary>A real click (or the given xdotool clicks) on the row's cell of the column, or on its band header (row -1).</summary>
         internal static void ClickCell(DevExpress.XtraGrid.Views.Grid.GridView view, string field, int row, string clicks = "click 1")
         {
