@@ -131,8 +131,8 @@ namespace ContractOne.UI.Tests
             return contract.Id;
         }
 
-        /// <summary>A provider contract of F0001 with an SRV001 and an SRV002 line (2 x 100, one monthly instalment), added through the contract service.</summary>
-        internal static Contract AddProviderContract(string tag, int companyId)
+        /// <summary>A provider contract of F0001 with an SRV001 and an SRV002 line (2 x 100, one monthly instalment, SRV002's initial measurement given), added through the contract service.</summary>
+        internal static Contract AddProviderContract(string tag, int companyId, decimal initialMeasurement = 0m)
         {
             Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 1)", companyId, tag);
             var classification = DBContractOne.CreateObject<Classification>();
@@ -149,6 +149,7 @@ namespace ContractOne.UI.Tests
                     MeasurementByEnum = MeasurementByEnum.ByValue, BillingTypeEnum = BillingTypeEnum.Installment, RecurrenceTypeEnum = RecurrenceTypeEnum.Monthly,
                     DueDateBase = DateTime.Today.AddMonths(1), InstallmentsTotal = 1
                 };
+                if (item == "SRV002" && initialMeasurement != 0m) line.InicialBalance = initialMeasurement;
                 contract.Lines.Add(line);
                 line.RefreshInstallments();
             }

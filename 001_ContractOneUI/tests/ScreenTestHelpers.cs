@@ -288,16 +288,20 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        /// <summary>Contratos > Todos, the contract focused, opened with the navigation link given.</summary>
-        internal static ClickOutcome OnContract(int contract, string nav, Action<Form> test) => AddOn.Instance.Click(Entry(typeof(ContractOne.UI.Contracts.ContractManagerForm)), manager =>
+        /// <summary>Contratos > Todos with the contract focused, handed to the test.</summary>
+        internal static ClickOutcome OnContractManager(int contract, Action<Form> test) => AddOn.Instance.Click(Entry(typeof(ContractOne.UI.Contracts.ContractManagerForm)), manager =>
         {
             if (!(manager is ContractOne.UI.Contracts.ContractManagerForm)) return;
             Nav(manager, "navBarItemContractAll");
             var contracts = View(manager, "dataGridContract");
             contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
             Pump(300);
-            test(Open<ContractOne.UI.Contracts.ContractForm>(() => Nav(manager, nav)));
+            test(manager);
         });
+
+        /// <summary>Contratos > Todos, the contract focused, opened with the navigation link given.</summary>
+        internal static ClickOutcome OnContract(int contract, string nav, Action<Form> test) =>
+            OnContractManager(contract, manager => test(Open<ContractOne.UI.Contracts.ContractForm>(() => Nav(manager, nav))));
 
         /// <summary>The editor's drop opened: what it shows (the list, the calendar).</summary>
         internal static Control ShowDrop(DevExpress.XtraEditors.PopupBaseEdit editor)

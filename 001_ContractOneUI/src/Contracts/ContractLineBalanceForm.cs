@@ -325,6 +325,7 @@ namespace ContractOne.UI.Contracts
                     case BalanceLineTypeEnum.Empty:
                         break;
                     case BalanceLineTypeEnum.Contract:
+                    case BalanceLineTypeEnum.FirstLevel:
                         _lnkButtonHelper.ShowContract(baseId);
                         break;
                     case BalanceLineTypeEnum.Additive:

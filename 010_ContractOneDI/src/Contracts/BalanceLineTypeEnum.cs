@@ -13,6 +13,7 @@ namespace ContractOne.DI.Contracts {
         // The same types by the names the balance and approval screens use.
         Empty = None,
         CONTRACT = Contract,
+        FirstLevel = InitialMeasurement,
         MeasurementLine = Billing,
         DisagreementContract = Dissolution,
     }
