@@ -162,16 +162,9 @@ namespace ContractOne.UI.Tests
         /// Contratos from its menu, the contract focused, the Aditivos link pressed; the additive's screen is filled by the
         /// action and its OK pressed (the additive approved with no approval sequence in force).
         /// </summary>
-        internal static ClickOutcome OnManager(int contract, string link, Action<Form> fill)
-        {
-            var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(ContractManagerForm));
-            return AddOn.Instance.Click(entry.Uid, manager =>
+        internal static ClickOutcome OnManager(int contract, string link, Action<Form> fill) =>
+            OnContractManager(contract, manager =>
             {
-                if (!(manager is ContractManagerForm)) return;
-                Nav(manager, "navBarItemContractAll");
-                var contracts = (GridView)((GridControl)Find(manager, "dataGridContract")).MainView;
-                contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                Pump(300);
                 var before = Application.OpenForms.Cast<Form>().ToList();
                 Nav(manager, link);
                 Pump(1000);
@@ -187,7 +180,6 @@ namespace ContractOne.UI.Tests
                     if (!form.IsDisposed) form.Dispose();
                 }
             });
-        }
 
         internal static List<string> Read(string sql, params object[] values) => AddOn.Instance.OnUi(() => Rows(sql, values).Select(v => v is DateTime d ? d.ToString("yyyy-MM-dd") : Convert.ToString(v)).ToList());
 

@@ -226,14 +226,8 @@ namespace ContractOne.UI.Tests
             try
             {
                 AddOn.Instance.OnUi(() => Execute(@"UPDATE ""IV_C1_ContractLine"" SET ""Liberated"" = 1, ""BillingType"" = 1 WHERE ""ContractId"" = " + Marker(0), contract));
-                AddOn.Instance.Click(Entry(typeof(ContractOne.UI.Contracts.ContractManagerForm)), manager =>
+                OnContractManager(contract, manager =>
                 {
-                    if (!(manager is ContractOne.UI.Contracts.ContractManagerForm)) return;
-                    Nav(manager, "navBarItemContractAll");
-                    Pump(500);
-                    var contracts = View(manager, "dataGridContract");
-                    contracts.FocusedRowHandle = Enumerable.Range(0, contracts.RowCount).Single(h => Convert.ToInt32(contracts.GetRowCellValue(h, "Id")) == contract);
-                    Pump(300);
                     var measurement = Open<ContractOne.UI.Measurements.MeasurementForm>(() => Nav(manager, "navBarItemMsrNew"));
                     try
                     {
