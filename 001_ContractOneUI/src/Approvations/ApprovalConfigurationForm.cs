@@ -914,8 +914,8 @@ namespace ContractOne.UI.Approvations
         }
 
         /// <summary>
-        /// Builds a new pattern for the selected place and company. It throws when no company is
-        /// selected.
+        /// Builds a new pattern for the selected place and company. It throws when no company or
+        /// place is selected.
         /// </summary>
         private ApprovalPattern FillClass()
         {
@@ -923,6 +923,7 @@ namespace ContractOne.UI.Approvations
             var placeClass = placeView.GetSelected<ApprovalPlace>();
             var company = companyCombo.Selected;
             if (company is null) throw new Exception(LanguageExtension.i18n("Nenhuma empresa selecionada"));
+            if (placeClass is null) throw new Exception(LanguageExtension.i18n("Nenhum local de aprovação selecionado"));
 
             pattern.PlaceId = placeClass.ID.To<int>();
             pattern.CompanyId = company.Value.To<int>();
@@ -1386,7 +1387,16 @@ namespace ContractOne.UI.Approvations
         {
             try
             {
+                if (_substituteChanged && !FormHelper.UserConfirm(this, LanguageExtension.i18n("Se continuar irá perder os dados não salvos, deseja continuar?")))
+                {
+                    chkHideLines.CheckedChanged -= ChkHideLines_CheckedChanged;
+                    chkHideLines.Checked = !chkHideLines.Checked;
+                    chkHideLines.CheckedChanged += ChkHideLines_CheckedChanged;
+                    return;
+                }
                 FillGridAppSubstitute();
+                _substituteChanged = false;
+                if (!_sequenceChanged) UpdateFormModeIfNeeded(Obberel.UI.BoFormMode.View);
             }
             catch (Exception exception)
             {
@@ -1443,6 +1453,7 @@ namespace ContractOne.UI.Approvations
                         Obberel.UI.BoMessageTime.Waiting,
                         Obberel.UI.BoStatusBarMessageType.Error
                     );
+                    return;
                 }
 
                 // An unsaved row is simply dropped from the list, because there is nothing stored
@@ -1526,10 +1537,8 @@ namespace ContractOne.UI.Approvations
                 var appSubstitute = viewAppSubstPattern.GetSelected<ApprovalSubstitute>();
                 if (appSubstitute is null) throw new Exception(LanguageExtension.i18n("Nenhuma linha selecionada"));
                 // For saved rows the first item of the grid's context menu is disabled.
-                if (!Verify.IsEqualStateRecord(appSubstitute, Obberel.DI.eState.Add))
-                {
-                    if (sender is ContextMenuStrip menu && menu.Items.Count > 0) menu.Items[0].Enabled = false;
-                }
+                if (sender is ContextMenuStrip menu && menu.Items.Count > 0)
+                    menu.Items[0].Enabled = Verify.IsEqualStateRecord(appSubstitute, Obberel.DI.eState.Add);
             }
             catch (Exception exception)
             {
