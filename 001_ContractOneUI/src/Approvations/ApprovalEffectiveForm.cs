@@ -243,11 +243,12 @@ namespace ContractOne.UI.Approvations
             var approvalPlace = placeView.GetSelected<ApprovalPlace>();
             var valid = companyCombo.Selected;
 
-            // Checked before the company id is read, so a missing company gives a readable message
-            // instead of a null dereference. The approval place is not checked the same way and
-            // fails on its ID if no row is selected.
+            // Checked before the company id is read, so a missing company or place gives a readable
+            // message instead of a null dereference.
             if (valid is null)
                 throw new Exception("Nenhuma empresa selecionada".i18n());
+            if (approvalPlace is null)
+                throw new Exception("Nenhum local de aprovação selecionado".i18n());
             
             // The result is not used below. The lookup still runs and can throw for an unknown
             // company id before the form opens.
@@ -273,14 +274,13 @@ namespace ContractOne.UI.Approvations
             var approvalPlace = placeView.GetSelected<ApprovalPlace>();
             var valid = companyCombo.Selected;
 
-            // With no company chosen the grid is bound to an empty list rather than left showing
-            // the previous company's patterns.
-            if (valid is null)
+            // With no company or place chosen the grid is bound to an empty list rather than left
+            // showing the previous company's patterns.
+            if (valid is null || approvalPlace is null)
                 return new List<ApprovalPattern>();
 
             // Both filters always apply, so a pattern only appears under the exact company and
-            // approval place it was saved with. If no place row is selected, approvalPlace is null
-            // and this line throws, and the caller shows the error.
+            // approval place it was saved with.
             var data = DBContractOne.GetAll<ApprovalPattern>(
                 new KeyValuePair<string, object>(ApprovalPattern.FieldsName.CompanyId, valid.Value.To<int>()),
                 new KeyValuePair<string, object>(ApprovalPattern.FieldsName.PlaceId, approvalPlace.ID)
