@@ -737,9 +737,8 @@ namespace ContractOne.UI.Approvations
                 if (seq.SeqId == 0) return;
                 ApprovalPatternSeq.MoveDown(_seqEdit.Lines.ToList(), seq);
                 FillSeqs();
-                // Focus follows the moved level downward only while the next row stays below
-                // DataRowCount - 1.
-                if (seqView.FocusedRowHandle + 1 < seqView.DataRowCount - 1)
+                // Focus follows the moved level downward only while the next row exists.
+                if (seqView.FocusedRowHandle + 1 < seqView.DataRowCount)
                 {
                     seqView.FocusedRowHandle++;
                 }
