@@ -984,14 +984,13 @@ namespace ContractOne.UI.Approvations
         /// Pushes child changes up to the pattern, because Save only acts on the pattern's own
         /// state: a pattern still at stNone is neither added nor updated. A range that is not
         /// stNone marks the pattern modified, and a query range is checked first through the range
-        /// service. That check only runs while the pattern is still stNone, so it happens once per
-        /// save at most.
+        /// service. That check runs for every changed query range on each save.
         /// </summary>
         private void SetStatusFromContractAmendment()
         {
             foreach (ApprovalPatternRange item in _approvalPattern.Ranges)
             {
-                if(!eState.stNone.Equals(item.StateRecord) && eState.stNone.Equals(_approvalPattern.StateRecord))
+                if(!eState.stNone.Equals(item.StateRecord))
                 {
                     if (item.ApprovalByQuery)
                         _approvalPatternRangeService.ValidateQuery(item);
