@@ -407,9 +407,9 @@ namespace ContractOne.UI.Approvations
         {
             try
             {
-                // Focus is moved off every place row, then the place handler is called by hand, so
+                // Focus is moved to the first place row, then the place handler is called by hand, so
                 // the pattern is re-resolved for the newly selected company.
-                placeView.FocusedRowHandle = -300;
+                placeView.FocusedRowHandle = 0;
                 PlaceViewFocusedRowChanged(placeView, new FocusedRowChangedEventArgs(-300, 0));
             }
             catch (Exception ex)
@@ -783,7 +783,7 @@ namespace ContractOne.UI.Approvations
 
                 FillSeqs();
 
-                if (seqView.FocusedRowHandle + 1 < seqView.DataRowCount - 1)
+                if (seqView.FocusedRowHandle + 1 < seqView.DataRowCount)
                     seqView.FocusedRowHandle = seqView.FocusedRowHandle + 1;
             }
             catch (Exception ex)
