@@ -193,9 +193,9 @@ namespace ContractOne.UI.Approvations
             try
             {
 
-                // Validating also writes the edited query into _approvalRange, and it stays there
-                // even if the dialog is then cancelled.
-                FillClass();
+                // In add or update mode, validating also writes the edited query into _approvalRange,
+                // and it stays there even if the dialog is then cancelled.
+                if (FormHelper.IsFormAddOrUpdate(this)) FillClass();
                 _approvalPatternRangeService.ValidateQuery(_approvalRange);
                 SetTextOnStatusBar(LanguageExtension.i18n("Operação realizada com sucesso!"), Obberel.UI.BoMessageTime.Slow, Obberel.UI.BoStatusBarMessageType.Default);
             }
