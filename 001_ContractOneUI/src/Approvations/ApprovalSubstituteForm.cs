@@ -76,7 +76,15 @@ namespace ContractOne.UI.Approvations
         {
             try
             {
+                if (FormHelper.IsFormAddOrUpdate(this) && !FormHelper.UserConfirm(this, i18n("Se continuar irá perder os dados não salvos, deseja continuar?")))
+                {
+                    chkHideLines.CheckedChanged -= ChkHideLines_CheckedChanged;
+                    chkHideLines.Checked = !chkHideLines.Checked;
+                    chkHideLines.CheckedChanged += ChkHideLines_CheckedChanged;
+                    return;
+                }
                 FillGridAppSubstitute();
+                UpdateFormMode(cmdOk, BoFormMode.afm_Ok);
             }
             catch (Exception ex)
             {
@@ -134,6 +142,7 @@ namespace ContractOne.UI.Approvations
                     e.Cancel = true;
                     this.SetTextOnStatusBar(i18n("Não é permitido remover após configuração adicionada."), 
                         BoMessageTime.ERROR, BoStatusBarMessageType.smt_Error);
+                    return;
                 }
 
                 // A row that was never saved is just dropped from the list. A saved row is kept
@@ -220,12 +229,9 @@ namespace ContractOne.UI.Approvations
                 if (approvalSubstitute == null)
                     throw new Exception(i18n("Nenhuma linha selecionada"));
 
-                // Saved rows get the first context menu item disabled.
-                if (!Verify.IsEqualStateRecord(approvalSubstitute, eState.Insert))
-                {
-                    ContextMenuStrip contextMenuStrip = sender as ContextMenuStrip;
-                    contextMenuStrip.Items[0].Enabled = false;
-                }
+                // Saved rows get the first context menu item disabled; new rows get it enabled.
+                ContextMenuStrip contextMenuStrip = sender as ContextMenuStrip;
+                contextMenuStrip.Items[0].Enabled = Verify.IsEqualStateRecord(approvalSubstitute, eState.Insert);
             }
             catch (Exception ex)
             {
