@@ -422,6 +422,7 @@ namespace ContractOne.UI.Billings
                 point = navControl.PointToScreen(point);
 
                 ContextMenuStrip menu = new ContextMenuStrip();
+                menu.Closed += (sender, e) => BeginInvoke(new Action(menu.Dispose));
 
                 menu.Items.Add(CreateItemsToSelectItems());
                 menu.Items.Add(CreateItemsToSelectSaleReports());
