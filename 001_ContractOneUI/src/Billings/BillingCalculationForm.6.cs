@@ -128,16 +128,18 @@ namespace ContractOne.UI.Billings
 
         private bool ConfirmDocumentCancellation(List<ICancelable> docsCancelable, string message)
         {
-            var reasonForm = new QuestionCommentForm(message, false, 250);
-            reasonForm.ShowDialog(this);
+            using (var reasonForm = new QuestionCommentForm(message, false, 250))
+            {
+                reasonForm.ShowDialog(this);
 
-            foreach (var doc in docsCancelable)
-                doc.U_TX_Just = reasonForm.Comment;
+                foreach (var doc in docsCancelable)
+                    doc.U_TX_Just = reasonForm.Comment;
 
-            // The justification is copied onto every document before the answer is checked, so a
-            // declined dialog still leaves the typed comment on the items; only a Yes result lets
-            // cancellation proceed.
-            return DialogResult.Yes.Equals(reasonForm.DialogResult);
+                // The justification is copied onto every document before the answer is checked, so a
+                // declined dialog still leaves the typed comment on the items; only a Yes result lets
+                // cancellation proceed.
+                return DialogResult.Yes.Equals(reasonForm.DialogResult);
+            }
         }
 
         /// <summary>
