@@ -618,7 +618,13 @@ namespace ContractOne.UI.Billings
                 // On failure the contract grid is reloaded, so it shows the data as it is after
                 // the failed approval instead of the pre-click rows. The wait form is closed
                 // before the error message is shown.
-                FillGridContract();
+                try
+                {
+                    FillGridContract();
+                }
+                catch (Exception)
+                {
+                }
                 CloseWaitForm();
                 ShowMessageError(ex);
             }
