@@ -192,7 +192,7 @@ public partial class BillingForm : Obberel.UI.Form, IFormLanguage
             // so all three records hold the same text.
             document.ClosingRemarks = selectedApportionment.Footer;
             document.OpeningRemarks = selectedApportionment.Header;
-            document.Update();
+            FormHelper.SetMessageOnStatusBar(this, document.Update() != 0, LanguageExtension.i18n("Não foi possível atualizar as observações do pedido de venda"));
         }
     }
     
