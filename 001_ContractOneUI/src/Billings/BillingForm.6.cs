@@ -799,12 +799,13 @@ namespace ContractOne.UI.Billings
         /// </summary>
         private void ShowFormChangeDate(DateType type)
         {
-            var formInsertDate = new FormInsertDate(Ln.i18n("Informe a nova data"));
+            using (var formInsertDate = new FormInsertDate(Ln.i18n("Informe a nova data")))
+            {
+                if (formInsertDate.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
 
-            if (formInsertDate.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
-
-            SetNewDateForSelectedItens(formInsertDate.newDate, type);
-            ShowSucessfullMessage(Ln.i18n("Operação realizada com sucesso."));
+                SetNewDateForSelectedItens(formInsertDate.newDate, type);
+                ShowSucessfullMessage(Ln.i18n("Operação realizada com sucesso."));
+            }
         }
 
         /// <summary>
