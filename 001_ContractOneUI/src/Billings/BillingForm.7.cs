@@ -822,7 +822,9 @@ namespace ContractOne.UI.Billings
             justification = questionCommentForm.Comment;
             // Only a Yes answer counts as confirmation. The justification is returned even when
             // the user declines.
-            return questionCommentForm.DialogResult == DialogResult.Yes;
+            bool confirmed = questionCommentForm.DialogResult == DialogResult.Yes;
+            questionCommentForm.Dispose();
+            return confirmed;
         }
 
         
@@ -901,6 +903,10 @@ namespace ContractOne.UI.Billings
             {
                 SetDefaultCursor();
                 ShowMessageError(ex);
+            }
+            finally
+            {
+                SetDefaultCursor();
             }
         }
         private void SetProjectDesc()
