@@ -234,7 +234,7 @@ namespace ContractOne.UI.Billings
             {
                 var billCalc = viewLine.GetRow(i) as BillingCalculation;
                 if (billCalc is null)
-                    return;
+                    break;
 
                 if (!billCalc.Sel)
                     continue;
