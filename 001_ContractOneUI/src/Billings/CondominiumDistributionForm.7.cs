@@ -302,6 +302,7 @@ namespace ContractOne.UI.Billings
                 point = navBarControl.PointToScreen(point);
 
                 ContextMenuStrip menu = new ContextMenuStrip();
+                menu.Closed += (sender, e) => BeginInvoke(new Action(menu.Dispose));
 
                 menu.Items.Add(CreateItemsToSelectAll());
                 menu.Items.Add(CreateItemsToSelectItems());
