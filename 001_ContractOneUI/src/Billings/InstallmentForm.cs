@@ -767,17 +767,17 @@ namespace ContractOne.UI.Billings
             var installments = gridViewLines.DataSource as List<Installment>;
 
             // Same count: the grid list replaces the line's list as it is. Different count: every
-            // grid row becomes new and every original row is appended as deleted, so the whole set
-            // is replaced when saved. With a different count and no pending-edit permission,
-            // nothing is set.
+            // grid row not in the opening list becomes new and every original row no longer in the
+            // grid is appended as deleted, so the whole set is replaced when saved. With a
+            // different count and no pending-edit permission, nothing is set.
             if (installments.Count == InitListInstallment.Count)
                 contractLine.SetInstallments(installments);
 
 
             else if (_canEditContractPending)
             {
-                installments.ForEach(c => c.StateRecord = eState.sr_ADDED);
-                InitListInstallment.ForEach(c =>
+                installments.Where(c => !InitListInstallment.Contains(c)).ToList().ForEach(c => c.StateRecord = eState.sr_ADDED);
+                InitListInstallment.Where(c => !installments.Contains(c)).ToList().ForEach(c =>
                                             {
                                                 c.StateRecord = eState.sr_DELETED;
                                                 installments.Add(c);
@@ -1241,6 +1241,7 @@ namespace ContractOne.UI.Billings
         private void ShowChangeLogForm()
         {
             var inst = GetSelectedInstallment();
+            if(inst == null) throw new System.Exception("Selecione uma parcela".i18n());
 
             // Installments not yet saved have no log, so nothing opens for them.
             if(eState.sr_ADDED.Equals(inst.StateRecord)) return;
@@ -1261,7 +1262,7 @@ namespace ContractOne.UI.Billings
 
             // Counted after the service validations, so those validations report their own errors
             // first.
-            if(installments.Count == 1)
+            if(installments.Count(c => c.IsOpen) == 1)
                 throw new System.Exception("Não é possível alterar valor de parcela de item que contém apenas uma parcela em aberto".i18n());
         }
         
@@ -1963,7 +1964,7 @@ namespace ContractOne.UI.Billings
             // 
             // lnkCardCode
             // 
-            lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_BusinessPartner;
+            lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_Items;
             lnkCardCode.LinkedTo = editTextItemCode;
             lnkCardCode.Location = new System.Drawing.Point(64, 7);
             lnkCardCode.Name = "lnkCardCode";
