@@ -58,6 +58,7 @@ namespace ContractOne.UI.Billings
         public InstallmentProratedForm(BoFormMode formMode, decimal baseValue, List<InstallmentContractAdditive> installments)
         {
             InitializeComponent();
+            SetAllText();
             _formMode = formMode;
             _instService = new InstallmentProratedService();
             Prorateds = new List<InstallmentProrated>();
