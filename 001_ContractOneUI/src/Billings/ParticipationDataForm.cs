@@ -388,6 +388,7 @@ namespace ContractOne.UI.Billings {
                     return;
                 }
                 var contractLine = DBContractOne.GetByKey<ContractLine>(_contractLine.Id, "Linha do contrato");
+                _cancelInstallments = false;
                 if (_installmentParticipationService.InstallmentDocTotalBiggerThenBalance(installment.DocTotal, contractLine)) {
                     var message = "O valor da parcela em aberto ultrapassa o saldo do item.\n" +
                                   "Será feito um aditivo com o valor da diferença.\n" +
@@ -757,7 +758,7 @@ namespace ContractOne.UI.Billings {
             // 
             // lnkCardCode
             // 
-            this.lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_BusinessPartner;
+            this.lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_Items;
             this.lnkCardCode.LinkedTo = this.txtItemCode;
             this.lnkCardCode.Location = new System.Drawing.Point(92, 32);
             this.lnkCardCode.Name = "lnkCardCode";
