@@ -356,11 +356,12 @@ namespace ContractOne.UI.Budget
         {
             try
             {
-                var objForm = new BudgetColorForm(_budget.Id);
+                using (var objForm = new BudgetColorForm(_budget.Id))
+                {
+                    if (objForm.ShowDialog() != DialogResult.OK) return;
 
-                if (objForm.ShowDialog() != DialogResult.OK) return;
-
-                this._budgetColors = objForm.Colors;
+                    this._budgetColors = objForm.Colors;
+                }
             }
             catch (Exception ex)
             {
