@@ -195,17 +195,17 @@ namespace ContractOne.UI.Budget
             try
             {
                 var tree = (TreeList)sender;
-                if (e.Button == System.Windows.Forms.MouseButtons.Left && downHitInfo != null)
+                if (e.Button == System.Windows.Forms.MouseButtons.Left && _dragStartHitInfo != null)
                 {
                     Size dragSize = SystemInformation.DragSize;
-                    Rectangle dragRect = new Rectangle(new Point(downHitInfo.HitPoint.X - dragSize.Width / 2,
-                        downHitInfo.HitPoint.Y - dragSize.Height / 2), dragSize);
+                    Rectangle dragRect = new Rectangle(new Point(_dragStartHitInfo.MousePoint.X - dragSize.Width / 2,
+                        _dragStartHitInfo.MousePoint.Y - dragSize.Height / 2), dragSize);
                     if (!dragRect.Contains(new Point(e.X, e.Y)))
                     {
                         (sender as TreeList).DoDragDrop(this.GetDragData(tree), DragDropEffects.Copy | DragDropEffects.Move |
                             DragDropEffects.Scroll);
                         // Cleared so that a single press starts at most one drag.
-                        downHitInfo = null;
+                        _dragStartHitInfo = null;
                     }
                 }
             }
@@ -622,7 +622,7 @@ namespace ContractOne.UI.Budget
                         budgetLine.BDI = _budget.BDI;
 
                     if (_budget.UseLS)
-                        budgetLine.SocialLaws = task.Field<string>(DI.Budget.Budget.FieldsName.BDI).To<decimal>();
+                        budgetLine.SocialLaws = task.Field<string>(DI.Budget.Budget.FieldsName.SocialLaws).To<decimal>();
                     else
                         budgetLine.SocialLaws = _budget.SocialLaws;
                 }
