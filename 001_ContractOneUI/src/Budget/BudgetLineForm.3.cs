@@ -359,12 +359,12 @@ namespace ContractOne.UI.Budget
         }
 
         /// <summary>
-        /// The price setting is removed only when no budget record with Id _budget.Id and this code
-        /// is found. A code still found there keeps its setting.
+        /// The price setting is removed only when no line under budget _budget.Id still carries
+        /// this code. A code still found there keeps its setting.
         /// </summary>
         private void RemoveBudgetLineConfig(string _itemCode) 
         {
-            DI.Budget.Budget objBudget = Factory.DBContractOne.GetAll<DI.Budget.Budget>(new KeyValuePair<string, object>(DI.Budget.Budget.FieldsName.Id, _budget.Id), new KeyValuePair<string, object>(DI.Budget.Budget.FieldsName.BudgetCode, _itemCode)).FirstOrDefault();                        
+            DataRow objBudget = BudgetQuery.GetAllByBudgetRecursive(_budget.Id).AsEnumerable().FirstOrDefault(c => !c.IsNull(DI.Budget.Budget.FieldsName.BudgetCode) && c.Field<string>(DI.Budget.Budget.FieldsName.BudgetCode) == _itemCode);
             DI.Budget.BudgetLineConfig objBudgetLineConfig = Factory.DBContractOne.GetAll<DI.Budget.BudgetLineConfig>(new KeyValuePair<string, object>(DI.Budget.BudgetLineConfig.FieldsName.BudgetId, _budget.Id), new KeyValuePair<string, object>(DI.Budget.BudgetLineConfig.FieldsName.ItemCode, _itemCode)).FirstOrDefault();            
 
             if (objBudget == null)
@@ -436,7 +436,7 @@ namespace ContractOne.UI.Budget
             this.txtTotal.Text = objBudget.DocTotalTax.ToString();
 
             // Clears the pending-recalculation flag. The button stays disabled until the next
-            // quantity edit.
+            // price or quantity edit.
             _recalculate = false;
 
             cmbCalculate.Enabled = false;
@@ -457,7 +457,7 @@ namespace ContractOne.UI.Budget
 
             // Rows with no BudgetCode are skipped, so stage rows are never matched.
             List<DataRow> _rows = dt.AsEnumerable().Where(c=> !c.IsNull(ContractOne.DI.Budget.Budget.FieldsName.BudgetCode) && c.Field<string>(ContractOne.DI.Budget.Budget.FieldsName.BudgetCode) == itemCode.ToString()).ToList();
-            int idParent = 0;
+            List<int> parentIds = new List<int>();
 
             foreach (DataRow r in _rows)
             {
@@ -490,53 +490,55 @@ namespace ContractOne.UI.Budget
                 _currentObjBudget.StateRecord = eState.Modified;
                 SaveItemBudgetLine(_currentObjBudget);
 
-                idParent = r[ContractOne.DI.Budget.Budget.FieldsName.ParentId].To<int>();
+                parentIds.Add(r[ContractOne.DI.Budget.Budget.FieldsName.ParentId].To<int>());
 
                 // Called once per matching row, each time with the edited row's code and price.
                 UpdatePricesBudget(_budget.Id, row[ContractOne.DI.Budget.Budget.FieldsName.BudgetCode].ToString(), row[ContractOne.DI.Budget.Budget.FieldsName.UnitPrice].To<decimal>());
             }
 
             ////Update etapa
-            DI.Budget.Budget _parentBudget = Factory.DBContractOne.GetByKey<DI.Budget.Budget>(idParent);
-
-            // idParent holds the ParentId of the last matched row, and only that stage is
-            // re-totalled. The stage row must be in the grid's table, because the code reads [0]
-            // directly.
-            List<DataRow> _parentRow = dt.AsEnumerable().Where(c => c.Field<int>(ContractOne.DI.Budget.Budget.FieldsName.Id) == idParent).ToList();
-
-            // The stage quantity is read as an int before it multiplies the totals.
-            int qtd = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.Quantity].To<int>();
-
-            DataTable dtTotal = BudgetQuery.GetAllByBudgetRecursive(idParent);
-
-            decimal totalEtapa = 0;
-
-            foreach (DataRow dr in dtTotal.Rows)
+            foreach (int idParent in parentIds.Distinct())
             {
-                totalEtapa += dr[ContractOne.DI.Budget.Budget.FieldsName.TotalPrice].To<decimal>();
+                DI.Budget.Budget _parentBudget = Factory.DBContractOne.GetByKey<DI.Budget.Budget>(idParent);
+
+                // Each distinct stage of the matched rows is re-totalled. The stage row must be in
+                // the grid's table, because the code reads [0] directly.
+                List<DataRow> _parentRow = dt.AsEnumerable().Where(c => c.Field<int>(ContractOne.DI.Budget.Budget.FieldsName.Id) == idParent).ToList();
+
+                // The stage quantity is read as a decimal before it multiplies the totals.
+                decimal qtd = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.Quantity].To<decimal>();
+
+                DataTable dtTotal = BudgetQuery.GetAllByBudgetRecursive(idParent);
+
+                decimal totalEtapa = 0;
+
+                foreach (DataRow dr in dtTotal.Rows)
+                {
+                    totalEtapa += dr[ContractOne.DI.Budget.Budget.FieldsName.TotalPrice].To<decimal>();
+                }
+
+                // Stage total = sum of descendant totals × stage quantity. For example, children of 50
+                // and 30 with quantity 3 give 240, and at 10% BDI the stage BDI value is 24.
+                _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.TotalPrice] = (totalEtapa * qtd);
+
+                decimal rat = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.BDI].To<decimal>() / 100M;
+                _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.ValueBDI] = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.TotalPrice].To<decimal>() * rat;
+
+                DI.Budget.Budget _pusObjBudget = Factory.DBContractOne.GetByKey<DI.Budget.Budget>(_parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.Id].To<int>());
+                _pusObjBudget.TotalPrice = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.TotalPrice].To<decimal>();
+                _pusObjBudget.ValueBDI = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.ValueBDI].To<decimal>();
+
+                // TotalTaskLine returns [task total, social laws]. Only the social-law part is used
+                // here, scaled by the stage quantity.
+                decimal[] arrTasks = TotalTaskLine(_parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.Id].To<int>(), qtd);
+                decimal _taskTotal = arrTasks[0];
+                _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.ValueSocialLaws] = arrTasks[1] * qtd;
+
+                _pusObjBudget.ValueSocialLaws = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.ValueSocialLaws].To<decimal>();
+
+                _pusObjBudget.StateRecord = eState.Modified;
+                SaveItemBudgetLine(_pusObjBudget);
             }
-
-            // Stage total = sum of descendant totals × stage quantity. For example, children of 50
-            // and 30 with quantity 3 give 240, and at 10% BDI the stage BDI value is 24.
-            _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.TotalPrice] = (totalEtapa * qtd);
-
-            decimal rat = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.BDI].To<decimal>() / 100M;
-            _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.ValueBDI] = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.TotalPrice].To<decimal>() * rat;
-
-            DI.Budget.Budget _pusObjBudget = Factory.DBContractOne.GetByKey<DI.Budget.Budget>(_parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.Id].To<int>());
-            _pusObjBudget.TotalPrice = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.TotalPrice].To<decimal>();
-            _pusObjBudget.ValueBDI = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.ValueBDI].To<decimal>();
-
-            // TotalTaskLine returns [task total, social laws]. Only the social-law part is used
-            // here, scaled by the stage quantity.
-            decimal[] arrTasks = TotalTaskLine(_parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.Id].To<int>(), qtd);
-            decimal _taskTotal = arrTasks[0];
-            _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.ValueSocialLaws] = arrTasks[1] * qtd;
-
-            _pusObjBudget.ValueSocialLaws = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.ValueSocialLaws].To<decimal>();
-
-            _pusObjBudget.StateRecord = eState.Modified;
-            SaveItemBudgetLine(_pusObjBudget);
 
             grdSteps.EndUpdate();
             grdSteps.RefreshDataSource();
@@ -618,8 +620,8 @@ namespace ContractOne.UI.Budget
                 objBudget.StateRecord = eState.Modified;
                 SaveItemBudgetLine(objBudget);
 
-                // The stage quantity is read as an int.
-                int qtdParent = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.Quantity].To<int>();
+                // The stage quantity is read as a decimal.
+                decimal qtdParent = _parentRow[0][ContractOne.DI.Budget.Budget.FieldsName.Quantity].To<decimal>();
 
                 DataTable dtParentTotal = BudgetQuery.GetAllByBudgetRecursive(objBudget.ParentId);
 
@@ -647,11 +649,13 @@ namespace ContractOne.UI.Budget
             {
                 DataRowView row = grdSteps.GetDataRecordByNode(e.Node) as DataRowView;
 
-                // A price edit returns early and does not set _recalculate or enable the calculate
-                // button. Quantity and other column edits do.
+                // A price edit returns early after setting _recalculate and enabling the calculate
+                // button, as quantity and other column edits do.
                 if (e.Column.FieldName == ContractOne.DI.Budget.Budget.FieldsName.UnitPrice)
                 {                    
                     UpdatePriceBudgetLine(row);
+                    _recalculate = true;
+                    cmbCalculate.Enabled = true;
                     return;
                 }
 
