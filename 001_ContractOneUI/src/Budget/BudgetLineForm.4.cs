@@ -155,11 +155,11 @@ namespace ContractOne.UI.Budget
 
         private void excelToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var dialog = new SaveFileDialog
+            using (var dialog = new SaveFileDialog
             {
                 DefaultExt = "xls",
                 Filter = "excel|*.xls"
-            };
+            })
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 // The file is written before the user is asked, so answering No still leaves the
