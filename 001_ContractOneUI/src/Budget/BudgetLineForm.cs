@@ -351,7 +351,7 @@ namespace ContractOne.UI.Budget
             var cItemCode = grdItems.Columns.Add();
             cItemCode.OptionsColumn.ReadOnly = true;
             cItemCode.FieldName = ContractOne.DI.Budget.Task.FieldsName.TaskCode;
-            cItemCode.Caption = ContractOne.DI.Budget.Task.FieldsName.TaskCode;
+            cItemCode.Caption = ContractOne.DI.Budget.Task.FieldsDescription.TaskCode;
             cItemCode.Visible = true;
             cItemCode.OptionsColumn.AllowEdit = true;
             SetLinkedButton(cItemCode, OpenFormTasks);
@@ -475,8 +475,8 @@ namespace ContractOne.UI.Budget
             cItemCode.Caption = ContractOne.DI.Budget.Budget.FieldsDescription.BudgetCode;
             cItemCode.Visible = true;
             SetLinkedButton(cItemCode, OpenFormSteps);
-            // This sets the button mode on grdSteps, not on grdItems.
-            grdSteps.ShowButtonMode = ShowButtonModeEnum.ShowForFocusedRow;
+            // This sets the button mode on grdItems, the grid being formatted.
+            grdItems.ShowButtonMode = ShowButtonModeEnum.ShowForFocusedRow;
 
             var cItemName = grdItems.Columns.Add();
             cItemName.FieldName = ContractOne.DI.Budget.Budget.FieldsName.Description;
