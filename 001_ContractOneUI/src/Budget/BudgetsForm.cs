@@ -405,7 +405,7 @@ namespace ContractOne.UI.Budget
 
         private void excelToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog saveFileDialog = new SaveFileDialog
+            using SaveFileDialog saveFileDialog = new SaveFileDialog
             {
                 DefaultExt = "xls",
                 Filter = "excel|*.xls"
