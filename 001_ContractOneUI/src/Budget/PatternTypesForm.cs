@@ -156,7 +156,7 @@ namespace ContractOne.UI.Budget
             // cmdOK
             // 
             cmdOK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-            cmdOK.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            cmdOK.DialogResult = System.Windows.Forms.DialogResult.None;
             cmdOK.Location = new System.Drawing.Point(9, 252);
             cmdOK.Name = "cmdOK";
             cmdOK.Size = new System.Drawing.Size(75, 23);
