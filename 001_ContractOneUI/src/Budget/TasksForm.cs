@@ -85,7 +85,14 @@ namespace ContractOne.UI.Budget
         {
             if (e.KeyChar == (char)Keys.Enter)
             {
-                this.FindTask();
+                try
+                {
+                    this.FindTask();
+                }
+                catch (Exception ex)
+                {
+                    this.ShowMessageError(ex);
+                }
             }
         }
 
@@ -126,12 +133,19 @@ namespace ContractOne.UI.Budget
         }
 
         /// <summary>
-        /// Throws if no pattern row is focused. Otherwise it reloads the tree for _pattern.
+        /// Shows a message if no pattern row is focused. Otherwise it reloads the tree for _pattern.
         /// </summary>
         private void taskAll_LinkPressed(object sender, NavBarLinkEventArgs e)
         {
-            this.checkForPatternSelectect();
-            this.FillCompositions();
+            try
+            {
+                this.checkForPatternSelectect();
+                this.FillCompositions();
+            }
+            catch (Exception ex)
+            {
+                this.ShowMessageError(ex);
+            }
         }
 
         private void editComposition_LinkPressed(object sender, NavBarLinkEventArgs e)
