@@ -495,7 +495,7 @@ namespace ContractOne.UI.CondominiumStatements
 
             if (!FormHelper.UserConfirm(this, LanguageExtension.i18n("Deseja remover o registro selecionado?"))) return;
 
-            CursorHelper.SetCursor(this, Cursors.Default);
+            CursorHelper.SetCursor(this, Cursors.WaitCursor);
             // The handle is captured before the remove, so it can be restored after the reload.
             _rowHandle = viewCost.FocusedRowHandle;
             var extraCostLine = GetSelectedExtraCost();
@@ -505,6 +505,8 @@ namespace ContractOne.UI.CondominiumStatements
             // After a remove the grid reloads as Active, regardless of the status filter in use
             // before.
             FillGridExtraCost(CondominiumStatementEnum.Active);
+            SetFocusedRowHandle(viewCost, _rowHandle);
+            _rowHandle = default(int);
             base.ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
         }
 
