@@ -144,10 +144,11 @@ namespace ContractOne.UI.CondominiumStatements
 		    if (_formMode == BoFormMode.fm_ADD_MODE)
 		    {
 			    // In add mode a fresh object is created. The argument is used only for its
-			    // UndertakingId, to look up the displayed name.
+			    // UndertakingId, to preset the undertaking and look up the displayed name.
 			    _formattedQuery = Factory.DBContractOne.CreateObject<FormattedQuery>();
 
 			    var undertakingName = Factory.DBContractOne.GetByKey<Undertaking>(formattedQuery.UndertakingId).Name;
+			    txtUndertaking.Text = formattedQuery.UndertakingId.To<string>();
 			    txtUndertakingName.Text = undertakingName;
 			    txtStartDate.DateTime = _formattedQuery.ReferenceDateInitial;
 				txtEndDate.DateTime = _formattedQuery.ReferenceDateFinal;
@@ -164,7 +165,7 @@ namespace ContractOne.UI.CondominiumStatements
 			    txtStartDate.DateTime = _formattedQuery.ReferenceDateInitial;
 			    txtEndDate.DateTime = _formattedQuery.ReferenceDateFinal;
 			    txtCodeDre.Text = _formattedQuery.DreId.To<string>();
-			    var undertakingname = Factory.DBContractOne.GetByKey<Undertaking>(formattedQuery.UndertakingId).Name;
+			    var undertakingname = Factory.DBContractOne.GetByKey<Undertaking>(_formattedQuery.UndertakingId).Name;
 			    txtUndertakingName.Text = undertakingname;
 
 			}
