@@ -415,6 +415,7 @@ namespace ContractOne.UI.CondominiumStatements
         private void CleanFilters()
         {
             txtUndertaking.Text = string.Empty;
+            txtUndertakingName.Text = string.Empty;
             txtNome.Text = string.Empty;
             txtStartDate.Text = string.Empty;
             txtEndDate.Text = string.Empty;
@@ -534,7 +535,7 @@ namespace ContractOne.UI.CondominiumStatements
             if (!FormHelper.UserConfirm(this, LanguageExtension.i18n("Deseja remover o registro selecionado?")))
                 return;
 
-            CursorHelper.SetCursor(this, Cursors.Default);
+            CursorHelper.SetCursor(this, Cursors.WaitCursor);
             // Saved before removal, but this path reloads the grid without restoring focus.
             _rowHandle = viewCost.FocusedRowHandle;
 
@@ -586,7 +587,7 @@ namespace ContractOne.UI.CondominiumStatements
         {
             try
             {
-                var measurementBulletinLine = viewCost.GetSelected<CondominiumStatement>();
+                var measurementBulletinLine = viewCost.GetSelected<FormattedQuery>();
 
                 // New records have nothing in the change log yet, so nothing opens for them or
                 // when no row is selected.
