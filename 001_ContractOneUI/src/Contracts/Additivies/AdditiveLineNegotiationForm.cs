@@ -80,7 +80,7 @@ namespace ContractOne.UI.Contracts.Additivies
                 // Only values strictly below zero are rejected, so zero is accepted. A value that
                 // cannot be converted to decimal also throws, and the catch turns it into the
                 // editor's error text.
-                bool isZeroOrBelow = ConvertExtentions.To<decimal>(e.Value) < 0M;
+                bool isZeroOrBelow = isDescountEditing && ConvertExtentions.To<decimal>(e.Value) < 0M;
                 if (isDescountEditing && isZeroOrBelow)
                     throw new Exception("Valor inválido".i18n());
             }
