@@ -212,8 +212,11 @@ namespace ContractOne.UI.Contracts.Additivies
             {
                 var selected = viewApportionment.GetSelected<ContractAdditiveApportionment>();
                 if(selected == null) return;
+                var row = viewAdditiveLines.GetSelected<ContractAdditiveLine>();
+                if(row != null)((TableAdapter)row).SetModifyState();
                 selected.CardCode = e.Record[BusinessPartner.FieldsName.CardCode].ToString();
                 selected.CardName = e.Record[BusinessPartner.FieldsName.CardName].ToString();
+                ((TableAdapter)selected).SetModifyState();
                 viewApportionment.RefreshData();
             };
             
@@ -837,6 +840,7 @@ namespace ContractOne.UI.Contracts.Additivies
                     apportionment.DateAdd = applyRemove.DateAdd;
                     apportionment.UserName = applyRemove.UserName;
                     apportionment.WhsCode = applyRemove.WhsCode;
+                    apportionment.AlternativeItemName = applyRemove.AlternativeItemName;
                     _defaultApportionment.Add(apportionment);
                 }
             }
@@ -853,11 +857,18 @@ namespace ContractOne.UI.Contracts.Additivies
         {
             foreach (var line in _contractAdditive.Lines)
             {
-                line.Apportionments.Clear();
-                if(line.Id != 0)
-                    line.Apportionments = _defaultApportionment.Where(c => c.ContractAdditiveLineId == line.Id).ToList();
-                else
-                    line.Apportionments = _defaultApportionment.Where(c => c.ItemCode == line.ItemCode).ToList();
+                foreach (var current in line.Apportionments.ToList())
+                {
+                    if(current.StateRecord == eState.New)
+                        line.Apportionments.Remove(current);
+                    else
+                        current.StateRecord = eState.Delete;
+                }
+                var restored = line.Id != 0
+                    ? _defaultApportionment.Where(c => c.ContractAdditiveLineId == line.Id).ToList()
+                    : _defaultApportionment.Where(c => c.ItemCode == line.ItemCode).ToList();
+                foreach (var restoredRow in restored)
+                    line.Apportionments.Add(restoredRow);
             }
             btnRestore.Enabled = false;
             FillContractAdditiveApportionment();
