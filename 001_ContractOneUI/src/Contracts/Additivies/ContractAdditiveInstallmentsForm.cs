@@ -292,7 +292,7 @@ namespace ContractOne.UI.Contracts.Additivies
 
             editTextInstamentQuantity.EditValue = _line.InstallmentsTotal;
             // Rows in delete state stay in `_line.Installments` but are hidden from the grid.
-            dataGridLine.DataSource = _line.Installments.Where(c => c.StateRecord != eState.Delete);
+            dataGridLine.DataSource = _line.Installments.Where(c => c.StateRecord != eState.Delete).ToList();
             dataGridLine.RefreshDataSource();
         }
 
@@ -487,8 +487,7 @@ namespace ContractOne.UI.Contracts.Additivies
                 BoFormMode mode = _contractAdditive.IsEditable() ? BoFormMode.fm_EDIT_MODE : BoFormMode.fm_VIEW_MODE;
 
                 // The pattern match succeeds only when the grid source is a `List`. `FillLines`
-                // sets a list, but `RefreshInstallments` assigns a `Where` query. After a due date
-                // or quantity refresh this throws until `FillLines` runs again.
+                // and `RefreshInstallments` both assign a list.
                 if(!(gridViewLines.DataSource is List<InstallmentContractAdditive> installments))
                     throw new Exception(LanguageExtension.i18n("Não há parcela para definição de pro rata"));
 
