@@ -250,6 +250,7 @@ namespace ContractOne.UI.Contracts.Additivies.ContractAdditiveLineItemForms
                 if (IsEdtingMeasurementUnit(view) && view.ActiveEditor is DevExpress.XtraEditors.LookUpEdit)
                 {
                     var lineItem = view.GetSelected<ContractAdditiveLineItem>();
+                    if (lineItem is null) return;
                     var configBd = Program.GetCompanyDb();
                     var isConstumer = _additive.IsConstumerContract();
 
@@ -591,7 +592,7 @@ namespace ContractOne.UI.Contracts.Additivies.ContractAdditiveLineItemForms
 
         private void WizardFormClosed(ContractLineItemWizard wizard)
         {
-            if (!(IsDisposed && !DialogResult.OK.Equals(wizard.DialogResult)) || wizard is not null)
+            if (wizard is not null && !IsDisposed && DialogResult.OK.Equals(wizard.DialogResult))
                 FillGridWithItemsFromWizard(wizard);
         }
 
@@ -667,6 +668,7 @@ namespace ContractOne.UI.Contracts.Additivies.ContractAdditiveLineItemForms
                     // overwrite the restore.
                     BeginInvoke(new Action(() =>
                     {
+                        view.ClearSelection();
                         for (var i = 0; i < selectedRows.Length; i++)
                             view.SelectRow(selectedRows[i]);
 
