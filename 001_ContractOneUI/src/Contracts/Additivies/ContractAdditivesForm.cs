@@ -265,7 +265,7 @@ namespace ContractOne.UI.Contracts.Additivies
             viewAdditiveLine.SetLinkedButton(viewAdditiveLine.Columns[ContractAdditiveLine.FieldsName.ItemCode], Obberel.UI.BoLinkedObject.Item);
 
             viewAdditiveLine.FormatServiceColor();
-            viewAdditive.SetColors();
+            viewAdditiveLine.SetColors();
             viewAdditiveLine.CreateMenuExportLocalized();
         }
 
