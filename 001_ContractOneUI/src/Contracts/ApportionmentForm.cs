@@ -187,6 +187,7 @@ namespace ContractOne.UI.Contracts
                     aptm.DateAdd = apportionment.DateAdd;
                     aptm.UserName = apportionment.UserName;
                     aptm.WhsCode = apportionment.WhsCode;
+                    aptm.AlternativeItemName = apportionment.AlternativeItemName;
                     _contractLineStandard.Add(aptm);
                 }
             }
@@ -625,8 +626,8 @@ namespace ContractOne.UI.Contracts
                     Apportionment aptm = DBContractOne.CreateObject<Apportionment>();
                     aptm.EffectiveDate = item.EffectiveDate.Date;
                     aptm.ContractId = item.ContractId;
-                    aptm.LineNum = item.LineNum;
-                    aptm.ContractLineId = item.ContractLineId;
+                    aptm.LineNum = row.LineNum;
+                    aptm.ContractLineId = row.Id;
                     aptm.ItemCode = item.ItemCode;
                     aptm.ItemName = item.ItemName;
                     aptm.PriceUnit = row.PriceUnit;
@@ -670,7 +671,7 @@ namespace ContractOne.UI.Contracts
                 foreach (var line in listRowsContractLine)
                 {
                     Apportionment aptm = DBContractOne.CreateObject<Apportionment>();
-                    aptm.Percentage = SetPercentageApportionment(listRowsContractLine);
+                    aptm.Percentage = SetPercentageApportionment(new List<ContractLine> { line });
                     aptm.PriceUnit = line.PriceUnit;
                     aptm.Quantity = line.QuantityBalance * aptm.Percentage / 100;
                     aptm.Value = line.LineTotalBalance * aptm.Percentage / 100;
@@ -953,7 +954,10 @@ namespace ContractOne.UI.Contracts
                 Apportionment apt = viewApportionmentItemLine.GetSelected<Apportionment>();
                 DialogResult result = MessageBox("Deseja remover a linha selecionada?".i18n(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result != DialogResult.Yes)
+                {
+                    this.SetCursor(Cursors.Default);
                     return;
+                }
                 apt.StateRecord = eState.Delete;
                 FillControls();
                 this.SetCursor(Cursors.Default);
