@@ -231,12 +231,14 @@ namespace ContractOne.UI.Contracts
             if (classification == null) return;
             var buttonEdit = sender as DevExpress.XtraEditors.ButtonEdit;
             var linked = (buttonEdit.EditValue ?? string.Empty).ToString();
-            var form = new ClassificationAccountingHistoryForm(linked);
-            form.ShowDialog(this);
-            if (form.DialogResult != DialogResult.OK) return;
-            if (buttonEdit != null)
+            using (var form = new ClassificationAccountingHistoryForm(linked))
             {
-                buttonEdit.EditValue = form.Template;
+                form.ShowDialog(this);
+                if (form.DialogResult != DialogResult.OK) return;
+                if (buttonEdit != null)
+                {
+                    buttonEdit.EditValue = form.Template;
+                }
             }
         }
 
