@@ -412,8 +412,8 @@ namespace ContractOne.UI.Contracts
 
                 // The split editor runs modally with this form as owner and works on the same
                 // additive object, so its changes apply directly to these lines.
-                Additivies.ContractAdditiveContractAdditiveApportionmentForm frm = new Additivies.ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
-                frm.ShowDialog(this);
+                using (Additivies.ContractAdditiveContractAdditiveApportionmentForm frm = new Additivies.ContractAdditiveContractAdditiveApportionmentForm(_additive, true))
+                    frm.ShowDialog(this);
             }
             catch (Exception ex)
             {
