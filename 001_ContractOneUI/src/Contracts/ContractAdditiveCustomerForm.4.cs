@@ -113,6 +113,8 @@ public partial class ContractAdditiveCustomerForm : Form
         return view.FocusedColumn.FieldName == ContractLineAbstract.FieldsName.WhsCode;
     }
 
+    private bool _duplicateLineMenuAdded;
+
     /// <summary>
     /// Link type is set only when a document is attached; the button is enabled from the DocEntry
     /// text alone.
@@ -125,9 +127,11 @@ public partial class ContractAdditiveCustomerForm : Form
 
         lbDocEntry.Enabled = !txtDocEntry.Text.IsEmpty();
 
-        // Runs on every DocEntry change, so each change adds another Duplicate Line menu item.
+        // Runs on every DocEntry change, but the Duplicate Line menu item is added only once.
+        if (_duplicateLineMenuAdded) return;
         dataGridLines.ContextMenuStrip.Items.Add(LanguageExtension.i18n("Duplicar Linha"), null,
             mnuDuplicateLineContractAdditiveLine_Click);
+        _duplicateLineMenuAdded = true;
     }
 
     private void mnuDuplicateLineContractAdditiveLine_Click(object sender, System.EventArgs e)
@@ -325,11 +329,10 @@ public partial class ContractAdditiveCustomerForm : Form
             form.Show();
 
             // Handler is attached after Show; the form is non-modal, so the line's sale report
-            // source cell is refreshed only when the dialog closes, and only if the sender is a
-            // GridView.
+            // source cell is refreshed only when the dialog closes.
             form.FormClosed += (s, e) =>
             {
-                if (s is not GridView view) return;
+                var view = gridViewLines;
 
                 var column = view.Columns[ContractAdditiveLine.FieldsName.SaleReportValueSource];
                 view.RefreshRowCell(view.FocusedRowHandle, column);
@@ -502,11 +505,10 @@ public partial class ContractAdditiveCustomerForm : Form
         if(atach is null)
             throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
 
-        // The stored archive is required even when it is not the source written below, so a
-        // missing record stops the save for new attachments too.
+        // The stored archive is required only when it is the source written below.
         var file = DBContractOne.GetByKey<Archive>(atach.ArchiveId);
         
-        if(file is null) 
+        if(file is null && atach.StateRecord == eState.Normal) 
             throw new Exception(LanguageExtension.i18n("Arquivo não encontrado"));
         
         // Filter has the form label|*ext using the attachment's stored extension, which already
@@ -516,7 +518,7 @@ public partial class ContractAdditiveCustomerForm : Form
         var saveFileDialog = new System.Windows.Forms.SaveFileDialog
         {
             Filter = filter,
-            DefaultExt = filter
+            DefaultExt = atach.ExtensionFile
         };
 
         if (saveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
