@@ -275,9 +275,10 @@ namespace ContractOne.UI.Contracts
         }
         private MeasurementDocumentAttach? GetSelectedAttach()
         {
-            // The cast assumes the grid is bound to a DataTable and a row is focused; with no
-            // focused row the cast result is null and reading Row throws.
-            var drv = (DataRowView)this.gridViewMsrDoc.GetFocusedRow();
+            // The grid is assumed to be bound to a DataTable; with no focused row null is
+            // returned so the caller can report that no document is selected.
+            var drv = this.gridViewMsrDoc.GetFocusedRow() as DataRowView;
+            if (drv is null) return null;
             int attachId = drv.Row.Field<int>(MeasurementDocumentAttach.FieldsName.Id);
             var measurementDocumentAttach = DBContractOne.GetByKey<MeasurementDocumentAttach>(attachId);
             return measurementDocumentAttach;
@@ -299,7 +300,7 @@ namespace ContractOne.UI.Contracts
             SaveFileDialog saveFileDialog = new SaveFileDialog
             {
                 Filter = filter,
-                DefaultExt = filter,
+                DefaultExt = measurementDocumentAttach.ExtensionFile,
             };
             // Cancelling the dialog writes nothing and shows no message.
             if (saveFileDialog.ShowDialog(this) != DialogResult.OK) return;
@@ -396,7 +397,7 @@ namespace ContractOne.UI.Contracts
                 new KeyValuePair<string, object?>(MeasurementLine.FieldsName.MeasurementId, msrId));
             // Lines with a zero measured total are hidden; a measurement whose lines are all zero
             // shows an empty line grid.
-            this.dataGridMsrLine.DataSource = msrLines.Where(line => line.MeasurementTotal != 0);
+            this.dataGridMsrLine.DataSource = msrLines.Where(line => line.MeasurementTotal != 0).ToList();
             var msrAprs = DBContractOne.GetAll<MeasurementApproval>(
                 new KeyValuePair<string, object?>(MeasurementApproval.FieldsName.MeasurementId, msrId));
             // Approval steps are shown in sequence order; the sort is skipped for an empty list.
