@@ -43,9 +43,9 @@ namespace ContractOne.UI.Contracts
             approvation.AddAndFillUserFields(new DocUserMeasurementLine(), list, ApprovalPlaceEnum.Measurement, UserFieldDocumentLineTypeEnum.Line);
 
             // Lines with a zero MeasurementTotal stay out of the grid, but they were still passed
-            // to AddAndFillUserFields above. The grid gets a deferred LINQ query, so the filter
-            // runs again each time the grid enumerates it.
-            dataGridMsrLine.DataSource = list.Where(line => line.MeasurementTotal != 0);
+            // to AddAndFillUserFields above. The grid gets a materialized list, so the filter
+            // runs only once.
+            dataGridMsrLine.DataSource = list.Where(line => line.MeasurementTotal != 0).ToList();
         }
         #endregion FillMeasurementLines
 
