@@ -180,15 +180,12 @@ namespace ContractOne.UI.Contracts
 
             if (filters.ContractId > 0)
             {
-                var classificationRestrictAccess = _classificationService.GetClassificationUserRestrictAccess();
                 var contract = DBContractOne.CreateObject<Contract>();
                 var table = contract.GetByKey(filters.ContractId);
 
-                // A single contract is shown only when both classification restrictions are on. In
-                // every other case, and when no row is found, the grid keeps its old data source
-                // and no not-found message appears.
-                if (table.Rows.Count > 0 && classificationRestrictAccess.RestrictApprovalByClassification && classificationRestrictAccess.RestrictContractByClassification)
-                    FillDataSource(gridViewContract, table, showMsgForRegistryNotFound);
+                // The found contract is bound. When no row is found, the grid is emptied and the
+                // not-found message follows the flag.
+                FillDataSource(gridViewContract, table, showMsgForRegistryNotFound);
             }
             else
             {
