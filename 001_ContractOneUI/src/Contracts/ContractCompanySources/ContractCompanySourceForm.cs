@@ -391,15 +391,22 @@ namespace ContractOne.UI.Contracts.ContractCompanySources
             if (!FormHelper.UserConfirm(this, "Deseja salvar as alterações?".i18n()))
                 return;
 
-            // The wait cursor is never reset here; it remains set until the form closes, which
-            // cmdOk_Click does straight after a successful save.
+            // The wait cursor is shown while the service saves and is reset afterwards, whether
+            // or not the save succeeds.
             Cursor = Cursors.WaitCursor;
             // Rows flagged State_Removed are included in the snapshot passed to the service, which
             // receives every row whatever its state.
             var cntCompanySource = _gridEdit.Lines.ToList();
             // If SaveInContract throws, the form stays in update mode and cmdOk_Click shows the
             // error without closing, so the user can retry.
-            _cntCompSourceService.SaveInContract(_contract, cntCompanySource);
+            try
+            {
+                _cntCompSourceService.SaveInContract(_contract, cntCompanySource);
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
 
             UpdateFormMode(cmdOk, BoFormMode.fm_OK_MODE);
             SetTextButtonTranslation(cmdOk, BoFormMode.fm_OK_MODE);
