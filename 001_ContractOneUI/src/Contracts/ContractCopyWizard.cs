@@ -526,8 +526,8 @@ namespace ContractOne.UI.Contracts
 
         private void SetButtonsBackAndCancel(DevExpress.XtraWizard.WizardPage page, bool allow)
         {
-            completionWizardPage1.AllowBack =
-            completionWizardPage1.AllowCancel = allow;
+            page.AllowBack =
+            page.AllowCancel = allow;
         }
 
         private void CopyContract()
