@@ -77,13 +77,14 @@ namespace ContractOne.UI.Contracts
 
         private void SaveSheetInDirectory()
         {
-            var folderBrowser = this.CreateFolderDialog();
+            using (var folderBrowser = this.CreateFolderDialog())
+            {
+                // A cancelled folder dialog ends the action silently, without a message.
+                if (!DialogResult.OK.Equals(folderBrowser.ShowDialog()))
+                    return;
 
-            // A cancelled folder dialog ends the action silently, without a message.
-            if (!DialogResult.OK.Equals(folderBrowser.ShowDialog()))
-                return;
-
-            _equipmentService.SaveSheetInDirectory(folderBrowser.SelectedPath);
+                _equipmentService.SaveSheetInDirectory(folderBrowser.SelectedPath);
+            }
 
             ShowSucessfullMessage("Operação realizada com sucesso.");
         }
@@ -223,9 +224,10 @@ namespace ContractOne.UI.Contracts
 
         private string GetFileName()
         {
-            var openDialog = CreateOpenDialog();
-
-            return DialogResult.OK.Equals(openDialog.ShowDialog()) ? GetFileName(openDialog) : string.Empty;
+            using (var openDialog = CreateOpenDialog())
+            {
+                return DialogResult.OK.Equals(openDialog.ShowDialog()) ? GetFileName(openDialog) : string.Empty;
+            }
         }
 
         private OpenFileDialog CreateOpenDialog() => new OpenFileDialog
