@@ -65,6 +65,8 @@ namespace ContractOne.UI.Contracts
 
         private IContainer components = null;
 
+        private System.Drawing.Font _boldFont;
+
         private StaticText lbMeasurementValueSum;
 
         private EditText txtMeasurementValueSum;
@@ -256,7 +258,7 @@ namespace ContractOne.UI.Contracts
                     var rowBalanceLineType = (BalanceLineTypeEnum)rdr.Field<int>(ContractLineBalance.FieldsName.BaseTypeId);
                     if (_balanceLineTypeEnum == rowBalanceLineType && rdr.Field<int>(ContractLineBalance.FieldsName.BaseId) == _baseId)
                     {
-                        e.Appearance.Font = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Bold);
+                        e.Appearance.Font = _boldFont ??= new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Bold);
                     }
                 }
 
@@ -379,6 +381,7 @@ namespace ContractOne.UI.Contracts
             {
                 this.components.Dispose();
             }
+            if (disposing) _boldFont?.Dispose();
 
             base.Dispose(disposing);
         }
