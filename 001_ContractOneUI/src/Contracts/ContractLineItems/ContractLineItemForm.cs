@@ -519,8 +519,8 @@ namespace ContractOne.UI.Contracts.ContractLineItems
         }
         private void WizardFormClosed(ContractLineItemWizard wizard)
         {
-            if (!(IsDisposed && !DialogResult.OK.Equals(wizard.DialogResult))
-            || wizard != null) FillGridWithItemsFromWizard(wizard);
+            if (wizard != null && !IsDisposed
+            && DialogResult.OK.Equals(wizard.DialogResult)) FillGridWithItemsFromWizard(wizard);
         }
 
         private void FillGridWithItemsFromWizard(ContractLineItemWizard wizard)
