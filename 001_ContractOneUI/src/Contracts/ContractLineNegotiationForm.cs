@@ -23,6 +23,7 @@ namespace ContractOne.UI.Contracts
         private IContractLineNegotiationService _limitValueService;
         private GridViewEditable<ContractLineNegotiation> _gridViewExpParam;
         private ContractLine _contractLine;
+        private bool _saved;
         public ContractLineNegotiationForm(Contract contract, ContractLine contractLine)
         {
             InitializeComponent();
@@ -120,6 +121,7 @@ namespace ContractOne.UI.Contracts
         {
             // UpdateFormMode is called only when the mode actually changes. The button caption is
             // refreshed every time.
+            _saved = false;
             if (!FormMode.Equals(boFormMode))
                 UpdateFormMode(cmdOk, boFormMode);
             SetTextButtonTranslation(cmdOk, boFormMode);
@@ -206,6 +208,7 @@ namespace ContractOne.UI.Contracts
             // Selected is read without a null check, so the combo must have a selection when the
             // user saves.
             _contractLine.CondominiumIndexTypeEnum = (CondominiumIndexTypeEnum)cboCondominiumIndexType.Selected.Value.To<int>();
+            _saved = true;
             UpdateFormMode(cmdOk, BoFormMode.Add);
             SetTextButtonTranslation(cmdOk, BoFormMode.Add);
             ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
@@ -218,7 +221,7 @@ namespace ContractOne.UI.Contracts
                 // The OK button works in two steps. While there are pending changes (Add or Update
                 // mode) it saves and keeps the dialog open. Once the mode is back to Add after a
                 // save, it closes the dialog.
-                if (this.IsFormAddOrUpdate())
+                if (this.IsFormAddOrUpdate() && !_saved)
                 {
                     this.Save();
                     return;
