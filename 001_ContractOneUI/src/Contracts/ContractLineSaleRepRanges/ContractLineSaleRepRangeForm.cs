@@ -301,8 +301,11 @@ namespace ContractOne.UI.Contracts.ContractLineSaleRepRanges
         {
             SaleReportValueSourceEnum valueSource = GetValueSourceSelected();
 
-            cbSaleRepRangeType.Enabled = gridSaleRepRange.Enabled = CanEditRange(valueSource);
-            txtSaleReportValueBase.Enabled = CanEditValueBase(valueSource);
+            bool edit = cbSaleRepValueSource.Enabled;
+
+            gridSaleRepRange.Enabled = CanEditRange(valueSource);
+            cbSaleRepRangeType.Enabled = edit && CanEditRange(valueSource);
+            txtSaleReportValueBase.Enabled = edit && CanEditValueBase(valueSource);
         }
 
         private void SetSaleReportValueBaseZeroIfNecessary()
