@@ -67,6 +67,8 @@ namespace ContractOne.UI.Contracts
         {
             InitializeComponent();
 
+            _lnkButtonHelper = new LinkedButtonHelper();
+            _centerConstHelper = new CenterConstHelper(new DI.Sbo.DimensionService());
             _formMode = BoFormMode.fm_VIEW_MODE;
 
             // Inputs are disabled before the grid is filled, so the contract fields filled from
