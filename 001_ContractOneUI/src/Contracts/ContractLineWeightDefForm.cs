@@ -249,6 +249,8 @@ namespace ContractOne.UI.Contracts
             if (weightDefs == null)
                 return;
 
+            RemoveWeights(weightDefs);
+
             // The whole list, including untouched rows, replaces the line's weight definitions.
             this._contractLine.WeightDefs = weightDefs;
             UpdateFormMode(this.cmdOk, Obberel.UI.BoFormMode.fm_OK_MODE);
