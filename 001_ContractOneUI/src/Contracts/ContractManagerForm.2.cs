@@ -74,13 +74,19 @@ namespace ContractOne.UI.Contracts
             editTextContractMsrTotal.EditValue = Math.Round(balanceData?.Measurement ?? 0, 6);
             editTextGuaranteeBalance.EditValue = service.GetGuaranteeAmountTotal(contract.Id);
             editTextDownPay.EditValue = GetDownPayValue(contract.Id);
-            // With no balance row, the additive, initial measurement and disagreement fields are
-            // not cleared. They keep whatever the previous contract left in them.
+            // With no balance row, the additive, initial measurement and disagreement fields
+            // show 0.
             if (balanceData != null)
             {
                 editTextContractAddiviteTotal.EditValue = Math.Round(balanceData.Additive, 6);
                 editTextContractInitMsr.EditValue = Math.Round(balanceData.InitialMeasurement, 6);
                 editTextContractDesagreement.EditValue = Math.Round(balanceData.Disagreement, 6);
+            }
+            else
+            {
+                editTextContractAddiviteTotal.EditValue = 0;
+                editTextContractInitMsr.EditValue = 0;
+                editTextContractDesagreement.EditValue = 0;
             }
         }
 
