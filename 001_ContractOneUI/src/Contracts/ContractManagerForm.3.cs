@@ -94,10 +94,10 @@ namespace ContractOne.UI.Contracts
                 // lines after it run only for permitted users.
                 Permission.HasPermission(Security.ContractEdit, PermissionType.Search, true);
                 var contract = this.GetContractSelected();
-                // The wait cursor is set before the null check, so a null return leaves it as it
+                // The wait cursor is set after the null check, so a null return leaves it as it
                 // is. The default cursor is restored only on the later paths and in the catch.
-                SetCursor(Cursors.WaitCursor);
                 if (contract == null) return;
+                SetCursor(Cursors.WaitCursor);
                 // The contract returned from the grid selection is reloaded with its lines before
                 // the edit form opens. A false result means the record could not be found.
                 if (_contractQry.FillContractAndLinesBySettingParams(contract))
@@ -319,8 +319,9 @@ namespace ContractOne.UI.Contracts
                 DialogResult confirm = base.MessageBox(msgConfirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (confirm != DialogResult.Yes) return;
                 contract.Active();
-                // Repaints the existing rows without querying them again.
-                gridViewContract.RefreshData();
+                // Reloads using the status the contract holds after Active, which shows the list
+                // the activated contract now belongs to.
+                FillContract(contract.ContractStatusEnum, Connection.Instance.ConnectionParameter.UserName);
                 base.ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
             }
             catch (Exception ex)
