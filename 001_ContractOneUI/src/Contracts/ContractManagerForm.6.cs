@@ -141,11 +141,11 @@ namespace ContractOne.UI.Contracts
         /// <param name="sequenceIdFieldName">Pode ser o campo seqId da aprovação ou do documento</param>
         private void FillPatternSeqUser(GridView viewSeqUser, GridView viewApprovalFlow, string sequenceIdFieldName)
         {
-            // While _existModel is set, the disagreement views are filled whatever views and field
-            // name were passed in.
-            if (_existModel)
+            // While _existModel is set, the disagreement user grid is filled from the sequence
+            // user repository.
+            if (_existModel && viewSeqUser == viewDisagreementSeqUser)
 			{
-				FillPatternSeqUserDisagreement(viewDisagreementSeqUser, viewDisagreementApproval);
+				FillPatternSeqUserDisagreement(viewSeqUser, viewApprovalFlow);
 			}
 			else
             {
