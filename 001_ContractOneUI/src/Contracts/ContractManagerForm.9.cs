@@ -132,10 +132,11 @@ namespace ContractOne.UI.Contracts
                     measurement.DefaultReasonToCancel = defaultReasonId;
                     measurementBiz.CancelDocLinkedInMeasurement(measurement, u_TX_Just);
                 }
+                else
+                    return;
                 // In a revenue contract this cancels the measurement itself only when it comes
                 // from the measurement source and more than the provision was asked for. It runs
-                // even when the justification dialog was declined, so only the linked documents
-                // are spared in that case.
+                // only after the justification dialog was confirmed.
                 if (!cancelInvoiceOnly && measurement.IsSourceMedicao())
                 {
                     // Atualiza o pedido em caso de edição da parcela e cancelamento em seguida
