@@ -1116,7 +1116,7 @@ namespace ContractOne.UI.Contracts
             // 
             this.defaultToolTipController1.SetAllowHtmlText(this.linkedButton2, DevExpress.Utils.DefaultBoolean.Default);
             this.linkedButton2.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-            this.linkedButton2.LinkedTo = this.txtDisagreementTotal;
+            this.linkedButton2.LinkedTo = this.txtAdditiveServiceTotal;
             this.linkedButton2.Location = new System.Drawing.Point(829, 2);
             this.linkedButton2.Name = "linkedButton2";
             this.linkedButton2.Size = new System.Drawing.Size(20, 14);
@@ -1161,7 +1161,7 @@ namespace ContractOne.UI.Contracts
             // 
             this.defaultToolTipController1.SetAllowHtmlText(this.linkedButton1, DevExpress.Utils.DefaultBoolean.Default);
             this.linkedButton1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-            this.linkedButton1.LinkedTo = this.txtDisagreementTotal;
+            this.linkedButton1.LinkedTo = this.txtAdditiveReadjustTotal;
             this.linkedButton1.Location = new System.Drawing.Point(829, 21);
             this.linkedButton1.Name = "linkedButton1";
             this.linkedButton1.Size = new System.Drawing.Size(20, 14);
