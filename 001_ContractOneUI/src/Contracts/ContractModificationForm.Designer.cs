@@ -41,7 +41,9 @@ namespace ContractOne.UI.Contracts
                     ContractOne.DI.Settings.Validations.UserValidationService.ExecuteValidation(
                         ContractOne.DI.Settings.Validations.ValidationPlaceEnum.ContractModification,
                         _contractModification.Id,
-                        ContractOne.DI.Settings.Validations.UserValidation.TransactionType.Add);
+                        FormHelpers.FormHelper.IsFormEdit(this)
+                            ? ContractOne.DI.Settings.Validations.UserValidation.TransactionType.Update
+                            : ContractOne.DI.Settings.Validations.UserValidation.TransactionType.Add);
                     trans.Commit();
                 }
                 t.Complete();
