@@ -1573,8 +1573,8 @@ namespace ContractOne.UI.Contracts.ContractModifications
             ContractAdditiveDocumentAttach attachment = viewAdditiveServiceAtach.GetFocusedRow() as ContractAdditiveDocumentAttach;
             if (attachment == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
 
-            Archive file = DBContractOne.GetByKey<Archive>(attachment.ArchiveId);
-            if (file == null)
+            Archive file = attachment.StateRecord == eState.None ? DBContractOne.GetByKey<Archive>(attachment.ArchiveId) : null;
+            if (attachment.StateRecord == eState.None && file == null)
                 throw new Exception(LanguageExtension.i18n("Arquivo não encontrado"));
 
             string strFilter_AttachFile = LanguageExtension.i18n("Anexo|*") + attachment.ExtensionFile;
@@ -2014,6 +2014,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             buttonCopyFrom.Size = new Size(108, 23);
             buttonCopyFrom.TabIndex = 66;
             buttonCopyFrom.Text = "Copiar de:";
+            buttonCopyFrom.DropDownControl = popupMenu1;
             // 
             // lbDescriptionAdditiveService
             // 
@@ -2188,6 +2189,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             grdAdditiveServiceAtach.Name = "grdAdditiveServiceAtach";
             grdAdditiveServiceAtach.Size = new Size(410, 305);
             grdAdditiveServiceAtach.TabIndex = 7;
+            grdAdditiveServiceAtach.ContextMenuStrip = contextMenuStripAttach;
             grdAdditiveServiceAtach.ViewCollection.AddRange(new BaseView[] { viewAdditiveServiceAtach });
             // 
             // viewAdditiveServiceAtach
