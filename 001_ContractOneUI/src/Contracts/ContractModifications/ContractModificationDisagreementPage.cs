@@ -94,7 +94,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             _mainForm.btnDisagreementNewDoc.Click += btnAdditiveServiceNewDoc_Click;
             _mainForm.btnDisagreementRemoveDoc.Click += btnAdditiveServiceRemoveDoc_Click;
             _mainForm.btnDisagreementNewAttachFile.Click += BtnDisagreementNewAttachFile_Click;
-            _mainForm.btnAdditiveServiceRemoveAttachFile.Click += BtnAdditiveServiceRemoveAttachFile_Click;
+            _mainForm.btnDisagreementRemoveAttachFile.Click += BtnAdditiveServiceRemoveAttachFile_Click;
             _mainForm.menuItemDisagreementAttachOpenFile.Click += menuItemDisagreementAttachOpenFile_Click;
             _mainForm.menuItemDisagreementAttachViewFile.Click += menuItemDisagreementAttachViewFile_Click;
         }
@@ -120,7 +120,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 // Filtrar os itens para exibição, excluindo aqueles que estão em um subconjunto válido
                 var filteredLines = lines.Where(c => !validReadjustLines.Any(x => x.ContractLineId == c.Id)).ToList();
 
-                var selectForm = new ContractLinesSelectionForm(filteredLines);
+                using var selectForm = new ContractLinesSelectionForm(filteredLines);
                 selectForm.ShowDialog(_mainForm);
                 var isValidSelection = selectForm.DialogResult == DialogResult.OK;
 
@@ -148,9 +148,9 @@ namespace ContractOne.UI.Contracts.ContractModifications
             try
             {
                 var view = sender as GridView;
-                // Only edits to the disputed value or disputed quantity mark the line modified and
-                // change the total. Edits to notes do not touch the total.
-                if (IsEditingBalanceDisCont(view) || IsEditingBalanceDisContQuantity(view))
+                // Edits to the disputed value, disputed quantity or notes mark the line modified
+                // and refresh the total.
+                if (IsEditingBalanceDisCont(view) || IsEditingBalanceDisContQuantity(view) || view.FocusedColumn.FieldName == DisagreementContractLine.FieldsName.Notes)
                 {
                     var disagreementLine = view.GetSelected<DisagreementContractLine>();
                     disagreementLine.SetModifyState();
@@ -569,7 +569,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
 
             // Obtenção do arquivo
             var archive = DBContractOne.GetByKey<Archive>(disagreementDocAttach.ArchiveId);
-            if (archive == null) 
+            if (archive == null && disagreementDocAttach.StateRecord == Obberel.DI.eState.None)
                 throw new Exception(i18n("Arquivo não encontrado"));
 
             // Configuração da janela para escolher o local de salvamento do arquivo
@@ -620,6 +620,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             // so the viewer app can be picked by the attachment's extension.
             var tempPath = Path.GetTempFileName();
             var file = Path.ChangeExtension(tempPath, disagreementDocAttach.ExtensionFile);
+            File.Delete(tempPath);
             // Viewing always reads from the stored Archive. An attachment that has not been stored
             // yet therefore ends in "Arquivo não encontrado" here, unlike saving a copy, which can
             // use the in-memory bytes.
