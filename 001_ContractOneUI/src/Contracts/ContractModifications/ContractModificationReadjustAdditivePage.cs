@@ -87,22 +87,24 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 IEnumerable<DisagreementContractLine> validDisagreementLines = disagreementLines.Where(c => c.StateRecord != eState.Deleted);
                 List<ContractLine> filteredLines = lines.Where(c => !validDisagreementLines.Any(x => x.ContractLineId == c.Id)).ToList();
 
-                ContractLinesSelectionForm form = new ContractLinesSelectionForm(filteredLines);
-                form.ShowDialog(_mainForm);
-
-                // The main form can be closed while the modal selection dialog is open; adding
-                // lines to a disposed form would fail.
-                if (form.DialogResult == DialogResult.OK && !_mainForm.IsDisposed)
+                using (ContractLinesSelectionForm form = new ContractLinesSelectionForm(filteredLines))
                 {
-                    // Validation runs before any additive line is created, so a rejected selection
-                    // leaves _additive.Lines unchanged.
-                    _contractModificationService.ValidateLines(form.SelectedLines);
-                    _contractModificationReadjustAdditiveService.CreateAdditiveLinesByContractLines(_additive, form.SelectedLines);
+                    form.ShowDialog(_mainForm);
 
-                    // The grid is rebound to a new filtered list, so a line appended to
-                    // _additive.Lines only shows up after this call.
-                    FillControlsLines(_additive.Lines);
-                    RefreshDocTotal(_additive);
+                    // The main form can be closed while the modal selection dialog is open; adding
+                    // lines to a disposed form would fail.
+                    if (form.DialogResult == DialogResult.OK && !_mainForm.IsDisposed)
+                    {
+                        // Validation runs before any additive line is created, so a rejected selection
+                        // leaves _additive.Lines unchanged.
+                        _contractModificationService.ValidateLines(form.SelectedLines);
+                        _contractModificationReadjustAdditiveService.CreateAdditiveLinesByContractLines(_additive, form.SelectedLines);
+
+                        // The grid is rebound to a new filtered list, so a line appended to
+                        // _additive.Lines only shows up after this call.
+                        FillControlsLines(_additive.Lines);
+                        RefreshDocTotal(_additive);
+                    }
                 }
             }
             catch (Exception ex)
