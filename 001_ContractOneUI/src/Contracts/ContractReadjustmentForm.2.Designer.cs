@@ -329,7 +329,7 @@ namespace ContractOne.UI.Contracts
             // linkedButton1
             //
             this.linkedButton1.LinkedObjectType = Obberel.UI.BoLinkedObject.loBusinessPartner;
-            this.linkedButton1.LinkedTo = this.editTextCardCode;
+            this.linkedButton1.LinkedTo = this.txtRepresentativeCode;
             this.linkedButton1.Location = new System.Drawing.Point(96, 52);
             this.linkedButton1.Name = "linkedButton1";
             this.linkedButton1.Size = new System.Drawing.Size(20, 14);
