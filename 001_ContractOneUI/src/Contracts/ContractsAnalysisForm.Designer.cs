@@ -445,6 +445,8 @@ namespace ContractOne.UI.Contracts
             this.groupBox3.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBox3.Controls.Add(this.staticText14);
+            this.groupBox3.Controls.Add(this.txtQtd);
             this.groupBox3.Controls.Add(this.txtOcrCodeName5);
             this.groupBox3.Controls.Add(this.txtOcrCode5);
             this.groupBox3.Controls.Add(this.lbOcrCode5);
