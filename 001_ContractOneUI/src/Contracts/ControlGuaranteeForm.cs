@@ -119,7 +119,6 @@ namespace ContractOne.UI.Contracts
             {
                 // Only changes in the "sel" column update the value, refresh the row and recompute
                 // the total; other columns return here.
-                viewGuaranteeList.SetFocusedValue(e.Column.ColumnEdit);
                 if (e.Column.Name != "sel") return;
 
                 // The new value is written into the row now, before the edit is committed, so
@@ -339,7 +338,7 @@ namespace ContractOne.UI.Contracts
                     }
                 }
 
-                GuaranteePaymentForm guaranteePaymentForm = new GuaranteePaymentForm(guaranteePayment, Obberel.UI.BoFormMode.fm_ADD_MODE, false);
+                using GuaranteePaymentForm guaranteePaymentForm = new GuaranteePaymentForm(guaranteePayment, Obberel.UI.BoFormMode.fm_ADD_MODE, false);
                 // This form closes only when the payment form returns OK; otherwise the user stays
                 // here with the same selection.
                 if (guaranteePaymentForm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
