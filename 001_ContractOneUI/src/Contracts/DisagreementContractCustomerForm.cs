@@ -132,7 +132,7 @@ namespace ContractOne.UI.Contracts
             _disagraeement = disagreement;
             _disagreementContractService.ValidClassificationUser(_disagraeement.ContractId);
             SetFormMode(pMode);
-            InitializeForm(pMode, _db);
+            InitializeForm(_formMode, _db);
         }
 
         #endregion
@@ -752,9 +752,9 @@ namespace ContractOne.UI.Contracts
             serviceInstallment.DisagreementContractType = distractType;
             if (!isPartial)
             {
-                // The warning appears only when the chosen type is neither Partial nor Total. The
+                // The warning appears only when the chosen type is Total. The
                 // balances are set to the full value in either case.
-                if (distractType != DisagreementContractTypeEnum.Total)
+                if (distractType == DisagreementContractTypeEnum.Total)
                     MessageBox(Localizations.LanguageExtension.i18n("Ao selecionar a opção de distrato total você " +
                     "irá automaticamente optar por distratar todo o saldo do contrato incluindo parcelas que " +
                     "eventualmente estejam em aberto"), icon: MessageBoxIcon.Information);
@@ -786,6 +786,7 @@ namespace ContractOne.UI.Contracts
             chkAllItens.Checked = select;
             _disagraeement.Lines.ForEach(c => c.Sel = select);
             viewNewItemDissCont.RefreshData();
+            FormatGridNewItemDissCont();
             //Modifica o estado para atualizar a tela
             UpdateFormMode(comdOk, BoFormMode.Update);
             SetTextButtonTranslation(comdOk, BoFormMode.Update);
@@ -1171,8 +1172,8 @@ namespace ContractOne.UI.Contracts
             }
 
             Archive archive = null;
-            // Every path looks up the Archive by ArchiveId first. An attachment with no stored
-            // archive therefore fails with "not found" even when its bytes are held in memory.
+            // Every path looks up the Archive by ArchiveId first. For an attachment with no stored
+            // archive the lookup gives an empty Archive, not null, so its in-memory bytes are used.
             archive = DBContractOne.GetByKey<Archive>(fileFocused.ArchiveId);
 
             if (archive == null)
