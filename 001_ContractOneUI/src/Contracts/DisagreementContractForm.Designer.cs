@@ -820,7 +820,7 @@ namespace ContractOne.UI.Contracts
             // 
             // lnkDefaultReasonId
             // 
-            this.lnkDefaultReasonId.LinkedTo = this.txtContractId;
+            this.lnkDefaultReasonId.LinkedTo = this.txtDefaultReasonId;
             this.lnkDefaultReasonId.Location = new System.Drawing.Point(129, 69);
             this.lnkDefaultReasonId.Name = "lnkDefaultReasonId";
             this.lnkDefaultReasonId.Size = new System.Drawing.Size(16, 14);
