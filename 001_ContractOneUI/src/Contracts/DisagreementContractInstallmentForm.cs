@@ -96,9 +96,9 @@ namespace ContractOne.UI.Contracts
                 if (selectedInstallment == null)
                     return;
 
-                // A zero new value is reset to the current value. For example, with a current
+                // A new value of zero or less is reset to the current value. For example, with a current
                 // value of 100, entering 0 puts 100 back.
-                if (decimal.Zero.Equals(selectedInstallment.InstallmentNewValue))
+                if (selectedInstallment.InstallmentNewValue <= decimal.Zero)
                 {
                     selectedInstallment.InstallmentNewValue = selectedInstallment.InstallmentValue;
                     this.SetTextOnStatusBar(LanguageExtension.i18n("Informe um valor maior que zero"), BoMessageTime.Seconds5, BoStatusBarMessageType.Error);
