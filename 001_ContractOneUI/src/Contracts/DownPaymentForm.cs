@@ -53,6 +53,7 @@ namespace ContractOne.UI.Contracts
         private readonly LinkedButtonHelper _lnkButtonHelper;
         private ContractOne.DI.Contracts.Contract _contract;
         private readonly Dictionary<string, Control> binds = new Dictionary<string, Control>();
+        private readonly List<string> _viewedTempFiles = new List<string>();
 
         #endregion
 
@@ -537,7 +538,7 @@ namespace ContractOne.UI.Contracts
             // saves instead of just closing.
             if (FormMode == BoFormMode.View)
                 UpdateFormMode(cmdOk, BoFormMode.Update);
-            SetTextButtonTranslation(cmdOk, BoFormMode.View);
+            SetTextButtonTranslation(cmdOk, FormMode);
         }
 
         private void FillClass()
@@ -709,7 +710,7 @@ namespace ContractOne.UI.Contracts
             // The save dialog offers only the attachment's own extension, for example
             // "Anexo|*.pdf" for ".pdf".
             string filter = "Anexo|*" + attach.ExtensionFile;
-            SaveFileDialog sfd = new SaveFileDialog() { Filter = filter, DefaultExt = filter };
+            SaveFileDialog sfd = new SaveFileDialog() { Filter = filter, DefaultExt = (attach.ExtensionFile ?? string.Empty).TrimStart('.') };
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
                 // An attachment in the default state is read back from the stored Archive record.
@@ -749,11 +750,14 @@ namespace ContractOne.UI.Contracts
             if (file == null)
                 throw new Exception(LanguageExtension.i18n("Arquivo não encontrado"));
 
-            // GetTempFileName creates an empty file, and the copy goes to a second path that takes
-            // the attachment's extension so the default app can be chosen by type.
+            // GetTempFileName creates an empty file, which is removed once the name is taken, and
+            // the copy goes to a second path that takes the attachment's extension so the default
+            // app can be chosen by type. The copy is removed when the form is disposed.
             var path = Path.GetTempFileName();
             var destPath = Path.ChangeExtension(path, attach.ExtensionFile);
+            File.Delete(path);
             File.WriteAllBytes(destPath, file.File.ToArray());
+            _viewedTempFiles.Add(destPath);
             DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(destPath);
         }
         #endregion
@@ -1021,6 +1025,16 @@ namespace ContractOne.UI.Contracts
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                foreach (var tempFile in _viewedTempFiles)
+                {
+                    try { File.Delete(tempFile); }
+                    catch (IOException) { }
+                    catch (UnauthorizedAccessException) { }
+                }
+                _viewedTempFiles.Clear();
             }
             base.Dispose(disposing);
         }
