@@ -421,8 +421,10 @@ namespace ContractOne.UI.Contracts.Drafts
 
             // ShowDialog blocks, so the state check below runs only after the query dialog has
             // closed.
-            var draftQueryListForm = new DraftDocumentQueryListForm(selectedDraft);
-            draftQueryListForm.ShowDialog(this);
+            using (var draftQueryListForm = new DraftDocumentQueryListForm(selectedDraft))
+            {
+                draftQueryListForm.ShowDialog(this);
+            }
 
             // A non-zero state means a query was added, changed or removed in the dialog. The
             // parent draft is then marked modified so the change is saved.
