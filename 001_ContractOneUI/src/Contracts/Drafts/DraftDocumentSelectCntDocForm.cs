@@ -116,12 +116,16 @@ namespace ContractOne.UI.Contracts.Drafts
                 if (row == null)
                     return;
 
-                // The item stays disabled for later openings too, because nothing here re-enables
-                // it.
+                // The item is set again on every opening, so new rows get it back.
                 if (!Verify.IsEqualStateRecord(row, eState.sNew))
                 {
                     var cms = sender as ContextMenuStrip;
                     cms.Items[0].Enabled = false;
+                }
+                else
+                {
+                    var cms = sender as ContextMenuStrip;
+                    cms.Items[0].Enabled = true;
                 }
             }
             catch (Exception ex)
