@@ -375,8 +375,8 @@ namespace ContractOne.UI.Contracts.FinancialIndex
                 this.quotationGrd.DataSource = null;
                 // The grid shows only quotations not flagged Remove. Flagged ones stay in the
                 // collection until the index is saved.
-                this.quotationGrd.DataSource = this.FinancialIndex.FinancialIndexCollectionQotation.Where(c => c.StateRecord != eState.Remove);
-                if (this.quotationView.DataRowCount > lastRow - 1) this.quotationView.FocusedRowHandle = lastRow;
+                this.quotationGrd.DataSource = this.FinancialIndex.FinancialIndexCollectionQotation.Where(c => c.StateRecord != eState.Remove).ToList();
+                if (this.quotationView.DataRowCount > lastRow) this.quotationView.FocusedRowHandle = lastRow;
                 this.quotationView.BestFitColumns();
 
             }
