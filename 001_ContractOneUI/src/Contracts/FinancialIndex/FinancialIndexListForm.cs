@@ -245,7 +245,7 @@ namespace ContractOne.UI.Contracts.FinancialIndex
             {
                 FinancialIndex lFinancialIndex = DBContractOne.CreateObject<FinancialIndex>();
 
-                FinancialIndexForm frmFinancialIndex = new FinancialIndexForm(lFinancialIndex, BoFormMode.mdAdd);
+                using (FinancialIndexForm frmFinancialIndex = new FinancialIndexForm(lFinancialIndex, BoFormMode.mdAdd))
 
                 if (frmFinancialIndex.ShowDialog(this) == DialogResult.OK)
                 {
@@ -276,7 +276,7 @@ namespace ContractOne.UI.Contracts.FinancialIndex
                 // The record is marked as Edit before the dialog opens in update mode.
                 lFinancialIndex.StateRecord = Obberel.DI.eState.Edit;
 
-                FinancialIndexForm frmFinancialIndex = new FinancialIndexForm(lFinancialIndex, BoFormMode.mdUpdate);
+                using (FinancialIndexForm frmFinancialIndex = new FinancialIndexForm(lFinancialIndex, BoFormMode.mdUpdate))
 
                 if (frmFinancialIndex.ShowDialog(this) == DialogResult.OK)
                 {
@@ -401,7 +401,7 @@ namespace ContractOne.UI.Contracts.FinancialIndex
                         // record and leaves the source unchanged.
                         FinancialIndex lCopyFinancialIndex = new FinancialIndex(lFinancialIndex);
 
-                        FinancialIndexForm vFinancialIndexPhaseForm = new FinancialIndexForm(lCopyFinancialIndex, BoFormMode.mdAdd);
+                        using (FinancialIndexForm vFinancialIndexPhaseForm = new FinancialIndexForm(lCopyFinancialIndex, BoFormMode.mdAdd))
 
                         if (!(vFinancialIndexPhaseForm.ShowDialog(this) == DialogResult.OK))
                         {
