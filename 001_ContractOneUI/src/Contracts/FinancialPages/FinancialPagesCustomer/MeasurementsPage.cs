@@ -80,9 +80,8 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesCustomer
                 BoLinkedObject.BusinessParto);
 
             _contractForm.gridViewAllowMeasurements.Columns[Measurement.FieldsName.DateAdd].DisplayFormat.FormatString = "dd/MM/yyyy HH:mm";
-            // This line targets gridViewAllowInstallments, not the measurements grid configured
-            // above.
-            _contractForm.gridViewAllowInstallments.Columns[Measurement.FieldsName.CardCode].OptionsColumn.ReadOnly = true;
+            // This line targets the measurements grid configured above.
+            _contractForm.gridViewAllowMeasurements.Columns[Measurement.FieldsName.CardCode].OptionsColumn.ReadOnly = true;
 
             // Column widths are fitted after the date format is applied.
             _contractForm.gridViewAllowMeasurements.BestFitColumns();
