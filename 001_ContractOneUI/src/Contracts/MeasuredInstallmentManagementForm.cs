@@ -61,6 +61,7 @@ namespace ContractOne.UI.Contracts
         private bool isEditingEquipment = false;
         private List<ContractEquipment> _equipmentList;
         private Contract _contract;
+        private Font _boldFont;
 
         private Obberel.UI.SpliContainer spliContainer1;
         private Obberel.UI.SpliContainer spliContainer2;
@@ -178,7 +179,8 @@ namespace ContractOne.UI.Contracts
                 {
                     e.Appearance.ForeColor = Color.Green;
                     e.Appearance.BackColor = Color.LightGreen;
-                    e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                    if (_boldFont is null) _boldFont = new Font(e.Appearance.Font, FontStyle.Bold);
+                    e.Appearance.Font = _boldFont;
                 }
 
                 if (e.Column.FieldName.Equals(MeasuredInstallmentContractLine.NewFieldsName.NewDueDateBase)
@@ -769,6 +771,7 @@ namespace ContractOne.UI.Contracts
             {
                 components.Dispose();
             }
+            if (disposing) _boldFont?.Dispose();
             base.Dispose(disposing);
         }
 
