@@ -51,6 +51,7 @@ namespace ContractOne.UI.Contracts.Patrimony
 
         readonly ContractReportService _reportService;
         readonly LinkedButtonHelper _linkedButtonHelper;
+        Font? _fontNegrito;
         /// <summary>
         /// The helper and the report service are created before InitializeForm because FormatGrid
         /// and FormatGridPatrimony already call _linkedButtonHelper. SetAllText runs last so it
@@ -327,10 +328,9 @@ namespace ContractOne.UI.Contracts.Patrimony
                     e.Appearance.Options.UseForeColor = true;
                     e.Appearance.ForeColor = Color.Black;
 
-                    Font fontComum = new(e.Appearance.Font, FontStyle.Regular);
-                    Font fontNegrito = new(e.Appearance.Font, FontStyle.Bold);
+                    _fontNegrito ??= new(e.Appearance.Font, FontStyle.Bold);
 
-                    e.Appearance.Font = fontNegrito;
+                    e.Appearance.Font = _fontNegrito;
                 }
             }
             catch (Exception ex)
@@ -534,7 +534,7 @@ namespace ContractOne.UI.Contracts.Patrimony
         private void ClearControls()
         {
             txtContractId.EditValue = string.Empty;
-            txtCardName.EditValue = string.Empty;
+            txtContractDesc.EditValue = string.Empty;
             txtCardCode.EditValue = string.Empty;
             txtCardName.EditValue = string.Empty;
             txtItemCode.EditValue = string.Empty;
@@ -625,6 +625,10 @@ namespace ContractOne.UI.Contracts.Patrimony
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _fontNegrito?.Dispose();
             }
             base.Dispose(disposing);
         }
