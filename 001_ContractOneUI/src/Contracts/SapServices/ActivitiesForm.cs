@@ -191,9 +191,9 @@ namespace ContractOne.UI.Contracts.SapServices
         private void LinkedButtonContactPerson(object sender, ButtonPressedEventArgs e)
         {
             var rowDataView = viewActivities.GetFocusedDataRow();
-            var contactPersonCode = (rowDataView["ContactPersonCode"]?.To<string>()) ?? "";
+            var businessPartnerCode = (rowDataView["businessPartnerCode"]?.To<string>()) ?? "";
             
-            _linkedButtonHelper.ShowDocument(sender, contactPersonCode, (int)BoLinkedObject.loBusinessPartner);
+            _linkedButtonHelper.ShowDocument(sender, businessPartnerCode, (int)BoLinkedObject.loBusinessPartner);
         }
 
         private void cmdOk_Click(object sender, EventArgs e)
