@@ -401,7 +401,7 @@ namespace ContractOne.UI.DistributionInvestors.AccountingScenarios
 
             var buttonEditor = (sender as DevExpress.XtraEditors.ButtonEdit);
             var jsonTemplate = (buttonEditor.EditValue ?? string.Empty).ToString();
-            var templateForm = new DistributionAccountingHistoryForm(jsonTemplate);
+            using var templateForm = new DistributionAccountingHistoryForm(jsonTemplate);
             templateForm.ShowDialog(this);
 
             if (templateForm.DialogResult != System.Windows.Forms.DialogResult.OK)
