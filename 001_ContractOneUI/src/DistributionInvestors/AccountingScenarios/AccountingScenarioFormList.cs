@@ -120,7 +120,7 @@ public class AccountingScenarioFormList : Form
             accountingScenario.UserChange = Program.GetUserName();
             accountingScenario.DateChange = DateTime.Now;
 
-            var form = new AccountingScenarioForm(accountingScenario, BoFormMode.Add);
+            using var form = new AccountingScenarioForm(accountingScenario, BoFormMode.Add);
 
             form.ShowDialog(this);
 
@@ -146,7 +146,7 @@ public class AccountingScenarioFormList : Form
             // the grid.
             var accountingScenario = DBContractOne.GetByKey<AccountingScenario>(focusedRow.Id);
 
-            var form = new AccountingScenarioForm(accountingScenario, BoFormMode.Update);
+            using var form = new AccountingScenarioForm(accountingScenario, BoFormMode.Update);
 
             form.ShowDialog(this);
 
@@ -238,7 +238,7 @@ public class AccountingScenarioFormList : Form
             });
 
 
-            var form = new AccountingScenarioForm(accountingScenarioCopy, BoFormMode.Add);
+            using var form = new AccountingScenarioForm(accountingScenarioCopy, BoFormMode.Add);
 
             form.ShowDialog(this);
 
