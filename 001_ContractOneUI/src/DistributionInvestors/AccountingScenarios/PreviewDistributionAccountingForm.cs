@@ -171,18 +171,23 @@ public class PreviewDistributionAccountingForm : Form
         totalDebitEdit.EditValue = distributionAccounting.TotalDebit;
         totalCreditEdit.EditValue = distributionAccounting.TotalCredit;
 
-        // Unequal totals paint both boxes red but leave ReadOnly unchanged, so they remain
-        // editable. Balanced totals only set ReadOnly and never reset the color. When the focused
-        // project changes from unbalanced to balanced, the red from the earlier project stays.
+        // Both totals are always read-only. Unequal totals paint both boxes red, and balanced
+        // totals restore the designer colors, so a color never carries over between projects.
+        totalDebitEdit.Properties.ReadOnly = true;
+        totalCreditEdit.Properties.ReadOnly = true;
         if (distributionAccounting.TotalDebit != distributionAccounting.TotalCredit)
         {
             totalDebitEdit.Properties.Appearance.BackColor = Color.Red;
             totalCreditEdit.Properties.Appearance.BackColor = Color.Red;
+            totalDebitEdit.Properties.AppearanceReadOnly.BackColor = Color.Red;
+            totalCreditEdit.Properties.AppearanceReadOnly.BackColor = Color.Red;
         }
         else
         {
-            totalDebitEdit.Properties.ReadOnly = true;
-            totalCreditEdit.Properties.ReadOnly = true;
+            totalDebitEdit.Properties.Appearance.BackColor = Color.White;
+            totalCreditEdit.Properties.Appearance.BackColor = Color.White;
+            totalDebitEdit.Properties.AppearanceReadOnly.BackColor = Color.FromArgb(217, 229, 242);
+            totalCreditEdit.Properties.AppearanceReadOnly.BackColor = Color.FromArgb(217, 229, 242);
         }
 
         // Lines is bound as returned, so the footer sums on Debit and Credit are computed from
