@@ -190,7 +190,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
         }
 
         /// <summary>
-        /// The dialog closes with OK only when ReplicateValues returns. An exception keeps the
+        /// The dialog closes with OK only when ReplicateValues completes the replication. An exception keeps the
         /// dialog open and shows the error.
         /// </summary>
         private void cmdOk_Click(object sender, EventArgs e)
@@ -201,7 +201,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
 
                 ReplicateValues();
 
-                DialogResult = DialogResult.OK;
+                if (DialogResult != DialogResult.OK) return;
 
                 Close();
             }
@@ -239,6 +239,8 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
             // The current user name is passed on so the service can record who made the
             // replication.
             _contractLineDistributionValueService.ReplicateDistributionValuesByContracts(listContractsSelected, _contractLine, _listContractLineDistributionValues, _listContractLineDistributionAccounting, Program.GetUserName());
+
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
