@@ -81,7 +81,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionEvents
             FormatGrids(db);
 
             FormatControls();
-            CreateContextMenusByNavBarGroup(navBarGroupManut);
+            CreateContextMenusByNavBarGroup(navBarControlEvent.ActiveGroup);
             // The tab header is hidden because the control holds a single page. It is kept only as
             // a container.
             tabControlEvent.ShowTabHeader = DevExpress.Utils.DefaultBoolean.False;
@@ -245,11 +245,13 @@ namespace ContractOne.UI.DistributionInvestors.DistributionEvents
             {
                 Obberel.UI.Permissions.Permission.HasPermission(Security.DistributionInvestorEventAdd, UserPermissions.PermissionType.Update);
 
-                DistributionEventParamForm windowsDin = new DistributionEventParamForm();
+                IDistributionEventParameter parameters;
+                using (DistributionEventParamForm windowsDin = new DistributionEventParamForm())
+                {
+                    if (windowsDin.ShowDialog(this) != DialogResult.OK) return;
 
-                if (windowsDin.ShowDialog(this) != DialogResult.OK) return;
-
-                IDistributionEventParameter parameters = windowsDin.DistributionEventParameter;
+                    parameters = windowsDin.DistributionEventParameter;
+                }
                 IDistributionEventFilters filters = GetFilters();
 
                 // For any origin other than Individual, the date filter is replaced by the single
