@@ -180,7 +180,7 @@ public partial class DistributionEventParamForm : Obberel.UI.Form
             switch (origin)
             {
                 case DistributionEventOriginEnum.ReleaseType:
-                    releaseTypeEd.Enabled = releaseTypeNameEd.Enabled =installmentsEd.Enabled = eventValueEd.Enabled =
+                    releaseTypeEd.Enabled = releaseTypeNameEd.Enabled = nameEd.Enabled =installmentsEd.Enabled = eventValueEd.Enabled =
                         referenceDateEd.Enabled = contractEd.Enabled = contractNameEd.Enabled =cbUndertaking.Enabled = true;
                     // Clearing the accounting-entry fields keeps a transaction chosen under
                     // another origin from being sent with a release-type event.
@@ -189,7 +189,7 @@ public partial class DistributionEventParamForm : Obberel.UI.Form
                 case DistributionEventOriginEnum.Transaction:
                     releaseTypeEd.Enabled = releaseTypeNameEd.Enabled = transacaoIdEd.Enabled = shortNameEd.Enabled = installmentsEd.Enabled =
                         referenceDateEd.Enabled = contractEd.Enabled = contractNameEd.Enabled = true;
-                    cbUndertaking.Enabled =  true;
+                    cbUndertaking.Enabled = nameEd.Enabled = true;
                     // Transaction origin leaves eventValueEd disabled; its value comes only from
                     // the chosen accounting entry as debit plus credit.
                     eventValueEd.Text = fileSpreadSheetEd.Text = string.Empty;
