@@ -173,8 +173,8 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             var undertakingsPercent = new List<string>();
             int counterReleased = 0;
 
-            // Names are collected from every release, but percents are read only from the first
-            // one, so each caption shows the first release's percentage.
+            // Names are collected from every release, and each percent is read from the release
+            // where its name first appears.
             _distributionCalculation.DistributionCalculationsRelease.ForEach(r =>
             {
                 counterReleased++;
@@ -185,9 +185,9 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
                     if (!undertakings.Contains(n)) undertakings.Add(n);
                 });
 
-                // From the second release on, only new names are gathered.
-                if (counterReleased > 1) return;
-                for (int i = 1; i <= undertakings.Count; i++)
+                // From the second release on, percents are read only for new names.
+                if (undertakingsPercent.Count >= undertakings.Count) return;
+                for (int i = undertakingsPercent.Count + 1; i <= undertakings.Count; i++)
                 {
                     // The percent for name i comes from property UndertakingPercent{i} on the
                     // release; for example, two undertakings read UndertakingPercent1 and
@@ -239,7 +239,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
                 // This lookup expects column UndertakingValue{i} to exist after FormatGrid.
                 GridColumn gridColumn = viewDistRelease.Columns[columnName];
                 
-                // For example, a caption reads "Name (12,50%)" when the first release's percent is
+                // For example, a caption reads "Name (12,50%)" when the undertaking's percent is
                 // 12.5.
                 gridColumn.Caption = undertakingName + " (" + undertakingPercent + "%)";
                 gridColumn.DisplayFormat.FormatType = FormatType.Numeric;
