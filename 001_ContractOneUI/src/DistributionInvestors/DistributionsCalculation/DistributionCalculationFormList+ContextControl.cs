@@ -535,6 +535,7 @@ public partial class DistributionCalculationFormList
                                              imgColl.Images["accountingUndo.png"],
                                              ContextMenuAccountingUndoMnuClick));
 
+        menu.Closed += (closedSender, closedArgs) => BeginInvoke(new Action(menu.Dispose));
         menu.Show(pt.X, pt.Y);
     }
 
