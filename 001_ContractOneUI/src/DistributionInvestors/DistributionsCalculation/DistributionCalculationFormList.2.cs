@@ -425,6 +425,7 @@ public partial class DistributionCalculationFormList : Form
             // 2 decimals.
             column.Caption = $"{undertaking} ({percent}%)";
             column.DisplayFormat.FormatType = FormatType.Numeric;
+            column.DisplayFormat.FormatString = "N2";
             // Values are displayed with two decimals, a comma as decimal separator and a dot as
             // group separator.
             column.DisplayFormat.Format = new System.Globalization.NumberFormatInfo
