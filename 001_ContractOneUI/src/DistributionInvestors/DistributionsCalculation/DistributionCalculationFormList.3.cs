@@ -312,6 +312,8 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             }
         }
         
+        private ContextMenuStrip _contextMenuCalculate;
+
         private void CreateContextMenuCalculateForLink()
         {
             var control = navBarControlDistCalc;
@@ -324,11 +326,16 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             // coordinates, so it is converted to screen coordinates before Show.
             var loc = new Point(ei.Bounds.Right, ei.Bounds.Y);
             loc = control.PointToScreen(loc);
-            var contextMenuStrip = new ContextMenuStrip();
-            contextMenuStrip.Items.Add(new ToolStripMenuItem("Calcular".i18n(),imgColl.Images["calculate.png"], ContextMenuCalculateMnuClick));
-            contextMenuStrip.Items.Add(new ToolStripMenuItem("Calcular IRRF".i18n(),imgColl.Images["calculateIrrf.png"], ContextMenuCalculateIrrfMnuClick));
-            contextMenuStrip.Items.Add(new ToolStripMenuItem("Desfazer Cálculo".i18n(),imgColl.Images["calculateUndo.png"], ContextMenuCalculateUndoMnuClick));
-            contextMenuStrip.Show(loc.X, loc.Y);
+            if (_contextMenuCalculate == null)
+            {
+                var contextMenuStrip = new ContextMenuStrip();
+                contextMenuStrip.Items.Add(new ToolStripMenuItem("Calcular".i18n(),imgColl.Images["calculate.png"], ContextMenuCalculateMnuClick));
+                contextMenuStrip.Items.Add(new ToolStripMenuItem("Calcular IRRF".i18n(),imgColl.Images["calculateIrrf.png"], ContextMenuCalculateIrrfMnuClick));
+                contextMenuStrip.Items.Add(new ToolStripMenuItem("Desfazer Cálculo".i18n(),imgColl.Images["calculateUndo.png"], ContextMenuCalculateUndoMnuClick));
+                _contextMenuCalculate = contextMenuStrip;
+                Disposed += (s, a) => contextMenuStrip.Dispose();
+            }
+            _contextMenuCalculate.Show(loc.X, loc.Y);
         }
 
         private void ContextMenuCalculateMnuClick(object sender, EventArgs e)
