@@ -128,8 +128,8 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             {
                 throw new Exception(i18n("Informar a Data do documento para o documento de provisão"));
             }
-            calculationParam.DocDateProvision = dtCalculationTaxDate.EditValue.To<DateTime>();
-            calculationParam.TaxDateProvision = dtCalculationDocDate.EditValue.To<DateTime>();
+            calculationParam.DocDateProvision = dtCalculationDocDate.EditValue.To<DateTime>();
+            calculationParam.TaxDateProvision = dtCalculationTaxDate.EditValue.To<DateTime>();
             calculationParam.UseDateForProvision = chkUseDateForProvision.Checked;
             // When provision dates are used, NotCreateOrder is always set to true, whatever the
             // state of the separate checkbox.
