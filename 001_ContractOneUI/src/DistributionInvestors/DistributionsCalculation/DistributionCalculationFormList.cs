@@ -155,8 +155,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             try
             {
                 // This check sits inside the try, so any exception from here on is shown on the
-                // status bar and the form is still built. Fields assigned after the failing line,
-                // such as the service or the link helper, are then left null.
+                // status bar and then rethrown, so the form is not built.
                 Permission.HasPermission(ContractOne.UI.Security.DistributionInvestorCalculation, PermissionType.View);
 
                 _lnkButtonHelper = new ContractOne.UI.Helpers.LinkedButtonHelper();
@@ -179,6 +178,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
                 Obberel.UI.Application
                     .GetInstance()
                     .SetTextOnStatusBar(ex.Message, BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);
+                throw;
             }
         }
 
@@ -284,6 +284,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
                 // below run only after it returns, so they see whatever the worker left in the
                 // captured variables.
                 formProgress.ShowDialog(this);
+                formProgress.Dispose();
                 if (excessao != null)
                     throw excessao;
 
@@ -364,6 +365,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
                 worker.RunWorkerAsync();
 
                 formProgress.ShowDialog(this);
+                formProgress.Dispose();
                 if (excessao != null)
                     throw excessao;
 
@@ -481,6 +483,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
                 worker.RunWorkerAsync();
 
                 formProgress.ShowDialog(this);
+                formProgress.Dispose();
                 // If creation failed, the method stops here and the grid keeps its previous
                 // contents.
                 if (excessao != null)
