@@ -110,6 +110,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             {
                 DistributionCalculationHist.FieldsName.Id,
                 DistributionCalculationHist.FieldsName.Type,
+                DistributionCalculationHist.FieldsName.DistributionCalculationStatus,
                 DistributionCalculationHist.FieldsName.Hist,
                 DistributionCalculationHist.FieldsName.DateAdd,
                 DistributionCalculationHist.FieldsName.UserName
