@@ -96,12 +96,12 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             txtCnpjRoot.Properties.AppearanceReadOnly.Options.UseBackColor = true;
             txtCnpjRoot.Properties.AppearanceReadOnly.Options.UseForeColor = true;
             txtCnpjRoot.Properties.AutoHeight = false;
-            txtCnpjRoot.Properties.DisplayFormat.FormatString = "n2";
+            txtCnpjRoot.Properties.DisplayFormat.FormatString = "00000000";
             txtCnpjRoot.Properties.DisplayFormat.FormatType = FormatType.Numeric;
-            txtCnpjRoot.Properties.EditFormat.FormatString = "n2";
+            txtCnpjRoot.Properties.EditFormat.FormatString = "00000000";
             txtCnpjRoot.Properties.EditFormat.FormatType = FormatType.Numeric;
             txtCnpjRoot.Properties.MaskSettings.Set("MaskManagerType", typeof(DevExpress.Data.Mask.NumericMaskManager));
-            txtCnpjRoot.Properties.MaskSettings.Set("mask", "n2");
+            txtCnpjRoot.Properties.MaskSettings.Set("mask", "00000000");
             txtCnpjRoot.Properties.ReadOnly = true;
             txtCnpjRoot.Enabled = false;
             txtCnpjRoot.Size = new System.Drawing.Size(228, 17);
