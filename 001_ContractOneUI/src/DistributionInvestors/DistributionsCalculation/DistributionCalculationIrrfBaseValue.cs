@@ -171,6 +171,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
             staticText1.SetText();
             staticText4.SetText();
             staticText2.SetText();
+            staticText3.SetText();
             staticText5.SetText();
             staticText6.SetText();
             gbBeneficiary.SetText();
