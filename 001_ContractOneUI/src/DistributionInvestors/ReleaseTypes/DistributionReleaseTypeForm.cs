@@ -131,7 +131,7 @@ public partial class DistributionReleaseTypeForm : Obberel.UI.Form
             cbValueOrigin.Enabled = !_distributionReleaseType.System;
             itemCodeEd.Enabled = itemNameEd.Enabled = usageCodeEd.Enabled = usageNameEd.Enabled = false;
             
-            var selected = (ReleaseTypeEnum)((cboType.Selected.Value ?? 0).To<int>());
+            var selected = (ReleaseTypeEnum)((cboType.Selected?.Value ?? 0).To<int>());
             EnableDisableFields(selected);
         }
         catch (Exception ex)
@@ -171,12 +171,13 @@ public partial class DistributionReleaseTypeForm : Obberel.UI.Form
                 {
                     case (int)ReleaseCalcMethodEnum.Add:
                         withholdingTaxEd.Enabled =  withholdingTaxNameEd.Enabled = false;
-                        cbValueOrigin.Enabled = true;
+                        cbValueOrigin.Enabled = !_distributionReleaseType.System;
                         itemCodeEd.Enabled = itemNameEd.Enabled = usageCodeEd.Enabled = usageNameEd.Enabled = true;
                         break;
                     
                     case (int)ReleaseCalcMethodEnum.ShootDown:
-                        withholdingTaxEd.Enabled =  withholdingTaxNameEd.Enabled = cbValueOrigin.Enabled = true;
+                        withholdingTaxEd.Enabled =  withholdingTaxNameEd.Enabled = true;
+                        cbValueOrigin.Enabled = !_distributionReleaseType.System;
                         itemCodeEd.Enabled = itemNameEd.Enabled = usageCodeEd.Enabled = usageNameEd.Enabled = false;
                         break;
                 }
