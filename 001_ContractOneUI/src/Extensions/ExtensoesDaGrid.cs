@@ -157,7 +157,7 @@ namespace ContractOne.UI.Extensions
             {
                 // Group and other special rows have handles that are not valid data rows and keep
                 // their own indicator.
-                if (!gridView.IsValidRowHandle(e.RowHandle)) return;
+                if (e.RowHandle < 0 || !gridView.IsValidRowHandle(e.RowHandle)) return;
                 // Row handles start at 0, so the first data row shows 1.
                 e.Info.DisplayText = (e.RowHandle + 1).ToString();
             };
