@@ -21,7 +21,7 @@ public static class GridViewExtensionContextMenu
 
         excel.Click += (sender, args) =>
         {
-            var fileDialog = new SaveFileDialog
+            using var fileDialog = new SaveFileDialog
             {
                 Filter = "Excel (*.xls)|*.xls"
             };
@@ -39,7 +39,7 @@ public static class GridViewExtensionContextMenu
 
         pdf.Click += (sender, args) =>
         {
-            var fileDialog = new SaveFileDialog
+            using var fileDialog = new SaveFileDialog
             {
                 Filter = "PDF (*.pdf)|*.pdf"
             };
@@ -51,7 +51,7 @@ public static class GridViewExtensionContextMenu
 
         rtf.Click += (sender, args) =>
         {
-            var fileDialog = new SaveFileDialog
+            using var fileDialog = new SaveFileDialog
             {
                 Filter = "RTF (*.rtf)|*.rtf"
             };
@@ -63,7 +63,7 @@ public static class GridViewExtensionContextMenu
 
         text.Click += (sender, args) =>
         {
-            var fileDialog = new SaveFileDialog
+            using var fileDialog = new SaveFileDialog
             {
                 Filter = "Texto (*.txt)|*.txt"
             };
@@ -75,7 +75,7 @@ public static class GridViewExtensionContextMenu
 
         html.Click += (sender, args) =>
         {
-            var fileDialog = new SaveFileDialog
+            using var fileDialog = new SaveFileDialog
             {
                 Filter = "Html (*.html)|*.html"
             };
