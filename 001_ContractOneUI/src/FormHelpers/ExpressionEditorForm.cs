@@ -75,9 +75,10 @@ namespace ContractOne.UI.FormHelpers
             {
                 string strMaiscula = _expHelper.RemoveSpecialCaracteres(richEditExpresion.Document.Text);
 
-                // Replaces the whole document text with the cleaned version of itself, so every
-                // edit passes through RemoveSpecialCaracteres.
-                richEditExpresion.Document.Text = strMaiscula;
+                // Replaces the whole document text with the cleaned version of itself when cleaning
+                // changes it, so every edit passes through RemoveSpecialCaracteres.
+                if (!string.Equals(strMaiscula, richEditExpresion.Document.Text, StringComparison.Ordinal))
+                    richEditExpresion.Document.Text = strMaiscula;
             }
             catch (Exception ex)
             {
