@@ -16,7 +16,7 @@ namespace ContractOne.UI.Helpers
                 UseShellExecute = true
             };
 
-            Process.Start(psi);
+            Process.Start(psi)?.Dispose();
         }
     }
 }
