@@ -292,11 +292,11 @@ namespace ContractOne.UI.Helpers
 
         public void ChangeDimensionNameIndex(GridView view)
         {
-            view.Columns["OcrCodeName"].VisibleIndex = view.Columns["OcrCode"].VisibleIndex + 1;
-            view.Columns["OcrCode2Name"].VisibleIndex = view.Columns["OcrCode2"].VisibleIndex + 1;
-            view.Columns["OcrCode3Name"].VisibleIndex = view.Columns["OcrCode3"].VisibleIndex + 1;
-            view.Columns["OcrCode4Name"].VisibleIndex = view.Columns["OcrCode4"].VisibleIndex + 1;
-            view.Columns["OcrCode5Name"].VisibleIndex = view.Columns["OcrCode5"].VisibleIndex + 1;
+            view.Columns["OcrCodeName"].VisibleIndex = view.Columns["OcrCode"].VisibleIndex < 0 ? -1 : view.Columns["OcrCode"].VisibleIndex + 1;
+            view.Columns["OcrCode2Name"].VisibleIndex = view.Columns["OcrCode2"].VisibleIndex < 0 ? -1 : view.Columns["OcrCode2"].VisibleIndex + 1;
+            view.Columns["OcrCode3Name"].VisibleIndex = view.Columns["OcrCode3"].VisibleIndex < 0 ? -1 : view.Columns["OcrCode3"].VisibleIndex + 1;
+            view.Columns["OcrCode4Name"].VisibleIndex = view.Columns["OcrCode4"].VisibleIndex < 0 ? -1 : view.Columns["OcrCode4"].VisibleIndex + 1;
+            view.Columns["OcrCode5Name"].VisibleIndex = view.Columns["OcrCode5"].VisibleIndex < 0 ? -1 : view.Columns["OcrCode5"].VisibleIndex + 1;
         }
     }
 }
