@@ -13,6 +13,8 @@ namespace ContractOne.UI.Helpers.ExpressionHelpers
             // quotes, dots, commas and operators such as '<' or '&' vanish silently.
             string strExpression = RemoveSpecialCaracteres(expression);
             CriteriaOperator crit = CriteriaOperator.Parse(strExpression);
+            if (crit is null)
+                return string.Empty;
             List<Tuple<string, string>> tuples = new List<Tuple<string, string>>();
             foreach (ContractOne.DI.Settings.DocumentExpressions.ExpressionLine line in expLines)
             {
