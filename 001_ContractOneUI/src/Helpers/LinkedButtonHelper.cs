@@ -250,6 +250,8 @@ namespace ContractOne.UI.Helpers
         private void ShowContractModification(int id)
         {
             var contractModification = DBContractOne.GetByKey<ContractModification>(id);
+            if (contractModification == null)
+                return;
             // Lines are matched by their parent modification id, so a modification with no lines
             // opens with whatever empty result GetAll returns.
             contractModification.Lines = DBContractOne.GetAll<ContractModificationLine>(
