@@ -126,11 +126,8 @@ namespace ContractOne.UI.Helpers
 
             if (pVal.ItemUID != buttonOkId) return;
 
-            var formId = IsFormService(pVal) ? FormService : FormActivity;
-
-            // Takes the first open instance of the form type, which may not be the one that raised
-            // the event.
-            var form = SboApplication.Forms.GetForm(formId, 0);
+            // Takes the form instance that raised the event.
+            var form = SboApplication.Forms.Item(pVal.FormUID);
             var contractField = (EditText)form.Items.Item(U_ContractId).Specific;
             contractField.Value = contractId.To<string>();
         }
