@@ -57,17 +57,16 @@ namespace ContractOne.UI.Helpers
 
                 ColumnView view = sender as ColumnView;
 
-                // Returns when no column has focus, because the unit is read from the focused row.
+                // Returns when no column has focus.
                 if (view.FocusedColumn == null)
                     return;
 
                 //se estiver em um dos campos de quantidade
                 if (_quantityFieldNames.Contains(e.Column.FieldName))
                 {
-                    // The unit comes from the focused row, not from e.RowHandle. Without a focused
-                    // cell in this row, another row's decimals may apply. A null unit becomes an
+                    // The unit comes from the row being edited (e.RowHandle). A null unit becomes an
                     // empty string and usually matches no entry.
-                    var unitMeasureSymbol = view.GetRowCellValue(view.FocusedRowHandle, _unitFieldName)?.ToString() ?? string.Empty;
+                    var unitMeasureSymbol = view.GetRowCellValue(e.RowHandle, _unitFieldName)?.ToString() ?? string.Empty;
 
                     if (_unitMeasures.TryGetValue(unitMeasureSymbol, out var unitMeasure))
                     {
@@ -75,13 +74,15 @@ namespace ContractOne.UI.Helpers
                         // the mask. Any other editor is swapped for a plain text edit. For
                         // example, DecForQuantity = 3 gives mask "n3", so 1234.5 shows as
                         // 1,234.500 under an en-US culture.
-                        if (e.RepositoryItem is RepositoryItemButtonEdit repositoryItemTextEdit)
+                        if (e.RepositoryItem is RepositoryItemButtonEdit sharedButtonEdit)
                         {
+                            var repositoryItemTextEdit = (RepositoryItemButtonEdit)sharedButtonEdit.Clone();
                             repositoryItemTextEdit.Mask.MaskType = MaskType.Numeric;
                             repositoryItemTextEdit.Mask.UseMaskAsDisplayFormat = true;
-                            // The mask changes the shared repository item, so every cell using it
-                            // gets this row's decimals.
+                            // The mask is set on a copy of the shared repository item, so only
+                            // this cell gets this row's decimals.
                             repositoryItemTextEdit.Mask.EditMask = $"n{unitMeasure.DecForQuantity}";
+                            e.RepositoryItem = repositoryItemTextEdit;
                         }
                         else
                         {
@@ -101,15 +102,17 @@ namespace ContractOne.UI.Helpers
                 //se estiver em um dos campos de valor
                 if (_valueFieldNames.Contains(e.Column.FieldName))
                 {
-                    var unitMeasureSymbol = view.GetRowCellValue(view.FocusedRowHandle, _unitFieldName)?.ToString() ?? string.Empty;
+                    var unitMeasureSymbol = view.GetRowCellValue(e.RowHandle, _unitFieldName)?.ToString() ?? string.Empty;
 
                     if (_unitMeasures.TryGetValue(unitMeasureSymbol, out var unitMeasure))
                     {
-                        if (e.RepositoryItem is RepositoryItemButtonEdit repositoryItemTextEdit)
+                        if (e.RepositoryItem is RepositoryItemButtonEdit sharedButtonEdit)
                         {
+                            var repositoryItemTextEdit = (RepositoryItemButtonEdit)sharedButtonEdit.Clone();
                             repositoryItemTextEdit.Mask.MaskType = MaskType.Numeric;
                             repositoryItemTextEdit.Mask.UseMaskAsDisplayFormat = true;
                             repositoryItemTextEdit.Mask.EditMask = $"n{unitMeasure.DecForValue}";
+                            e.RepositoryItem = repositoryItemTextEdit;
                         }
                         else
                         {

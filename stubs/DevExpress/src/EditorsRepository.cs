@@ -111,6 +111,8 @@ namespace DevExpress.XtraEditors.Repository
         public void BeginUpdate() { }
         public void EndUpdate() { }
         public virtual void Assign(RepositoryItem item) { ReadOnly = item.ReadOnly; AutoHeight = item.AutoHeight; NullText = item.NullText; }
+        /// <summary>A new item of this type with this one's settings and event handlers (a shallow copy, as the library's).</summary>
+        public virtual object Clone() { var copy = (RepositoryItem)Activator.CreateInstance(GetType()); copy.Assign(this); return copy; }
         /// <summary>Makes a standalone editor with these settings (the grid edits its cells with it).</summary>
         public virtual BaseEdit CreateEditor() => new TextEdit();
         internal BaseEdit CreateBoundEditor()
@@ -179,6 +181,12 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowMenu { get; set; } = true;
         public Controls.ContextImageOptions ContextImageOptions { get; } = new Controls.ContextImageOptions();
         public override BaseEdit CreateEditor() => new TextEdit();
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemTextEdit source)) return;
+            Mask.MaskType = source.Mask.MaskType; Mask.EditMask = source.Mask.EditMask; Mask.UseMaskAsDisplayFormat = source.Mask.UseMaskAsDisplayFormat; MaxLength = source.MaxLength;
+        }
         public override string GetDisplayText(FormatInfo format, object editValue)
         {
             if (format.FormatType == FormatType.None && Mask.UseMaskAsDisplayFormat && Mask.MaskType == MaskType.Numeric && editValue != null && !(editValue is DBNull))
@@ -215,6 +223,14 @@ namespace DevExpress.XtraEditors.Repository
         public event ButtonPressedEventHandler ButtonPressed;
         public RepositoryItemButtonEdit() { Buttons.Add(new EditorButton()); }
         public override BaseEdit CreateEditor() => new ButtonEdit();
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemButtonEdit source)) return;
+            Buttons.Clear();
+            foreach (var b in source.Buttons) Buttons.Add(new EditorButton(b.Kind) { Caption = b.Caption, Width = b.Width, Enabled = b.Enabled, Visible = b.Visible, IsLeft = b.IsLeft, Tag = b.Tag, ToolTip = b.ToolTip, ImageOptions = b.ImageOptions });
+            TextEditStyle = source.TextEditStyle; ButtonClick = source.ButtonClick; ButtonPressed = source.ButtonPressed;
+        }
         internal void RaiseButtonClick(object sender, EditorButton button)
         {
             ButtonPressed?.Invoke(sender, new ButtonPressedEventArgs(button));
