@@ -560,7 +560,7 @@ namespace ContractOne.UI.Importation
                 if (!UserConfirm(LanguageExtension.i18n("Deseja realizar a importação de todos os registros criados via WebHook?")))
                     return;
 
-                CursorHelper.SetCursor(this, Cursors.Default);
+                CursorHelper.SetCursor(this, Cursors.WaitCursor);
                 // Webhook records are pulled through the webhook service, not the ERP import
                 // service the other menu items use.
                 _contractWebHookService.ImportWebHook();
