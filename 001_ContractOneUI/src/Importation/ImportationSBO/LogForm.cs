@@ -112,7 +112,7 @@ namespace ContractOne.UI.Importation.ImportationSBO
                 // BestFitColumns is called after binding because column widths depend on the
                 // loaded values; automatic column width is turned off in the designer.
                 gridViewLog.BestFitColumns();
-                SetTextOnStatusBar(LanguageExtension.i18n("Operação realizada com sucesso!"), BoMessageTime.Long, BoStatusBarMessageType.Warning);
+                SetTextOnStatusBar(LanguageExtension.i18n("Operação realizada com sucesso!"), BoMessageTime.Long, BoStatusBarMessageType.Messages);
             }
             catch (Exception ex)
             {
