@@ -432,7 +432,7 @@ namespace ContractOne.UI.Importation.ImpotationSpreadSheet
 
         void SaveSheetInDirectory()
         {
-            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+            using FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
             folderBrowserDialog.Description = LanguageExtension.i18n("Selecione a pasta de destino");
 
             // Cancelling the folder dialog saves nothing and shows no status message.
@@ -446,7 +446,7 @@ namespace ContractOne.UI.Importation.ImpotationSpreadSheet
 
         void SaveSheetEquipmentInDirectory()
         {
-            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+            using FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
             folderBrowserDialog.Description = LanguageExtension.i18n("Selecione a pasta de destino");
 
             if (folderBrowserDialog.ShowDialog() != DialogResult.OK)
