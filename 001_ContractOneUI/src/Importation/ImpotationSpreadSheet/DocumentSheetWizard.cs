@@ -705,7 +705,7 @@ public partial class DocumentSheetWizard : Obberel.UI.Form, IFormLanguage
 
     private void FillGridSheetGrouperItem()
     {
-        grdLine.DataSource = null;
+        grdGrouperItem.DataSource = null;
         var file = txtFileGrupedIten.Text;
         var sheetName = cboSheetGrouperItem.SelectedItem.ToString();
 
@@ -727,7 +727,7 @@ public partial class DocumentSheetWizard : Obberel.UI.Form, IFormLanguage
 
     private void FillGridSheetEquipment()
     {
-        grdLine.DataSource = null;
+        grdEquipment.DataSource = null;
         var file = txtFileEquipment.Text;
         var sheetName = cboSheetEquipment.SelectedItem.ToString();
 
