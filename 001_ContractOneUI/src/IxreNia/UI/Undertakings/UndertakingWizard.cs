@@ -202,7 +202,8 @@ namespace IxreNia.UI.Undertakings
         {
             try
             {
-                FillComboSheetItems(txtFileUndertaking, cboSheetsUndertaking);
+                if (!FillComboSheetItems(txtFileUndertaking, cboSheetsUndertaking))
+                    return;
 
                 // One workbook can hold every sheet, so choosing the undertakings file preloads
                 // the sheet lists of the later pages. Order matters: the owner line reads
@@ -243,7 +244,8 @@ namespace IxreNia.UI.Undertakings
         {
             try
             {
-                FillComboSheetItems(txtFileProduct, cboSheetsProduct);
+                if (!FillComboSheetItems(txtFileProduct, cboSheetsProduct))
+                    return;
                 // Picking the products file cascades to the owners page, just as picking the
                 // undertakings file cascades to the pages after it.
                 FillComboSheetItems(txtFileProduct.Text, txtFileOwner, cboSheetsOwner);
@@ -263,7 +265,8 @@ namespace IxreNia.UI.Undertakings
         {
             try
             {
-                FillComboSheetItems(txtFileOwner, cboSheetsOwner);
+                if (!FillComboSheetItems(txtFileOwner, cboSheetsOwner))
+                    return;
                 // Picking the owners file cascades to the beneficiaries page.
                 FillComboSheetItems(txtFileOwner.Text, txtFileBeneficiary, cboSheetsBeneficiary);
             }
@@ -378,20 +381,21 @@ namespace IxreNia.UI.Undertakings
             ShowSucessfullMessage("Operação realizada com sucesso.");
         }
 
-        private void FillComboSheetItems(Obberel.UI.EditTextButton txtFile, Obberel.UI.ComboBox cboSheets)
+        private bool FillComboSheetItems(Obberel.UI.EditTextButton txtFile, Obberel.UI.ComboBox cboSheets)
         {
             // An empty name means the dialog was cancelled. The text box and combo then keep their
-            // previous contents.
+            // previous contents, and false tells the caller to skip its cascade.
             string fileName = GetFileName();
 
             if (string.IsNullOrEmpty(fileName))
-                return;
+                return false;
 
             // Set only after a file is chosen. The calling click handler resets the cursor in its
             // finally block.
             CursorHelper.SetCursor(this, Cursors.WaitCursor);
 
             FillComboSheetItems(fileName, txtFile, cboSheets);
+            return true;
         }
 
         private void FillComboSheetItems(string fileName, Obberel.UI.EditTextButton txtFile, Obberel.UI.ComboBox cboSheets)
