@@ -230,7 +230,7 @@ namespace ContractOne.UI.Logs
             // button1
             // 
             button1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            button1.DialogResult = DialogResult.Cancel;
+            button1.DialogResult = DialogResult.None;
             button1.Location = new Point(315, 18);
             button1.Name = "button1";
             button1.Size = new Size(75, 23);
