@@ -146,7 +146,7 @@ namespace ContractOne.UI.Measurements
 
             DevExpress.XtraGrid.StyleFormatCondition formatBalance = new StyleFormatCondition();
             formatBalance.Condition = DevExpress.XtraGrid.FormatConditionEnum.Equal;
-            formatBalance.Column = viewDownPaymentMeasur.Columns[MeasurementDownPayment.FieldsName.ContractId];
+            formatBalance.Column = viewDownPaymentMeasur.Columns[MeasurementDownPayment.FieldsName.Balance];
             formatBalance.Appearance.BackColor = Color.DarkSalmon;
             formatBalance.Value1 = 0;
             formatBalance.ApplyToRow = true;
@@ -404,7 +404,7 @@ namespace ContractOne.UI.Measurements
             // With a balance of 300, a PaidSum of 0 or 500 becomes 300, while 200 is kept as
             // entered.
             if (downpay.PaidSum <= 0 || ExceedsAvailableBalance(downpay))
-                downpay.PaidSum = downpay.Balance;
+                downpay.PaidSum = Math.Max(downpay.Balance, 0);
         }
 
         /// <summary>
