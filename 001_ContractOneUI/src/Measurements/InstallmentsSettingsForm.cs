@@ -124,7 +124,7 @@ namespace ContractOne.UI.Measurements
                 row.InsTotal = Math.Round((balance * row.InstPrcnt) / 100M, 2);
 
             else if (e.Column.FieldName == Installment.FieldsName.InsTotal)
-                row.InstPrcnt = Math.Round((row.InsTotal / balance) * 100M, 2);
+                row.InstPrcnt = balance != 0 ? Math.Round((row.InsTotal / balance) * 100M, 2) : 0;
 
             grdInstallment.RefreshDataSource();
 
