@@ -517,7 +517,7 @@ namespace ContractOne.UI.Measurements
             // 
             this.txtAdditionalExpenses.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtAdditionalExpenses.DataSourceInformation = null;
-            this.txtAdditionalExpenses.DataType = Obberel.UI.BoDataType.dt_Measurement;
+            this.txtAdditionalExpenses.DataType = Obberel.UI.BoDataType.dt_Money;
             this.txtAdditionalExpenses.Enabled = false;
             this.txtAdditionalExpenses.Location = new System.Drawing.Point(739, 140);
             this.txtAdditionalExpenses.Name = "txtAdditionalExpenses";
