@@ -337,7 +337,7 @@ namespace ContractOne.UI.Measurements
             {
                 var lineSel = viewLine.GetSelected<MeasurementLine>();
                 lineSel.RefreshTaxTotal();
-                var form =
+                using var form =
                     new MeasurementLineTaxForm(lineSel.Taxes, GetCompany(((EditText)txtCompanyId).Text.To<int>()), currMeasurement);
 
                 // The setting is checked after the tax form is built but before it is shown, so
