@@ -168,7 +168,7 @@ public class MeasurementImportForm : Form, IFormLanguage
             // Rows with errors can't stay selected. If the user just ticked the focused row and it
             // has an error, untick it straight away.
             if (viewModel.HasError && viewMsrImportXmlVm.IsRowSelected(viewMsrImportXmlVm.FocusedRowHandle))
-                viewMsrImportXmlVm.UnselectRow(viewMsrImportXmlVm.GetRowHandle(viewMsrImportXmlVm.FocusedRowHandle));
+                viewMsrImportXmlVm.UnselectRow(viewMsrImportXmlVm.FocusedRowHandle);
 
             viewMsrImportXmlVm.SelectionChanged += ViewMsrImportXmlVm_SelectionChanged;
         }
@@ -572,6 +572,7 @@ public class MeasurementImportForm : Form, IFormLanguage
             // file type so that the default application is chosen by that extension.
             var tempPath = System.IO.Path.GetTempFileName();
             var savePath = System.IO.Path.ChangeExtension(tempPath, archive.FileType);
+            System.IO.File.Delete(tempPath);
 
             System.IO.File.WriteAllBytes(savePath, archive.File.ToArray());
             DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(savePath);
@@ -598,7 +599,7 @@ public class MeasurementImportForm : Form, IFormLanguage
             // was already selected.
             if (viewModel.HasError == false)
                 viewMsrImportXmlVm.SelectRow(viewMsrImportXmlVm.GetRowHandle(rowIndex));
-            else if (viewModel.HasError && viewMsrImportXmlVm.IsRowSelected(rowIndex))
+            else if (viewModel.HasError && viewMsrImportXmlVm.IsRowSelected(viewMsrImportXmlVm.GetRowHandle(rowIndex)))
                 viewMsrImportXmlVm.UnselectRow(viewMsrImportXmlVm.GetRowHandle(rowIndex));
         }
 
@@ -651,13 +652,13 @@ public class MeasurementImportForm : Form, IFormLanguage
 
     private void FillGridMsrImportLineHist()
     {
-        // The grid is grouped by import id, so a group row has no line view model and no history
-        // to show.
-        if (viewMsrImportVm.IsGroupRow(viewMsrImportVm.FocusedRowHandle)) return;
-
         // Clear the history grid first so that a row with no view model does not keep showing the
         // previous line's errors.
         gridHist.DataSource = null;
+
+        // The grid is grouped by import id, so a group row has no line view model and no history
+        // to show.
+        if (viewMsrImportVm.IsGroupRow(viewMsrImportVm.FocusedRowHandle)) return;
 
         var viewModel = viewMsrImportVm.GetSelected<MeasurementImportViewModel>();
         if (viewModel == null) return;
@@ -683,16 +684,16 @@ public class MeasurementImportForm : Form, IFormLanguage
         if (string.IsNullOrEmpty(itemCode)) throw new System.Exception("Item padrão não informado".i18n());
 
         var xmlData = System.IO.File.ReadAllText(path);
-        // The import record, with the file bytes, name and user, is built before parsing. A later
-        // Create Measurements uses whatever file was read most recently.
-        FillMeasurementImport(path);
 
         var xml = XmlFileHeper.GetObject<placas>(xmlData);
         // If the XML has no store data, the grid is left as it was and no success message is
         // shown.
-        if (xml == null || xml.loja == null) return;
+        if (xml == null || xml.loja == null) { CursorHelper.SetCursor(this, Cursors.Default); return; }
 
         gridMsrImportXmlVm.DataSource =  _measurementImportXmlViewModelList = _measurementImportService.CreateMsrImportXmlViewModels(companyDb, xml, itemCode);
+        // The import record, with the file bytes, name and user, is built after the grid is filled.
+        // A later Create Measurements uses the file whose rows are in the grid.
+        FillMeasurementImport(path);
         FinishSuccessfullProcess();
     }
 
