@@ -105,9 +105,11 @@ namespace ContractOne.UI.Measurements
                 if (e.RowHandle < 0)
                     return;
 
-                // The cast throws if the focused line has no row or its InstallmentId is null. The
-                // catch below then shows an error once for every painted cell, not once.
-                int lnId = (int)gridViewMsrLine.GetFocusedRowCellValue(MeasurementLine.FieldsName.InstallmentId);
+                // If the focused line has no row or its InstallmentId is null, nothing is
+                // highlighted.
+                int? lnId = gridViewMsrLine.GetFocusedRowCellValue(MeasurementLine.FieldsName.InstallmentId) as int?;
+                if (lnId == null)
+                    return;
 
                 // Highlights the installment already attached to the focused measurement line,
                 // matched by installment Id.
@@ -131,6 +133,9 @@ namespace ContractOne.UI.Measurements
         {
             try
             {
+                if (!_measurement.IsEditable())
+                    return;
+
                 SetMeasurementLine(sender, e);
             }
             catch (Exception ex)
@@ -356,7 +361,7 @@ namespace ContractOne.UI.Measurements
 
             grdInstallments.ContextMenuStrip = ctx;
             // When the measurement is not editable, the context menu is disabled.
-            // btnAddInstallment stays wired to SetMeasurementLine regardless.
+            // btnAddInstallment checks the same in its own click handler.
             if (!_measurement.IsEditable()) ctx.Enabled = false;
         }
 
