@@ -58,6 +58,7 @@ public partial class MeasurementLineItemsForm : Obberel.UI.Form, IFormLanguage
    private UnitMeasurementService _unitService;
    private CenterConstHelper _centerConstHelper;
    private List<MeasurementLineItem> _measurementLineItems { get; set; }
+   private bool _changeApplied;
 
    #endregion
 
@@ -440,6 +441,7 @@ public partial class MeasurementLineItemsForm : Obberel.UI.Form, IFormLanguage
    {
       var lineItems = GetSelectedsHelper.GetSelectedList<MeasurementLineItem>(viewItem);
       Installment installment = null;
+      _changeApplied = false;
 
       if (lineItems.Any() && _msrLine.IsBillingByMeasuredInstallment())
       {
@@ -459,6 +461,7 @@ public partial class MeasurementLineItemsForm : Obberel.UI.Form, IFormLanguage
       }
 
       _msrLineItemService.ChangeMeasurementLines(_contract, _measurement, _msrLine, lineItems, installment);
+      _changeApplied = true;
    }
 
    /// <summary>
@@ -543,8 +546,8 @@ public partial class MeasurementLineItemsForm : Obberel.UI.Form, IFormLanguage
    }
 
    /// <summary>
-   /// Sets OK and closes even when ChangeMsrLinesByLineItems returns early after a refusal or a
-   /// missing installment.
+   /// Sets OK and closes only when ChangeMsrLinesByLineItems applied the change; after a refusal or a
+   /// missing installment the form stays open.
    /// </summary>
    private void Ok()
    {
@@ -554,6 +557,7 @@ public partial class MeasurementLineItemsForm : Obberel.UI.Form, IFormLanguage
       if (!UserConfirm(message)) return;
 
       ChangeMsrLinesByLineItems();
+      if (!_changeApplied) return;
       DialogResult = DialogResult.OK;
       Close();
    }
