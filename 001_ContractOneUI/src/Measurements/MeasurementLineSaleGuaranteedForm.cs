@@ -208,8 +208,8 @@ namespace ContractOne.UI.Measurements
 
             // Customer-tab rows cover both customer-typed and untyped (None) entries. Owner-typed
             // rows go only to the owner tab, so no row shows in both grids.
-            var guaranteedCustomer = guaranteed.Where(c => c.IsTypeCustomer() || c.IsTypeNone());
-            var guaranteedOwner = guaranteed.Where(c => c.IsTypeOwner());
+            var guaranteedCustomer = guaranteed.Where(c => c.IsTypeCustomer() || c.IsTypeNone()).ToList();
+            var guaranteedOwner = guaranteed.Where(c => c.IsTypeOwner()).ToList();
 
             var saleRepRanges = _measurementLine.SaleRepRanges;
 
