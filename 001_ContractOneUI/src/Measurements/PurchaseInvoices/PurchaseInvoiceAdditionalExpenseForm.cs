@@ -18,7 +18,7 @@ namespace ContractOne.UI.Measurements.PurchaseInvoices
         public PurchaseInvoiceAdditionalExpenseForm(List<CreateMeasurementAdditionalExpenseCommand> additionalExpenses)
         {
             InitializeComponent();
-            _additionalExpenses = [];
+            _additionalExpenses = additionalExpenses;
 
             DBContractOne db = new DBContractOne();
             SetAllText();
@@ -47,7 +47,7 @@ namespace ContractOne.UI.Measurements.PurchaseInvoices
 
         private void FillGrid(List<CreateMeasurementAdditionalExpenseCommand> additionalExpenses)
         {
-            // The grid is bound to the caller's list itself, not to _additionalExpenses.
+            // The grid is bound to the caller's list itself, the same list _additionalExpenses holds.
             gridAdditionalExpenses.DataSource = additionalExpenses;
             viewAdditiontalExpenses.BestFitColumns();
         }
