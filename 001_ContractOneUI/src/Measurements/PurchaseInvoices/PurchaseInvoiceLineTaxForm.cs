@@ -179,6 +179,7 @@ public class PurchaseInvoiceLineTaxForm : Form, IFormLanguage
     private void viewTax_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
     {
         MeasurementLineTax measurementTax = viewTaxes.GetSelected<MeasurementLineTax>();
+        if (measurementTax == null) return;
         List<SettingTaxPartner> settingsTaxPartners = DBContractOne.GetAll<SettingTaxPartner>(
             new KeyValuePair<string, object>(SettingTaxPartner.FieldsName.CompanySourceId, CompanySource.Id),
             new KeyValuePair<string, object>(SettingTaxPartner.FieldsName.WtCode, measurementTax.WtCode),
