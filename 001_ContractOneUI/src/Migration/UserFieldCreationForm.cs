@@ -102,12 +102,14 @@ namespace ContractOne.UI.Migration
         }
 
         /// <summary>
-        /// Only a Browse record moves to Update mode, but the button label is set to Update every
-        /// time.
+        /// A new record returns to Create mode and any other record moves to Update mode, but
+        /// the button label is set to Update every time.
         /// </summary>
         void SetFormModeToUpdate()
         {
-            if (UserField.StateRecord == eState.Browse)
+            if (UserField.StateRecord == eState.Create)
+                UpdateFormMode(btnAdd, BoFormMode.Create);
+            else
                 UpdateFormMode(btnAdd, BoFormMode.Update);
             SetTextButtonTranslation(btnAdd, BoFormMode.Update);
         }
@@ -116,7 +118,7 @@ namespace ContractOne.UI.Migration
         {
             comboBoxType.SelectedValueChanged += ComboBoxType_SelectedIndexChanged;
             editTextDesc.EnabledChanged += EditTextDesc_EnabledChanged;
-            editTextDesc.TextChanged += EditTextDesc_TextChanged;
+            editTextSize.TextChanged += EditTextDesc_TextChanged;
             gridViewValidValues.CellValueChanged += GridViewValidValues_CellValueChanged;
             gridViewValidValues.ShowingEditor += GridViewValidValues_ShowingEditor;
             chkCopyToMeasurement.CheckedChanged += ChkCopyToMeasurement_CheckedChanged;
@@ -180,9 +182,9 @@ namespace ContractOne.UI.Migration
 
         private void EditTextDesc_TextChanged(object sender, EventArgs e)
         {
-            // The description text is parsed as an integer; a number above 399 only raises a
+            // The size text is parsed as an integer; a number above 399 only raises a
             // warning and blocks nothing.
-            if (editTextDesc.Text.To<int>() > 399)
+            if (editTextSize.Text.To<int>() > 399)
                 SetTextOnStatusBar(i18n("Campos maiores que 399 caracteres são equivalentes a textos"), BoMessageTime.WaitFor5Seconds, BoStatusBarMessageType.smt_Warning);
         }
 
@@ -353,10 +355,13 @@ namespace ContractOne.UI.Migration
             foreach (DataRow row in dtUserTables.Rows)
                 comboBoxUserLink.ValidValues.Add(row[0], row[1].To<string>());
 
-            // Expects at least one user table. The first row is preselected; column 0 is the value
-            // and column 1 the text.
-            var tableName = dtUserTables.Rows[0][0];
-            comboBoxUserLink.Select(tableName);
+            // When there is at least one user table, the first row is preselected; column 0 is the
+            // value and column 1 the text.
+            if (dtUserTables.Rows.Count > 0)
+            {
+                var tableName = dtUserTables.Rows[0][0];
+                comboBoxUserLink.Select(tableName);
+            }
         }
 
         /// <summary>
@@ -607,14 +612,17 @@ namespace ContractOne.UI.Migration
                 UserField.UserFieldQuery = null;
 
             // Linked validation stores an empty serialized list plus the chosen table. Other modes
-            // store the grid contents.
+            // clear the table and store the grid contents.
             if (IsSelectedValidationEqual(UserFieldValidationEnum.EntitiesLinked))
             {
                 UserField.ValidValues = JsonHelper.SerializeCamelCase(new List<UserFieldValidValue>());
                 UserField.LinkedTable = (string)comboBoxUserLink.Selected.Value;
             }
             else
+            {
+                UserField.LinkedTable = null;
                 FillFieldValudValues();
+            }
             UserField.ValidationEnum = (UserFieldValidationEnum)cmBoxValidation.Selected.Value;
         }
 
@@ -829,11 +837,13 @@ namespace ContractOne.UI.Migration
                 if (Verify.IsEqualStateRecord(UserField, eState.Create) ||
                     (Verify.IsFormEdit(FormMode) && 0 == UserField.UserFieldQueryId))
                 {
+                    if (UserField.UserFieldQuery == null)
+                        UserField.FillUserFieldQuery();
                     UserFieldQuery userFieldQuery = UserField.UserFieldQuery;
                     userFieldQuery.ReturnTypeEnum = (DbType)comboBoxType.Selected.Value;
 
-                    UserFieldQueryForm userFieldQueryForm = new UserFieldQueryForm(userFieldQuery, BoFormMode.Create);
-                    userFieldQueryForm.ShowDialog(this);
+                    using (UserFieldQueryForm userFieldQueryForm = new UserFieldQueryForm(userFieldQuery, BoFormMode.Create))
+                        userFieldQueryForm.ShowDialog(this);
                 }
                 else
                 {
@@ -844,12 +854,13 @@ namespace ContractOne.UI.Migration
                     }
 
                     UserFieldQuery userFieldQuery = UserField.UserFieldQuery;
-                    UserFieldQueryForm userFieldQueryForm = new UserFieldQueryForm(userFieldQuery, FormMode);
-
-                    userFieldQueryForm.ShowDialog(this);
-                    if (IsDisposed == false && userFieldQueryForm != null &&
-                        DialogResult.OK.Equals(userFieldQueryForm.DialogResult))
-                        userFieldQuery.SetModifyState();
+                    using (UserFieldQueryForm userFieldQueryForm = new UserFieldQueryForm(userFieldQuery, FormMode))
+                    {
+                        userFieldQueryForm.ShowDialog(this);
+                        if (IsDisposed == false && userFieldQueryForm != null &&
+                            DialogResult.OK.Equals(userFieldQueryForm.DialogResult))
+                            userFieldQuery.SetModifyState();
+                    }
                 }
             }
             catch (Exception exception)
