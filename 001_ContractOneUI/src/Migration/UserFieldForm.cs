@@ -156,8 +156,8 @@ namespace ContractOne.UI.Migration
             repo.DataSource = lines.ToList();
             // ValueMember and DisplayMember must resolve to the property names of the anonymous
             // items above, Codigo and Nome, or the lookup shows no labels.
-            repo.ValueMember = "Codigo".i18n();
-            repo.DisplayMember = "Nome".i18n();
+            repo.ValueMember = "Codigo";
+            repo.DisplayMember = "Nome";
 
             gridViewFields.Columns[UserFieldD.FieldsName.Type].ColumnEdit = repo;
         }
@@ -295,7 +295,10 @@ namespace ContractOne.UI.Migration
 
             // A cancelled dialog or a No answer returns before anything is written, and the grid
             // stays unchanged.
-            if (formUserField.ShowDialog(this) != DialogResult.OK) return;
+            DialogResult dialogResult = formUserField.ShowDialog(this);
+            UserFieldD editedField = formUserField.UserField;
+            formUserField.Dispose();
+            if (dialogResult != DialogResult.OK) return;
 
             var msg = "Deseja realmente criar esse campo?".i18n();
 
@@ -304,7 +307,7 @@ namespace ContractOne.UI.Migration
             Cursor = Cursors.WaitCursor;
             // The creation form's result replaces the draft, so the field sent to the business
             // system is the one the user edited.
-            userFieldD = formUserField.UserField;
+            userFieldD = editedField;
             MigrationAddOn migrationAddOn = new MigrationAddOn(userFieldD);
 
             migrationAddOn.AddUserFieldD();
@@ -328,15 +331,17 @@ namespace ContractOne.UI.Migration
             if (userFieldD == null)
                 throw new Exception("Linha não selecionada".i18n());
 
-            // The edit works on a copy read again by Id, not on the grid row, so the row keeps its
-            // old values until the grid is reloaded.
+            // The edit works on a copy read again by Id, not on the grid row, so the row is read
+            // again after the update; the grid keeps its focus.
             var userAuxiliar = userFieldD.GetUserField(userFieldD.Id);
             if (userAuxiliar == null)
                 throw new Exception("Não encontrado campo de usuário com o código {0}".i18n(userFieldD.Id));
 
             UserFieldCreationForm formUserField = new UserFieldCreationForm(userAuxiliar);
 
-            if (formUserField.ShowDialog() != DialogResult.OK) return;
+            DialogResult dialogResult = formUserField.ShowDialog();
+            formUserField.Dispose();
+            if (dialogResult != DialogResult.OK) return;
             // The record is marked as an update so MigrationAddOn changes the existing field
             // rather than creating a new one.
             userAuxiliar.StateRecord = Obberel.DI.eState.Update;
@@ -349,6 +354,9 @@ namespace ContractOne.UI.Migration
 
             MigrationAddOn migrationAddOn = new MigrationAddOn(userAuxiliar);
             migrationAddOn.UpdateUserFieldD();
+
+            userFieldD.GetByKey();
+            gridView.RefreshData();
 
             ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
         }
