@@ -335,6 +335,7 @@ namespace ContractOne.UI.ProductExtraCosts
             var sheetNames = _sheetService.GetSheetNames(fileName);
             FillComboSheetItems(sheetNames);
             txtFile.EditValue = fileName;
+            gridSheetRow.DataSource = null;
         }
 
         /// <summary>
