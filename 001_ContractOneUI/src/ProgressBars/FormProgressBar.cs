@@ -33,9 +33,8 @@ namespace ContractOne.UI.ProgressBars {
                 var setStates = e.UserState.GetUserStatOrDefault(progressBar1.Properties.Maximum);
 
                 progressStaticText.Text = cancel ? "Aguarde... cancelando...".i18n() : setStates.Item2;
-                // The count is built from the old maximum, before the one carried in the user
-                // state is applied.
-                totalStatic.Text = ($"{e.ProgressPercentage}/{progressBar1.Properties.Maximum}");
+                // The count is built from the maximum carried in the user state.
+                totalStatic.Text = ($"{e.ProgressPercentage}/{setStates.Item1}");
                 // Maximum is set before Position, so a position above the old maximum is not
                 // clamped.
                 progressBar1.Properties.Maximum = setStates.Item1;
