@@ -345,6 +345,8 @@ namespace ContractOne.UI.Provisions
         }
         void SetPageControlsAllowPartialDoc()
         {
+            if (IsTabPageAllowDoc() || IsTabPageOrder() || IsTabPageInvoice()) return;
+
             lbDocSelectedTotal.Text = i18n("Total à Liberar");
 
             foreach (BarButtonItem item in barManagerBillOpt.Items)
