@@ -183,7 +183,7 @@ namespace ContractOne.UI.Provisions
                 // Stops at the first row that is not an InstallmentProvision, such as a group row,
                 // so later lines are not reselected.
                 if (row == null)
-                    return;
+                    break;
 
                 // Lines keep their Sel flag across contract changes, so the grid selection is
                 // rebuilt from it. NotChangeSelect stops the selection-changed handler from
