@@ -256,9 +256,15 @@ namespace ContractOne.UI.Provisions
 
             // Start, progress and end events are raised by hand here, because this release service
             // is not wired up through SetEventsFromService.
-            Service_OnStartProcessDoc(this, new DI.Helpers.Events.ProcessDocumentsArgs(0, LanguageExtension.i18n("Aguarde..."), false));
-            await _installmentProvisionReleaseService.Release((percent) => Service_OnProcessDoc(this, new DI.Helpers.Events.ProcessDocumentsArgs(percent, string.Empty, true)), selecteds, releaseParams);
-            Service_OnEndProcessDoc(this, new DI.Helpers.Events.ProcessDocumentsArgs(100, string.Empty, true));
+            try
+            {
+                Service_OnStartProcessDoc(this, new DI.Helpers.Events.ProcessDocumentsArgs(0, LanguageExtension.i18n("Aguarde..."), false));
+                await _installmentProvisionReleaseService.Release((percent) => Service_OnProcessDoc(this, new DI.Helpers.Events.ProcessDocumentsArgs(percent, string.Empty, true)), selecteds, releaseParams);
+            }
+            finally
+            {
+                Service_OnEndProcessDoc(this, new DI.Helpers.Events.ProcessDocumentsArgs(100, string.Empty, true));
+            }
 
             // Re-queries so released installments drop out of the grid and the totals follow. This
             // runs only if Release completed without throwing.
@@ -296,7 +302,7 @@ namespace ContractOne.UI.Provisions
             // The fluent calls change _provisionParam itself, so the same object passed to the
             // service carries the group flag, the settings and the validated dates. Validation
             // runs before the service is called.
-            SetProvisionParamsDocDates().SetProvisionGroup(true).SetSettings(_settingService.GetSetting()).ValidateProvisionDates();
+            SetProvisionParamsDocDates().SetProvisionGroup(false).SetSettings(_settingService.GetSetting()).ValidateProvisionDates();
             _measurementProvisionService.ProvisionMeasurementsApproveds(selecteds, _provisionParam);
 
             FillGrid();
