@@ -274,7 +274,7 @@ namespace ContractOne.UI.Provisions
             CalcTaxSumOnDistributions();
 
             var taxValueRange = selectedRow.RentDistributionTaxValueRange;
-            if (selectedRow.ValidToTax)
+            if (!selectedRow.ValidToTax)
             {
                 SetTextOnStatusBar("Imposto não gerado para o registro selecionado.", BoMessageTime.Long, BoStatusBarMessageType.smt_Warning);
                 return;
