@@ -618,6 +618,7 @@ namespace ContractOne.UI.Provisions
                 contextMenuStrip.Items.Add(CreateItemsToSelectAll());
                 contextMenuStrip.Items.Add(CreateItemsToSelectItems());
                 contextMenuStrip.Items.Add(CreateItemsToSelectSaleReports());
+                contextMenuStrip.Closed += (s, e) => BeginInvoke(new Action(contextMenuStrip.Dispose));
 
                 contextMenuStrip.Show(point.X, point.Y);
             }
