@@ -47,7 +47,8 @@ namespace ContractOne.UI.Provisions
                 RentDistribution.FieldsName.TransferValue,
                 RentDistribution.FieldsName.PercentageParticipationRent,
                 RentDistribution.FieldsName.RentTotal,
-                RentDistribution.FieldsName.TaxSum
+                RentDistribution.FieldsName.TaxSum,
+                RentDistribution.FieldsName.BeneficiaryCardCode
             };
 
             var readOnlyColumns = new List<string>
