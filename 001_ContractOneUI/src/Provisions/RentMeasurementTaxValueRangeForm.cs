@@ -63,7 +63,7 @@ namespace ContractOne.UI.Provisions
 		}
 		private void FormatGridRentMsrDist(DBContractOne db)
 		{
-			viewViewModel.FormatGrid<RentMeasurementViewModel>(db);
+			viewViewModel.FormatGrid<RentMeasurementDistributionViewModel>(db);
 
 			var visbleColumns = new List<string>()
 			{
