@@ -52,6 +52,7 @@ namespace ContractOne.UI.Reports.Measurements
                 // Cleared on every lookup so that filters from an earlier contract choice do not
                 // pile up on the shared query.
                 query.Wheres.Clear();
+                query.Where.Clear();
                 query.Where.Add(new QueryParam(Measurement.FieldsName.ContractId, System.Data.DbType.Int32, txtContractId.Text));
 
                 var wheres = new WhereCollection();
