@@ -211,7 +211,7 @@ public class MonthlyRentRatioReportForm : global::Obberel.UI.Form
 		this.txtContractName.TabIndex = 14;
 		this.txtAnoRef.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 		this.txtAnoRef.DataSourceInformation = null;
-		this.txtAnoRef.DataType = Obberel.UI.BoDataType.Time;
+		this.txtAnoRef.DataType = Obberel.UI.BoDataType.Decimal;
 		this.txtAnoRef.DecimalPlaces = 0;
 		this.txtAnoRef.Location = new System.Drawing.Point(66, 35);
 		this.txtAnoRef.Name = "txtAnoRef";
