@@ -42,8 +42,9 @@ namespace ContractOne.UI.Sbo
                 catch (Exception)
                 {
                     // If GetConnection already threw after using up the budget, the counter is
-                    // above the limit and the cached company is returned unchanged.
-                    if (_nrTentativaReconexao < MaximoReconexao) _company = GetConnection();
+                    // above the limit and that exception is rethrown.
+                    if (_nrTentativaReconexao >= MaximoReconexao) throw;
+                    _company = GetConnection();
                     return _company;
                 }
             }
