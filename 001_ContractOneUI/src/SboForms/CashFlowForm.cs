@@ -283,11 +283,12 @@ namespace ContractOne.UI.SboForms
 
         private void ValidCompanySourceId()
         {
-            // Without multiple branches, the first company source is added on each run. The list
-            // is never cleared in this path.
+            // Without multiple branches, the list is cleared and the first company source is added
+            // on each run.
             if (!Verify.IsMultiBranch())
             {
                 var companyInfo = _companySourceService.GetFirstCompanySourceInfo();
+                CompanySourceIds.Clear();
                 CompanySourceIds.Add(new CashFlowCompanySourceId { CompanySourceId = companyInfo.Id });
                 return;
             }
@@ -468,7 +469,7 @@ namespace ContractOne.UI.SboForms
             if (!Verify.IsValidDate(dateStart))
                 return;
 
-            var message = "Início de inclusão de linhas: " + dateStart.ToString(@"hh\:mm\:ss");
+            var message = "Início de inclusão de linhas: " + dateStart.ToString(@"HH\:mm\:ss");
             _application!.StatusBar.SetText(message, BoMessageTime.bmt_Short, BoStatusBarMessageType.smt_Success);
         }
         private void SetTextOnEndProcess(DateTime dateStart)
@@ -522,7 +523,12 @@ namespace ContractOne.UI.SboForms
 
         private void ReleaseBar()
         {
-            oProgBar?.Stop();
+            if (oProgBar == null)
+                return;
+            var bar = oProgBar;
+            oProgBar = null;
+            bar.Stop();
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(bar);
         }
 
         private void CreateProgressBar()
