@@ -84,12 +84,12 @@ namespace ContractOne.UI
 
         //Condominium Statement
         internal static readonly string CondominiumStatement = $"{ContOne}_CS";
-        internal static readonly string CondominiumStatementAdd = $"{ProductExtraCost}_A";
-        internal static readonly string CondominiumStatementEdit = $"{ProductExtraCost}_U";
-        internal static readonly string CondominiumStatementDelete = $"{ProductExtraCost}_D";
-        internal static readonly string CondominiumStatementImport = $"{ProductExtraCost}_I";
-        internal static readonly string CondominiumStatementClose = $"{ProductExtraCost}_C";
-        internal static readonly string CondominiumStatementReactive = $"{ProductExtraCost}_RA";
+        internal static readonly string CondominiumStatementAdd = $"{CondominiumStatement}_A";
+        internal static readonly string CondominiumStatementEdit = $"{CondominiumStatement}_U";
+        internal static readonly string CondominiumStatementDelete = $"{CondominiumStatement}_D";
+        internal static readonly string CondominiumStatementImport = $"{CondominiumStatement}_I";
+        internal static readonly string CondominiumStatementClose = $"{CondominiumStatement}_C";
+        internal static readonly string CondominiumStatementReactive = $"{CondominiumStatement}_RA";
 
         // Distratos
         internal static readonly string Disagreement = $"{ContOne}_DC";
@@ -1188,14 +1188,6 @@ namespace ContractOne.UI
                 }, 
 
                 #region Novas permissões em 8.0
-
-                new()
-                {
-                    AbsId = SignProvider,
-                    Name = "Provedor de Assinatura Digital",
-                    Options = OptionsType.EnabledSameHierarchy,
-                    Children = GetChieldremOfSignProvider()
-                },
 
                 new()
                 {
