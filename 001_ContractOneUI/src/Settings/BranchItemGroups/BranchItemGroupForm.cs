@@ -105,7 +105,7 @@ namespace ContractOne.UI.Settings.BranchItemGroups
         {
             try
             {
-                var row = gridViewItemGroup.GetRow(e.ListSourceRow) as BranchItemGroup;
+                var row = (dataGridItemGroup.DataSource as List<BranchItemGroup>)?[e.ListSourceRow];
 
                 if (row == null)
                     return;
@@ -232,10 +232,10 @@ namespace ContractOne.UI.Settings.BranchItemGroups
                         continue;
                     }
 
-                    // The first group picked fills the last row in the list rather than adding
-                    // one, since Add appends a blank row whose cells open this lookup. Later picks
-                    // each get a new row.
-                    if (isFirstRecord)
+                    // The first group picked fills the last row in the list when it is a blank
+                    // unsaved row, since Add appends a blank row whose cells open this lookup.
+                    // Other picks each get a new row.
+                    if (isFirstRecord && lastRecord != null && lastRecord.Id <= 0 && lastRecord.GrpCode == 0)
                     {
                         if (lastRecord != null)
                         {
@@ -289,9 +289,9 @@ namespace ContractOne.UI.Settings.BranchItemGroups
 
                 var dtSource = dataGridItemGroup.DataSource as List<BranchItemGroup>;
 
-                foreach (var row in gridViewItemGroup.GetSelectedRows())
+                foreach (var row in gridViewItemGroup.GetSelectedRows().Select(h => gridViewItemGroup.GetRow(h)).ToList())
                 {
-                    var gridRow = gridViewItemGroup.GetRow(row) as BranchItemGroup;
+                    var gridRow = row as BranchItemGroup;
 
                     if (gridRow == null)
                     {
