@@ -39,6 +39,8 @@ namespace ContractOne.UI.Settings
 
         private bool inSelectorColumnHeader;
 
+        private readonly Dictionary<Tuple<System.Drawing.Font, FontStyle>, System.Drawing.Font> _rowFonts = new Dictionary<Tuple<System.Drawing.Font, FontStyle>, System.Drawing.Font>();
+
         #region Controls
 
         #region System
@@ -418,16 +420,28 @@ namespace ContractOne.UI.Settings
             if (entity == null)
                 return;
 
-            // A new Font is built per row style event from the row's appearance font.
-            System.Drawing.Font fonte = new System.Drawing.Font(e.Appearance.Font, FontStyle.Regular);
+            // Fonts are derived from the row's appearance font and cached per style.
+            System.Drawing.Font fonte = GetRowFont(e.Appearance.Font, FontStyle.Regular);
 
             // A classification is bold only while it has at least one record not flagged Delete,
             // so pending unticks show immediately before saving.
             if(EntityClassifications.ContainsKey(entity.Id) &&
                 EntityClassifications[entity.Id].Any(c=>c.StateRecord != eState.Delete))            
-                fonte = new System.Drawing.Font(e.Appearance.Font, FontStyle.Bold);
+                fonte = GetRowFont(e.Appearance.Font, FontStyle.Bold);
 
             e.Appearance.Font = fonte;
+        }
+
+        private System.Drawing.Font GetRowFont(System.Drawing.Font baseFont, FontStyle style)
+        {
+            var key = Tuple.Create(baseFont, style);
+            System.Drawing.Font font;
+            if (!_rowFonts.TryGetValue(key, out font))
+            {
+                font = new System.Drawing.Font(baseFont, style);
+                _rowFonts.Add(key, font);
+            }
+            return font;
         }
         #endregion
 
@@ -482,11 +496,13 @@ namespace ContractOne.UI.Settings
             if (classification == null)
                 return;
 
-            HistoricForm historicForm = new HistoricForm(LanguageExtension.i18n("Histórico de classificação por usuário"));
-            List<string> propertyList = new List<string> { DI.Historics.ClassificationUserHist.FieldsName.UserCode};
-            historicForm.FormatGrid<DI.Historics.ClassificationUserHist>(propertyList);
-            historicForm.FillGrid<DI.Historics.ClassificationUserHist>(DI.Historics.ClassificationUserHist.FieldsName.ClassificationId, classification.Id);            
-            historicForm.ShowDialog(this);   
+            using (HistoricForm historicForm = new HistoricForm(LanguageExtension.i18n("Histórico de classificação por usuário")))
+            {
+                List<string> propertyList = new List<string> { DI.Historics.ClassificationUserHist.FieldsName.UserCode};
+                historicForm.FormatGrid<DI.Historics.ClassificationUserHist>(propertyList);
+                historicForm.FillGrid<DI.Historics.ClassificationUserHist>(DI.Historics.ClassificationUserHist.FieldsName.ClassificationId, classification.Id);            
+                historicForm.ShowDialog(this);   
+            }
         }
         #endregion
 
@@ -603,6 +619,12 @@ namespace ContractOne.UI.Settings
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                foreach (var font in _rowFonts.Values)
+                    font.Dispose();
+                _rowFonts.Clear();
             }
             base.Dispose(disposing);
         }
