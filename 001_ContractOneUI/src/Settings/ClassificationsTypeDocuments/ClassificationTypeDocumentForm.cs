@@ -267,7 +267,7 @@ namespace ContractOne.UI.Settings.ClassificationsTypeDocuments
             // cmdOK
             // 
             cmdOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            cmdOK.DialogResult = DialogResult.Cancel;
+            cmdOK.DialogResult = DialogResult.None;
             cmdOK.Location = new System.Drawing.Point(6, 317);
             cmdOK.Name = "cmdOK";
             cmdOK.TabIndex = 4;
