@@ -74,6 +74,7 @@ namespace ContractOne.UI.Settings
             UpdateFormMode(btnOk, BoFormMode.fm_ADD_MODE);
             SetTextButtonTranslation(btnOk, BoFormMode.fm_ADD_MODE);
             SetBusinessPlaceReadOnly();
+            SetEvents();
         }
 
         public CompanysForm(
@@ -102,8 +103,8 @@ namespace ContractOne.UI.Settings
             UpdateFormMode(btnOk, BoFormMode.fm_OK_MODE);
             SetTextButtonTranslation(btnOk, BoFormMode.fm_OK_MODE);
             SetBusinessPlaceReadOnly();
-            // The XML folder picker is wired only for existing records; in add mode clicking the
-            // field does nothing.
+            // The XML folder picker is wired here for existing records and in the add constructor
+            // for new ones.
             SetEvents();
         }
 
@@ -216,14 +217,14 @@ namespace ContractOne.UI.Settings
                     return;
                 }
 
+                // Control values are copied into _company before the add or update branch runs, so
+                // validation sees the current input.
+                FillClass();
+
                 // Without multi-branch the branch id is forced to zero before saving, since the
                 // branch fields are disabled in that case and any stored id would otherwise
                 // persist.
                 if (!Setting.IsMultiBranch() && _company.BusinessPlaceId != 0) _company.BusinessPlaceId = 0; 
-
-                // Control values are copied into _company before the add or update branch runs, so
-                // validation sees the current input.
-                FillClass();
 
                 if (_company.StateRecord == Obberel.DI.eState.Add)
                 {
@@ -415,17 +416,19 @@ namespace ContractOne.UI.Settings
 
         private void SetLogPath()
         {
-            System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog();
+            using (System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog())
+            {
             
-            fbd.Description = Trad.i18n("Selecione um caminho para salvar Xmls importados.");
-            // Cancelling the folder dialog leaves the current path and record state untouched.
-            if (fbd.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
+                fbd.Description = Trad.i18n("Selecione um caminho para salvar Xmls importados.");
+                // Cancelling the folder dialog leaves the current path and record state untouched.
+                if (fbd.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
 
-            string logPath = fbd.SelectedPath;
-            txtLogPath.EditValue = logPath;
-            // Selecting a folder marks the record as modified, since setting EditValue directly
-            // may not count as an edit for the binding.
-            _company.SetModifyState();
+                string logPath = fbd.SelectedPath;
+                txtLogPath.EditValue = logPath;
+                // Selecting a folder marks the record as modified, since setting EditValue directly
+                // may not count as an edit for the binding.
+                _company.SetModifyState();
+            }
         }
 
         public void SetAllText()
