@@ -127,9 +127,8 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
         private bool Save()
         {
             List<CompanySource> lstCopyCompany = GetSelectedsHelper.GetSelectedList<CompanySource>(viewModelTaxUser);
-            // With nothing ticked this still returns true, so the caller shows the success message
-            // and closes with OK without copying anything.
-            if (lstCopyCompany.IsEmpty()) return true;
+            // With nothing ticked this returns false, so the dialog stays open and nothing is copied.
+            if (lstCopyCompany.IsEmpty()) return false;
             string msg = i18n("Deseja copiar o Modelo Por Utilização de Entrada da empresa {0} para as empresas selecionadas?", _companySource.CompanyName);
             // Declining returns false, which keeps the dialog open with the selection as it was.
             if (!FormHelper.UserConfirm(this, msg)) return false;
