@@ -287,6 +287,7 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
                     Setting.ValidMultiBranch(cmpSource);
                     // This narrows sequences by the branch of the chosen company, with an OR on
                     // BPLId greater than 0.
+                    tbQry.Where.Clear();
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], cmpSource.BusinessPlaceId));
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Greater, 0) { Relationship = eRelationship.OR });
                 }
