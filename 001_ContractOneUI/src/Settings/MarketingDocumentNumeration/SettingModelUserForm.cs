@@ -168,8 +168,9 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
                     int idCompanySource = GetSelectedCompanyID(true);
                     var companySource = DBContractOne.GetByKey<DI.Settings.CompanySource>(idCompanySource, "empresa");
 
+                    tbQry.Where.Clear();
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], companySource.BusinessPlaceId));
-                    tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.NotEqualTo, 0) { Relationship = eRelationship.Or });
+                    tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Equal, 0) { Relationship = eRelationship.Or });
                 }
                 catch (Exception ex)
                 {
@@ -313,7 +314,7 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
                 viewModelInvoice.Columns[TaxModelUser.FieldsName.SapUseId].OptionsColumn.AllowEdit = true;
                 viewModelInvoice.Columns[TaxModelUser.FieldsName.SeqCode].OptionsColumn.AllowEdit = true;
 
-                viewModelInvoice.FocusedColumn = viewModelInvoice.Columns[TaxModelUser.FieldsName.Id];
+                viewModelInvoice.FocusedColumn = viewModelInvoice.Columns[TaxModelUser.FieldsName.SapUseId];
                 viewModelInvoice.ShowEditor();
 
                 _formMode = Obberel.UI.BoFormMode.fm_EDIT_MODE;
