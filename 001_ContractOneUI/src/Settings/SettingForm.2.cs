@@ -263,13 +263,18 @@ namespace ContractOne.UI.Settings
             if (stock == null)
 				return;
 
-			stock.WhsCode = e.Record.Field<string>(StockPatrimony.FieldsName.WhsCode);
-			stock.WhsName = e.Record.Field<string>(StockPatrimony.FieldsName.WhsName);
+			var whsCode = e.Record.Field<string>(StockPatrimony.FieldsName.WhsCode);
+			var whsName = e.Record.Field<string>(StockPatrimony.FieldsName.WhsName);
 
-			if (_gridStockPatrimony.Lines.Any(c => c.WhsCode == stock.WhsCode))
-				SetTextOnStatusBar("[{0} - {1}] Entrada já existe na configuração".i18n(stock.WhsCode, stock.WhsName));
+			if (_gridStockPatrimony.Lines.Any(c => c != stock && c.WhsCode == whsCode))
+				SetTextOnStatusBar("[{0} - {1}] Entrada já existe na configuração".i18n(whsCode, whsName));
 			else
-				_gridStockPatrimony.Lines.Add(stock);
+			{
+				stock.WhsCode = whsCode;
+				stock.WhsName = whsName;
+				if (!_gridStockPatrimony.Lines.Contains(stock))
+					_gridStockPatrimony.Lines.Add(stock);
+			}
 
 			// The lines are refilled and the view refreshed after the list changes, and the form
 			// is marked as modified.
@@ -318,8 +323,9 @@ namespace ContractOne.UI.Settings
             gridEditCompany.Lines = Setting.Companies;
             gridEditCompany.FillAll();
             gridEditCompany.GridView.BestFitColumns();
-            // This handler is added again on every call, and BtnEdit_Click calls this method after
-            // each edit.
+            // BtnEdit_Click calls this method after each edit, so the handler is detached before
+            // being added to keep a single subscription.
+            gridEditCompany.OnRemoveList -= gridEditCompany_OnRemoveList;
             gridEditCompany.OnRemoveList += gridEditCompany_OnRemoveList;
 
             _gridStockPatrimony.Lines = Setting.StocksPatrimony;
