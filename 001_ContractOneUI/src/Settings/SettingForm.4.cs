@@ -497,11 +497,10 @@ namespace ContractOne.UI.Settings
                     return;
 
                 SetLbProjectDesc(e.NewValue.ToString().Length);
-                // The check runs against the old value, so a single change that crosses the column
-                // size is still accepted; the next keystroke after that is cancelled. The counter
-                // label is updated before the cancel decision, so it shows the new length even
-                // when the edit is rejected.
-                e.Cancel = e.OldValue.ToString().Length > Setting.Collumns[ContractOne.DI.Settings.Setting.FieldsName.ProjectDesc].Size;
+                // The check runs against the new value, so any change that exceeds the column
+                // size is cancelled. The counter label is updated before the cancel decision, so
+                // it shows the new length even when the edit is rejected.
+                e.Cancel = e.NewValue.ToString().Length > Setting.Collumns[ContractOne.DI.Settings.Setting.FieldsName.ProjectDesc].Size;
             }
             catch (Exception ex)
             {
