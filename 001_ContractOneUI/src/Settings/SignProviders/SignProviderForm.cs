@@ -246,8 +246,8 @@ namespace ContractOne.UI.Settings.SignProviders
         {
             this.FormatProviderType(db);
             this.FormatEnviroment(db);
-            var culture = System.Globalization.CultureInfo.CurrentCulture.Name;
-            dtLastRequestDate.Text = LocalizedDateFormat.ObterFormatoDeDataEHoraPara(DateTime.Now.ToString(culture));
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            dtLastRequestDate.Text = DateTime.Now.ToString(LocalizedDateFormat.ObterFormatoDeDataEHoraPara(culture));
             // Counters and date are right-aligned, as numeric display fields.
             ControlsHelper.SetAlignment(DevExpress.Utils.HorzAlignment.Far, new EditText[] { txtSuccessfulRequestTotal, txtFailedRequestTotal, txtConsSuccessfulRequestTotal });
             ControlsHelper.SetAlignment(DevExpress.Utils.HorzAlignment.Far, new EditDateTime[] { dtLastRequestDate });
