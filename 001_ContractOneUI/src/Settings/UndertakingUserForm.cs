@@ -39,6 +39,8 @@ namespace ContractOne.UI.Settings
         private Obberel.UI.DataGrid undertakingGrid;
         private GridView undertakingView;
         private System.ComponentModel.IContainer components = null;
+        private Font _regularRowFont;
+        private Font _boldRowFont;
         #endregion
 
         #region "Construtor"
@@ -275,11 +277,11 @@ namespace ContractOne.UI.Settings
 
                 // The regular font is set on purpose, so a row that was bold earlier goes back to
                 // normal.
-                var currentFont = new Font(e.Appearance.Font, FontStyle.Regular);
+                var currentFont = _regularRowFont ??= new Font(e.Appearance.Font, FontStyle.Regular);
                 // A user is shown in bold when any of its lines has a state other than eNoChange.
                 // The ContainsKey check skips rows whose user has no entry in EntityUsers.
                 if (EntityUsers.ContainsKey(currentItem.USER_CODE) && EntityUsers[currentItem.USER_CODE].Any(c => c.StateRecord != Obberel.DI.eState.eNoChange))
-                    currentFont = new Font(e.Appearance.Font, FontStyle.Bold);
+                    currentFont = _boldRowFont ??= new Font(e.Appearance.Font, FontStyle.Bold);
                 e.Appearance.Font = currentFont;
             }
             catch (Exception ex)
@@ -409,6 +411,11 @@ namespace ContractOne.UI.Settings
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _regularRowFont?.Dispose();
+                _boldRowFont?.Dispose();
             }
             base.Dispose(disposing);
         }
