@@ -494,13 +494,15 @@ namespace ContractOne.UI.ProductExtraCosts
             // Nothing happens unless the user confirms. The cursor is reset in the caller's
             // finally block.
             if (!FormHelper.UserConfirm(this, ("Deseja remover o registro selecionado?").i18n())) return;
-            CursorHelper.SetCursor(this, Cursors.Default);
+            CursorHelper.SetCursor(this, Cursors.WaitCursor);
             // The handle is saved before removal, so SetFocusedRowHandle can step back one row
             // when the last row was removed.
             _rowHandle = viewCost.FocusedRowHandle;
             var extraCost = GetSelectedExtraCost();
             _extraCostServ.Remove(extraCost);
             FillGridExtraCost(ProductExtraCostStatusEnum.Active);
+            SetFocusedRowHandle(viewCost, _rowHandle);
+            _rowHandle = 0;
             ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
         }
 
