@@ -536,13 +536,15 @@ namespace ContractOne.UI.CondominiumStatements
                 return;
 
             CursorHelper.SetCursor(this, Cursors.WaitCursor);
-            // Saved before removal, but this path reloads the grid without restoring focus.
+            // Saved before removal, so focus can be restored after the reload.
             _rowHandle = viewCost.FocusedRowHandle;
 
             FormattedQuery formattedQuery = GetSelectedFormattedQuery();
             _formattedQuerytService.Remove(formattedQuery);
 
             FillGridFormattedQuery();
+            SetFocusedRowHandle(viewCost, _rowHandle);
+            _rowHandle = 0;
 
             ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
         }
