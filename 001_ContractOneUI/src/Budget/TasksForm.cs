@@ -656,7 +656,7 @@ namespace ContractOne.UI.Budget
         #region Exportações
         private void excelToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog save = new SaveFileDialog();
+            using SaveFileDialog save = new SaveFileDialog();
             save.DefaultExt = "xls";
             save.Filter = "excel|*.xls";
             if (save.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
