@@ -43,6 +43,7 @@ namespace ContractOne.UI.Supply
         private IPercentageCalculator _percCalculator;
 
         private readonly bool _preview;
+        private Font _boldFont;
         private IQuotationService _quotationSaveService;
         private ISboRepository _sboRepository;
         private IQuotationRepository _quotationRepository;
@@ -185,7 +186,7 @@ namespace ContractOne.UI.Supply
                 var hasChanges = HasAnyComments(out var lastHist, e.RowHandle);
 
                 if (hasChanges)
-                    e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                    e.Appearance.Font = _boldFont ??= new Font(e.Appearance.Font, FontStyle.Bold);
             }
             catch (Exception ex)
             {
@@ -545,6 +546,7 @@ namespace ContractOne.UI.Supply
             {
                 components.Dispose();
             }
+            if (disposing) _boldFont?.Dispose();
             base.Dispose(disposing);
         }
 
