@@ -32,6 +32,8 @@ namespace ContractOne.UI.Supply
 {
     public partial class QuotationForm : Obberel.UI.Form, IFormLanguage
     {
+        private Font _boldFont;
+
         private GridBand AddBandSupplier(QuotationSupplier supplier)
         {
             GridBand bandSupplier = QuotationAdvBandedGridView.Bands.Add(
@@ -213,7 +215,7 @@ namespace ContractOne.UI.Supply
                     // both the blue colours and bold text.
                     if (!row.IsNull(supplierAccept) && row.Field<bool>(supplierAccept))
                     {
-                        e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                        e.Appearance.Font = _boldFont ??= new Font(e.Appearance.Font, FontStyle.Bold);
                     }
 
                 }
