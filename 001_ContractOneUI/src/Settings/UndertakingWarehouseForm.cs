@@ -43,6 +43,8 @@ namespace ContractOne.UI.Settings
         /// Lista de Depósitos já Marcados
         /// </summary>
         private Dictionary<string, List<UndertakingWarehouse>> _warehouses;
+        private Font _regularRowFont;
+        private Font _boldRowFont;
         /// <summary>
         /// Binds the warehouse grid's tick column to the focused project's UndertakingWarehouse
         /// lines, matched on WhsCode.
@@ -260,11 +262,11 @@ namespace ContractOne.UI.Settings
             {
                 var lProjecCde = undertakingView.GetRow(e.RowHandle) as ProjectCode;
                 if (lProjecCde == null) return;
-                Font lFont = new Font(e.Appearance.Font, FontStyle.Regular);
+                Font lFont = _regularRowFont ??= new Font(e.Appearance.Font, FontStyle.Regular);
                 // A project shows bold only while it has at least one line not marked for
                 // deletion. Unticking every warehouse makes it regular again before saving.
                 if (_warehouses.ContainsKey(lProjecCde.PrjCode) && _warehouses[lProjecCde.PrjCode].Any(c => c.StateRecord != eState.Delete))
-                    lFont = new Font(e.Appearance.Font, FontStyle.Bold);
+                    lFont = _boldRowFont ??= new Font(e.Appearance.Font, FontStyle.Bold);
                 e.Appearance.Font = lFont;
             }
             catch (Exception lException)
@@ -328,10 +330,10 @@ namespace ContractOne.UI.Settings
                 var sel = !DBNull.Value.Equals(warehouse["Sel"]) && warehouse["Sel"].To<bool>();
                 var lWarehouselectCde = _companyCheckBox.RecordSels.FirstOrDefault(c => c.WhsCode == warehouse["WhsCode"].ToString()              &
                                                                                         sel);
-                Font lFont = new Font(e.Appearance.Font, FontStyle.Regular);
+                Font lFont = _regularRowFont ??= new Font(e.Appearance.Font, FontStyle.Regular);
                 // Bold marks the project's default warehouse among its ticked rows.
                 if (lWarehouselectCde != null && lWarehouselectCde.Default)
-                    lFont = new Font(e.Appearance.Font, FontStyle.Bold);
+                    lFont = _boldRowFont ??= new Font(e.Appearance.Font, FontStyle.Bold);
                 e.Appearance.Font = lFont;
             }
             catch (Exception lException)
@@ -447,6 +449,7 @@ namespace ContractOne.UI.Settings
             {
                 components.Dispose();
             }
+            if (disposing) { _regularRowFont?.Dispose(); _boldRowFont?.Dispose(); }
             base.Dispose(disposing);
         }
 
