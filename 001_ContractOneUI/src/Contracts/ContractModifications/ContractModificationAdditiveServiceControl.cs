@@ -1614,6 +1614,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
 
             string tmpPath = Path.GetTempFileName();
             string filePath = Path.ChangeExtension(tmpPath, attachment.ExtensionFile);
+            File.Delete(tmpPath);
             File.WriteAllBytes(filePath, file.File.ToArray());
             DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(filePath);
         }
