@@ -350,7 +350,7 @@ namespace ContractOne.UI.Contracts.ContractLineSaleRepRanges
             List<ContractLineSaleRepRange> contractLineSaleRepRanges = _gridViewSaleRepRange.Lines.ToList();
             _saleRepRangeServ.SaveInContractLine(_contractLine, contractLineSaleRepRanges);
 
-            UpdateFormMode(cmdOk, BoFormMode.fm_ADD_MODE);
+            UpdateFormMode(cmdOk, BoFormMode.fm_OK_MODE);
             SetTextButtonTranslation(cmdOk, BoFormMode.fm_ADD_MODE);
 
             this.ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));
