@@ -1498,7 +1498,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             var archive = DBContractOne.GetByKey<Archive>(attach.ArchiveId);
             if (archive == null) throw new Exception(LanguageExtension.i18n("Arquivo não encontrado"));
             var fileText = LanguageExtension.i18n("Anexo|*") + attach.ExtensionFile;
-            var saveFileDialog1 = new SaveFileDialog { Filter = fileText, DefaultExt = fileText };
+            var saveFileDialog1 = new SaveFileDialog { Filter = fileText, DefaultExt = attach.ExtensionFile };
             if (saveFileDialog1.ShowDialog(_mainForm) != DialogResult.OK) return;
 
             // Saved attachments (state Normal) are read from the stored archive. New or modified
