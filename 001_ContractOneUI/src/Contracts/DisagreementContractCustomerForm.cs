@@ -1180,7 +1180,7 @@ namespace ContractOne.UI.Contracts
                 throw new Exception(Localizations.LanguageExtension.i18n("Arquivo não encontrado"));
 
             var fileExtensions = $"Anexo|*{fileFocused.ExtensionFile}";
-            SaveFileDialog saveFileDialog = new SaveFileDialog() { Filter = fileExtensions, DefaultExt = fileExtensions };
+            SaveFileDialog saveFileDialog = new SaveFileDialog() { Filter = fileExtensions, DefaultExt = fileFocused.ExtensionFile };
 
             if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
