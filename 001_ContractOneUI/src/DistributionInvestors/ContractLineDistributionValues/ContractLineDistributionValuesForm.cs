@@ -222,7 +222,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
                 var linesAccounting = _gridViewDistAccounting.Lines.ToList();
 
                 var form = new ReplicateContractLineDistributionValuesForm(_contractLine, linesDistValue, linesAccounting);
-                form.ShowDialog(this);
+                if (form.ShowDialog(this) != DialogResult.OK) return;
 
                 ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
             }
