@@ -243,6 +243,7 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
                 // 12.5.
                 gridColumn.Caption = undertakingName + " (" + undertakingPercent + "%)";
                 gridColumn.DisplayFormat.FormatType = FormatType.Numeric;
+                gridColumn.DisplayFormat.FormatString = "n2";
                 // The comma is the decimal separator and the dot groups thousands, so 1234.5 shows
                 // as "1.234,50".
                 gridColumn.DisplayFormat.Format = new NumberFormatInfo
