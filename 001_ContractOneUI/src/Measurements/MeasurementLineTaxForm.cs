@@ -74,6 +74,7 @@ namespace ContractOne.UI.Measurements
         private void viewTax_ShowingEditor(object sender, CancelEventArgs e)
         {
             var currentSelected = viewTax.GetSelected<MeasurementLineTax>();
+            if (currentSelected == null) return;
             var lsTax = DBContractOne.GetAll<SettingTaxPartner>(
                 new System.Collections.Generic.KeyValuePair<string, object>(SettingTaxPartner.FieldsName.CompanySourceId, _measurement.CompanyId),
                 new System.Collections.Generic.KeyValuePair<string, object>(SettingTaxPartner.FieldsName.WtCode, currentSelected.WtCode),
