@@ -1,0 +1,58 @@
+using System.Linq;
+using System.Windows.Forms;
+using ContractOne.DI.Approvals;
+using ContractOne.DI.Factory;
+using ContractOne.DI.UserFieldsDoc;
+using ContractOne.UI.Migration;
+using NUnit.Framework;
+using static ContractOne.UI.Tests.ScreenTestHelpers;
+
+namespace ContractOne.UI.Tests
+{
+    /// <summary>
+    /// Issue 112: Campos de usuário, a new field (as the screen's add makes it) in a company with no user tables: the
+    /// creation window opens (it read the first user table and failed), and a description changed after the first
+    /// insert click is the one the field gets (the window stayed in Find mode, so the next click closed it with the
+    /// first description).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class UserFieldCreationEditTests
+    {
+        [Test]
+        public void A_description_changed_after_the_first_insert_click_is_kept()
+        {
+            string description = null;
+            var outcome = AddOn.Instance.Click(Entry(typeof(UserFieldForm)), screen =>
+            {
+                if (!(screen is UserFieldForm)) return;
+                var line = DBContractOne.GetAll<UserFieldDocument>().SelectMany(d => { d.FillLines(); return d.Lines; }).First();
+                var field = DBContractOne.CreateObject<UserFieldD>();
+                field.SboTableName = line.DocTableName;
+                field.UFDocLineId = line.Id;
+                field.StateRecord = Obberel.DI.eState.Insert;
+                field.DocumentLineType = line.TypeEnum;
+                field.DocumentType = (ApprovalPlaceEnum)line.UserFieldDocId;
+                var form = new UserFieldCreationForm(field);
+                try
+                {
+                    form.Show();
+                    Pump(300);
+                    Type(form, "editTextName", "T1126");
+                    Type(form, "editTextSize", "10");
+                    Type(form, "editTextDesc", "Primeira");
+                    ((IButtonControl)Find(form, "btnAdd")).PerformClick();
+                    Type(form, "editTextDesc", "Segunda");
+                    ((IButtonControl)Find(form, "btnAdd")).PerformClick();
+                    if (!form.IsDisposed) ((IButtonControl)Find(form, "btnAdd")).PerformClick();
+                    description = form.UserField.FieldDescription;
+                }
+                finally
+                {
+                    if (!form.IsDisposed) form.Dispose();
+                }
+            });
+            Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+            Assert.That(description, Is.EqualTo("Segunda"));
+        }
+    }
+}
