@@ -1,9 +1,13 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Factory;
 using ContractOne.DI.UserFieldsDoc;
 using ContractOne.UI.Migration;
+using ContractOne.UI.Undertakings;
+using IxreNia.UI.Undertakings;
 using NUnit.Framework;
 using static ContractOne.UI.Tests.ScreenTestHelpers;
 
@@ -53,6 +57,40 @@ namespace ContractOne.UI.Tests
             });
             Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
             Assert.That(description, Is.EqualTo("Segunda"));
+        }
+    }
+
+    /// <summary>
+    /// Issue 112: Empreendimentos, the sheet import wizard: the file dialogs of the still empty undertakings and products
+    /// boxes cancelled show no error (the pages after them were still filled from the empty name, whose sheets could not
+    /// be read).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class UndertakingWizardFileCancelTests
+    {
+        [Test]
+        public void Cancelling_the_file_dialog_of_an_empty_box_shows_no_error()
+        {
+            var outcome = AddOn.Instance.Click(Entry(typeof(UndertakingListForm)), screen =>
+            {
+                if (!(screen is UndertakingListForm)) return;
+                var wizard = new UndertakingWizard();
+                try
+                {
+                    wizard.Show();
+                    Pump(300);
+                    // the add-on's watcher closes each file dialog unanswered, as a user's Cancel
+                    foreach (var box in new[] { "txtFileUndertaking", "txtFileProduct" })
+                        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find(wizard, box), new object[] { EventArgs.Empty });
+                    Pump(300);
+                }
+                finally
+                {
+                    wizard.Dispose();
+                }
+            });
+            Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
+            Assert.That(outcome.Modals.Count, Is.EqualTo(2), outcome.ToString());
         }
     }
 }
