@@ -1,10 +1,14 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ContractOne.DI.Approvals;
 using ContractOne.DI.Factory;
+using ContractOne.DI.Measurements;
+using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;
+using ContractOne.UI.Measurements;
 using ContractOne.UI.Migration;
 using ContractOne.UI.Undertakings;
 using IxreNia.UI.Undertakings;
@@ -91,6 +95,39 @@ namespace ContractOne.UI.Tests
             });
             Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
             Assert.That(outcome.Modals.Count, Is.EqualTo(2), outcome.ToString());
+        }
+    }
+
+    /// <summary>
+    /// Issue 112: a measurement line's taxes (the window its tax button opens on a measurement pending approval): a click on
+    /// the new item row's tax code shows no error (the screen's ShowingEditor read the code of the row's tax, and the new
+    /// row has none).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class MeasurementLineTaxNewRowTests
+    {
+        [Test]
+        public void A_click_on_the_new_row_of_the_line_taxes_shows_no_error()
+        {
+            var outcome = AddOn.Instance.Click(Entry(typeof(MeasurementImportForm)), screen =>
+            {
+                if (!(screen is MeasurementImportForm)) return;
+                var measurement = DBContractOne.CreateObject<Measurement>();
+                measurement.StatusEnum = MeasurementStatusEnum.PendingApproved;
+                var form = new MeasurementLineTaxForm(new ObservableCollection<MeasurementLineTax>(), DBContractOne.CreateObject<CompanySource>(), measurement);
+                try
+                {
+                    form.Show();
+                    Pump(300);
+                    var view = View(form, "taxGrid");
+                    Screens.Click(view, view.RowCount, MeasurementLineTax.FieldsName.WtCode);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            });
+            Assert.That(outcome.Errors, Is.Empty, outcome.ToString());
         }
     }
 }
