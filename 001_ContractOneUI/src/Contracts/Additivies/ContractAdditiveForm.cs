@@ -911,7 +911,8 @@ namespace ContractOne.UI.Contracts.Additivies
             serviceView.Columns[ContractAdditiveLine.FieldsName.ApportionmentEffectiveId].SetLinkedButton((s, e) => ShowLineWindow(line =>
             {
                 _additive.ValidateApportionment(line);
-                new ContractAdditiveContractAdditiveApportionmentForm(_additive, true).ShowDialog(this);
+                using (var form = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true))
+                    form.ShowDialog(this);
                 return null;
             }), false);
             serviceView.Columns[ContractAdditiveLine.FieldsName.SaleReportValueSource].SetLinkedButton((s, e) => ShowLineWindow(line => line.CanUseSaleRepRange() ? new AdditiveLineSaleRepRanges.AdditiveLineSaleRepRangeForm(_additive, line)
