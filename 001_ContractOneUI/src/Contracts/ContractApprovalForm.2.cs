@@ -94,10 +94,10 @@ namespace ContractOne.UI.Contracts
                 // The amendment is loaded again by the line's own key, not taken from the focused
                 // amendment row, so the cost-split window always matches the selected line.
                 var additive = DBContractOne.GetByKey<ContractAdditive>(line.ContractAdditiveId);
-                ContractAdditiveContractAdditiveApportionmentForm approvationApontamentoRateio = new ContractAdditiveContractAdditiveApportionmentForm(additive, false);
-                // Passing false opens the cost-split window under this form as a modal dialog. It
-                // must be closed before work here continues.
-                approvationApontamentoRateio.ShowDialog(this);
+                using (ContractAdditiveContractAdditiveApportionmentForm approvationApontamentoRateio = new ContractAdditiveContractAdditiveApportionmentForm(additive, false))
+                    // Passing false opens the cost-split window under this form as a modal dialog. It
+                    // must be closed before work here continues.
+                    approvationApontamentoRateio.ShowDialog(this);
             }
             catch (Exception ex)
             {
