@@ -1007,7 +1007,7 @@ namespace ContractOne.UI.Contracts
 
             var extension = "Anexo|*" + attach.ExtensionFile;
 
-            var dialog = new SaveFileDialog { Filter = extension, DefaultExt = extension };
+            var dialog = new SaveFileDialog { Filter = extension, DefaultExt = attach.ExtensionFile };
 
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
