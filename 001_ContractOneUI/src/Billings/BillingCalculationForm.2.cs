@@ -45,7 +45,13 @@ namespace ContractOne.UI.Billings
             {
                 // The grid is refreshed before the wait form is closed and before the error
                 // dialog, so the user sees current data behind the message.
-                FillGridContract();
+                try
+                {
+                    FillGridContract();
+                }
+                catch (Exception)
+                {
+                }
 
                 // The wait form is closed here only on failure. The action itself is left to close
                 // it on success.
