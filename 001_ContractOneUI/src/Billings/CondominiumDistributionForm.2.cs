@@ -390,7 +390,13 @@ namespace ContractOne.UI.Billings
                 // On failure, the duration message is written and the contract grid reloaded
                 // before the error shows. A partly processed batch then shows its real state.
                 SetTextDurationOfProcess(MessageDurationToAllow);
-                FillGridContract();
+                try
+                {
+                    FillGridContract();
+                }
+                catch (Exception)
+                {
+                }
                 CloseWaitForm();
                 ShowMessageError(ex, false);
             }
@@ -480,7 +486,13 @@ namespace ContractOne.UI.Billings
             catch (Exception ex)
             {
                 SetTextDurationOfProcess(MessageDurationToAllow);
-                FillGridContract();
+                try
+                {
+                    FillGridContract();
+                }
+                catch (Exception)
+                {
+                }
                 CloseWaitForm();
                 ShowMessageError(ex, false);
             }
