@@ -316,7 +316,13 @@ namespace ContractOne.UI.Provisions
             catch (Exception ex)
             {
                 SetTextDurationOfProcess(MessageDurationToAllow);
-                FillGridContract();
+                try
+                {
+                    FillGridContract();
+                }
+                catch (Exception)
+                {
+                }
                 CloseWaitForm();
                 ShowMessageError(ex);
             }
@@ -388,7 +394,13 @@ namespace ContractOne.UI.Provisions
             catch (Exception ex)
             {
                 SetTextDurationOfProcess(MessageDurationToAllow);
-                FillGridContract();
+                try
+                {
+                    FillGridContract();
+                }
+                catch (Exception)
+                {
+                }
                 CloseWaitForm();
                 ShowMessageError(ex);
             }
