@@ -362,7 +362,13 @@ public partial class RentDistributionForm : Obberel.UI.Form
 		}
 		catch (Exception exc)
 		{
-			FillGridContract();
+			try
+			{
+				FillGridContract();
+			}
+			catch (Exception)
+			{
+			}
 
 			CloseWaitForm();
 
@@ -464,7 +470,13 @@ public partial class RentDistributionForm : Obberel.UI.Form
 		}
 		catch (Exception exc)
 		{
-			FillGridContract();
+			try
+			{
+				FillGridContract();
+			}
+			catch (Exception)
+			{
+			}
 
 			CloseWaitForm();
 
