@@ -513,7 +513,9 @@ public partial class RentDistributionForm : Obberel.UI.Form
         // cancelled dialog therefore still overwrites U_TX_Just on the objects passed in.
         foreach (ICancelable c in docsCancelable) c.U_TX_Just = commentForm.Comment;
 
-        return DialogResult.Yes.Equals(commentForm.DialogResult);
+        bool confirmed = DialogResult.Yes.Equals(commentForm.DialogResult);
+        commentForm.Dispose();
+        return confirmed;
     }
 
     /// <summary>
