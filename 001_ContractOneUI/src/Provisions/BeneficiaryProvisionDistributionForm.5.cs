@@ -217,7 +217,9 @@ namespace ContractOne.UI.Provisions
             foreach (var docCancel in docsCancelable)
                 docCancel.U_TX_Just = form.Comment;
 
-            return DialogResult.Yes.Equals(form.DialogResult);
+            bool confirmed = DialogResult.Yes.Equals(form.DialogResult);
+            form.Dispose();
+            return confirmed;
         }
 
         #region Helper methods
