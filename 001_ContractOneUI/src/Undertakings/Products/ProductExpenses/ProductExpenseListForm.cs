@@ -1315,7 +1315,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             // 
             // lnkCardCode
             // 
-            this.lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_BusinessPartner;
+            this.lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_Items;
             this.lnkCardCode.LinkedTo = this.txtItemCode;
             this.lnkCardCode.Location = new System.Drawing.Point(58, 16);
             this.lnkCardCode.Name = "lnkCardCode";
