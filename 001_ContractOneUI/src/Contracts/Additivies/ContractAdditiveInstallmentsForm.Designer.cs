@@ -397,7 +397,7 @@ namespace ContractOne.UI.Contracts.Additivies
             // 
             // lnkCardCode
             // 
-            this.lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_BusinessPartner;
+            this.lnkCardCode.LinkedObjectType = Obberel.UI.BoLinkedObject.lf_Items;
             this.lnkCardCode.LinkedTo = this.editTextItemCode;
             this.lnkCardCode.Location = new System.Drawing.Point(71, 5);
             this.lnkCardCode.Name = "lnkCardCode";
