@@ -389,7 +389,7 @@ namespace ContractOne.UI.Billings
                 var billCalculation = viewLine.GetRow(i) as BillingCalculation;
                 // The loop stops at the first row that is not a BillingCalculation, for example a
                 // group row, so rows after it are not reselected even if their Sel is true.
-                if (billCalculation == null) return;
+                if (billCalculation == null) break;
 
                 if (billCalculation.Sel)
                 {
