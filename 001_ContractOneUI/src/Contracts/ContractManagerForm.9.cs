@@ -180,7 +180,7 @@ namespace ContractOne.UI.Contracts
                                     this._settingService.InformDefaultReasonForCancellation();
             var cancelPlace = selectReason ? DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel : 
                                              DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.None;
-            var questionCommentForm = new ContractOne.UI.Approvations.QuestionCommentForm(message: message,
+            using var questionCommentForm = new ContractOne.UI.Approvations.QuestionCommentForm(message: message,
                                                                                             multipleSelection: false,
                                                                                             maxCommentLenght: 250,
                                                                                             cancelType: cancelPlace);
@@ -200,7 +200,7 @@ namespace ContractOne.UI.Contracts
 
         private int SelectDefaultReason()
         {
-            var selectionForm = new ContractOne.UI.Settings.DefaultReasons.DefaultReasonSelectForm(DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel);
+            using var selectionForm = new ContractOne.UI.Settings.DefaultReasons.DefaultReasonSelectForm(DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel);
             selectionForm.ShowDialog(this);
             int defaultReasonId = selectionForm.DefaultReasonId;
             // Zero means no reason was picked, whether the dialog was cancelled or confirmed
