@@ -86,12 +86,12 @@ namespace ContractOne.Domain.Authorizations
 
         //RATEIO CONDOMINIO
         public static readonly string CondominiumStatement = string.Format(Template, ContOne, "CS");
-        public static readonly string CondominiumStatementAdd = string.Format(Template, ProductExtraCost, "A");
-        public static readonly string CondominiumStatementEdit = string.Format(Template, ProductExtraCost, "U");
-        public static readonly string CondominiumStatementDelete = string.Format(Template, ProductExtraCost, "D");
-        public static readonly string CondominiumStatementImport = string.Format(Template, ProductExtraCost, "I");
-        public static readonly string CondominiumStatementClose = string.Format(Template, ProductExtraCost, "C");
-        public static readonly string CondominiumStatementReactive = string.Format(Template, ProductExtraCost, "RA");
+        public static readonly string CondominiumStatementAdd = string.Format(Template, CondominiumStatement, "A");
+        public static readonly string CondominiumStatementEdit = string.Format(Template, CondominiumStatement, "U");
+        public static readonly string CondominiumStatementDelete = string.Format(Template, CondominiumStatement, "D");
+        public static readonly string CondominiumStatementImport = string.Format(Template, CondominiumStatement, "I");
+        public static readonly string CondominiumStatementClose = string.Format(Template, CondominiumStatement, "C");
+        public static readonly string CondominiumStatementReactive = string.Format(Template, CondominiumStatement, "RA");
 
         //DIVERGENCIA CONTRATUAL
         public static readonly string Disagreement = string.Format(Template, ContOne, "DC");
