@@ -360,9 +360,10 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
                     int companyId = GetSelectedCompanyID();
                     var company = DBContractOne.GetByKey<CompanySource>(companyId, "empresa");
 
-                    // These conditions are added to the shared query each time the list opens. The
+                    // The shared query's conditions are replaced each time the list opens. The
                     // filter keeps rows matching the company's branch, OR'd with rows whose BPLId
                     // is different from 0.
+                    tbQry.Where.Clear();
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], company.BusinessPlaceId));
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Different, 0) { Relationship = eRelationship.Or });
                 }
@@ -485,8 +486,9 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
                     // does not open.
                     Setting.ValidMultiBranch(company);
 
-                    // Same filter as the output sequence list, added to the shared query on each
+                    // Same filter as the output sequence list, set on the shared query on each
                     // open. This list also runs the multi-branch check on the company first.
+                    tbQry.Where.Clear();
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], company.BusinessPlaceId));
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Different, 0) { Relationship = eRelationship.Or });
                 }
