@@ -362,10 +362,10 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
 
                     // The shared query's conditions are replaced each time the list opens. The
                     // filter keeps rows matching the company's branch, OR'd with rows whose BPLId
-                    // is different from 0.
+                    // is 0 (no branch).
                     tbQry.Where.Clear();
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], company.BusinessPlaceId));
-                    tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Different, 0) { Relationship = eRelationship.Or });
+                    tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Equal, 0) { Relationship = eRelationship.Or });
                 }
                 catch (Exception ex)
                 {
@@ -490,7 +490,7 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
                     // open. This list also runs the multi-branch check on the company first.
                     tbQry.Where.Clear();
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], company.BusinessPlaceId));
-                    tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Different, 0) { Relationship = eRelationship.Or });
+                    tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Equal, 0) { Relationship = eRelationship.Or });
                 }
                 catch (Exception ex)
                 {
@@ -610,7 +610,7 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
                     var tbQryLoc = new TableQuery(notaFiscalSeq);
                     var tbFld = new TableAdapterField("BPLId", null, DbType.Int32);
                     tbQryLoc.Where.Add(new QueryParam(tbFld, company.BusinessPlaceId));
-                    tbQryLoc.Where.Add(new QueryParam(tbFld, eCondition.Different, 0) { Relationship = eRelationship.Or });
+                    tbQryLoc.Where.Add(new QueryParam(tbFld, eCondition.Equal, 0) { Relationship = eRelationship.Or });
                     tbQryLoc.Where.Add(new QueryParam(tbFld, eCondition.IsNull) { Relationship = eRelationship.Or });
                     (sender as ChooseFromListHelper).Query = tbQryLoc;
                 }
