@@ -286,10 +286,10 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
                     // cancelled and no sequence list opens.
                     Setting.ValidMultiBranch(cmpSource);
                     // This narrows sequences by the branch of the chosen company, with an OR on
-                    // BPLId greater than 0.
+                    // BPLId 0 (no branch).
                     tbQry.Where.Clear();
                     tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], cmpSource.BusinessPlaceId));
-                    tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Greater, 0) { Relationship = eRelationship.OR });
+                    tbQry.Where.Add(new QueryParam(notaFiscalSeq.Collumns[NotaFiscalSequence.FieldsName.BPLId], eCondition.Equal, 0) { Relationship = eRelationship.OR });
                 }
                 catch (Exception ex)
                 {
