@@ -75,7 +75,8 @@ namespace ContractOne.UI.Provisions
 				RentMeasurementDistributionViewModel.FieldsName.TransferValue,
 				RentMeasurementDistributionViewModel.FieldsName.PercentageRent,
 				RentMeasurementDistributionViewModel.FieldsName.RentTotal,
-				RentMeasurementDistributionViewModel.FieldsName.TaxSum
+				RentMeasurementDistributionViewModel.FieldsName.TaxSum,
+				RentMeasurementDistributionViewModel.FieldsName.BeneficiaryCardCode
 			};
 
 			var readonlyColumns = new List<string>()
