@@ -40,7 +40,7 @@ namespace ContractOne.UI.Settings.ClassificationsProductTypes
             // cmdOK
             // 
             cmdOK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-            cmdOK.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            cmdOK.DialogResult = System.Windows.Forms.DialogResult.None;
             cmdOK.Location = new System.Drawing.Point(6, 317);
             cmdOK.Name = "cmdOK";
             cmdOK.TabIndex = 4;
