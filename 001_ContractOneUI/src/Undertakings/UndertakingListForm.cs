@@ -587,7 +587,7 @@ namespace ContractOne.UI.Undertakings
         {
             try
             {
-                HistoricForm frmHist = new HistoricForm(LanguageExtension.i18n("Histórico"));
+                using HistoricForm frmHist = new HistoricForm(LanguageExtension.i18n("Histórico"));
                 var includedColumns = new List<string>()
                 {
                     UndertakingHist.FieldsName.UndertakingId,
@@ -622,7 +622,7 @@ namespace ContractOne.UI.Undertakings
                     return;
                 }
 
-                HistoricForm frmHist = new HistoricForm(LanguageExtension.i18n("Histórico"));
+                using HistoricForm frmHist = new HistoricForm(LanguageExtension.i18n("Histórico"));
                 var includedColumns = new List<string>()
                 {
                     UndertakingProductHist.FieldsName.UndertakingId,
