@@ -55,9 +55,8 @@ namespace ContractOne.UI.Provisions
             {
                 // The loop restores grid selection from each calculation's Sel flag, using the
                 // list index as the row handle. It stops at the first row that is not a
-                // BillingCalculation, which also skips the best-fit, summary and total steps
-                // below.
-                if (viewLine.GetRow(i) is not BillingCalculation selectedItem) return;
+                // BillingCalculation; the best-fit, summary and total steps below still run.
+                if (viewLine.GetRow(i) is not BillingCalculation selectedItem) break;
                 if (selectedItem.Sel)
                 {
                     // NotChangeSelect must be raised around SelectRow. SetBillingCalculationSel
