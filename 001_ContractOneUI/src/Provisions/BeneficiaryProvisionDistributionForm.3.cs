@@ -452,6 +452,7 @@ namespace ContractOne.UI.Provisions
                 pLink = navBar.PointToScreen(pLink);
 
                 ContextMenuStrip menu = new ContextMenuStrip();
+                menu.Closed += (sender, e) => BeginInvoke(new Action(menu.Dispose));
 
                 menu.Items.Add(CreateItemsToSelectAll());
 
