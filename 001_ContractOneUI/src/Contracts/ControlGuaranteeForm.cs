@@ -260,6 +260,7 @@ namespace ContractOne.UI.Contracts
                 // accumulate.
                 Obberel.DI.TableQuery query = (sender as Obberel.UI.Helpers.ChooseFromListHelper).Query;
                 query.Wheres.Clear();
+                query.Where.Clear();
                 query.Where.Add(new Obberel.DI.QueryParam(Measurement.FieldsName.ContractId, System.Data.DbType.Int32, txtContractId.Text));
                 // Only measurements with status 5 are offered.
                 query.Where.Add(new Obberel.DI.QueryParam(Measurement.FieldsName.StatusId, System.Data.DbType.Int32, 5)); 
