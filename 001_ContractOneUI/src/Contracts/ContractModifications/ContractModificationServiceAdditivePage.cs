@@ -753,7 +753,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 var line = GetLine();
                 _additive.ValidateApportionment(line);
 
-                var frmApportiomnents = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
+                using var frmApportiomnents = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
                 frmApportiomnents.ShowDialog(_mainForm);
             }
             catch (Exception ex)
@@ -1531,6 +1531,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             // chosen by file type.
             var tempfilePath = Path.GetTempFileName();
             var filepath = Path.ChangeExtension(tempfilePath, attach.ExtensionFile);
+            File.Delete(tempfilePath);
             File.WriteAllBytes(filepath, archive.File.ToArray());
             DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(filepath);
         }
