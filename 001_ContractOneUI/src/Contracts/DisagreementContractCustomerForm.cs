@@ -1229,6 +1229,7 @@ namespace ContractOne.UI.Contracts
             // the file type open it.
             var fileName = Path.GetTempFileName();
             var newFileName = Path.ChangeExtension(fileName, fileFocused.ExtensionFile);
+            File.Delete(fileName);
             File.WriteAllBytes(newFileName, archive.File.ToArray());
             DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(newFileName);
         }
