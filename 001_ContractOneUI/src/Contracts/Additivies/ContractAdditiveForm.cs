@@ -1169,7 +1169,9 @@ namespace ContractOne.UI.Contracts.Additivies
                 if (file is null)
                     throw new Exception("Arquivo não encontrado".i18n());
 
-                var renamedFile = Path.ChangeExtension(Path.GetTempFileName(), atach.ExtensionFile);
+                var tempFile = Path.GetTempFileName();
+                var renamedFile = Path.ChangeExtension(tempFile, atach.ExtensionFile);
+                File.Delete(tempFile);
                 File.WriteAllBytes(renamedFile, file.File.ToArray());
                 DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(renamedFile);
             }
