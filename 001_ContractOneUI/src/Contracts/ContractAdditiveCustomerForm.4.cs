@@ -565,6 +565,7 @@ public partial class ContractAdditiveCustomerForm : Form
         var tempFile = Path.GetTempFileName();
         
         var renamedFile  = Path.ChangeExtension(tempFile, atach.ExtensionFile);
+        File.Delete(tempFile);
 
         // Always reads the stored archive, so an attachment that exists only in memory can't be
         // viewed until it is saved.
