@@ -270,6 +270,7 @@ namespace ContractOne.UI.Contracts
             // .tmp file.
             string fileName = Path.GetTempFileName();
             string newFileName = Path.ChangeExtension(fileName, archive.FileType);
+            File.Delete(fileName);
             File.WriteAllBytes(newFileName, archive.File.ToArray());
             DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(newFileName);
         }
