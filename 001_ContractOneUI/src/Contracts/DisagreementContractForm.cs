@@ -1051,6 +1051,7 @@ namespace ContractOne.UI.Contracts
             // ChangeExtension gives a new path next to the empty temp file that GetTempFileName
             // created. The bytes go to the new path.
             var tempFilePathWithExt = Path.ChangeExtension(tempFilePath, attach.ExtensionFile);
+            File.Delete(tempFilePath);
 
             //escrever o stream para o sistema de arquivos temporario
             File.WriteAllBytes(tempFilePathWithExt, arc.File.ToArray());
