@@ -847,7 +847,7 @@ namespace ContractOne.UI.Measurements
         {
             try
             {
-                var form = new ContractLinesSelectionForm(_contract.Lines.Where(c => c.Liberated).ToList());
+                using var form = new ContractLinesSelectionForm(_contract.Lines.Where(c => c.Liberated).ToList());
                 if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
 
                 ReadHeader();
@@ -1122,7 +1122,9 @@ namespace ContractOne.UI.Measurements
             {
                 var attach = GetFocusedAttachment();
                 if (attach == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
-                var file = System.IO.Path.ChangeExtension(System.IO.Path.GetTempFileName(), attach.ExtensionFile);
+                var tempFile = System.IO.Path.GetTempFileName();
+                var file = System.IO.Path.ChangeExtension(tempFile, attach.ExtensionFile);
+                System.IO.File.Delete(tempFile);
                 System.IO.File.WriteAllBytes(file, GetAttachmentBytes(attach));
                 DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(file);
             }
