@@ -852,7 +852,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             {
                 var line = GetLine();
                 _additive.ValidateApportionment(line);
-                var form = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
+                using var form = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
                 form.ShowDialog(this);
             }
             catch (Exception ex)
@@ -1578,7 +1578,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 throw new Exception(LanguageExtension.i18n("Arquivo não encontrado"));
 
             string strFilter_AttachFile = LanguageExtension.i18n("Anexo|*") + attachment.ExtensionFile;
-            var saveFileDialog = new SaveFileDialog { Filter = strFilter_AttachFile, DefaultExt = strFilter_AttachFile };
+            var saveFileDialog = new SaveFileDialog { Filter = strFilter_AttachFile, DefaultExt = attachment.ExtensionFile };
             if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
                 if (attachment.StateRecord == eState.None)
