@@ -577,7 +577,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             var dialog = new SaveFileDialog()
             {
                 Filter = extensionFilter,
-                DefaultExt = extensionFilter
+                DefaultExt = disagreementDocAttach.ExtensionFile
             };
 
             if (dialog.ShowDialog(_mainForm) == DialogResult.OK)
