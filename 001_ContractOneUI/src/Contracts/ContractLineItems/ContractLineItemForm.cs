@@ -480,7 +480,7 @@ namespace ContractOne.UI.Contracts.ContractLineItems
             {
                 // Answering No leaves the form open with the edits kept.
                 if (!UserConfirm("Deseja salvar as alterações?".i18n())) return;
-                Cursor = Cursors.Default;
+                Cursor = Cursors.WaitCursor;
                 Ok();
             }
             catch (Exception ex) { ShowMessageError(ex); }
