@@ -132,10 +132,11 @@ namespace ContractOne.UI.Contracts
                     measurement.DefaultReasonToCancel = defaultReasonId;
                     measurementBiz.CancelDocLinkedInMeasurement(measurement, u_TX_Just);
                 }
+                else
+                    return;
                 // In a revenue contract this cancels the measurement itself only when it comes
                 // from the measurement source and more than the provision was asked for. It runs
-                // even when the justification dialog was declined, so only the linked documents
-                // are spared in that case.
+                // only after the justification dialog was confirmed.
                 if (!cancelInvoiceOnly && measurement.IsSourceMedicao())
                 {
                     // Atualiza o pedido em caso de edição da parcela e cancelamento em seguida
@@ -179,7 +180,7 @@ namespace ContractOne.UI.Contracts
                                     this._settingService.InformDefaultReasonForCancellation();
             var cancelPlace = selectReason ? DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel : 
                                              DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.None;
-            var questionCommentForm = new ContractOne.UI.Approvations.QuestionCommentForm(message: message,
+            using var questionCommentForm = new ContractOne.UI.Approvations.QuestionCommentForm(message: message,
                                                                                             multipleSelection: false,
                                                                                             maxCommentLenght: 250,
                                                                                             cancelType: cancelPlace);
@@ -199,7 +200,7 @@ namespace ContractOne.UI.Contracts
 
         private int SelectDefaultReason()
         {
-            var selectionForm = new ContractOne.UI.Settings.DefaultReasons.DefaultReasonSelectForm(DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel);
+            using var selectionForm = new ContractOne.UI.Settings.DefaultReasons.DefaultReasonSelectForm(DI.Settings.DefaultReasons.DefaultReasonPlaceEnum.MeasurementCancel);
             selectionForm.ShowDialog(this);
             int defaultReasonId = selectionForm.DefaultReasonId;
             // Zero means no reason was picked, whether the dialog was cancelled or confirmed

@@ -119,7 +119,6 @@ namespace ContractOne.UI.Contracts
             {
                 // Only changes in the "sel" column update the value, refresh the row and recompute
                 // the total; other columns return here.
-                viewGuaranteeList.SetFocusedValue(e.Column.ColumnEdit);
                 if (e.Column.Name != "sel") return;
 
                 // The new value is written into the row now, before the edit is committed, so
@@ -261,6 +260,7 @@ namespace ContractOne.UI.Contracts
                 // accumulate.
                 Obberel.DI.TableQuery query = (sender as Obberel.UI.Helpers.ChooseFromListHelper).Query;
                 query.Wheres.Clear();
+                query.Where.Clear();
                 query.Where.Add(new Obberel.DI.QueryParam(Measurement.FieldsName.ContractId, System.Data.DbType.Int32, txtContractId.Text));
                 // Only measurements with status 5 are offered.
                 query.Where.Add(new Obberel.DI.QueryParam(Measurement.FieldsName.StatusId, System.Data.DbType.Int32, 5)); 
@@ -339,7 +339,7 @@ namespace ContractOne.UI.Contracts
                     }
                 }
 
-                GuaranteePaymentForm guaranteePaymentForm = new GuaranteePaymentForm(guaranteePayment, Obberel.UI.BoFormMode.fm_ADD_MODE, false);
+                using GuaranteePaymentForm guaranteePaymentForm = new GuaranteePaymentForm(guaranteePayment, Obberel.UI.BoFormMode.fm_ADD_MODE, false);
                 // This form closes only when the payment form returns OK; otherwise the user stays
                 // here with the same selection.
                 if (guaranteePaymentForm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)

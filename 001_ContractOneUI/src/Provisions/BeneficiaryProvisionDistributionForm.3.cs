@@ -345,6 +345,8 @@ namespace ContractOne.UI.Provisions
         }
         void SetPageControlsAllowPartialDoc()
         {
+            if (IsTabPageAllowDoc() || IsTabPageOrder() || IsTabPageInvoice()) return;
+
             lbDocSelectedTotal.Text = i18n("Total à Liberar");
 
             foreach (BarButtonItem item in barManagerBillOpt.Items)
@@ -450,6 +452,7 @@ namespace ContractOne.UI.Provisions
                 pLink = navBar.PointToScreen(pLink);
 
                 ContextMenuStrip menu = new ContextMenuStrip();
+                menu.Closed += (sender, e) => BeginInvoke(new Action(menu.Dispose));
 
                 menu.Items.Add(CreateItemsToSelectAll());
 

@@ -63,7 +63,7 @@ namespace ContractOne.UI.Provisions
 		}
 		private void FormatGridRentMsrDist(DBContractOne db)
 		{
-			viewViewModel.FormatGrid<RentMeasurementViewModel>(db);
+			viewViewModel.FormatGrid<RentMeasurementDistributionViewModel>(db);
 
 			var visbleColumns = new List<string>()
 			{
@@ -75,7 +75,8 @@ namespace ContractOne.UI.Provisions
 				RentMeasurementDistributionViewModel.FieldsName.TransferValue,
 				RentMeasurementDistributionViewModel.FieldsName.PercentageRent,
 				RentMeasurementDistributionViewModel.FieldsName.RentTotal,
-				RentMeasurementDistributionViewModel.FieldsName.TaxSum
+				RentMeasurementDistributionViewModel.FieldsName.TaxSum,
+				RentMeasurementDistributionViewModel.FieldsName.BeneficiaryCardCode
 			};
 
 			var readonlyColumns = new List<string>()

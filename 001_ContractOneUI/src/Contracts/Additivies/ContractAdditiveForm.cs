@@ -911,7 +911,8 @@ namespace ContractOne.UI.Contracts.Additivies
             serviceView.Columns[ContractAdditiveLine.FieldsName.ApportionmentEffectiveId].SetLinkedButton((s, e) => ShowLineWindow(line =>
             {
                 _additive.ValidateApportionment(line);
-                new ContractAdditiveContractAdditiveApportionmentForm(_additive, true).ShowDialog(this);
+                using (var form = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true))
+                    form.ShowDialog(this);
                 return null;
             }), false);
             serviceView.Columns[ContractAdditiveLine.FieldsName.SaleReportValueSource].SetLinkedButton((s, e) => ShowLineWindow(line => line.CanUseSaleRepRange() ? new AdditiveLineSaleRepRanges.AdditiveLineSaleRepRangeForm(_additive, line)
@@ -1168,7 +1169,9 @@ namespace ContractOne.UI.Contracts.Additivies
                 if (file is null)
                     throw new Exception("Arquivo não encontrado".i18n());
 
-                var renamedFile = Path.ChangeExtension(Path.GetTempFileName(), atach.ExtensionFile);
+                var tempFile = Path.GetTempFileName();
+                var renamedFile = Path.ChangeExtension(tempFile, atach.ExtensionFile);
+                File.Delete(tempFile);
                 File.WriteAllBytes(renamedFile, file.File.ToArray());
                 DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(renamedFile);
             }

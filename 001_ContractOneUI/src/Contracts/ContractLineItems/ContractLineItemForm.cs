@@ -480,7 +480,7 @@ namespace ContractOne.UI.Contracts.ContractLineItems
             {
                 // Answering No leaves the form open with the edits kept.
                 if (!UserConfirm("Deseja salvar as alterações?".i18n())) return;
-                Cursor = Cursors.Default;
+                Cursor = Cursors.WaitCursor;
                 Ok();
             }
             catch (Exception ex) { ShowMessageError(ex); }
@@ -519,8 +519,8 @@ namespace ContractOne.UI.Contracts.ContractLineItems
         }
         private void WizardFormClosed(ContractLineItemWizard wizard)
         {
-            if (!(IsDisposed && !DialogResult.OK.Equals(wizard.DialogResult))
-            || wizard != null) FillGridWithItemsFromWizard(wizard);
+            if (wizard != null && !IsDisposed
+            && DialogResult.OK.Equals(wizard.DialogResult)) FillGridWithItemsFromWizard(wizard);
         }
 
         private void FillGridWithItemsFromWizard(ContractLineItemWizard wizard)

@@ -301,8 +301,11 @@ namespace ContractOne.UI.Contracts.ContractLineSaleRepRanges
         {
             SaleReportValueSourceEnum valueSource = GetValueSourceSelected();
 
-            cbSaleRepRangeType.Enabled = gridSaleRepRange.Enabled = CanEditRange(valueSource);
-            txtSaleReportValueBase.Enabled = CanEditValueBase(valueSource);
+            bool edit = cbSaleRepValueSource.Enabled;
+
+            gridSaleRepRange.Enabled = CanEditRange(valueSource);
+            cbSaleRepRangeType.Enabled = edit && CanEditRange(valueSource);
+            txtSaleReportValueBase.Enabled = edit && CanEditValueBase(valueSource);
         }
 
         private void SetSaleReportValueBaseZeroIfNecessary()
@@ -347,7 +350,7 @@ namespace ContractOne.UI.Contracts.ContractLineSaleRepRanges
             List<ContractLineSaleRepRange> contractLineSaleRepRanges = _gridViewSaleRepRange.Lines.ToList();
             _saleRepRangeServ.SaveInContractLine(_contractLine, contractLineSaleRepRanges);
 
-            UpdateFormMode(cmdOk, BoFormMode.fm_ADD_MODE);
+            UpdateFormMode(cmdOk, BoFormMode.fm_OK_MODE);
             SetTextButtonTranslation(cmdOk, BoFormMode.fm_ADD_MODE);
 
             this.ShowSucessfullMessage(LanguageExtension.i18n("Operação realizada com sucesso."));

@@ -852,7 +852,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             {
                 var line = GetLine();
                 _additive.ValidateApportionment(line);
-                var form = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
+                using var form = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
                 form.ShowDialog(this);
             }
             catch (Exception ex)
@@ -1573,12 +1573,12 @@ namespace ContractOne.UI.Contracts.ContractModifications
             ContractAdditiveDocumentAttach attachment = viewAdditiveServiceAtach.GetFocusedRow() as ContractAdditiveDocumentAttach;
             if (attachment == null) throw new Exception(LanguageExtension.i18n("Selecione um anexo"));
 
-            Archive file = DBContractOne.GetByKey<Archive>(attachment.ArchiveId);
-            if (file == null)
+            Archive file = attachment.StateRecord == eState.None ? DBContractOne.GetByKey<Archive>(attachment.ArchiveId) : null;
+            if (attachment.StateRecord == eState.None && file == null)
                 throw new Exception(LanguageExtension.i18n("Arquivo não encontrado"));
 
             string strFilter_AttachFile = LanguageExtension.i18n("Anexo|*") + attachment.ExtensionFile;
-            var saveFileDialog = new SaveFileDialog { Filter = strFilter_AttachFile, DefaultExt = strFilter_AttachFile };
+            var saveFileDialog = new SaveFileDialog { Filter = strFilter_AttachFile, DefaultExt = attachment.ExtensionFile };
             if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
                 if (attachment.StateRecord == eState.None)
@@ -1614,6 +1614,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
 
             string tmpPath = Path.GetTempFileName();
             string filePath = Path.ChangeExtension(tmpPath, attachment.ExtensionFile);
+            File.Delete(tmpPath);
             File.WriteAllBytes(filePath, file.File.ToArray());
             DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(filePath);
         }
@@ -2014,6 +2015,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             buttonCopyFrom.Size = new Size(108, 23);
             buttonCopyFrom.TabIndex = 66;
             buttonCopyFrom.Text = "Copiar de:";
+            buttonCopyFrom.DropDownControl = popupMenu1;
             // 
             // lbDescriptionAdditiveService
             // 
@@ -2188,6 +2190,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             grdAdditiveServiceAtach.Name = "grdAdditiveServiceAtach";
             grdAdditiveServiceAtach.Size = new Size(410, 305);
             grdAdditiveServiceAtach.TabIndex = 7;
+            grdAdditiveServiceAtach.ContextMenuStrip = contextMenuStripAttach;
             grdAdditiveServiceAtach.ViewCollection.AddRange(new BaseView[] { viewAdditiveServiceAtach });
             // 
             // viewAdditiveServiceAtach

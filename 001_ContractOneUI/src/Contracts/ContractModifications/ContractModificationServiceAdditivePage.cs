@@ -753,7 +753,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                 var line = GetLine();
                 _additive.ValidateApportionment(line);
 
-                var frmApportiomnents = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
+                using var frmApportiomnents = new ContractAdditiveContractAdditiveApportionmentForm(_additive, true);
                 frmApportiomnents.ShowDialog(_mainForm);
             }
             catch (Exception ex)
@@ -1498,7 +1498,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             var archive = DBContractOne.GetByKey<Archive>(attach.ArchiveId);
             if (archive == null) throw new Exception(LanguageExtension.i18n("Arquivo não encontrado"));
             var fileText = LanguageExtension.i18n("Anexo|*") + attach.ExtensionFile;
-            var saveFileDialog1 = new SaveFileDialog { Filter = fileText, DefaultExt = fileText };
+            var saveFileDialog1 = new SaveFileDialog { Filter = fileText, DefaultExt = attach.ExtensionFile };
             if (saveFileDialog1.ShowDialog(_mainForm) != DialogResult.OK) return;
 
             // Saved attachments (state Normal) are read from the stored archive. New or modified
@@ -1531,6 +1531,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
             // chosen by file type.
             var tempfilePath = Path.GetTempFileName();
             var filepath = Path.ChangeExtension(tempfilePath, attach.ExtensionFile);
+            File.Delete(tempfilePath);
             File.WriteAllBytes(filepath, archive.File.ToArray());
             DefaultAppFileLauncherHelper.OpenFileWithDefaultApp(filepath);
         }
