@@ -123,6 +123,27 @@ namespace ContractOne.UI.Tests
                 FROM ""IV_C1_ApprovalSubstitute"" s JOIN ""IV_C1_ApprovalSubstitutePlace"" p ON p.""ApprovalSubstituteId"" = s.""Id"" WHERE s.""Id"" > " + Marker(0) + @"
                 GROUP BY s.""UserApprovalCode"", s.""UserApprovalName"", s.""UserSubstituteCode"", s.""UserSubstituteName""", _lastId), Is.EqualTo(new[] { "manager/Manager/buyer/Comprador/1" }));
         }
+
+        /// <summary>Issue 112: a saved substitute removed with Del: the removal is refused and OK keeps it (the refused row
+        /// was still marked removed and the form put in Edit, so OK deleted it).</summary>
+        [Test]
+        public void A_saved_substitute_removed_with_Del_is_kept_by_OK()
+        {
+            AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_ApprovalSubstitute"" (""UserApprovalCode"", ""UserApprovalName"", ""UserSubstituteCode"", ""UserSubstituteName"", ""DateStart"", ""DateEnd"", ""Active"")
+                VALUES ('manager', 'Manager', 'buyer', 'Comprador', " + Marker(0) + ", " + Marker(1) + ", 1)", new DateTime(2026, 1, 1), new DateTime(2099, 12, 31)));
+            var outcome = AddOn.Instance.Click(Entry(typeof(ApprovalConfigurationForm)), form =>
+            {
+                if (!(form is ApprovalConfigurationForm)) return;
+                var tabs = (DevExpress.XtraTab.XtraTabControl)Find(form, "tblApprovalConfiguration");
+                tabs.SelectedTabPage = tabs.TabPages.Single(p => p.Name == "pageApprovalSubstitute");
+                Pump(300);
+                var view = View(form, "gridAppSubstPattern");
+                var row = Enumerable.Range(0, view.DataRowCount).Single(r => Convert.ToInt32(view.GetRowCellValue(r, "Id")) > _lastId);
+                ClickCell(view, "UserApprovalCode", row, "click 1 sleep 0.5 key Delete");
+                Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
+            });
+            Assert.That(Names(@"SELECT ""UserSubstituteCode"" FROM ""IV_C1_ApprovalSubstitute"" WHERE ""Id"" > " + Marker(0), _lastId), Is.EqualTo(new[] { "buyer" }), outcome.ToString());
+        }
     }
 
     /// <summary>
