@@ -53,7 +53,6 @@ namespace ContractOne.UI.Budget
         private List<ContractOne.DI.Budget.BudgetColor> _colors = new List<ContractOne.DI.Budget.BudgetColor>();
         private List<ContractOne.DI.Budget.TaskColor> _colorsTask = new List<DI.Budget.TaskColor>();
         TreeListHitInfo _dragStartHitInfo;
-        private DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo downHitInfo = null;
         #endregion
 
         #region Controls

@@ -39,7 +39,7 @@ namespace ContractOne.UI.Settings
 
         private bool inSelectorColumnHeader;
 
-        private readonly Dictionary<Tuple<System.Drawing.Font, FontStyle>, System.Drawing.Font> _rowFonts = new Dictionary<Tuple<System.Drawing.Font, FontStyle>, System.Drawing.Font>();
+        private System.Drawing.Font _regularRowFont, _boldRowFont;
 
         #region Controls
 
@@ -420,28 +420,16 @@ namespace ContractOne.UI.Settings
             if (entity == null)
                 return;
 
-            // Fonts are derived from the row's appearance font and cached per style.
-            System.Drawing.Font fonte = GetRowFont(e.Appearance.Font, FontStyle.Regular);
+            // Fonts are derived from the row's appearance font once per style and kept.
+            System.Drawing.Font fonte = _regularRowFont ??= new System.Drawing.Font(e.Appearance.Font, FontStyle.Regular);
 
             // A classification is bold only while it has at least one record not flagged Delete,
             // so pending unticks show immediately before saving.
             if(EntityClassifications.ContainsKey(entity.Id) &&
                 EntityClassifications[entity.Id].Any(c=>c.StateRecord != eState.Delete))            
-                fonte = GetRowFont(e.Appearance.Font, FontStyle.Bold);
+                fonte = _boldRowFont ??= new System.Drawing.Font(e.Appearance.Font, FontStyle.Bold);
 
             e.Appearance.Font = fonte;
-        }
-
-        private System.Drawing.Font GetRowFont(System.Drawing.Font baseFont, FontStyle style)
-        {
-            var key = Tuple.Create(baseFont, style);
-            System.Drawing.Font font;
-            if (!_rowFonts.TryGetValue(key, out font))
-            {
-                font = new System.Drawing.Font(baseFont, style);
-                _rowFonts.Add(key, font);
-            }
-            return font;
         }
         #endregion
 
@@ -620,12 +608,7 @@ namespace ContractOne.UI.Settings
             {
                 components.Dispose();
             }
-            if (disposing)
-            {
-                foreach (var font in _rowFonts.Values)
-                    font.Dispose();
-                _rowFonts.Clear();
-            }
+            if (disposing) { _regularRowFont?.Dispose(); _boldRowFont?.Dispose(); }
             base.Dispose(disposing);
         }
 
