@@ -237,7 +237,7 @@ namespace ContractOne.UI.Settings
             // cmdOK
             // 
             this.cmdOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdOK.Location = new System.Drawing.Point(6, 349);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(75, 23);
