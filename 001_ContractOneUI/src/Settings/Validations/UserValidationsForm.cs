@@ -12,7 +12,7 @@ namespace ContractOne.UI.Settings.Validations
 {
     public class UserValidationsForm : Form, IFormLanguage
     {
-        private bool _addValidation;
+        private bool _addValidation = true;
         private Button cmdOk;
         private Button btnQueryAdd;
         private Button btnRemove;
