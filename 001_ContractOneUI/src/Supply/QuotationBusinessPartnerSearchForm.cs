@@ -155,9 +155,9 @@ namespace ContractOne.UI.Supply
 
 			businessPartnerView.Columns.AddVisible(BusinessPartner.FieldsName.CardCode, BusinessPartner.Description.CardCode);
 			businessPartnerView.Columns.AddVisible(BusinessPartner.FieldsName.CardName, BusinessPartner.Description.CardName);
-			// Added with the CardName field, so this column shows the name again under the
-			// foreign-name caption.
-			businessPartnerView.Columns.AddVisible(BusinessPartner.FieldsName.CardName, BusinessPartner.Description.CardFName);
+			// Added with the CardFName field, so this column shows the foreign name under its
+			// own caption.
+			businessPartnerView.Columns.AddVisible(BusinessPartner.FieldsName.CardFName, BusinessPartner.Description.CardFName);
 
 			businessPartnerView.Columns.AddVisible(BusinessPartnerFiscalID.FieldsName.TaxId0, BusinessPartnerFiscalID.Description.TaxId0);
 			businessPartnerView.Columns.AddVisible(BusinessPartnerFiscalID.FieldsName.TaxId4, BusinessPartnerFiscalID.Description.TaxId4);
