@@ -133,7 +133,7 @@ namespace ContractOne.UI.Supply
             lineTotalColumn.Name = supplier.SupplierId + "Sel".i18n() + QuotationSupplierLine.FieldsName.LineTotal;
             lineTotalColumn.Tag = supplier.SupplierId;
             lineTotalColumn.Visible = false;
-            lineTotalColumn.UnboundType = UnboundColumnType.Integer;
+            lineTotalColumn.UnboundType = UnboundColumnType.Bound;
             lineTotalColumn.SummaryItem.SummaryType = SummaryItemType.Max;
             lineTotalColumn.FieldName = supplier.SupplierId + QuotationSupplierLine.FieldsName.LineTotal;
             bandSupplier.Columns.Add(lineTotalColumn);
