@@ -90,12 +90,13 @@ namespace ContractOne.UI.Supply {
         }
         private void ExcelToolStripMenuItemClick(System.Object sender, System.EventArgs e) {
             try {
-                var saveFileDialog = new System.Windows.Forms.SaveFileDialog() {
+                using(var saveFileDialog = new System.Windows.Forms.SaveFileDialog() {
                     Filter = "Excel|*.xls",
-                };
-                if(saveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
-                    this.QuotationAdvBandedGridView.ExportToXls(saveFileDialog.FileName);
-                    ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
+                }) {
+                    if(saveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
+                        this.QuotationAdvBandedGridView.ExportToXls(saveFileDialog.FileName);
+                        ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
+                    }
                 }
             } catch(System.Exception ex) {
                 ShowMessageError(ex);
@@ -104,12 +105,13 @@ namespace ContractOne.UI.Supply {
 
         private void TextToolStripMenuItemClick(System.Object sender, System.EventArgs e) {
             try {
-                var saveFileDialog = new System.Windows.Forms.SaveFileDialog() {
+                using(var saveFileDialog = new System.Windows.Forms.SaveFileDialog() {
                     Filter = "Pdf|*.Pdf",
-                };
-                if(saveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
-                    this.QuotationAdvBandedGridView.ExportToPdf(saveFileDialog.FileName);
-                    ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
+                }) {
+                    if(saveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
+                        this.QuotationAdvBandedGridView.ExportToPdf(saveFileDialog.FileName);
+                        ShowSucessfullMessage("Operação realizada com sucesso.".i18n());
+                    }
                 }
             } catch(System.Exception ex) {
                 ShowMessageError(ex);
@@ -140,6 +142,7 @@ namespace ContractOne.UI.Supply {
         /// </summary>
         private void AddNewItems(System.Collections.Generic.List<ContractOne.DI.Supply.RequestPurchaseLineSbo> reqPurchaseLines) {
             this.Service_OnStartProcessDoc(null, new ProcessDocumentsArgs(0, "Adicionando itens...".i18n(), true, ""));
+            try {
             var totalLines = reqPurchaseLines.Count;
             var processingLine = 0;
 
@@ -196,8 +199,9 @@ namespace ContractOne.UI.Supply {
             if(!this._notGroupItemOnQuotation) SetQuantityRequestedInRowItem();
             SetQuantityRequestedInNewRowSupplier();
             this.FillItens();
-
+            } finally {
             this.Service_OnEndProcessDoc(null, null);
+            }
         }
 
         /// <summary>
@@ -240,6 +244,7 @@ namespace ContractOne.UI.Supply {
                 // A left double-click on a supplier band header opens that supplier's data. The
                 // band's first column Tag gives the supplier code.
                 if(hitInfo.InBandPanel && e.Button == System.Windows.Forms.MouseButtons.Left && e.Clicks == 2) {
+                    if(hitInfo.Band == null) return;
                     var band = hitInfo.Band.Columns[0];
                     var tag = band.Tag;
 
@@ -253,7 +258,7 @@ namespace ContractOne.UI.Supply {
                     }
 
                     this.OpenQuotationSupplierDataForm(tag.ToString());
-                } else if(hitInfo.InBandPanel && e.Button == System.Windows.Forms.MouseButtons.Right) {
+                } else if(hitInfo.InBandPanel && hitInfo.Band != null && e.Button == System.Windows.Forms.MouseButtons.Right) {
                     // A right-click focuses the band's first column, so context menu actions can
                     // read the supplier from FocusedColumn.Tag.
                     this.QuotationAdvBandedGridView.FocusedColumn = hitInfo.Band.Columns[0];
