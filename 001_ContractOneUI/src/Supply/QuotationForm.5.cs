@@ -156,11 +156,14 @@ namespace ContractOne.UI.Supply
             // Savings percent is one minus the economical supplier's total over this supplier's
             // total with freight, times 100, counting only the lines where this supplier quoted a
             // nonzero unit price. Example: economical lines summing 900 against a DocTotal of 950
-            // plus freight 50 give (1 - 900/1000) * 100 = 10.00. The zero test is on
-            // DocTotalAfterDiscount, but the divisor is DocTotal + FreightValue, so the fallback
-            // of one is used only when the discounted total is zero.
+            // plus freight 50 give (1 - 900/1000) * 100 = 10.00. When DocTotal + FreightValue
+            // is zero there is nothing to compare against, so 0.00 is shown.
+            var divisor = supplier.DocTotal + supplier.FreightValue;
+            if (divisor == decimal.Zero)
+                return decimal.Zero.ToString("n2");
+
             var total = (decimal.One - economicalLines.Sum(c => c.LineTotalOfAnalysis)
-                / (supplier.DocTotalAfterDiscount == decimal.Zero ? decimal.One : supplier.DocTotal + supplier.FreightValue))
+                / divisor)
                  * 100;//fator de economia
 
             return total.ToString("n2");
@@ -187,6 +190,8 @@ namespace ContractOne.UI.Supply
             return txt;
         }
 
+        private static readonly Font SummaryFont = new Font("Arial", 8);
+
         private void QuotationAdvBandedGridView_CustomDrawFooterCell(object sender, FooterCellCustomDrawEventArgs e)
         {
             try
@@ -210,7 +215,7 @@ namespace ContractOne.UI.Supply
 
                     e.Handled = true;
                     var supplier = GetSupplier(supplierId);
-                    Font fontArial = new Font("Arial", 8);
+                    Font fontArial = SummaryFont;
                     string text = GetSupplierSummary(supplier);
 
                     // The numbers are right-aligned (Far) so they line up with the labels, which
@@ -232,7 +237,7 @@ namespace ContractOne.UI.Supply
                     e.Handled = true;
                     var supplier = GetSupplier(supplierId);
 
-                    Font fontArial = new Font("Arial", 8);
+                    Font fontArial = SummaryFont;
                     string text = GetLabelSummary(supplier);
                     CreateCustomSummary(e, text, fontArial, StringAlignment.Near);
 
@@ -257,7 +262,7 @@ namespace ContractOne.UI.Supply
             Rectangle r = new Rectangle(e.Info.Bounds.Left, e.Info.Bounds.Bottom + 1,
                 e.Info.Bounds.Width, e.Info.Bounds.Height + 60);
             e.Graphics.FillRectangle(Brushes.Gray, r);
-            StringFormat format = new StringFormat();
+            using StringFormat format = new StringFormat();
             format.Alignment = stringAlignment;
             e.Graphics.DrawString(text, font, Brushes.White, r, format);
         }
@@ -267,11 +272,8 @@ namespace ContractOne.UI.Supply
         {
             e.Info.Appearance.TextOptions.HAlignment = horzAlignment;
             e.Info.Appearance.TextOptions.VAlignment = VertAlignment.Center;
-            e.Painter.DrawObject(e.Info);
-            e.Handled = true;
-            // The bounds and text are changed after DrawObject, so they do not affect the cell
-            // just painted here. This applies to the header text, the font and the colour set
-            // below.
+            // The bounds and text are set before DrawObject, so they affect the cell painted
+            // here. This applies to the header text, the font and the colour set below.
             e.Info.Bounds = rec;
             e.Info.DisplayText = text;
             e.Info.BackAppearance.Font = font;
@@ -280,6 +282,8 @@ namespace ContractOne.UI.Supply
                 e.Info.BackAppearance.ForeColor = Color.Blue;
             else
                 e.Info.BackAppearance.ForeColor = Color.Black;
+            e.Painter.DrawObject(e.Info);
+            e.Handled = true;
         }
 
         private void removeItemMenuItem_Click(object sender, EventArgs e)
@@ -447,8 +451,9 @@ namespace ContractOne.UI.Supply
                     layoutSettings.Add();
                 }
 
-                // The handler is attached on every print, so the save on close can run more than
-                // once per preview after repeated prints.
+                // The handler is detached before it is attached, so the save on close runs once
+                // per preview even after repeated prints.
+                printingSystem1.PreviewFormEx.FormClosed -= PreviewFormEx_FormClosed;
                 printingSystem1.PreviewFormEx.FormClosed += PreviewFormEx_FormClosed;
                 printableComponentLink1.ShowPreviewDialog();
             }
