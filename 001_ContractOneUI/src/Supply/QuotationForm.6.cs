@@ -37,21 +37,26 @@ namespace ContractOne.UI.Supply
             // shows the wait form only if none is visible yet.
             Service_OnStartProcessDoc(null, new ProcessDocumentsArgs(0, "Adicionando fornecedores...".i18n(), true, ""));
 
-            foreach (string cardCode in data)
+            try
             {
-                // Only suppliers that are not deleted count as present, so a supplier removed
-                // earlier from this quotation is added again.
-                bool exist = _quotation.Suppliers.ToList().NotDeleteds().Exists(c => c.SupplierId == cardCode);
+                foreach (string cardCode in data)
+                {
+                    // Only suppliers that are not deleted count as present, so a supplier removed
+                    // earlier from this quotation is added again.
+                    bool exist = _quotation.Suppliers.ToList().NotDeleteds().Exists(c => c.SupplierId == cardCode);
 
-                if (exist) continue;
+                    if (exist) continue;
 
-                AddNewBusinessPartner(cardCode);
-                atTotalData++;
-                Service_OnProcessDoc(null, new ProcessDocumentsArgs(_percCalculator.CalcPercentageProcess(atTotalData, totalData), "", true, ""));
+                    AddNewBusinessPartner(cardCode);
+                    atTotalData++;
+                    Service_OnProcessDoc(null, new ProcessDocumentsArgs(_percCalculator.CalcPercentageProcess(atTotalData, totalData), "", true, ""));
+                }
             }
-
-            // The end handler ignores its arguments, so null is passed.
-            Service_OnEndProcessDoc(null, null);
+            finally
+            {
+                // The end handler ignores its arguments, so null is passed.
+                Service_OnEndProcessDoc(null, null);
+            }
         }
 
 
