@@ -85,9 +85,8 @@ namespace ContractOne.UI.Supply
                 string expName = item[QuotationSupplierLineAdditionalExpenses.FieldsName.ExpnsName].ToString();
 
                 // Adds one blank expense for each ERP expense type the line doesn't already carry,
-                // so the grid lists every type. If any expense on the line is marked Deleted, the
-                // condition matches for every type and no rows are added.
-                if (!_line.Expenses.ToList().Exists(c => c.ExpnsCode == expCode || c.StateRecord == Obberel.DI.eState.Deleted))
+                // so the grid lists every type. Expenses marked Deleted do not count as carried.
+                if (!_line.Expenses.ToList().Exists(c => c.ExpnsCode == expCode && c.StateRecord != Obberel.DI.eState.Deleted))
                 {
                     var expense = DBContractOne.CreateObject<QuotationSupplierLineAdditionalExpenses>();
                     expense.ExpnsCode = expCode;
