@@ -256,7 +256,7 @@ namespace ContractOne.UI.Supply.Quotations
         {
             Employee employee = new Employee(Program.GetCompanyDb());
             TableQuery tableQuery = new TableQuery(employee, true, "T0");
-            ChooseFromListHelper chooseForEmployee = new ChooseFromListHelper(requestIdStatic, requestNameEdit, tableQuery, Employee.FieldsName.firstName, Employee.FieldsName.lastName, LanguageExtension.i18n("Solicitantes"));
+            ChooseFromListHelper chooseForEmployee = new ChooseFromListHelper(requestIdStatic, requestNameEdit, tableQuery, Employee.FieldsName.empID, Employee.FieldsName.lastName, LanguageExtension.i18n("Solicitantes"));
             chooseForEmployee.VisbleColumns.Add(Employee.FieldsName.empID);
             chooseForEmployee.VisbleColumns.Add(Employee.FieldsName.firstName);
             chooseForEmployee.VisbleColumns.Add(Employee.FieldsName.lastName);
@@ -447,9 +447,11 @@ namespace ContractOne.UI.Supply.Quotations
 
         private void CleanFilters()
         {
-            // Every filter is cleared, including a company that the constructor fixed and
+            // Every filter is cleared, except a company that the constructor fixed and
             // disabled.
-            txtCompanyId.EditValue = txtCompanyName.EditValue = txtPrjCode.EditValue = txtPrjName.EditValue = requestIdStatic.EditValue = requestNameEdit.EditValue = descriptionEdit.EditValue = groupItemTxt.EditValue = groupItemNameTxt.EditValue =  string.Empty;
+            if (_companyId <= 0)
+                txtCompanyId.EditValue = txtCompanyName.EditValue = string.Empty;
+            txtPrjCode.EditValue = txtPrjName.EditValue = requestIdStatic.EditValue = requestNameEdit.EditValue = descriptionEdit.EditValue = groupItemTxt.EditValue = groupItemNameTxt.EditValue =  string.Empty;
         }
 
         private void FormKeyDown(object sender, KeyEventArgs e)
