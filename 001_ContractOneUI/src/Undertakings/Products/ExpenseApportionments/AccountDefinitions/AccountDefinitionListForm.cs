@@ -304,17 +304,22 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments.AccountDefi
             // columns are fitted.
             this.SetCursor(Cursors.WaitCursor);
 
-            // The company filter is converted to an int and the item code is passed as raw text.
-            // The service gets both values even when the fields are blank, so clearing the filters
-            // and reloading lists every definition the service returns for those values.
-            gridAccountDef.DataSource = _accDefServ.GetAccDefinitionsAndLines(txtCompanyId.Text.To<int>(), txtItemCode.Text);
-            // Column widths are fitted on all three views because each nesting level has its own
-            // columns.
-            viewAccountDef.BestFitColumns();
-            viewDefItem.BestFitColumns();
-            viewItemLine.BestFitColumns();
-
-            this.SetCursor(Cursors.Default);
+            try
+            {
+                // The company filter is converted to an int and the item code is passed as raw text.
+                // The service gets both values even when the fields are blank, so clearing the filters
+                // and reloading lists every definition the service returns for those values.
+                gridAccountDef.DataSource = _accDefServ.GetAccDefinitionsAndLines(txtCompanyId.Text.To<int>(), txtItemCode.Text);
+                // Column widths are fitted on all three views because each nesting level has its own
+                // columns.
+                viewAccountDef.BestFitColumns();
+                viewDefItem.BestFitColumns();
+                viewItemLine.BestFitColumns();
+            }
+            finally
+            {
+                this.SetCursor(Cursors.Default);
+            }
         }
 
         /// <summary>
@@ -373,6 +378,7 @@ namespace ContractOne.UI.Undertakings.Products.ExpenseApportionments.AccountDefi
             // bar. View instead returns silently.
             if (selectedObj == null) throw new Exception("Por favor, selecione uma definição de conta contábil.".i18n());
 
+            _rowHandle = viewAccountDef.FocusedRowHandle;
             var form = new AccountDefinitionForm(selectedObj, BoFormMode.fm_EDIT_MODE);
             form.Show();
             form.FormClosed += Form_FormClosed;
