@@ -361,7 +361,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             var query = GetContractQuery();
             var helper = new ChooseFromListHelper(viewPeriodLine.Columns[ProductExpensePeriodLine.FieldsName.ContractId],
                 viewPeriodLine.Columns[ProductExpensePeriodLine.FieldsName.ContractAlternateNumber], query,
-            Contract.FieldsName.Id, Contract.FieldsName.CardName, "Contratos".i18n());
+            Contract.FieldsName.Id, Contract.FieldsName.AlternateNumber, "Contratos".i18n());
 
             helper.VisbleColumns.Add(Contract.FieldsName.Id);
             helper.VisbleColumns.Add(Contract.FieldsName.AlternateNumber);
