@@ -362,7 +362,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
                                                         columns[ProductExpensePeriodLine.FieldsName.ContractAlternateNumber],
                                                         list,
                                                         Contract.FieldsName.Id,
-                                                        Contract.FieldsName.CardName,
+                                                        Contract.FieldsName.AlternateNumber,
                                                         "Contratos");
 
             chooseHelper.VisbleColumns.Add(Contract.FieldsName.Id);
