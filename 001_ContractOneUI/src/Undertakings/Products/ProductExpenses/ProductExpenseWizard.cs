@@ -391,10 +391,13 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
 
             _expImportServ.SetOnStartProcessDoc("Processando itens...".i18n(), true);
             // The source rows come from the grid's DataSource, so the import uses the rows last
-            // loaded by the List button. The start and end notifications bracket the save; if the
-            // save throws, the end call is skipped.
-            _periodLines = _expImportServ.SavePeriodLines(dt, _expense, _period);
-            _expImportServ.SetOnEndProcessDoc("", true);
+            // loaded by the List button. The start and end notifications bracket the save; the end
+            // call runs even if the save throws.
+            try
+            {
+                _periodLines = _expImportServ.SavePeriodLines(dt, _expense, _period);
+            }
+            finally { _expImportServ.SetOnEndProcessDoc("", true); }
         }
 
         /// <summary>
