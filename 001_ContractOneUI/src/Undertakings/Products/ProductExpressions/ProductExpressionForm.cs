@@ -34,6 +34,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpressions
         private IDocumentExpressionService _docExpressionService;
         private IProductExpressionService _prodExpressionService;
         private List<ExpressionLine> _expressionLines;
+        private ProductExpression _editedProdExpression;
 
         private Obberel.UI.GroupBox groupBox1;
         private Obberel.UI.DataGrid gridProductExpression;
@@ -270,16 +271,15 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpressions
 
             // A row with no expression yet opens the editor with an empty formula.
             var expression = prodExpression.DocumentExpression?.Expression ?? string.Empty;
-            // These lines are kept in a field because CreateDocumentExpression and
-            // UpdateDocumentExpression use them after the editor closes. Opening the editor again
-            // replaces them.
-            _expressionLines = _prodExpressionService.GetExpressionToBillCalcBySource(_source, prodExpression);
+            // These lines are kept with each editor and placed in a field when it closes, because
+            // CreateDocumentExpression and UpdateDocumentExpression use them.
+            var expressionLines = _prodExpressionService.GetExpressionToBillCalcBySource(_source, prodExpression);
 
-            var form = new ExpressionEditorForm(_expressionLines, expression);
+            var form = new ExpressionEditorForm(expressionLines, expression);
             form.Show();
             // The editor is opened modeless, so this method returns at once. The result is applied
             // in Form_FormClosed, and only after the user closes the editor.
-            form.FormClosed += Form_FormClosed;
+            form.FormClosed += (s, e) => { _expressionLines = expressionLines; _editedProdExpression = prodExpression; Form_FormClosed(s, e); };
         }
         private void Form_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -312,9 +312,8 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpressions
         }
         private void AdministrationDocumentExpression(string expression)
         {
-            // The selection is read again here, when the editor closes. So the expression goes to
-            // whichever row is selected at that moment.
-            var prodExpression = viewProductExpression.GetSelected<ProductExpression>();
+            // The expression goes to the row that was selected when this editor was opened.
+            var prodExpression = _editedProdExpression;
             if (prodExpression == null) return;
 
             // A new document expression is created when the row has no expression object, or when
