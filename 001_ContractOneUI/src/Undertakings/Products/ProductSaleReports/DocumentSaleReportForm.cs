@@ -330,7 +330,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
 
             var listHist = DBContractOne.GetAll<DocumentSaleReportHist>(
                 new KeyValuePair<string, object>(DocumentSaleReportHist.FieldsName.DocRefId, doc.Id))
-                .OrderByDescending(c => c.Id);
+                .OrderByDescending(c => c.Id).ToList();
 
             gridHist.DataSource = listHist;
 
