@@ -128,9 +128,8 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             }
             catch (Exception ex)
             {
-                // A failure here is reported through the success-message dialog, not the error
-                // dialog used elsewhere.
-                base.ShowSucessfullMessage(ex.Message);
+                // A failure here is reported through the error dialog used elsewhere.
+                base.ShowMessageError(ex);
             }
         }
 
@@ -290,6 +289,9 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             try
             {
                 int contractId = e.Record[Contract.FieldsName.Id].To<int>();
+                ContractLineId = 0;
+                txtItemCode.EditValue = null;
+                txtItemName.EditValue = null;
                 // The same int-against-decimal comparison applies here, so the RMV calculation
                 // type is always looked up, even for id 0.
                 if (!decimal.Zero.Equals(contractId))
@@ -561,10 +563,10 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             {
                 itemProdSaleReport.ContractId = contractId;
                 itemProdSaleReport.ContractLineId = ContractLineId;
-                // Both item fields are read with ToString on EditValue, so an empty item code or
-                // name throws here. This happens before the service Save is called.
+                // The item code is read with ToString on EditValue, so an empty item code throws
+                // here, while an empty item name keeps the entry's own name. This happens before the service Save is called.
                 itemProdSaleReport.ItemCode = txtItemCode.EditValue.ToString();
-                itemProdSaleReport.ItemName = txtItemName.EditValue.ToString();
+                itemProdSaleReport.ItemName = txtItemName.EditValue?.ToString() ?? itemProdSaleReport.ItemName;
                 itemProdSaleReport.SetTypeItem();
 
                 // Entries marked for deletion skip Validate, so an invalid row can still be
