@@ -119,7 +119,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             }
             catch (Exception ex)
             {
-                ShowSucessfullMessage(ex.Message);
+                ShowMessageError(ex);
             }
         }
 
