@@ -161,7 +161,14 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
                 // changing the form mode.
                 if (line == null) return;
             
-                line.FinancialReportAbsId = e.Record[FinancialReportTemplate.FieldsName.AbsId].To<int>();
+                var newAbsId = e.Record[FinancialReportTemplate.FieldsName.AbsId].To<int>();
+                // A category belongs to one template, so choosing a different template clears it.
+                if (line.FinancialReportAbsId != newAbsId)
+                {
+                    line.FinancialReportCatId = 0;
+                    line.FinancialReportCatName = null;
+                }
+                line.FinancialReportAbsId = newAbsId;
                 line.FinancialReportName = e.Record[FinancialReportTemplate.FieldsName.Name].ToString();
                 // A row picked through the lookup may not yet be tracked by the editable grid; it
                 // is added so SaveLines persists it, and the Contains check keeps it from being
