@@ -216,9 +216,9 @@ namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
         {
             Permission.HasPermission(Security.ProductUnitDelete, Obberel.DI.B1.UserPermissions.PermissionType.DataBase);
             var product = GetSelectedProduct();
-            // The wider "and its subitems" prompt is used only for a title that has quantities or
-            // periods.
-            var message = !product.Postable && (product.PropertyQuantities.Any() || product.Periods.Any()) ? 
+            // The wider "and its subitems" prompt is used only for a postable unit that has
+            // quantities or periods.
+            var message = product.Postable && (product.PropertyQuantities.Any() || product.Periods.Any()) ? 
                 "Deseja realmente remover o produto e seus subitens?".i18n() : "Deseja realmente remover o produto?".i18n();
             if (!FormHelper.UserConfirm(this, message)) return;
             Cursor = Cursors.WaitCursor;
