@@ -696,6 +696,7 @@ namespace DevExpress.XtraGrid.Views.Base
         readonly ColumnView view;
         internal DataControllerStub(ColumnView view) { this.view = view; }
         public object GetRow(int rowHandle) => view.GetRow(rowHandle);
+        public object GetListSourceRow(int listSourceRow) => listSourceRow >= 0 && listSourceRow < view.List.Count ? view.List[listSourceRow] : null;
         public void RefreshData() => view.RefreshData();
         public TotalSummaryItems TotalSummary => new TotalSummaryItems(view);
         /// <summary>Recomputes the footer (the callers reach it by reflection after a cell change).</summary>

@@ -374,6 +374,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SetMasterRowExpanded(int rowHandle, bool expand) { if (expand) ExpandMasterRow(rowHandle); else CollapseMasterRow(rowHandle); }
         public void SetMasterRowExpanded(int rowHandle, int relationIndex, bool expand) { if (expand) ExpandMasterRow(rowHandle, relationIndex); else CollapseMasterRow(rowHandle, relationIndex); }
         public BaseView GetDetailView(int rowHandle, int relationIndex) => GetMasterRowExpanded(rowHandle) && relationIndex == expandedRelation ? Levels?[relationIndex].LevelTemplate : null;
+        public BaseView GetVisibleDetailView(int rowHandle) => GetDetailView(rowHandle, expandedRelation);
         public bool IsMasterRow(int rowHandle) => IsValidRowHandle(rowHandle) && IsMasterView;
         internal bool IsMasterView => OptionsDetail.EnableMasterViewMode && (Levels?.Count ?? 0) > 0;
         internal void ToggleMasterRow(int rowHandle) { if (GetMasterRowExpanded(rowHandle)) CollapseMasterRow(rowHandle); else ExpandMasterRow(rowHandle, 0); }

@@ -293,7 +293,7 @@ namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
 
         private void gridViewUnitOwner_MasterRowExpanding(object sender, MasterRowCanExpandEventArgs e)
         {
-            var productOwner = this.viewOwner.GetSelected<UndertakingProductOwner>();
+            var productOwner = this.viewOwner.GetRow(e.RowHandle) as UndertakingProductOwner;
             e.Allow = productOwner != null;
 
             if (productOwner != null)
@@ -658,7 +658,7 @@ namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
         {
             try
             {
-                var row = ((sender as GridView).GetRow(e.ListSourceRow) as UndertakingProductBeneficiary);
+                var row = ((sender as GridView).DataController.GetListSourceRow(e.ListSourceRow) as UndertakingProductBeneficiary);
                 if (row == null)
                     return;
 
@@ -779,10 +779,14 @@ namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
             // The master row must be expanded before the detail rows can be focused and edited.
             this.viewOwner.ExpandMasterRow(this.viewOwner.FocusedRowHandle, "Beneficiaries");
 
-            this._viewBeneficiearies.RefreshData();
-            this._viewBeneficiearies.FocusedColumn = this._viewBeneficiearies.Columns[UndertakingProductBeneficiary.FieldsName.CardName];
-            this._viewBeneficiearies.FocusedRowHandle = this._viewBeneficiearies.RowCount - 1;
-            this._viewBeneficiearies.ShowEditor();
+            var detailView = this.viewOwner.GetVisibleDetailView(this.viewOwner.FocusedRowHandle) as GridView;
+            if (detailView == null)
+                return;
+
+            detailView.RefreshData();
+            detailView.FocusedColumn = detailView.Columns[UndertakingProductBeneficiary.FieldsName.CardName];
+            detailView.FocusedRowHandle = detailView.RowCount - 1;
+            detailView.ShowEditor();
         }
 
         private void RemoveOwner(GridView view)
