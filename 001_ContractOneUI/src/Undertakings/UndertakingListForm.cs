@@ -338,10 +338,10 @@ namespace ContractOne.UI.Undertakings
         private void FillGridUndertaking()
         {
             // DataSource is reset to null before rebinding, so the grid drops the previous list
-            // before taking the new one. The ordering is a deferred LINQ query, which the grid
-            // enumerates when it reads the rows.
+            // before taking the new one. The ordered rows are materialized into a list before
+            // binding.
             this.gridUndertaking.DataSource = null;
-            this.gridUndertaking.DataSource = this._undertakingService.GetAll().OrderByDescending(c => c.Id);
+            this.gridUndertaking.DataSource = this._undertakingService.GetAll().OrderByDescending(c => c.Id).ToList();
             this.viewUndertaking.BestFitColumns();
             this.viewUndertaking.RefreshData();
         }
@@ -475,6 +475,7 @@ namespace ContractOne.UI.Undertakings
 
             frm.FormClosed += (s,e) =>
             {
+                if (this.IsDisposed) return;
                 this.FillGrids();
                 GridViewFormatHelper.SetFocusedRowHandle(this.viewUndertaking, rowHandle);
             };
