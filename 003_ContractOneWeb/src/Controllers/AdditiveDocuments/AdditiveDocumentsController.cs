@@ -1,4 +1,5 @@
 using ContractOne.Domain.Contracts.ContractAdditives;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.AdditiveDocuments
@@ -13,6 +14,7 @@ namespace ContractOne.Web.Controllers.AdditiveDocuments
             _repository = repository;
         }
 
+        [Authorize]
         [HttpGet("GetDocumentsAdditive/{contractAdditiveId}")]
         public OkObjectResult GetDocumentsAdditive(int contractAdditiveId)
         {
