@@ -36,74 +36,84 @@ namespace ContractOne.Web.Controllers.Approvals
             return Ok(approvals);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsCountOfDocuments/{userId}/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsCountOfDocuments(int userId, ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetDocumentCount(userId, statusId, userName);
+            var userClaims = _userSession.GetUserClaims();
+            var count = _approvalFlowService.GetDocumentCount(userClaims.UserId, statusId, userClaims.UserName);
 
             return Ok(count);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsCountOfContractsApproval/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsCountOfContractsApproval(ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetContractsCount(statusId, userName);
+            var count = _approvalFlowService.GetContractsCount(statusId, _userSession.GetUserClaims().UserName);
 
             return Ok(count);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsCountOfMeasurement/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsCountOfMeasurement(ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetMeasurementsCount(statusId, userName);
+            var count = _approvalFlowService.GetMeasurementsCount(statusId, _userSession.GetUserClaims().UserName);
 
             return Ok(count);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsCountOfMeasurementDocs/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsCountOfMeasurementDocs(ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetMeasurementsDocumentsCount(statusId, userName);
+            var count = _approvalFlowService.GetMeasurementsDocumentsCount(statusId, _userSession.GetUserClaims().UserName);
 
             return Ok(count);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsCountOfDisagreement/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsCountOfDisagreement(ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetDisagreementContractsCount(statusId, userName);
+            var count = _approvalFlowService.GetDisagreementContractsCount(statusId, _userSession.GetUserClaims().UserName);
 
             return Ok(count);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsCountOfDownPayment/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsCountOfDownPayment(ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetDownPaymentsCount(statusId, userName);
+            var count = _approvalFlowService.GetDownPaymentsCount(statusId, _userSession.GetUserClaims().UserName);
 
             return Ok(count);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsAdditiviesCount/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsAdditiviesCount(ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetContractsAdditivesCount(statusId,userName);
+            var count = _approvalFlowService.GetContractsAdditivesCount(statusId, _userSession.GetUserClaims().UserName);
 
             return Ok(count);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsCountOfContractModification/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsCountOfContractModification(ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetContractModificationCount(statusId, userName);
+            var count = _approvalFlowService.GetContractModificationCount(statusId, _userSession.GetUserClaims().UserName);
 
             return Ok(count);
         }
 
+        [Authorize]
         [HttpGet("getMyPendingsCountOfRetention/{statusId}/{userName}")]
         public OkObjectResult GetMyPendingsCountOfRetention(ApprovalFlowStatusEnum statusId, string userName)
         {
-            var count = _approvalFlowService.GetGuaranteePaymentsCount(statusId, userName);
+            var count = _approvalFlowService.GetGuaranteePaymentsCount(statusId, _userSession.GetUserClaims().UserName);
 
             return Ok(count);
         }
