@@ -40,6 +40,7 @@ namespace ContractOne.Web.Controllers.BusinessOne.Projects
             return Ok(result);
         }
 
+        [Authorize]
         [HttpPost]
         public IActionResult SaveProject(List<Project> project)
         {
@@ -47,6 +48,7 @@ namespace ContractOne.Web.Controllers.BusinessOne.Projects
             return Ok(true);
         }
 
+        [Authorize]
         [HttpPost("removelist")]
         public IActionResult RemoveList(List<Project> projects)
         {
