@@ -197,6 +197,7 @@ namespace ContractOne.Web.Controllers.Contracts.Additives.ContractAdditives
             return Ok(retorno);
         }
         [HttpGet("getAllPagesBySelectedStatusAndType")]
+        [Authorize]
         public OkObjectResult GetAllAdditivesPagesBySelectedStatusAndType([FromQuery] List<int> type, [FromQuery] List<int> status, [FromQuery] int? contractId)
         {
             var retorno = _repositoryAdditive.GetAllAdditivesPagesBySelectedStatusAndType(type, status, contractId);
