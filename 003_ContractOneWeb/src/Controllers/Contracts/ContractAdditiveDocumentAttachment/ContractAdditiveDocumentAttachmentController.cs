@@ -1,9 +1,11 @@
 using ContractOne.Domain.Contracts.ContractAdditives;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.Contracts.ContractAdditiveDocumentAttachment;
 [Route("api/[controller]")]
 [ApiController]
+[Authorize]
 public class ContractAdditiveDocumentAttachmentController : ControllerBase
 {
     private readonly IContractAdditiveDocumentAttachRepository _repository;
