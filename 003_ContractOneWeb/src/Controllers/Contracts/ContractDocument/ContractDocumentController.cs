@@ -1,8 +1,10 @@
 using ContractOne.Domain.Contracts.ContractDocuments;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.Contracts.ContractDocument;
 
+[Authorize]
 [Route("api/[controller]")]
 [ApiController]
 public class ContractDocumentController : ControllerBase
