@@ -1,5 +1,6 @@
 using ContractOne.Domain.Company;
 using ContractOne.Domain.Services.Settings;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.Settings
@@ -20,7 +21,7 @@ namespace ContractOne.Web.Controllers.Settings
             return Ok(true);
         }
 
-        [HttpPost, Route("swithCompany")]
+        [HttpPost, Route("swithCompany"), Authorize]
         public IActionResult SwitchCompany(CompanySource companySource)
         {
             _configSettingsService.SwitchCompany(companySource);
