@@ -36,6 +36,7 @@ public class FinancialIndexController : ControllerBase
     }
 
     [HttpPost]
+    [Authorize]
     public IActionResult Add(FinancialIndex financialIndex)
     {
         _financialIndexService.Add(financialIndex);
@@ -43,6 +44,7 @@ public class FinancialIndexController : ControllerBase
     }
 
     [HttpPut]
+    [Authorize]
     public IActionResult Update(FinancialIndex financialIndex)
     {
         _financialIndexService.Update(financialIndex);
@@ -51,6 +53,7 @@ public class FinancialIndexController : ControllerBase
 
     [HttpPost]
     [Route("{id}")]
+    [Authorize]
     public IActionResult Delete(int id)
     {
         
