@@ -73,12 +73,14 @@ public class WebApiTests
         Assert.That(JsonDocument.Parse(body).RootElement.GetProperty("detail").GetString(), Is.EqualTo("Invalid credentials"));
     }
 
-    // a write without login: a key stored again keeps its row and takes the new text; the row is removed by its id
+    // a write needs login: a key stored again keeps its row and takes the new text; the row is removed by its id
     [Test]
     public async Task CustomLanguage_IsAddedOverwrittenByItsKeyAndRemoved()
     {
-        HttpClient client = _api.Factory.CreateClient();
+        HttpClient client = _api.AuthorizedClient();
         string key = "webtests" + Guid.NewGuid().ToString("N")[..8];
+        Assert.That((await _api.Factory.CreateClient().PostAsJsonAsync("api/CustomLanguage", new { Key = key, Value = "first", Locale = "pt-BR" })).StatusCode,
+            Is.EqualTo(HttpStatusCode.Unauthorized));
         foreach (string value in new[] { "first", "second" })
             Assert.That((await client.PostAsJsonAsync("api/CustomLanguage", new { Key = key, Value = value, Locale = "pt-BR" })).StatusCode,
                 Is.EqualTo(HttpStatusCode.OK));

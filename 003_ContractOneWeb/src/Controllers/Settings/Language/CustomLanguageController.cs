@@ -1,5 +1,6 @@
 using ContractOne.Domain.Security.Settings.Language;
 using ContractOne.Domain.Services.Settings.Language;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Security.Claims;
@@ -35,6 +36,7 @@ public class CustomLanguageController : ControllerBase
     }
 
     [HttpPost]
+    [Authorize]
     public IActionResult Insert(CustomLanguage customLanguages)
     {
         _customLanguageService.Add(customLanguages);
@@ -43,6 +45,7 @@ public class CustomLanguageController : ControllerBase
     }
 
     [HttpPut]
+    [Authorize]
     public IActionResult Update(CustomLanguage customLanguages)
     {
         _customLanguageService.Update(customLanguages);
@@ -51,6 +54,7 @@ public class CustomLanguageController : ControllerBase
     }
 
     [HttpDelete]
+    [Authorize]
     public IActionResult Remove(CustomLanguage customLanguages)
     {
         _customLanguageService.Remove(customLanguages);
