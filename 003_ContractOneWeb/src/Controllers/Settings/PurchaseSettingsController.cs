@@ -1,6 +1,7 @@
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Domain.Services.Settings;
 using ContractOne.Web.Models.Setting.FieldsSetting;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.Settings;
@@ -56,6 +57,7 @@ public class PurchaseSettingsController : ControllerBase
     /// <param name="fieldsBooleanSettings"></param>
     /// <returns></returns>
     [HttpPost]
+    [Authorize]
     public IActionResult SaveSettings(List<FieldsBooleanSettings> fieldsBooleanSettings)
     {
         _purchaseSettingsService.Update(fieldsBooleanSettings);
