@@ -2,11 +2,13 @@ using ContractOne.Domain.BusinessOne.Projects;
 using ContractOne.Domain.Common;
 using ContractOne.Domain.Security.Settings;
 using ContractOne.Web.Models;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.WorkPlans
 {
+    [Authorize]
     [ApiController]
     [Route("api/b1/workplan")]
     public class WorkPlanController : ControllerBase
