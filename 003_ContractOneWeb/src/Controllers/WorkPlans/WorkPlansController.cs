@@ -86,6 +86,7 @@ namespace ContractOne.Web.Controllers.WorkPlans
         }
 
         [Route("add")]
+        [Authorize]
         [HttpPost]
         public IActionResult Add(WorkPlan workPlan)
         {
@@ -94,6 +95,7 @@ namespace ContractOne.Web.Controllers.WorkPlans
         }
 
         [Route("removeList")]
+        [Authorize]
         [HttpPost]
         public IActionResult RemoveFromList(List<WorkPlan> workplanList)
         {
@@ -101,6 +103,7 @@ namespace ContractOne.Web.Controllers.WorkPlans
             return Ok(true);
         }
         [Route("remove")]
+        [Authorize]
         [HttpPost]
         public IActionResult Remove(WorkPlan workplan)
         {
@@ -109,6 +112,7 @@ namespace ContractOne.Web.Controllers.WorkPlans
         }
 
         [Route("update")]
+        [Authorize]
         [HttpPost]
         public IActionResult Update(WorkPlan workPlan)
         {
