@@ -37,6 +37,7 @@ namespace ContractOne.Web {
                     services.AddScoped(type);
                     // Rebuilt on every loop pass, because a provider built earlier does not know
                     // the type just added.
+                    (serviceProvider as System.IDisposable)?.Dispose();
                     serviceProvider = services.BuildServiceProvider();
                     var instance = serviceProvider.GetService(type);
 
@@ -48,6 +49,8 @@ namespace ContractOne.Web {
                     }
                 }
             }
+
+            (serviceProvider as System.IDisposable)?.Dispose();
 
             // linq2db 4+ applies fluent mappings to the schema only on Build.
             fluentBuilder.Build();
