@@ -43,6 +43,7 @@ namespace IxreNia.Web.Controllers.ScriptsApproval
             return Ok(true);
         }
 
+        [Authorize]
         [HttpPost]
         [Route("TestScript")]
         public IActionResult TestScript(ScriptApproval scriptApproval)
