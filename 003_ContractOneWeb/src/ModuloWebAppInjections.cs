@@ -349,7 +349,7 @@ namespace ContractOne.Web{
             services.AddSingleton<IDbConnectionString>(x=> new DbConnectionString());
             // This provider is a separate container from the application's own. Scoped services
             // resolved from its root here live as long as that container does, not per request.
-            var serviceProvider = services.BuildServiceProvider();
+            using var serviceProvider = services.BuildServiceProvider();
             // Resolved by its concrete type, which is why WindowServiceRepository is registered
             // without an interface in RegisterRepositories.
             var windowServiceRepository = serviceProvider.GetRequiredService<WindowServiceRepository>();
