@@ -139,7 +139,7 @@ namespace LicenseControlLib
                 query = $@"SELECT 
                                             CASE
                                                 WHEN DATA_TYPE = 'nvarchar' AND CHARACTER_MAXIMUM_LENGTH = -1 THEN 'nvarchar(max)'
-                                                ELSE DATA_TYPE +'(' + CAST(CHARACTER_MAXIMUM_LENGTH AS VARCHAR) + ')'
+                                                ELSE DATA_TYPE + ISNULL('(' + CAST(CHARACTER_MAXIMUM_LENGTH AS VARCHAR) + ')', '')
                                             END AS FormattedType
                                         FROM [{Identifier(dataBaseName)}].INFORMATION_SCHEMA.COLUMNS
                                         WHERE TABLE_NAME = '{Literal(tableName)}'
