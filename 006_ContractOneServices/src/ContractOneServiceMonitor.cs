@@ -148,7 +148,7 @@ namespace ContractOne.Services
                         break;
                     }
 
-                    var sc = new System.ServiceProcess.ServiceController(classeInformacao.NomeDoServico);
+                    using var sc = new System.ServiceProcess.ServiceController(classeInformacao.NomeDoServico);
 
                     // Se estiver tentando reiniciar aguarda 1 minuto
                     if (ServiceControllerStatus.StartPending == sc.Status)
