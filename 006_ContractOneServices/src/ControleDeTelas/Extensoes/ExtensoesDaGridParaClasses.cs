@@ -63,7 +63,10 @@ public static class ExtensoesDaGridParaClasses
         columns.GridView.GridControl.RepositoryItems.Add(ritem);
         // A first button exists from the start, so ComBotao with index 0 styles this button
         // instead of adding a second one.
-        ritem.Buttons.Add(new EditorButton());
+        if (ritem.Buttons.Count == 0)
+        {
+            ritem.Buttons.Add(new EditorButton());
+        }
 
         columns.GridColumn.ColumnEdit = ritem;
 
