@@ -96,10 +96,10 @@ namespace ContractOne.Services.ControleDeTelas.Extensoes
                 case "Obberel.UI.ComboBox":
                     if (control is ComboBox comboBox)
                     {
-                        // A null value leaves the combo as it was, and a non-null value is not
-                        // applied to it either. Call LimparControl to reset it.
+                        // A null value leaves the combo as it was. Call LimparControl to reset it.
                         if (valorClassse is null)
                             break;
+                        comboBox.SelectedItem = valorClassse;
                     }
 
                     break;
@@ -228,12 +228,11 @@ namespace ContractOne.Services.ControleDeTelas.Extensoes
         {
             var destinationType = propertyDestination.PropertyType;
 
-            // A null value is written only to properties that cannot hold null, and it is stored
-            // as the type's default, for example 0 or false. Reference and Nullable<T> properties
-            // keep their current value.
+            // A null value is stored as the type's default, for example 0 or false for
+            // non-nullable value types, and null for reference and Nullable<T> properties.
             if (sourceValue is null)
             {
-                if (!destinationType.IsByRef && destinationType.Name  != "Nullable`1")
+                if (!destinationType.IsByRef)
                 {
                     Debug.WriteLine("O campo [{0}] não é anulável. E o valor do banco está nulo", propertyDestination.Name);
                     propertyDestination.SetValue(destination, GetDefaultValue(destinationType), null);
