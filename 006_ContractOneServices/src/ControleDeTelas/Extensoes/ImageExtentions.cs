@@ -24,10 +24,10 @@ namespace ContractOne.Services.ControleDeTelas.Extensoes
         {
             // Null or empty input returns null instead of throwing.
             if (byteArrayIn == null || byteArrayIn.Length == 0) return null;
-            using (var ms = new MemoryStream(byteArrayIn))
+            var ms = new MemoryStream(byteArrayIn);
             {
-                // The stream is disposed on return while the image still exists; GDI+ may need the
-                // stream open for the image's lifetime.
+                // The stream is not disposed here, since GDI+ may need the stream open for the
+                // image's lifetime.
                 var ret = System.Drawing.Image.FromStream(ms);
                 return ret;
             }
