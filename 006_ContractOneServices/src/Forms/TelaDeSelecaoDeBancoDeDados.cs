@@ -45,8 +45,12 @@ namespace ContractOne.Services.Forms
                 // box is not cleared.
                 if (!string.IsNullOrWhiteSpace(companyDbEdit.Text))
                 {
-                    EmpresasSelecionadas.Add(companyDbEdit.Text);
-                    PreencherListaDeEmpresas();
+                    bancoDeDadosCheckList.Items.Add(new DevExpress.XtraEditors.Controls.CheckedListBoxItem
+                    {
+                        Value = companyDbEdit.Text,
+                        Description = companyDbEdit.Text,
+                        CheckState = System.Windows.Forms.CheckState.Checked,
+                    });
                 }
             }
             catch (Exception ex)
