@@ -301,8 +301,8 @@ public class ImporterService
         var company = GetInstance(parameters);
 
         // Connects only when needed, so an open company is reused across calls.
-        if (!company.Connected)
-            company.Connect();
+        if (!company.Connected && company.Connect() != 0)
+            throw new InvalidOperationException(company.GetLastErrorDescription());
     }
     /// <summary>
     /// Returns the process-wide company. A DI connection is only created from the given credentials
