@@ -26,6 +26,7 @@ namespace ContractOne.Services.Forms
         private readonly ILog _log = LogFactory.GetLog<TelaDeAdministracaoDosServicos>();
         private readonly DefinicaoDeServico _ixreNiaMonitorService = ContractOneServiceMonitor.DefinicaoDeServico;
         private readonly Dictionary<string, Obberel.UI.StaticText> _controlesDosServicos = new Dictionary<string, Obberel.UI.StaticText>();
+        private readonly CancellationTokenSource _cancelamentoDoStatus = new CancellationTokenSource();
         #endregion
 
         public TelaDeAdministracaoDosServicos()
@@ -36,6 +37,7 @@ namespace ContractOne.Services.Forms
             PreencherControlesDosServicos();
             // The status and memory loops start before the buttons are first set, so the first
             // refresh may come from a pool thread while the constructor is still running.
+            FormClosed += (sender, e) => _cancelamentoDoStatus.Cancel();
             IniciarLoopInfitoParaStatusDosServicos();
             AtualizarBotoesDeIniciar();
         }
@@ -86,8 +88,9 @@ namespace ContractOne.Services.Forms
 
         public void IniciarLoopInfitoParaStatusDosServicos()
         {
-            // Both tasks loop forever and are never cancelled. They keep running after the window
-            // closes, which is why SetText and SetEnabled catch ObjectDisposedException.
+            // The memory task loops forever; the status task stops once the window closes. A refresh
+            // already under way may still meet a disposed control, which is why SetText and
+            // SetEnabled catch ObjectDisposedException.
             Task.Factory.StartNew(AtualizarStatusDoServicoLoop);
             Task.Factory.StartNew(AtualizarMemoriaDoServicos);
         }
@@ -103,7 +106,7 @@ namespace ContractOne.Services.Forms
 
         private void AtualizarStatusDoServicoLoop()
         {
-            while (true)
+            while (!_cancelamentoDoStatus.IsCancellationRequested)
             {
                 foreach (var servico in Program.ListaDeServicos)
                 {
@@ -227,6 +230,8 @@ namespace ContractOne.Services.Forms
 
                 AtualizarStatusDoServico(servico);
             }
+
+            graphics.Dispose();
         }
 
         private string ExtrairONomeEntreColchetes(string servicoNomeDeExibicao)
@@ -359,6 +364,8 @@ namespace ContractOne.Services.Forms
                     ProcessoDoServico.Iniciar(servico.NomeDoServico, false);
                     AtualizarStatusDoServico(servico);
                 }
+
+                graphics.Dispose();
             }
             catch (Exception exception)
             {
@@ -427,6 +434,12 @@ namespace ContractOne.Services.Forms
                     break;
             }
 
+            if (staticText.InvokeRequired)
+            {
+                Invoke(new Action(() => staticText.ForeColor = color));
+                return;
+            }
+
             staticText.ForeColor = color;
         }
 
@@ -470,14 +483,15 @@ namespace ContractOne.Services.Forms
         {
             try
             {
-                var telaSelecaoUsuarioWindows = new TelaSelecaoUsuarioWindows
+                using (var telaSelecaoUsuarioWindows = new TelaSelecaoUsuarioWindows
                 {
                     StartPosition = FormStartPosition.CenterParent
-                };
-
-                if (telaSelecaoUsuarioWindows.ShowDialog(this) == DialogResult.OK)
+                })
                 {
-                    MessageBox("Usuário Windows atualizado com sucesso!");
+                    if (telaSelecaoUsuarioWindows.ShowDialog(this) == DialogResult.OK)
+                    {
+                        MessageBox("Usuário Windows atualizado com sucesso!");
+                    }
                 }
             }
             catch (Exception exception)
@@ -492,10 +506,12 @@ namespace ContractOne.Services.Forms
             {
                 var listaDeBancosDoSap = ServiceConfig.ObterListaDeBancosDeDadosConfigurados();
 
-                var telaDeBancoDoSap = new TelaDeConfiguracaDeBancoDeDadosDoSapForm(listaDeBancosDoSap);
-                if (telaDeBancoDoSap.ShowDialog() != DialogResult.OK)
+                using (var telaDeBancoDoSap = new TelaDeConfiguracaDeBancoDeDadosDoSapForm(listaDeBancosDoSap))
                 {
-                    return;
+                    if (telaDeBancoDoSap.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
                 }
             }
             catch (Exception exception)
