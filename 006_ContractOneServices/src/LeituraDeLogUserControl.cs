@@ -204,8 +204,8 @@ namespace ContractOne.Services
         }
         private void LaituraDeLogUserControl_Resize(object sender, EventArgs e)
         {
-            logDosArquivos.Width = Width - Top - 10;
-            logDosArquivos.Height = Height - Left - 70;
+            logDosArquivos.Width = Width - 10;
+            logDosArquivos.Height = Height - 70;
         }
 
         private void SetTempoExecucaoServico()
