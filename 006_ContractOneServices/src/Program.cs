@@ -286,6 +286,7 @@ namespace ContractOne.Services
 
             foreach (var bancoDeDadosSap in ServiceConfig.ObterListaDeBancosDeDadosConfigurados())
             {
+                connectionParameter.Server = ServiceConfig.DBServerName;
                 connectionParameter.CompanyDb = bancoDeDadosSap.BancoDeDados;
                 connectionParameter.Database = bancoDeDadosSap.BancoDeDados;
                 list.Add(TestarConexao(connectionParameter, throwEx));
