@@ -150,6 +150,7 @@ namespace ContractOne.Services.Servicos
         protected override void OnStop()
         {
             EventLog.WriteEntry("Parando");
+            _backgroundWorker.CancelAsync();
         }
 
         /// <summary>
@@ -326,6 +327,7 @@ namespace ContractOne.Services.Servicos
         protected override void OnStop()
         {
             EventLog.WriteEntry("Parando");
+            _backgroundWorker.CancelAsync();
         }
 
         /// <summary>
@@ -510,6 +512,7 @@ namespace ContractOne.Services.Servicos
         protected override void OnStop()
         {
             EventLog.WriteEntry("Parando");
+            _backgroundWorker.CancelAsync();
         }
 
         private void ActiveLogDebug()
@@ -617,6 +620,7 @@ namespace ContractOne.Services.Servicos
         {
             Log.Info("Serviço de envio de emails [PARANDO]");
             EventLog.WriteEntry("Parando");
+            _backgroundWorker.CancelAsync();
             // Unlike the other services, this one calls base.OnStop after logging the stop.
             base.OnStop();
         }
@@ -805,6 +809,7 @@ namespace ContractOne.Services.Servicos
         protected override void OnStop()
         {
             EventLog.WriteEntry("Parando");
+            _backgroundWorker.CancelAsync();
         }
 
         private void ActiveLogDebug()
