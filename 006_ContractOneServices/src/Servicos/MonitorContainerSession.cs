@@ -92,7 +92,7 @@ internal class MonitorContainerSession
             services.AddSingleton<IDbConnectionString>(sp => new DbConnectionString
             {
                 IsHana = isHana,
-                Server = isHana ? param.Server.Replace(HanaSystemPortSuffix, HanaTenantPortSuffix) : param.Server,
+                Server = isHana ? ReplacePortSuffix(param.Server) : param.Server,
                 DbUser = param.DBUser,
                 DbPassword = param.DBPassword,
                 CompanyDb = param.CompanyDb,
@@ -127,6 +127,13 @@ internal class MonitorContainerSession
         {
             services.AddTransient<ITransactionControl>(sp => perThreadTransactionControl.GetValue(sp));
         });
+    }
+
+    private static string ReplacePortSuffix(string server)
+    {
+        return server.Contains(":") && server.EndsWith(HanaSystemPortSuffix, StringComparison.Ordinal)
+            ? server.Substring(0, server.Length - HanaSystemPortSuffix.Length) + HanaTenantPortSuffix
+            : server;
     }
 
     private void SetServiceLayerSetting()
