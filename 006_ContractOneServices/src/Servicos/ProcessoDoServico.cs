@@ -136,24 +136,37 @@ namespace ContractOne.Services.Servicos
 
         public static void AtualizarMoemoria()
         {
-            var serviceControllers = ServiceController.GetServices()
+            var todosOsServicos = ServiceController.GetServices();
+            var serviceControllers = todosOsServicos
                 .Where(d => d.ServiceName.StartsWith("ContractOne"));
 
-            foreach (var service in serviceControllers)
+            try
             {
-                var searcher =
-                    new ManagementObject("Win32_Service.Name='" + service.ServiceName + "'");
+                foreach (var service in serviceControllers)
+                {
+                    using (var searcher =
+                        new ManagementObject("Win32_Service.Name='" + service.ServiceName + "'"))
+                    {
+                        searcher.Get();
+                        var queryObj = Convert.ToInt32(searcher["ProcessId"]);
+                        using (var proc = System.Diagnostics.Process.GetProcessById(queryObj))
+                        {
+                            // Integer division truncates to whole MB. For example, 157,286,399 bytes gives
+                            // 149.
+                            var memorySize = proc.PrivateMemorySize64 / 1024 / 1024;
 
-                searcher.Get();
-                var queryObj = Convert.ToInt32(searcher["ProcessId"]);
-                var proc = System.Diagnostics.Process.GetProcessById(queryObj);
-
-                // Integer division truncates to whole MB. For example, 157,286,399 bytes gives
-                // 149.
-                var memorySize = proc.PrivateMemorySize64 / 1024 / 1024;
-
-                // The update lambda ignores the old value, so the latest sample always wins.
-                ConsumoDeMemoria.AddOrUpdate(service.ServiceName, memorySize, (key, valye) => memorySize);
+                            // The update lambda ignores the old value, so the latest sample always wins.
+                            ConsumoDeMemoria.AddOrUpdate(service.ServiceName, memorySize, (key, valye) => memorySize);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                foreach (var controller in todosOsServicos)
+                {
+                    controller.Dispose();
+                }
             }
         }
 
@@ -180,8 +193,10 @@ namespace ContractOne.Services.Servicos
         {
             try
             {
-                var sc = new ServiceController(nomeDoServico);
-                return ObterNome(sc.Status);
+                using (var sc = new ServiceController(nomeDoServico))
+                {
+                    return ObterNome(sc.Status);
+                }
             }
             catch (Exception e)
             {
@@ -194,7 +209,7 @@ namespace ContractOne.Services.Servicos
         {
             try
             {
-                var sc = new ServiceController(nomeDoServico);
+                using var sc = new ServiceController(nomeDoServico);
                 return sc.Status;
             }
             catch (Exception e)
@@ -229,7 +244,7 @@ namespace ContractOne.Services.Servicos
         {
             try
             {
-                var sc = new ServiceController(nomeDoServico);
+                using var sc = new ServiceController(nomeDoServico);
                 // Start is skipped when the service is already running or starting, because Start
                 // would throw in those states.
                 var statusPermitidoParaIniciar = sc.Status == ServiceControllerStatus.Running ||
@@ -256,7 +271,7 @@ namespace ContractOne.Services.Servicos
 
         public static void Parar(string nomeDoServico, bool aguardarParar = false)
         {
-            var sc = new ServiceController(nomeDoServico);
+            using var sc = new ServiceController(nomeDoServico);
             try
             {
                 var statusPermitidoParaParar = sc.Status == ServiceControllerStatus.Stopped ||
@@ -294,9 +309,9 @@ namespace ContractOne.Services.Servicos
         {
             try
             {
-                Parar(nomeDoServico, aguardar);
-                // Start is not awaited. When aguardar is false, Start may run while the stop is
-                // still pending.
+                Parar(nomeDoServico, true);
+                // The stop is always awaited so Start never runs while the stop is still pending.
+                // Start is not awaited.
                 Iniciar(nomeDoServico, false);
             }
             catch (Exception e)
