@@ -56,11 +56,11 @@ namespace ContractOne.Services.Servicos
                 {
                     if (!proc.Start()) return null;
 
+                    // Output is read while waiting, so a full pipe buffer does not block the child.
+                    var outputTask = proc.StandardOutput.ReadToEndAsync();
+
                     // aguarda com timeout para não travar indefinidamente
                     var finished = proc.WaitForExit(5000);
-                    // Output is read only after the wait. Output large enough to fill the pipe
-                    // buffer could block the child until the 5-second timeout.
-                    var output = proc.StandardOutput.ReadToEnd();
 
                     if (!finished)
                     {
@@ -72,6 +72,7 @@ namespace ContractOne.Services.Servicos
 
                     // A nonzero exit code, such as an unknown service, returns null without
                     // logging.
+                    var output = outputTask.Result;
                     if (proc.ExitCode != 0) return null;
 
                     // Multiline mode lets "^" and "$" match the BINARY_PATH_NAME line anywhere in
