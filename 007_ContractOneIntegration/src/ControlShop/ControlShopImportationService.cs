@@ -162,12 +162,12 @@ namespace ContractOne.Integration.ControlShop
                 CompanySource compSource = compSources.FirstOrDefault(c => doc.CompanySourceId.Equals(c.Id));
                 if (compSource == null)
                     throw new Exception("Empresa não encontrada");
-                // Return, not continue: a document without a token, or a day with no sales rows,
-                // stops processing of the remaining documents for that date.
-                if (string.IsNullOrEmpty(doc.ShopToken)) return;
+                // A document without a token, or a day with no sales rows, is skipped and the
+                // remaining documents for that date are still processed.
+                if (string.IsNullOrEmpty(doc.ShopToken)) continue;
                 string xml = _saleServ.GetMallSalesByDay(doc.ShopToken, date);
                 NewDataSet vendaDiaControlShop = XmlFileHeper.GetObject<NewDataSet>(xml);
-                if (vendaDiaControlShop.Report_Shopping_Venda_Dia == null) return;
+                if (vendaDiaControlShop.Report_Shopping_Venda_Dia == null) continue;
                 ReimportControlShopSales(vendaDiaControlShop, doc);
                 SaveFile(compSource.LogPath, xml);
             }
@@ -306,9 +306,9 @@ namespace ContractOne.Integration.ControlShop
             string fullPath = Path.Combine(path, folder);
             if (!Directory.Exists(fullPath))
                 Directory.CreateDirectory(fullPath);
-            // The file name has second precision from the server clock, so two saves in the same
-            // second to the same directory overwrite each other.
-            string fileName = $"VendasShoppingDia_{DataBaseAdapter.GetServerDate().ToString("ddMMyy_HHmmss")}.xml";
+            // The file name has the server time and a unique suffix, so saves in the same second
+            // to the same directory do not overwrite each other.
+            string fileName = $"VendasShoppingDia_{DataBaseAdapter.GetServerDate().ToString("ddMMyy_HHmmss")}_{Guid.NewGuid():N}.xml";
             string filePath = Path.Combine(fullPath, fileName);
             File.WriteAllText(filePath, xmlString);
         }
