@@ -12,7 +12,7 @@ namespace ContractOne.Integration.ControlShop
     public class SaleService : ISaleService
     {
         /// <summary>
-        /// A new client is created on every call and is never closed here. The CONTROLSHOP_URL
+        /// A new client is created on every call; the caller closes it. The CONTROLSHOP_URL
         /// setting gives the service's address (a local stand-in, e.g.
         /// "http://127.0.0.1:5083/ReportXRM.asmx"); without it the endpoint comes from the
         /// application's configuration.
@@ -32,16 +32,34 @@ namespace ContractOne.Integration.ControlShop
         {
             ValidateSaleParams(shopToken, date);
             ReportXRMSoapClient client = GetClient();
-            var response = client.VendasShoppingMes(shopToken, date);
-            return response;
+            try
+            {
+                var response = client.VendasShoppingMes(shopToken, date);
+                client.Close();
+                return response;
+            }
+            catch
+            {
+                client.Abort();
+                throw;
+            }
         }
 
         public string GetMallSalesByDay(string shopToken, DateTime date)
         {
             ValidateSaleParams(shopToken, date);
             ReportXRMSoapClient client = GetClient();
-            var response = client.VendasShoppingDia(shopToken, date);
-            return response;
+            try
+            {
+                var response = client.VendasShoppingDia(shopToken, date);
+                client.Close();
+                return response;
+            }
+            catch
+            {
+                client.Abort();
+                throw;
+            }
         }
 
         private void ValidateSaleParams(string shopToken, DateTime date)
