@@ -93,7 +93,16 @@ public class SignProviderPlugSignRepository : ISignProviderPlugSignRepository, I
         File.WriteAllBytes(fileExtenstion, archive.File.ToArray());
 
         // Realizar requisição
-        var response = Post(name, emails, message, fileExtenstion, signProvider.PrivateKeyRsa);
+        RestResponse response;
+        try
+        {
+            response = Post(name, emails, message, fileExtenstion, signProvider.PrivateKeyRsa);
+        }
+        finally
+        {
+            File.Delete(fileExtenstion);
+            File.Delete(tempPath);
+        }
         // The response must contain data.signing_key and data.document, and these are stored as
         // the envelope id and document key.
         JObject responseJson = JObject.Parse(response.Content!);
@@ -113,7 +122,7 @@ public class SignProviderPlugSignRepository : ISignProviderPlugSignRepository, I
     RestResponse Post(string name, List<string> emails, string message, string archive, string authorization)
     {
         var url = BaseUrl + "files/upload/requests";
-        var client = new RestClient(url);
+        using var client = new RestClient(url);
         var request = new RestRequest()
         {
             RequestFormat = DataFormat.Json,
