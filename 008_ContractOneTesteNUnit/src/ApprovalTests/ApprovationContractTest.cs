@@ -305,12 +305,16 @@ namespace ContractOneTesteNUnit.ApprovalTests
 
             var Ranges = new List<ApprovalPatternRange>();
 
-            // This sequence also has no approvers, so Add could throw for that reason; the test
-            // only checks that some Exception is raised.
-            var seq = ModelosAprovacoes.Cria_Sequencia_de_Modelo_de_Aprovacao("Sequencia1", new List<ApprovalPatternSeqUser>());
+            // This sequence has an approver and is ordered, so only the range rule can make Add
+            // throw.
+            var users = ModelosAprovacoes.Cria_Usuario_Aprovador("manger");
+
+            var seq = ModelosAprovacoes.Cria_Sequencia_de_Modelo_de_Aprovacao("Sequencia1", users);
 
 
             sequences.Add(seq);
+
+            ApprovalPatternSeq.PutInSequenceAndModifyState(sequences);
 
 
 
