@@ -333,8 +333,8 @@ namespace ContractOneTesteNUnit.ApprovalTests
             Assert.DoesNotThrow(() => approver.Add());
 
             approver.GetByKey();
-            // The first user row inserted gets Id 1, which assumes the table starts empty.
-            Assert.AreEqual(1, approver.Id);
+            // The inserted user row gets a generated Id, whatever rows other tests have added.
+            Assert.That(approver.Id, Is.GreaterThan(0));
 
             approver.SequenceId = 0;
             approver.StateRecord = eState.stateUpdate;
@@ -407,7 +407,6 @@ namespace ContractOneTesteNUnit.ApprovalTests
             // StateRecord must be set to stateUpdate before each Update, or the change is not
             // saved as an update.
             flow.StateRecord = eState.stateUpdate;
-            flow.Id = 0;
             flow.Update();
 
             flow.StateRecord = eState.stateUpdate;
