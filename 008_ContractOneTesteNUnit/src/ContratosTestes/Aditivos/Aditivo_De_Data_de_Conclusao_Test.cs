@@ -124,7 +124,7 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
             aditivo.TypeEnum = ContractAdditiveTypeEnum.Service;
 
             DateTime dataDeTeste;
-            aditivo.DateConclusion.NewDate = dataDeTeste = DateTime.Now.AddDays(10);
+            aditivo.DateConclusion.NewDate = dataDeTeste = DateTime.Today.AddDays(10);
 
             Assert.DoesNotThrow(() => aditivo.Add());
 
@@ -132,9 +132,8 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
 
             Assert.AreNotEqual(0, aditivoAdicionado.DateConclusion.ContractAdditiveId);
             Assert.AreEqual(aditivo.Id, aditivoAdicionado.DateConclusion.ContractAdditiveId);
-            // Compares against the instance that was saved, not the reloaded one, so it only shows
-            // the value kept after Add.
-            Assert.AreEqual(dataDeTeste, aditivo.DateConclusion.NewDate); //Verifica se a data do aditivo foi alterada
+            // Compares against the reloaded amendment, so it shows the value stored by Add.
+            Assert.AreEqual(dataDeTeste, aditivoAdicionado.DateConclusion.NewDate); //Verifica se a data do aditivo foi alterada
         }
 
         [Test]
@@ -201,14 +200,14 @@ namespace ContractOneTesteNUnit.ContratosTestes.Aditivos
             aditivo.FillByContract(contrato);
 
             DateTime dataDeTeste;
-            aditivo.DateConclusion.NewDate = dataDeTeste = DateTime.Now.AddDays(10);
+            aditivo.DateConclusion.NewDate = dataDeTeste = DateTime.Today.AddDays(10);
 
             Assert.DoesNotThrow(() => aditivo.Add());
 
             var aditivoAdicionado = DBContractOne.GetByKey<ContractAdditive>(aditivo.Id, "Aditivo");
             Assert.AreNotEqual(0, aditivoAdicionado.DateConclusion.ContractAdditiveId);
             Assert.AreEqual(aditivo.Id, aditivoAdicionado.DateConclusion.ContractAdditiveId);
-            Assert.AreEqual(dataDeTeste, aditivo.DateConclusion.NewDate); //Verifica se a data do aditivo foi alterada
+            Assert.AreEqual(dataDeTeste, aditivoAdicionado.DateConclusion.NewDate); //Verifica se a data do aditivo foi alterada
             return aditivo;
         }
 
