@@ -210,7 +210,7 @@ namespace ContractOneTesteNUnit.ContratosTestes
         [Test]
         public void Somente_Usuario_Com_Privilegios_Podem_Aprovar_Ou_Reprovar()
         {
-            ModelosAprovacoes.Cria_Usuario_Sequencia_Intervalo_e_Modelo_De_Aprovacao(new[] { "aprovador1, manager" });
+            ModelosAprovacoes.Cria_Usuario_Sequencia_Intervalo_e_Modelo_De_Aprovacao(new[] { "aprovador1", "manager" });
             var contract = GetSetupContract();
             Assert.DoesNotThrow(() => contract.Add());
             contract.GetByKey();
