@@ -79,7 +79,7 @@ public class ContractTestDiscountLine : ContractTestBase
         ((Obberel.DI.TableAdapter)contractDiscount).Add();
 
         contractDiscount = Factory.DBContractOne.CreateObject<ContractDiscountLine>();
-        contractDiscount.DiscValue = 0 - new decimal(10.0);
+        Assert.Throws<LessOrEqualZeroException>(() => contractDiscount.DiscValue = 0 - new decimal(10.0));
 
         contractDiscount = Factory.DBContractOne.CreateObject<ContractDiscountLine>();
         // Zero must be rejected by the DiscValue setter itself, before any save, so the check
@@ -94,8 +94,8 @@ public class ContractTestDiscountLine : ContractTestBase
         contractDiscount.ContractId = 1;
         contractDiscount.Description = "Teste";
         contractDiscount.TypeValueEnum = TypeValueEnum.Percentage;
-        contractDiscount.DiscValue = new decimal(1230);
-        ((Obberel.DI.TableAdapter)contractDiscount).Add();
+        Assert.Throws<NotValidPercentException>(() => contractDiscount.DiscValue = new decimal(1230));
+        Assert.Catch(() => ((Obberel.DI.TableAdapter)contractDiscount).Add());
 
         contractDiscount = Factory.DBContractOne.CreateObject<ContractDiscountLine>();
         contractDiscount.TypeValueEnum = TypeValueEnum.Percentage;
@@ -251,12 +251,13 @@ public class ContractTestDiscountLine : ContractTestBase
         discountLine.InstallmentId = 5;
         discountLine.DocTotal = new decimal(300);
         discountLine.DiscValue = new decimal(200);
-        discountLine.DueDate = DateTime.Now;
+        DateTime dueDate = DateTime.Now;
+        discountLine.DueDate = dueDate;
 
         // These checks only confirm the fields take the values; nothing is saved.
-        Assert.IsNotNull(discountLine.InstallmentId);
-        Assert.IsNotNull(discountLine.DiscValue);
-        Assert.IsNotNull(discountLine.DueDate);
+        Assert.AreEqual(5, discountLine.InstallmentId);
+        Assert.AreEqual(new decimal(200), discountLine.DiscValue);
+        Assert.AreEqual(dueDate, discountLine.DueDate);
     }
 
     [Test]
