@@ -104,7 +104,7 @@ public class Contrato_Com_Medicao_Anterior : ContractTestBase
 
         linhaContrato.PriceUnit = 10;
 
-        Assert.DoesNotThrow(() => linhaContrato.InicialBalance = 5);
+        Assert.DoesNotThrow(() => linhaContrato.InicialBalanceQuantity = 5);
     }
 
     [Test]
