@@ -9,13 +9,13 @@ namespace ContractOneTesteNUnit.HistoricsTests
     public class UserFieldDHistHelper
     {
         /// <summary>
-        /// Returns a field that is valid except for Id 0; each test then changes one property to
+        /// Returns a valid field; each test then changes one property to
         /// trigger a single validation.
         /// </summary>
         public UserFieldD CreateUserFieldD()
         {
             var userField = new UserFieldD();
-            userField.Id = 0;
+            userField.Id = 1;
             userField.FieldName = "StContract";
             userField.FieldDescription = "Status do Contrato";
             userField.UFDocLineId = 0;
