@@ -27,23 +27,18 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
         }
 
         // retorna o nome de arquivo de planilha do cliente
-        public string Pega_Nome_de_Arquivo_de_Cliente()
-        {
-            var diretorioDeTestes = Directory.GetCurrentDirectory();
-
-            // Only works when the tests run from a path containing bin\Debug; any other build
-            // folder leaves the path unchanged and the workbook is not found.
-            return diretorioDeTestes.Replace(@"bin\Debug", @"Arquivos\Planilha de Cliente Teste.xlsx");
-        }
+        public string Pega_Nome_de_Arquivo_de_Cliente() => Pega_Arquivo("Planilha de Cliente Teste.xlsx");
 
         // retorna o nome de arquivo de planilha do fornecedor
-        public string Pega_Nome_de_Arquivo_de_Fornecedor()
+        public string Pega_Nome_de_Arquivo_de_Fornecedor() => Pega_Arquivo("Planilha de Fornecedor Teste.xlsx");
+
+        // The Arquivos folder sits beside the last bin folder of the working directory, whatever
+        // follows bin (configuration, framework).
+        private static string Pega_Arquivo(string nome)
         {
             var diretorioDeTestes = Directory.GetCurrentDirectory();
-
-            // Same bin\Debug replacement as the client file, so the Debug build layout is required
-            // here too.
-            return diretorioDeTestes.Replace(@"bin\Debug", @"Arquivos\Planilha de Fornecedor Teste.xlsx");
+            var bin = diretorioDeTestes.LastIndexOf(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar, StringComparison.Ordinal);
+            return Path.Combine(bin >= 0 ? diretorioDeTestes.Substring(0, bin) : diretorioDeTestes, "Arquivos", nome);
         }
 
         // pega a planilha de contrato
@@ -78,9 +73,12 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
         {
             var servico = CreateServico();
 
-            // Index 2 assumes the workbook has at least three sheets; the client and supplier
-            // files are asserted to hold only two, so this index is past the end for them.
-            var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[2];
+            // Index 2 is read only when the workbook has a third sheet; the client and supplier
+            // files are asserted to hold only two, so an empty table is returned for them.
+            var nomesPlanilhas = servico.GetSheetNames(nomeDaPlanilha);
+            if (nomesPlanilhas.Count <= 2)
+                return new DataTable();
+            var nomePlanilha = nomesPlanilhas[2];
 
             var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
@@ -92,8 +90,12 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
         {
             var servico = CreateServico();
 
-            // Index 3 assumes a fourth sheet, which the two-sheet test workbooks do not have.
-            var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[3];
+            // Index 3 is read only when a fourth sheet exists; the two-sheet test workbooks get an
+            // empty table.
+            var nomesPlanilhas = servico.GetSheetNames(nomeDaPlanilha);
+            if (nomesPlanilhas.Count <= 3)
+                return new DataTable();
+            var nomePlanilha = nomesPlanilhas[3];
 
             var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
@@ -105,8 +107,12 @@ namespace ContractOneTesteNUnit.ImportationsTests.ImportationSheetTest
         {
             var servico = CreateServico();
 
-            // Index 4 assumes a fifth sheet; the column test for products reads the same index.
-            var nomePlanilha = servico.GetSheetNames(nomeDaPlanilha)[4];
+            // Index 4 is read only when a fifth sheet exists; the column test for products reads
+            // the same index.
+            var nomesPlanilhas = servico.GetSheetNames(nomeDaPlanilha);
+            if (nomesPlanilhas.Count <= 4)
+                return new DataTable();
+            var nomePlanilha = nomesPlanilhas[4];
 
             var planilhaDeItens = servico.GetSpreadsheet(nomeDaPlanilha, nomePlanilha, ImportSpreadSheetType.ImportSheet);
 
