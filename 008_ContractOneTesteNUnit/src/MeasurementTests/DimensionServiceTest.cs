@@ -62,7 +62,7 @@ namespace ContractOneTesteNUnit.MeasurementTests
             pMedicao.Lines.Clear();
             for (int i = 0; i < quantidadeLinhas; i++)
             {
-                MeasurementLine linha = linhaModelo;
+                MeasurementLine linha = new MeasurementLine(linhaModelo);
                 linha.OcrCode = "123";
                 linha.OcrCode2 = "456";
                 pMedicao.Lines.Add(linha);
