@@ -57,9 +57,9 @@ namespace ContractOneTesteNUnit.MeasurementTests
 
             // Assert -> Valida se o total de desconto esta diferente de zero (contrato = R$10)
             Assert.AreNotEqual(0, medicao.DiscTotal);
-            // With the contract discount of 10, the assertion ties DiscTotal to DocTotal - 10, as
+            // With the contract discount of 10, the assertion ties DiscTotal to 10, as
             // read back from the database.
-            Assert.AreEqual(medicao.DocTotal - 10, medicao.DiscTotal);
+            Assert.AreEqual(10, medicao.DiscTotal);
 
             // Valida se o saldo de desconto do contrato eh 0 (gerou uma medicao e atualizou o saldo de desconto para zero)
             decimal saldoDesconto = contrato.Discounts.First().DiscBalance;
