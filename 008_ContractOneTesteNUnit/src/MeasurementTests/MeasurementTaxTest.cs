@@ -343,16 +343,16 @@ public class MeasurementTaxTest : MeasurementTestBase
     [Test]
     public void Quando_Houver_Desconto_Por_Garantia_A_Base_Do_Imposto_Deve_Não_Deve_Ser_Afetada()
     {
-        var measurement = CriarMedicaoComImposto();
+        var measurement = CriarMedicaoComImposto(10);
         var linha = measurement.Lines.Single();
         linha.MeasurementByEnum = MeasurementByEnum.ByValue;
         linha.MeasurementValue = 100;
 
         var imposto = measurement.Taxes.Single();
         
-        // Without a guarantee, the base stays at the full 20 and the tax is 20 × 0.65% = 0.13.
+        // The guarantee does not reduce the base, which stays at the full 20, and the tax is 20 × 0.65% = 0.13.
         Assert.AreEqual(20, imposto.TaxBase);
-        Assert.AreEqual(0, measurement.GuaranteeTotal);
+        Assert.AreNotEqual(0, measurement.GuaranteeTotal);
         Assert.AreEqual(0.13, imposto.TaxSum);
         Assert.AreEqual(0.13, measurement.TaxTotal);
     }
