@@ -161,8 +161,9 @@ public class Medicao_Enviar_Para_Correcao : MeasurementTestBase
 
         ModelosAprovacoes.Envia_Documento_Para_Correcao("menager", medicao.Id, ApprovalPlaceEnum.Measurement, 1, "teste");
 
-        // Checks editability on the in-memory object without reloading it after it was sent for
-        // correction.
+        // Reloads the measurement after it was sent for correction, then checks editability.
+        medicao.GetByKey();
+        Assert.AreEqual(MeasurementStatusEnum.PendingCorrection, medicao.StatusEnum);
         Assert.IsTrue(medicao.IsEditbale());
     }
 }
