@@ -127,7 +127,7 @@ internal class QuotationTestBase : RequestPurchaseTestBase
             quotationLine.Quantity = line.Quantity;
             quotationLine.MeasureUnitId = line.MeasureUnitId;
             quotationLine.QuotationId = quotationId;
-            DBContractOne.SaveLines(quotationLines);
+            DBContractOne.SaveLines(new ObservableCollection<QuotationLine> { quotationLine });
             quotationLine.GetByKey();
             quotationLine.SetModifyState();
 
