@@ -12,7 +12,7 @@ namespace ContractOneTesteNUnit.SupplyTests
     internal class RequestPurchaseTestBase : ContractTestBase
     {
         /// <summary>
-        /// addDocument is accepted but unused; callers must call Add themselves.
+        /// The attachment is only added when addDocument is true.
         /// </summary>
         public RequestPurchase GetSetupRequestPurchase(bool addDocument = false)
         {
@@ -32,7 +32,8 @@ namespace ContractOneTesteNUnit.SupplyTests
                 OcrCode = contratos.Lines.FirstOrDefault().OcrCode,
                 OcrCode2 = contratos.Lines.FirstOrDefault().OcrCode2
             });
-            requisicao.Ataches = Criar_Documento();
+            if (addDocument)
+                requisicao.Ataches = Criar_Documento();
 
             return requisicao;
         }
@@ -43,10 +44,13 @@ namespace ContractOneTesteNUnit.SupplyTests
 
             var atach = DBContractOne.CreateObject<RequestPurchaseAtach>();
             string path = Directory.GetCurrentDirectory();
-            // The attachment path is derived from the working directory. It only resolves while
-            // the tests run from a path containing bin\Debug; otherwise the path is left
-            // unchanged.
-            atach.FileName = path.Replace(@"bin\Debug", @"Arquivos\doument_medicao.conf");
+            // The attachment path is derived from the working directory: everything from the last
+            // bin folder onward is replaced by the Arquivos folder; otherwise the working directory
+            // is used as the base.
+            string binSegment = Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar;
+            int binIndex = path.LastIndexOf(binSegment, StringComparison.Ordinal);
+            string root = binIndex >= 0 ? path.Substring(0, binIndex) : path;
+            atach.FileName = Path.Combine(root, "Arquivos", "doument_medicao.conf");
             atach.Description = "doument_medicao.conf";
             attachs.Add(atach);
             return attachs;
