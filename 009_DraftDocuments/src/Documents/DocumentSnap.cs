@@ -41,6 +41,7 @@ namespace DraftDocuments.Documents
             DocumentFormatType = documentFormatType;
 #if NETFRAMEWORK
             DraftEditorForm editor = new DraftEditorForm(this,false,false);
+            editor.Dispose();
 #endif
         }
         
