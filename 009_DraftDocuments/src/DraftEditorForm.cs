@@ -105,8 +105,6 @@ namespace DraftDocuments
                     //Deletei a lista de referencia dos registros.
                     rowTemplate.Delete(rowTemplate.Range);
                     //Adicionei novamente como paragrafo.
-                    if (dataFields.Count > 1)
-                        continue;
                     // Each field is written with only the last element of its data path. For
                     // example, {"Orders", "Customer"} inserts "Customer".
                     foreach (var dataField in dataFields)
@@ -146,9 +144,6 @@ namespace DraftDocuments
             try
             {
                 this.snapControl1.LoadDocument();
-                // A document opened from a file differs from the stored one, so it counts as an
-                // unsaved edit.
-                textChanged = true;
             }
             catch (Exception ex)
             { MessageError(ex); }
@@ -158,6 +153,9 @@ namespace DraftDocuments
         {
             try
             {
+                // A document opened from a file differs from the stored one, so it counts as an
+                // unsaved edit.
+                textChanged = true;
                 ShowAllFieldsCodes();
             }
             catch (Exception ex)
