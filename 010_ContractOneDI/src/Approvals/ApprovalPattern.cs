@@ -362,17 +362,14 @@ public class ApprovalPattern : TableAdapter
     }
 
     /// <summary>
-    /// The query is built on this pattern's own table and filtered by Id, company and place. The
-    /// status argument is not used.
+    /// The query is built on the approval flow table and filtered by pattern Id, company and place.
+    /// The status argument is not used.
     /// </summary>
     public List<ApprovalFlow> ValidatePattern(int patterId, int companyId, ApprovalFlowStatusEnum approvalFlowStatusEnum, int placeId)
     {
-        TableQuery approvalFlows = new TableQuery(this, false);
-        approvalFlows.Where.Add(new QueryParam(m_Id, patterId));
-        approvalFlows.Where.Add(new QueryParam(m_CompanyId, companyId));
-        approvalFlows.Where.Add(new QueryParam(m_PlaceId, placeId));
-
-        return FillCollection<ApprovalFlow>(approvalFlows);
+        return DBContractOne.GetAll<ApprovalFlow>(new KeyValuePair<string, object>(ApprovalFlow.FieldsName.PatternId, patterId),
+                                                  new KeyValuePair<string, object>(ApprovalFlow.FieldsName.CompanyId, companyId),
+                                                  new KeyValuePair<string, object>(ApprovalFlow.FieldsName.PlaceId, placeId));
     }
 
     public bool IsRequestPurchase() => PlaceEnum == ApprovalPlaceEnum.RequestPurchase;
