@@ -327,7 +327,7 @@ namespace ContractOne.DI.Approvals
 
             // Ranges are mapped in parallel. Each lambda only builds new objects from its own
             // source range, and ToList gathers them before they are attached.
-            var ranges = appPatternSource.Ranges.AsParallel().Select(rangeSource =>
+            var ranges = appPatternSource.Ranges.AsParallel().AsOrdered().Select(rangeSource =>
             {
                 var range = MapApprovalPatternRangeDI(rangeSource);
                 // Parent keys are reset to 0 and every row is marked NewRow, so Add inserts fresh
