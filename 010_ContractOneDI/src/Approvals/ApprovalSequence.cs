@@ -220,7 +220,7 @@ namespace ContractOne.DI.Approvals
 
         /// <summary>
         /// Throws if any additive pending approval or correction is linked to a level. This query
-        /// has no filter on sequence.Id, so a pending additive on any level blocks the removal.
+        /// is limited to sequence.Id, so only a pending additive on that level blocks the removal.
         /// </summary>
         public static void ValidRemoveAdditiveApprovalSeq(ApprovalSequence sequence)
         {
@@ -239,12 +239,10 @@ namespace ContractOne.DI.Approvals
                 new WhereCollection(new QueryParam(contratoAdtApproval.Collumns[Contracts.Additivies.ContractAdditiveApproval.FieldsName.ContractAdditiveId]) { Value1Column = new QueryParam(contratoAdt.Collumns[Contracts.Additivies.ContractAdditive.FieldsName.Id]) })
                 ));
 
-            // Because the second status test is joined with Or, how it groups with the other
-            // conditions depends on how TableQuery builds the Where clause.
-            tApprovalSequence.Where.Add(new QueryParam(contratoAdt.Collumns[Contracts.Additivies.ContractAdditive.FieldsName.StatusId], Obberel.DI.eCondition.Equal,
-                ContractStatusEnum.PendingApproval));
-            tApprovalSequence.Where.Add(new QueryParam(contratoAdt.Collumns[Contracts.Additivies.ContractAdditive.FieldsName.StatusId], Obberel.DI.eCondition.Equal,
-                ContractStatusEnum.PendingCorrection) { Relationship = Obberel.DI.eRelationship.Or });
+            // The status test uses In, so it groups with the level filter as a single condition.
+            tApprovalSequence.Where.Add(new QueryParam(approvalSequence.Collumns[FieldsName.Id], sequence.Id));
+            var approvalStatus = new List<ContractStatusEnum>() { ContractStatusEnum.PendingApproval, ContractStatusEnum.PendingCorrection };
+            tApprovalSequence.Where.Add(new QueryParam(contratoAdt.Collumns[Contracts.Additivies.ContractAdditive.FieldsName.StatusId], Obberel.DI.eCondition.In, approvalStatus));
 
             var dt = approvalSequence.GetData(tApprovalSequence);
             if (dt.Rows.Count > 0)
@@ -267,7 +265,7 @@ namespace ContractOne.DI.Approvals
             tApprovalSequence.Joins.Add(new Join(tDownPayment,
                 new WhereCollection(new QueryParam(downPaymentSequence.Collumns[ContractDownPaymentApprovalSequence.FieldsName.ContractDownPaymentId]) { Value1Column = new QueryParam(downPayment.Collumns[ContractDownPayment.FieldsName.Id]) })
                 ));
-            // Unlike the additive check, this limits the check to the level being removed, and
+            // Like the additive check, this limits the check to the level being removed, and
             // uses In instead of two Or conditions.
             tApprovalSequence.Where.Add(new QueryParam(approvalSequence.Collumns[FieldsName.Id], sequence.Id));
             var approvalStatus = new List<ContractStatusEnum>() { ContractStatusEnum.PendingApproval, ContractStatusEnum.PendingCorrection };
@@ -279,7 +277,7 @@ namespace ContractOne.DI.Approvals
         }
 
         /// <summary>
-        /// Same shape as the additive check. It has no filter on sequence.Id, and measurements use
+        /// Same shape as the additive check. It is limited to sequence.Id, and measurements use
         /// MeasurementStatusEnum.PendingApproved in place of ContractStatusEnum.PendingApproval.
         /// </summary>
         public static void ValidRemoveMeasurementApproval(ApprovalSequence sequence)
@@ -299,18 +297,17 @@ namespace ContractOne.DI.Approvals
                 new WhereCollection(new QueryParam(approvals.Collumns[Measurements.MeasurementApproval.FieldsName.MeasurementId]) { Value1Column = new QueryParam(measurements.Collumns[Measurements.Measurement.FieldsName.Id]) })
                 ));
 
-            tApprovalSequence.Where.Add(new QueryParam(measurements.Collumns[Measurements.Measurement.FieldsName.StatusId], Obberel.DI.eCondition.Equal,
-                Measurements.MeasurementStatusEnum.PendingApproved));
-            tApprovalSequence.Where.Add(new QueryParam(measurements.Collumns[Measurements.Measurement.FieldsName.StatusId], Obberel.DI.eCondition.Equal,
-                Measurements.MeasurementStatusEnum.PendingCorrection) { Relationship = Obberel.DI.eRelationship.Or });
+            tApprovalSequence.Where.Add(new QueryParam(approvalSequence.Collumns[FieldsName.Id], sequence.Id));
+            var approvalStatus = new List<Measurements.MeasurementStatusEnum>() { Measurements.MeasurementStatusEnum.PendingApproved, Measurements.MeasurementStatusEnum.PendingCorrection };
+            tApprovalSequence.Where.Add(new QueryParam(measurements.Collumns[Measurements.Measurement.FieldsName.StatusId], Obberel.DI.eCondition.In, approvalStatus));
 
             var dt = approvalSequence.GetData(tApprovalSequence);
             if (dt.Rows.Count > 0)
                 throw new Exception("Existe(m) processo(s) pendente(s) de aprovação ou correção. Aprove ou reprove esse(s) processo(s) para remover a sequência de aprovação".i18n());
         }
         /// <summary>
-        /// Same shape as the additive check, for disputes. It has no filter on sequence.Id, so a
-        /// pending dispute on any level blocks the removal.
+        /// Same shape as the additive check, for disputes. It is limited to sequence.Id, so only a
+        /// pending dispute on that level blocks the removal.
         /// </summary>
         public static void ValidRemoveDisagreementContractApproval(ApprovalSequence sequence)
         {
@@ -329,10 +326,9 @@ namespace ContractOne.DI.Approvals
                 new WhereCollection(new QueryParam(disagreementApproval.Collumns[DisagreementContractApproval.FieldsName.DisagreementContractId]) { Value1Column = new QueryParam(contractDisagreement.Collumns[DisagreementContract.FieldsName.Id]) })
                 ));
 
-            tApprovalSequence.Where.Add(new QueryParam(contractDisagreement.Collumns[DisagreementContract.FieldsName.StatusId], Obberel.DI.eCondition.Equal,
-                ContractStatusEnum.PendingApproval));
-            tApprovalSequence.Where.Add(new QueryParam(contractDisagreement.Collumns[DisagreementContract.FieldsName.StatusId], Obberel.DI.eCondition.Equal,
-                ContractStatusEnum.PendingCorrection) { Relationship = Obberel.DI.eRelationship.Or });
+            tApprovalSequence.Where.Add(new QueryParam(approvalSequence.Collumns[FieldsName.Id], sequence.Id));
+            var approvalStatus = new List<ContractStatusEnum>() { ContractStatusEnum.PendingApproval, ContractStatusEnum.PendingCorrection };
+            tApprovalSequence.Where.Add(new QueryParam(contractDisagreement.Collumns[DisagreementContract.FieldsName.StatusId], Obberel.DI.eCondition.In, approvalStatus));
 
             var dt = approvalSequence.GetData(tApprovalSequence);
             if (dt.Rows.Count > 0)
