@@ -143,7 +143,7 @@ namespace ContractOne.DI.Approvals
 					LanguageExtension.i18n("O documento foi aprovado automaticamente através de modelo salvo.");
 
 				foreach (var lineId in linesIDs)
-					_documentReposiotry.SetLineToApproved(docBaseId, lineId, _documentReposiotry.GetQuanity(lineId), userName, message);
+					_documentReposiotry.SetLineToApproved(docBaseId, lineId, _documentReposiotry.GetQuanity(IsSuply() ? lineId : docBaseId), userName, message);
 
 				UpdateDocStatusIfAllLinesFinished(userName, docBaseId);
 				return;
@@ -165,7 +165,7 @@ namespace ContractOne.DI.Approvals
 				if (range == null)
 				{
 					foreach (var lineId in linesIDs)
-						_documentReposiotry.SetLineToApproved(docBaseId, lineId, _documentReposiotry.GetQuanity(lineId), userName, message);
+						_documentReposiotry.SetLineToApproved(docBaseId, lineId, _documentReposiotry.GetQuanity(IsSuply() ? lineId : docBaseId), userName, message);
 
 					UpdateDocStatusIfAllLinesFinished(userName, docBaseId);
 					return;
@@ -178,7 +178,7 @@ namespace ContractOne.DI.Approvals
 				var reason = LanguageExtension.i18n("O documento foi aprovado automaticamente através do seu intervalo de valores.");
 
 				foreach (var lineId in linesIDs)
-					_documentReposiotry.SetLineToApproved(docBaseId, lineId, _documentReposiotry.GetQuanity(lineId), userName, reason);
+					_documentReposiotry.SetLineToApproved(docBaseId, lineId, _documentReposiotry.GetQuanity(IsSuply() ? lineId : docBaseId), userName, reason);
 
 				UpdateDocStatusIfAllLinesFinished(userName, docBaseId);
 			}
@@ -198,7 +198,7 @@ namespace ContractOne.DI.Approvals
 
 				// Only the first sequence starts as Pending. Later ones wait as PengingSeq and are
 				// released one at a time by PendingNextSequenceIfExists.
-				foreach (var seq in range.Sequences)
+				foreach (var seq in range.Sequences.OrderBy(c => c.SeqId))
 				{
 					var firstSequence = firstSeq ? ApprovalFlowStatusEnum.Pending : ApprovalFlowStatusEnum.PengingSeq;
 
@@ -790,19 +790,17 @@ namespace ContractOne.DI.Approvals
 		}
 
 		/// <summary>
-		/// Ordering by SeqId makes the lowest step the single Pending one. Flows that share that
-		/// SeqId with it become PengingSeq.
+		/// Ordering by SeqId makes the lowest step the Pending one. Flows that share that
+		/// SeqId with it also become Pending.
 		/// </summary>
 		private void UpdateAllSeqToPending(IEnumerable<ApprovalFlow> flows)
 		{
-			var first = true;
+			var minSeq = flows.Min(c => c.SeqId);
 
 			foreach (var flow in flows.OrderBy(c => c.SeqId))
 			{
-				flow.StatusEnum = first ? ApprovalFlowStatusEnum.Pending : ApprovalFlowStatusEnum.PengingSeq;
+				flow.StatusEnum = flow.SeqId == minSeq ? ApprovalFlowStatusEnum.Pending : ApprovalFlowStatusEnum.PengingSeq;
 				flow.Update();
-
-				first = false;
 			}
 		}
 
