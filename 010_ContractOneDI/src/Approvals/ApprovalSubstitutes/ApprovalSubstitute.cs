@@ -131,7 +131,9 @@ namespace ContractOne.DI.Approvals.ApprovalSubstitutes
         {
             // Only newly added places need the foreign key; existing rows already carry it.
             Places.Where(c => eState.add.Equals(c.StateRecord)).ToList().ForEach(c => c.ApprovalSubstituteId = Id);
+            var deleted = Places.FindAll(c => eState.delete.Equals(c.StateRecord));
             SaveLines(Places);
+            Places.RemoveAll(deleted.Contains);
             Places.ForEach(c => c.StateRecord = eState.none);
         }
         #endregion
