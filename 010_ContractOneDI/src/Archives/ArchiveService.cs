@@ -69,12 +69,19 @@ namespace ContractOne.DI.Archives
                     new KeyValuePair<string, object>(Archive.FieldsName.FileName, lArchiveNew.FileName))
                 .FirstOrDefault();
 
-            // For an existing name the new object takes on the stored row's values, and no update
-            // is done, so the stored bytes are not replaced by the file on disk.
+            // For an existing name the stored row takes the file on disk and is updated, then the
+            // new object takes on the stored row's values.
             if (lArchive == null)
                 lArchiveNew.Add();
             else
+            {
+                lArchive.FileDate = lArchiveNew.FileDate;
+                lArchive.FileType = lArchiveNew.FileType;
+                lArchive.File = lArchiveNew.File;
+                lArchive.DirectoryName = lArchiveNew.DirectoryName;
+                lArchive.Update();
                 lArchiveNew.CopyBy(lArchive);
+            }
 
             return lArchiveNew.Id;
         }
