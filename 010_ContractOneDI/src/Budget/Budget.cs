@@ -421,9 +421,9 @@ namespace ContractOne.DI.Budget
         private readonly TableAdapterField m_DataIncLog = new TableAdapterField(FieldsName.DateIncLog, FieldsDescription.DateIncLog, DbType.DateTime);
         private readonly TableAdapterField m_DataAlterLog = new TableAdapterField(FieldsName.DateAlterLog, FieldsDescription.DateAlterLog, DbType.DateTime);
         /// <summary>
-        /// The description argument is FieldsDescription.DateIncLog.
+        /// The description argument is FieldsDescription.WasDeleted.
         /// </summary>
-        private readonly TableAdapterField m_WasDeleted = new TableAdapterField(FieldsName.WasDeleted, FieldsDescription.DateIncLog, DbType.Boolean);
+        private readonly TableAdapterField m_WasDeleted = new TableAdapterField(FieldsName.WasDeleted, FieldsDescription.WasDeleted, DbType.Boolean);
 
         /// <summary>
         /// Fields Name.
