@@ -32,11 +32,11 @@ namespace ContractOne.DI.Budget
                 lastCodeLevel = (Convert.ToInt32(l[l.Length - 1]) + 1).ToString();
 
                 // On overflow, for example "99" becoming "100" in a two-digit segment, code stays
-                // empty, but the parent prefix below is still added.
+                // empty, and the parent prefix below is not added.
                 if (!(lastCodeLevel.ToString().Length > lenghtLast))
                     code = lastCodeLevel.PadLeft(lenghtLast, '0');
 
-                if (!string.IsNullOrEmpty(codeParent))
+                if (!string.IsNullOrEmpty(codeParent) && code.Length > 0)
                     code = codeParent + "." + code;
             }
 
