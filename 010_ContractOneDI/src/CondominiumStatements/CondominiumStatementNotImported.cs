@@ -120,7 +120,7 @@ namespace ContractOne.DI.CondominiumStatements
             public static readonly string Id = "Id";
             public static readonly string IdentificationCode = "Código Ident.";
             public static readonly string UndertakingId = "Empreendimento";
-            public static readonly string Description = "RecordType";
+            public static readonly string Description = "Descrição";
             public static readonly string RecordType = "Tipo de Registro";
             public static readonly string ReferenceDateInitial = "Referência Inicial";
             public static readonly string ReferenceDateFinal = "Referência Final";
