@@ -174,7 +174,7 @@ namespace ContractOne.DI.CondominiumStatements.Services
             condominiumStatementNotImported.UndertakingId = row[CondominiumStatement.FieldsName.UndertakingId]?.To<int>() ?? 0;
             condominiumStatementNotImported.Description = row[CondominiumStatement.FieldsName.Description].ToString();
             // Here RecordType is read as int while the imported entity takes it as a string.
-            condominiumStatementNotImported.RecordType = row[CondominiumStatement.FieldsName.RecordType]?.To<int>() ?? 0;
+            condominiumStatementNotImported.RecordType = int.TryParse(row[CondominiumStatement.FieldsName.RecordType]?.ToString(), out int recordType) ? recordType : 0;
             condominiumStatementNotImported.ReferenceDateInitial = row[CondominiumStatement.FieldsName.ReferenceDateInitial]?.To<DateTime>().Date ?? DateTime.MinValue;
             condominiumStatementNotImported.ReferenceDateFinal = row[CondominiumStatement.FieldsName.ReferenceDateFinal]?.To<DateTime>().Date ?? DateTime.MinValue;
             condominiumStatementNotImported.Status = row[CondominiumStatement.FieldsName.Status]?.To<int>() ?? 0;
