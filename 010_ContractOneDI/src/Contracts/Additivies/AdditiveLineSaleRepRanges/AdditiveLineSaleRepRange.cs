@@ -163,7 +163,7 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
             if (rangesNotDeleteds.Count(c => c.EndValue == EndValue) > 1)
                 throw new System.Exception(
                     Common.Localizations.LanguageExtension.i18n("O valor final [{0}] está duplicado, deve existir somente uma vez",
-                    $"{EndValue: n2}"));
+                    $"{EndValue:n2}"));
         }
 
         public void CheckIfExistDuplicateInitalValue(IEnumerable<AdditiveLineSaleRepRange> rangesNotDeleteds)
