@@ -51,6 +51,12 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
             // All copies are validated before any row is touched. A rejected set therefore leaves
             // the persisted rows unchanged.
             Validate(tempRanges);
+            var liveAfterSave = additiveLine.SaleRepRanges
+                .Where(r => !r.IsEqualStateRecord(Obberel.DI.eState.isDeleted) && !tempRanges.Any(t => t.RangeRef == r))
+                .Concat(tempRanges.Where(t => !t.IsEqualStateRecord(Obberel.DI.eState.isDeleted) &&
+                    !(t.RangeRef == null && t.IsEqualStateRecord(Obberel.DI.eState.isUnchanged))))
+                .ToList();
+            ValidSaleRepType(additiveLine, liveAfterSave);
 
             foreach (var tempRange in tempRanges)
             {
@@ -148,6 +154,11 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
         private void ValidSaleRepType(ContractAdditiveLine additiveLine)
         {
             var notDeleteds = additiveLine.SaleRepRanges.NotDeleteds();
+            ValidSaleRepType(additiveLine, notDeleteds);
+        }
+
+        private void ValidSaleRepType(ContractAdditiveLine additiveLine, IEnumerable<AdditiveLineSaleRepRange> notDeleteds)
+        {
 
             if (!additiveLine.IsSaleRepRangeTypeNone() &&
                 !notDeleteds.Any())
