@@ -763,8 +763,8 @@ namespace ContractOne.DI.Contracts.Additivies
             if (MultipleAdjustments.ChkCompanyId)
                 contract.CompanyId = MultipleAdjustments.NewCompanyId;
 
-            // Payment terms are changed only on customer contracts, both on the header here and on
-            // the lines below.
+            // Payment terms are changed on the header only on customer contracts; the lines below
+            // take them on any contract.
             if (contract.IsConstumerContract() && MultipleAdjustments.ChkPaymentTerms) //Ajuste Pagamento só acontece em contratos de venda
                 contract.GroupNum = MultipleAdjustments.NewPaymentTerms;
 
@@ -1626,9 +1626,9 @@ namespace ContractOne.DI.Contracts.Additivies
                 quotationSbo.Lines.SetCurrentLine(i);
 
                 object qtdHired = quotationSbo.Lines.UserFields.Fields.Item("U_" + QueryUserService.UserFieldsName.QtdHired).Value;
-                // A null hired quantity is allowed, but zero is not. Lines are cleared before
+                // A null hired quantity is allowed, but zero or less is not. Lines are cleared before
                 // throwing so no partial import remains.
-                if (qtdHired != null && qtdHired.To<decimal>() == 0)
+                if (qtdHired != null && qtdHired.To<decimal>() <= 0)
                 {
                     Lines.Clear();
                     throw new Exception(LanguageExtension.i18n("A [{0}] não foi preenchida corretamente na cotação/pedido de venda [{1}], item [{2}] - [{3}], a mesma não pode ter o valor menor ou igual a zero, atualize o valor do campo e tente novamente.", QueryUserService.UserFieldsDescription.QtdHired, quotationSbo.DocEntry, quotationSbo.Lines.ItemCode, quotationSbo.Lines.ItemDescription));
