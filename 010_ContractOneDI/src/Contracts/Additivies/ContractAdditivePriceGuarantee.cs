@@ -25,6 +25,9 @@ public class ContractAdditivePriceGuarantee : IContractAdditivePriceGuarantee
         // saved even if no line qualified.
         var additive = Factory.DBContractOne.CreateObject<ContractAdditive>();
         var contract = new ContractQuery().GetContractById(measurement.ContractId);
+        additive.TypeEnum = ContractAdditiveTypeEnum.Readjust;
+        additive.FillByContract(contract);
+        additive.ContractAdditiveReadjustTypeEnum = ContractAdditiveReadjustTypeEnum.PriceGuarantee;
 
         foreach (var msrLine in measurement.Lines)
         {
