@@ -183,9 +183,9 @@ namespace ContractOne.DI.Contracts.Additivies
                 wheres.Add(new QueryParam(additive.Collumns[ContractAdditive.FieldsName.Id], eCondition.Equal, intValue));
             }
 
-            // The items are given relationship And here; whether they end up ORed or ANDed depends
-            // on how Relation Or on the collection is read against them.
-            wheres.ForEach(c => c.Relationship = eRelationship.And);
+            // Only the first item is set to And, so the OR group is joined to the rest of the query
+            // with And while its items stay ORed with each other.
+            wheres.First().Relationship = eRelationship.And;
 
             return wheres;
         }
@@ -356,7 +356,7 @@ namespace ContractOne.DI.Contracts.Additivies
 
                 // The first item is set to And and kept that way, so the whole OR group is joined
                 // to the rest of the query with And while its items stay ORed with each other.
-                wheres.ForEach(c => c.Relationship = eRelationship.And);
+                wheres.First().Relationship = eRelationship.And;
 
                 query.Wheres.Add(wheres);
             }
