@@ -105,14 +105,14 @@ public class ContractAdditiveReadjust : TableAdapter, IContractAdditiveLine
 
     /// <summary>
     /// For the Value type the new value is returned unchanged. For any other type the result is
-    /// NewValue * (NewValue / 100), so 10 gives 1 and 50 gives 25, and OldValue is never read.
+    /// OldValue increased by NewValue percent, so an OldValue of 200 with 10 gives 220.
     /// </summary>
     public decimal GetValue()
     {
         if(TypeValueEnum == TypeValueEnum.Value)
             return NewValue;
         else
-            return NewValue * (NewValue / 100);
+            return OldValue + OldValue * (NewValue / 100);
     }
 
     /// <summary>
@@ -131,6 +131,7 @@ public class ContractAdditiveReadjust : TableAdapter, IContractAdditiveLine
             // balance entry is still appended.
             if (contractLine != null)
             {
+                OldValue = contractLine.PriceUnit;
                 contractLine.PriceUnit = GetValue();
                 contractLine.SetModifyState();
             }
