@@ -102,7 +102,7 @@ public class CondominiumMeasurementDocMarketing : TableAdapter, IDocumentTotal, 
         public static readonly string CondominiumMeasurementInvoiceDocTotal = i18n("Total da Nota");
         public static readonly string ContractAlternateNumber = i18n("Nº Alternativo");
         public static readonly string ContractClassificationId = i18n("Classificação");
-        public static readonly string ContractProjectId = "Projeto";
+        public static readonly string ContractProjectId = i18n("Projeto");
         public static readonly string ContractPaymentMethod = i18n("Forma de Pagamento");
         public static readonly string ContractGroupNum = i18n("Cond. Pagamento");
         public static readonly string BusinessPlaceId = i18n("Código da Filial");
