@@ -286,13 +286,13 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations
                         if (guaranteed.ChargeNegativeBalance)
                         {
                             // This compares the original DocTotalTemp, not the running remainder.
-                            // With the numbers above (150 > 80), B is recorded with the shortfall
-                            // 30 and the owner with the remaining 50. If the original total were
-                            // not above the base, the two amounts would swap.
+                            // With the numbers above (150 > 80), B is recorded with the remaining
+                            // 50 and the owner with the shortfall 30. Both branches record the
+                            // amounts the same way.
                             if (line.DocTotalTemp > guaranteed.MeasurementBaseTotal)
                             {
-                                AddGuaranteed(line, guaranteed, negativeValue);
-                                AddGuaranteedOwner(line, guaranteed, measurementValue);
+                                AddGuaranteed(line, guaranteed, measurementValue);
+                                AddGuaranteedOwner(line, guaranteed, negativeValue);
                             }
                             else
                             {
@@ -686,6 +686,8 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations
             {
                 new QueryParam(measurement.Collumns[Measurement.FieldsName.StatusId], MeasurementStatusEnum.BillingAllowed),
                 new QueryParam(measurement.Collumns[Measurement.FieldsName.StatusId], MeasurementStatusEnum.PaymentProvisioned)
+                { Relationship = eRelationship.And },
+                new QueryParam(measurement.Collumns[Measurement.FieldsName.StatusId], eCondition.In)
                 { Relationship = eRelationship.And }
             });
             query.Wheres.Add(new WhereCollection
