@@ -1441,7 +1441,7 @@ public class BillingCalculationService(
     {
         if (!billCalcs.Any(c => c.IsBillingByCalculation())) return;
         if (!_initialRefDate.IsValidDate()) throw new Exception(i18n("Referência inicial não informada"));
-        if (!_initialRefDate.IsValidDate()) throw new Exception(i18n("Referência final não informada"));
+        if (!_finalRefDate.IsValidDate()) throw new Exception(i18n("Referência final não informada"));
     }
 
     private void AddExpenseNotification(BillingCalculation billCalc)
