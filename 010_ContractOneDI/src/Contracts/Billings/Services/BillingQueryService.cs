@@ -1293,8 +1293,9 @@ namespace ContractOne.DI.Contracts.Billings.Services {
             // With FilterStatus set, PaymentProvisioned is added to the same group using the Or
             // relation. With a chosen status this reads as (status OR PaymentProvisioned).
             if (filters.FilterStatus != 0) {
-                msrWhere.Relation = eRelationship.Or;
-                msrWhere.Add(new QueryParam(msrApport.Collumns[Measurement.FieldsName.StatusId], eCondition.Equals, (int)MeasurementStatusEnum.PaymentProvisioned));
+                msrWhere.Add(new QueryParam(msrApport.Collumns[Measurement.FieldsName.StatusId], eCondition.Equals, (int)MeasurementStatusEnum.PaymentProvisioned) {
+                    Relationship = eRelationship.Or
+                });
             }
 
             if (msrWhere.Count > 0) msrApportTableQuery.Wheres.Add(msrWhere);
