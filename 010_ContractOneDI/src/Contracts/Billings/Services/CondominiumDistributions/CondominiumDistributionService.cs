@@ -249,7 +249,10 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumDistributions
             // Any notification raised while distributions were gathered, for any contract, stops
             // the whole release before anything is written.
             if (HasNotifications)
+            {
+                SetOnEndProcessDoc();
                 return;
+            }
 
             AllowDistributions(billCalculations, billCalcParams, setting);
             SetOnEndProcessDoc();
