@@ -130,10 +130,9 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements.Que
 				query.Where.Add(new QueryParam(fieldDate, eCondition.BETWEEN, filters.StartDate, filters.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59)));
 			if (filters.StartDate > System.DateTime.MinValue && filters.EndDate == System.DateTime.MinValue)
 				query.Where.Add(new QueryParam(fieldDate, eCondition.HigherThanOrEqual, filters.StartDate));
-			// When only the end is set it is not extended, so rows later than midnight on that day
-			// are excluded.
+			// When only the end is set it is extended the same way, so that whole day is included.
 			if (filters.StartDate == System.DateTime.MinValue && filters.EndDate > System.DateTime.MinValue)
-				query.Where.Add(new QueryParam(fieldDate, eCondition.LessThanOrEqual, filters.EndDate));
+				query.Where.Add(new QueryParam(fieldDate, eCondition.LessThanOrEqual, filters.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59)));
 
 			// Newest first by measurement id; orders belonging to the same measurement have no
 			// further ordering.
