@@ -135,7 +135,8 @@ public class InstallmentImportationService : IInstallmentImportationService
 
                 // The installment is added before validation, so a closed installment in a
                 // rejected row still aborts the whole import below.
-                closedInstallments.Add(installment);
+                if (installment != null)
+                    closedInstallments.Add(installment);
 
                 // ATUALIZA a parcela existente com os dados do Excel
                 installment = UpdateInstallmentFromRow(row, contractId, contractLineId, contractLine, contract, allInstallments, installment);
@@ -178,9 +179,9 @@ public class InstallmentImportationService : IInstallmentImportationService
         installment.DocTotal = row[Installment.FieldsName.DocTotal].To<decimal>();
         installment.Discount = row[Installment.FieldsName.Discount].To<decimal>();
         
-        // The modify state and percentage flag are set only when there is a discount. A zero
-        // discount leaves DiscPercent as it was.
-        if (installment.Discount > decimal.Zero)
+        // The modify state and percentage flag are set whenever the discount is not negative. A zero
+        // discount sets DiscPercent to zero.
+        if (installment.Discount >= decimal.Zero)
         {
             installment.SetModifyState();
             installment.UpdateDiscPercent = true;
