@@ -25,8 +25,8 @@ namespace ContractOne.DI.Contracts.Billings.Services
         }
 
         /// <summary>
-        /// Open installments of the line from the given sequence and id onward; both bounds use
-        /// GreaterEquals, so the installment passed in is part of the result.
+        /// Open installments of the line from the given sequence onward with an id strictly greater
+        /// than the given one, so the installment passed in is left out.
         /// </summary>
         private List<Installment> GetInstallmentsToUpdateDocTotal(int contractLineId, int sequence, int installmentId)
         {
@@ -36,7 +36,7 @@ namespace ContractOne.DI.Contracts.Billings.Services
             query.Where.Add(new QueryParam(Installment.Collumns[FieldsName.ContractLineId], contractLineId));
             query.Where.Add(new QueryParam(Installment.Collumns[FieldsName.InstallmentStatusId], eCondition.equals, InstallmentStatusEnum.Open));
             query.Where.Add(new QueryParam(Installment.Collumns[FieldsName.Sequence], eCondition.GreaterEquals, sequence));
-            query.Where.Add(new QueryParam(Installment.Collumns[FieldsName.Id], eCondition.GreaterEquals, installmentId));
+            query.Where.Add(new QueryParam(Installment.Collumns[FieldsName.Id], eCondition.Greater, installmentId));
 
             return Installment.FillCollection<Installment>(query);
         }
