@@ -70,8 +70,14 @@ namespace ContractOne.DI.Contracts.Billings.Services
             
             // The add happens only after the approval and branch settings are in place, so both
             // apply to the saved order.
-            sboRepository.Add(salesOrder, "Erro ao provisionar pedido agrupado");
-            approvationSboService.DisableApprovalTemplates();
+            try
+            {
+                sboRepository.Add(salesOrder, "Erro ao provisionar pedido agrupado");
+            }
+            finally
+            {
+                approvationSboService.DisableApprovalTemplates();
+            }
         }
 
         /// <summary>
