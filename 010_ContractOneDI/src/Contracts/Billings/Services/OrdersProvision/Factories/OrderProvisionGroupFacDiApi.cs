@@ -345,7 +345,7 @@ public class OrderProvisionGroupFacDiApi : IOrderProvisionGroupFac
         }
 
         if (!string.IsNullOrEmpty(contractLine.Notes))
-            salesOrder.Lines.FreeText = contractLine.Notes.Length > 100 ? contractLine.Notes.Substring(0, 99) : contractLine.Notes;
+            salesOrder.Lines.FreeText = contractLine.Notes.Length > 100 ? contractLine.Notes.Substring(0, 100) : contractLine.Notes;
 
         if (!decimal.Zero.Equals(contractLine.SlpCode))
             salesOrder.Lines.SalesPersonCode = contractLine.SlpCode;
