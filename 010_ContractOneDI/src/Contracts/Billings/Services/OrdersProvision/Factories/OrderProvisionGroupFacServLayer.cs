@@ -213,8 +213,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Factories
             MeasurementApportionmentLine oneLine = line.First();
             SetValues(orderLine, line);
             FillLines(salesOrder, orderLine, oneLine, contract, setting, companyDb, msrApportionment);
-            GetUserFieldsByLine(oneLine.ContractLineId, oneLine, msrApportionment);
-            orderLine.UserFields = _userFieldHelper.GetUserFieldsByCntLine(oneLine.ContractLineId);
+            orderLine.UserFields = GetUserFieldsByLine(oneLine.ContractLineId, oneLine, msrApportionment);
             if (contract.HasSalesQuotationAtached()) FillFieldsByQuotation(oneLine, line, orderLine, quotationOnSap);
 
             return orderLine;
@@ -233,7 +232,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Factories
             
             SetValues(orderLine, line);
             FillLines(salesOrder, orderLine, line, contract, setting, companyDb, msrApportionment);
-            GetUserFieldsByLine(line.ContractLineId, line, msrApportionment);
+            orderLine.UserFields = GetUserFieldsByLine(line.ContractLineId, line, msrApportionment);
 
             if (contract.HasSalesQuotationAtached()) FillFieldsByQuotation(line, orderLine, quotationOnSap);
 
