@@ -92,11 +92,11 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Helpers
 	                    INNER JOIN 
                             [{safeCompanyDb}]..[RDR1] AS [s1] ON [s1].[DocEntry] = [s].[DocEntry]
 	                    INNER JOIN 
-                            [{safeCompanyDb}]..[INV1] AS [inv1] ON [inv1].[BaseEntry] = [s1].[DocEntry] AND [inv1].[BaseType] = 17
+                            [{safeCompanyDb}]..[INV1] AS [si1] ON [si1].[BaseEntry] = [s1].[DocEntry] AND [si1].[BaseType] = 17 AND [si1].[DocEntry] = [inv].[DocEntry]
 	                    WHERE 
-                            [inv1].[BaseEntry] = {p} AND [inv].[DocTotal] = [s].[DocTotal]
+                            [si1].[BaseEntry] = {p} AND [inv].[DocTotal] = [s].[DocTotal]
 	                    ) 
-                    AND [inv1].[BaseEntry] = {p}");
+                    AND [inv1].[BaseEntry] = {p} AND [inv1].[BaseType] = 17");
 
             var result = Connection.Instance.SqlExecuteScalar<int>(query);
             return result;
