@@ -92,19 +92,25 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Services
 
         /// <summary>
         /// Approval templates are activated and checked before the document is sent, and only the
-        /// templates returned here are disabled afterwards. If Add throws they remain active.
+        /// templates returned here are disabled afterwards, even if Add throws.
         /// </summary>
         private IOrderProvisionReturn ActiveModelAndProvision(DocumentMark salesOrder, ApprovationSboParams appSboParams, IDocumentMarkRepository repository, IApprovationSboService appSboService)
         {
             var approvationTemplates = appSboService.ActiveAndCheckApproval<ApprovalTemplateSbo, DocumentMark>(salesOrder, appSboParams);
             var preInvoiceStatus = appSboService.PreInvoiceStatus;
 
-            // Copies the approval requests into the expando payload; must run before Add, since
-            // the expando is what gets posted.
-            salesOrder.FillDocExpandoWithAppRequests();
-            var docEntryResult = Provision(salesOrder, repository);
-
-            appSboService.DisableApprovalTemplates<ApprovalTemplateSbo>(approvationTemplates);
+            int docEntryResult;
+            try
+            {
+                // Copies the approval requests into the expando payload; must run before Add, since
+                // the expando is what gets posted.
+                salesOrder.FillDocExpandoWithAppRequests();
+                docEntryResult = Provision(salesOrder, repository);
+            }
+            finally
+            {
+                appSboService.DisableApprovalTemplates<ApprovalTemplateSbo>(approvationTemplates);
+            }
             
             return new OrderProvisionReturn(docEntryResult, preInvoiceStatus);
         }
