@@ -273,9 +273,11 @@ namespace ContractOne.DI.Contracts.Billings.Services
             List<int> contractIds = new List<int>();
             foreach (var c in msrApportionments)
             {
+                if (contractIds.Contains(c.ContractId) || this.Contracts.Any(x => x.Id == c.ContractId))
+                    continue;
                 contractIds.Add(c.ContractId);
-                // Contract ids are fetched in batches of 2000, for example 4500 installments make
-                // queries of 2000, 2000 and 500. Duplicate ids are not removed, and the final call
+                // Contract ids are fetched in batches of 2000, for example 4500 ids make queries of
+                // 2000, 2000 and 500. Ids already queued or loaded are skipped, and the final call
                 // also runs when the remainder is empty.
                 if (contractIds.Count == 2000)
                 {
