@@ -211,7 +211,7 @@ namespace ContractOne.DI.Contracts
                     // are skipped rather than cut off, so the list keeps only whole entries. Later
                     // entries can still fit if they are shorter than the one that was skipped.
                     // Each entry takes its code plus one ';' separator.
-                    if (approporationCardCodeLine.Length + apportionment.CardCode.Length > 200)
+                    if (approporationCardCodeLine.Length + apportionment.CardCode.Length + 1 > 200)
                         continue;
 
                     approporationCardCodeLine += (apportionment.CardCode + ';');
