@@ -109,10 +109,9 @@ namespace ContractOne.DI.Contracts
             // the other totals.
             if (!pLines.IsEmpty())
             {
-                // These sums read all Lines, including those marked for deletion, while the empty
-                // check uses only valid lines.
-                pSumTaxBase = Lines.Sum(pC => pC.TaxBase);
-                pSumTaxCalcBase = Lines.Sum(pC => pC.TaxCalcBase);
+                // These sums read only valid lines, the same lines the empty check uses.
+                pSumTaxBase = pLines.Sum(pC => pC.TaxBase);
+                pSumTaxCalcBase = pLines.Sum(pC => pC.TaxCalcBase);
 
                 var balance = new BalanceQuery().GetBalanceDataBy(Id);
 
