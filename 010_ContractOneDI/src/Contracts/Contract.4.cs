@@ -284,7 +284,7 @@ namespace ContractOne.DI.Contracts
             tableQueryContract.Distinct = true;
 
             var apsq = Factory.DBContractOne.CreateObject<ContractApprovalSequence>();
-            var cnApsq = new TableQuery(apsq, false, "T2");
+            var cnApsq = new TableQuery(apsq, false, "T4");
 
             var seq = Factory.DBContractOne.CreateObject<ApprovalSequence>();
             var cnSeq = new TableQuery(seq, false, "T3");
@@ -362,8 +362,8 @@ namespace ContractOne.DI.Contracts
         public static void AddClassificationConditionOnQuery(TableQuery contractQuery, Contract contract, string userName)
         {
             var classificationUser = Factory.DBContractOne.CreateObject<ClassificationUser>();
-            // The alias T2 is also used by GetContractsBy for ContractApprovalSequence, so this
-            // condition should not be added to that query.
+            // The alias T2 is reserved for this join, so other joins on the same query should not
+            // use it.
             var cnClassificationUser = new TableQuery(classificationUser, false, "T2");
 
             contractQuery.Joins.Add(
