@@ -165,6 +165,7 @@ namespace ContractOne.DI.Contracts
                 // price is then rebuilt from the quotation's component lines after the parent
                 // lines have been built.
                 CalcPriceUnitForTreeProductLineOfQuotation(docId, documentTypeEnum);
+                Balance = DocTotal = Lines.Sum(x => x.LineTotalBalance);
             }
         }
 
