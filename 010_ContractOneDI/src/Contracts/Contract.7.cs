@@ -488,7 +488,7 @@ public partial class Contract : TableAdapter
         if (hasMeasurements)
             throw new Exception(LanguageExtension.i18n("Não é possível remover empreendimento com código [{0}]-[{1}]{2}Existe distribuição em processo de provisionamento",
                 contractUndertaking.UndertakingCode,
-                contractUndertaking,
+                contractUndertaking.UndertakingId,
                 Environment.NewLine));
     }
 
@@ -499,7 +499,7 @@ public partial class Contract : TableAdapter
         if (hasMeasurements)
             throw new Exception(LanguageExtension.i18n("Não é possível remover empreendimento com código [{0}]-[{1}]{2}Existe distribuição de condomínio em processo de provisionamento",
                 contractUndertaking.UndertakingCode,
-                contractUndertaking,
+                contractUndertaking.UndertakingId,
                 Environment.NewLine));
     }
 
