@@ -168,6 +168,7 @@ namespace ContractOne.DI.Contracts
         {
             var sNewContractDiscountLineBalance = Factory.DBContractOne.CreateObject<ContractDiscountLineBalance>();
             var sLastBalance = GetLastDiscountBalanceByDiscountLineId(pDiscountLine.Id);
+            SetDiscountBalanceReferences(pDiscountLine, sNewContractDiscountLineBalance);
 
             SetVariationBalance(pDiscountLine, sNewContractDiscountLineBalance, sLastBalance);
         }
@@ -176,13 +177,13 @@ namespace ContractOne.DI.Contracts
                                                     ContractDiscountLineBalance pCurrentBalance)
         {
             // The difference is the current balance minus the line's new value. For example, 150 -
-            // 100 = 50 is taken as a debit. 100 - 150 = -50 is passed on as AmountIn, which lowers
+            // 100 = 50 is taken as a debit. 100 - 150 = -50 is credited as AmountIn 50, which raises
             // the total.
             var sDiscountValue = pCurrentBalance.Amount - pDiscountLine.DiscValue;
-            // A positive difference records the debit on pCurrentBalance, the row just read, not
-            // on the new pBalance.
-            if (sDiscountValue > Decimal.Zero) DeductedBalance(pDiscountLine, pCurrentBalance, sDiscountValue);
-            else AppendDiscountBalance(pDiscountLine, pBalance, sDiscountValue);
+            // A positive difference records the debit on the new pBalance; no difference records
+            // nothing.
+            if (sDiscountValue > Decimal.Zero) DeductedBalance(pDiscountLine, pBalance, sDiscountValue);
+            else if (sDiscountValue < Decimal.Zero) AppendDiscountBalance(pDiscountLine, pBalance, -sDiscountValue);
         }
 
         private static void DeductedBalance(ContractDiscountLine pDiscountLine, ContractDiscountLineBalance pBalance, decimal pAmount)
