@@ -53,7 +53,7 @@ namespace ContractOne.DI.Contracts
             OnBeforeAdd += ContractDocumentAttachIntegrator_OnBeforeAdd;
         }
 
-        public ContractDocumentAttachIntegrator(ContractDocumentAttachIntegrator contractDocumentAttachIntegrator)
+        public ContractDocumentAttachIntegrator(ContractDocumentAttachIntegrator contractDocumentAttachIntegrator) : this()
         {
             CopyBy(contractDocumentAttachIntegrator);
         }
