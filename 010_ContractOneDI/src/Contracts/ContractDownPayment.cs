@@ -667,8 +667,8 @@ namespace ContractOne.DI.Contracts
 
         /// <summary>
         /// Runs two transactions, the application's TransManager and the SBO DI company
-        /// transaction. Both commit only after the local update, and the SBO one is rolled back on
-        /// any error.
+        /// transaction. Both commit only after the local update, and an SBO transaction started
+        /// here is rolled back on any error.
         /// </summary>
         public void Cancel(IContractDownPaymentService downPaymentService)
         {
@@ -686,6 +686,8 @@ namespace ContractOne.DI.Contracts
                 throw new Exception(LanguageExtension.i18n("Adiantamento já foi provisionado.{0}Cancele o documento Nº: [{1}] no sap para continuar.", Environment.NewLine, DocEntry));
             }
 
+            bool startedSboTransaction = false;
+
             try
             {
                 using (TransManager TM = TransManager.GetTrans())
@@ -697,7 +699,10 @@ namespace ContractOne.DI.Contracts
                         // The caller may already hold an SBO transaction. In that case it is
                         // reused rather than started again.
                         if (!sboCompany.InTransaction)
+                        {
                             sboCompany.StartTransaction();
+                            startedSboTransaction = true;
+                        }
 
                         // The draft's object type follows the contract type: customer contracts
                         // use sales down payments, the rest use purchase down payments.
@@ -721,7 +726,7 @@ namespace ContractOne.DI.Contracts
 
                     Update();
 
-                    if (sboCompany.InTransaction)
+                    if (startedSboTransaction && sboCompany.InTransaction)
                         sboCompany.EndTransaction(BoWfTransOpt.wf_Commit);
 
                     TM.Complete();
@@ -729,7 +734,7 @@ namespace ContractOne.DI.Contracts
             }
             catch (Exception exception)
             {
-                if (sboCompany.InTransaction)
+                if (startedSboTransaction && sboCompany.InTransaction)
                     sboCompany.EndTransaction(BoWfTransOpt.wf_RollBack);
 
                 throw exception;
