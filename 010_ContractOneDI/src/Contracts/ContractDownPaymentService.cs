@@ -222,9 +222,9 @@ namespace ContractOne.DI.Contracts
                 else if (downPaymentLinked is not null)
                     downPayments.Add(downPaymentLinked);
 
-                // The same document can be added twice, once as the linked advance above and once
-                // here, when measurement mode does not apply and the branch matches.
-                if (!_contractDownPaymentRepository.IsByMeasurementDownPayment(pMeasurement) && businessPlaceId.BusinessPlaceId == doc.BPLId)
+                // A document already added as the linked advance above is not added again here;
+                // otherwise it is added when measurement mode does not apply and the branch matches.
+                if ((downPaymentLinked is null || downPaysByContract.Exists(c => c.DocEntry == doc.DocEntry)) && !_contractDownPaymentRepository.IsByMeasurementDownPayment(pMeasurement) && businessPlaceId.BusinessPlaceId == doc.BPLId)
                     downPayments.Add(downPayment);
             }
 
