@@ -318,8 +318,8 @@ namespace ContractOne.DI.Contracts
 
             Setting setting = Setting.GetSetting();
             Contract contract = new ContractQuery().GetContractById(ContractId);
-            var isCustomerContract = contract.IsConstumerContract();
-            var isProviderContract = contract.IsProviderContract();
+            var isCustomerContract = contract != null && contract.IsConstumerContract();
+            var isProviderContract = contract != null && contract.IsProviderContract();
 
             if (StateRecord == eState.New && Notes.Length > 100)
                 throw new Exception("O campo notas não pode ultrapassar 100 caracteres.".i18n());
@@ -392,7 +392,7 @@ namespace ContractOne.DI.Contracts
             if (StateRecord.Equals(eState.New))
                 ValidReadjustmentValueType(false);
 
-            if (StateRecord.Equals(eState.New) || (StateRecord.Equals(eState.New) && contract.IsPendingApproval()))
+            if (StateRecord.Equals(eState.New) || (IsModifyState() && contract.IsPendingApproval()))
             {
                 ValidInitialBalance(InicialBalance);
                 ValidInitialBalanceQuantity(InicialBalanceQuantity);
@@ -1116,9 +1116,9 @@ namespace ContractOne.DI.Contracts
             else if (e.PropertyName == FieldsName.LineTotal)
             {
                 // This reverses the Quantity × PriceUnit rule: LineTotal 100 with Quantity 4 gives
-                // PriceUnit 25. A Quantity of 0 makes the decimal division throw
-                // DivideByZeroException.
-                PriceUnit = LineTotal / Quantity;
+                // PriceUnit 25. With a Quantity of 0 the current PriceUnit is kept.
+                if (Quantity != 0)
+                    PriceUnit = LineTotal / Quantity;
                 RefreshTaxBase();
                 UpdateBalanceLine();
                 UpdateInicialBalanceQuantity();
@@ -1198,7 +1198,7 @@ namespace ContractOne.DI.Contracts
 
             //Recriando a lista para trazer a opção de importar novamente os itens da ProductTree em atualizações
             if (Convert.ToDecimal(Id) == 0)
-                Lines.Clear(); 
+                Lines?.Clear(); 
 
             ProductTree productTreeSbo = new ProductTree(Connection.Instance.ConnectionParameter.CompanyDb);
             ProductTreeLine productTreeLineSbo = new ProductTreeLine(Connection.Instance.ConnectionParameter.CompanyDb);
