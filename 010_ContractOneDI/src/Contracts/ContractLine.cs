@@ -174,7 +174,7 @@ namespace ContractOne.DI.Contracts
             if (IsBillingByLineValue())
             {
                 // DateTime.MinValue stands for a birthday that was never entered.
-                if (BirthdayDate == DateTime.MinValue)
+                if ((BirthdayDate ?? DateTime.MinValue) == DateTime.MinValue)
                     throw new Exception("Informe o aniversário da linha".i18n());
 
                 // Line-value billing only allows measurement by value.
@@ -1021,9 +1021,8 @@ namespace ContractOne.DI.Contracts
             // price is derived back from that sum.
             var sumByDoctoTotal = prorateds.Sum(c => c.DocTotal);
             // Installment pro rata divides the summed installment totals by quantity alone, e.g.
-            // 1200 over quantity 4 gives a unit price of 300; a zero quantity throws
-            // DivideByZeroException.
-            var priceCalculated = sumByDoctoTotal / Quantity;
+            // 1200 over quantity 4 gives a unit price of 300; a zero quantity keeps the unit price.
+            var priceCalculated = Quantity != 0 ? sumByDoctoTotal / Quantity : PriceUnit;
             SetModifyState();
             PriceUnit = priceCalculated;
             ProratedBaseValue = proratedBaseValue;
