@@ -100,7 +100,7 @@ namespace ContractOne.DI.Contracts
             /// The descriptions pass through i18n when the type is first used, so the text follows
             /// the language active at that moment.
             /// </summary>
-            public static readonly string Id = "Pedido de venda".i18n(); // ContractOne.Common.Localizations.LanguageExtension.i18n
+            public static readonly string Id = "Código".i18n(); // ContractOne.Common.Localizations.LanguageExtension.i18n
             public static readonly string ContractId = "Nº contrato".i18n(); // ContractOne.Common.Localizations.LanguageExtension.i18n
             public static readonly string Date = "Data".i18n(); // ContractOne.Common.Localizations.LanguageExtension.i18n
             public static readonly string SalesOrderId = "Pedido de venda".i18n(); // ContractOne.Common.Localizations.LanguageExtension.i18n
