@@ -424,9 +424,9 @@ namespace ContractOne.DI.Contracts.ContractLineDistributionValues
 
             var undertakingDb = DBContractOne.CreateObject<Undertaking>();
             var query = new TableQuery(undertakingDb, true, "T2");
-            // The Id column is looked up on the ContractUndertaking object's columns while the
-            // query runs against Undertaking.
-            query.Where.Add(new QueryParam(contractUndertakingDb.Collumns[Undertaking.FieldsName.Id],
+            // The Id column is looked up on the Undertaking object's columns, matching the
+            // query.
+            query.Where.Add(new QueryParam(undertakingDb.Collumns[Undertaking.FieldsName.Id],
                 eCondition.In, ids));
 
             return undertakingDb.FillCollection<Undertaking>(query);
