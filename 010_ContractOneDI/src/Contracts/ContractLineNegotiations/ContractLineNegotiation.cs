@@ -196,8 +196,8 @@ namespace ContractOne.DI.Contracts.ContractLineNegotiations
             if (greaterItemNegotiatedLimit == null)
                 return;
 
-            var initialValueOfNextItem = this.EffectiveDateFinal.AddDays(1);
-            if (greaterItemNegotiatedLimit.EffectiveDateInitial != initialValueOfNextItem)
+            var initialValueOfNextItem = this.EffectiveDateFinal.Date.AddDays(1);
+            if (greaterItemNegotiatedLimit.EffectiveDateInitial.Date != initialValueOfNextItem)
                 throw new Exception("A vigência inicial do intervalo subsequente à data [{0}] deve ser [{1}]"
                                     .i18n($"{EffectiveDateFinal:dd/MM/yyyy}", $"{initialValueOfNextItem:dd/MM/yyyy}"));
         }
