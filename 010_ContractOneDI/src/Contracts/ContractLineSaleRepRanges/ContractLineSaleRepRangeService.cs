@@ -65,6 +65,7 @@ namespace ContractOne.DI.Contracts.ContractLineSaleRepRanges
         public void SaveInContractLine(ContractLine contractLine, List<ContractLineSaleRepRange> tempRanges)
         {
             Validate(tempRanges);
+            ValidSaleRepType(contractLine, tempRanges);
 
             foreach (var tempContractLineQtdRange in tempRanges)
             {
@@ -162,6 +163,21 @@ namespace ContractOne.DI.Contracts.ContractLineSaleRepRanges
                     throw new Exception("Nâo foi encontrada definição de intervalo de valores e percentuais.".i18n());
 
             if (rangesNotDeleteds.Any())
+                if (contractLine.IsSaleRepRangeTypeNone())
+                    throw new Exception("Tipo de intervalo de valor não informado.".i18n());
+        }
+
+        private void ValidSaleRepType(ContractLine contractLine, List<ContractLineSaleRepRange> tempRanges)
+        {
+            var changedTemps = tempRanges.Where(t => !Verify.IsEqualStateRecord(t, eState.Unchanged)).ToList();
+            var changedRefs = changedTemps.Where(t => t.RangeRef != null).Select(t => t.RangeRef).ToList();
+            var hasLiveRanges = contractLine.SaleRepRanges.NotDeleteds().Any(r => !changedRefs.Contains(r))
+                || changedTemps.Any(t => !Verify.IsEqualStateRecord(t, eState.Deleted));
+            if (contractLine.IsSaleRepRangeTypeNone() == false)
+                if (hasLiveRanges == false)
+                    throw new Exception("Nâo foi encontrada definição de intervalo de valores e percentuais.".i18n());
+
+            if (hasLiveRanges)
                 if (contractLine.IsSaleRepRangeTypeNone())
                     throw new Exception("Tipo de intervalo de valor não informado.".i18n());
         }
