@@ -23,9 +23,9 @@ namespace ContractOne.DI.Contracts.ContractLineWeightDefs
         }
 
         /// <summary>
-        /// This copy constructor skips the OnBeforeAdd hookup, so a copy is not validated on add.
+        /// This copy constructor binds the copy to its table and hooks OnBeforeAdd, so a copy is validated on add.
         /// </summary>
-        public ContractLineWeightDef(ContractLineWeightDef weightDef)
+        public ContractLineWeightDef(ContractLineWeightDef weightDef) : this()
         {
             base.CopyBy(weightDef);
         }
