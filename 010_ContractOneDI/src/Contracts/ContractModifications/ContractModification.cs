@@ -251,27 +251,27 @@ public class ContractModification : TableAdapter
     public void Validate()
     {
         if (CreateDate == DateTime.MinValue)
-            new ContractModificationCreateDateNotProvidedException();
+            throw new ContractModificationCreateDateNotProvidedException();
 
         if (CompanyId==0)
-            new ContractModificationCompanyIdNotProvidedException();
+            throw new ContractModificationCompanyIdNotProvidedException();
 
         if (ContractId == 0)
-            new ContractModificationContractNotProvidedException();
+            throw new ContractModificationContractNotProvidedException();
 
         if (string.IsNullOrEmpty(CardCode))
-            new BusinessPartnerNotProvidedException();
+            throw new BusinessPartnerNotProvidedException();
 
         if (IsStatusNone())
-            new ContractModificationStatusNorDefinedException();
+            throw new ContractModificationStatusNorDefinedException();
 
         if (IsContractTypeNone())
-            new ContractModificationContractTypeIdNotProvidedException();
+            throw new ContractModificationContractTypeIdNotProvidedException();
 
         // The limit comes from the field definition's Size (300 here), so changing the column size
         // moves this check with it.
         if (Comments.Length > m_Comments.Size)
-            new CommentsExcededException(m_Comments.Size, Comments.Length);
+            throw new CommentsExcededException(m_Comments.Size, Comments.Length);
 
     }
 
