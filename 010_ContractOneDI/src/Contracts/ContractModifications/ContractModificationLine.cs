@@ -45,7 +45,7 @@ namespace ContractOne.DI.Contracts.ContractModifications
             public static readonly string ContractModificationId = "Alteração Contratual".i18n();
             public static readonly string PlaceId = "Local".i18n();
             public static readonly string DocId = "Cód. Documento".i18n();
-            public static readonly string DocTotal = "Total Documento";
+            public static readonly string DocTotal = "Total do Documento".i18n();
         }
 
         /// <summary>
