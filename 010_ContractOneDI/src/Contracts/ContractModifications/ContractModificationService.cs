@@ -188,8 +188,7 @@ namespace ContractOne.DI.Contracts.ContractModifications
 
         /// <summary>
         /// Acts only on parts already stored and changed. The linked line is read before the
-        /// additive is updated, then takes its new total and is marked for the update pass in
-        /// SaveModificationLines.
+        /// additive is updated, then takes its new total and is stored through the line service.
         /// </summary>
         public void UpdateModificationLineAndServiceAdditive(ContractAdditive additive)
         {
@@ -200,6 +199,7 @@ namespace ContractOne.DI.Contracts.ContractModifications
             _contractAdditiveService.UpdateAdditiveAndLines(additive);
             contractModificationLine.DocTotal = additive.DocTotal;
             contractModificationLine.StateRecord = eState.Updated;
+            _contractModificationLineService.Update(contractModificationLine);
 
         }
 
@@ -212,6 +212,7 @@ namespace ContractOne.DI.Contracts.ContractModifications
             _contractAdditiveService.UpdateAdditiveAndLines(additive);
             contractModificationLine.DocTotal = additive.DocTotal;
             contractModificationLine.StateRecord = eState.Updated;
+            _contractModificationLineService.Update(contractModificationLine);
         }
 
         /// <summary>
@@ -225,6 +226,7 @@ namespace ContractOne.DI.Contracts.ContractModifications
             ContractModificationLine contractModificationLine = _contractModificationDateAdditiveService.GetContractModificationLine(additive);
             _contractAdditiveService.UpdateAdditiveAndLines(additive);
             contractModificationLine.StateRecord = eState.Updated;
+            _contractModificationLineService.Update(contractModificationLine);
         }
 
         public void UpdateModificationLineAndDisagreement(DisagreementContract disagreement)
@@ -236,6 +238,7 @@ namespace ContractOne.DI.Contracts.ContractModifications
             _disagreementContractService.UpdateDisagreementContract(disagreement);
             contractModificationLine.DocTotal = disagreement.DocTotal;
             contractModificationLine.StateRecord = eState.Updated;
+            _contractModificationLineService.Update(contractModificationLine);
         }
 
         public void AddModificationLineOnContractModification(ContractModification contractModification, ContractModificationLine contractModificationLine)
