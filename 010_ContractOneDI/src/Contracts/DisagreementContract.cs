@@ -1042,6 +1042,8 @@ namespace ContractOne.DI.Contracts
                 UpdateStatusContractByTypeOfContract(contract);
 
             }
+            else
+                CreateApprovalSequenceIfExists();
             CloseInstallmentIfNeeded();
         }
 
