@@ -99,7 +99,7 @@ namespace ContractOne.DI.Contracts
 
         private bool ForceInformReason()
         {
-            return this.StatusEnum == ContractStatusEnum.Disapproved && string.IsNullOrWhiteSpace(Reason) && Setting.GetSetting().ContractForceDisapprovalReason;
+            return this.StatusEnum == ContractStatusEnum.Disapproved && string.IsNullOrWhiteSpace(Reason) && Setting.GetSetting().DisagreementForceDisapprovalReason;
         }
 
         #endregion
