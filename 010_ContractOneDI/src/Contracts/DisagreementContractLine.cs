@@ -115,7 +115,7 @@ namespace ContractOne.DI.Contracts
                 throw new Exception(i18n("Contrato Nº [{0}] não encontrado.", ContractId));
 
             if (StateRecord == eState.RecordToAdd && contract.ContractTypeEnum == ContractTypeEnum.Customer
-                                                  && BalanceDisCont != decimal.Zero && BalanceDisContQuantity != decimal.Zero && HasDevolutionPending())
+                                                  && (BalanceDisCont != decimal.Zero || BalanceDisContQuantity != decimal.Zero) && HasDevolutionPending())
             {
                 throw new Exception(i18n("O item [{0}] - [{1}] possui entrega pendente de devolução", ItemCode, ItemName));
             }
