@@ -170,9 +170,11 @@ namespace ContractOne.DI.Contracts
                 filter.ClassificationService.AddJoinRestrictAccessByClassification(disQuery, contract, userName);
 
             disQuery.Joins.Add(new Join(unQuery, new WhereCollection(new QueryParam(contract.Collumns[Contract.FieldsName.ProjectId]) { Value1Column = new QueryParam(userPerContract.Collumns[UndertakingUser.FieldsName.PrjCode]) })));
-            // Inner join when restricted by project; unlike GetTableQuery, no where on user name
-            // is added here, so any linked user of the project lets the row through.
+            // Inner join when restricted by project, filtered on the given user name as in
+            // GetTableQuery.
             disQuery.Joins.Last().RelationShip = Setting.GetSetting().RestrictContractByProject ? eJoinRelationShip.Inner : eJoinRelationShip.Left;
+            if (Setting.GetSetting().RestrictContractByProject)
+                disQuery.Where.Add(new QueryParam(userPerContract.Collumns[UndertakingUser.FieldsName.UserName], userName));
 
             if (filter.StatusId is not 0)
                 disQuery.Where.Add(new QueryParam(disagreementCont.Collumns[DisagreementContract.FieldsName.StatusId], filter.StatusId));
