@@ -311,9 +311,9 @@ namespace ContractOne.DI.Contracts.FinancialIndexes
         }
 
         /// <summary>
-        /// Counts only quotations in the server's current month, plus those with no date. Example:
-        /// with server date 15/03, quotations on 01/03 and 20/03 make 2 and are rejected, while
-        /// 01/02 and 01/03 pass.
+        /// Counts quotations per month, with undated ones counted in the server's current month.
+        /// Example: quotations on 01/03 and 20/03 make 2 and are rejected, while 01/02 and 01/03
+        /// pass.
         /// </summary>
         public void CheckQtdQuotationPerMonth()
         {
@@ -321,9 +321,10 @@ namespace ContractOne.DI.Contracts.FinancialIndexes
 
             // Lines with an unset date (DateTime.MinValue) are counted as if they were in the
             // current month.
-            int countRecordsWithCorrectMonth = this.FinancialIndexCollectionQotation.Count(c =>
-                (c.DateQotation.Year == currentDate.Year && c.DateQotation.Month == currentDate.Month) ||
-                c.DateQotation == DateTime.MinValue);
+            int countRecordsWithCorrectMonth = this.FinancialIndexCollectionQotation
+                .Where(c => c.StateRecord != Obberel.DI.eState.Remove)
+                .GroupBy(c => c.DateQotation == DateTime.MinValue ? new DateTime(currentDate.Year, currentDate.Month, 1) : new DateTime(c.DateQotation.Year, c.DateQotation.Month, 1))
+                .Select(g => g.Count()).DefaultIfEmpty(0).Max();
 
             // Only Monthly indexes are blocked here, even if the method is called directly for
             // another type.
@@ -332,16 +333,17 @@ namespace ContractOne.DI.Contracts.FinancialIndexes
         }
 
         /// <summary>
-        /// Same as the monthly check, but counts only quotations on the server's current day plus
-        /// undated ones.
+        /// Same as the monthly check, but counts quotations per day, with undated ones counted on
+        /// the server's current day.
         /// </summary>
         public void CheckQtdQuotationPerDay()
         {
             var currentDate = DataBaseAdapter.GetServerDate();
 
-            int countRecordsWithCorrectMonth = this.FinancialIndexCollectionQotation.Count(c =>
-                (c.DateQotation.Year == currentDate.Year && c.DateQotation.Month == currentDate.Month && c.DateQotation.Day == currentDate.Day) ||
-                c.DateQotation == DateTime.MinValue);
+            int countRecordsWithCorrectMonth = this.FinancialIndexCollectionQotation
+                .Where(c => c.StateRecord != Obberel.DI.eState.Remove)
+                .GroupBy(c => c.DateQotation == DateTime.MinValue ? currentDate.Date : c.DateQotation.Date)
+                .Select(g => g.Count()).DefaultIfEmpty(0).Max();
 
             // Only Daily indexes are blocked here.
             if (this.CorrectionType == eCorrectionType.Daily && countRecordsWithCorrectMonth > 1)
