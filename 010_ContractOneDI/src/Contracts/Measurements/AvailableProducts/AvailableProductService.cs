@@ -145,8 +145,8 @@ namespace ContractOne.DI.Contracts.Measurements.AvailableProducts
 
         private void RemoveMeasurementLines(List<MeasurementLine> msrLines, Measurement measurement)
         {
-            // Matches against all products, including deleted ones.
-            var linesToRemove = msrLines.ToList().Where(msrLine => !measurement.Products.Any(prod => prod.ProductUnitId.Equals(msrLine.ProductUnitId)));
+            // Matches against products that are not deleted.
+            var linesToRemove = msrLines.ToList().Where(msrLine => !measurement.Products.NotDeleteds().Any(prod => prod.ProductUnitId.Equals(msrLine.ProductUnitId)));
 
             foreach (var msrLine in linesToRemove)
             {
