@@ -43,6 +43,7 @@ namespace ContractOne.DI.Contracts.Measurements
                 // written.
                 var purchaseOrder = _sboDiService.GetByKey(BoObjectTypes.oPurchaseOrders, documents.DocRef);
                 var measurement = FildMeasurement(documents, contractId);
+                contractId = measurement.ContractId;
 
                 using (TransManager tran = TransManager.GetTrans())
                 {
@@ -171,15 +172,15 @@ namespace ContractOne.DI.Contracts.Measurements
             measurement.DateAdd = documentImport.DocDate;
             measurement.CreateDate = DataBaseAdapter.GetServerDate();
 
-            // The next three fields are taken from the import only when the new measurement
-            // already holds a non-zero or non-empty value.
-            if (measurement.DiscPrcnt != 0 && contract.AccountsForParticipation == false)
+            // The next three fields are taken from the import only when the import holds a
+            // non-zero or non-empty value.
+            if (documentImport.DiscPrcnt != 0 && contract.AccountsForParticipation == false)
                 measurement.DiscPrcnt = documentImport.DiscPrcnt;
 
-            if (measurement.GroupNum != 0)
+            if (documentImport.GroupNum != 0)
                 measurement.GroupNum = documentImport.GroupNum;
 
-            if (string.IsNullOrEmpty(measurement.PaymentMethod) == false)
+            if (string.IsNullOrEmpty(documentImport.PayMethod) == false)
                 measurement.PaymentMethod = documentImport.PayMethod;
 
             measurement.ContractId = contract.Id;
