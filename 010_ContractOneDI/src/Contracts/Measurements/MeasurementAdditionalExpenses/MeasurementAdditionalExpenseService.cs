@@ -81,8 +81,8 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementAdditionalExpenses
                 msrExpense.Comments = expense.Comments;
                 msrExpense.LineTotal = lineTotal;
                 msrExpense.CalcPercent(docTotal, lineTotal);
-                // Forces an update state even if no value changed.
-                msrExpense.StateRecord = eState.update;
+                // Forces an update state on rows already saved, even if no value changed.
+                if (msrExpense.StateRecord != eState.insert) msrExpense.StateRecord = eState.update;
             }
         }
     }
