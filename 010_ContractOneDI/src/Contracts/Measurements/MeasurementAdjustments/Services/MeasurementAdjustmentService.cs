@@ -288,9 +288,8 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementAdjustments.Services
                 }
 
                 lineTemp.MeasurementValue = msrValue;
-                // SetDiscountOnLine adds an unchanged nonzero discount back onto the value, but a
-                // changed one is not added. The two branches leave MeasurementValue on different
-                // bases.
+                // SetDiscountOnLine adds the line discount back onto the value in both branches,
+                // so MeasurementValue stays on one base.
                 SetDiscountOnLine(lineTemp, discount);
                 SetTaxesTemp(msrLine, lineTemp);
                 _fieldHelper.FillUserFieldsByDocument(msrLine, lineTemp.UserFields, lineTemp.UserFieldItems, false, false);
@@ -348,11 +347,11 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementAdjustments.Services
                         }
                         else
                         {
-                            // When the discount is larger than the line value, this line gets the
-                            // excess (discount minus value) and that amount is taken off the
-                            // remainder. Example: discount 150 on a line of 100 sets Discount = 50
-                            // and leaves 100 for the next line.
-                            var discValue = discount - lineTemp.MeasurementValue;
+                            // When the discount is larger than the line value, this line gets its
+                            // whole value and that amount is taken off the remainder. Example:
+                            // discount 150 on a line of 100 sets Discount = 100 and leaves 50 for
+                            // the next line.
+                            var discValue = lineTemp.MeasurementValue;
                             lineTemp.Discount = discValue;
                             discount -= discValue;
                         }
@@ -371,9 +370,10 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementAdjustments.Services
                     _fieldHelper.FillUserFieldsByDocument(msrLine, lineTemp.UserFields, lineTemp.UserFieldItems, false, false);
                 }
 
-                // Receives the original measurement lines, not the lines of msrTemp, so the
-                // correction is applied to the source object.
-                SetDiffOnLastLines(msrLines.ToList(), msrValue);
+                // Receives the lines of msrTemp for this item, so the correction is applied to the
+                // new measurement.
+                var linesTemp = msrTemp.Lines.Where(c => msrLines.Any(m => m.Id == c.Id)).ToList();
+                SetDiffOnLastLines(linesTemp, msrValue + linesTemp.Sum(c => c.Discount));
             }
         }
 
@@ -383,6 +383,7 @@ namespace ContractOne.DI.Contracts.Measurements.MeasurementAdjustments.Services
             {
                 lineTemp.Discount = discountValue;
                 lineTemp.UseDiscountLine = true;
+                lineTemp.MeasurementValue += lineTemp.Discount;
             }
             else
             {
