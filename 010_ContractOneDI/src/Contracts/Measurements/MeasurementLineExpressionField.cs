@@ -33,17 +33,17 @@ namespace ContractOne.DI.Contracts.Measurements
 		
 		public MeasurementLineExpressionField() : base(Definition.TableName, false)
 		{
-			// These handlers are attached only in this constructor, so a record built through the
-			// copy constructor is stored without running Validate.
+			// These handlers are attached only in this constructor; the copy constructor chains here
+			// so its records also run Validate.
 			OnBeforeAdd += MeasurementLineExpressionField_OnBeforeAdd;
 			OnBeforeUpdate += MeasurementLineExpressionField_OnBeforeUpdate;
 		}
 		
 		/// <summary>
-		/// This overload does not chain to this(), so the table name is not passed to the base and
-		/// the validation handlers are not attached.
+		/// This overload chains to this(), so the table name is passed to the base and the
+		/// validation handlers are attached.
 		/// </summary>
-		public MeasurementLineExpressionField(MeasurementLineExpressionField field)
+		public MeasurementLineExpressionField(MeasurementLineExpressionField field) : this()
 		{
 			CopyBy(field);
 		}
