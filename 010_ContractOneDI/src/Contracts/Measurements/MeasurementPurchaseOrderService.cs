@@ -148,7 +148,7 @@ namespace ContractOne.DI.Contracts.Measurements
 				if (!string.IsNullOrEmpty(line.PrjCode))
 					pDoc.Lines.ProjectCode = line.PrjCode;
 				if (!string.IsNullOrEmpty(line.Notes))
-					pDoc.Lines.FreeText = line.Notes.Length > 100 ? line.Notes.Substring(0, 99) : line.Notes;
+					pDoc.Lines.FreeText = line.Notes.Length > 100 ? line.Notes.Substring(0, 100) : line.Notes;
 				pDoc.Lines.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.ContractLineId)).Value = line.ContractLineId;
 				pDoc.Lines.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.LineItemDesc)).Value = line.ContractLineItemDesc;
 				pDoc.Lines.UserFields.Fields.Item(Prefix.UserFieldName(QueryUserService.UserFieldsName.MeasurementLineId)).Value = line.Id;
@@ -261,7 +261,7 @@ namespace ContractOne.DI.Contracts.Measurements
 				.Sum(x=> x.TaxSum).To<double>();
 			double totalTaxMeasurement = tax;
 			// A positive difference means the order withholds less than the measurement. It is
-			// added back onto every withholding row that has a code.
+			// spread over every withholding row that has a code, in proportion to its amount.
 			var difference = (totalTaxMeasurement - sumWtAmountInvoice);
 
 			for (int i = 0; i < pDoc.Lines.Count; i++)
@@ -272,10 +272,10 @@ namespace ContractOne.DI.Contracts.Measurements
 					pDoc.Lines.WithholdingTaxLines.SetCurrentLine(j);
 					if (string.IsNullOrEmpty(pDoc.Lines.WithholdingTaxLines.WTCode))
 						continue;
-					// When either the sum or the row amount is zero, the divisor falls back to 1
+					// When the sum is zero, the divisor falls back to 1
 					// so the division never divides by zero.
-					var totalTaxLine = sumWtAmountInvoice * pDoc.Lines.WithholdingTaxLines.WTAmount == 0 ? 1 : sumWtAmountInvoice * pDoc.Lines.WithholdingTaxLines.WTAmount;
-					pDoc.Lines.WithholdingTaxLines.WTAmount += difference / totalTaxLine;
+					var totalTaxLine = sumWtAmountInvoice == 0 ? 1 : sumWtAmountInvoice;
+					pDoc.Lines.WithholdingTaxLines.WTAmount += difference * pDoc.Lines.WithholdingTaxLines.WTAmount / totalTaxLine;
 				}
 			}
 		}
