@@ -589,7 +589,7 @@ namespace ContractOne.DI.Contracts.Measurements
                 },
                 new QueryParam(orderLine.Collumns[Line.FieldsName.LineNum])
                 {
-                    Value1Column = new QueryParam(invoiceLine.Collumns[Line.FieldsName.LineNum])
+                    Value1Column = new QueryParam(invoiceLine.Collumns[Line.FieldsName.BaseLine])
                 },
                 new QueryParam(invoiceLine.Collumns[Line.FieldsName.BaseType], eDocumentObjectType.Order)
             }));
