@@ -80,9 +80,8 @@ namespace ContractOne.DI.Contracts.Measurements
             measurement.Id = measurementId;
 
             var res = _measurementRepository.GetByKey(measurement);
-            // The message has a {0} placeholder but no argument is passed to Fmt, so the thrown
-            // text does not carry the requested id.
-            if (res is null) throw new Exception("Medição Nº [{0}] não encontrada".Fmt());
+            // The message carries the requested id in its {0} placeholder.
+            if (res is null) throw new Exception("Medição Nº [{0}] não encontrada".Fmt(measurementId));
 
             return res;
         }
@@ -135,12 +134,13 @@ namespace ContractOne.DI.Contracts.Measurements
         {
             ValidClassificationUser(measurement.ContractId);
 
-            // The cost-centre check is skipped entirely when at least one line has all five
-            // distribution codes empty.
-            if (!measurement.Lines.Any(o =>
-                o.OcrCode == "" && o.OcrCode2 == "" && o.OcrCode3 == "" && o.OcrCode4 == "" && o.OcrCode5 == ""))
+            // The cost-centre check skips only the lines that have all five distribution codes
+            // empty.
+            if (measurement.Lines.Any(o =>
+                !(o.OcrCode == "" && o.OcrCode2 == "" && o.OcrCode3 == "" && o.OcrCode4 == "" && o.OcrCode5 == "")))
             {
-                ValidOcrCode(measurement.Lines.ToList());
+                ValidOcrCode(measurement.Lines.Where(o =>
+                    !(o.OcrCode == "" && o.OcrCode2 == "" && o.OcrCode3 == "" && o.OcrCode4 == "" && o.OcrCode5 == "")).ToList());
             }
 
             ValidateAdditinalExpenses(measurement);
@@ -360,9 +360,9 @@ namespace ContractOne.DI.Contracts.Measurements
                     Installment installment = _installmentRepository.Get(msrLine.InstallmentId);
                     if (installment is null)
                         throw new Exception($"Parcela Nº [{msrLine.InstallmentId}] não encontrada.");
-                    // This is return, not continue: the first instalment found already closed ends
-                    // the loop, and later lines are left untouched.
-                    if (installment.IsClosed()) return;
+                    // An instalment found already closed is skipped, and later lines are still
+                    // handled.
+                    if (installment.IsClosed()) continue;
                     // The instalment records which measurement closed it. The reopen step sets
                     // this link back to zero.
                     installment.MeasurementId = msrLine.MeasurementId;
