@@ -317,7 +317,7 @@ namespace ContractOne.DI.Contracts.Measurements.Services
         {
             var accountingEntryLine = new AccountingEntryLine();
             accountingEntryLine.BranchCode = businessPlaceId;
-            accountingEntryLine.Account = GetDebitAccount(contract, classificationOfContract);
+            accountingEntryLine.Account = classificationOfContract.AccountMeasurement;
             accountingEntryLine.Nature =
                 contract.IsProviderContract() ? TypeNatureEnum.Credit : TypeNatureEnum.Debit;
             // The counter-match line carries the whole accounted measurement value on the side
@@ -650,8 +650,7 @@ namespace ContractOne.DI.Contracts.Measurements.Services
 
         /// <summary>
         /// Provider contracts use the classification's debit discount account and all others use
-        /// its credit discount account. Participation and counter-match lines share this account,
-        /// on opposite sides.
+        /// its credit discount account. Participation lines use this account.
         /// </summary>
         private string GetDebitAccount(Contract contract, Classification classification)
         {
