@@ -250,10 +250,10 @@ public class MeasurementImportViewModel : TableAdapter
     private readonly TableAdapterField m_ContractId = new (FieldsName.ContractId, FieldsDescription.ContractId, DbType.Int32);
     private readonly TableAdapterField m_CardCode = new (FieldsName.CardCode, FieldsDescription.CardCode, 15);
     /// <summary>
-    /// CardName allows only 20 characters while ItemName allows 200, so long partner names need
-    /// this length raised here and in the other view models that repeat it.
+    /// CardName uses DbType.String with no length, so long partner names are kept whole; other view
+    /// models that repeat this field may still limit it.
     /// </summary>
-    private readonly TableAdapterField m_CardName = new (FieldsName.CardName, FieldsDescription.CardName, 20);
+    private readonly TableAdapterField m_CardName = new (FieldsName.CardName, FieldsDescription.CardName, DbType.String);
     private readonly TableAdapterField m_Cnpj = new (FieldsName.Cnpj, FieldsDescription.Cnpj, 20);
     private readonly TableAdapterField m_ContractLineId = new (FieldsName.ContractLineId, FieldsDescription.ContractLineId, DbType.Int32);
     private readonly TableAdapterField m_QuantityBalance = new (FieldsName.QuantityBalance, FieldsDescription.QuantityBalance, DbType.Decimal);
