@@ -415,10 +415,8 @@ namespace ContractOne.DI.Contracts.Queries
 
             var tableQuery = new TableQuery(contract, false);
             tableQuery.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.StoreId], storeId));
-            tableQuery.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.Id], contractId));
-
             var dt = contract.GetData(tableQuery);
-            return dt.Rows.Count > ONE;
+            return dt.Rows.Cast<DataRow>().Any(r => r[Contract.FieldsName.Id].To<int>() != contractId);
         }
 
         /// <summary>
@@ -870,7 +868,7 @@ namespace ContractOne.DI.Contracts.Queries
 
             if (validIfContractExist && obj is null) throw new Exception("Não encontrado contrato com código {0}".Fmt(contractId));
 
-            return (ContractTypeEnum)obj.IntColumn;
+            return (ContractTypeEnum)(obj?.IntColumn ?? ZERO);
         }
     }
 }
