@@ -41,7 +41,7 @@ namespace ContractOne.DI.Contracts.Readjustment
         private TableAdapterField m_Guaranteed = new TableAdapterField(FieldsName.Guaranteed, FieldsDescription.Guaranteed, DbType.Boolean);
         private TableAdapterField m_GuaranteedSeq = new TableAdapterField(FieldsName.GuaranteedSeq, FieldsDescription.GuaranteedSeq, DbType.Int32);
         private TableAdapterField m_ReadjustmentValueType = new TableAdapterField(FieldsName.ReadjustmentValueType, FieldsDescription.ReadjustmentValueType, DbType.Int32);
-        private TableAdapterField m_SourceId = new TableAdapterField(FieldsName.SourceId, FieldsDescription.SourceId, 200);
+        private TableAdapterField m_SourceId = new TableAdapterField(FieldsName.SourceId, FieldsDescription.SourceId, DbType.Int32);
         private TableAdapterField m_FinancialIndexId = new TableAdapterField(FieldsName.FinancialIndexId, FieldsDescription.FinancialIndexId, DbType.Int32);
         private TableAdapterField m_Symbol = new TableAdapterField(FieldsName.Symbol, FieldsDescription.Symbol, 200);
         private TableAdapterField m_SuggestedPercentage = new TableAdapterField(FieldsName.SuggestedPercentage, FieldsDescription.SuggestedPercentage, DbType.Decimal);
