@@ -279,7 +279,7 @@ namespace ContractOne.DI.Contracts.Readjustment
 
             var row = table.Rows[0]["DateBilling"];
 
-            return row == null ? DataBaseAdapter.GetServerDate() : row.To<DateTime>();
+            return row == null || row is DBNull ? DataBaseAdapter.GetServerDate() : row.To<DateTime>();
         }
 
         /// <summary>
@@ -435,10 +435,10 @@ namespace ContractOne.DI.Contracts.Readjustment
             DateTime oldBirthdayDate = row.BirthdayDate.To<DateTime>();
             DateTime newBirthdayDate = oldBirthdayDate.AddYears(1);
 
-            DateTime endDate = newBirthdayDate;
+            DateTime endDate = oldBirthdayDate;
 
             //Busca a lista de cotações cadastradas com base na data base de reajuste
-            var financialIndexQuotationList = GetFinancialQuotation(financialIndex, oldBirthdayDate, endDate);
+            var financialIndexQuotationList = GetFinancialQuotation(financialIndex, oldBirthdayDate.AddYears(-1), endDate);
 
             //Calculado o percentual de aumento dessa linha
             decimal suggestedPercentage = GetReadjustmentPercentage(financialIndexQuotationList);
@@ -1082,8 +1082,8 @@ namespace ContractOne.DI.Contracts.Readjustment
             for (int i = 0; i < rows.Count; i++)
             {
                 var row = rows[i];
-                int contractId = row.ContractId;
-                if (ExistAdditiveLinesPending(contractId)) throw new Exception("O contrato [{0}] possui aditivo pendente de aprovação. Aprove ou reprove o aditivo antes de realizar o reajuste.".i18n(row.ContractId, row.ContractLineId));
+                int contractLineId = row.ContractLineId;
+                if (ExistAdditiveLinesPending(contractLineId)) throw new Exception("O contrato [{0}] possui aditivo pendente de aprovação. Aprove ou reprove o aditivo antes de realizar o reajuste.".i18n(row.ContractId, row.ContractLineId));
             }
 
             var listGrouped = rows.GroupBy(c => c.ContractId);
