@@ -34,8 +34,8 @@ namespace ContractOne.DI.Contracts.Services
         private IDataBaseHelperRepository _dataBaseHelperRepository;
         private IUserFieldDService _userFieldDService;
         /// <summary>
-        /// Instance state: once a draft has been validated, every later Update on this service
-        /// instance also calls CreateApproval, even for contracts that are not drafts.
+        /// Instance state: set when a draft has been validated during the current Update, so that
+        /// call also runs CreateApproval after the save.
         /// </summary>
         private bool haveDraft = false;
 
@@ -99,6 +99,7 @@ namespace ContractOne.DI.Contracts.Services
         /// </summary>
         public void Update(Contract contract)
         {
+            haveDraft = false;
             if (contract.IsDraft())
                 ValidateAndChangeState(contract);
             
