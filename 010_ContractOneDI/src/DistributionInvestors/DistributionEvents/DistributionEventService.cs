@@ -257,9 +257,9 @@ namespace ContractOne.DI.DistributionInvestors.DistributionEvents
             decimal totalValue = parameter.EventValue;
             // Per-instalment share rounded to 2 decimals. Example: 100.00 over 3 gives 33.33 each.
             var valueEachEvent = decimal.Round(totalValue / installmentsValid, 2);
-            // Sign is negative when rounding lost value. Example: 33.33 × 3 − 100.00 = −0.01, so
-            // the first instalment becomes 33.32 and the lines sum back to exactly 100.00.
-            var roundingDifference = (valueEachEvent * installmentsValid) - totalValue;
+            // Sign is positive when rounding lost value. Example: 100.00 − 33.33 × 3 = 0.01, so
+            // the first instalment becomes 33.34 and the lines sum back to exactly 100.00.
+            var roundingDifference = totalValue - (valueEachEvent * installmentsValid);
 
             DistributionEvent distributionEvent = DBContractOne.CreateObject<DistributionEvent>();
             // An empty or whitespace-only description falls back to the release type's name.
@@ -535,7 +535,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionEvents
 
             // The header turns Canceled only once none of its lines is still active. False means
             // it stays as it was.
-            if (distributionEvent?.DistributionEventLines.Count(x => x.LineStatusEnum != DistributionEventStatusEnum.Canceled) > 0) return false;
+            if (distributionEvent == null || distributionEvent.DistributionEventLines.Count(x => x.LineStatusEnum != DistributionEventStatusEnum.Canceled) > 0) return false;
 
             distributionEvent.StatusEnum = DistributionEventStatusEnum.Canceled;
             distributionEvent.StateRecord = eState.DataChange;
