@@ -41,8 +41,8 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
         var progresso = 0;
         var barraProgresso = GenericDialog.Instance.ProgressBarEvent;
         // Progress total is one step per release type plus one extra per distribution. For
-        // example, 3 distributions and 4 release types give 15 steps, but the bar only advances
-        // inside the release-type loop.
+        // example, 3 distributions and 4 release types give 15 steps; the last step of each
+        // distribution is counted when that distribution finishes.
         var total = distributions.Count * (distributionReleaseTypes.Count + 1);
 
         var contracts = _cOneDB.GetList<Contract>(x => distributions.Select(d => d.ContractId).Contains(x.Id));
@@ -345,6 +345,9 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
             _cOneDB.CommitTransaction();
 
             distribution.SaveDistributionCalculationStatus(_cOneDB);
+
+            progresso = (distributions.IndexOf(distribution) + 1) * (distributionReleaseTypes.Count + 1);
+            barraProgresso(total > 0 ? progresso * 100 / total : 1, 100, $"Processando apurações, aguarde...");
         }
     }
 
@@ -416,7 +419,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
 
         var beneficiariesEx = parentBeneficiaries.Distinct(EqualityComparerLambda<DistributionCalculationBeneficiary>.From((x, y) => x.BeneficiaryId == y.BeneficiaryId));
         var beneficiaryIds = distributionBeneficiaries.GroupBy(x => x.BeneficiaryId).Select(x => x.Key).ToList();
-        var unitBeneficiaries = _cOneDB.GetList<UndertakingProductBeneficiary>(x => x.BankAbsEntry == 0 && beneficiaryIds.Contains(x.BankAbsEntry));
+        var unitBeneficiaries = _cOneDB.GetList<UndertakingProductBeneficiary>(x => beneficiaryIds.Contains(x.BankAbsEntry));
         var batchParams = new BatchBarParam(0 , distributionCalculationUnits.Count * parentBeneficiaries.Count);
 
         foreach (var unit in distributionCalculationUnits)
@@ -664,7 +667,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
         {
             benef.AmountToCalculateRevenueBeneficiary = decimal.Zero;
 
-            var benefOldCalculation = releaseProfit.GetDistributionCalculation(_cOneDB).GetDistributionCalculationUndertakings(_cOneDB).FirstOrDefault(x => x.CommitmentItemId == benef.CommitmentItemEntry && x.UndertakingId == benef.DistributionCalculationUndertakingId);
+            var benefOldCalculation = releaseProfit?.GetDistributionCalculation(_cOneDB).GetDistributionCalculationUndertakings(_cOneDB).FirstOrDefault(x => x.CommitmentItemId == benef.CommitmentItemEntry && x.UndertakingId == benef.DistributionCalculationUndertakingId);
             
             // If the earlier calculation's undertaking amount is zero or negative, the row stays
             // at the 0 set just above.
@@ -838,6 +841,8 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
                     distributionCalculationBeneficiaries.ForEach(csBeneficiary =>
                         CheckUnderPercentage(csBeneficiary, ref starBeneficiary, ref withLastLevel, distribution, listPrepareAmountToDistributeBeneficiary, distribUndertaking.UndertakingProductBeneficiaryId));
 
+                    LoadCachesForDistribution(distribution);
+
                     if (starBeneficiary != null)
                         distributionCalculationBeneficiaries.ForEach(beneficiary => beneficiary.BatchParam = starBeneficiary.BatchParam);
 
@@ -849,10 +854,9 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
 
                 var distribRevenue = distribution.GetDistributionCalculationRevenues(_cOneDB)
                     .FirstOrDefault(r => r.DistributionCalculationUndertakingId == distribUndertaking.Id);
-                // The indexer throws if the id was not loaded. This relies on
-                // LoadCachesForDistribution having run for the same distributions first, which is
-                // why the cache step comes before the iteration step.
-                var undertakingProductBeneficiaries = beneficiariesCache[distribUndertaking.UndertakingProductBeneficiaryId].DeepCopy();
+                // An id that was not loaded by LoadCachesForDistribution is read from the
+                // database and kept in the cache.
+                var undertakingProductBeneficiaries = beneficiariesCache.GetOrAdd(distribUndertaking.UndertakingProductBeneficiaryId, id => _cOneDB.GetObject<UndertakingProductBeneficiary>(x => x.Id == id)).DeepCopy();
                 var updateDocBaseShared = beneficiariesEx.FirstOrDefault(b => b.BeneficiaryId == undertakingProductBeneficiaries.UpdateBaseShared(_cOneDB).BankAbsEntry && b.UndertakingProductBeneficiaryId == distribUndertaking.UndertakingProductBeneficiaryId);
                 var updateDistributionBeneficiary = distribution.GetDistributionCalculationBeneficiaries(_cOneDB).FirstOrDefault(x => x.BeneficiaryId == ((updateDocBaseShared ?? new DistributionCalculationBeneficiary()).BeneficiaryId));
 
@@ -860,9 +864,9 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
                 // base-shared beneficiary. Otherwise it prefers that beneficiary's net value when
                 // it is positive.
                 if (distribRevenue != null && distribRevenue.GetValueCalculationLevel() is { isDistribution: false })
-                    distribRevenue.Value = updateDistributionBeneficiary.GetTotalRevenueBeneficiaryValue();
+                    distribRevenue.Value = updateDistributionBeneficiary?.GetTotalRevenueBeneficiaryValue() ?? distribRevenue.Value;
                 else if (distribRevenue != null)
-                    distribRevenue.Value = updateDocBaseShared is { NetValue: > 0 } ? updateDocBaseShared.NetValue : updateDistributionBeneficiary.GetTotalRevenueBeneficiaryValue();
+                    distribRevenue.Value = updateDocBaseShared is { NetValue: > 0 } ? updateDocBaseShared.NetValue : updateDistributionBeneficiary?.GetTotalRevenueBeneficiaryValue() ?? distribRevenue.Value;
                 
                 if(distribRevenue != null)
                     distribRevenue.BaseSharedValue = distribUndertaking.AmountToCalculateRevenueUndertaking;
