@@ -50,7 +50,7 @@ public class WebLookUpFixTests
             Assert.That(((string?)b["SourceName"], (int)b["CorrectionMode"]!), Is.EqualTo(("Federal", 2)));
 
             JsonNode read = await Json(await _client.GetAsync($"api/financialIndex/{b["ID"]}"));
-            read["Quotations"]!.AsArray().Add(new JsonObject { ["DateQotation"] = "2090-11-14", ["AmountIndex"] = 1.6m, ["QuotationType"] = 1 });
+            read["Quotations"]!.AsArray().Add(new JsonObject { ["DateQotation"] = "2090-12-14", ["AmountIndex"] = 1.6m, ["QuotationType"] = 1 });
             await Json(await _client.PutAsJsonAsync("api/financialIndex", read));
             JsonNode after = await Json(await _client.GetAsync($"api/financialIndex/{b["ID"]}"));
             Assert.That(after["Quotations"]!.AsArray().Count, Is.EqualTo(2));
@@ -59,7 +59,7 @@ public class WebLookUpFixTests
         finally
         {
             const string ids = "(SELECT \"ID\" FROM \"IV_C1_FinancialIndex\" WHERE \"Symbol\" IN ('W41A','W41B'))";
-            Sql($"DELETE FROM \"IV_C1_FinancialIndexQuotation\" WHERE \"FinancialIndex\" IN {ids} OR \"FinancialIndex\" = 0 AND \"DateQotation\" = '2090-11-14'; " +
+            Sql($"DELETE FROM \"IV_C1_FinancialIndexQuotation\" WHERE \"FinancialIndex\" IN {ids} OR \"FinancialIndex\" = 0 AND \"DateQotation\" = '2090-12-14'; " +
                 $"DELETE FROM \"IV_C1_FinancialIndex\" WHERE \"ID\" IN {ids}");
         }
     }

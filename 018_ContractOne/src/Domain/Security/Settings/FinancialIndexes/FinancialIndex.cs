@@ -129,18 +129,18 @@ public class FinancialIndex
 
 
     /// <summary>
-    /// Valida se existe mais de uma cotação do índice no mês atual
+    /// Valida se existe mais de uma cotação do índice no mesmo mês
     /// </summary>
     public void CheckQtdQuotationPerMonth(Exceptions exceptions)
     {
         // DateTime.Now is read once so every quotation is compared against the same instant.
         var currentDate = DateTime.Now;
 
-        // Quotations with an unset date (DateTime.MinValue) are counted too, so an undated new
-        // entry plus one for this month gives 2 and raises the message.
-        var teste = this.Quotations.Count(c => ((currentDate.Year.Equals(c.DateQotation.Year)
-                                         && currentDate.Month.Equals(c.DateQotation.Month))
-                                         || DateTime.MinValue.Equals(c.DateQotation)));
+        // Quotations are counted per month; one with an unset date (DateTime.MinValue) counts in
+        // the current month, so an undated new entry plus one for this month gives 2.
+        var teste = this.Quotations.GroupBy(c => DateTime.MinValue.Equals(c.DateQotation)
+                ? new DateTime(currentDate.Year, currentDate.Month, 1) : new DateTime(c.DateQotation.Year, c.DateQotation.Month, 1))
+            .Select(g => g.Count()).DefaultIfEmpty(0).Max();
 
         // The type check is repeated here because the method is public and can be called directly.
         if (CorrectionTypeEnum.Monthly.Equals((CorrectionTypeEnum)this.CorrectionType) && teste > 1)
@@ -151,18 +151,16 @@ public class FinancialIndex
 
 
     /// <summary>
-    /// Valida se existe mais de uma cotação do índice no dia atual
+    /// Valida se existe mais de uma cotação do índice no mesmo dia
     /// </summary>
     public void CheckQtdQuotationPerDay(Exceptions exceptions)
     {
         var currentDate = DateTime.Now;
 
-        // Year, month and day must all match the current date; undated quotations count as well,
-        // the same way as in the monthly check.
-        var qty = this.Quotations.Count(c => ((currentDate.Year.Equals(c.DateQotation.Year)
-                                         && currentDate.Month.Equals(c.DateQotation.Month)
-                                         && currentDate.Day.Equals(c.DateQotation.Day))
-                                         || DateTime.MinValue.Equals(c.DateQotation)));
+        // Quotations are counted per day; undated ones count on the current day, the same way as
+        // in the monthly check.
+        var qty = this.Quotations.GroupBy(c => DateTime.MinValue.Equals(c.DateQotation) ? currentDate.Date : c.DateQotation.Date)
+            .Select(g => g.Count()).DefaultIfEmpty(0).Max();
 
         // Only Daily indexes report this; any other type fails the check and adds nothing.
         if (CorrectionTypeEnum.Daily.Equals((CorrectionTypeEnum)this.CorrectionType) && qty > 1)
