@@ -162,7 +162,7 @@ public class MeasurementImportXmlViewModel : TableAdapter
     /// change both together.
     /// </summary>
     private readonly TableAdapterField m_CardCode = new (FieldsName.CardCode, FieldsDescription.CardCode, 15);
-    private readonly TableAdapterField m_CardName = new (FieldsName.CardName, FieldsDescription.CardName, 20);
+    private readonly TableAdapterField m_CardName = new (FieldsName.CardName, FieldsDescription.CardName, DbType.String);
     private readonly TableAdapterField m_Cnpj = new (FieldsName.Cnpj, FieldsDescription.Cnpj, 20);
     private readonly TableAdapterField m_ContractLineId = new (FieldsName.ContractLineId, FieldsDescription.ContractLineId, DbType.Int32);
     private readonly TableAdapterField m_ItemCode = new (FieldsName.ItemCode, FieldsDescription.ItemCode, 40);
