@@ -122,7 +122,7 @@ namespace ContractOne.UI.Settings
             // The handler is called by hand so the warehouse ticks match the project focused after
             // rebinding. The previous handle is a dummy value, and only the new focused handle is
             // read.
-            ViewUserFocusedRowChanged(warehouseView,new FocusedRowChangedEventArgs(-30000, warehouseView.FocusedRowHandle));
+            ViewUserFocusedRowChanged(warehouseView,new FocusedRowChangedEventArgs(-30000, undertakingView.FocusedRowHandle));
         }
 
         private void CmdCancelClick(object sender, EventArgs e)
