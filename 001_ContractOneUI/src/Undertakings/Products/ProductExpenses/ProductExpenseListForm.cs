@@ -720,6 +720,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             ProductExpenseFilter filter = GetFilter(periodStatus);
             List<ProductExpense> expenses = _expenseService.GetProductExpenseAndLinesBy(filter);
             gridExpense.DataSource = expenses;
+            _childViewSelected = null;
             viewExpense.BestFitColumns();
         }
 
