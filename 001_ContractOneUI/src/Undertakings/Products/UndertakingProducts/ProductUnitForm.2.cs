@@ -364,7 +364,7 @@ public partial class ProductUnitForm : Obberel.UI.Form, IFormLanguage
     {
         try
         {
-            var row = ((sender as GridView).GetRow(e.ListSourceRow)) as UndertakingProductOwner;
+            var row = ((sender as GridView).DataController.GetListSourceRow(e.ListSourceRow)) as UndertakingProductOwner;
 
             if (row == null)
                 return;
@@ -406,7 +406,7 @@ public partial class ProductUnitForm : Obberel.UI.Form, IFormLanguage
     {
         try
         {
-            var row = ((sender as GridView).GetRow(e.ListSourceRow)) as UndertakingProductBeneficiary;
+            var row = ((sender as GridView).DataController.GetListSourceRow(e.ListSourceRow)) as UndertakingProductBeneficiary;
 
             if (row == null)
                 return;
