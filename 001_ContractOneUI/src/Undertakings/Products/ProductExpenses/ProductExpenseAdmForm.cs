@@ -370,7 +370,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductExpenses
             (
                 viewPeriodLine.Columns[ProductExpensePeriodLine.FieldsName.ContractId],
                 viewPeriodLine.Columns[ProductExpensePeriodLine.FieldsName.ContractAlternateNumber],
-                queryContract, Contract.FieldsName.Id, Contract.FieldsName.CardName, "Contratos"
+                queryContract, Contract.FieldsName.Id, Contract.FieldsName.AlternateNumber, "Contratos"
             );
 
             choose.VisbleColumns.Add(Contract.FieldsName.Id);
