@@ -599,6 +599,7 @@ public partial class ProductSaleReportListForm : Obberel.UI.Form, IFormLanguage
 		wizard.Show();
 		wizard.FormClosed += (s, e) =>
 		{
+			if (IsDisposed) return;
 			FillGridSaleReport(ProductSaleReportStatusEnum.Active);
 			// The wizard reloads and restores focus however it was closed, unlike the add and edit
 			// forms, which refresh only on OK.
@@ -712,6 +713,7 @@ public partial class ProductSaleReportListForm : Obberel.UI.Form, IFormLanguage
 		wizard.Show();
 		wizard.FormClosed += (s, e) =>
 		{
+			if (IsDisposed) return;
 			FillGridSaleReport(ProductSaleReportStatusEnum.Active);
 			SetFocusedRowHandle(viewProdSaleReport, _rowHandle);
 			_rowHandle = 0;
