@@ -129,8 +129,8 @@ namespace ContractOne.Services.Servicos
         protected override void OnStop()
         {
             Log.Info($"Serviço de faturamento automático [PARANDO]");
-            // Writes to the Windows event log; the worker is not cancelled here.
             EventLog.WriteEntry("Parando");
+            _backgroundWorker.CancelAsync();
             base.OnStop();
         }
 
