@@ -236,9 +236,9 @@ namespace ContractOne.Services.Servicos
         /// </summary>
         protected override void OnStop()
         {
-            // Only writes to the event log. The worker is not cancelled and base.OnStop is not
-            // called.
+            // base.OnStop is not called.
             EventLog.WriteEntry("Parando");
+            _backgroundWorker.CancelAsync();
         }
 
         private void ActiveLogDebug()
