@@ -189,10 +189,9 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements.Que
             if (filters.StartDate > DateTime.MinValue && filters.EndDate == DateTime.MinValue)
                 sql.Where.Add(new QueryParam(dateFilterField, eCondition.GreaterEqual, filters.StartDate));
 
-            // With only an end date, the end date is compared as given, without the 23:59:59
-            // extension.
+            // With only an end date, the end date is extended to 23:59:59 the same way.
             if (filters.StartDate == DateTime.MinValue && filters.EndDate > DateTime.MinValue)
-                sql.Where.Add(new QueryParam(dateFilterField, eCondition.LessEqual, filters.EndDate));
+                sql.Where.Add(new QueryParam(dateFilterField, eCondition.LessEqual, filters.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59)));
 
             // Rows are ordered by measurement id, so results come back in a fixed order.
             sql.OrderBy.Add(new OrderBy(new QueryParam(condMsr.Collumns[CondominiumMeasurement.FieldsName.Id]), eOrder.None));
