@@ -225,10 +225,9 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements.Que
             if (filters.StartDate > DateTime.MinValue && filters.EndDate.Equals(DateTime.MinValue))
                 queryMain.Where.Add(new QueryParam(dateRaw, eCondition.MajorEquals, filters.StartDate));
 
-            // The end bound here is used as given and is not extended to the end of the day like
-            // in the range case above.
+            // The end bound here is extended to the end of the day like in the range case above.
             if (filters.StartDate.Equals(DateTime.MinValue) && filters.EndDate > DateTime.MinValue)
-                queryMain.Where.Add(new QueryParam(dateRaw, eCondition.MinorEquals, filters.EndDate));
+                queryMain.Where.Add(new QueryParam(dateRaw, eCondition.MinorEquals, filters.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59)));
 
             // Newest measurement first, by descending measurement id.
             queryMain.OrderBy.Add(new OrderBy(new QueryParam(med.Collumns[CondominiumMeasurement.FieldsName.Id]), eOrder.Desc));
