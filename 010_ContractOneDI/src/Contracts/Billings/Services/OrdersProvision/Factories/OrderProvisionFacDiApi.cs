@@ -188,7 +188,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Factories
             if (line.UsageId != decimal.Zero)
                 salesOrder.Lines.Usage = line.UsageId.ToString(CultureInfo.InvariantCulture);
             if (!string.IsNullOrEmpty(contractLine.Notes))
-                salesOrder.Lines.FreeText = contractLine.Notes.Length > 100 ? contractLine.Notes.Substring(0, 99) : contractLine.Notes;
+                salesOrder.Lines.FreeText = contractLine.Notes.Length > 100 ? contractLine.Notes.Substring(0, 100) : contractLine.Notes;
 
             salesOrder.Lines.COGSCostingCode = contractLine.OcrCode;
             salesOrder.Lines.COGSCostingCode2 = contractLine.OcrCode2;
