@@ -90,8 +90,8 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Services
 
         /// <summary>
         /// Order matters: approval templates are activated and checked before Add so the rules
-        /// apply to this order, and the status is read before the add. Templates are disabled only
-        /// after Add returns; if Add throws, they stay active and the COM object is not released.
+        /// apply to this order, and the status is read before the add. Templates are disabled after
+        /// Add, even if it throws; if Add throws, the COM object is not released.
         /// </summary>
         private IOrderProvisionReturn ActiveModelAndProvision(Documents salesOrder, IApprovationSboParams appSboParams, int companyId, string msgError)
         {
@@ -99,9 +99,15 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Services
             appSboService.ActiveAndCheckApproval(salesOrder, appSboParams);
             var preInvoiceStatus = appSboService.PreInvoiceStatus;
 
-            var docEntryResult = Provision(salesOrder, companyId, msgError);
-
-            appSboService.DisableApprovalTemplates();
+            int docEntryResult;
+            try
+            {
+                docEntryResult = Provision(salesOrder, companyId, msgError);
+            }
+            finally
+            {
+                appSboService.DisableApprovalTemplates();
+            }
 
             // Releases the DI API COM object for the document; it must not be used after this.
             ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(salesOrder);
