@@ -121,10 +121,15 @@ namespace ContractOne.DI.Contracts
             // Set before Add so callers can read the approval outcome even if posting then throws.
             PreInvoiceStatusId = (int)approvationSboService.PreInvoiceStatus;
 
-            _sboRepository.Add(sboDocument, "Erro ao gerar adiantamento no SAP.");
-            // Approval templates are turned off only after a successful Add; if Add throws, this
-            // step is skipped.
-            approvationSboService.DisableApprovalTemplates();
+            // Approval templates are turned off after Add, even if it throws.
+            try
+            {
+                _sboRepository.Add(sboDocument, "Erro ao gerar adiantamento no SAP.");
+            }
+            finally
+            {
+                approvationSboService.DisableApprovalTemplates();
+            }
 
             // Returns the key of the document the ERP just created.
             return _sboRepository.GetNewObjectKey();
