@@ -273,7 +273,11 @@ namespace ContractOne.DI.Contracts
                 contract.Lines.ToList().ForEach(c => c.SetDateBillingFromInstallments(c.BillingMonth, c.BillingDay));
 
                 //Método responsável por verificar se existe itens do tipo TREE e preencher o preço para esses itens TREE conforme o parâmetro de preço de itens TREE
-                if (administration.TreePricOn == eYesNo.No) contract.CalcPriceUnitForTreeProductLineOfDocumentImport(documentImport);
+                if (administration.TreePricOn == eYesNo.No)
+                {
+                    contract.CalcPriceUnitForTreeProductLineOfDocumentImport(documentImport);
+                    contract.DocTotal = contract.Balance = contract.Lines.Sum(x => x.LineTotalBalance);
+                }
             }
         }
 
