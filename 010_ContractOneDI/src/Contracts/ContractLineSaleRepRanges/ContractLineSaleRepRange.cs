@@ -216,8 +216,7 @@ namespace ContractOne.DI.Contracts.ContractLineSaleRepRanges
 
         /// <summary>
         /// Date periods must chain day by day: the next later period must start on
-        /// EffectiveDateFinal + 1 day. Starts are picked by date, but the final comparison includes
-        /// the time part, so stored values should carry no time.
+        /// EffectiveDateFinal + 1 day, compared by calendar day.
         /// </summary>
         public void CheckIfExistOverlappedDate(IEnumerable<ContractLineSaleRepRange> rangesNotDeleteds)
         {
@@ -225,8 +224,8 @@ namespace ContractOne.DI.Contracts.ContractLineSaleRepRanges
                                                       .FirstOrDefault(c => c.EffectiveDateInitial.Date > this.EffectiveDateInitial.Date);
             if (greaterRange == null) return;
 
-            var initialValueOfNextRange = this.EffectiveDateFinal.AddDays(1);
-            if (greaterRange.EffectiveDateInitial != initialValueOfNextRange)
+            var initialValueOfNextRange = this.EffectiveDateFinal.Date.AddDays(1);
+            if (greaterRange.EffectiveDateInitial.Date != initialValueOfNextRange)
                 throw new Exception("A vigência inicial do intervalo subsequente à data [{0}] deve ser [{1}]".i18n($"{EffectiveDateFinal:dd/MM/yyyy}", $"{initialValueOfNextRange:dd/MM/yyyy}"));
         }
 
