@@ -23,11 +23,7 @@ public class ContractModificationLineViewModel : TableAdapter
         public static readonly string ContractModificationId = "Alteração Contratual".i18n();
         public static readonly string PlaceId = "Local".i18n();
         public static readonly string DocId = "Cód. Documento".i18n();
-        /// <summary>
-        /// This label is not passed through i18n, unlike the other descriptions, so it shows
-        /// untranslated.
-        /// </summary>
-        public static readonly string DocTotal = "Total Documento";
+        public static readonly string DocTotal = "Total do Documento".i18n();
     }
 
     public override void Create()
