@@ -1,5 +1,6 @@
 using ContractOne.Domain.Services.WorkPlans;
 using ContractOne.Domain.WorkPlans;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 
@@ -35,6 +36,7 @@ namespace ContractOne.Web.Controllers.Budgets
         /// service.
         /// </summary>
         [HttpPost]
+        [Authorize]
         [Route("add")]
         public IActionResult Add(BudgetWork budget)
         {
@@ -45,6 +47,7 @@ namespace ContractOne.Web.Controllers.Budgets
         }
 
         [HttpPost]
+        [Authorize]
         [Route("Update")]
         public IActionResult Update(BudgetWork bucket)
         {
@@ -54,6 +57,7 @@ namespace ContractOne.Web.Controllers.Budgets
         }
 
         [HttpPost]
+        [Authorize]
         [Route("Remove")]
         public IActionResult Remove(BudgetWork budget)
         {
@@ -66,6 +70,7 @@ namespace ContractOne.Web.Controllers.Budgets
         /// Removes a batch in one call; an empty list is handed to the service unchanged.
         /// </summary>
         [Route("RemoveSelecteds")]
+        [Authorize]
         [HttpPost]
         public IActionResult RemoveSelecteds(List<BudgetWork> budgets)
         {
@@ -78,6 +83,7 @@ namespace ContractOne.Web.Controllers.Budgets
         /// Cancel takes only the id, unlike Remove, which takes the whole budget body.
         /// </summary>
         [Route("Cancel/{BuckedId}")]
+        [Authorize]
         [HttpPost]
         public IActionResult Cancel(int BuckedId)
         {
