@@ -67,6 +67,7 @@ namespace ContractOne.Web.Controllers.BusinessOne.Measurement
             return Ok(true);
         }
 
+        [Authorize]
         [HttpPost("up/all")]
         public IActionResult SaveFromList(List<MeasurementUnit> unit)
         {
