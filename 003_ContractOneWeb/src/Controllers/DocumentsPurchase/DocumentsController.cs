@@ -296,6 +296,7 @@ namespace ContractOne.Web.Controllers.DocumentsPurchase
         }
 
         [HttpPut]
+        [Authorize]
         [Route("autorize/{draftId}")]
         public IActionResult Autorize(int draftId)
         {
@@ -350,6 +351,7 @@ namespace ContractOne.Web.Controllers.DocumentsPurchase
         #region Cancel Pedidos de Compra
 
         [HttpPost]
+        [Authorize]
         [Route("cancel")]
         public IActionResult Cancel(DocumentPurchase documentPurchase)
         {
@@ -359,6 +361,7 @@ namespace ContractOne.Web.Controllers.DocumentsPurchase
         }
 
         //cancelar pedido de compra rascunho
+        [Authorize]
         [HttpPut("CancelPendingOrderPurchase/{draftKey}/{objType}")]
         public NoContentResult CancelPendingOrderPurchase(int draftKey, int objType)
         {
