@@ -1,9 +1,11 @@
 using ContractOne.Domain.Contracts.Disagreement;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.Contracts.DisagreementContractDocumentAttachment;
 [Route("api/[controller]")]
 [ApiController]
+[Authorize]
 public class DisagremeentDocumentAttachController : ControllerBase
 {
     private readonly IDisagreementContractDocumentAttach _repository;
