@@ -1,10 +1,12 @@
 using ContractOne.Domain.Contracts.Disagreement;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.DisagreementContractDocuments;
 
 [Route("api/[controller]")]
 [ApiController]
+[Authorize]
 public class DisagreementContractDocumentController : ControllerBase
 {
     private readonly IDisagreementContractDocument _repository;
