@@ -1,11 +1,13 @@
 using System.Linq;
 using ContractOne.Domain.Contracts.ContractModification;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace ContractOne.Web.Controllers.Contracts.ContractModification;
 
 [Route("api/[controller]")]
 [ApiController]
+[Authorize]
 public class ContractModificationController : ControllerBase
 {
     private readonly IContractModificationRepository _repository;
@@ -26,6 +28,7 @@ public class ContractModificationController : ControllerBase
 
 [Route("api/[controller]")]
 [ApiController]
+[Authorize]
 public class ContractModificationLineController : ControllerBase
 {
     private readonly IContractModificationLineRepository _repository;
