@@ -293,10 +293,16 @@ namespace ContractOne.DI.Contracts.Measurements
 			// order can later be cancelled as a draft.
 			apprSboService.ActiveAndCheckApproval(purchaseOrder, parameters);
 			measurement.StatusPurchaseOrderEnum = apprSboService.MeasurementStatus;
-			_sboRepository.Add(purchaseOrder, "Erro ao criar pedido de compra no SAP.");
-			// Templates are switched off again right after the add, so that later documents in the
-			// same session are not caught by them.
-			apprSboService.DisableApprovalTemplates();
+			try
+			{
+				_sboRepository.Add(purchaseOrder, "Erro ao criar pedido de compra no SAP.");
+			}
+			finally
+			{
+				// Templates are switched off again after the add, even a failed one, so that later
+				// documents in the same session are not caught by them.
+				apprSboService.DisableApprovalTemplates();
+			}
 
 			// GetNewObjectKey returns the key of the most recent Add on this company connection.
 			// It must be read before any other document is added.
