@@ -686,11 +686,14 @@ namespace ContractOne.DI.Contracts.Billings.Domain {
 
             // SalesOrderDocEntry is saved right after the sales order is created, so the billing
             // stays linked to it even if a later step fails.
-            this.SalesOrderDocEntry = billingService.Provision(salesOrder, setting, i18n("Erro ao tentar criar pedido de venda."));
-            this.Update();
-            // Approval templates are disabled only after the order has been provisioned, so they
-            // are active while it is created.
-            approvationSboService.DisableApprovalTemplates();
+            // Approval templates are disabled after the order has been provisioned, even if that
+            // throws, so they are active only while it is created.
+            try {
+                this.SalesOrderDocEntry = billingService.Provision(salesOrder, setting, i18n("Erro ao tentar criar pedido de venda."));
+                this.Update();
+            } finally {
+                approvationSboService.DisableApprovalTemplates();
+            }
             if (salesOrder != null)
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(salesOrder);
             return this.SalesOrderDocEntry;
