@@ -276,10 +276,16 @@ public class InstallmentProvisionOrderService(
         // Approval checks must be activated before the document is added. The result object is
         // reused to carry the new DocEntry back to the caller.
         var result = _approvationDiService.ActiveAndCheckApproval(document, approvationSboParams, $"Referente ao contrato {measurement.ContractId}");
-        result.DocEntry = _sboDiService.Add(document, "Erro ao adicionar pedido no SAP.");
         // Approval templates are switched on only around the Add call and turned off right after,
-        // so later documents created in the same session are not subject to them.
-        _approvationDiService.DisableApprovalTemplates();
+        // even if it throws, so later documents created in the same session are not subject to them.
+        try
+        {
+            result.DocEntry = _sboDiService.Add(document, "Erro ao adicionar pedido no SAP.");
+        }
+        finally
+        {
+            _approvationDiService.DisableApprovalTemplates();
+        }
 
         // Documents is a COM object. It is released here, so the caller must not touch the
         // document after this call.
