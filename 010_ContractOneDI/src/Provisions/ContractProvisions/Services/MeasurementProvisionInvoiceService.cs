@@ -524,10 +524,16 @@ namespace ContractOne.DI.Provisions.ContractProvisions.Services
             // stay active only for this one document.
             var sboReturn = _approvationDiService.ActiveAndCheckApproval(document, approvationSboParams,
                 "Referente ao contrato {0}".i18n(measurement.ContractId));
-            // Add throws with this message on failure, and then the templates are not disabled and
+            // Add throws with this message on failure; the templates are disabled even then, but
             // the COM object is not released.
-            sboReturn.DocEntry = _sboDiService.Add(document, "Erro ao adicionar nota fiscal de entrada no SAP.".i18n());
-            _approvationDiService.DisableApprovalTemplates();
+            try
+            {
+                sboReturn.DocEntry = _sboDiService.Add(document, "Erro ao adicionar nota fiscal de entrada no SAP.".i18n());
+            }
+            finally
+            {
+                _approvationDiService.DisableApprovalTemplates();
+            }
             // The document is released here, so the caller must not use it after AddDocument
             // returns.
             ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(document);
