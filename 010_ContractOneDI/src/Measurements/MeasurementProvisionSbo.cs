@@ -111,11 +111,15 @@ namespace ContractOne.DI.Measurements
 
             _measurement.StatusInvoiceEnum = service.MeasurementStatus;
 
-            _sboRepository.Add(oInv, "Erro ao provisionar medição (Nota Fiscal de Entrada) no SAP.");
-
-            // Templates are turned off again right after Add. If Add throws, this line is never
-            // reached.
-            service.DisableApprovalTemplates();
+            // Templates are turned off again right after Add, even if it throws.
+            try
+            {
+                _sboRepository.Add(oInv, "Erro ao provisionar medição (Nota Fiscal de Entrada) no SAP.");
+            }
+            finally
+            {
+                service.DisableApprovalTemplates();
+            }
 
             // This must be read right after Add so the key belongs to this invoice.
             var objectKey = _sboRepository.GetNewObjectKey();
