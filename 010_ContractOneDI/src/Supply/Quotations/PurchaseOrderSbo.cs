@@ -75,15 +75,20 @@ namespace ContractOne.DI.Supply.Quotations
             // The pre-invoice status is read after the approval check and before Add, because the
             // check sets it for this document.
             purchaseOrder.PreInvoiceStatusEnum = approvationSboService.PreInvoiceStatus;
-            _sboRepository.Add(documents, "Erro ao gerar o pedido de compra no SAP");
+            // Templates are switched off again after each Add, even if it throws, so the approval
+            // check applies only to the document just created.
+            try
+            {
+                _sboRepository.Add(documents, "Erro ao gerar o pedido de compra no SAP");
 
-            // The new key has to be read straight after this Add. The freight Add below replaces
-            // the last object key.
-            purchaseOrder.DocEntry = _sboRepository.GetNewObjectKey();
-
-            // Templates are switched off again after each Add, so the approval check applies only
-            // to the document just created.
-            approvationSboService.DisableApprovalTemplates();
+                // The new key has to be read straight after this Add. The freight Add below replaces
+                // the last object key.
+                purchaseOrder.DocEntry = _sboRepository.GetNewObjectKey();
+            }
+            finally
+            {
+                approvationSboService.DisableApprovalTemplates();
+            }
 
             // A freight order is created only when at least one line has a nonzero
             // FreightProrated.
@@ -93,9 +98,15 @@ namespace ContractOne.DI.Supply.Quotations
                 Documents documentsFreight = AddOrderAndUpdateOrderFreight(sboCompany, purchaseOrder);
                 approvationSboService.ActiveAndCheckApprovalQuotation(documents, approvationParams, comments);
                 purchaseOrder.PreInvoiceFreightStatusIdEnum = approvationSboService.PreInvoiceStatus;
-                _sboRepository.Add(documentsFreight, "Erro ao gerar o pedido de compra no SAP");
-                purchaseOrder.DocEntryFreight = _sboRepository.GetNewObjectKey().To<int>();
-                approvationSboService.DisableApprovalTemplates();
+                try
+                {
+                    _sboRepository.Add(documentsFreight, "Erro ao gerar o pedido de compra no SAP");
+                    purchaseOrder.DocEntryFreight = _sboRepository.GetNewObjectKey().To<int>();
+                }
+                finally
+                {
+                    approvationSboService.DisableApprovalTemplates();
+                }
                 if (documentsFreight != null)
                     if (Marshal.IsComObject(documentsFreight)) Marshal.ReleaseComObject(documentsFreight);
 
