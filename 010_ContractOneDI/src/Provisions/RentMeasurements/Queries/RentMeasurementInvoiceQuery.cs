@@ -218,9 +218,9 @@ namespace ContractOne.DI.Provisions.RentMeasurements.Queries
             // Filtrando apenas pela data final
             if (filters.StartDate == DateTime.MinValue && filters.EndDate > DateTime.MinValue)
             {
-                // Only an end date is given. The value is compared exactly as passed in, without
-                // extending it to the end of the day.
-                query.Where.Add(new QueryParam(dateCondition, eCondition.LessOrEqual, filters.EndDate));
+                // Only an end date is given. It is extended to the end of the day like in the range
+                // case above.
+                query.Where.Add(new QueryParam(dateCondition, eCondition.LessOrEqual, filters.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59)));
             }
 
             // Ordenação
