@@ -278,11 +278,10 @@ public class RentMeasurementOrderQuery : IRentMeasurementOrderQuery
                 dates, eCondition.IsGreaterThan,  filters.StartDate)
             );
 
-        // With only an end date, the end is used as given, with no 23:59:59 extension, unlike the
-        // two-bound case above.
+        // With only an end date, the end is extended to 23:59:59 like in the two-bound case above.
         if (filters.StartDate == DateTime.MinValue && filters.EndDate > DateTime.MinValue)
             rentMsrBeneficiaryQuery.Where.Add(
-                new QueryParam(dates, eCondition.IsLessEqualThan, filters.EndDate)
+                new QueryParam(dates, eCondition.IsLessEqualThan, filters.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59))
             );
         
         //OrderBy
