@@ -214,7 +214,7 @@ namespace ContractOne.DI.Provisions.RentMeasurements.Queries
                 tableQueryRentMsrPartial.Where.Add(new QueryParam(columnDate, eCondition.GreaterOrEqual, filters.StartDate));
 
             if (filters.StartDate == DateTime.MinValue && filters.EndDate > DateTime.MinValue)
-                tableQueryRentMsrPartial.Where.Add(new QueryParam(columnDate, eCondition.LessOrEqual, filters.EndDate));
+                tableQueryRentMsrPartial.Where.Add(new QueryParam(columnDate, eCondition.LessOrEqual, filters.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59)));
 
             // Newest measurements first, by descending id.
             tableQueryRentMsrPartial.OrderBy.Add(new OrderBy(new QueryParam(rentMeasurement.Collumns[RentMeasurement.FieldsName.Id]), eOrder.Desc));
