@@ -122,13 +122,13 @@ public class ContractCopyService : IContractCopyService
             CreateContractLineBy(contract, contractLineBase, setting, admSetting, copyParam.CompanyDb, ref lineNum);
         }
 
-        // Balance and DocTotal start equal, as the sum of each copied line's LineTotalBalance;
-        // with no selected lines both are zero.
-        contract.Balance = contract.DocTotal = contract.Lines.Sum(x => x.LineTotalBalance);
-
         // With tree pricing on, parent item prices are recalculated from their components after
         // all lines exist, so this must run after the loop.
         if (admSetting.TreePricOn == eYesNo.tYes) contract.CalcPriceUnitForTreeProductLineOfDocumentImport(contractBase);
+
+        // Balance and DocTotal start equal, as the sum of each copied line's LineTotalBalance
+        // after the tree prices above; with no selected lines both are zero.
+        contract.Balance = contract.DocTotal = contract.Lines.Sum(x => x.LineTotalBalance);
     }
 
     private void AddContractTaxes(Contract contract, ContractCopyParam copyParam, Contract contractBase)
