@@ -134,11 +134,11 @@ namespace ContractOne.DI.Contracts.Billings.Domain
 	                    INNER JOIN 
                             [{companyDb}]..[RDR1] AS [s1] ON [s1].[DocEntry] = [s].[DocEntry]
 	                    INNER JOIN 
-                            [{companyDb}]..[INV1] AS [inv1] ON [inv1].[BaseEntry] = [s1].[DocEntry] AND [inv1].[BaseType] = {(int)Obberel.DI.B1.Documents.eDocumentObjectType.SaleOrder}
+                            [{companyDb}]..[INV1] AS [si1] ON [si1].[BaseEntry] = [s1].[DocEntry] AND [si1].[BaseType] = {(int)Obberel.DI.B1.Documents.eDocumentObjectType.SaleOrder} AND [si1].[DocEntry] = [inv].[DocEntry]
 	                    WHERE 
-                            [inv1].[BaseEntry] = {p} AND [inv].[DocTotal] = [s].[DocTotal]
+                            [si1].[BaseEntry] = {p} AND [inv].[DocTotal] = [s].[DocTotal]
 	                    ) 
-                    AND [inv1].[BaseEntry] = {p}".FormatQuery();
+                    AND [inv1].[BaseEntry] = {p} AND [inv1].[BaseType] = {(int)Obberel.DI.B1.Documents.eDocumentObjectType.SaleOrder}".FormatQuery();
 
             // Returns 0 when no row matches; the Provision overloads treat 0 as "no existing
             // invoice".
