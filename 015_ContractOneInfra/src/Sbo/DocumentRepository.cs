@@ -42,11 +42,11 @@ namespace ContractOne.Infra.Sbo
 	                    INNER JOIN 
                             [RDR1] AS [s1] ON [s1].[DocEntry] = [s].[DocEntry]
 	                    INNER JOIN 
-                            [INV1] AS [inv1] ON [inv1].[BaseEntry] = [s1].[DocEntry] AND [inv1].[BaseType] = 17
+                            [INV1] AS [si1] ON [si1].[BaseEntry] = [s1].[DocEntry] AND [si1].[BaseType] = 17 AND [si1].[DocEntry] = [inv].[DocEntry]
 	                    WHERE 
-                            [inv1].[BaseEntry] = {docEntry} AND [inv].[DocTotal] = [s].[DocTotal]
+                            [si1].[BaseEntry] = {docEntry} AND [inv].[DocTotal] = [s].[DocTotal]
 	                    ) 
-                    AND [inv1].[BaseEntry] = {1}";
+                    AND [inv1].[BaseEntry] = @DocEntry AND [inv1].[BaseType] = 17";
 
             // Converted once before the query runs, so the same text is used for every database
             // flavour.
@@ -54,7 +54,7 @@ namespace ContractOne.Infra.Sbo
 
             return Get(db =>
             {
-                return db.Query<int>(strlSql).FirstOrDefault();
+                return db.Query<int>(strlSql, new DataParameter("DocEntry", docEntry)).FirstOrDefault();
             });
         }
 
