@@ -46,11 +46,11 @@ namespace ContractOne.Infra.Linq2Db.Sbo
 	                    INNER JOIN 
                             [RDR1] AS [s1] ON [s1].[DocEntry] = [s].[DocEntry]
 	                    INNER JOIN 
-                            [INV1] AS [inv1] ON [inv1].[BaseEntry] = [s1].[DocEntry] AND [inv1].[BaseType] = 17
+                            [INV1] AS [si1] ON [si1].[BaseEntry] = [s1].[DocEntry] AND [si1].[BaseType] = 17 AND [si1].[DocEntry] = [inv].[DocEntry]
 	                    WHERE 
-                            [inv1].[BaseEntry] = @DocEntry AND [inv].[DocTotal] = [s].[DocTotal]
+                            [si1].[BaseEntry] = @DocEntry AND [inv].[DocTotal] = [s].[DocTotal]
 	                    ) 
-                    AND [inv1].[BaseEntry] = @DocEntry".ToSQLAnsi();
+                    AND [inv1].[BaseEntry] = @DocEntry AND [inv1].[BaseType] = 17".ToSQLAnsi();
 
             return Execute(_loggedCompany.CompanyDb, (db) =>
              {
