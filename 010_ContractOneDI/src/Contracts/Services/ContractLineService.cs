@@ -49,9 +49,8 @@ namespace ContractOne.DI.Contracts.Services
 
         /// <summary>
         /// Builds a semicolon-separated list of the card codes of apportionments not marked
-        /// Removed, e.g. "C001;C002;". An entry is skipped when the text so far plus that code
-        /// would pass 200 characters. The check does not count the trailing ";", so the result can
-        /// reach 201 characters.
+        /// Removed, e.g. "C001;C002;". An entry is skipped when the text so far plus that code and
+        /// its ";" would pass 200 characters.
         /// </summary>
         public void SetApportionmentEffectiveId(ContractLine contractLine)
         {
@@ -66,7 +65,7 @@ namespace ContractOne.DI.Contracts.Services
 
                 // This is a continue, not a break, so a shorter code later in the list can still
                 // fit after a longer one has been skipped.
-                if (apportionmentEffective.Length + apportionment.CardCode.Length > Int16.Parse("200"))
+                if (apportionmentEffective.Length + apportionment.CardCode.Length + 1 > Int16.Parse("200"))
                     continue;
 
                 apportionmentEffective += apportionment.CardCode + ";";
