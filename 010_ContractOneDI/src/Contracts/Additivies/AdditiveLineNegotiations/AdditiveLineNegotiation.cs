@@ -156,8 +156,7 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineNegotiations
 
         /// <summary>
         /// Periods must follow each other day by day: the next period starts exactly one day after
-        /// EffectiveDateFinal. Both dates should be whole days, because the final comparison
-        /// includes the time of day.
+        /// EffectiveDateFinal, compared by calendar day.
         /// </summary>
         public void CheckIfExistOverlappedDate(List<AdditiveLineNegotiation> lineNegotiatedLimits)
         {
@@ -166,8 +165,8 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineNegotiations
             if (nextLineExpParam == null)
                 return;
 
-            var newInicialDate = EffectiveDateFinal.AddDays(1);
-            if (nextLineExpParam.EffectiveDateInitial != newInicialDate)
+            var newInicialDate = EffectiveDateFinal.Date.AddDays(1);
+            if (nextLineExpParam.EffectiveDateInitial.Date != newInicialDate)
                 throw new System.Exception(
                     Common.Localizations.LanguageExtension.i18n("A vigência inicial do intervalo subsequente à data [{0}] deve ser [{1}]", 
                     $"{EffectiveDateFinal:dd/MM/yyyy}",
