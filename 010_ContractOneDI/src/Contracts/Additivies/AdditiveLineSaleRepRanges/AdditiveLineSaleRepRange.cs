@@ -211,8 +211,8 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
             if (nextRange == null)
                 return;
 
-            var newInicialDate = EffectiveDateFinal.AddDays(1);
-            if (nextRange.EffectiveDateInitial != newInicialDate)
+            var newInicialDate = EffectiveDateFinal.Date.AddDays(1);
+            if (nextRange.EffectiveDateInitial.Date != newInicialDate)
                 throw new System.Exception(
                     Common.Localizations.LanguageExtension.i18n("A vigência inicial do intervalo subsequente à data [{0}] deve ser [{1}]", 
                     $"{EffectiveDateFinal:dd/MM/yyyy}",
