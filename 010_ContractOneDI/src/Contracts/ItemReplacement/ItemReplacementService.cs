@@ -263,7 +263,7 @@ public class ItemReplacementService
                             	INNER JOIN
                             	 [{companyDb}]..[ORDN] AS T3 ON T0.[ApplyType] = T3.[ObjType]
                             	 AND T0.[ApplyEntry] = T3.[DocEntry]
-                            	 AND T3.[DocStatus] <> 'Y'
+                            	 AND T3.[CANCELED] = 'N'
                             ) [RDN] ON RDN.[BaseType] = DLN.[ApplyType] 
                                    AND RDN.[BaseEntry] = DLN.[ApplyEntry] 
                                    AND RDN.[ItemCode] = DLN.[ItemCode] 
