@@ -341,7 +341,7 @@ namespace ContractOne.DI.Contracts.Patrimony
                                 				          INNER JOIN
                                 				          [OSRN] AS T2 ON T2.[ItemCode] = T1.[ItemCode] AND T2.[SysNumber] = T1.[SysNumber]
                                 				          INNER JOIN
-                                				          [ORDN] AS T3 ON T3.[ObjType] = T0.[ApplyType] AND T3.[DocEntry] = T0.[ApplyEntry] AND T3.[DocStatus] <> 'Y') AS [RDN] ON RDN.[BaseType] = DLN.[ApplyType] 
+                                				          [ORDN] AS T3 ON T3.[ObjType] = T0.[ApplyType] AND T3.[DocEntry] = T0.[ApplyEntry] AND T3.[CANCELED] = 'N') AS [RDN] ON RDN.[BaseType] = DLN.[ApplyType] 
                                                                         AND RDN.[BaseEntry] = DLN.[ApplyEntry] 
                                                                         AND RDN.[ItemCode] = DLN.[ItemCode] 
                                                                         AND RDN.[DistNumber] = DLN.[DistNumber]
