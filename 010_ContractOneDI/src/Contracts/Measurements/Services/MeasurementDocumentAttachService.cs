@@ -82,7 +82,10 @@ namespace ContractOne.DI.Contracts.Measurements.Services
             // Joining the project users table restricts measurements to contracts whose project
             // the user is linked to.
             if (setting.RestrictContractByProject)
+            {
                 measurementTable.Joins.Add(new Join(undertakingUserTable, new WhereCollection(new QueryParam(contract.Collumns[Contract.FieldsName.ProjectId]) { Value1Column = new QueryParam(undertakingUser.Collumns[UndertakingUser.FieldsName.PrjCode]) })));
+                measurementTable.Where.Add(new QueryParam(undertakingUser.Collumns[UndertakingUser.FieldsName.UserName], pUserName));
+            }
             
             // The classification join is attached to the measurement table, so it applies to the
             // contract before attachments are joined in.
