@@ -234,7 +234,8 @@ namespace ContractOne.DI.Contracts
             SetBalanceReference(contractAdditiveReadjust, balance);
             // This runs before any update to PriceUnit, because the variation is measured against
             // the price the line still has.
-            decimal variation = contractAdditiveReadjust.NewValue - contractLine.PriceUnit;
+            contractAdditiveReadjust.OldValue = contractLine.PriceUnit;
+            decimal variation = contractAdditiveReadjust.GetValue() - contractLine.PriceUnit;
 
             AppendBalance(contractLine, balance, Decimal.Zero, variation * contractLine.Quantity);
         }
