@@ -58,11 +58,12 @@ namespace ContractOne.UI.Tests
         }
 
         /// <summary>
-        /// The manager's balance link, the window maximised; real clicks on the 'Nº do Documento' cell of the first row of the type
-        /// given and on its '→'. The row's BaseId.
+        /// The manager moved to the screen's corner (opened after many windows, it cascades past the screen's edge) and its balance link, the
+        /// window maximised; real clicks on the 'Nº do Documento' cell of the first row of the type given and on its '→'. The row's BaseId.
         /// </summary>
         private static object ClickArrow(Form manager, int type, out ContractLineBalanceForm balance)
         {
+            manager.Location = System.Drawing.Point.Empty;
             balance = Open<ContractLineBalanceForm>(() => Click(Find(manager, "linkedButtonContractBalance")));
             balance.WindowState = FormWindowState.Maximized;
             var rows = View(balance, "amountGrid");
