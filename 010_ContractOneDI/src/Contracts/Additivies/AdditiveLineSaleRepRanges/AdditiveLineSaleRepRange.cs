@@ -163,7 +163,7 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
             if (rangesNotDeleteds.Count(c => c.EndValue == EndValue) > 1)
                 throw new System.Exception(
                     Common.Localizations.LanguageExtension.i18n("O valor final [{0}] está duplicado, deve existir somente uma vez",
-                    $"{EndValue: n2}"));
+                    $"{EndValue:n2}"));
         }
 
         public void CheckIfExistDuplicateInitalValue(IEnumerable<AdditiveLineSaleRepRange> rangesNotDeleteds)
@@ -211,8 +211,8 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
             if (nextRange == null)
                 return;
 
-            var newInicialDate = EffectiveDateFinal.AddDays(1);
-            if (nextRange.EffectiveDateInitial != newInicialDate)
+            var newInicialDate = EffectiveDateFinal.Date.AddDays(1);
+            if (nextRange.EffectiveDateInitial.Date != newInicialDate)
                 throw new System.Exception(
                     Common.Localizations.LanguageExtension.i18n("A vigência inicial do intervalo subsequente à data [{0}] deve ser [{1}]", 
                     $"{EffectiveDateFinal:dd/MM/yyyy}",
