@@ -136,12 +136,10 @@ namespace ContractOne.DI.Contracts.Measurements
 
             // The cost-centre check skips only the lines that have all five distribution codes
             // empty.
-            if (measurement.Lines.Any(o =>
-                !(o.OcrCode == "" && o.OcrCode2 == "" && o.OcrCode3 == "" && o.OcrCode4 == "" && o.OcrCode5 == "")))
-            {
-                ValidOcrCode(measurement.Lines.Where(o =>
-                    !(o.OcrCode == "" && o.OcrCode2 == "" && o.OcrCode3 == "" && o.OcrCode4 == "" && o.OcrCode5 == "")).ToList());
-            }
+            var linesWithCostCentre = measurement.Lines.Where(o =>
+                !(o.OcrCode == "" && o.OcrCode2 == "" && o.OcrCode3 == "" && o.OcrCode4 == "" && o.OcrCode5 == "")).ToList();
+            if (linesWithCostCentre.Any())
+                ValidOcrCode(linesWithCostCentre);
 
             ValidateAdditinalExpenses(measurement);
 
