@@ -208,7 +208,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
             {
                 progresso++;
                 barraProgresso?.Invoke(total, progresso, ContractOne.Common.Localizations.LanguageExtension.i18n("Aguarde enquanto a apuração do contrato [{0} - {1}] na referência [{2}] está sendo cancelada."
-                    , d.Id, d.CardName, $"{d.ReferenceDate:dd/MM/yyyy}"));
+                    , d.ContractId, d.CardName, $"{d.ReferenceDate:dd/MM/yyyy}"));
 
                 d.GetByKey();
                 d.FillLines();
