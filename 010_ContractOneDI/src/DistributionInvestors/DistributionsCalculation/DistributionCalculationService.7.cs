@@ -436,7 +436,10 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                             calculationBeneficiariesOfGroup = calculationBeneficiariesOfGroup.OrderByDescending(x => x.IrrfAmount).ToList();
                             var firstBeneficiary = calculationBeneficiariesOfGroup.FirstOrDefault();
                             if (firstBeneficiary != null)
+                            {
                                 firstBeneficiary.IrrfAmount += difRounded;
+                                firstBeneficiary.NetValue -= difRounded;
+                            }
                         }
 
                         calculationBeneficiariesOfGroup.ForEach(b =>
