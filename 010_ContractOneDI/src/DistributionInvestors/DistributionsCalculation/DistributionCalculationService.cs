@@ -339,12 +339,10 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
                         order++;
 
-                        // Any release type becomes the rent child while none is set yet, and a
-                        // MinimumRent under a CalculatedBase or AccountingBase parent always
-                        // replaces it and marks this pass as a rent calculation. Because the first
-                        // release type seen takes the slot, the FixedRent branch below can only
-                        // take effect when this one did not.
-                        if (rentChield is null || typesRent.Contains(releaseType.TypeEnum) && baseReleaseFatherRent.Contains(baseRelease.TypeEnum))
+                        // A MinimumRent under a CalculatedBase or AccountingBase parent always
+                        // becomes the rent child and marks this pass as a rent calculation. The
+                        // FixedRent branch below can only take effect when this one did not.
+                        if (typesRent.Contains(releaseType.TypeEnum) && baseReleaseFatherRent.Contains(baseRelease.TypeEnum))
                         {
                             rentChield = releaseType;
                             isCalcRent = true;
