@@ -72,6 +72,11 @@ namespace ContractOne.DI.Historics
                     ID=HistSourceEnum.MeasurementImport,
                     Description="Importação de Medição"
                 },
+                new HistSource()
+                {
+                    ID=HistSourceEnum.MeasurementRelease,
+                    Description="Liberação de Medição"
+                },
 
             };
         }
