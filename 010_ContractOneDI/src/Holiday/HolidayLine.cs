@@ -92,9 +92,8 @@ namespace ContractOne.DI.Holiday
         /// </summary>
         public HolidayLine() : base(Definition.TableName)
         {
-            // One handler serves both add and update. It passes update=true, so only the
-            // description check applies.
-            OnBeforeAdd += HolidayLine_OnBeforeSave;
+            // Adds also check for a duplicate holiday period; updates only check the description.
+            OnBeforeAdd += HolidayLine_OnBeforeAdd;
             OnBeforeUpdate += HolidayLine_OnBeforeSave;
         }
 
@@ -113,14 +112,18 @@ namespace ContractOne.DI.Holiday
         {
             ValidField(true);
         }
+
+        private void HolidayLine_OnBeforeAdd(object Sender, TableAdapterEventArgs e)
+        {
+            ValidField(false);
+        }
         #endregion
 
         #region Private methods
 
         /// <summary>
-        /// The query is built but never run, so rows is always empty and the duplicate-date check
-        /// never fires. Only the blank description rule is enforced, and it throws rather than
-        /// returning false.
+        /// On add, a line whose holiday and dates match an existing line is rejected. The blank
+        /// description rule always applies. Both rules throw rather than returning false.
         /// </summary>
         private bool ValidField(bool pUpdate)
         {
@@ -130,6 +133,7 @@ namespace ContractOne.DI.Holiday
             query.Where.Add(new QueryParam(m_HolidayID, HolidayID));
             query.Where.Add(new QueryParam(m_StrDate, StrDate));
             query.Where.Add(new QueryParam(m_EndDate, EndDate));
+            rows = FillCollection<HolidayLine>(query);
             if (rows.Count > 0 & !pUpdate)
                 throw new Exception("Essa data de feriado já existe no cadastro.".i18n());
 
