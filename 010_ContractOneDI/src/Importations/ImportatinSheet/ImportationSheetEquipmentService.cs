@@ -93,9 +93,14 @@ public class ImportationSheetEquipmentService : IImportationSheetEquipmentServic
         {
             int documentId = docHead[DocumentSheet.FieldsName.Id].To<int>();
             // Each header is paired with the first grouped-item row whose DocumentImportID equals
-            // the header Id. If none matches, the next line throws, outside the per-document
-            // catch, and this stops the whole run.
+            // the header Id. If none matches, the header is skipped and counted as processed.
             var sheetGrupedItem = sheetGrupedIten.Where(l => l[GrouperItemSheet.FieldsName.DocumentImportID].To<int>() == documentId).FirstOrDefault();
+            if (sheetGrupedItem == null)
+            {
+                LenghtLine++;
+                _importationSheetService.SetOnProcessDoc(_percCalc.CalcPercentageProcess(LenghtLine, LenghtLineDocTotal));
+                continue;
+            }
 
             int grouperItemId = sheetGrupedItem[GrouperItemSheet.FieldsName.Id].To<int>();
 
@@ -309,6 +314,12 @@ public class ImportationSheetEquipmentService : IImportationSheetEquipmentServic
             int documentId = docHead[DocumentSheet.FieldsName.Id].To<int>();
             var sheetGrupedItem = sheetGrupedIten.Where(l => l[GrouperItemSheet.FieldsName.DocumentImportID].To<int>() == documentId).FirstOrDefault();
 
+            if (sheetGrupedItem == null)
+            {
+                LenghtLine++;
+                _importationSheetService.SetOnProcessDoc(_percCalc.CalcPercentageProcess(LenghtLine, LenghtLineDocTotal));
+                continue;
+            }
             int grouperItemId = sheetGrupedItem[GrouperItemSheet.FieldsName.Id].To<int>();
 
             var linesDoc = sheetLine.Where(l => l[EquipmentSheet.FieldsName.DocumentImportID].To<int>() == grouperItemId);
