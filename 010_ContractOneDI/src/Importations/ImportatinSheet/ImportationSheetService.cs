@@ -978,9 +978,11 @@ namespace ContractOne.DI.Importations.ImportatinSheet
 
         public void UpdateDocSheetContractAdditive(DocumentSheet docImport, ContractAdditive contractAdditive)
         {
+            int lineIndex = 0;
             foreach (var docLine in docImport.Lines)
             {
-                foreach (var line in contractAdditive.Lines)
+                var line = contractAdditive.Lines.ElementAtOrDefault(lineIndex++);
+                if (line != null)
                 {
                     docLine.DocEntry = line.Id;
                     docLine.StateRecord = eState.Update;
