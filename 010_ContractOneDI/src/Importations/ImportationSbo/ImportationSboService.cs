@@ -225,10 +225,10 @@ namespace ContractOne.DI.Importations.ImportationSbo
                 // every line gathered so far and throws, so the record is not added.
                 ValidQtdHired(docImport, line, document.DocEntry, docDesc);
                 FillDocumentImportLine(documentImportLine, line);
-                // Lines are appended only for a new record (Id zero). On an existing record
+                // Lines not yet held by the record are appended. On an existing record
                 // GetDocumentLine returns the stored line to update in place, or a new one when
-                // none matches; that new line is filled but not added.
-                if (Verify.IsNullOrZero(docImport.Id)) docImport.Lines.Add(documentImportLine);
+                // none matches; that new line is filled and added.
+                if (!docImport.Lines.Contains(documentImportLine)) docImport.Lines.Add(documentImportLine);
             }
 
             FillDocumentImport(docImport, document, isCreatorForMeasuremnt);
@@ -367,9 +367,8 @@ namespace ContractOne.DI.Importations.ImportationSbo
         private DocumentSbo GetDocument(int quotationId, eDocumentObjectType documentObjectType)
         {
             var document = new DocumentSbo(_companyDb, documentObjectType);
-            // The return of GetByKey is ignored. Callers check the returned object for null, but
-            // this method always returns an instance.
-            document.GetByKey(quotationId);
+            // When GetByKey finds no document, null is returned so the callers' null checks apply.
+            if (!document.GetByKey(quotationId)) return null;
             return document;
         }
 
@@ -459,9 +458,9 @@ namespace ContractOne.DI.Importations.ImportationSbo
 
         private void ValidQtdHired(DocumentImport docImport, DocumentLineSbo line, int docEntry, string docDesc)
         {
-            // The check applies only when the column value is a decimal equal to zero. A null
-            // value or any other type passes, and so do negative numbers.
-            if (docImport.IsDocumentSale() && line.Collumns[DocumentLineSbo.FieldName.QtdHired].Value is decimal qtdHired && qtdHired == 0)
+            // The check applies only when the column value is a decimal at or below zero. A null
+            // value or any other type passes.
+            if (docImport.IsDocumentSale() && line.Collumns[DocumentLineSbo.FieldName.QtdHired].Value is decimal qtdHired && qtdHired <= 0)
             {
                 docImport.Lines.Clear();
                 throw new Exception(LanguageExtension.i18n("A [Quantidade Contratada] não foi preenchida corretamente no documento [{0}] [{1}], item [{2}] - [{3}], a mesma não pode ter o valor menor ou igual a zero, atualize o valor do campo e tente novamente.", docDesc, docEntry, line.ItemCode, line.Dscription));
