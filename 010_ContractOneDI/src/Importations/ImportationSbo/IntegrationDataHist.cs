@@ -176,10 +176,11 @@ namespace ContractOne.DI.Importations.ImportationSbo {
                 throw new Exception("Informe um período de data válido");
 
             TableQuery query = new(this, false);
-            // The upper bound is the last whole second of the end day, so entries from
-            // 23:59:59.001 onward fall outside the range. Example: 2024-03-01 to 2024-03-05 covers
-            // 03-01 00:00:00 through 03-05 23:59:59.
-            query.Where.Add(new QueryParam(m_DateAdd, eCondition.Between, dateStart.Date, dateEnd.Date.AddHours(23).AddMinutes(59).AddSeconds(59)));
+            // The range runs up to, not including, the start of the day after the end day, so the
+            // whole end day is included. Example: 2024-03-01 to 2024-03-05 covers 03-01 00:00:00
+            // up to 03-06 00:00:00.
+            query.Where.Add(new QueryParam(m_DateAdd, eCondition.GreaterEqual, dateStart.Date));
+            query.Where.Add(new QueryParam(m_DateAdd, eCondition.Less, dateEnd.Date.AddDays(1)));
 
             return FillCollection<IntegrationDataHist>(query, null);
         }
