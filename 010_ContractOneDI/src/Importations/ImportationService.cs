@@ -104,9 +104,8 @@ public class ImportationService(
             return;
         }
 
-        // When a selection is supplied, every supplied document is sent to measurement creation,
-        // not only the filtered docs.
-        foreach (var selectedDocConfiguration in selectedDocImport ?? docs)
+        // Only the filtered docs, those waiting importation, are sent to measurement creation.
+        foreach (var selectedDocConfiguration in docs)
         {
             createMeasurementByPurchaseOrderService.CreateMeasuremnetByPurchaseOrder(selectedDocConfiguration);
         }
