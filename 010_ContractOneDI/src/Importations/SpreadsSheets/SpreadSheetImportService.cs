@@ -8,7 +8,7 @@ namespace ContractOne.DI.Importations.SpreadsSheets
     public class SpreadSheetImportService : ISpreadSheetImportService
     {
         /// <summary>
-        /// Row 1 holds the column headers.
+        /// Row 1 of a worksheet. The column headers are read from the first row of the used range.
         /// </summary>
         private const int FIRST_ROW = 1;
         public List<string> GetSheetNames(string fileName)
@@ -51,7 +51,7 @@ namespace ContractOne.DI.Importations.SpreadsSheets
                 throw new Exception(LanguageExtension.i18n("Planilha não pode estar vazia."));
 
             // Starts one row after the used range begins, so that row is skipped as the header.
-            // This only lines up with FIRST_ROW when the used range starts at row 1.
+            // The headers are read from that same first used row.
             for (var row = workSheetDimension.Start.Row + 1; row <= workSheetDimension.End.Row; row++)
             {
                 AddRow(workSheet, row, table);
@@ -73,9 +73,9 @@ namespace ContractOne.DI.Importations.SpreadsSheets
         private void FillColumn(ExcelWorksheet workSheet, int row, DataTable table, DataRow newRow, int column)
         {
             // Columns with an empty header are ignored in every row.
-            if (workSheet.Cells[FIRST_ROW, column].Value == null) return;
+            if (workSheet.Cells[workSheet.Dimension.Start.Row, column].Value == null) return;
 
-            var columnName = workSheet.Cells[FIRST_ROW, column].Value.ToString() ?? "";
+            var columnName = workSheet.Cells[workSheet.Dimension.Start.Row, column].Value.ToString() ?? "";
             var cell = workSheet.Cells[row, column].Value;
 
             // Columns are added only while reading the first data row. A header that repeats an
@@ -90,8 +90,8 @@ namespace ContractOne.DI.Importations.SpreadsSheets
         }
         private bool HasColumn(int row, DataTable table, string columnName)
         {
-            // True only for row 2, that is FIRST_ROW + 1.
-            var isFirstRow = (row - 1).Equals(FIRST_ROW);
+            // True only while the first data row is being filled, before any row is added.
+            var isFirstRow = table.Rows.Count == 0;
             var hasntThisName = !table.Columns.Contains(columnName);
 
             return isFirstRow && hasntThisName;
