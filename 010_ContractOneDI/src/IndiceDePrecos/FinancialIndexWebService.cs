@@ -202,7 +202,7 @@ namespace ContractOne.DI.IndiceDePrecos
                 // entry.
                 bool quotationAlreadyExist = quotations.Any(c =>
                 {
-                    var d = c.DateQotation.ToString("dd/MM/yyyy");
+                    var d = c.DateQotation.ToString("dd/MM/yyyy", culture);
                     string convertedDate = DateTime.ParseExact(d, "dd/MM/yyyy", culture).ToString("yyyy-MM-dd");
                     return convertedDate == quotationDate;
                 });
