@@ -1283,7 +1283,7 @@ namespace ContractOne.DI.Measurements
             foreach (var tax in taxes)
             {
                 var baseValueTax =
-                    Math.Round(Lines.Sum(c => c.TaxBase), 6); // get float correct
+                    Math.Round(validLines.Sum(c => c.TaxBase), 6); // get float correct
 
                 tax.TaxBase = baseValueTax;
             }
@@ -2340,7 +2340,7 @@ namespace ContractOne.DI.Measurements
             }
 
             // The invoice is updated last, after the billing exists.
-            msrPrivisionSbo.UpdateInvoice(DocEntry, SAPbobsCOM.BoObjectTypes.oInvoices);
+            msrPrivisionSbo.UpdateInvoice(docEntry, SAPbobsCOM.BoObjectTypes.oInvoices);
         }
 
 
@@ -2434,7 +2434,7 @@ namespace ContractOne.DI.Measurements
                     // The measurement is reloaded inside the transaction so it is updated from the
                     // stored state.
                     measurement.GetByKey();
-                    SetMeasurementGroupNum(contract, setting);
+                    measurement.SetMeasurementGroupNum(contract, setting);
                     billingService.CreateMeasurementApprortionmentsGroup(contract, measurement, currentDate);
                     measurement.SetBillingAllowed();
                     measurement.SetModifyState();
@@ -2838,7 +2838,7 @@ namespace ContractOne.DI.Measurements
 
         public void UpdateLineBalances()
         {
-            if (!IsPendingCorrection() || !IsPendingPreliminaryMeasurment()) return;
+            if (!IsPendingCorrection() && !IsPendingPreliminaryMeasurment()) return;
 
             foreach (MeasurementLine measurementLine in Lines)
                 measurementLine.SetTotalsWhenPendingCorrect();
@@ -2954,6 +2954,8 @@ namespace ContractOne.DI.Measurements
                     if (!guaranteed.FromMeasurementGrouped) continue;
 
                     var msrLine = Lines.FirstOrDefault(c => c.ContractLineId.Equals(guaranteed.ContractLineRefId));
+
+                    if (msrLine == null) continue;
 
                     if (guaranteed.IsGuaranteedMinimumTypeMinimumValue())
                         msrLine.GuaranteedMinimumStatusEnum = GuaranteedMinimumStatusEnum.LinkedAtCalculationMinimumValue;
@@ -3074,7 +3076,7 @@ namespace ContractOne.DI.Measurements
             // contract line.
             if (1.Equals(count)) //Significa que não será penalizado
             {
-                MeasurementLine oMeasurementLine = OriginalMsrLines.FirstOrDefault(c => c.Id.Equals(selectedMsrLine.ContractLineId));
+                MeasurementLine oMeasurementLine = OriginalMsrLines.FirstOrDefault(c => c.ContractLineId.Equals(selectedMsrLine.ContractLineId));
                 if (oMeasurementLine != null) OriginalMsrLines.Remove(oMeasurementLine);
             }
         }
