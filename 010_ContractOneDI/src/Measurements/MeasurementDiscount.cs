@@ -82,19 +82,18 @@ namespace ContractOne.DI.Measurements
         #region Construtores
         public MeasurementDiscount() : base(Definition.TableName, false)
         {
-            // Only these properties raise PropertyChanged to the handler below, so edits to TypeId
-            // never reach it.
+            // Only these properties raise PropertyChanged to the handler below.
             PropertyChangedNotify = new List<string>
             {
-                FieldsName.DocTotal, FieldsName.DiscValue , FieldsName.Manual
+                FieldsName.DocTotal, FieldsName.DiscValue , FieldsName.Manual, FieldsName.TypeId
             };
             PropertyChanged += MeasurementDiscount_PropertyChanged;
             PropertyChanging += MeasurementDiscount_PropertyChanging;
-            // Of the fields, only DiscTotal raises PropertyChanging, yet the handler below acts
-            // only on DiscValue.
+            // Of the fields, only DiscValue raises PropertyChanging, the one the handler below
+            // acts on.
             PropertyChangingNotify = new List<string>
             {
-                FieldsName.DiscTotal
+                FieldsName.DiscValue
             };
             OnBeforeAdd += MeasurementDiscount_OnBeforeSave;
             OnBeforeUpdate += MeasurementDiscount_OnBeforeSave;
@@ -338,8 +337,7 @@ namespace ContractOne.DI.Measurements
                     CheckIfDiscValueLessThanMeasurementValue(DiscValue);
                 }
             }
-            // DiscTotal is recalculated whenever DocTotal, DiscValue or TypeId changes. TypeId is
-            // listed here, but it is not in PropertyChangedNotify.
+            // DiscTotal is recalculated whenever DocTotal, DiscValue or TypeId changes.
             if (lParameters.Contains(e.PropertyName))
                 RefreshTotal();
 
@@ -365,18 +363,22 @@ namespace ContractOne.DI.Measurements
                 // This reads the pending DocTotal value from the field, not the committed value,
                 // so the checks use the total as it will be after the edit.
                 decimal lDocTotal = m_DocTotal.ValueNew.To<decimal>();
+                decimal lDiscValue = m_DiscValue.ValueNew.To<decimal>();
 
                 lDocTotal.ThowExceptionIfLessOrEqualZero();
 
                 if (TypeEnum == TypeValueEnum.Percentage)
-                    lDocTotal.ThowExceptionIfNotPercentValue();
+                    lDiscValue.ThowExceptionIfNotPercentValue();
 
                 // The new value is rejected when the discount it would produce is larger than
                 // DiscBalance. For example, a Percentage discount of 10 on a DocTotal of 5,000
-                // gives a total of 500, which needs a balance of at least 500. GetDiscTotal also
-                // writes DiscTotal as a side effect, and it does so before the change is
-                // committed.
-                if (DiscBalance < GetDiscTotal(lDocTotal))
+                // gives a total of 500, which needs a balance of at least 500. The total is
+                // computed here from the pending values, without writing DiscTotal. Only a discount
+                // linked to a contract line has a balance; an unlinked one is checked against
+                // DocTotal when the change is made.
+                decimal lDiscTotal = TypeEnum == TypeValueEnum.Percentage ? lDocTotal * lDiscValue / 100
+                    : TypeEnum == TypeValueEnum.Value ? lDiscValue : DiscTotal;
+                if (ContractDiscountId != 0 && DiscBalance < lDiscTotal)
                     throw new NotEnoughBalanceLineException();
             }
         }
