@@ -76,7 +76,7 @@ namespace ContractOne.DI.Measurements
             };
 
             PropertyChanged += MeasurementTaxLine_PropertyChanged;
-            OnAfterAdd += MeasurementTaxLine_OnAfterSave;
+            OnBeforeAdd += MeasurementTaxLine_OnAfterSave;
             // The same validation runs before both insert and update, so an existing row cannot be
             // saved with an invalid code or percentage.
             OnBeforeUpdate += MeasurementLineTax_OnBeforeAdd;
@@ -101,8 +101,7 @@ namespace ContractOne.DI.Measurements
 
         private void MeasurementTaxLine_OnAfterSave(object Sender, TableAdapterEventArgs e)
         {
-            // Runs after the row has been added, so the exception fires only once the add has
-            // already gone through.
+            // Runs before the row is added, so the exception stops the add.
             if (this.MeasurementId == 0)
                 throw new Exception("Medição é obrigatório no imposto.".i18n());
         }
@@ -141,8 +140,8 @@ namespace ContractOne.DI.Measurements
 
         public void FillByContractTax(ContractTax pTax)
         {
-            // ContractTaxId takes the contract's id (ContractId), not a tax line id.
-            ContractTaxId = pTax.ContractId;
+            // ContractTaxId takes the contract tax line's id.
+            ContractTaxId = pTax.Id;
             WtCode = pTax.WtCode;
             WtName = pTax.WtName;
             EffecDate = pTax.EffecDate;
