@@ -203,8 +203,8 @@ namespace ContractOne.DI.Measurements
 
         public void FillByContractTax(ContractTax pTax)
         {
-            // This stores pTax.ContractId, not a tax line id.
-            this.ContractTaxId = pTax.ContractId;            
+            // This stores the contract tax line id.
+            this.ContractTaxId = pTax.Id;            
             this.WtCode = pTax.WtCode;
             this.WtName = pTax.WtName;
             this.EffecDate = pTax.EffecDate;
