@@ -231,7 +231,7 @@ namespace ContractOne.DI.Measurements
             var taxes = GetTaxesProvision(_measurement.Id);
             CancelTaxFromProvision(taxes);
 
-            CancelTaxFromMsrTax(_measurement.Taxes);
+            CancelTaxFromMsrTax(_measurement.Taxes.Where(t => taxes.All(p => p.DocEntry != t.DocEntry)).ToList());
         }
 
         private void CancelTaxFromProvision(IList<MeasurementTaxProvision> taxes)
