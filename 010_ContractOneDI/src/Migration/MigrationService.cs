@@ -56,6 +56,7 @@ namespace ContractOne.DI.Migration
         public void RunMigration()
         {
             var services = CreateServices(_dbConnectionString.ConnectionStringAddon);
+            using var rootServices = services as IDisposable;
 
             // The runner is resolved inside a scope so the scoped services it uses are disposed
             // when the run ends.
