@@ -57,9 +57,9 @@ namespace ContractOne.DI.Migration.Migrations
 
 				if (!undertaking.GetByKey())
 				{
-					// This return stops the whole loop, so every contract after the first unknown
-					// undertaking is also left unlinked.
-					return;
+					// An unknown undertaking skips only this contract; later contracts are still
+					// linked.
+					continue;
 				}
 
 				var contractId = row.Field<int>(Contract.FieldsName.Id);
