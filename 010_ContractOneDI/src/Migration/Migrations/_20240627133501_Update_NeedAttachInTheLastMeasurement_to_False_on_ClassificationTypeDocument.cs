@@ -29,10 +29,9 @@ namespace ContractOne.DI.Migration.Migrations
             {
                 foreach (var classification in documentClassifications)
                 {
-                    // This is a return, not a continue. The first classification with a null
-                    // TypeDocumentId ends the whole step, and every classification after it is
-                    // left unchanged.
-                    if (Verify.IsNull(classification.TypeDocumentId)) return;
+                    // A classification with a null TypeDocumentId is skipped; the ones after it
+                    // are still processed.
+                    if (Verify.IsNull(classification.TypeDocumentId)) continue;
 
                     if (classification.TypeDocumentId == 2)
                     {
