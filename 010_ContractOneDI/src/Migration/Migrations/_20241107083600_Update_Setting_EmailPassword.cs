@@ -30,13 +30,15 @@ namespace ContractOne.DI.Migration.Migrations
             {
                 setting.EmailPassword = CryptoHelper.EncryptString(setting.EmailPassword);
 
-                // The UPDATE has no WHERE clause, so on every pass all rows get the value of the
-                // current setting, and the last setting's value is what remains.
+                // The UPDATE touches only this setting's row.
+                var generator = Obberel.DI.SqlDialects.SqlDialectFactory.Generator;
                 string sqlFormat =
                    $"UPDATE [{Setting.Definition.TableName}] " +
-                   $"SET [{Setting.FieldsName.EmailPassword}] = '{setting.EmailPassword?.Replace("'", "''")}'";
+                   $"SET [{Setting.FieldsName.EmailPassword}] = '{setting.EmailPassword?.Replace("'", "''")}' " +
+                   $"WHERE [{Setting.FieldsName.Id}] = {generator.ParameterMarker(0)}";
+                var id = new Obberel.DI.TableAdapterField(Setting.FieldsName.Id, null, System.Data.DbType.Int32) { Value = setting.Id, ParameterName = generator.ParameterName(0) };
 
-                Obberel.DI.Connection.Instance.SqlServerExecute(SqlFormat.FormatQuery(sqlFormat));
+                Obberel.DI.Connection.Instance.SqlServerExecute(SqlFormat.FormatQuery(sqlFormat), new[] { id });
             }
         }
     }
