@@ -22,10 +22,9 @@ namespace ContractOne.DI.Migration.Migrations
         {
             // Measurements with status 3, 6 or 7 are left out, as are guaranteed type 2 and
             // partner source 2; NULL in those two columns still counts. A contract with no counted
-            // measurements gets a NULL sum, the != comparison is not true, and that contract is
-            // skipped.
+            // measurements is compared against a sum of zero.
             string sqlFormat = SqlFormat.FormatQuery("SELECT [Id] FROM [IV_C1_Contract] T0\r\n                            WHERE T0.[MeasurementTotal] " +
-                                                     "\r\n                            != (SELECT SUM([DocTotal]) " +
+                                                     "\r\n                            != (SELECT COALESCE(SUM([DocTotal]), 0) " +
                                                      "\r\n\t                            FROM [IV_C1_Measurement] MSR WHERE [ContractId] = T0.[Id] " +
                                                      "\r\n\t                            AND MSR.[StatusId] != 7" +
                                                      "\r\n\t                            AND MSR.[StatusId] != 6" +
