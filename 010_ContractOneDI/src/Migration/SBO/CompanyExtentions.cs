@@ -29,8 +29,11 @@ namespace ContractOne.DI.Migration.SBO
             Debug.Assert(partner != null, "partner != null");
 
             if (!partner.GetByKey(cardCode))
+            {
+                if (Marshal.IsComObject(partner)) Marshal.ReleaseComObject(partner);
                 throw new Exception(
                     $"Não encontrado parceiro [{cardCode}] na base de dados [{company.CompanyDB}]");
+            }
 
             return partner;
         }
@@ -65,8 +68,11 @@ namespace ContractOne.DI.Migration.SBO
             Debug.Assert(itemGroup != null, "itemGroup != null");
 
             if (!itemGroup.GetByKey(itmGrpCode))
+            {
+                if (Marshal.IsComObject(itemGroup)) Marshal.ReleaseComObject(itemGroup);
                 throw new Exception(
                     $"Não encontrado grupo [{itmGrpCode}] base de dados [{company.CompanyDB}]");
+            }
 
             return itemGroup;
         }
@@ -78,8 +84,11 @@ namespace ContractOne.DI.Migration.SBO
             Debug.Assert(item != null, "item != null");
 
             if (!item.GetByKey(itemCode))
+            {
+                if (Marshal.IsComObject(item)) Marshal.ReleaseComObject(item);
                 throw new Exception(
                     $"Não encontrado item [{itemCode}] na base de dados [{company.CompanyDB}]");
+            }
 
             return item;
         }
@@ -139,8 +148,11 @@ namespace ContractOne.DI.Migration.SBO
             var sboDoc = CreateSboDoc(sboCompany, objTypeId, isDraft);
 
             if (!sboDoc.GetByKey(docEntry))
+            {
+                if (Marshal.IsComObject(sboDoc)) Marshal.ReleaseComObject(sboDoc);
                 throw new Exception(
                     $"Não encontrado o documento [{docEntry}] na base de dados [{sboCompany.CompanyDB}]");
+            }
 
             return sboDoc;
         }
