@@ -254,7 +254,7 @@ namespace ContractOne.DI.Migration.SBO
                 field.DefaultValue = userField.DefaultVal;
             }
 
-            if (!string.IsNullOrEmpty(userField.ValidValues) || !string.IsNullOrWhiteSpace(userField.ValidValues))
+            if (!string.IsNullOrWhiteSpace(userField.ValidValues))
             {
                 var validValues = new Dictionary<string, string>();
                 // ValidValues holds a camelCase JSON list; a repeated Value makes Dictionary.Add
