@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Migration.QueriesFormat;
@@ -39,7 +40,7 @@ namespace ContractOne.DI.Migration.SBO
         {
             string[] resourcesFileName = Assembly.GetExecutingAssembly().GetManifestResourceNames();
 
-            if (!resourcesFileName.ToList().Exists(c => c.Contains(spInfo.StoredProcedureFileName)))
+            if (!resourcesFileName.ToList().Exists(c => c.Contains(spInfo.StoredProcedureFileName) && (SqlFormat.IsHana() || !c.Contains("Hana"))))
                 throw new Exception("Arquivo não encontrado na solution, verifique se o mesmo está incorporado ao projeto (Embedded)");
         }
 
@@ -71,7 +72,14 @@ namespace ContractOne.DI.Migration.SBO
             {
                 var recordset = this._sboRepository.CreateDocument<SAPbobsCOM.Recordset>(SAPbobsCOM.BoObjectTypes.BoRecordset);
                 // Double quotes in the name are doubled to keep it a single quoted identifier.
-                recordset.DoQuery("DROP PROCEDURE \"" + spInfo.StoredProcedureName?.Replace("\"", "\"\"") + "\";");
+                try
+                {
+                    recordset.DoQuery("DROP PROCEDURE \"" + spInfo.StoredProcedureName?.Replace("\"", "\"\"") + "\";");
+                }
+                finally
+                {
+                    if (Marshal.IsComObject(recordset)) Marshal.ReleaseComObject(recordset);
+                }
             }
         }
 
@@ -80,8 +88,15 @@ namespace ContractOne.DI.Migration.SBO
             var companyDb = this._sboRepository.Company.CompanyDB;
             var query = SqlFormat.ExistProcedureQuery(companyDb, spInfo.StoredProcedureName);
             var recordset = this._sboRepository.CreateDocument<SAPbobsCOM.Recordset>(SAPbobsCOM.BoObjectTypes.BoRecordset);
-            recordset.DoQuery(query);
-            return recordset.RecordCount > 0;
+            try
+            {
+                recordset.DoQuery(query);
+                return recordset.RecordCount > 0;
+            }
+            finally
+            {
+                if (Marshal.IsComObject(recordset)) Marshal.ReleaseComObject(recordset);
+            }
         }
     }
 }
