@@ -227,8 +227,6 @@ namespace ContractOne.DI.Migration.SBO
             {
                 if (!userObjectMd.GetByKey(codeForUdo)) return;
 
-                if (userObjectMd.Remove() != 0) return;
-
                 var identicos = userObjectMd.FormSRF.Replace("\n\r", "") == xmlFormSrf.Replace("\n\r", "");
 
                 if (identicos) return;
