@@ -367,6 +367,7 @@ namespace ContractOne.DI.Migration.SBO
             for (var i = 0; i < validValuesMd.Count; i++)
             {
                 var currentValidValuesMd = validValuesMd[i];
+                currentValidValuesMd.SetCurrentLine(i);
                 // Lines are matched by key, so only descriptions change here. Lines in the
                 // database but not in the model are kept, since nothing removes them.
                 if (userField.ValidValues.ContainsKey(currentValidValuesMd.Value))
@@ -381,11 +382,18 @@ namespace ContractOne.DI.Migration.SBO
 
         public void AddValidValuesMd(UserFieldsMD userFieldMd, List<ValidValuesMD> validValuesMd, UserField userField)
         {
+            var existingKeys = new List<string>();
+            for (var i = 0; i < validValuesMd.Count; i++)
+            {
+                validValuesMd[i].SetCurrentLine(i);
+                existingKeys.Add(validValuesMd[i].Value);
+            }
+
             for (var x = 0; x < userField.ValidValues.Count; x++)
             {
                 // Adds only the keys that no existing line already has. A duplicate is skipped,
                 // and every new key gets a new line.
-                if (!validValuesMd.Any(c => c.Value == userField.ValidValues.Keys.ElementAt(x)))
+                if (!existingKeys.Contains(userField.ValidValues.Keys.ElementAt(x)))
                 {
                     userFieldMd.ValidValues.Add();
                     userFieldMd.ValidValues.Value = userField.ValidValues.Keys.ElementAt(x);
