@@ -2,6 +2,7 @@ using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.Interfaces;
 using SAPbobsCOM;
+using System.Runtime.InteropServices;
 
 namespace ContractOne.DI.Migration.SBO;
 
@@ -21,9 +22,16 @@ public class ViewRepository : IViewRepository
         if (!Exist(viewName))
         {
             var rec = _sboRepository.CreateDocument<Recordset>(BoObjectTypes.BoRecordset);
-            // The view text is run as given, so it must already be in the dialect of the connected
-            // engine.
-            rec.DoQuery(view);
+            try
+            {
+                // The view text is run as given, so it must already be in the dialect of the connected
+                // engine.
+                rec.DoQuery(view);
+            }
+            finally
+            {
+                if (Marshal.IsComObject(rec)) Marshal.ReleaseComObject(rec);
+            }
         }
     }
     public bool Exist(string viewName)
@@ -32,8 +40,15 @@ public class ViewRepository : IViewRepository
         // The current company database name scopes the lookup to this company's schema on HANA.
         var query = SqlFormat.ExistViewQuery(companyDb, viewName);
         var rec = _sboRepository.CreateDocument<Recordset>(BoObjectTypes.BoRecordset);
-        rec.DoQuery(query);
+        try
+        {
+            rec.DoQuery(query);
 
-        return rec.RecordCount > 0;
+            return rec.RecordCount > 0;
+        }
+        finally
+        {
+            if (Marshal.IsComObject(rec)) Marshal.ReleaseComObject(rec);
+        }
     }
 }
