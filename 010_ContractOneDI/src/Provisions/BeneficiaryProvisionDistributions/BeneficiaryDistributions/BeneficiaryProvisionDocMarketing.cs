@@ -54,7 +54,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Beneficiar
         private readonly TableAdapterField m_BeneficiaryProvisionInvoiceDocStatus = new TableAdapterField(FieldsName.BeneficiaryProvisionInvoiceDocStatus, FieldsDescription.BeneficiaryProvisionInvoiceDocStatus, DbType.Int32);
         private readonly TableAdapterField m_BeneficiaryProvisionInvoiceDocTotal = new TableAdapterField(FieldsName.BeneficiaryProvisionInvoiceDocTotal, FieldsDescription.BeneficiaryProvisionInvoiceDocTotal, DbType.Decimal);
         private readonly TableAdapterField m_ContractAlternateNumber = new TableAdapterField(FieldsName.ContractAlternateNumber, FieldsDescription.ContractAlternateNumber, 100);
-        private readonly TableAdapterField m_ContractClassificationId = new TableAdapterField(FieldsName.ContractClassificationId, FieldsDescription.ContractClassificationId, 100);
+        private readonly TableAdapterField m_ContractClassificationId = new TableAdapterField(FieldsName.ContractClassificationId, FieldsDescription.ContractClassificationId, DbType.Int32);
         private readonly TableAdapterField m_ContractProjectId = new TableAdapterField(FieldsName.ContractProjectId, FieldsDescription.ContractProjectId, 20);
         private readonly TableAdapterField m_ContractPaymentMethod = new TableAdapterField(FieldsName.ContractPaymentMethod, FieldsDescription.ContractPaymentMethod, 15);
         private readonly TableAdapterField m_ContractGroupNum = new TableAdapterField(FieldsName.ContractGroupNum, FieldsDescription.ContractGroupNum, DbType.Int32);
