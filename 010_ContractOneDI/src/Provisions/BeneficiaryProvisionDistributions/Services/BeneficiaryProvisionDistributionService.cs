@@ -497,6 +497,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
                     CurrentIndex++;
                     SetOnProcessDoc(_percCalculator.CalcPercentageProcess(CurrentIndex, DocsQtd), true);
                     AddNotification($"ProvisionOrder{viewModel.BeneficiaryProvisionId}", ex.Message);
+                    continue;
                 }
                 CurrentIndex++;
                 SetOnProcessDoc(_percCalculator.CalcPercentageProcess(CurrentIndex, DocsQtd), true);
@@ -633,6 +634,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
                     CurrentIndex++;
                     SetOnProcessDoc(_percCalculator.CalcPercentageProcess(CurrentIndex, DocsQtd), true);
                     AddNotification($"ProvisionOrder{viewModel.BeneficiaryProvisionId}", ex.Message);
+                    continue;
                 }
                 CurrentIndex++;
                 SetOnProcessDoc(_percCalculator.CalcPercentageProcess(CurrentIndex, DocsQtd), true);
