@@ -114,6 +114,8 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
             // order line.
             CreateLines(document, order, provisionParam, useTaxDeterminationSAP);
 
+            ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(order);
+
             return document;
         }
 
@@ -155,7 +157,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
 
             // A zero discount is left unset rather than written as 0, so the document keeps
             // whatever default applies.
-            if (!zero.Equals(line.DiscountPercent))
+            if (!zero.Equals(line.DiscountPercent.To<decimal>()))
                 marketingDocumentLine.DiscountPercent = line.DiscountPercent.To<decimal>();
 
             // Empty codes are skipped so the generated XML does not send blank values that would
