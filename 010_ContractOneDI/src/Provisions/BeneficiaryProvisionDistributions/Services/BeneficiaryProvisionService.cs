@@ -60,7 +60,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
             benefProvision.DateAdd = measurement.DateAdd;
             benefProvision.UserCode = Connection.Instance.ConnectionParameter.UserName;
 
-            foreach (var msrLine in measurement.Lines)
+            foreach (var msrLine in measurement.Lines.Where(c => c.InstallmentProvision != null))
                 benefProvision.Lines.Add(CreateLine(msrLine, benefProvision));
 
             // The header total is taken from the measurement's ValueProvision, not summed from the
