@@ -541,7 +541,7 @@ namespace ContractOne.DI.Provisions.ContractProvisions
             public static readonly string BusinessPlaceId = LanguageExtension.i18n("Código da Filial");
             public static readonly string CalculationTypeId = LanguageExtension.i18n("Tipo de Cálculo");
             public static readonly string DueDateBase = LanguageExtension.i18n("Vencimento Base");
-            public static readonly string ReferenceDate = LanguageExtension.i18n("Referência Inicial");
+            public static readonly string ReferenceDate = LanguageExtension.i18n("Referência");
             public static readonly string ReferenceDateInitial = LanguageExtension.i18n("Referência Inicial");
             public static readonly string ReferenceDateFinal = LanguageExtension.i18n("Referência Final");
             public static readonly string Expression = LanguageExtension.i18n("Expressão");
