@@ -172,7 +172,7 @@ public class InstallmentProvisionOrderService(
         FillPurchaseOrderLineUserFieldsByContractLine(stringBuilder, line.ContractLineId);
 
         if (!string.IsNullOrEmpty(line.ContractLineItemDesc))
-            stringBuilder.Append($@"<{UserFieldsName.LineItemDesc.PrefixUserField()}>{line.ContractLineItemDesc}</{UserFieldsName.LineItemDesc.PrefixUserField()}>");
+            stringBuilder.Append($@"<{UserFieldsName.LineItemDesc.PrefixUserField()}>{line.ContractLineItemDesc.EncodeXml()}</{UserFieldsName.LineItemDesc.PrefixUserField()}>");
     }
 
     private void SetDocDateAndTaxDate(StringBuilder stringBuilder, IProvisionParam provisionParam)
