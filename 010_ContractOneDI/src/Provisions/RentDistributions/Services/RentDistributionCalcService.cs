@@ -95,6 +95,7 @@ namespace ContractOne.DI.Provisions.RentDistributions.Services
             if (!decimal.Zero.Equals(subtractbleValue) && rentDistGroupedUnd.Any())
             {
                 var lastRentDistGroupByUndertaking = rentDistGroupedUnd.Last();
+                if (decimal.Zero.Equals(lastRentDistGroupByUndertaking.First().DistributionPrct)) return;
                 foreach (var rentDist in lastRentDistGroupByUndertaking) rentDist.DistributionValue -= subtractbleValue;
             }
         }
