@@ -128,6 +128,7 @@ namespace ContractOne.DI.Provisions.RentDistributions.Services
         public void AllowProvision(List<BillingCalculation> billCalculations, List<RentDistribution> rentDistributions, GuaranteedFilters filters, BillingCalcParams billCalcParams, BillingFilters billingFilters)
         {
             SetOnStartProcessDoc("Validando documentos...");
+            StartProcessToAllow(filters);
             _rentDistQuery.ClearAllNotifications();
             _rentDistTaxValueRangeServ.ClearAllNotifications();
             _rentDistCalcServ.ClearAllNotifications();
@@ -192,7 +193,6 @@ namespace ContractOne.DI.Provisions.RentDistributions.Services
         private void AllowProvision(List<BillingCalculation> billCalculations, List<RentDistribution> rentDistributions, List<RentDistributionTaxValueRange> rentDistTaxValueRanges, GuaranteedFilters filters, BillingCalcParams billCalcParams)
         {
             SetOnStartProcessDoc("Liberação de documentos...");
-            StartProcessToAllow(filters);
             // Date validation on the parameters runs before any document is created.
             billCalcParams.ValidateCalculationDocDates();
             DocsQtd = rentDistributions.Count;
@@ -1014,7 +1014,7 @@ namespace ContractOne.DI.Provisions.RentDistributions.Services
         /// </summary>
         private bool IsInvalidToAllow(IEnumerable<BillingCalculation> billCalcs, IGrouping<int, RentDistribution> rentDistGrouped, Contract contractTemp)
         {
-            return HasNotifications || billCalcs.Any(c => c.IsNotValid) || !IsValidAllowProvision(rentDistGrouped.ToList(), contractTemp.Id) || !IsValidClassificationProvisionType(rentDistGrouped.ToList(), contractTemp);
+            return HasNotifications || AddNotification(billCalcs) || !IsValidAllowProvision(rentDistGrouped.ToList(), contractTemp.Id) || !IsValidClassificationProvisionType(rentDistGrouped.ToList(), contractTemp);
         }
 
         private bool IsValidRentMeasurement(RentMeasurement rentMeasurement)
