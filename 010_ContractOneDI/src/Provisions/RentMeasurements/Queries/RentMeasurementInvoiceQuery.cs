@@ -158,11 +158,6 @@ namespace ContractOne.DI.Provisions.RentMeasurements.Queries
             // Filtra pela filial correta
             if (decimal.Zero.Equals(filters.BplId) == false)
             {
-                query.Joins.Add(new Join(query7, new WhereCollection(new QueryParam(rentMeasurement.Collumns[RentMeasurement.FieldsName.CompanyId])
-                {
-                    Value1Column = new QueryParam(company.Collumns[CompanySource.FieldsName.Id])
-                })));
-
                 // Keeps only rows whose company belongs to the requested business place. A BplId
                 // of zero disables this filter.
                 query.Where.Add(new QueryParam(company.Collumns[CompanySource.FieldsName.BusinessPlaceId], filters.BplId));
