@@ -185,13 +185,6 @@ public class RentMeasurementOrderQuery : IRentMeasurementOrderQuery
         // whose BusinessPlaceId equals it.
         if (decimal.Zero.Equals(filters.BplId) == false)
         {
-            rentMsrBeneficiaryQuery.Joins.Add(new Join(companyQuery, new WhereCollection {
-                new QueryParam(rentMsr.Collumns[RentMeasurement.FieldsName.CompanyId])
-                {
-                    Value1Column = new QueryParam(company.Collumns[Settings.CompanySource.FieldsName.Id]),
-                }
-            }));
-            
             rentMsrBeneficiaryQuery.Where.Add(new QueryParam(company.Collumns[Settings.CompanySource.FieldsName.BusinessPlaceId], filters.BplId));
         }
 
