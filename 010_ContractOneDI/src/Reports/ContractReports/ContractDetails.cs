@@ -41,7 +41,7 @@ namespace ContractOne.DI.Reports.ContractReports
         /// </summary>
         public struct FieldsName
 		{
-			public static readonly string ContractLineId = "ContractId";
+			public static readonly string ContractLineId = "ContractLineId";
             public static readonly string MeasurementDesc = "MeasurementDesc";
             public static readonly string BillingType = "BillingType";
             public static readonly string RecurrenceType = "RecurrenceType";
