@@ -226,7 +226,8 @@ namespace ContractOne.DI.Reports.ContractReports
                 new WhereCollection(new QueryParam(contractLine.Collumns[ContractLineAbstract.FieldsName.PrjCode])
                 {
                     Value1Column = new QueryParam(projectCode.Collumns[ProjectCode.FieldsName.PrjCode])
-                })));
+                }))
+            { RelationShip = eJoinRelationShip.Left });
 
             // Where
             tbQryContractLine.Where.Add(new QueryParam(contractLine.Collumns[ContractLineAbstract.FieldsName.ContractId], contractId));
