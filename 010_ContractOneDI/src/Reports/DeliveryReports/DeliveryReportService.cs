@@ -112,7 +112,7 @@ namespace ContractOne.DI.Reports.DeliveryReports
                        LEFT JOIN
                        RDN1 P5 ON P5.BaseType = P3.ObjType AND P5.BaseEntry = P3.DocEntry AND P5.BaseLine = P3.LineNum
                        INNER JOIN
-                       ORDN P6 ON P6.DocEntry = P5.DocEntry AND P4.CANCELED = 'N'
+                       ORDN P6 ON P6.DocEntry = P5.DocEntry AND P6.CANCELED = 'N'
                     
                      Group by P0.ContractId,
                     		  P2.ItemCode
@@ -212,7 +212,7 @@ namespace ContractOne.DI.Reports.DeliveryReports
                     				  ON         P5.[BaseType]  =  P3.[ObjType] 
                     				  AND        P5.[BaseEntry] = P3.[DocEntry] 
                     				  AND        P5.[BaseLine]  =  P3.[LineNum]
-                                      INNER JOIN [ORDN] AS P6 ON P6.[DocEntry] = P5.[DocEntry] AND P4.[CANCELED] = 'N'
+                                      INNER JOIN [ORDN] AS P6 ON P6.[DocEntry] = P5.[DocEntry] AND P6.[CANCELED] = 'N'
                                       GROUP BY P0.[ContractId],
                     		                   P2.[ItemCode]
                            ) AS C2 
