@@ -279,7 +279,7 @@ namespace ContractOne.DI.Reports.Measurements.MeasurementByPeriod
                 headMeasurement.HeadCurrentBalancePi = headMeasurement.HeadCurrentBalancePi;
                 headMeasurement.HeadCurrentBalancePiAndReadjustment = headMeasurement.HeadCurrentBalancePiAndReadjustment;
                 headMeasurement.HeadMeasurementCardCodeAndName = headMeasurement.GetMeasurementFullName();
-                headMeasurement.HeadMeasurementComments = headMeasurement.HeadMeasurementComments;
+                headMeasurement.HeadMeasurementComments = headMeasurement.MeasurementComments;
                 headMeasurement.HeadMeasurementId = headMeasurement.MeasurementId;
                 headMeasurement.HeadMeasurementSequenceNumber = headMeasurement.MeasurementSequenceNumber;
                 headMeasurement.HeadMeasurementStatusDesc = headMeasurement.MeasurementStatusDesc;
