@@ -74,7 +74,16 @@ public class ApprovationSboServiceLayer : IApprovationSboService
         foreach (DataRow row in appTemplateDt.Rows)
         {
             if (InvalidCodeAuthorization(row)) continue;
-            var approvalTemplate = GetAndActiveApprovalTemplate(row);
+            ApprovalTemplateSbo approvalTemplate;
+            try
+            {
+                approvalTemplate = GetAndActiveApprovalTemplate(row);
+            }
+            catch
+            {
+                DisableApprovalTemplates(approvalTemplates);
+                throw;
+            }
             approvalTemplates.Add(approvalTemplate);
         }
 
@@ -83,8 +92,8 @@ public class ApprovationSboServiceLayer : IApprovationSboService
 
     /// <summary>
     /// If the repository finds no template with this code, an exception is thrown. Templates
-    /// already turned on for earlier rows then stay active, because no list is returned to disable
-    /// them.
+    /// already turned on for earlier rows are then turned off again before the exception is
+    /// passed on.
     /// </summary>
     private ApprovalTemplateSbo GetAndActiveApprovalTemplate(DataRow row)
     {
