@@ -20,8 +20,20 @@ namespace ContractOne.DI.Sbo
             if (archives.IsEmpty()) return;
 
             var oAttachments = _sboRepository.CreateDocument<Attachments2>(BoObjectTypes.oAttachments2);
-            AddAttachments(oAttachments, archives);
-            _sboRepository.Add(oAttachments,"Erro ao salvar anexo no sap.");
+            try
+            {
+                AddAttachments(oAttachments, archives);
+                _sboRepository.Add(oAttachments,"Erro ao salvar anexo no sap.");
+            }
+            finally
+            {
+                foreach (var archive in archives)
+                {
+                    var tempFile = CombineInsideFolder(Path.GetTempPath(), archive.FileName);
+                    if (File.Exists(tempFile))
+                        File.Delete(tempFile);
+                }
+            }
 
             document.AttachmentEntry = _sboRepository.GetNewObjectKey();
         }
@@ -80,12 +92,12 @@ namespace ContractOne.DI.Sbo
 
         private bool ExistAttachmentLineOnDb(string fullFileName)
         {
-            string fileName = fullFileName.Split('.')[0];
+            string fileName = Path.GetFileNameWithoutExtension(fullFileName);
             string companyDb = Connection.Instance.ConnectionParameter.CompanyDb;
 
             var contract = new AttachmentLine(companyDb);
             var query = new TableQuery(contract, false);
-            query.Where.Add(new QueryParam(contract.Collumns[AttachmentLine.FieldsName.FileName], fullFileName));
+            query.Where.Add(new QueryParam(contract.Collumns[AttachmentLine.FieldsName.FileName], fileName));
 
             return contract.FillCollection<AttachmentLine>(query).Any();
         }
