@@ -133,7 +133,7 @@ namespace ContractOne.DI.Sbo
 
             // The column captions are set after the fields are added and are looked up by the CASE
             // field names.
-            query.Fields[County.FieldsName.Name].Description = "Estado".i18n();
+            query.Fields[County.FieldsName.Name].Description = "Município".i18n();
             query.Fields[County.FieldsName.State].Description = "Sigla".i18n();
 
             return query;
