@@ -56,11 +56,12 @@ namespace ContractOne.DI.Sbo
         private List<Line> GetDevolutionLines(Documents document)
         {
             var companyDb = Connection.Instance.ConnectionParameter.CompanyDb;
-            // Return lines are matched only on BaseEntry, without checking the base document type.
+            // Return lines are matched on BaseEntry and on the base document type.
             var line = new Line(companyDb, eDocumentObjectType.Returns);
             var table = new TableQuery(line, false);
 
             table.Where.Add(new QueryParam(line.Collumns[Line.FieldsName.BaseEntry], document.DocEntry));
+            table.Where.Add(new QueryParam(line.Collumns[Line.FieldsName.BaseType], (int)document.DocObjectCode));
 
             return line.FillCollection<Line>(table);
         }
