@@ -97,13 +97,10 @@ namespace ContractOne.DI.Sbo
         /// </summary>
         public void FillDimensionByContract(Documents document, Contract contract)
         {
-            // firstOne is never set to false, so SetCurrentLine is never called and every pass
-            // reads and writes whichever line the COM cursor already points at.
-            var firstOne = true;
+            // Each pass moves the COM cursor to line i before reading and writing it.
             for (int i = 0; i < document.Lines.Count; i++)
             {
-                if (!firstOne)
-                    document.Lines.SetCurrentLine(i);
+                document.Lines.SetCurrentLine(i);
 
                 foreach (var contractLine in contract.Lines)
                 {
