@@ -428,9 +428,9 @@ namespace ContractOne.DI.Sbo
                 new WhereCollection(
                     new QueryParam(columnJoin) { Value1Column = new QueryParam(ccc.Collumns[CenterCostsCode.FieldsName.OcrCode]) }))
             {
-                // The join is a right join on the center table, so the result follows the center
-                // rows, not only the rows of the main query.
-                RelationShip = eJoinRelationShip.Right
+                // The join is a left join on the center table, so the result follows the rows of
+                // the main query, with a null name where no center matches.
+                RelationShip = eJoinRelationShip.Left
             });
         }
         /// <summary>
@@ -441,11 +441,11 @@ namespace ContractOne.DI.Sbo
         /// <exception cref="Exception"></exception>
         public void Exist(string code, string msgError)
         {
-            // GetCostCode always returns a new object, even when the key is not found, so this
-            // check never throws.
+            // GetCostCode always returns a new object, even when the key is not found, so the
+            // code read back is checked as well.
             var result = GetCostCode(code);
 
-            if (result == null)
+            if (result == null || string.IsNullOrEmpty(result.OcrCode))
                 throw new Exception(msgError);
         }
     }
