@@ -59,13 +59,13 @@ namespace ContractOne.DI.Sbo
             {
                 // The description is passed as given, so any wildcard characters must be supplied
                 // by the caller.
-                itemQuery.Where.Add(new QueryParam(item.Collumns[Item.FieldsName.ItemCode], eCondition.Like, description));
-                itemQuery.Where.Add(new QueryParam(item.Collumns[Item.FieldsName.ItemName], eCondition.Like, description));
-
-                // This runs before the group filters are added, so only the two text conditions
-                // are set to OR. The group filters keep the default relationship with whatever
-                // precedes them.
-                itemQuery.Where.ForEach(c => c.Relationship =  eRelationship.Or);
+                // The two text conditions form one group joined with OR, so the group filters
+                // below apply to either match.
+                itemQuery.Wheres.Add(new WhereCollection
+                {
+                    new QueryParam(item.Collumns[Item.FieldsName.ItemCode], eCondition.Like, description),
+                    new QueryParam(item.Collumns[Item.FieldsName.ItemName], eCondition.Like, description) { Relationship = eRelationship.Or }
+                });
             }
 
             if (itemGroupCod != 0)
