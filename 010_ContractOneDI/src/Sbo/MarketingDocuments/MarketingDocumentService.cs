@@ -297,12 +297,12 @@ namespace ContractOne.DI.Sbo.MarketingDocuments
                 if (documentLine.U_MeasurementLineId != ZERO)
                     stringBuilder.AppendFormat("<{0}>{1}</{0}>", "U_" + QueryUserService.UserFieldsName.MeasurementLineId, documentLine.U_MeasurementLineId);
 
-                // U_LineItemDesc and U_SegRecDLO are written without EncodeXml.
+                // U_SegRecDLO is written without EncodeXml.
                 if (!string.IsNullOrEmpty(documentLine.U_LineItemDesc))
-                    stringBuilder.AppendFormat("<{0}>{1}</{0}>", "U_" + QueryUserService.UserFieldsName.LineItemDesc, documentLine.U_LineItemDesc);
+                    stringBuilder.AppendFormat("<{0}>{1}</{0}>", "U_" + QueryUserService.UserFieldsName.LineItemDesc, documentLine.U_LineItemDesc.EncodeXml());
 
                 if (!string.IsNullOrEmpty(documentLine.U_SegRecDLO))
-                    stringBuilder.AppendFormat("<{0}>{1}</{0}>", "U_" + nameof(documentLine.U_SegRecDLO), documentLine.U_SegRecDLO);
+                    stringBuilder.AppendFormat("<{0}>{1}</{0}>", nameof(documentLine.U_SegRecDLO), documentLine.U_SegRecDLO);
 
                 SetUserFields(stringBuilder, documentLine.UserFields);
 
@@ -334,10 +334,9 @@ namespace ContractOne.DI.Sbo.MarketingDocuments
     
                     case System.Data.DbType.Decimal:
                    
-                        // Decimal values pass through double and are written with the current
-                        // culture's default formatting, unlike ConvertToDecimalXml elsewhere.
+                        // Decimal values pass through double before they are formatted.
                         stringBuilder.AppendFormat(
-                            "<{0}>{1}</{0}>", "U_" + userField.FieldName, userField.FieldValue.To<double>());
+                            "<{0}>{1}</{0}>", "U_" + userField.FieldName, userField.FieldValue.To<double>().ConvertToDecimalXml());
       
                         break;
     
