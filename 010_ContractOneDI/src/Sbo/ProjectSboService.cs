@@ -39,11 +39,11 @@ namespace ContractOne.DI.Sbo
             {
                 // The conditions are added as a separate where group. Their combined meaning
                 // depends on how TableQuery chains AND with the trailing ORs. The comparisons read
-                // ValidFrom >= date and ValidTo <= date.
+                // ValidFrom <= date and ValidTo >= date.
                 projectQuery.Wheres.Add(new WhereCollection
                 {
-                    new QueryParam(validDateFrom, eCondition.MoreEqual, date),
-                    new QueryParam(validDateTo, eCondition.LessEqual, date),
+                    new QueryParam(validDateFrom, eCondition.LessEqual, date),
+                    new QueryParam(validDateTo, eCondition.MoreEqual, date),
                     new QueryParam(validDateFrom, eCondition.IsNull){Relationship = eRelationship.Or},
                     new QueryParam(validDateTo, eCondition.IsNull){Relationship = eRelationship.Or},
                 });
