@@ -73,6 +73,7 @@ namespace ContractOne.DI.Sbo
             catch (Exception e)
             {
                 if (log.IsFatalEnabled) log.Fatal(e.Message, e);
+                if (Marshal.IsComObject(sboCompany)) Marshal.ReleaseComObject(sboCompany);
                 throw;
             }
 
