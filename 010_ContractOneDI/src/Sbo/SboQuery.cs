@@ -67,7 +67,7 @@ public class SboQuery
                             T1.[name] AS [Status],
                             T0.[Recontact],
                             T0.[endDate],
-                            CONCAT(CONCAT((SUBSTRING(CAST(T0.[BeginTime] AS nvarchar), 1, 2)), ':'), (SUBSTRING(CAST(T0.[BeginTime] AS nvarchar), 3, 2))) AS [BeginTime],
+                            CONCAT(CONCAT((SUBSTRING(RIGHT(CONCAT('000', CAST(T0.[BeginTime] AS nvarchar)), 4), 1, 2)), ':'), (SUBSTRING(RIGHT(CONCAT('000', CAST(T0.[BeginTime] AS nvarchar)), 4), 3, 2))) AS [BeginTime],
                             T2.[Name] AS [CntctSbjct],
                             CASE T0.[Action]
 								WHEN 'C' THEN 'Telefonema'
@@ -130,7 +130,7 @@ public class SboQuery
                             T1.[name] AS [Status],
                             T0.[Recontact],
                             T0.[endDate],
-                            CONCAT(CONCAT((SUBSTRING(CAST(T0.[BeginTime] AS nvarchar), 1, 2)), ':'), (SUBSTRING(CAST(T0.[BeginTime] AS nvarchar), 3, 2))) AS [BeginTime],
+                            CONCAT(CONCAT((SUBSTRING(RIGHT(CONCAT('000', CAST(T0.[BeginTime] AS nvarchar)), 4), 1, 2)), ':'), (SUBSTRING(RIGHT(CONCAT('000', CAST(T0.[BeginTime] AS nvarchar)), 4), 3, 2))) AS [BeginTime],
                             T2.[Name] AS [CntctSbjct],
                             CASE T0.[Action]
 								WHEN 'C' THEN 'Telefonema'
