@@ -2,6 +2,7 @@ using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Sbo.Interfaces;
 using ContractOne.DI.Sbo.Repositories;
 using Obberel.DI;
+using Obberel.DI.B1.UserTables;
 using SAPbobsCOM;
 using System.Collections.Generic;
 using System.Text;
@@ -28,7 +29,7 @@ namespace ContractOne.DI.Sbo {
         }
         internal void RemoveUserFieldIfNotExists(string pTableName, string pName, string pDescription, BoFieldTypes pType, BoFldSubTypes pSubType = BoFldSubTypes.st_None, int pEditSize = 0, Dictionary<string, string> validValues = null)
         {
-            if (!ExistUserField(pTableName, pName))
+            if (ExistUserField(pTableName, pName))
                 RemoveUserField(pTableName, pName);
         }
 
@@ -36,8 +37,26 @@ namespace ContractOne.DI.Sbo {
         {
             if (ExistUserField(pTableName, pName))
             {
-                var userField = _sboRepository.CreateDocument<UserFieldsMD>(BoObjectTypes.oUserFields);
+                UserFieldsMD userField = null;
+                try {
+                    userField = _sboRepository.CreateDocument<UserFieldsMD>(BoObjectTypes.oUserFields);
+                    if (userField.GetByKey(pTableName, GetUserFieldKey(pTableName, pName)) && userField.Remove() != 0)
+                        throw new System.InvalidOperationException("Erro ao remover registro no SAP.");
+                }
+                finally
+                {
+                    if (userField != null && System.Runtime.InteropServices.Marshal.IsComObject(userField))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(userField);
+                }
             }
+        }
+        private int GetUserFieldKey(string pTableName, string pName)
+        {
+            var cufd = new UserField(_sboRepository.Company.CompanyDB);
+            var query = new TableQuery(cufd, false);
+            query.Where.Add(new QueryParam(cufd.Collumns[UserField.FieldsName.TableID], pTableName));
+            query.Where.Add(new QueryParam(cufd.Collumns[UserField.FieldsName.AliasID], pName));
+            return cufd.FillCollection<UserField>(query)[0].FieldID;
         }
         private bool ExistUserField(string pTableName, string pName)
         {
