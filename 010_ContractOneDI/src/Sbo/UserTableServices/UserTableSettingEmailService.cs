@@ -72,7 +72,7 @@ namespace ContractOne.DI.Sbo.UserTableServices
             {
                 TableName = SettingEmailTableName,
                 TableDescription = "Configurações de E-mail",
-                TableType = BoUTBTableType.bott_Document
+                TableType = BoUTBTableType.bott_MasterData
             };
         }
 
