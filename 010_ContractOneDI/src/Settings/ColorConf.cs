@@ -185,11 +185,9 @@ namespace ContractOne.DI.Settings
             oMeasurementApproved.ScenarioEnum = Scenario.MeasurementApproved;
             oList.Add(oMeasurementApproved);
 
-            // The description text here is "Contrato" while the scenario is
-            // MeasurementPaymentProvisioned; both are stored as written.
             var MeasurementPaymentProvisioned = Factory.DBContractOne.CreateObject<ColorConf>();
             MeasurementPaymentProvisioned.CategName = "Medição";
-            MeasurementPaymentProvisioned.Description = "Contrato";
+            MeasurementPaymentProvisioned.Description = "Provisionada";
             MeasurementPaymentProvisioned.ScenarioEnum = Scenario.MeasurementPaymentProvisioned;
             oList.Add(MeasurementPaymentProvisioned);
 
