@@ -28,6 +28,7 @@ namespace ContractOne.DI.Settings
         /// password.
         /// </summary>
         private TableAdapterField m_Password = new TableAdapterField(FieldsName.Password, FieldsDescription.Password, 255);
+        private bool m_PasswordChanged;
         private TableAdapterField m_BusinessPlaceId = new TableAdapterField(FieldsName.BusinessPlaceId, FieldsDescription.BusinessPlaceId, DbType.Int32);
         private TableAdapterField m_BusinessPlaceName = new TableAdapterField(FieldsName.BusinessPlaceName, FieldsDescription.BusinessPlaceName, 200);
         private TableAdapterField m_ServerType = new TableAdapterField(FieldsName.ServerType, FieldsDescription.ServerType, DbType.Int32);
@@ -126,7 +127,11 @@ namespace ContractOne.DI.Settings
         /// </summary>
         private void EncryptString()
         {
+            if (!m_PasswordChanged)
+                return;
+
             Password = CryptoHelper.EncryptString(Password);
+            m_PasswordChanged = false;
         }
 
         /// <summary>
@@ -165,7 +170,12 @@ namespace ContractOne.DI.Settings
         public string Password
         {
             get { return m_Password.GetString(); }
-            set { m_Password.Value = value; }
+            set
+            {
+                if (value != m_Password.GetString())
+                    m_PasswordChanged = true;
+                m_Password.Value = value;
+            }
         }
 
         public int BusinessPlaceId
