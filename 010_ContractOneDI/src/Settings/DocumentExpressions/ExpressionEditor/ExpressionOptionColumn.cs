@@ -29,7 +29,6 @@ namespace ContractOne.DI.Settings.DocumentExpressions.ExpressionEditor
         /// </summary>
         public override void FillLines(List<ExpressionLine> lines)
         {
-            Lines.Clear();
             Lines = lines;
             Lines.ForEach(c => c.ExpressionOptionId = Id);
         }
