@@ -20,6 +20,9 @@ public static class CustomQueryValidator
 
     private static readonly Regex BlockCommentPattern = new Regex(@"/\*.*?\*/", RegexOptions.Singleline);
     private static readonly Regex LineCommentPattern = new Regex(@"--[^\r\n]*");
+    private static readonly Regex CommentOrQuotedPattern = new Regex(
+        @"'(?:[^']|'')*'|""(?:[^""]|"""")*""|\[(?:[^\]]|\]\])*\]|" + BlockCommentPattern.ToString() + "|" + LineCommentPattern.ToString(),
+        RegexOptions.Singleline);
     private static readonly Regex SelectCommandPattern = new Regex(@"^SELECT\b", RegexOptions.IgnoreCase);
 
     /// <summary>
@@ -95,8 +98,8 @@ public static class CustomQueryValidator
     /// </summary>
     private static string GetCommand(string customQuery)
     {
-        var command = BlockCommentPattern.Replace(customQuery, " ");
-        command = LineCommentPattern.Replace(command, " ");
+        var command = CommentOrQuotedPattern.Replace(customQuery,
+            m => "'\"[".IndexOf(m.Value[0]) >= 0 ? m.Value : " ");
         // Only trailing semicolons are dropped. Spaces that sit between them are trimmed again
         // afterwards.
         return command.Trim().TrimEnd(';').Trim();
