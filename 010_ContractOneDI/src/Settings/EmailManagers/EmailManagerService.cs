@@ -1793,6 +1793,7 @@ namespace ContractOne.DI.Settings.EmailManagers
             line.Collumns[Contracts.ContractLineAbstract.FieldsName.Id].Alias = EmailManagerContractLineResult.FieldsName.ContractLineId;
             contract.Collumns[Contracts.Contract.FieldsName.AlternateNumber].Alias = EmailManagerContractLineResult.FieldsName.AlternativeNumber;
             company.Collumns[CompanySource.FieldsName.Id].Alias = EmailManagerContractLineResult.FieldsName.CompanyId;
+            company.Collumns[CompanySource.FieldsName.CompanyName].Alias = EmailManagerContractLineResult.FieldsName.CompanyName;
 
             query.Fields.Add(line.Collumns[Contracts.ContractLineAbstract.FieldsName.ContractId]);
             query.Fields.Add(contract.Collumns[Contracts.Contract.FieldsName.AlternateNumber]);
