@@ -56,7 +56,7 @@ namespace ContractOne.DI.Settings.Services
                 if (existCompanySource) throw new Exception(LanguageExtension.i18n("Já existe uma empresa com o código informado"));
 
                 newCompanySource.Id = companySource.Id;
-                newCompanySource.CompanyName = companySource.BusinessPlaceName;
+                newCompanySource.CompanyName = companySource.CompanyName;
                 newCompanySource.BusinessPlaceId = companySource.BusinessPlaceId;
                 newCompanySource.BusinessPlaceName = companySource.BusinessPlaceName;
                 newCompanySource.CompanyDb = companySource.CompanyDb;
