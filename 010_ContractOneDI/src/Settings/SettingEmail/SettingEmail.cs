@@ -271,21 +271,21 @@ namespace ContractOne.DI.Settings.SettingEmail
             // either size changes, all three places must change together. Example: a 65-character
             // domain throws and reports "65".
             if (Domain != null && Domain.Length > 64)
-                throw new Exception(i18n("Campo Dominio não pode possuir mais que {64} caracteres. Tamanho atual: {0}", Domain.Length));
+                throw new Exception(i18n("Campo Dominio não pode possuir mais que 64 caracteres. Tamanho atual: {0}", Domain.Length));
 
             #endregion
 
             #region EmailSmtp
 
             if (EmailSmtp != null && EmailSmtp.Length > 64)
-                throw new Exception(i18n("Campo Smtp não pode possuir mais que {64} caracteres. Tamanho atual: {0}", EmailSmtp.Length));
+                throw new Exception(i18n("Campo Smtp não pode possuir mais que 64 caracteres. Tamanho atual: {0}", EmailSmtp.Length));
 
             #endregion
 
             #region Email
 
             if (Email != null && Email.Length > 64)
-                throw new Exception(i18n("Campo Email não pode possuir mais que {64} caracteres. Tamanho atual: {0}", Email.Length));
+                throw new Exception(i18n("Campo Email não pode possuir mais que 64 caracteres. Tamanho atual: {0}", Email.Length));
 
             #endregion
 
@@ -294,7 +294,7 @@ namespace ContractOne.DI.Settings.SettingEmail
             // The limit of 100 mirrors the EmailPassword column size. The OAuth fields have column
             // sizes (200, 254, 100, 150) but no length check here.
             if (EmailPassword != null && EmailPassword.Length > 100)
-                throw new Exception(i18n("Campo Senha não pode conter mais que {100} caracteres. Tamanho atual: {0}", EmailPassword.Length));
+                throw new Exception(i18n("Campo Senha não pode conter mais que 100 caracteres. Tamanho atual: {0}", EmailPassword.Length));
 
             #endregion
 
@@ -311,7 +311,7 @@ namespace ContractOne.DI.Settings.SettingEmail
             #region Email Copy
 
             if (EmailCopy != null && EmailCopy.Length > 64)
-                throw new Exception(i18n("Campo EmailCopy não pode conter mais que {64} caracteres. Tamanho atual: {0}", EmailCopy.Length));
+                throw new Exception(i18n("Campo EmailCopy não pode conter mais que 64 caracteres. Tamanho atual: {0}", EmailCopy.Length));
 
             #endregion
         }

@@ -124,4 +124,15 @@ public class EmailSettingValidationTests
             Assert.Throws<EmailConfigurationException>(() => semSenha.ValidateToSend()); // SUT
         });
     }
+
+    [Test]
+    public void DeveInformarOTamanhoDoDominioLongoNasCotacoes()
+    {
+        // Um domínio acima de 64 caracteres dá a mensagem de tamanho, não um erro de formatação.
+        var cotacao = _helper.CriaConfiguracaoCotacaoSmtpValida();
+        cotacao.Domain = new string('a', 65);
+
+        var erro = Assert.Throws<System.Exception>(() => cotacao.Validate()); // SUT
+        Assert.That(erro!.Message, Does.Contain("65"));
+    }
 }
