@@ -115,10 +115,10 @@ namespace ContractOne.DI.Settings.TaxModelUsers
             {
                 try
                 {
-                    // A null entry ends the whole loop with return, so later companies are not
-                    // copied and the end event does not fire.
+                    // A null entry is skipped, so later companies are still copied and the end
+                    // event still fires.
                     if (Verify.IsNull(company))
-                        return;
+                        continue;
 
                     AddCopyApprovalPattern(purchaseTaxModelUser, company);
                 }
@@ -185,8 +185,8 @@ namespace ContractOne.DI.Settings.TaxModelUsers
 
         public void SetOnProcessDoc(int percent, bool showProgressBar = true, string textOnStatusBar = "")
         {
-            // The status text is passed as empty regardless of textOnStatusBar.
-            OnProcessDoc?.Invoke(this, new ProcessDocumentsArgs(percent, "", showProgressBar));
+            // textOnStatusBar is passed on as the status text.
+            OnProcessDoc?.Invoke(this, new ProcessDocumentsArgs(percent, "", showProgressBar, textOnStatusBar));
         }
 
     }
