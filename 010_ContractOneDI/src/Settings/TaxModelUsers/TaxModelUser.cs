@@ -70,9 +70,8 @@ public class TaxModelUser : TableAdapter
        : base(Definition.TableName, true)
     {
         OnBeforeAdd += TaxModelUser_OnBeforeAdd;
-        // The validation runs after an update rather than before it. An invalid update is
-        // therefore already written when the exception is thrown.
-        OnAfterUpdate += TaxModelUser_OnBeforeAdd;
+        // The same validation runs before an update, so an invalid update is not written.
+        OnBeforeUpdate += TaxModelUser_OnBeforeAdd;
     }
 
     private void TaxModelUser_OnBeforeAdd(object sender, TableAdapterEventArgs e)
