@@ -127,7 +127,7 @@ public class TaxModelUserService : NotificationContext, ITaxModelUserService
 
     public void SetOnProcessDoc(int percent, bool showProgressBar = true, string textOnStatusBar = "")
     {
-        // textOnStatusBar is not passed on. The description is always empty here.
-        OnProcessDoc?.Invoke(this, new ProcessDocumentsArgs(percent, "", showProgressBar, ""));
+        // textOnStatusBar is passed on. The description is always empty here.
+        OnProcessDoc?.Invoke(this, new ProcessDocumentsArgs(percent, "", showProgressBar, textOnStatusBar));
     }
 }
