@@ -248,7 +248,7 @@ namespace ContractOne.DI.Supply.Quotations
                         Price = supplierLine.PriceUnit,
                         PriceUnitAfterDisc = supplierLine.PriceUnitAfterDisc,
                         ProductsTotalValue = CalcProductsTotalValue(itens.Quantity, supplierLine),
-                        AdditionalExpenses = CalcAdditionalExpenses(quotationLine.Itens, itens.QuotationLineId, supplierLine.AdditionalExpenses),
+                        AdditionalExpenses = CalcAdditionalExpenses(quotationLine.Itens, itens.QuotationLineId, itens.Quantity, supplierLine.AdditionalExpenses),
                     };
                     purchaseLine.FreightProrated = CalcFreightProrated(purchaseLine.ProductsTotalValue, supplier);
                     purchaseLine.DiscountProrated = CalcDiscountProrated(purchaseLine.ProductsTotalValue, supplier);
@@ -273,7 +273,7 @@ namespace ContractOne.DI.Supply.Quotations
             return purchaseLines;
         }
 
-        private decimal CalcAdditionalExpenses(ObservableCollection<QuotationLineItens> itens, int quotationLineId, decimal additionalExpenses)
+        private decimal CalcAdditionalExpenses(ObservableCollection<QuotationLineItens> itens, int quotationLineId, decimal quantity, decimal additionalExpenses)
         {
             // Expenses are only split when more than one item shares the quotation line. Otherwise
             // the whole amount goes to the single item.
@@ -282,11 +282,9 @@ namespace ContractOne.DI.Supply.Quotations
             if (hasAdditionalExpenses)
             {
                 var totalQuantity = itens.Where(c => c.QuotationLineId == quotationLineId).Sum(x => x.Quantity);
-                var quantityFirstCompany = itens.Where(c => c.QuotationLineId == quotationLineId)
-                                                .Select(x => x.Quantity).First();
-                // Example: expenses of 40, where the first item has a quantity of 3 out of a total
-                // of 8, give 40 * 3 / 8 = 15.
-                return additionalExpenses * quantityFirstCompany / totalQuantity;
+                // Example: expenses of 40, where this item has a quantity of 3 out of a total of 8,
+                // give 40 * 3 / 8 = 15.
+                return additionalExpenses * quantity / totalQuantity;
             }
 
             return additionalExpenses;
@@ -364,11 +362,10 @@ namespace ContractOne.DI.Supply.Quotations
         /// </summary>
         public decimal CalcPriceAnalysis(decimal lineTotalOfAnalysis, decimal quantity)
         {
-            // The quantity is never zero for lines built by GetLines.
-            // CheckIfAnyLineWithNotEnoughQuantity does not look at single item quantities, though,
-            // so a zero quantity would make this division throw before the quantity check in
-            // GetOrdersBy is reached.
-            return lineTotalOfAnalysis / quantity;
+            // CheckIfAnyLineWithNotEnoughQuantity does not look at single item quantities, so a
+            // zero quantity gives 0 here and is then rejected by the quantity check in
+            // GetOrdersBy.
+            return quantity == 0 ? 0 : lineTotalOfAnalysis / quantity;
         }
         
         //garantir que seja atendido 100% da quantidade
