@@ -165,8 +165,8 @@ namespace ContractOne.DI.Supply.Quotations
                 return;
             }
 
-            // Deletes the line, then for each supplier the first supplier line with the same
-            // ItemCode.
+            // Deletes the line, then for each supplier the matching supplier line. With grouping,
+            // the shared supplier line is kept while another line has the same ItemCode.
             if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
             {
                 var line = e.OldItems[0] as QuotationLine;
@@ -175,12 +175,18 @@ namespace ContractOne.DI.Supply.Quotations
 
                 foreach (var supplier in Suppliers)
                 {
-                    var supplierLine = supplier.Lines.FirstOrDefault(c => c.ItemCode == line.ItemCode);
+                    if (!NotGroupItem && Lines.Any(c => c.ItemCode == line.ItemCode))
+                        continue;
+
+                    var supplierLine = NotGroupItem
+                        ? supplier.Lines.FirstOrDefault(c => c.IsTheSameLine(line))
+                        : supplier.Lines.FirstOrDefault(c => c.ItemCode == line.ItemCode);
 
                     if (supplierLine == null)
                         continue;
 
                     supplierLine.Remove();
+                    supplier.Lines.Remove(supplierLine);
                 }
 
                 return;
@@ -564,14 +570,14 @@ namespace ContractOne.DI.Supply.Quotations
 
         /// <summary>
         /// Every supplier whose DocTotalAfterDiscount equals the minimum is flagged, so ties give
-        /// several winners. The minimum is taken over all suppliers, the economical one included,
-        /// but that supplier is never flagged.
+        /// several winners. The minimum is taken over the real suppliers only, and the economical
+        /// supplier is never flagged.
         /// </summary>
         public void SetBestOfferByTotal()
         {
-            if (Suppliers.Count == 0) return;
+            if (!Suppliers.Any(c => !c.EconomicalSupplier)) return;
 
-            var minTotal = Suppliers.Min(c => c.DocTotalAfterDiscount);
+            var minTotal = Suppliers.Where(c => !c.EconomicalSupplier).Min(c => c.DocTotalAfterDiscount);
 
             foreach (var supplier in Suppliers)
             {
@@ -822,7 +828,7 @@ namespace ContractOne.DI.Supply.Quotations
                 list.ForEach(quotationSupplier =>
                 {
                     var supplier = DBContractOne.GetByKey<Obberel.DI.B1.BusinessPartners.BusinessPartner>(quotationSupplier.SupplierId);
-                    var email = supplier.E_Mail;
+                    var email = quotationSupplier.E_MailL;
                     if (string.IsNullOrEmpty(email))
                         throw new Exception("Fornecedor cadastrado, sem email".i18n());
                 });
@@ -830,8 +836,8 @@ namespace ContractOne.DI.Supply.Quotations
                 list.ForEach(quotationSupplier =>
                 {
                     var supplier = DBContractOne.GetByKey<Obberel.DI.B1.BusinessPartners.BusinessPartner>(quotationSupplier.SupplierId);
-                    // The address check above reads the business partner's e-mail, but the message
-                    // is sent to the contact person's E_MailL.
+                    // The address check above and the message both use the contact person's
+                    // E_MailL.
                     var email = quotationSupplier.E_MailL;
 
                     if (!string.IsNullOrEmpty(email) && !string.IsNullOrEmpty(settingEmail.Domain))
