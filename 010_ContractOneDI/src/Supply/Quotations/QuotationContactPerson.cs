@@ -32,9 +32,9 @@ namespace ContractOne.DI.Supply.Quotations
             public static readonly string Name = LanguageExtension.i18n("Nome");
             public static readonly string E_MailL = LanguageExtension.i18n("E-mail");
             /// <summary>
-            /// This label is not passed through i18n, unlike the others, so it stays in Portuguese.
+            /// This label is passed through i18n, like the others.
             /// </summary>
-            public static readonly string QuotationId = "Nº da cotação";
+            public static readonly string QuotationId = LanguageExtension.i18n("Nº da cotação");
             public static readonly string SupplierId = LanguageExtension.i18n("Cód. Forn.");
         }
 
