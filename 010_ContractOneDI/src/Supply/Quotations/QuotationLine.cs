@@ -30,8 +30,7 @@ namespace ContractOne.DI.Supply.Quotations
             this.OnAfterUpdate += QuotationLine_OnAfterAdd;
             this.OnAfterRemove += QuotationLine_OnAfterRemove;
             // This handler is wired to the collection created just above it.
-            // FillQuotationLineItens replaces the collection without this subscription, so
-            // sub-items added after that call are not saved and do not change Quantity.
+            // FillQuotationLineItens replaces the collection and subscribes the new one too.
             this.Itens.CollectionChanged += Itens_CollectionChanged;
         }
 
@@ -229,6 +228,7 @@ namespace ContractOne.DI.Supply.Quotations
             TableQuery query = new TableQuery(itemExample, false);
             query.Where.Add(new QueryParam(itemExample.Collumns[QuotationLineItens.FieldsName.QuotationLineId], Id));
 
+            _Itens.Clear();
             Itens = new ObservableCollection<QuotationLineItens>(FillCollection<QuotationLineItens>(query, null));
         }
 
@@ -356,14 +356,15 @@ namespace ContractOne.DI.Supply.Quotations
         }
 
         /// <summary>
-        /// This replaces the backing collection directly. Unlike FillLines it adds no handler, so
-        /// Quantity is not recomputed and later additions are not tracked.
+        /// This replaces the backing collection directly and subscribes the new collection, so
+        /// later additions are tracked and recompute Quantity.
         /// </summary>
         public void FillQuotationLineItens()
         {
             var itens = Factory.DBContractOne
                 .GetAll<QuotationLineItens>(new KeyValuePair<string, object>(QuotationLineItens.FieldsName.QuotationLineId, Id));
             _Itens = new ObservableCollection<QuotationLineItens>(itens);
+            _Itens.CollectionChanged += Itens_CollectionChanged;
         }
 
 
