@@ -466,10 +466,10 @@ namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments
         }
 
         /// <summary>
-        /// This constructor does not chain to the default one, so a copy has no validation handlers
+        /// This constructor chains to the default one, so a copy keeps the validation handlers
         /// attached and its status is whatever CopyBy sets.
         /// </summary>
-        public ExpenseApportionmentItemLine(ExpenseApportionmentItemLine line)
+        public ExpenseApportionmentItemLine(ExpenseApportionmentItemLine line) : this()
         {
             CopyBy(line);
         }
