@@ -96,8 +96,8 @@ namespace ContractOne.DI.Undertakings.Products.ExpenseApportionments.Services
         {
             var apLine = DBContractOne.GetByKey<ExpenseApportionmentItemLine>(expAppItemLineId);
             apLine.StatusEnum = ExpenseApportionmentStatusEnum.Closed;
-            // Closing clears the link to the measurement line; msrLine is not read.
-            apLine.MeasurementLineId = 0;
+            // Closing links the line to the measurement line that closes it.
+            apLine.MeasurementLineId = msrLine.Id;
             apLine.SetModifyState();
             apLine.Update();
             return apLine;
