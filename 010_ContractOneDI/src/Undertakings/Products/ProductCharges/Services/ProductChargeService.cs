@@ -30,11 +30,11 @@ public class ProductChargeService : IProductChargeService
                 }
             )));
 
-        // Overlap test: the charge must start no later than the end of the start day and end no
-        // earlier than the start of the end day, so a term touching the range counts. The start
-        // date is compared with the term start, not the end date.
-        tableQuery.Where.Add(new QueryParam(productCharge.Collumns[ProductCharge.FieldsName.DateTermInitial], eCondition.MinorEqual, startDate.LastHour()));
-        tableQuery.Where.Add(new QueryParam(productCharge.Collumns[ProductCharge.FieldsName.DateTermFinal], eCondition.GreaterEqual, endDate.FirstHour()));
+        // Overlap test: the charge must start no later than the end of the end day and end no
+        // earlier than the start of the start day, so a term touching the range counts. The end
+        // date is compared with the term start, not the start date.
+        tableQuery.Where.Add(new QueryParam(productCharge.Collumns[ProductCharge.FieldsName.DateTermInitial], eCondition.MinorEqual, endDate.LastHour()));
+        tableQuery.Where.Add(new QueryParam(productCharge.Collumns[ProductCharge.FieldsName.DateTermFinal], eCondition.GreaterEqual, startDate.FirstHour()));
 
         if (multiBranch)
             tableQuery.Where.Add(new QueryParam(companySource.Collumns[CompanySource.FieldsName.Id], companyId));
