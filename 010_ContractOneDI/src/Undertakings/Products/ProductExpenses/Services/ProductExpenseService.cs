@@ -187,19 +187,19 @@ namespace ContractOne.DI.Undertakings.Products.ProductExpenses.Services
         /// <summary>
         /// Builds the QTD count as a parenthesised SELECT COUNT(*) over expense, period and line.
         /// The leading "(" and the final "))" close both the scalar subquery and the WHERE group
-        /// opened with T1.[Status] != 0. Its T0/T1/T2 aliases are the subquery's own, not tied to
-        /// the row being counted.
+        /// opened with T1.[Status] != 0. The count is tied to the outer row through [TE].[Id] = [T0].[Id].
         /// </summary>
         private string GetProductExpenseFieldQtd(ProductExpenseFilter filter)
         {
             var sb = new StringBuilder($"(");
             sb.AppendLine($"SELECT COUNT(*)");
-            sb.AppendLine($"FROM [{ProductExpense.Definition.TableName}] T0");
-            sb.AppendLine($"LEFT JOIN [{ProductExpensePeriod.Definition.TableName}] T1 ON [T0].[Id] =[T1].[ProductExpenseId]");
+            sb.AppendLine($"FROM [{ProductExpense.Definition.TableName}] TE");
+            sb.AppendLine($"LEFT JOIN [{ProductExpensePeriod.Definition.TableName}] T1 ON [TE].[Id] =[T1].[ProductExpenseId]");
             sb.AppendLine($"LEFT JOIN [{ProductExpensePeriodLine.Definition.TableName}] T2 ON [T1].[Id] =[T2].[ProductExpensePeriodId]");
             // The LEFT JOINs act as inner joins for filtering: with this condition, rows with no
             // period never count.
             sb.AppendLine($"WHERE (T1.[Status] != 0");
+            sb.AppendLine($"AND [TE].[Id] = [T0].[Id]");
 
             if (!string.IsNullOrEmpty(filter.ItemCode))
                 sb.AppendLine($"AND [T0].[ItemCode] = '{filter.ItemCode.Replace("'", "''")}'");
@@ -411,14 +411,13 @@ namespace ContractOne.DI.Undertakings.Products.ProductExpenses.Services
 
         private void ValidIfExistExpenseByItemCode(ProductExpense expense)
         {
-            // On Add any existing row with this ItemCode is a duplicate. On Update one row is
-            // expected (the record itself), so only two or more count as a duplicate. Other states
-            // are not checked.
+            // On Add any existing row with this ItemCode is a duplicate. On Update any row other
+            // than the record itself counts as a duplicate. Other states are not checked.
             var expenses = GetByItemCode(expense.ItemCode);
             if (eState.Add.Equals(expense.StateRecord) && expenses.Any())
                 throw new Exception("Já existe despesa cadastrada com o código [{0}]-[{1}]".i18n(expense.ItemCode, expense.ItemName));
 
-            if (eState.Update.Equals(expense.StateRecord) && 1 < expenses.Count)
+            if (eState.Update.Equals(expense.StateRecord) && expenses.Any(c => c.Id != expense.Id))
                 throw new Exception("Já existe despesa cadastrada com o código [{0}]-[{1}]".i18n(expense.ItemCode, expense.ItemName));
         }
 
