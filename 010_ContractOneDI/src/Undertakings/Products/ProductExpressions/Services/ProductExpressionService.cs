@@ -226,6 +226,8 @@ namespace ContractOne.DI.Undertakings.Products.ProductExpressions.Services
                 productExpression.Update();
                 transMgr.Complete();
             }
+
+            SetStateDatabase(productExpression);
         }
 
         public void Remove(ProductExpression productExpression)
