@@ -263,15 +263,27 @@ namespace ContractOne.DI.Undertakings.Products.ProductSaleReports.Services
             var notImported = DBContractOne.CreateObject<ProductSaleReportNotImported>();
             // These values are only informative for the failed row list. A null cell falls back to
             // 0, MinValue or zero.
-            notImported.ContractId = row[ProductSaleReport.FieldsName.ContractId]?.To<int>() ?? 0;
-            notImported.SaleDate = row[ProductSaleReport.FieldsName.SaleDate]?.To<DateTime>().Date ?? DateTime.MinValue;
-            notImported.RevenueTypeId = row[ProductSaleReport.FieldsName.RevenueTypeId]?.To<int>() ?? 0;
-            notImported.SaleValue = row[ProductSaleReport.FieldsName.SaleValue]?.To<decimal>() ?? decimal.Zero;
-            notImported.TransactionsNumber = row[ProductSaleReport.FieldsName.TransactionsNumber]?.To<int>() ?? 0;
+            notImported.ContractId = ConvertOrDefault(() => row[ProductSaleReport.FieldsName.ContractId]?.To<int>() ?? 0, 0);
+            notImported.SaleDate = ConvertOrDefault(() => row[ProductSaleReport.FieldsName.SaleDate]?.To<DateTime>().Date ?? DateTime.MinValue, DateTime.MinValue);
+            notImported.RevenueTypeId = ConvertOrDefault(() => row[ProductSaleReport.FieldsName.RevenueTypeId]?.To<int>() ?? 0, 0);
+            notImported.SaleValue = ConvertOrDefault(() => row[ProductSaleReport.FieldsName.SaleValue]?.To<decimal>() ?? decimal.Zero, decimal.Zero);
+            notImported.TransactionsNumber = ConvertOrDefault(() => row[ProductSaleReport.FieldsName.TransactionsNumber]?.To<int>() ?? 0, 0);
             notImported.ErrorMessage = errorMessage;
             // The alternative number is kept so rows identified only by it can still be traced.
             notImported.AlternativeNumber = row[AlternativeNumber].ToString();
             return notImported;
+        }
+
+        private static T ConvertOrDefault<T>(Func<T> convert, T defaultValue)
+        {
+            try
+            {
+                return convert();
+            }
+            catch
+            {
+                return defaultValue;
+            }
         }
 
         private int GetContractLineByItemCode(int contractId, string itemCode, DateTime saleDate)
