@@ -450,13 +450,13 @@ namespace ContractOne.DI.Undertakings.Products.UndertakingProducts.Services
         {
             using (TransManager trans = TransManager.GetTrans())
             {
-                // Called only to throw when the id no longer exists; the returned record is
-                // discarded and the caller's object is validated instead.
-                DBContractOne.GetByKey<UndertakingProduct>(productUnit.Id, LanguageExtension.i18n("produto"));
+                // Loads the stored record, throwing when the id no longer exists, so validation
+                // uses its current status.
+                productUnit = DBContractOne.GetByKey<UndertakingProduct>(productUnit.Id, LanguageExtension.i18n("produto"));
 
                 ValidIfAvailable(productUnit);
                 DeleteProducts(productUnit);
-                // The history row is written after removal from the caller's object, so it keeps
+                // The history row is written after removal from the loaded object, so it keeps
                 // the code and name of the deleted product.
                 AddHist(productUnit, LanguageExtension.i18n("Exclusão de produto"));
                 trans.Complete();
@@ -466,11 +466,11 @@ namespace ContractOne.DI.Undertakings.Products.UndertakingProducts.Services
         /// <summary>
         /// Recurses depth-first through children matched by ParentCode before removing the parent,
         /// so any child that is unavailable or under contract aborts the whole delete. Children are
-        /// looked up by code alone, not by undertaking.
+        /// looked up by code within the same undertaking.
         /// </summary>
         private void DeleteProducts(UndertakingProduct productUnit)
         {
-            List<UndertakingProduct> products = GetByParentCode(productUnit.Code);
+            List<UndertakingProduct> products = GetByParentCode(productUnit.Code).Where(p => p.UndertakingId == productUnit.UndertakingId).ToList();
 
             if (products.Any())
             {
