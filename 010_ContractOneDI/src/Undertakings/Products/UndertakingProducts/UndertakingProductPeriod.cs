@@ -320,10 +320,9 @@ namespace ContractOne.DI.Undertakings.Products.UndertakingProducts
 
             foreach (var owner in owners)
             {
-                // This tests every beneficiary, deleted ones included, but the sum below counts
-                // only those not deleted. So an owner whose beneficiaries are all marked deleted
-                // sums to 0 and fails.
-                if (!owner.Beneficiaries.Any())
+                // Only beneficiaries not marked deleted are tested and summed, so an owner whose
+                // beneficiaries are all marked deleted is skipped.
+                if (!owner.Beneficiaries.NotDeleteds().Any())
                     continue;
 
                 decimal totalBeneficiaryPercentage = owner.Beneficiaries.NotDeleteds().Sum(c => c.PercentageParticipationRent);
