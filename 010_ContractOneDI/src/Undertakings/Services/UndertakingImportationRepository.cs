@@ -31,9 +31,9 @@ namespace ContractOne.DI.Undertakings.Services
             CenterCostsCode costs = new(companyDb);
             TableQuery query = new(costs);
 
-            // The code passed in is compared with the DimCode column, not with a cost centre code
-            // column; the first match or null is returned.
-            query.Where.Add(new QueryParam(costs.Collumns[CenterCostsCode.FieldsName.DimCode], ocrCode));
+            // The code passed in is compared with the cost centre code column; the first match or
+            // null is returned.
+            query.Where.Add(new QueryParam(costs.Collumns[CenterCostsCode.FieldsName.OcrCode], ocrCode));
             return costs.FillCollection<CenterCostsCode>(query).FirstOrDefault();
         }
 
