@@ -111,7 +111,7 @@ namespace ContractOne.DI.Undertakings.Services
             // and Unlock paths write UndertakingStatusEnum values.
             qry.Where.Add(new QueryParam(undertaking.Collumns[Undertaking.FieldsName.Status], UndertakingProductStatusEnum.Available));
 
-            return undertaking.FillCollection<Undertaking>(qry);
+            return undertaking.FillCollection<Undertaking>(qry).GroupBy(u => u.Id).Select(g => g.First()).ToList();
         }
 
         /// <summary>
