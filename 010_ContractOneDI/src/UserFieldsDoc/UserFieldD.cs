@@ -504,6 +504,7 @@ namespace ContractOne.DI.UserFieldsDoc
             // Only additive lines whose additive is pending approval or pending correction are
             // matched, so lines of additives in other statuses never block removing a value.
             contractAdditiveLineQuery.Where.Add(new QueryParam(contractAdditive.Collumns[ContractAdditive.FieldsName.StatusId], ContractStatusEnum.PendingApproval));
+            contractAdditiveLineQuery.Where.Add(new QueryParam(contractAdditiveLine.Collumns[userFieldName], value));
             contractAdditiveLineQuery.Where.Add(new QueryParam(contractAdditive.Collumns[ContractAdditive.FieldsName.StatusId], ContractStatusEnum.PendingCorrection){Relationship = eRelationship.OR});
             contractAdditiveLineQuery.Where.Add(new QueryParam(contractAdditiveLine.Collumns[userFieldName], value));
             return contractAdditiveLine.FillCollection<ContractAdditiveLine>(contractAdditiveLineQuery);
