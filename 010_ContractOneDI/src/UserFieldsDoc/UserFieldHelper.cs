@@ -110,9 +110,9 @@ namespace ContractOne.DI.UserFieldsDoc
             {
                 var documentRows = _docUser.GetDocumentById(document, userFields);
 
-                // A null result from the lookup ends the whole loop. Documents after this one are
-                // not filled.
-                if (documentRows == null) return;
+                // A null result from the lookup skips this document. Documents after this one are
+                // still filled.
+                if (documentRows == null) continue;
 
                 SetColumnsByUserField(document, documentRows, userFields);
             }
@@ -165,7 +165,7 @@ namespace ContractOne.DI.UserFieldsDoc
                     break;
 
                 case DbType.Int16:
-                    field.Value = row.Field<int>(fieldName);
+                    field.Value = row.Field<short>(fieldName);
                     break;
 
                 case DbType.Int32:
