@@ -88,9 +88,11 @@ namespace ContractOne.DI.WebHook
                     RequestFormat = DataFormat.Json
                 };
 
-                // The response is not inspected, so a rejected PUT goes unnoticed and the message
-                // stays unread.
-                restClient.Execute(request);
+                // A rejected PUT is raised so the caller records it in the history.
+                var response = restClient.Execute(request);
+
+                if (!response.IsSuccessful)
+                    throw new Exception($"Falha ao marcar a mensagem como lida: {(int)response.StatusCode} {response.ErrorMessage}");
             }
             catch (Exception ex)
             {
