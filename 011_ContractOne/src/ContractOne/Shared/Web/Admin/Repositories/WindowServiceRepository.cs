@@ -162,13 +162,13 @@ namespace ContractOne.Shared.Web.Admin.Repositories
                     UseShellExecute = true,
                     Verb = "runas",
                 };
-                Process process = Process.Start(info);
+                using Process process = Process.Start(info);
                 process.WaitForExit();
                 // The pause lets the service control manager register the new service before it is
                 // looked up. WaitForStatus has no timeout, so it blocks until the service reports
                 // Stopped.
                 Thread.Sleep(2000);
-                var windowService = WindowServiceHelper.GetWindowService(service.Definition.ServiceName);
+                using var windowService = WindowServiceHelper.GetWindowService(service.Definition.ServiceName);
                 windowService.WaitForStatus(ServiceControllerStatus.Stopped);
             }
             catch (Exception serviceEx)
@@ -179,11 +179,11 @@ namespace ContractOne.Shared.Web.Admin.Repositories
         private static string GetServiceInstallationCommand(Service service, WindowLoginDto windowLogin)
         {
             string initializationTypeCommand = GetWindowServiceOptionsCommand(service, windowLogin);
-            // The path and the arguments are quoted together as one binPath value. Quotes are
+            // The path is quoted inside the binPath value, which holds the path and the arguments. Quotes are
             // removed from the display name so they cannot end the quoted value early.
             string fullCommand = $"create {service.Definition?.ServiceName} " +
-                $"binPath=\"{service.Definition?.ExeServicePath} {service.Definition?.Arguments}\" " +
-                $"DisplayName=\"{service.Definition?.ViewName?.Replace("\"", string.Empty)}\" {initializationTypeCommand} ";
+                $"binPath= \"\\\"{service.Definition?.ExeServicePath}\\\" {service.Definition?.Arguments}\" " +
+                $"DisplayName= \"{service.Definition?.ViewName?.Replace("\"", string.Empty)}\" {initializationTypeCommand} ";
             return fullCommand;
         }
 
@@ -211,9 +211,9 @@ namespace ContractOne.Shared.Web.Admin.Repositories
                 case InitializationServiceTypeEnum.MANUAL:
                     // sc expects "start=" followed by a value, and the surrounding spaces keep
                     // these options apart from the text on either side.
-                    return " start=demand ";
+                    return " start= demand ";
                 case InitializationServiceTypeEnum.AUTOMATIC:
-                    return " start=auto ";
+                    return " start= auto ";
                 default:
                     throw new NotSupportedException($"Tipo de inicialização [{service.InitializationTypeEnum}] não suportado!");
             }
@@ -295,7 +295,8 @@ namespace ContractOne.Shared.Web.Admin.Repositories
             // controller is looked up.
             if (!WindowServiceHelper.IsServiceInstalled(GetWindowServiceName(x.Id)))
                 return NOT_INSTALLED;
-            return (int)WindowServiceHelper.GetWindowService(GetWindowServiceName(x.Id)).Status;
+            using var windowService = WindowServiceHelper.GetWindowService(GetWindowServiceName(x.Id));
+            return (int)windowService.Status;
         }
 
         public void Update(Service service, WindowLoginDto windowLogin)
@@ -369,7 +370,7 @@ namespace ContractOne.Shared.Web.Admin.Repositories
                 UseShellExecute = true,
                 Verb = "runas",
             };
-            Process? process = Process.Start(info);
+            using Process? process = Process.Start(info);
             process!.WaitForExit();
         }
         public void Add(Service service)
