@@ -70,4 +70,17 @@ public class ServiceEditTests
             await client.DeleteAsync($"api-admin/ServiceConnection/{connectionId}");
         }
     }
+
+    // a service sent without a host is refused by the validation, not by a server error
+    [Test]
+    public async Task AServiceWithoutAHost_IsRefusedByTheValidation()
+    {
+        HttpClient client = _factory.CreateClient();
+        HttpResponseMessage login = await client.PostAsJsonAsync("api-admin/Auth", new { usuario = "admin", senha = "admin" });
+        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer",
+            (await login.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("token").GetString());
+        HttpResponseMessage response = await client.PostAsJsonAsync("api-admin/Service",
+            new { name = $"admin-tests-nohost-{Guid.NewGuid():N}", port = 1, typeEnum = "CONTRACTONE", initializationTypeEnum = "MANUAL" });
+        Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.Conflict), await response.Content.ReadAsStringAsync());
+    }
 }

@@ -156,7 +156,7 @@ public class ServiceValidator : AbstractValidator<Service>
     {
         RuleFor(x => x.ServiceConnectionId).NotEmpty().WithMessage($"É necessário informar a conexão");
         RuleFor(x => x.Host).NotEmpty().WithMessage($"É necessário informar o host");
-        RuleFor(x => x).Must(dto => BeValidHost(dto.Host)).WithName("Host").WithMessage($"O host precisa iniciar com http:// ou https://");
+        RuleFor(x => x).Must(dto => BeValidHost(dto.Host)).WithName("Host").WithMessage($"O host precisa iniciar com http:// ou https://").When(x => !string.IsNullOrEmpty(x.Host));
         RuleFor(x => x.Port).NotEmpty().WithMessage($"É necessário informar a porta");
         RuleFor(x => x.Name).NotEmpty().WithMessage($"É necessário informar o nome");
         RuleFor(x => x.Username).NotEmpty().WithMessage($"É necessário informar o usuário").When(x => x.EnableLogonWithCredentials);
@@ -167,7 +167,7 @@ public class ServiceValidator : AbstractValidator<Service>
 
     private bool BeValidHost(string host)
     {
-        Regex regex = new Regex(@"https://|http://");
+        Regex regex = new Regex(@"^(https://|http://)");
         return regex.IsMatch(host);
     }
 }
