@@ -74,8 +74,8 @@ public class Program
             : $"depend= {serviceDefinition.ServiceDependencyName}";
 
             string createServiceArguments = $"create {serviceDefinition?.ServiceName} " +
-            $"binPath=\"{serviceDefinition?.ExeServicePath} {serviceDefinition?.Arguments}\" " +
-            $"DisplayName=\"{serviceDefinition?.ViewName}\" {serviceDefinition?.Options} {dependency} ";
+            $"binPath= \"{serviceDefinition?.ExeServicePath} {serviceDefinition?.Arguments}\" " +
+            $"DisplayName= \"{serviceDefinition?.ViewName}\" {serviceDefinition?.Options} {dependency} ";
 
             System.Diagnostics.ProcessStartInfo startInfo = new("SC", createServiceArguments)
             {
