@@ -7,8 +7,8 @@ namespace ContractOne.Common.Extentions
     {
         public static bool IsEan128(this string value)
         {
-            return (value.Contains("(91)") || value.Contains("(92)")) && value.Contains("(10)") || value.Contains("(11)") ||
-                   value.Contains("(17)");
+            return (value.Contains("(91)") || value.Contains("(92)")) && (value.Contains("(10)") || value.Contains("(11)") ||
+                   value.Contains("(17)"));
         }
 
         public static string ToHana(this string value)
