@@ -128,8 +128,8 @@ namespace ContractOne.Common.Extentions
         /// <param name="cultureInfo">Cultura para formatação númerica</param>
         public static string ParseToString(this decimal pValue, int min, int max, string cultureInfo = "en-US")
         {
-            // Only min is applied; max does not affect the output.
-            return pValue.ToString(("f" + min.ToString(CultureInfo.InvariantCulture)),
+            // At least min places are shown, and up to max when the value has them.
+            return pValue.ToString("0." + new string('0', min) + new string('#', Math.Max(0, max - min)),
                                          CultureInfo.CreateSpecificCulture(cultureInfo));
         }
 
@@ -188,8 +188,8 @@ namespace ContractOne.Common.Extentions
         /// <param name="pValue">Campo de origem.</param>
         public static string ToHourString(this short pValue)
         {
-            // The result is the current clock time; pValue is not read.
-            return DateTime.Now.ToString("HH:mm:ss");
+            // pValue holds the time as HHMM, the way the ERP stores a time.
+            return DateTime.Today.AddHours(pValue / 100).AddMinutes(pValue % 100).ToString("HH:mm:ss");
         }
 
         /// <summary>
@@ -267,9 +267,8 @@ namespace ContractOne.Common.Extentions
             if (string.IsNullOrWhiteSpace(dateTime))
                 return null;
             DateTime dateResult;
-            // An unparseable value returns DateTime.MinValue, not null; only blank input gives
-            // null.
-            return DateTime.TryParseExact(dateTime, "yyyy-MM-dd", new DateTimeFormatInfo(), DateTimeStyles.AssumeLocal, out dateResult) ? dateResult : default(DateTime);
+            // Blank input or an unparseable value gives null.
+            return DateTime.TryParseExact(dateTime, "yyyy-MM-dd", new DateTimeFormatInfo(), DateTimeStyles.AssumeLocal, out dateResult) ? dateResult : (DateTime?)null;
         }
 
 
