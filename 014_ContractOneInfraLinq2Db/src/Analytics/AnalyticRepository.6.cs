@@ -10,7 +10,7 @@ using SAPbobsCOM;
 
 namespace ContractOne.Infra.Linq2Db.Analytics;
 
-public class AnalyticRepository : BaseRepository<Contract>, IAnalyticRepository
+public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRepository
 {
     /// <summary>
     /// Applies the type and group filters only when they are set, and returns every budget item in
