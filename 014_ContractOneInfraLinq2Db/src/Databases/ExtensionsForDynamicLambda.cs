@@ -19,15 +19,16 @@ public static class ExtensionsForDynamicLambda
             return ObterExpressaoDinamicaDeIgualdade<T>(propriedade, valor);
         }
         object obj;
+        Type tipo = Nullable.GetUnderlyingType(memberInTypeOrValue.Type) ?? memberInTypeOrValue.Type;
         try
         {
             // If valor cannot be converted to the property type, the type's default is used. For
             // example, "abc" on an int property searches for "0".
-            obj = Convert.ChangeType(valor, memberInTypeOrValue.Type);
+            obj = Convert.ChangeType(valor, tipo);
         }
         catch (Exception)
         {
-            obj = Convert.ChangeType(GetDefaultValue(memberInTypeOrValue.Type), memberInTypeOrValue.Type);
+            obj = Convert.ChangeType(GetDefaultValue(tipo), tipo);
         }
         // For a reference-type default the constant becomes a null string.
         ConstantExpression valueExpression = Expression.Constant(obj?.ToString());
@@ -58,19 +59,20 @@ public static class ExtensionsForDynamicLambda
         ParameterExpression xParam = Expression.Parameter(typeof(T), "t");
         MemberExpression memberInTypeOrValue = Expression.Property(xParam, propriedade);
         object obj;
+        Type tipo = Nullable.GetUnderlyingType(memberInTypeOrValue.Type) ?? memberInTypeOrValue.Type;
         try
         {
-            obj = Convert.ChangeType(valor, memberInTypeOrValue.Type);
+            obj = Convert.ChangeType(valor, tipo);
         }
         catch (Exception)
         {
-            obj = Convert.ChangeType(GetDefaultValue(memberInTypeOrValue.Type), memberInTypeOrValue.Type);
+            obj = Convert.ChangeType(GetDefaultValue(tipo), tipo);
         }
         
-        ConstantExpression valueExpression = Expression.Constant(obj);
+        ConstantExpression valueExpression = Expression.Constant(obj, memberInTypeOrValue.Type);
 
-        // Expression.Equal throws when a nullable property meets a constant of the underlying
-        // type, because ChangeType yields the non-nullable value.
+        // The constant is typed as the property type, so a nullable property is compared with a
+        // nullable constant.
         BinaryExpression expressaoDeIgualdade = Expression.Equal(memberInTypeOrValue, valueExpression);
         var result = Expression.Lambda<Func<T, bool>>(expressaoDeIgualdade, new ParameterExpression[]
             {
