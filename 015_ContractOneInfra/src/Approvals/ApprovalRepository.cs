@@ -104,6 +104,11 @@ public class ApprovalRepository(
                 var template = ApprovalTemplatesService.GetApprovalTemplate(
                     approvalTemplatesParams
                 );
+                if (template.IsActive == BoYesNoEnum.tYES)
+                {
+                    continue;
+                }
+
                 template.IsActive = BoYesNoEnum.tYES;
                 ApprovalTemplatesService.UpdateApprovalTemplate(template);
                 // Recorded so DisableApprovalTemplates can switch these same templates off again.
@@ -537,13 +542,20 @@ public class ApprovalRepository(
                 {
                     return 0;
                 }
-                recordSet.DoQuery(query);
-                if (recordSet.RecordCount == 0)
+                try
                 {
-                    return 0;
-                }
+                    recordSet.DoQuery(query);
+                    if (recordSet.RecordCount == 0)
+                    {
+                        return 0;
+                    }
 
-                return recordSet.Fields.Item(0).Value.To<int>();
+                    return recordSet.Fields.Item(0).Value.To<int>();
+                }
+                finally
+                {
+                    recordSet.ReleaseCom();
+                }
             }
             catch (Exception)
             {
