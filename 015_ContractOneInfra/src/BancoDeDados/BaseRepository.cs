@@ -133,16 +133,16 @@ namespace ContractOne.Infra.BancoDeDados
             return Get(db =>
             {
                 var chave = db.MappingSchema.GetEntityDescriptor(typeof(TModel)).Columns.First(c => c.IsPrimaryKey).MemberName;
-                return db.GetTable<TModel>().FirstOrDefault(f => Sql.Property<int>(f, chave) == id);
-            }, null);
+                return GetTable(db, dbName).FirstOrDefault(f => Sql.Property<int>(f, chave) == id);
+            }, string.IsNullOrEmpty(dbName) ? null : dbName);
         }
         public TModel? GetById(long id, string dbName = "")
         {
             return Get(db =>
             {
                 var chave = db.MappingSchema.GetEntityDescriptor(typeof(TModel)).Columns.First(c => c.IsPrimaryKey).MemberName;
-                return db.GetTable<TModel>().FirstOrDefault(f => Sql.Property<long>(f, chave) == id);
-            }, null);
+                return GetTable(db, dbName).FirstOrDefault(f => Sql.Property<long>(f, chave) == id);
+            }, string.IsNullOrEmpty(dbName) ? null : dbName);
         }
 
         public List<TModel> GetByIds(params int[] ids)
