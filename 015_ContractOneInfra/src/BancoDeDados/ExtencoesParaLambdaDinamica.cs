@@ -52,11 +52,11 @@ namespace ContractOne.Infra.BancoDeDados
             var expressionType = Nullable.GetUnderlyingType(property.Type) ?? property.Type;
             try
             {
-                value = Convert.ChangeType(valor, expressionType);
+                value = valor is null && Nullable.GetUnderlyingType(property.Type) != null ? null! : Convert.ChangeType(valor, expressionType);
             }
             catch (Exception)
             {
-                value = Convert.ChangeType(GetDefaultValue(expressionType), expressionType);
+                throw;
             }
             var constant = Expression.Constant(value, property.Type);
             var body = Expression.Equal(property, constant);
@@ -77,8 +77,7 @@ namespace ContractOne.Infra.BancoDeDados
             }
             catch (Exception)
             {
-                first = Convert.ChangeType(GetDefaultValue(expressionType), expressionType);
-                second = Convert.ChangeType(GetDefaultValue(expressionType), expressionType);
+                throw;
             }
             BinaryExpression bodyUntill;
             BinaryExpression bodyfrom;
