@@ -7,7 +7,7 @@ namespace ContractOne.Infra.BancoDeDados;
 
 public static class SqlFunctions
 {
-    [Sql.Expression("Upper(cast({0} as nvarchar)) LIKE Upper(cast({1} as nvarchar))", ServerSideOnly = true, IsPredicate = true)]
+    [Sql.Expression("Upper(cast({0} as nvarchar(max))) LIKE Upper(cast({1} as nvarchar(max)))", ServerSideOnly = true, IsPredicate = true)]
     public static bool LikeSensitive(string column, string matchExpression)
     {
         throw new System.InvalidOperationException();
