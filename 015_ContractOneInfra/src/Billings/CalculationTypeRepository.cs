@@ -112,9 +112,8 @@ public class CalculationTypeRepository : ICalculationTypeRepository
         // An aggregate query returns one row even on an empty table, so this check only fires if
         // no row comes back at all.
         if (table.Rows.Count <= 0) throw new Exception(LanguageExtension.i18n("Não encontrado tipo de cálculo cadastrado."));
-        // On an empty table MAX returns NULL, and reading it as a non-nullable int fails here
-        // rather than yielding 1.
-        var lastId = table.Rows[0].Field<int>("MAX_ID");
+        // On an empty table MAX returns NULL, which is read as 0 so the first ID is 1.
+        var lastId = table.Rows[0].Field<int?>("MAX_ID") ?? 0;
 
         var nextId = lastId + 1;
 
