@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using ContractOne.Domain.WorkPlans;
 using ContractOne.Domain.Extensions;
 
@@ -114,7 +116,7 @@ namespace ContractOne.Infra.Budgets.Select
         }
         /// <summary>
         /// BudgetId and both numeric values are inlined without quotes, so BudgetId must already
-        /// hold the parent's id. The numbers are written by their current culture formatting.
+        /// hold the parent's id. The numbers are written with invariant culture formatting.
         /// </summary>
         public static string GetDefaultQueryToInsertLineInHana(BudgetWorkLine line)
         {
@@ -130,8 +132,8 @@ namespace ContractOne.Infra.Budgets.Select
                     VALUES(
                         {line.BudgetId},
                         '{Escape(line.CostCenter)}',
-                        {line.InitialValue},
-                        {line.ApprovedValue},
+                        {Convert.ToString(line.InitialValue, CultureInfo.InvariantCulture)},
+                        {Convert.ToString(line.ApprovedValue, CultureInfo.InvariantCulture)},
                         '{Escape(line.CostCenterName)}'
                         );
                 END;
@@ -151,8 +153,7 @@ namespace ContractOne.Infra.Budgets.Select
         }
 
         /// <summary>
-        /// This UPDATE has no WHERE clause, so it rewrites every row in IV_C1_BudgetWork with the
-        /// same values.
+        /// This UPDATE rewrites the row in IV_C1_BudgetWork whose Id matches the given budget.
         /// </summary>
         public static string GetDefaultToUpdateInSQL(BudgetWork budgetWork)
         {
@@ -172,13 +173,14 @@ namespace ContractOne.Infra.Budgets.Select
                                      [OcrName4] = '{Escape(budgetWork.OcrName4)}',
                                      [OcrCode5] = '{Escape(budgetWork.OcrCode5)}',
                                      [OcrName5] = '{Escape(budgetWork.OcrName5)}'
+                                WHERE [Id] = {budgetWork.Id}
 
 
             ".ToSQLAnsi();
         }
 
         /// <summary>
-        /// Like the SQL Server update, this applies to all rows. It also resets ApprovalDate and
+        /// Like the SQL Server update, this applies to the row with the budget's Id. It also resets ApprovalDate and
         /// CreatedDate to today.
         /// </summary>
         public static string GetDefaultQueryToUpdateInHana(BudgetWork budgetWork)
@@ -201,7 +203,8 @@ namespace ContractOne.Infra.Budgets.Select
                                      [OcrCode5] = '{Escape(budgetWork.OcrCode5)}',
                                      [OcrName5] = '{Escape(budgetWork.OcrName5)}',
                                      [ApprovalDate] = CURRENT_DATE,
-                                     [CreatedDate] = CURRENT_DATE;
+                                     [CreatedDate] = CURRENT_DATE
+                                WHERE [Id] = {budgetWork.Id};
                                 END;
 
 
@@ -226,8 +229,8 @@ namespace ContractOne.Infra.Budgets.Select
                     VALUES(
                         {line.BudgetId},
                         '{Escape(line.CostCenter)}',
-                        {line.InitialValue},
-                        {line.ApprovedValue},
+                        {Convert.ToString(line.InitialValue, CultureInfo.InvariantCulture)},
+                        {Convert.ToString(line.ApprovedValue, CultureInfo.InvariantCulture)},
                         '{Escape(line.CostCenterName)}'
                         )
             ".ToSQLAnsi();
