@@ -70,7 +70,7 @@ namespace ContractOne.Infra.BusinessOne.CenterCosts
 
             if ( Verify.IsBool(setting.UseBlockingCenterCost))
             {
-                query += $" AND [T1].[DimCode] = '{Verify.SetIntIsTrueOrFalse(Verify.IsNullOrZero(setting.DimensionForBudgetPlanIntegration))}'";
+                query += $" AND [T1].[DimCode] = '{(Verify.IsNullOrZero(setting.DimensionForBudgetPlanIntegration) ? 1 : setting.DimensionForBudgetPlanIntegration)}'";
             }
 
 
