@@ -76,23 +76,23 @@ namespace ContractOne.Infra.BusinessOne.CenterCosts
 
         public void FillDimensionLineByContract(Documents document, Contract contract)
         {
-            if (!string.IsNullOrEmpty(contract.OcrCode) && IsActive(contract.OcrCode.To<int>()))
+            if (!string.IsNullOrEmpty(contract.OcrCode) && IsActive(1))
             {
                 document.Lines.CostingCode = contract.OcrCode;
             }
-            if (!string.IsNullOrEmpty(contract.OcrCode2) && IsActive(contract.OcrCode2.To<int>()))
+            if (!string.IsNullOrEmpty(contract.OcrCode2) && IsActive(2))
             {
                 document.Lines.CostingCode2 = contract.OcrCode2;
             }
-            if (!string.IsNullOrEmpty(contract.OcrCode3) && IsActive(contract.OcrCode3.To<int>()))
+            if (!string.IsNullOrEmpty(contract.OcrCode3) && IsActive(3))
             {
                 document.Lines.CostingCode3 = contract.OcrCode3;
             }
-            if (!string.IsNullOrEmpty(contract.OcrCode4) && IsActive(contract.OcrCode4.To<int>()))
+            if (!string.IsNullOrEmpty(contract.OcrCode4) && IsActive(4))
             {
                 document.Lines.CostingCode4 = contract.OcrCode4;
             }
-            if (!string.IsNullOrEmpty(contract.OcrCode5) && IsActive(contract.OcrCode5.To<int>()))
+            if (!string.IsNullOrEmpty(contract.OcrCode5) && IsActive(5))
             {
                 document.Lines.CostingCode5 = contract.OcrCode5;
             }
@@ -100,7 +100,7 @@ namespace ContractOne.Infra.BusinessOne.CenterCosts
 
         public bool IsActive(int pDimension)
         {
-            return _dimensions.Any(DIM => DIM.DimCode == pDimension);
+            return (_dimensions ?? GetActives(true)).Any(DIM => DIM.DimCode == pDimension);
 
         }
     }
