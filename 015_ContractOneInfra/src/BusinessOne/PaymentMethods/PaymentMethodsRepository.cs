@@ -100,8 +100,8 @@ namespace ContractOne.Infra.BusinessOne.PaymentMethods
         }
 
         /// <summary>
-        /// Both conditions sit in the join, not a WHERE, so every OPYM row is still returned
-        /// whatever the inputs.
+        /// Both conditions sit in the inner join, so only the OPYM row linked to the partner with
+        /// that code is returned.
         /// </summary>
         public string GetQueryExistPayMethCodCardCode(string cardCode, string payMethCod)
         {
@@ -114,7 +114,7 @@ namespace ContractOne.Infra.BusinessOne.PaymentMethods
 	            [T0].[Descript],
 	            [T0].[Active]
 	             FROM [OPYM] AS [T0]
-		            LEFT JOIN [CRD2] AS [T1]
+		            INNER JOIN [CRD2] AS [T1]
 			            ON [T1].[PymCode] = [T0].[PayMethCod]
 				            AND [T1].[CardCode] = '{EscapeSql(cardCode)}'
                             AND [T0].[PayMethCod] = '{EscapeSql(payMethCod)}'
@@ -142,8 +142,7 @@ namespace ContractOne.Infra.BusinessOne.PaymentMethods
     }
 
     /// <summary>
-    /// Any() is true whenever OPYM has at least one row, because the LEFT JOIN never filters the
-    /// left side.
+    /// Any() is true only when the partner has that payment method linked in CRD2.
     /// </summary>
     public bool GetExistPayMethCodCardCode(string cardCode, string payMethCod)
     {
@@ -177,11 +176,11 @@ namespace ContractOne.Infra.BusinessOne.PaymentMethods
     }
 
     /// <summary>
-    /// Compares the argument with PayMethCod, not with Descript.
+    /// Compares the argument with Descript.
     /// </summary>
     public PaymentMethod GetByDescription(string descript)
     {
-      return GetRecordBy(c => c.PayMethCod == descript);
+      return GetRecordBy(c => c.Descript == descript);
     }
   }
 }
