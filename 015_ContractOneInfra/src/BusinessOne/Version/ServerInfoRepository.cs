@@ -110,8 +110,8 @@ public class ServerInfoRepository : BaseRepository<ServerInfo>, IServerInfoRepos
     }
 
     /// <summary>
-    /// Counts SINF rows whose Version ends with the given text; the leading % makes this a suffix
-    /// match, not a prefix match.
+    /// Counts SINF rows whose Version starts with the given text; the trailing % makes this a prefix
+    /// match.
     /// </summary>
     public bool EqualStartWith(string sapVersion)
     {
@@ -119,8 +119,8 @@ public class ServerInfoRepository : BaseRepository<ServerInfo>, IServerInfoRepos
 
         // Single quotes are doubled so the value stays inside the SQL string literal.
         string query = string.Format(isHana ?
-            "Select COUNT(*) From \"SBOCOMMON\".\"SINF\" Where \"Version\" Like '%{0}'"
-            : "Select COUNT(*) From [SBO-COMMON]..[SINF] Where Version Like '%{0}'", sapVersion?.Replace("'", "''"));
+            "Select COUNT(*) From \"SBOCOMMON\".\"SINF\" Where \"Version\" Like '{0}%'"
+            : "Select COUNT(*) From [SBO-COMMON]..[SINF] Where Version Like '{0}%'", sapVersion?.Replace("'", "''"));
 
         return Get((db) => db.Execute<int>(query)) > 0;
     }
@@ -136,11 +136,10 @@ public class ServerInfoRepository : BaseRepository<ServerInfo>, IServerInfoRepos
 
         bool isHana = Runtime.IsHana;
 
-        // The >= here compares strings, so "1000110" sorts below "920150" even though it is the
-        // larger number.
+        // Lengths are compared first, so "1000110" ranks above "920150" as the larger number.
         string query = string.Format(isHana ?
-            "Select COUNT(*) From \"SBOCOMMON\".\"SINF\" Where \"Version\" >= '{0}'" :
-            "Select COUNT(*) From [SBO-COMMON]..[SINF] Where Version >= '{0}'", sapVersion?.Replace("'", "''"));
+            "Select COUNT(*) From \"SBOCOMMON\".\"SINF\" Where (LENGTH(\"Version\") > {1} Or (LENGTH(\"Version\") = {1} And \"Version\" >= '{0}'))" :
+            "Select COUNT(*) From [SBO-COMMON]..[SINF] Where (LEN(Version) > {1} Or (LEN(Version) = {1} And Version >= '{0}'))", sapVersion?.Replace("'", "''"), sapVersion?.Length ?? 0);
 
         return Get((db) =>
         {
