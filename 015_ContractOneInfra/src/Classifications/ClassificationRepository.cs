@@ -43,7 +43,11 @@ namespace ContractOne.Infra.Classifications
             if (!string.IsNullOrEmpty(name))
                 return GetByName(name);
             else
-                return GetAll();
+                return Get(db => (from classification in GetTable<Classification>(db)
+                                  join type in GetTable<ClassificationType>(db) on classification.TypeId equals type.ID into types
+                                  from type in types.DefaultIfEmpty()
+                                  select new { classification, type.Description }).ToList()
+                    .Select(x => { x.classification.TypeDescription = x.Description; return x.classification; }).ToList());
         }
 
         public Classification GetById(int id)
