@@ -69,7 +69,6 @@ namespace ContractOne.Infra.Contracts.ContractAdditives
                 .HasTableName(tableName)
                 .HasPrimaryKey(x => x.Id)
                 .HasIdentity(x => x.Id)
-                .Ignore(x => x.ContractAdditiveId)
                 .Ignore(x => x.SourceEnum);
         }
     }
