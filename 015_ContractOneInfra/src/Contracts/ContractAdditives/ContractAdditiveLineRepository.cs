@@ -183,10 +183,10 @@ namespace ContractOne.Infra.Contracts.ContractAdditives
             // through To<int>() so the comparison uses the enum's numeric value.
             addSqlWhere = $" WHERE [T0].[StatusId] = {additiveStatus.To<int>()} AND [T0].[ContractId] = {contractId} ";
 
-            // When the status converts to 0 or less, the WHERE clause is dropped entirely. Then
-            // contractId is ignored too, and lines of every amendment of every contract are
+            // When the status converts to 0 or less, the status filter is dropped and only
+            // contractId is applied, so lines of every amendment of that contract are
             // returned. Only a positive status filters by both status and contract.
-            query = additiveStatus.To<int>() > 0 ? sql + addSqlWhere : sql;
+            query = additiveStatus.To<int>() > 0 ? sql + addSqlWhere : sql + $" WHERE [T0].[ContractId] = {contractId} ";
 
             // ToSQLAnsi adapts the bracketed query to the connected database before linq2db maps
             // the columns onto ContractAdditiveLine by name.
