@@ -27,27 +27,27 @@ namespace ContractOne.Infra.Contracts
 
             tableQuery.Where.Add(new QueryParam(contractLineSaleRepRange.Collumns[ContractLineSaleRepRange.FieldsName.ContractLineId], contractLineId));
 
-            // A range qualifies when it starts on or before the last moment of the initial day, or
+            // A range qualifies when it starts on or before the last moment of the final day, or
             // has no start date at all.
-            if (effDateInitial > DateTime.MinValue)
-            {
-                tableQuery.Wheres.Add(
-                    new WhereCollection
-                    {
-                        new QueryParam(contractLineSaleRepRange.Collumns[ContractLineSaleRepRange.FieldsName.EffectiveDateInitial], eCondition.LessEqual, effDateInitial.LastHour()),
-                        new QueryParam(contractLineSaleRepRange.Collumns[ContractLineSaleRepRange.FieldsName.EffectiveDateInitial], eCondition.IsNull) { Relationship = eRelationship.Or }
-                    }
-                );
-            }
-
-            // A range qualifies when it ends on or after the first moment of the final day, or has
-            // no end date; e.g. a period of 5 to 10 March keeps a range running 1 to 5 March.
             if (effDateFinal > DateTime.MinValue)
             {
                 tableQuery.Wheres.Add(
                     new WhereCollection
                     {
-                        new QueryParam(contractLineSaleRepRange.Collumns[ContractLineSaleRepRange.FieldsName.EffectiveDateFinal], eCondition.GreatEqual, effDateFinal.FirstHour()),
+                        new QueryParam(contractLineSaleRepRange.Collumns[ContractLineSaleRepRange.FieldsName.EffectiveDateInitial], eCondition.LessEqual, effDateFinal.LastHour()),
+                        new QueryParam(contractLineSaleRepRange.Collumns[ContractLineSaleRepRange.FieldsName.EffectiveDateInitial], eCondition.IsNull) { Relationship = eRelationship.Or }
+                    }
+                );
+            }
+
+            // A range qualifies when it ends on or after the first moment of the initial day, or has
+            // no end date; e.g. a period of 5 to 10 March keeps a range running 1 to 5 March.
+            if (effDateInitial > DateTime.MinValue)
+            {
+                tableQuery.Wheres.Add(
+                    new WhereCollection
+                    {
+                        new QueryParam(contractLineSaleRepRange.Collumns[ContractLineSaleRepRange.FieldsName.EffectiveDateFinal], eCondition.GreatEqual, effDateInitial.FirstHour()),
                         new QueryParam(contractLineSaleRepRange.Collumns[ContractLineSaleRepRange.FieldsName.EffectiveDateFinal], eCondition.IsNull) { Relationship = eRelationship.Or }
                     }
                 );
