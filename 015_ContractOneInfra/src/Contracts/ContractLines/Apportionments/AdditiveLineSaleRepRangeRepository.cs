@@ -29,12 +29,12 @@ namespace ContractOne.Infra.Contracts.ContractLines.Apportionments
 
         {
             var currentDate = GeteCurrentEffectiveDate(pContractId, pContractLineId, pCurrentDate);
-            return this.Get(db => db.Query<Apportionment>(($"SELECT * FROM [IV_C1_Apportionment] WHERE [EffectiveDate] = {currentDate} AND " +
+            return this.Get(db => db.Query<Apportionment>(($"SELECT * FROM [IV_C1_Apportionment] WHERE [EffectiveDate] = {(Runtime.IsHana ? "?" : "@date")} AND " +
                                                                                                 $" [ContractId] = {pContractId} " +
                                                                                                 $" AND " +
                                                                                                 $" [ContractLineId] = {pContractLineId} " +
                                                                                                 $" ORDER BY [EffectiveDate] " +
-                                                                                                $" DESC").ToSQLAnsi()).ToList(), null);
+                                                                                                $" DESC").ToSQLAnsi(), new DataParameter("date", currentDate)).ToList(), null);
 
         }
 
@@ -46,12 +46,12 @@ namespace ContractOne.Infra.Contracts.ContractLines.Apportionments
         public System.DateTime GeteCurrentEffectiveDate(int pContractId, int pContractLineId, System.DateTime currentDate)
 
         {
-            return this.Get(db => db.Query<Apportionment>(($"SELECT TOP 1 EffectiveDate FROM [IV_C1_Apportionment] WHERE [EffectiveDate] = {currentDate.Date} AND " +
+            return this.Get(db => db.Query<Apportionment>(($"SELECT TOP 1 EffectiveDate FROM [IV_C1_Apportionment] WHERE [EffectiveDate] = {(Runtime.IsHana ? "?" : "@date")} AND " +
                                                                                                                            $" [ContractId] = {pContractId} " +
                                                                                                                            $" AND " +
                                                                                                                            $" [ContractLineId] = {pContractLineId} " +
                                                                                                                            $" ORDER BY [EffectiveDate] " +
-                                                                                                                           $"  DESC").ToSQLAnsi()).FirstOrDefault().EffectiveDate, null);
+                                                                                                                           $"  DESC").ToSQLAnsi(), new DataParameter("date", currentDate.Date)).FirstOrDefault()?.EffectiveDate ?? currentDate.Date, null);
         }
         /// <summary>
         /// Returns every range row of the amendment line. The list is empty when there are none.
