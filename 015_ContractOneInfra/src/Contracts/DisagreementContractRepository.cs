@@ -90,7 +90,7 @@ namespace ContractOne.Infra.Contracts
 											INNER JOIN [IV_C1_ApprovalSequence] T1 ON[T0].[ApprovalSequenceId] =[T1].[Id]
 
 											INNER JOIN [IV_C1_ApprovalSequenceUser] T2 ON[T1].[Id] =[T2].[SequenceId]
-										Where [T0].[Id] = {DisagreementContractId}
+										Where [T0].[DisagreementContractId] = {DisagreementContractId}
 											AND [T0].[StatusId] = 1
 											ORDER BY[T1].[SeqId] ".ToSQLAnsi();
 
