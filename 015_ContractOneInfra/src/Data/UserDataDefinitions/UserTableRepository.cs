@@ -86,18 +86,20 @@ public class UserTableRepository : BaseRepository<UserTable>, ITableUserReposito
             if (!userTable.GetByKey(tableName))
                 return;
 
-            // Remove returns zero on success, so a zero result falls through to the exception
-            // below and a non-zero result returns without one.
-            if (userTable.Remove() != 0)
+            // Remove returns zero on success, so a zero result completes the transaction and
+            // returns, and a non-zero result falls through to the exception below.
+            if (userTable.Remove() == 0)
+            {
+                tran.Complete();
                 return;
+            }
 
             throw new Exception(("Erro ao remover tabela de usuário " + tableName + " " + company.GetLastErrorDescription()));
         }
         finally
         {
-            // The transaction is completed in the finally block, so it completes even when the
-            // exception above is thrown.
-            tran.Complete();
+            // The transaction is completed only after a successful removal, so it is not completed
+            // when the exception above is thrown.
             Marshal.ReleaseComObject(userTable);
         }
     }
