@@ -76,8 +76,9 @@ namespace ContractOne.Infra.DataConnections
                 // An injected client without a BaseUrl leaves this empty, so each request uri must
                 // then be absolute.
                 _baseUrl = restClient.Options.BaseUrl?.ToString() ?? string.Empty;
-                // Takes the timeout from the injected client, replacing the 30000 ms default.
-                _timeout = restClient.Options.MaxTimeout;
+                // Takes the timeout from the injected client when it sets one, replacing the 30000 ms default.
+                if (restClient.Options.MaxTimeout > 0)
+                    _timeout = restClient.Options.MaxTimeout;
             }
             else
             {
