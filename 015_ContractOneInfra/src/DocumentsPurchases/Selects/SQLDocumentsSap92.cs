@@ -731,7 +731,7 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
 
 						                FROM [ODRF]
 						                LEFT JOIN [OWDD] 
-						                ON [OWDD].[WddCode] = [OWDD].[WddCode]
+						                ON [OWDD].[ObjType] = 112
 										AND [OWDD].[DocEntry] = [ODRF].[DocEntry]
 						                LEFT JOIN [WDD1] 
 										ON [WDD1].[WddCode] = [OWDD].[WddCode]
