@@ -63,6 +63,7 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
                     1 as [SourceId]
                     
                   FROM [{GetTableByDraftKey(objType, isDraft)}] [T0] 
+                    LEFT JOIN [OUSR] ON [OUSR].[USERID] = [T0].[UserSign]
                     WHERE [T0].[CANCELED] = 'N' 
                         AND [T0].[ObjType] = {objType}".ToSQLAnsi();
 
@@ -109,6 +110,7 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
                     [U_ProcessId] as [ProcessId],
                     1 as [SourceId]
                   FROM [{GetTableByDraftKey(objType, isDraft)}] [T0] 
+                    LEFT JOIN [OUSR] ON [OUSR].[USERID] = [T0].[UserSign]
                     WHERE [T0].[CANCELED] = 'N'
                         AND[T0].[ObjType] = {objType}".ToSQLAnsi();
 
@@ -283,6 +285,9 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
                     LEFT JOIN [OPRJ]
                     	ON [OPRJ].[PrjCode] = [T0].[Project] 
 
+                    LEFT JOIN [OUSR]
+                        ON [OUSR].[USERID] = [T0].[UserSign]
+
                     WHERE ([T0].[StatusDoc] = 'O'
                        OR [T0].[StatusDoc] = 'W'
                        OR [T0].[StatusDoc] = 'Y'
@@ -314,8 +319,8 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
         public static string GetAllDocumentsByUserAprove(int objType, string userCode, bool isDraft, bool count = false)
         {
             return
-            $@"SELECT * 
-                            FROM({ GetAllJoined(objType, userCode, isDraft, count) }) DOC
+            $@"SELECT {(count ? "COUNT(*)" : "*")} 
+                            FROM({ GetAllJoined(objType, userCode, isDraft) }) DOC
                              WHERE [DOC].[RequesterName] = '{EscapeQuotes(userCode)}'
                              OR
                              EXISTS
@@ -426,7 +431,7 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
 
 
                 SELECT [T0].[DocEntry] AS [ID],  [T0].[DocStatus] AS [StatusDoc], [T0].[DocStatus] AS [StatusId], 0 AS [IsDraft], [T0].* 
-                  FROM [{GetTable(objType)}] T0 
+                  FROM [{GetTableByDraftKey(objType, false)}] T0 
                     WHERE [T0].[ObjType] = {objType}
                         AND [T0].[CANCELED] = 'N'
                         AND [T0].[WddStatus] != 'W'
@@ -973,11 +978,11 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
 				 ,[BPLId] as [CompanyId]
                  ,[Project] as [PrjCode]
                  ,[T0].[UserSign]  as [RequesterId] 
-                        (CASE 
+                        ,(CASE 
                             WHEN [T0].[ObjType] = '22' 
                             THEN [OUSR].[USER_CODE] 
                             ELSE [T0].[Requester] 
-                            END) AS [RequesterName],
+                            END) AS [RequesterName]
                  ,[DocStatus] as [StatusId]
                  ,[T0].[ReqDate] as [DateNeed]
                  ,0 as [Urgent]
@@ -986,7 +991,7 @@ namespace ContractOne.Infra.DocumentsPurchases.Selects
                  ,[U_ContractId] as [ContractId]
                  ,[U_ProcessId] as [ProcessId]
                  ,1 as [SourceId]
-                    FROM [" + tableName + @"] T0 WHERE [T0].[CANCELED] = 'N'").ToSQLAnsi();
+                    FROM [" + tableName + @"] T0 LEFT JOIN [OUSR] ON [OUSR].[USERID] = [T0].[UserSign] WHERE [T0].[CANCELED] = 'N'").ToSQLAnsi();
         }
         /// <summary>
         /// Line-level listing for the given line table. The table name is used both as the source
