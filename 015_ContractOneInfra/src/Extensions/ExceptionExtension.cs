@@ -59,12 +59,12 @@ public static class ExceptionExtension
     {
         // This is a plain substring search, so any body containing the word "error" anywhere
         // matches.
-        return restResponse.Content.Contains(ResponseError.FieldsName.error);
+        return restResponse.Content?.Contains(ResponseError.FieldsName.error) == true;
     }
 
     public static bool HasMsg(this RestResponse restResponse)
     {
-        return restResponse.Content.Contains(ResponseError.FieldsName.msg);
+        return restResponse.Content?.Contains(ResponseError.FieldsName.msg) == true;
     }
 }
 
