@@ -218,8 +218,6 @@ public class UdoRepository : BaseRepository<Udo>, IUdoRepository
         try
         {
             if (!udoMd.GetByKey(codeForUdo)) return;
-            var removeResult = udoMd.Remove();
-            if (removeResult != 0) return;
             
             // The check for an unchanged form ignores "\n\r" sequences.
             if (udoMd.FormSRF.Replace("\n\r", "")== xmlFormSrf.Replace("\n\r", "")) return;
