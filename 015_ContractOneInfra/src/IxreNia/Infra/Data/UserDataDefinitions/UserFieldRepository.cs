@@ -132,20 +132,27 @@ namespace ContractOne.Infra.Data.UserDataDefinitions
         private void DeleteUserField(UserField userField, SboCompany sboCompany)
         {
             var userFieldsMd = sboCompany.Company.GetUserFieldMd();
-            var fieldId = GetFieldId(userField.GetTableName(),userField.FieldName);
-            // UserFieldsMD is keyed by table name and numeric FieldID, not by alias, so the id is
-            // read from CUFD first.
-            if (!userFieldsMd.GetByKey(userField.GetTableName(),fieldId))
+            try
             {
-                throw new Exception(
-                    $"Não foi encontrado o campo [{userField.FieldName}] na tabela [{userField.SboTableName}]");
-            }
+                var fieldId = GetFieldId(userField.GetTableName(),userField.FieldName);
+                // UserFieldsMD is keyed by table name and numeric FieldID, not by alias, so the id is
+                // read from CUFD first.
+                if (!userFieldsMd.GetByKey(userField.GetTableName(),fieldId))
+                {
+                    throw new Exception(
+                        $"Não foi encontrado o campo [{userField.FieldName}] na tabela [{userField.SboTableName}]");
+                }
 
-            var remove = userFieldsMd.Remove();
-            if (remove != 0)
+                var remove = userFieldsMd.Remove();
+                if (remove != 0)
+                {
+                    var processoOperacao = $"remover do Campo de Usuário [{userField.SboTableName}:{userField.FieldName}]";
+                    throw new Exception($"Erro ao {processoOperacao}" + "-" + sboCompany.GetSboLastError());
+                }
+            }
+            finally
             {
-                var processoOperacao = $"remover do Campo de Usuário [{userField.SboTableName}:{userField.FieldName}]";
-                throw new Exception($"Erro ao {processoOperacao}" + "-" + sboCompany.GetSboLastError());
+                userFieldsMd.ReleaseCom();
             }
         }
 
