@@ -81,7 +81,7 @@ namespace ContractOne.Infra.Sbo
             {
                 var retorno = _sboCompany.GetBusinessObject((ObjectType)objectType) as DocumentPurchase;
 
-                if (retorno != null)
+                if (retorno == null)
                 {
                     throw new SapDIException(_sboCompany.GetSboLastError());
                 }
