@@ -49,8 +49,8 @@ namespace ContractOne.Infra.Sbo.UserDataDefinitions
                             }
 
                             // Database nulls come back as DBNull.Value, not null, so this check
-                            // does not skip them and DBNull is stored.
-                            if (fieldValue != null)
+                            // skips them as well.
+                            if (fieldValue != null && !(fieldValue is DBNull))
                             {
                                 fieldValues[columnName] = fieldValue;
                             }
