@@ -39,7 +39,7 @@ public class MeasurementAdjustmentListJobTests
                 @"INSERT INTO ""OPOR"" (""DocEntry"", ""DocStatus"", ""CANCELED"", ""CardCode"", ""DiscPrcnt"") VALUES (990201, 'C', 'N', 'F0001', 0)",
                 $@"INSERT INTO ""POR1"" (""DocEntry"", ""LineNum"", ""TargetType"", ""U_ContractLineId"") VALUES (990201, 0, 18, {lineId})",
                 @"INSERT INTO ""OPCH"" (""DocEntry"", ""DocStatus"", ""CANCELED"", ""CardCode"", ""DiscPrcnt"") VALUES (990202, 'O', 'N', 'F0001', 0)",
-                @"INSERT INTO ""PCH1"" (""DocEntry"", ""LineNum"", ""BaseEntry"", ""BaseType"", ""Quantity"", ""PriceBefDi"") VALUES (990202, 0, 990201, 22, 1, 140)",
+                @"INSERT INTO ""PCH1"" (""DocEntry"", ""LineNum"", ""BaseEntry"", ""BaseType"", ""BaseLine"", ""Quantity"", ""PriceBefDi"") VALUES (990202, 0, 990201, 22, 0, 1, 140)",
             })
                 Connection.Instance.SqlServerExecute(sql);
 

@@ -531,7 +531,7 @@ namespace ContractOne.Infra.Measurements
                 new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.DocEntry])
                 { Value1Column = new QueryParam(adjustmentInvoiceLine.Collumns[Line.FieldsName.BaseEntry]) },
                 new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.LineNum])
-                { Value1Column = new QueryParam(adjustmentInvoiceLine.Collumns[Line.FieldsName.LineNum]) },
+                { Value1Column = new QueryParam(adjustmentInvoiceLine.Collumns[Line.FieldsName.BaseLine]) },
                 new QueryParam(adjustmentInvoiceLine.Collumns[Line.FieldsName.BaseType], eDocumentObjectType.ORDERS)
             )));
 
@@ -723,7 +723,7 @@ namespace ContractOne.Infra.Measurements
             // ORDERS, and must themselves target an invoice.
             tableQuery.Joins.Add(new Join(jTableQuery, new WhereCollection(
                 new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.DocEntry]) { Value1Column = new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.BaseEntry]) },
-                new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.LineNum]) { Value1Column = new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.LineNum]) },
+                new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.LineNum]) { Value1Column = new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.BaseLine]) },
                 new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.BaseType], eDocumentObjectType.ORDERS),
                 new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.TargetType], eDocumentObjectType.INVOICES))));
 
@@ -733,7 +733,7 @@ namespace ContractOne.Infra.Measurements
             // Invoice lines must be based on the delivery line, with base type DELIVERIES.
             tableQuery.Joins.Add(new Join(hTableQuery, new WhereCollection(
                 new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.DocEntry]) { Value1Column = new QueryParam(adjustmentInvoiceLine.Collumns[Line.FieldsName.BaseEntry]) },
-                new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.LineNum]) { Value1Column = new QueryParam(adjustmentInvoiceLine.Collumns[Line.FieldsName.LineNum]) },
+                new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.LineNum]) { Value1Column = new QueryParam(adjustmentInvoiceLine.Collumns[Line.FieldsName.BaseLine]) },
                 new QueryParam(adjustmentInvoiceLine.Collumns[Line.FieldsName.BaseType], eDocumentObjectType.DELIVERIES))));
 
             tableQuery.Joins.Add(new Join(qTableQuery, new WhereCollection(
@@ -1058,7 +1058,7 @@ namespace ContractOne.Infra.Measurements
                 new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.DocEntry])
                 { Value1Column = new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.BaseEntry]) },
                 new QueryParam(measurementOrderLine.Collumns[Line.FieldsName.LineNum])
-                { Value1Column = new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.LineNum]) },
+                { Value1Column = new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.BaseLine]) },
                 new QueryParam(adjustmentDeliveryLine.Collumns[Line.FieldsName.BaseType], eDocumentObjectType.ORDERS))));
 
             tableQuery.Joins.Add(new Join(pTableQuery, new WhereCollection(
