@@ -293,9 +293,10 @@ namespace ContractOne.Infra.Projects
             // the whole ledger of the project is returned.
             if (AreFill(dateStart, dateEnd))
             {
-                // The dates are inserted through DateTime's default string form, so the DMY
-                // setting above has to match the format that form produces.
-                sql += $" AND[T9].[RefDate]>='{dateStart}'\r\n                        AND[T9].[RefDate]<='{dateEnd}'";
+                // The dates are inserted as day/month/year text on SQL Server, matching the DMY
+                // setting above, and in HANA's year-month-day form on HANA.
+                var format = Runtime.IsHana ? "yyyy-MM-dd HH:mm:ss" : "dd/MM/yyyy HH:mm:ss";
+                sql += $" AND[T9].[RefDate]>='{dateStart.ToString(format, System.Globalization.CultureInfo.InvariantCulture)}'\r\n                        AND[T9].[RefDate]<='{dateEnd.ToString(format, System.Globalization.CultureInfo.InvariantCulture)}'";
             }
 
             return sql.ToSQLAnsi();
