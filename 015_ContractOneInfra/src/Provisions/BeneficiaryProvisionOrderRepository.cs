@@ -167,7 +167,7 @@ namespace ContractOne.Infra.Provisions
                 query.Where.Add(new QueryParam(column, eCondition.MajorEqual, filters.StartDate));
 
             if (filters.StartDate == DateTime.MinValue && filters.EndDate > DateTime.MinValue)
-                query.Where.Add(new QueryParam(column, eCondition.MinorEqual, filters.EndDate));
+                query.Where.Add(new QueryParam(column, eCondition.MinorEqual, filters.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59)));
 
             // Newest provisions first, by descending provision Id. Orders of the same provision
             // have no further ordering.
