@@ -69,9 +69,11 @@ namespace ContractOne.Infra.PurchaseInvoices
             {
                 _document = _sboCompany.GetBusinessObject(ObjectType.oPurchaseInvoices) as Documents;
 
-                // BPLId.Value is read before the check below, so a null BPLId throws here. The
-                // record is needed for its default warehouse.
-                var bplRecord = _businessPlaceRepository.GetBusinessPlace(invoiceRequest.BPLId.Value);
+                // The business place is read only when BPLId is set. The record is needed for its
+                // default warehouse.
+                var bplRecord = invoiceRequest.BPLId > 0
+                    ? _businessPlaceRepository.GetBusinessPlace(invoiceRequest.BPLId.Value)
+                    : null;
 
                 if (invoiceRequest.BPLId > 0)
                     _document.BPL_IDAssignedToInvoice = invoiceRequest.BPLId.Value;
@@ -94,7 +96,7 @@ namespace ContractOne.Infra.PurchaseInvoices
                 _document.DocumentsOwner = invoiceRequest.OwnerCode.Value;
                 _document.PaymentMethod = invoiceRequest.PeyMethod;
 
-                if (invoiceRequest.GroupNum != 0)
+                if (invoiceRequest.GroupNum.HasValue && invoiceRequest.GroupNum != 0)
                 {
                     _document.PaymentGroupCode = invoiceRequest.GroupNum.Value;
                 }
@@ -140,7 +142,7 @@ namespace ContractOne.Infra.PurchaseInvoices
                     // used.
                     if (!string.IsNullOrEmpty(docLine.WhsCode))
                         _document.Lines.WarehouseCode = docLine.WhsCode;
-                    else
+                    else if (bplRecord != null)
                         _document.Lines.WarehouseCode = bplRecord.DflWhs;
 
                     _document.Lines.MeasureUnit = docLine.unitMsr;
