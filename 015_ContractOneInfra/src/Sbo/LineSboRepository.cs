@@ -21,6 +21,7 @@ public class LineSboRepository : ILineSboRepository
 		line.Collumns[Line.FieldsName.DocEntry].Alias = TableAdapterInt.FieldsName.IntColumn;
 		mainTbQry.Fields.Add(line.Collumns[Line.FieldsName.DocEntry]);
 		mainTbQry.Where.Add(new QueryParam(line.Collumns[Line.FieldsName.BaseEntry], document.DocEntry));
+		mainTbQry.Where.Add(new QueryParam(line.Collumns[Line.FieldsName.BaseType], (int)document.DocObjectCode));
 		return line.FillCollection<TableAdapterInt>(mainTbQry).Any();
 	}
 }
