@@ -32,12 +32,12 @@ public class SboVersion : ISboVersion
 
         var sboInfo = mapper.FillCollection<ServerInfo>(query);
 
-        // More than one row counts as meeting any requested version, and the requested value is
+        // More than one row counts as meeting any requested version, and that result is
         // then stored.
         bool hasAnyRelease = sboInfo.Count() > 1;
 
         if(hasAnyRelease && (_lastVersionConsulted.To<int>() < sapVersion.To<int>()))
-            _lastVersionConsulted = sapVersion;
+            _lastVersionConsulted = int.MaxValue.ToString();
 
         // With one row, its Version is compared; with no rows, the null comparison is false.
         return hasAnyRelease || sboInfo.FirstOrDefault()?.Version.To<int>() >= sapVersion.To<int>();
