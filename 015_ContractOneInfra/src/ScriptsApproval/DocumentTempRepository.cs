@@ -34,11 +34,8 @@ namespace ContractOne.Infra.ScriptsApproval
             {
                 var sqlT0 = $"delete from \"IV_C1_DocumentTemp\" where \"ProcessId\"={docTemp.ProcessId}";
                 db.Execute(sqlT0);
-                foreach (var l in docTemp.LinesTemp)
-                {
-                    var sqlT1 = $"delete from \"IV_C1_LineTemp\" where \"ProcessId\"={docTemp.ProcessId}";
-                    db.Execute(sqlT1);
-                }
+                var sqlT1 = $"delete from \"IV_C1_LineTemp\" where \"ProcessId\"={docTemp.ProcessId}";
+                db.Execute(sqlT1);
 
             });
         }
