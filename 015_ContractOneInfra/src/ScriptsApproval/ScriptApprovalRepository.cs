@@ -44,7 +44,7 @@ namespace ContractOne.Infra.ScriptsApproval
                 var idsCode = new List<int>();
 
                 var dataTable = new DataTable();
-                var dataReader = db.ExecuteReader(strSql);
+                using var dataReader = db.ExecuteReader(strSql);
                 if (dataReader.Reader == null)
                 {
                     return idsCode;
