@@ -35,6 +35,12 @@ namespace ContractOne.Infra.Settings
         {
             var reason = DBContractOne.CreateObject<DefaultReason>();
 
+            if (places.Distinct().Count() > 1)
+                return places.Distinct()
+                    .SelectMany(place => DBContractOne.CreateObject<DefaultReason>()
+                        .FillCollection<DefaultReason>(GetDefaultReasonsQuery(new List<DefaultReasonPlaceEnum> { place })))
+                    .ToList();
+
             var query = GetDefaultReasonsQuery(places);
             return reason.FillCollection<DefaultReason>(query);
         }
