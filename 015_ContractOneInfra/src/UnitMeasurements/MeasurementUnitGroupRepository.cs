@@ -94,6 +94,7 @@ public class MeasurementUnitGroupRepository : BaseRepository<MeasurementUnitGrou
             var unitGroupService = getGroupService();
             var unitGroupInterface = getUnitOfMeasurementGroup(unitGroupService);
             FillUnitGroup(unitGroupInterface, unitGroup);
+            unitGroupInterface.AbsEntry = unitGroup.UgpEntry;
             // Same base-unit rule as Add, so Lines must hold at least one entry.
             unitGroupInterface.BaseUoM = unitGroup.Lines.LastOrDefault().UomEntry;
             getUnitOfMeasurementGroupsService(_sboCompany);

@@ -117,7 +117,16 @@ namespace SAPbobsCOM
             }
             if (name.StartsWith("Update", StringComparison.Ordinal) && target is RowObject updated)
             {
-                Check(updated.Guard(updated.Update));
+                // a fresh object that carries the key of a stored one replaces it, lines and all
+                Check(updated.Guard(() =>
+                {
+                    if (!updated.Loaded && NewData().Read(updated.KeyArgs()))
+                    {
+                        if (Table.LinesTable != null) Company.Execute($"DELETE FROM {Data.Quote(Table.LinesTable)} WHERE {Data.Quote(Table.Key)} = ?", updated.KeyArgs());
+                        updated.Loaded = true;
+                    }
+                    updated.Update();
+                }));
                 return null;
             }
             if (name.StartsWith("Delete", StringComparison.Ordinal))

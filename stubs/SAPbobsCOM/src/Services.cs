@@ -140,7 +140,7 @@ namespace SAPbobsCOM
 
     public interface UnitOfMeasurementGroup
     {
-        int AbsEntry { get; }
+        int AbsEntry { get; set; }
         string Code { get; set; }
         string Name { get; set; }
         int BaseUoM { get; set; }
