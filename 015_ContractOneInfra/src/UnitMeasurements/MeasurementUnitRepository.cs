@@ -89,6 +89,7 @@ namespace ContractOne.Infra.UnitMeasurements
             oDocuments.Length1 = unit.Length1;
             oDocuments.Width1 = unit.Width1;
             oDocuments.Height1 = unit.Height1;
+            oDocuments.Volume = unit.Volume;
             oDocuments.VolumeUnit = unit.VolUnit;
             oDocuments.Weight1 = unit.Weight1;
             return oDocuments;

@@ -108,6 +108,7 @@ namespace SAPbobsCOM
         double Length1 { get; set; }
         double Width1 { get; set; }
         double Weight1 { get; set; }
+        double Volume { get; set; }
         int VolumeUnit { get; set; }
     }
 
