@@ -14,6 +14,7 @@ namespace ContractOne.Infra.Users;
 public class UserRepository : BaseRepository<User>, IUserRepository
 {
     private User _userSaved;
+    private int? _userSavedId;
     private SboCompany _sboCompany;
     /// <summary>
     /// Shared SELECT that the lookups below extend with a WHERE clause; the left join keeps users
@@ -83,12 +84,13 @@ public class UserRepository : BaseRepository<User>, IUserRepository
     {
         return this.Get(db =>
         {
-            // The first user read is cached for the life of this repository, so later calls with a
-            // different id return that same user.
-            if (_userSaved == null)
+            // The last user read is cached for the life of this repository, so later calls with the
+            // same id return that same user.
+            if (_userSaved == null || _userSavedId != UserId)
             {
                 var query = $"{DefaultQuery} WHERE [USERID] = {UserId}".ToSQLAnsi();
                 _userSaved = db.Query<User>(query).FirstOrDefault();
+                _userSavedId = UserId;
             }
             return _userSaved;
         });
