@@ -1,3 +1,4 @@
+using System.Globalization;
 using ContractOne.Domain.Extensions;
 using ContractOne.Domain.WorkPlans;
 
@@ -50,7 +51,7 @@ namespace ContractOne.Infra.WorkPlans.Selects
                         '{EscapeSql(workPlan.OcrName5)}'
                      );
                         
-                SELECT Max([Id]) FROM [IV_C1_WorkPlan];
+                SELECT CURRENT_IDENTITY_VALUE() FROM DUMMY;
 
                 END;
             
@@ -131,7 +132,8 @@ namespace ContractOne.Infra.WorkPlans.Selects
                         [OcrCode4] = '{EscapeSql(workPlan.OcrCode4)}',
                         [OcrName4] = '{EscapeSql(workPlan.OcrName4)}',
                         [OcrCode5] = '{EscapeSql(workPlan.OcrCode5)}',
-                        [OcrName5] = '{EscapeSql(workPlan.OcrName5)}';
+                        [OcrName5] = '{EscapeSql(workPlan.OcrName5)}'
+                    WHERE [Id] = {workPlan.Id};
                     END;
 
             ".ToSQLAnsi();
@@ -180,7 +182,7 @@ namespace ContractOne.Infra.WorkPlans.Selects
                      {line.WorkPlanId},
                     '{EscapeSql(line.CostCenterName)}',
                     {line.BudgetLineId},
-                    {line.ValueAproved},
+                    {Convert.ToString(line.ValueAproved, CultureInfo.InvariantCulture)},
                     '{EscapeSql(line.CostCenter)}'
                 );
 
@@ -211,12 +213,12 @@ namespace ContractOne.Infra.WorkPlans.Selects
                                 '{EscapeSql(item.ItemCode)}',
                                 '{EscapeSql(item.ItemName)}',
                                 '{EscapeSql(item.ItemDescription)}',
-                                {item.Qtd},
-                                {item.PriceUnit},
+                                {Convert.ToString(item.Qtd, CultureInfo.InvariantCulture)},
+                                {Convert.ToString(item.PriceUnit, CultureInfo.InvariantCulture)},
                                 '{EscapeSql(item.Justification)}',
                                 '{EscapeSql(item.Description)}',
                                 '{Convert.ToInt32(item.Justified)}',
-                                {item.LineTotal}
+                                {Convert.ToString(item.LineTotal, CultureInfo.InvariantCulture)}
                         );
 
 
