@@ -91,7 +91,12 @@ namespace ContractOne.Infra.WorkPlans
 
         public List<WorkPlanLineItem> GetAllItemsByWorkPlanId(int workPlanId)
         {
-            return Get(db => { return GetTable<WorkPlanLineItem>(db).ToList(); });
+            return Get(db =>
+            {
+                var lineIds = GetTable<WorkPlanLine>(db).Where(l => l.WorkPlanId == workPlanId).Select(l => l.Id);
+
+                return GetTable<WorkPlanLineItem>(db).Where(c => lineIds.Contains(c.WorkPlanLineId)).ToList();
+            });
         }
 
         public List<WorkPlan> GetBy(int budgetId)
@@ -100,7 +105,7 @@ namespace ContractOne.Infra.WorkPlans
             {
                 ITable<WorkPlanLine> planLineTable = GetTable<WorkPlanLine>(db);
 
-                List<WorkPlan> workPlans = GetAll();
+                List<WorkPlan> workPlans = GetListBy(x => x.BudgetId == budgetId);
 
                 workPlans.ForEach(line => line.Lines = planLineTable.Where(c => c.WorkPlanId == line.Id).ToList());
 
@@ -180,7 +185,7 @@ namespace ContractOne.Infra.WorkPlans
         {
             Execute(db =>
             {
-                workPlanList.ForEach(workplan => db.Delete(workplan));
+                workPlanList.ForEach(workplan => Remove(workplan));
             });
 
         }
