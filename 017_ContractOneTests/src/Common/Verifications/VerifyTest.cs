@@ -224,7 +224,7 @@ namespace ContractOne.Tests.Common.Verifications
         [Test]
         public void DeveRetornarFalsoSeForDataMaxima()
         {
-            var data = DateTime.MinValue;
+            var data = DateTime.MaxValue;
             var result = Verify.IsValidDate(data);
             Assert.That(result, Is.False);
         }
