@@ -25,11 +25,18 @@ namespace ContractOne.Tests.DI.Helpers.DirectoryManagementHelper
             byte[] arquivo = Encoding.ASCII.GetBytes(conteudo);
             var sut = new DirectoryHelper();
 
-            //Act
-            sut.SaveFileInDirectory(pastaDeDestino, nomeDoArquivo, arquivo);
+            try
+            {
+                //Act
+                sut.SaveFileInDirectory(pastaDeDestino, nomeDoArquivo, arquivo);
 
-            //Assert
-            Assert.That(System.IO.File.Exists(enderecoENomeDoArquivo), Is.True);
+                //Assert
+                Assert.That(System.IO.File.Exists(enderecoENomeDoArquivo), Is.True);
+            }
+            finally
+            {
+                System.IO.File.Delete(enderecoENomeDoArquivo);
+            }
         }
 
         [Test]
@@ -44,7 +51,14 @@ namespace ContractOne.Tests.DI.Helpers.DirectoryManagementHelper
             var sut = new DirectoryHelper();
 
             //Assert
-            Assert.That(() => sut.SaveFileInDirectory(pastaDeDestino, nomeDoArquivo, arquivo), Throws.TypeOf<DestinationPathNotFoundException>());
+            try
+            {
+                Assert.That(() => sut.SaveFileInDirectory(pastaDeDestino, nomeDoArquivo, arquivo), Throws.TypeOf<DestinationPathNotFoundException>());
+            }
+            finally
+            {
+                System.IO.File.Delete(enderecoENomeDoArquivo);
+            }
         }
 
         /// <summary>
@@ -61,11 +75,18 @@ namespace ContractOne.Tests.DI.Helpers.DirectoryManagementHelper
             string conteudo = "teste";
             var sut = new DirectoryHelper();
 
-            //Act
-            sut.SaveFileInDirectory(pastaDeDestino, nomeDoArquivo, conteudo);
+            try
+            {
+                //Act
+                sut.SaveFileInDirectory(pastaDeDestino, nomeDoArquivo, conteudo);
 
-            //Assert
-            Assert.That(System.IO.File.Exists(enderecoENomeDoArquivo), Is.True);
+                //Assert
+                Assert.That(System.IO.File.Exists(enderecoENomeDoArquivo), Is.True);
+            }
+            finally
+            {
+                System.IO.File.Delete(enderecoENomeDoArquivo);
+            }
         }
 
         [Test]
@@ -79,7 +100,14 @@ namespace ContractOne.Tests.DI.Helpers.DirectoryManagementHelper
             var sut = new DirectoryHelper();
 
             //Assert
-            Assert.That(() => sut.SaveFileInDirectory(pastaDeDestino, nomeDoArquivo, conteudo), Throws.TypeOf<DestinationPathNotFoundException>());
+            try
+            {
+                Assert.That(() => sut.SaveFileInDirectory(pastaDeDestino, nomeDoArquivo, conteudo), Throws.TypeOf<DestinationPathNotFoundException>());
+            }
+            finally
+            {
+                System.IO.File.Delete(enderecoENomeDoArquivo);
+            }
         }
     }
 }
