@@ -55,6 +55,12 @@ public class AutomaticBillingContainerTests
         _provider = _services.BuildServiceProvider();
     }
 
+    [TearDown]
+    public void TearDown()
+    {
+        (_provider as IDisposable)?.Dispose();
+    }
+
     [Test]
     public void Resolve_DeveFalhar_QuandoOControleDeTransacaoNaoEstaRegistrado()
     {
