@@ -35,7 +35,7 @@ public class ReleaseProcessAdditionalTests
     /// <summary>
     /// Retry count expected on the context after a retry is scheduled.
     /// </summary>
-    private const int QuantidadeTentativasComRepeticao = 2;
+    private const int QuantidadeTentativasComRepeticao = 1;
     private const int MedicaoId = 33;
     private const int QuantidadeLinhas = 2;
     private const int QuantidadeUnitaria = 1;
