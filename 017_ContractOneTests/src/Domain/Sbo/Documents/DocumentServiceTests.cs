@@ -368,7 +368,7 @@ public partial class DocumentServiceTests
         var newDocMock = new Mock<IDocuments>();
         
         // Mocking SboDiService
-        _sboDiServiceMock.Setup(s => s.CreateDocument(companyMock.Object, BoObjectTypes.oOrders)).Returns(newDocMock.Object);
+        _sboDiServiceMock.Setup(s => s.CreateDocument(companyMock.Object, BoObjectTypes.oInvoices)).Returns(newDocMock.Object);
         // The lookup throws to simulate a DI API failure. The service must report this as false
         // and not pass the exception to the caller.
         _sboDiServiceMock.Setup(s => s.GetByKey(newDocMock.Object, 123)).Throws(new Exception("DI API Error"));
