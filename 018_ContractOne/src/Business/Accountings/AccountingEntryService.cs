@@ -110,21 +110,22 @@ public class AccountingEntryService : IAccountingEntryService
     /// <exception cref="Exception"></exception>
     public void CancelAccountingEntry(int transId, bool startTransaction = true)
     {
-        using var con = _connectionControl.StartTrans();
+        using var con = startTransaction ? _connectionControl.StartTrans() : null;
         try
         {
-            _connectionControl.StartTransactionSbo(_sboCompany);
+            if (startTransaction)
+                _connectionControl.StartTransactionSbo(_sboCompany);
 
             var journalEntries = GetCreateJournalEntries(_sboCompany);
             journalEntries.GetByKey(transId);
             if (journalEntries.Cancel() != 0)
                 throw new Exception($"Erro [{_sboCompany.GetSboLastError()}] ao tentar cancelar o lançamento contábil Nº [{transId}] ]");
 
-            con.Complete();
+            con?.Complete();
         }
         catch (Exception e)
         {
-            con.RollBack();
+            con?.RollBack();
             LogSystem.InstanceLog.LogError(e.ToString());
             throw;
         }
