@@ -68,7 +68,7 @@ namespace ContractOne.Business.Approvals
                             string code = _documentPurchaseRepository.CodigoUserAuthorizerSubstitute(user, wddCode);
                             if(code != "0")
                             {
-                                if (code != userCode)
+                                if (code != user)
                                 {
                                     User userSubs = _userRepository.GetById(code.To<int>());
                                     var credentialSubs = _approvalSubstituteCredentialService.GetByPassWordUserId(userSubs.USERID);
