@@ -64,10 +64,8 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                     // Each flow is committed in its own transaction inside
                     // SetApprovalFlowToApprove, so a failure on a later flow leaves earlier
                     // approvals committed and rethrows.
+                    // The flow is added to Success inside SetApprovalFlowToApprove.
                     response = SetApprovalFlowToApprove(approvalFlow, userName, comment, response, approvalFlows);
-                    // The same flow is also added to Success inside SetApprovalFlowToApprove, so
-                    // each approved flow appears twice.
-                    response.Success.Add(approvalFlow);
                 } 
             }
 
@@ -208,6 +206,8 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             CheckIfHavePermissionToAproveContract(approvalFlow, userName);
             _approvalAdditiveService.SetLineToDisaprove(approvalFlow);
             SetApprovalFlow(approvalFlow, ApprovalFlowStatusEnum.Disaprove, userName);
+            if (!string.IsNullOrEmpty(message))
+                approvalFlow.Reason = message;
             _approvalFlowRepository.Update(approvalFlow);
             DisaproveAllNextSequenceIfExists(approvalFlow, approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, userName);
         }
@@ -218,9 +218,8 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             _approvalAdditiveService.SetLineToCorrection(approvalFlow);
             SetApprovalFlow(approvalFlow, ApprovalFlowStatusEnum.CorrectionRequest, userName);
             _approvalFlowRepository.Update(approvalFlow);
-            // Cascaded rejections are stamped with the flow's own UserName, not the user
-            // requesting the correction.
-            DisaproveAllNextSequenceIfExists(approvalFlow, approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, approvalFlow.UserName);
+            // Cascaded rejections are stamped with the user requesting the correction.
+            DisaproveAllNextSequenceIfExists(approvalFlow, approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, userName);
         }
 
         private void CheckIfHavePermissionToAproveContract(ApprovalFlow approvalFlow, string userName)
@@ -315,7 +314,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
 
         /// <summary>
         /// Reason is copied from the flow's existing Comments; the comment parameter of the public
-        /// methods is never stored here.
+        /// methods is not stored here.
         /// </summary>
         private void SetApprovalFlow(ApprovalFlow approvalFlow, ApprovalFlowStatusEnum approvalFlowStatusEnum, string userName)
         {
