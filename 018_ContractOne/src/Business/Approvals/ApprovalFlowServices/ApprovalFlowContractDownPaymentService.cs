@@ -227,11 +227,11 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             // When the user has no step of their own, the substitute code's step is used instead.
             if (guaranteePaymentApprovalSeqUserPending == null && substituteApprover != null)
                 guaranteePaymentApprovalSeqUserPending = _contractDownPaymentApprovalSequenceRepository.GetByDownPaymentUserIsPending(approvalFlow.Id, substituteApprover).FirstOrDefault(x => x.UserName == substituteApprover);
-            // When the user's own step is the one currently due and they also hold a substitute
-            // code, the substitute's step is taken instead. If the code owns no pending step, this
-            // result is null.
-            if (guaranteePaymentApprovalSeqUserPending.SeqId == seqIdZero && substituteApprover != null)
-                guaranteePaymentApprovalSeqUserPending = _contractDownPaymentApprovalSequenceRepository.GetByDownPaymentUserIsPending(approvalFlow.Id, substituteApprover).FirstOrDefault(x => x.UserName == substituteApprover);
+            // When the user's own step is not the one currently due and they also hold a substitute
+            // code, the substitute's step is taken instead. If the code owns no pending step, the
+            // user's own step is kept.
+            if (guaranteePaymentApprovalSeqUserPending.SeqId != seqIdZero && substituteApprover != null)
+                guaranteePaymentApprovalSeqUserPending = _contractDownPaymentApprovalSequenceRepository.GetByDownPaymentUserIsPending(approvalFlow.Id, substituteApprover).FirstOrDefault(x => x.UserName == substituteApprover) ?? guaranteePaymentApprovalSeqUserPending;
             int gc_approvalSeqId = guaranteePaymentApprovalSeqUserPending.Id;
 
             // More than one pending step means the chain continues, so only this step changes.
@@ -271,9 +271,9 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
         {
             var gpApprovalSequencesPending = _contractDownPaymentApprovalSequenceRepository.GetByDownPaymentIsPending(approvalFlow.Id);
             var gpApprovalSequencesUser = _contractDownPaymentApprovalSequenceRepository.GetByDownPaymentUserIsPending(approvalFlow.Id, userName);
-            var aprovalSequenceCurrent = _contractDownPaymentApprovalSequenceRepository.GetByDownPaymentUserIsPending(approvalFlow.Id, userName).FirstOrDefault(x => x.UserName == userName);
+            var aprovalSequenceCurrent = _contractDownPaymentApprovalSequenceRepository.GetByDownPaymentUserIsPending(approvalFlow.Id, userName).FirstOrDefault(x => x.UserName == userName) ?? gpApprovalSequencesUser.FirstOrDefault();
             // The step updated is the first pending row returned for the user. The SeqId check
-            // below uses the row whose UserName matches exactly.
+            // below uses the row whose UserName matches exactly, or that first row when none does.
             var gc_approvalSeqId = gpApprovalSequencesUser.FirstOrDefault().Id;
 
             // A rejection at a later step that still has other steps pending leaves the payment
