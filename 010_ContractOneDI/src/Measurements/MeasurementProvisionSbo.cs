@@ -686,14 +686,14 @@ namespace ContractOne.DI.Measurements
             {
                 foreach (var withholdingTax in line.WithholdingTaxes)
                 {
-                    // When the product is zero, the divisor falls back to 1 so the division never
-                    // throws. Otherwise each withholding amount moves by the total gap divided by
-                    // that product.
-                    var multiplayerTax = withholdingTaxWithoutPayment * withholdingTax.WTAmnt == decimal.Zero
-                        ? decimal.One
-                        : withholdingTaxWithoutPayment * withholdingTax.WTAmnt;
+                    // When the line-side total is zero, no share is applied so the division never
+                    // throws. Otherwise each withholding amount takes its proportional share of the
+                    // total gap.
+                    var multiplayerTax = withholdingTaxWithoutPayment == decimal.Zero
+                        ? decimal.Zero
+                        : withholdingTax.WTAmnt / withholdingTaxWithoutPayment;
 
-                    withholdingTax.WTAmnt += diferenceTax / multiplayerTax;
+                    withholdingTax.WTAmnt += diferenceTax * multiplayerTax;
                 }
             }
         }
