@@ -72,12 +72,11 @@ namespace ContractOne.Domain.Measurements.MeasurementTaxes
         }
 
         /// <summary>
-        /// ContractTaxId is filled from the source's ContractId rather than from an id of the tax
-        /// itself.
+        /// ContractTaxId is filled from the id of the contract tax line.
         /// </summary>
         public void FillByContractTax(ContractTax pTax)
         {
-            ContractTaxId = pTax.ContractId;
+            ContractTaxId = pTax.Id;
             WtCode = pTax.WtCode;
             WtName = pTax.WtName;
             EffecDate = pTax.EffecDate;
