@@ -60,8 +60,7 @@ namespace ContractOne.Domain.Measurements
         /// </summary>
         public void FillByContractTax(ContractTax pTax)
         {
-            // The contract id, not the tax's own id, is stored in ContractTaxId.
-            ContractTaxId = pTax.ContractId;
+            ContractTaxId = pTax.Id;
             WtCode = pTax.WtCode;
             WtName = pTax.WtName;
             EffecDate = pTax.EffecDate;
