@@ -106,6 +106,7 @@ namespace ContractOne.Tests.Domain.Measurements.MeasurementTaxes
             
             var contractTax = new ContractTax
             {
+                Id = 7,
                 ContractId = 55,
                 WtCode = "INSS",
                 WtName = "INSS",
@@ -119,8 +120,8 @@ namespace ContractOne.Tests.Domain.Measurements.MeasurementTaxes
 
             Assert.Multiple(() =>
             {
-                // ContractTaxId is taken from ContractTax.ContractId (55), not from an Id field.
-                Assert.That(sut.ContractTaxId, Is.EqualTo(55));
+                // ContractTaxId is taken from the contract tax line's Id (7), not from ContractId (55).
+                Assert.That(sut.ContractTaxId, Is.EqualTo(7));
                 Assert.That(sut.WtCode, Is.EqualTo("INSS"));
                 Assert.That(sut.WtName, Is.EqualTo("INSS"));
                 Assert.That(sut.EffecDate, Is.EqualTo(efetivacao));
