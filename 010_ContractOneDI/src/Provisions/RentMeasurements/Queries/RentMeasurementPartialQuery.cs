@@ -162,10 +162,6 @@ namespace ContractOne.DI.Provisions.RentMeasurements.Queries
             // A zero branch id means no branch filter.
             if (!decimal.Zero.Equals(filters.BplId))
             {
-                tableQueryRentMsrPartial.Joins.Add(new Join(tableQueryCompany,
-                                                            new WhereCollection(new QueryParam(rentMeasurement.Collumns[RentMeasurement.FieldsName.CompanyId])
-                                                            { Value1Column = new QueryParam(company.Collumns[CompanySource.FieldsName.Id]) })));
-
                 tableQueryRentMsrPartial.Where.Add(new QueryParam(company.Collumns[CompanySource.FieldsName.BusinessPlaceId], filters.BplId));
             }
 
