@@ -27,7 +27,7 @@ public class PurchaseCreditNoteLineRepository : BaseRepository<PurchaseCreditNot
     public bool ExistDevolution(int invoiceDocEntry)
     {
         return Execute(_loggedCompany.CompanyDb, db => GetTable<PurchaseCreditNoteLine>(db)
-                .Any(c => c.BaseEntry == invoiceDocEntry));
+                .Any(c => c.BaseEntry == invoiceDocEntry && c.BaseType == (int)SAPbobsCOM.BoObjectTypes.oPurchaseInvoices));
     }
 
     protected override void DefineStructure(LinqToDB.Mapping.FluentMappingBuilder fluentMappingBuilder)
