@@ -23,7 +23,7 @@ namespace ContractOne.Infra.Sbo
         /// meaning at least one return already exists for it.
         /// </summary>
         public bool ExistDevolution(int invoiceDocEntry) => Get(db => GetTable<PurchaseCreditNoteLine>(db)
-                                                                      .Any(c => c.BaseEntry == invoiceDocEntry));
+                                                                      .Any(c => c.BaseEntry == invoiceDocEntry && c.BaseType == (int)SAPbobsCOM.BoObjectTypes.oPurchaseInvoices));
 
         protected override void DefineMappingScheme(FluentMappingBuilder fluentMappingBuilder)
         {
