@@ -248,20 +248,11 @@ namespace ContractOne.UI.Supply
                 }
                 else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
                 {
-                    // A removed quotation line does not delete its row from ItensData here.
-                    // Instead, every supplier's line with the same ItemCode is removed, and only
-                    // the first match per supplier, so duplicate item codes leave later supplier
-                    // lines in place.
+                    // A removed quotation line does not delete its row from ItensData here. The
+                    // quotation itself removes the matching supplier lines.
                     var lineRemoved = e.OldItems[0] as QuotationLine;
                     if (lineRemoved == null)
                         throw new Exception("linha não pode ser removida (Linha do fornecedor)".i18n());
-
-                    foreach (var supplier in _quotation.Suppliers)
-                    {
-                        var supplierLine = supplier.Lines.FirstOrDefault(c => c.ItemCode == lineRemoved.ItemCode);
-                        if (supplierLine != null)
-                            supplier.Lines.Remove(supplierLine);
-                    }
                 }
             }
             catch (Exception exc)
