@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using ContractOne.Common.Extentions;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
@@ -68,7 +69,9 @@ public class SboCompanyFactory : ISboCompanyFactory
         // exception text.
         if (companySapLoggin.Connect() != 0)
         {
-            throw new Exception(companySapLoggin.ObterUltimaMensagem("SAP DI API"));
+            var message = companySapLoggin.ObterUltimaMensagem("SAP DI API");
+            if (Marshal.IsComObject(companySapLoggin)) Marshal.ReleaseComObject(companySapLoggin);
+            throw new Exception(message);
         }
 
         // The caller owns this new connection.
