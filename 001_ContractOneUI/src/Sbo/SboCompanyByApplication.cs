@@ -3,6 +3,7 @@ using Obberel.UI;
 using SAPbobsCOM;
 using SAPbouiCOM;
 using System;
+using System.Runtime.InteropServices;
 using Company = SAPbobsCOM.Company;
 using CompanyClass = SAPbobsCOM.CompanyClass;
 using Application = SAPbouiCOM.Application;
@@ -74,6 +75,7 @@ namespace ContractOne.UI.Sbo
                         return company;
                     }
 
+                    if (Marshal.IsComObject(company)) Marshal.ReleaseComObject(company);
                     company = new CompanyClass();
                     cookie = company.GetContextCookie();
                     application = GetApplication(true);
@@ -84,7 +86,9 @@ namespace ContractOne.UI.Sbo
                     if (connectionAttempts != 0)
                     {
                         // Throwing here makes a failed second try count against the budget.
-                        throw new Exception(company.GetLastErrorCode() + " - " + company.GetLastErrorDescription());
+                        var message = company.GetLastErrorCode() + " - " + company.GetLastErrorDescription();
+                        if (Marshal.IsComObject(company)) Marshal.ReleaseComObject(company);
+                        throw new Exception(message);
                     }
 
                     return company;
