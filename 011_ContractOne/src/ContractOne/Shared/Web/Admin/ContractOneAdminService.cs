@@ -13,7 +13,7 @@ public class ContractOneAdminService
         ServiceName = WindowServiceHelper.ServiceNamePrefix + "_" + nameof(ContractOneAdminService),
         ViewName = "Contract Web Admin - [Servidor Web]",
         ExeServicePath = GetExeServicePath(),
-        Options = "start=auto",
+        Options = "start= auto",
     };
 
     private static string GetExeServicePath()
