@@ -43,7 +43,7 @@ namespace ContractOne.Infra.Settings.CenterCostUsers
                             AND [T2].[UserName] = '{userCode?.Replace("'", "''")}')";
             if (tecSetting.UseBlockingCenterCost.IsBool())
             {
-                sql += $" AND [T1].[DimCode] = '{tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero().SetIntIsTrueOrFalse()}'";
+                sql += $" AND [T1].[DimCode] = '{(tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero() ? 1 : tecSetting.DimensionForBudgetPlanIntegration)}'";
             }
             sql += " ORDER BY [T1].[OcrCode]";
 
@@ -70,7 +70,7 @@ namespace ContractOne.Infra.Settings.CenterCostUsers
 	                WHERE  [T2].[UserName] = '{userCode?.Replace("'", "''")}'";
             if (tecSetting.UseBlockingCenterCost.IsBool())
             {
-                sql += $" AND [T1].[DimCode] = '{tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero().SetIntIsTrueOrFalse()}'";
+                sql += $" AND [T1].[DimCode] = '{(tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero() ? 1 : tecSetting.DimensionForBudgetPlanIntegration)}'";
             }
             sql += " ORDER BY [T1].[OcrCode]";
 
@@ -95,7 +95,7 @@ namespace ContractOne.Infra.Settings.CenterCostUsers
 				AND [T1].[OcrCode] = [T2].[OcrCode]";
             if (tecSetting.UseBlockingCenterCost.IsBool())
             {
-                sql += $" WHERE [T1].[DimCode] = '{tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero().SetIntIsTrueOrFalse()}'";
+                sql += $" WHERE [T1].[DimCode] = '{(tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero() ? 1 : tecSetting.DimensionForBudgetPlanIntegration)}'";
             }
 
             sql += " ORDER BY [T1].[OcrCode]";
