@@ -34,7 +34,7 @@ namespace ContractOne.Infra.Settings.CenterCostPeriods
 
                 FROM [IV_C1_CenterCostPeriod] AS [T1] 
 		                WHERE 
-			                    [T1].[DimCode]='{tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero().SetIntIsTrueOrFalse()}' 
+			                    [T1].[DimCode]='{(tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero() ? 1 : tecSetting.DimensionForBudgetPlanIntegration)}' 
                             AND [T1].[OcrCode]= '{ocrCode?.Replace("'", "''")}'";
             return Get<CenterCostPeriod>(db => db.Query<CenterCostPeriod>(sql.ToSQLAnsi()).FirstOrDefault());
         }
@@ -59,7 +59,7 @@ namespace ContractOne.Infra.Settings.CenterCostPeriods
                             AND [T2].[OcrCode]=[T1].[OcrCode])";
             if (tecSetting.UseBlockingCenterCost.IsBool())
             {
-                sql += $" AND [T1].[DimCode] = '{tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero().SetIntIsTrueOrFalse()}'";
+                sql += $" AND [T1].[DimCode] = '{(tecSetting.DimensionForBudgetPlanIntegration.IsNullOrZero() ? 1 : tecSetting.DimensionForBudgetPlanIntegration)}'";
             }
             return Get<List<CenterCostPeriod>>(db => db.Query<CenterCostPeriod>(sql.ToSQLAnsi()).ToList());
         }
