@@ -108,6 +108,7 @@ namespace SAPbobsCOM
         double Length1 { get; set; }
         double Width1 { get; set; }
         double Weight1 { get; set; }
+        double Volume { get; set; }
         int VolumeUnit { get; set; }
     }
 
@@ -140,7 +141,7 @@ namespace SAPbobsCOM
 
     public interface UnitOfMeasurementGroup
     {
-        int AbsEntry { get; }
+        int AbsEntry { get; set; }
         string Code { get; set; }
         string Name { get; set; }
         int BaseUoM { get; set; }
