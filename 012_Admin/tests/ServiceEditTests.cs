@@ -32,13 +32,19 @@ public class ServiceEditTests
     [OneTimeTearDown]
     public void Stop() => _factory.Dispose();
 
-    [Test]
-    public async Task AnEditedService_KeepsItsCreationDate()
+    private async Task<HttpClient> LoggedInClient()
     {
         HttpClient client = _factory.CreateClient();
         HttpResponseMessage login = await client.PostAsJsonAsync("api-admin/Auth", new { usuario = "admin", senha = "admin" });
         client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer",
             (await login.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("token").GetString());
+        return client;
+    }
+
+    [Test]
+    public async Task AnEditedService_KeepsItsCreationDate()
+    {
+        HttpClient client = await LoggedInClient();
         string name = $"admin-tests-edit-{Guid.NewGuid():N}";
         string connectionId = (await (await client.PostAsJsonAsync("api-admin/ServiceConnection", new
         {
@@ -75,10 +81,7 @@ public class ServiceEditTests
     [Test]
     public async Task AServiceWithoutAHost_IsRefusedByTheValidation()
     {
-        HttpClient client = _factory.CreateClient();
-        HttpResponseMessage login = await client.PostAsJsonAsync("api-admin/Auth", new { usuario = "admin", senha = "admin" });
-        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer",
-            (await login.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("token").GetString());
+        HttpClient client = await LoggedInClient();
         HttpResponseMessage response = await client.PostAsJsonAsync("api-admin/Service",
             new { name = $"admin-tests-nohost-{Guid.NewGuid():N}", port = 1, typeEnum = "CONTRACTONE", initializationTypeEnum = "MANUAL" });
         Assert.That(response.StatusCode, Is.EqualTo(HttpStatusCode.Conflict), await response.Content.ReadAsStringAsync());

@@ -3,10 +3,10 @@ using Obberel.UI;
 using SAPbobsCOM;
 using SAPbouiCOM;
 using System;
-using System.Runtime.InteropServices;
 using Company = SAPbobsCOM.Company;
 using CompanyClass = SAPbobsCOM.CompanyClass;
 using Application = SAPbouiCOM.Application;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 namespace ContractOne.UI.Sbo
 {
@@ -75,7 +75,7 @@ namespace ContractOne.UI.Sbo
                         return company;
                     }
 
-                    if (Marshal.IsComObject(company)) Marshal.ReleaseComObject(company);
+                    company.ReleaseCom();
                     company = new CompanyClass();
                     cookie = company.GetContextCookie();
                     application = GetApplication(true);
@@ -87,7 +87,7 @@ namespace ContractOne.UI.Sbo
                     {
                         // Throwing here makes a failed second try count against the budget.
                         var message = company.GetLastErrorCode() + " - " + company.GetLastErrorDescription();
-                        if (Marshal.IsComObject(company)) Marshal.ReleaseComObject(company);
+                        company.ReleaseCom();
                         throw new Exception(message);
                     }
 

@@ -6,6 +6,7 @@ using Obberel.DI;
 using Obberel.DI.B1;
 using SAPbobsCOM;
 using ContractOne.DI.Settings;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 #nullable disable
 namespace ContractOne.DI.Sbo
@@ -73,7 +74,7 @@ namespace ContractOne.DI.Sbo
             catch (Exception e)
             {
                 if (log.IsFatalEnabled) log.Fatal(e.Message, e);
-                if (Marshal.IsComObject(sboCompany)) Marshal.ReleaseComObject(sboCompany);
+                sboCompany.ReleaseCom();
                 throw;
             }
 

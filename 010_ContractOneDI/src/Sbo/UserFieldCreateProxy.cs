@@ -45,8 +45,7 @@ namespace ContractOne.DI.Sbo {
                 }
                 finally
                 {
-                    if (userField != null && System.Runtime.InteropServices.Marshal.IsComObject(userField))
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(userField);
+                    ContractOne.Domain.Sbo.SboExtentions.ReleaseCom(userField);
                 }
             }
         }

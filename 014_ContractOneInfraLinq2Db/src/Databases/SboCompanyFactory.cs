@@ -1,10 +1,10 @@
 using System;
-using System.Runtime.InteropServices;
 using ContractOne.Common.Extentions;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Sbo.Extencoes;
 using SAPbobsCOM;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 namespace ContractOne.Infra.Linq2Db.Databases;
 
@@ -70,7 +70,7 @@ public class SboCompanyFactory : ISboCompanyFactory
         if (companySapLoggin.Connect() != 0)
         {
             var message = companySapLoggin.ObterUltimaMensagem("SAP DI API");
-            if (Marshal.IsComObject(companySapLoggin)) Marshal.ReleaseComObject(companySapLoggin);
+            companySapLoggin.ReleaseCom();
             throw new Exception(message);
         }
 

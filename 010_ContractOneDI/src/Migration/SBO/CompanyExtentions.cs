@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 namespace ContractOne.DI.Migration.SBO
 {
@@ -30,7 +31,7 @@ namespace ContractOne.DI.Migration.SBO
 
             if (!partner.GetByKey(cardCode))
             {
-                if (Marshal.IsComObject(partner)) Marshal.ReleaseComObject(partner);
+                partner.ReleaseCom();
                 throw new Exception(
                     $"Não encontrado parceiro [{cardCode}] na base de dados [{company.CompanyDB}]");
             }
@@ -69,7 +70,7 @@ namespace ContractOne.DI.Migration.SBO
 
             if (!itemGroup.GetByKey(itmGrpCode))
             {
-                if (Marshal.IsComObject(itemGroup)) Marshal.ReleaseComObject(itemGroup);
+                itemGroup.ReleaseCom();
                 throw new Exception(
                     $"Não encontrado grupo [{itmGrpCode}] base de dados [{company.CompanyDB}]");
             }
@@ -85,7 +86,7 @@ namespace ContractOne.DI.Migration.SBO
 
             if (!item.GetByKey(itemCode))
             {
-                if (Marshal.IsComObject(item)) Marshal.ReleaseComObject(item);
+                item.ReleaseCom();
                 throw new Exception(
                     $"Não encontrado item [{itemCode}] na base de dados [{company.CompanyDB}]");
             }
@@ -149,7 +150,7 @@ namespace ContractOne.DI.Migration.SBO
 
             if (!sboDoc.GetByKey(docEntry))
             {
-                if (Marshal.IsComObject(sboDoc)) Marshal.ReleaseComObject(sboDoc);
+                sboDoc.ReleaseCom();
                 throw new Exception(
                     $"Não encontrado o documento [{docEntry}] na base de dados [{sboCompany.CompanyDB}]");
             }

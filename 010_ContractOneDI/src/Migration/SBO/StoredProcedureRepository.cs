@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Migration.QueriesFormat;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 namespace ContractOne.DI.Migration.SBO
 {
@@ -78,7 +78,7 @@ namespace ContractOne.DI.Migration.SBO
                 }
                 finally
                 {
-                    if (Marshal.IsComObject(recordset)) Marshal.ReleaseComObject(recordset);
+                    recordset.ReleaseCom();
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace ContractOne.DI.Migration.SBO
             }
             finally
             {
-                if (Marshal.IsComObject(recordset)) Marshal.ReleaseComObject(recordset);
+                recordset.ReleaseCom();
             }
         }
     }

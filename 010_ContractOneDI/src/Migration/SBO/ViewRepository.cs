@@ -2,7 +2,7 @@ using ContractOne.DI.Migration.QueriesFormat;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Sbo.Interfaces;
 using SAPbobsCOM;
-using System.Runtime.InteropServices;
+using static ContractOne.Domain.Sbo.SboExtentions;
 
 namespace ContractOne.DI.Migration.SBO;
 
@@ -30,7 +30,7 @@ public class ViewRepository : IViewRepository
             }
             finally
             {
-                if (Marshal.IsComObject(rec)) Marshal.ReleaseComObject(rec);
+                rec.ReleaseCom();
             }
         }
     }
@@ -48,7 +48,7 @@ public class ViewRepository : IViewRepository
         }
         finally
         {
-            if (Marshal.IsComObject(rec)) Marshal.ReleaseComObject(rec);
+            rec.ReleaseCom();
         }
     }
 }
