@@ -165,9 +165,9 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
         /// </summary>
         private ContractGuaranteePaymentApprovalSequence GetContractGuaranteePaymentAppSeqByUser(List<ContractGuaranteePaymentApprovalSequence> guaranteePaymentAppSequences, string userName, string approvalFlowId)
         {
-            var seqUserSubstitute = _approvalUserRepository.GetUserApprovalCode(ApprovalPlaceEnum.DownPayment, userName);
-            // The match also accepts the approval code looked up under DownPayment, not
-            // GuaranteePayment, as a substitute name. The first pending row that matches in list
+            var seqUserSubstitute = _approvalUserRepository.GetUserApprovalCode(ApprovalPlaceEnum.GuaranteePayment, userName);
+            // The match also accepts the approval code looked up under GuaranteePayment as a
+            // substitute name. The first pending row that matches in list
             // order is the one used for the order checks.
             var guaranteePaymentAppSequence = guaranteePaymentAppSequences.FirstOrDefault(C => C.UserName == userName || C.UserName == seqUserSubstitute);
             var guaranteePaymentApprovalUserCode = _approvalUserRepository.GetUserApprovalCode(ApprovalPlaceEnum.GuaranteePayment, userName);
