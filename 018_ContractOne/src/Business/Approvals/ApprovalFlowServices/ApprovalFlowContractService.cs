@@ -331,7 +331,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             approvalFlow.Reason = comment;
             // The flow must be present in flows with the same document, line and sequence.
             // Otherwise FirstOrDefault returns null and this line throws.
-            flows.Where(c => c.DocId == approvalFlow.DocId && c.DocLineId == approvalFlow.DocLineId && c.SeqId == approvalFlow.SeqId).FirstOrDefault().StatusEnum = approvalFlowStatusEnum;
+            flows.Where(c => c.Id == approvalFlow.Id && c.DocId == approvalFlow.DocId && c.DocLineId == approvalFlow.DocLineId && c.SeqId == approvalFlow.SeqId).FirstOrDefault().StatusEnum = approvalFlowStatusEnum;
         }
 
         private bool IsSuply(IApprovalContractService documentRepository)
