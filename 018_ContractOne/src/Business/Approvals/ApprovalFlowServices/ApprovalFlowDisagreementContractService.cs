@@ -100,8 +100,6 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                     // Each flow is approved in its own transaction, so a failure keeps the flows
                     // approved before it and rethrows for the rest.
                     SetApprovalFlowToApprove(approvalFlow, userName, comment, documentApprovalException, approvalFlows);
-
-                    documentApprovalException.Success.Add(approvalFlow);
                 }
             }
             return documentApprovalException;
@@ -184,6 +182,8 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                             documentApprovalException.Success.Add(approvalFlow);
                         }
 
+                        SetValuesOfDisaprove(GetdisagreementContract(approvalFlowGroup.Key));
+
                         conn.Complete();
                     }
                     catch (Exception ex)
@@ -229,6 +229,10 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                             documentApprovalException.Success.Add(approvalFlow);
                         }
 
+                        // A correction request restores balances and installments the same way a
+                        // rejection does, once per document.
+                        SetValuesOfDisaprove(GetdisagreementContract(approvalFlowGroup.Key));
+
                         conn.Complete();
                     }
                     catch (Exception ex)
@@ -248,7 +252,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             ApprovalFlow appFlow = _approvalFlowRepository.GetByFlowId(disagreementContract);
 
             // This passes only when the flow is pending or lower-sequence approval is allowed.
-            if (!appFlow.IsPending() && !ApproveLowerSequences(disagreementContract.DocId))
+            if (!appFlow.IsPending() && !ApproveLowerSequences(disagreementContract.Id))
                 throw new Exception(MessageService.Message(MessageSystem.NoPendingFlux, disagreementContract.DocId.ToString()));
         }
         private DocumentApprovalException<ApprovalFlow> SetApprovalFlowToApprove(ApprovalFlow approvalFlow, string userName, string comment, DocumentApprovalException<ApprovalFlow> _documentApprovalException, List<ApprovalFlow> approvalFlows)
@@ -400,8 +404,8 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                 // A partial disagreement updates only lines that still hold value or quantity to
                 // disagree. It also adds calculation-billed lines of the listed calculation types
                 // that are not already included, matched by Id so none is updated twice.
-                disagreementContractLines = GetDisagreementLinesPartial(disagreementContractLines);
                 IEnumerable<DisagreementContractLine> disagreementContractLinesPartialByCalculation = this.GetDisagreementLinesPartialByCalculation(disagreementContractLines);
+                disagreementContractLines = GetDisagreementLinesPartial(disagreementContractLines);
                 var response = disagreementContractLinesPartialByCalculation.Where(c => !disagreementContractLines.Any(x => x.Id.Equals(c.Id))).ToList();
 
                 disagreementContractLines.AddRange(response);
@@ -532,9 +536,6 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             this.SetApprovalFlow(approvalFlow, userName, comment, ApprovalFlowStatusEnum.Disaprove);
             _approvalFlowRepository.Update(approvalFlow);
             this.DisaproveAllNextSequenceIfExists(approvalFlow, approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, userName);
-
-            DisagreementContract disagreementContract = this.GetdisagreementContract(approvalFlow.DocId);
-            SetValuesOfDisaprove(disagreementContract);
         }
         private void SetValuesOfDisaprove(DisagreementContract disagreementContract)
         {
@@ -604,10 +605,6 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             this.CheckIfHavePermissionToAproveContract(approvalFlow, userName);
 
             _approvalDisagreementContractService.SetLineToCorrection(approvalFlow.DocId, approvalFlow.DocLineId, userName, comment);
-            DisagreementContract disagreementContract = GetdisagreementContract(approvalFlow.DocId);
-            // A correction request restores balances and installments the same way a rejection
-            // does, before the flow is marked for correction.
-            SetValuesOfDisaprove(disagreementContract);
 
             SetApprovalFlow(approvalFlow, userName, comment, ApprovalFlowStatusEnum.CorrectionRequest);
             _approvalFlowRepository.Update(approvalFlow);
