@@ -322,7 +322,9 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                     {
                         _approvalMeasurementService.SetLineToApproved(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.DocQuantity, userName, approvalFlow.Comments);
                     }
-                    else
+                    else if (!_approvalFlowRepository
+                        .GetByParams(approvalFlow.DocId, approvalFlow.DocLineId, _approvalMeasurementService.Place)
+                        .Any(c => c.SeqId == approvalFlow.SeqId && c.StatusEnum == ApprovalFlowStatusEnum.Pending))
                     {
                         //Caso ela for aprovada e nao tiver mais nenhuma aprovação pendente e tiver outra seq, colocar para pendente
                         PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, _approvalMeasurementService);
