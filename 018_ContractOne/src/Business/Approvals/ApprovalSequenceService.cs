@@ -40,8 +40,7 @@ namespace ContractOne.Business.Approvals
                 throw new System.Exception(MessageService.Message(MessageSystem.InvalidApprovalPlace));
             }
 
-            // Runs against approvers already stored under approvalSequence.Id, not against the
-            // Approvers list passed in.
+            // Runs against the Approvers list passed in.
             CheckApprover(approvalSequence);
 
             // The sequence is inserted first so its Id is available to stamp on each approver
@@ -203,12 +202,12 @@ namespace ContractOne.Business.Approvals
         }
 
         /// <summary>
-        /// Requires at least one stored approver. Rejects any UserName that appears more than once,
+        /// Requires at least one incoming approver. Rejects any UserName that appears more than once,
         /// so a user can hold only one place in a sequence.
         /// </summary>
         private void CheckApprover(ApprovalSequence approvalSequence)
         {
-            var allApprovers = _approvalSequenceUserRepository.GetBySequenceId(approvalSequence.Id);
+            var allApprovers = approvalSequence.Approvers;
 
             if (!allApprovers.Any())
             {
