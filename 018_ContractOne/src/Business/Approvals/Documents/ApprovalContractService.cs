@@ -266,7 +266,7 @@ namespace ContractOne.Business.Approvals.Documents
                 ContractId = docId,
                 LineId = 0,
                 DateAdd = DateTime.Now,
-                Hist = message == null ? MessageService.Message(MessageSystem.DocumentUpdatedToApproved) : message,
+                Hist = message == null ? MessageService.Message(MessageSystem.ContractUpdatedToReproved) : message,
                 HistSourceEnum = HistSourceEnum.Approval,
                 UserName = userName,
                 MachineName = Environment.MachineName
