@@ -35,11 +35,11 @@ namespace ContractOne.Business.CenterCostPeriods
                 validateCenterCost.result.Add(new ResultResponse(Domain.Enums.MessageType.Error.ToString(), Domain.MessageService.Message(Domain.MessageSystem.InvalidCenterCostCode), ""));
             }
             var centerCostPeriodsInDataBase = GetAllCenterCostPeriods();
-            // A duplicate DimCode and OcrCode pair is reported straight into the shared response,
-            // not into the validation result, so on its own it does not stop the insert below.
+            // A duplicate DimCode and OcrCode pair is reported into the validation result, so on
+            // its own it stops the insert below.
             if (centerCostPeriodsInDataBase.Any(c => c.DimCode == centerCostPeriod.DimCode && c.OcrCode == centerCostPeriod.OcrCode))
             {
-                _contractOneResultResponse.result.Add(new ResultResponse(Domain.Enums.MessageType.Error.ToString(), Domain.MessageService.Message(Domain.MessageSystem.CenterCostUserExistInDataBase), centerCostPeriod.DimCode));
+                validateCenterCost.result.Add(new ResultResponse(Domain.Enums.MessageType.Error.ToString(), Domain.MessageService.Message(Domain.MessageSystem.CenterCostUserExistInDataBase), centerCostPeriod.DimCode));
             }
             bool haveErrors = validateCenterCost.result.Any();
 
@@ -146,13 +146,12 @@ namespace ContractOne.Business.CenterCostPeriods
             var centerCostUsersInDataBase = _centerCostPeriodRepository.GetAllCenterCostPeriods();
             // Entries whose codes and both dates match a stored period are selected for removal.
             var centerCostRemove = (centerCostUserModel.centerCostPeriods.Where(centerCost => centerCostUsersInDataBase.Any(u => u.OcrCode.Trim().Equals(centerCost.OcrCode) && u.DimCode.Equals(centerCost.DimCode) && u.DateInactivityInitial.Equals(centerCost.DateInactivityInitial) && u.DateInactivityFinal.Equals(centerCost.DateInactivityFinal)))).ToList();
-            // Edits need both dates to differ; a change to only one date matches neither this set
-            // nor the removal set, and is skipped.
-            var centerCostEdit = (centerCostUserModel.centerCostPeriods.Where(centerCost => centerCostUsersInDataBase.Any(u => u.OcrCode.Trim().Equals(centerCost.OcrCode) && u.DimCode.Equals(centerCost.DimCode) && !u.DateInactivityInitial.Equals(centerCost.DateInactivityInitial) && !u.DateInactivityFinal.Equals(centerCost.DateInactivityFinal)))).ToList();
+            // Edits need at least one date to differ; a change to only one date is also an edit.
+            var centerCostEdit = (centerCostUserModel.centerCostPeriods.Where(centerCost => centerCostUsersInDataBase.Any(u => u.OcrCode.Trim().Equals(centerCost.OcrCode) && u.DimCode.Equals(centerCost.DimCode) && !(u.DateInactivityInitial.Equals(centerCost.DateInactivityInitial) && u.DateInactivityFinal.Equals(centerCost.DateInactivityFinal))))).ToList();
             var centerCostAdd = (centerCostUserModel.centerCostPeriods.Where(centerCost => !centerCostUsersInDataBase.Any(u => u.OcrCode.Trim().Equals(centerCost.OcrCode) && u.DimCode.Equals(centerCost.DimCode)))).ToList();
             // Same filter as the edit set, so each changed period is removed first and then added
             // again with its new dates.
-            var centerCostWithChanges = (centerCostUserModel.centerCostPeriods.Where(centerCost => centerCostUsersInDataBase.Any(u => u.OcrCode.Trim().Equals(centerCost.OcrCode) && u.DimCode.Equals(centerCost.DimCode) && !u.DateInactivityInitial.Equals(centerCost.DateInactivityInitial) && !u.DateInactivityFinal.Equals(centerCost.DateInactivityFinal)))).ToList();
+            var centerCostWithChanges = (centerCostUserModel.centerCostPeriods.Where(centerCost => centerCostUsersInDataBase.Any(u => u.OcrCode.Trim().Equals(centerCost.OcrCode) && u.DimCode.Equals(centerCost.DimCode) && !(u.DateInactivityInitial.Equals(centerCost.DateInactivityInitial) && u.DateInactivityFinal.Equals(centerCost.DateInactivityFinal))))).ToList();
 
             // Removals run before adds so that the re-added changed periods do not hit the
             // duplicate check in Add.
