@@ -29,7 +29,7 @@ namespace ContractOne.Business.CenterCostUsers
 
         /// <summary>
         /// Errors are recorded in the response, not thrown; the row is stored only when validation
-        /// found nothing. A duplicate message goes straight to the response and does not stop the
+        /// found nothing. A duplicate is recorded with the validation errors and stops the
         /// insert.
         /// </summary>
         public void Add(CenterCostUser centerCostUser)
@@ -50,7 +50,7 @@ namespace ContractOne.Business.CenterCostUsers
             // Duplicate means the same DimCode, OcrCode and UserName already stored.
             if (GetAllCenterCostUsers().Any(c => c.DimCode == centerCostUser.DimCode    && c.OcrCode == centerCostUser.OcrCode && c.UserName == centerCostUser.UserName))
             {
-                _contractOneResultResponse.result.Add(new ResultResponse(MessageType.Error.ToString(), MessageService.Message(MessageSystem.CenterCostUserExistInDataBase)
+                resultValidation.result.Add(new ResultResponse(MessageType.Error.ToString(), MessageService.Message(MessageSystem.CenterCostUserExistInDataBase)
                                                                  , centerCostUser.DimCode));
             }
 
