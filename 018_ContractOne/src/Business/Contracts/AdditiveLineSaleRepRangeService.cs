@@ -168,6 +168,10 @@ public class AdditiveLineSaleRepRangeService : IAdditiveLineSaleRepRangeService
         {
         	// Periods must follow each other day by day, e.g. a period ending 31/01 requires the
         	// next to start 01/02.
+        	if (rangesNotDeleteds.Count(c => c.EffectiveDateInitial.Date == rangeByEffDate.EffectiveDateInitial.Date) > 1)
+        	{
+        		throw new Exception($"A vigência inicial [{rangeByEffDate.EffectiveDateInitial:dd/MM/yyyy}] está duplicada, deve existir somente uma vez");
+        	}
         	var nextRange = rangesNotDeleteds.OrderBy(c => c.EffectiveDateInitial).FirstOrDefault(c => c.EffectiveDateInitial.Date > rangeByEffDate.EffectiveDateInitial.Date);
         	if (nextRange == null) return;
         
