@@ -85,9 +85,9 @@ namespace ContractOne.Business.PurchaseInvoices
                         employeeOwner = _employeeRepository.GetByEmpId(employeeFind.empID);
                     }
 
-                    // This also fires when employeeFind is null, so a user with no employee gets
-                    // UserNotEmployed twice.
-                    if (employeeOwner == null)
+                    // This fires only when an employee was found but its owner record is
+                    // missing.
+                    if (employeeFind != null && employeeOwner == null)
                     {
                         exceptions.Add(new ContractOneException(global::ContractOne.Domain.MessageSystem.UserNotEmployed));
                     }
