@@ -178,8 +178,8 @@ namespace ContractOne.Business.Quotations
                 throw new Exception(MessageService.Message(MessageSystem.NullQuotation));
             }
 
-            quotation = _quotationRepository.GetByKey(quotation.Id);
-            if (quotation == null)
+            var quotationInDb = _quotationRepository.GetByKey(quotation.Id);
+            if (quotationInDb == null)
             {
                 throw new Exception(MessageService.Message(MessageSystem.NoQuotation));
             }
@@ -205,9 +205,12 @@ namespace ContractOne.Business.Quotations
         private void AddLine(QuotationLine line, Quotation quotation)
         {
             line.Validate();
+            line.QuotationId = quotation.Id;
+            _quotationLineRepository.Add(line);
 
             line.Items.ForEach(item =>
             {
+                item.QuotationLineId = line.Id;
                 _quotationLineItensRepository.Add(item);
             });
         }
@@ -328,11 +331,9 @@ namespace ContractOne.Business.Quotations
                 DiscountValueChange(line);
                 AdditionalExpensesChange(line);
 
-                // Stored expenses for this line are removed so that the submitted set replaces
-                // them instead of merging with them. The new rows are written later, inside the
-                // transaction.
-                var expensesInDb = _quotationLineAdditionalExpensesRepository.GetBySupplierLineId(line.Id);
-                _quotationLineAdditionalExpensesRepository.Remove(expensesInDb);
+                // Stored expenses for this line are removed later, inside the transaction, so that
+                // the submitted set replaces them instead of merging with them. The new rows are
+                // written there too.
 
                 foreach (var exp in upLine.Expenses)
                 {
@@ -340,7 +341,7 @@ namespace ContractOne.Business.Quotations
                     // stored.
                     if (exp.Percent <= 0 && exp.LineTotal <= 0) continue;
                     var lineExp = new QuotationSupplierLineAdditionalExpenses();
-                    lineExp.QuotationSupplierLineId = exp.QuotationSupplierLineId;
+                    lineExp.QuotationSupplierLineId = line.Id;
                     lineExp.ExpnsCode = exp.ExpnsCode;
                     lineExp.ExpnsName = exp.ExpnsName;
                     lineExp.Percent = exp.Percent;
@@ -381,6 +382,8 @@ namespace ContractOne.Business.Quotations
                     quotationSuplier.Lines.ForEach(line =>
                     {
                         _quotationSupplierLineRepository.Update(line);
+                        var expensesInDb = _quotationLineAdditionalExpensesRepository.GetBySupplierLineId(line.Id);
+                        _quotationLineAdditionalExpensesRepository.Remove(expensesInDb);
 
                         line.Expenses.ForEach(exp =>
                         {
