@@ -93,13 +93,13 @@ namespace ContractOne.Business.Readjustment
         public void ValidInstallmentsFromReadjustment(ContractLine contractLine,
             List<Installment> installments, bool readjustment, DateTime? birthdayDate)
         {
-            if (readjustment && installments == null)
+            if (readjustment && (installments == null || installments.Count == 0))
             {
                 throw new Exception($"Não existe parcela para reajuste com data de vencimento superior à data de aniversário [{birthdayDate:dd/MM/yyyy}] " +
                                     $"referente ao item [{contractLine.ItemCode}] - [{contractLine.ItemName}]");
             }
 
-            if (!readjustment && installments == null)
+            if (!readjustment && (installments == null || installments.Count == 0))
             {
                 throw new Exception($"Não existe parcela para reajuste com status em aberto para ao item [{contractLine.ItemCode}] - [{contractLine.ItemName}]");
             }
