@@ -107,7 +107,7 @@ namespace ContractOne.Business.Sbo
 
             // The loop stops one character before the end, so a dot in the last position is
             // ignored. With several dots, the last one in range wins. A name with no such dot
-            // leaves newName empty.
+            // gets the digits appended to the whole name instead.
             for (int j = 0; j < archive.FileName.Length-1; j++)
             {
                 i++;
@@ -120,6 +120,8 @@ namespace ContractOne.Business.Sbo
                 }
 
             }
+            if (string.IsNullOrEmpty(newName))
+                newName = archive.FileName + string.Join("", Regex.Split(DateTime.Now.ToString(), @"[^\d]"));
             newName = System.IO.Path.GetFileName(newName);
             string folderPath = System.IO.Path.GetTempPath();
             var filePath = System.IO.Path.Combine(folderPath, newName);
