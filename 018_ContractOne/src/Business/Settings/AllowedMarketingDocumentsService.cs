@@ -71,6 +71,8 @@ namespace ContractOne.Business.Settings
                 throw new Exception(MessageService.Message(MessageSystem.DocumentNotFound));
             }
 
+            allowedMarketingDocumentOnDataBase.IsActive = allowedMarketingDocumentOnDataBase.Active.To<bool>();
+
             return allowedMarketingDocumentOnDataBase;
         }
 
