@@ -72,8 +72,8 @@ namespace ContractOne.Business.Settings.GuaranteeTaxes
             var guaranteeTaxesInDataBase = GetAll();
 
             var forRemoveGuarantee = guaranteeTaxesInDataBase.Where(guarantee => !guaranteeTaxes.Any(u => u.WtCode == guarantee.WtCode)).ToList();
-            // Matching is by WtCode, but Update checks existence by Id. An incoming item with a
-            // known code and an unset Id therefore throws.
+            // Matching is by WtCode, so each update takes the stored Id of its matched code
+            // before Update checks existence by Id.
             var forUpdateGuarantee = guaranteeTaxes.Where(guarantee => guaranteeTaxesInDataBase.Any(u => u.WtCode == guarantee.WtCode)).ToList();
             var forAddGuarantee = guaranteeTaxes.Where(guarantee => !guaranteeTaxesInDataBase.Any(u => u.WtCode == guarantee.WtCode)).ToList();
 
@@ -82,7 +82,10 @@ namespace ContractOne.Business.Settings.GuaranteeTaxes
                 Add(guaranteeTaxAdd);
 
              foreach (var guaranteeTaxUpdate in forUpdateGuarantee)
+             {
+                guaranteeTaxUpdate.Id = guaranteeTaxesInDataBase.First(u => u.WtCode.Equals(guaranteeTaxUpdate.WtCode)).Id;
                 Update(guaranteeTaxUpdate);
+             }
 
               foreach (var guaranteeTaxRem in forRemoveGuarantee)
                 Remove(guaranteeTaxRem);
