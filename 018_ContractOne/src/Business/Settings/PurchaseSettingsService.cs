@@ -45,7 +45,7 @@ namespace ContractOne.Business.Settings
         public void Update(List<FieldsBooleanSettings> fieldsBooleanSettings)
         {
             // The repository receives the list whole; only the Count check guards it.
-            if (fieldsBooleanSettings.Count < 0)
+            if (fieldsBooleanSettings.Count == 0)
             {
                 throw new Exception(MessageService.Message(MessageSystem.ListIsNotEmpty));
             }
