@@ -28,10 +28,10 @@ namespace ContractOne.Business.Settings.SettingTaxPartners
                 return;
             }
             ContractOneResultResponse validate = settingTaxPartner.Validate();
-            // A second record with the same WtCode adds an error message but does not stop the
-            // insert, because the return below checks only validate and this message goes to the
-            // shared response.
-            if (this._settingTaxPartnerRepository.GetAll().Any(c => c.WtCode == settingTaxPartner.WtCode))
+            // A second record with the same WtCode adds an error message to the shared response
+            // and stops the insert through the return below.
+            bool wtCodeExists = this._settingTaxPartnerRepository.GetAll().Any(c => c.WtCode == settingTaxPartner.WtCode);
+            if (wtCodeExists)
             {
                 _contractOneResultResponse.result.Add(new ResultResponse(MessageType.Error.ToString(), MessageService.Message(MessageSystem.ExistentWtCode), settingTaxPartner.TaxName));
             }
@@ -39,9 +39,8 @@ namespace ContractOne.Business.Settings.SettingTaxPartners
             // ones, before the decision to stop.
             _contractOneResultResponse.AddRange(validate.result);
 
-            // Add stops only on errors from the entity's own Validate, not on errors added above
-            // from the repository checks.
-            if (validate.HasError()) return;
+            // Add stops on errors from the entity's own Validate and on an existing WtCode.
+            if (validate.HasError() || wtCodeExists) return;
 
             try
             {
