@@ -95,7 +95,7 @@ namespace ContractOne.Business.Settings
                     throw new Exception(MessageService.Message(ContractOne.Domain.MessageSystem.FileSizeExceeded));
                 }
 
-                else if (!fileName.Substring(fileName.LastIndexOf('.')).ToLower().Equals(".png"))
+                else if (!Path.GetExtension(fileName).ToLower().Equals(".png"))
                 {
                     throw new Exception(MessageService.Message(ContractOne.Domain.MessageSystem.OnlyPngImage));
                 }
