@@ -55,7 +55,7 @@ namespace ContractOne.Business.Settings.UnitMeasures
             _contractOneResultResponse.AddRange(result.result);
             try
             {
-                if (result.HasError()) return;
+                if (result.HasError() || unitMeasureDB != null) return;
 
                 _unitMeasureRepository.Add(unitMeasure);
 
@@ -76,14 +76,14 @@ namespace ContractOne.Business.Settings.UnitMeasures
         public void Update(UnitMeasure unitMeasure)
         {
             var result = unitMeasure.Validate();
-            _contractOneResultResponse.result.AddRange(result.result);
             if (_unitMeasureRepository.GetBySymbol(unitMeasure.Symbol) == null)
             {
                 result.result.Add(new ResultResponse(
                   MessageType.Error.ToString(),
-                  MessageService.Message(MessageSystem.UpdateSuccessFull, new[] { unitMeasure.Symbol }),
+                  MessageService.Message(MessageSystem.UnitMeasureNotFound, new[] { unitMeasure.Symbol }),
                   unitMeasure.Symbol));
             }
+            _contractOneResultResponse.result.AddRange(result.result);
 
             if (result.HasError()) return;
 
@@ -112,7 +112,7 @@ namespace ContractOne.Business.Settings.UnitMeasures
                 {
                     _contractOneResultResponse.result.Add(new ResultResponse(
                         MessageType.Error.ToString(),
-                        MessageService.Message(MessageSystem.UnitSymbolAlreadyExists, new[] { string.Empty }),
+                        MessageService.Message(MessageSystem.UnitMeasureNotFound, new[] { string.Empty }),
                         string.Empty));
                     return;
                 }
@@ -124,6 +124,7 @@ namespace ContractOne.Business.Settings.UnitMeasures
                         MessageType.Error.ToString(),
                         MessageService.Message(MessageSystem.UnitMeasureNotFound, new[] { unitMeasure.Symbol }),
                         unitMeasure.Symbol));
+                    return;
                 }
 
                 if (unitMeasureDB != null)
