@@ -30,15 +30,15 @@ namespace ContractOne.Business.UndertakingUsers
                 validate.result.Add(new ResultResponse(MessageType.Error.ToString(), MessageService.Message(MessageSystem.InvalidPrjCode), ""));
             }
 
-            // A user may be linked to a project only once; a duplicate is reported straight into
-            // the shared response rather than into the validation list.
+            // A user may be linked to a project only once; a duplicate is reported into the
+            // validation list.
             if (GetAllUndertakingUsers().Any(c => c.PrjCode == undertakingUser.PrjCode && c.UserName == undertakingUser.UserName))
             {
-                _contractOneResultResponse.result.Add(new ResultResponse(MessageType.Error.ToString(),
+                validate.result.Add(new ResultResponse(MessageType.Error.ToString(),
                     MessageService.Message(MessageSystem.UndertakingUserExistInDataBase), undertakingUser.PrjCode));
             }
 
-            // The duplicate message is not part of this list, so a duplicate alone does not make
+            // The duplicate message is part of this list, so a duplicate alone makes
             // hasErros true.
             var hasErros = validate.result.Any();
             if (hasErros)
