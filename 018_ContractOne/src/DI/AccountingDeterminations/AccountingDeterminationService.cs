@@ -32,7 +32,7 @@ namespace ContractOne.DI.AccountingDeterminations
                 if (quantityPathCustom != null && quantityPathCustom.Quantity > 0)
                 {
                     //Verifica o grupo contabil
-                    string queryPaths = $@"Select Max([Category]) AS [TypeDescription] FROM [OFPR] WHERE [F_RefDate] = (SELECT  Min([F_RefDate]) FROM [OFPR] WHERE YEAR([F_RefDate]) ={filter.Period})";
+                    string queryPaths = $@"Select Max([Category]) AS [Text] FROM [OFPR] WHERE [F_RefDate] = (SELECT  Min([F_RefDate]) FROM [OFPR] WHERE YEAR([F_RefDate]) ={filter.Period})";
                     var groupAccouting = context.Query<TypeString>(queryPaths.ToSQLAnsi()).FirstOrDefault()?.Text?.Trim() ?? filter.Period.ToString();       //O grupo contábil é o próprio ano desde o dia 01/01 do ano
                     if (string.IsNullOrEmpty(groupAccouting))
                         throw new Exception($"Período contábil não configurado para o ano [{filter.Period}]");
@@ -43,7 +43,7 @@ namespace ContractOne.DI.AccountingDeterminations
                                                                 T.[DfltIncom] AS [RevenueAccount]
                                                                 FROM 
                                                                 [OGAR] T
-                                                                WHERE T.[PeriodCat] ={groupAccouting}
+                                                                WHERE T.[PeriodCat] ='{EscapeSqlValue(groupAccouting)}'
                                                                 AND   T.[Active]    ='Y'
                                                                 AND  (T.[ItemCode]  ='{EscapeSqlValue(filter.ItemCode)}'   OR T.[ItemCode]='!^|')
                                                                 AND  (T.[ItmsGrpCod]='{EscapeSqlValue(filter.ItmsGrpCod)}' OR T.[ItmsGrpCod]='-1')
@@ -137,20 +137,20 @@ namespace ContractOne.DI.AccountingDeterminations
                 {
                     case "OCRD":
                         string queryOCRD = $"SELECT [{field}] AS [Text] FROM {table} WHERE [CardCode] = '{EscapeSqlValue(filter.CardCode)}'";
-                        campo = context.Query<TypeString>(queryOCRD.ToSQLAnsi()).FirstOrDefault().Text;
+                        campo = context.Query<TypeString>(queryOCRD.ToSQLAnsi()).FirstOrDefault()?.Text;
                         if (string.IsNullOrEmpty(campo)) return null;
                         break;
 
                     case "OITM":
                         string queryOITM = $"SELECT [{field}] AS [Text] FROM {table} WHERE [ItemCode] = '{EscapeSqlValue(filter.ItemCode)}'";
-                        campo = context.Query<TypeString>(queryOITM.ToSQLAnsi()).FirstOrDefault().Text;
+                        campo = context.Query<TypeString>(queryOITM.ToSQLAnsi()).FirstOrDefault()?.Text;
                         if (string.IsNullOrEmpty(campo)) return null;
                         break;
 
                     case "OITB":
 
                         string queryOITB = $"SELECT [{field}] AS [Text] FROM {table} WHERE [ItmsGrpCod] = '{EscapeSqlValue(filter.ItmsGrpCod)}'";
-                        campo = context.Query<TypeString>(queryOITB.ToSQLAnsi()).FirstOrDefault().Text;
+                        campo = context.Query<TypeString>(queryOITB.ToSQLAnsi()).FirstOrDefault()?.Text;
                         if (string.IsNullOrEmpty(campo)) return null;
                         break;
                     default:
