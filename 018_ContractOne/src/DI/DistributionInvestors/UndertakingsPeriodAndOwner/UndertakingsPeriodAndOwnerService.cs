@@ -39,11 +39,12 @@ namespace ContractOne.DI.DistributionInvestors.UndertakingsPeriodAndOwner
         /// </summary>
         public List<UndertakingPeriodAndOwner> GetBy(List<UndertakingProduct> undertakingProducts, DateTime referenceDate)
         {
+            if (undertakingProducts.Count == 0)
+                return new List<UndertakingPeriodAndOwner>();
             // Opens a transaction for the read only; nothing is written.
             using (var trans = _connectionControl.StartTrans())
             {
                 var db = trans.DataConnection();
-                // An empty product list gives "IN()", which is not valid SQL.
                 var query = GetQuery(undertakingProducts.Select(x => x.Id).ToList(), referenceDate);
                 return db.Query<UndertakingPeriodAndOwner>(query).ToList();
             }
