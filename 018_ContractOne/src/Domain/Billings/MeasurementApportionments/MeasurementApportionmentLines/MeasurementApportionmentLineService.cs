@@ -135,8 +135,9 @@ public class MeasurementApportionmentLineService : IMeasurementApportionmentLine
         else if (isMeasurement && isMeasurementByQuantity)
         {
             msrApportionmentLine.Quantity = measurementLine.MeasurementQuantityTotal;
-            // A MeasurementQuantityTotal of zero makes this decimal division throw.
-            msrApportionmentLine.PriceUnit = Math.Round(msrApportionmentLine.LineTotal / msrApportionmentLine.Quantity, 6, MidpointRounding.AwayFromZero);
+            // A MeasurementQuantityTotal of zero leaves the unit price as already set.
+            if (msrApportionmentLine.Quantity != 0)
+                msrApportionmentLine.PriceUnit = Math.Round(msrApportionmentLine.LineTotal / msrApportionmentLine.Quantity, 6, MidpointRounding.AwayFromZero);
         }
     }
 
