@@ -90,7 +90,7 @@ namespace ContractOne.Domain.BusinessOne.Projects
             Remaning = Math.Round((BalanceTotal - Realized),2);
 
             // Both percent helpers divide by a header total, so they must run after the sums
-            // above. A zero total throws DivideByZeroException.
+            // above. A zero total gives a percentage of zero.
             PercentRealized = _getPercent();
             PercentRealizedOverTotalBalance = _getPercentOverTotalBalance();
             PercentRemaning = Math.Round(100 - PercentRealized, 2);
@@ -102,6 +102,7 @@ namespace ContractOne.Domain.BusinessOne.Projects
         {
             // Dividing 100 by the total first keeps the decimal precision used throughout.
             // Example: total 2000 and realized 500 give 25.00.
+            if (BalanceTotal == 0) return 0;
             return Math.Round(100 / BalanceTotal * Realized, 2);
         }
         private decimal _getPercentEarnings(List<ExtractLine> lines)
@@ -109,10 +110,12 @@ namespace ContractOne.Domain.BusinessOne.Projects
             var sum = lines.Sum(x => x.Credit);
             // Earnings are measured against the starting budget only, not against the total
             // balance.
+            if (PreviusBalance == 0) return 0;
             return Math.Round(100 / PreviusBalance * sum, 2);
         }
         private decimal _getPercent()
         {
+            if (PreviusBalance == 0) return 0;
             return Math.Round(100 / PreviusBalance * Realized, 2);
         }
 
