@@ -24,7 +24,7 @@ namespace ContractOne.Domain.BusinessOne.Projects
 
         /// <summary>
         /// Budget is summed before the ForEach, because each item's share is taken against the
-        /// whole budget. A zero Budget throws DivideByZeroException in both the ForEach and
+        /// whole budget. A zero Budget gives a percent of zero in both the ForEach and
         /// _getPercent.
         /// </summary>
         private void BuildWorkPlan(List<Rubricas> rubricas)
@@ -33,10 +33,10 @@ namespace ContractOne.Domain.BusinessOne.Projects
             Budget = rubricas.Sum(x => x.BGTValue);
             Realized = rubricas.Sum(x => x.Realized);
             // This writes to the Rubricas objects passed in, so the caller sees the change.
-            rubricas.ForEach( x => x.PercentUnderBudget = System.Math.Round((100/ Budget) * x.Realized,2) );
+            rubricas.ForEach( x => x.PercentUnderBudget = Budget == 0 ? 0 : System.Math.Round((100/ Budget) * x.Realized,2) );
             Remaning = System.Math.Round(Budget - Realized, 2);
             // The header code and name come from the first item. With an empty list they are null,
-            // but the percent calculation then throws first.
+            // and the percent is zero.
             PrjCode = rubricas.FirstOrDefault()?.PrjCode;
             PrjName = rubricas.FirstOrDefault()?.PrjName;
             Percent = _getPercent();
@@ -44,7 +44,7 @@ namespace ContractOne.Domain.BusinessOne.Projects
 
         private decimal _getPercent()
         {
-            return System.Math.Round((100 / Budget) * Realized, 2); ;
+            return Budget == 0 ? 0 : System.Math.Round((100 / Budget) * Realized, 2); ;
         }
     }
 }
