@@ -65,9 +65,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                 foreach (var approvalFlowSelect in groupDoc.ToList())
                 {
                     documentApprovalException = SetApprovalFlowToApprove(approvalFlowSelect, userName, comment, documentApprovalException, approvalFlows);
-                    // SetApprovalFlowToApprove has already added the reloaded flow to Success, so
-                    // each approved flow is listed twice: once as reloaded, once as passed in.
-                    documentApprovalException.Success.Add(approvalFlowSelect);
+                    // SetApprovalFlowToApprove has already added the reloaded flow to Success.
                 }
             }
             
@@ -195,9 +193,9 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
 
             _approvalFlowRepository.Update(approvalFlow);
 
-            // The rejecting flow's own user name is passed, so automatically rejected levels
-            // record that name as their approver.
-            DisaproveAllNextSequenceIfExists(approvalFlow, approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, approvalFlow.UserName);
+            // The rejecting user's name is passed, so automatically rejected levels record that
+            // name as their approver.
+            DisaproveAllNextSequenceIfExists(approvalFlow, approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, userName);
 
         }
 
@@ -261,7 +259,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
 
             // A non-pending flow is still accepted when its level allows approving lower
             // sequences, since such flows may be approved out of order.
-            if (!approvalExisting.IsPending() && !ApproveLowerSequences(approvalFlow.DocId))
+            if (!approvalExisting.IsPending() && !ApproveLowerSequences(approvalFlow.Id))
             {
                 throw new Exception(MessageService.Message(MessageSystem.NoPendingFlux, approvalFlow.DocId.ToString()));
             }
