@@ -62,7 +62,6 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                 foreach (var approvalFlow in approvalFlowGroupContract.ToList())
                 {
                     _documentApprovalException = SetApprovalFlowToApprove(approvalFlow, userName, comment, _documentApprovalException, approvalFlows);
-                    _documentApprovalException.Success.Add(approvalFlow);
                 }
             }
             return _documentApprovalException;
@@ -209,7 +208,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
         /// </summary>
         private void ValidIfIsPending(ApprovalFlow approvalFlow)
         {
-            if (!_approvalFlowRepository.GetByFlowId(approvalFlow).IsPending() && !ApproveLowerSequences(approvalFlow.DocId))
+            if (!_approvalFlowRepository.GetByFlowId(approvalFlow).IsPending() && !ApproveLowerSequences(approvalFlow.Id))
                 throw new Exception(MessageService.Message(MessageSystem.NoPendingFlux, new string[] { approvalFlow.DocId.ToString() }));
         }
 
