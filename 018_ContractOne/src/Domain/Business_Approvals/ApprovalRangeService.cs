@@ -51,7 +51,7 @@ namespace ContractOne.Domain.Business_Approvals
             {
                 var queryFinal = query.Replace(ApprovalPatternRangeQueryColumn.QueryColumns.DocumentId, queryColumn.DocumentId.To<string>());
                 var resultOfQuery = _approvalRangeRepository.ExecuteConsult(queryFinal);
-                resultOfQuery.QueryFinal = query;
+                resultOfQuery.QueryFinal = queryFinal;
                 return resultOfQuery;
             }
             catch (LinqToDBException e)
