@@ -83,15 +83,15 @@ public class ContractDocumentAttachmentService : IContractDocumentAttachmentsSer
     {
         foreach (var item in attachments)
         {
-            // Only attachments not bound to a sign provider and still None or Open move to Sent;
-            // the archive is loaded so the returned result carries the file.
+            // The archive is loaded so the returned result carries the file; only attachments not
+            // bound to a sign provider and still None or Open move to Sent.
+            item.Archives ??= _archiveRepository.GetByKey(item.ArchiveId);
             if (Verify.IsNullOrZero(item.SignProviderId))
             {
                 if (item.IsStatusNone() || item.IsStatusOpen())
                 {
                     item.SetStatusSent();
                     item.ReleaseDate = DateTime.Now;
-                    item.Archives = _archiveRepository.GetByKey(item.ArchiveId);
                     _contractDocumentAttachRepository.Update(item);
                 }
             }
