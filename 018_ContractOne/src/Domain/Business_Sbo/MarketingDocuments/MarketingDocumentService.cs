@@ -318,9 +318,8 @@ public class MarketingDocumentService : IMarketingDocumentService
                     break;
 
                 case System.Data.DbType.Decimal:
-                    // Decimals are converted to double and formatted with the current culture,
-                    // unlike the fixed fields, which use ConvertToDecimalXml.
-                    stringBuilder.AppendFormat("<{0}>{1}</{0}>", "U_" + userField.FieldName, userField.FieldValue.To<double>());
+                    // Decimals are formatted with ConvertToDecimalXml, like the fixed fields.
+                    stringBuilder.AppendFormat("<{0}>{1}</{0}>", "U_" + userField.FieldName, userField.FieldValue.To<decimal>().ConvertToDecimalXml());
                     break;
 
                 case System.Data.DbType.Int32:
