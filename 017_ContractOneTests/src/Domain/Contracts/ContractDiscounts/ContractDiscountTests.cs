@@ -61,8 +61,7 @@ namespace ContractOne.Tests.Domain.Contracts.ContractDiscounts
         {
             var desconto = ContractProcessHelper.CriaContractDiscount(1, 1, 1, "Desconto Teste", TypeValueEnum.Value,
                 10m, 100m, 3);
-            // DateTime.MinValue counts as a missing due date when there are installments. Compare
-            // the test below, where a null due date with installments passes.
+            // DateTime.MinValue counts as a missing due date when there are installments.
             desconto.DueDate = DateTime.MinValue;
 
             var ex = Assert.Catch<Exception>(() => desconto.Validate());
@@ -95,15 +94,16 @@ namespace ContractOne.Tests.Domain.Contracts.ContractDiscounts
         }
 
         [Test]
-        public void Validate_NaoDeveLancarExcecao_QuandoParcelaForInformadaComVencimentoNulo()
+        public void Validate_DeveLancarExcecao_QuandoParcelaForInformadaComVencimentoNulo()
         {
             var desconto = ContractProcessHelper.CriaContractDiscount(1, 1, 1, "Desconto Teste", TypeValueEnum.Value,
                 10m, 100m, 3);
-            // A null due date with installments is accepted. Only DateTime.MinValue triggers the
-            // missing-date error, so the two values are not interchangeable.
+            // A null due date with installments is as missing as DateTime.MinValue.
             desconto.DueDate = null;
 
-            Assert.DoesNotThrow(() => desconto.Validate());
+            var ex = Assert.Catch<Exception>(() => desconto.Validate());
+
+            Assert.That(ex.Message, Is.EqualTo("Data de vencimento é obrigatório por se tratar de uma parcela de desconto.".i18n()));
         }
 
         [Test]

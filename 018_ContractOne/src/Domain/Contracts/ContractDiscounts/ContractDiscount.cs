@@ -52,9 +52,9 @@ public class ContractDiscount
         if (ContractId == 0) throw new ArgumentException(i18n("Não definido id do contrato."));
         if (string.IsNullOrEmpty(Description)) throw new ArgumentException(i18n("Não definido descrição do desconto."));
         if (IsTypeNone()) throw new ArgumentException(i18n("Não definido tipo do valor do desconto."));
-        // Only discounts tied to an installment need a due date; a null DueDate passes this check,
-        // only DateTime.MinValue fails it.
-        if (DueDate == DateTime.MinValue && InstallmentId != 0) throw new Exception(i18n("Data de vencimento é obrigatório por se tratar de uma parcela de desconto."));
+        // Only discounts tied to an installment need a due date; a null DueDate or
+        // DateTime.MinValue fails this check.
+        if ((DueDate == null || DueDate == DateTime.MinValue) && InstallmentId != 0) throw new Exception(i18n("Data de vencimento é obrigatório por se tratar de uma parcela de desconto."));
         // Installments are allowed only for fixed-value discounts, so a percentage discount with
         // InstallmentId set is rejected.
         if (!IsTypeValue() && InstallmentId != 0) throw new Exception(i18n("Este tipo de desconto não permite informar parcelas."));
