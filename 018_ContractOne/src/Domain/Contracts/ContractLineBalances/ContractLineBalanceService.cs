@@ -34,7 +34,7 @@ namespace ContractOne.Domain.Contracts.ContractLineBalances
         {
             var balance = _contractLineBalanceRepository.GetLastByContractLine(contractLineId);
             // With no prior entry, a zero placeholder with Id 0 is returned. CorrectQuantity may
-            // then call Update on it.
+            // then add it as a new entry.
             return balance ?? new ContractLineBalance { Amount = decimal.Zero, Quantity = decimal.Zero };
         }
 
@@ -72,7 +72,15 @@ namespace ContractOne.Domain.Contracts.ContractLineBalances
                 contractLineBalance.QtdBeforeCorrection = contractLineBalance.Quantity;
                 // Only Quantity is corrected. Amount is left unchanged.
                 contractLineBalance.Quantity = quantityMsr;
-                Update(contractLineBalance);
+                if (contractLineBalance.ContractLineId == 0)
+                {
+                    contractLineBalance.ContractLineId = pMeasurementLine.ContractLineId;
+                    Add(contractLineBalance);
+                }
+                else
+                {
+                    Update(contractLineBalance);
+                }
             }
             else
             {
