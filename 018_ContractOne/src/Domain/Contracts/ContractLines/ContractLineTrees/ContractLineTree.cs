@@ -70,13 +70,13 @@ namespace ContractOne.Domain.Contracts.ContractLines.ContractLineTrees
         }
 
         /// <summary>
-        /// This check is public, so callers can run it alone. ItemCode must not be null, because
-        /// reading its Length would throw.
+        /// This check is public, so callers can run it alone. A null ItemCode has no length to
+        /// check and passes.
         /// </summary>
         public Exceptions ValidateItemCode()
         {
             var exceptions = new Exceptions();
-            if (ItemCode.Length > _MAXCARACTER)
+            if (ItemCode != null && ItemCode.Length > _MAXCARACTER)
             {
                 // The message names both code and name so the user can find the item, e.g. "excede
                 // 40 caracteres".
