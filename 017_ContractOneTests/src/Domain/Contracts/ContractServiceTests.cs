@@ -1,5 +1,4 @@
 using ContractOne.Common.Sbo;
-using ContractOne.Domain.Billings.MeasurementApportionments.Exceptions;
 using ContractOne.Domain.Contracts;
 using ContractOne.Domain.Contracts.ContractLineDeliveries;
 using ContractOne.Domain.Contracts.ContractProducts;
@@ -143,13 +142,12 @@ public class ContractServiceTests
     {
         var ids = new List<int> { 1, 2 };
         // Only contract 1 comes back for ids 1 and 2, so the service must detect the missing id
-        // and name it, 2, in the exception message. This check uses the exception type
-        // MeasurementApportionmentsNotFoundException, which the service throws here.
+        // and name it, 2, in the exception message.
         _contractRepositoryMock.Setup(r => r.GetByIds(It.IsAny<IEnumerable<int>>()))
             .Returns(new List<Contract> { ContractProcessHelper.CriaContrato(1) });
         var sut = CriaSut();
 
-        var ex = Assert.Throws<MeasurementApportionmentsNotFoundException>(() => sut.GetContracts(ids));
+        var ex = Assert.Throws<Exception>(() => sut.GetContracts(ids));
 
         Assert.That(ex.Message, Does.Contain("2"));
     }

@@ -249,7 +249,7 @@ namespace ContractOne.Domain.Contracts
 
 			// Verificar se há IDs ausentes
 			if (missingIds.Any())
-				throw new MeasurementApportionmentsNotFoundException(missingIdsText);
+				throw new Exception(i18n("Contrato Nº [{0}] não encontrado.", missingIdsText));
 		}
 	}
 }
