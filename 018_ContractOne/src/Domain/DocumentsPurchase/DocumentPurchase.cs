@@ -199,10 +199,10 @@ namespace ContractOne.Domain.DocumentsPurchase
         /// </summary>
         public void FillByDynamic(dynamic dynamic)
         {
-            // DocTotal is only replaced when it is already positive, so a zero total stays zero.
+            // DocTotal is only replaced when the source has a value.
             // The value goes through ToString, so both numeric and text sources are parsed with
             // the current culture.
-            if (DocTotal > 0)
+            if (dynamic.DocTotal != null)
                 DocTotal = Convert.ToDecimal(dynamic.DocTotal.ToString());
 
             if (dynamic.PrjCode != null)
