@@ -115,11 +115,11 @@ namespace ContractOne.Domain.Helper
 
                 // Skips NoMappedProperty, Id unless requested, collections, object, and domain
                 // navigation types.
-                if (prop.CustomAttributes.Any(x => x.AttributeType.FullName.EndsWith("Attribute.NoMappedProperty"))) { return string.Empty; }
+                if (prop.CustomAttributes.Any(x => x.AttributeType.FullName.EndsWith("Attributes.NoMappedProperty"))) { return string.Empty; }
                 if (prop.Name == "Id" && !includeId) { return string.Empty; }
                 if (prop.PropertyType.FullName.StartsWith("System.Collections")) { return string.Empty; }
                 if (prop.PropertyType.FullName.StartsWith("System.Object")) { return string.Empty; }
-                if (prop.PropertyType.FullName.StartsWith("SellaRo.Domain")) { return string.Empty; }
+                if (prop.PropertyType.FullName.StartsWith("ContractOne.Domain")) { return string.Empty; }
                 return before + prop.Name + after;
             });
 
@@ -138,10 +138,11 @@ namespace ContractOne.Domain.Helper
 
             var listNames = classe.GetType().GetProperties().Select(prop =>
             {
+                if (prop.CustomAttributes.Any(x => x.AttributeType.FullName.EndsWith("Attributes.NoMappedProperty"))) { return string.Empty; }
                 if ((prop.Name == "Id") && !includeId) { return string.Empty; }
                 if (prop.PropertyType.FullName.StartsWith("System.Collections")) { return string.Empty; }
                 if (prop.PropertyType.FullName.StartsWith("System.Object")) { return string.Empty; }
-                if (prop.PropertyType.FullName.StartsWith("SellaRo.Domain")) { return string.Empty; }
+                if (prop.PropertyType.FullName.StartsWith("ContractOne.Domain")) { return string.Empty; }
                 return $"{before}{prop.Name}{after} = @{prop.Name}";
             });
 
