@@ -8,11 +8,11 @@ namespace ContractOne.Domain.Helper
         public static readonly string InitXMLFile = "<?xml version=\"1.0\" encoding=\"UTF-16\"?>";
 
         /// <summary>
-        /// value is not escaped, and null throws.
+        /// A null value throws.
         /// </summary>
         public static string GetXMLTag(string name, object value)
         {
-            return $"<{name}>{value.ToString()}</{name}>";
+            return $"<{name}>{System.Security.SecurityElement.Escape(value.ToString())}</{name}>";
         }
 
         public static string OpenTag(string name)
@@ -31,7 +31,7 @@ namespace ContractOne.Domain.Helper
         public static string GetXMLTagIFHasValue(string name, object value)
         {
             if (value == null || string.IsNullOrEmpty(value.ToString())) { return string.Empty; }
-            return $"<{name}>{value.ToString()}</{name}>";
+            return $"<{name}>{System.Security.SecurityElement.Escape(value.ToString())}</{name}>";
         }
 
         /// <summary>
