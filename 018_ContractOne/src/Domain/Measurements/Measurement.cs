@@ -204,7 +204,7 @@ public class Measurement
     {
         var taxBase = 0m;
         // Every total is reset first, so repeated calls give the same result instead of adding up.
-        GuaranteeTotal = TaxTotal = DiscTotal = DocTotal = 0;
+        GuaranteeTotal = TaxTotal = DiscTotal = DiscTotalNotDeduced = DocTotal = 0;
 
         var validLines = Lines.ToList();
         if (!validLines.IsEmpty())
@@ -279,7 +279,7 @@ public class Measurement
         foreach (var measurementLine in validLines)
         {
             if (measurementLine.UseDiscountLine)
-                return;
+                continue;
 
             // Discounts flagged NotDeduce count in DiscTotal but are never spread onto lines.
             var totalProportion = DiscTotal - DiscTotalNotDeduced;
@@ -298,6 +298,10 @@ public class Measurement
 
     private void AssertDiscountInLine(List<MeasurementLine> validLines)
     {
+        // A line's own discount is no share of the header discount, so there is no residue to settle.
+        if (validLines.Any(c => c.UseDiscountLine))
+            return;
+
         var allDiscount = validLines.Sum(c => c.Discount);
 
         var totalProportion = DiscTotal - DiscTotalNotDeduced;
@@ -340,12 +344,11 @@ public class Measurement
             var taxToUpdate = Taxes.FirstOrDefault(c => c.WtCode == lineTaxGrouped.Key);
 
             if (taxToUpdate == null)
-                foreach (var lineTax in lineTaxGrouped)
-                {
-                    taxToUpdate = new MeasurementTax();
-                    taxToUpdate.FillByMeasurementLineTax(lineTax);
-                    Taxes.Add(taxToUpdate);
-                }
+            {
+                taxToUpdate = new MeasurementTax();
+                taxToUpdate.FillByMeasurementLineTax(lineTaxGrouped.First());
+                Taxes.Add(taxToUpdate);
+            }
 
             var msrTaxBase = lineTaxGrouped.Sum(c => c.TaxBase);
             var msrTaxAmt = lineTaxGrouped.Sum(c => c.TaxSum);
