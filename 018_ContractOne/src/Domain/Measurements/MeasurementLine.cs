@@ -379,16 +379,16 @@ namespace ContractOne.Domain.Measurements
         }
 
         /// <summary>
-        /// Throws on the first failing rule. decimal.Zero.Equals on an int? is never true, since
-        /// the boxed int is not a decimal, so the two id checks do not fire; MeasurementValue is
+        /// Throws on the first failing rule. The two id checks compare the int? values with zero,
+        /// so a null id does not throw; MeasurementValue is
         /// decimal? and is compared as decimal.
         /// </summary>
         public void Validate()
         {
-            if (decimal.Zero.Equals(MeasurementId))
+            if (MeasurementId == 0)
                 throw new Exception(MessageService.Message(MessageSystem.invalidMeasurementId));
 
-            if (decimal.Zero.Equals(MeasurementById))
+            if (MeasurementById == 0)
                 throw new Exception(MessageService.Message(MessageSystem.invalidMeasurementById));
 
             if (TaxCalcBase < decimal.Zero)
