@@ -133,9 +133,10 @@ namespace ContractOne.Domain.Sbo.Documents
                 if (processAuthorizationAlternative.IsValidCodeAuthorization())
                     authoCodes.Add(processAuthorizationAlternative.CodeAuthorization.To<int>());
 
+            IEnumerable<ApprovalTemplate> approvalTemplatesOriginals = null;
             try
             {
-                IEnumerable<ApprovalTemplate> approvalTemplatesOriginals = _approvalTemplateSboService.ActiveApprovalTemplate(company, authoCodes);
+                approvalTemplatesOriginals = _approvalTemplateSboService.ActiveApprovalTemplate(company, authoCodes);
 
                 // Caso exceda a alçada será feito um lançamento como pre-comunicado
                 processAuthorizationAlternativeReturn.PreInvoiceStatusEnum =
@@ -145,13 +146,13 @@ namespace ContractOne.Domain.Sbo.Documents
                 // approval outcome rather than the add result.
                 processAuthorizationAlternativeReturn.DocEntry = this._sboDiService.AddDocument(company, document, "");
 
-                _approvalTemplateSboService.DisableApprovalTemplates(company, approvalTemplatesOriginals);
-
                 return processAuthorizationAlternativeReturn;
             }
             finally
             {
                 ReleaseComObject(document);
+                if (approvalTemplatesOriginals != null)
+                    _approvalTemplateSboService.DisableApprovalTemplates(company, approvalTemplatesOriginals);
             }
         }
 
