@@ -8,7 +8,7 @@ using Company = SAPbobsCOM.Company;
 public class SboCompany : IDisposable
 {
     private static readonly ILog Log = LogManager.GetLogger(typeof(SboCompany));
-    private static bool _disposeOnUsing;
+    private bool _disposeOnUsing;
 
     public Company Company { get; set; }
 
