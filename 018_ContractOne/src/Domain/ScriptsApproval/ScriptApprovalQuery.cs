@@ -119,6 +119,9 @@ public class ScriptApprovalQuery : IScriptApprovalQuery
 
     private static string EscapeQuote(string value) => value?.Replace("'", "''");
 
+    private string FormatDate(DateTime value) =>
+        value.ToString(this._IsHana ? "yyyy-MM-dd" : "yyyyMMdd", CultureInfo.InvariantCulture);
+
     /// <summary>
     /// Returns a starter script for the user to edit. HANA needs the DO prefix to run an anonymous
     /// block.
@@ -195,12 +198,12 @@ public class ScriptApprovalQuery : IScriptApprovalQuery
         sbInsert.AppendLine($"{docTemp.RequesterDepartment},");
         sbInsert.AppendLine($"{docTemp.DocumentsOwner},");
         sbInsert.AppendLine($"{docTemp.DocObjectCode},");
-        // The dates use an ISO-style format so both databases parse them the same way whatever the
+        // The dates use an ISO format that each database parses the same way whatever the
         // client culture.
-        sbInsert.AppendLine($"'{docTemp.DocDate.ToString("yyyy-MM-dd")}',");
-        sbInsert.AppendLine($"'{docTemp.DocDueDate.ToString("yyyy-MM-dd")}',");
-        sbInsert.AppendLine($"'{docTemp.RequiredDate.ToString("yyyy-MM-dd")}',");
-        sbInsert.AppendLine($"'{docTemp.TaxDate.ToString("yyyy-MM-dd")}',");
+        sbInsert.AppendLine($"'{this.FormatDate(docTemp.DocDate)}',");
+        sbInsert.AppendLine($"'{this.FormatDate(docTemp.DocDueDate)}',");
+        sbInsert.AppendLine($"'{this.FormatDate(docTemp.RequiredDate)}',");
+        sbInsert.AppendLine($"'{this.FormatDate(docTemp.TaxDate)}',");
         sbInsert.AppendLine($"'{EscapeQuote(docTemp.Project)}'");
 
         if (this._IsHana)
@@ -240,7 +243,7 @@ public class ScriptApprovalQuery : IScriptApprovalQuery
             sbInsertLine.AppendLine($"{line.Quantity.ToString(CultureInfo.InvariantCulture)},");
             sbInsertLine.AppendLine($"'{EscapeQuote(line.ProjectCode)}',");
             sbInsertLine.AppendLine($"{priceConvert},");
-            sbInsertLine.AppendLine($"'{line.RequiredDate.ToString("yyyy-MM-dd")}',");
+            sbInsertLine.AppendLine($"'{this.FormatDate(line.RequiredDate)}',");
             sbInsertLine.AppendLine($"'{EscapeQuote(line.CostingCode)}',");
             sbInsertLine.AppendLine($"'{EscapeQuote(line.CostingCode2)}',");
             sbInsertLine.AppendLine($"'{EscapeQuote(line.CostingCode3)}',");
