@@ -43,7 +43,7 @@ namespace ContractOne.Domain.Security.Settings.Holidays
             // day. Any number of them yields one error.
             if (HasDuplicateHolidayLines()) exceptions.Add(new ContractOneException(MessageSystem.DuplicateHolidayLines));
 
-            if (Description.Length > 60)
+            if (Description != null && Description.Length > 60)
                 exceptions.Add(new ContractOneException(MessageSystem.InvalidHolidayDescLength));
 
             // Line errors are appended last, after the year, duplicate and length errors.
