@@ -8,8 +8,7 @@ public class UndertakingProductTests
 {
     /// <summary>
     /// Builds a unit that passes every Validate rule, so each test can break exactly one field and
-    /// know which message it gets. Place and Comments must stay non-null here, because Validate
-    /// throws NullReferenceException on null for those two fields.
+    /// know which message it gets.
     /// </summary>
     private static UndertakingProduct CriaProdutoValido()
     {
@@ -164,25 +163,24 @@ public class UndertakingProductTests
     }
 
     /// <summary>
-    /// A null Place is not reported with a message; Validate reaches it without a null check and
-    /// throws NullReferenceException. Adding a null check would make this test fail.
+    /// Place and Comments are optional, so a null value passes.
     /// </summary>
     [Test]
-    public void Validate_DeveLancarNullReferenceException_QuandoLocalForNulo()
+    public void Validate_NaoDeveLancarException_QuandoLocalForNulo()
     {
         var sut = CriaProdutoValido();
         sut.Place = null!;
 
-        Assert.Throws<NullReferenceException>(() => sut.Validate());
+        Assert.DoesNotThrow(() => sut.Validate());
     }
 
     [Test]
-    public void Validate_DeveLancarNullReferenceException_QuandoObservacoesForNulo()
+    public void Validate_NaoDeveLancarException_QuandoObservacoesForNulo()
     {
         var sut = CriaProdutoValido();
         sut.Comments = null!;
 
-        Assert.Throws<NullReferenceException>(() => sut.Validate());
+        Assert.DoesNotThrow(() => sut.Validate());
     }
 
     [Test]

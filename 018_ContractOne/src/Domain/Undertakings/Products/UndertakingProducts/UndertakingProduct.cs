@@ -81,14 +81,13 @@ namespace ContractOne.Domain.Undertakings.Products.UndertakingProducts
                     .i18n("Campo nome não pode conter mais que {0} caracteres. Tamanho atual: {1}",
                     new object[] { 100, Name.Length }));
 
-            // Place and Comments are not checked for null first, so a null value throws
-            // NullReferenceException instead of the localized message.
-            if (Place.Length > 400)
+            // Place and Comments are optional, so a null value skips the length check.
+            if (Place != null && Place.Length > 400)
                 throw new Exception(LanguageExtension
                     .i18n("Campo local não pode conter mais que {0} caracteres. Tamanho atual: {1}",
                     new object[] { 400, Place.Length }));
 
-            if (Comments.Length > 4000)
+            if (Comments != null && Comments.Length > 4000)
                 throw new Exception(LanguageExtension
                     .i18n("Campo observações não pode conter mais que {0} caracteres. Tamanho atual: {1}",
                     new object[] { 4000, Comments.Length }));
