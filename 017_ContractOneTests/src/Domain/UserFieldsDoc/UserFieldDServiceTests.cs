@@ -171,17 +171,17 @@ public class UserFieldDServiceTests
     }
 
     [Test]
-    public void GetUserFieldsWithValue_DeveLancarInvalidOperationException_QuandoListaForVaziaSemFiltroSap()
+    public void GetUserFieldsWithValue_DeveRetornarRespostaVazia_QuandoListaForVaziaSemFiltroSap()
     {
         UserFieldDWithValueParams parameters = CreateParameters();
         _repository.Setup(r => r.GetUserFieldsDBy(parameters.Place, parameters.LineType))
             .Returns(new List<UserFieldD>());
 
-        // Without an OnSap filter an empty definition list is an error, while the filtered
-        // overload in the next test returns an empty list for the same input.
-        TestDelegate selected = () => _sut.GetUserFieldsWithValue(parameters);
+        // Without an OnSap filter an empty definition list gives an empty list, as the filtered
+        // overload in the next test does.
+        List<UserFieldD> result = _sut.GetUserFieldsWithValue(parameters);
 
-        Assert.Throws<InvalidOperationException>(selected);
+        Assert.That(result, Is.Empty);
         _repository.Verify(r => r.GetUserFieldsDBy(parameters.Place, parameters.LineType), Times.Once);
         _repository.VerifyNoOtherCalls();
     }

@@ -85,8 +85,11 @@ namespace ContractOne.Domain.UserFieldsDoc
                 userFieldDWithValueParams.LineType
             );
 
+            if (!placeFields.Any())
+                return new();
+
             // The table name comes from the first field, so all fields for a place are assumed to
-            // share one table; an empty list throws here.
+            // share one table.
             var userFieldsDict = GetUserFieldColumns(placeFields, placeFields.First().SboTableName,
                 userFieldDWithValueParams.KeyFieldName, userFieldDWithValueParams.KeyValue);
 
