@@ -17,6 +17,8 @@ namespace ContractOne.Domain.Users
         {
             this.UserSettings = new UserSettings();
             this.DefaultCompany = new CompanySource();
+            this.USER_CODE = userCode;
+            this.U_NAME = name;
         }
         public int INTERNAL_K { get; set; }
 
