@@ -60,7 +60,7 @@ public class BudgetWork
 
     public void Validate()
     {
-        if (Lines.Count <= 0 && Lines == null)
+        if (Lines == null || Lines.Count <= 0)
         {
             throw new Exception(MessageService.Message(MessageSystem.ListIsNotEmpty));
         }
