@@ -97,7 +97,7 @@ namespace ContractOne.Domain.WorkPlans
             if (this.Canceled == null)
                 this.Canceled = "N";
 
-            if (Lines.Count < 0 && Lines == null)
+            if (Lines == null || Lines.Count <= 0)
                 throw new Exception(MessageService.Message(MessageSystem.ListIsNotNull));
 
             this.Lines.ForEach(x =>
@@ -128,7 +128,7 @@ namespace ContractOne.Domain.WorkPlans
         
         public void Validate()
         {
-            if (Items.Count < 0 && Items == null)
+            if (Items == null)
                 throw new Exception(MessageService.Message(MessageSystem.ListIsNotEmpty));
 
             Items.ForEach(x => x.Validate());
