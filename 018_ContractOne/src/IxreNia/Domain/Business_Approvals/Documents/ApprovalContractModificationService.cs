@@ -97,7 +97,7 @@ namespace ContractOne.Domain.Business_Approvals.Documents
             {
                 if (line.IsPlaceAdditive())
                 {
-                    _approvalAdditiveService.DisApproveContractAdditiveDirect(line.DocId, userName, "Aprovado via modificação contratual.", "");
+                    _approvalAdditiveService.DisApproveContractAdditiveDirect(line.DocId, userName, "Reprovado via modificação contratual.", "");
                 }
 
                 else if (line.IsPlaceDisagreement())
