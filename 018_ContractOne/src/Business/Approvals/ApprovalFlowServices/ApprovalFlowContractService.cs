@@ -306,7 +306,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                 {
                     _approvalContractService.SetLineToApproved(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.DocQuantity, userName, comment, contract, settings);
                 }
-                else
+                else if (!flows.Any(c => c.SeqId == approvalFlow.SeqId && c.StatusEnum == ApprovalFlowStatusEnum.Pending))
                 {
                     PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, _approvalContractService);
                 }
