@@ -269,11 +269,12 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                     _approvalFlowRepository.Update(approvalFlow);
 
                     // The next sequence is opened only while some flow for this document and line
-                    // is still not approved. Once all are approved, the line and contract are
-                    // finalized instead.
+                    // is still not approved and no flow of this sequence is still pending. Once
+                    // all are approved, the line and contract are finalized instead.
                     if (!WasSequencesAproved(approvalFlow.DocId, approvalFlow.DocLineId, _approvalDisagreementContractService))
                     {
-                        PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, _approvalDisagreementContractService);
+                        if (!_approvalFlowRepository.GetByParams(approvalFlow.DocId, approvalFlow.DocLineId, _approvalDisagreementContractService.Place).Any(c => c.SeqId == approvalFlow.SeqId && c.StatusEnum == ApprovalFlowStatusEnum.Pending))
+                            PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, _approvalDisagreementContractService);
                     }
                     else
                     {
