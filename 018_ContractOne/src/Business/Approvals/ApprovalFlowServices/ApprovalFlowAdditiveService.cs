@@ -295,7 +295,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                     {
                         _approvalAdditiveService.SetLineToApproved(approvalFlow);
                     }
-                    else
+                    else if (!_approvalFlowRepository.GetByParams(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.PlaceEnum).Any(c => c.SeqId == approvalFlow.SeqId && c.StatusEnum == ApprovalFlowStatusEnum.Pending))
                     {
                         PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, approvalFlow.PlaceEnum);
                     }
