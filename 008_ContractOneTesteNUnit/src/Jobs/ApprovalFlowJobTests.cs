@@ -48,6 +48,36 @@ public class ApprovalFlowJobTests
         }
     }
 
+    /// <summary>A contract's next step waits while another flow of the approved flow's step is pending (the first
+    /// approval of the step opened it).</summary>
+    [Test]
+    public void A_step_approved_by_one_of_its_two_flows_keeps_the_next_step_waiting()
+    {
+        ProgramStart.Start(out _);
+        // left uncompleted: everything rolls back
+        using (TransManager.GetTrans())
+        {
+            var contract = MeasurementGeneratorLookupJobTests.NewByValueContract();
+            AppContractOneKernel.Resolve<IContractService>(this).Add(contract);
+            var flows = new[] { 1, 1, 2 }.Select(seqId =>
+            {
+                var flow = DBContractOne.CreateObject<ApprovalFlow>();
+                flow.PlaceEnum = ApprovalPlaceEnum.Contract;
+                flow.DocId = contract.Id;
+                flow.DocLineId = 0;
+                flow.SeqId = seqId;
+                flow.StatusEnum = seqId == 1 ? ApprovalFlowStatusEnum.Pending : ApprovalFlowStatusEnum.PengingSeq;
+                flow.Add();
+                return flow;
+            }).ToList();
+
+            var service = new ApprovalService(ApprovalPlaceEnum.Contract);
+            service.Approve(new List<ApprovalFlow> { flows[0] }, "manager", "ok", false);
+
+            Assert.That(service.GettAllFlowBys(contract.Id, 0).Single(f => f.SeqId == 2).StatusEnum, Is.EqualTo(ApprovalFlowStatusEnum.PengingSeq));
+        }
+    }
+
     /// <summary>A level is removed while a measurement waits on another level (the check counted pending measurements
     /// of every level).</summary>
     [Test]

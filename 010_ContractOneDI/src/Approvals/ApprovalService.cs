@@ -548,7 +548,8 @@ namespace ContractOne.DI.Approvals
 			// that, the last approver would never close the line.
 			if (WasSequencesAproved(flow.DocId, flow.DocLineId))
 				_documentReposiotry.SetLineToApproved(flow.DocId, flow.DocLineId, flow.DocQuantity, userName, comment, accountMeasurement);
-			else PendingNextSequenceIfExists(flow.DocId, flow.DocLineId, flow.SeqId);
+			else if (!GettAllFlowBys(flow.DocId, flow.DocLineId).Any(c => c.SeqId == flow.SeqId && c.IsPending()))
+				PendingNextSequenceIfExists(flow.DocId, flow.DocLineId, flow.SeqId);
 		}
 
 		/// <summary>
