@@ -3,7 +3,7 @@ using System.Data;
 namespace ContractOne.DI.Approvals
 {
     /// <summary>
-    /// Holds the result of running a range query. QueryFinal keeps the query text before the
+    /// Holds the result of running a range query. QueryFinal keeps the query text as run, after the
     /// parameter is substituted.
     /// </summary>
     public class ApprovalPatternRangeQueryResult

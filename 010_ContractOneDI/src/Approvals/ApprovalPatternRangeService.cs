@@ -101,7 +101,7 @@ namespace ContractOne.DI.Approvals
                 return new ApprovalPatternRangeQueryResult
                 {
                     Table = table,
-                    QueryFinal = query
+                    QueryFinal = query2
                 };
             }
             catch (Microsoft.Data.SqlClient.SqlException e)
