@@ -205,6 +205,11 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineSaleRepRanges
         /// </summary>
         public void CheckIfExistOverlappedDate(IEnumerable<AdditiveLineSaleRepRange> rangesNotDeleteds)
         {
+            if (rangesNotDeleteds.Count(c => c.EffectiveDateInitial.Date == EffectiveDateInitial.Date) > 1)
+                throw new System.Exception(
+                    Common.Localizations.LanguageExtension.i18n("A vigência inicial [{0}] está duplicada e deve existir somente uma vez",
+                    $"{EffectiveDateInitial:dd/MM/yyyy}"));
+
             var nextRange = rangesNotDeleteds.OrderBy(c => c.EffectiveDateInitial).
                 FirstOrDefault(c => c.EffectiveDateInitial.Date > EffectiveDateInitial.Date);
 
