@@ -220,6 +220,9 @@ namespace ContractOne.DI.Contracts.ContractLineSaleRepRanges
         /// </summary>
         public void CheckIfExistOverlappedDate(IEnumerable<ContractLineSaleRepRange> rangesNotDeleteds)
         {
+            if (rangesNotDeleteds.Count(c => c.EffectiveDateInitial.Date == this.EffectiveDateInitial.Date) > 1)
+                throw new Exception("A vigência inicial [{0}] está duplicada e deve existir somente uma vez".i18n($"{EffectiveDateInitial:dd/MM/yyyy}"));
+
             var greaterRange = rangesNotDeleteds.OrderBy(c => c.EffectiveDateInitial)
                                                       .FirstOrDefault(c => c.EffectiveDateInitial.Date > this.EffectiveDateInitial.Date);
             if (greaterRange == null) return;
