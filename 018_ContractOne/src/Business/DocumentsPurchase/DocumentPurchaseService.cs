@@ -166,7 +166,7 @@ namespace ContractOne.Business.DocumentsPurchase
                     employees = _employeeRepository.GetByEmpId(employeeSbo.empID);
                 }
 
-                if (employees == null)
+                if (employeeSbo != null && employees == null)
                 {
                     exceptions.Add(new ContractOneException(MessageSystem.UserNotEmployed));
                 }
