@@ -47,7 +47,7 @@ namespace ContractOne.Business.UploadFiles
             if (CheckObject(file))
                 throw new Exception(MessageService.Message(MessageSystem.FileNotSet));
 
-            var extension = file.FileName.Substring(file.FileName.LastIndexOf('.')).ToLower();
+            var extension = Path.GetExtension(file.FileName).ToLower();
             if (CheckExtensions(extension))
                 throw new Exception(MessageService.Message(MessageSystem.FileNotSet));
 
@@ -72,7 +72,7 @@ namespace ContractOne.Business.UploadFiles
             if (CheckObject(file))
                 throw new Exception(MessageService.Message(MessageSystem.FileNotSet));
 
-            var extension = file.FileName.Substring(file.FileName.LastIndexOf('.')).ToLower();
+            var extension = Path.GetExtension(file.FileName).ToLower();
             if (CheckExtensions(extension))
                 throw new Exception(MessageService.Message(MessageSystem.FileNotSet));
 
