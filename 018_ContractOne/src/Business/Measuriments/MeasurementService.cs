@@ -907,10 +907,8 @@ namespace ContractOne.Business.Measuriments
                     if (uploadedFile != null && uploadedFile.Length > 0)
                     {
                         // The extension is taken from the last dot and lower-cased, for example
-                        // ".PDF" becomes ".pdf". A name without a dot makes LastIndexOf return -1,
-                        // and Substring then throws.
-                        var extension = uploadedFile.FileName.Substring(uploadedFile.FileName.LastIndexOf('.'))
-                            .ToLower();
+                        // ".PDF" becomes ".pdf"; a name without a dot gives none.
+                        var extension = Path.GetExtension(uploadedFile.FileName).ToLower();
 
                         using (var stream = new FileStream(
                                    Path.Combine(_environment.WebRootPath, path + "/" + newFileName + extension),
