@@ -1907,6 +1907,12 @@ namespace ContractOne.Business.Contracts
             {
                 contractLineBalance.QtdBeforeCorrection = contractLineBalance.Quantity;
                 contractLineBalance.Quantity = quantityMsr;
+                if (contractLineBalance.ContractLineId == 0)
+                {
+                    contractLineBalance.ContractLineId = (int) pMeasurementLine.ContractLineId;
+                    _contractLineBalanceRepository.Add(contractLineBalance);
+                    return;
+                }
                 _contractLineBalanceRepository.Update(contractLineBalance);
                 return;
             }
