@@ -645,7 +645,13 @@ namespace ContractOne.DI.Contracts
             {
                 this.QtdBeforeCorrection = Quantity;
                 Quantity = quantityMsr;
-                Update();
+                if (ContractLineId == 0)
+                {
+                    ContractLineId = pMeasurementLine.ContractLineId;
+                    Add();
+                }
+                else
+                    Update();
             }
             else
                 throw new Exception(LanguageExtension.i18n("Não há saldo (quantidade) suficiente para o item [{0}-{1}]",
