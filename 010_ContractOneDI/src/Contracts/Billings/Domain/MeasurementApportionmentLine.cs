@@ -416,9 +416,10 @@ namespace ContractOne.DI.Contracts.Billings.Domain
             else if (measurementLine.IsBillingMeasurement() && measurementLine.IsMeasurementByQuantity())
             {
                 Quantity = measurementLine.MeasurementQuantityTotal;
-                // Assumes MeasurementQuantityTotal is not zero; a zero value here throws
-                // DivideByZeroException. Example: 250 / 3 = 83.333333.
-                PriceUnit = Math.Round(LineTotal / Quantity, 6, MidpointRounding.AwayFromZero);
+                // A MeasurementQuantityTotal of zero leaves the unit price as already set.
+                // Example: 250 / 3 = 83.333333.
+                if (Quantity != 0)
+                    PriceUnit = Math.Round(LineTotal / Quantity, 6, MidpointRounding.AwayFromZero);
             }
 
             PrjCode = measurementLine.PrjCode;
