@@ -353,6 +353,19 @@ public class MeasurementApportionmentLineServiceTests
     }
 
     [Test]
+    public void CreateMeasurementApportionmentLineToAllow_DeveManterPrecoDoRateio_QuandoQuantidadeMedidaForZero()
+    {
+        var linhaDaMedicao = CriaLinhaDaMedicao();
+        linhaDaMedicao.MeasurementByEnum = MeasurementByEnum.ByQuantity;
+        linhaDaMedicao.MeasurementQuantityTotal = 0;
+
+        var result = CriaLinhaParaLiberacao(linhaDaMedicao);
+
+        Assert.That(result.Quantity, Is.EqualTo(0m));
+        Assert.That(result.PriceUnit, Is.EqualTo(50m));
+    }
+
+    [Test]
     public void CreateMeasurementApportionmentLineByMeasurementLines_DevePreencherDadosDaLinhaDaMedicao_QuandoLinhaForCriada()
     {
         var linhaDaMedicao = CriaLinhaDaMedicao();
