@@ -137,6 +137,21 @@ public class ContractLineBalanceServiceTests
     }
 
     [Test]
+    public void CheckifExistsEnoughBalance_DeveIncluirSaldoCorrigido_QuandoLinhaNaoTiverSaldoAnterior()
+    {
+        var measurementLine = ContractProcessHelper.CriaMeasurementLine(1, 5, 1, 0.005m, 1m);
+        var setting = ContractProcessHelper.CriaSetting(false, 0.01m, false);
+        _contractLineBalanceRepositoryMock
+            .Setup(r => r.GetLastByContractLine(measurementLine.ContractLineId)).Returns(null as ContractLineBalance);
+        var sut = CriaSut();
+
+        sut.CheckifExistsEnoughBalance(measurementLine, setting);
+
+        _contractLineBalanceRepositoryMock.Verify(r => r.Add(It.Is<ContractLineBalance>(b =>
+            b.ContractLineId == measurementLine.ContractLineId && b.Quantity == 0.005m)), Times.Once);
+    }
+
+    [Test]
     public void CheckifExistsEnoughBalance_DeveLancarExcecao_QuandoDiferencaUltrapassarATolerancia()
     {
         var measurementLine = ContractProcessHelper.CriaMeasurementLine(1, 5, 1, 10m, 100m);
