@@ -1188,5 +1188,50 @@ namespace ContractOne.Tests.Domain.Measurements
 
             Assert.That(sut.IsPartnerSourceOwner(), Is.EqualTo(esperado), "sut.IsPartnerSourceOwner()");
         }
+
+        [Test]
+        public void RefreshTotal_ComDuasLinhasMedidasComOMesmoImposto_DeveCriarUmSoImpostoNoCabecalho()
+        {
+            var line1 = new MeasurementLine { MeasurementTotal = 100m, MeasurementValue = 100m, Taxes = new List<MeasurementLineTax> { new MeasurementLineTax { WtCode = "W05", Category = "R", TaxSum = 15m } } };
+            var line2 = new MeasurementLine { MeasurementTotal = 100m, MeasurementValue = 100m, Taxes = new List<MeasurementLineTax> { new MeasurementLineTax { WtCode = "W05", Category = "R", TaxSum = 15m } } };
+            var sut = new Measurement { Lines = new List<MeasurementLine> { line1, line2 } };
+
+            sut.RefreshTotal();
+
+            Assert.That(sut.Taxes, Has.Count.EqualTo(1), "sut.Taxes");
+            Assert.That(sut.TaxTotal, Is.EqualTo(30m), "sut.TaxTotal");
+        }
+
+        /// <summary>
+        /// A line with its own discount takes no share of the header discount, and the lines after it
+        /// still take theirs: 19 / 190 * 100 = 10.
+        /// </summary>
+        [Test]
+        public void RefreshTotal_ComLinhaComDescontoProprioAntesDeOutraLinha_DeveRatearODescontoNasLinhasSeguintes()
+        {
+            var line1 = new MeasurementLine { MeasurementTotal = 100m, Discount = 10m, UseDiscountLine = true };
+            var line2 = new MeasurementLine { MeasurementTotal = 100m };
+            var sut = new Measurement
+            {
+                Lines = new List<MeasurementLine> { line1, line2 },
+                Discounts = new List<MeasurementDiscount> { new MeasurementDiscount { DiscTotal = 19m } }
+            };
+
+            sut.RefreshTotal();
+
+            Assert.That(line1.Discount, Is.EqualTo(10m), "line1.Discount");
+            Assert.That(line2.Discount, Is.EqualTo(10m), "line2.Discount");
+        }
+
+        [Test]
+        public void RefreshTotal_ComTodasAsLinhasComDescontoProprio_DeveManterODescontoDasLinhas()
+        {
+            var line = new MeasurementLine { MeasurementTotal = 100m, Discount = 10m, UseDiscountLine = true };
+            var sut = new Measurement { Lines = new List<MeasurementLine> { line } };
+
+            sut.RefreshTotal();
+
+            Assert.That(line.Discount, Is.EqualTo(10m), "line.Discount");
+        }
     }
 }
