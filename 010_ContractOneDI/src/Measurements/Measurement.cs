@@ -1239,7 +1239,7 @@ namespace ContractOne.DI.Measurements
                 return;
             // The totals are accumulated below, so they are zeroed first. Otherwise each refresh
             // would add onto the previous result.
-            DocTotal = GuaranteeTotal = TaxTotal = DiscTotal = 0;
+            DocTotal = GuaranteeTotal = TaxTotal = DiscTotal = DiscTotalNotDeduced = 0;
             decimal baseTaxTemp = 0;
 
             // Lines marked for deletion stay in the collection until saved. They are excluded from
@@ -1323,11 +1323,9 @@ namespace ContractOne.DI.Measurements
                 // up when the lines are saved.
                 if (validLine.StateRecord == eState.None)
                     validLine.StateRecord = eState.AddNewLine;
-                // A line that uses its own discount ends the whole loop, not just this line. Later
-                // lines keep their previous Discount, and the rounding adjustment below is not
-                // run.
+                // A line that uses its own discount keeps it and takes no share.
                 if (validLine.UseDiscountLine)
-                    return;
+                    continue;
 
                 var discTotalForAppo = DiscTotal - DiscTotalNotDeduced;
                 // Prorates the deductible part of the header discount by the line's share of
@@ -1345,6 +1343,10 @@ namespace ContractOne.DI.Measurements
 
         private void AssertDiscountInLine(List<MeasurementLine> validLines)
         {
+            // A line's own discount is no share of the header discount, so there is no residue to settle.
+            if (validLines.Any(c => c.UseDiscountLine))
+                return;
+
             var discTotalLines = validLines.Sum(c => c.Discount);
             var discTotalForAppo = DiscTotal - DiscTotalNotDeduced;
             if (discTotalLines != discTotalForAppo && Lines.Any())
