@@ -479,4 +479,19 @@ public partial class DocumentServiceTests
         _sut.ReleaseComObjectAction = _ => { throw new COMException("Simulated COM error"); };
         Assert.DoesNotThrow(() => _sut.ReleaseComObject(dummyObject));
     }
+
+    /// <summary>
+    /// Templates switched on for the add must be switched off again when the add fails.
+    /// </summary>
+    [Test]
+    public void SaveDocument_DeveDesativarModelosDeAprovacao_QuandoAddDocumentLancarExcecao()
+    {
+        var templates = new List<ApprovalTemplate>();
+        _approvalTemplateSboServiceMock.Setup(s => s.ActiveApprovalTemplate(It.IsAny<ICompany>(), It.IsAny<IEnumerable<int>>())).Returns(templates);
+        _sboDiServiceMock.Setup(s => s.AddDocument(It.IsAny<ICompany>(), It.IsAny<IDocuments>(), It.IsAny<string>())).Throws(new Exception("falha"));
+
+        Assert.Throws<Exception>(() => _sut.SaveDocument(new Mock<IMarketingDocument>().Object, new Mock<IProcessAuthorizationAlternativeParam>().Object));
+
+        _approvalTemplateSboServiceMock.Verify(s => s.DisableApprovalTemplates(It.IsAny<ICompany>(), templates), Times.Once);
+    }
 }
