@@ -143,12 +143,14 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                     _approvalFlowRepository.Update(approvalFlow);
 
                     // When every flow of the document and line is approved the line itself is
-                    // approved; otherwise the next waiting level becomes pending.
+                    // approved; otherwise, once its level has no pending flow, the next waiting level becomes pending.
                     if (WasSequencesAproved(approvalFlow.DocId, approvalFlow.DocLineId, _approvalContractModificationService))
                     {
                         _approvalContractModificationService.SetLineToApproved(approvalFlow.DocId, userName);
                     }
-                    else
+                    else if (!_approvalFlowRepository
+                        .GetByParams(approvalFlow.DocId, approvalFlow.DocLineId, _approvalContractModificationService.Place)
+                        .Any(c => c.SeqId == approvalFlow.SeqId && c.StatusEnum == ApprovalFlowStatusEnum.Pending))
                     {
                         PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, _approvalContractModificationService);
                     }
