@@ -122,12 +122,14 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                     SetApprovalFlow(approvalFlow, userName, comment, ApprovalFlowStatusEnum.Approve);
                     _approvalFlowRepository.Update(approvalFlow);
                     // The document line becomes approved only when every flow of the line is
-                    // approved. Otherwise the next waiting sequence is opened.
+                    // approved. Otherwise, once its sequence has no pending flow, the next one is opened.
                     if (WasSequencesAproved(approvalFlow.DocId, approvalFlow.DocLineId, _approvalMeasurementDocumentService))
                     {
                         _approvalMeasurementDocumentService.SetLineToApproved(approvalFlow);
                     }
-                    else
+                    else if (!_approvalFlowRepository
+                        .GetByParams(approvalFlow.DocId, approvalFlow.DocLineId, _approvalMeasurementDocumentService.Place)
+                        .Any(c => c.SeqId == approvalFlow.SeqId && c.StatusEnum == ApprovalFlowStatusEnum.Pending))
                     {
                         PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, _approvalMeasurementDocumentService);
                     }
