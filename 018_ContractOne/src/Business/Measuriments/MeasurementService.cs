@@ -2366,7 +2366,7 @@ namespace ContractOne.Business.Measuriments
         {
             decimal auxTaxTotal = 0;
 
-            measurement.DocTotal = measurement.DiscTotal = measurement.TaxTotal =
+            measurement.DocTotal = measurement.DiscTotal = measurement.DiscTotalNotDeduced = measurement.TaxTotal =
                 measurement.GuaranteeTotal = new decimal(0.0);
 
             if (measurement.Lines.Any())
