@@ -65,9 +65,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                 foreach (var approvalFlowSelect in groupDoc.ToList())
                 {
                     documentApprovalException = SetApprovalFlowToApprove(approvalFlowSelect, userName, comment, documentApprovalException, approvalFlows);
-                    // SetApprovalFlowToApprove has already added the reloaded flow to Success, so
-                    // each approved flow is listed twice: once as reloaded, once as passed in.
-                    documentApprovalException.Success.Add(approvalFlowSelect);
+                    // SetApprovalFlowToApprove has already added the reloaded flow to Success.
                 }
             }
             
@@ -145,12 +143,14 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                     _approvalFlowRepository.Update(approvalFlow);
 
                     // When every flow of the document and line is approved the line itself is
-                    // approved; otherwise the next waiting level becomes pending.
+                    // approved; otherwise, once its level has no pending flow, the next waiting level becomes pending.
                     if (WasSequencesAproved(approvalFlow.DocId, approvalFlow.DocLineId, _approvalContractModificationService))
                     {
                         _approvalContractModificationService.SetLineToApproved(approvalFlow.DocId, userName);
                     }
-                    else
+                    else if (!_approvalFlowRepository
+                        .GetByParams(approvalFlow.DocId, approvalFlow.DocLineId, _approvalContractModificationService.Place)
+                        .Any(c => c.SeqId == approvalFlow.SeqId && c.StatusEnum == ApprovalFlowStatusEnum.Pending))
                     {
                         PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, _approvalContractModificationService);
                     }
@@ -195,9 +195,9 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
 
             _approvalFlowRepository.Update(approvalFlow);
 
-            // The rejecting flow's own user name is passed, so automatically rejected levels
-            // record that name as their approver.
-            DisaproveAllNextSequenceIfExists(approvalFlow, approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, approvalFlow.UserName);
+            // The rejecting user's name is passed, so automatically rejected levels record that
+            // name as their approver.
+            DisaproveAllNextSequenceIfExists(approvalFlow, approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, userName);
 
         }
 
@@ -261,7 +261,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
 
             // A non-pending flow is still accepted when its level allows approving lower
             // sequences, since such flows may be approved out of order.
-            if (!approvalExisting.IsPending() && !ApproveLowerSequences(approvalFlow.DocId))
+            if (!approvalExisting.IsPending() && !ApproveLowerSequences(approvalFlow.Id))
             {
                 throw new Exception(MessageService.Message(MessageSystem.NoPendingFlux, approvalFlow.DocId.ToString()));
             }

@@ -62,7 +62,6 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                 foreach (var approvalFlow in approvalFlowGroupContract.ToList())
                 {
                     _documentApprovalException = SetApprovalFlowToApprove(approvalFlow, userName, comment, _documentApprovalException, approvalFlows);
-                    _documentApprovalException.Success.Add(approvalFlow);
                 }
             }
             return _documentApprovalException;
@@ -123,12 +122,14 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
                     SetApprovalFlow(approvalFlow, userName, comment, ApprovalFlowStatusEnum.Approve);
                     _approvalFlowRepository.Update(approvalFlow);
                     // The document line becomes approved only when every flow of the line is
-                    // approved. Otherwise the next waiting sequence is opened.
+                    // approved. Otherwise, once its sequence has no pending flow, the next one is opened.
                     if (WasSequencesAproved(approvalFlow.DocId, approvalFlow.DocLineId, _approvalMeasurementDocumentService))
                     {
                         _approvalMeasurementDocumentService.SetLineToApproved(approvalFlow);
                     }
-                    else
+                    else if (!_approvalFlowRepository
+                        .GetByParams(approvalFlow.DocId, approvalFlow.DocLineId, _approvalMeasurementDocumentService.Place)
+                        .Any(c => c.SeqId == approvalFlow.SeqId && c.StatusEnum == ApprovalFlowStatusEnum.Pending))
                     {
                         PendingNextSequenceIfExists(approvalFlow.DocId, approvalFlow.DocLineId, approvalFlow.SeqId, _approvalMeasurementDocumentService);
                     }
@@ -209,7 +210,7 @@ namespace ContractOne.Domain.Business_Approvals.ApprovalFlowServices
         /// </summary>
         private void ValidIfIsPending(ApprovalFlow approvalFlow)
         {
-            if (!_approvalFlowRepository.GetByFlowId(approvalFlow).IsPending() && !ApproveLowerSequences(approvalFlow.DocId))
+            if (!_approvalFlowRepository.GetByFlowId(approvalFlow).IsPending() && !ApproveLowerSequences(approvalFlow.Id))
                 throw new Exception(MessageService.Message(MessageSystem.NoPendingFlux, new string[] { approvalFlow.DocId.ToString() }));
         }
 
