@@ -104,6 +104,7 @@ namespace ContractOne.Business.Sbo
             int i = 0;
 
             var newName = string.Empty;
+            var timeDigits = string.Join("", Regex.Split(DateTime.Now.ToString(), @"[^\d]"));
 
             // The loop stops one character before the end, so a dot in the last position is
             // ignored. With several dots, the last one in range wins. A name with no such dot
@@ -116,12 +117,12 @@ namespace ContractOne.Business.Sbo
                     // For example, "report.pdf" at 3/5/2024 10:07:09 becomes
                     // "report352024100709.pdf". The digits depend on the current culture's date
                     // format.
-                    newName = archive.FileName.Substring(0, i-1) + string.Join("", Regex.Split(DateTime.Now.ToString(), @"[^\d]")) + "." + archive.FileName.Substring(i, archive.FileName.Length-i);
+                    newName = archive.FileName.Substring(0, i-1) + timeDigits + "." + archive.FileName.Substring(i, archive.FileName.Length-i);
                 }
 
             }
             if (string.IsNullOrEmpty(newName))
-                newName = archive.FileName + string.Join("", Regex.Split(DateTime.Now.ToString(), @"[^\d]"));
+                newName = archive.FileName + timeDigits;
             newName = System.IO.Path.GetFileName(newName);
             string folderPath = System.IO.Path.GetTempPath();
             var filePath = System.IO.Path.Combine(folderPath, newName);
