@@ -16,7 +16,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 50: a contract line's apportionment (Aditivos > Novo serviço, the line's Rateio "→"): an item and a partner
+    /// A contract line's apportionment (Aditivos > Novo serviço, the line's Rateio "→"): an item and a partner
     /// picked with the cells' buttons, each cell left, are saved with their names (the apportionment screen did not open:
     /// its header images had no resources).
     /// </summary>

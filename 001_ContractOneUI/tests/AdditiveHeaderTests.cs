@@ -7,7 +7,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 63.1: Aditivos > Novo serviço shows every header field and an Observações box of some lines (the header's split,
+    /// Aditivos > Novo serviço shows every header field and an Observações box of some lines (the header's split,
     /// 122 px tall with its splitter at 880, hid the fifth row - Data, Documento de Origem, Status do Contrato - and left the
     /// box 11 px tall).
     /// </summary>

@@ -12,7 +12,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 112: Aditivos > Novo serviço, a line billed in instalments, its Parcelas '→': Pro rata ticked, the first due date
+    /// Aditivos > Novo serviço, a line billed in instalments, its Parcelas '→': Pro rata ticked, the first due date
     /// changed (the instalments made again, Sim), then the pro rata button opens the pro rata window (it said 'Não há parcela
     /// para definição de pro rata': the refresh bound the grid to a query, not a list).
     /// </summary>

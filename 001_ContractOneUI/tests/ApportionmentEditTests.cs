@@ -9,7 +9,7 @@ using Obberel.UI;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Empreendimento > Adm. de Rateio de Despesas (issue 33.3): an active apportionment opened for edit in the mode the
+    /// Empreendimento > Adm. de Rateio de Despesas: an active apportionment opened for edit in the mode the
     /// list opens it in (fm_UPDATE_MODE) can be edited.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -6,7 +6,7 @@ using NUnit.Framework;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 114: a file attached again under a name already stored replaces the stored content (the stored row kept
+    /// A file attached again under a name already stored replaces the stored content (the stored row kept
     /// the old bytes).
     /// </summary>
     [TestFixture, NonParallelizable]

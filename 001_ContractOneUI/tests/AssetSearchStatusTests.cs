@@ -5,7 +5,7 @@ using NUnit.Framework;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Relatórios/Consultas > Consulta de Patrimônios (issue 22.3): the status combo, filled by Obberel.UI's
+    /// Relatórios/Consultas > Consulta de Patrimônios: the status combo, filled by Obberel.UI's
     /// FillValuesBy with no value given, opens on its first entry, so the search filters no status (it passed -1 and
     /// listed nothing).
     /// </summary>

@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 71.3: Contratos > Aditivo em Lote: after Executar the form shows its 'Log de Envio' page (the main page disabled),
+    /// Contratos > Aditivo em Lote: after Executar the form shows its 'Log de Envio' page (the main page disabled),
     /// and Reprocessar brings the main page back.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -11,7 +11,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Aditivo em Lote (issue 53): new payment terms typed make an additive with those terms for every contract ticked, a
+    /// Aditivo em Lote: new payment terms typed make an additive with those terms for every contract ticked, a
     /// customer's as a provider's; Executar with none ticked is refused.
     /// </summary>
     [TestFixture, NonParallelizable]

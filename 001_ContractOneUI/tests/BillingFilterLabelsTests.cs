@@ -5,7 +5,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Faturamento Padrão (issue 63, item 2): the Classificação and Forma de pagamento filters are labelled as the filters
+    /// Faturamento Padrão: the Classificação and Forma de pagamento filters are labelled as the filters
     /// above them are (their labels had no text and no size: 0 px wide); Listar stands inside the filters (it was out of the window).
     /// </summary>
     [TestFixture, NonParallelizable]

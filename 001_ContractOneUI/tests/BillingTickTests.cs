@@ -10,7 +10,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Faturamento Padrão > Faturar (issue 58): the right-click menu's Faturar with nothing ticked is refused, and two
+    /// Faturamento Padrão > Faturar: the right-click menu's Faturar with nothing ticked is refused, and two
     /// released orders ticked by a click each show their sum as the selected total.
     /// </summary>
     [TestFixture, NonParallelizable]

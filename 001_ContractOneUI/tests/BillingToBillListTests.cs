@@ -13,7 +13,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Faturamento > Faturamento Padrão, tab "Faturar" (issue 25): Listar lists a customer contract's released
+    /// Faturamento > Faturamento Padrão, tab "Faturar": Listar lists a customer contract's released
     /// apportionment (billing allowed) and leaves out the one already billed. The screen's hidden status combo, filled by
     /// Obberel.UI's FillValues, must open on its first entry (its index is the status filter; -1 listed nothing).
     /// </summary>

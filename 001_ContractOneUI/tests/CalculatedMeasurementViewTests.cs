@@ -22,7 +22,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 89: a customer contract (SRV002 a guaranteed minimum-value instalment of 300, MAT001 calculated by a calculation
+    /// A customer contract (SRV002 a guaranteed minimum-value instalment of 300, MAT001 calculated by a calculation
     /// type whose script totals 150, SRV001 billed by measurement, MAT002 by the expression [Preço Unitário] of 200, SRV001 again by the spreadsheet of
     /// its expenses, a period of 3) released by Faturamento Calculado's Liberar; the measurements it makes, opened in Medições.
     /// </summary>

@@ -18,7 +18,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 112: Campos de usuário, a new field (as the screen's add makes it) in a company with no user tables: the
+    /// Campos de usuário, a new field (as the screen's add makes it) in a company with no user tables: the
     /// creation window opens (it read the first user table and failed), and a description changed after the first
     /// insert click is the one the field gets (the window stayed in Find mode, so the next click closed it with the
     /// first description).
@@ -65,7 +65,7 @@ namespace ContractOne.UI.Tests
     }
 
     /// <summary>
-    /// Issue 112: Empreendimentos, the sheet import wizard: the file dialogs of the still empty undertakings and products
+    /// Empreendimentos, the sheet import wizard: the file dialogs of the still empty undertakings and products
     /// boxes cancelled show no error (the pages after them were still filled from the empty name, whose sheets could not
     /// be read).
     /// </summary>
@@ -99,7 +99,7 @@ namespace ContractOne.UI.Tests
     }
 
     /// <summary>
-    /// Issue 112: a measurement line's taxes (the window its tax button opens on a measurement pending approval): a click on
+    /// A measurement line's taxes (the window its tax button opens on a measurement pending approval): a click on
     /// the new item row's tax code shows no error (the screen's ShowingEditor read the code of the row's tax, and the new
     /// row has none).
     /// </summary>

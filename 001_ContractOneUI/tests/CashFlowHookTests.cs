@@ -14,7 +14,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// The add-on's hook on the client's cash-flow form (issue 36), created as Startup creates it and driven through the
+    /// The add-on's hook on the client's cash-flow form, created as Startup creates it and driven through the
     /// client stand-in's forms as the client opens them: "Contratos" without a branch confirmed gives the hook's message;
     /// with one confirmed it lists the customer instalments one by one and the supplier ones summed by date, and a second
     /// press replaces those lines.

@@ -10,7 +10,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 71.2: Contratos > Novo, a line's coded cells (a list of values) took any text typed: 'SRV002' became the unit, and
+    /// Contratos > Novo, a line's coded cells (a list of values) took any text typed: 'SRV002' became the unit, and
     /// Tipo de Medição's own 'Quantidade' was kept as text, so its cell refused Tab. The keys are posted to the add-on's own
     /// message loop, to the control that has the focus.
     /// </summary>

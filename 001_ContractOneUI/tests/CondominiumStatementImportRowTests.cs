@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 114: a sheet row that can't be imported, with a letter as its record type (as the screen takes it), is
+    /// A sheet row that can't be imported, with a letter as its record type (as the screen takes it), is
     /// listed as not imported; building that entry threw and ended the whole import.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -14,7 +14,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 28: a condominium statement typed on the screen (Novo, the undertaking picked, a row, OK and Yes) is saved
+    /// A condominium statement typed on the screen (Novo, the undertaking picked, a row, OK and Yes) is saved
     /// with the undertaking's Id (the save read the picker's code as an int: FormatException).
     /// </summary>
     [TestFixture, NonParallelizable]

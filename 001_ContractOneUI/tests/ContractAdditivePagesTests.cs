@@ -18,7 +18,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
-    /// <summary>Issue 52.1: Aditivos > Nova data with only the conclusion date typed keeps the contract's end date, and shows it.</summary>
+    /// <summary>Aditivos > Nova data with only the conclusion date typed keeps the contract's end date, and shows it.</summary>
     [TestFixture, NonParallelizable]
     public class AdditiveDatePageTests
     {
@@ -51,7 +51,7 @@ namespace ContractOne.UI.Tests
     }
 
     /// <summary>
-    /// Issue 52.2: Aditivos > Novo reajuste lists the contract's lines on its Ajuste page; OK with no % Aditivo is refused, and a %
+    /// Aditivos > Novo reajuste lists the contract's lines on its Ajuste page; OK with no % Aditivo is refused, and a %
     /// then typed on one line readjusts it on approval.
     /// </summary>
     [TestFixture, NonParallelizable]
@@ -88,7 +88,7 @@ namespace ContractOne.UI.Tests
         }
     }
 
-    /// <summary>Issue 52.4: Aditivos > Alteração de PN looks the new partner's code up and keeps the old partner; approved, the contract carries the new one.</summary>
+    /// <summary>Aditivos > Alteração de PN looks the new partner's code up and keeps the old partner; approved, the contract carries the new one.</summary>
     [TestFixture, NonParallelizable]
     public class AdditivePartnerChangePageTests
     {

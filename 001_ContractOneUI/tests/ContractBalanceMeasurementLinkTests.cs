@@ -9,9 +9,9 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 100: a contract billed by measurement, a measurement saved on Medições > Nova; the contract's balance link opens
+    /// A contract billed by measurement, a measurement saved on Medições > Nova; the contract's balance link opens
     /// 'Extrato do Saldo do Contrato', whose Faturamento (6) row holds the measurement: real clicks on its 'Nº do Documento'
-    /// cell and '→' open that measurement in view mode. Issue 109: the '→' of a Medição Inicial (2) row opens its contract.
+    /// cell and '→' open that measurement in view mode. The '→' of a Medição Inicial (2) row opens its contract.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ContractBalanceMeasurementLinkTests

@@ -15,9 +15,9 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 85.4: Contratos > Editar of a saved contract: the 'Entrega' tab lists the sales order its delivery release made, with
+    /// Contratos > Editar of a saved contract: the 'Entrega' tab lists the sales order its delivery release made, with
     /// the order's status, and the focused order's delivered serial below (both grids stayed empty: nothing called DeliveryService).
-    /// Issue 85.5: its 'Produtos' tab shows the undertakings and the focused one's products picked when it was saved (the load never
+    /// Its 'Produtos' tab shows the undertakings and the focused one's products picked when it was saved (the load never
     /// read them), the products' window starts from them ticked, and the contract keeps what is picked there.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 114: a draft contract's discount of 50 raised to 80 on its Descontos page and saved with OK: the discount keeps
+    /// A draft contract's discount of 50 raised to 80 on its Descontos page and saved with OK: the discount keeps
     /// the new balance of 80.
     /// </summary>
     [TestFixture, NonParallelizable]

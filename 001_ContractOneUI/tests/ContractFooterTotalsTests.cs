@@ -7,7 +7,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 104: an active provider contract with a service additive applied, opened with Visualizar: the footer's 'Valor contratado'
+    /// An active provider contract with a service additive applied, opened with Visualizar: the footer's 'Valor contratado'
     /// shows the contract's value with its additives, and 'Medição Inicial' and 'Distrato' their sums (all three stayed empty).
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -12,7 +12,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 85: Contratos > Novo, a customer contract: boxes of its header that listed nothing or were bound to nothing
+    /// Contratos > Novo, a customer contract: boxes of its header that listed nothing or were bound to nothing
     /// (Tipo de Cálculo RMV, Endereços de Entrega, Permitir alterar na medição, Moeda) list their values, and the contract
     /// saved keeps the one chosen.
     /// </summary>

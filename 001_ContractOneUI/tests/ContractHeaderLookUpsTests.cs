@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 66.2: Contratos > Novo / Visualizar: the header's payment term and method, responsible, project, cost centres and
+    /// Contratos > Novo / Visualizar: the header's payment term and method, responsible, project, cost centres and
     /// owner are looked up as the partner and classification are: a code typed shows its record's name, "…" lists the ERP's
     /// records to pick from, and Visualizar shows the names of the codes saved (all stayed empty, and "…" listed nothing).
     /// </summary>
@@ -75,7 +75,7 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        /// <summary>Issue 70.2: on Visualizar every name box with a look-up is disabled, as the partner's and company's are, and its "…" lists nothing.</summary>
+        /// <summary>On Visualizar every name box with a look-up is disabled, as the partner's and company's are, and its "…" lists nothing.</summary>
         [Test]
         public void Visualizar_disables_each_looked_up_name_and_its_list()
         {

@@ -12,7 +12,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 58.2: Contratos > Novo, a provider contract: the Endereço page's "Pagar a" lists the partner's bill-to addresses
+    /// Contratos > Novo, a provider contract: the Endereço page's "Pagar a" lists the partner's bill-to addresses
     /// (nothing joined it to the partner: it listed nothing), the one chosen shows its street, city and state in the grid
     /// beside it, and the contract saved keeps it as its PayToCode.
     /// </summary>

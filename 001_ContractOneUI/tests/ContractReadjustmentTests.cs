@@ -6,7 +6,7 @@ using NUnit.Framework;
 
 namespace ContractOne.UI.Tests
 {
-    /// <summary>Reajuste de Contrato, opened from its menu, offers its Reajustar button on the "Itens com reajuste" tab (issue 26.3).</summary>
+    /// <summary>Reajuste de Contrato, opened from its menu, offers its Reajustar button on the "Itens com reajuste" tab.</summary>
     [TestFixture, NonParallelizable]
     public class ContractReadjustmentTests
     {

@@ -8,7 +8,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 114 (ContractQuery): Contratos > Editar of a contract, the 'Cód. Loja' of another contract typed and Atualizar
+    /// ContractQuery: Contratos > Editar of a contract, the 'Cód. Loja' of another contract typed and Atualizar
     /// Contrato pressed: refused ('Existe contrato com Cód. Loja'), the store not saved (the check read only the edited contract's
     /// own row, so it never found the other one).
     /// </summary>

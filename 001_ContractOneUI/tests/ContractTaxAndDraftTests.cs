@@ -8,7 +8,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Contratos (issue 84): the Descontos/Impostos page shows its Impostos grid beside Descontos; a withholding tax's code
+    /// Contratos: the Descontos/Impostos page shows its Impostos grid beside Descontos; a withholding tax's code
     /// typed there fills its row from the ERP's tax, its base the contract's lines'. A draft opened with Editar stores the
     /// 'Informativo de Venda Padrão' picked, becomes a contract by 'Atualizar Contrato' with its own alternative number, and
     /// stores the 'Empresas para medição' typed. A pending contract opened with Editar stores a line's listed items.

@@ -7,7 +7,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 63.4: Contratos > Novo lists the contract types by name, and Visualizar of a customer contract shows its type and
+    /// Contratos > Novo lists the contract types by name, and Visualizar of a customer contract shows its type and
     /// status by name (both showed numbers, and Visualizar's type showed 0).
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -17,7 +17,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// A customer contract typed in the contract screen as a user types it (issue 25): the company chosen in the header
+    /// A customer contract typed in the contract screen as a user types it: the company chosen in the header
     /// before the lines reaches each line's default apportionment, and each new line's instalments carry its value
     /// (line total / count).
     /// </summary>

@@ -12,7 +12,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 71.1: Contratos > Novo, Data Início's calendar grew to the drop's font as it showed (233x184) in a drop window left
+    /// Contratos > Novo, Data Início's calendar grew to the drop's font as it showed (233x184) in a drop window left
     /// at its first size (170x134): the right-hand columns of days and the bottom rows were cut off, no click reached them.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Configuração > Motivos Padrões (issue 22.2): a reason opened for edit shows its place by its caption (Obberel.UI's
+    /// Configuração > Motivos Padrões: a reason opened for edit shows its place by its caption (Obberel.UI's
     /// ComboBox.Select with the place's enum) and its OK saves it (ComboBox.Selected finds the place).
     /// </summary>
     [TestFixture, NonParallelizable]

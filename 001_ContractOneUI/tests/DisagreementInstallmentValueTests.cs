@@ -8,7 +8,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Distrato > Parcelas (issue 112): a negative new value typed for an instalment is put back to the instalment's
+    /// Distrato > Parcelas: a negative new value typed for an instalment is put back to the instalment's
     /// value (it passed both checks and was kept, to be saved with the disagreement line).
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 112: Apuração's edit window for a calculation whose second release brings an undertaking the first one
+    /// Apuração's edit window for a calculation whose second release brings an undertaking the first one
     /// lacks: it opens, each undertaking's column captioned with its own percent (the percents were read from the first
     /// release only, so the second name had none and the window threw while opening).
     /// </summary>

@@ -14,7 +14,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 52.3: Contratos > an active contract > Adiantamento > Novo opens the down payment screen (its payment term was
+    /// Contratos > an active contract > Adiantamento > Novo opens the down payment screen (its payment term was
     /// read from a partner looked up by an empty code: NullReferenceException), an amount typed is saved by OK with the
     /// contract's partner and that partner's payment term, and one that passes the contract's balance is refused.
     /// </summary>

@@ -24,7 +24,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Gerar Minuta (issue 40.3): a contract template made in Cadastro de Minutas with fields picked from the draft editor's
+    /// Gerar Minuta: a contract template made in Cadastro de Minutas with fields picked from the draft editor's
     /// data-source menu keeps its fields, and Contratos > Gerar Minuta > Selecionar opens the editor with the contract's
     /// values in their place, in the editor and in the PDF it writes for signature.
     /// </summary>

@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 67.1: Contratos > Novo, Cliente picked by a click in Tipo de Contrato's list, then a click into Parceiro and C0001
+    /// Contratos > Novo, Cliente picked by a click in Tipo de Contrato's list, then a click into Parceiro and C0001
     /// typed with Tab: no key reached the screen (the hidden list kept the keyboard capture Mono gave it on showing). The
     /// clicks and keys are posted to the add-on's own message loop, as the mouse and keyboard give them.
     /// </summary>

@@ -15,7 +15,7 @@ namespace ContractOne.UI.Tests
     /// took no arrow key (Índice Financeiro > Novo, Categoria: Down, Down, Enter left item 0; the drop holding Mono's keyboard
     /// capture ate the keys the list needs), the first Down on a list with no value skipped its first item, Enter on the
     /// calendar did nothing, Alt+Down moved the focus on instead of opening the list, and a list closed with Esc left no
-    /// control with the keys (issue 75.1: the drop closed itself, the editor never took the keys back: Tab went nowhere).
+    /// control with the keys (the drop closed itself, the editor never took the keys back: Tab went nowhere).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class DropListKeysTests
@@ -83,7 +83,7 @@ namespace ContractOne.UI.Tests
             Assert.That(open, Is.True, "Tipo de Contrato's list open");
         });
 
-        /// <summary>A new line's Utilização list closed by a click on the grid's scroll bar, which takes no focus (issue 80.4): the hidden list kept the focus, Down, Down, Enter picked from it unseen.</summary>
+        /// <summary>A new line's Utilização list closed by a click on the grid's scroll bar, which takes no focus: the hidden list kept the focus, Down, Down, Enter picked from it unseen.</summary>
         [Test]
         public void A_cell_list_closed_by_a_click_on_the_grid_scroll_bar_holds_no_keys() => OnNewContract(form =>
         {
@@ -103,7 +103,7 @@ namespace ContractOne.UI.Tests
             Assert.That(new object[] { open, held }, Is.EqualTo(new object[] { false, false }), "the list closed, holding no keys");
         });
 
-        /// <summary>Issue 93.1: Parâmetros Gerais > Fornecedor, 'Item de frete' lists none (the company has no purchase-only non-stock item): Down on its open list threw from ListBox.SelectedIndex and ended the add-on.</summary>
+        /// <summary>Parâmetros Gerais > Fornecedor, 'Item de frete' lists none (the company has no purchase-only non-stock item): Down on its open list threw from ListBox.SelectedIndex and ended the add-on.</summary>
         [Test]
         public void Down_on_an_open_list_with_no_item_does_nothing()
         {
@@ -130,7 +130,7 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        /// <summary>Issue 97.3: Parâmetros Gerais > Fornecedor, Utilização padrão holding its first item: F4 on its open list marked 'Servico' (Mono's list searched the key's code as the letter 's'), so Down, Enter took it, not the item below the value.</summary>
+        /// <summary>Parâmetros Gerais > Fornecedor, Utilização padrão holding its first item: F4 on its open list marked 'Servico' (Mono's list searched the key's code as the letter 's'), so Down, Enter took it, not the item below the value.</summary>
         [Test]
         public void F4_on_an_open_list_leaves_the_mark_on_the_value()
         {

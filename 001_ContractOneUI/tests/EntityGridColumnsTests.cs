@@ -10,7 +10,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 92.4: a grid bound to the add-on's records with no columns set (Contratos > Novo, Produtos, its undertakings) shows
+    /// A grid bound to the add-on's records with no columns set (Contratos > Novo, Produtos, its undertakings) shows
     /// the records' fields, not the record's plumbing (table, state, log, database).
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Adm. Contratos > Cobranças Extras - Condomínio (issue 33.6): a new extra-cost screen's lines offer their product
+    /// Adm. Contratos > Cobranças Extras - Condomínio: a new extra-cost screen's lines offer their product
     /// look-up (it was attached only when a line was focused as the form was built) and their item look-up beside the
     /// item's linked button (the linked button replaced it).
     /// </summary>

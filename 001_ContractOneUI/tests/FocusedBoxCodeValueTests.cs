@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 80.2: Contratos > Novo, Nome's "…", a partner chosen: the name set by code into the box holding the focus
+    /// Contratos > Novo, Nome's "…", a partner chosen: the name set by code into the box holding the focus
     /// showed only when the focus left it.
     /// </summary>
     [TestFixture, NonParallelizable]

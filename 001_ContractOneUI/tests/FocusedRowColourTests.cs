@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 63.3: the focused additive on Contratos' Aditivos tab paints in the focused row's colour the screen sets; its status
+    /// The focused additive on Contratos' Aditivos tab paints in the focused row's colour the screen sets; its status
     /// colour (none configured) painted it black.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -11,7 +11,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 112: a formatted query added from its list (Demonstrativo de Condomínio > Consulta Formatada) filtered by
+    /// A formatted query added from its list (Demonstrativo de Condomínio > Consulta Formatada) filtered by
     /// an undertaking (Novo, a name and a query, OK) is saved with that undertaking, which the new form shows (its Id box
     /// stayed empty: "Empreendimento não informado").
     /// </summary>
