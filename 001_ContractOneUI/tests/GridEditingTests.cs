@@ -19,7 +19,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Grids used as a user uses them (issue 35): a detail view clicked is the grid's focused view, a line typed in the new
+    /// Grids used as a user uses them: a detail view clicked is the grid's focused view, a line typed in the new
     /// item row after another is a new line, the focused one for the screen's add handler, and the key that opens a cell's
     /// editor is typed into it.
     /// </summary>

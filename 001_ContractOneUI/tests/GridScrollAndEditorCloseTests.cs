@@ -9,9 +9,9 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 83.1: Parâmetros do Imposto e Parceiro, a row's Estado list open, a click on the grid's scroll bar: the grid
+    /// Parâmetros do Imposto e Parceiro, a row's Estado list open, a click on the grid's scroll bar: the grid
     /// scrolls and the keys typed next stay with the cell's editor (the scroll bar took the focus, and the 'c' of 'Acre'
-    /// pressed the form's Cancelar by its mnemonic: the form closed). Issue 83.2: Contratos > Novo, a line billed 'Calculado' by
+    /// pressed the form's Cancelar by its mnemonic: the form closed). Contratos > Novo, a line billed 'Calculado' by
     /// sale report, its 'Origem do valor do inf. de venda' cell's '→' pressed and the ranges window saved with a value source and
     /// closed: a click on another cell of the line keeps that source (the cell's editor, open with the old value, wrote it back).
     /// </summary>
@@ -66,7 +66,7 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        /// <summary>Issue 93.2: the window narrowed, a row's Estado editor open, the grid scrolled sideways by a click on its scroll bar: the
+        /// <summary>The window narrowed, a row's Estado editor open, the grid scrolled sideways by a click on its scroll bar: the
         /// editor moves with its cell, and a click on the cell now shown where it was ticks that cell (the editor stayed there, over it).</summary>
         [Test]
         public void A_click_on_a_cell_after_the_grid_scrolls_sideways_edits_that_cell_not_the_open_editors()
@@ -110,7 +110,7 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        /// <summary>Issue 97.4: a row's Estado editor open, the grid scrolled down a row by a click on its scroll bar's arrow: the row leaves the
+        /// <summary>A row's Estado editor open, the grid scrolled down a row by a click on its scroll bar's arrow: the row leaves the
         /// view and its edit ends, so a click on the row now shown where it was focuses that row (the editor stayed there, over its cell).</summary>
         [Test]
         public void A_click_on_a_cell_after_the_grid_scrolls_down_edits_that_cell_not_the_open_editors()

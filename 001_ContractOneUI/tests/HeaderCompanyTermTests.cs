@@ -71,7 +71,7 @@ namespace ContractOne.UI.Tests
                 if (!measurement.IsDisposed) measurement.Dispose();
                 shown += " / " + string.Join(", ", Rows(@"SELECT ""GroupNum"" FROM ""IV_C1_Measurement"" WHERE ""ContractId"" = " + Marker(0), contract));
             });
-            Assert.That(shown, Is.EqualTo("-1 / -1"), "the header's term after the lines were added, the measurement's term saved (issue 74)");
+            Assert.That(shown, Is.EqualTo("-1 / -1"), "the header's term after the lines were added, the measurement's term saved");
         }
 
         /// <summary>An active contract of its own company, its lines released, focused on Contratos > Todos; removed after.</summary>

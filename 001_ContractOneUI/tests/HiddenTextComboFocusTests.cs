@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 75.2: Parâmetros Gerais, an item of 'Tipo de informativo de venda padrão' (a combo with no text box) clicked: the
+    /// Parâmetros Gerais, an item of 'Tipo de informativo de venda padrão' (a combo with no text box) clicked: the
     /// value was taken but no control had the focus, so Tab went nowhere. The click and Tab are posted to the add-on's own loop.
     /// </summary>
     [TestFixture, NonParallelizable]
@@ -44,7 +44,7 @@ namespace ContractOne.UI.Tests
             }
         }
 
-        /// <summary>Issue 80.1: Contratos > Novo, Moeda (no text box) shows its item; Alt+Down with the focus on it opens its list.</summary>
+        /// <summary>Contratos > Novo, Moeda (no text box) shows its item; Alt+Down with the focus on it opens its list.</summary>
         [Test]
         public void A_combo_with_no_text_box_shows_its_item_and_Alt_Down_opens_its_list() => OnNewContract(form =>
         {

@@ -10,7 +10,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 75.3: Contratos > Novo, a line's Unidade (a list whose values are text): its focused box showed the value ('m2')
+    /// Contratos > Novo, a line's Unidade (a list whose values are text): its focused box showed the value ('m2')
     /// instead of the item ('Metro Quadrados'), on entering it and after a pick.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -21,9 +21,9 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Adm. Contratos > Substituição de Item Entregue (issue 24.1): the new serial picked for a delivered serial takes its
+    /// Adm. Contratos > Substituição de Item Entregue: the new serial picked for a delivered serial takes its
     /// row (Obberel.UI wrote the pick into the row before the wizard's check, which then found it there and answered
-    /// "Nº de série já informado"). Issue 47.3: with one of two serials delivered on one line replaced, the return is
+    /// "Nº de série já informado"). With one of two serials delivered on one line replaced, the return is
     /// valued at the one unit returned (its line total was the delivered quantity's). The contract, the stock, the order
     /// and its delivery are made through the service and the DI API stand-in, as the add-on's data would be.
     /// </summary>

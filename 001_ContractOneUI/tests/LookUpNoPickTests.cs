@@ -11,7 +11,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 70.1: a code no record has, typed into a look-up's box or cell, opens the list; closed with nothing picked, the
+    /// A code no record has, typed into a look-up's box or cell, opens the list; closed with nothing picked, the
     /// box and the cell take back the code they held (the payment term 77 typed over 1 was saved beside 1's name, '3' typed
     /// over a line's SRV002 was saved beside its name), and a line begun on the new item row goes.
     /// </summary>

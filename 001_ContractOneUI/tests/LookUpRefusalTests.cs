@@ -18,7 +18,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 56: what a screen's look-up handlers refuse is not kept: a warehouse (Parâmetros Gerais) or an item group
+    /// What a screen's look-up handlers refuse is not kept: a warehouse (Parâmetros Gerais) or an item group
     /// (Grupos de item por filial) already listed is not listed again, picked or typed; a distribution tax typed on a
     /// classification that is not Pulverizado is refused as the pick is; an owner's partner code typed into its cell gets
     /// its name though the owner view's own handler refreshes the view (closing the editor) first.

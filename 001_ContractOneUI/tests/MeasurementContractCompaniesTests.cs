@@ -10,7 +10,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Contratos > an active provider contract whose 'Empresas para medição' hold a second company (issue 78.1): Medições > Nova,
+    /// Contratos > an active provider contract whose 'Empresas para medição' hold a second company: Medições > Nova,
     /// 'Empresa Para Medição' lists the contract's companies by company and branch (none were listed: a loaded contract's were
     /// never read; every internal column of the record showed), and the one picked with OK is the measurement's company.
     /// </summary>

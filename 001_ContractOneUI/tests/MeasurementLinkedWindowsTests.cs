@@ -10,7 +10,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 78: Contratos > a provider contract > Medições > Nova, its lines added (SRV001 billed by measurement, SRV002 an
+    /// Contratos > a provider contract > Medições > Nova, its lines added (SRV001 billed by measurement, SRV002 an
     /// instalment of minimum value): the windows its links open.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -16,7 +16,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 86: Medições' contract arrow, 'Origem' and 'Status do Documento', its Produtos tab; Cobrança de Condomínio's
+    /// Medições' contract arrow, 'Origem' and 'Status do Documento', its Produtos tab; Cobrança de Condomínio's
     /// partner and representative arrows; Feriados' country, state and city columns.
     /// </summary>
     [TestFixture, NonParallelizable]

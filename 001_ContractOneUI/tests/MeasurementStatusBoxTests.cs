@@ -8,7 +8,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 96.2: Medições > Nova typed and saved (approved with no approval sequence in force), opened again with Editar:
+    /// Medições > Nova typed and saved (approved with no approval sequence in force), opened again with Editar:
     /// the header's Status box names the status, as Origem and Status do Documento beside it do.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -17,7 +17,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Contratos > a measured contract > Medições > Nova (issues 26.1, 35.7): an OK with no lines is refused, then the
+    /// Contratos > a measured contract > Medições > Nova: an OK with no lines is refused, then the
     /// contract's lines are picked and the measured value typed into the line grid's cell (its editor must open: the
     /// screen's ShowingEditor sets the column's ReadOnly), and OK sends a measurement, not a pre-measurement.
     /// </summary>

@@ -5,7 +5,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 66.1: Contratos > Múltiplos Ajustes: the tick enables the new payment terms, typed and shown by name; OK saves the
+    /// Contratos > Múltiplos Ajustes: the tick enables the new payment terms, typed and shown by name; OK saves the
     /// adjustment with the contract's terms as the old ones, and the contract takes the new terms on approval. The header names
     /// the contract's company.
     /// </summary>

@@ -23,10 +23,10 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// The grid, nav bar and tab pages of the DevExpress replacement as users click them (issue 40): a master row's
+    /// The grid, nav bar and tab pages of the DevExpress replacement as users click them: a master row's
     /// expand button shown with the indicator hidden (Campos de Usuário's sections), a nav-bar link click that is the
     /// bar's MouseUp (the link menus placed from it), both pages of Consulta de Patrimônios reachable; Rastreabilidade finds a
-    /// returned serial by its number, with its delivery, and shows each row's contract balance (issue 47).
+    /// returned serial by its number, with its delivery, and shows each row's contract balance.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class NavGridTabTests

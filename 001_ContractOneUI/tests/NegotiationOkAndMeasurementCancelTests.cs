@@ -10,7 +10,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 112: a new contract's line, its Tipo de Cálculo '→' opens the negotiation window; OK saves it (Sim to the
+    /// A new contract's line, its Tipo de Cálculo '→' opens the negotiation window; OK saves it (Sim to the
     /// question), and the next OK closes the window with OK (it saved again and stayed open). A revenue contract's saved
     /// measurement, Cancelar Medição answered Sim, then Não to the justification: the measurement stays as it was (it was
     /// cancelled all the same).

@@ -16,7 +16,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 51.1: an account picked with the cell's button on the new item row of a sub-item's empty line grid is added
+    /// An account picked with the cell's button on the new item row of a sub-item's empty line grid is added
     /// (the grid refilled for the sub-item kept its current cell on the new row while the view had no focused row, so the
     /// click there told the view nothing and the pick wrote into no row).
     /// </summary>
@@ -70,10 +70,10 @@ namespace ContractOne.UI.Tests
     }
 
     /// <summary>
-    /// Issue 51.2: Configuração de Aprovações > Aprovador Substituto: a substitute is added on the grid's new item row
+    /// Configuração de Aprovações > Aprovador Substituto: a substitute is added on the grid's new item row
     /// (entering it raised NullReferenceException: the screen's ShowingEditor has no row there), its pattern chosen with
     /// the read-only pattern cell's button, and saved; the substitute typed by code keeps its name when the cell is left by a
-    /// click (issue 50: the screen leaves the row's substitute out of its look-up, and the typed code was looked up after it
+    /// click (the screen leaves the row's substitute out of its look-up, and the typed code was looked up after it
     /// was posted).
     /// </summary>
     [TestFixture, NonParallelizable]
@@ -124,7 +124,7 @@ namespace ContractOne.UI.Tests
                 GROUP BY s.""UserApprovalCode"", s.""UserApprovalName"", s.""UserSubstituteCode"", s.""UserSubstituteName""", _lastId), Is.EqualTo(new[] { "manager/Manager/buyer/Comprador/1" }));
         }
 
-        /// <summary>Issue 112: a saved substitute removed with Del: the removal is refused and OK keeps it (the refused row
+        /// <summary>A saved substitute removed with Del: the removal is refused and OK keeps it (the refused row
         /// was still marked removed and the form put in Edit, so OK deleted it).</summary>
         [Test]
         public void A_saved_substitute_removed_with_Del_is_kept_by_OK()
@@ -147,7 +147,7 @@ namespace ContractOne.UI.Tests
     }
 
     /// <summary>
-    /// Issue 51.3: Classificações por Usuários: one click on the tick box of a user's row that is not focused ticks it, and
+    /// Classificações por Usuários: one click on the tick box of a user's row that is not focused ticks it, and
     /// only that (KeepSelection took the click for one elsewhere in the row and put the old selection back: the user was
     /// unticked and ticked again, a removal logged for nothing, or left unticked).
     /// </summary>
@@ -211,7 +211,7 @@ namespace ContractOne.UI.Tests
         }
     }
 
-    /// <summary>What the issue 51 tests do as a user: open a screen, click a cell, press its editor's button, answer dialogs.</summary>
+    /// <summary>What these tests do as a user: open a screen, click a cell, press its editor's button, answer dialogs.</summary>
     internal static class Screens
     {
         /// <summary>

@@ -17,11 +17,11 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 50: a code picked with a grid cell's look-up button, whose AfterTryGetRecord handler sets the code on the row
+    /// A code picked with a grid cell's look-up button, whose AfterTryGetRecord handler sets the code on the row
     /// itself, stays when the cell is left (the cell's open editor kept its old text and wrote it back: tax partners went
     /// empty, an account definition's account went back); a pick the screen refuses leaves the row as it was, and on the new
-    /// item row no line (issue 56.4: it left an empty one, and OK refused it until removed by hand); the expense line's contract cell's look-up button opens only the list (its linked button's handler
-    /// ran for it too and opened the contract). Issue 62: a sub-item typed on the new row of the empty grid and refused goes
+    /// item row no line (it left an empty one, and OK refused it until removed by hand); the expense line's contract cell's look-up button opens only the list (its linked button's handler
+    /// ran for it too and opened the contract). A sub-item typed on the new row of the empty grid and refused goes
     /// when a click leaves its cell (its going took the grid's current cell from the click: the add-on stopped), and the one
     /// typed next is saved.
     /// </summary>

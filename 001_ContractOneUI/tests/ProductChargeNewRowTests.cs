@@ -10,7 +10,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 59.2: Cadastro de Encargos groups its rows by branch; a charge typed on the new item row cell after cell keeps
+    /// Cadastro de Encargos groups its rows by branch; a charge typed on the new item row cell after cell keeps
     /// its values (the row was sorted into the top group as soon as its description was posted, so the next click, on the
     /// value beside it, landed on the saved charge there and replaced its value).
     /// </summary>

@@ -12,7 +12,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 87: a provider contract's Aditivos > Novo serviço, its lines typed: their coded cells list names to pick (they took
+    /// A provider contract's Aditivos > Novo serviço, its lines typed: their coded cells list names to pick (they took
     /// numbers), their cells open the line's instalments and negotiation (none opened), and the Total follows them (it stayed 0, and was saved so).
     /// </summary>
     [TestFixture, NonParallelizable]

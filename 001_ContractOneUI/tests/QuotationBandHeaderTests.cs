@@ -7,7 +7,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
-    /// <summary>Issue 97.1: the quotation's banded grid shows a band row, each band's caption over its columns.</summary>
+    /// <summary>The quotation's banded grid shows a band row, each band's caption over its columns.</summary>
     [TestFixture, NonParallelizable]
     public class QuotationBandHeaderTests
     {

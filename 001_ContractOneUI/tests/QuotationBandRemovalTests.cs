@@ -6,7 +6,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 101.1: Cotações > Nova, a purchase request's line picked, suppliers F0001 and F0002 added; a real right-click on F0001's band
+    /// Cotações > Nova, a purchase request's line picked, suppliers F0001 and F0002 added; a real right-click on F0001's band
     /// header, 'Remover fornecedor', Sim: F0001's band and columns leave the grid at once, F0002's stay (the
     /// stand-in's bands took an insertion, not a removal, so the removed band's columns stayed drawn and typable).
     /// </summary>

@@ -6,7 +6,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 106.1: Cotações > Nova, a purchase request's line picked, F0001 added; a real click on 'Dados compra econômica' shows the
+    /// Cotações > Nova, a purchase request's line picked, F0001 added; a real click on 'Dados compra econômica' shows the
     /// 'COMPRA ECONÔMICA' band's columns at once, a second click hides them (the stand-in's band took Visible without redrawing the grid);
     /// 'Dados última compra' does the same with 'DADOS DA ÚLTIMA COMPRA' (it switched the last band added, F0001's), F0001's columns kept.
     /// </summary>

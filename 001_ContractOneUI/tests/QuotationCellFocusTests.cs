@@ -4,7 +4,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 97.2: Cotações > Nova, a purchase request's line picked, supplier F0001 added, the window maximised (the supplier's columns in
+    /// Cotações > Nova, a purchase request's line picked, supplier F0001 added, the window maximised (the supplier's columns in
     /// view); real clicks on the line's F0001 Preço Unit., then its read-only Quantidade, and a real F9: Quantidade's editor holds the focus
     /// and F9 opens the supplier's data (the quotation's LostFocus refresh closed the editor just opened, leaving no control focused; the
     /// cell editor took F9 past the window's KeyPreview).

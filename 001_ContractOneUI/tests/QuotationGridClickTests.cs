@@ -5,7 +5,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 101.2 and 101.3: Cotações > Nova, a purchase request's line picked, supplier F0001 added (its search window closed), the window
+    /// Cotações > Nova, a purchase request's line picked, supplier F0001 added (its search window closed), the window
     /// maximised; real clicks and keys (xdotool) on the quotation's grid.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -4,7 +4,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 105: Cotações > Nova, a purchase request's line picked, supplier F0001 added, the window maximised; a real click on the Itens
+    /// Cotações > Nova, a purchase request's line picked, supplier F0001 added, the window maximised; a real click on the Itens
     /// band's Descrição and a real F9 do nothing and the quotation stays open (F9 read the Tag of a column that belongs to no supplier:
     /// a NullReferenceException no handler took); after a real click on F0001's Preço Unit., F9 still opens the supplier's data.
     /// </summary>

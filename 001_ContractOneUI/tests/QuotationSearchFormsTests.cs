@@ -7,7 +7,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
-    /// <summary>Issue 114: the quotation's search windows. Novo PN's foreign-name column shows the partner's foreign name; Limpar in Novo Item keeps the quotation's company.</summary>
+    /// <summary>The quotation's search windows. Novo PN's foreign-name column shows the partner's foreign name; Limpar in Novo Item keeps the quotation's company.</summary>
     [TestFixture, NonParallelizable]
     public class QuotationSearchFormsTests
     {

@@ -12,7 +12,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 106.2: Classificações, a real click on 'Faturar pelo ContractPlus' of a classification a contract uses: the
+    /// Classificações, a real click on 'Faturar pelo ContractPlus' of a classification a contract uses: the
     /// screen's ShowingEditor refuses the editor and the box keeps showing the stored value (it showed the click's tick, OK
     /// then stored 0); on a classification no contract uses the click ticks it and OK stores 1.
     /// </summary>

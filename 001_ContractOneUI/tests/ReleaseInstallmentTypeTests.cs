@@ -9,7 +9,7 @@ using Obberel.DI.SqlDialects;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 25.5: Provisão Padrão's release reads how a supplier's instalments are released from the partner's user field
+    /// Provisão Padrão's release reads how a supplier's instalments are released from the partner's user field
     /// (OCRD.U_ReleaseInstallment, a mixed-case name the database keeps as created), through the repository the add-on's
     /// start binds.
     /// </summary>

@@ -11,7 +11,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Retenção > Nova on a provider contract whose purchase invoices carry withholding rows (issue 53): Listar shows each
+    /// Retenção > Nova on a provider contract whose purchase invoices carry withholding rows: Listar shows each
     /// invoice's withholding with the row's account (PCH5's Account, which the retention list selects and groups by).
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -11,7 +11,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Retenção > Nova (issue 53): rows ticked one by one in the list's tick column are summed and saved as the retention
+    /// Retenção > Nova: rows ticked one by one in the list's tick column are summed and saved as the retention
     /// (the screen's CellValueChanging writes the column's editor into the cell before the tick); OK with nothing ticked is
     /// refused.
     /// </summary>

@@ -7,9 +7,9 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 56.5: Tipo de Receita: a revenue type's report and category are picked with their cells' buttons (the screen
+    /// Tipo de Receita: a revenue type's report and category are picked with their cells' buttons (the screen
     /// lets only the description be typed, and the look-up cells opened no editor) and saved with their names; text typed
-    /// into a look-up cell is not stored. Issue 62: a saved type's report and category are changed with those buttons (their
+    /// into a look-up cell is not stored. A saved type's report and category are changed with those buttons (their
     /// lists held only the record the cell's text named).
     /// </summary>
     [TestFixture, NonParallelizable]

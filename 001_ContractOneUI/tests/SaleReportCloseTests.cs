@@ -15,7 +15,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Informativo de Venda > Adm. Informativo de Venda (issue 33.5): Encerrar once, the check boxes of two active sale
+    /// Informativo de Venda > Adm. Informativo de Venda: Encerrar once, the check boxes of two active sale
     /// reports of this month clicked, Encerrar again and Yes: both are closed (a click on a second row's check box was
     /// lost, so only one report could be closed at a time).
     /// </summary>

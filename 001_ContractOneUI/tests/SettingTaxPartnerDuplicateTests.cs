@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 96.1: Parâmetros do Imposto e Parceiro, a stored row and the same tax and partner typed again: OK refuses it
+    /// Parâmetros do Imposto e Parceiro, a stored row and the same tax and partner typed again: OK refuses it
     /// naming the company (it showed '{0}'); the stored row removed with Del, OK saves the typed row and deletes the stored
     /// one (the removed row still counted as a duplicate: only Cancelar got out).
     /// </summary>

@@ -17,7 +17,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 112, a company without multiple branches: the cash-flow hook's "Contratos" pressed twice lists the contract's
+    /// A company without multiple branches: the cash-flow hook's "Contratos" pressed twice lists the contract's
     /// instalment once (the company was added to the run's list on each press), and a company record holding a branch id
     /// is saved with none (the id was copied back from the screen after being cleared).
     /// </summary>

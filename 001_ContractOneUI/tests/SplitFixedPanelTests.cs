@@ -7,7 +7,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 59: a split whose fixed panel is Panel2 opens with that panel at its SplitterPosition, scaled as the form is
+    /// A split whose fixed panel is Panel2 opens with that panel at its SplitterPosition, scaled as the form is
     /// (Provisão Padrão's bar of OK and totals opened 25 px tall: the inner splitter, clamped while the screen was laid out,
     /// wrote its clamped place back), its controls where designed (OK, anchored while the panel still had the stand-in's
     /// default size, sat at y=-142).

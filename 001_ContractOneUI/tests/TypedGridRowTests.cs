@@ -12,7 +12,7 @@ using Obberel.UI.Helpers.Extentions;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Obberel.UI's editable grids as the screens use them (issues 22.1, 26.4): a line typed in the new-line row is
+    /// Obberel.UI's editable grids as the screens use them: a line typed in the new-line row is
     /// one the entities insert, and a tick in a select column reaches the row's field of that name.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -22,10 +22,10 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 39: codes typed into grid cells that have a look-up are looked up when the cell is left, as a header
+    /// Codes typed into grid cells that have a look-up are looked up when the cell is left, as a header
     /// editor's are (the contract's lines and representatives, a customer additive's line, an account definition's
     /// sub-item), the company typed beside Empresa shows its name, and a name typed into a picker keyed on an integer
-    /// Id opens the list (the key look-up ran LIKE on the integer column: 42883). Issue 47: a contract typed into an
+    /// Id opens the list (the key look-up ran LIKE on the integer column: 42883). A contract typed into an
     /// expense line's contract cell keeps its alternate number (the look-up's own name column, the customer's name, was
     /// written over the one its handler set).
     /// </summary>

@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Empreendimento > Empreendimentos (issue 22.5): an undertaking opened for edit from the list can be edited (its
+    /// Empreendimento > Empreendimentos: an undertaking opened for edit from the list can be edited (its
     /// controls were set read-only while the form was still in its starting OK mode), and its country's code, put in by the
     /// screen, shows the country's name (the look-up filled names only for codes typed or picked).
     /// </summary>

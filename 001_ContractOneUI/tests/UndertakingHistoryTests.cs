@@ -15,7 +15,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Empreendimento, the list's Alterações > Histórico (issue 92.2): two undertakings made, one deleted: the window lists
+    /// Empreendimento, the list's Alterações > Histórico: two undertakings made, one deleted: the window lists
     /// every undertaking's history, the deleted one's deletion among it (it listed the rows of undertaking 0: none).
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -9,7 +9,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Empreendimentos > Editar (issue 67.2): the state's code, put in by the screen, shows the name the state's look-up gives
+    /// Empreendimentos > Editar: the state's code, put in by the screen, shows the name the state's look-up gives
     /// within the screen's filter (the states of the undertaking's country): PA is Pará in BR and Pennsylvania in US (the name
     /// was searched among all the states, found two PA and showed none).
     /// </summary>

@@ -24,7 +24,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Issue 43: a unit's weight and condominium fee typed on Adm. Produtos are stored as typed, also after a re-save
+    /// A unit's weight and condominium fee typed on Adm. Produtos are stored as typed, also after a re-save
     /// (50 was stored 50,000,000); Contratos Sob Gestão counts the revenue of active customer contracts (it counted
     /// approved ones only); Faturamento Calculado's Faturado tab lists the billed rows (it asked for those waiting). The
     /// beneficiary provision's split (43.2) is tested in 008's BeneficiaryProvisionSplitJobTests.

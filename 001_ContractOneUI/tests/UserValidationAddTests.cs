@@ -6,7 +6,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 
 namespace ContractOne.UI.Tests
 {
-    /// <summary>Issue 114: the user validations screen, Adicionar as it opens (a place row focused, nothing clicked yet) opens the new validation's window.</summary>
+    /// <summary>The user validations screen, Adicionar as it opens (a place row focused, nothing clicked yet) opens the new validation's window.</summary>
     [TestFixture, NonParallelizable]
     public class UserValidationAddTests
     {
