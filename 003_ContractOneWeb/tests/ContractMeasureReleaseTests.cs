@@ -5,7 +5,7 @@ using static ContractOne.Web.Tests.RegisteredWebApi;
 
 namespace ContractOne.Web.Tests;
 
-// Issue 42 behind login: a contract posted to api/contract (its form fields, as the web client sends them) with ordinary
+// Behind login: a contract posted to api/contract (its form fields, as the web client sends them) with ordinary
 // lines is approved by its add and measured where no measurement pattern is in force (saved and approved at once, with
 // its user, balance rows and instalments); purchase requests are browsed
 // first/last/next/previous. Each test writes its rows (ids 988xxx, marker cmrt) and removes them at the end.

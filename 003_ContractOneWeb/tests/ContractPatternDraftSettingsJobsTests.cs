@@ -18,7 +18,7 @@ using static ContractOne.Web.Tests.RegisteredWebApi;
 
 namespace ContractOne.Web.Tests;
 
-// The web API's jobs behind login (issues 30 and 31.2/31.6), started as WebApiTests starts it, with a token carrying
+// The web API's jobs behind login, started as WebApiTests starts it, with a token carrying
 // the claims TokenHelper puts in one (the login itself ends at the licence refusal). Each test adds its own rows through
 // the API and removes them; what the API can't remove is removed from the database.
 public class ContractPatternDraftSettingsJobsTests

@@ -18,7 +18,7 @@ using NUnit.Framework;
 
 namespace ContractOne.Web.Tests;
 
-// Issue 32's look-up and settings routes, behind login: the web API started as WebApiTests starts it, a token with the
+// The look-up and settings routes, behind login: the web API started as WebApiTests starts it, a token with the
 // claims the code's TokenHelper puts in one (the login itself ends at the licence refusal). Each test writes its rows
 // through the API and removes them (by their marker) at the end.
 public partial class LookUpAndSettingsTests

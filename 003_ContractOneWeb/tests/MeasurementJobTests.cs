@@ -5,7 +5,7 @@ using NUnit.Framework;
 
 namespace ContractOne.Web.Tests;
 
-// Issue 31's measurement job behind login, on the fixture of LookUpAndSettingsTests: an active contract with two lines,
+// The measurement job behind login, on the fixture of LookUpAndSettingsTests: an active contract with two lines,
 // their balances and instalments (instalment 987002 already closed), and a two-level approval pattern for measurements,
 // written as the add-on stores them; all removed at the end.
 public partial class LookUpAndSettingsTests

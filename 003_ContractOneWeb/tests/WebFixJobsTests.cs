@@ -17,7 +17,7 @@ using static ContractOne.Web.Tests.RegisteredWebApi;
 
 namespace ContractOne.Web.Tests;
 
-// The webfix jobs behind login (issues 31.1, 32.7, 32.12 and the instalment billing's invoice total): the web API started
+// The webfix jobs behind login (the instalment billing's invoice total among them): the web API started
 // as WebApiTests starts it, a token with the claims TokenHelper puts in one. Each test writes its rows (ids 986xxx,
 // project WFXT) and removes them at the end.
 public class WebFixJobsTests

@@ -6,7 +6,7 @@ using static ContractOne.Web.Tests.RegisteredWebApi;
 
 namespace ContractOne.Web.Tests;
 
-// Issue 41's settings and look-ups behind login: the web API started as WebApiTests starts it, a token with the claims
+// Settings and look-ups behind login: the web API started as WebApiTests starts it, a token with the claims
 // TokenHelper puts in one. Each test writes its rows (marker W41) and removes them at the end.
 public class WebLookUpFixTests
 {

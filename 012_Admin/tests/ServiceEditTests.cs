@@ -12,7 +12,7 @@ using NUnit.Framework;
 
 namespace ContractOne.Admin.Tests;
 
-// Editing a service through the admin API (issue 30.8): the request carries no creation date, the stored one stays.
+// Editing a service through the admin API: the request carries no creation date, the stored one stays.
 public class ServiceEditTests
 {
     private WebApplicationFactory<Program> _factory;

@@ -19,7 +19,7 @@ namespace Obberel.DI.Tests
     }
 
     /// <summary>
-    /// The framework rules the first commit's callers rely on, as SQL and values (issues 25.6, 27.1, 29.2, 34.2).
+    /// The framework rules the first commit's callers rely on, as SQL and values.
     /// </summary>
     [TestFixture]
     public class QueryAndFieldRulesTests

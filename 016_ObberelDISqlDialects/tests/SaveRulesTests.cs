@@ -28,7 +28,7 @@ namespace Obberel.DI.Tests
     }
 
     /// <summary>
-    /// Saves on the database stand-in (issues 22.4, 25.4, 26.3, 34.3); each test adds and removes its own rows.
+    /// Saves on the database stand-in; each test adds and removes its own rows.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class SaveRulesTests

@@ -13,7 +13,7 @@ using Obberel.DI;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 114: the approval flow of the add-on and the web API, on the company database.
+/// The approval flow of the add-on and the web API, on the company database.
 /// </summary>
 [TestFixture, NonParallelizable]
 public class ApprovalFlowJobTests

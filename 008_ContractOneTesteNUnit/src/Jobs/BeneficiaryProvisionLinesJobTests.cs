@@ -14,7 +14,7 @@ using Obberel.DI;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 33: the beneficiary provision lists the instalments of the active provider contracts its contract list offers
+/// The beneficiary provision lists the instalments of the active provider contracts its contract list offers
 /// (its instalment query asked for approved customer contracts).
 /// </summary>
 [TestFixture, NonParallelizable]

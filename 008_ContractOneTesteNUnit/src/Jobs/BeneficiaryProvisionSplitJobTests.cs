@@ -13,7 +13,7 @@ using Obberel.DI.SqlDialects;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 43.2: Provisão Para Beneficiários splits a provider contract's line by the owners of the units it holds once the
+/// Provisão Para Beneficiários splits a provider contract's line by the owners of the units it holds once the
 /// approval has marked them, under product status control, unavailable (the split asked for available units).
 /// </summary>
 [TestFixture, NonParallelizable]

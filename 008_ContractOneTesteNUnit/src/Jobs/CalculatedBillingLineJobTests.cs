@@ -10,7 +10,7 @@ using Obberel.DI.SqlDialects;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 34.1: Faturamento Calculado lists an active contract's line billed by calculation for its month until the line is
+/// Faturamento Calculado lists an active contract's line billed by calculation for its month until the line is
 /// released (the release makes the line's measurement of that month), and no longer after it.
 /// </summary>
 [TestFixture, NonParallelizable]

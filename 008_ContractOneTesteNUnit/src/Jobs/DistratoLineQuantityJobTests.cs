@@ -6,7 +6,7 @@ using NUnit.Framework;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// A partial distrato (issue 26.4): the quantity typed on a line of 3 units of 200 takes its value and leaves the rest as
+/// A partial distrato: the quantity typed on a line of 3 units of 200 takes its value and leaves the rest as
 /// the line's balance, through the distrato line's own handlers (which set each other's fields).
 /// </summary>
 [TestFixture]

@@ -6,7 +6,7 @@ using Obberel.DI;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 28: the account-balance procedure the investor-distribution calculation calls exists once the program has
+/// The account-balance procedure the investor-distribution calculation calls exists once the program has
 /// started (its migration creates it) and answers the account's debits less credits dated in the reference month.
 /// </summary>
 [TestFixture, NonParallelizable]

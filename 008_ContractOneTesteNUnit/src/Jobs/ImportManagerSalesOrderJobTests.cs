@@ -13,7 +13,7 @@ using SAPbobsCOM;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 24.2: the import manager (Importação > Gerente de importação, "Importar de: Pedido de venda", then "Importar Para
+/// The import manager (Importação > Gerente de importação, "Importar de: Pedido de venda", then "Importar Para
 /// Contrato") takes a sales order made through the DI API stand-in with no payment terms, currency or unit given (the
 /// ERP fills them from the partner and the item) into a contract; it refused the order one field at a time.
 /// </summary>

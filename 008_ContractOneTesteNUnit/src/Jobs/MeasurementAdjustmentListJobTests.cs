@@ -13,7 +13,7 @@ using Obberel.DI;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 33: the measurement adjustment lists the approved supplier measurements of active contracts, the only ones
+/// The measurement adjustment lists the approved supplier measurements of active contracts, the only ones
 /// the adjustment accepts (it listed measurements of approved, not yet active, contracts).
 /// </summary>
 [TestFixture, NonParallelizable]

@@ -13,7 +13,7 @@ using Obberel.DI;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 27: the measurement generator's look-up of a contract's line and its generation step agree on a line billed by
+/// The measurement generator's look-up of a contract's line and its generation step agree on a line billed by
 /// measurement and measured by value (the look-up asked for lines measured by quantity, which generation refuses).
 /// </summary>
 [TestFixture, NonParallelizable]

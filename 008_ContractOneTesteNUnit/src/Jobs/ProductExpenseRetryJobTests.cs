@@ -8,7 +8,7 @@ using NUnit.Framework;
 namespace ContractOneTesteNUnit.Jobs;
 
 /// <summary>
-/// Issue 33: a product expense whose line is refused leaves nothing stored, so the corrected expense is then saved once
+/// A product expense whose line is refused leaves nothing stored, so the corrected expense is then saved once
 /// (header, periods and lines were written with no transaction: the retry was refused as a duplicate).
 /// </summary>
 [TestFixture, NonParallelizable]

@@ -6,7 +6,7 @@ using ContractOne.DI.Contracts;
 using ContractOne.DI.Contracts.Additivies;
 
 /// <summary>
-/// Issue 114: a percentage readjust raises the old price by that percentage (it gave the percentage squared over 100).
+/// A percentage readjust raises the old price by that percentage (it gave the percentage squared over 100).
 /// </summary>
 [TestFixture]
 public class ContractAdditiveReadjustTests

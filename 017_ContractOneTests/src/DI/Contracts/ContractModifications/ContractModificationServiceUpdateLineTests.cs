@@ -12,7 +12,7 @@ using Obberel.DI;
 namespace ContractOne.Tests.DI.Contracts.ContractModifications;
 
 /// <summary>
-/// Issue 114: a stored service additive edited in its contract modification: the modification's line for it is saved
+/// A stored service additive edited in its contract modification: the modification's line for it is saved
 /// with the additive's new total (it took the total in memory only and was never written).
 /// </summary>
 [TestFixture]
