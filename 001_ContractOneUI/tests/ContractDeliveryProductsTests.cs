@@ -24,7 +24,7 @@ namespace ContractOne.UI.Tests
     public class ContractDeliveryProductsTests
     {
         private const int CompanyId = 947485;
-        private readonly string _tag = "T85-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        private readonly string _tag = "DLV-" + Guid.NewGuid().ToString("N").Substring(0, 6);
 
         [TearDown]
         public void RemoveRows() => AddOn.Instance.OnUi(() =>

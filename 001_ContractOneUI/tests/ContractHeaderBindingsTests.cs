@@ -19,7 +19,7 @@ namespace ContractOne.UI.Tests
     [TestFixture, NonParallelizable]
     public class ContractHeaderBindingsTests
     {
-        private readonly string _alternate = "T85-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string _alternate = "HDR-" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private int _classification;
 
         [SetUp]

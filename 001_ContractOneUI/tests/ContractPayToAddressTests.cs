@@ -19,7 +19,7 @@ namespace ContractOne.UI.Tests
     [TestFixture, NonParallelizable]
     public class ContractPayToAddressTests
     {
-        private readonly string _alternate = "T58-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string _alternate = "PAY-" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private int _classification;
 
         [SetUp]

@@ -16,7 +16,7 @@ namespace ContractOne.UI.Tests
     public class ContractStoreCodeTests
     {
         private const int CompanyA = 947611, CompanyB = 947612;
-        private readonly string _tag = "T114S-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        private readonly string _tag = "STORE-" + Guid.NewGuid().ToString("N").Substring(0, 6);
         private readonly int _store = new Random().Next(700000, 799999);
 
         [TearDown]

@@ -25,7 +25,7 @@ namespace ContractOne.UI.Tests
     public class ContractTypedLinesTests
     {
         private const int CompanyId = 936201;
-        private readonly string _alternate = "T25-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string _alternate = "TYP-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         [Test]
         public void A_typed_contract_has_instalments_with_values_and_apportionments_of_its_company()

@@ -22,7 +22,7 @@ namespace ContractOne.UI.Tests
     public class DownPaymentNewTests
     {
         private const int CompanyId = 952301;
-        private readonly string _alternate = "T52-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string _alternate = "DWN-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         [Test]
         public void A_down_payment_typed_on_an_active_contract_is_saved_and_one_over_its_balance_refused()

@@ -31,7 +31,7 @@ namespace ContractOne.UI.Tests
     [TestFixture, NonParallelizable]
     public class DraftFieldsTests
     {
-        private readonly string _alternate = "T40-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string _alternate = "DRF-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         [Test]
         public void Gerar_minuta_puts_the_contracts_values_in_the_templates_fields()

@@ -31,7 +31,7 @@ namespace ContractOne.UI.Tests
     public class ItemReplacementSerialPickTests
     {
         private const int CompanyId = 936241;
-        private readonly string _tag = "T24-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        private readonly string _tag = "SER-" + Guid.NewGuid().ToString("N").Substring(0, 6);
         private readonly List<(string table, int entry)> _documents = new List<(string, int)>();
 
         [Test]

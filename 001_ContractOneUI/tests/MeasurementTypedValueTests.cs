@@ -25,7 +25,7 @@ namespace ContractOne.UI.Tests
     public class MeasurementTypedValueTests
     {
         private const int CompanyId = 936202;
-        private readonly string _alternate = "T26-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string _alternate = "MSR-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         [Test]
         public void A_measured_value_typed_after_a_refused_OK_is_saved_as_a_measurement()

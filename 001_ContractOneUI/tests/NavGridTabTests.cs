@@ -93,7 +93,7 @@ namespace ContractOne.UI.Tests
             var entry = AddOn.Instance.MenuEntries().Single(e => e.Screen == typeof(SearchPatrimonyForm));
             var chosen = new System.Collections.Generic.List<string>();
             DataTable assets = null, movements = null;
-            var serial = "T47-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var serial = "NAV-" + Guid.NewGuid().ToString("N").Substring(0, 6);
             var returned = AddOn.Instance.OnUi(() => Returned(serial));
             var outcome = AddOn.Instance.Click(entry.Uid, form =>
             {

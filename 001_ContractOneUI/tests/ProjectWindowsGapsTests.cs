@@ -128,7 +128,7 @@ namespace ContractOne.UI.Tests
         [Test]
         public void A_replacement_serials_link_opens_the_serial_in_the_client()
         {
-            var tag = "T88-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var tag = "PRJ-" + Guid.NewGuid().ToString("N").Substring(0, 6);
             var entry = Entry(typeof(ItemReplacementWizard));
             var documents = new List<(string table, int entry)>();
             var (contractId, lineId) = AddOn.Instance.OnUi(() => AddDelivered(tag, documents));

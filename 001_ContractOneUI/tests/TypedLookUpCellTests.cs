@@ -34,7 +34,7 @@ namespace ContractOne.UI.Tests
     {
         private const int CompanyId = 939391;
         private const string CompanyName = "Empresa digitada I39";
-        private readonly string _alternate = "T39-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string _alternate = "LKP-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         [SetUp]
         public void AddCompany() => AddOn.Instance.OnUi(() => Execute(@"INSERT INTO ""IV_C1_CompanySource"" (""Id"", ""CompanyName"", ""BusinessPlaceId"") VALUES (" + Marker(0) + ", " + Marker(1) + ", 1)", CompanyId, CompanyName));

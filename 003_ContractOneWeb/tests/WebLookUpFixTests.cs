@@ -7,7 +7,7 @@ using static ContractOne.Web.Tests.RegisteredWebApi;
 namespace ContractOne.Web.Tests;
 
 // Settings and look-ups behind login: the web API started as WebApiTests starts it, a token with the claims
-// TokenHelper puts in one. Each test writes its rows (marker W41) and removes them at the end.
+// TokenHelper puts in one. Each test writes its rows (marker WLU) and removes them at the end.
 public class WebLookUpFixTests
 {
     private RegisteredWebApi _api = null!;
@@ -37,7 +37,7 @@ public class WebLookUpFixTests
     {
         try
         {
-            foreach (var (symbol, source, state, mode) in new[] { ("W41A", 2, "SP", 1), ("W41B", 1, (string?)null, 2) })
+            foreach (var (symbol, source, state, mode) in new[] { ("WLUA", 2, "SP", 1), ("WLUB", 1, (string?)null, 2) })
                 await Json(await _client.PostAsJsonAsync("api/financialIndex", new
                 {
                     Symbol = symbol, Name = symbol, IndexCategory = 1, CorrectionType = 1, CorrectionMode = mode, DecimalPlacesIndex = 2,
@@ -45,7 +45,7 @@ public class WebLookUpFixTests
                     Quotations = new[] { new { DateQotation = "2090-11-13", AmountIndex = 1.5m, QuotationType = 1 } }
                 }));
             JsonArray list = (await Json(await _client.GetAsync("api/financialIndex"))).AsArray();
-            JsonNode a = list.Single(i => (string?)i!["Symbol"] == "W41A")!, b = list.Single(i => (string?)i!["Symbol"] == "W41B")!;
+            JsonNode a = list.Single(i => (string?)i!["Symbol"] == "WLUA")!, b = list.Single(i => (string?)i!["Symbol"] == "WLUB")!;
             Assert.That(((string?)a["SourceName"], (string?)a["StateName"], (int)a["CorrectionMode"]!), Is.EqualTo(("Estadual", "Sao Paulo", 1)));
             Assert.That(((string?)b["SourceName"], (int)b["CorrectionMode"]!), Is.EqualTo(("Federal", 2)));
 
@@ -58,7 +58,7 @@ public class WebLookUpFixTests
         }
         finally
         {
-            const string ids = "(SELECT \"ID\" FROM \"IV_C1_FinancialIndex\" WHERE \"Symbol\" IN ('W41A','W41B'))";
+            const string ids = "(SELECT \"ID\" FROM \"IV_C1_FinancialIndex\" WHERE \"Symbol\" IN ('WLUA','WLUB'))";
             Sql($"DELETE FROM \"IV_C1_FinancialIndexQuotation\" WHERE \"FinancialIndex\" IN {ids} OR \"FinancialIndex\" = 0 AND \"DateQotation\" = '2090-12-14'; " +
                 $"DELETE FROM \"IV_C1_FinancialIndex\" WHERE \"ID\" IN {ids}");
         }
@@ -71,15 +71,15 @@ public class WebLookUpFixTests
         const string query = "SELECT 1, 'Contrato sem valor' FROM DUMMY WHERE @documentId >= 0";
         try
         {
-            await Json(await _client.PostAsJsonAsync("api/userValidation/Add", new { Name = "W41", Query = query, ValidationPlaceId = 4 }));
-            object id = Sql("SELECT \"Id\" FROM \"IV_C1_UserValidation\" WHERE \"Name\" = 'W41'")!;
+            await Json(await _client.PostAsJsonAsync("api/userValidation/Add", new { Name = "WLU", Query = query, ValidationPlaceId = 4 }));
+            object id = Sql("SELECT \"Id\" FROM \"IV_C1_UserValidation\" WHERE \"Name\" = 'WLU'")!;
             JsonNode stored = await Json(await _client.GetAsync($"api/userValidation/getByKey?id={id}"));
             Assert.That((string?)stored["Query"], Is.EqualTo(query));
             await Json(await _client.PutAsJsonAsync("api/userValidation/Update", stored));
         }
         finally
         {
-            Sql("DELETE FROM \"IV_C1_UserValidation\" WHERE \"Name\" = 'W41'");
+            Sql("DELETE FROM \"IV_C1_UserValidation\" WHERE \"Name\" = 'WLU'");
         }
     }
 
@@ -89,20 +89,20 @@ public class WebLookUpFixTests
     {
         try
         {
-            Sql("INSERT INTO \"OOCR\" (\"OcrCode\",\"OcrName\",\"DimCode\") VALUES ('W41','W41',1)");
-            object period = new { DimCode = "1", OcrCode = "W41", DateInactivityInitial = "2090-01-01", DateInactivityFinal = "2090-01-31" };
+            Sql("INSERT INTO \"OOCR\" (\"OcrCode\",\"OcrName\",\"DimCode\") VALUES ('WLU','WLU',1)");
+            object period = new { DimCode = "1", OcrCode = "WLU", DateInactivityInitial = "2090-01-01", DateInactivityFinal = "2090-01-31" };
             JsonNode added = await Json(await _client.PostAsJsonAsync("api/centerCostPeriod/saveFromList", new { centerCostPeriods = new[] { period } }));
-            JsonNode read = (await Json(await _client.GetAsync("api/centerCostPeriod/W41"))).AsArray().Single()!;
+            JsonNode read = (await Json(await _client.GetAsync("api/centerCostPeriod/WLU"))).AsArray().Single()!;
             read["DateInactivityInitial"] = "2090-02-01";
             read["DateInactivityFinal"] = "2090-02-28";
             JsonNode edited = await Json(await _client.PostAsJsonAsync("api/centerCostPeriod/saveFromList", new { centerCostPeriods = new[] { read } }));
             Assert.That(added.ToJsonString() + edited.ToJsonString(), Does.Not.Contain("Error"));
-            JsonNode after = (await Json(await _client.GetAsync("api/centerCostPeriod/W41"))).AsArray().Single()!;
+            JsonNode after = (await Json(await _client.GetAsync("api/centerCostPeriod/WLU"))).AsArray().Single()!;
             Assert.That((string?)after["DateInactivityFinal"], Does.StartWith("2090-02-28"));
         }
         finally
         {
-            Sql("DELETE FROM \"IV_C1_CenterCostPeriod\" WHERE \"OcrCode\" = 'W41'; DELETE FROM \"OOCR\" WHERE \"OcrCode\" = 'W41'");
+            Sql("DELETE FROM \"IV_C1_CenterCostPeriod\" WHERE \"OcrCode\" = 'WLU'; DELETE FROM \"OOCR\" WHERE \"OcrCode\" = 'WLU'");
         }
     }
 
@@ -112,16 +112,16 @@ public class WebLookUpFixTests
     {
         try
         {
-            Sql("INSERT INTO \"OWHT\" (\"WTCode\",\"WTName\",\"Rate\",\"Category\",\"EffecDate\",\"BaseType\",\"WTTypeId\") VALUES ('W41','ISS W41',5,'I','2090-01-01','N',1)");
+            Sql("INSERT INTO \"OWHT\" (\"WTCode\",\"WTName\",\"Rate\",\"Category\",\"EffecDate\",\"BaseType\",\"WTTypeId\") VALUES ('WLU','ISS WLU',5,'I','2090-01-01','N',1)");
             Assert.That((await Json(await _client.GetAsync("api/MeasurementUnitGroup/1")))["Lines"]!.AsArray().Count, Is.GreaterThan(0));
-            Assert.That((await Json(await _client.GetAsync("api/withholdingTax"))).AsArray().Any(t => (string?)t!["WTCode"] == "W41"));
-            Assert.That((string?)(await Json(await _client.GetAsync("api/withholdingTax/W41")))["WTName"], Is.EqualTo("ISS W41"));
+            Assert.That((await Json(await _client.GetAsync("api/withholdingTax"))).AsArray().Any(t => (string?)t!["WTCode"] == "WLU"));
+            Assert.That((string?)(await Json(await _client.GetAsync("api/withholdingTax/WLU")))["WTName"], Is.EqualTo("ISS WLU"));
             JsonArray items = (await Json(await _client.GetAsync("api/item/items/Cimento"))).AsArray();
             Assert.That(items.Select(i => (string?)i!["ItemCode"]), Does.Contain("MAT001"));
         }
         finally
         {
-            Sql("DELETE FROM \"OWHT\" WHERE \"WTCode\" = 'W41'");
+            Sql("DELETE FROM \"OWHT\" WHERE \"WTCode\" = 'WLU'");
         }
     }
 
