@@ -31,7 +31,7 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
     public partial class DistributionCalculationService : IDistributionCalculationService
     {
         #region [ Actions ]
-#if false // A repeat of PerformDistributionOfDistributionCalculations on members this project does not have; the copy built is in part 14.
+#if false // A repeat of PerformDistributionOfDistributionCalculations on members this project does not have; the copy built is in DistributionCalculationService.PerformDistribution.cs.
         /// <summary>
         /// Creates one purchase invoice per Released calculation, using the Service Layer first and
         /// the DI API as a fallback, and then marks the calculation as Distributed or Accounted.
