@@ -831,7 +831,7 @@ namespace ContractOne.UI.Approvations
         {
             KeyValuePair<string, Dictionary<object, string>> rangeTypeDic = GridViewExtension.CreateFormatGridParam<ApprovalRangeType>(db, ApprovalPatternRange.FieldsName.ApprovalRangeTypeId, TableAdapterDomain<ApprovalRangeTypeEnum>.FieldsName.ID, TableAdapterDomain<ApprovalRangeTypeEnum>.FieldsName.Description);
 
-            KeyValuePair<string, Dictionary<object, string>> templateDic = new KeyValuePair<string, Dictionary<object, string>>(ApprovalPatternRange.FieldsName.WtmCode, (Dictionary<object, string>)new ApprovationSboService().GetApprovalTemplatesDic());
+            KeyValuePair<string, Dictionary<object, string>> templateDic = new KeyValuePair<string, Dictionary<object, string>>(ApprovalPatternRange.FieldsName.WtmCode, new ApprovationSboService().GetApprovalTemplatesDic());
 
             _rangeEdit = new GridViewEditable<ApprovalPatternRange>(rangeView, new List<ApprovalPatternRange>(), rangeTypeDic, templateDic);
 

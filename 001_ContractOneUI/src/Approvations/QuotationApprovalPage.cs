@@ -851,7 +851,7 @@ public class QuotationApprovalPage
             ApprovalFlowStatusEnum.Approve,
             ApprovalFlowStatusEnum.Disaprove
         };
-        return DBContractOne.GetAll<ApprovalFlowStatus>().Where(c => status.Contains((ApprovalFlowStatusEnum)c.ID)).ToList();
+        return DBContractOne.GetAll<ApprovalFlowStatus>().Where(c => status.Contains(c.ID)).ToList();
     }
 
     /// <summary>

@@ -75,7 +75,7 @@ namespace ContractOne.UI.Billings
 
 			// The item-code column turns into a link button that opens the item, which is why it
 			// is then made read-only; an editable cell would change the code the link opens.
-			viewBillCalcGuaranteed.SetLinkedButton(((GridView)viewBillCalcGuaranteed).Columns[BillingCalculationGuaranteed.FieldsName.ItemCode],
+			viewBillCalcGuaranteed.SetLinkedButton(viewBillCalcGuaranteed.Columns[BillingCalculationGuaranteed.FieldsName.ItemCode],
                                                     BoLinkedObject.lf_Item);
 
             GridViewFormatHelper.SetReadOnlyColumns(viewBillCalcGuaranteed, new List<string>() { BillingCalculationGuaranteed.FieldsName.ItemCode }, true);
@@ -106,7 +106,7 @@ namespace ContractOne.UI.Billings
 
 			viewBillCalcGuaranteedOwner.SetVisbleOnly(exceptionList);
 
-			viewBillCalcGuaranteedOwner.SetLinkedButton(((GridView)viewBillCalcGuaranteedOwner).Columns[BillingCalculationGuaranteed.FieldsName.ItemCode],
+			viewBillCalcGuaranteedOwner.SetLinkedButton(viewBillCalcGuaranteedOwner.Columns[BillingCalculationGuaranteed.FieldsName.ItemCode],
                                                     BoLinkedObject.lf_Item);
 
 			GridViewFormatHelper.SetReadOnlyColumns(viewBillCalcGuaranteedOwner, new List<string>() { BillingCalculationGuaranteed.FieldsName.ItemCode }, true);

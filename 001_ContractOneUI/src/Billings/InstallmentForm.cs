@@ -812,7 +812,7 @@ namespace ContractOne.UI.Billings
             }
 
             // Parsed from the editor text using the culture mask set in SetAllText.
-            contractLine.DueDateBase = ((DateEdit) editDateTimeFirstDueDate).Text.To<DateTime>();
+            contractLine.DueDateBase = editDateTimeFirstDueDate.Text.To<DateTime>();
             contractLine.InstallmentsTotal = editTextInstamentQuantity.EditValue.To<int>();
             contractLine.RefreshInstallments();
 

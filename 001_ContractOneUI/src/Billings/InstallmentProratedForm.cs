@@ -280,7 +280,7 @@ namespace ContractOne.UI.Billings
         public void SetAllText()
         {
             LanguageExtensionUI.SetText(this);
-            LanguageExtensionUI.SetText((System.Windows.Forms.Control)lbProratedBaseValue);
+            LanguageExtensionUI.SetText(lbProratedBaseValue);
             LanguageExtensionUI.SetText(btnUpdateProrateds);
             LanguageExtensionUI.SetText(cmdCancel);
             LanguageExtensionUI.SetText(cmdOk);

@@ -343,7 +343,7 @@ namespace ContractOne.UI.Billings {
             var row = gridViewInstallments.GetSelected<Installment>();
             // The percent is taken from the bound text box, which FillControls and GetContractLine
             // refresh from the contract line.
-            var v = (decimal)txtParticipationPercent.EditValue.To<decimal>();
+            var v = txtParticipationPercent.EditValue.To<decimal>();
             row.SetParticipationValue(v);
             row.SetModifyState();
         }

@@ -188,7 +188,7 @@ namespace ContractOne.UI.Budget
         {
             // The task is looked up by the Id of the focused node, so the focused row must be the
             // one whose button was pressed.
-            var itemTask = DBContractOne.GetByKey<ContractOne.DI.Budget.Task>(((TreeList)grdItems).FocusedNode.GetValue("Id").To<int>(), "Task");
+            var itemTask = DBContractOne.GetByKey<ContractOne.DI.Budget.Task>(grdItems.FocusedNode.GetValue("Id").To<int>(), "Task");
             // Service tasks open the task form. Manpower and material tasks open the item record for
             // the code in the clicked cell. Any other task type does nothing.
             if (itemTask.TaskTypeEnum == DI.Budget.TaskTypeEnum.Service)

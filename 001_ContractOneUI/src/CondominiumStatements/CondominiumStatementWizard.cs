@@ -442,7 +442,7 @@ namespace ContractOne.UI.CondominiumStatements
             // empty table when leaving the file page.
             var sheetData = gridSheetRow.DataSource as DataTable;
 
-            ((IProcess)_importServ).SetOnStartProcessDoc("Processando itens...".i18n(), true);
+            _importServ.SetOnStartProcessDoc("Processando itens...".i18n(), true);
             // Clearing before each save means that when the save runs again, the results never
             // stack on those of an earlier attempt.
             CleancondominiumStatements();
@@ -453,7 +453,7 @@ namespace ContractOne.UI.CondominiumStatements
             _condominiumStatements.AddRange(_importServ.CondominiumStatementImporteds);
             _condominiumStatementsNotImporteds.AddRange(_importServ.CondominiumStatementNotImporteds);
 
-            ((IProcess)_importServ).SetOnEndProcessDoc("", true);
+            _importServ.SetOnEndProcessDoc("", true);
         }
 
         #endregion

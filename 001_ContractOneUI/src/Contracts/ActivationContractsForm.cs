@@ -185,9 +185,9 @@ namespace ContractOne.UI.Contracts
 
         public void SetAllText()
         {
-            LanguageExtensionUI.SetText((Obberel.UI.Form)this);
-            LanguageExtensionUI.SetText((DevExpress.XtraEditors.BaseControl)btnActivate);
-            LanguageExtensionUI.SetText((DevExpress.XtraEditors.BaseControl)btnOk);
+            LanguageExtensionUI.SetText(this);
+            LanguageExtensionUI.SetText(btnActivate);
+            LanguageExtensionUI.SetText(btnOk);
         }
     }
 }

@@ -176,7 +176,7 @@ namespace ContractOne.UI.Contracts
             if (contractStatus == ContractStatusEnum.PendingApproval && pendingForUser)
                 staticTextActiveStatus.Text = "Meus Pendentes".i18n();
             else
-                ChangeActiveStatus((ContractStatusEnum)contractStatus);
+                ChangeActiveStatus(contractStatus);
 
             if (filters.ContractId > 0)
             {

@@ -827,7 +827,7 @@ namespace ContractOne.UI.Contracts
         {
             // GetFocusedDataRow returns null when no row is focused. That case is not checked
             // here, so callers must make sure a measurement row is focused.
-            var rowView = (DataRow)gridViewMsr.GetFocusedDataRow();
+            var rowView = gridViewMsr.GetFocusedDataRow();
 
             var flowId = (rowView["Flow" + ApprovalFlow.FieldsName.Id])?.To<int>() ?? 0;
 

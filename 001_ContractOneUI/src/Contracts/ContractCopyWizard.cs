@@ -415,7 +415,7 @@ namespace ContractOne.UI.Contracts
         private void FillContract()
         {
             // The welcome-page check guarantees the id text is not empty before this parse.
-            _contractBase = _contractQuery.GetContractById(((DevExpress.XtraEditors.BaseEdit)txtContractId).Text.To<int>());
+            _contractBase = _contractQuery.GetContractById(txtContractId.Text.To<int>());
             // The loaded source contract takes the new contract's type and company. Values taken
             // from it for the copy therefore match the target, not the source.
             _contractBase.ContractTypeEnum = _newContract.ContractTypeEnum;

@@ -244,7 +244,7 @@ namespace ContractOne.UI.Contracts
 
         private void CreateContextViewLineLog()
         {
-            System.Windows.Forms.ToolStrip contextMenuStrip = (System.Windows.Forms.ToolStrip)this.gridViewMsrLine.GridControl.ContextMenuStrip;
+            System.Windows.Forms.ToolStrip contextMenuStrip = this.gridViewMsrLine.GridControl.ContextMenuStrip;
             contextMenuStrip.Items.Add("Visualizar Log".i18n(), Properties.Resources.logicon, MenuShowMsrLineLog);
         }
 

@@ -167,7 +167,7 @@ namespace ContractOne.UI.Helpers
         {
             var extension = new KeyValuePair<string, Dictionary<object, string>>(
                 ContractLineAbstract.FieldsName.MeasureUnitId, 
-                (Dictionary<object, string>)new UnitMeasurementService().GetUnits());
+                new UnitMeasurementService().GetUnits());
             return extension;
         }
         public KeyValuePair<string, Dictionary<object, string>> LineSourceExtension()

@@ -592,15 +592,13 @@ namespace ContractOne.UI.Helpers
 
                 if (visibleOcrCode)
                 {
-                    // The db is cast to DataBaseAdapter to choose the FormatGrid extension
-                    // overload that takes a database.
-                    gridViewToFormat.FormatGrid<ContractAdditiveLine>((DataBaseAdapter)db, fieldNameExtension, fieldNameUnit, sourceLineExtension, typeIdExtension, usageExtension, additiveLineSourceTypeExtension, sourceCodeExtension, recurrenceTypeExtension, billingTypeIdExtension, processTypeExtension, readjustmentValueTypeExtension, calcTypeExtension, saleRepRangeTypeExtension);
+                    gridViewToFormat.FormatGrid<ContractAdditiveLine>(db, fieldNameExtension, fieldNameUnit, sourceLineExtension, typeIdExtension, usageExtension, additiveLineSourceTypeExtension, sourceCodeExtension, recurrenceTypeExtension, billingTypeIdExtension, processTypeExtension, readjustmentValueTypeExtension, calcTypeExtension, saleRepRangeTypeExtension);
 
                     centerConstHelper.FormatDimensions(gridViewToFormat, false);
                 }
                 else
                 {
-                    gridViewToFormat.FormatGrid<ContractAdditiveLine>((DataBaseAdapter)db, fieldNameExtension, fieldNameUnit, sourceLineExtension, typeIdExtension, usageExtension, additiveLineSourceTypeExtension, centerConstHelper.ocrCode, centerConstHelper.ocrCode2, centerConstHelper.ocrCode3, centerConstHelper.ocrCode4, centerConstHelper.ocrCode5, sourceCodeExtension, recurrenceTypeExtension, billingTypeIdExtension, processTypeExtension, readjustmentValueTypeExtension, calcTypeExtension, saleRepRangeTypeExtension);
+                    gridViewToFormat.FormatGrid<ContractAdditiveLine>(db, fieldNameExtension, fieldNameUnit, sourceLineExtension, typeIdExtension, usageExtension, additiveLineSourceTypeExtension, centerConstHelper.ocrCode, centerConstHelper.ocrCode2, centerConstHelper.ocrCode3, centerConstHelper.ocrCode4, centerConstHelper.ocrCode5, sourceCodeExtension, recurrenceTypeExtension, billingTypeIdExtension, processTypeExtension, readjustmentValueTypeExtension, calcTypeExtension, saleRepRangeTypeExtension);
 
                     centerConstHelper.ChageLabelsDimensionsCode(gridViewToFormat);
                     centerConstHelper.ChangeVisibilityDimensionsCode(gridViewToFormat);
@@ -643,7 +641,7 @@ namespace ContractOne.UI.Helpers
 
             var contractStatusExtension = GridViewExtensionAdapter.CreateFormatGridParam<ContractStatus>(db, ContractAdditiveApproval.FieldsName.StatusId, TableAdapterDomain<ContractStatusEnum>.FieldsName.ID, TableAdapterDomain<ContractStatusEnum>.FieldsName.Description);
 
-            gridViewAddiveSeq.FormatGrid<ContractAdditiveApproval>((DataBaseAdapter)db, approvalSequenceExtension, contractStatusExtension);
+            gridViewAddiveSeq.FormatGrid<ContractAdditiveApproval>(db, approvalSequenceExtension, contractStatusExtension);
             gridViewAddiveSeq.SetVisible(new List<string> { ContractAdditiveApproval.FieldsName.Id, ContractAdditiveApproval.FieldsName.ContractAdditiveId }, false);
             FormatAdditiveColors(gridViewAddiveSeq);
             gridViewAddiveSeq.SetColors();
@@ -718,7 +716,7 @@ namespace ContractOne.UI.Helpers
 
                 var contractStatusExtension = GridViewExtensionAdapter.CreateFormatGridParam<ContractStatus>(db, ContractGuaranteePaymentApprovalSequence.FieldsName.StatusId, TableAdapterDomain<ContractStatusEnum>.FieldsName.ID, TableAdapterDomain<ContractStatusEnum>.FieldsName.Description);
 
-                gridViewGuaranteeSeq.FormatGrid<ContractGuaranteePaymentApprovalSequence>((DataBaseAdapter)db, approvalSequenceExtension, contractStatusExtension);
+                gridViewGuaranteeSeq.FormatGrid<ContractGuaranteePaymentApprovalSequence>(db, approvalSequenceExtension, contractStatusExtension);
 
                 FormatGuaranteeColors(gridViewGuaranteeSeq);
                 gridViewGuaranteeSeq.SetColors();
@@ -901,7 +899,7 @@ namespace ContractOne.UI.Helpers
 
             var processTypeExtension = extensions.ProcessTypeExtension();
 
-            gridViewMsrLine.FormatGrid<MeasurementLine>((DataBaseAdapter)db, fieldNameExtension, fieldNameUnit, measurementLineSourceExtension, usageExtension, billingTypeIdExtension, processTypeExtension);
+            gridViewMsrLine.FormatGrid<MeasurementLine>(db, fieldNameExtension, fieldNameUnit, measurementLineSourceExtension, usageExtension, billingTypeIdExtension, processTypeExtension);
             // These line columns stay bound but hidden.
             gridViewMsrLine.SetVisible(new List<string> { MeasurementLine.FieldsName.MeasurementLineSource, MeasurementLine.FieldsName.MsrValueBeforeGrossUp, MeasurementLine.FieldsName.DiscProratedMsr, MeasurementLine.FieldsName.TotalAfterDiscProratedMsr, MeasurementLine.FieldsName.LineNumSbo, MeasurementLine.FieldsName.MeasurementLineItemSource, MeasurementLine.FieldsName.ContractLineItemId, MeasurementLine.FieldsName.ProductExpression, MeasurementLine.FieldsName.ProductExpressionFinal, MeasurementLine.FieldsName.ProductPriceSource, MeasurementLine.FieldsName.GuaranteedMinimumType, MeasurementLine.FieldsName.GuaranteedMinimumStatus }, false);
             centerConstHelper.FormatDimensions(gridViewMsrLine, true);
@@ -921,7 +919,7 @@ namespace ContractOne.UI.Helpers
 
         internal static void FormatContractTax(DevExpress.XtraGrid.Views.Grid.GridView gridView, DBContractOne db)
         {
-            gridView.FormatGrid<ContractTax>((DataBaseAdapter)db);
+            gridView.FormatGrid<ContractTax>(db);
         }
 
         internal static void FormatDownApproval(DevExpress.XtraGrid.Views.Grid.GridView gridViewDownPaymentSeq, DBContractOne dbContractOne)

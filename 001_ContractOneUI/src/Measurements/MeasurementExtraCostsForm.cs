@@ -62,7 +62,7 @@ namespace ContractOne.UI.Measurements
         {
             // The cast assumes GetUnits returns a Dictionary<object, string>. Any other runtime
             // type makes the constructor throw before the grid is shown.
-            var measureUnitDictionary = (Dictionary<object, string>)new UnitMeasurementService().GetUnits();
+            var measureUnitDictionary = new UnitMeasurementService().GetUnits();
             var measureUnitField = MeasurementExtraCost.FieldsName.MeasureUnitId;
             var freq1 = new KeyValuePair<string, Dictionary<object, string>>(measureUnitField, measureUnitDictionary);
             var usageParam = GridViewExtension.CreateFormatGridParam<Usage>(companyDb,

@@ -338,7 +338,7 @@ namespace ContractOne.UI.Measurements
                 var lineSel = viewLine.GetSelected<MeasurementLine>();
                 lineSel.RefreshTaxTotal();
                 using var form =
-                    new MeasurementLineTaxForm(lineSel.Taxes, GetCompany(((EditText)txtCompanyId).Text.To<int>()), currMeasurement);
+                    new MeasurementLineTaxForm(lineSel.Taxes, GetCompany(txtCompanyId.Text.To<int>()), currMeasurement);
 
                 // The setting is checked after the tax form is built but before it is shown, so
                 // when changes are not allowed the dialog never opens and only a status bar
@@ -508,7 +508,7 @@ namespace ContractOne.UI.Measurements
 
         private void FormatContract()
         {
-            ((EditText) this.txtCompanyId).Enabled = false;
+            this.txtCompanyId.Enabled = false;
             this.txtCompanyName.Enabled = false;
 
             // The contract query is built with the current user name, so the choose list shows

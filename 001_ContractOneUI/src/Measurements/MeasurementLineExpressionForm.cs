@@ -82,7 +82,7 @@ namespace ContractOne.UI.Measurements
             {
                 // This holds the MeasurementToOwnerId bound by SetBinds. It stays empty when the
                 // owner tab is hidden.
-                int parentId = ((EditText)txtMsrId).EditValue.To<int>();
+                int parentId = txtMsrId.EditValue.To<int>();
                 Measurement measurement;
 
                 // Zero means there is no linked measurement to open, so clicking the link does

@@ -68,7 +68,7 @@ namespace ContractOne.UI.Migration
             SetBinds();
             // Binds need to be registered first; FillControls then copies the field's values into
             // these controls.
-            binds.SetDataSourceInformation((TableAdapter)UserField);
+            binds.SetDataSourceInformation(UserField);
             FillControls();
 
             // A new field opens in Create mode. Any other state opens in Find with the identifying

@@ -244,7 +244,7 @@ namespace ContractOne.UI.Provisions
             TableQuery table = new TableQuery(_classification, true, "T0");
             // Only classifications of the Buy type (the provider contracts listed here) are offered.
             // Classifications of other types do not apply to contract filtering.
-            table.Where.Add(new QueryParam(_classification.Collumns[Classification.FieldsName.TypeId], (ClassificationTypeEnum)ClassificationTypeEnum.Buy));
+            table.Where.Add(new QueryParam(_classification.Collumns[Classification.FieldsName.TypeId], ClassificationTypeEnum.Buy));
 
             var chooseFromList = new ChooseFromListHelper(
                 txtClassificationId, txtClassificationDesc,
@@ -266,8 +266,8 @@ namespace ContractOne.UI.Provisions
             TableQuery table = new TableQuery(contract, false);
             // Only approved revenue contracts can be picked, in line with this screen working on
             // revenue contracts.
-            table.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], (ContractTypeEnum)ContractTypeEnum.Customer));
-            table.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], (ContractStatusEnum)ContractStatusEnum.Approved));
+            table.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractTypeId], ContractTypeEnum.Customer));
+            table.Where.Add(new QueryParam(contract.Collumns[Contract.FieldsName.ContractStatusId], ContractStatusEnum.Approved));
 
             var chooseFromList = new ChooseFromListHelper(
                 txtContractId,

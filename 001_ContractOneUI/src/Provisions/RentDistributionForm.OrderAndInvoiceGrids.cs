@@ -9,7 +9,7 @@ namespace ContractOne.UI.Provisions
         {
             // FormatGrid builds the columns from RentDistribution. Every column lookup below by
             // field name depends on this call coming first.
-            viewRentDistPartial.FormatGrid<ContractOne.DI.Provisions.RentDistributions.RentDistribution>((Obberel.DI.DataBaseAdapter)db);
+            viewRentDistPartial.FormatGrid<ContractOne.DI.Provisions.RentDistributions.RentDistribution>(db);
             // The beneficiary search list is bound to the code and name columns. Those columns
             // only exist after FormatGrid has run.
             this.FormatBusinesPartnerBeneficiary();
@@ -152,7 +152,7 @@ namespace ContractOne.UI.Provisions
             // of the stored beneficiary status ID.
             var formatGridParam1 =
                 Obberel.UI.Helpers.Extentions.GridViewExtension.CreateFormatGridParam<DI.Provisions.RentMeasurements.RentMeasurementBeneficiaryStatus>(
-                (Obberel.DI.DataBaseAdapter)db, DI.Provisions.RentMeasurements.ViewModels.RentMeasurementViewModel.FieldsName.RentMeasurementBeneficiaryStatus,
+                db, DI.Provisions.RentMeasurements.ViewModels.RentMeasurementViewModel.FieldsName.RentMeasurementBeneficiaryStatus,
                 Obberel.DI.TableAdapterDomain<DI.Provisions.RentMeasurements.RentMeasurementBeneficiaryStatusEnum>.FieldsName.ID,
                 Obberel.DI.TableAdapterDomain<DI.Provisions.RentMeasurements.RentMeasurementBeneficiaryStatusEnum>.FieldsName.Description);
 
@@ -193,7 +193,7 @@ namespace ContractOne.UI.Provisions
             // the columns. Setting visibility, read-only state or links on these columns only
             // works after it has run.
             viewRentMsrOrder.FormatGrid<DI.Provisions.RentMeasurements.ViewModels.RentMeasurementViewModel>(
-                        (Obberel.DI.DataBaseAdapter)db, formatGridParam1, formatGridParam2, formatGridParam3, formatGridParam4, formatGridParam5, formatGridParam6);
+                        db, formatGridParam1, formatGridParam2, formatGridParam3, formatGridParam4, formatGridParam5, formatGridParam6);
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace ContractOne.UI.Provisions
         {
             var formatGridParam1 =
             Obberel.UI.Helpers.Extentions.GridViewExtension.CreateFormatGridParam<DI.Provisions.RentMeasurements.RentMeasurementBeneficiaryStatus>(
-            (Obberel.DI.DataBaseAdapter)db, DI.Provisions.RentMeasurements.ViewModels.RentMeasurementViewModel.FieldsName.RentMeasurementBeneficiaryStatus,
+            db, DI.Provisions.RentMeasurements.ViewModels.RentMeasurementViewModel.FieldsName.RentMeasurementBeneficiaryStatus,
             Obberel.DI.TableAdapterDomain<DI.Provisions.RentMeasurements.RentMeasurementBeneficiaryStatusEnum>.FieldsName.ID,
             Obberel.DI.TableAdapterDomain<DI.Provisions.RentMeasurements.RentMeasurementBeneficiaryStatusEnum>.FieldsName.Description);
 
@@ -351,7 +351,7 @@ namespace ContractOne.UI.Provisions
                Obberel.DI.B1.Projects.ProjectCode.FieldsName.PrjName);
 
             viewRentMsrInvoice.FormatGrid<DI.Provisions.RentMeasurements.ViewModels.RentMeasurementViewModel>(
-                      (Obberel.DI.DataBaseAdapter)db, formatGridParam1, formatGridParam2, formatGridParam3, formatGridParam4, formatGridParam5, formatGridParam6);
+                      db, formatGridParam1, formatGridParam2, formatGridParam3, formatGridParam4, formatGridParam5, formatGridParam6);
         }
 
         /// <summary>

@@ -136,7 +136,7 @@ namespace ContractOne.UI.Provisions
             {
                 // Each progress event replaces the wait form description with the current percent
                 // as text; this assumes the start event has already shown the form.
-                SplashScreenManager.Default.SetWaitFormDescription(((object)args.Percent).To<string>());
+                SplashScreenManager.Default.SetWaitFormDescription(args.Percent.To<string>());
             }
             catch (Exception ex)
             {

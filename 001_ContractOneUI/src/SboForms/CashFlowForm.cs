@@ -374,7 +374,7 @@ namespace ContractOne.UI.SboForms
                     rowIndex = _gridControl!.RowCount - 1;
                 }
                 else
-                    rowIndex = (int)_gridControl!.RowCount;
+                    rowIndex = _gridControl!.RowCount;
 
                 progressRowIndex += 1;
 
@@ -448,8 +448,8 @@ namespace ContractOne.UI.SboForms
             store.CompanyId = companyId;
             // The period runs from the first hour of the start date to the last hour of the end
             // date, so both end days are included in full.
-            store.DateBegin = Framework.DateTimeExtentions.FirstHour(Framework.ConvertExtentions.To<DateTime>(((EditText)_editTextDateStart!).String));
-            store.DateEnd = Framework.DateTimeExtentions.LastHour(Framework.ConvertExtentions.To<DateTime>(((EditText)_editTextDateEnd!).String));
+            store.DateBegin = Framework.DateTimeExtentions.FirstHour(Framework.ConvertExtentions.To<DateTime>(_editTextDateStart!.String));
+            store.DateEnd = Framework.DateTimeExtentions.LastHour(Framework.ConvertExtentions.To<DateTime>(_editTextDateEnd!.String));
 
             // When both settings are on, ContractType 0 asks the procedure for both types.
             // Otherwise only the enabled type is requested.

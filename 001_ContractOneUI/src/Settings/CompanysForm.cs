@@ -187,7 +187,7 @@ namespace ContractOne.UI.Settings
             // In add mode, or when the record points at the database the program is connected to,
             // the lookup is restricted to that one database; otherwise every company database is
             // offered.
-            if (Obberel.DI.eState.Add.Equals(_company.StateRecord) || ((CompanySource)_company).DBName.Equals(companyDb))
+            if (Obberel.DI.eState.Add.Equals(_company.StateRecord) || _company.DBName.Equals(companyDb))
                 queryCompanyDb.Where.Add(new Obberel.DI.QueryParam(company.Collumns[Obberel.DI.B1.CompanyDb.FieldsName.dbName], companyDb));
             var chooseFromListId = new ChooseFromListHelper(txtCompanyDbId, txtCompanyDbName,
                queryCompanyDb , Obberel.DI.B1.CompanyDb.FieldsName.dbName, Obberel.DI.B1.CompanyDb.FieldsName.cmpName, Trad.i18n("Banco de Dados Empresa"));

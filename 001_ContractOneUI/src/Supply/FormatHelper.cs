@@ -24,7 +24,7 @@ namespace ContractOne.UI.Supply
 
             // The cast expects GetUnits to return a Dictionary keyed by unit id, and it throws if
             // any other type comes back.
-            var unitsMap = (Dictionary<object, string>)new UnitMeasurementService().GetUnits();
+            var unitsMap = new UnitMeasurementService().GetUnits();
             var unitMeasure = new KeyValuePair<string, Dictionary<object, string>>(RequestPurchaseLine.FieldsName.MeasureUnitId, unitsMap);
 
             //Статус

@@ -307,7 +307,7 @@ namespace ContractOne.UI.Supply
             // later, when supplier bands are created.
             CreateBandEconomicalPurchase();
             QuotationAdvBandedGridView.SetColors();
-            QuotationStatusComboBox.FillValuesBy<QuotationStatus>((DataBaseAdapter)dbContractOne, TableAdapterDomain<QuotationStatusEnum>.FieldsName.ID, TableAdapterDomain<QuotationStatusEnum>.FieldsName.Description, 2);
+            QuotationStatusComboBox.FillValuesBy<QuotationStatus>(dbContractOne, TableAdapterDomain<QuotationStatusEnum>.FieldsName.ID, TableAdapterDomain<QuotationStatusEnum>.FieldsName.Description, 2);
 
             QuotationAdvBandedGridView.LostFocus += QuotationAdvBandedGridView_LostFocus;
 

@@ -63,7 +63,7 @@ namespace ContractOne.UI.Supply
             txtPrjCode.Text = request.PrjCode;
             txtComments.Text = request.Comments;
             lineGrid.DataSource = request.Lines;
-            lineView.FormatGrid<RequestPurchaseLine>((DataBaseAdapter)DBContractOne.Instance);
+            lineView.FormatGrid<RequestPurchaseLine>(DBContractOne.Instance);
             lineView.OptionsBehavior.Editable = formMode != BoFormMode.fm_OK_MODE && request.IsEditbale();
             dtDateNeed.Enabled = chkUrgent.Enabled = txtPrjCode.Enabled = txtComments.Enabled = lineView.OptionsBehavior.Editable;
         }

@@ -95,7 +95,7 @@ namespace ContractOne.UI.Supply
                 TableAdapterDomain<ApprovalFlowStatusEnum>.FieldsName.ID,
                 TableAdapterDomain<ApprovalFlowStatusEnum>.FieldsName.Description);
 
-            gridViewApprovalFlow.FormatGrid<ApprovalFlow>((DataBaseAdapter)dbContract, dicionaryStatus);
+            gridViewApprovalFlow.FormatGrid<ApprovalFlow>(dbContract, dicionaryStatus);
             gridViewApprovalFlow.SetVisbleOnly(new List<string>
             {
                 ApprovalFlow.FieldsName.SeqName,
@@ -118,7 +118,7 @@ namespace ContractOne.UI.Supply
                 TableAdapterDomain<RequestStatusEnum>.FieldsName.ID,
                 TableAdapterDomain<RequestStatusEnum>.FieldsName.Description);
 
-            lineView.FormatGrid<RequestPurchaseLine>((DataBaseAdapter)dbContractOne, blockStatus, dicionaryStatus);
+            lineView.FormatGrid<RequestPurchaseLine>(dbContractOne, blockStatus, dicionaryStatus);
             lineView.SetVisible(new List<string>
             {
                 RequestPurchaseLine.FieldsName.Id,

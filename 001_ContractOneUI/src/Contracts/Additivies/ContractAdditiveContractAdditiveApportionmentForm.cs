@@ -52,7 +52,7 @@ namespace ContractOne.UI.Contracts.Additivies
             // The header fields are filled from the additive after the grids are loaded. The
             // default snapshot is taken afterwards, so it captures the splits exactly as they were
             // loaded.
-            FormBindExtention.FillControls(_binds, (TableAdapter)_contractAdditive);
+            FormBindExtention.FillControls(_binds, _contractAdditive);
             SetDefaultApportionment();
             SetEditVisible();
             // In view mode the editing controls are disabled after SetEditVisible, so this setting
@@ -185,12 +185,12 @@ namespace ContractOne.UI.Contracts.Additivies
             chooseFromListItems.AfterTryGetRecord += delegate(object s, ChooseFromListEventArgs e)
             {
                 var row = viewAdditiveLines.GetSelected<ContractAdditiveLine>();
-                if(row != null)((TableAdapter)row).SetModifyState();
+                if(row != null)row.SetModifyState();
                 var selected = viewApportionment.GetSelected<ContractAdditiveApportionment>();
                 selected.ItemCode = e.Record[Item.FieldsName.ItemCode].ToString();
                 selected.ItemName = e.Record[Item.FieldsName.ItemName].ToString();
                 viewApportionment.BestFitColumns();
-                ((TableAdapter)selected).SetModifyState();
+                selected.SetModifyState();
                 viewApportionment.RefreshData();
             };
             
@@ -213,10 +213,10 @@ namespace ContractOne.UI.Contracts.Additivies
                 var selected = viewApportionment.GetSelected<ContractAdditiveApportionment>();
                 if(selected == null) return;
                 var row = viewAdditiveLines.GetSelected<ContractAdditiveLine>();
-                if(row != null)((TableAdapter)row).SetModifyState();
+                if(row != null)row.SetModifyState();
                 selected.CardCode = e.Record[BusinessPartner.FieldsName.CardCode].ToString();
                 selected.CardName = e.Record[BusinessPartner.FieldsName.CardName].ToString();
-                ((TableAdapter)selected).SetModifyState();
+                selected.SetModifyState();
                 viewApportionment.RefreshData();
             };
             
@@ -241,7 +241,7 @@ namespace ContractOne.UI.Contracts.Additivies
                 // Both rows must exist. A change event without a focused line or split row is
                 // ignored, and the form state is left unchanged.
                 if(parent == null || apportionment == null) return;
-                ((TableAdapter)parent).SetModifyState();
+                parent.SetModifyState();
 
                 // Only a percentage edit recalculates Quantity and Value from the focused line's
                 // balances. Edits to other columns just mark the line as modified and refresh the
@@ -250,7 +250,7 @@ namespace ContractOne.UI.Contracts.Additivies
                 {
                     apportionment.CalcValue(parent.LineTotalBalance);
                     apportionment.CalcQuantity(parent.QuantityBalance);
-                    ((TableAdapter)apportionment).SetModifyState();
+                    apportionment.SetModifyState();
                     grdApportionment.RefreshDataSource();
                     viewApportionment.BestFitColumns();
                 }
@@ -270,7 +270,7 @@ namespace ContractOne.UI.Contracts.Additivies
         /// </summary>
         private void UpdateFormState()
         {
-            ((TableAdapter)_contractAdditive).SetModifyState();
+            _contractAdditive.SetModifyState();
             UpdateFormMode(cmdOK, Obberel.UI.BoFormMode.fm_UPDATE_MODE);
             SetTextButtonTranslation(cmdOK, Obberel.UI.BoFormMode.fm_UPDATE_MODE);
         }

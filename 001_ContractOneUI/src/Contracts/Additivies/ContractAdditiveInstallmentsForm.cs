@@ -62,7 +62,7 @@ namespace ContractOne.UI.Contracts.Additivies
         public void InitializeServices()
         {
             string companyDb = Program.GetCompanyDb();
-            _admService = AppContractOneKernel.Resolve<IAdministrationSboService>((object)this);
+            _admService = AppContractOneKernel.Resolve<IAdministrationSboService>(this);
             _percentDesc = _admService.GetPercentDesc(companyDb);
             _proratedServ = new InstallmentProratedService();
         }

@@ -123,13 +123,13 @@ namespace ContractOne.UI.Contracts.Additivies
 
         private void SetBinds()
         {
-            _bind.Add(ContractAdditive.FieldsName.Id, (System.Windows.Forms.Control)txtAdditiveId);
-            _bind.Add(ContractAdditive.FieldsName.SequenceNumber, (System.Windows.Forms.Control)txtAdditiveSequence);
-            _bind.Add(ContractAdditive.FieldsName.StatusId, (System.Windows.Forms.Control)cboStatus);
-            _bind.Add(ContractAdditive.FieldsName.CardCode, (System.Windows.Forms.Control)txtCardCode);
-            _bind.Add(ContractAdditive.FieldsName.CardName, (System.Windows.Forms.Control)txtCardName);
-            _bind.Add(ContractAdditive.FieldsName.CompanyId, (System.Windows.Forms.Control)txtCompanyId);
-            _bind.Add(ContractAdditive.FieldsName.TypeId, (System.Windows.Forms.Control)cboType);
+            _bind.Add(ContractAdditive.FieldsName.Id, txtAdditiveId);
+            _bind.Add(ContractAdditive.FieldsName.SequenceNumber, txtAdditiveSequence);
+            _bind.Add(ContractAdditive.FieldsName.StatusId, cboStatus);
+            _bind.Add(ContractAdditive.FieldsName.CardCode, txtCardCode);
+            _bind.Add(ContractAdditive.FieldsName.CardName, txtCardName);
+            _bind.Add(ContractAdditive.FieldsName.CompanyId, txtCompanyId);
+            _bind.Add(ContractAdditive.FieldsName.TypeId, cboType);
         }
 
         /// <summary>

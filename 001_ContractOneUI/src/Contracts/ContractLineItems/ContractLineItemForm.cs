@@ -124,7 +124,7 @@ namespace ContractOne.UI.Contracts.ContractLineItems
             // Dictionary<object, string>.
             var formatUnit = new KeyValuePair<string, Dictionary<object, string>>(
                             ContractLineAbstract.FieldsName.MeasureUnitId,
-                           (Dictionary<object, string>)new UnitMeasurementService().GetUnits()
+                           new UnitMeasurementService().GetUnits()
                            );
             var formatPrjCode= Obberel.UI.Helpers.Extentions.GridViewExtension.CreateFormatGridParam<ProjectCode>(companyDb,ContractLineItem.FieldsName.PrjCode, ProjectCode.FieldsName.PrjCode, ProjectCode.FieldsName.PrjName);           
             _gridViewEdit = new GridViewEditable<ContractLineItem>(gridViewItems, new List<ContractLineItem>(), formatUnit, formatPrjCode);

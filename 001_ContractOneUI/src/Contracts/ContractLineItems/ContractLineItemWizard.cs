@@ -167,12 +167,12 @@ namespace ContractOne.UI.Contracts.ContractLineItems
             // Items are appended only after the whole table converts, so a failed pass adds
             // nothing. The completion page disallows Back, so a successful pass is not repeated.
             _lineItems.AddRange(lines);
-            ((IProcess)_itemService).SetOnEndProcessDoc("", true);
+            _itemService.SetOnEndProcessDoc("", true);
         }
 
         private List<ContractLineItem> CreateLineItems(DataTable data)
         {
-            ((IProcess)_itemService).SetOnStartProcessDoc("Realizando validação e criação de itens...", true);
+            _itemService.SetOnStartProcessDoc("Realizando validação e criação de itens...", true);
             var lines = _itemService.CreateContractLineItemsByDataTable(data);
             return lines;
         }

@@ -177,7 +177,7 @@ namespace ContractOne.UI.Contracts.SapServices
             var docEntry = rowDataView["DocNum"]?.To<int>() ?? 0;
             var objetctType = rowDataView["DocType"]?.To<int>() ?? 0;
 
-            _linkedButtonHelper.ShowDocument(sender, (object)docEntry, objetctType);
+            _linkedButtonHelper.ShowDocument(sender, docEntry, objetctType);
         }
 
         private void LinkedButtonBusiness(object sender, ButtonPressedEventArgs e)

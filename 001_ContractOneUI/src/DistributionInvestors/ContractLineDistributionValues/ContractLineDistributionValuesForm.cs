@@ -252,7 +252,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
 
                 // Only release types whose origin is Calculated may use a calculation
                 // type other than None. A null value is read as 0.
-                if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.Calculated && !(((object)(e.Value ?? "0")).To<int>() == (int)CalculationTypeEnum.None))
+                if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.Calculated && !((e.Value ?? "0").To<int>() == (int)CalculationTypeEnum.None))
                 {
                     throw new Exception("Seleção do tipo de cálculo não permitido para esse tipo de movimento".i18n());
                 }
@@ -269,7 +269,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
             {
                 // The reference value must not be negative. Setting Valid to false keeps the
                 // editor open and shows ErrorText.
-                if (IsEditingLimitValue() && ((object)e.Value).To<decimal>() < 0) throw new Exception("Valor inválido".i18n());
+                if (IsEditingLimitValue() && e.Value.To<decimal>() < 0) throw new Exception("Valor inválido".i18n());
             }
             catch (Exception ex)
             {
@@ -310,7 +310,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
                 if (e.Column.FieldName == ContractLineDistributionValue.FieldsName.CalculationTypeId)
                 {
                     var releaseType = _listDistRealiseTypes.FirstOrDefault(x => x.Id == lineDistributionValue.DistributionReleaseTypeId);
-                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.Calculated && !(((object)(e.Value ?? "0")).To<int>() == (int)CalculationTypeEnum.None))
+                    if (releaseType != null && releaseType.ValueOriginEnum != ReleaseValueOriginEnum.Calculated && !((e.Value ?? "0").To<int>() == (int)CalculationTypeEnum.None))
                     {
                         throw new Exception("Seleção do tipo de cálculo não permitido para esse tipo de movimento.".i18n());
                     }

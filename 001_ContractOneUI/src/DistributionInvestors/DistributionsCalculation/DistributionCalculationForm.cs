@@ -362,12 +362,12 @@ namespace ContractOne.UI.DistributionInvestors.DistributionsCalculation
 
         private void SetAllText()
         {
-            LanguageExtensionUI.SetText((Obberel.UI.Form)this);
-            LanguageExtensionUI.SetText((Control)lblContractNumber);
-            LanguageExtensionUI.SetText((Control)staticText1);
-            LanguageExtensionUI.SetText((Control)staticText2);
-            LanguageExtensionUI.SetText((DevExpress.XtraEditors.BaseControl)cmdCancel);
-            LanguageExtensionUI.SetText((DevExpress.XtraEditors.BaseControl)cmdOk);
+            LanguageExtensionUI.SetText(this);
+            LanguageExtensionUI.SetText(lblContractNumber);
+            LanguageExtensionUI.SetText(staticText1);
+            LanguageExtensionUI.SetText(staticText2);
+            LanguageExtensionUI.SetText(cmdCancel);
+            LanguageExtensionUI.SetText(cmdOk);
         }
 
         protected override void Dispose(bool disposing)

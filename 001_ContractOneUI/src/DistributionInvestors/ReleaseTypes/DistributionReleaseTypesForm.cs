@@ -193,7 +193,7 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
 
                 // The focused row is only what the grid showed at the last fill; the record is
                 // read again by its key so the edit dialog works on the stored values.
-                var releaseType = DBContractOne.GetByKey<DistributionReleaseType>((object)item.Id);
+                var releaseType = DBContractOne.GetByKey<DistributionReleaseType>(item.Id);
 
                 var form = new DistributionReleaseTypeForm(releaseType);
 
@@ -224,7 +224,7 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
 
                 // Read again by key so that the System flag checked below comes from the stored
                 // record, not from the grid row.
-                var releaseType = DBContractOne.GetByKey<DistributionReleaseType>((object)item.Id);
+                var releaseType = DBContractOne.GetByKey<DistributionReleaseType>(item.Id);
 
                 // Built-in entry types must never be removed; throwing here routes the refusal
                 // through the same error message as any other failure.

@@ -122,7 +122,7 @@ namespace ContractOne.UI.Helpers.ContractAnalysisHelper
             // The cast throws InvalidCastException unless GetUnits returns an object whose runtime
             // type is Dictionary<object, string>.
             KeyValuePair<string, Dictionary<object, string>> _gridExpContract =
-               new KeyValuePair<string, Dictionary<object, string>>(_prefixLine + ContractLineAbstract.FieldsName.MeasureUnitId, (Dictionary<object, string>)new UnitMeasurementService().GetUnits());
+               new KeyValuePair<string, Dictionary<object, string>>(_prefixLine + ContractLineAbstract.FieldsName.MeasureUnitId, new UnitMeasurementService().GetUnits());
 
             return _gridExpContract;
         }

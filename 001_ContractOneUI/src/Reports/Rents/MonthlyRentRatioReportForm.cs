@@ -46,7 +46,7 @@ public class MonthlyRentRatioReportForm : global::Obberel.UI.Form
 		SetAllText();
 		// Binds the id box and the name box to a lookup over Contract, pairing Id with CardName;
 		// the helper is not kept in a field.
-		new ChooseFromListHelper(txtContractId, txtContractName, new TableQuery((TableAdapter)(object)Factory.DBContractOne.CreateObject<Contract>(), false), Contract.FieldsName.Id, Contract.FieldsName.CardName, "Contratos".i18n());
+		new ChooseFromListHelper(txtContractId, txtContractName, new TableQuery(Factory.DBContractOne.CreateObject<Contract>(), false), Contract.FieldsName.Id, Contract.FieldsName.CardName, "Contratos".i18n());
 	}
 
 	private XtraReport GetMonthlyRentRatioXtraReport()
@@ -54,8 +54,8 @@ public class MonthlyRentRatioReportForm : global::Obberel.UI.Form
 		// Both values are read from the boxes' text at the moment OK is clicked.
 		RentParameter obj = new RentParameter
 		{
-			ContractId = ((Control)txtContractId).Text.To<int>(),
-			RefYear = ((Control)txtAnoRef).Text.To<int>()
+			ContractId = txtContractId.Text.To<int>(),
+			RefYear = txtAnoRef.Text.To<int>()
 		};
 		MonthlyRentRatioReportService monthlyRentRatioReportService = new MonthlyRentRatioReportService();
 		return new MonthlyRentRatioXtraReport(monthlyRentRatioReportService.FillReports<MonthlyRentRatioResult>(obj));
@@ -67,16 +67,16 @@ public class MonthlyRentRatioReportForm : global::Obberel.UI.Form
 		// cursor either way.
 		try
 		{
-			((Control)this).Cursor = Cursors.WaitCursor;
+			Cursor = Cursors.WaitCursor;
 			new ReportModelManagerForm(GetMonthlyRentRatioXtraReport()).Show();
 		}
 		catch (Exception exception)
 		{
-			((global::Obberel.UI.Form)this).ShowMessageError(exception, false);
+			ShowMessageError(exception, false);
 		}
 		finally
 		{
-			((Control)this).Cursor = Cursors.Default;
+			Cursor = Cursors.Default;
 		}
 	}
 
@@ -88,23 +88,23 @@ public class MonthlyRentRatioReportForm : global::Obberel.UI.Form
 		}
 		catch (Exception exception)
 		{
-			((global::Obberel.UI.Form)this).ShowMessageError(exception, false);
+			ShowMessageError(exception, false);
 		}
 	}
 
 	private void SetAllText()
 	{
-		((global::Obberel.UI.Form)this).SetText();
-		((Control)staticText1).SetText();
-		((Control)staticText2).SetText();
-		((DevExpress.XtraEditors.BaseControl)cmdCancel).SetText();
-		((DevExpress.XtraEditors.BaseControl)cmdOk).SetText();
+		this.SetText();
+		staticText1.SetText();
+		staticText2.SetText();
+		cmdCancel.SetText();
+		cmdOk.SetText();
 	}
 
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing && components != null)
-			((IDisposable)components).Dispose();
+			components.Dispose();
 		base.Dispose(disposing);
 	}
 

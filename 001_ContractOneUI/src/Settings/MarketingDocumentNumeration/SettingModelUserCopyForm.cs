@@ -196,7 +196,7 @@ namespace ContractOne.UI.Settings.MarketingDocumentNumeration
 
         private void SetAllText()
         {
-            ((Obberel.UI.Form)this).SetText();
+            this.SetText();
             lbCompSourceName.SetText();
             lbUtilization.SetText();
             lbSequence.SetText();

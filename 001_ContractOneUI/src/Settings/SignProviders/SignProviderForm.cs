@@ -272,7 +272,7 @@ namespace ContractOne.UI.Settings.SignProviders
         private void FormatGridRequestLine()
         {
            var fields = new TableAdapterFieldCollection();
-            var items = ((TableAdapter)DBContractOne.CreateObject<SignProviderRequestItem>()).Collumns
+            var items = DBContractOne.CreateObject<SignProviderRequestItem>().Collumns
                 .Where(c => SignProviderRequestItem.FieldsName.RequestDate.Equals(c.Name) ||
                         SignProviderRequestItem.FieldsName.Message.Equals(c.Name) ||
                         SignProviderRequestItem.FieldsName.Successful.Equals(c.Name)).ToList();

@@ -206,7 +206,7 @@ namespace ContractOne.UI.Settings.Validations
         private void FormatLabelCaracters()
         {
             var caracters = richEditQuery.Text.Length;
-            lbCaracters.Text = (string)$"{caracters}/4000";
+            lbCaracters.Text = $"{caracters}/4000";
             if (caracters > 4000)
                 lbCaracters.ForeColor = System.Drawing.Color.Red;
             else

@@ -201,7 +201,7 @@ namespace ContractOne.UI.Supply.Quotations
             Ids = new string[j];
 
             for (i = 0; i <= j - 1 ; i++)
-                Ids[i] = (string)view.GetRowCellDisplayText(selectedRows[i], view.Columns["LineId"]);
+                Ids[i] = view.GetRowCellDisplayText(selectedRows[i], view.Columns["LineId"]);
 
             // The window title changes only when more than one row is being dragged.
             if (selectedRows.Length > 1)
@@ -220,7 +220,7 @@ namespace ContractOne.UI.Supply.Quotations
         {
             CompanySource company = DBContractOne.CreateObject<CompanySource>();
             TableQuery tablequery = new TableQuery(company);
-            ChooseFromListHelper chooseHelper = new ChooseFromListHelper((EditText)txtCompanyId, txtCompanyName, tablequery, CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName, LanguageExtension.i18n("Empresas"));
+            ChooseFromListHelper chooseHelper = new ChooseFromListHelper(txtCompanyId, txtCompanyName, tablequery, CompanySource.FieldsName.Id, CompanySource.FieldsName.CompanyName, LanguageExtension.i18n("Empresas"));
             chooseHelper.VisbleColumns.Add(CompanySource.FieldsName.Id);
             chooseHelper.VisbleColumns.Add(CompanySource.FieldsName.CompanyName);
             chooseHelper.VisbleColumns.Add(CompanySource.FieldsName.CompanyDb);

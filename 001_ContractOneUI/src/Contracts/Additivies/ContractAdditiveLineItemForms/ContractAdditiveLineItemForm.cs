@@ -79,7 +79,7 @@ namespace ContractOne.UI.Contracts.Additivies.ContractAdditiveLineItemForms
 
         private void SetGridViewEdit(DBContractOne db, string companyDb)
         {
-            var lookUpEditMesureUnit = new KeyValuePair<string, Dictionary<object, string>>(ContractLineAbstract.FieldsName.MeasureUnitId, (Dictionary<object, string>)new UnitMeasurementService().GetUnits());
+            var lookUpEditMesureUnit = new KeyValuePair<string, Dictionary<object, string>>(ContractLineAbstract.FieldsName.MeasureUnitId, new UnitMeasurementService().GetUnits());
             var lookUpEditProjectCode = GridViewExtension.CreateFormatGridParam<ProjectCode>(companyDb, ContractAdditiveLineItem.FieldsName.PrjCode, ProjectCode.FieldsName.PrjCode, ProjectCode.FieldsName.PrjName);
             _gridViewEdit = new Obberel.UI.Helpers.GridViewEditable<ContractAdditiveLineItem>(gridViewItems, new List<ContractAdditiveLineItem>(),
                 lookUpEditMesureUnit, lookUpEditProjectCode);

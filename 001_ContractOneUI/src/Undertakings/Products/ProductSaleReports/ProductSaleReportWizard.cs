@@ -462,7 +462,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             CursorHelper.SetCursor(this, Cursors.WaitCursor);
             var data = this.gridSheetRow.DataSource as DataTable;
 
-            ((IProcess)_expImportServ).SetOnStartProcessDoc("Processando itens...".i18n(), true);
+            _expImportServ.SetOnStartProcessDoc("Processando itens...".i18n(), true);
 
             // Clears the previous results before saving, so a retry after a failed step does not
             // stack old records onto new ones.
@@ -475,7 +475,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             _saleReports.AddRange(_expImportServ.ProductSaleReportsImporteds);
             _saleReportsNotImporteds.AddRange(_expImportServ.ProductSaleReportNotImporteds);
 
-            ((IProcess)_expImportServ).SetOnEndProcessDoc("", true);
+            _expImportServ.SetOnEndProcessDoc("", true);
         }
         private void SetCompletionPage()
         {
