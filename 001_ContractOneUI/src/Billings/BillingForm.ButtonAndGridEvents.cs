@@ -136,11 +136,10 @@ namespace ContractOne.UI.Billings
                 // Passing true makes the check throw when the user lacks full BillingAdd rights,
                 // so nothing below runs.
                 Permission.HasPermission(Security.BillingAdd, PermissionType.Full, true);
-                var view = gridViewBill;
 
                 // Only checks that a selection list exists on the bill grid. The empty-list check
                 // happens inside Bill.
-                var msrApportionment = GetSelectedsHelper.GetSelectedList<DataRowView>(view);
+                var msrApportionment = GetSelectedsHelper.GetSelectedList<DataRowView>(gridViewBill);
                 if (msrApportionment == null)
                     throw new Exception( Ln.i18n("Documento não encontrado"));
                 await Bill();

@@ -645,11 +645,10 @@ namespace ContractOne.UI.Billings
         private void ShowSalesOrder(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             var app = Obberel.UI.Application.GetInstance();
-            var gridView = gridViewBill;
 
             try
             {
-                var row = gridView.GetFocusedDataRow();
+                var row = gridViewBill.GetFocusedDataRow();
                 // The focused row must have an Id; with no focused row, the index access throws
                 // and the message ends up on the status bar.
                 var apportionment = DBContractOne.GetByKey<MeasurementApportionment>((int)row[MeasurementApportionment.FieldsName.Id]);

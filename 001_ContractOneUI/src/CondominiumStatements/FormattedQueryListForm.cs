@@ -490,9 +490,7 @@ namespace ContractOne.UI.CondominiumStatements
                 formattedQuery.ReferenceDateInitial = txtStartDate.DateTime;
                 formattedQuery.ReferenceDateFinal = txtEndDate.DateTime;
             }
-            var mode = BoFormMode.fmAdd;
-
-            FormattedQueryForm formattedQueryForm = new(formattedQuery, mode, undertakingId);
+            FormattedQueryForm formattedQueryForm = new(formattedQuery, BoFormMode.fmAdd, undertakingId);
 
             formattedQueryForm.Show();
             // The child form is shown modeless, so the refresh on the next line runs straight
@@ -515,11 +513,9 @@ namespace ContractOne.UI.CondominiumStatements
 
             FormattedQuery formattedQuery = GetSelectedFormattedQuery();
 
-            var mode = BoFormMode.fmUpdate;
-
             // The filter's undertaking text is converted to int and passed on, whatever row is
             // being edited.
-            FormattedQueryForm formattedQueryForm = new(formattedQuery, mode, txtUndertaking.Text.To<int>());
+            FormattedQueryForm formattedQueryForm = new(formattedQuery, BoFormMode.fmUpdate, txtUndertaking.Text.To<int>());
 
             formattedQueryForm.Show();
             formattedQueryForm.FormClosed += new FormClosedEventHandler(Form_FormClosed);

@@ -102,8 +102,7 @@ namespace ContractOne.UI.Contracts
                 // the edit form opens. A false result means the record could not be found.
                 if (_contractQry.FillContractAndLinesBySettingParams(contract))
                 {
-                    BoFormMode formMode = BoFormMode.Update;
-                    ShowContract(contract, formMode);
+                    ShowContract(contract, BoFormMode.Update);
                 }
                 else
                 {

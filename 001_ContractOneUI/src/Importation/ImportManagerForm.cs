@@ -598,11 +598,9 @@ namespace ContractOne.UI.Importation
 
         private void ShowContractOrAdditive(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            var view = gridViewImportDocs;
-
             try
             {
-                DocumentImport matchBoxSign = view.GetFocusedRow() as DocumentImport;
+                DocumentImport matchBoxSign = gridViewImportDocs.GetFocusedRow() as DocumentImport;
 
                 if (matchBoxSign == null)
                     throw new Exception(LanguageExtension.i18n("Documento não encontrado"));
@@ -634,11 +632,9 @@ namespace ContractOne.UI.Importation
         private void ShowDocument(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             var app = Obberel.UI.Application.GetInstance();
-            var view = gridViewImportDocs;
-
             try
             {
-                DocumentImport matchBoxSign = view.GetFocusedRow() as DocumentImport;
+                DocumentImport matchBoxSign = gridViewImportDocs.GetFocusedRow() as DocumentImport;
 
                 if (matchBoxSign == null)
                     throw new Exception(LanguageExtension.i18n("Documento não encontrado"));

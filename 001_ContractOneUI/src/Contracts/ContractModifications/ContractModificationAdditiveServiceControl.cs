@@ -1002,7 +1002,6 @@ namespace ContractOne.UI.Contracts.ContractModifications
             {
                 string companyDB = Program.GetCompanyDb();
                 var setting = ContractOne.DI.Settings.Setting.GetSetting();
-                var contract = _contract;
                 var row = viewAdditiveServiceLine.GetSelected<ContractAdditiveLine>();
                 row.ItemCode = e.Record[Obberel.DI.B1.Itens.Item.FieldsName.ItemCode].ToString();
                 row.ItemName = e.Record[Obberel.DI.B1.Itens.Item.FieldsName.ItemName].ToString();
@@ -1017,7 +1016,7 @@ namespace ContractOne.UI.Contracts.ContractModifications
                     _gridViewEditableLines.Lines.Add(row);
                     row.IsDefaultApportionment = true;
                 }
-                row.SetPriceUnitWithPriceList(companyDB, contract, setting);
+                row.SetPriceUnitWithPriceList(companyDB, _contract, setting);
                 _gridViewEditableLines.FillAll();
                 viewAdditiveServiceLine.BestFitColumns();
             }

@@ -600,9 +600,7 @@ namespace ContractOne.UI.Contracts.Patrimony
         // abrir o botão do grid
         private void LinkedButtonPatrimony(object? sender, ButtonPressedEventArgs e)
         {
-            GridView NF = viewPatrimony;
-
-            DataRow row = NF.GetFocusedDataRow();
+            DataRow row = viewPatrimony.GetFocusedDataRow();
             var value = row["AbsEntry"];
             string NFValue = value?.To<string>() ?? "";
 

@@ -200,12 +200,11 @@ namespace ContractOne.UI.Importation.ImportationSBO
         private void ShowDocument(object sender, ButtonPressedEventArgs e)
         {
             var application = Obberel.UI.Application.GetInstance();
-            var gridView = gridViewLog;
             try
             {
                 // The document is resolved from the focused row, so a row without a log object is
                 // reported on the status bar.
-                if (!(gridView.GetFocusedRow() is IntegrationDataHist integrationDataHist)) throw new Exception(LanguageExtension.i18n("Log não selecionada"));
+                if (!(gridViewLog.GetFocusedRow() is IntegrationDataHist integrationDataHist)) throw new Exception(LanguageExtension.i18n("Log não selecionada"));
                 // The integration source decides which document type the reference opens: sales
                 // quotation, sales order, purchase quotation or purchase order. A source not
                 // listed here opens nothing.

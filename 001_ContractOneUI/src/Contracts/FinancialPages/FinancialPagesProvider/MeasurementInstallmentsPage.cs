@@ -689,9 +689,8 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesProvider
         private void linkedButtonInvoice_Click(object sender, EventArgs e)
         {
             var linkedButton = new LinkedButtonHelper();
-            var view = _view;
             // The focused row is cast without a check; with no focused row installment is null.
-            var installment = view.GetFocusedRow() as Installment;
+            var installment = _view.GetFocusedRow() as Installment;
             var docEntry = installment.DocEntry;
             var measurementId = installment.MeasurementId;
             var measurement = GetMeasurement(measurementId);
@@ -710,8 +709,7 @@ namespace ContractOne.UI.Contracts.FinancialPages.FinancialPagesProvider
         private void linkedButtonPurchaseOrderId_Click(object sender, EventArgs e)
         {
             var linkedButton = new LinkedButtonHelper();
-            var view = _view;
-            var installment = view.GetFocusedRow() as Installment;
+            var installment = _view.GetFocusedRow() as Installment;
             var purchaseOrderId = installment.PurchaseOrderId;
             linkedButton.ShowDocument(sender, purchaseOrderId, (int)Obberel.DI.B1.Documents.eDocumentObjectType.PedidoCompras);
         }
