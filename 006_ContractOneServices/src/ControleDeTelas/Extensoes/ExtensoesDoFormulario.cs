@@ -717,8 +717,7 @@ namespace ContractOne.Services.ControleDeTelas.Extensoes
             hoje.Click += (object? sender, EventArgs args) =>
             {
                 var inicial = DateTime.Now;
-                var final = inicial;
-                atribuirData(inicial, final);
+                atribuirData(inicial, inicial);
             };
             
             var ontem = new ToolStripMenuItem("Ontem");
@@ -727,8 +726,7 @@ namespace ContractOne.Services.ControleDeTelas.Extensoes
                 // The first hour is taken before subtracting the day. The final value then also
                 // gets its last hour from atribuirData, so the range spans all of yesterday.
                 var inicial = DateTime.Now.FirstHour().AddDays(-1);
-                var final = inicial;
-                atribuirData(inicial, final);
+                atribuirData(inicial, inicial);
             };
             
 
