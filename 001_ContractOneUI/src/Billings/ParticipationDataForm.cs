@@ -501,14 +501,14 @@ namespace ContractOne.UI.Billings {
             // Status ids 2 and 3 always lock the participation value. Otherwise it is editable
             // only when the line has no participation percent, because a nonzero percent drives
             // the value through SetParticipation.
-            if (status == 2 || status == 3) return true;
+            if (status == (int)InstallmentStatusEnum.Closed || status == (int)InstallmentStatusEnum.Canceled) return true;
             return _contractLine.ParticipationPercent != 0;
         }
 
         private bool NotEditFieldBaseValue() {
             var status = (int)gridViewInstallments.GetFocusedRowCellValue(Installment.FieldsName.InstallmentStatusId);
             // Base value is editable only for status id 1.
-            return status != 1;
+            return status != (int)InstallmentStatusEnum.Open;
         }
 
         public bool EditDocTotal() {

@@ -608,7 +608,7 @@ namespace ContractOne.UI.Budget
 
                 // Only tasks with type id 2 receive a price, coefficient, BDI and social laws.
                 // Other tasks are stored as structure only.
-                if (task.Field<int>(DI.Budget.Task.FieldsName.TaskTypeId) == 2)
+                if (task.Field<int>(DI.Budget.Task.FieldsName.TaskTypeId) == (int)TaskTypeEnum.Material)
                 {
 
                     var budgetLinePrice = GetOrCreatePriceIfNoExists(_budget.Id, task.Field<string>(Task.FieldsName.TaskCode));

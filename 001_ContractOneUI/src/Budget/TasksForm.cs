@@ -526,7 +526,7 @@ namespace ContractOne.UI.Budget
         /// </summary>
         private void ShowTaskFormAddMode(Task _task)
         {
-            if (_task.TaskTypeId != 1)
+            if (_task.TaskTypeId != (int)TaskTypeEnum.Analytical)
             {
                 this.SetTextOnStatusBar("Selecione uma tarefa analítica!", BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);
                 return;

@@ -641,9 +641,7 @@ namespace ContractOne.UI.Helpers
                 case SAPbobsCOM.BoObjectTypes.oOrders:
                     return Obberel.UI.BoLinkedObject.SalesOrder;
                 case SAPbobsCOM.BoObjectTypes.oPurchaseQuotations:
-                    // Purchase quotations have no named member in the BoLinkedObject enum, so the
-                    // numeric code is cast directly.
-                    return (Obberel.UI.BoLinkedObject)540000006;
+                    return Obberel.UI.BoLinkedObject.PurchaseQuotation;
                 case SAPbobsCOM.BoObjectTypes.oPurchaseOrders:
                     return Obberel.UI.BoLinkedObject.PurchaseOrder;
                 case SAPbobsCOM.BoObjectTypes.oPurchaseRequest:

@@ -29,7 +29,7 @@ namespace ContractOne.UI.Supply
         /// <summary>
         /// Object type code used for purchase requests in SAP Business One.
         /// </summary>
-        private const int lf_PurchaseRequest = 1470000113;
+        private const int lf_PurchaseRequest = (int)Obberel.UI.BoLinkedObject.lf_PurchaseRequest;
 
         private Dictionary<string, Control> _binds = new Dictionary<string, Control>();
 

@@ -387,7 +387,7 @@ namespace ContractOne.UI.Contracts.Drafts
             // Contact signers are tagged UserType 3 and system users UserType 1 (set in
             // FillSignProviderSignerByUserSbo), which lets the service tell the two sources apart.
             if (signersSbo.Count != 0)
-                signersSbo.ForEach(x => x.UserType = 3);
+                signersSbo.ForEach(x => x.UserType = (int)DI.Settings.EmailManagers.EmailManagerSendUserTypeEnum.BusinessPartnerContact);
 
             var usersSbo = viewUserSigner.GetSelectedList<UserSbo>();
 
@@ -415,7 +415,7 @@ namespace ContractOne.UI.Contracts.Drafts
                 USER_CODE = signer.USER_CODE,
                 Name = signer.U_NAME,
                 E_MailL = signer.E_Mail,
-                UserType = 1,
+                UserType = (int)DI.Settings.EmailManagers.EmailManagerSendUserTypeEnum.User,
             }).ToList();
 
         }

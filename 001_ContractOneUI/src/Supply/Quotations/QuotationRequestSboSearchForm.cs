@@ -41,7 +41,7 @@ namespace ContractOne.UI.Supply.Quotations
         /// Holds the SDK's purchase-request linked-object value as an int. It is cast back to
         /// BoLinkedObject at the LineId column and passed as-is to ShowDocument.
         /// </summary>
-        private const int lf_PurchaseRequest = 1470000113; //BoLinkedObject.lf_PurchaseRequest
+        private const int lf_PurchaseRequest = (int)BoLinkedObject.lf_PurchaseRequest;
 
         private LinkedButtonHelper _linkedButtonHelper;
         private readonly ProjectCodeHelper _projectCodeHelper = new();

@@ -428,7 +428,7 @@ namespace ContractOne.UI.Undertakings.Products.UndertakingProducts
                 // The beneficiary's card code is passed with object type 2 to open the partner
                 // record. GetSelectedBeneficiary can return null, in which case the null reference
                 // is reported as an error.
-                helper.ShowDocument(sender, cardCode, 2);
+                helper.ShowDocument(sender, cardCode, (int)BoLinkedObject.lf_BusinessPartner);
             }
             catch (Exception ex)
             {
