@@ -1,6 +1,0 @@
-namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
-{
-    public partial class DistributionCalculationService : IDistributionCalculationService
-    {
-    }
-}
