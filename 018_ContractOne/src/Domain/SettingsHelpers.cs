@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace ContractOne.Domain6
+namespace ContractOne.Domain
 {
     public static class SettingsHelpers
     {
