@@ -1,4 +1,4 @@
-namespace _contractAdditiveLineRepository
+namespace ContractOne.Domain.Contracts.ContractAdditives
 {
     /// <summary>
     /// Holds the contract id and status it is built with; nothing here reads them back.
