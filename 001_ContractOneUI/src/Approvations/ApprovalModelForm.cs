@@ -820,8 +820,8 @@ namespace ContractOne.UI.Approvations
         {
             // Request-purchase models edit ranges as query-based flows with a template column. All
             // other models use value ranges.
-            var isQriater = Pattern.IsRequestPurchase();
-            if (isQriater)
+            var isRequestPurchase = Pattern.IsRequestPurchase();
+            if (isRequestPurchase)
                 FormatRangeQuery(db);
             else
                 FormatRange(db);

@@ -177,8 +177,8 @@ namespace ContractOne.UI.Measurements
             {
                 // Rows with no open balance cannot take an amount; the editor is cancelled and a
                 // status message explains why.
-                ContractDownPayment medd = viewDownPaymentMeasur.GetSelected<ContractDownPayment>();
-                if (medd.Balance <= 0)
+                ContractDownPayment downPayment = viewDownPaymentMeasur.GetSelected<ContractDownPayment>();
+                if (downPayment.Balance <= 0)
                 {
                     e.Cancel = true;
                     SetTextOnStatusBar("Não há saldo".i18n(), BoMessageTime.bmt_Medium, BoStatusBarMessageType.smt_Error);

@@ -231,7 +231,7 @@ namespace ContractOne.DI.AccountingDeterminations
         /// </summary>
         private string GetFieldUdf(AccountingDeterminationCustom determinationCustom)
         {
-            Dictionary<int, string> structureDany = new()
+            Dictionary<int, string> udfColumnByCriterionId = new()
             {
                 { 12,"UDF1" },
                 { 13,"UDF2" },
@@ -240,7 +240,7 @@ namespace ContractOne.DI.AccountingDeterminations
                 { 16,"UDF5" }
             };
 
-            var fieldUdf = structureDany.FirstOrDefault(x => x.Key == determinationCustom.Id).Value;
+            var fieldUdf = udfColumnByCriterionId.FirstOrDefault(x => x.Key == determinationCustom.Id).Value;
 
             return fieldUdf;
         }

@@ -23,9 +23,9 @@ namespace ContractOne.DI.Budget
 
             // The generator returns the SQL text as Item1 and the values for its parameters as
             // Item2. Both go to the connection together.
-            var gat = SqlDialectFactory.Generator.GetSelectStatment(QueryRet);
+            var statement = SqlDialectFactory.Generator.GetSelectStatment(QueryRet);
 
-            return Connection.Instance.SqlServerQuery(gat.Item1, gat.Item2);
+            return Connection.Instance.SqlServerQuery(statement.Item1, statement.Item2);
         }
         #endregion
         #region Private Methods

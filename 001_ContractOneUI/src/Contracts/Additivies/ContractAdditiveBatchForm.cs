@@ -291,7 +291,7 @@ namespace ContractOne.UI.Contracts.Additivies
             // every open contract is listed regardless of date.
             if (txtStartDate.DateTime != DateTime.MinValue && txtEndDate.DateTime != DateTime.MinValue)
                 contractsQuery.Where.Add(new QueryParam(contractFields.Collumns[Contract.FieldsName.DateAdd], eCondition.Between, txtStartDate.DateTime, txtEndDate.DateTime));
-            string xoa = Obberel.DI.SqlDialects.SqlDialectFactory.Generator.GetSelectStatment(contractsQuery).Item1;
+            string contractsSql = Obberel.DI.SqlDialects.SqlDialectFactory.Generator.GetSelectStatment(contractsQuery).Item1;
             // Replaces the grid source, so earlier row selections are dropped.
             dataGridContract.DataSource = contractFields.FillCollection<Contract>(contractsQuery);
 

@@ -196,9 +196,9 @@ namespace ContractOne.Business.Contracts
         public List<DocumentPurchaseLine> GetAll()
         {
             Expression<Func<DocumentPurchaseLine, bool>> filter = c => c.BaseEntry == 1 && c.ItemCode == "VVVVVV";
-            var adsa = _sboRepository.GetLines(filter);
+            var lines = _sboRepository.GetLines(filter);
 
-            return adsa;
+            return lines;
         }
         #endregion
 

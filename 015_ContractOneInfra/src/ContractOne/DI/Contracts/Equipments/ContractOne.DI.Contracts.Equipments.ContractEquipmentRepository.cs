@@ -80,8 +80,8 @@ namespace ContractOne.DI.Contracts.Equipments
       queryItem.Fields.Add(new TableAdapterField("UgpEntry", "UgpEntry", System.Data.DbType.Int32) { Alias = TableAdapterInt.FieldsName.IntColumn });
       queryItem.Where.Add(new QueryParam(item.Collumns[Item.FieldsName.ItemCode], itemCode));
 
-      var tableGugh = item.FillCollection<TableAdapterInt>(queryItem);
-      if (!tableGugh.Any()) throw new System.Exception(LanguageExtension.i18n("Não encontrado item com código [{0}]", itemCode));
+      var matchingItems = item.FillCollection<TableAdapterInt>(queryItem);
+      if (!matchingItems.Any()) throw new System.Exception(LanguageExtension.i18n("Não encontrado item com código [{0}]", itemCode));
     }
 
     /// <summary>
