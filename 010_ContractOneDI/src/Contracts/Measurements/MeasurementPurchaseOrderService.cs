@@ -361,10 +361,10 @@ namespace ContractOne.DI.Contracts.Measurements
 
 		private DateTime GetMaxDate()
 		{
-			var minDate = _measurement.Lines.Max(c => c.DueDate);
+			var maxDate = _measurement.Lines.Max(c => c.DueDate);
 			// DateTime.MinValue stands for "no due date on any line", and in that case the server
 			// date is used.
-			return minDate != DateTime.MinValue ? minDate : DataBaseAdapter.GetServerDate();
+			return maxDate != DateTime.MinValue ? maxDate : DataBaseAdapter.GetServerDate();
 		}
 
 		public void FillPurchaseOrderUserFieldsByContract(Documents invoice, int contractId)
