@@ -9,7 +9,7 @@ using ContractOne.DI.Factory;
 using ContractOne.DI.Measurements;
 using ContractOne.UI.ExtentionsUI;
 
-using T1 = ContractOne.Common.Localizations.LanguageExtension;
+using LanguageExtension = ContractOne.Common.Localizations.LanguageExtension;
 
 namespace ContractOne.UI.Measurements
 {
@@ -30,7 +30,7 @@ namespace ContractOne.UI.Measurements
             FillGrid();
             // {0} takes the item code and {1} the item name, so the caption identifies which
             // line's expenses are shown.
-            groupBox1.Text = T1.i18n( "Despesa [{0}]-[{1}]", line.ItemCode, line.ItemName );
+            groupBox1.Text = LanguageExtension.i18n( "Despesa [{0}]-[{1}]", line.ItemCode, line.ItemName );
         }
 
         private void FormatGrid(DBContractOne db)

@@ -22,7 +22,7 @@ using Obberel.UI.Helpers.Extentions;
 using System.Windows.Forms;
 using ContractOne.UI.Extensions;
 using UserSbo = ContractOne.Domain.Sbo.Users.UserSbo;
-using UserFields = Obberel.DI.B1.Users.User;
+using SboUser = Obberel.DI.B1.Users.User;
 
 namespace ContractOne.UI.Contracts.Drafts
 {
@@ -207,10 +207,10 @@ namespace ContractOne.UI.Contracts.Drafts
 
         private void FormatGridSignerUser()
         {
-            viewUserSigner!.Columns.AddVisible(UserFields.FieldsName.USER_CODE, UserFields.Description.USER_CODE);
-            viewUserSigner!.Columns.AddVisible(UserFields.FieldsName.U_NAME, UserFields.Description.U_NAME);
-            viewUserSigner!.Columns.AddVisible(UserFields.FieldsName.E_Mail, UserFields.Description.E_Mail);
-            viewUserSigner!.Columns.AddVisible(UserFields.FieldsName.Department, UserFields.Description.Department);
+            viewUserSigner!.Columns.AddVisible(SboUser.FieldsName.USER_CODE, SboUser.Description.USER_CODE);
+            viewUserSigner!.Columns.AddVisible(SboUser.FieldsName.U_NAME, SboUser.Description.U_NAME);
+            viewUserSigner!.Columns.AddVisible(SboUser.FieldsName.E_Mail, SboUser.Description.E_Mail);
+            viewUserSigner!.Columns.AddVisible(SboUser.FieldsName.Department, SboUser.Description.Department);
 
             viewUserSigner!.Columns.ForEach(c => c.OptionsColumn.AllowEdit = false);
         }

@@ -10,11 +10,11 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Obberel.DI;
 using Obberel.UI.Helpers.Extentions;
-using mux = Obberel.UI;
+using ObberelUI = Obberel.UI;
 
 namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
 {
-    public class DistributionReleaseTypesForm : mux.Form
+    public class DistributionReleaseTypesForm : ObberelUI.Form
     {
         public DistributionReleaseTypesForm()
         {
@@ -23,7 +23,7 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
             {
                 // Runs before the grid is formatted or filled, so when it throws, the catch below
                 // reports the message on the status bar and the grid stays empty.
-                mux.Permissions.Permission.HasPermission(Security.DistributionInvestorReleaseType,
+                ObberelUI.Permissions.Permission.HasPermission(Security.DistributionInvestorReleaseType,
                     Obberel.DI.B1.UserPermissions.PermissionType.Access);
 
                 FormatGrid();
@@ -35,8 +35,8 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
             {
                 // The form is still under construction here, so the error goes to the application
                 // status bar instead of a message box owned by this form.
-                mux.Application.GetInstance().SetTextOnStatusBar(ex.Message, mux.BoMessageTime.bmt_Medium,
-                    mux.BoStatusBarMessageType.smt_Error);
+                ObberelUI.Application.GetInstance().SetTextOnStatusBar(ex.Message, ObberelUI.BoMessageTime.bmt_Medium,
+                    ObberelUI.BoStatusBarMessageType.smt_Error);
             }
         }
 
@@ -95,7 +95,7 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
             );
 
             viewReleaseType.Columns[DistributionReleaseType.FieldsName.WithholdingTax]
-                .SetLinkedButton(mux.BoLinkedObject.lf_WithHoldingTax);
+                .SetLinkedButton(ObberelUI.BoLinkedObject.lf_WithHoldingTax);
 
             // Handlers are attached here, after the columns exist; FormatGrid runs once, from the
             // constructor, so each handler is attached once.
@@ -163,7 +163,7 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
         {
             try
             {
-                mux.Permissions.Permission.HasPermission(Security.DistributionInvestorReleaseTypeAdd,
+                ObberelUI.Permissions.Permission.HasPermission(Security.DistributionInvestorReleaseTypeAdd,
                     Obberel.DI.B1.UserPermissions.PermissionType.Adding);
 
                 var item = DBContractOne.CreateObject<DistributionReleaseType>();
@@ -186,7 +186,7 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
         {
             try
             {
-                mux.Permissions.Permission.HasPermission(Security.DistributionInvestorReleaseTypeEdit,
+                ObberelUI.Permissions.Permission.HasPermission(Security.DistributionInvestorReleaseTypeEdit,
                     Obberel.DI.B1.UserPermissions.PermissionType.Adding);
 
                 if (!(viewReleaseType.GetFocusedRow() is DistributionReleaseType item)) return;
@@ -211,7 +211,7 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
         {
             try
             {
-                mux.Permissions.Permission.HasPermission(Security.DistributionInvestorReleaseTypeDelete,
+                ObberelUI.Permissions.Permission.HasPermission(Security.DistributionInvestorReleaseTypeDelete,
                     Obberel.DI.B1.UserPermissions.PermissionType.Adding);
 
                 CursorHelper.SetCursor(this, Cursors.WaitCursor);
@@ -308,17 +308,17 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
 
         private void InitializeComponent()
         {
-            this.grdReleaseType = new mux.DataGrid();
-            this.contextMenuForm = new mux.ContextMenu();
+            this.grdReleaseType = new ObberelUI.DataGrid();
+            this.contextMenuForm = new ObberelUI.ContextMenu();
             this.menuItemAdd = new ToolStripMenuItem();
             this.menuItemEdit = new ToolStripMenuItem();
             this.menuItemRemove = new ToolStripMenuItem();
             this.menuItemList = new ToolStripMenuItem();
             this.viewReleaseType = new GridView();
-            this.cmdOk = new mux.Button();
-            this.btnAdd = new mux.Button();
-            this.btnEdit = new mux.Button();
-            this.btnRemove = new mux.Button();
+            this.cmdOk = new ObberelUI.Button();
+            this.btnAdd = new ObberelUI.Button();
+            this.btnEdit = new ObberelUI.Button();
+            this.btnRemove = new ObberelUI.Button();
             ((System.ComponentModel.ISupportInitialize)(this.grdReleaseType)).BeginInit();
             this.contextMenuForm.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.viewReleaseType)).BeginInit();
@@ -447,17 +447,17 @@ namespace ContractOne.UI.DistributionInvestors.ReleaseTypes
             this.ResumeLayout(false);
         }
 
-        private mux.Button cmdOk;
-        private mux.Button btnAdd;
-        private mux.Button btnEdit;
-        private mux.Button btnRemove;
+        private ObberelUI.Button cmdOk;
+        private ObberelUI.Button btnAdd;
+        private ObberelUI.Button btnEdit;
+        private ObberelUI.Button btnRemove;
         private ToolStripMenuItem menuItemAdd;
         private ToolStripMenuItem menuItemEdit;
         private ToolStripMenuItem menuItemRemove;
         private ToolStripMenuItem menuItemList;
         private GridView viewReleaseType;
-        private mux.DataGrid grdReleaseType;
-        private mux.ContextMenu contextMenuForm;
+        private ObberelUI.DataGrid grdReleaseType;
+        private ObberelUI.ContextMenu contextMenuForm;
         private System.ComponentModel.IContainer components = null;
     }
 }

@@ -1,5 +1,5 @@
 using ContractOne.UI.ExtentionsUI;
-using EvdeVikImplantForm = Obberel.UI.Form;
+using Form = Obberel.UI.Form;
 
 namespace ContractOne.UI.Settings.DocumentsNumber
 {

@@ -6,7 +6,7 @@ using ContractOne.UI.Helpers;
 using SAPbobsCOM;
 using System;
 using System.Windows.Forms;
-using EvdeVikImplantForm = Obberel.UI.Form;
+using Form = Obberel.UI.Form;
 using static ContractOne.Common.Localizations.LanguageExtension;
 using Obberel.Framework;
 using Obberel.UI;
@@ -16,7 +16,7 @@ using GroupBox = Obberel.UI.GroupBox;
 
 namespace ContractOne.UI.Settings.DocumentsNumber
 {
-    public partial class DocumentNumberForm : EvdeVikImplantForm, IFormLanguage
+    public partial class DocumentNumberForm : Form, IFormLanguage
     {
         private readonly DI.Settings.DocumentsNumber.DocumentNumber _documentNumber;
         private IDocumentNumberService _service;

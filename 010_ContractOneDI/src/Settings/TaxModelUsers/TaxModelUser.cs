@@ -10,9 +10,9 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using Description = ContractOne.Common.Localizations.LanguageExtension;
+using LanguageExtension = ContractOne.Common.Localizations.LanguageExtension;
 using Name = ContractOne.DI.Settings.TaxModelUsers.TaxModelUser.FieldsName;
-using Name2 = ContractOne.DI.Settings.TaxModelUsers.TaxModelUser.FieldsDescription;
+using FieldsDescription = ContractOne.DI.Settings.TaxModelUsers.TaxModelUser.FieldsDescription;
 
 namespace ContractOne.DI.Settings.TaxModelUsers;
 /// <summary>
@@ -26,13 +26,13 @@ public class TaxModelUser : TableAdapter
     /// updated is not matched against itself.
     /// </summary>
     private readonly TableAdapterField m_Id = new TableAdapterField
-        (Name.Id, Name2.Id, DbType.Int32, 11, 0, true, true);
+        (Name.Id, FieldsDescription.Id, DbType.Int32, 11, 0, true, true);
     private readonly TableAdapterField m_CompanyId = new TableAdapterField
-        (Name.CompanyId, Name2.CompanyId, DbType.Int32);
+        (Name.CompanyId, FieldsDescription.CompanyId, DbType.Int32);
     private readonly TableAdapterField m_SapUseId = new TableAdapterField
-        (Name.SapUseId, Name2.SapUseId, DbType.Int32);
+        (Name.SapUseId, FieldsDescription.SapUseId, DbType.Int32);
     private readonly TableAdapterField m_SeqCode = new TableAdapterField
-        (Name.SeqCode, Name2.SeqCode, DbType.Int16);
+        (Name.SeqCode, FieldsDescription.SeqCode, DbType.Int16);
 
     public struct Definition
     {
@@ -55,12 +55,12 @@ public class TaxModelUser : TableAdapter
 
     public struct FieldsDescription
     {
-        public static readonly string Id = Description.i18n("Id");
-        public static readonly string CompanyId = Description.i18n("Entidade");
-        public static readonly string SapUseId = Description.i18n("Cód. Utilização");
-        public static readonly string SeqCode = Description.i18n("Cód. Sequência");
-        public static readonly string SapUseDesc = Description.i18n("Utilização Desc.");
-        public static readonly string SeqDesc = Description.i18n("Sequência Desc.");
+        public static readonly string Id = LanguageExtension.i18n("Id");
+        public static readonly string CompanyId = LanguageExtension.i18n("Entidade");
+        public static readonly string SapUseId = LanguageExtension.i18n("Cód. Utilização");
+        public static readonly string SeqCode = LanguageExtension.i18n("Cód. Sequência");
+        public static readonly string SapUseDesc = LanguageExtension.i18n("Utilização Desc.");
+        public static readonly string SeqDesc = LanguageExtension.i18n("Sequência Desc.");
     }
 
     public string SapUseDesc { get; set; }
@@ -79,10 +79,10 @@ public class TaxModelUser : TableAdapter
         // A zero usage is rejected only for Brazilian companies. Elsewhere a link with no usage
         // can be saved, but it still goes through the duplicate check.
         if (SapUseId == 0 && Verify.IsBrCompany())
-            throw new Exception(Description.i18n("Utilização não pode ser nula!"));
+            throw new Exception(LanguageExtension.i18n("Utilização não pode ser nula!"));
 
         if (SeqCode == 0)
-            throw new Exception(Description.i18n("Sequência não pode ser nula!"));
+            throw new Exception(LanguageExtension.i18n("Sequência não pode ser nula!"));
 
         // Every row of every company is loaded and scanned in memory. Save cost grows with the
         // total size of the table, not with one company's rows.
@@ -93,7 +93,7 @@ public class TaxModelUser : TableAdapter
             // usage is allowed in other companies, which is what lets CopyTaxModelUser link it
             // elsewhere.
             if (modelUser.SapUseId == SapUseId && modelUser.Id != Id && modelUser.CompanyId == CompanyId)
-                throw new Exception(Description.i18n("Utilização já está em uso!"));
+                throw new Exception(LanguageExtension.i18n("Utilização já está em uso!"));
         }
     }
 
