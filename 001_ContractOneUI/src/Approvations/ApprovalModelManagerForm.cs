@@ -153,7 +153,7 @@ namespace ContractOne.UI.Approvations
 
         #endregion
 
-        #region Harnols
+        #region Event handlers
 
         private void TxtEffectiveDate_TextChanged(object sender, EventArgs e)
         {

@@ -125,7 +125,7 @@ public class MeasurementApportionmentService : IMeasurementApportionmentService
         var msrApportionment = new MeasurementApportionment();
         var percentage = apportionment.Percentage;
 
-        #region TelraTor
+        #region Sequence, date and user
 
         msrApportionment.InstallmentSequence = installmentSequence;
         msrApportionment.DateAdd = serverDate;
@@ -276,7 +276,7 @@ public class MeasurementApportionmentService : IMeasurementApportionmentService
         Measurement measurement, Apportionment apportionment, Contract contract,
         int installmentSequence, Setting setting, DateTime serverDate)
     {
-        #region TelraTor
+        #region Sequence, date and user
 
         msrApportionment.UserName = _connectedUser.UserName;
         msrApportionment.DateAdd = serverDate;
