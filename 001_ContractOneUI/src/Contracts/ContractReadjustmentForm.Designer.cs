@@ -4,7 +4,7 @@ namespace ContractOne.UI.Contracts
     {
         private System.ComponentModel.IContainer components = null;
 
-#if READJUSTMENT_LAYOUT_REPEAT // the layout built is ContractReadjustmentForm.2.Designer.cs (both tabs, Reajustar and Ok below them)
+#if READJUSTMENT_LAYOUT_REPEAT // the layout built is ContractReadjustmentForm.FullLayout.Designer.cs (both tabs, Reajustar and Ok below them)
         private void InitializeComponent()
         {
             statusBar = new System.Windows.Forms.StatusBar();
