@@ -173,7 +173,7 @@ namespace ContractOne.DI.Contracts
 
             sequenceQuery.Where.Add(new QueryParam(
                 contractDownPaymentSequence.Collumns[ContractDownPaymentApprovalSequence.FieldsName.StatusId],
-                (object)ContractStatusEnum.PendingApproval));
+                ContractStatusEnum.PendingApproval));
 
             var contractDownPaymentApprovalSequence =
                 contractDownPaymentSequence.FillCollection<ContractDownPaymentApprovalSequence>(sequenceQuery, null);
@@ -379,11 +379,11 @@ namespace ContractOne.DI.Contracts
             WhereCollection whereStatus = new WhereCollection(
                 new QueryParam(
                     contractDownPayment.Collumns[ContractDownPayment.FieldsName.StatusId],
-                    (object)ContractStatusEnum.PendingApproval));
+                    ContractStatusEnum.PendingApproval));
             whereStatus.Add(
                 new QueryParam(
                     contractDownPayment.Collumns[ContractDownPayment.FieldsName.StatusId],
-                    (object)ContractStatusEnum.Approved)
+                    ContractStatusEnum.Approved)
                 {
                     Relationship = eRelationship.Or
                 });

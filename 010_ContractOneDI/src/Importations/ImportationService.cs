@@ -680,7 +680,7 @@ public class ImportationService(
             ValidImportationContractFields.DimCodeIsValid(centerCost, ocrCode, dimCode);
             // The dimension checked for being active is the one stored on the cost center, and the
             // caller's dimCode is used for the message.
-            ValidImportationContractFields.DimCodeIsActive(dimensionService.IsActive((int)centerCost.DimCode), dimCode);
+            ValidImportationContractFields.DimCodeIsActive(dimensionService.IsActive(centerCost.DimCode), dimCode);
         }
     }
 

@@ -17,15 +17,15 @@ namespace ContractOne.DI.Measurements
 
     public class MeasurementDocument : TableAdapter
     {
-        TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, System.Data.DbType.Int32, (int)11, (object)0, true, true);
+        TableAdapterField m_Id = new TableAdapterField(FieldsName.Id, FieldsDescription.Id, System.Data.DbType.Int32, 11, 0, true, true);
         TableAdapterField m_MeasurementId = new TableAdapterField(FieldsName.MeasurementId, FieldsDescription.MeasurementId, System.Data.DbType.Int32);
         TableAdapterField m_ContractDocumentId = new TableAdapterField(FieldsName.ContractDocumentId, FieldsDescription.ContractDocumentId, System.Data.DbType.Int32);
         TableAdapterField m_TypeDocumentId = new TableAdapterField(FieldsName.TypeDocumentId, FieldsDescription.TypeDocumentId, System.Data.DbType.Int32);
-        TableAdapterField m_Description = new TableAdapterField(FieldsName.Description, FieldsDescription.Description, (int)200);
+        TableAdapterField m_Description = new TableAdapterField(FieldsName.Description, FieldsDescription.Description, 200);
         TableAdapterField m_NeedAttach = new TableAdapterField(FieldsName.NeedAttach, FieldsDescription.NeedAttach, System.Data.DbType.Boolean);
         TableAdapterField m_Received = new TableAdapterField(FieldsName.Received, FieldsDescription.Received, System.Data.DbType.Boolean);
         TableAdapterField m_ArchiveId = new TableAdapterField(FieldsName.ArchiveId, FieldsDescription.ArchiveId, System.Data.DbType.Int32);
-        TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, FieldsDescription.Comments, (int)200);
+        TableAdapterField m_Comments = new TableAdapterField(FieldsName.Comments, FieldsDescription.Comments, 200);
         TableAdapterField m_DateAdd = new TableAdapterField(FieldsName.DateAdd, FieldsDescription.DateAdd, System.Data.DbType.DateTime);
         TableAdapterField m_NeedAttachInTheLastMeasurement = new TableAdapterField(FieldsName.NeedAttachInTheLastMeasurement, FieldsDescription.NeedAttachInTheLastMeasurement, System.Data.DbType.Boolean);
         TableAdapterField m_SaveAttachmentInNfe = new TableAdapterField(FieldsName.SaveAttachmentInNfe, FieldsDescription.SaveAttachmentInNfe, System.Data.DbType.Boolean);

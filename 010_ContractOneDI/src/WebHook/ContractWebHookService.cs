@@ -333,8 +333,7 @@ namespace ContractOne.DI.WebHook
 
                 contractRepresentativeCreated.CardName = item.cardName;
                 contractRepresentativeCreated.CardCode = item.cardCode;
-                // main is already a bool, so the cast changes nothing.
-                contractRepresentativeCreated.Main = (bool)item.main;
+                contractRepresentativeCreated.Main = item.main;
 
 
                 documentImport.Representatives.Add(contractRepresentativeCreated);

@@ -489,8 +489,8 @@ public class ItemReplacementService
     /// </summary>
     public void AddDevolution(int docEntry, List<ItemReplacementHist> items, Contract contract)
     {
-        var docDelivery = (Documents)_sboRepository.GetByKey(BoObjectTypes.oDeliveryNotes, docEntry);
-        var devolution = (Documents)_sboRepository.CreateDocument(BoObjectTypes.oReturns);
+        var docDelivery = _sboRepository.GetByKey(BoObjectTypes.oDeliveryNotes, docEntry);
+        var devolution = _sboRepository.CreateDocument(BoObjectTypes.oReturns);
 
         FillDevolutionHeader(devolution, docDelivery, contract);
         AddDevolutionLines(devolution, docDelivery, items);
@@ -658,7 +658,7 @@ public class ItemReplacementService
 
     private void AddSalesOrder(Contract contract, List<ContractLine> contractLines, List<ItemReplacementHist> items)
     {
-        var salesOrder = (Documents)_sboRepository.CreateDocument(BoObjectTypes.oOrders);
+        var salesOrder = _sboRepository.CreateDocument(BoObjectTypes.oOrders);
         FillSalesOrderHeader(salesOrder, contract);
         AddSalesOrderLines(salesOrder, contractLines, items);
 

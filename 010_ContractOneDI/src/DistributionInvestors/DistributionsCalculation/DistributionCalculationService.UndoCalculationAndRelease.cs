@@ -98,7 +98,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
         forUndoCalculeteOrIsOpen.ForEach(dist =>
         {
             ++progresso;
-            barraProgresso?.Invoke(total, progresso, LanguageExtension.i18n("Aguarde... Desfazendo os cálculos para a apuração [{0}] do contrato [{1} - {2}] na referência [{3}].", (object)dist.Id, (object)dist.ContractId, (object)dist.CardName, (object)$"{dist.ReferenceDate:dd/MM/yyyy}"));
+            barraProgresso?.Invoke(total, progresso, LanguageExtension.i18n("Aguarde... Desfazendo os cálculos para a apuração [{0}] do contrato [{1} - {2}] na referência [{3}].", dist.Id, dist.ContractId, dist.CardName, $"{dist.ReferenceDate:dd/MM/yyyy}"));
             try
             {
                 dist.FillDistributionCalculationsRelease();
@@ -133,7 +133,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
             // One query object is reused across batches, so the previous batch's filter must be
             // cleared before the next is added.
             tableQuery.Where.Clear();
-            tableQuery.Where.Add(new QueryParam(irrfBase.Collumns[DistributionCalculationIrrfBase.FieldsName.Id], eCondition.ContainsIn, (object)idsBatch));
+            tableQuery.Where.Add(new QueryParam(irrfBase.Collumns[DistributionCalculationIrrfBase.FieldsName.Id], eCondition.ContainsIn, idsBatch));
             List<DistributionCalculationIrrfBase> irrfBases = irrfBase.FillCollection<DistributionCalculationIrrfBase>(tableQuery);
             irrfBases.ForEach(f => f.StateRecord = eState.Deleted);
             irrfBase.SaveLines<DistributionCalculationIrrfBase>(irrfBases);
@@ -147,7 +147,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
       List<int> classficationsIds)
     {
         TableQuery classificationQueryByDistributionCalculation = this.GetClassificationQueryByDistributionCalculation();
-        classificationQueryByDistributionCalculation.Where.Add(new QueryParam(classificationQueryByDistributionCalculation.Fields[ContractOne.DI.Contracts.Classification.FieldsName.Id], eCondition.ContainsIn, (object)classficationsIds));
+        classificationQueryByDistributionCalculation.Where.Add(new QueryParam(classificationQueryByDistributionCalculation.Fields[ContractOne.DI.Contracts.Classification.FieldsName.Id], eCondition.ContainsIn, classficationsIds));
         return Factory.DBContractOne.CreateObject<ContractOne.DI.Contracts.Classification>().FillCollection<ContractOne.DI.Contracts.Classification>(classificationQueryByDistributionCalculation);
     }
 
@@ -155,7 +155,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
     {
         CompanySource companySource = Factory.DBContractOne.CreateObject<CompanySource>();
         TableQuery tableQuery = new TableQuery(companySource, false);
-        tableQuery.Where.Add(new QueryParam(companySource.Collumns[CompanySource.FieldsName.Id], eCondition.ContainsIn, (object)companyIds));
+        tableQuery.Where.Add(new QueryParam(companySource.Collumns[CompanySource.FieldsName.Id], eCondition.ContainsIn, companyIds));
         return companySource.FillCollection<CompanySource>(tableQuery);
     }
 
@@ -224,11 +224,11 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
         List<int> undertakingIds = distributionCalculationUndertakings.Select(udt => udt.UndertakingId).ToList();
         UndertakingProduct undertakingProduct = Factory.DBContractOne.CreateObject<UndertakingProduct>();
         TableQuery tableQuery = new TableQuery(undertakingProduct, true, "UP");
-        tableQuery.Where.Add(new QueryParam(undertakingProduct.Collumns[UndertakingProduct.FieldsName.UndertakingId], eCondition.ContainsIn, (object)undertakingIds));
-        tableQuery.Where.Add(new QueryParam(undertakingProduct.Collumns[UndertakingProduct.FieldsName.Postable], (object)1));
-        tableQuery.Where.Add(new QueryParam(undertakingProduct.Collumns[UndertakingProduct.FieldsName.Status], eCondition.Equal, (object)UndertakingProductStatusEnum.Available.To<int>()));
+        tableQuery.Where.Add(new QueryParam(undertakingProduct.Collumns[UndertakingProduct.FieldsName.UndertakingId], eCondition.ContainsIn, undertakingIds));
+        tableQuery.Where.Add(new QueryParam(undertakingProduct.Collumns[UndertakingProduct.FieldsName.Postable], 1));
+        tableQuery.Where.Add(new QueryParam(undertakingProduct.Collumns[UndertakingProduct.FieldsName.Status], eCondition.Equal, UndertakingProductStatusEnum.Available.To<int>()));
         if (productTypeIds.Any<int>())
-            tableQuery.Where.Add(new QueryParam(undertakingProduct.Collumns[UndertakingProduct.FieldsName.ProductUnitTypeId], eCondition.ContainsIn, (object)productTypeIds));
+            tableQuery.Where.Add(new QueryParam(undertakingProduct.Collumns[UndertakingProduct.FieldsName.ProductUnitTypeId], eCondition.ContainsIn, productTypeIds));
         return undertakingProduct.FillCollection<UndertakingProduct>(tableQuery);
     }
 
@@ -237,7 +237,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
     {
         DistributionCalculationUnit calculationUnit = Factory.DBContractOne.CreateObject<DistributionCalculationUnit>();
         TableQuery tableQuery = new TableQuery(calculationUnit, true, "DU");
-        tableQuery.Where.Add(new QueryParam(calculationUnit.Collumns[DistributionCalculationUnit.FieldsName.DistributionCalculationReleaseId], (object)distributionCalculationReleaseId));
+        tableQuery.Where.Add(new QueryParam(calculationUnit.Collumns[DistributionCalculationUnit.FieldsName.DistributionCalculationReleaseId], distributionCalculationReleaseId));
         return calculationUnit.FillCollection<DistributionCalculationUnit>(tableQuery);
     }
 
@@ -246,7 +246,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
     {
         DistributionCalculationBeneficiary calculationBeneficiary = Factory.DBContractOne.CreateObject<DistributionCalculationBeneficiary>();
         TableQuery tableQuery = new TableQuery(calculationBeneficiary, true, "CB");
-        tableQuery.Where.Add(new QueryParam(calculationBeneficiary.Collumns[DistributionCalculationBeneficiary.FieldsName.DistributionCalculationUnitId], (object)distributionCalculationUnitId));
+        tableQuery.Where.Add(new QueryParam(calculationBeneficiary.Collumns[DistributionCalculationBeneficiary.FieldsName.DistributionCalculationUnitId], distributionCalculationUnitId));
         return calculationBeneficiary.FillCollection<DistributionCalculationBeneficiary>(tableQuery);
     }
 
@@ -255,7 +255,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
     {
         DistributionCalculationBeneficiary calculationBeneficiary = Factory.DBContractOne.CreateObject<DistributionCalculationBeneficiary>();
         TableQuery tableQuery = new TableQuery(calculationBeneficiary, true, "CB");
-        tableQuery.Where.Add(new QueryParam(calculationBeneficiary.Collumns[DistributionCalculationBeneficiary.FieldsName.IrrfOrigin], (object)calculationIrrfBaseId));
+        tableQuery.Where.Add(new QueryParam(calculationBeneficiary.Collumns[DistributionCalculationBeneficiary.FieldsName.IrrfOrigin], calculationIrrfBaseId));
         return calculationBeneficiary.FillCollection<DistributionCalculationBeneficiary>(tableQuery);
     }
 
@@ -275,7 +275,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
         {
             IEnumerable<int> idsBatch = distributionCalculationBeneficiaryIds.Skip<int>(index).Take<int>(batchSize);
             tableQuery.Where.Clear();
-            tableQuery.Where.Add(new QueryParam(calculationBeneficiary.Collumns[DistributionCalculationBeneficiary.FieldsName.Id], eCondition.ContainsIn, (object)idsBatch));
+            tableQuery.Where.Add(new QueryParam(calculationBeneficiary.Collumns[DistributionCalculationBeneficiary.FieldsName.Id], eCondition.ContainsIn, idsBatch));
             List<DistributionCalculationBeneficiary> beneficiaries = calculationBeneficiary.FillCollection<DistributionCalculationBeneficiary>(tableQuery);
             beneficiaryBy.AddRange(beneficiaries);
             index += idsBatch.Count();
@@ -310,7 +310,7 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
             // Lists each blocking status once, using its enum description, to build the error
             // message.
             string statusDescriptions = string.Join(",", notReleaseCalculations.GroupBy(x => x.StatusEnum).Select(x => ContractOne.Common.Extentions.ConvertExtentions.GetEnumDescription<DistributionCalculationStatusEnum>(x.Key)));
-            string message = LanguageExtension.i18n("Liberação não realizada! As apurações Nº [{0}] possuem o status [{1}], que não permite a liberação.", (object)string.Join<int>(",", notReleaseCalculations.Select(x => x.Id)), (object)statusDescriptions);
+            string message = LanguageExtension.i18n("Liberação não realizada! As apurações Nº [{0}] possuem o status [{1}], que não permite a liberação.", string.Join<int>(",", notReleaseCalculations.Select(x => x.Id)), statusDescriptions);
             throw new Exception(message);
         }
         List<int> contractIds = calculationsForRelease.Select(x => x.ContractId).ToList();
@@ -362,11 +362,11 @@ public partial class DistributionCalculationService : IDistributionCalculationSe
         ContractOne.DI.DistributionInvestors.ReleaseTypes.DistributionReleaseType releaseTypeBaseShared = distributionReleaseTypes.FirstOrDefault(x => x.TypeEnum == ReleaseTypeEnum.DistributionBaseShared);
         ContractOne.DI.DistributionInvestors.ReleaseTypes.DistributionReleaseType releaseTypeAfterDeduction = distributionReleaseTypes.FirstOrDefault(x => x.TypeEnum == ReleaseTypeEnum.BaseAfterDeductionReserveFund);
         DistributionCalculationRelease? releaseBaseShared = Factory.DBContractOne.GetAll<DistributionCalculationRelease>(
-            new KeyValuePair<string, object>(DistributionCalculationRelease.FieldsName.DistributionReleaseTypeId, (object)releaseTypeBaseShared?.Id!),
-            new KeyValuePair<string, object>(DistributionCalculationRelease.FieldsName.DistributionCalculationId, (object)dist.Id)).FirstOrDefault();
+            new KeyValuePair<string, object>(DistributionCalculationRelease.FieldsName.DistributionReleaseTypeId, releaseTypeBaseShared?.Id!),
+            new KeyValuePair<string, object>(DistributionCalculationRelease.FieldsName.DistributionCalculationId, dist.Id)).FirstOrDefault();
         DistributionCalculationRelease? releaseAfterDeduction = Factory.DBContractOne.GetAll<DistributionCalculationRelease>(
-            new KeyValuePair<string, object>(DistributionCalculationRelease.FieldsName.DistributionReleaseTypeId, (object)releaseTypeAfterDeduction?.Id!),
-            new KeyValuePair<string, object>(DistributionCalculationRelease.FieldsName.DistributionCalculationId, (object)dist.Id)).FirstOrDefault();
+            new KeyValuePair<string, object>(DistributionCalculationRelease.FieldsName.DistributionReleaseTypeId, releaseTypeAfterDeduction?.Id!),
+            new KeyValuePair<string, object>(DistributionCalculationRelease.FieldsName.DistributionCalculationId, dist.Id)).FirstOrDefault();
         return new List<int>()
         {
             releaseBaseShared?.ReleaseTypeOrder ?? 0,

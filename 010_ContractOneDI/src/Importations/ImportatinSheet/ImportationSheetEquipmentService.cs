@@ -293,7 +293,7 @@ public class ImportationSheetEquipmentService : IImportationSheetEquipmentServic
             ValidImportationContractFields.ExistOcrCode(_OcrCode, ocrCode, dimCode);
             ValidImportationContractFields.OcrCodeIsActive(_OcrCode, ocrCode, dimCode);
             ValidImportationContractFields.DimCodeIsValid(_OcrCode, ocrCode, dimCode);
-            ValidImportationContractFields.DimCodeIsActive(dimensionService.IsActive((int)_OcrCode.DimCode), dimCode);
+            ValidImportationContractFields.DimCodeIsActive(dimensionService.IsActive(_OcrCode.DimCode), dimCode);
         }
     }
 

@@ -924,7 +924,7 @@ namespace ContractOne.DI.Importations.ImportatinSheet
                 ExistOcrCode(centerCostsCode, ocrCode, dimCode);
                 OcrCodeIsActive(centerCostsCode, ocrCode, dimCode);
                 DimCodeIsValid(centerCostsCode, ocrCode, dimCode);
-                DimCodeIsActive(dimensionService.IsActive((int)centerCostsCode.DimCode), dimCode);
+                DimCodeIsActive(dimensionService.IsActive(centerCostsCode.DimCode), dimCode);
             }
         }
 

@@ -47,7 +47,7 @@ namespace ContractOne.DI.Contracts.Additivies.AdditiveLineNegotiations
 
                 // The copy keeps a reference to its source record; SaveInContractLine writes edits
                 // back through this reference instead of adding a new record.
-                exp_param.LimitValueRef = (AdditiveLineNegotiation)item;
+                exp_param.LimitValueRef = item;
 
                 result.Add(exp_param);
             }

@@ -198,7 +198,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements
                 invoice.Lines.LineTotal = salesOrder.DocRate > 1 ? lineTotal / salesOrder.DocRate : lineTotal;
                 if (salesOrderLine.Usage != decimal.Zero.ToString())
                     invoice.Lines.Usage = salesOrderLine.Usage;
-                invoice.Lines.BaseType = (int)Obberel.DI.B1.Documents.eDocumentObjectType.oOrders.To<int>();
+                invoice.Lines.BaseType = Obberel.DI.B1.Documents.eDocumentObjectType.oOrders.To<int>();
                 invoice.Lines.BaseEntry = salesOrderLine.DocEntry;
                 invoice.Lines.BaseLine = salesOrderLine.LineNum;
                 invoice.Lines.CostingCode = salesOrderLine.CostingCode;
@@ -252,7 +252,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.CondominiumMeasurements
                         invoice.Lines.Usage = orderLine.Usage;
                     // BaseType, BaseEntry and BaseLine tie each invoice line to its source order
                     // line, so the invoice is recorded as drawn from that order.
-                    invoice.Lines.BaseType = (int)Obberel.DI.B1.Documents.eDocumentObjectType.oOrders.To<int>();
+                    invoice.Lines.BaseType = Obberel.DI.B1.Documents.eDocumentObjectType.oOrders.To<int>();
                     invoice.Lines.BaseEntry = orderLine.DocEntry;
                     invoice.Lines.BaseLine = orderLine.LineNum;
                     invoice.Lines.CostingCode = orderLine.CostingCode;

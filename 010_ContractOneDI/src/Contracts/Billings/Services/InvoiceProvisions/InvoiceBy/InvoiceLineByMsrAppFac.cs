@@ -131,7 +131,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.InvoiceProvisions.InvoiceBy
                 }
             }
             // A SlpCode of zero means no salesperson, so the element is left out.
-            if ((int)contractLine.SlpCode != 0)
+            if (contractLine.SlpCode != 0)
                 stringBuilder.AppendFormat("<{0}>{1}</{0}>", "SalesPersonCode", contractLine.SlpCode);
 
             // This can write a second ProjectCode after the one written from msrApp.PrjCode,

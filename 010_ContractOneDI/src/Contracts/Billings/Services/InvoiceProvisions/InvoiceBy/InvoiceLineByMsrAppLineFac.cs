@@ -200,7 +200,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.InvoiceProvisions.InvoiceBy
                     stringBuilder.AppendFormat("<{0}>{1}</{0}>", "UoMEntry", uomGroup.UomEntry);
                 }
             }
-            if ((int)contractLine.SlpCode != 0)
+            if (contractLine.SlpCode != 0)
                 stringBuilder.AppendFormat("<{0}>{1}</{0}>", "SalesPersonCode", contractLine.SlpCode);
 
             // The project may be written a second time here after the line's own ProjectCode.

@@ -219,7 +219,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Factories
                 if (line.ItemCode != qLn.ItemCode) continue;
                 // Quantities are compared as doubles with exact equality, so 2 and 2.0000001 do
                 // not match.
-                if (line.Quantity.To<double>() != (double)qLn.Quantity) continue;
+                if (line.Quantity.To<double>() != qLn.Quantity) continue;
                 if (qLn.LineStatus == BoStatus.bost_Close.ToString()) continue;
                 orderLine.BaseLine = qLn.LineNum;
                 orderLine.BaseEntry = qLn.DocEntry;
