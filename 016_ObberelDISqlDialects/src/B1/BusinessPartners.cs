@@ -300,7 +300,7 @@ namespace Obberel.DI.B1.BusinessPartners
         public string ZipCode { get { return m_ZipCode.GetString(); } set { m_ZipCode.Value = value; } }
 
         /// <summary>Reads the partner's address of the name and kind, the kind as the table keeps it (B or S).</summary>
-        public bool GetByKey(string cardCode, string address, eAdresType adresType) => GetByKey(cardCode, address, (object)AdresTypeClass.ToString(adresType));
+        public bool GetByKey(string cardCode, string address, eAdresType adresType) => GetByKey(cardCode, address, AdresTypeClass.ToString(adresType));
     }
 
     /// <summary>

@@ -58,7 +58,7 @@ namespace Obberel.DI
         }
 
         public TableAdapterField(string name, string description, DbType dbType, int size, int precision, TableAdapter owner)
-            : this(name, description, dbType, size, (object)precision)
+            : this(name, description, dbType, size, precision)
         {
             Owner = owner;
         }
