@@ -14,9 +14,7 @@ public class AllTemplateDeString
         // Lazy match reaching across newlines, so "{a} x {b}" yields two placeholders, not one.
         Regex rx = new Regex(@"{(.|\n)+?}");
 
-        var RecTemplate = template;
-
-        foreach (var field in rx.Matches(RecTemplate))
+        foreach (var field in rx.Matches(template))
         {
             var name = field.ToString().Replace("}", string.Empty).Replace("{", string.Empty);
 

@@ -259,10 +259,9 @@ namespace ContractOne.DI.Contracts.Measurements
 			var tax = measurement.Taxes
 				.Where(c=> !c.IsPaymentCategory())
 				.Sum(x=> x.TaxSum).To<double>();
-			double totalTaxMeasurement = tax;
 			// A positive difference means the order withholds less than the measurement. It is
 			// spread over every withholding row that has a code, in proportion to its amount.
-			var difference = (totalTaxMeasurement - sumWtAmountInvoice);
+			var difference = (tax - sumWtAmountInvoice);
 
 			for (int i = 0; i < pDoc.Lines.Count; i++)
 			{

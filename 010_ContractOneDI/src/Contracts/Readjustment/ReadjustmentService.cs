@@ -435,10 +435,8 @@ namespace ContractOne.DI.Contracts.Readjustment
             DateTime oldBirthdayDate = row.BirthdayDate.To<DateTime>();
             DateTime newBirthdayDate = oldBirthdayDate.AddYears(1);
 
-            DateTime endDate = oldBirthdayDate;
-
             //Busca a lista de cotações cadastradas com base na data base de reajuste
-            var financialIndexQuotationList = GetFinancialQuotation(financialIndex, oldBirthdayDate.AddYears(-1), endDate);
+            var financialIndexQuotationList = GetFinancialQuotation(financialIndex, oldBirthdayDate.AddYears(-1), oldBirthdayDate);
 
             //Calculado o percentual de aumento dessa linha
             decimal suggestedPercentage = GetReadjustmentPercentage(financialIndexQuotationList);

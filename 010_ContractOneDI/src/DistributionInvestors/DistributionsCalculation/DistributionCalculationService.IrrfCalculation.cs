@@ -266,12 +266,10 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
                                     irrfValue = redutor;
 
-                                    var valorTotal = redutor;
-
                                     // The additional reducer is taken from the current date, not
                                     // from the reference date, and its result is subtracted from
                                     // the tax after the bracket deduction.
-                                    var diferenca = CalculoRedutorAdicional(DateTime.Now.Date, baseValue, baseValue, valorTotal);
+                                    var diferenca = CalculoRedutorAdicional(DateTime.Now.Date, baseValue, baseValue, redutor);
 
                                     irrfValue -= diferenca;
 

@@ -188,9 +188,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Beneficiar
         {
             decimal totalBenef = Beneficiaries.Sum(c => c.DocTotal);
 
-            decimal valueParticipation = ValueParticipation;
-            
-            if (valueParticipation != totalBenef)
+            if (ValueParticipation != totalBenef)
                 throw new Exception("Somatório do total dos beneficiários é diferente do valor do proprietário.".i18n());
         }
     }

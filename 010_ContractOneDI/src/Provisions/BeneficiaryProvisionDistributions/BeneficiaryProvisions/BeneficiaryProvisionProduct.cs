@@ -209,9 +209,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Beneficiar
         public void ValidTransferValue()
         {
             decimal totalOwner = Owners.Sum(c => c.ValueParticipation);
-            decimal transferValue = TransferValue;
-
-            if (transferValue != totalOwner)
+            if (TransferValue != totalOwner)
                 throw new Exception("Somatório do total dos proprietários é diferente do valor de repasse do produto.".i18n());
         }
     }
