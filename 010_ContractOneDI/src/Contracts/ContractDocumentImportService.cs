@@ -186,7 +186,7 @@ namespace ContractOne.DI.Contracts
                     // Installment and recurrent lines with no measurement-by value get 1. Any
                     // non-zero imported value is kept, and other billing types keep the imported
                     // value as is, including 0.
-                    contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) && (Decimal.Zero.Equals(documentImportLine.MeasurementById)) ? 1 : documentImportLine.MeasurementById;
+                    contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) && (Decimal.Zero.Equals(documentImportLine.MeasurementById)) ? (int)MeasurementByEnum.ByValue : documentImportLine.MeasurementById;
                     // The measurement fields must be set before RefreshInstallments, because the
                     // installment schedule is built from billing type, recurrence, totals and
                     // dates already assigned.
@@ -250,7 +250,7 @@ namespace ContractOne.DI.Contracts
                     contractLine.Segment = documentImportLine.Segment;
                     contractLine.BillingMonth = documentImportLine.BillingMonthEnum;
                     contractLine.BillingDay = documentImportLine.BillingDay;
-                    contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) && (Decimal.Zero.Equals(documentImportLine.MeasurementById)) ? 1 : documentImportLine.MeasurementById;
+                    contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) && (Decimal.Zero.Equals(documentImportLine.MeasurementById)) ? (int)MeasurementByEnum.ByValue : documentImportLine.MeasurementById;
                     contractLine.SetFieldsBillingMeasurement();
                     contractLine.RefreshInstallments();
 
@@ -610,7 +610,7 @@ namespace ContractOne.DI.Contracts
                 if (documentImportLine.DateBillingBase > DateTime.MinValue) contractLine.DateBillingBase = documentImportLine.DateBillingBase;
                 // Purchase contracts always force measurement-by 1 for installment or recurrent
                 // billing and ignore the imported value. Other billing types copy it unchanged.
-                contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) ? 1 : documentImportLine.MeasurementById;
+                contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) ? (int)MeasurementByEnum.ByValue : documentImportLine.MeasurementById;
                 contractLine.SourceEnum = LineSourceNum.Contract;
                 contractLine.SetFieldsBillingMeasurement();
                 contractLine.RefreshInstallments();
@@ -747,22 +747,22 @@ namespace ContractOne.DI.Contracts
         {
             if (additive.IsConstumerContract())
             {
-                additiveLine.MeasurementById = IsBillingInstallmentOrRecurrent(additiveLine) && (Decimal.Zero.Equals(additiveLine.MeasurementById)) ? 1 : documentImportLine.MeasurementById;
+                additiveLine.MeasurementById = IsBillingInstallmentOrRecurrent(additiveLine) && (Decimal.Zero.Equals(additiveLine.MeasurementById)) ? (int)MeasurementByEnum.ByValue : documentImportLine.MeasurementById;
                 return;
             }
 
-            additiveLine.MeasurementById = IsBillingInstallmentOrRecurrent(additiveLine) ? 1 : documentImportLine.MeasurementById;
+            additiveLine.MeasurementById = IsBillingInstallmentOrRecurrent(additiveLine) ? (int)MeasurementByEnum.ByValue : documentImportLine.MeasurementById;
         }
 
         private void SetMeasurementBy(Contract contract, ContractLine contractLine, DocumentLineSheet documentLineSheet)
         {
             if (contract.IsConstumerContract())
             {
-                contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) && (Decimal.Zero.Equals(contractLine.MeasurementById)) ? 1 : documentLineSheet.MeasurementById;
+                contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) && (Decimal.Zero.Equals(contractLine.MeasurementById)) ? (int)MeasurementByEnum.ByValue : documentLineSheet.MeasurementById;
                 return;
             }
 
-            contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) ? 1 : documentLineSheet.MeasurementById;
+            contractLine.MeasurementById = IsBillingInstallmentOrRecurrent(contractLine) ? (int)MeasurementByEnum.ByValue : documentLineSheet.MeasurementById;
         }
 
         private void ValidUnitMeasurement(DocumentImport doc, DocumentImportLine docLine, Contract contract)

@@ -745,7 +745,7 @@ namespace ContractOne.DI.Contracts
             // A missing or zero measurement type falls back to 1, and it is only kept when the
             // billing type is measurement; otherwise the line is forced to measurement by
             // quantity.
-            var measurementById = ((object)fieldsSbo.Item("U_MeasurementById").Value) != null && ((object)fieldsSbo.Item("U_MeasurementById").Value).To<int>() != 0 ? ((object)fieldsSbo.Item("U_MeasurementById").Value).To<int>() : 1;
+            var measurementById = ((object)fieldsSbo.Item("U_MeasurementById").Value) != null && ((object)fieldsSbo.Item("U_MeasurementById").Value).To<int>() != 0 ? ((object)fieldsSbo.Item("U_MeasurementById").Value).To<int>() : (int)MeasurementByEnum.ByValue;
             BillingType = ((object)fieldsSbo.Item("U_BillingType").Value) != null ? ((object)fieldsSbo.Item("U_BillingType").Value).To<int>() : 0;
             MeasurementById = BillingType == (int)BillingTypeEnum.Measurement ? measurementById : (int)MeasurementByEnum.ByQuantity;
             RecurrenceType = ((object)fieldsSbo.Item("U_RecurrenceType").Value) != null ? ((object)fieldsSbo.Item("U_RecurrenceType").Value).To<int>() : 0;

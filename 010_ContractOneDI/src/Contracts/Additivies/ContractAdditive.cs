@@ -1661,7 +1661,7 @@ namespace ContractOne.DI.Contracts.Additivies
                 item.FinancialIndexId = ((SAPbobsCOM.Fields)((SAPbobsCOM.UserFields)quotationSbo.Lines.UserFields).Fields).Item("U_FinancialIndexId").Value == null ? 0.ToInt() : ((SAPbobsCOM.Fields)((SAPbobsCOM.UserFields)quotationSbo.Lines.UserFields).Fields).Item("U_FinancialIndexId").Value.To<int>();
                 object measurementById = ((SAPbobsCOM.Fields)((SAPbobsCOM.UserFields)quotationSbo.Lines.UserFields).Fields).Item("U_MeasurementById").Value;
                 // A missing or zero measurement source falls back to 3.
-                item.MeasurementById = measurementById != null && measurementById.To<int>() != 0.ToDecimal() ? ((SAPbobsCOM.Fields)((SAPbobsCOM.UserFields)quotationSbo.Lines.UserFields).Fields).Item("U_MeasurementById").Value.To<int>() : 3;
+                item.MeasurementById = measurementById != null && measurementById.To<int>() != 0.ToDecimal() ? ((SAPbobsCOM.Fields)((SAPbobsCOM.UserFields)quotationSbo.Lines.UserFields).Fields).Item("U_MeasurementById").Value.To<int>() : (int)MeasurementByEnum.ByQuantity;
                 item.FillUserFieldsByDocument(quotationSbo.Lines);
                 item.FillByUserFieldsSbo(quotationSbo.Lines.UserFields.Fields);
                 item.SetFieldsBillingMeasurement();

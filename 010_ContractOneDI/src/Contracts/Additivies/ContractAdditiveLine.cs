@@ -769,7 +769,7 @@ namespace ContractOne.DI.Contracts.Additivies
         {
             // AutomaticBilling is kept only while the stored billing type is 2. Any other value
             // turns it off.
-            if (m_BillingType.GetInt32() != 2) m_AutomaticBilling.Value = false;
+            if (m_BillingType.GetInt32() != (int)BillingTypeEnum.Installment) m_AutomaticBilling.Value = false;
         }
 
         public Int32 RecurrenceType
@@ -1962,11 +1962,11 @@ namespace ContractOne.DI.Contracts.Additivies
             BillingType = fieldsSbo.Item("U_BillingType").Value != null ? fieldsSbo.Item("U_BillingType").Value.To<int>() : 0;
             // A measurement type that is missing or 0 on the document defaults to 1. It is kept
             // only when the billing type is 1, and every other billing type gets 1.
-            var measurementByContract = fieldsSbo.Item("U_MeasurementById").Value != null && fieldsSbo.Item("U_MeasurementById").Value.To<int>() != 0 ? fieldsSbo.Item("U_MeasurementById").Value.To<int>() : 1;
-            MeasurementById = BillingType == 1 ? measurementByContract : 1;
+            var measurementByContract = fieldsSbo.Item("U_MeasurementById").Value != null && fieldsSbo.Item("U_MeasurementById").Value.To<int>() != 0 ? fieldsSbo.Item("U_MeasurementById").Value.To<int>() : (int)MeasurementByEnum.ByValue;
+            MeasurementById = BillingType == (int)BillingTypeEnum.Measurement ? measurementByContract : (int)MeasurementByEnum.ByValue;
             // Measurement billing always gets recurrence type 1, whatever the document says. A
             // missing value gives 0.
-            RecurrenceType = fieldsSbo.Item("U_RecurrenceType").Value != null ? IsBillingByMeasuement() ? 1 : fieldsSbo.Item("U_RecurrenceType").Value.To<int>() : 0;
+            RecurrenceType = fieldsSbo.Item("U_RecurrenceType").Value != null ? IsBillingByMeasuement() ? (int)RecurrenceTypeEnum.NoRecurrence : fieldsSbo.Item("U_RecurrenceType").Value.To<int>() : 0;
             InstallmentsTotal = fieldsSbo.Item("U_InstallmentsTotal").Value != null ? fieldsSbo.Item("U_InstallmentsTotal").Value.To<int>() : 0;
             // Dates on or before 01/01/1900 count as empty, and the server date is used instead.
             DueDate = fieldsSbo.Item("U_DueDateBase").Value != null && fieldsSbo.Item("U_DueDateBase").Value.To<DateTime>() > new DateTime(1900, 1, 1) ? fieldsSbo.Item("U_DueDateBase").Value.To<DateTime>() : DataBaseAdapter.GetServerDate();

@@ -105,7 +105,7 @@ public class CalculationType : TAB
     /// ID 6 is the system DistributionInvestor type, treated here like a user-defined type.
     /// </summary>
     public static bool IsFromUserOrDistributionInvestor(int calcTypeId) =>
-        calcTypeId == 6 || !IsFromSystem(calcTypeId);
+        calcTypeId == (int)CalculationTypeEnum.DistributionInvestor || !IsFromSystem(calcTypeId);
 
     public static bool IsFromSystem(int calcTypeId)
     {

@@ -408,7 +408,7 @@ namespace ContractOne.DI.Importations.ImportatinSheet
 
             // Billing type 2 makes InstallmentsTotal mandatory and non-zero. For the other types a
             // blank value becomes 0.
-            if (docLineSbo[DocumentLineSheet.FieldsName.BillingType].To<int>() == 2)
+            if (docLineSbo[DocumentLineSheet.FieldsName.BillingType].To<int>() == (int)BillingTypeEnum.Installment)
                 ValidFields(docLineSbo, DocumentLineSheet.FieldsName.InstallmentsTotal, DbType.Int32);
             documentImportLine.InstallmentsTotal = docLineSbo[DocumentLineSheet.FieldsName.InstallmentsTotal]?.To<int>() ?? 0;
             documentImportLine.DueDateBase = docLineSbo[DocumentLineSheet.FieldsName.DueDateBase].To<DateTime>();
@@ -422,7 +422,7 @@ namespace ContractOne.DI.Importations.ImportatinSheet
 
             // Billing types 3 and 5 require a valid BirthdayDate. The other types may leave it
             // empty.
-            if (docLineSbo[DocumentLineSheet.FieldsName.BillingType].To<int>() == 3 || docLineSbo[DocumentLineSheet.FieldsName.BillingType].To<int>() == 5)
+            if (docLineSbo[DocumentLineSheet.FieldsName.BillingType].To<int>() == (int)BillingTypeEnum.Recurrence || docLineSbo[DocumentLineSheet.FieldsName.BillingType].To<int>() == (int)BillingTypeEnum.MeasuredInstallment)
                 ValidFields(docLineSbo, DocumentLineSheet.FieldsName.BirthdayDate, DbType.DateTime);
             // A DBNull cell leaves BirthdayDate as it is. A cell Verify treats as a null string
             // sets the current time.
@@ -711,7 +711,7 @@ namespace ContractOne.DI.Importations.ImportatinSheet
 
             // Sales information is kept only when it points to a line of this document whose
             // TypeCalculation is 2. Other rows are skipped without error.
-            if (!docImport.Lines.Exists(l => l.TypeCalculation == 2 && l.AlternativeId == salesInformationLineId))
+            if (!docImport.Lines.Exists(l => l.TypeCalculation == (int)CalculationTypeEnum.Report && l.AlternativeId == salesInformationLineId))
                 return;
 
             // Set only after the filter, so LineWithError names the sales information row during

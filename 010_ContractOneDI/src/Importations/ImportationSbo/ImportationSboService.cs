@@ -2,6 +2,7 @@ using ContractOne.Common.Localizations;
 using ContractOne.Common.Verifications;
 using ContractOne.DI.Helpers.AdapterHelper;
 using ContractOne.DI.Migration.QueriesFormat;
+using ContractOne.DI.Contracts.Billings;
 using ContractOne.DI.Sbo;
 using ContractOne.DI.Settings;
 using ContractOne.DI.UserFieldsDoc;
@@ -346,7 +347,7 @@ namespace ContractOne.DI.Importations.ImportationSbo
             documentImportLine.MeasurementById = line.MeasurementById;
             documentImportLine.BillingType = line.BillingType;
             // Billing type 1 forces recurrence type 1, whatever the source line holds.
-            documentImportLine.RecurrenceType = line.BillingType == 1 ? 1 : line.RecurrenceType;
+            documentImportLine.RecurrenceType = line.BillingType == (int)BillingTypeEnum.Measurement ? (int)RecurrenceTypeEnum.NoRecurrence : line.RecurrenceType;
             documentImportLine.InstallmentsTotal = line.InstallmentsTotal;
             // A missing or invalid due date falls back to the server date at import time.
             documentImportLine.DueDateBase = !Verify.IsValidDate(line.DueDateBase) ? DataBaseAdapter.GetServerDate() : line.DueDateBase;
