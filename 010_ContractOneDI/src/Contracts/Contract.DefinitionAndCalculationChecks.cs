@@ -436,7 +436,7 @@ namespace ContractOne.DI.Contracts
         /// </summary>
         private void UnlinkPurchaseOrder()
         {
-            if (ContractTypeId == 1)
+            if (ContractTypeId == (int)ContractTypeEnum.Provider)
                 DocEntrySbo = 0;
         }
     }

@@ -286,7 +286,7 @@ namespace ContractOne.DI.Contracts
         public bool HasAdditiveOfContract()
         {
             // Source 2 with a non-zero additive id marks a line that came from an additive.
-            return Lines.Any(c => c.SourceId == 2 && c.ContractAdditiveId != decimal.Zero);
+            return Lines.Any(c => c.SourceId == (int)LineSourceNum.Additive && c.ContractAdditiveId != decimal.Zero);
         }
 
         public bool HasDeliveryInTheContract()

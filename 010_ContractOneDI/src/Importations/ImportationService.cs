@@ -191,7 +191,7 @@ public class ImportationService(
                     docImport.DocEntry = contract.Id;
                     // DocRefTypeId 1 marks a contract reference; CreateAdditive uses 2 for an
                     // amendment.
-                    docImport.DocRefTypeId = 1;
+                    docImport.DocRefTypeId = (int)DocRefTypeEnum.Contract;
                     Logger.Debug("Contrato Nº {0} criado com sucesso.".i18n(contract.Id));
                 }
 
@@ -364,7 +364,7 @@ public class ImportationService(
         contractAdditiveService.AddAdditive(additive);
 
         docImport.DocEntry = additive.Id;
-        docImport.DocRefTypeId = 2;
+        docImport.DocRefTypeId = (int)DocRefTypeEnum.Additive;
         Logger.Debug("Aditivo Nº {0} criado com sucesso.".i18n(additive.Id));
     }
 

@@ -565,7 +565,7 @@ namespace ContractOne.DI.UserFieldsDoc
         /// </summary>
         public List<UserFieldD> GetUserFieldsByDocLineType()
         {
-            var docLineType = (UserFieldDocumentLineTypeEnum) (IsUserFieldHeader() ? 1 : 2);
+            var docLineType = IsUserFieldHeader() ? UserFieldDocumentLineTypeEnum.Header : UserFieldDocumentLineTypeEnum.Line;
             var userFields = GetUserFields(ApprovalPlaceEnum.Contract, docLineType);
             return userFields;
         }

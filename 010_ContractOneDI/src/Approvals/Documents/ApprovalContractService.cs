@@ -157,7 +157,7 @@ namespace ContractOne.DI.Approvals.Documents {
             var doc = this.GetContract(docId);
             // Status id 1 is taken here as pending approval, going by the error message. Any other
             // status throws.
-            if (doc.ContractStatusId != 1)
+            if (doc.ContractStatusId != (int)ContractStatusEnum.PendingApproval)
                 throw new System.Exception("Contrato não pode ser enviado para correção, somente contratos pendentes de aprovação podem ser enviado para correção.");
             doc.ContractStatusEnum = ContractStatusEnum.PendingCorrection;
             this.AddHist("O documento foi atualizado para pendente de correção", docId);

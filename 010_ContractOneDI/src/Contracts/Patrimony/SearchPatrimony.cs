@@ -167,10 +167,10 @@ namespace ContractOne.DI.Contracts.Patrimony
             // StatusStock 1 adds a condition on an item code that never matches (empty), which
             // empties the available half and leaves only allocated rows. StatusStock 2 does the
             // same to the allocated half. Any other value keeps both.
-            if (patrimonyFilter.StatusStock == 1)
+            if (patrimonyFilter.StatusStock == (int)StatusStockEnum.Allocated)
                 secondQuery += $" AND T0.[ItemCode] = '' ";
 
-            if (patrimonyFilter.StatusStock == 2)
+            if (patrimonyFilter.StatusStock == (int)StatusStockEnum.Available)
                 sqlQuery += $" AND T5.[ItemCode] = '' ";
 
             // Only the allocated half carries a project, so available rows are never narrowed by
@@ -376,10 +376,10 @@ namespace ContractOne.DI.Contracts.Patrimony
             // In this method StatusStock 1 keeps the allocated rows and 2 keeps the rows with
             // stock on hand. The numbers mean the same as in GetBy, but the conditions are
             // expressed differently.
-            if (patrimonyFilter.StatusStock == 1)
+            if (patrimonyFilter.StatusStock == (int)StatusStockEnum.Allocated)
                 sqlQuery += " AND CONTRATO.[ContractId] != 0";
 
-            if (patrimonyFilter.StatusStock == 2)
+            if (patrimonyFilter.StatusStock == (int)StatusStockEnum.Available)
                 sqlQuery += " AND STOCK.[Saldo] > 0";
 
             if (!string.IsNullOrEmpty(patrimonyFilter.PrjCode))

@@ -25,11 +25,11 @@ namespace ContractOne.DI.Sbo.BusinessPartners
         /// The release-installment type codes are 0 for none, 1 for simple and 2 for grouped. Any
         /// other value matches none of these three methods.
         /// </summary>
-        public bool IsReleaseInstallmentGrouped(int type) => type == 2;
+        public bool IsReleaseInstallmentGrouped(int type) => type == (int)eReleaseInstallment.Group;
 
-        public bool IsReleaseInstallmentSimple(int type) => type == 1;
+        public bool IsReleaseInstallmentSimple(int type) => type == (int)eReleaseInstallment.Simple;
 
-        public bool IsReleaseInstallmentNone(int type) => type == 0;
+        public bool IsReleaseInstallmentNone(int type) => type == (int)eReleaseInstallment.None;
 
         public int GetReleaseInstallmentType(string cardCode)
         {

@@ -111,13 +111,13 @@ namespace ContractOne.DI.Contracts.Billings.Services
                 var usaParamLiberarParcelas = new BusinessPartnerService().GetReleaseInstallmentType(msrApp.CardCode);
                 switch (usaParamLiberarParcelas)
                 {
-                    case 0:
+                    case (int)eReleaseInstallment.None:
                         apportionmentListGroup.AddRange(item); //Default
                         break;
-                    case 1:
+                    case (int)eReleaseInstallment.Simple:
                         apportionmentListSimple.AddRange(item);
                         break;
-                    case 2:
+                    case (int)eReleaseInstallment.Group:
                         apportionmentListGroup.AddRange(item);
                         break;
                     default:
@@ -1054,9 +1054,9 @@ namespace ContractOne.DI.Contracts.Billings.Services
         /// These are the release-installment type codes returned by BusinessPartnerService: 0 none,
         /// 1 simple, 2 grouped.
         /// </summary>
-        public bool IsReleaseInstallmentGrouped(int type) => type == 2;
-        public bool IsReleaseInstallmentSimple(int type) => type == 1;
-        public bool IsReleaseInstallmentNone(int type) => type == 0;
+        public bool IsReleaseInstallmentGrouped(int type) => type == (int)eReleaseInstallment.Group;
+        public bool IsReleaseInstallmentSimple(int type) => type == (int)eReleaseInstallment.Simple;
+        public bool IsReleaseInstallmentNone(int type) => type == (int)eReleaseInstallment.None;
 
         public void FillUserFieldsInSalesOrderLine(Document_Lines salesOrdeLine, ContractLine contractLine)
         {

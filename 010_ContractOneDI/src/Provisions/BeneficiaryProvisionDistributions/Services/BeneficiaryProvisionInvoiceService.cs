@@ -108,7 +108,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
             document.U_MeasureId = docSbo.MeasurementId;
             // Marks the document as a supplier invoice for the contract module; the order service
             // uses 7 for purchase orders.
-            document.U_DocumentSboType = 9; //Faturamento do fornecedor
+            document.U_DocumentSboType = (int)Sbo.DocumentSboTypeEnum.Provision; //Faturamento do fornecedor
 
             // Lines are copied last, after the header is complete, each one pointing back to its
             // order line.

@@ -105,7 +105,7 @@ namespace ContractOne.DI.Provisions.BeneficiaryProvisionDistributions.Services
 
             // Marks the document as a purchase order for the contract module; the invoice service
             // uses 9 for supplier invoices.
-            document.U_DocumentSboType = 7; //Pedido de Compras
+            document.U_DocumentSboType = (int)Sbo.DocumentSboTypeEnum.PreProvision; //Pedido de Compras
             document.U_IB_Banco = docSbo.BankCode;
             document.U_IB_Agencia = docSbo.BankBranch;
             document.U_IB_Conta = docSbo.BankAccount;

@@ -147,11 +147,11 @@ namespace ContractOne.DI.Provisions.ContractProvisions.Services
 
                 switch (releaseType)
                 {
-                    case 0:
-                    case 2:
+                    case (int)eReleaseInstallment.None:
+                    case (int)eReleaseInstallment.Group:
                         provisionGrouped.AddRange(provisionGroup);
                         break;
-                    case 1:
+                    case (int)eReleaseInstallment.Simple:
                         provisionIndividuals.AddRange(provisionGroup);
                         break;
                     default:

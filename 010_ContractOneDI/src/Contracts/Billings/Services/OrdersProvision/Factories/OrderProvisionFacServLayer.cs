@@ -119,7 +119,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Factories
                 if (!0.Equals(contract.GroupNum)) salesOrder.PaymentGroupCode = contract.GroupNum;
             }
             if (!string.IsNullOrEmpty(shipToCode)) salesOrder.ShipToCode = shipToCode;
-            salesOrder.U_DocumentSboType = 3;
+            salesOrder.U_DocumentSboType = (int)Sbo.DocumentSboTypeEnum.PreInvoice;
         }
 
         private List<DocumentMarkLine> GetSalesOrderLines(Contract contract, ContractLine contractLine, DocumentMark salesOrder, DocumentMark quotationOnSap, Setting setting, string companyDb)

@@ -101,7 +101,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.OrdersProvision.Factories
             salesOrder.U_ContractId = msrApportionment.ContractId;
             salesOrder.U_MeasureId = msrApportionment.MeasurementId;
             // The document type marker stored on the order is fixed at 3 for orders produced here.
-            salesOrder.U_DocumentSboType = 3;
+            salesOrder.U_DocumentSboType = (int)DocumentSboTypeEnum.PreInvoice;
             
             // A series of 0 leaves the default document series in place.
             if (msrApportionment.Series != 0) salesOrder.Series = msrApportionment.Series;
