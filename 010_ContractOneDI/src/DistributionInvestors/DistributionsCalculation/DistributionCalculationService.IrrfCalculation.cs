@@ -237,14 +237,14 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                             // 300 gives 10200.
                             baseValue = basesValuesOfGroup.Where(x => x.BeneficiaryValue > 0).Sum(b => (b.BeneficiaryValue + b.AccrualsValues) - b.IrrfExemptAmount);
 
-                            //#6317 - Redução da base do cálculo do IRRF
+                            // Redução da base do cálculo do IRRF
                             if (classification.BaseReductionLimitValue >= baseValue && classification.BaseReductionValue > 0)
                             {   // A redução só acontece se o limite de redução for maior que o valor da base (que ainda não foi reduzido)
                                 // Valor para redução será o menor dos dois valores para evitar que a base fique negativa [if ? :]
                                 baseReductionValue = classification.BaseReductionValue < baseValue ? classification.BaseReductionValue : baseValue;
                                 baseValue -= baseReductionValue;
                             }
-                            //#6317 - Redução da base do cálculo do IRRF
+                            // Redução da base do cálculo do IRRF
 
                             //Caso a base não seja negativa realiza o cálculo
                             if (baseValue >= 0)

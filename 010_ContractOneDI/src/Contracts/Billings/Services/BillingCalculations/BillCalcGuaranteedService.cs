@@ -545,7 +545,7 @@ namespace ContractOne.DI.Contracts.Billings.Services.BillingCalculations
         #region Query que busca a junção entre linha de contrato, linhas de mediçãp e mediçao
 
         // Utilizado .Any() nos IN dos relacionamentos entre as tabelas.
-        // Encontrado o erro: [An expression of non-boolean type specified in a context where a condition is expected, near ')'.] Obberel issue #1100
+        // Encontrado o erro: [An expression of non-boolean type specified in a context where a condition is expected, near ')'.]
         // Solução disponibilizada - Desfazer .Any() e utilizar todas as linhas >> Resolvido!
         private List<BillingCalculationContractLineId> GetContractLineGuaranteedIds(int contractId)
         {
