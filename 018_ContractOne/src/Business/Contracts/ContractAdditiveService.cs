@@ -476,19 +476,16 @@ namespace ContractOne.Business.Contracts
                     additive.CreateDate = DateTime.Now;
                     additive.DateConclusion.NewDate = contractAdditiveDateConclusionAdd.NewDate;
                     additive.DateConclusion.NewDateEnd = contractAdditiveDateConclusionAdd.NewDateEnd;
-                    // These casts throw InvalidOperationException when the contract has no
-                    // conclusion or end date. The additive is never started in that case, because
-                    // the transaction has not opened yet.
-                    additive.DateConclusion.OldDate = (DateTime)contract.DateConclusion;
-                    additive.DateConclusion.OldDateEnd = (DateTime)contract.DateEnd;
+                    additive.DateConclusion.OldDate = contract.DateConclusion;
+                    additive.DateConclusion.OldDateEnd = contract.DateEnd;
                     additive.ApprovalBy = ApprovalDocumentTypeEnum.None.To<int>();
                     additive.Comments = contractAdditiveDateConclusionAdd.Comments;
 
                     CreateAdditiveCopyContract(additive, contract, ContractAdditiveTypeEnum.DateConclusion);
                     var contractId = Add(additive);
 
-                    dateConclusion.OldDate = (DateTime)contract.DateConclusion;
-                    dateConclusion.OldDateEnd = (DateTime)contract.DateEnd;
+                    dateConclusion.OldDate = contract.DateConclusion;
+                    dateConclusion.OldDateEnd = contract.DateEnd;
                     dateConclusion.NewDate = contractAdditiveDateConclusionAdd.NewDate;
                     dateConclusion.NewDateEnd = contractAdditiveDateConclusionAdd.NewDateEnd;
                     dateConclusion.ContractAdditiveId = contractId;
@@ -686,10 +683,10 @@ namespace ContractOne.Business.Contracts
             additive.CardCode = contract.CardCode;
             additive.CompanyId = contract.CompanyId;
             additive.ContractTypeId = contract.ContractTypeId;
-            additive.DateConclusion.OldDate = (DateTime)contract.DateConclusion;
-            additive.DateConclusion.OldDateEnd = (DateTime)contract.DateEnd;
-            additive.DateConclusion.OldDate = (DateTime)contract.DateAdd;
-            additive.DateConclusion.OldDateEnd = (DateTime)contract.DateConclusion;
+            additive.DateConclusion.OldDate = contract.DateConclusion;
+            additive.DateConclusion.OldDateEnd = contract.DateEnd;
+            additive.DateConclusion.OldDate = contract.DateAdd;
+            additive.DateConclusion.OldDateEnd = contract.DateConclusion;
             additive.CreatedBy = (int)SourceApplicationEnum.ContractWeb;
             additive.DateAdd = DateTime.Now;
 

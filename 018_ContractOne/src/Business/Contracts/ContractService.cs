@@ -301,7 +301,7 @@ namespace ContractOne.Business.Contracts
         {
             var list = _alternativeNumberContractRepository.GetAllAlternativeNumberContracts();
 
-            return list.Any(c => c.ContractType.Equals((object)contract.ContractTypeId));
+            return list.Any(c => c.ContractType.Equals(contract.ContractTypeId));
         }
 
         private void AddContract(Contract contract)
@@ -1727,7 +1727,7 @@ namespace ContractOne.Business.Contracts
             var contractLine = _contractLineRepository.GetByKey(measurementLine.ContractLineId);
             SetBalanceReference(measurementLine, contractLineBalancer);
             AppendBalance(contractLine, contractLineBalancer,
-                measurementLine.GeMeasuredQuantity(), (decimal)measurementLine.MeasurementTotal);
+                measurementLine.GeMeasuredQuantity(), measurementLine.MeasurementTotal);
         }
         public void AddDiscountLineBalance(ContractDiscountLineBalance contractDiscountLineBalance)
         {
@@ -1866,8 +1866,8 @@ namespace ContractOne.Business.Contracts
             additive.CardName = pContract.CardName;
             additive.CardCode = pContract.CardCode;
             additive.CompanyId = pContract.CompanyId;
-            additive.DateConclusion.OldDate = (DateTime)pContract.DateConclusion;
-            additive.DateConclusion.OldDateEnd = (DateTime)pContract.DateEnd;
+            additive.DateConclusion.OldDate = pContract.DateConclusion;
+            additive.DateConclusion.OldDateEnd = pContract.DateEnd;
 
             if (additive.SequenceNumber == 0)
             {
@@ -1909,7 +1909,7 @@ namespace ContractOne.Business.Contracts
                 contractLineBalance.Quantity = quantityMsr;
                 if (contractLineBalance.ContractLineId == 0)
                 {
-                    contractLineBalance.ContractLineId = (int) pMeasurementLine.ContractLineId;
+                    contractLineBalance.ContractLineId = pMeasurementLine.ContractLineId;
                     _contractLineBalanceRepository.Add(contractLineBalance);
                     return;
                 }
@@ -1941,7 +1941,7 @@ namespace ContractOne.Business.Contracts
                 var setting = _settingRepository.GetSetting();
                 if (contract.ContractTypeEnum == ContractTypeEnum.Customer)
                 {
-                    if ((bool)setting.NotCloseContractPendingDocLinked)
+                    if (setting.NotCloseContractPendingDocLinked)
                     {
                         CheckPendingLinkedDocument(contract);
                     }

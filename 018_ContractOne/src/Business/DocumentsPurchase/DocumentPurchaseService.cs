@@ -622,11 +622,10 @@ namespace ContractOne.Business.DocumentsPurchase
 
         private void FillAttach(DocumentPurchase documentPurchase)
         {
-            // IsDraft must be set on the document at this point, or the cast throws.
             documentPurchase.Archives = _documentPurchaseRepository.GetArchives(
                 documentPurchase.Id,
                 documentPurchase.ObjType.To<int>(),
-                (bool)documentPurchase.IsDraft!
+                documentPurchase.IsDraft
             );     
         }
 

@@ -47,15 +47,14 @@ namespace ContractOne.Business.Measurements
                  var cn = _connectionControl.DataConnection();
                  // The result is discarded, so this call only matters for any side effect or
                  // exception the lookup has.
-                 _companySourceRepository.GetByKey((int)_measurement.CompanyId);
-                 var docPurchaseOrder = (SAPbobsCOM.Documents)_sboRepository.CreateDocument(SAPbobsCOM.BoObjectTypes.oPurchaseOrders,_sboCompany);
+                 _companySourceRepository.GetByKey(_measurement.CompanyId);
+                 var docPurchaseOrder = _sboRepository.CreateDocument(SAPbobsCOM.BoObjectTypes.oPurchaseOrders,_sboCompany);
                  docPurchaseOrder.CardCode = _measurement.CardCode;
                  docPurchaseOrder.CardName = _measurement.CardName;
                  // Both dates come from the database server clock, not the local machine, so they
                  // match even if the client clock differs.
                  docPurchaseOrder.TaxDate  = docPurchaseOrder.DocDate = cn.GetServerDate();
-                 // The cast throws when the measurement has no due date.
-                 docPurchaseOrder.DocDueDate = (DateTime)_measurement.DueDate;
+                 docPurchaseOrder.DocDueDate = _measurement.DueDate;
                  docPurchaseOrder.DocType = SAPbobsCOM.BoDocumentTypes.dDocument_Items;
                  docPurchaseOrder.DocCurrency = _measurement.Currency;
 
@@ -69,7 +68,7 @@ namespace ContractOne.Business.Measurements
 
                  // A null or zero payment group leaves the document's own default terms in place.
                  if (_measurement.GroupNum != null && _measurement.GroupNum != 0)
-                     docPurchaseOrder.PaymentGroupCode = (int)_measurement.GroupNum;
+                     docPurchaseOrder.PaymentGroupCode = _measurement.GroupNum;
                 
                  if(!string.IsNullOrEmpty(contract.PaymentMethod))
                         docPurchaseOrder.PaymentMethod = contract.PaymentMethod;

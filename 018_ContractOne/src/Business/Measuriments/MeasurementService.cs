@@ -468,7 +468,7 @@ namespace ContractOne.Business.Measuriments
                         if (!line.IsListItemOrigin)
                         {
                             currentInstallment.InstallmentStatusId = (int) InstallmentStatusEnum.Closed;
-                            RefreshAllDocTotalInstallments((int) line.ContractLineId, new List<MeasurementLine>(),
+                            RefreshAllDocTotalInstallments(line.ContractLineId, new List<MeasurementLine>(),
                                 currentInstallment, line);
                         }
                         else
@@ -501,7 +501,7 @@ namespace ContractOne.Business.Measuriments
 
                             // The per-line value is null here because the sum of the list comes
                             // from the grouped lines.
-                            RefreshAllDocTotalInstallments((int) linesGroup.Key, lines, installment, null);
+                            RefreshAllDocTotalInstallments(linesGroup.Key, lines, installment, null);
                         }
                     }
 
@@ -1105,7 +1105,7 @@ namespace ContractOne.Business.Measuriments
                             !Verify.IsBool(setting.AllowChangeTaxesApproveMeasurement))
                         {
                             var contractTax =
-                                _contractTaxRepository.GetByKey((int) MeasurementLineTax.ContractTaxId);
+                                _contractTaxRepository.GetByKey(MeasurementLineTax.ContractTaxId);
 
                             MeasurementLineTax.WtCode = contractTax.WtCode;
                             MeasurementLineTax.WtName = contractTax.WtName;
@@ -1258,7 +1258,7 @@ namespace ContractOne.Business.Measuriments
         /// </summary>
         public void SetSequenceNumber(Measurement measurement)
         {
-            var measurements = _measurementRepository.GetByContractId((int) measurement.ContractId);
+            var measurements = _measurementRepository.GetByContractId(measurement.ContractId);
 
             measurement.SequenceNumber = measurements.Any()
                 ? measurements.Max(c => c.SequenceNumber)
@@ -1899,7 +1899,7 @@ namespace ContractOne.Business.Measuriments
             if (DefaultValue.Equals(measurementLine.InstallmentId))
             {
                 ContractLine ContracLine =
-                    _contractLineRepository.GetByKey((int) measurementLine.ContractLineId);
+                    _contractLineRepository.GetByKey(measurementLine.ContractLineId);
 
                 if (!_contractService.GetByKey(ContracLine.ContractId).IsConstumerContract()
                     && measurementLine.IsMeasured())
@@ -1944,7 +1944,7 @@ namespace ContractOne.Business.Measuriments
 
         public void ActiveContractIfIsClosed(Measurement measurement)
         {
-            var contract = _contractService.GetByKey((int) measurement.ContractId);
+            var contract = _contractService.GetByKey(measurement.ContractId);
 
             if (contract.IsClosed())
             {
@@ -2005,7 +2005,7 @@ namespace ContractOne.Business.Measuriments
                 {
                     if (line.IsMeasured())
                     {
-                        var installment = _installmentRepository.GetByKey((int) line.InstallmentId);
+                        var installment = _installmentRepository.GetByKey(line.InstallmentId);
                         installment.DocEntry = 0;
                         installment.MeasurementId = 0;
                         installment.InstallmentStatusEnum = InstallmentStatusEnum.Open;
@@ -2046,13 +2046,13 @@ namespace ContractOne.Business.Measuriments
         /// </summary>
         private void UpdateStatusContractIfAmountFinalized(Measurement doc)
         {
-            var contract = _contractService.GetByKey((int) doc.ContractId);
+            var contract = _contractService.GetByKey(doc.ContractId);
 
             if (contract.ContractTypeEnum == ContractTypeEnum.Provider)
             {
                 if (contract.IsCloseWhenBalanceIsZero())
                 {
-                    var contractInDataBase = _contractService.GetByKey((int) doc.ContractId);
+                    var contractInDataBase = _contractService.GetByKey(doc.ContractId);
                     _contractService.CloseContractIfNotPending(contractInDataBase, false);
                     _contractService.Update(contractInDataBase, false);
                 }
@@ -2071,11 +2071,11 @@ namespace ContractOne.Business.Measuriments
             }
 
             var balance = new ContractLineBalance();
-            var contractLine = _contractLineRepository.GetByKey((int) pMeasurementLine.ContractLineId);
+            var contractLine = _contractLineRepository.GetByKey(pMeasurementLine.ContractLineId);
 
             SetBalanceReference(pMeasurementLine, balance);
             DeductedBalance(contractLine, balance, pMeasurementLine.GeMeasuredQuantity(),
-                (decimal) pMeasurementLine.MeasurementTotal);
+                pMeasurementLine.MeasurementTotal);
         }
 
         /// <summary>
@@ -2084,9 +2084,9 @@ namespace ContractOne.Business.Measuriments
         /// </summary>
         public void SetBalanceReference(MeasurementLine pMeasurement, ContractLineBalance pBalance)
         {
-            var contractLine = _contractLineRepository.GetByKey((int) pMeasurement.ContractLineId);
+            var contractLine = _contractLineRepository.GetByKey(pMeasurement.ContractLineId);
 
-            pBalance.ContractLineId = (int) pMeasurement.ContractLineId;
+            pBalance.ContractLineId = pMeasurement.ContractLineId;
             pBalance.DateAdd = DateTime.Now;
 
             if (contractLine.IsToBilling())
@@ -2098,13 +2098,13 @@ namespace ContractOne.Business.Measuriments
                 pBalance.BaseTypeEnum = BalanceLineTypeEnum.Measurement;
             }
 
-            pBalance.BaseId = (int) pMeasurement.MeasurementId;
+            pBalance.BaseId = pMeasurement.MeasurementId;
             pBalance.BaseLineId = pMeasurement.Id;
         }
 
         public void SetContractBalance(MeasurementLine pMeasurement, Contract pBalance)
         {
-            var contractLine = _contractLineRepository.GetByKey((int) pMeasurement.ContractLineId);
+            var contractLine = _contractLineRepository.GetByKey(pMeasurement.ContractLineId);
         }
 
         public void DeductedBalance(ContractLine pContractLine, ContractLineBalance pBalance, decimal pQuantity,
@@ -2170,7 +2170,7 @@ namespace ContractOne.Business.Measuriments
         public void CheckifExistsEnoughBalance(MeasurementLine pMeasurementLine)
         {
             var contractLineBalance =
-                GetLastByContractLine((int) pMeasurementLine.ContractLineId);
+                GetLastByContractLine(pMeasurementLine.ContractLineId);
 
             decimal quantity = pMeasurementLine.GeMeasuredQuantity();
 
@@ -2218,13 +2218,13 @@ namespace ContractOne.Business.Measuriments
             if (IsNecessaryReadjustToPriceGuarantee(doc))
             {
                 var additive = new ContractAdditive();
-                var contract = _contractService.GetByKey((int) doc.ContractId);
+                var contract = _contractService.GetByKey(doc.ContractId);
 
                 foreach (var line in doc.Lines)
                 {
                     if (IsNecessaryReadjustToPriceGuarantee(line))
                     {
-                        var contractLine = _contractLineRepository.GetByKey((int) line.ContractLineId);
+                        var contractLine = _contractLineRepository.GetByKey(line.ContractLineId);
 
                         var newContractLineQuantity = line.MeasurementValue - contractLine.QuantityBalance;
                         var newContractLineAmount = line.MeasurementTotal - contractLine.LineTotalBalance;
@@ -2236,8 +2236,8 @@ namespace ContractOne.Business.Measuriments
                         }
 
                         CreateAdditiveWithPriceGuarantee(additive, contract,
-                            contractLine, (decimal) newContractLineQuantity,
-                            (decimal) newContractLineAmount
+                            contractLine, newContractLineQuantity,
+                            newContractLineAmount
                         );
                     }
                 }
@@ -2307,7 +2307,7 @@ namespace ContractOne.Business.Measuriments
             }
 
             var contractLine =
-                _contractLineRepository.GetByKey((int) measurementLine.ContractLineId);
+                _contractLineRepository.GetByKey(measurementLine.ContractLineId);
 
             return measurementLine.MeasurementValue >
                    contractLine.QuantityBalance;
@@ -2344,7 +2344,7 @@ namespace ContractOne.Business.Measuriments
 
                 if (!line.IsPriceGuarantee() && !line.IsBillingByCalculation())
                 {
-                    var measurementTotal = line.GetMeasurementTotal((decimal) line.MeasurementValue);
+                    var measurementTotal = line.GetMeasurementTotal(line.MeasurementValue);
 
                     if (line.LineTotalBalance + corretionValue < measurementTotal)
                     {
@@ -2406,7 +2406,7 @@ namespace ContractOne.Business.Measuriments
 
             // Paid = total - discounts - taxes - guarantee - down payment, rounded to 2 decimals
             // away from zero. Example: 1000 - 50 - 30 - 100 - 0 = 820.
-            measurement.PayTotal = Decimal.Round((decimal) (measurement.DocTotal -
+            measurement.PayTotal = Decimal.Round((measurement.DocTotal -
                 measurement.DiscTotal - measurement.TaxTotal - measurement.GuaranteeTotal -
                                                             measurement.DownPaymentTotal
             ), 2, MidpointRounding.AwayFromZero);
@@ -2451,7 +2451,7 @@ namespace ContractOne.Business.Measuriments
         /// </summary>
         private void RefreshDiscTotal(Measurement measurement)
         {
-            measurement.Discounts.ForEach(c => c.DocTotal = (decimal) measurement.DocTotal);
+            measurement.Discounts.ForEach(c => c.DocTotal = measurement.DocTotal);
 
             if (!measurement.Discounts.Any())
                 return;
@@ -2513,7 +2513,7 @@ namespace ContractOne.Business.Measuriments
                     line.GuaranteeTotal = 0m;
                 }
 
-                line.TaxCalcBase = Math.Round((decimal)(line.MeasurementTotal - line.Discount -
+                line.TaxCalcBase = Math.Round((line.MeasurementTotal - line.Discount -
                                                         line.GuaranteeTotal), 6);
             }
         }
@@ -2530,7 +2530,7 @@ namespace ContractOne.Business.Measuriments
         {
             foreach (var line in measurement.Lines)
             {
-                line.TaxBase = Math.Round((decimal) line.TaxCalcBase * ((decimal) line.TaxRate / 100), 6);
+                line.TaxBase = Math.Round(line.TaxCalcBase * (line.TaxRate / 100), 6);
                 RefreshTaxTotal(line);
             }
         }
@@ -2600,7 +2600,7 @@ namespace ContractOne.Business.Measuriments
             measurementLineItem.DaysForDelivery = item.DaysForDelivery;
             measurementLineItem.ItemCode = item.ItemCode;
             measurementLineItem.ItemName = item.ItemName;
-            measurementLineItem.Quantity = (decimal) measurementLine.MeasurementTotal / item.PriceUnit;
+            measurementLineItem.Quantity = measurementLine.MeasurementTotal / item.PriceUnit;
             measurementLineItem.Total = measurementLineItem.Quantity * measurementLineItem.PriceUnit;
         }
 
@@ -2916,7 +2916,7 @@ namespace ContractOne.Business.Measuriments
                     MessageService.Message(MessageSystem.MeasurementNotFound));
             }
 
-            Contract contract = _contractService.GetByContractId((int) measurement.ContractId);
+            Contract contract = _contractService.GetByContractId(measurement.ContractId);
 
             if (contract.IsConstumerContract())
             {

@@ -248,7 +248,7 @@ namespace ContractOne.Domain.Business_Contracts
             // PaymentProvisioned, its pre-invoice is approved or has none, and the ERP document
             // for DocEntry is not cancelled. A provisioned advance whose ERP document was
             // cancelled can still be cancelled here.
-            if (ContractStatusEnum.PaymentProvisioned.Equals((object)contractDownPayment.StatusEnum) && (contractDownPayment.IsPreInvoiceApproved() || contractDownPayment.IsPreInvoiceNone()) && !this._contractDownPaymentRepository.HasDocCanceled(contractDownPayment.DocEntry, contract.ContractTypeEnum))
+            if (ContractStatusEnum.PaymentProvisioned.Equals(contractDownPayment.StatusEnum) && (contractDownPayment.IsPreInvoiceApproved() || contractDownPayment.IsPreInvoiceNone()) && !this._contractDownPaymentRepository.HasDocCanceled(contractDownPayment.DocEntry, contract.ContractTypeEnum))
                 throw new Exception(MessageService.Message(MessageSystem.AdvanceAlreadyProvisioned, Environment.NewLine, contractDownPayment.DocEntry.ToString()));
             using (IConnectionControl connectionControl = this._connectionControl.StartTrans(null))
             {
@@ -303,7 +303,7 @@ namespace ContractOne.Domain.Business_Contracts
             List<ContractDownPaymentDocument> contractDownPaymentDocumentList = contractDownPayment.Documents;
             ValidClassificationUser(contractDownPayment.ContractId, userName);
             // Only advances in Approved status can be posted to the ERP.
-            if (!contractDownPayment.StatusEnum.Equals((object)ContractStatusEnum.Approved))
+            if (!contractDownPayment.StatusEnum.Equals(ContractStatusEnum.Approved))
                 throw new Exception(MessageService.Message(MessageSystem.OnlyAdvancesWithStatusApproved, downPaymentId.ToString()));
             // A payment condition is mandatory when posting, even though Add may have filled it
             // from the contract.
@@ -326,8 +326,8 @@ namespace ContractOne.Domain.Business_Contracts
             sboDowPay.DocType = BoDocumentTypes.dDocument_Service;
             // These user fields tie the ERP document back to the contract and the advance. The
             // advance id is written as a string.
-            sboDowPay.UserFields.Fields.Item("U_ContractId").Value = (object)contract.Id;
-            sboDowPay.UserFields.Fields.Item("U_CntDownPaymentId").Value = (object)contractDownPayment.Id.To<string>();
+            sboDowPay.UserFields.Fields.Item("U_ContractId").Value = contract.Id;
+            sboDowPay.UserFields.Fields.Item("U_CntDownPaymentId").Value = contractDownPayment.Id.To<string>();
             sboDowPay.PaymentGroupCode = contractDownPayment.GroupCode;
             sboDowPay.PaymentMethod = contractDownPayment.PayMethCod;
             sboDowPay.Comments = contractDownPayment.Comments;

@@ -53,7 +53,7 @@ namespace ContractOne.Domain.Measurements
         /// </summary>
         public void SetQtdFromMsrLine(MeasurementLine msrLine)
         {
-            Quantity = decimal.Zero.Equals(PriceUnit) ? decimal.Zero : (decimal)msrLine.MeasurementTotal / PriceUnit;
+            Quantity = decimal.Zero.Equals(PriceUnit) ? decimal.Zero : msrLine.MeasurementTotal / PriceUnit;
             CalcTotal();
         }
 

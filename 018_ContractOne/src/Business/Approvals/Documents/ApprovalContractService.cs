@@ -90,7 +90,7 @@ namespace ContractOne.Business.Approvals.Documents
 
             // A missing DocTotal counts as 0, so a contract without a total is still treated as an
             // amount.
-            return contract.DocTotal == null ? zero : (decimal)contract.DocTotal;
+            return contract.DocTotal == null ? zero : contract.DocTotal;
         }
 
         public decimal GetTotalForAprove(int docBaseId)
@@ -102,7 +102,7 @@ namespace ContractOne.Business.Approvals.Documents
 
             // A null total also gives 0 here, which is the amount that gets compared against the
             // approval limits.
-            return contract.DocTotal != null ? ((decimal)contract.DocTotal).To<decimal>() : 0;
+            return contract.DocTotal != null ? contract.DocTotal.To<decimal>() : 0;
         }
 
         public void SetDocToApproved(int docBaseId, string userName, string comments)

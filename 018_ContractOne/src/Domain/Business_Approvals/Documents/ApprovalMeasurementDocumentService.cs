@@ -47,7 +47,7 @@ namespace ContractOne.Domain.Business_Approvals.Documents
             if (rm.CompanyId == null || rm.CompanyId == 0)
                 throw new Exception(MessageService.Message(MessageSystem.CompanyIdOfMeasurementNotFound, docId.ToString()));
 
-            return (int)rm.CompanyId;
+            return rm.CompanyId;
         }
 
         /// <summary>
