@@ -160,10 +160,9 @@ namespace ContractOne.Infra.DistributionInvestors
             if(!string.IsNullOrEmpty(documentParam.ShipToCode))
                 str.AppendFormat("<{0}>{1}</{0}>", "ShipToCode", documentParam.ShipToCode.EncodeXml());
 
-            // The cast throws if UserFields is not a Dictionary<string, object>. Values are
-            // written with their default ToString and are not XML-encoded, so they must already be
-            // valid XML text.
-            foreach (var userField in (Dictionary<string, object>) documentParam.UserFields)
+            // Values are written with their default ToString and are not XML-encoded, so they must
+            // already be valid XML text.
+            foreach (var userField in documentParam.UserFields)
             {
                 str.AppendFormat("<{0}>{1}</{0}>", userField.Key.PrefixUserField(), userField.Value);
             }
@@ -410,7 +409,7 @@ namespace ContractOne.Infra.DistributionInvestors
                 if (!string.IsNullOrWhiteSpace(item.CostingCode5))
                     stringBuilder.AppendFormat("<{0}>{1}</{0}>", "CostingCode5", item.CostingCode5);
 
-                foreach (var userField in (Dictionary<string, object>) item.UserFields)
+                foreach (var userField in item.UserFields)
                 {
                     stringBuilder.AppendFormat("<{0}>{1}</{0}>", userField.Key.PrefixUserField(), userField.Value);
                 }

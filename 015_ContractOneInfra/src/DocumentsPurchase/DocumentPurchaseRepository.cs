@@ -508,7 +508,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
         _document = _sboCompany.GetBusinessObject(ObjectType.oPurchaseOrders) as Documents;
 
         CompanySourceBplIdDTO businessPlaceCompanySource =
-            _companySourceService.GetSourceBplIdDTO((int)measurement.CompanyId);
+            _companySourceService.GetSourceBplIdDTO(measurement.CompanyId);
         businessPlaceCompanySource.ValidBplIfIsMultiBranch(setting.SapMultiBranchEnabled,
             businessPlaceCompanySource.Id, businessPlaceCompanySource.CompanyName);
 

@@ -71,7 +71,7 @@ namespace ContractOne.Infra.Projects
 
         private ProjectsService GetProjectService(SboCompany sboCompany)
         {
-            SAPbobsCOM.Company sboObjectCompany = sboCompany.Company as SAPbobsCOM.Company;
+            SAPbobsCOM.Company sboObjectCompany = sboCompany.Company;
             CompanyService sboCompanyService = sboObjectCompany.GetCompanyService();
             var projectService = (ProjectsService)sboCompanyService.GetBusinessService(ServiceTypes.ProjectsService);
             return projectService;
@@ -98,7 +98,7 @@ namespace ContractOne.Infra.Projects
 
             using (var trans = connectionControl.StartTrans())
             {
-                SAPbobsCOM.Company sboObjectCompany = _sboCompany.Company as SAPbobsCOM.Company;
+                SAPbobsCOM.Company sboObjectCompany = _sboCompany.Company;
                 var projectService = sboObjectCompany.GetCompanyService().GetBusinessService(ServiceTypes.ProjectsService) as ProjectsService;
                 var parameters = projectService.GetDataInterface(ProjectsServiceDataInterfaces.psProjectParams) as ProjectParams;
                 // The project to delete is identified by code alone.

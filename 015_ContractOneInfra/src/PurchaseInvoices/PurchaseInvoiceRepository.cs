@@ -115,7 +115,7 @@ namespace ContractOne.Infra.PurchaseInvoices
                         _document.DocNum = invoiceRequest.DocNum.Value;
 
                     if (invoiceRequest.SeqCode.HasValue)
-                        _document.SequenceSerial = (int)invoiceRequest.SeqCode.Value;
+                        _document.SequenceSerial = invoiceRequest.SeqCode.Value;
 
                     if (invoiceRequest.Series.HasValue)
                         _document.Series = invoiceRequest.Series.Value;

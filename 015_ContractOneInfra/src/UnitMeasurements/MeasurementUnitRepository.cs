@@ -142,7 +142,7 @@ namespace ContractOne.Infra.UnitMeasurements
         {
             // The company wrapper holds the connected DI Company object. Each call asks it for a
             // fresh service instance.
-            SAPbobsCOM.CompanyService objectService = (SAPbobsCOM.CompanyService)((SAPbobsCOM.Company)sboCompany.Company).GetCompanyService();
+            SAPbobsCOM.CompanyService objectService = sboCompany.Company.GetCompanyService();
             SAPbobsCOM.UnitOfMeasurementsService unitOfMeasurementsService = objectService.GetBusinessService(SAPbobsCOM.ServiceTypes.UnitOfMeasurementsService) as SAPbobsCOM.UnitOfMeasurementsService;
             return unitOfMeasurementsService;
         }
