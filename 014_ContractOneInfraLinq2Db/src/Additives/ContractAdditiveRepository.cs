@@ -3,6 +3,7 @@ using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Integrity;
 using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB.Mapping;
+using ContractStatusEnum = ContractOne.Domain.Enums.ContractStatusEnum;
 
 namespace ContractOne.Infra.Linq2Db.Additives;
 
@@ -32,7 +33,7 @@ public class ContractAdditiveRepository(ITransactionControl transactionControl, 
     {
         // Enum values are cast to int to compare against the integer TypeId column.
         var additiveTypesInt = additiveTypes.Select(c => (int)c);
-        return  Execute(_loggedCompany.CompanyDb, db => GetTable<ContractAdditive>(db).Any(c => additiveTypesInt.Contains(c.TypeId) && (c.StatusId == 1 || c.StatusId == 9) 
+        return  Execute(_loggedCompany.CompanyDb, db => GetTable<ContractAdditive>(db).Any(c => additiveTypesInt.Contains(c.TypeId) && (c.StatusId == (int)ContractStatusEnum.PendingApproval || c.StatusId == (int)ContractStatusEnum.PendingCorrection) 
                                                                                                                                      && c.ContractId == contractId && c.Id != additiveId));
     }
 
@@ -42,7 +43,7 @@ public class ContractAdditiveRepository(ITransactionControl transactionControl, 
     public bool ExistAdditivePending(int contractId)
     {
         return  Execute(_loggedCompany.CompanyDb, db => GetTable<ContractAdditive>(db)
-            .Any(x => x.ContractId == contractId && (x.StatusId == 1 || x.StatusId == 9)));
+            .Any(x => x.ContractId == contractId && (x.StatusId == (int)ContractStatusEnum.PendingApproval || x.StatusId == (int)ContractStatusEnum.PendingCorrection)));
     }
 
     public void ContractAdditiveAdd(ContractAdditive contractAdditive)

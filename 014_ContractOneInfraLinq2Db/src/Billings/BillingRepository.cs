@@ -55,7 +55,7 @@ namespace ContractOne.Infra.Linq2Db.Billings
                 // drop out silently, and an empty id list yields an empty result.
                 return GetTable<Billing>(db)
                     .Join(idSetSource, billing => billing.Id, tid => tid.Id, (billing, tid) => new { billing, tid })
-                    .Where(h => h.billing.BillingStatusId == 1).Select(h => h.billing).ToList();
+                    .Where(h => h.billing.BillingStatusId == (int)BillingStatusEnum.WaitingBilling).Select(h => h.billing).ToList();
             });
         }
 
@@ -67,7 +67,7 @@ namespace ContractOne.Infra.Linq2Db.Billings
                 GetTable<Billing>(db)
                     .Join(GetTable<BillingLine>(db), billing => billing.Id, billingLine => billingLine.BillingId,
                         (billing, billingLine) => new { billing, billingLine })
-                    .Where(h => h.billing.BillingStatusId != 6 &&
+                    .Where(h => h.billing.BillingStatusId != (int)BillingStatusEnum.Canceled &&
                                 h.billingLine.MeasurementId == measurementId &&
                                 h.billingLine.BillingId != billingIdToIgnore).OrderBy(x => x.billing.Id)
                     .Select(h => h.billing).ToList());

@@ -1,6 +1,7 @@
 using System.Linq;
 using ContractOne.Domain.ApplicationContext;
 using ContractOne.Domain.Contracts;
+using ContractOne.Domain.Enums;
 using ContractOne.Domain.Integrity;
 using ContractOne.Infra.Linq2Db.Databases;
 using LinqToDB;
@@ -29,8 +30,8 @@ namespace ContractOne.Infra.Linq2Db.Contracts
             // not change the result, because only row existence is tested by Any.
             return Execute(_loggedCompany.CompanyDb, db => GetTable<ContractDownPayment>(db)
             .Where(c => c.ContractId == contractId && (
-                c.StatusId == 1 ||
-                c.StatusId == 2
+                c.StatusId == (int)ContractStatusEnum.PendingApproval ||
+                c.StatusId == (int)ContractStatusEnum.Approved
             )).Select(c => new
             {
                 c.Id,

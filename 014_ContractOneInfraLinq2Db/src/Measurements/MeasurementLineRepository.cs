@@ -1,4 +1,5 @@
 using ContractOne.Domain.ApplicationContext;
+using ContractOne.Domain.Contracts.ContractLines;
 using ContractOne.Domain.Integrity;
 using ContractOne.Domain.Measurements.MeasurementLines;
 using ContractOne.Infra.Linq2Db.Databases;
@@ -55,7 +56,7 @@ namespace ContractOne.Infra.Linq2Db.Measurements
                 // The sum runs in the database over the matching lines of this measurement only.
                 var totalMeasurementLines = GetTable<MeasurementLine>(db)
                     .Where(c => c.MeasurementId == measurementId &&
-                                (c.BillingType == 4 || c.MeasurementLineSource == 1))
+                                (c.BillingType == (int)BillingTypeEnum.Calculation || c.MeasurementLineSource == (int)MeasurementLineSourceEnum.MeasurementLineLinked))
                     .Sum(c => c.MeasurementTotal);
 
                 return totalMeasurementLines;

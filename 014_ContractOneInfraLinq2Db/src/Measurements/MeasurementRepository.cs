@@ -257,7 +257,7 @@ namespace ContractOne.Infra.Linq2Db.Measurements
                 var docTotal = GetTable(db).Where(m => m.ContractId == contractId).Sum(m => (decimal?)m.DocTotal) ?? 0m;
                 var notDeducted = (from line in GetTable<ContractOne.Domain.Measurements.MeasurementLines.MeasurementLine>(db)
                                    join msr in GetTable(db) on line.MeasurementId equals msr.Id
-                                   where msr.ContractId == contractId && (line.BillingType == 4 || line.MeasurementLineSource == 1)
+                                   where msr.ContractId == contractId && (line.BillingType == (int)BillingTypeEnum.Calculation || line.MeasurementLineSource == (int)MeasurementLineSourceEnum.MeasurementLineLinked)
                                    select (decimal?)line.MeasurementTotal).Sum() ?? 0m;
                 return docTotal - notDeducted;
             });
