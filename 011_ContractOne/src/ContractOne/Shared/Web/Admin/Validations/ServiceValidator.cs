@@ -3,6 +3,7 @@ using ContractOne.Shared.Web.Admin.Models;
 using ContractOne.Shared.Web.Admin.Repositories;
 using FluentValidation;
 using ContractOne.Domain.Enums;
+using System.ServiceProcess;
 using System.Text.RegularExpressions;
 
 namespace ContractOne.Shared.Web.Admin.Validations;
@@ -39,7 +40,7 @@ public class ServiceValidator : AbstractValidator<Service>
     {
         ValidateOnStop("O serviço está parado");
 
-        RuleFor(dto => dto).Must(dto => dto.Status != 7 && dto.Status != 6).WithName("Status").WithMessage("O serviço ja está pausado");
+        RuleFor(dto => dto).Must(dto => dto.Status != (int)ServiceControllerStatus.Paused && dto.Status != (int)ServiceControllerStatus.PausePending).WithName("Status").WithMessage("O serviço ja está pausado");
 
         // Already called inside ValidateOnStop, so the Id and status-0 rules are registered twice
         // in this set and can report twice.
@@ -51,14 +52,14 @@ public class ServiceValidator : AbstractValidator<Service>
         ValidateIdNotEmpty();
 
         // Status 0 is treated as not installed; every lifecycle set except install rejects it.
-        RuleFor(dto => dto).Must(dto => dto.Status != 0).WithName("Status").WithMessage("O serviço não foi instalado!");
+        RuleFor(dto => dto).Must(dto => dto.Status != WindowServiceRepository.NOT_INSTALLED).WithName("Status").WithMessage("O serviço não foi instalado!");
     }
 
     private void ValidateOnInitiate()
     {
         ValidateIdNotEmpty();
 
-        RuleFor(dto => dto).Must(dto => dto.Status != 4 && dto.Status != 2).WithName("Status").WithMessage("O serviço ja foi iniciado");
+        RuleFor(dto => dto).Must(dto => dto.Status != (int)ServiceControllerStatus.Running && dto.Status != (int)ServiceControllerStatus.StartPending).WithName("Status").WithMessage("O serviço ja foi iniciado");
 
         ValidateOnUninstall();
     }
@@ -68,7 +69,7 @@ public class ServiceValidator : AbstractValidator<Service>
         ValidateIdNotEmpty();
 
         // The message parameter lets pause reuse this rule with its own wording.
-        RuleFor(dto => dto).Must(dto => dto.Status != 1 && dto.Status != 3).WithName("Status").WithMessage(customMessage);
+        RuleFor(dto => dto).Must(dto => dto.Status != (int)ServiceControllerStatus.Stopped && dto.Status != (int)ServiceControllerStatus.StopPending).WithName("Status").WithMessage(customMessage);
 
         ValidateOnUninstall();
     }
@@ -77,7 +78,7 @@ public class ServiceValidator : AbstractValidator<Service>
     {
         ValidateIdNotEmpty();
 
-        RuleFor(dto => dto).Must(dto => dto.Status == 0).WithName("Status").WithMessage("O serviço ja está instalado!");
+        RuleFor(dto => dto).Must(dto => dto.Status == WindowServiceRepository.NOT_INSTALLED).WithName("Status").WithMessage("O serviço ja está instalado!");
     }
 
     private void ValidateOnDelete()
@@ -162,7 +163,7 @@ public class ServiceValidator : AbstractValidator<Service>
         RuleFor(x => x.Username).NotEmpty().WithMessage($"É necessário informar o usuário").When(x => x.EnableLogonWithCredentials);
         // Status 4 is rejected on every save, so a service in that state cannot be inserted or
         // updated.
-        RuleFor(x => x.Status).Must(x => x != 4).WithMessage("Não é possível salvar um serviço que está em execução.").WithName("Status");
+        RuleFor(x => x.Status).Must(x => x != (int)ServiceControllerStatus.Running).WithMessage("Não é possível salvar um serviço que está em execução.").WithName("Status");
     }
 
     private bool BeValidHost(string host)
