@@ -187,7 +187,7 @@ namespace ContractOne.Infra.Contracts
 
             // Only when StatusId is 1 is the result limited to sequences whose user is the caller
             // or someone the caller substitutes for; other statuses are not limited by approver.
-            if (filter.StatusId == 1)
+            if (filter.StatusId == (int)EContractModificationStatus.PendingApproval)
                 selectQuery.Where.Add(new QueryParam(approvalPatternSeqUser.Collumns[ApprovalSequenceUser.FieldsName.UserName], eCondition.In, approvalUserCodes));
 
 

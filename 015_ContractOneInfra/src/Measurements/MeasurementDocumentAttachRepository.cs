@@ -4,6 +4,7 @@ using ContractOne.Domain.Measurements;
 using ContractOne.Infra.BancoDeDados;
 using LinqToDB.Mapping;
 using MeasurementDocumentAttach = ContractOne.Domain.Measurements.MeasurementDocuments.MeasurementDocumentAttach;
+using MeasurementDocumentAttachApprovalStatusEnum = ContractOne.Domain.Measurements.MeasurementDocuments.MeasurementDocumentAttachApprovalStatusEnum;
 
 namespace ContractOne.Infra.Measurements;
 
@@ -34,7 +35,7 @@ public class MeasurementDocumentAttachRepository : BaseRepository<MeasurementDoc
     public bool ExistAttachPending(int msrDocumentId)
     {
         return Get(db => GetTable<MeasurementDocumentAttach>(db)
-            .Any(c => c.MeasurementDocumentId == msrDocumentId && c.ApprovalStatus == 1));
+            .Any(c => c.MeasurementDocumentId == msrDocumentId && c.ApprovalStatus == (int)MeasurementDocumentAttachApprovalStatusEnum.PendingDocument));
     }
 
     public void Remove(MeasurementDocumentAttach measurementDocumentAttach)

@@ -5,6 +5,7 @@ using LinqToDB.Mapping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DraftDocumentTypeEnum = ContractOne.DI.Contracts.Drafts.DraftDocumentTypeEnum;
 
 namespace ContractOne.Infra.Contracts.Drafts
 {
@@ -49,7 +50,7 @@ namespace ContractOne.Infra.Contracts.Drafts
 		/// </summary>
 		public List<DraftDocument> GetDraftDocumentOfContractType()
 		{
-			return Get( db => GetTable<DraftDocument>( db ).Where( draftDocument => draftDocument.Type == 1 ).ToList() );
+			return Get( db => GetTable<DraftDocument>( db ).Where( draftDocument => draftDocument.Type == (int)DraftDocumentTypeEnum.Contract ).ToList() );
 		}
 		/// <summary>
 		/// Filtering runs in memory after all contract-type drafts are loaded, and a null name

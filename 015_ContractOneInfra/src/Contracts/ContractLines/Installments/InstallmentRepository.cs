@@ -174,7 +174,7 @@ public class InstallmentRepository : BaseRepository<Installment>, IInstallmentRe
     {
         // Only installments with status id 1 are returned, so this is not every installment of the
         // contract.
-        return GetListBy(Installment => Installment.ContractId == contractId && Installment.InstallmentStatusId == 1).ToList();
+        return GetListBy(Installment => Installment.ContractId == contractId && Installment.InstallmentStatusId == (int)InstallmentStatusEnum.Open).ToList();
     }
 
     /// <summary>
