@@ -42,8 +42,8 @@ namespace ContractOne.Business.Contracts
             {
                 // Only status ids 1 and 9 count as pending here; any other status id is treated as
                 // settled.
-                if (disagreementContract.StatusId == 1 ||
-                    disagreementContract.StatusId == 9)
+                if (disagreementContract.StatusId == (int)ContractStatusEnum.PendingApproval ||
+                    disagreementContract.StatusId == (int)ContractStatusEnum.PendingCorrection)
                 {
                     return true;
                 }

@@ -231,7 +231,7 @@ namespace ContractOne.Business.DocumentsPurchase
                 // Object type 112 is the draft type in Business One; the same value is used for
                 // draft lines in GetByKey. When the result is a draft, it is turned into the real
                 // document if it is already authorised.
-                if (resultDocument.ObjTypeId == 112.ToString())
+                if (resultDocument.ObjTypeId == ((int)ObjectType.oDrafts).ToString())
                 {
                     _documentPurchaseRepository.SaveDraftToDocumentIfAutorized(new Document(resultDocument.DocEntry), (ObjectType)documentPurchase.DocObjectCode);
                 }
@@ -875,7 +875,7 @@ namespace ContractOne.Business.DocumentsPurchase
 
             // Object type 22 is the Business One purchase order, which needs a supplier code and
             // name. Requests do not.
-            if (documentPurchase.DocObjectCode == 22)
+            if (documentPurchase.DocObjectCode == (int)ObjectType.oPurchaseOrders)
             {
                 if (string.IsNullOrEmpty(documentPurchase.CardCode))
                 {

@@ -47,6 +47,7 @@ using IContractDownPaymentRepository = ContractOne.Domain.Contracts.ContractDown
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 using IMeasurementService = ContractOne.Domain.Services.Measurements.IMeasurementService;
 using InstallmentStatusEnum = ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum;
+using MeasurementStatusInvoiceEnum = ContractOne.Domain.Measurements.MeasurementStatusInvoiceEnum;
 
 #endregion
 
@@ -201,7 +202,7 @@ namespace ContractOne.Business.Measuriments
             measurement.UserName = measurementAdd.UserName;
             measurement.Comments = measurementAdd.Comments;
             measurement.Currency = contract.Currency;
-            measurement.TypeDocumentId = -902;
+            measurement.TypeDocumentId = (int)ObjectTypeDocumentEnum.Measurement;
             measurement.ContractId = measurementAdd.ContractId.GetValueOrDefault();
             measurement.ContractTypeId = contract.ContractTypeId;
             measurement.ReferenceDateInitial = measurementAdd.ReferenceDateInitial;
@@ -217,7 +218,7 @@ namespace ContractOne.Business.Measuriments
             measurement.TX_CodCei = measurementAdd.TX_CodCei;
             measurement.CompanyId = measurementAdd.CompanyId.GetValueOrDefault();
             measurement.SourceId = 0;
-            measurement.StatusInvoiceId = 1;
+            measurement.StatusInvoiceId = (int)MeasurementStatusInvoiceEnum.Pending;
             measurement.ContractTypeId = contract.ContractTypeId;
             measurement.PaymentMethod = contract.PaymentMethod;
 

@@ -276,7 +276,7 @@ namespace ContractOne.Business.Quotations
             // supplier is still OnQuotation. Any other case throws InvalidQuotationSuplier, so
             // callers never receive null.
             if (suplier == null || (suplier.DueDate != null
-                && DateTime.Now > suplier.DueDate) || quotation?.StatusId != 9
+                && DateTime.Now > suplier.DueDate) || quotation?.StatusId != (int)QuotationStatusEnum.SendedToSupplier
                 || suplier.Status != QuotationSupplierStatusEnum.OnQuotation)
             {
                 throw new Exception(MessageService.Message(MessageSystem.InvalidQuotationSuplier));

@@ -306,7 +306,7 @@ public class ContractAdditiveMultipleAdjustmentService : IContractAdditiveMultip
         contractAdditive.DateAdd = currentDateTime;
         contractAdditive.UserName = _connectedUser.UserName;
         contractAdditive.Comments = "Gerado a partir de processo de aditivo em lote.".i18n();
-        contractAdditive.TypeId = 5;
+        contractAdditive.TypeId = (int)ContractAdditiveTypeEnum.MultipleAdjustments;
         contractAdditive.TypeDocumentId = contract.TypeDocumentId;
         contractAdditive.DocTotal = contract.DocTotal;
         contractAdditive.CreatedBy = _connectedUser.UserId;

@@ -1,4 +1,5 @@
 using ContractOne.Domain.Classifications;
+using ContractOne.Domain.Contracts.ClassificationProvisionTypes;
 using ContractOne.Domain.Enums;
 using FluentValidation;
 
@@ -113,12 +114,12 @@ namespace ContractOne.Domain.Business_Classifications
         }
         private bool IsBuyType(int typeId)
         {
-            return typeId == 1;
+            return typeId == (int)ClassificationTypeEnum.Buy;
         }
 
         private bool IsClassificationProvisionSprayed(int provisionType)
         {
-            return provisionType == 2;
+            return provisionType == (int)ClassificationProvisionTypeEnum.Speayed;
         }
     }
 }

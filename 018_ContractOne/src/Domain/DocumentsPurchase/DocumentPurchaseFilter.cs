@@ -1,3 +1,4 @@
+using ContractOne.Domain.Enums;
 using ContractOne.Domain.Users;
 using System;
 using System.Collections.Generic;
@@ -47,7 +48,7 @@ namespace ContractOne.Domain.DocumentsPurchase
             if (ProcessId > 0)
                 whereConditions.Add($"{_Alias}.[ProcessId] = {ProcessId}");
 
-            if (!String.IsNullOrWhiteSpace(RequesterName) && ((ObjType == 112) || (ObjType == 1470000113)))
+            if (!String.IsNullOrWhiteSpace(RequesterName) && ((ObjType == (int)ObjectType.oDrafts) || (ObjType == (int)ObjectType.oPurchaseRequest)))
             {
                 whereConditions.Add(_Alias + ".[RequesterName] = '" + RequesterName.Replace("'", "''") + "'");
             }
@@ -65,7 +66,7 @@ namespace ContractOne.Domain.DocumentsPurchase
             if (DateNeedStart != DateTime.MinValue && DateNeedEnd != DateTime.MinValue)
                 whereConditions.Add($"{_Alias}.[DateNeed] BETWEEN {GetFormatDate(DateNeedStart.Date)} AND {GetFormatDate(DateNeedEnd.Date)}");
 
-            if (!String.IsNullOrEmpty(RequesterName) && (ObjType == 22))
+            if (!String.IsNullOrEmpty(RequesterName) && (ObjType == (int)ObjectType.oPurchaseOrders))
             {
                 whereConditions.Add(_Alias + ".[RequesterName] = '" + RequesterName.Replace("'", "''") + "'");
             }

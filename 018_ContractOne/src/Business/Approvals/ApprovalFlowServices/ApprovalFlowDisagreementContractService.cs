@@ -94,7 +94,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                     // A disagreement contract with status 3 has no pending flow to act on.
                     // Reaching one stops the whole batch, but groups already committed in their
                     // own transactions stay committed.
-                    if (disagreementContract.StatusId == 3)
+                    if (disagreementContract.StatusId == (int)ContractStatusEnum.Disapproved)
                         throw new Exception(MessageService.Message(MessageSystem.NoPendingFlux, disagreementContract.Id.ToString()));
 
                     // Each flow is approved in its own transaction, so a failure keeps the flows

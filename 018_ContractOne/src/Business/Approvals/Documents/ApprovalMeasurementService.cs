@@ -32,6 +32,7 @@ using System.Linq;
 using IContractService = ContractOne.Domain.Services.Contracts.IContractService;
 using InstallmentStatusEnum = ContractOne.Domain.Contracts.ContractLines.Installments.InstallmentStatusEnum;
 using HistSourceEnum = ContractOne.Domain.Historics.HistSourceEnum;
+using MeasurementStatusInvoiceEnum = ContractOne.Domain.Measurements.MeasurementStatusInvoiceEnum;
 
 namespace ContractOne.Business.Approvals.Documents
 {
@@ -338,7 +339,7 @@ namespace ContractOne.Business.Approvals.Documents
             doc.ApprovalByEnum = SourceApplicationEnum.ContractWeb;
             // Purchase order status value used on disapproval. UpdateMeasurementPurchaseOrderId
             // uses 1 and 2 for the states after a purchase order is created.
-            doc.StatusPurchaseOrderId = 3;
+            doc.StatusPurchaseOrderId = (int)MeasurementStatusInvoiceEnum.Disapproved;
             _measurementRepository.Update(doc);
             // Disapproving restores the contract balances, so the contract's measured total is
             // recomputed.
@@ -481,7 +482,7 @@ namespace ContractOne.Business.Approvals.Documents
             measurement.PurchaseOrderId = purchaseOrder.DocEntry;
             // Status 1 means the purchase order went into an approval template; status 2 means it
             // did not.
-            measurement.StatusPurchaseOrderId = purchaseOrder.HasApprovalTemplate ? 1 : 2;
+            measurement.StatusPurchaseOrderId = purchaseOrder.HasApprovalTemplate ? (int)MeasurementStatusInvoiceEnum.Pending : (int)MeasurementStatusInvoiceEnum.Approved;
         }
 
         private void ApproveMeasurement(int docId, string userName, string comments)

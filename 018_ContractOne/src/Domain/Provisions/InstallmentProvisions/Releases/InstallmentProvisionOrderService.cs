@@ -68,7 +68,7 @@ public class InstallmentProvisionOrderService : IInstallmentProvisionOrderServic
             U_TX_CodCei = measurement.TX_CodCei,
             U_DocumentSboType = (int)DocumentSboTypeEnum.PreProvision,
             U_C1_IntegrationKey = measurement.Id,
-            U_C1_IntegrationType = 7
+            U_C1_IntegrationType = (int)DocumentSboTypeEnum.PreProvision
         };
 
         // Payment method and group are copied from the measurement only when the contract defines

@@ -12,6 +12,7 @@ using ContractOne.Domain.UserFieldsDoc;
 using IMarketingDocument = ContractOne.Common.Sbo.MarketingDocuments.IMarketingDocument;
 using Contract = ContractOne.Domain.Contracts.Contract;
 using MarketingDocument = ContractOne.Common.Sbo.MarketingDocuments.MarketingDocument;
+using DocumentSboTypeEnum = ContractOne.Domain.Sbo.DocumentSboTypeEnum;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByBilling;
 
@@ -97,12 +98,12 @@ public class InvoiceByBillingFac : IInvoiceByBillingFac
         marketingDocument.U_ContractId = contractId;
         marketingDocument.U_InstallmentId = installmentId;
         marketingDocument.U_InstallmentSeq = installmentSequence;
-        marketingDocument.U_DocumentSboType = 8;
+        marketingDocument.U_DocumentSboType = (int)DocumentSboTypeEnum.Invoice;
         marketingDocument.U_IV_Juros = contract.MeldeVelInterest;
         marketingDocument.U_IV_Multa = contract.MeldeVelFine;
 
         marketingDocument.U_C1_IntegrationKey = billing.Id;
-        marketingDocument.U_C1_IntegrationType = 8;
+        marketingDocument.U_C1_IntegrationType = (int)DocumentSboTypeEnum.Invoice;
 
         if (!setting.UseGroupNumFromMeasurement)
             marketingDocument.DocDueDate = billing.DueDate;

@@ -20,6 +20,7 @@ using MarketingDocumentBatchNumber = ContractOne.Common.Sbo.MarketingDocuments.M
 using MarketingDocumentLine = ContractOne.Common.Sbo.MarketingDocuments.MarketingDocumentLine;
 using MarketingDocumentSerialNumber = ContractOne.Common.Sbo.MarketingDocuments.MarketingDocumentSerialNumber;
 using MarketingDocumentWithholdingTaxLine = ContractOne.Common.Sbo.MarketingDocuments.MarketingDocumentWithholdingTaxLine;
+using DocumentSboTypeEnum = ContractOne.Domain.Sbo.DocumentSboTypeEnum;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.BillingInstallments.InvoiceByDocument;
 
@@ -129,7 +130,7 @@ public class InvoiceByDocumentSharedService : IInvoiceByDocumentSharedService
         marketingDocument.U_C1_IntegrationKey = billing.Id;
         // Integration type 8 with the billing id as key ties the invoice to this billing. The same
         // pair is set in the billing-based factory.
-        marketingDocument.U_C1_IntegrationType = 8;
+        marketingDocument.U_C1_IntegrationType = (int)DocumentSboTypeEnum.Invoice;
 
         // When the payment terms come from the measurement, the due date is left unset so that the
         // payment terms can produce it.

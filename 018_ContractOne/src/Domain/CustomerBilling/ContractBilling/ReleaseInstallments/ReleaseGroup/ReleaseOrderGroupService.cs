@@ -14,6 +14,7 @@ using ContractOne.Domain.Contracts.ContractLines;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DocumentSboTypeEnum = ContractOne.Domain.Sbo.DocumentSboTypeEnum;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseGroup
 {
@@ -94,7 +95,7 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
                 U_ContractId = msrApportionment.ContractId,
                 U_MeasureId = msrApportionment.MeasurementId,
                 U_C1_IntegrationKey = msrApportionment.Id,
-                U_C1_IntegrationType = 3,
+                U_C1_IntegrationType = (int)DocumentSboTypeEnum.PreInvoice,
                 Comments = _releaseOrderSharedService.GetComments(eDocObjectType.oOrders, msrApportionment.ContractId, 0)
             };
 

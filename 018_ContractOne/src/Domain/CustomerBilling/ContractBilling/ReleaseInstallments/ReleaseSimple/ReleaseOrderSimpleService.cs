@@ -15,6 +15,7 @@ using ContractOne.Domain.Settings;
 using ContractOne.Common.Extentions;
 using static ContractOne.Common.Extentions.ConvertExtentions;
 using static ContractOne.Common.Extentions.StringExtentions;
+using DocumentSboTypeEnum = ContractOne.Domain.Sbo.DocumentSboTypeEnum;
 
 namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments.ReleaseSimple
 {
@@ -119,7 +120,7 @@ namespace ContractOne.Domain.CustomerBilling.ContractBilling.ReleaseInstallments
             // The apportionment id serves as the integration key, so each saved order can be
             // traced back to the split that produced it.
             marketingDocument.U_C1_IntegrationKey = msrApportionment.Id;
-            marketingDocument.U_C1_IntegrationType = 3;
+            marketingDocument.U_C1_IntegrationType = (int)DocumentSboTypeEnum.PreInvoice;
             marketingDocument.ShipToCode = shipFromBpCode;
             marketingDocument.Comments = _releaseOrderSharedService.GetComments(eDocObjectType.SalesOrder, msrApportionment.ContractId, 0);
             
