@@ -1331,8 +1331,7 @@ namespace ContractOne.Business.Contracts
         {
             foreach (var contractLineToUpdate in contactLinesToUpdate)
             {
-                var contractLine = contractLineToUpdate;
-                UpdateContractLine(contractLine);
+                UpdateContractLine(contractLineToUpdate);
             }
         }
 

@@ -14,8 +14,7 @@ namespace ContractOne.Business.Templates
             // Lazy match so "{a} {b}" yields two placeholders; (.|\n) lets a placeholder span line
             // breaks.
             Regex regexTemplate = new("{(.|\n)+?}");
-            string newtemplate = template;
-            foreach (var key in regexTemplate.Matches(newtemplate))
+            foreach (var key in regexTemplate.Matches(template))
             {
                 string valueKey = key.ToString().Replace("}", string.Empty).Replace("{", string.Empty);
                 // Unknown placeholders are left in the text unchanged.

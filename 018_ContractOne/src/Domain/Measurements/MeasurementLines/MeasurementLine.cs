@@ -342,8 +342,6 @@ public class MeasurementLine
 
     public void RefreshTaxTotal()
     {
-        var taxes = Taxes;
-
         // Taxes with a zero base inherit the line's bases; a tax with its own non-zero base keeps
         // it.
         foreach (var item in Taxes)
@@ -353,7 +351,7 @@ public class MeasurementLine
         }
 
         // Payment-category taxes are left out of the line's tax total.
-        TaxTotal = taxes.Where(c=>!c.IsPaymentCategory()).Sum(c => c.TaxSum);
+        TaxTotal = Taxes.Where(c=>!c.IsPaymentCategory()).Sum(c => c.TaxSum);
     }
 
     /// <summary>

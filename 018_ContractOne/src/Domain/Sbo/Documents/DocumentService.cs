@@ -253,13 +253,12 @@ namespace ContractOne.Domain.Sbo.Documents
 		/// </summary>
 		public bool ExistOnDatabase(ContractOne.Common.Sbo.Documents.eDocObjectType docObjectType, int docEntry, string xmlFile, ICompany company)
 		{
-			string errorDirectoryPath = ErrorDirectoryPath;
 			string timestamp = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 			string xmlFileName = $"DOC_{timestamp}.xml";
 
 			if (!VerifyDocumentPersistence(docObjectType, docEntry, company))
 			{
-				this._fileHelper.SaveXml(errorDirectoryPath, xmlFileName, xmlFile);
+				this._fileHelper.SaveXml(ErrorDirectoryPath, xmlFileName, xmlFile);
                 throw new DocumentNotFoundException(docObjectType, docEntry);
 			}
 
