@@ -36,8 +36,7 @@ namespace ContractOne.Infra.BusinessOne.CenterCosts
 
             return Get(db =>
             {
-                var sql = query;
-                return db.Query<Dimension>(sql).ToList();
+                return db.Query<Dimension>(query).ToList();
             });
         }
         public List<Dimension> GetFirst()
@@ -48,8 +47,7 @@ namespace ContractOne.Infra.BusinessOne.CenterCosts
 
             return Get(db =>
             {
-                var sql = query;
-                return db.Query<Dimension>(sql).ToList();
+                return db.Query<Dimension>(query).ToList();
             });
         }
 
@@ -59,8 +57,7 @@ namespace ContractOne.Infra.BusinessOne.CenterCosts
 
             return Get(db =>
             {
-                var sql = query;
-                return db.Query<Dimension>(sql).ToList();
+                return db.Query<Dimension>(query).ToList();
             });
         }
 

@@ -80,9 +80,7 @@ namespace ContractOne.Infra.Settings.Holidays
     {
       return Get(db =>
       {
-        var query = GetAllQuery;
-
-        return db.Query<Holiday>(query).ToList();
+        return db.Query<Holiday>(GetAllQuery).ToList();
       });
     }
 
