@@ -8,7 +8,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Contratos > Novo opens the windows the contract screen's first-commit fields name: Descontos/Impostos'
+    /// Contratos > Novo opens the windows the contract screen's fields name: Descontos/Impostos'
     /// 'Adicionar Parcelas' opens the discount instalments window, whose lines join the discounts grid; 'Copiar de: > Contrato'
     /// opens the copy wizard and shows the contract it fills; a line's linked columns open its windows; a draft's line changed with Editar has its stored instalments follow.
     /// </summary>

@@ -18,7 +18,7 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Windows written for this project against what their first-commit callers and entities need.
+    /// Windows written for this project against what their callers and entities need.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ProjectWindowsGapsTests

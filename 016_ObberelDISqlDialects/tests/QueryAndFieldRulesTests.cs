@@ -19,7 +19,7 @@ namespace Obberel.DI.Tests
     }
 
     /// <summary>
-    /// The framework rules the first commit's callers rely on, as SQL and values.
+    /// The framework rules the callers rely on, as SQL and values.
     /// </summary>
     [TestFixture]
     public class QueryAndFieldRulesTests
