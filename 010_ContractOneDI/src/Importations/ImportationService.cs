@@ -514,15 +514,15 @@ public class ImportationService(
 
         if (setting.ProjectInContract)
         {
-            var project = projectService.ExigaldeTra(docImport.Project);
-            ValidImportationContractFields.ExigaldeTra(project);
+            var project = projectService.ExistProject(docImport.Project);
+            ValidImportationContractFields.ExistProject(project);
             ValidImportationContractFields.ProjectIsActive(project);
         }
 
         if (!docImport.Project.IsEmpty())
         {
-            var project = projectService.ExigaldeTra(docImport.Project);
-            ValidImportationContractFields.ExigaldeTra(project);
+            var project = projectService.ExistProject(docImport.Project);
+            ValidImportationContractFields.ExistProject(project);
             ValidImportationContractFields.ProjectIsActive(project);
         }
 
@@ -641,16 +641,16 @@ public class ImportationService(
 
             if (projectInContract)
             {
-                var projectLine = projectService.ExigaldeTra(line.ProjectCode);
-                ValidImportationContractFields.ExigaldeTra(projectLine);
+                var projectLine = projectService.ExistProject(line.ProjectCode);
+                ValidImportationContractFields.ExistProject(projectLine);
                 ValidImportationContractFields.ProjectIsActive(projectLine);
             }
 
             if (!line.ProjectCode.IsEmpty())
             {
-                var exigaldeTra = projectService.ExigaldeTra(line.ProjectCode);
-                ValidImportationContractFields.ExigaldeTra(exigaldeTra);
-                ValidImportationContractFields.ProjectIsActive(exigaldeTra);
+                var existProject = projectService.ExistProject(line.ProjectCode);
+                ValidImportationContractFields.ExistProject(existProject);
+                ValidImportationContractFields.ProjectIsActive(existProject);
             }
 
             if (line.SlpCode != 0)

@@ -29,13 +29,13 @@ namespace ContractOne.DI.Importations
             if (docduedate < dacdate)
                 throw new Sbo.BusinessPartners.Exeptions.EndDateCannotBeEarlierThanTheStartDateException();
         }
-        public static void ExigaldeTra(ProjectAdapter project)
+        public static void ExistProject(ProjectAdapter project)
         {
             if (project is null)
-                throw new Settings.Projects.Exceptions.ExigaldeTraException();
+                throw new Settings.Projects.Exceptions.ExistProjectException();
         }
         /// <summary>
-        /// Must be called after ExigaldeTra, because a null project would throw
+        /// Must be called after ExistProject, because a null project would throw
         /// NullReferenceException here instead of the domain exception.
         /// </summary>
         public static void ProjectIsActive(ProjectAdapter project)

@@ -174,8 +174,8 @@ public class ImportationSheetEquipmentService : IImportationSheetEquipmentServic
         // it is not validated.
         if (setting.ProjectInContract)
         {
-            var project = _projectService.ExigaldeTra(docImport.Project);
-            ValidImportationContractFields.ExigaldeTra(project);
+            var project = _projectService.ExistProject(docImport.Project);
+            ValidImportationContractFields.ExistProject(project);
             ValidImportationContractFields.ProjectIsActive(project);
         }
 
@@ -258,8 +258,8 @@ public class ImportationSheetEquipmentService : IImportationSheetEquipmentServic
 
             if (projectInContract)
             {
-                var project = _projectService.ExigaldeTra(docImportLine.ProjectCode);
-                ValidImportationContractFields.ExigaldeTra(project);
+                var project = _projectService.ExistProject(docImportLine.ProjectCode);
+                ValidImportationContractFields.ExistProject(project);
                 ValidImportationContractFields.ProjectIsActive(project);
             }
 

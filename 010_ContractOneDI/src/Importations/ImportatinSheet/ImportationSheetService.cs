@@ -817,8 +817,8 @@ namespace ContractOne.DI.Importations.ImportatinSheet
             // setting governs the line projects.
             if (_setting.ProjectInContract)
             {
-                ProjectAdapter project = _projectService.ExigaldeTra(docImport.Project);
-                ExigaldeTra(project);
+                ProjectAdapter project = _projectService.ExistProject(docImport.Project);
+                ExistProject(project);
                 ProjectIsActive(project);
             }
             // A sales person code of 0 means none was given and is not looked up.
@@ -893,8 +893,8 @@ namespace ContractOne.DI.Importations.ImportatinSheet
                 }
                 if (projectInContract)
                 {
-                    ProjectAdapter projectLine = _projectService.ExigaldeTra(docLine.ProjectCode);
-                    ExigaldeTra(projectLine);
+                    ProjectAdapter projectLine = _projectService.ExistProject(docLine.ProjectCode);
+                    ExistProject(projectLine);
                     ProjectIsActive(projectLine);
                 }
                 // As on the header, a line sales person code of 0 is not validated.

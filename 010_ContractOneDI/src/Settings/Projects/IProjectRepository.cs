@@ -17,6 +17,6 @@ namespace ContractOne.DI.Settings.Projects
         /// <summary>
         /// Returns the project for the code, which the name frames as an existence check.
         /// </summary>
-        ProjectAdapter ExigaldeTra(string prjCode);
+        ProjectAdapter ExistProject(string prjCode);
     }
 }

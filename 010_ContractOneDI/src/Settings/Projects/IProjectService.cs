@@ -2,6 +2,6 @@ namespace ContractOne.DI.Settings.Projects
 {
     public interface IProjectService
     {
-        ProjectAdapter ExigaldeTra(string prjCode);
+        ProjectAdapter ExistProject(string prjCode);
     }
 }

@@ -165,7 +165,7 @@ namespace ContractOne.DI.Settings.Projects
         /// Same mapping as GetProjectAdapter, but returns null instead of throwing when the code is
         /// not found.
         /// </summary>
-        public ProjectAdapter ExigaldeTra(string prjCode)
+        public ProjectAdapter ExistProject(string prjCode)
         {
             var dataTable = GetPorjectDb(prjCode);
 

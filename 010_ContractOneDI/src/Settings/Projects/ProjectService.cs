@@ -14,9 +14,9 @@ namespace ContractOne.DI.Settings.Projects
             _repository = repository;
         }
 
-        public ProjectAdapter ExigaldeTra(string prjCode)
+        public ProjectAdapter ExistProject(string prjCode)
         {
-            return _repository.ExigaldeTra(prjCode);
+            return _repository.ExistProject(prjCode);
         }
     }
 }

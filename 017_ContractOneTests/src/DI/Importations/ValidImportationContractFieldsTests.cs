@@ -54,7 +54,7 @@ namespace ContractOne.Tests.DI.Importations
         }
 
         [Test]
-        public void ExigaldeTra_VoltarErro_SeProjectAdaptereNaoForAtivo()
+        public void ProjectIsActive_VoltarErro_SeProjectAdaptereNaoForAtivo()
         {
             ProjectAdapter projectAdapter = new ProjectAdapter()
             {

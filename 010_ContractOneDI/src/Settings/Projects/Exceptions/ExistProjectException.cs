@@ -7,11 +7,11 @@ namespace ContractOne.DI.Settings.Projects.Exceptions
     /// Thrown when the project reference is not a valid project; the message is localized once per
     /// process.
     /// </summary>
-    public class ExigaldeTraException : Exception
+    public class ExistProjectException : Exception
     {
         private static readonly string DefaultMessage = "O campo ProjectId(Projeto) não está com um valor válido.".i18n();
 
-        public ExigaldeTraException()
+        public ExistProjectException()
             : base(DefaultMessage)
         {
         }
