@@ -111,8 +111,8 @@ namespace ContractOne.UI.Settings
 
         void FillControls()
         {
-            var LigaldeTra = ContractOne.DI.Factory.DBContractOne.GetAll<ProjectCode>();
-            CompanyCheckBox.SetDataSource(LigaldeTra);
+            var projects = ContractOne.DI.Factory.DBContractOne.GetAll<ProjectCode>();
+            CompanyCheckBox.SetDataSource(projects);
 
             var ListUsers = _userRepository.GetRegularUsers(Program.GetCompanyDb());
 

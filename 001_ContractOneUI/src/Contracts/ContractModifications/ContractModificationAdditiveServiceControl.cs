@@ -392,8 +392,8 @@ namespace ContractOne.UI.Contracts.ContractModifications
                     if (view.ActiveEditor is LookUpEdit)
                     {
                         var valueList = new ValidValuesCollection();
-                        List<ProjectCode> ligaldeTra = new ProjectSboService().GetProjects(eYesNo.Yes, true);
-                        foreach (ProjectCode item in ligaldeTra)
+                        List<ProjectCode> projects = new ProjectSboService().GetProjects(eYesNo.Yes, true);
+                        foreach (ProjectCode item in projects)
                             valueList.Add(new ValidValue(item.PrjCode, item.PrjName));
 
                         var lookUp = (LookUpEdit)view.ActiveEditor;
