@@ -12,7 +12,6 @@ namespace ContractOne.Infra.BancoDeDados
         private static readonly object Locker = new object();
         protected readonly IConnectionControl connectionControl;
         // the names some repositories use for the same connection control
-        protected IConnectionControl aov => connectionControl;
         protected IConnectionControl ConnectionControl => connectionControl;
         protected IConnectionControl _connectionControl => connectionControl;
         protected IConnectionControl Db => connectionControl;

@@ -118,7 +118,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     public void FillDocumentMarketing(Domain.DocumentsPurchase.DocumentPurchase documentPurchase)
     {
         //Controle de transacão
-        using IConnectionControl cc = aov.StartTrans();
+        using IConnectionControl cc = connectionControl.StartTrans();
         Setting setting = _settingRepository.GetSetting();
 
         _document = _sboCompany.GetBusinessObject((ObjectType)documentPurchase.DocObjectCode) as Documents;
@@ -503,7 +503,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     public ResultDocument Add(Measurement measurement, Contract contract, string comments)
     {
         //Controle de transacão
-        using IConnectionControl cc = aov.StartTrans();
+        using IConnectionControl cc = connectionControl.StartTrans();
         Setting setting = _settingRepository.GetSetting();
         _document = _sboCompany.GetBusinessObject(ObjectType.oPurchaseOrders) as Documents;
 
@@ -690,7 +690,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
 
         try
         {
-            aov.StartTransactionSbo(_sboCompany);
+            connectionControl.StartTransactionSbo(_sboCompany);
             ResultDocument result = new ResultDocument();
 
             List<ApprovalTemplate> approvalTemplates = _approvalsSboRepository.ActiveApprovalTemplatesByDiApi(modelsId);
@@ -1177,7 +1177,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     public void Update(Domain.DocumentsPurchase.DocumentPurchase requestPurchase)
     {
         //Controle de transacão
-        using IConnectionControl cc = aov.StartTrans();
+        using IConnectionControl cc = connectionControl.StartTrans();
         Setting setting = _settingRepository.GetSetting();
 
         List<Domain.DocumentsPurchase.DocumentPurchaseLine> linesInDataBase = GetLines(requestPurchase.Id,
@@ -1212,7 +1212,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
         if (newLines.Any()) AddLines(_document, newLines);
 
         // update attachs
-        aov.StartTransactionSbo(_sboCompany);
+        connectionControl.StartTransactionSbo(_sboCompany);
 
         _attachmentSboService.AddAttachmentInDocSbo(_document, requestPurchase.Archives);
 
@@ -1332,7 +1332,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     public bool IsAutorized(int draftId, ObjectType objectType = ObjectType.oPurchaseRequest)
     {
         //Controle de transacão
-        using IConnectionControl cc = aov.StartTrans();
+        using IConnectionControl cc = connectionControl.StartTrans();
         try
         {
             string query = $"SELECT [Status] FROM [OWDD] WHERE [DraftEntry] = {draftId}".ToSQLAnsi();
@@ -1540,7 +1540,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     public ResultDocument Add()
     {
         //Controle de transacão
-        using IConnectionControl cc = aov.StartTrans();
+        using IConnectionControl cc = connectionControl.StartTrans();
 
         if (_document.Add() != 0)
             throw new Exception(_sboCompany.GetSboLastError());
@@ -1598,8 +1598,8 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     {
         string stringQuery = null;
         string datetime = _dbConnectionString.IsHana()
-            ? aov.DataConnection().GetServerDate().ToString("yyyy-MM-dd")
-            : aov.DataConnection().GetServerDate().ToString("yyyyMMdd");
+            ? connectionControl.DataConnection().GetServerDate().ToString("yyyy-MM-dd")
+            : connectionControl.DataConnection().GetServerDate().ToString("yyyyMMdd");
         if (_sboVersionRepository.Get().Is92)
         {
             stringQuery = SQLDocumentsSap92.GetAllPendingToApproval(userID);
@@ -1639,8 +1639,8 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
         if (_sboVersionRepository.Get().IsVersionSupportAuthorizerSubstitute())
         {
             string? datetime = _dbConnectionString.IsHana()
-                ? aov.DataConnection().GetServerDate().ToString("yyyy-MM-dd")
-                : aov.DataConnection().GetServerDate().ToString("yyyyMMdd");
+                ? connectionControl.DataConnection().GetServerDate().ToString("yyyy-MM-dd")
+                : connectionControl.DataConnection().GetServerDate().ToString("yyyyMMdd");
             int.TryParse(userId, out int substituteId);
             string queryString = $@"select [AuthrID] + 0 AS [AuthrID] from [OAAR] Where '{datetime}' >= [FromDate] and '{datetime}' <= [ToDate] and [Active] = 'Y' and [SubsttID] = {substituteId}
                                             AND [AuthrID] IN (SELECT T0.[UserID] FROM  [WDD1] T0
@@ -1703,7 +1703,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     public void Close(Domain.DocumentsPurchase.DocumentPurchase documentSbo, int docEntry)
     {
         //Controle de transacão
-        using IConnectionControl cc = aov.StartTrans();
+        using IConnectionControl cc = connectionControl.StartTrans();
 
         Documents sboDocument = _sboCompany.GetBusinessObject((ObjectType)documentSbo.ObjType.To<int>()) as Documents;
 
@@ -1725,7 +1725,7 @@ public class DocumentPurchaseRepository : BaseRepository<Domain.DocumentsPurchas
     public void Close(Documents document)
     {
         //Controle de transacão
-        using IConnectionControl cc = aov.StartTrans();
+        using IConnectionControl cc = connectionControl.StartTrans();
 
         int returnCode = document.Close();
         if (returnCode != 0)

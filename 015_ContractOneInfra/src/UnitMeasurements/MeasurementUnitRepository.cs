@@ -99,7 +99,7 @@ namespace ContractOne.Infra.UnitMeasurements
         {
             // The DI API call is made inside the repository transaction scope. If Add throws,
             // Complete is skipped and the scope is disposed without committing.
-            using (var scope = aov.StartTrans())
+            using (var scope = connectionControl.StartTrans())
             {
                 SAPbobsCOM.UnitOfMeasurementsService unitOfMeasurementsService = GetUnitOfMeasurementsService(_sboCompany);
                 SAPbobsCOM.UnitOfMeasurement unitOfMeasurement = GetDataInterfaceMeasureService(unitOfMeasurementsService) as SAPbobsCOM.UnitOfMeasurement;
@@ -111,7 +111,7 @@ namespace ContractOne.Infra.UnitMeasurements
 
         public void Update(MeasurementUnit unit)
         {
-            using (var scope = aov.StartTrans())
+            using (var scope = connectionControl.StartTrans())
             {
                 SAPbobsCOM.UnitOfMeasurementsService unitOfMeasurementsService = GetUnitOfMeasurementsService(_sboCompany);
                 // The DI service edits a record by key, so the current object is loaded by
@@ -127,7 +127,7 @@ namespace ContractOne.Infra.UnitMeasurements
 
         public void Delete(MeasurementUnit unit)
         {
-            using (var scope = aov.StartTrans())
+            using (var scope = connectionControl.StartTrans())
             {
                 SAPbobsCOM.UnitOfMeasurementsService unitOfMeasurementsService = GetUnitOfMeasurementsService(_sboCompany);
                 SAPbobsCOM.UnitOfMeasurementParams unitOfMeasurementParams = getParamService(unitOfMeasurementsService);

@@ -22,7 +22,7 @@ public class UdoRepository : BaseRepository<Udo>, IUdoRepository
 
     public bool Exists(string codeForUdo)
     {
-        using var connection = aov.StartTrans();
+        using var connection = connectionControl.StartTrans();
         // Single quotes in the code are doubled so that the value stays inside the SQL string
         // literal.
         var query = "Select Count('A') AS Count From [OUDO] Where Code = '" + codeForUdo?.Replace("'", "''") + "'";
@@ -50,7 +50,7 @@ public class UdoRepository : BaseRepository<Udo>, IUdoRepository
     /// </summary>
     public void AddUdo(Udo udo)
     {
-        using var connection = aov.StartTrans();
+        using var connection = connectionControl.StartTrans();
         var userObjectMd = _sboCompany.Company.GetBusinessObject(BoObjectTypes.oUserObjectsMD) as UserObjectsMD;
 
         try
@@ -192,7 +192,7 @@ public class UdoRepository : BaseRepository<Udo>, IUdoRepository
     /// </summary>
     public void DeleteUdo(string codeForUdo)
     {
-        using var connection = aov.StartTrans();
+        using var connection = connectionControl.StartTrans();
         if (!Exists(codeForUdo)) return;
         var udoMd = _sboCompany.Company.GetUserObjectMd();
         try
@@ -212,7 +212,7 @@ public class UdoRepository : BaseRepository<Udo>, IUdoRepository
 
     public void UpdateFormSrf(string codeForUdo, string xmlFormSrf)
     {
-        using var connection = aov.StartTrans();
+        using var connection = connectionControl.StartTrans();
         if (!Exists(codeForUdo)) return;
         var udoMd = _sboCompany.Company.GetUserObjectMd();
         try

@@ -28,7 +28,7 @@ namespace ContractOne.Infra.Data.UserDataDefinitions
         /// </summary>
         public void Add(UserField userField)
         {
-            using var connection = aov.StartTrans();
+            using var connection = connectionControl.StartTrans();
             if (!ColumnExists(userField.GetTableName(), userField.FieldName))
             {
                 AddUserField(userField, _sboCompany);
@@ -105,7 +105,7 @@ namespace ContractOne.Infra.Data.UserDataDefinitions
         /// </summary>
         public bool ColumnExists(string tableName, string userFieldName)
         {
-            using var connection = aov.StartTrans();
+            using var connection = connectionControl.StartTrans();
 
             var safeTableName = tableName?.Replace("'", "''");
             var safeFieldName = userFieldName?.Replace("'", "''");
@@ -122,7 +122,7 @@ namespace ContractOne.Infra.Data.UserDataDefinitions
         /// </summary>
         public void Delete(UserField userField)
         {
-            using var connection = aov.StartTrans();
+            using var connection = connectionControl.StartTrans();
             if (ColumnExists(userField.GetTableName(), userField.FieldName))
             {
                 DeleteUserField(userField, _sboCompany);
@@ -162,7 +162,7 @@ namespace ContractOne.Infra.Data.UserDataDefinitions
         /// </summary>
         public int GetFieldId(string tableName, string fieldName)
         {
-            using var connection = aov.StartTrans();
+            using var connection = connectionControl.StartTrans();
 
             var safeTableName = tableName?.Replace("'", "''");
             var safeFieldName = fieldName?.Replace("'", "''");
