@@ -8,8 +8,8 @@ namespace ContractOne.Domain.Settings.TypesDocuments
     {
         public TypeDocumentValidator()
         {
-            to();
-            tp();
+            ValidateOnInsertByDefault();
+            ValidateOnUpdateByDefault();
             RuleSet(ApplyTo.Post.ToString(), () => ValidateOnInsert());
             RuleSet(ApplyTo.Put.ToString(), () => ValidateOnUpdate());
         }
@@ -28,12 +28,12 @@ namespace ContractOne.Domain.Settings.TypesDocuments
                .MaximumLength(200).WithMessage(MessageService.Message(MessageSystem.TypeDocumentDescriptionMustNotExceed200Characters));
         }
 
-        void to()
+        void ValidateOnInsertByDefault()
         {
             ValidateOnInsert();
         }
 
-        void tp()
+        void ValidateOnUpdateByDefault()
         {
             ValidateOnUpdate();
         }
