@@ -87,11 +87,11 @@ namespace ContractOne.UI
 
             var mnuContractApprovation = new MenuItem(mnuAddon, BoMenuType.mt_POPUP, "Aprovações".i18n());
 
-            var mnuContractApprovationCompras = new MenuItem(mnuContractApprovation, BoMenuType.mt_STRING, "Aprovações de Contratos".i18n());
-            mnuContractApprovationCompras.OnAfterClick += ShowForm<Contracts.ContractApprovalForm>;
+            var mnuContractApprovationContracts = new MenuItem(mnuContractApprovation, BoMenuType.mt_STRING, "Aprovações de Contratos".i18n());
+            mnuContractApprovationContracts.OnAfterClick += ShowForm<Contracts.ContractApprovalForm>;
 
-            var mnuContractApprovationSopiaCompras = new MenuItem(mnuContractApprovation, BoMenuType.mt_STRING, "Aprovações de Compras".i18n());
-            mnuContractApprovationSopiaCompras.OnAfterClick += ShowForm<Approvations.ApprovalForm>;
+            var mnuContractApprovationCompras = new MenuItem(mnuContractApprovation, BoMenuType.mt_STRING, "Aprovações de Compras".i18n());
+            mnuContractApprovationCompras.OnAfterClick += ShowForm<Approvations.ApprovalForm>;
 
             var mnuReleaseType = new MenuItem(mnuAddon, BoMenuType.mt_POPUP, "Distribuição a Investidores".i18n());
             

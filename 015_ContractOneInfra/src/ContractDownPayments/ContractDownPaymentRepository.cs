@@ -124,8 +124,8 @@ namespace ContractOne.Infra.ContractDownPayments
             string downPaymentHeaderTable = ContractDownPayment.Definition.TableName;
             // These status ids are written straight into the SQL text and have to match the status
             // values stored in the header table.
-            int activeDownPaymentStatusId = 2;
-            int approvedContractStatusId = 7;
+            int activeDownPaymentStatusId = (int)ContractStatusEnum.Approved;
+            int provisionedDownPaymentStatusId = (int)ContractStatusEnum.PaymentProvisioned;
 
             // Paid sums are subtracted only for measurements that have no row with a status
             // outside 2, 4 and 7. A negative committed value is clamped to 0, so one document can
@@ -162,7 +162,7 @@ namespace ContractOne.Infra.ContractDownPayments
                         INNER JOIN [{downPaymentHeaderTable}] AS T1
                             ON T1.[DocEntry] = T0.[DocEntry]
                            AND T1.[ContractId] = {contractId}
-                           AND T1.[StatusId] = {approvedContractStatusId}
+                           AND T1.[StatusId] = {provisionedDownPaymentStatusId}
                     ) ProvisionedBalances
                 ) Committed";
 
