@@ -112,6 +112,7 @@ namespace ContractOne.UI.DistributionInvestors.ContractLineDistributionValues
         {
             try
             {
+                Permission.HasPermission(Security.DistributionInvestorDistributionValueReplicate, PermissionType.CREATE);
                 if (!this.ConfirmQuertion("Deseja replicar as configurações do empreendimento selecionado para todos os empreendimentos desse contrato?".i18n()
                         + "{0}Atenção:{0}Todas as configurações dos outros empreendimentos desse contrato serão subistituidas!".i18n(Environment.NewLine))) return;
                 // The focused project is the source. Its settings overwrite those of every other
