@@ -56,6 +56,7 @@ namespace ContractOne.UI.Helpers
             {
                 try
                 {
+                    CheckIfCompanySelected(companyId);
                     queryEng.DbName = companyDb;
                 }
                 catch (Exception ex)
