@@ -100,12 +100,11 @@ namespace ContractOne.UI.Measurements
             };
 
             _centerConstHelper.ChageLabelsDimensionsCode(viewCost);
-            _centerConstHelper.ChangeVisibilityDimensionsCode(viewCost);
 
-            // Runs after the dimension-label and dimension-visibility calls, so the final set of
-            // visible columns is decided here. Any column left out of this list, including ones
-            // FormatGrid just set up, ends up hidden.
+            // Any column left out of this list ends up hidden; the cost-centre code columns are
+            // then shown for the dimensions the company has active.
             GridViewExtension.SetVisbleOnly(viewCost, fieldsVisble);
+            _centerConstHelper.ChangeVisibilityDimensionsCode(viewCost);
             // The item code is given a link button to the item record. It is also kept read-only
             // below, so the link always points to the code that was loaded.
             GridViewExtension.SetLinkedButton(viewCost.Columns[MeasurementExtraCost.FieldsName.ItemCode], Obberel.UI.BoLinkedObject.loItems);
