@@ -341,12 +341,12 @@ namespace ContractOne.UI.ProductExtraCosts
                 ProductExtraCost.FieldsName.DateAdd
             };
 
-            // The dimension columns are relabelled and hidden according to the dimension setup.
-            // This runs before SetVisbleOnly, which then limits the view to the listed fields.
+            // The dimension columns are relabelled, and shown after SetVisbleOnly limits the view to
+            // the listed fields, according to the dimension setup.
             _centerConstHelper.ChageLabelsDimensionsCode(viewCost);
-            _centerConstHelper.ChangeVisibilityDimensionsCode(viewCost);
             FormatStringFromQtdAndPrice();
             viewCost.SetVisbleOnly(Visibles);
+            _centerConstHelper.ChangeVisibilityDimensionsCode(viewCost);
             // The item code column becomes a link to the item record. It is made read-only so the
             // link cannot be edited in the grid.
             viewCost.Columns[ProductExtraCost.FieldsName.ItemCode].SetLinkedButton(BoLinkedObject.Item);
