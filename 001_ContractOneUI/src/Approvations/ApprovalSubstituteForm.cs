@@ -42,7 +42,7 @@ namespace ContractOne.UI.Approvations
 
         public ApprovalSubstituteForm()
         {
-            Permission.HasPermission(Security.ProductSaleReport, PermissionType.Read, true);
+            Permission.HasPermission(Security.ApprovalSubstitute, PermissionType.Read, true);
             _companyDb = Program.GetCompanyDb();
             _appSubstServ = new ApprovalSubstituteService();
 
