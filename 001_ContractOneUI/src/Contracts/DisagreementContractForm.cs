@@ -93,7 +93,7 @@ namespace ContractOne.UI.Contracts
             // fields and the mode chosen here.
             SetFormMode(pMode);
             SetBinds();
-            InitializeForm(pMode);
+            InitializeForm(_formMode);
         }
 
         /// <summary>
