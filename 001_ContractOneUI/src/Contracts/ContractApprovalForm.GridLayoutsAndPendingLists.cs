@@ -165,8 +165,8 @@ namespace ContractOne.UI.Contracts
         {
             try
             {
-                // Unlike the additive and measurement handlers, this one never resets the flag. It
-                // stays true after this call.
+                // As in the additive and measurement handlers, the flag is true only while the list
+                // is filled and is cleared in finally.
                 pendingForUser = true;
                 ChangeLastStatusSearch(TabApprovals.Contract, (int)ContractStatusEnum.PendingApproval);
                 ListByFilter();
@@ -174,6 +174,10 @@ namespace ContractOne.UI.Contracts
             catch (Exception ex)
             {
                 ShowMessageError(ex);
+            }
+            finally
+            {
+                pendingForUser = false;
             }
         }
 
