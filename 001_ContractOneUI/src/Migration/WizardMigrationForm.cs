@@ -35,11 +35,12 @@ namespace ContractOne.UI.Migration
         }
 
         /// <summary>
-        /// This runs on every close, including the cancel path, and sets DialogResult after that
-        /// handler's Cancel.
+        /// This runs on every close; only a close after the migrations were executed (DialogResult
+        /// OK) tells of the update, and a cancel or a close of the window keeps its result.
         /// </summary>
         private void WizardMigrationForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (DialogResult != DialogResult.OK) return;
             this.ShowSucessfullMessage("Banco de Dados Atualizado");
             DialogResult = DialogResult.OK;
         }
@@ -72,7 +73,7 @@ namespace ContractOne.UI.Migration
 
                 _ecfMigrationRunner.MigrateUpAll();
 
-                this.ShowSucessfullMessage("Banco de Dados Atualizado");
+                // The closing handler tells of the update.
                 DialogResult = DialogResult.OK;
                 Close();
             }
