@@ -19,12 +19,14 @@ namespace ContractOne.DI.Approvals
         }
 
         /// <summary>
-        /// Assumes at least one row. ValidQueryResult accepts an empty table, so an empty result
-        /// throws when indexing row 0.
+        /// ValidQueryResult accepts an empty table, and a query that returns no row for the
+        /// document gives 0, as a query whose result is 0 does.
         /// </summary>
         public int GetQueryValue(ApprovalPatternRangeQueryColumn queryColumn, ApprovalPatternRange range)
         {
             var table = this.ExecuteQuery(queryColumn, range).Table;
+            if (table.Rows.Count <= 0)
+                return 0;
             var row = table.Rows[FIRST_ROW];
 
             return row[ApprovalPatternRangeQueryColumn.QueryResultColumns.Result].To<int>();
