@@ -465,8 +465,8 @@ namespace ContractOne.DI.Approvals
             qryComp.Fields.Add(compSource.Collumns[CompanySource.FieldsName.Id]);
             qryComp.Fields.Add(compSource.Collumns[CompanySource.FieldsName.CompanyName]);
             qryComp.Fields.Add(Migration.QueriesFormat.SqlFormat.GetCurrentDateField(ApprovalPatternCopy.FieldsName.NewEffectiveDate));
-            // Filtering on the given id means the list holds at most that one company.
-            qryComp.Where.Add(new QueryParam(compSource.Collumns[CompanySource.FieldsName.Id], eCondition.Equal, companySourceId));
+            // The source company itself is left out: the list holds the companies it can be copied to.
+            qryComp.Where.Add(new QueryParam(compSource.Collumns[CompanySource.FieldsName.Id], eCondition.Different, companySourceId));
 
             return appPatternCopy.FillCollection<ApprovalPatternCopy>(qryComp);
         }
