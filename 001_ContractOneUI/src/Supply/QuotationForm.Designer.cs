@@ -350,7 +350,7 @@ namespace ContractOne.UI.Supply
             this.QuotationGrid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.QuotationAdvBandedGridView});
             this.QuotationGrid.DragEnter += new System.Windows.Forms.DragEventHandler(this.QuotationGrid_DragEnter);
-            this.QuotationGrid.DragOver += new System.Windows.Forms.DragEventHandler(this.QuotationGrid_DragOver);
+            this.QuotationGrid.DragDrop += new System.Windows.Forms.DragEventHandler(this.QuotationGrid_DragDrop);
             // 
             // ExportContextMenuStrip
             // 

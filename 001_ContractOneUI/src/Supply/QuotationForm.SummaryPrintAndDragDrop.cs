@@ -642,7 +642,7 @@ namespace ContractOne.UI.Supply
             }
         }
 
-        private void QuotationGrid_DragOver(object sender, DragEventArgs e)
+        private void QuotationGrid_DragDrop(object sender, DragEventArgs e)
         {
             try
             {
@@ -653,15 +653,15 @@ namespace ContractOne.UI.Supply
                     if (arrayDragDrop == null)
                         return;
 
-                    // Only a single dragged item may be dropped, and a multi-row drag is refused.
+                    // At the drop the effect only goes back to the drag's source, which ignores it, so
+                    // every dragged partner is added, one or several.
                     if (arrayDragDrop.Length > 1)
                         e.Effect = DragDropEffects.None;
                     else
                         e.Effect = DragDropEffects.Copy;
 
                     Cursor = Cursors.WaitCursor;
-                    // The add runs inside DragOver, so it can happen on every drag-over event. It
-                    // also happens even when the effect above is None.
+                    // The add runs once, when the partners are dropped on the grid.
                     AddNewBusinessPartners(arrayDragDrop);
                 }
                 else
