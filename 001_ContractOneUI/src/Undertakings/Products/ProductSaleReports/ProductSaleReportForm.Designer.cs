@@ -401,7 +401,7 @@ namespace ContractOne.UI.Undertakings.Products.ProductSaleReports
             this.atachGrid.Location = new System.Drawing.Point(0, 0);
             this.atachGrid.MainView = this.atachView;
             this.atachGrid.Name = "atachGrid";
-            this.atachGrid.Size = new System.Drawing.Size(605, 343);
+            this.atachGrid.Size = new System.Drawing.Size(605, 254);
             this.atachGrid.TabIndex = 6;
             this.atachGrid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.atachView});
