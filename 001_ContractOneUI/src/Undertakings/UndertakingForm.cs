@@ -436,7 +436,7 @@ namespace ContractOne.UI.Undertakings
         {
             try
             {
-                if (!this.IsFormAddOrUpdate())
+                if (this.IsFormAddOrUpdate())
                 {
                     GridView view = sender as GridView;
                     if (view is null) return;
