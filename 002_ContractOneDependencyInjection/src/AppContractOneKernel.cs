@@ -36,9 +36,9 @@ namespace ContractOne.DependencyInjection
         {
             var scope = Instance.CreateScope();
             var instance = scope.ServiceProvider.GetRequiredService<T>();
-            // A scope holding a disposable result is left open so the instance is not disposed
-            // under the caller; disposing it is the caller's job.
-            if (instance is not IDisposable) scope.Dispose();
+            // The scope is left open so neither the instance nor the scoped and transient
+            // disposables it was built with are disposed under the caller; disposing a disposable
+            // result is the caller's job.
             return instance;
         }
 

@@ -109,6 +109,22 @@ public class AppContractOneKernelTests
   }
 
   /// <summary>
+  /// A service that is not disposable keeps the disposable transient it was built with undisposed
+  /// after Resolve returns it.
+  /// </summary>
+  [Test]
+  public void Resolve_NaoDeveDescartarDependencia_QuandoServicoNaoForIDisposable()
+  {
+    AppContractOneKernel.Rebind<IDisposableTestMarkerService>(this,
+                                                              s => s.AddTransient<IDisposableTestMarkerService, DisposableTestMarkerService>());
+    AppContractOneKernel.Rebind<DisposableDependencyConsumer>(this, s => s.AddTransient<DisposableDependencyConsumer>());
+
+    var consumidor = AppContractOneKernel.Resolve<DisposableDependencyConsumer>(this);
+
+    Assert.That(consumidor.Dependencia.Disposed, Is.False);
+  }
+
+  /// <summary>
   /// A second Rebind for the same type replaces the first registration instead of adding to it, so
   /// IEnumerable resolves one service, of type B.
   /// </summary>

@@ -35,8 +35,8 @@ public class ModuleDisposableRegistrationGuardTests
             violacoes,
             Is.Empty,
             "Servico(s) registrado(s) diretamente nos modulos de DI implementam IDisposable, " +
-            "o que faz AppContractOneKernel.Resolve<T>() descarta-los de forma prematura quando " +
-            "resolvidos como dependencia aninhada de outro servico: " +
+            "e AppContractOneKernel.Resolve<T>() deixa o escopo aberto: quando resolvidos como " +
+            "dependencia aninhada de outro servico, ninguem os descarta: " +
             string.Join("; ", violacoes));
     }
 

@@ -37,3 +37,11 @@ public class ScopedConsumerPair(ITestMarkerService primeiro, ITestMarkerService 
   public ITestMarkerService Primeiro { get; } = primeiro;
   public ITestMarkerService Segundo { get; } = segundo;
 }
+
+/// <summary>
+/// A service that is not disposable and holds a disposable dependency.
+/// </summary>
+public class DisposableDependencyConsumer(IDisposableTestMarkerService dependencia)
+{
+  public IDisposableTestMarkerService Dependencia { get; } = dependencia;
+}
