@@ -99,14 +99,15 @@ public class ContractPatternDraftSettingsJobsTests
     }
 
     // the contract's attachment keeps the file sent with it, which a date additive's approval writes back with the
-    // contract's documents (an archive without it failed the additive on a null stream)
-    [Test]
-    public async Task AContractsAttachment_KeepsItsFileInItsArchive()
+    // contract's documents (an archive without it failed the additive on a null stream); an image is kept as a text file is
+    [TestCase("txt")]
+    [TestCase("png")]
+    public async Task AContractsAttachment_KeepsItsFileInItsArchive(string extension)
     {
         HttpClient client = Client();
         int classificationId = (await Json(await client.PostAsJsonAsync("api/classifications",
             new { Name = "web-tests " + Guid.NewGuid().ToString("N")[..8], TypeId = 1 }))).GetProperty("Data").GetInt32();
-        string number = "WT-" + Guid.NewGuid().ToString("N")[..8], fileName = $"web-tests-{Guid.NewGuid():N}.txt";
+        string number = "WT-" + Guid.NewGuid().ToString("N")[..8], fileName = $"web-tests-{Guid.NewGuid():N}.{extension}";
         int contractId = 0;
         try
         {

@@ -37,8 +37,6 @@ namespace ContractOne.Business.UploadFiles
             extension = extension.TrimStart('.');
             return (extension.Equals("bin") ||
                 extension.Equals("bat") ||
-                extension.Equals("png") ||
-                extension.Equals("jpg") ||
                 extension.Equals("exe"));
         }
 
