@@ -80,13 +80,17 @@ public class ContractPatternDraftSettingsJobsTests
             Assert.That((await Json(await client.GetAsync($"api/Installment/openInstallmentsByContractId/{contractId}"))).GetArrayLength(),
                 Is.EqualTo(2));
 
-            // refused at its last step (a file of a refused kind): the header and lines stored before go back
-            string refused = number + "-R";
-            MultipartFormDataContent form = ContractForm(classificationId, refused);
-            form.Add(new ByteArrayContent(new byte[] { 1 }), "FilesCollection", "refused.exe");
-            Assert.That((await client.PostAsync("api/contract", form)).StatusCode, Is.EqualTo(HttpStatusCode.InternalServerError));
-            Assert.That((await Json(await client.GetAsync("api/contract"))).EnumerateArray()
-                .Count(c => c.GetProperty("AlternateNumber").GetString() == refused), Is.Zero);
+            // refused at its last step (a file of a refused kind: a program, or markup the web root would serve): the header
+            // and lines stored before go back
+            foreach (string file in new[] { "refused.exe", "refused.html" })
+            {
+                string refused = number + "-R";
+                MultipartFormDataContent form = ContractForm(classificationId, refused);
+                form.Add(new ByteArrayContent(new byte[] { 1 }), "FilesCollection", file);
+                Assert.That((await client.PostAsync("api/contract", form)).StatusCode, Is.EqualTo(HttpStatusCode.InternalServerError), file);
+                Assert.That((await Json(await client.GetAsync("api/contract"))).EnumerateArray()
+                    .Count(c => c.GetProperty("AlternateNumber").GetString() == refused), Is.Zero, file);
+            }
         }
         finally
         {

@@ -35,8 +35,13 @@ namespace ContractOne.Business.UploadFiles
         private bool CheckExtensions(string extension)
         {
             extension = extension.TrimStart('.');
+            // markup and script files would be served from the web root as active content
             return (extension.Equals("bin") ||
                 extension.Equals("bat") ||
+                extension.Equals("htm") ||
+                extension.Equals("html") ||
+                extension.Equals("svg") ||
+                extension.Equals("js") ||
                 extension.Equals("exe"));
         }
 
