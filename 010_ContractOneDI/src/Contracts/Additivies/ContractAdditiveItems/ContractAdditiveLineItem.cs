@@ -242,12 +242,12 @@ namespace ContractOne.DI.Contracts.Additivies.ContractAdditiveItems
     }
 
     /// <summary>
-    /// The price may be edited while the amendment awaits approval only if this line is unchanged
-    /// (Retain); during a correction it may be edited in any state.
+    /// The price may be edited while the amendment awaits approval only if this line is still new
+    /// (New); during a correction it may be edited in any state.
     /// </summary>
     public bool EditPriceUnit(ContractAdditive additive)
     {
-      return (additive.IsPendingApprovation() && eState.Retain.Equals(StateRecord)) || additive.IsPendingCorrection();
+      return (additive.IsPendingApprovation() && eState.New.Equals(StateRecord)) || additive.IsPendingCorrection();
     }
 
     /// <summary>
@@ -290,19 +290,19 @@ namespace ContractOne.DI.Contracts.Additivies.ContractAdditiveItems
     {
       lineItems.ForEach(c => c.Validate());
 
-      // Retain lines from the caller replace the Retain lines already held, Modify lines are
+      // New lines from the caller replace the New lines already held, Modify lines are
       // merged by Id into the held copies, and Delete lines only mark the held copies; the
       // caller's Modify and Delete objects themselves are never added.
-      var retainLineItems = lineItems.Where(c => eState.Retain.Equals(c.StateRecord)).ToList();
+      var newLineItems = lineItems.Where(c => eState.New.Equals(c.StateRecord)).ToList();
       var updateLineItems = lineItems.Where(c => eState.Modify.Equals(c.StateRecord)).ToList();
       var removeLineItems = lineItems.Where(c => eState.Delete.Equals(c.StateRecord)).ToList();
       var itemsInAdditiveLine = new List<ContractAdditiveLineItem>();
 
-      // Retain items are only collected here and removed after the loop, because removing them
+      // New items are only collected here and removed after the loop, because removing them
       // from LineItems while it is being enumerated would throw.
       foreach (var item in additiveLine.LineItems)
       {
-        if (eState.Retain.Equals(item.StateRecord))
+        if (eState.New.Equals(item.StateRecord))
           itemsInAdditiveLine.Add(item);
 
         // A held line matches an edit by Id; if two edits share an Id, they are applied in turn
@@ -311,13 +311,13 @@ namespace ContractOne.DI.Contracts.Additivies.ContractAdditiveItems
         removeLineItems.Where(c => c.Id.Equals(item.Id)).ToList().ForEach(x => item.StateRecord = eState.Delete);
       }
 
-      // The amendment line is marked modified whenever any incoming line is Retain, Modify or
+      // The amendment line is marked modified whenever any incoming line is New, Modify or
       // Delete, even if no held line matched it.
-      if (0 != retainLineItems.Count || 0 != updateLineItems.Count || 0 != removeLineItems.Count)
+      if (0 != newLineItems.Count || 0 != updateLineItems.Count || 0 != removeLineItems.Count)
         additiveLine.SetModifyState();
 
       itemsInAdditiveLine.ForEach(c => additiveLine.LineItems.Remove(c));
-      additiveLine.LineItems.AddRange(retainLineItems);
+      additiveLine.LineItems.AddRange(newLineItems);
     }
 
     /// <summary>
