@@ -72,12 +72,11 @@ namespace ContractOne.DI.Approvals.ApprovalSubstitutes
         }
 
         /// <summary>
-        /// Password is exposed as int through GetInt32 although the column is declared with a
-        /// string length of 254; any value set must convert to and from int.
+        /// The password as stored: encrypted text of up to 254 characters.
         /// </summary>
-        public int Password
+        public string Password
         {
-            get { return m_Password.GetInt32(); }
+            get { return m_Password.GetString(); }
             set { m_Password.Value = value; }
         }
     }
