@@ -47,25 +47,21 @@ public class ContractAdditiveMultipleAdjustmentHistoric : TableAdapter
         set { m_Id.Value = value; }
     }
 
-    /// <summary>
-    /// The column is declared Int32 but this property reads and writes it as bool, so ErrorMessage
-    /// and DateInclusao likewise go through GetInt32 whatever their declared column type.
-    /// </summary>
-    public bool ContractId
+    public int ContractId
     {
-        get { return m_ContractId.GetBool(); }
+        get { return m_ContractId.GetInt32(); }
         set { m_ContractId.Value = value; }
     }
 
-    public int ErrorMessage
+    public string ErrorMessage
     {
-        get { return m_ErrorMessage.GetInt32(); }
+        get { return m_ErrorMessage.GetString(); }
         set { m_ErrorMessage.Value = value; }
     }
 
-    public int DateInclusao
+    public DateTime DateInclusao
     {
-        get { return m_DateInclusao.GetInt32(); }
+        get { return m_DateInclusao.GetDateTime(); }
         set { m_DateInclusao.Value = value; }
     }
     #endregion
