@@ -169,14 +169,18 @@ namespace Obberel.DI.SqlDialects
         /// <summary>
         /// A joined query whose own conditions name a query joined to it is read as a derived table
         /// (its fields from its table and joins, under its conditions): joined flat, its conditions
-        /// would name a table not joined yet.
+        /// would name a table not joined yet. So is one by whose alias a field reads a column that it
+        /// selects and its table lacks (the measurement documents' DC, read for its measurement's
+        /// contract): joined flat, that column would not be found.
         /// </summary>
         private static bool Derived(List<TableQuery> queries, TableQuery joined)
         {
             var inner = joined.AllQueries().Skip(1).Select(q => q.Alias).ToList();
             return inner.Count > 0 && new[] { joined.Where }.Concat(joined.Wheres).SelectMany(w => w)
                 .Any(p => inner.Contains(AliasOf(queries, joined, p.Field, p.AliasTableName))
-                          || p.Value1Column != null && inner.Contains(AliasOf(queries, joined, p.Value1Column.Field, p.Value1Column.AliasTableName)));
+                          || p.Value1Column != null && inner.Contains(AliasOf(queries, joined, p.Value1Column.Field, p.Value1Column.AliasTableName)))
+                || inner.Count > 0 && queries.SelectMany(q => q.Fields).Any(f => f.AliasTableName == joined.Alias
+                    && !joined.Table.Collumns.Contains(f.Name) && joined.Fields.Any(s => s.ColumnName == f.Name));
         }
 
         /// <summary>
