@@ -176,11 +176,11 @@ namespace Obberel.DI.SqlDialects
         private static bool Derived(List<TableQuery> queries, TableQuery joined)
         {
             var inner = joined.AllQueries().Skip(1).Select(q => q.Alias).ToList();
-            return inner.Count > 0 && new[] { joined.Where }.Concat(joined.Wheres).SelectMany(w => w)
+            return inner.Count > 0 && (new[] { joined.Where }.Concat(joined.Wheres).SelectMany(w => w)
                 .Any(p => inner.Contains(AliasOf(queries, joined, p.Field, p.AliasTableName))
                           || p.Value1Column != null && inner.Contains(AliasOf(queries, joined, p.Value1Column.Field, p.Value1Column.AliasTableName)))
-                || inner.Count > 0 && queries.SelectMany(q => q.Fields).Any(f => f.AliasTableName == joined.Alias
-                    && !joined.Table.Collumns.Contains(f.Name) && joined.Fields.Any(s => s.ColumnName == f.Name));
+                || queries.SelectMany(q => q.Fields).Any(f => f.AliasTableName == joined.Alias
+                    && !joined.Table.Collumns.Contains(f.Name) && joined.Fields.Any(s => s.ColumnName == f.Name)));
         }
 
         /// <summary>
