@@ -68,8 +68,9 @@ namespace ContractOne.DI.Contracts
             this.OnAfterAdd += new TableAdapterEventHandler(ContractDownPaymentDocumentAttach_OnAfterAdd);
             this.OnAfterUpdate += new TableAdapterEventHandler(ContractDownPaymentDocumentAttach_OnAfterAdd);
             // The archive must be stored before this row is inserted, so that ArchiveId is already
-            // set when the row itself is written.
+            // set when the row itself is written; before a removal the same handler deletes it.
             this.OnBeforeAdd += new TableAdapterEventHandler(ContractDownPaymentDocumentAttach_OnBeforeAdd);
+            this.OnBeforeRemove += new TableAdapterEventHandler(ContractDownPaymentDocumentAttach_OnBeforeAdd);
         }
 
         
