@@ -55,8 +55,9 @@ namespace ContractOne.DI.Contracts.Disagreement
             // Both add and update run the same after-handler, which currently does nothing.
             OnAfterUpdate += DisagreementContractDocumentAttach_OnAfterAdd;
             // The archive must be written before the row is inserted, because the row needs the
-            // archive id.
+            // archive id; before a removal the same handler deletes it.
             OnBeforeAdd += DisagreementContractDocumentAttach_OnBeforeAdd;
+            OnBeforeRemove += DisagreementContractDocumentAttach_OnBeforeAdd;
         }
 
         public DisagreementContractDocumentAttach(DisagreementContractDocumentAttach pMeasurementDocumentAttach) : this()
