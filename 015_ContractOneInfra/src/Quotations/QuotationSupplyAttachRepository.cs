@@ -29,9 +29,9 @@ namespace ContractOne.Infra.Quotations
 
         public List<QuotationSupplyAttach> GetByQuotationId(int QuotationId)
         {
-            // The filter compares the attachment's own Id with the quotation id passed in, so it
-            // returns at most the one record whose Id equals that value.
-            return this.GetListBy(x => x.Id == QuotationId);
+            // The filter is on the quotation supply id, so every attachment of that quotation is
+            // returned.
+            return this.GetListBy(x => x.QuotationSupplyId == QuotationId);
         }
 
         public void Remove(QuotationSupplyAttach quotationSupplier)
