@@ -478,9 +478,8 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
 
         private TableAdapterField ExistHistField(string tableAlias)
         {
-            // This expression yields 1 when the history table has any rows at all. The subquery
-            // has no filter, so it does not refer to the row being selected.
-            var innerSelect = SqlFormat.FormatQuery($"(SELECT CASE WHEN COUNT(*) > 0 THEN 1 ELSE 0 END FROM [{DistributionCalculationHist.Definition.TableName}])");
+            // This expression yields 1 when the history of the row's calculation holds an error.
+            var innerSelect = SqlFormat.FormatQuery($"(SELECT CASE WHEN COUNT(*) > 0 THEN 1 ELSE 0 END FROM [{DistributionCalculationHist.Definition.TableName}] WHERE [{DistributionCalculationHist.FieldsName.DistributionCalculationId}] = [{tableAlias}].[{DistributionCalculation.FieldsName.Id}] AND [{DistributionCalculationHist.FieldsName.Type}] = {(int)DistributionCalculationHistTypeEnum.Error})");
             return new TableAdapterField("ExistErrorHist", "ExistErrorHist", DbType.Int32) { FieldType = eFieldType.Expression, Value = innerSelect };
         }
         #endregion
