@@ -80,8 +80,8 @@ namespace  ContractOne.DI.Settings.SignProviders
             // never saved are not affected and every stored line is.
             FillLines();
 
-            // Each line is marked as changed so SaveLines applies the removal to it.
-            Lines.ForEach(c => c.StateRecord = eState.RecordChange);
+            // Each line is marked as deleted so SaveLines removes it.
+            Lines.ForEach(c => c.StateRecord = eState.Deleted);
 
             SaveLines(Lines);
 
