@@ -720,7 +720,7 @@ namespace ContractOne.DI.Undertakings.Services {
             if (decimal.Zero.Equals(areaTypeId))
                 return;
 
-            if (!_undertakingImportationRep.ExistProductType(areaTypeId))
+            if (!_undertakingImportationRep.ExistAreaType(areaTypeId))
                 throw new Exception("Tipo de área com código [{0}] não encontrado.".i18n(areaTypeId));
         }
 

@@ -504,6 +504,7 @@ namespace ContractOne.Tests.DI.Undertakings.Services
                 Active = "Y"
             };
 
+            mock.Setup(c => c.ExistAreaType(It.IsAny<int>())).Returns(true);
             mock.Setup(c => c.ExistProductType(It.IsAny<int>())).Returns(true);
             mock.Setup(c => c.ExistActivityGroup(It.IsAny<int>())).Returns(true);
             mock.Setup(c => c.GetProject(It.IsAny<string>(), It.IsAny<string>())).Returns(project);
