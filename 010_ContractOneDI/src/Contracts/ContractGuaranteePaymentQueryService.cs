@@ -70,9 +70,8 @@ namespace ContractOne.DI.Contracts
                 List<int> _contractGuaranteeId = _approvalSequencies.Select(c => c.ContractGuaranteePaymentId).ToList();
 
                 // Restricts to those payments only when listing pending approvals. If the user has
-                // no pending steps the list is empty and no restriction is added, so every pending
-                // payment passing the other filters is returned.
-                if (_contractGuaranteeId.Any() && filter.StatusId == (int)ContractStatusEnum.PendingApproval)
+                // no pending steps the list is empty, so no payment is returned.
+                if (filter.StatusId == (int)ContractStatusEnum.PendingApproval)
                 {
                     WhereCollection _joinWhere = new WhereCollection();
                     _joinWhere.Add(new QueryParam(contractGuaranteePayment.Collumns[ContractGuaranteePayment.FieldsName.Id], eCondition.In, _contractGuaranteeId));
