@@ -33,8 +33,8 @@ public class DraftContractService(IDraftContractRepository draftDocumentReposito
         
         tableSnap.SetDescriptionFields(draftContractDesFields, DraftDocuments.Documents.Enums.LineLevelType.Header);
 
-        // Here installments are registered at the Child level, while the overload that takes a
-        // document registers them as SubChild; the two snapshots differ in that level.
+        // Installments are registered at the Child level, as in the overload that takes a
+        // document, since they are read from the contract's InstallmentList.
         tableSnap.SetDescriptionFields(linesDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
         tableSnap.SetDescriptionFields(installmentDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
         
@@ -71,9 +71,9 @@ public class DraftContractService(IDraftContractRepository draftDocumentReposito
         tableSnap.SetDescriptionFields(draftContractDesFields, DraftDocuments.Documents.Enums.LineLevelType.Header);
 
         tableSnap.SetDescriptionFields(linesDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
-        // Installments are registered one level below the lines, since FillInstallment gathers
-        // them from each line.
-        tableSnap.SetDescriptionFields(installmentDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelTwo);
+        // Installments are registered at the lines' level, since FillInstallment gathers them
+        // from each line into the contract's InstallmentList.
+        tableSnap.SetDescriptionFields(installmentDesFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
         
         tableSnap.SetDescriptionFields(addressFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
         tableSnap.SetDescriptionFields(signersFields, DraftDocuments.Documents.Enums.LineLevelType.LineLevelOne);
