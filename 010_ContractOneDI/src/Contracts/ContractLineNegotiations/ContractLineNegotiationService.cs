@@ -62,17 +62,17 @@ namespace ContractOne.DI.Contracts.ContractLineNegotiations
 
                 ContractLineNegotiation expParamToApply = tempExpParam.LimitValueRef;
 
-                if (expParamToApply == null)
+                if (expParamToApply == null && !Verify.IsEqualStateRecord(tempExpParam, eState.Undefined))
                 {
                     // A copy with no source record becomes a new record; the link is set on the
-                    // copy so a second save updates it and does not add it twice.
+                    // copy so a second save updates it and does not add it twice. An Undefined
+                    // copy gets no record, so a later save with a defined state still adds one.
                     expParamToApply = DBContractOne.CreateObject<ContractLineNegotiation>();
                     tempExpParam.LimitValueRef = expParamToApply;
                     isNewExpParam = true;
                 }
 
-                // This check comes after the link is set, so even an Undefined copy gets a record
-                // that is never added to the line.
+                // Undefined copies are left as they are.
                 if (Verify.IsEqualStateRecord(tempExpParam, eState.Undefined)) continue;
 
                 // Only the date part is stored, so a time typed with a date is dropped before
