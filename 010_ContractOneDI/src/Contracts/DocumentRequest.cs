@@ -18,11 +18,10 @@ namespace ContractOne.DI.Contracts
         }
 
         /// <summary>
-        /// These auto properties are separate from the m_ fields, so values set on them are not
-        /// stored in the fields.
+        /// Requester and requester name, stored in the m_ fields below.
         /// </summary>
-        public string Requester { get; set; }
-        public string ReqName { get; set; }
+        public string Requester { get { return m_Requester.GetString(); } set { m_Requester.Value = value; } }
+        public string ReqName { get { return m_ReqName.GetString(); } set { m_ReqName.Value = value; } }
 
         private TableAdapterField m_Requester = new TableAdapterField(FieldName.Requester, FieldsDescription.Requester, 200);
         private TableAdapterField m_ReqName = new TableAdapterField(FieldName.ReqName, FieldsDescription.ReqName, 200);
