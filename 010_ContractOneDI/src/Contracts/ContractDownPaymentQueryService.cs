@@ -118,10 +118,9 @@ namespace ContractOne.DI.Contracts
 
                 var approvationSequences = GetContractDownPaymentAppSeqByUserName(userCodes);
                 var ids = approvationSequences.Select(c => c.ContractDownPaymentId).ToList();
-                // The approver restriction applies only when listing pending approvals and the
-                // user has at least one pending sequence; otherwise the list is not narrowed by
-                // approver.
-                if (ids.Any() && filter.StatusId == (int)ContractStatusEnum.PendingApproval)
+                // The approver restriction applies only when listing pending approvals; a user with
+                // no pending sequence lists none.
+                if (filter.StatusId == (int)ContractStatusEnum.PendingApproval)
                 {
                     var whereCollection = new WhereCollection();
                     whereCollection.Add(new QueryParam(
