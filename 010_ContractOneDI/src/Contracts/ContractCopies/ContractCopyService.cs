@@ -53,9 +53,6 @@ public class ContractCopyService : IContractCopyService
         newContract.SlpCode = contractBase.SlpCode;
         newContract.ContractTypeEnum = contractBase.ContractTypeEnum;
 
-        // Set unconditionally here, so the partner check further down can only reassign the same
-        // value and never clears it.
-        newContract.PaymentMethod = contractBase.PaymentMethod;
         newContract.ClassificationId = copyParam.ClassificationId;
         newContract.ProBonoRelationShip = contractBase.ProBonoRelationShip;
         newContract.ExpensesRefund = contractBase.ExpensesRefund;
