@@ -24,7 +24,7 @@ namespace ContractOne.DI.Contracts
         /// </summary>
         private TableAdapterField m_ItemCode = new TableAdapterField(FieldsName.ItemCode, FieldsDescription.ItemCode, 50);
         private TableAdapterField m_ItemName = new TableAdapterField(FieldsName.ItemName, FieldsDescription.ItemName, 255);
-        private TableAdapterField m_Quantity = new TableAdapterField(FieldsName.Quantity, FieldsDescription.Quantity, DbType.Int32);
+        private TableAdapterField m_Quantity = new TableAdapterField(FieldsName.Quantity, FieldsDescription.Quantity, DbType.Decimal);
         /// <summary>
         /// PriceUnit and LineTotal share the same decimal definition, so a price and a total can
         /// carry the same number of places.
