@@ -50,11 +50,10 @@ public class ContractLineRepository : BaseRepository<ContractLine>, IContractLin
     /// </summary>
     public int GetNewSequence(int contractId)
     {
-        // The next line number is the count of lines already in the contract plus one, so a
-        // contract with 3 lines gets 4 and an empty contract gets 1. Removing a line lowers the
-        // count, so a later call can hand out a number that is still in use.
+        // The next line number is the highest line number of the contract plus one, so a
+        // contract with lines 1, 3 and 4 gets 5 and an empty contract gets 1.
         int lineId = Get(db =>
-            GetTable(db).Count(x => x.ContractId == contractId) + 1);
+            (GetTable(db).Where(x => x.ContractId == contractId).Max(x => (int?)x.LineNum) ?? 0) + 1);
 
         return lineId;
     }
