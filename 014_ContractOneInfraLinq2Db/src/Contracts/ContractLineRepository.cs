@@ -46,11 +46,11 @@ namespace ContractOne.Infra.Linq2Db.Contracts
         }
 
         /// <summary>
-        /// The count of the contract's lines plus one.
+        /// The highest line number of the contract plus one.
         /// </summary>
         public int GetNewSequence(int contractId)
         {
-            return ExecuteWithTable(_loggedCompany.CompanyDb, table => table.Count(x => x.ContractId == contractId) + 1);
+            return ExecuteWithTable(_loggedCompany.CompanyDb, table => (table.Where(x => x.ContractId == contractId).Max(x => (int?)x.LineNum) ?? 0) + 1);
         }
 
         /// <summary>
