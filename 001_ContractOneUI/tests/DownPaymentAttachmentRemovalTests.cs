@@ -12,8 +12,9 @@ using static ContractOne.UI.Tests.ScreenTestHelpers;
 namespace ContractOne.UI.Tests
 {
     /// <summary>
-    /// Contratos > Adiantamentos pendentes > a down payment opened, its document's attachment removed and OK answered
-    /// Yes: the attachment's stored file goes with it (the row went, its archive stayed behind).
+    /// Contratos > Adiantamentos pendentes > a down payment opened, its document's attachment (or the document) removed
+    /// and OK answered Yes: the attachment's stored file goes with it (the row went, its archive stayed behind; a removed
+    /// document left its attachments and their files behind).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class DownPaymentAttachmentRemovalTests
@@ -21,9 +22,14 @@ namespace ContractOne.UI.Tests
         private const int CompanyId = 977101, DownPayment = 977102;
 
         [Test]
-        public void A_removed_attachment_takes_its_stored_file_with_it()
+        public void A_removed_attachment_takes_its_stored_file_with_it() => RemoveOnScreen("TDPA", "buttonRemoveAttachFile");
+
+        [Test]
+        public void A_removed_document_takes_its_attachments_and_their_stored_files_with_it() => RemoveOnScreen("TDPD", "buttonRemoveDoc");
+
+        private static void RemoveOnScreen(string tagPrefix, string removeButton)
         {
-            var tag = AdditivePages.Tag("TDPA");
+            var tag = AdditivePages.Tag(tagPrefix);
             var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AdditivePages.AddProviderContract(tag, CompanyId)));
             int document = 0, archive = 0;
             try
@@ -54,7 +60,7 @@ namespace ContractOne.UI.Tests
                     tabs.SelectedTabPage = tabs.TabPages.Single(p => p.Name == "pageDocument");
                     View(form, "gridDoc").FocusedRowHandle = 0;
                     View(form, "gridAttach").FocusedRowHandle = 0;
-                    ((IButtonControl)Find(form, "buttonRemoveAttachFile")).PerformClick();
+                    ((IButtonControl)Find(form, removeButton)).PerformClick();
                     BeforeWatcher(() => { AnswerMessageBox(Modal()); return true; }, () => { ((IButtonControl)Find(form, "cmdOk")).PerformClick(); Pump(500); });
                     if (!form.IsDisposed) form.Dispose();
                 });

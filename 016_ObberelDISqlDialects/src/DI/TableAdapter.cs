@@ -526,7 +526,8 @@ namespace Obberel.DI
 
         /// <summary>
         /// Deletes the row found by its key; with the after-remove handlers in one transaction, as Add, so a handler
-        /// that refuses the removal undoes it.
+        /// that refuses the removal undoes it. The after-remove handlers still see the row as removed (a document then
+        /// removes its attachments).
         /// </summary>
         public virtual void Remove()
         {
@@ -539,10 +540,10 @@ namespace Obberel.DI
                 var statment = SqlDialectFactory.Generator.GetDeleteStatment(this);
                 Connection.Instance.SqlServerExecute(statment.Item1, statment.Item2);
 
-                StateRecord = eState.None;
                 if (_autoLog)
                     TableAdapterLog.Write(true);
                 Raise(OnAfterRemove, eState.Remove);
+                StateRecord = eState.None;
                 trans.Complete();
             }
         }
