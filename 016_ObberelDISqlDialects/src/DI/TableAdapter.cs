@@ -663,7 +663,8 @@ namespace Obberel.DI
 
         /// <summary>
         /// Runs the query and turns each row into a T: a TableAdapter is filled through its fields,
-        /// anything else through its writable properties of the same names.
+        /// anything else through its writable properties of the same names (and so is a column of
+        /// the query that is no field of the adapter, such as a calculated one).
         /// </summary>
         public List<T> FillCollection<T>(TableQuery query) where T : new()
         {
@@ -695,20 +696,19 @@ namespace Obberel.DI
                         adapter.DBName = dbName;
                     adapter.Fill(row);
                 }
-                else
+
+                foreach (DataColumn column in table.Columns)
                 {
-                    foreach (DataColumn column in table.Columns)
-                    {
-                        if (!properties.TryGetValue(column.ColumnName, out var property))
-                            continue;
-                        var setter = property.GetSetMethod(true);
-                        if (setter == null)
-                            continue;
-                        var value = TableAdapterField.ConvertTo(row[column], property.PropertyType);
-                        if (value == null && parseNullToEmptyValue && property.PropertyType == typeof(string))
-                            value = string.Empty;
-                        setter.Invoke(item, new[] { value });
-                    }
+                    if (!properties.TryGetValue(column.ColumnName, out var property) || item is TableAdapter filled && filled.Collumns.Exists(c =>
+                            string.Equals(c.ColumnName, column.ColumnName, StringComparison.OrdinalIgnoreCase) || string.Equals(c.Name, column.ColumnName, StringComparison.OrdinalIgnoreCase)))
+                        continue;
+                    var setter = property.GetSetMethod(true);
+                    if (setter == null)
+                        continue;
+                    var value = TableAdapterField.ConvertTo(row[column], property.PropertyType);
+                    if (value == null && parseNullToEmptyValue && property.PropertyType == typeof(string))
+                        value = string.Empty;
+                    setter.Invoke(item, new[] { value });
                 }
 
                 result.Add(item);
