@@ -54,9 +54,10 @@ namespace ContractOne.DI.Contracts.Additivies
             // Starts with an empty stream, so saving without loading content fails validation as
             // an invalid file rather than as a missing one.
             this.Archive = new MemoryStream();
-            // Handled only before add; there is no update hook, so changing Archive on an existing
-            // row does not replace the stored file.
+            // Handled before add and before removal (which deletes the stored file); there is no
+            // update hook, so changing Archive on an existing row does not replace the stored file.
             this.OnBeforeAdd += ContractAdditiveDocumentAttach_OnBeforeAdd;
+            this.OnBeforeRemove += ContractAdditiveDocumentAttach_OnBeforeAdd;
         }
 
         public ContractAdditiveDocumentAttach(ContractAdditiveDocumentAttach pAdditivetDocumentAttach) : this()
