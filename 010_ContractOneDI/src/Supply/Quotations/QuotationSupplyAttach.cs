@@ -49,8 +49,9 @@ namespace ContractOne.DI.Supply.Quotations
             // therefore fails the zero-length check, not the null check.
             Archive = new MemoryStream();
             // The archive is written before the row is added, so ArchiveId is already filled when
-            // the row itself is inserted.
+            // the row itself is inserted; before a removal the same handler deletes it.
             OnBeforeAdd += QuotationSupplyAttach_OnBeforeAdd;
+            OnBeforeRemove += QuotationSupplyAttach_OnBeforeAdd;
         }
 
         /// <summary>
