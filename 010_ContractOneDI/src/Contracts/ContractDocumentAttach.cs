@@ -85,8 +85,8 @@ namespace ContractOne.DI.Contracts
 
         /// <summary>
         /// Runs before removal so the signers can still be looked up by this Id. They are reloaded
-        /// from the database, not taken from memory, and every one is marked deleted. This handler
-        /// does not remove the archive.
+        /// from the database, not taken from memory, and every one is marked deleted. A row removed
+        /// as deleted also removes its archive.
         /// </summary>
         private void ContractDocumentAttach_OnBeforeRemove(object sender, TableAdapterEventArgs e) 
         {
@@ -96,6 +96,8 @@ namespace ContractOne.DI.Contracts
             Signers.ForEach(c => c.StateRecord = eState.subDeleted);
 
             SaveLines(Signers);
+
+            SaveArchives();
         }
         /// <summary>
         /// Id exists only after the add, so it is copied into each signer before they are saved.
