@@ -687,6 +687,7 @@ namespace Obberel.DI
                 .GroupBy(p => p.Name, StringComparer.OrdinalIgnoreCase)
                 .ToDictionary(g => g.Key, g => g.First(), StringComparer.OrdinalIgnoreCase);
 
+            List<(DataColumn Column, PropertyInfo Property, MethodInfo Setter)> settable = null;
             foreach (DataRow row in table.Rows)
             {
                 var item = new T();
@@ -697,14 +698,18 @@ namespace Obberel.DI
                     adapter.Fill(row);
                 }
 
-                foreach (DataColumn column in table.Columns)
+                // The columns that set a property, found once (an adapter's fields are the same in every row): for an
+                // adapter, those that are none of its fields.
+                settable ??= table.Columns.Cast<DataColumn>()
+                    .Select(column => (Column: column, Property: properties.TryGetValue(column.ColumnName, out var property) ? property : null))
+                    .Where(c => c.Property != null && !(item is TableAdapter filled && filled.Collumns.Exists(field =>
+                        string.Equals(field.ColumnName, c.Column.ColumnName, StringComparison.OrdinalIgnoreCase) || string.Equals(field.Name, c.Column.ColumnName, StringComparison.OrdinalIgnoreCase))))
+                    .Select(c => (c.Column, c.Property, Setter: c.Property.GetSetMethod(true)))
+                    .Where(c => c.Setter != null)
+                    .ToList();
+
+                foreach (var (column, property, setter) in settable)
                 {
-                    if (!properties.TryGetValue(column.ColumnName, out var property) || item is TableAdapter filled && filled.Collumns.Exists(c =>
-                            string.Equals(c.ColumnName, column.ColumnName, StringComparison.OrdinalIgnoreCase) || string.Equals(c.Name, column.ColumnName, StringComparison.OrdinalIgnoreCase)))
-                        continue;
-                    var setter = property.GetSetMethod(true);
-                    if (setter == null)
-                        continue;
                     var value = TableAdapterField.ConvertTo(row[column], property.PropertyType);
                     if (value == null && parseNullToEmptyValue && property.PropertyType == typeof(string))
                         value = string.Empty;
