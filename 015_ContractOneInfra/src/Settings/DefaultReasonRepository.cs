@@ -1,4 +1,5 @@
 using ContractOne.DI.Contracts;
+using ContractOne.DI.Contracts.Billings.Domain;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Helpers;
 using AdapterHelper = ContractOne.DI.Helpers.AdapterHelper;
@@ -98,6 +99,22 @@ namespace ContractOne.Infra.Settings
             query.Where.Add(new QueryParam(disagreement.Collumns[DisagreementContract.FieldsName.DefaultReasonToCreate], defaultReasonId));
 
             return disagreement.FillCollection<AdapterHelper.TableAdapterInt>(query).Any();
+        }
+
+        /// <summary>
+        /// True when any installment uses this reason as its discount reason.
+        /// </summary>
+        public bool ExistInstallmentWithDefaultReason(int defaultReasonId)
+        {
+            var installment = DBContractOne.CreateObject<Installment>();
+            var query = new TableQuery(installment, false, "T0");
+
+            installment.Collumns[Installment.FieldsName.Id].Alias = AdapterHelper.TableAdapterInt.FieldsName.IntColumn;
+
+            query.Fields.Add(installment.Collumns[Installment.FieldsName.Id]);
+            query.Where.Add(new QueryParam(installment.Collumns[Installment.FieldsName.DiscountContractInstallment], defaultReasonId));
+
+            return installment.FillCollection<AdapterHelper.TableAdapterInt>(query).Any();
         }
 
         public void Add(DefaultReason defaultReason)

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using ContractOne.DI.Contracts.Billings.Domain;
-using ContractOne.DI.Factory;
 using ContractOne.Common.Localizations;
 using Obberel.DI;
 
@@ -95,7 +92,7 @@ namespace ContractOne.DI.Settings.DefaultReasons
             {
                 case DefaultReasonPlaceEnum.MeasurementCancel:      return _defaultReasonRepository.ExistMeasurementWithDefaultReason(defaultReasonId);
                 case DefaultReasonPlaceEnum.DisagreementCreate:     return _defaultReasonRepository.ExistDisagreementWithDefaultReason(defaultReasonId);
-                case DefaultReasonPlaceEnum.DiscountContractInstallments: return DBContractOne.GetAll<Installment>(new KeyValuePair<string, object>(Installment.FieldsName.DiscountContractInstallment, defaultReasonId)).Any();
+                case DefaultReasonPlaceEnum.DiscountContractInstallments: return _defaultReasonRepository.ExistInstallmentWithDefaultReason(defaultReasonId);
                 case DefaultReasonPlaceEnum.None:
                 default: throw new Exception("Local não informado no motivo padrão.".i18n());
             }

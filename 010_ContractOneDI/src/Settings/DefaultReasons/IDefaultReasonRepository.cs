@@ -13,11 +13,12 @@ namespace ContractOne.DI.Settings.DefaultReasons
         TableQuery GetDefaultReasonsQuery(List<DefaultReasonPlaceEnum> places);
         List<DefaultReason> All();
         /// <summary>
-        /// The Exist checks report whether measurements or disagreements still reference a reason,
-        /// so removal can be refused.
+        /// The Exist checks report whether measurements, disagreements or installment discounts still
+        /// reference a reason, so removal can be refused.
         /// </summary>
         bool ExistMeasurementWithDefaultReason(int defaultReasonId);
         bool ExistDisagreementWithDefaultReason(int defaultReasonId);
+        bool ExistInstallmentWithDefaultReason(int defaultReasonId);
         void Add(DefaultReason defaultReason);
         void Update(DefaultReason defaultReason);
         void Remove(DefaultReason defaultReason);
