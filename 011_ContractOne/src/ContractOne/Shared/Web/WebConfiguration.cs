@@ -74,6 +74,9 @@ public class WebConfiguration
                             // password still loads.
                             var senha = string.IsNullOrWhiteSpace(service.CertificadoPassword) ? null : service.CertificadoPassword;
                             opt.UseHttps(path, senha);
+                            // UseHttps has read the certificate and its key from the file, so the
+                            // file goes now.
+                            File.Delete(path);
                         });
                     });
                 }
