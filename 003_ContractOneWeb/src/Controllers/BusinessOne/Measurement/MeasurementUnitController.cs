@@ -16,17 +16,20 @@ namespace ContractOne.Web.Controllers.BusinessOne.Measurement
     {
         public IMeasurementUnitRepository _measurementUnitRepository;
         public IMeasurementUnitService _measurementService;
+        public IUoMGroupDefinitionRepository _uoMGroupDefinitionRepository;
         
-        public MeasurementUnitController(IMeasurementUnitRepository measurementUnitRepository, IMeasurementUnitService measurementService)
+        public MeasurementUnitController(IMeasurementUnitRepository measurementUnitRepository, IMeasurementUnitService measurementService, IUoMGroupDefinitionRepository uoMGroupDefinitionRepository)
         {
             _measurementUnitRepository = measurementUnitRepository;
             _measurementService = measurementService;
+            _uoMGroupDefinitionRepository = uoMGroupDefinitionRepository;
         }
         
         [HttpGet("byGroup/{UgpEntry}")]
         public IActionResult GetAllByGroup(int ugpEntry)
         {
-            var result = _measurementUnitRepository.All();
+            var groupUnits = _uoMGroupDefinitionRepository.GetIdList(ugpEntry).Select(d => d.UomEntry).ToList();
+            var result = _measurementUnitRepository.All().Where(u => groupUnits.Contains(u.UomEntry)).ToList();
             return Ok(result);
         }
         
