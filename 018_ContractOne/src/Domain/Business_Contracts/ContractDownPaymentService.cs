@@ -372,27 +372,22 @@ namespace ContractOne.Domain.Business_Contracts
                     doc.ObjTypeId = sboDowPay.DocObjectCode.ToString();
                     contractDownPayment.StatusEnum = ContractStatusEnum.PaymentProvisioned;
                     contractDownPayment.DocEntry = doc.DocEntry;
-                    // Pre-invoice status is set only when no templates were activated by this
-                    // call. Otherwise PreInvoiceStatusEnum keeps its stored value.
-                    if (!ativarApprovalTemplates.Any())
+                    // A template ID above zero after Add marks the document as waiting for ERP
+                    // approval (Pending). Zero means it went straight through (Approved).
+                    if (sboDowPay.Document_ApprovalRequests.ApprovalTemplatesID > 0)
                     {
-                        // A template ID above zero after Add marks the document as waiting for ERP
-                        // approval (Pending). Zero means it went straight through (Approved).
-                        if (sboDowPay.Document_ApprovalRequests.ApprovalTemplatesID > 0)
+                        // The loop runs from 1 to Count, but SetCurrentLine is zero-based,
+                        // hence i - 1. With Count 2, lines 0 and 1 are visited.
+                        for (int i = 1; i <= sboDowPay.Document_ApprovalRequests.Count; i++)
                         {
-                            // The loop runs from 1 to Count, but SetCurrentLine is zero-based,
-                            // hence i - 1. With Count 2, lines 0 and 1 are visited.
-                            for (int i = 1; i <= sboDowPay.Document_ApprovalRequests.Count; i++)
-                            {
-                                sboDowPay.Document_ApprovalRequests.SetCurrentLine(i - 1);
-                                sboDowPay.Document_ApprovalRequests.Remarks = $"Referente ao contrato {contractDownPayment.ContractId}";
-                            }
-                            contractDownPayment.PreInvoiceStatusEnum = PreInvoiceStatusEnum.Pending;
+                            sboDowPay.Document_ApprovalRequests.SetCurrentLine(i - 1);
+                            sboDowPay.Document_ApprovalRequests.Remarks = $"Referente ao contrato {contractDownPayment.ContractId}";
                         }
-                        else
-                        {
-                            contractDownPayment.PreInvoiceStatusEnum = PreInvoiceStatusEnum.Approved;
-                        }
+                        contractDownPayment.PreInvoiceStatusEnum = PreInvoiceStatusEnum.Pending;
+                    }
+                    else
+                    {
+                        contractDownPayment.PreInvoiceStatusEnum = PreInvoiceStatusEnum.Approved;
                     }
                     // This is reached only on success. On an exception the catch rolls back and
                     // rethrows without calling it.
