@@ -15,6 +15,7 @@ using Common;
 using System;
 using ApplicationContext;
 using ContractOne.Common.Localizations;
+using Integrity;
 
 /// <summary>
 /// Applies one multiple-adjustment request to one contract at a time. Rejections and exceptions are
@@ -37,9 +38,10 @@ public class ContractAdditiveMultipleAdjustmentService : IContractAdditiveMultip
     private readonly IConnectedUser _connectedUser;
     private readonly IContractLineService _contractLineService;
     private readonly IServerDate _serverDate;
+    private readonly ITransactionControl _transactionControl;
     /// <summary>
     /// Accumulates the adjustments applied through this instance, one entry per contract that
-    /// passed validation.
+    /// passed validation and was updated.
     /// </summary>
     public List<ContractAdditiveMultipleAdjustment> ContractAdditiveMultipleAdjustmentsList { get; }
     /// <summary>
@@ -48,7 +50,7 @@ public class ContractAdditiveMultipleAdjustmentService : IContractAdditiveMultip
     /// </summary>
     public List<ContractAdditiveMultipleAdjustmentHistoric> ContractAdditiveMultipleAdjustmentHistoricList { get; }
     
-    public ContractAdditiveMultipleAdjustmentService(IContractAdditiveMultipleAdjustmentRepository contractAdditiveMultipleAdjustmentRepository, IContractService contractService, IContractAdditiveMultipleAdjustmentHistoricService contractAdditiveMultipleAdjustmentHistoricService,IApportionmentService apportionmentService, IInstallmentService installmentService, IContractDownPaymentService contractDownPaymentService, IMeasurementService measurementService, IDisagreementContractService disagreementContractService, IStockPatrimonyService stockPatrimonyService, IContractAdditiveDateConclusionService contractAdditiveDateConclusionService, IContractAdditiveService contractAdditiveService, IConnectedUser connectedUser, IContractLineService contractLineService, IServerDate serverDate)
+    public ContractAdditiveMultipleAdjustmentService(IContractAdditiveMultipleAdjustmentRepository contractAdditiveMultipleAdjustmentRepository, IContractService contractService, IContractAdditiveMultipleAdjustmentHistoricService contractAdditiveMultipleAdjustmentHistoricService,IApportionmentService apportionmentService, IInstallmentService installmentService, IContractDownPaymentService contractDownPaymentService, IMeasurementService measurementService, IDisagreementContractService disagreementContractService, IStockPatrimonyService stockPatrimonyService, IContractAdditiveDateConclusionService contractAdditiveDateConclusionService, IContractAdditiveService contractAdditiveService, IConnectedUser connectedUser, IContractLineService contractLineService, IServerDate serverDate, ITransactionControl transactionControl)
     {
         _contractAdditiveMultipleAdjustmentRepository       = contractAdditiveMultipleAdjustmentRepository;
         _contractService = contractService;
@@ -64,6 +66,7 @@ public class ContractAdditiveMultipleAdjustmentService : IContractAdditiveMultip
         _connectedUser = connectedUser;
         _contractLineService = contractLineService;
         _serverDate = serverDate;
+        _transactionControl = transactionControl;
         ContractAdditiveMultipleAdjustmentsList = new List<ContractAdditiveMultipleAdjustment>();
         ContractAdditiveMultipleAdjustmentHistoricList = new List<ContractAdditiveMultipleAdjustmentHistoric>();
     }
@@ -95,6 +98,9 @@ public class ContractAdditiveMultipleAdjustmentService : IContractAdditiveMultip
                 return;
             }
             
+            // One unit of work from the additive to the contract's update: a failure rolls all of it
+            // back before the catch below logs it.
+            using ITransactionControl trans = _transactionControl.StartTrans();
             // The additive must be saved first, because its generated Id links both the adjustment
             // and the date-conclusion record.
             FillContractAddive(contractAdditive, contractTableAdapter);
@@ -118,6 +124,7 @@ public class ContractAdditiveMultipleAdjustmentService : IContractAdditiveMultip
             _contractAdditiveMultipleAdjustmentHistoricService.RemoveContractAdditiveMultipleAdjustmentHistoric(contractAdditiveMultipleAdjustmentHistoric);
             ContractAdditiveMultipleAdjustmentsList.Add(contractAdditiveMultipleAdjustment);
             FillContractByContractAdditiveMultipleAdjustment(contractTableAdapter, contractAdditiveMultipleAdjustment, contractAdditiveDateConclusion);
+            trans.Complete();
         }
         catch (Exception e)
         {    
@@ -127,6 +134,7 @@ public class ContractAdditiveMultipleAdjustmentService : IContractAdditiveMultip
             contractAdditiveMultipleAdjustmentHistoric.ErrorMessage = e.Message;
             _contractAdditiveMultipleAdjustmentHistoricService.AddContractAdditiveMultipleAdjustmentHistoric(contractAdditiveMultipleAdjustmentHistoric);
             ContractAdditiveMultipleAdjustmentHistoricList.Add(contractAdditiveMultipleAdjustmentHistoric);
+            ContractAdditiveMultipleAdjustmentsList.Remove(contractAdditiveMultipleAdjustment);
         }
     }
 
