@@ -87,4 +87,30 @@ public class ContractAdditiveMultipleAdjustmentContractUpdateTests
             Assert.That(sut.ContractAdditiveMultipleAdjustmentsList, Is.Empty);
         });
     }
+
+    /// <summary>
+    /// The contract is updated from a copy of the stored one: a column the adjustment does not
+    /// touch reaches the update with its stored value.
+    /// </summary>
+    [Test]
+    public void AddContractAdditiveMultipleAdjustment_DeveManterOFaturamentoNaMoedaDoSistemaEOUsuario_QuandoOContratoForAtualizado()
+    {
+        // arrange
+        var contrato = _helper.CriaContratoValido();
+        contrato.BillinginSystemCurrency = true;
+        contrato.UserName = "manager";
+        _contractServiceMock.Setup(c => c.Get(It.IsAny<int>())).Returns(contrato);
+        Contract? atualizado = null;
+        _contractServiceMock.Setup(c => c.Update(It.IsAny<Contract>())).Callback<Contract>(c => atualizado = c);
+
+        // act
+        CriaSut().AddContractAdditiveMultipleAdjustment(AdditiveTestHelper.CONTRACT_ID, _helper.CriaAjusteMultiploValido(), _helper.CriaDataConclusao());
+
+        // assert
+        Assert.Multiple(() =>
+        {
+            Assert.That(atualizado!.BillinginSystemCurrency, Is.True);
+            Assert.That(atualizado.UserName, Is.EqualTo("manager"));
+        });
+    }
 }

@@ -210,6 +210,8 @@ public class ContractAdditiveMultipleAdjustmentService : IContractAdditiveMultip
         contract.AccountsForParticipation = contractTableAdapter.AccountsForParticipation;
         contract.CreatedBy = contractTableAdapter.CreatedBy;
         contract.ApprovalBy = contractTableAdapter.ApprovalBy;       
+        contract.BillinginSystemCurrency = contractTableAdapter.BillinginSystemCurrency;
+        contract.UserName = contractTableAdapter.UserName;
         return contract;
 
     }
