@@ -24,8 +24,8 @@ namespace ContractOne.DI.IndiceDePrecos
             {
                 var restClient = new RestClient(ObterEndpointIndicePrecoPor(SerieIpca));
                 var restRequest = new RestRequest("", Method.Get);
-                RestResponse<List<IndiceDeCotacaoFinanceiroResponse>> response = restClient.ExecuteGet<List<IndiceDeCotacaoFinanceiroResponse>>(restRequest);
-                SalvarIndicesDeCotacaoQueNaoContemNoBancoPor(IndiceIpca, response?.Data);
+                List<IndiceDeCotacaoFinanceiroResponse> dadosDeRetornoRest = restClient.Get<List<IndiceDeCotacaoFinanceiroResponse>>(restRequest);
+                SalvarIndicesDeCotacaoQueNaoContemNoBancoPor(IndiceIpca, dadosDeRetornoRest);
             }
             catch (Exception ex)
             {
@@ -41,8 +41,8 @@ namespace ContractOne.DI.IndiceDePrecos
             {
                 var restClient = new RestClient(ObterEndpointIndicePrecoPor(SerieIgpm));
                 var restRequest = new RestRequest("", Method.Get);
-                RestResponse<List<IndiceDeCotacaoFinanceiroResponse>> response = restClient.ExecuteGet<List<IndiceDeCotacaoFinanceiroResponse>>(restRequest);
-                SalvarIndicesDeCotacaoQueNaoContemNoBancoPor(IndiceIgpm, response?.Data);
+                List<IndiceDeCotacaoFinanceiroResponse> dadosDeRetornoRest = restClient.Get<List<IndiceDeCotacaoFinanceiroResponse>>(restRequest);
+                SalvarIndicesDeCotacaoQueNaoContemNoBancoPor(IndiceIgpm, dadosDeRetornoRest);
             }
             catch (Exception ex)
             {
