@@ -164,14 +164,14 @@ namespace ContractOne.DI.DistributionInvestors.DistributionsCalculation
                     Value1Column = new QueryParam(tableQueryClassification.Fields[Contracts.ContractLineAbstract.FieldsName.Id])
                 })));
 
-            // Ids of 0 and 1 both mean no filter here. The classification filter is added to the
-            // joined classification query.
-            if (classificationId > 1)
+            // An id of 0 means no filter here. The classification filter is added to the joined
+            // classification query.
+            if (classificationId > 0)
             {
                 tableQueryClassification.Where.Add(new QueryParam(tableQueryClassification.Fields[Contracts.Classification.FieldsName.Id], eCondition.Equal, classificationId));
             }
 
-            if (contractId > 1)
+            if (contractId > 0)
             {
                 tableQueryContract.Where.Add(new QueryParam(contract.GetTableField(Contract.FieldsName.Id), eCondition.Equal, contractId));
             }
