@@ -21,7 +21,7 @@ public class ContractDownPaymentApprovalSequenceService : IContractDownPaymentAp
         // Cancelling twice is refused, so an already cancelled step cannot be saved again.
         if (contractDownPaymentApprovalSequence.StatusEnum == ContractStatusEnum.Canceled)
         {
-            throw new Exception(MessageService.Message(MessageSystem.AdvanceAlreadyProvisioned));
+            throw new Exception(MessageService.Message(MessageSystem.AdvanceAlreadyCancelled, contractDownPaymentApprovalSequence.ContractDownPaymentId.ToString()));
         }
 
         contractDownPaymentApprovalSequence.StatusEnum = ContractStatusEnum.Canceled;
