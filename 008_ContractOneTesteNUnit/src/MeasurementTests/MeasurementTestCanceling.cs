@@ -28,6 +28,7 @@ public class MeasurementTestCanceling : MeasurementTestBase
         medicao.StatusEnum = MeasurementStatusEnum.Disapproved;
         medicao.Update();
         
+        Assert.Throws<Exception>(() => medicao.Cancel());
         medicao.GetByKey();
         
         Assert.AreEqual(medicao.StatusEnum, MeasurementStatusEnum.Disapproved);
