@@ -242,6 +242,7 @@ namespace ContractOne.DI.Contracts
             query.Where.Add(new QueryParam(document.Collumns[Document.FieldsName.DocEntry], docEntry));
             query.Where.Add(new QueryParam(document.Collumns[Document.FieldsName.DocStatus], "C"));
             query.Where.Add(new QueryParam(line.Collumns[Line.FieldsName.LineStatus], "C"));
+            query.Where.Add(new QueryParam(line.Collumns[Line.FieldsName.BaseType], (int)documentType));
 
             return document.FillCollection<Document>(query, null).Any();
         }
