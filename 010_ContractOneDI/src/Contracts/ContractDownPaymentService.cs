@@ -203,10 +203,10 @@ namespace ContractOne.DI.Contracts
 
                 downPayment.GroupCode = doc.GroupNum;
                 downPayment.DocEntry = doc.DocEntry;
-                // The foreign-currency total is preferred; the local total is used only when the
-                // foreign one is zero. PaidSum always takes the foreign-currency paid sum.
+                // The foreign-currency total and paid sum are preferred; the local ones are used only
+                // when the foreign total is zero.
                 downPayment.DocTotal = doc.DocTotalFC == 0 ? doc.DocTotal : doc.DocTotalFC;
-                downPayment.PaidSum = doc.PaidSumFc;
+                downPayment.PaidSum = doc.DocTotalFC == 0 ? doc.PaidSum : doc.PaidSumFc;
 
                 downPayment.UpdateBalance(pMeasurement.ContractTypeEnum, pMeasurement.Id);
 
