@@ -480,9 +480,9 @@ public class DocumentImport : TableAdapter
         set => m_DocNum.Value = value;
     }
 
-    public DateTime NfRef
+    public string NfRef
     {
-        get => m_NfRef.GetDateTime();
+        get => m_NfRef.GetString();
         set => m_NfRef.Value = value;
     }
 

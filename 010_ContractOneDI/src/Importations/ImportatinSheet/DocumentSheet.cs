@@ -736,9 +736,9 @@ namespace ContractOne.DI.Importations.ImportatinSheet
         }
 
         private TableAdapterField m_NfRef = new TableAdapterField(FieldsName.NfRef, FieldsDescription.NfRef, 254);
-        public DateTime NfRef
+        public string NfRef
         {
-            get => m_NfRef.GetDateTime();
+            get => m_NfRef.GetString();
             set => m_NfRef.Value = value;
         }
 
