@@ -181,10 +181,9 @@ namespace ContractOne.UI.Contracts
             try
             {
                 ContractEquipment currEquipment = this.gridViewEquipment.GetSelected<ContractEquipment>();
-                // This runs on every cell change of the selected row. While the row stays
-                // finished, each edit resets EndDate to the current time, not only the change to
-                // finished.
-                if (currEquipment.StatusEnum == StatusEnum.Finished)
+                // Only the status changed to finished stamps EndDate with the current time; other
+                // cells of a finished row, EndDate among them, keep what they hold.
+                if (e.Column.FieldName == ContractEquipment.FieldsName.Status && currEquipment.StatusEnum == StatusEnum.Finished)
                 {
                     currEquipment.EndDate = DateTime.Now;
                     // EndDate is set on the bound object rather than through the grid, so the view
