@@ -30,8 +30,8 @@ namespace ContractOne.UI.Contracts.Drafts
     {
         #region Colections
         /// <summary>
-        /// New documents to be created by the caller; filled only by Save, so it stays empty after
-        /// Cancel.
+        /// New documents to be created, and saved ones removed (marked deleted) to be deleted, by the
+        /// caller; filled only by Save, so it stays empty after Cancel.
         /// </summary>
         public List<ContractDocument> ContractDocumentsToAdd
         {
@@ -224,6 +224,8 @@ namespace ContractOne.UI.Contracts.Drafts
             });
 
             _contractDocumentsToAdd.AddRange(newAndModify);
+            // Saved documents removed here go along marked deleted, so the caller's save deletes them.
+            _contractDocumentsToAdd.AddRange(viewEditable.Lines.Where(c => c != null && Verify.IsEqualStateRecord(c, eState.sDeleted)));
             SelectedContractDocument = selected;
         }
         
