@@ -325,14 +325,15 @@ namespace ContractOne.Infra.Contracts.ContractDownPayments
                 ITable<DocumentLineSbo> tableLine = GetTable<DocumentLineSbo>(db); //RPC1
 
                 // A document counts as cancelled only when the header and at least one line whose
-                // BaseEntry points to it are both closed; a closed header with no such line
-                // returns false.
+                // BaseType and BaseEntry point to it are both closed; a closed header with no such
+                // line returns false.
                 string closed = ((char)DocStatus.Close).ToString();
                 var result = table.Join(tableLine, ODPO => ODPO.DocEntry, RPC1 => RPC1.BaseEntry,
                                                (ODPO, RPC1) => new { ODPO, RPC1 })
                                 .Where(t => t.ODPO.DocEntry == docEntry &&
                                             t.ODPO.DocStatus == closed &&
-                                            t.RPC1.LineStatus == closed)
+                                            t.RPC1.LineStatus == closed &&
+                                            t.RPC1.BaseType == (int)PurchaseObjectTypeEnum.oPurchaseDownPayments)
                                             .Select(t => t.ODPO);
 
                 return result.Any();

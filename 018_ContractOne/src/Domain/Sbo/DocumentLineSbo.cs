@@ -71,6 +71,7 @@ namespace ContractOne.Domain.Sbo
             }
         }
         public int BaseEntry { get; set; }
+        public int BaseType { get; set; }
         public decimal OpenQty { get; set; }
         public string LineStatus
         {
