@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ContractOne.DI.Contracts.Measurements.MeasurementAdjustments.Services;
 using ContractOne.DI.Factory;
@@ -261,9 +262,9 @@ namespace ContractOne.UI.Measurements
             var lMsrInvInvalid = new List<MeasurementAdjustment>();
 
             lMsrInvInvalid.AddRange(_msrAdjustmentServ.GetMeasurementsToAdjustment(lCompanyDb, lFilters, considerDelivery: false));
-            // The measurements invoiced directly come before those invoiced through deliveries, so
-            // rows found by both calls appear twice.
-            lMsrInvInvalid.AddRange(_msrAdjustmentServ.GetMeasurementsToAdjustment(lCompanyDb, lFilters, considerDelivery: true));
+            // The measurements invoiced directly come before those invoiced through deliveries, and
+            // a measurement found by both calls is listed once, as found directly.
+            lMsrInvInvalid.AddRange(_msrAdjustmentServ.GetMeasurementsToAdjustment(lCompanyDb, lFilters, considerDelivery: true).Where(c => !lMsrInvInvalid.Any(m => m.MeasurementId == c.MeasurementId)).ToList());
             gridMsrAdjustment.DataSource = lMsrInvInvalid;
             viewMsrAdjustment.BestFitColumns();
             FillGridInvoices();
