@@ -512,12 +512,22 @@ namespace ContractOne.UI.ProductExtraCosts
             ProductExtraCostWizard wizard = new ProductExtraCostWizard();
             wizard.Show();
             // This runs on every wizard close, whatever its result, because an import may have
-            // added rows even if it did not finish.
+            // added rows even if it did not finish. A list closed before the wizard is not reloaded.
             wizard.FormClosed += (s, e) =>
             {
-                FillGridExtraCost(ProductExtraCostStatusEnum.Active);
-                SetFocusedRowHandle(viewCost, _rowHandle);
-                _rowHandle = 0;
+                try
+                {
+                    if (IsDisposed)
+                        return;
+
+                    FillGridExtraCost(ProductExtraCostStatusEnum.Active);
+                    SetFocusedRowHandle(viewCost, _rowHandle);
+                    _rowHandle = 0;
+                }
+                catch (Exception ex)
+                {
+                    ShowMessageError(ex, false);
+                }
             };
         }
 
