@@ -24,7 +24,7 @@ namespace ContractOne.UI.Tests
             var entry = Entry(typeof(MeasurementAdjustmentForm));
             var tag = AdditivePages.Tag("T65");
             var contract = AddOn.Instance.OnUi(() => AdditivePages.Activate(AdditivePages.AddProviderContract(tag, CompanyId)));
-            var was = AddOn.Instance.OnUi(() => UseAdjustment(true));
+            var was = AddOn.Instance.OnUi(() => MenuScreenTests.Switch(nameof(Setting.UseProcessMeasurementAdjustment), true));
             Form form = null;
             try
             {
@@ -57,7 +57,7 @@ namespace ContractOne.UI.Tests
                 AddOn.Instance.OnUi(() =>
                 {
                     form?.Dispose();
-                    UseAdjustment(was);
+                    MenuScreenTests.Switch(nameof(Setting.UseProcessMeasurementAdjustment), was);
                     foreach (var (table, entry) in new[] { ("PCH1", Invoice), ("OPCH", Invoice), ("PCH1", DeliveredInvoice), ("OPCH", DeliveredInvoice), ("PDN1", Delivery), ("OPDN", Delivery), ("POR1", Order), ("OPOR", Order) })
                         Execute($@"DELETE FROM ""{table}"" WHERE ""DocEntry"" = " + Marker(0), entry);
                     Execute(@"DELETE FROM ""IV_C1_MeasurementLine"" WHERE ""MeasurementId"" = " + Marker(0), Measurement);
@@ -65,17 +65,6 @@ namespace ContractOne.UI.Tests
                     return AdditivePages.Remove(contract, tag, CompanyId);
                 });
             }
-        }
-
-        /// <summary>The company's UseProcessMeasurementAdjustment set, written by the adapter's own update statement (as MenuScreenTests does); its former value.</summary>
-        private static bool UseAdjustment(bool on)
-        {
-            var setting = Setting.GetSetting();
-            var was = setting.UseProcessMeasurementAdjustment;
-            setting.UseProcessMeasurementAdjustment = on;
-            var update = Obberel.DI.SqlDialects.SqlDialectFactory.Generator.GetUpdateStatment(setting);
-            Obberel.DI.Connection.Instance.SqlServerExecute(update.Item1, update.Item2);
-            return was;
         }
     }
 }

@@ -46,7 +46,7 @@ namespace ContractOne.UI.Tests
         /// Sets the company setting (a bool property of Setting) and gives back its former value. The row is written by
         /// the adapter's own update statement without Setting's save handlers, which refuse a stand-in with no companies.
         /// </summary>
-        private static bool Switch(string name, bool on)
+        internal static bool Switch(string name, bool on)
         {
             var setting = Setting.GetSetting();
             var property = typeof(Setting).GetProperty(name);
