@@ -9,6 +9,10 @@ namespace ContractOne.Tests.Domain.Analytics
     using ContractOne.Infra.Linq2Db.Analytics;
     using ContractOne.Infra.Linq2Db.Databases;
     using LinqToDB;
+    using LinqToDB.Mapping;
+    using Moq.Protected;
+    using System.Data;
+    using System.Data.Common;
     using Moq;
     using System.Linq.Expressions;
 
@@ -154,6 +158,39 @@ namespace ContractOne.Tests.Domain.Analytics
                 Assert.That(sql, Does.Contain("approver_code"));
                 Assert.That(sql, Does.Contain("IV_C1_ApprovalFlow"));
             });
+        }
+
+        [TestCase(nameof(AnalyticRepository.GetContractedValueCustomer))]
+        public void ValoresDoCliente_SemDataFinal_NaoComparamComADataMinima(string method)
+        {
+            // An unset end date (DateTime.MinValue) adds no condition, as in GetEligibleContractsQuery;
+            // compared against it, every contract dropped out and the series came back empty.
+            string sql = null;
+            var command = new Mock<DbCommand>();
+            command.SetupProperty(c => c.CommandText);
+            command.Protected().SetupGet<DbParameterCollection>("DbParameterCollection").Returns(Mock.Of<DbParameterCollection>());
+            command.Protected().Setup<DbDataReader>("ExecuteDbDataReader", ItExpr.IsAny<CommandBehavior>())
+                .Returns(() => { sql = command.Object.CommandText; return new DataTable().CreateDataReader(); });
+            var connection = new Mock<DbConnection>();
+            connection.SetupGet(c => c.State).Returns(ConnectionState.Open);
+            connection.Protected().Setup<DbCommand>("CreateDbCommand").Returns(command.Object);
+            using var db = new DataConnection(new DataOptions().UseConnection(
+                LinqToDB.DataProvider.SqlServer.SqlServerTools.GetDataProvider(LinqToDB.DataProvider.SqlServer.SqlServerVersion.v2008), connection.Object),
+                Mock.Of<IDbConnectionString>()) { InlineParameters = true };
+            var transaction = new Mock<ITransactionControl>();
+            transaction.Setup(t => t.StartTrans()).Returns(transaction.Object);
+            transaction.Setup(t => t.DataConnection<DataConnection>(It.IsAny<string>())).Returns(db);
+            var mappingCache = new Mock<IMappingCache>();
+            mappingCache.Setup(m => m.GetOrCreate(It.IsAny<string>(), It.IsAny<Func<string, FluentMappingBuilder>>()))
+                .Returns(() => new FluentMappingBuilder(db.MappingSchema));
+            var settings = new Mock<ISettingRepository>();
+            settings.Setup(r => r.Get()).Returns(_setting);
+            var sut = new AnalyticRepository(transaction.Object, mappingCache.Object, Mock.Of<ILoggedCompany>(),
+                settings.Object, _user.Object, Mock.Of<IApprovalPatternSeqUserRepositoy>());
+
+            typeof(AnalyticRepository).GetMethod(method).Invoke(sut, [new AnalyticsFilter { DateBegin = DateTime.MinValue, DateEnd = DateTime.MinValue }]);
+
+            Assert.That(sql, Does.Contain("DateAdd").And.Not.Contain("<="));
         }
 
         private string SqlFor(string method) =>
