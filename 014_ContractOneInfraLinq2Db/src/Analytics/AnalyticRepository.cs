@@ -104,7 +104,7 @@ public partial class AnalyticRepository : BaseRepository<Contract>, IAnalyticRep
 
             var result =
                 from x in query
-                where x.DateAdd.Date >= filter.DateBegin && x.DateAdd.Date <= filter.DateEnd
+                where x.DateAdd.Date >= filter.DateBegin && (filter.DateEnd == DateTime.MinValue || x.DateAdd.Date <= filter.DateEnd)
                 group x by new { x.DateAdd.Year, x.DateAdd.Month } into g
                 select new { Period = g.Key.Month.ToString("00") + "/" + g.Key.Year, Total = g.Sum(i => i.DocTotal - i.Balance) };
 

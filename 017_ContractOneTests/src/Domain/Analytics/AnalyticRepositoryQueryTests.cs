@@ -161,6 +161,7 @@ namespace ContractOne.Tests.Domain.Analytics
         }
 
         [TestCase(nameof(AnalyticRepository.GetContractedValueCustomer))]
+        [TestCase(nameof(AnalyticRepository.GetBilledValueCustomer))]
         public void ValoresDoCliente_SemDataFinal_NaoComparamComADataMinima(string method)
         {
             // An unset end date (DateTime.MinValue) adds no condition, as in GetEligibleContractsQuery;
