@@ -75,11 +75,13 @@ public sealed class ConnectionControl : IConnectionControl
             //Isso so permite o commit na minha ultima referencia, isso impede de fazer commit acidental na primeira
             if(_referenceCount > 1) return;
 
-            // Cleared before committing so the DeRef that follows in Dispose does not roll back.
-            _inTransaction = false;
-
             // The ERP transaction is ended before the database one, keeping both in step.
             EndTransForSboCompany(BoWfTransOpt.wf_Commit);
+
+            // Cleared once the ERP has committed, before the database commits, so the DeRef that
+            // follows in Dispose does not roll back; an ERP commit that throws leaves it set, and
+            // DeRef rolls the database back and closes the connection.
+            _inTransaction = false;
 
             _transactionScope?.Commit();
 
