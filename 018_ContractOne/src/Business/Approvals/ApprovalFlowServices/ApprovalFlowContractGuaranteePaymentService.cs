@@ -247,7 +247,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             List<ContractGuaranteePaymentApprovalSequence> guaranteePaymentAppSequences = _ContractGuaranteePaymentApprovalSequenceRepository.GetByGuaranteePaymentUserIsPending(approvalFlow.Id);
 
             // Disapproval closes the whole payment at once, whatever later steps remain. Only the
-            // first pending sequence row is stamped with the rejecting user.
+            // first pending sequence row is stamped with the rejecting user and the reason.
             var id = guaranteePaymentAppSequences.FirstOrDefault().Id;
 
             var guaranteePayment = GetContractGuaranteePayment(approvalFlow);
@@ -259,6 +259,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
             var guaranteePaymentApprovalSequence = GetApprovalSequenceId(id);
             guaranteePaymentApprovalSequence.StatusId = ContractStatusEnum.Disapproved.To<int>();
             guaranteePaymentApprovalSequence.UserName = userName;
+            guaranteePaymentApprovalSequence.Reason = comment;
             guaranteePaymentApprovalSequence.DateUpdate = DateTime.Now;
             _ContractGuaranteePaymentApprovalSequenceRepository.Update(guaranteePaymentApprovalSequence);
         }
