@@ -283,6 +283,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                 var gpApprovalSequence = GetApprovalSequenceId(gc_approvalSeqId);
                 gpApprovalSequence.StatusId = ContractStatusEnum.Disapproved.To<int>();
                 gpApprovalSequence.UserName = userName;
+                gpApprovalSequence.Reason = comment;
                 gpApprovalSequence.DateUpdate = DateTime.Now;
                 _contractDownPaymentApprovalSequenceRepository.Update(gpApprovalSequence);
             }
@@ -297,6 +298,7 @@ namespace ContractOne.Business.Approvals.ApprovalFlowServices
                 var gpApprovalSequence = GetApprovalSequenceId(gc_approvalSeqId);
                 gpApprovalSequence.StatusId = ContractStatusEnum.Disapproved.To<int>();
                 gpApprovalSequence.UserName = userName;
+                gpApprovalSequence.Reason = comment;
                 gpApprovalSequence.DateUpdate = DateTime.Now;
                 _contractDownPaymentApprovalSequenceRepository.Update(gpApprovalSequence);
             }
