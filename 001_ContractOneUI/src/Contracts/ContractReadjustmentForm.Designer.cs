@@ -264,6 +264,9 @@ namespace ContractOne.UI.Contracts
             groupBox1.Controls.Add(lblEndDate);
             groupBox1.Controls.Add(txtStartDate);
             groupBox1.Controls.Add(staticTextDate);
+            groupBox1.Controls.Add(staticText10);
+            groupBox1.Controls.Add(txtClassificationId);
+            groupBox1.Controls.Add(txtClassificationDesc);
             groupBox1.Dock = System.Windows.Forms.DockStyle.Left;
             groupBox1.Location = new System.Drawing.Point(0, 0);
             groupBox1.Name = "groupBox1";
@@ -483,6 +486,8 @@ namespace ContractOne.UI.Contracts
             groupBox3.Controls.Add(btnAlterParamsOfSelecteds);
             groupBox3.Controls.Add(staticText8);
             groupBox3.Controls.Add(txtRounding);
+            groupBox3.Controls.Add(txtNewReferenceDate);
+            groupBox3.Controls.Add(staticText9);
             groupBox3.Dock = System.Windows.Forms.DockStyle.Left;
             groupBox3.Location = new System.Drawing.Point(0, 0);
             groupBox3.Name = "groupBox3";
