@@ -946,9 +946,10 @@ namespace ContractOne.UI.Contracts.Additivies
                         apportionment.StateRecord = eState.Delete;
                 }
                 var ap = DBContractOne.CreateObject<ContractAdditiveApportionment>();
-                // ContractLineId and ContractAdditiveLineId both receive the additive line's Id.
-                // For a line not yet saved, this is 0.
-                ap.ContractLineId = line.Id;
+                // ContractLineId takes the contract line the additive line refers to, and
+                // ContractAdditiveLineId the additive line's Id. For a line not yet saved, the
+                // latter is 0.
+                ap.ContractLineId = line.ContractLineId;
                 ap.ContractAdditiveLineId = line.Id;
                 ap.ItemCode = line.ItemCode;
                 ap.ItemName = line.ItemName;
