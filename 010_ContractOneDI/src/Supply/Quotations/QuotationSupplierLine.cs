@@ -474,8 +474,9 @@ namespace ContractOne.DI.Supply.Quotations
 
         public void CalcPriceAnalysis()
         {
-            // Quantity must be non-zero, or decimal division throws DivideByZeroException.
-            PriceAnalysis = LineTotalOfAnalysis / Quantity;
+            // A zero quantity (a new line priced before its quantity, or one typed as 0) gives 0,
+            // as the purchase's CalcPriceAnalysis does, instead of dividing by zero.
+            PriceAnalysis = Quantity == 0 ? 0 : LineTotalOfAnalysis / Quantity;
         }
 
         public void CalcAdditionalExpenses()
