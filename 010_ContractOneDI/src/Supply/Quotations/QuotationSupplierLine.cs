@@ -518,8 +518,7 @@ namespace ContractOne.DI.Supply.Quotations
             PriceUnitAfterDisc = row["PriceUnitAfterDisc"] != DBNull.Value ? row["PriceUnitAfterDisc"].To<decimal>() : PriceUnitAfterDisc;
             DiscountPercent = row["DiscountPercent"] != DBNull.Value ? row["DiscountPercent"].To<decimal>() : DiscountPercent;
             DiscountValue = row["DiscountValue"] != DBNull.Value ? row["DiscountValue"].To<decimal>() : DiscountValue;
-            // This line tests for null, not DBNull, so a DBNull value reaches To<decimal>().
-            AdditionalExpenses = row["AdditionalExpenses"] != null ? row["AdditionalExpenses"].To<decimal>() : AdditionalExpenses;
+            AdditionalExpenses = row["AdditionalExpenses"] != DBNull.Value ? row["AdditionalExpenses"].To<decimal>() : AdditionalExpenses;
             LineTotal = row["LineTotal"] != DBNull.Value ? row["LineTotal"].To<decimal>() : LineTotal;
             Comments = row["Comments"] != DBNull.Value ? row["Comments"].To<string>() : Comments;
             Accept = row["Accept"] != DBNull.Value ? row["Accept"].To<bool>() : Accept;
