@@ -147,6 +147,7 @@ namespace ContractOne.DI.Migration.SBO
                 UserField campo = udo.Fields[indiceCampo];
                 oUserObjectMd.FindColumns.Add();
                 oUserObjectMd.FindColumns.SetCurrentLine(indiceCampo + countFindColumns);
+                oUserObjectMd.FindColumns.ColumnAlias = "U_" + campo.FieldName;
                 oUserObjectMd.FindColumns.ColumnDescription = campo.FieldDescription;
             }
         }
