@@ -183,6 +183,7 @@ namespace ContractOne.DI.Migration.SBO
                 UserField campo = udo.Fields[indiceCampo];
                 userObjectMd.FormColumns.Add();
                 userObjectMd.FormColumns.SetCurrentLine(indiceCampo + countFormColumns);
+                userObjectMd.FormColumns.FormColumnAlias = "U_" + campo.FieldName;
                 userObjectMd.FormColumns.FormColumnDescription = campo.FieldDescription;
                 userObjectMd.FormColumns.SonNumber = 0;
             }
