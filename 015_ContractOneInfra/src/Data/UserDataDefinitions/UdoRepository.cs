@@ -1,4 +1,5 @@
 using ContractOne.Domain;
+using ContractOne.Domain.Extensions;
 using ContractOne.Domain.Sbo;
 using ContractOne.Domain.Sbo.UserDataDefinitions;
 using ContractOne.Infra.BancoDeDados;
@@ -25,7 +26,7 @@ public class UdoRepository : BaseRepository<Udo>, IUdoRepository
         using var connection = connectionControl.StartTrans();
         // Single quotes in the code are doubled so that the value stays inside the SQL string
         // literal.
-        var query = "Select Count('A') AS Count From [OUDO] Where Code = '" + codeForUdo?.Replace("'", "''") + "'";
+        var query = ("Select Count('A') AS Count From [OUDO] Where [Code] = '" + codeForUdo?.Replace("'", "''") + "'").ToSQLAnsi();
         var found = _sboCompany.Company.SqlExecuteScalar<int>(query);
         connection.Complete();
        
