@@ -143,6 +143,7 @@ public class UdoRepository : BaseRepository<Udo>, IUdoRepository
 
             oUserObjectMd.FindColumns.Add();
             oUserObjectMd.FindColumns.SetCurrentLine(i + addedItens);
+            oUserObjectMd.FindColumns.ColumnAlias = "U_" + field.FieldName;
             oUserObjectMd.FindColumns.ColumnDescription = field.FieldDescription;
         }
     }
