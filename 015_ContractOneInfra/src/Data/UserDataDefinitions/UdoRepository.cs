@@ -184,6 +184,7 @@ public class UdoRepository : BaseRepository<Udo>, IUdoRepository
 
             userObjectMd.FormColumns.Add();
             userObjectMd.FormColumns.SetCurrentLine(i + addedItens);
+            userObjectMd.FormColumns.FormColumnAlias = "U_" + field.FieldName;
             userObjectMd.FormColumns.FormColumnDescription = field.FieldDescription;
             userObjectMd.FormColumns.SonNumber = 0;
         }
