@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ContractOne.DI.Factory;
 using ContractOne.DI.Undertakings.Products.ProductCharges;
@@ -73,6 +74,35 @@ namespace ContractOne.UI.Tests
                 value = view.GetRowCellValue(row, "ChargeValue");
             });
             Assert.That(value, Is.EqualTo(8m));
+        }
+
+        /// <summary>A saved charge's description changed to another charge's is refused on OK (the look-up found only the other charge, one match, taken for the charge itself: the duplicate was saved).</summary>
+        [Test]
+        public void A_description_changed_to_another_charges_is_refused()
+        {
+            AddOn.Instance.OnUi(() =>
+            {
+                var charge = DBContractOne.CreateObject<ProductCharge>();
+                charge.Description = "I59 Taxa"; charge.ChargeValue = 8m; charge.BPLId = 1; charge.BPLName = "DEMO IMOVEIS MATRIZ";
+                charge.DateTermInitial = DateTime.Today; charge.DateTermFinal = DateTime.Today.AddYears(1);
+                charge.Add();
+                return true;
+            });
+            var outcome = AddOn.Instance.Click(Entry(typeof(ProductChargeForm)), form =>
+            {
+                if (!(form is ProductChargeForm)) return;
+                var view = View(form, "gridProductCharge");
+                var row = Enumerable.Range(0, view.RowCount).First(r => "I59 Taxa".Equals(view.GetRowCellValue(r, "Description")));
+                Screens.Click(view, row, "Description");
+                view.ShowEditor();
+                view.ActiveEditor.EditValue = "I59 Fundo";
+                view.CloseEditor();
+                Pump(300);
+                Screens.Answering(null, () => ((IButtonControl)Find(form, "cmdOk")).PerformClick());
+            });
+            Assert.That(outcome.Errors.Select(e => e.Text), Has.Some.Contains("I59 Fundo"), outcome.ToString());
+            Assert.That(Names(@"SELECT ""Description"" FROM ""IV_C1_ProductCharge"" WHERE ""Description"" LIKE 'I59 %' ORDER BY ""Description"""),
+                Is.EqualTo(new[] { "I59 Fundo", "I59 Taxa" }));
         }
 
         /// <summary>A charge's cells typed on the new item row, each cell clicked where the row was.</summary>

@@ -81,9 +81,9 @@ public class ProductChargeService : IProductChargeService
             throw new Exception("Já existe encargo cadastrado com a descrição [{0}]"
                 .i18n(charge.Description));
         
-        // On update the stored row itself is found by the lookup, so one match is allowed and only
-        // a second one is a duplicate.
-        if (eState.Update.Equals(charge.StateRecord) && listProductCharges.Count > 1)
+        // On update the stored row itself may be found by the lookup, so only a match with
+        // another id is a duplicate.
+        if (eState.Update.Equals(charge.StateRecord) && listProductCharges.Any(c => c.Id != charge.Id))
             throw new Exception("Já existe encargo cadastrado com a descrição [{0}]"
                 .i18n(charge.Description));
     }
