@@ -52,4 +52,43 @@ public class ProductExpenseRetryJobTests
             foreach (var stored in service.GetByItemCode(ItemCode)) service.Remove(stored);
         }
     }
+
+    /// <summary>
+    /// The expense list filtered by the month its period spans lists the period (periods starting on the filter's first day
+    /// or ending on its last were left out).
+    /// </summary>
+    [Test]
+    public void A_period_on_the_filter_bounds_is_listed()
+    {
+        ProgramStart.Start(out _);
+        var service = new ProductExpenseService();
+        var expense = DBContractOne.CreateObject<ProductExpense>();
+        expense.ItemCode = ItemCode;
+        expense.ItemName = "Tinta branca 18L";
+        var period = DBContractOne.CreateObject<ProductExpensePeriod>();
+        period.PeriodInitial = new DateTime(2026, 12, 1);
+        period.PeriodFinal = new DateTime(2026, 12, 31);
+        period.StatusEnum = ProductExpensePeriodStatusEnum.Active;
+        var line = DBContractOne.CreateObject<ProductExpensePeriodLine>();
+        line.Quantity = 5;
+        line.ContractId = 1;
+        line.StatusEnum = ProductExpensePeriodStatusEnum.Active;
+        period.Lines.Add(line);
+        expense.Periods.Add(period);
+        try
+        {
+            service.Add(expense);
+            // Despesas' list with its default dates: the first and the last day of the month
+            var filter = new ProductExpenseFilter(ItemCode, 0, new DateTime(2026, 12, 1), new DateTime(2026, 12, 31), ProductExpensePeriodStatusEnum.None);
+
+            var listed = service.GetProductExpenseAndLinesBy(filter);
+            Assert.That(listed.Count, Is.EqualTo(1));
+            Assert.That(listed[0].Periods.Count, Is.EqualTo(1));
+            Assert.That(service.GetProductExpenses(filter).Count, Is.EqualTo(1));
+        }
+        finally
+        {
+            foreach (var stored in service.GetByItemCode(ItemCode)) service.Remove(stored);
+        }
+    }
 }

@@ -58,10 +58,10 @@ namespace ContractOne.DI.Undertakings.Products.ProductExpenses.Services
             // A date bound is applied only when both PeriodInitial and PeriodFinal are set; a
             // filter with only one date filters on neither.
             if (filter.PeriodInitial > DateTime.MinValue && !DateTime.MinValue.Equals(filter.PeriodFinal))
-                query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.PeriodInitial], eCondition.Major, filter.PeriodInitial));
+                query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.PeriodInitial], eCondition.MajorEqual, filter.PeriodInitial));
 
             if (filter.PeriodFinal > DateTime.MinValue && !DateTime.MinValue.Equals(filter.PeriodInitial))
-                query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.PeriodFinal], eCondition.Minor, filter.PeriodFinal));
+                query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.PeriodFinal], eCondition.MinorEqual, filter.PeriodFinal));
 
             var sql = SqlDialectFactory.Generator.GetSelectStatment(query).Item1;
             return expense.FillCollection<ProductExpense>(query);
@@ -110,10 +110,10 @@ namespace ContractOne.DI.Undertakings.Products.ProductExpenses.Services
             query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.ProductExpenseId], expenseId));
 
             if (filter.PeriodInitial > DateTime.MinValue && !DateTime.MinValue.Equals(filter.PeriodFinal))
-                query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.PeriodInitial], eCondition.Major, filter.PeriodInitial));
+                query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.PeriodInitial], eCondition.MajorEqual, filter.PeriodInitial));
 
             if (filter.PeriodFinal > DateTime.MinValue && !DateTime.MinValue.Equals(filter.PeriodInitial))
-                query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.PeriodFinal], eCondition.Minor, filter.PeriodFinal));
+                query.Where.Add(new QueryParam(expensePeriod.Collumns[ProductExpensePeriod.FieldsName.PeriodFinal], eCondition.MinorEqual, filter.PeriodFinal));
 
             return expensePeriod.FillCollection<ProductExpensePeriod>(query);
         }
