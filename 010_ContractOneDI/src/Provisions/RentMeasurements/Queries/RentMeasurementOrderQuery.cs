@@ -264,11 +264,11 @@ public class RentMeasurementOrderQuery : IRentMeasurementOrderQuery
                 .AddSeconds(59))
             );
         
-        // With only a start date, the comparison is strictly greater than, so rows whose date
-        // equals StartDate exactly are not returned.
+        // With only a start date, rows from StartDate on are returned, StartDate included as in
+        // the two-bound case above.
         if (filters.StartDate > DateTime.MinValue && filters.EndDate == DateTime.MinValue)
             rentMsrBeneficiaryQuery.Where.Add(new QueryParam(
-                dates, eCondition.IsGreaterThan,  filters.StartDate)
+                dates, eCondition.IsGreaterEqualThan,  filters.StartDate)
             );
 
         // With only an end date, the end is extended to 23:59:59 like in the two-bound case above.
