@@ -1051,7 +1051,11 @@ namespace ContractOne.DI.UserFieldsDoc
         /// <returns>Lista com os campos de usuários.</returns>
         public List<UserFieldD> GetUserFieldsBy(ApprovalPlaceEnum place, UserFieldDocumentLineTypeEnum lineType, int docId)
         {
-            UserFieldHelperParams userFieldParams = new UserFieldHelperParams(Contract.Definition.TableName, Contract.FieldsName.Id, docId, place, lineType);
+            // The document's own table is read: the measurement's or the contract's, its header or its line.
+            var isLine = UserFieldDocumentLineTypeEnum.Line.Equals(lineType);
+            UserFieldHelperParams userFieldParams = ApprovalPlaceEnum.Measurement.Equals(place)
+                ? new UserFieldHelperParams(isLine ? MeasurementLine.Definition.TableName : Measurement.Definition.TableName, isLine ? MeasurementLine.FieldsName.Id : Measurement.FieldsName.Id, docId, place, lineType)
+                : new UserFieldHelperParams(isLine ? ContractLine.Definition.TableName : Contract.Definition.TableName, isLine ? ContractLineAbstract.FieldsName.Id : Contract.FieldsName.Id, docId, place, lineType);
             return GetUserFieldsLinkedSap(userFieldParams);
         }
 
