@@ -258,7 +258,7 @@ public class RentMeasurementOrderQuery : IRentMeasurementOrderQuery
         // inside the range.
         if (filters.StartDate > DateTime.MinValue && filters.EndDate > DateTime.MinValue)
             rentMsrBeneficiaryQuery.Where.Add(new QueryParam(
-                dates, eCondition.IsGreaterEqualThan, filters.StartDate, filters.EndDate
+                dates, eCondition.Between, filters.StartDate, filters.EndDate
                 .AddHours(23)
                 .AddMinutes(59)
                 .AddSeconds(59))
