@@ -361,12 +361,12 @@ namespace ContractOne.UI.Provisions
 
         private BillingFilters GetFilters()
         {
-            // A MinValue date is passed through unchanged. Any other value is widened to the whole
-            // day, so start uses the first hour and end uses the last hour, and an end of the 31st
-            // still includes records from late on the 31st.
+            // A MinValue date, or a cleared editor, is passed through as MinValue (no bound). Any other
+            // value is widened to the whole day, so start uses the first hour and end uses the last
+            // hour, and an end of the 31st still includes records from late on the 31st.
             DateTime dtStart = DateTime.MinValue.Equals(txtStartDate.EditValue)
                 ? DateTime.MinValue : txtStartDate.EditValue.To<DateTime>().FirstHour();
-            DateTime dtEnd = DateTime.MinValue.Equals(txtEndDate.EditValue)
+            DateTime dtEnd = DateTime.MinValue.Equals(txtEndDate.EditValue.To<DateTime>())
                 ? DateTime.MinValue : txtEndDate.EditValue.To<DateTime>().LastHour();
             // Null text falls back to 0.
             int classificationId = txtClassificationId.Text?.To<int>() ?? 0;
